@@ -1,0 +1,30 @@
+namespace App.Gameplay
+{
+    public class PlayerStateMessage : K
+    {
+        protected const byte Category = 9;
+        /// <summary>
+        /// Category 9 with 8 gives 0x0908 (2312).
+        /// </summary>
+        public const ushort MessageId = (Category << 8) | 8;
+        public ushort Health;
+
+        public PlayerStateMessage()
+        {
+            A((ushort)MessageId);
+        }
+
+        /// <summary>
+        /// Health is the only field written here, and Deserialize reads just that one back.
+        /// </summary>
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(Health);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out Health);
+        }
+    }
+}

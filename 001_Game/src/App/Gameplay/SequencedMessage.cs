@@ -1,0 +1,28 @@
+using System;
+namespace App.Gameplay {
+	public class SequencedMessage : K {
+		//内部序号 只取一个字节
+		protected const byte TypeCode = 17;
+		public const ushort MessageId = 4360;
+		public uint Sequence;
+        public ushort Flags;
+
+        public SequencedMessage() {
+            this.A(MessageId);
+        }
+
+        /// <summary>
+        /// Write and Read must keep the same field order, Sequence then Flags, or the peer decodes
+        /// shifted values.
+        /// </summary>
+        public override void Write(Catalog.ItemInfo bit) {
+			bit.A(Sequence);
+			bit.A(Flags);
+		}
+
+		public override void Read(Catalog.ItemInfo bit) {
+			bit.A(out Sequence);
+			bit.A(out Flags);
+		}
+	}
+}

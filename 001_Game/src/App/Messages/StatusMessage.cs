@@ -1,0 +1,41 @@
+namespace App.Messages
+{
+    public class StatusMessage : n
+    {
+        protected const byte Category = 14;
+        /// <summary>
+        /// Category fills the high byte and the low byte picks the message, so 14 and 9 give 0x0E09
+        /// (3593).
+        /// </summary>
+        public const ushort MessageId = (Category << 8) | 9;
+        public ushort Sequence;
+        public bool IsReliable;
+        public bool IsCompressed;
+        public byte Priority;
+
+        public StatusMessage()
+        {
+            A((ushort)MessageId);
+        }
+
+        /// <summary>
+        /// Deserialize reads these fields in this same order, so reordering one side alone misreads
+        /// the rest.
+        /// </summary>
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(Sequence);
+            aa.A(IsReliable);
+            aa.A(IsCompressed);
+            aa.A(Priority);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out Sequence);
+            aa.A(out IsReliable);
+            aa.A(out IsCompressed);
+            aa.A(out Priority);
+        }
+    }
+}

@@ -1,0 +1,1818 @@
+/*
+ * Keeps one shared record of the player's companions: a main list, a reserve list, selection
+ * indexes, per-pet release cooldowns and a cached integration snapshot. Request methods check
+ * local conditions (selection, cooldowns, item counts, level caps) before building a network
+ * message and sending it through the network manager. The matching Handle methods decode each
+ * server reply from an EquipSoulData payload, write the result into the lists or fields, and then
+ * refresh whichever pet dialogs are visible or show a localized fly-text line picked by the
+ * reply's result code. Everything goes through the eagerly created singleton returned by
+ * Instance().
+ */
+using System.Collections.Generic;
+
+namespace App.Tiles
+{
+    /// <summary>
+    /// One process-wide instance holds all pet state. The constructor is private, so callers reach
+    /// it only through Instance().
+    /// </summary>
+    internal class PetManager
+    {
+        public enum PetSlotKind
+        {
+            /// <summary>
+            /// Reserve takes the implicit value 2, one after Active.
+            /// </summary>
+            Active = 1,
+            Reserve
+        }
+
+        public const int InvalidIndex = -1;
+        public const int Unit = 1;
+        public const int MaxPetCount = 500;
+        public const int SkillSlotCount = 10;
+        public const int StarLevelCap = 5;
+        public const int MaxIntegrateSlots = 3;
+        /// <summary>
+        /// The same value as the literal 6 that RequestSkillEquip uses to bound slot indexes.
+        /// </summary>
+        public const int MaxSkillSlots = 6;
+        /// <summary>
+        /// The same value as the literal 0.5 seconds that RequestPetUpgrade uses to throttle
+        /// upgrade requests.
+        /// </summary>
+        private const float UpgradeInterval = 0.5f;
+        /// <summary>
+        /// The same value as the literal 20 seconds used in GetCooldownRemaining.
+        /// </summary>
+        public const float ReleaseCooldownSeconds = 20f;
+        /// <summary>
+        /// Time.time of the last upgrade request that was actually sent. Only a request that passes
+        /// the throttle updates it.
+        /// </summary>
+        private float lastUpgradeTime;
+        /// <summary>
+        /// Main list, ordered as the server sent it or as SortAndReselect left it. selectedIndex,
+        /// pendingIndex and the Find*Index scans all index into this list. HandlePetListSync
+        /// replaces the whole reference.
+        /// </summary>
+        private List<global::f.PetData> pets = new List<global::f.PetData>();
+        /// <summary>
+        /// Holds pets whose kind routes them away from the main list. Both HandlePetAdded and
+        /// GetPetList send kind a here.
+        /// </summary>
+        private List<global::f.PetData> reservePets = new List<global::f.PetData>();
+        /// <summary>
+        /// Pet id mapped to the Time.time when that pet left battle with result code 1.
+        /// GetCooldownRemaining reads it, and HandlePetRemoved drops the entry.
+        /// </summary>
+        private Dictionary<ulong, float> dismissTimes = new Dictionary<ulong, float>();
+        /// <summary>
+        /// -1 means not chosen yet. SelectedIndex() fills it in lazily the first time it is read.
+        /// </summary>
+        private int selectedIndex = -1;
+        /// <summary>
+        /// Public and not bounds-checked on assignment. PendingPet() treats any out-of-range value
+        /// as no pet, and a successful transfer reply resets it to -1.
+        /// </summary>
+        public int pendingIndex = -1;
+        /// <summary>
+        /// Actor-registry id of the spawned battle pet. HandleFightPetSet sets it, and
+        /// HandleFightingPetCleared sets it back to 0 once the entity is removed.
+        /// </summary>
+        private uint fightingEntityId;
+        /// <summary>
+        /// Last integration snapshot from the server. RequestIntegrateInfo compares its hrv with
+        /// the integrating pet's id so it can skip a request when the cache already matches.
+        /// </summary>
+        private global::App.Messages.j integrateInfo;
+        /// <summary>
+        /// Kept apart from selectedIndex. It holds an id, which still points at the right pet after
+        /// the list is re-sorted or replaced. It is set whenever a pet leaves battle.
+        /// </summary>
+        private ulong selectedPetId;
+        private ulong secondaryPetId;
+        /// <summary>
+        /// The eight counters below are written only from reply handlers (list sync, reborn start
+        /// and result, pet select result). RequestFightToggle and ConfirmPetRelease then read them
+        /// back as gates and lookup keys.
+        /// </summary>
+        private int strength;
+        private int agility;
+        private int intellect;
+        private int vitality;
+        private int spirit;
+        private int growth;
+        private int talent;
+        private int wisdom;
+
+        private static readonly PetManager instance = new PetManager();
+
+        private PetManager()
+        {
+        }
+
+        public ulong SelectedPetId()
+        {
+            return selectedPetId;
+        }
+
+        private void SetSelectedPetId(ulong value)
+        {
+            selectedPetId = value;
+        }
+
+        /// <summary>
+        /// Looks the stored id up in the main list. It returns null when the id is 0 or that pet is
+        /// no longer present.
+        /// </summary>
+        public global::f.PetData SelectedPet()
+        {
+            return GetPetById(SelectedPetId(), global::f.X.A);
+        }
+
+        public ulong SecondaryPetId()
+        {
+            return secondaryPetId;
+        }
+
+        private void SetSecondaryPetId(ulong value)
+        {
+            secondaryPetId = value;
+        }
+
+        /// <summary>
+        /// Resolves the id that HandleRebornStart stored, also through the main list.
+        /// </summary>
+        public global::f.PetData SecondaryPet()
+        {
+            return GetPetById(SecondaryPetId(), global::f.X.A);
+        }
+
+        public int Strength()
+        {
+            return strength;
+        }
+
+        private void SetStrength(int value)
+        {
+            strength = value;
+        }
+
+        public int Agility()
+        {
+            return agility;
+        }
+
+        private void SetAgility(int value)
+        {
+            agility = value;
+        }
+
+        public int Intellect()
+        {
+            return intellect;
+        }
+
+        private void SetIntellect(int value)
+        {
+            intellect = value;
+        }
+
+        public int Vitality()
+        {
+            return vitality;
+        }
+
+        private void SetVitality(int value)
+        {
+            vitality = value;
+        }
+
+        public int Spirit()
+        {
+            return spirit;
+        }
+
+        private void SetSpirit(int value)
+        {
+            spirit = value;
+        }
+
+        public int Growth()
+        {
+            return growth;
+        }
+
+        private void SetGrowth(int value)
+        {
+            growth = value;
+        }
+
+        public int Talent()
+        {
+            return talent;
+        }
+
+        private void SetTalent(int value)
+        {
+            talent = value;
+        }
+
+        public int Wisdom()
+        {
+            return wisdom;
+        }
+
+        private void SetWisdom(int value)
+        {
+            wisdom = value;
+        }
+
+        /// <summary>
+        /// Returns the live list, not a copy. Changes made by the caller show up here directly.
+        /// </summary>
+        public List<global::f.PetData> Pets()
+        {
+            return pets;
+        }
+
+        public List<global::f.PetData> ReservePets()
+        {
+            return reservePets;
+        }
+
+        /// <summary>
+        /// The 'as' cast gives null if the entity is missing or is not a Pet.
+        /// </summary>
+        public global::Flags.Pet SelectedPetItem()
+        {
+            return global::Flags.ActorRegistry.Instance().GetEntity(fightingEntityId) as global::Flags.Pet;
+        }
+
+        /// <summary>
+        /// Linear scan for the first pet whose d is 2. HandleFightPetSet writes that value and
+        /// HandleFightingPetCleared clears it back to 0. Returns -1 if no pet has it.
+        /// </summary>
+        public int FindFightingIndex()
+        {
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].d == 2)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        public global::f.PetData FightingPet()
+        {
+            // Each FindFightingIndex call rescans the list, so this getter walks it up to three
+            // times. The range check also covers the -1 result.
+            if (FindFightingIndex() < 0 || FindFightingIndex() >= pets.Count)
+            {
+                return null;
+            }
+            return pets[FindFightingIndex()];
+        }
+
+        /// <summary>
+        /// Same scan as FindFightingIndex, but matches d equal to 3.
+        /// </summary>
+        public int FindRestingIndex()
+        {
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].d == 3)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        public global::f.PetData RestingPet()
+        {
+            if (FindRestingIndex() < 0 || FindRestingIndex() >= pets.Count)
+            {
+                return null;
+            }
+            return pets[FindRestingIndex()];
+        }
+
+        /// <summary>
+        /// Matches d equal to 4, the value that HandleIntegrateResult writes on success and
+        /// HandleIntegrateCancel resets to 0.
+        /// </summary>
+        public int FindIntegratingIndex()
+        {
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].d == 4)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        public global::f.PetData IntegratingPet()
+        {
+            if (FindIntegratingIndex() < 0 || FindIntegratingIndex() >= pets.Count)
+            {
+                return null;
+            }
+            return pets[FindIntegratingIndex()];
+        }
+
+        /// <summary>
+        /// Lazy default: the first read picks the fighting pet's index, otherwise index 0. With an
+        /// empty list it stays -1 and is tried again on the next call.
+        /// </summary>
+        public int SelectedIndex()
+        {
+            if (selectedIndex == -1)
+            {
+                if (FindFightingIndex() != -1)
+                {
+                    selectedIndex = FindFightingIndex();
+                }
+                else if (pets.Count > 0)
+                {
+                    selectedIndex = 0;
+                }
+            }
+            return selectedIndex;
+        }
+
+        /// <summary>
+        /// Rejects indexes out of range and ones equal to the current selection. So the function
+        /// dialog refreshes only when the selection actually moves, for example from 2 to 3, and
+        /// not on a repeat call with 3.
+        /// </summary>
+        public void SelectIndex(int index)
+        {
+            if (index >= 0 && index < pets.Count && selectedIndex != index)
+            {
+                selectedIndex = index;
+                if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Index-based counterpart of SelectedPet(). It runs through SelectedIndex(), so calling it
+        /// can set the default selection as a side effect.
+        /// </summary>
+        public global::f.PetData SelectedPet2()
+        {
+            if (SelectedIndex() < 0 || SelectedIndex() >= pets.Count)
+            {
+                return null;
+            }
+            return pets[SelectedIndex()];
+        }
+
+        public global::f.PetData PendingPet()
+        {
+            if (pendingIndex < 0 || pendingIndex >= pets.Count)
+            {
+                return null;
+            }
+            return pets[pendingIndex];
+        }
+
+        /// <summary>
+        /// Remaining time is 20 minus the seconds since the pet left battle, floored at 0. Example:
+        /// dismissed at Time.time 100. At 105 it returns 15. At 125 the raw value is -5, so it
+        /// returns 0. Id 0 and ids with no record also return 0.
+        /// </summary>
+        public float GetCooldownRemaining(ulong petId)
+        {
+            if (petId == 0L)
+            {
+                return 0f;
+            }
+            if (dismissTimes.TryGetValue(petId, out float dismissTime))
+            {
+                float remaining = 20f - (UnityEngine.Time.time - dismissTime);
+                if (!(remaining > 0f))
+                {
+                    return 0f;
+                }
+                return remaining;
+            }
+            return 0f;
+        }
+
+        /// <summary>
+        /// Counts only skill slots where both ewm and ewl are positive. The loop stops at the
+        /// shorter list, so an extra entry in one list is ignored. A null pet gives 0.
+        /// </summary>
+        public int CountLearnedSkills(global::f.PetData pet)
+        {
+            if (pet == null)
+            {
+                return 0;
+            }
+            int count = 0;
+            for (int i = 0; i < pet.ewm.Count && i < pet.ewl.Count; i++)
+            {
+                if (pet.ewm[i] > 0 && pet.ewl[i] > 0)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Empties both lists in place. Selection indexes, cooldowns and the integration cache are
+        /// left as they are.
+        /// </summary>
+        public void ClearPets()
+        {
+            pets.Clear();
+            reservePets.Clear();
+        }
+
+        /// <summary>
+        /// Sorts by ewk in descending order, with nulls before any pet. Example: ewk 3 and 7 gives
+        /// second.ewk.CompareTo(first.ewk) = 7.CompareTo(3) = 1, so the pet with 7 sorts first.
+        /// </summary>
+        private int ComparePets(global::f.PetData first, global::f.PetData second)
+        {
+            if (first == second)
+            {
+                return 0;
+            }
+            if (first == null)
+            {
+                return -1;
+            }
+            if (second == null)
+            {
+                return 1;
+            }
+            return second.ewk.CompareTo(first.ewk);
+        }
+
+        /// <summary>
+        /// The selected pet's id is captured before the sort because sorting moves entries under
+        /// selectedIndex. Afterwards the id is searched for again and selected at its new position.
+        /// If nothing is selected the list is not sorted at all.
+        /// </summary>
+        public void SortAndReselect()
+        {
+            if (pets.Count <= 0 || SelectedPet2() == null)
+            {
+                return;
+            }
+            ulong petId = SelectedPet2().eve;
+            pets.Sort(ComparePets);
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].eve == petId)
+                {
+                    // If the pet ends up at its old index, SelectIndex sees no change and does not
+                    // refresh the dialog.
+                    SelectIndex(i);
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends nothing for a bad index, a null entry, or a pet still inside its 20-second
+        /// cooldown. There is no other local feedback.
+        /// </summary>
+        public void RequestPetRelease(int index)
+        {
+            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].eve) > 0f))
+            {
+                global::M.Q message = new global::M.Q();
+                message.hlx = pets[index].eve;
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// Does nothing unless the id is in the main list. Otherwise it moves the selection to that
+        /// pet and then sends the same request as RequestPetRelease for the resulting
+        /// SelectedIndex(). The cooldown check inside RequestPetRelease still applies.
+        /// </summary>
+        public void SelectPetById(ulong petId)
+        {
+            if (GetPetById(petId, global::f.X.A) == null)
+            {
+                return;
+            }
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].eve == petId)
+                {
+                    SelectIndex(i);
+                    break;
+                }
+            }
+            RequestPetRelease(SelectedIndex());
+        }
+
+        /// <summary>
+        /// The fighting pet's id is stored as the selected id right after sending, so that pet can
+        /// still be found once its battle state is cleared. This reads FightingPet() and depends on
+        /// a fighting pet existing.
+        /// </summary>
+        public void RequestDismissFighting()
+        {
+            global::M.r message = new global::M.r();
+            global::Flags.NetworkManager.a().A().A(message);
+            SetSelectedPetId(FightingPet().eve);
+        }
+
+        /// <summary>
+        /// Records the spawned entity id and marks the named pet with d = 2, which
+        /// FindFightingIndex then finds. The notice is shown only for a nonzero entity id. The pet
+        /// dialog is refreshed either way.
+        /// </summary>
+        public void HandleFightPetSet(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.q message = new global::M.q();
+            message.a(data);
+            fightingEntityId = message.hma;
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].eve == message.hmb)
+                {
+                    pets[i].d = 2;
+                    break;
+                }
+            }
+            if (message.hma != 0)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString931()));
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// The pet's own d value, cast to kind X, chooses the list. Kinds A, B and b go to the main
+        /// list and kind a goes to the reserve list. Any other kind is not stored, but the dialog
+        /// still refreshes.
+        /// </summary>
+        public void HandlePetAdded(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.R message = new global::M.R();
+            message.a(data);
+            switch ((global::f.X)message.hme.d)
+            {
+                case global::f.X.A:
+                case global::f.X.B:
+                case global::f.X.b:
+                    pets.Add(message.hme);
+                    break;
+                case global::f.X.a:
+                    reservePets.Add(message.hme);
+                    break;
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// The reply's kind picks both the list and the search. A pet not found gives -1, which
+        /// fails the range check, so the reply is dropped without refreshing anything.
+        /// </summary>
+        public void HandlePetUpdated(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.s message = new global::M.s();
+            message.a(data);
+            int index = IndexOfPet(message.hmo.eve, (global::f.X)message.hmo.d);
+            List<global::f.PetData> list = GetPetList((global::f.X)message.hmo.d);
+            if (index >= 0 && index < list.Count)
+            {
+                // Replaces the whole entry, so any reference a caller held to the old PetData no
+                // longer reflects later updates.
+                list[index] = message.hmo;
+                if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                }
+                if (message.hmo.d == 4 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.Refresh();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Order matters. The selected id must be taken from FightingPet() before d is reset to 0,
+        /// because after the reset FightingPet() no longer finds the pet. The cooldown recorded
+        /// below then uses that stored id.
+        /// </summary>
+        public void HandleFightingPetCleared(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.T message = new global::M.T();
+            message.a(data);
+            if (SelectedPetItem() != null)
+            {
+                // The registry entity is removed through the key returned by f() on the
+                // LocalPlayer cast. Clearing fightingEntityId afterwards stops SelectedPetItem()
+                // from returning a stale entity.
+                global::Flags.ActorRegistry.Instance().RemoveEntity(((global::Gameplay.LocalPlayer)SelectedPetItem()).f());
+                fightingEntityId = 0u;
+            }
+            if (FightingPet() != null)
+            {
+                SetSelectedPetId(FightingPet().eve);
+                FightingPet().d = 0;
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
+            }
+            if (message.hmr == 3)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString932()));
+            }
+            else if (message.hmr == 1)
+            {
+                // Only result code 1 starts the release cooldown. Code 3 shows a notice instead,
+                // and other codes leave both the timers and messages alone.
+                dismissTimes[SelectedPetId()] = UnityEngine.Time.time;
+            }
+        }
+
+        /// <summary>
+        /// Sends only for ids present in the main list. The list itself changes only when
+        /// HandlePetRemoved gets the reply.
+        /// </summary>
+        public void RequestPetRemove(ulong petId)
+        {
+            if (GetPetById(petId, global::f.X.A) != null)
+            {
+                global::M.X message = new global::M.X();
+                message.hoc = petId;
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        public void HandlePetRemoved(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.x message = new global::M.x();
+            message.a(data);
+            // Codes 0 and 5 both remove the pet and its cooldown entry. Any code below
+            // PetConfig.k.Length except 5 also shows the matching text, so code 0 removes the pet
+            // and shows text, while 5 removes it silently.
+            if (message.hog == 0 || message.hog == 5)
+            {
+                for (int i = 0; i < pets.Count; i++)
+                {
+                    if (pets[i] != null && pets[i].eve == message.hof)
+                    {
+                        // Removing the last entry would leave the selection one past the end. So
+                        // when more than one pet remains, the selection steps back first. Example:
+                        // 3 pets with index 2 selected, removing index 2 selects 1. This steps
+                        // back from the current selection whichever entry is being removed.
+                        if (i == pets.Count - 1 && pets.Count > 1)
+                        {
+                            SelectIndex(SelectedIndex() - 1);
+                        }
+                        pets.RemoveAt(i);
+                        break;
+                    }
+                }
+                if (dismissTimes.ContainsKey(message.hof))
+                {
+                    dismissTimes.Remove(message.hof);
+                }
+                if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                }
+            }
+            if (message.hog < global::Codes.PetConfig.k.Length && message.hog != 5)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.k[(int)message.hog]));
+            }
+        }
+
+        /// <summary>
+        /// Takes the message's lists as the new pet and reserve lists and copies five counters.
+        /// selectedIndex and pendingIndex are kept as they were, so they now index into the new
+        /// list.
+        /// </summary>
+        public void HandlePetListSync(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.t message = new global::M.t();
+            message.a(data);
+            SetTalent((int)message.hmu);
+            SetWisdom((int)message.B);
+            pets = message.hmy;
+            reservePets = message.hmz;
+            SetVitality((int)message.hmv);
+            SetSpirit((int)message.hmw);
+            SetGrowth((int)message.hmx);
+            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Checks run in this order: a selected pet, the max level taken from the last
+        /// IntensifyData entry, the level's tier requirement against the player's TierA(), enough
+        /// items for the chosen type, and finally the throttle. Each failure shows a fly-text line
+        /// and sends nothing.
+        /// </summary>
+        public void RequestPetUpgrade(global::Gameplay2.Visibility type)
+        {
+            global::f.PetData pet = Instance().SelectedPet2();
+            if (pet == null)
+            {
+                return;
+            }
+            global::D.IntensifyData maxLevel = null;
+            if (global::D.IntensifyDataManager.a().B().Count > 0)
+            {
+                maxLevel = global::D.IntensifyDataManager.a().B()[global::D.IntensifyDataManager.a().B().Count - 1];
+            }
+            if (maxLevel == null)
+            {
+                return;
+            }
+            // A pet whose evi has reached the A() value of the final level entry cannot go higher.
+            if (pet.evi >= maxLevel.A())
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString933()));
+                return;
+            }
+            global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.evi);
+            if (levelData != null && levelData.b() > global::App.Tiles.PlayerData2.Instance().TierA())
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString934()));
+                return;
+            }
+            // Type Value0 counts items from levelData.d() against E(). Type Value1 counts items
+            // from e() against F(). Counts from all listed item definitions add up. Example: 2 of
+            // one item and 3 of another meet a requirement of 5.
+            if (type == global::Gameplay2.Visibility.Value0)
+            {
+                int count = 0;
+                foreach (int item in levelData.d())
+                {
+                    count += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item);
+                }
+                if (count < levelData.E())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString935()));
+                    return;
+                }
+            }
+            else if (type == global::Gameplay2.Visibility.Value1)
+            {
+                int count2 = 0;
+                foreach (int item2 in levelData.e())
+                {
+                    count2 += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item2);
+                }
+                if (count2 < levelData.F())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString935()));
+                    return;
+                }
+            }
+            // Throttle of 0.5 seconds. If the last send was at 10.0, a call at 10.3 only shows a
+            // notice and does not move lastUpgradeTime, while a call at 10.6 sends and stores
+            // 10.6.
+            if (UnityEngine.Time.time - lastUpgradeTime < 0.5f)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString936()));
+            }
+            else
+            {
+                lastUpgradeTime = UnityEngine.Time.time;
+                global::M.V message = new global::M.V();
+                message.hnm = pet.eve;
+                // The enum value goes into one byte, so only values from 0 to 255 keep their
+                // meaning.
+                message.hnn = (byte)type;
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        public void HandleSkillLearnResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.v message = new global::M.v();
+            message.a(data);
+            // Codes 0 and 1 both count as success. For other codes the text is shown when the code
+            // indexes PetConfig.K, and the success dialog is set to failed only for 6 and 7.
+            if (message.hnr == 0 || message.hnr == 1)
+            {
+                if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                }
+                Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(true);
+            }
+            else
+            {
+                if (message.hnr < global::Codes.PetConfig.K.Length)
+                {
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.K[(int)message.hnr]));
+                }
+                if (message.hnr == 6 || message.hnr == 7)
+                {
+                    Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Nothing is checked locally. The slot index is cast to a byte, so 256 is sent as 0.
+        /// </summary>
+        public void RequestSkillSlotChange(ulong petId, int slot)
+        {
+            global::M.Y message = new global::M.Y();
+            message.hoj = petId;
+            message.hok = (byte)slot;
+            global::Flags.NetworkManager.a().A().A(message);
+        }
+
+        /// <summary>
+        /// On code 0, writes B into the ewm slot hoo of the pet in the main list. The pet is found
+        /// with IndexOfPet, and slot hoo has to be greater than 0 and less than ewm.Count. Nonzero
+        /// codes below PetConfig.L.Length show their text.
+        /// </summary>
+        public void HandlePetExpUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.y message = new global::M.y();
+            message.a(data);
+            if (message.b == 0)
+            {
+                global::f.PetData pet = pets[IndexOfPet(message.hon, global::f.X.A)];
+                if (pet != null && message.hoo > 0 && message.hoo < pet.ewm.Count)
+                {
+                    pet.ewm[message.hoo] = message.B;
+                    if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                    }
+                }
+            }
+            else if (message.b < global::Codes.PetConfig.L.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.L[(int)message.b]));
+            }
+        }
+
+        /// <summary>
+        /// Slots 0 to 5 are accepted, and skill item id 0 means nothing chosen. A pet whose ewm is
+        /// 0 for the target slot gets a notice and no request is sent.
+        /// </summary>
+        public void RequestSkillEquip(ulong petId, ulong skillItemId, int slot)
+        {
+            if (slot < 0 || slot >= 6 || skillItemId == 0)
+            {
+                return;
+            }
+            global::f.PetData pet = GetPetById(petId, global::f.X.A);
+            if (pet != null)
+            {
+                if (pet.ewm[slot] == 0)
+                {
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString937()));
+                }
+                else
+                {
+                    global::M.U message = new global::M.U();
+                    message.hne = (byte)slot;
+                    message.hnc = petId;
+                    message.hnd = skillItemId;
+                    global::Flags.NetworkManager.a().A().A(message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// On code 0, writes hnj into the pet's ewl at slot hni. It refreshes the function dialog
+        /// and closes the skill study dialog, which only happens when the slot is in range.
+        /// </summary>
+        public void HandleSkillUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.u message = new global::M.u();
+            message.a(data);
+            if (message.B == 0)
+            {
+                global::f.PetData pet = pets[IndexOfPet(message.hnh, global::f.X.A)];
+                if (pet != null && message.hni >= 0 && message.hni < pet.ewl.Count)
+                {
+                    pet.ewl[message.hni] = message.hnj;
+                    if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                    }
+                    if (Game.UI.DlgBase<Game.UI.DlgPetSkillStudy, DlgPetSkillStudyBehaviour>.singleton.IsVisible())
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgPetSkillStudy, DlgPetSkillStudyBehaviour>.singleton.SetVisible(false);
+                    }
+                }
+            }
+            else if (message.B < global::Codes.PetConfig.j.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.j[(int)message.B]));
+            }
+        }
+
+        /// <summary>
+        /// Only the evl field is overwritten. No dialog refreshes here.
+        /// </summary>
+        public void HandlePetQualityUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.S message = new global::M.S();
+            message.a(data);
+            global::f.PetData pet = GetPetById(message.hmj, global::f.X.A);
+            if (pet != null)
+            {
+                pet.evl = (uint)message.hml;
+            }
+        }
+
+        /// <summary>
+        /// Sends nothing once the pet's B reaches the D() limit of its PetTable template, which is
+        /// looked up from evg. The material count and trigger are each cast to one byte, so a count
+        /// of 300 is sent as 44.
+        /// </summary>
+        public void RequestPetEvolve(ulong materialId, int materialCount, global::Gameplay2.Trigger trigger)
+        {
+            if (SelectedPet2() == null)
+            {
+                return;
+            }
+            global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().evg);
+            if (template == null)
+            {
+                return;
+            }
+            if (SelectedPet2().B >= template.D())
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString938()));
+                return;
+            }
+            global::M.Z message = new global::M.Z();
+            message.hor = SelectedPet2().eve;
+            message.hos = materialId;
+            message.hot = (byte)materialCount;
+            message.B = (byte)trigger;
+            global::Flags.NetworkManager.a().A().A(message);
+        }
+
+        /// <summary>
+        /// On code 0, copies evm, B and b into the pet and selects it. The loop does not break, so
+        /// if an id appears twice, the last matching index ends up selected.
+        /// </summary>
+        public void HandleStarUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::M.z message = new global::M.z();
+            message.a(data);
+            if (message.b == 0)
+            {
+                global::f.PetData pet = GetPetById(message.how, global::f.X.A);
+                if (pet != null)
+                {
+                    pet.evm = message.hox;
+                    pet.B = message.hoy;
+                    pet.b = message.B;
+                    for (int j = 0; j < pets.Count; j++)
+                    {
+                        if (pets[j] != null && pets[j].eve == message.how)
+                        {
+                            SelectIndex(j);
+                        }
+                    }
+                    if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible())
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.Refresh();
+                    }
+                }
+            }
+            else if (message.b < global::Codes.PetConfig.n.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.n[(int)message.b]));
+            }
+        }
+
+        /// <summary>
+        /// A pet whose b is 0 gets a notice and no request. The channel is cast to one byte. This
+        /// reads SelectedPet2() directly and expects a pet to be selected.
+        /// </summary>
+        public void RequestPetFeed(global::Gameplay2.Channel channel)
+        {
+            if (SelectedPet2().b == 0)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString939()));
+                return;
+            }
+            global::App.Messages.ais message = new global::App.Messages.ais();
+            message.hpb = SelectedPet2().eve;
+            message.hpc = (byte)channel;
+            global::Flags.NetworkManager.a().A().A(message);
+        }
+
+        /// <summary>
+        /// Result code 0 writes the new b value and refreshes the star dialog. Nonzero codes map
+        /// through Ability, and only Value1, Value2 and Value3 produce a message.
+        /// </summary>
+        public void HandleTrainingUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.ait message = new global::App.Messages.ait();
+            message.a(data);
+            if (message.hpg == 0)
+            {
+                global::f.PetData pet = GetPetById(message.hpf, global::f.X.A);
+                if (pet != null)
+                {
+                    pet.b = message.B;
+                    if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible())
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.Refresh();
+                    }
+                }
+            }
+            else
+            {
+                switch ((global::Gameplay2.Ability)message.hpg)
+                {
+                    case global::Gameplay2.Ability.Value3:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString940()));
+                        break;
+                    case global::Gameplay2.Ability.Value2:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString941()));
+                        break;
+                    case global::Gameplay2.Ability.Value1:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString942()));
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The mode is sent as one byte and is not checked locally.
+        /// </summary>
+        public void RequestPetTrainingMode(int mode)
+        {
+            if (SelectedPet2() != null)
+            {
+                global::App.Messages.B message = new global::App.Messages.B();
+                message.hpj = SelectedPet2().eve;
+                message.hpk = (byte)mode;
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// Results are shown only for pets found in the main list. Outcome A writes B into ewm and
+        /// resets ewl to 0 for that slot. The function dialog refreshes only when this pet is the
+        /// selected one, and the notice is shown even when the slot is out of range.
+        /// </summary>
+        public void HandleSkillTrainUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.b message = new global::App.Messages.b();
+            message.a(data);
+            global::f.PetData pet = GetPetById(message.hpn, global::f.X.A);
+            if (pet != null)
+            {
+                switch ((global::Gameplay2.V)message.hpp)
+                {
+                    case global::Gameplay2.V.A:
+                        if (message.hpo >= 0 && message.hpo < pet.ewm.Count && message.hpo < pet.ewl.Count)
+                        {
+                            pet.ewm[message.hpo] = message.B;
+                            pet.ewl[message.hpo] = 0u;
+                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().eve == message.hpn)
+                            {
+                                Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                            }
+                        }
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString943()));
+                        break;
+                    case global::Gameplay2.V.B:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString946()));
+                        break;
+                    case global::Gameplay2.V.b:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString944()));
+                        break;
+                    case global::Gameplay2.V.a:
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString945()));
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Needs at least one item, summed over every definition that Records.c.a().byz(15)
+        /// returns. Null entries in that result are skipped. The request carries only the pet id.
+        /// </summary>
+        public void RequestPetIntegrate(ulong petId)
+        {
+            if (petId == 0L)
+            {
+                return;
+            }
+            global::f.PetData pet = GetPetById(petId, global::f.X.A);
+            if (pet == null)
+            {
+                return;
+            }
+            List<global::Records.C> items = global::Records.c.a().byz(15);
+            int count = 0;
+            foreach (global::Records.C item in items)
+            {
+                if (item != null)
+                {
+                    count += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item.A());
+                }
+            }
+            if (count < 1)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString947()));
+                return;
+            }
+            global::App.Messages.C message = new global::App.Messages.C();
+            message.hps = pet.eve;
+            global::Flags.NetworkManager.a().A().A(message);
+        }
+
+        /// <summary>
+        /// Codes 0 and 4 store the secondary pet id and six counters, then open the reborn
+        /// selection dialog. Any nonzero code below PetConfig.k.Length then shows text, and that
+        /// text is taken from PetConfig.l.
+        /// </summary>
+        public void HandleRebornStart(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.c message = new global::App.Messages.c();
+            message.a(data);
+            if (message.hpw == 0 || message.hpw == 4)
+            {
+                SetSecondaryPetId(message.hpv);
+                SetStrength((int)message.B);
+                SetAgility((int)message.b);
+                SetIntellect((int)message.hpx);
+                SetVitality((int)message.hpy);
+                SetSpirit((int)message.hpz);
+                SetGrowth((int)message.hqa);
+                Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.SetVisible(true);
+            }
+            if (message.hpw != 0 && message.hpw < global::Codes.PetConfig.k.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.l[(int)message.hpw]));
+            }
+        }
+
+        /// <summary>
+        /// HandleRebornResult sets these three counters to exactly 6, 5 and 0, which fails this
+        /// guard. So after a result, toggle requests stay blocked until a new HandleRebornStart
+        /// stores fresh values.
+        /// </summary>
+        public void RequestFightToggle(bool enable)
+        {
+            if (Instance().Strength() >= 6 || Instance().Agility() >= 5 || Instance().Intellect() <= 0)
+            {
+                return;
+            }
+            global::App.Messages.h message = new global::App.Messages.h();
+            message.hri = SecondaryPetId();
+            if (enable)
+            {
+                message.hrj = 1;
+            }
+            else
+            {
+                message.hrj = 0;
+            }
+            global::Flags.NetworkManager.a().A().A(message);
+        }
+
+        /// <summary>
+        /// Sets the counters that close the RequestFightToggle guard, and does so whatever the
+        /// payload contains. The payload itself is never decoded.
+        /// </summary>
+        public void HandleRebornResult(global::Flags.EquipSoulData data)
+        {
+            if (data != null)
+            {
+                SetStrength(6);
+                SetAgility(5);
+                SetIntellect(0);
+                Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.A(true);
+                Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.Refresh();
+                Game.UI.DlgBase<Game.UI.DlgPetReborn, DlgPetRebornBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// The name is sent as UTF-8 bytes, so the byte count can exceed the character count. For
+        /// example, "é" takes 2 bytes.
+        /// </summary>
+        public void RequestPetRename(string name)
+        {
+            if (SelectedPet2() != null)
+            {
+                global::App.Messages.D message = new global::App.Messages.D();
+                message.hqd = SelectedPet2().eve;
+                message.hqe = System.Text.Encoding.UTF8.GetBytes(name);
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// Decodes the UTF-8 bytes back to a string for a pet in the main list. Unknown ids are
+        /// ignored.
+        /// </summary>
+        public void HandlePetNameUpdate(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.d message = new global::App.Messages.d();
+            message.a(data);
+            global::f.PetData pet = GetPetById(message.hqh, global::f.X.A);
+            if (pet != null)
+            {
+                pet.evh = System.Text.Encoding.UTF8.GetString(message.hqi);
+            }
+        }
+
+        public void RequestPetDetails()
+        {
+            if (SelectedPet2() != null)
+            {
+                global::App.Messages.e message = new global::App.Messages.e();
+                message.hqp = SelectedPet2().eve;
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// The code indexes PetConfig.P directly, with no range check first.
+        /// </summary>
+        public void HandleErrorMessage(global::Flags.EquipSoulData data)
+        {
+            if (data != null)
+            {
+                global::App.Messages.F message = new global::App.Messages.F();
+                message.a(data);
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.P[(int)message.hqs]));
+            }
+        }
+
+        /// <summary>
+        /// Requires the pet's evm to be at least the template's e() value. With no material list, a
+        /// template whose g() is 0 sends a plain request once TierA() meets H(), and any other
+        /// template opens the star material selection dialog. A non-null list is sent as given,
+        /// even an empty one.
+        /// </summary>
+        public void RequestPetStarUpgrade(List<ulong> materialIds)
+        {
+            if (SelectedPet2() != null)
+            {
+                global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().evg);
+                if (template != null && SelectedPet2().evm >= template.e())
+                {
+                    if (materialIds == null)
+                    {
+                        if (template.g() == 0)
+                        {
+                            if (global::App.Tiles.PlayerData2.Instance().TierA() < template.H())
+                            {
+                                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString948()));
+                                return;
+                            }
+                            global::App.Messages.f message = new global::App.Messages.f();
+                            message.hqv = SelectedPet2().eve;
+                            global::Flags.NetworkManager.a().A().A(message);
+                        }
+                        else
+                        {
+                            Game.UI.DlgBase<Game.UI.DlgPetStarSelect, DlgPetStarSelectBehaviour>.singleton.SetVisible(true);
+                        }
+                    }
+                    else
+                    {
+                        global::App.Messages.f message2 = new global::App.Messages.f();
+                        message2.hqv = SelectedPet2().eve;
+                        message2.hqw = materialIds;
+                        global::Flags.NetworkManager.a().A().A(message2);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The text for the result code is shown on success and on failure alike. On code 0 the
+        /// pet's star fields are updated and the success dialog is set. The function dialog
+        /// refreshes only while the star dialog is visible and the reply is for the selected pet.
+        /// </summary>
+        public void HandleStarUpgradeResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.G message = new global::App.Messages.G();
+            message.a(data);
+            if (message.b == 0)
+            {
+                global::f.PetData pet = GetPetById(message.hqz, global::f.X.A);
+                if (pet != null)
+                {
+                    pet.evm = message.hra;
+                    pet.B = message.hrb;
+                    pet.b = message.B;
+                }
+                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().eve == message.hqz)
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
+                }
+                Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(true);
+            }
+            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.O[(int)message.b]));
+        }
+
+        /// <summary>
+        /// The release cost entry is looked up with the current Wisdom counter. If found, a message
+        /// box is opened with text formatted from info.a() and an empty request message g. Nothing
+        /// is sent from here.
+        /// </summary>
+        public void ConfirmPetRelease()
+        {
+            global::D.V info = global::D.v.a().A(Wisdom());
+            if (info != null)
+            {
+                global::App.Messages.g message = new global::App.Messages.g();
+                Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString949()), info.a()), global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
+            }
+        }
+
+        /// <summary>
+        /// Code 0 stores the talent and wisdom counters and refreshes the pet select dialog.
+        /// Nonzero codes that index PetConfig.ab show their text.
+        /// </summary>
+        public void HandlePetSelectResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.H message = new global::App.Messages.H();
+            message.a(data);
+            if (message.hrf == 0)
+            {
+                SetTalent((int)message.B);
+                SetWisdom((int)message.b);
+                Game.UI.DlgBase<Game.UI.DlgPetSelect, DlgPetSelectBehaviour>.singleton.Refresh();
+            }
+            else if (message.hrf >= 0 && message.hrf < global::Codes.PetConfig.ab.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.ab[(int)message.hrf]));
+            }
+        }
+
+        /// <summary>
+        /// Any index outside the chosen list, including -1, gives null. This is how GetPetById
+        /// turns a missing id into null.
+        /// </summary>
+        public global::f.PetData GetPetAt(int index, global::f.X kind)
+        {
+            List<global::f.PetData> list = GetPetList(kind);
+            if (index >= 0 && index < list.Count)
+            {
+                return list[index];
+            }
+            return null;
+        }
+
+        public global::f.PetData GetPetById(ulong petId, global::f.X kind)
+        {
+            int index = IndexOfPet(petId, kind);
+            return GetPetAt(index, kind);
+        }
+
+        /// <summary>
+        /// Kinds A, B, b and C share the main list and kind a maps to the reserve list. Any other
+        /// kind gives null.
+        /// </summary>
+        private List<global::f.PetData> GetPetList(global::f.X kind)
+        {
+            switch (kind)
+            {
+                case global::f.X.A:
+                case global::f.X.B:
+                case global::f.X.b:
+                case global::f.X.C:
+                    return pets;
+                case global::f.X.a:
+                    return reservePets;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Linear search by eve that returns the first match or -1.
+        /// </summary>
+        private int IndexOfPet(ulong petId, global::f.X kind)
+        {
+            List<global::f.PetData> list = GetPetList(kind);
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (list[i].eve == petId)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Same index and cooldown gate as RequestPetRelease. The pet's C also has to reach the
+        /// value from ClientState.GetColumns(), otherwise a message with that value is shown.
+        /// Before sending, it dismisses the pet if it is fighting and cancels integration if a
+        /// different pet is integrating.
+        /// </summary>
+        public void RequestSoulUpgrade(int index)
+        {
+            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].eve) > 0f))
+            {
+                if (pets[index].C < global::Platform.ClientState.GetInstance().GetColumns())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString951()), global::Platform.ClientState.GetInstance().GetColumns()));
+                }
+                else
+                {
+                    if (FightingPet() != null && index == FindFightingIndex())
+                    {
+                        RequestDismissFighting();
+                    }
+                    if (IntegratingPet() != null && index != FindIntegratingIndex())
+                    {
+                        RequestIntegrateCancel();
+                    }
+                    global::App.Messages.i message = new global::App.Messages.i();
+                    message.hro = pets[index].eve;
+                    global::Flags.NetworkManager.a().A().A(message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends a cancel only while some pet in the main list has d equal to 4.
+        /// </summary>
+        public void RequestIntegrateCancel()
+        {
+            if (IntegratingPet() != null)
+            {
+                global::App.Messages.K message = new global::App.Messages.K();
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// The text for the result code is shown first, whenever the code indexes PetConfig.e. Only
+        /// code 0 goes on to mark the pet with d = 4 and refresh the pet and integration dialogs.
+        /// </summary>
+        public void HandleIntegrateResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.J message = new global::App.Messages.J();
+            message.a(data);
+            if (message.hrs < global::Codes.PetConfig.e.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.e[(int)message.hrs]));
+            }
+            if (message.hrs != 0)
+            {
+                return;
+            }
+            for (int i = 0; i < pets.Count; i++)
+            {
+                if (pets[i] != null && pets[i].eve == message.hrr)
+                {
+                    pets[i].d = 4;
+                    break;
+                }
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Requests a snapshot only when a pet is integrating and the cache is empty or belongs to
+        /// a different pet. This avoids resending for the same pet.
+        /// </summary>
+        public void RequestIntegrateInfo()
+        {
+            if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().eve != integrateInfo.hrv))
+            {
+                global::App.Messages.N message = new global::App.Messages.N();
+                global::Flags.NetworkManager.a().A().A(message);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the cache whatever it held before, then refreshes the integration dialog if it
+        /// is visible.
+        /// </summary>
+        public void HandleIntegrateInfo(global::Flags.EquipSoulData data)
+        {
+            if (data != null)
+            {
+                global::App.Messages.j message = new global::App.Messages.j();
+                message.a(data);
+                integrateInfo = message;
+                if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.Refresh();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The decoded message is not read. Any non-null payload resets the integrating pet to
+        /// state 0.
+        /// </summary>
+        public void HandleIntegrateCancel(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.k message = new global::App.Messages.k();
+            message.a(data);
+            if (IntegratingPet() != null)
+            {
+                IntegratingPet().d = 0;
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
+            }
+            if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
+            {
+                Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Returns 0 until the first snapshot arrives. The two material getters below return null
+        /// in that case.
+        /// </summary>
+        public uint IntegrateId()
+        {
+            if (integrateInfo != null)
+            {
+                return integrateInfo.hrw;
+            }
+            return 0u;
+        }
+
+        public global::B.SoulData IntegrateMaterialA()
+        {
+            if (integrateInfo != null)
+            {
+                return integrateInfo.hry;
+            }
+            return null;
+        }
+
+        public global::B.SoulData IntegrateMaterialB()
+        {
+            if (integrateInfo != null)
+            {
+                return integrateInfo.hrx;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Pet fields change only when the code is 0 and the soul upgrade dialog is visible. A
+        /// successful reply while that dialog is hidden goes to the else branch, which only
+        /// refreshes the dialog, and no pet fields are written.
+        /// </summary>
+        public void HandleSoulUpgradeResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.l message = new global::App.Messages.l();
+            message.a(data);
+            if (message.hsn < global::Codes.PetConfig.F.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.F[(int)message.hsn]));
+            }
+            if (message.hsn == 0 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
+            {
+                for (int i = 0; i < pets.Count; i++)
+                {
+                    global::f.PetData pet = pets[i];
+                    if (pet != null && pet.eve == message.hsj)
+                    {
+                        // The kind Y chooses which pair of fields receives the new level (hsl) and
+                        // the second value (hsm). Kind B writes ewn and ewr, and kind A writes ewp
+                        // and f.
+                        switch ((global::f.Y)message.hsk)
+                        {
+                            case global::f.Y.B:
+                                pet.ewn = message.hsl;
+                                pet.ewr = message.hsm;
+                                break;
+                            case global::f.Y.a:
+                                pet.ewo = message.hsl;
+                                pet.ews = message.hsm;
+                                break;
+                            case global::f.Y.b:
+                                pet.ewq = message.hsl;
+                                pet.G = message.hsm;
+                                break;
+                            case global::f.Y.A:
+                                pet.ewp = message.hsl;
+                                pet.f = message.hsm;
+                                break;
+                        }
+                        break;
+                    }
+                }
+                Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.ShowSuccessEffect();
+                if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.Refresh();
+                }
+            }
+            else
+            {
+                Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Code 0 clears pendingIndex, so PendingPet() returns null afterwards, and then refreshes
+        /// the transfer dialog if visible.
+        /// </summary>
+        public void HandleTransferResult(global::Flags.EquipSoulData data)
+        {
+            if (data == null)
+            {
+                return;
+            }
+            global::App.Messages.m message = new global::App.Messages.m();
+            message.a(data);
+            if (message.hsu < global::Codes.PetConfig.f.Length)
+            {
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.f[(int)message.hsu]));
+            }
+            if (message.hsu == 0)
+            {
+                pendingIndex = -1;
+                if (Game.UI.DlgBase<Game.UI.DlgPetIntegrateTrans, DlgPetIntegrateTransBehaviour>.singleton.IsVisible())
+                {
+                    Game.UI.DlgBase<Game.UI.DlgPetIntegrateTrans, DlgPetIntegrateTransBehaviour>.singleton.Refresh();
+                }
+            }
+        }
+
+        /// <summary>
+        /// True as soon as any pet in the main list has one of the four soul fields above 1.
+        /// </summary>
+        public bool HasUpgradablePet()
+        {
+            for (int i = 0; i < pets.Count; i++)
+            {
+                global::f.PetData pet = pets[i];
+                if (pet != null && (pet.ewn > 1 || pet.ewo > 1 || pet.ewq > 1 || pet.ewp > 1))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Starts from the sum of the four soul fields minus 4, so four fields at 1 give 0. Each
+        /// field then adds 1 more when FindLevelConfig finds an entry for it and pet.C is at least
+        /// that entry's c(). Example: fields 3, 1, 2, 1 give 7 - 4 = 3, and with two configs met
+        /// the result is 5.
+        /// </summary>
+        public static int CountSoulUpgradeSteps(global::f.PetData pet)
+        {
+            if (pet == null)
+            {
+                return 0;
+            }
+            int count = pet.ewn + pet.ewo + pet.ewq + pet.ewp - 4;
+            global::Dispatch.UpgradeInfo info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(3, pet.ewn);
+            if (info != null && pet.C >= info.c())
+            {
+                count++;
+            }
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(2, pet.ewo);
+            if (info != null && pet.C >= info.c())
+            {
+                count++;
+            }
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(4, pet.ewq);
+            if (info != null && pet.C >= info.c())
+            {
+                count++;
+            }
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(1, pet.ewp);
+            if (info != null && pet.C >= info.c())
+            {
+                count++;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Returns the one static instance, which is created when the class is first used.
+        /// </summary>
+        public static PetManager Instance()
+        {
+            return instance;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+namespace App.Tiles
+{
+	internal class TimedTile
+	{
+		public int Column() => column;
+
+		public void Column(int w)
+		{
+			column = w;
+		}
+
+		public int Row() => row;
+
+		public void Row(int w)
+		{
+			row = w;
+		}
+
+		public float Opacity() => opacity;
+
+		public void Opacity(float w)
+		{
+			opacity = w;
+		}
+
+		public float Scale() => scale;
+
+		public void Scale(float w)
+		{
+			scale = w;
+		}
+
+		public float Cooldown() => cooldown;
+
+		public void Cooldown(float w)
+		{
+			cooldown = w;
+		}
+
+		public float RemainingTime() => remainingTime;
+
+		public void RemainingTime(float w)
+		{
+			remainingTime = w;
+		}
+
+		public Session.GridCoordinates Coordinates() => Session.CoordinateFactory.a().A(Column(), Row());
+
+        private int column;
+
+		private int row;
+
+		private float opacity;
+
+		private float scale;
+
+		private float cooldown;
+
+		private float remainingTime;
+
+		public void Tick()
+		{
+			// Returns early once time is used up, so a tile at zero or below is left unchanged
+			// rather than pushed further negative.
+			if (RemainingTime() <= 0f)
+			{
+				return;
+			}
+			RemainingTime(RemainingTime() - UnityEngine.Time.deltaTime);
+			// Clamps at zero when a frame's deltaTime overshoots, e.g. 0.01 left minus 0.016 gives
+			// 0.
+			if (RemainingTime() < 0f)
+			{
+				RemainingTime(0f);
+			}
+		}
+	}
+}

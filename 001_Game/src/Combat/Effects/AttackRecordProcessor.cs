@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using Platform;
+
+namespace Combat.Effects
+{
+    class AttackRecordProcessor : CombatStateBase
+    {
+        List<PendingEffect> m_data = new List<PendingEffect>();
+
+        public override X GetStateKind()
+        {
+            return X.C;
+        }
+
+        public void Enqueue(PendingEffect data)
+        {
+            // Entries without the record object are dropped, since every later step reads through
+            // it.
+            if(data.a() == null)
+            {
+                return;
+            }
+
+            // Stamp the enqueue time here so ProcessPending can measure the delay from this moment
+            // rather than from creation.
+            data.a(UnityEngine.Time.time);
+            m_data.Add(data);
+            E();
+        }
+
+        #region Refresh
+
+        protected override void RefillIfEmpty()
+        {
+            // A null or empty queue resets the two state flags the same way the registry sets them
+            // when it builds a handler.
+            if(m_data == null || m_data.Count <= 0)
+            {
+                A(true);
+                a(false);
+            }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void ProcessPending()
+        {
+            for(int i = 0; i < m_data.Count; ++i)
+            {
+                PendingEffect data = m_data[i];
+                if(data == null)
+                {
+                    m_data.RemoveAt(i);
+                    --i;
+                }
+                // 延迟统一
+                if(UnityEngine.Time.time - data.c() >= data.C())
+                {
+                    // bIsRole decides whether floating text is shown. It is set when the local
+                    // player, the player's team or pet, or an attacker woken by the player's pet
+                    // is involved.
+                    bool bIsRole = false;
+                    if(d().Y() || data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                    {
+                        bIsRole = true;
+                    }
+
+                    if(App.Tiles.PetManager.A().h() != null)
+                    {
+                        //是否和目标同队
+                        if(d().f() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f() || data.kun() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f())
+                        {
+                            bIsRole = true;
+                        }
+                    }
+
+                    if(d().Z())
+                    {
+                        Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                        if(petMe != null && petMe.TeamId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        {
+                            bIsRole = true;
+                        }
+                    }
+
+                    //对象要属于自己宠物唤醒的，也要显示
+                    Gameplay.LocalPlayer attacker = Flags.ActorRegistry.B().b(data.kun());
+                    if (attacker != null && attacker.Z())
+                    {
+                        Gameplay.NpcEntity petMe = attacker as Gameplay.NpcEntity;
+                        if (petMe != null && petMe.TeamId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        {
+                            bIsRole = true;
+                        }
+                    }
+
+                    // The hit sound plays only while the sound manager's mode reads zero. Pets
+                    // pass their template value as an extra argument.
+                    if(d().v() == false && global::Catalog.SoundManager.b().A() == 0)
+                    {
+                        if(!d().Z())
+                        {
+                            global::Catalog.SoundManager.b().A(data.a().b(d().k()), d().f(), 0, d().L());
+                        }
+                        else  // 宠物
+                        {
+                            Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                            if(petMe != null)
+                            {
+                                global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
+                                if(petCfg != null)
+                                {
+                                    global::Catalog.SoundManager.b().A(data.a().b(d().k()), d().f(), 0, d().L(), petCfg.M());
+                                }
+                            }
+                        }
+                    }
+
+                    // The reaction chance is a percentage compared against a roll of 0..99. A
+                    // pet's template multiplier scales it, so 40 × 0.5 gives a 20% chance.
+                    float fArmProb = data.a().A().j();
+                    if(d().Z())
+                    {
+                        Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                        if(petMe != null)
+                        {
+                            global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
+                            if(petCfg != null)
+                            {
+                                fArmProb *= petCfg.m();
+                            }
+                        }
+                    }
+
+                    if(d().ab() == false && UnityEngine.Random.Range(0, 100) < fArmProb)
+                    {
+                        // 震动动作
+                        d().e().A(data.a().A().cxx(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
+                        if(d().ab() == false && d().Z())
+                        {
+                            Gameplay.NpcEntity pet = d() as Gameplay.NpcEntity;
+                            if(pet != null)
+                            {
+                                pet.PlayThirdClip();
+                            }
+                        }
+                    }
+
+                    // 魔法免疫
+                    if( (data.b() & 0x1)  > 0)
+                    {
+                        if(bIsRole)
+                        {
+                            Game.UI.DlgBase<Game.UI.DlgFlyText,DlgFlyTextBehaviour>.singleton.A( 
+                                Localization.StringTable.ResourceString8(), d(), Game.UI.DlgFlyText.enumFlyTextType.B );
+                        }
+                    }
+
+                    // 物理免疫
+                    if( (data.b() & 0x4) > 0 )
+                    {
+                        if(bIsRole)
+                        {
+                            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A(
+                                Localization.StringTable.ResourceString8(), d(), Game.UI.DlgFlyText.enumFlyTextType.C );
+                        }
+                    }
+
+                    // 瞬杀
+                    if ((data.b() & 0x8) > 0 )
+                    {
+                        global::Catalog.m stateKill = new global::Catalog.m();
+                        d().A(stateKill);
+                        // When the killed unit is the one the registry currently holds, that
+                        // reference is reset to 0.
+                        if ( d().f() == Flags.ActorRegistry.B().A() )
+                        {
+                            Flags.ActorRegistry.B().E(0);
+                        }
+                    }
+
+                    // 伤害
+                    if(data.B() > 0)
+                    {
+                        string sDescShow = Localization.StringTable.GetString3414();
+                        Gameplay.LocalPlayer damageSource = Flags.ActorRegistry.B().b(data.kun());
+                        if (damageSource != null && damageSource.aA())
+                        {
+                            sDescShow = Localization.StringTable.GetString3415();
+                        }
+                        if(data.a().A().A() == 10001 || 
+                            data.a().A().A() == 10101 || 
+                            data.a().A().A() == 10201)
+                        {
+                            sDescShow = Localization.StringTable.aaV();
+                        }
+
+                        // 如果对方是自己
+                        if(data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        {
+                            App.Tiles.SkillManager.b().E();
+                        }
+
+                        if(d().Y())
+                        {
+                            sDescShow = Localization.StringTable.aav();
+                        }
+
+                        // The critical path shows only the bare number. This prefixed text is used
+                        // for normal hits only.
+                        sDescShow += data.B().ToString();
+                        // 暴击
+                        if((data.b() & 0x2) > 0)
+                        {
+                            if(bIsRole)
+                            {
+                                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A( 
+                                    data.B().ToString(), d(), Game.UI.DlgFlyText.enumFlyTextType.d );
+                            }
+                        }
+                        // 普通
+                        else
+                        {
+                            if(bIsRole)
+                            {
+                                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A( 
+                                    sDescShow, d(), Game.UI.DlgFlyText.enumFlyTextType.a );
+                            }
+                        }
+                    }
+                    // 治疗
+                    else if(data.B() < 0)
+                    {
+                        int iHeal = -data.B();
+
+                        string sDescShow = iHeal.ToString();
+
+                        if(bIsRole)
+                        {
+                            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A(
+                                sDescShow, d(), Game.UI.DlgFlyText.enumFlyTextType.b );
+                        }
+                    }
+
+                    // 伤害
+                    if(data.B() > 0)
+                    {
+                        // Damage is clamped at zero: with 30 health and 50 damage the result is 0,
+                        // not an unsigned wrap. The comparison is made as long so a large health
+                        // value still compares correctly.
+                        d().B((uint)(((long)d().h()) > data.B() ? ((int)d().h() - data.B()) : 0));
+                    }
+                    // 治疗
+                    else
+                    {
+                        // Heal adds the negated amount and caps at the maximum: 90 health, 20 heal
+                        // and a 100 cap give 100. A zero amount also takes this branch and leaves
+                        // health unchanged.
+                        uint un_tmpHuodePhp = d().h() + (uint)(-data.B());
+                        d().B( un_tmpHuodePhp > d().I() ? d().I() : un_tmpHuodePhp);
+                    }
+
+                    // 如果对方死亡
+                    if((data.b() & 0x8) > 0 && d().y() && data.B() > 0 && data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f() )
+                    {
+                        Game.UI.DlgBase<Game.UI.DlgKill, DlgKillBehaviour>.singleton.ShowWithTimer();
+                    }
+
+                    // Removing and stepping i back keeps the loop on the element that shifted into
+                    // this slot.
+                    m_data.RemoveAt(i);
+                    --i;
+                }
+            }
+
+            // Once the queue drains, the handler marks itself finished so the registry can treat
+            // it as idle.
+            if(m_data.Count <= 0)
+            {
+                A(true);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace Game.Msg
+{
+	public enum eAfkEctypeDealResult
+	{
+		eAfkEctypeSpeedUpSuccess,
+		eAfkEctypeDirectFinishSuccess,
+		eAfkEctypeAlreadySpeedUp,
+		eAfkEctypeAlreadyFetchAll,
+		eAfkEctypeNotEnoughGold,
+		eAfkEctypeExpIsFull,
+	}
+}

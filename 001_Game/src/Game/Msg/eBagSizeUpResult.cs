@@ -1,0 +1,9 @@
+namespace Game.Msg
+{
+	public enum eBagSizeUpResult
+	{
+		eBagSizeUpResultSuccess = 0,
+		eBagSizeUpResultNotEnoughGold,
+		eBagSizeUpResultIsMaxSize,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Game.Msg
+{
+	public enum eFatigueRecoverResult
+	{
+		eFatigueRecoverSuccess,
+		eFatigueRecoverNotEnoughItem,
+		eFatigueRecoverIsNoNeed,
+		eFatigueRecoverIsBattle,
+	}
+}

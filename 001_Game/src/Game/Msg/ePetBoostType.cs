@@ -1,0 +1,8 @@
+namespace Game.Msg
+{
+	public enum ePetBoostType
+	{
+		ePetCommonBoost,
+		ePetEnsureBoost,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Game.Msg
+{
+	public enum enumDBClientResult
+	{
+		eDBClientSucceed = 0,
+		eDBClientFailed  = 1,
+	}
+}

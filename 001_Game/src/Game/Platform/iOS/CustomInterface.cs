@@ -1,0 +1,8 @@
+namespace Game.Platform.iOS
+{
+    using System.Runtime.CompilerServices;
+
+    class CustomInterface : Interface
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Game
+{
+	class SkillLevelInfo
+	{ 
+		public int m_iSkillLevel;
+	}
+}

@@ -1,0 +1,20 @@
+using Game.UI;
+
+namespace Game
+{
+    public class TipButtonData
+    {
+        public string m_Name;
+        public UICommon.ButtonClickEventHandler m_Handler;
+
+        public TipButtonData(string name, UICommon.ButtonClickEventHandler handler)
+        {
+            m_Name = LocalString.Instance.Get(name);
+            m_Handler = handler;
+        }
+
+        public TipButtonData()
+        {
+        }
+    } 
+}

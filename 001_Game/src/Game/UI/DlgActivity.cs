@@ -1,0 +1,1744 @@
+/*
+ * Drives a tabbed activities window whose current tab, held in _currentType, decides which group
+ * is visible, which list OnRefresh rebuilds and which marks ResetMarkOfType clears. Each rebuild
+ * reads ActivityManager, EctypeRegistry or BossConfigManager and fills list items with the config
+ * object as Data. It then selects the first row and stores it in one of three _selected fields.
+ * Row clicks replace that field and redraw the detail pane and action buttons, and the action
+ * buttons read only that field to travel, post a team call to chat or open other dialogs. The
+ * public Refresh methods update timers, the clock and completion texts in place on items already
+ * built, and do nothing while the window is unprepared or hidden.
+ */
+using Game.UI.UICommon;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Game.UI
+{
+    //在线活动对话框
+    public class DlgActivity : DlgBase<DlgActivity, DlgActivityBehaviour>
+    {
+        /// <summary>
+        /// Chosen tab. Only ShowType and the four checkbox handlers write it; OnShow, OnRefresh and
+        /// the two mark-list getters branch on it.
+        /// </summary>
+        private eDlgActivityType _currentType;
+
+        /// <summary>
+        /// Rows per world boss page. With 12 configured bosses, GetBossPageCount gives ceil(12/5) =
+        /// 3 pages holding 5, 5 and 2 rows.
+        /// </summary>
+        private const int _bossCountOnePage = 5;
+
+        /// <summary>
+        /// Zero-based boss page. Only the page buttons change it, so the page is kept when the
+        /// window is hidden and shown again.
+        /// </summary>
+        private int _currentBOSSPageIndex = 0;
+
+        /// <summary>
+        /// Row last chosen on the dungeon or event tab. Both tabs share this field, and the Take,
+        /// Team, Auto and Soon flows act on it.
+        /// </summary>
+        private Core.EctypeInfo _selectedOnlineActivie;
+
+        /// <summary>
+        /// Boss row last chosen, read by the boss Take and Team buttons. It is set when a page is
+        /// built and when a row is selected.
+        /// </summary>
+        private global::D.BossConfig _selectedWorldBOSS;
+
+        /// <summary>
+        /// Row last chosen on the daily tab. Each daily button looks up its elx in EctypeRegistry
+        /// again to get the activity's details.
+        /// </summary>
+        private Gameplay.TeamActivity _selectedDailyActivie;
+
+        /// <summary>
+        /// The values double as tab indexes. UpdateData casts Ectype and Activity to int and passes
+        /// them to ActivityManager, so the numbers 1 and 2 must stay as they are.
+        /// </summary>
+        public enum eDlgActivityType
+        {
+            Activeness = 0,
+            Ectype = 1,
+            Activity = 2,
+            Boss = 3
+
+        }
+
+        /// <summary>
+        /// Page count has a floor of one, so an empty boss table still shows page 1 of 1 and
+        /// neither page button can move.
+        /// </summary>
+        private int GetBossPageCount()
+        {
+            // Multiplying by 1f forces float division before rounding up. Integer division would
+            // drop the partial last page: 12/5 would give 2 instead of 3.
+            int pageCount = Mathf.CeilToInt(global::D.BossConfigManager.a().B().Count * 1f / _bossCountOnePage);
+            if (pageCount == 0)
+            {
+                pageCount = 1;
+            }
+            return pageCount;
+        }
+
+        /// <summary>
+        /// Slices the boss table for _currentBOSSPageIndex. Earlier pages take _bossCountOnePage
+        /// rows and the last page takes the remainder. An index below zero or past the last page
+        /// yields an empty list.
+        /// </summary>
+        private List<global::D.BossConfig> GetWorldBossPage()
+        {
+            List<global::D.BossConfig> list = new List<global::D.BossConfig>();
+            // Last page: with 12 bosses and index 2, the slice starts at 10 and its length is b()
+            // minus 10.
+            if (this._currentBOSSPageIndex >= 0 && this._currentBOSSPageIndex == this.GetBossPageCount() - 1)
+            {
+                list = global::D.BossConfigManager.a().B().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, global::D.BossConfigManager.a().b() - this._currentBOSSPageIndex * _bossCountOnePage);
+            }
+            else if (this._currentBOSSPageIndex < this.GetBossPageCount() - 1)
+            {
+                // Any earlier page holds a full set, so index 1 takes rows 5 to 9.
+                list = global::D.BossConfigManager.a().B().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, _bossCountOnePage);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Returns the ActivityManager list of actived-mark ids for the current tab: dtb for
+        /// events, dta for dungeons. Other tabs get a new empty list, so Contains on it is false
+        /// and Remove on it changes nothing stored.
+        /// </summary>
+        private List<int> GetNewActivedActivityMarkIdList()
+        {
+            if (this._currentType == eDlgActivityType.Activity)
+            {
+                return App.Tiles.ActivityManager.A().dtb;
+            }
+            if (this._currentType == eDlgActivityType.Ectype)
+            {
+                return App.Tiles.ActivityManager.A().dta;
+            }
+            return new List<int>();
+        }
+
+        /// <summary>
+        /// Same pattern as the actived list, with dtd for events and dtc for dungeons. UpdateData
+        /// and OnActivity_Click use it to decide when to show the unactived text.
+        /// </summary>
+        private List<int> GetNewUnactivedActivityMarkIdList()
+        {
+            if (this._currentType == eDlgActivityType.Activity)
+            {
+                return App.Tiles.ActivityManager.A().dtd;
+            }
+            if (this._currentType == eDlgActivityType.Ectype)
+            {
+                return App.Tiles.ActivityManager.A().dtc;
+            }
+            return new List<int>();
+        }
+
+        public override string fileName
+        {
+            get { return Localization.StringTable.CachedString2151(); }
+        }
+
+        public override int layer
+        {
+            get { return 1; }
+        }
+
+        /// <summary>
+        /// Other code opens the window here. The tab must be stored before SetVisible(true),
+        /// because OnShow and OnRefresh both branch on _currentType.
+        /// </summary>
+        public void ShowType(eDlgActivityType dlgActivityType)
+        {
+            this._currentType = dlgActivityType;
+            SetVisible(true);
+        }
+
+        /// <summary>
+        /// Prepares the window for the stored tab. It clears both description text lists, refreshes
+        /// the tab badges, ticks the matching checkbox and shows only its group, then clears that
+        /// tab's marks. The Ectype and Activity cases leave m_Button_Soon alone, since
+        /// UpdateOnlineActiveView sets it from the selected row.
+        /// </summary>
+        protected override void OnShow()
+        {
+            this._behaviour.m_TextList_Info.Clear();
+            this._behaviour.m_TextList_Info3.Clear();
+            this.UpdateTabView();
+            switch (_currentType)
+            {
+                case eDlgActivityType.Activeness:
+                    this._behaviour.m_Checkbox_1Activeness.bChecked = true;
+                    this._behaviour.m_Group_Activeness.SetVisible(true);
+                    this._behaviour.m_Group_BOSS.SetVisible(false);
+                    this._behaviour.m_Group_Activity.SetVisible(false);
+                    this._behaviour.m_Button_Soon.SetVisible(false);
+                    break;
+                case eDlgActivityType.Ectype:
+                    this._behaviour.m_Checkbox_2Ectype.bChecked = true;
+                    this._behaviour.m_Group_Activity.SetVisible(true);
+                    this._behaviour.m_Group_BOSS.SetVisible(false);
+                    this._behaviour.m_Group_Activeness.SetVisible(false);
+                    break;
+                case eDlgActivityType.Activity:
+                    this._behaviour.m_Checkbox_3Activity.bChecked = true;
+                    this._behaviour.m_Group_Activity.SetVisible(true);
+                    this._behaviour.m_Group_BOSS.SetVisible(false);
+                    this._behaviour.m_Group_Activeness.SetVisible(false);
+                    break;
+                case eDlgActivityType.Boss:
+                    this._behaviour.m_Checkbox_4BOSS.bChecked = true;
+                    this._behaviour.m_Group_BOSS.SetVisible(true);
+                    this._behaviour.m_Group_Activity.SetVisible(false);
+                    this._behaviour.m_Group_Activeness.SetVisible(false);
+                    this._behaviour.m_Button_Soon.SetVisible(false);
+                    break;
+            }
+            // Marks are cleared only for the tab being opened, after its group has been chosen.
+            this.ResetMarkOfType(_currentType);
+            App.Tiles.ItemManager.A().A((Catalog.RedDotNode a) => a.b().O());
+        }
+
+        /// <summary>
+        /// Shows a count badge on the dungeon tab only when E() is positive, and on the event tab
+        /// only when d() is positive, writing the value into the badge label. It then hides the B
+        /// button of the joystick dialog. Nothing happens while this dialog is unprepared or
+        /// hidden.
+        /// </summary>
+        private void UpdateTabView()
+        {
+            bool flag = !this.get_Prepared() || !this.IsVisible();
+            if (!flag)
+            {
+                if (App.Tiles.ActivityManager.A().E() > 0)
+                {
+                    this._behaviour.m_Group_Num_2Ectype.SetVisible(true);
+                    this._behaviour.m_Label_Num_2Ectype.SetText(App.Tiles.ActivityManager.A().E().ToString());
+                }
+                else
+                {
+                    this._behaviour.m_Group_Num_2Ectype.SetVisible(false);
+                }
+                if (App.Tiles.ActivityManager.A().d() > 0)
+                {
+                    this._behaviour.m_Group_Num_3Activity.SetVisible(true);
+                    this._behaviour.m_Label_Num_3Activity.SetText(App.Tiles.ActivityManager.A().d().ToString());
+                }
+                else
+                {
+                    this._behaviour.m_Group_Num_3Activity.SetVisible(false);
+                }
+                // The joystick button is hidden on every badge refresh, including the one made on
+                // each dungeon or event row click.
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonB();
+            }
+        }
+
+        /// <summary>
+        /// Empties all three row lists first, so a tab switch never leaves another tab's rows
+        /// behind, and then rebuilds only the current tab. Ectype and Activity share UpdateData,
+        /// with the tab value as the query.
+        /// </summary>
+        protected override void OnRefresh()
+        {
+            this._behaviour.m_List_Activity3.Clear();
+            this._behaviour.m_List_Activity.Clear();
+            this._behaviour.m_List_BOSS.Clear();
+            switch (this._currentType)
+            {
+                case eDlgActivityType.Activeness:
+                    this.UpdateDailyActiveData();
+                    break;
+                case eDlgActivityType.Ectype:
+                case eDlgActivityType.Activity:
+                    this.UpdateData(this._currentType);
+                    break;
+                case eDlgActivityType.Boss:
+                    this.UpdateWorldBOSSData();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Wires every control. The six award lists all forward clicks to the shared
+        /// AwardListClickHandler.SetListItem, and this file gives each of their items an ItemData
+        /// as Data with DataType 1. Both friend buttons share one handler. The boss list uses a
+        /// select event, while the two activity lists use click events.
+        /// </summary>
+        public override void RegisterEvent()
+        {
+            _behaviour.m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
+            _behaviour.m_Button_Soon.RegisterClickEventHandler(OnButton_SoonClick);
+            this._behaviour.m_ImageButton_Take.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_TakeButtonClick));
+
+            this._behaviour.m_ImageButton_Team.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_TeamButtonClick));
+
+            this._behaviour.m_ImageButton_Auto.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_AutoButtonClick));
+
+            this._behaviour.m_ImageButton_BOSSTake.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_BOSSTakeButtonClick));
+
+            this._behaviour.m_ImageButton_BOSSTeam.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_BOSSTeamButtonClick));
+
+            _behaviour.m_ImageButton_Take3.RegisterClickEventHandler(OnImageButton_TakeButtonClickDailyActive);
+
+            _behaviour.m_ImageButton_Team3.RegisterClickEventHandler(OnImageButton_TeamButtonClickDailyActive);
+
+            _behaviour.m_ImageButton_Auto3.RegisterClickEventHandler(OnImageButton_AutoButtonClickDailyActive);
+
+            this._behaviour.m_ImageButton_Friend.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_FriendButtonClick));
+
+            this._behaviour.m_ImageButton_Friend3.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnImageButton_FriendButtonClick));
+
+            this._behaviour.m_List_Activity.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnActivity_Click));
+
+            this._behaviour.m_List_BOSS.RegisterListOnSelectEventHandler(new ListOnSelectEventHandler(this.OnList_BOSSSelect));
+
+            this._behaviour.m_List_Activity3.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnDailyonActivity_Click));
+
+            _behaviour.m_List_Award1.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+
+            _behaviour.m_List_Award2.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+
+            _behaviour.m_List_Award31.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+
+            _behaviour.m_List_Award32.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+
+            _behaviour.m_List_Button_Award.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_AwardBOSS1.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+
+            this._behaviour.m_Checkbox_1Activeness.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnCheckbox_1ActivenessCheck));
+
+            this._behaviour.m_Checkbox_2Ectype.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnCheckbox_2EctypeCheck));
+
+            this._behaviour.m_Checkbox_3Activity.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnCheckbox_3Changed));
+
+            this._behaviour.m_Checkbox_4BOSS.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnCheckbox_4BOSSCheck));
+
+            this._behaviour.m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnBtn_Page_LeftButtonClick));
+
+            this._behaviour.m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnBtn_Page_RightButtonClick));
+        }
+        /// <summary>
+        /// Builds the daily tab: the activeness label and progress bar, the tier award buttons, and
+        /// one row for each team activity whose dungeon entry is open today and fits the local
+        /// player's level. It then selects the first row.
+        /// </summary>
+        private void UpdateDailyActiveData()
+        {
+            // The label formats the localized CachedString2153 text with C() from ActivityManager,
+            // the same value that fills the progress bar below.
+            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().C()));
+            List<Core.AwardTier> list = new List<Core.AwardTier>();
+            // Award tiers are sorted ascending by A() through CompareAwardTier, so index 0 is the
+            // lowest tier and the last index is the highest.
+            if (Core.AwardConfigTable.a().B() != null)
+            {
+                list = Core.AwardConfigTable.a().B();
+                if (list.Count > 1)
+                {
+                    list.Sort(new Comparison<Core.AwardTier>(CompareAwardTier));
+                }
+            }
+            // Button i gets the item of tier i. Buttons beyond the number of tiers keep whatever
+            // Data they had, and a tier whose item id is not found leaves its button unchanged.
+            for (int i = 0; i < this._behaviour.m_List_Button_Award.Count; i++)
+            {
+                IXUIListItem itemByIndex = this._behaviour.m_List_Button_Award.GetItemByIndex(i);
+                if (itemByIndex != null && list.Count > i)
+                {
+                    Catalog.ItemData o = Catalog.ItemManager.Instance().Find(list[i].a());
+                    if (o != null)
+                    {
+                        itemByIndex.Data = o;
+                        itemByIndex.DataType = 1;
+                    }
+                }
+            }
+            // Fill ratio is C() divided by the highest tier's A(): with C() = 60 and a top tier of
+            // 100, the bar is set to 0.6. A missing or zero top tier skips the update, so there is
+            // never a division by zero.
+            if (list.Count > 0 && list[list.Count - 1].A() > 0)
+            {
+                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().C() * 1f / list[list.Count - 1].A());
+            }
+            // Sorts ActivityManager's own b() list in place, by ely then elx, so any other reader
+            // of that list sees the new order.
+            if (App.Tiles.ActivityManager.A().b().Count > 1)
+            {
+                App.Tiles.ActivityManager.A().b().Sort(new Comparison<Gameplay.TeamActivity>(CompareTeamActivity));
+            }
+            this._behaviour.m_List_Activity3.Clear();
+            using (List<Gameplay.TeamActivity>.Enumerator enumerator2 = App.Tiles.ActivityManager.A().b().GetEnumerator())
+            {
+                while (enumerator2.MoveNext())
+                {
+                    Gameplay.TeamActivity current = enumerator2.Current;
+                    // Each team activity is matched to its dungeon entry by elx. When no entry
+                    // exists, the activity gets no row.
+                    Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)current.elx);
+                    // A row appears only when three conditions hold. The entry's day list E() must
+                    // contain today's server weekday (.NET DayOfWeek, Sunday = 0) or the value 7.
+                    // The player's H() must lie within D()..d() inclusive: with H() = 30, a range
+                    // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
+                    // weekday.
+                    if (t != null && (t.E().Contains((int)App.Tiles.ServerClock.A().a().DayOfWeek) || t.E().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.D() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.d())
+                    {
+                        IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
+                        if (ixuilistItem != null)
+                        {
+                            ixuilistItem.Data = current;
+                            // When ely is zero, the CachedString2154 slot is blanked and the
+                            // CachedString2155 slot gets the CachedString2156 text. Otherwise the
+                            // first slot gets the CachedString2153 text and the second shows ely.
+                            if (current.ely == 0)
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2154(), string.Empty);
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                            }
+                            else
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2154(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2153()));
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), current.ely.ToString());
+                            }
+                            // The name, level and title slots take c(), D() and a() of the dungeon
+                            // entry, the same slots UpdateData fills for dungeon and event rows.
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2157(), t.c());
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2158(), t.D().ToString());
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2159(), t.a());
+                            if (!string.IsNullOrEmpty(t.f()))
+                            {
+                                ixuilistItem.SetIconTexture(t.f());
+                            }
+                            // Start time is stored as fractional hours in e(). The whole part is
+                            // the hour, the fraction times 60 gives the minutes, and F() minutes
+                            // are added to get the end. With e() = 19.5 and F() = 90: start 19:30,
+                            // end hour 19 + (30 + 90) / 60 = 21, end minute (30 + 90) % 60 = 0.
+                            int num = Mathf.FloorToInt(t.e());
+                            // A floored value of exactly 25 replaces the time range with the fixed
+                            // CachedString2161 text.
+                            bool flag = num == 25;
+                            if (flag)
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2161()));
+                            }
+                            else
+                            {
+                                int num2 = (int)((t.e() - num) * 60f);
+                                int num3 = num + ((num2 + t.F()) / 60);
+                                int num4 = (num2 + t.F()) % 60;
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2160(), string.Format(Localization.StringTable.CachedString2162(), num, num2, num3, num4));
+                            }
+                            if (!string.IsNullOrEmpty(t.f()))
+                            {
+                                ixuilistItem.SetIconTexture(t.f());
+                            }
+                        }
+                    }
+                }
+            }
+            // The first row is selected and drives the detail pane and buttons. With no rows, the
+            // previous _selectedDailyActivie and detail pane stay as they were.
+            if (this._behaviour.m_List_Activity3.Count > 0 && App.Tiles.ActivityManager.A().b().Count > 0)
+            {
+                this._behaviour.m_List_Activity3.SetSelectedIndex(0);
+                IXUIListItem selectedItem = this._behaviour.m_List_Activity3.GetItemByIndex(0);
+                if (selectedItem != null)
+                {
+                    // The type test keeps the stored selection a TeamActivity, which the daily
+                    // buttons need to look up elx.
+                    bool flag2 = selectedItem.Data is Gameplay.TeamActivity;
+                    if (flag2)
+                    {
+                        this._selectedDailyActivie = (selectedItem.Data as Gameplay.TeamActivity);
+                        this.UpdateOnlineActiveViewDaily(this._selectedDailyActivie);
+                        this.UpdateTeamButtons(this._selectedDailyActivie);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Fills the detail pane for a daily row. It looks up the dungeon entry from elx, shows its
+        /// k() text, and fills two award lists from the id lists j() and K(). Ids with no item, or
+        /// whose item has an empty icon path, are skipped. A null row changes nothing.
+        /// </summary>
+        private void UpdateOnlineActiveViewDaily(Gameplay.TeamActivity ea)
+        {
+            if (ea != null)
+            {
+                Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)ea.elx);
+                // The text list is cleared and its scroll reset, so a long description from the
+                // previous row does not stay scrolled down.
+                this._behaviour.m_TextList_Info3.Clear();
+                this._behaviour.m_TextList_Info3.ResetScroll();
+                this._behaviour.m_TextList_Info3.Add(t.k());
+                this._behaviour.m_List_Award31.Clear();
+                using (IEnumerator<int> enumerator = t.j().GetEnumerator())
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        int current = enumerator.Current;
+                        Catalog.ItemData o = Catalog.ItemManager.Instance().Find(current);
+                        if (o != null && !string.IsNullOrEmpty(o.Source().d()))
+                        {
+                            IXUIListItem ixuilistItem = this._behaviour.m_List_Award31.AddListItem();
+                            if (ixuilistItem != null)
+                            {
+                                ixuilistItem.Data = o;
+                                ixuilistItem.DataType = 1;
+                                ixuilistItem.SetIconTexture(o.Source().d());
+                            }
+                        }
+                    }
+                }
+                this._behaviour.m_List_Award32.Clear();
+                using (IEnumerator<int> enumerator2 = t.K().GetEnumerator())
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        int current2 = enumerator2.Current;
+                        Catalog.ItemData o2 = Catalog.ItemManager.Instance().Find(current2);
+                        if (o2 != null && !string.IsNullOrEmpty(o2.Source().d()))
+                        {
+                            IXUIListItem ixuilistItem2 = this._behaviour.m_List_Award32.AddListItem();
+                            if (ixuilistItem2 != null)
+                            {
+                                ixuilistItem2.Data = o2;
+                                ixuilistItem2.DataType = 1;
+                                ixuilistItem2.SetIconTexture(o2.Source().d());
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the dungeon or event list. It asks ActivityManager for the entries of that type,
+        /// orders them with CompareEctype, and fills each row's name, level, title, completion,
+        /// bonus, time and mark texts. It then selects the first row.
+        /// </summary>
+        private void UpdateData(eDlgActivityType activityType)
+        {
+            List<Core.EctypeInfo> onlineActivity = App.Tiles.ActivityManager.A().A((int)activityType);
+            if (onlineActivity.Count > 1)
+            {
+                onlineActivity.Sort(new Comparison<Core.EctypeInfo>(CompareEctype));
+            }
+            // Cleared again here because UpdateData may also be reached on its own, and rows must
+            // never be added twice.
+            this._behaviour.m_List_Activity.Clear();
+            using (List<Core.EctypeInfo>.Enumerator enumerator = onlineActivity.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    Core.EctypeInfo current = enumerator.Current;
+                    IXUIListItem ixuilistItem = this._behaviour.m_List_Activity.AddListItem();
+                    if (ixuilistItem != null)
+                    {
+                        // The entry is stored as Data so that row clicks, RefreshActivityStates
+                        // and the Soon button can read it back.
+                        ixuilistItem.Data = current;
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.c());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.D().ToString());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.a());
+                        // flag2 records that the entry is finished, which also suppresses the
+                        // bonus line below.
+                        bool flag2 = false;
+                        // Only entries with g() true show a completion status; for the others both
+                        // status slots are blanked.
+                        if (current.g())
+                        {
+                            // With progress data, ema at or above the limit from
+                            // ActivityManager.A(current) shows the CachedString2156 text. Below
+                            // the limit, ema and the limit go through the CachedString2166
+                            // pattern, for example 1 and 3. Without progress data the same
+                            // CachedString2156 text is shown, but flag2 stays false.
+                            if (App.Tiles.ActivityManager.A().a().ContainsKey((uint)current.A()))
+                            {
+                                bool flag3 = App.Tiles.ActivityManager.A().a()[(uint)current.A()].ema >= App.Tiles.ActivityManager.A().A(current);
+                                if (flag3)
+                                {
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                    flag2 = true;
+                                }
+                                else
+                                {
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().a()[(uint)current.A()].ema, App.Tiles.ActivityManager.A().A(current)));
+                                }
+                            }
+                            else
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                            }
+                        }
+                        else
+                        {
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Empty);
+                        }
+                        // The bonus line needs an unfinished entry with progress data and a
+                        // positive emb.
+                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().a().ContainsKey((uint)current.A()) && App.Tiles.ActivityManager.A().a()[(uint)current.A()].emb > 0f;
+                        if (flag4)
+                        {
+                            // emb is multiplied by 100 before formatting, so 0.25 is passed as 25
+                            // into ResourceString191. That result is then inserted into the
+                            // localized CachedString2167 text.
+                            float num = App.Tiles.ActivityManager.A().a()[(uint)current.A()].emb;
+                            string text = string.Format(Localization.StringTable.ResourceString191(), num * 100f);
+                            string text2 = string.Format(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2167()), text);
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2168(), text2);
+                        }
+                        else
+                        {
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2168(), string.Empty);
+                        }
+                        if (!string.IsNullOrEmpty(current.f()))
+                        {
+                            ixuilistItem.SetIconTexture(current.f());
+                        }
+                        // Same fractional-hour split as the daily rows, including the special
+                        // value 25.
+                        int num2 = Mathf.FloorToInt(current.e());
+                        bool flag5 = num2 == 25;
+                        if (flag5)
+                        {
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2161()));
+                        }
+                        else
+                        {
+                            int num3 = (int)((current.e() - num2) * 60f);
+                            int num4 = num2 + ((num3 + current.F()) / 60);
+                            int num5 = (num3 + current.F()) % 60;
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2160(), string.Format(Localization.StringTable.CachedString2162(), num2, num3, num4, num5));
+                        }
+                        // Marks: Groups[0] is shown for ids in the actived list. The unactived
+                        // text appears only when that marker is not shown, so a row never carries
+                        // both. Rows without groups can still get the unactived text.
+                        bool flag6 = false;
+                        bool flag7 = ixuilistItem.Groups.Count > 0;
+                        if (flag7)
+                        {
+                            bool flag8 = this.GetNewActivedActivityMarkIdList().Contains(current.A());
+                            if (flag8)
+                            {
+                                ixuilistItem.Groups[0].SetVisible(true);
+                                flag6 = true;
+                            }
+                            else
+                            {
+                                ixuilistItem.Groups[0].SetVisible(false);
+                            }
+                        }
+                        bool flag9 = !flag6 && this.GetNewUnactivedActivityMarkIdList().Contains(current.A());
+                        if (flag9)
+                        {
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
+                        }
+                        else
+                        {
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2169(), string.Empty);
+                        }
+                    }
+                }
+            }
+            // Selecting the first sorted entry also sets _selectedOnlineActivie and refreshes the
+            // detail pane and buttons. An empty result leaves the previous selection and detail
+            // pane untouched.
+            if (onlineActivity.Count > 0)
+            {
+                this._behaviour.m_List_Activity.SetSelectedIndex(0);
+                this._selectedOnlineActivie = onlineActivity[0];
+                this.UpdateOnlineActiveView(onlineActivity[0]);
+                this.UpdateActivityButtons(onlineActivity[0]);
+            }
+        }
+
+        /// <summary>
+        /// Fills the detail pane for a dungeon or event. It shows the description k(), fills award
+        /// lists from j() and K() (skipping ids with no item or icon path), adds the two star rows,
+        /// and shows the Soon button only when n() is true. A null entry changes nothing.
+        /// </summary>
+        private void UpdateOnlineActiveView(Core.EctypeInfo ea)
+        {
+            bool flag = ea == null;
+            if (!flag)
+            {
+                this._behaviour.m_TextList_Info.Clear();
+                this._behaviour.m_TextList_Info.ResetScroll();
+                this._behaviour.m_TextList_Info.Add(ea.k());
+                this._behaviour.m_List_Award1.Clear();
+                using (IEnumerator<int> enumerator = ea.j().GetEnumerator())
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        int current = enumerator.Current;
+                        Catalog.ItemData o = Catalog.ItemManager.Instance().Find(current);
+                        bool flag2 = o != null && !string.IsNullOrEmpty(o.Source().d());
+                        if (flag2)
+                        {
+                            IXUIListItem ixuilistItem = this._behaviour.m_List_Award1.AddListItem();
+                            bool flag3 = ixuilistItem != null;
+                            if (flag3)
+                            {
+                                ixuilistItem.Data = o;
+                                ixuilistItem.DataType = 1;
+                                ixuilistItem.SetIconTexture(o.Source().d());
+                            }
+                        }
+                    }
+                }
+                this._behaviour.m_List_Award2.Clear();
+                using (IEnumerator<int> enumerator2 = ea.K().GetEnumerator())
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        int current2 = enumerator2.Current;
+                        Catalog.ItemData o2 = Catalog.ItemManager.Instance().Find(current2);
+                        bool flag4 = o2 != null && !string.IsNullOrEmpty(o2.Source().d());
+                        if (flag4)
+                        {
+                            IXUIListItem ixuilistItem2 = this._behaviour.m_List_Award2.AddListItem();
+                            bool flag5 = ixuilistItem2 != null;
+                            if (flag5)
+                            {
+                                ixuilistItem2.Data = o2;
+                                ixuilistItem2.DataType = 1;
+                                ixuilistItem2.SetIconTexture(o2.Source().d());
+                            }
+                        }
+                    }
+                }
+                // Star lists are rebuilt by count alone: I() items in one list and i() in the
+                // other. A count of zero or less leaves a list empty.
+                this._behaviour.m_List_EXP_Star.Clear();
+                for (int i = 0; i < ea.I(); i++)
+                {
+                    this._behaviour.m_List_EXP_Star.AddListItem();
+                }
+                this._behaviour.m_List_Gold_Star.Clear();
+                for (int j = 0; j < ea.i(); j++)
+                {
+                    this._behaviour.m_List_Gold_Star.AddListItem();
+                }
+                // OnButton_SoonClick checks n() again before opening its prompt, so the button and
+                // the handler agree.
+                this._behaviour.m_Button_Soon.SetVisible(ea.n());
+            }
+        }
+
+        /// <summary>
+        /// Rewrites only the two completion slots of rows already in m_List_Activity, using the
+        /// same rules as UpdateData. It does not re-sort, touch marks, change the selection or
+        /// rebuild rows. Items whose Data is not an EctypeInfo are skipped, and nothing happens
+        /// while the dialog is hidden.
+        /// </summary>
+        public void RefreshActivityStates()
+        {
+            bool flag = !this.get_Prepared() || !this.IsVisible();
+            if (!flag)
+            {
+                for (int i = 0; i < this._behaviour.m_List_Activity.Count; i++)
+                {
+                    IXUIListItem itemByIndex = this._behaviour.m_List_Activity.GetItemByIndex(i);
+                    bool flag2 = itemByIndex == null;
+                    if (!flag2)
+                    {
+                        Core.EctypeInfo t = itemByIndex.Data as Core.EctypeInfo;
+                        bool flag3 = t != null;
+                        if (flag3)
+                        {
+                            bool flag4 = t.g();
+                            if (flag4)
+                            {
+                                bool flag5 = App.Tiles.ActivityManager.A().a().ContainsKey((uint)t.A());
+                                if (flag5)
+                                {
+                                    bool flag6 = App.Tiles.ActivityManager.A().a()[(uint)t.A()].ema >= App.Tiles.ActivityManager.A().A(t);
+                                    if (flag6)
+                                    {
+                                        itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                                        itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                        // The continue statements end the row at the same point
+                                        // the if/else would, so each row gets exactly one pair of
+                                        // status texts.
+                                        continue;
+                                    }
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().a()[(uint)t.A()].ema, App.Tiles.ActivityManager.A().A(t)));
+                                    continue;
+                                }
+                                else
+                                {
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                }
+                            }
+                            else
+                            {
+                                itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
+                                itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Empty);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the current boss page. It sets the page label and adds one row per boss with
+        /// difficulty text, names, a respawn timer and b() star items. It then shows the awards for
+        /// the first boss and selects it.
+        /// </summary>
+        private void UpdateWorldBOSSData()
+        {
+            List<global::D.BossConfig> worldBossPage = this.GetWorldBossPage();
+            // The label shows a one-based index: page index 0 of 3 pages passes 1 and 3 to the
+            // CachedString2166 pattern.
+            this._behaviour.m_Label_Page.SetText(string.Format(Localization.StringTable.CachedString2166(), this._currentBOSSPageIndex + 1, this.GetBossPageCount()));
+            this._behaviour.m_List_BOSS.Clear();
+            using (List<global::D.BossConfig>.Enumerator enumerator = worldBossPage.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    global::D.BossConfig current = enumerator.Current;
+                    IXUIListItem ixuilistItem = this._behaviour.m_List_BOSS.AddListItem();
+                    bool flag = ixuilistItem != null;
+                    if (flag)
+                    {
+                        // The BossConfig is stored as Data for OnList_BOSSSelect and
+                        // RefreshBossTimers.
+                        ixuilistItem.Data = current;
+                        string text = Localization.StringTable.ResourceString199();
+                        // c() picks the text that goes into the CachedText636 pattern along with
+                        // cla(). The values 0 and 2 have their own strings; 1 and any other value
+                        // use ResourceString199.
+                        switch (current.c())
+                        {
+                            case 0:
+                                text = Localization.StringTable.ResourceString200();
+                                break;
+                            case 1:
+                                text = Localization.StringTable.ResourceString199();
+                                break;
+                            case 2:
+                                text = Localization.StringTable.CachedText620();
+                                break;
+                        }
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.a());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.B());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2171(), string.Format(Localization.StringTable.CachedText636(), text, current.cla()));
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.D());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2160(), current.d());
+                        // dtf holds a value per boss, keyed by A(). It is multiplied by 0.001 and
+                        // truncated to whole seconds by the uint cast. Adding that many seconds to
+                        // the server time and subtracting the same time leaves just the duration
+                        // as a TimeSpan.
+                        bool flag2 = App.Tiles.ActivityManager.A().dtf().ContainsKey(current.A());
+                        if (flag2)
+                        {
+                            uint num = (uint)((float)App.Tiles.ActivityManager.A().dtf()[current.A()] * 0.001f);
+                            TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
+                            // Hours include whole days, so a long wait does not wrap back below
+                            // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
+                            // CachedString2173 pattern. A duration of 36,000 seconds gives 10
+                            // hours and the CachedString2174 pattern. Seconds are dropped.
+                            int num2 = timeSpan.Days * 24 + timeSpan.Hours;
+                            bool flag3 = num2 < 10;
+                            if (flag3)
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2172(), string.Format(Localization.StringTable.CachedString2173(), num2, timeSpan.Minutes));
+                            }
+                            else
+                            {
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2172(), string.Format(Localization.StringTable.CachedString2174(), num2, timeSpan.Minutes));
+                            }
+                        }
+                        else
+                        {
+                            // Bosses absent from dtf show the fixed CachedString2175 text.
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2172(), Localization.StringTable.CachedString2175());
+                        }
+                        // The star row is a child control found by name. If it is missing or is
+                        // not an IXUIList, the row gets no stars.
+                        IXUIObject iXUIObject = ixuilistItem.GetUIObject(Localization.StringTable.CachedString2176());
+                        bool flag4 = iXUIObject != null;
+                        if (flag4)
+                        {
+                            IXUIList ixuilist = iXUIObject as IXUIList;
+                            bool flag5 = ixuilist != null;
+                            if (flag5)
+                            {
+                                for (int i = 0; i < current.b(); i++)
+                                {
+                                    ixuilist.AddListItem();
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // Award view and selection follow the first boss of the page. An empty page keeps the
+            // previous _selectedWorldBOSS and award list.
+            bool flag6 = worldBossPage.Count > 0;
+            if (flag6)
+            {
+                this.UpdateWorldBOSSAwardView(worldBossPage[0]);
+                this._behaviour.m_List_BOSS.SetSelectedIndex(0);
+                this._selectedWorldBOSS = worldBossPage[0];
+            }
+        }
+
+        /// <summary>
+        /// Shows the boss's G() text and fills the boss award list from f(), a ';'-separated list
+        /// of item ids such as 101;205. An empty f() clears the list and adds nothing. Every other
+        /// piece goes through int.Parse, which throws on text that is not an integer. Ids with no
+        /// item or no icon path are skipped.
+        /// </summary>
+        private void UpdateWorldBOSSAwardView(global::D.BossConfig wb)
+        {
+            bool flag = wb == null;
+            if (!flag)
+            {
+                this._behaviour.m_Label.SetText(wb.G());
+                string[] array = wb.f().Split(new char[]
+                {
+                    ';'
+                });
+                this._behaviour.m_List_AwardBOSS1.Clear();
+                // Splitting an empty string yields one empty piece, hence the second test.
+                bool flag2 = array.Length == 0 || (array.Length == 1 && array[0] == string.Empty);
+                if (!flag2)
+                {
+                    foreach (string text in array)
+                    {
+                        int iD = int.Parse(text);
+                        Catalog.ItemData o = Catalog.ItemManager.Instance().Find(iD);
+                        bool flag3 = o != null && !string.IsNullOrEmpty(o.Source().d());
+                        if (flag3)
+                        {
+                            IXUIListItem ixuilistItem = this._behaviour.m_List_AwardBOSS1.AddListItem();
+                            bool flag4 = ixuilistItem != null;
+                            if (flag4)
+                            {
+                                ixuilistItem.Data = o;
+                                ixuilistItem.DataType = 1;
+                                ixuilistItem.SetIconTexture(o.Source().d());
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rewrites only the respawn slot of rows already in m_List_BOSS, using the same dtf
+        /// conversion and the same 10-hour pattern switch as UpdateWorldBOSSData. Timers can thus
+        /// change without rebuilding the page or losing the selected boss. Nothing happens while
+        /// the dialog is hidden.
+        /// </summary>
+        public void RefreshBossTimers()
+        {
+            bool flag = !this.get_Prepared() || !this.IsVisible();
+            if (!flag)
+            {
+                for (int i = 0; i < this._behaviour.m_List_BOSS.Count; i++)
+                {
+                    IXUIListItem itemByIndex = this._behaviour.m_List_BOSS.GetItemByIndex(i);
+                    bool flag2 = itemByIndex == null;
+                    if (!flag2)
+                    {
+                        global::D.BossConfig c = itemByIndex.Data as global::D.BossConfig;
+                        bool flag3 = c != null;
+                        if (flag3)
+                        {
+                            bool flag4 = App.Tiles.ActivityManager.A().dtf().ContainsKey(c.A());
+                            if (flag4)
+                            {
+                                uint num = (uint)((float)App.Tiles.ActivityManager.A().dtf()[c.A()] * 0.001f);
+                                TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
+                                int num2 = timeSpan.Days * 24 + timeSpan.Hours;
+                                bool flag5 = num2 < 10;
+                                if (flag5)
+                                {
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2172(), string.Format(Localization.StringTable.CachedString2173(), num2, timeSpan.Minutes));
+                                }
+                                else
+                                {
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2172(), string.Format(Localization.StringTable.CachedString2174(), num2, timeSpan.Minutes));
+                                }
+                            }
+                            else
+                            {
+                                itemByIndex.SetText(Localization.StringTable.CachedString2172(), Localization.StringTable.CachedString2175());
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the server time's hour, minute and second into m_Label_Time through the
+        /// CachedString2177 pattern. Nothing happens while the dialog is hidden.
+        /// </summary>
+        public void RefreshClock()
+        {
+            bool flag = !this.get_Prepared() || !this.IsVisible();
+            if (!flag)
+            {
+                this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.A().a().Hour, App.Tiles.ServerClock.A().a().Minute, App.Tiles.ServerClock.A().a().Second));
+            }
+        }
+
+        /// <summary>
+        /// Sets the dungeon and event action buttons for the chosen entry. It first hides
+        /// DlgActivityTeamFind if it is open, so that dialog never stays up for a previous
+        /// selection. A null entry, or a hidden or unprepared dialog, leaves the buttons as they
+        /// were.
+        /// </summary>
+        public void UpdateActivityButtons(Core.EctypeInfo ea)
+        {
+			bool flag = !this.get_Prepared() || !this.IsVisible();
+			if (!flag)
+			{
+				bool isVisible = DlgActivityTeamFind.singleton.IsVisible();
+				if (isVisible)
+				{
+					DlgActivityTeamFind.singleton.SetVisible(false);
+				}
+				bool flag2 = ea == null;
+				if (!flag2)
+				{
+					// Auto shows only when b() is 2 and WorldMapRegistry has an entry for p()
+					// whose j() is true.
+					bool flag3 = ea.b() == 2;
+					if (flag3)
+					{
+						App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.a().A(ea.p());
+						bool flag4 = mapEntry != null;
+						if (flag4)
+						{
+							this._behaviour.m_ImageButton_Auto.SetVisible(mapEntry.j());
+						}
+						else
+						{
+							this._behaviour.m_ImageButton_Auto.SetVisible(false);
+						}
+					}
+					else
+					{
+						this._behaviour.m_ImageButton_Auto.SetVisible(false);
+					}
+					// Team follows H(), and Friend shows only for the entry whose A() is 42.
+					this._behaviour.m_ImageButton_Team.SetVisible(ea.H());
+					this._behaviour.m_ImageButton_Friend.SetVisible(ea.A() == 42);
+					// Auto also depends on H(): even with a valid map entry, it is hidden when H()
+					// is false.
+					bool flag5 = this._behaviour.m_ImageButton_Auto.IsVisible() && !ea.H();
+					if (flag5)
+					{
+						this._behaviour.m_ImageButton_Auto.SetVisible(false);
+					}
+				}
+			}
+        }
+
+        /// <summary>
+        /// Daily-tab counterpart of UpdateActivityButtons. It resolves the row's elx to a dungeon
+        /// entry and applies the same rules to the Auto3, Team3 and Friend3 buttons. A null row or
+        /// an unknown elx leaves them unchanged, after DlgActivityTeamFind has already been hidden.
+        /// </summary>
+        public void UpdateTeamButtons(Gameplay.TeamActivity ea)
+        {
+            bool flag = !this.get_Prepared() || !this.IsVisible();
+            if (!flag)
+            {
+                bool isVisible = DlgActivityTeamFind.singleton.IsVisible();
+                if (isVisible)
+                {
+                    DlgActivityTeamFind.singleton.SetVisible(false);
+                }
+				bool flag2 = ea == null;
+				if (!flag2)
+				{
+					Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)ea.elx);
+					bool flag3 = t == null;
+					if (!flag3)
+					{
+						bool flag4 = t.b() == 2;
+						if (flag4)
+						{
+							App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.a().A(t.p());
+							bool flag5 = mapEntry != null;
+							if (flag5)
+							{
+								this._behaviour.m_ImageButton_Auto3.SetVisible(mapEntry.j());
+							}
+							else
+							{
+								this._behaviour.m_ImageButton_Auto3.SetVisible(false);
+							}
+						}
+						else
+						{
+							this._behaviour.m_ImageButton_Auto3.SetVisible(false);
+						}
+						this._behaviour.m_ImageButton_Team3.SetVisible(t.H());
+						this._behaviour.m_ImageButton_Friend3.SetVisible(t.A() == 42);
+						bool flag6 = this._behaviour.m_ImageButton_Auto3.IsVisible() && !t.H();
+						if (flag6)
+						{
+							this._behaviour.m_ImageButton_Auto3.SetVisible(false);
+						}
+					}
+				}
+            }
+        }
+        /// <summary>
+        /// Handles a click on a dungeon or event row. It stores the row as the selection, then
+        /// refreshes the tab badges, detail pane and buttons. Returns false only for a null sender
+        /// or null Data.
+        /// </summary>
+        private bool OnActivity_Click(IXUIListItem sender)
+        {
+            bool flag = sender == null || sender.Data == null;
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                // Data that is not an EctypeInfo makes the selection null, which the view and
+                // button updates then ignore.
+                this._selectedOnlineActivie = (sender.Data as Core.EctypeInfo);
+                // A row carrying the actived marker loses it on its first click: the id is removed
+                // from the list for the current tab and the marker group is hidden.
+                bool flag2 = this._selectedOnlineActivie != null && this.GetNewActivedActivityMarkIdList().Contains(this._selectedOnlineActivie.A());
+                if (flag2)
+                {
+                    this.GetNewActivedActivityMarkIdList().Remove(this._selectedOnlineActivie.A());
+                    bool flag3 = sender.Groups.Count > 0;
+                    if (flag3)
+                    {
+                        sender.Groups[0].SetVisible(false);
+                    }
+                    // The unactived text was blanked while the actived marker showed (see
+                    // UpdateData), so it is restored here if the id is also in the unactived list.
+                    bool flag4 = this.GetNewUnactivedActivityMarkIdList().Contains(this._selectedOnlineActivie.A());
+                    if (flag4)
+                    {
+                        sender.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
+                    }
+                }
+                this.UpdateTabView();
+                this.UpdateOnlineActiveView(this._selectedOnlineActivie);
+                this.UpdateActivityButtons(this._selectedOnlineActivie);
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Handles selection in the boss list. It accepts only BossConfig data, stores it and
+        /// redraws the boss award pane. The boss buttons read _selectedWorldBOSS when clicked, so
+        /// they need no update here.
+        /// </summary>
+        private bool OnList_BOSSSelect(IXUIListItem sender)
+        {
+            bool flag = sender == null || !(sender.Data is global::D.BossConfig);
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                this._selectedWorldBOSS = (sender.Data as global::D.BossConfig);
+                this.UpdateWorldBOSSAwardView(this._selectedWorldBOSS);
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Handles a click on a daily row. It stores the TeamActivity and refreshes the daily
+        /// detail pane and buttons; other Data types return false.
+        /// </summary>
+        private bool OnDailyonActivity_Click(IXUIListItem sender)
+        {
+            bool flag = sender == null || !(sender.Data is Gameplay.TeamActivity);
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                this._selectedDailyActivie = (sender.Data as Gameplay.TeamActivity);
+                this.UpdateOnlineActiveViewDaily(this._selectedDailyActivie);
+                this.UpdateTeamButtons(this._selectedDailyActivie);
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Tab handlers act only when their box becomes checked, and always return true. Each one
+        /// shows its group, hides the others, stores the tab and clears that tab's marks. None of
+        /// them rebuilds a list.
+        /// </summary>
+        private bool OnCheckbox_1ActivenessCheck(IXUICheckBox sender)
+        {
+            bool flag = sender.bChecked;
+            if (flag)
+            {
+                this._behaviour.m_Group_Activeness.SetVisible(true);
+                this._behaviour.m_Group_BOSS.SetVisible(false);
+                this._behaviour.m_Group_Activity.SetVisible(false);
+                this._behaviour.m_Button_Soon.SetVisible(false);
+                this._currentType = eDlgActivityType.Activeness;
+                this.ResetMarkOfType(this._currentType);
+            }
+            return true;
+        }
+
+        private bool OnCheckbox_2EctypeCheck(IXUICheckBox sender)
+        {
+            bool flag = sender.bChecked;
+            if (flag)
+            {
+                this._behaviour.m_Group_Activity.SetVisible(true);
+                this._behaviour.m_Group_BOSS.SetVisible(false);
+                this._behaviour.m_Group_Activeness.SetVisible(false);
+                this._currentType = eDlgActivityType.Ectype;
+                this.ResetMarkOfType(this._currentType);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Same as the dungeon tab handler, but for events. Both tabs use m_Group_Activity, so only
+        /// _currentType tells them apart.
+        /// </summary>
+        private bool OnCheckbox_3Changed(IXUICheckBox sender)
+        {
+            bool flag = sender.bChecked;
+            if (flag)
+            {
+                this._behaviour.m_Group_Activity.SetVisible(true);
+                this._behaviour.m_Group_BOSS.SetVisible(false);
+                this._behaviour.m_Group_Activeness.SetVisible(false);
+                this._currentType = eDlgActivityType.Activity;
+                this.ResetMarkOfType(this._currentType);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The boss tab hides m_Button_Soon, which only the dungeon and event detail pane can show.
+        /// </summary>
+        private bool OnCheckbox_4BOSSCheck(IXUICheckBox sender)
+        {
+            bool flag = sender.bChecked;
+            if (flag)
+            {
+                this._behaviour.m_Group_BOSS.SetVisible(true);
+                this._behaviour.m_Group_Activity.SetVisible(false);
+                this._behaviour.m_Group_Activeness.SetVisible(false);
+                this._behaviour.m_Button_Soon.SetVisible(false);
+                this._currentType = eDlgActivityType.Boss;
+                this.ResetMarkOfType(this._currentType);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Clears one tab's marks in ActivityManager: J() for the daily tab, I() shared by dungeons
+        /// and events, and j() for bosses.
+        /// </summary>
+        private void ResetMarkOfType(eDlgActivityType type)
+        {
+            eDlgActivityType eDlgActivityType = type;
+            switch (eDlgActivityType)
+            {
+                case eDlgActivityType.Activeness:
+                    App.Tiles.ActivityManager.A().J();
+                    break;
+                case eDlgActivityType.Ectype:
+                case eDlgActivityType.Activity:
+                    App.Tiles.ActivityManager.A().I();
+                    break;
+                case eDlgActivityType.Boss:
+                    App.Tiles.ActivityManager.A().j();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Callback of the prompt opened by OnButton_SoonClick, which passes the entry as userData.
+        /// The b return or a missing or non-EctypeInfo userData sends nothing. Any other return
+        /// sends message e, with fah true only for return A.
+        /// </summary>
+        private void ListBtnClickCallBack(Dlg_MessageBox.MessageBoxReturn ret, object userData)
+        {
+            bool flag = ret == Dlg_MessageBox.MessageBoxReturn.b || userData == null;
+            if (!flag)
+            {
+                Core.EctypeInfo t = userData as Core.EctypeInfo;
+                bool flag2 = t == null;
+                if (!flag2)
+                {
+                    Network.Messages.e message = new Network.Messages.e();
+                    // The byte cast keeps only the low eight bits of A(), so an id of 300 would be
+                    // sent as 44.
+                    message.fag = (byte)t.A();
+                    message.fah = (ret == Dlg_MessageBox.MessageBoxReturn.A);
+                    Flags.NetworkManager.a().A().A(message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens a confirmation prompt for the selected dungeon or event row when n() is true. O()
+        /// and the name a() are formatted into it, and the entry is passed as userData for
+        /// ListBtnClickCallBack, with b as the default return. Always returns true, even when
+        /// nothing is shown.
+        /// </summary>
+        private bool OnButton_SoonClick(IXUIButton sender)
+        {
+            IXUIListItem selectedItem = this._behaviour.m_List_Activity.GetSelectedItem();
+            if (selectedItem == null)
+            {
+                return true;
+            }
+            Core.EctypeInfo t = selectedItem.Data as Core.EctypeInfo;
+            if (t == null || !t.n())
+            {
+                return true;
+            }
+            string format = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2178()), t.O(), t.a());
+            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
+            return true;
+        }
+
+        /// <summary>
+        /// Travels to the selected dungeon or event according to its kind b(). Kind A parses G() as
+        /// a building target, kind a converts G() to a point id, and kind B compares G() with four
+        /// localized keys and calls the service that matches. The window closes after any kind once
+        /// a selection exists.
+        /// </summary>
+        private bool OnImageButton_TakeButtonClick(IXUIButton sender)
+        {
+            if (this._selectedOnlineActivie != null)
+            {
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)this._selectedOnlineActivie.b();
+                switch (kind)
+                {
+                    case App.Tiles.ActivityKind.A:
+                        // int.Parse throws if G() is not an integer, so kind A entries must store
+                        // a number.
+                        int num = int.Parse(this._selectedOnlineActivie.G());
+                        Flags.GameContext.GetInstance().NavigateToTarget(num, Flags.GameContext.NavigationMode.Building);
+                        SetVisible(false);
+                        break;
+                    case App.Tiles.ActivityKind.a:
+                        {
+                            // Convert.ToInt32 returns 0 for a null G(). The id is passed with 0f
+                            // and 0f as the other two arguments.
+                            int id = Convert.ToInt32(this._selectedOnlineActivie.G());
+                            Flags.GameContext.GetInstance().NavigateToPoint(id, 0f, 0f);
+                            this.SetVisible(false);
+                        }
+                        break;
+                    case App.Tiles.ActivityKind.B:
+                        {
+                            string text = this._selectedOnlineActivie.G();
+                            // A null or unmatched G() calls nothing, but the window still closes
+                            // below.
+                            if (text != null)
+                            {
+                                if (text == Localization.StringTable.CachedString2183())
+                                {
+                                    App.Tiles.PlayerData.A().I();
+                                }
+                                else if (text == Localization.StringTable.CachedString2184())
+                                {
+                                    App.Tiles.ActivityService.g().j();
+                                }
+                                else if (text == Localization.StringTable.CachedString2185())
+                                {
+                                    App.Tiles.ArenaManager.A().k();
+                                }
+                                else if (text == Localization.StringTable.CachedString2186())
+                                {
+                                    global::a.PathingService.A().d();
+                                }
+                            }
+                        }
+                        break;
+                }
+                this.SetVisible(false);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Posts a team call for the selected dungeon or event. It calls K() on TeamService when
+        /// its a() is false, then builds a link from the local player's f(). It formats the team
+        /// text with the current GameSession phase and hands chat the combined text (team text,
+        /// player H(), entry name a(), link). Afterwards it shows a fly-text notice and closes the
+        /// window.
+        /// </summary>
+        private bool OnImageButton_TeamButtonClick(IXUIButton sender)
+        {
+            bool flag = this._selectedOnlineActivie == null;
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                bool flag2 = !Gameplay.TeamService.A().a();
+                if (flag2)
+                {
+                    Gameplay.TeamService.A().K();
+                }
+                string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
+                // Models.Usage.SecondAlias is passed as the style for the chat message.
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.a(), value), Models.Usage.SecondAlias);
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+                this.SetVisible(false);
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Only kind a entries open DlgActivityTeamFind with the selection; for other kinds the
+        /// click does nothing.
+        /// </summary>
+        private bool OnImageButton_AutoButtonClick(IXUIButton sender)
+        {
+            if (_selectedOnlineActivie != null)
+            {
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)_selectedOnlineActivie.b();
+                if (kind == App.Tiles.ActivityKind.a)
+                {
+                    DlgActivityTeamFind.singleton.A(_selectedOnlineActivie);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Navigates using the boss's E(), e() and F() values. Unlike the other travel buttons, it
+        /// leaves the window open.
+        /// </summary>
+        private bool OnImageButton_BOSSTakeButtonClick(IXUIButton sender)
+        {
+            bool flag = this._selectedWorldBOSS == null;
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                Flags.GameContext.GetInstance().NavigateToPoint(this._selectedWorldBOSS.E(), this._selectedWorldBOSS.e(), this._selectedWorldBOSS.F());
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same team-call flow as the dungeon Team button, with the boss name a() in the message.
+        /// </summary>
+        private bool OnImageButton_BOSSTeamButtonClick(IXUIButton sender)
+        {
+            bool flag = this._selectedWorldBOSS == null;
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                bool flag2 = !Gameplay.TeamService.A().a();
+                if (flag2)
+                {
+                    Gameplay.TeamService.A().K();
+                }
+                string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.a(), value), Models.Usage.SecondAlias);
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+                this.SetVisible(false);
+                result = true;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Daily-tab Take button. It resolves elx to a dungeon entry, returning false if there is
+        /// none, and then follows the same per-kind travel rules as OnImageButton_TakeButtonClick.
+        /// </summary>
+        private bool OnImageButton_TakeButtonClickDailyActive(IXUIButton sender)
+        {
+            bool flag = this._selectedDailyActivie != null;
+            if (flag)
+            {
+                Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+                if (t == null)
+                {
+                    return false;
+                }
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.b();
+                switch (kind)
+                {
+                    case App.Tiles.ActivityKind.A:
+                        int num = int.Parse(t.G());
+                        Flags.GameContext.GetInstance().NavigateToTarget(num, Flags.GameContext.NavigationMode.Building);
+                        SetVisible(false);
+                        break;
+                    case App.Tiles.ActivityKind.a:
+                        {
+                            int id = Convert.ToInt32(t.G());
+                            Flags.GameContext.GetInstance().NavigateToPoint(id, 0f, 0f);
+                            SetVisible(false);
+                        }
+                        break;
+                    case App.Tiles.ActivityKind.B:
+                        {
+                            string text2 = t.G();
+                            if (text2 != null)
+                            {
+                                if (text2 == Localization.StringTable.CachedString2183())
+                                {
+                                    App.Tiles.PlayerData.A().I();
+                                }
+                                else if (text2 == Localization.StringTable.CachedString2184())
+                                {
+                                    App.Tiles.ActivityService.g().j();
+                                }
+                                else if (text2 == Localization.StringTable.CachedString2185())
+                                {
+                                    App.Tiles.ArenaManager.A().k();
+                                }
+                                else if (text2 == Localization.StringTable.CachedString2186())
+                                {
+                                    global::a.PathingService.A().d();
+                                }
+                            }
+                        }
+                        break;
+                }
+                SetVisible(false);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Daily-tab Team button. K() on TeamService runs before the entry lookup, so it still
+        /// happens when elx resolves to nothing and false is returned.
+        /// </summary>
+        private bool OnImageButton_TeamButtonClickDailyActive(IXUIButton sender)
+        {
+            bool flag = this._selectedDailyActivie == null;
+            if (flag)
+            {
+                return false;
+            }
+            bool flag2 = !Gameplay.TeamService.A().a();
+            if (flag2)
+            {
+                Gameplay.TeamService.A().K();
+            }
+            Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+            if (t == null)
+            {
+                return false;
+            }
+            string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.a(), value), Models.Usage.SecondAlias);
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+            this.SetVisible(false);
+            return true;
+        }
+
+		/// <summary>
+		/// Daily-tab Auto button. It opens DlgActivityTeamFind only for kind a entries; an unknown
+		/// elx returns false.
+		/// </summary>
+		private bool OnImageButton_AutoButtonClickDailyActive(IXUIButton sender)
+        {
+			if (this._selectedDailyActivie != null)
+			{
+				Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+				if (t == null)
+				{
+					return false;
+				}
+				App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.b();
+				if (kind == App.Tiles.ActivityKind.a)
+				{
+					DlgActivityTeamFind.singleton.A(t);
+				}
+			}
+			return true;
+        }
+
+        /// <summary>
+        /// Opens the friend dialog on its FriendlyDegree tab unless it is already visible, and
+        /// always closes this window.
+        /// </summary>
+        private bool OnImageButton_FriendButtonClick(IXUIButton sender)
+        {
+            bool flag = !DlgFriendMain.singleton.IsVisible();
+            if (flag)
+            {
+                DlgFriendMain.singleton.ShowTab(DlgFriendMain.enumDlgType.FriendlyDegree);
+            }
+            this.SetVisible(false);
+            return true;
+        }
+
+        /// <summary>
+        /// The page buttons move only within 0 to page count minus 1. Each move rebuilds the page,
+        /// which also resets the boss selection to the page's first row.
+        /// </summary>
+        private bool OnBtn_Page_LeftButtonClick(IXUIButton sender)
+        {
+            bool flag = this._currentBOSSPageIndex > 0;
+            if (flag)
+            {
+                this._currentBOSSPageIndex--;
+                this.UpdateWorldBOSSData();
+            }
+            return true;
+        }
+
+        private bool OnBtn_Page_RightButtonClick(IXUIButton sender)
+        {
+            bool flag = this._currentBOSSPageIndex < this.GetBossPageCount() - 1;
+            if (flag)
+            {
+                this._currentBOSSPageIndex++;
+                this.UpdateWorldBOSSData();
+            }
+            return true;
+        }
+
+        private bool OnCloseButtonClick(IXUIButton sender)
+        {
+            this.SetVisible(false);
+            return true;
+        }
+
+        /// <summary>
+        /// An entry is done when its progress ema has reached the limit from
+        /// ActivityManager.A(info). The map is indexed directly, so callers must confirm the key
+        /// first, as CompareEctype does.
+        /// </summary>
+        private static bool IsEctypeDone(Core.EctypeInfo info)
+        {
+            return App.Tiles.ActivityManager.A().a()[(uint)info.A()].ema >= App.Tiles.ActivityManager.A().A(info);
+        }
+
+        /// <summary>
+        /// Orders by C(), then by A() when C() is equal, so entries of equal priority still sort in
+        /// a fixed order.
+        /// </summary>
+        private static int CompareByPriority(Core.EctypeInfo left, Core.EctypeInfo right)
+        {
+            if (left.C() == right.C())
+            {
+                return left.A().CompareTo(right.A());
+            }
+            return left.C().CompareTo(right.C());
+        }
+
+        /// <summary>
+        /// Sort rule for UpdateData: finished entries go after all others, and everything else is
+        /// ordered by CompareByPriority. An entry without progress data counts as unfinished, which
+        /// is why IsEctypeDone is only called for entries known to have data. For example, with
+        /// left done and right not done, it returns 1 and right comes first.
+        /// </summary>
+        private static int CompareEctype(Core.EctypeInfo left, Core.EctypeInfo right)
+        {
+            bool leftHasData = App.Tiles.ActivityManager.A().a().ContainsKey((uint)left.A());
+            bool rightHasData = App.Tiles.ActivityManager.A().a().ContainsKey((uint)right.A());
+            if (leftHasData && rightHasData)
+            {
+                bool leftDone = IsEctypeDone(left);
+                bool rightDone = IsEctypeDone(right);
+                if (leftDone != rightDone)
+                {
+                    return leftDone ? 1 : -1;
+                }
+                return CompareByPriority(left, right);
+            }
+            if (!leftHasData && !rightHasData)
+            {
+                return CompareByPriority(left, right);
+            }
+            if (leftHasData)
+            {
+                if (IsEctypeDone(left))
+                {
+                    return 1;
+                }
+                return CompareByPriority(left, right);
+            }
+            if (IsEctypeDone(right))
+            {
+                return -1;
+            }
+            return CompareByPriority(left, right);
+        }
+
+        /// <summary>
+        /// Ascending by A(). UpdateDailyActiveData relies on this order to take the last tier as
+        /// the progress bar's maximum.
+        /// </summary>
+        private static int CompareAwardTier(Core.AwardTier left, Core.AwardTier right)
+        {
+            return left.A().CompareTo(right.A());
+        }
+
+        /// <summary>
+        /// Ascending by ely, with elx breaking ties, so rows with ely 0 come first.
+        /// </summary>
+        private static int CompareTeamActivity(Gameplay.TeamActivity left, Gameplay.TeamActivity right)
+        {
+            bool flag = left.ely == right.ely;
+            int result;
+            if (flag)
+            {
+                result = left.elx.CompareTo(right.elx);
+            }
+            else
+            {
+                result = left.ely.CompareTo(right.ely);
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,467 @@
+/*
+ * Keeps one instance per dialog type, loads the dialog's prefab either through an asynchronous
+ * factory request or straight from Resources, instantiates it, and makes sure it carries a panel
+ * component of exactly TUIBehaviour. Visibility, layer and Z depth live on the dialog object, so
+ * callers can set them before any panel exists; OnFinishLoading applies them once a panel is
+ * bound. Refresh, SetVisible, _Update and LateUpdate reach subclass hooks only while a panel is
+ * bound. Exceptions raised in them are logged instead of passed on. UnLoad destroys the panel's
+ * GameObject and clears both the binding and the loading flag, so Load can run again.
+ */
+using System;
+using Game.UI.UICommon;
+using UnityEngine;
+using log4net;
+using Object = UnityEngine.Object;
+
+namespace Game.UI
+{
+    /// <summary>
+    /// The subclass passes itself as TDlgClass, so each dialog type gets its own static singleton.
+    /// TUIBehaviour is the panel component its prefab must end up with.
+    /// </summary>
+    public abstract class DlgBase<TDlgClass, TUIBehaviour> : IXUIDlg
+        where TDlgClass : IXUIDlg, new() where TUIBehaviour : XUIPanel
+    {
+        protected static readonly ILog Log = LogManager.GetLogger(typeof(DlgBase<TDlgClass, TUIBehaviour>));
+
+        private TUIBehaviour m_uiBehaviour = null;
+        /// <summary>
+        /// The static initializer assigns this, so the locked double check in singleton only
+        /// creates an instance if the field is null at that point.
+        /// </summary>
+        private static TDlgClass ms_singleton = new TDlgClass();
+        private static object ms_lockHelper = new object();
+
+
+        public static TDlgClass singleton
+        {
+            get
+            {
+                if (ms_singleton == null)
+                {
+                    lock (ms_lockHelper)
+                    {
+                        if (ms_singleton == null)
+                        {
+                            ms_singleton = new TDlgClass();
+                        }
+                    }
+                }
+
+                return ms_singleton;
+            }
+        }
+
+        public IXUIPanel uiBehaviourInterface { get { return m_uiBehaviour; } }
+
+        public TUIBehaviour ShowDpad() { return m_uiBehaviour; }
+
+        /// <summary>
+        /// Empty by default, and Load does nothing while it is empty, so a subclass must override
+        /// it to become loadable.
+        /// </summary>
+        public virtual string fileName { get{ return "";} }
+
+        protected bool m_bVisible = false;
+		
+  		/// <summary>
+  		/// The constructor copies this property into m_nLayer, so an override decides the starting
+  		/// layer.
+  		/// </summary>
+  		public virtual int layer
+        {
+            get
+            {
+                return m_nLayer;
+            }
+        }
+
+        /// <summary>
+        /// The factory is first given the old m_nLayer along with the new value, and is called
+        /// again only after the field changes; reordering these lines would hide the old layer from
+        /// the first call.
+        /// </summary>
+        public virtual void SetOffsetY(int value)
+        {
+            global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this, m_nLayer, value);
+            m_nLayer = value;
+            global::Core.ServiceLocator<global::Platform.UIFactory>.A().a(this);
+        }
+        /// <summary>
+        /// Stays 2 unless an overridden layer, SetOffsetY or a loaded panel's nLayer replaces it.
+        /// </summary>
+        private int m_nLayer = 2;
+        public int LayerNew{ get{ return m_nLayer; } }
+        public virtual bool ShowStick() { return true; }
+        public virtual bool Persist { get{ return false; } }
+        public virtual bool HideStick() { return false; }
+        /// <summary>
+        /// Casting to UnityEngine.Object makes the test use Unity's null comparison, so a panel
+        /// whose object was destroyed also counts as not prepared.
+        /// </summary>
+        public bool Prepared { get { return null != (Object)m_uiBehaviour; } }
+        public virtual bool Focusable { get{ return true; } }
+
+        /// <summary>
+        /// Holds depth × 100. OnFinishLoading divides by 100 to get the depth back: SetDepthZ(3)
+        /// stores 300, and after loading SetDepthZ(300 / 100) sets z to 300 again.
+        /// </summary>
+        private float m_fDeltaZ = 0.0f;
+        /// <summary>
+        /// Records a Refresh that arrived before the panel was bound or while hidden.
+        /// OnFinishLoading consumes it with one OnRefresh, but only when the dialog loads visible.
+        /// </summary>
+        private bool m_bForceCallback = false;
+
+        private bool m_bAsyncLoading = false;
+        /// <summary>
+        /// Key of the pending asynchronous request; UnLoad hands it back with the callback if no
+        /// panel arrived. Zero means no request was made.
+        /// </summary>
+        private uint m_uiKey = 0;
+
+        public DlgBase()
+        {
+            m_uiBehaviour = default(TUIBehaviour);
+            // This virtual call runs a subclass override before the subclass constructor body has
+            // run.
+            m_nLayer = this.layer;
+            global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this);
+        }
+
+        public void Refresh()
+        {
+            try
+            {
+                if (Prepared && IsVisible())
+                {
+                    this.OnRefresh();
+                }
+                else
+                {
+                    m_bForceCallback = true;
+                }
+            }
+            catch (Exception e)
+            {
+                string strError = String.Format("DlgBase::OnShow dlg:{0} Error:{1}", fileName, e.ToString());
+                Debug.LogError(strError);
+                Log.Error(strError);
+            }
+            
+        }
+
+        protected virtual void OnShow()
+        {
+        }
+        
+        protected virtual void OnRefresh()
+        {
+        }
+
+        public virtual void SetVisible(bool bShow)
+        {
+            try
+            {
+                // The flag is stored first so a later load can apply it; without a bound panel,
+                // OnShow is left for OnFinishLoading.
+                m_bVisible = bShow;
+                global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this, bShow);
+                if (m_bVisible && Prepared)
+                {
+                    OnShow();
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
+                }
+            }
+            catch(Exception e)
+            {
+                string strError = String.Format("DlgBase::SetVisible dlg:{0} Error:{1}", fileName, e.ToString());
+                Debug.LogError(strError);
+                Log.Error(strError);
+            }
+        }
+
+        public bool IsVisible()
+        {
+            return m_bVisible;
+        }
+
+        public void SetDepthZ(int depth)
+        {
+            m_fDeltaZ = depth * 100;
+            if (Prepared)
+            {
+                Vector3 agentVec = ShowDpad().transform.localPosition;
+                agentVec.z = m_fDeltaZ;
+                ShowDpad().transform.localPosition = agentVec;
+            }
+        }
+
+        /// <summary>
+        /// OnFinishLoading calls Init on the cast result, so it relies on the panel being a
+        /// TUIBehaviour.
+        /// </summary>
+        public void _Init(XUIPanel panel)
+        {
+            m_uiBehaviour = panel as TUIBehaviour;
+            OnFinishLoading();
+        }
+
+        public virtual void Reset() { }
+
+        public virtual void Init() { }
+
+        /// <summary>
+        /// Order matters: the panel is initialized before depth, localization, the subclass Init
+        /// and event registration, and only then are visibility and OnShow applied.
+        /// </summary>
+        private void OnFinishLoading()
+        {
+            m_uiBehaviour.Init();
+            SetDepthZ((int)m_fDeltaZ / 100);
+            global::a.w.A().A(fileName, m_uiBehaviour.gameObject);
+            Init();
+            RegisterEvent();
+            ShowDpad().SetVisible(m_bVisible, true);
+            if (m_bVisible)
+            {
+                OnShow();
+                if (m_bForceCallback)
+                {
+                    m_bForceCallback = false;
+                    OnRefresh();
+                }
+                global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
+            }
+        }
+                
+        /// <summary>
+        /// ShowStick true starts an asynchronous request whose callback is OnFinishLoading(Object);
+        /// false loads synchronously from Resources. Both paths set m_bAsyncLoading, so even a
+        /// failed synchronous load is not retried until UnLoad.
+        /// </summary>
+        public void Load()
+        {
+            if (!m_bAsyncLoading && fileName.Length > 0)
+            {
+                m_bAsyncLoading = true;
+                if (ShowStick())
+                {
+                    m_uiKey = global::Core.ServiceLocator<global::Platform.UIFactory>.A().A("FULLPATH"+fileName, OnFinishLoading);
+                }
+                else
+                {
+                    LoadImmediatelyFromResource(fileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns true when a bound panel was destroyed and false when none was bound.
+        /// </summary>
+        public bool UnLoad()
+        {
+            m_bAsyncLoading = false;
+            if (Prepared)
+            {
+                m_uiBehaviour.UnLoad();
+                Object.Destroy(ShowDpad().gameObject);
+                m_uiBehaviour = default(TUIBehaviour);
+                if(HideStick())
+                {
+                    global::Flags.ResourceLoader.b().f();
+                }
+                return true;
+            }
+            else
+            {
+                if (m_uiKey > 0)
+                {
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(m_uiKey, OnFinishLoading);
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// If Resources.Load returns null, nothing is logged and the dialog stays unprepared.
+        /// </summary>
+        private void LoadImmediatelyFromResource(string fileName)
+        {
+            Object obj = Resources.Load(fileName);
+            if (null != obj)
+            {
+                OnLoadFinish(obj);
+                obj = null;
+            }
+        }
+
+        private void OnFinishLoading(Object resObject)
+        {
+            if(null == resObject)
+            {
+                Log.ErrorFormat("Error Dialog {0}", fileName);
+                return;
+            }
+            OnLoadFinish(resObject);
+        }
+
+        private void OnLoadFinish(Object resObject)
+        {
+            GameObject perfab = Object.Instantiate(resObject) as GameObject;
+            if (null != perfab)
+            {
+                if (m_bVisible)
+                {
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(perfab, m_bVisible);
+                }
+                string findName = String.Empty;
+                // IndexOf and LastIndexOf only count matches past position 0. Example:
+                // "ui/dlg/Bag.unity3d" becomes "ui/dlg/Bag", then the last "/" at index 6 leaves
+                // "ui/dlg".
+                int fileExtentionPos = fileName.IndexOf(".unity3d");
+                if (fileExtentionPos > 0)
+                {
+                    findName = fileName.Substring(0, fileExtentionPos);
+                }
+                else
+                {
+                    findName = fileName;
+                }
+                int pathStart = findName.LastIndexOf("/");
+                if (pathStart > 0)
+                {
+                    findName = findName.Substring(0, pathStart);
+                }
+                perfab.name = findName;
+                perfab.transform.parent = global::Core.ServiceLocator<global::Platform.UIFactory>.A().a();
+                perfab.transform.localPosition = Vector3.zero;
+                perfab.transform.localScale = new Vector3(1, 1, 1);
+                // With no panel, a TUIBehaviour is added. With an existing panel, its nLayer is
+                // adopted first; it is then replaced unless its exact runtime type is
+                // TUIBehaviour, so a derived type is replaced too.
+                XUIPanel panel = perfab.GetComponent<XUIPanel>();
+                if (null == panel)
+                {
+                    panel = perfab.AddComponent<TUIBehaviour>();
+                }
+                else
+                {
+                    SetOffsetY(panel.nLayer);
+                    if (panel.GetType() != typeof(TUIBehaviour))
+                    {
+                        Object.Destroy(panel);
+                        panel = perfab.AddComponent<TUIBehaviour>();
+                    }
+                }
+                // m_uiBehaviour is not assigned in this method, so Prepared stays false until
+                // _Init or BindReverse binds a panel.
+                panel.nLayer = m_nLayer;
+                panel.uiDlgInterface = this;
+            }
+            else
+            {
+                Log.ErrorFormat("Error Can't Cast Dialog {0}", fileName);
+            }
+        }
+
+        /// <summary>
+        /// Binds a panel that already exists. A panel of another type returns false and changes
+        /// nothing. Setting m_bAsyncLoading stops Load from creating a second copy.
+        /// </summary>
+        public bool BindReverse(IXUIPanel binder)
+        {
+            TUIBehaviour front = binder as TUIBehaviour;
+            if (null == (Object)front)
+            {
+                return false;
+            }
+            m_bAsyncLoading = true;
+            m_uiBehaviour = front as TUIBehaviour;
+            m_uiBehaviour.uiDlgInterface = this;
+            OnFinishLoading();
+            return true;
+        }
+        
+        public virtual void RegisterEvent()
+        {
+        }
+
+        /// <summary>
+        /// The panel's _Update runs whenever a panel is bound, even while hidden; the subclass
+        /// Update runs only while visible.
+        /// </summary>
+        public void _Update()
+        {
+            try
+            {
+                if (Prepared)
+                {
+                    m_uiBehaviour._Update();
+                }
+
+                if (Prepared && IsVisible() )
+                {
+                    Update();
+                }
+            }
+            catch (Exception e)
+            {
+                string strError = String.Format("DlgBase::_Update dlg:{0} Error:{1}", fileName, e.ToString());
+                Debug.LogError(strError);
+                Log.Error(strError);
+            }
+        }
+
+        /// <summary>
+        /// ShowButtonA runs each late update only while a panel is bound and the dialog is visible.
+        /// </summary>
+        public void LateUpdate()
+        {
+            try
+            {
+                if (Prepared && IsVisible())
+                {
+                    ShowButtonA();
+                }
+            }
+            catch (Exception e)
+            {
+                string strError = String.Format("DlgBase::LateUpdate dlg:{0} Error:{1}", fileName, e.ToString());
+                Debug.LogError(strError);
+                Log.Error(strError);
+            }
+        }
+
+        public virtual void ShowButtonA()
+        {
+            
+        }
+
+        public virtual void Update()
+        {
+            
+        }
+
+        public virtual bool GetFocusTest(ref IXUIObject uiObj)
+        {
+            return false;
+        }
+
+        public bool IsMouseIn()
+        {
+            // Returns false without asking the panel when none is bound.
+            return Prepared && m_uiBehaviour.IsMouseIn();
+        }
+
+        public void Localize(GameObject obj, string strKey)
+        {
+            // Null objects are skipped. Otherwise fileName is passed along with the object and the
+            // key.
+            if(null != obj)
+            {
+                global::a.w.A().A(fileName, obj, strKey);
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+/*
+ * Routes chat calls to whichever layout ResolveDynamicInterface picks: DlgChat for the normal
+ * kernel and DlgChatPhone otherwise. Callers such as DlgChatMain therefore need not know the
+ * screen type. Each public method is a single forward to the behaviour, and the names differ from
+ * the methods they call, so IsChannelVisible returns the result of TrySetStyle.
+ */
+namespace Game.UI
+{
+    using App.Tiles;
+    using Core;
+    using Game.UI.Hide;
+    using Models;
+    using Platform;
+
+    public class DlgChatDynamic : DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>
+    {
+        public void AddMessage(ChatMessage message)
+        {
+            base.GetBehaviour().SetChannel(message);
+        }
+
+        public bool IsChannelVisible(Usage channelType)
+        {
+            return base.GetBehaviour().TrySetStyle(channelType);
+        }
+
+        public void AppendText(string text)
+        {
+            base.GetBehaviour().SetMessage(text);
+        }
+
+        public bool SendToChannel(string command, Usage defaultChannel)
+        {
+            return base.GetBehaviour().TrySetMessageStyle(command, defaultChannel);
+        }
+
+        public void PostText(string text)
+        {
+            base.GetBehaviour().AppendMessage(text);
+        }
+
+        public string FormatMessage(ChatMessage message)
+        {
+            return base.GetBehaviour().GetChannelName(message);
+        }
+
+        protected override IDlgChatDynamic ResolveDynamicInterface(bool isNormalUIKernel)
+        {
+            if (isNormalUIKernel)
+            {
+                return DlgChat.singleton;
+            }
+            return DlgChatPhone.singleton;
+        }
+
+        public void Instance()
+        {
+            // The refresh target comes from UIFactory's wide-screen check rather than from the
+            // resolved interface.
+            if (ServiceLocator<UIFactory>.GetInstance().IsWideScreenUIKernel())
+            {
+                DlgChat.singleton.Refresh();
+            }
+            else
+            {
+                DlgChatPhone.singleton.Refresh();
+            }
+        }
+    }
+}

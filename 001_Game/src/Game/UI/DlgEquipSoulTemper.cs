@@ -1,0 +1,476 @@
+using App.Configuration;
+using App.Tiles;
+using Catalog;
+using Flags;
+using Gameplay;
+using J;
+using Localization;
+using System.Collections.Generic;
+namespace Game.UI
+{
+	/// <summary>
+	/// Dialog for tempering one equipment piece with another's soul. The first slot holds the
+	/// target piece and the second slot holds the piece that supplies the soul.
+	/// </summary>
+	public class DlgEquipSoulTemper : DlgBase<DlgEquipSoulTemper, DlgEquipSoulTemperBehaviour>
+	{
+		/// <summary>
+		/// Item id held back until the dialog is prepared. Zero means no item is pending.
+		/// </summary>
+		private long pendingItemId;
+		/// <summary>
+		/// Only when this flag is set does ReleasePendingItem hand the pending id back to
+		/// PlayerData2 and show a notice.
+		/// </summary>
+		private bool isPendingItemTemporary;
+		/// <summary>
+		/// Id of the item in the first slot, or zero. The bag dialog reads it through
+		/// GetSelectedUid after SetSelectedItem refreshes it.
+		/// </summary>
+		private long selectedUid;
+		public long GetSelectedUid()
+		{
+			return this.selectedUid;
+		}
+		public override string fileName
+		{
+			get
+			{
+				return StringTable.Xt();
+			}
+		}
+		public override void Init()
+		{
+		}
+		public override void Reset()
+		{
+		}
+		/// <summary>
+		/// On hide, the pending item is released before the fields are zeroed, because
+		/// ReleasePendingItem needs the nonzero id to act.
+		/// </summary>
+		public override void SetVisible(bool visible)
+		{
+			base.SetVisible(visible);
+			if (!visible)
+			{
+				this.ReleasePendingItem();
+				this.pendingItemId = 0L;
+				this.isPendingItemTemporary = false;
+				this.selectedUid = 0L;
+			}
+		}
+		public override void RegisterEvent()
+		{
+			base.c().m_List_FirstItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnFirstItemClick));
+			base.c().m_List_ScondItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnSecondItemClick));
+			base.c().m_ImageButton_ConFirm.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
+			// Both buttons send the same request. RefreshCostAndButtons decides which of the two
+			// is visible.
+			base.c().m_ImageButton_Inherit.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
+			base.c().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnInformationClick));
+		}
+		/// <summary>
+		/// Clicking the first slot empties both slots, because the second item was accepted only
+		/// against the first item's category.
+		/// </summary>
+		private bool OnFirstItemClick(UICommon.IXUIListItem listItem)
+		{
+			if (listItem != null)
+			{
+				// The pending item must be released before the slot is cleared, while the id is
+				// still set.
+				this.ReleasePendingItem();
+				listItem.Clear();
+				UICommon.IXUIListItem itemByIndex = base.c().m_List_ScondItem.GetItemByIndex(0);
+				if (itemByIndex != null)
+				{
+					itemByIndex.Clear();
+				}
+				this.B();
+				this.SetSelectedItem(null);
+			}
+			return true;
+		}
+		/// <summary>
+		/// Clearing the second slot leaves the first slot and the selection unchanged.
+		/// </summary>
+		private bool OnSecondItemClick(UICommon.IXUIListItem listItem)
+		{
+			if (listItem != null)
+			{
+				listItem.Clear();
+				this.B();
+			}
+			return true;
+		}
+		private bool OnInformationClick(UICommon.IXUIButton button)
+		{
+			DlgBase<DlgHelpInfo, DlgHelpInfoBehaviour>.singleton.ShowHelpForKey(this.fileName);
+			return true;
+		}
+		/// <summary>
+		/// Returns false when either slot is empty. Items that are not EquipItem send nothing but
+		/// still return true.
+		/// </summary>
+		private bool OnConfirmClick(UICommon.IXUIButton button)
+		{
+			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			if (itemByIndex == null || itemByIndex.Data == null)
+			{
+				return false;
+			}
+			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			if (itemByIndex2 == null || itemByIndex2.Data == null)
+			{
+				return false;
+			}
+			EquipItem equipItem = itemByIndex.Data as EquipItem;
+			EquipItem equipItem2 = itemByIndex2.Data as EquipItem;
+			if (equipItem != null && equipItem2 != null)
+			{
+				SoulEquipRequest soulEquipRequest = new SoulEquipRequest();
+				// Target and soul ids are sent as ulong. The cast reinterprets negative ids rather
+				// than rejecting them.
+				soulEquipRequest.ful = (ulong)equipItem.epe.epa;
+				soulEquipRequest.fun = (ulong)equipItem2.epe.epa;
+				NetworkManager.a().A().A(soulEquipRequest);
+			}
+			return true;
+		}
+		/// <summary>
+		/// Places an item from the bag into the first empty slot, otherwise into the second.
+		/// Returns true only when a slot was filled.
+		/// </summary>
+		public bool TrySetItem(UICommon.IXUIListItem listItem)
+		{
+			if (listItem == null || listItem.Data == null)
+			{
+				return false;
+			}
+			EquipItem equipItem = null;
+			if (listItem.Data is EquipItem)
+			{
+				equipItem = (listItem.Data as EquipItem);
+			}
+			if (equipItem != null)
+			{
+				// Before the panel is prepared, the id is only remembered, and the call still
+				// reports failure.
+				if (!this.Prepared)
+				{
+					this.pendingItemId = equipItem.epe.epa;
+					return false;
+				}
+				ItemCategory itemCategory = ItemManager.A().a((int)equipItem.epe.eox);
+				// Only categories for which b() is true are accepted. The else paths return false
+				// without any notice.
+				if (itemCategory != null && itemCategory.b())
+				{
+					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+					if (itemByIndex != null)
+					{
+						if (itemByIndex.Data == null)
+						{
+							itemByIndex.Data = listItem.Data;
+							itemByIndex.DataType = listItem.DataType;
+							this.B();
+							this.SetSelectedItem(itemByIndex);
+							return true;
+						}
+						EquipItem equipItem2 = itemByIndex.Data as EquipItem;
+						if (equipItem2 != null)
+						{
+							// The same piece cannot fill both slots.
+							if (equipItem2.epe.epa == equipItem.epe.epa)
+							{
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
+								return false;
+							}
+							ItemCategory itemCategory2 = ItemManager.A().a((int)equipItem2.epe.eox);
+							// The second piece must share the first piece's category value A(). If
+							// the first piece has no category row, this check is skipped.
+							if (itemCategory2 != null && itemCategory2.A() != itemCategory.A())
+							{
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xp()));
+								return false;
+							}
+						}
+					}
+					// This is reached only when the first slot is occupied, or when the first slot
+					// is missing. A second pick replaces the current second item.
+					UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+					if (itemByIndex2 != null)
+					{
+						itemByIndex2.Data = listItem.Data;
+						itemByIndex2.DataType = listItem.DataType;
+						this.B();
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+		/// <summary>
+		/// Passing null clears the selection. The bag is refreshed either way so it can mark the
+		/// selected item.
+		/// </summary>
+		private void SetSelectedItem(UICommon.IXUIListItem listItem)
+		{
+			this.selectedUid = 0L;
+			if (listItem != null)
+			{
+				EquipItem equipItem = listItem.Data as EquipItem;
+				if (equipItem != null)
+				{
+					this.selectedUid = equipItem.epe.epa;
+				}
+			}
+			DlgBase<DlgBag, DlgBagBehaviour>.singleton.B();
+		}
+		/// <summary>
+		/// Fills the first slot from the pending id once the dialog is prepared and visible. If a
+		/// different item already sits there, the hold is given up.
+		/// </summary>
+		public void RefreshPendingItem()
+		{
+			if (this.isPendingItemTemporary && this.Prepared && this.IsVisible() && 0L != this.pendingItemId)
+			{
+				EquipItem pendingItem = PlayerData2.D().A(this.pendingItemId);
+				UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+				if (pendingItem != null && itemByIndex != null)
+				{
+					if (itemByIndex.Data == null)
+					{
+						itemByIndex.Data = pendingItem;
+						// DataType 2 is assumed for pending items because no source list item
+						// supplies a type here.
+						itemByIndex.DataType = 2;
+						this.B();
+						this.SetSelectedItem(itemByIndex);
+						return;
+					}
+					EquipItem equipItem = itemByIndex.Data as EquipItem;
+					if (equipItem != null && equipItem.epe.epa != this.pendingItemId)
+					{
+						this.ReleasePendingItem();
+					}
+				}
+			}
+		}
+		private void ReleasePendingItem()
+		{
+			if (this.isPendingItemTemporary && 0L != this.pendingItemId)
+			{
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XQ()));
+				PlayerData2.D().a(this.pendingItemId);
+				this.pendingItemId = 0L;
+				this.isPendingItemTemporary = false;
+			}
+		}
+		/// <summary>
+		/// The second slot is always emptied. The first slot is refilled only from a pending id,
+		/// and a failed lookup shows a notice and leaves the slot empty.
+		/// </summary>
+		protected override void RefreshItems()
+		{
+			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			if (itemByIndex != null)
+			{
+				itemByIndex.Clear();
+				if (0L != this.pendingItemId)
+				{
+					EquipItem pendingItem = PlayerData2.D().A(this.pendingItemId);
+					if (pendingItem != null)
+					{
+						itemByIndex.Data = pendingItem;
+					}
+					else
+					{
+						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xq()));
+					}
+				}
+			}
+			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			if (itemByIndex2 != null)
+			{
+				itemByIndex2.Clear();
+			}
+			this.B();
+		}
+		protected override void RefreshView()
+		{
+			this.RefreshItemIcons();
+			this.RefreshCostAndButtons();
+		}
+		protected void RefreshItemIcons()
+		{
+			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			if (itemByIndex != null)
+			{
+				if (itemByIndex.Data != null)
+				{
+					EquipItem equipItem = itemByIndex.Data as EquipItem;
+					if (equipItem != null)
+					{
+						ItemData itemData = ItemManager.A().A(equipItem.epe.eox);
+						if (itemData != null)
+						{
+							itemByIndex.SetIconTexture(itemData.a().d());
+							itemByIndex.SetQuality(itemData.a().cmc());
+						}
+					}
+				}
+				else
+				{
+					itemByIndex.Clear();
+				}
+			}
+			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			if (itemByIndex2 != null)
+			{
+				if (itemByIndex2.Data != null)
+				{
+					EquipItem equipItem2 = itemByIndex2.Data as EquipItem;
+					if (equipItem2 != null)
+					{
+						ItemData itemData2 = ItemManager.A().A(equipItem2.epe.eox);
+						if (itemData2 != null)
+						{
+							itemByIndex2.SetIconTexture(itemData2.a().d());
+							itemByIndex2.SetQuality(itemData2.a().cmc());
+						}
+					}
+				}
+				else
+				{
+					itemByIndex2.Clear();
+				}
+			}
+		}
+		/// <summary>
+		/// num and num2 are always zero, so only the final else branch runs. It shows the confirm
+		/// button disabled, and both labels keep the placeholder text.
+		/// </summary>
+		private void RefreshCostAndButtons()
+		{
+			int num = 0;
+			int num2 = 0;
+			base.c().m_Label_SR.SetText(StringTable.ResourceString8());
+			base.c().m_Label_Cost.SetText(StringTable.ResourceString8());
+			if (num != 0 && num2 != 0)
+			{
+				ItemRow itemRow = ItemTable.a().A(num);
+				ItemRow itemRow2 = ItemTable.a().A(num2);
+				if (itemRow != null && itemRow2 != null)
+				{
+					// The loop does not break, so the last rule matching the second row's a()
+					// wins.
+					List<FusionRule> list = FusionRuleTable.a().a(itemRow.a());
+					FusionRule fusionRule = null;
+					List<FusionRule> list2 = list;
+					for (int i = 0; i < list2.Count; i++)
+					{
+						FusionRule fusionRule2 = list2[i];
+						if (fusionRule2.a() == itemRow2.a())
+						{
+							fusionRule = fusionRule2;
+						}
+					}
+					// When B() is equal on both rows, the confirm button is used with B() and C().
+					// Otherwise the inherit button is used with b() and c().
+					if (itemRow.B() == itemRow2.B())
+					{
+						base.c().m_ImageButton_ConFirm.SetVisible(true);
+						base.c().m_ImageButton_ConFirm.SetEnable(true);
+						base.c().m_ImageButton_Inherit.SetVisible(false);
+						if (fusionRule != null)
+						{
+							// The rate is stored in hundredths, and the division is integer
+							// division: 7550 shows as 75.
+							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.B() / 100));
+							base.c().m_Label_Cost.SetText(fusionRule.C().ToString());
+							return;
+						}
+					}
+					else
+					{
+						base.c().m_ImageButton_ConFirm.SetVisible(false);
+						base.c().m_ImageButton_Inherit.SetVisible(true);
+						if (fusionRule != null)
+						{
+							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.b() / 100));
+							base.c().m_Label_Cost.SetText(fusionRule.c().ToString());
+						}
+					}
+				}
+				else
+				{
+					base.c().m_ImageButton_ConFirm.SetVisible(false);
+					base.c().m_ImageButton_Inherit.SetVisible(true);
+				}
+			}
+			else
+			{
+				base.c().m_ImageButton_ConFirm.SetVisible(true);
+				base.c().m_ImageButton_ConFirm.SetEnable(false);
+				base.c().m_ImageButton_Inherit.SetVisible(false);
+			}
+		}
+		private string GetEffectText(ushort effectId)
+		{
+			string result = string.Empty;
+			ItemRow itemRow = ItemTable.a().A((int)effectId);
+			if (itemRow != null)
+			{
+				result = string.Format(StringTable.XR(), itemRow.c(), itemRow.D());
+			}
+			return result;
+		}
+		private string GetEffectChangeText(int effectId, int nextEffectId)
+		{
+			string result = string.Empty;
+			ItemRow itemRow = ItemTable.a().A(effectId);
+			ItemRow itemRow2 = ItemTable.a().A(nextEffectId);
+			if (itemRow != null)
+			{
+				if (itemRow2 != null)
+				{
+					// If no next row exists, fixed texts are shown in place of the next effect's
+					// name.
+					result = string.Format(StringTable.Xr(), itemRow.c(), StringTable.ResourceString200(), itemRow2.c());
+				}
+				else
+				{
+					result = string.Format(StringTable.Xr(), itemRow.c(), StringTable.fY(), TextLocalizer.A().A(StringTable.XS()));
+				}
+			}
+			return result;
+		}
+		/// <summary>
+		/// Returns the id of the row in the same B() group whose a() is one higher, or 0 when no
+		/// such row exists.
+		/// </summary>
+		private int GetNextLevelEffect(int effectId)
+		{
+			int result = 0;
+			ItemRow itemRow = ItemTable.a().A(effectId);
+			if (itemRow != null)
+			{
+				List<ItemRow> list = ItemTable.a().c(itemRow.B());
+				if (list != null)
+				{
+					foreach (ItemRow current in list)
+					{
+						if (current != null && itemRow.a() + 1 == current.a())
+						{
+							result = current.A();
+							break;
+						}
+					}
+				}
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,219 @@
+/*
+ * Forwards show, hide and refresh commands for the on-screen stick, d-pad and lettered buttons to
+ * whichever layout singleton GetBehaviour returns, and stores the stick radius and two flags for
+ * that layout to read. Changing the radius or flags re-sends the layout's current visibility, so
+ * the layout gets a call after each change. A few methods skip GetBehaviour and either address
+ * both singletons or pick one through the UIFactory service.
+ */
+using System;
+using Core;
+using Platform;
+
+namespace Game.UI
+{
+	/// <summary>
+	/// UI类Dynamic对象
+	/// </summary>
+	public class DlgJoyStick2Dynamic:DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>
+	{
+		/// <summary>
+		/// When bPhoneMode is true this returns DlgJoyStick2.singleton; otherwise it returns
+		/// DlgJoyStick2Phone.singleton.
+		/// </summary>
+		protected override IDlgJoyStick2Dynamic ResolveDynamicInterface(bool bPhoneMode)
+		{
+			if (bPhoneMode)
+			{
+				return DlgJoyStick2.singleton;
+			}
+			else
+			{
+				return DlgJoyStick2Phone.singleton;
+			}
+		}
+
+
+		/// <summary>
+		/// 方向键半径
+		/// </summary>
+		public int nStickRadius
+		{
+			get { return m_nStickRadius; }
+		}
+		public bool bForceRound
+		{
+			get { return m_bForceRound; }
+		}
+		public bool bPickTarget
+		{
+			get { return m_bPickTarget; }
+		}
+
+		/// <summary>
+		/// 设置方向键半径
+		/// </summary>
+		public void SetSlot(int nStickRadius)
+		{
+			m_nStickRadius = nStickRadius;
+
+			// Passes IsVisible back into SetVisible, so visibility stays the same while the layout
+			// is called again after the radius changes.
+			GetBehaviour().SetVisible(GetBehaviour().IsVisible());
+		}
+
+
+		public void SetFlags(bool bForceRound, bool bPickTarget)
+		{
+			m_bForceRound = bForceRound;
+			m_bPickTarget = bPickTarget;
+
+			// Same visibility re-send as in SetSlot, done after both flags are stored.
+			GetBehaviour().SetVisible(GetBehaviour().IsVisible());
+		}
+
+		/// <summary>
+		/// 方向键半径
+		/// </summary>
+		int m_nStickRadius;
+		bool m_bForceRound;
+		bool	m_bPickTarget;
+
+		public void Show()
+		{
+			GetBehaviour().ShowStick();
+		}
+
+		public void Hide()
+		{
+			GetBehaviour().HideStick();
+		}
+
+		public void Reset()
+		{
+			GetBehaviour().Refresh();
+		}
+
+		public void Refresh2()
+		{
+			GetBehaviour().ShowDpad();
+		}
+
+		public void Activate()
+		{
+			GetBehaviour().HideDpad();
+		}
+
+		public void Advance(TimeSpan delay)
+		{
+			GetBehaviour().SetFadeTime(delay);
+		}
+
+		public void Pause()
+		{
+			GetBehaviour().ShowButtonA();
+		}
+
+		public void Resume()
+		{
+			GetBehaviour().HideButtonA();
+		}
+
+		public void Enable()
+		{
+			GetBehaviour().ShowButtonB();
+		}
+
+		public void Disable()
+		{
+			GetBehaviour().HideButtonB();
+		}
+
+		public void Lock()
+		{
+			GetBehaviour().ShowButtonC();
+		}
+
+		public void ApplySlot(int value)
+		{
+			// Writes the same value to both layouts regardless of which is active: as a y offset
+			// on one and as an opacity on the other.
+			DlgJoyStick2.singleton.SetOffsetY(value);
+			DlgJoyStick2Phone.singleton.SetOpacity(value);
+		}
+
+		public void Unlock()
+		{
+			GetBehaviour().HideButtonC();
+		}
+
+		public void Focus()
+		{
+			GetBehaviour().ShowButtonD();
+		}
+
+		public void Blur()
+		{
+			GetBehaviour().HideButtonD();
+		}
+
+		public void ResetPosition()
+		{
+			GetBehaviour().ShowButtonE();
+		}
+
+		public void Press()
+		{
+			GetBehaviour().HideButtonE();
+		}
+
+		public void Release()
+		{
+			GetBehaviour().HideButtonF();
+		}
+
+		public void Drag()
+		{
+			GetBehaviour().ShowButtonF();
+		}
+
+		public void Drop()
+		{
+			GetBehaviour().ShowButtonG();
+		}
+
+		public void Cancel()
+		{
+			GetBehaviour().HideButtonG();
+		}
+
+		public void Confirm()
+		{
+			// Chooses the layout from the UIFactory check rather than through GetBehaviour.
+			if (ServiceLocator<UIFactory>.A().C())
+			{
+				DlgJoyStick2.singleton.Refresh();
+			}
+			else
+			{
+				DlgJoyStick2Phone.singleton.Refresh();
+			}
+		}
+
+		public void Dismiss()
+		{
+			if (ServiceLocator<UIFactory>.A().C())
+			{
+				DlgJoyStick2.singleton.ShowButtonH();
+			}
+			else
+			{
+				DlgJoyStick2Phone.singleton.ShowButtonH();
+			}
+		}
+
+		public bool IsPointerOver()
+		{
+			return GetBehaviour().IsMouseIn();
+		}
+	}
+}

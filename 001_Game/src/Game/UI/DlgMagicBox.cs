@@ -1,0 +1,933 @@
+namespace Game.UI
+{
+    using System;
+    using System.Collections.Generic;
+    using a;
+    using App.Configuration;
+    using App.Tiles;
+    using Catalog;
+    using Core;
+    using D;
+    using Gameplay;
+    using Localization;
+    using Platform;
+    using UnityEngine;
+
+    public class DlgMagicBox : DlgBase<DlgMagicBox, DlgMagicBoxBehaviour>
+    {
+        private const int SlotCount = 6;
+        private const int MaxCount = 200;
+        private const int ItemIdBase = 0x4268;
+        private uint curRecipeId;
+        private ulong resultCode;
+        private bool playSuccessEffect;
+        private ulong[] slots = new ulong[6];
+        private ulong[] soulJadeCodes = new ulong[3];
+        private uint[] soulJadeCounts = new uint[3];
+        private EquipItem soulJadeItem;
+        private ulong soulJadeCode;
+        private bool useAll;
+        private int upgradeTimes;
+        private bool showingSoulJadeResult;
+
+        public override string fileName
+        {
+            get
+            {
+                return StringTable.aAx();
+            }
+        }
+
+        public override int layer
+        {
+            get
+            {
+                return -1;
+            }
+        }
+
+        protected override void RefreshLayout()
+        {
+            base.c().m_Checkbox_One.bChecked = !this.useAll;
+            base.c().m_Checkbox_All.bChecked = this.useAll;
+            this.B();
+            UnityEngine.GameObject successEffect = base.c().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+            if (successEffect != null)
+            {
+                successEffect.SetActive(false);
+            }
+            UnityEngine.GameObject soulJadeEffect = base.c().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+            if (soulJadeEffect != null)
+            {
+                soulJadeEffect.SetActive(false);
+            }
+        }
+
+        public override void Reset()
+        {
+            base.Reset();
+            for (int i = 0; i < this.slots.Length; i++)
+            {
+                this.slots[i] = 0L;
+            }
+            this.curRecipeId = 0;
+            this.resultCode = 0L;
+            if (base.Prepared)
+            {
+                for (int j = 0; j < base.c().m_List_Item.Count; j++)
+                {
+                    Game.UI.UICommon.IXUIListItem listItem = base.c().m_List_Item.GetItemByIndex(j);
+                    if (listItem != null)
+                    {
+                        listItem.Clear();
+                    }
+                }
+                base.c().m_Label_CostMoney.SetText(StringTable.ResourceString8());
+                base.c().m_Label_RuneHave.SetText(StringTable.ResourceString8());
+                base.c().m_Label_RuneNeed.SetText(StringTable.ResourceString8());
+            }
+            this.soulJadeItem = null;
+            // The soul jade arrays are left empty here. RefreshSoulJadePanel makes them again with
+            // three entries before they are used.
+            this.soulJadeCodes = new ulong[0];
+            this.soulJadeCounts = new uint[0];
+            this.soulJadeCode = 0L;
+            this.useAll = false;
+            this.upgradeTimes = 0;
+            this.showingSoulJadeResult = false;
+        }
+
+        public override void SetVisible(bool visible)
+        {
+            base.SetVisible(visible);
+            // Hiding the dialog clears all slots and soul jade state, so reopening it always
+            // starts empty.
+            if (!visible)
+            {
+                this.Reset();
+            }
+        }
+
+        protected override void RefreshPanels()
+        {
+            // The selected code is looked up again on every refresh, because a merge or a sale may
+            // have removed it. When it is gone, the dialog falls back to the crafting panel unless
+            // a merge result is on show.
+            this.soulJadeItem = PlayerData2.D().A((long) this.soulJadeCode);
+            if (this.IsSoulJade(this.soulJadeItem) || this.showingSoulJadeResult)
+            {
+                base.c().m_Group_Magic.SetVisible(false);
+                base.c().m_Group_SoulJade.SetVisible(true);
+                this.RefreshSoulJadePanel();
+            }
+            else
+            {
+                base.c().m_Group_Magic.SetVisible(true);
+                base.c().m_Group_SoulJade.SetVisible(false);
+                this.RefreshMagicPanel();
+            }
+        }
+
+        private void RefreshMagicPanel()
+        {
+            if (base.Prepared && base.IsVisible())
+            {
+                bool hasItem = false;
+                int costMoney = 0;
+                GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
+                string emptyIcon = StringTable.ResourceString8();
+                int ingredientSlots = 0;
+                if (recipe != null)
+                {
+                    if (recipe.a().Count > 0)
+                    {
+                        ItemData ingredient = ItemManager.A().A(recipe.a()[0]);
+                        if (ingredient != null)
+                        {
+                            emptyIcon = ingredient.a().d();
+                        }
+                    }
+                    ingredientSlots = recipe.B();
+                    Game.UI.UICommon.IXUIListItem runeSlot = base.c().m_List_Item.GetItemByIndex(5);
+                    if ((runeSlot != null) && (recipe.b().Count > 0))
+                    {
+                        ItemData rune = ItemManager.A().A(recipe.b()[0]);
+                        if (rune != null)
+                        {
+                            runeSlot.SetIconTexture(rune.a().d());
+                        }
+                    }
+                    base.c().m_Label_RuneNeed.SetText(recipe.C().ToString());
+                    int runeHave = 0;
+                    foreach (int runeId in recipe.b())
+                    {
+                        runeHave += PlayerData2.D().A(runeId);
+                    }
+                    base.c().m_Label_RuneHave.Color = (runeHave >= recipe.C()) ? Color.white : Color.red;
+                    base.c().m_Label_RuneHave.SetText(runeHave.ToString());
+                }
+                for (int i = 0; (i < this.slots.Length) && (i < base.c().m_List_Item.Count); i++)
+                {
+                    if (this.slots[i] != 0)
+                    {
+                        hasItem = true;
+                        EquipItem item = PlayerData2.D().A((long) this.slots[i]);
+                        if (item != null)
+                        {
+                            ItemData data = ItemManager.A().A(item.epe.eox);
+                            if (data != null)
+                            {
+                                costMoney += data.a().J();
+                            }
+                        }
+                    }
+                    Game.UI.UICommon.IXUIListItem listItem = base.c().m_List_Item.GetItemByIndex(i);
+                    if (listItem != null)
+                    {
+                        EquipItem slotItem = PlayerData2.D().A((long) this.slots[i]);
+                        if (slotItem != null)
+                        {
+                            ItemData slotData = ItemManager.A().A(slotItem.epe.eox);
+                            if (slotData != null)
+                            {
+                                listItem.SetIconTexture(slotData.a().d());
+                                listItem.SetEnable(true);
+                            }
+                        }
+                        else if ((i != 5) && (i < ingredientSlots))
+                        {
+                            listItem.SetIconTexture(emptyIcon);
+                            listItem.SetEnable(false);
+                        }
+                        listItem.Data = this.slots[i];
+                    }
+                }
+                base.c().m_ImageButton_Quick.SetEnable(hasItem);
+                base.c().m_Label_CostMoney.SetText(costMoney.ToString());
+                Game.UI.UICommon.IXUIListItem resultItem = base.c().m_List_Result.GetItemByIndex(0);
+                if (resultItem != null)
+                {
+                    if (this.resultCode != 0)
+                    {
+                        EquipItem result = PlayerData2.D().A((long) this.resultCode);
+                        if (result != null)
+                        {
+                            ItemData resultData = ItemManager.A().A(result.epe.eox);
+                            if (resultData != null)
+                            {
+                                resultItem.SetIconTexture(resultData.a().d());
+                                resultItem.SetQuality(resultData.a().cmc());
+                                resultItem.DataType = 1;
+                                resultItem.Data = resultData;
+                            }
+                        }
+                        // The effect flag is cleared before it plays, so the effect runs once per
+                        // result and not on each later refresh.
+                        if (this.playSuccessEffect)
+                        {
+                            this.playSuccessEffect = false;
+                            UnityEngine.GameObject gameObject = base.c().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+                            if (gameObject != null)
+                            {
+                                if (!gameObject.active)
+                                {
+                                    gameObject.SetActive(true);
+                                }
+                                if (gameObject.animation != null)
+                                {
+                                    gameObject.animation.Play();
+                                }
+                                UnityEngine.ParticleSystem[] componentsInChildren = gameObject.GetComponentsInChildren<UnityEngine.ParticleSystem>();
+                                foreach (UnityEngine.ParticleSystem system in componentsInChildren)
+                                {
+                                    if (system != null)
+                                    {
+                                        // The particle systems are stopped and then started, so an
+                                        // effect that is still running plays again from the
+                                        // beginning.
+                                        system.Stop();
+                                        system.Play();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        resultItem.Clear();
+                    }
+                }
+            }
+        }
+
+        private void RefreshSoulJadePanel()
+        {
+            if (base.Prepared && base.IsVisible())
+            {
+                this.useAll = base.c().m_Checkbox_All.bChecked;
+                // Fresh three-entry arrays are made on every refresh because Reset leaves them
+                // empty, and OnStartClick sends them as they stand. Entries that go unused stay
+                // zero.
+                this.soulJadeCodes = new ulong[3];
+                this.soulJadeCounts = new uint[3];
+                DlgBase<DlgBag, DlgBagBehaviour>.singleton.c();
+                base.c().m_Label_CostMoney.SetText(string.Empty);
+                if (this.soulJadeItem != null)
+                {
+                    Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_SoulJade.GetItemByIndex(0);
+                    if (itemByIndex != null)
+                    {
+                        itemByIndex.Clear();
+                        Game.UI.UICommon.IXUIListItem item2 = base.c().m_List_SoulJade.GetItemByIndex(1);
+                        if (item2 != null)
+                        {
+                            item2.Clear();
+                            ItemData data = ItemManager.A().A(this.soulJadeItem.epe.eox);
+                            if (data != null)
+                            {
+                                itemByIndex.SetIconTexture(data.a().d());
+                                bool flag = false;
+                                int num2 = 0;
+                                if (this.useAll)
+                                {
+                                    // In "all" mode the count is rounded down to a multiple of
+                                    // three, so leftovers are never sent. For example, 10 jades
+                                    // give a count of 9 and 3 merges. Only the selected stack is
+                                    // used; other stacks are never pooled.
+                                    num2 = (this.soulJadeItem.epe.eoy / 3) * 3;
+                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
+                                    this.soulJadeCounts[0] = (uint) num2;
+                                }
+                                else
+                                {
+                                    List<EquipItem> list;
+                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
+                                    num2 = (this.soulJadeItem.epe.eoy / 3) * 3;
+                                    // In "one" mode the count is capped at three. With fewer than
+                                    // three, the whole stack is recorded, and other stacks are
+                                    // then searched to make up the rest.
+                                    if (num2 >= 3)
+                                    {
+                                        this.soulJadeCounts[0] = 3;
+                                    }
+                                    else
+                                    {
+                                        num2 = this.soulJadeItem.epe.eoy;
+                                        this.soulJadeCounts[0] = this.soulJadeItem.epe.eoy;
+                                    }
+                                    // Stacks of the same item are pooled only when the selected
+                                    // stack holds fewer than three. With three or more, a single
+                                    // merge can be paid from the selected stack alone.
+                                    if (this.soulJadeItem.epe.eoy < 3)
+                                    {
+                                        list = PlayerData2.D().c(this.soulJadeItem.epe.eox);
+                                        // Items 17401 and 17402 are treated as interchangeable for
+                                        // a merge, so stacks of either may fill the shortfall.
+                                        // IsSoulJade and GetNextLevelItemId treat these two ids as
+                                        // one family as well.
+                                        if (this.soulJadeItem.epe.eox == 17401u)
+                                        {
+                                            list.AddRange(PlayerData2.D().c(17402u));
+                                        }
+                                        else if (this.soulJadeItem.epe.eox == 17402u)
+                                        {
+                                            list.AddRange(PlayerData2.D().c(17401u));
+                                        }
+                                        // The sort puts bound stacks first, so merges draw on
+                                        // bound jades before tradable ones; CompareBind returns 1
+                                        // for an unbound item and -1 for a bound one.
+                                        list.Sort(new Comparison<EquipItem>(this.CompareBind));
+                                        int index = 1;
+                                        for (int i = 0; i < list.Count; i++)
+                                        {
+                                            if (list[i].epe.epa != this.soulJadeItem.epe.epa)
+                                            {
+                                                if (index >= 3)
+                                                {
+                                                    break;
+                                                }
+                                                this.soulJadeCodes[index] = (ulong) list[i].epe.epa;
+                                                // Each extra stack contributes only what is still
+                                                // missing to reach three. For example, with 1 of the
+                                                // selected jade and 5 in this stack, the stack
+                                                // contributes 2.
+                                                if ((num2 + list[i].epe.eoy) >= 3)
+                                                {
+                                                    this.soulJadeCounts[index] = (uint) (3 - num2);
+                                                }
+                                                else
+                                                {
+                                                    this.soulJadeCounts[index] = list[i].epe.eoy;
+                                                }
+                                                num2 += (int) this.soulJadeCounts[index];
+                                                flag = true;
+                                                index++;
+                                                if (num2 >= 3)
+                                                {
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                // The displayed amount is the pooled total when other stacks
+                                // contributed, and otherwise the raw stack count. num2 may have
+                                // been rounded down to a multiple of three, so it is not shown
+                                // when nothing was pooled.
+                                int num4 = flag ? num2 : this.soulJadeItem.epe.eoy;
+                                if (num2 < 3)
+                                {
+                                    itemByIndex.SetText(StringTable.uQ(), string.Format(StringTable.aAY(), 3, StringTable.fY(), num4));
+                                }
+                                else
+                                {
+                                    itemByIndex.SetText(StringTable.uQ(), string.Format(StringTable.uR(), 3, num4));
+                                }
+                                itemByIndex.SetText(StringTable.un(), data.a().B());
+                                ItemData target = ItemManager.A().A(this.GetNextLevelItemId(data.a().A()));
+                                if (target != null)
+                                {
+                                    // One merge consumes three jades, so 9 pooled jades give 3
+                                    // merges. In "one" mode the value is clamped to at most 1.
+                                    this.upgradeTimes = num2 / 3;
+                                    if (!this.useAll)
+                                    {
+                                        this.upgradeTimes = Math.Min(1, this.upgradeTimes);
+                                    }
+                                    // The cost is the unit price times three jades per merge. For
+                                    // example, a price of 50 with 2 merges shows 300.
+                                    base.c().m_Label_CostMoney.SetText(string.Format(StringTable.ResourceString36(), (data.a().J() * this.upgradeTimes) * 3));
+                                    item2.SetText(StringTable.uQ(), string.Format(StringTable.ResourceString36(), this.upgradeTimes));
+                                    item2.SetText(StringTable.un(), target.a().B());
+                                    item2.SetIconTexture(target.a().d());
+                                    item2.SetEnable(false);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        public void SelectRecipe(int recipeId)
+        {
+            GrailConfig recipe = MagicRecipeTable.a().A(recipeId);
+            if (recipe != null)
+            {
+                // remaining counts the ingredient slots the recipe still needs. It is decreased
+                // both for slots filled here and for slots already occupied, so the filled slots
+                // never exceed recipe.B().
+                int remaining = recipe.B();
+                for (int i = 0; i < 5; i++)
+                {
+                    if (this.slots[i] == 0)
+                    {
+                        foreach (int ingredientId in recipe.a())
+                        {
+                            List<EquipItem> items = PlayerData2.D().c((uint) ingredientId);
+                            foreach (EquipItem item in items)
+                            {
+                                if (item != null)
+                                {
+                                    // Each copy of this item already placed in a slot lowers the
+                                    // quantity left to place, so one stack is never used more
+                                    // times than its count.
+                                    int available = item.epe.eoy;
+                                    for (int j = 0; j < 5; j++)
+                                    {
+                                        if (item.epe.epa == (long) this.slots[j])
+                                        {
+                                            available--;
+                                        }
+                                    }
+                                    // This inner loop advances i itself. After it, the outer
+                                    // loop's i++ skips one more index, so filling carries on from
+                                    // the next slot.
+                                    while ((available > 0) && ((remaining > 0) && (i < 5)))
+                                    {
+                                        if (this.slots[i] == 0)
+                                        {
+                                            this.slots[i] = (ulong) item.epe.epa;
+                                            i++;
+                                            available--;
+                                            remaining--;
+                                        }
+                                        else
+                                        {
+                                            i++;
+                                            remaining--;
+                                        }
+                                    }
+                                    if (remaining <= 0)
+                                    {
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        remaining--;
+                    }
+                    if (remaining <= 0)
+                    {
+                        break;
+                    }
+                }
+                // Slot 5 is kept for the rune. Only ingredient slots 0 to 4 are filled above, and
+                // the first rune the player owns is used.
+                if (this.slots[5] == 0)
+                {
+                    foreach (int runeId in recipe.b())
+                    {
+                        EquipItem rune = PlayerData2.D().C((uint) runeId);
+                        if (rune != null)
+                        {
+                            this.slots[5] = (ulong) rune.epe.epa;
+                            break;
+                        }
+                    }
+                }
+                this.curRecipeId = (uint) recipeId;
+                this.resultCode = 0L;
+                this.B();
+            }
+        }
+
+        public void AddItemToSlot(ulong code)
+        {
+            this.soulJadeCode = code;
+            EquipItem item = PlayerData2.D().A((long) code);
+            if (item != null)
+            {
+                this.soulJadeItem = item;
+            }
+            if (base.Prepared)
+            {
+                if (!this.IsSoulJade(item))
+                {
+                    // Adding a normal item clears every slot first, so only the newly picked item
+                    // remains before a recipe is matched.
+                    this.OnBrushClick(null);
+                    int selectedIndex = 0;
+                    if ((base.c() != null) && ((base.c().m_List_Item != null) && (base.c().m_List_Item.GetSelectedIndex() != -1)))
+                    {
+                        selectedIndex = base.c().m_List_Item.GetSelectedIndex();
+                    }
+                    int num2 = 0;
+                    foreach (ulong num4 in this.slots)
+                    {
+                        if (num4 == code)
+                        {
+                            num2++;
+                        }
+                    }
+                    // The add is refused when the item is missing or all its units are already in
+                    // slots, so no more copies are placed than the player owns.
+                    if ((item == null) || (num2 >= item.epe.eoy))
+                    {
+                        return;
+                    }
+                    this.slots[selectedIndex] = code;
+                    this.curRecipeId = 0;
+                    this.resultCode = 0L;
+                    // Placing an item starts recipe matching straight away. A single match fills
+                    // the slots, and several matches open the recipe picker.
+                    this.OnQuickClick(null);
+                }
+                if (!base.IsVisible())
+                {
+                    this.SetVisible(true);
+                }
+                else
+                {
+                    this.B();
+                }
+            }
+        }
+
+        public void SetSoulJadeItem(ulong code)
+        {
+            this.Reset();
+            // The result code is kept after Reset and the effect flag is set, so the next refresh
+            // shows the crafted item with its effect.
+            this.resultCode = code;
+            this.playSuccessEffect = true;
+            this.B();
+        }
+
+        public void ClearSlot(int index)
+        {
+            if (!base.Prepared || (base.c().m_List_Item == null))
+            {
+                return;
+            }
+            if ((index < 0) || (index >= this.slots.Length) || (index >= base.c().m_List_Item.Count))
+            {
+                return;
+            }
+            this.slots[index] = 0L;
+            this.curRecipeId = 0;
+            this.resultCode = 0L;
+            base.c().m_List_Item.GetItemByIndex(index).Clear();
+            base.c().m_Label_CostMoney.SetText(StringTable.ResourceString8());
+            this.B();
+        }
+
+        public override void RegisterEvent()
+        {
+            base.c().m_Button_Buy.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBuyClick));
+            base.c().m_Button_Information.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnInformationClick));
+            base.c().m_ImageButton_Quick.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnQuickClick));
+            base.c().m_ImageButton_Start.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnStartClick));
+            base.c().m_List_Item.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnSlotItemClick));
+            base.c().m_Button_Brush.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBrushClick));
+            base.c().m_Checkbox_All.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckAll));
+            base.c().m_Checkbox_One.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckOne));
+            base.c().m_List_Result.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnResultItemClick));
+        }
+
+        private bool OnResultItemClick(Game.UI.UICommon.IXUIListItem item)
+        {
+            if (item != null)
+            {
+                ServiceLocator<AwardListClickHandler>.A().A(item);
+            }
+            return true;
+        }
+
+        private bool OnBuyClick(Game.UI.UICommon.IXUIButton button)
+        {
+            if (this.curRecipeId == 0)
+            {
+                return true;
+            }
+            GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
+            if ((recipe == null) || (recipe.c() == 0))
+            {
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.aAy()));
+                return true;
+            }
+            DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.c());
+            return true;
+        }
+
+        private bool OnQuickClick(Game.UI.UICommon.IXUIButton button)
+        {
+            List<int> matches = new List<int>();
+            foreach (GrailConfig recipe in MagicRecipeTable.a().B())
+            {
+                bool match = true;
+                // A recipe matches when every occupied ingredient slot holds one of its ingredient
+                // ids. Empty slots and codes that cannot be found do not rule a recipe out.
+                for (int i = 0; i < 5; i++)
+                {
+                    if (this.slots[i] != 0)
+                    {
+                        EquipItem item = PlayerData2.D().A((long) this.slots[i]);
+                        if (item != null)
+                        {
+                            bool found = false;
+                            foreach (int ingredientId in recipe.a())
+                            {
+                                if (ingredientId == item.epe.eox)
+                                {
+                                    found = true;
+                                    break;
+                                }
+                            }
+                            if (!found)
+                            {
+                                match = false;
+                                break;
+                            }
+                        }
+                    }
+                }
+                // A rune slot that is filled must hold one of the recipe's rune ids, and a rune
+                // code that cannot be found rules the recipe out. An empty rune slot matches any
+                // recipe.
+                if (match && (this.slots[5] != 0))
+                {
+                    EquipItem rune = PlayerData2.D().A((long) this.slots[5]);
+                    if (rune == null)
+                    {
+                        match = false;
+                    }
+                    else
+                    {
+                        bool runeFound = false;
+                        foreach (int runeId in recipe.b())
+                        {
+                            if (runeId == rune.epe.eox)
+                            {
+                                runeFound = true;
+                                break;
+                            }
+                        }
+                        if (!runeFound)
+                        {
+                            match = false;
+                        }
+                    }
+                }
+                if (match)
+                {
+                    matches.Add(recipe.A());
+                }
+            }
+            // When nothing matches, every slot except the first is cleared, so the item just
+            // placed stays in slot 0.
+            if (matches.Count == 0)
+            {
+                for (int j = 1; (j < this.slots.Length) && (j < base.c().m_List_Item.Count); j++)
+                {
+                    this.ClearSlot(j);
+                }
+                return true;
+            }
+            if (matches.Count == 1)
+            {
+                this.SelectRecipe(matches[0]);
+            }
+            else
+            {
+                DlgBase<DlgMagicRecipe, DlgMagicRecipeBehaviour>.singleton.ShowRecipes(matches);
+            }
+            return true;
+        }
+
+        private bool OnStartClick(Game.UI.UICommon.IXUIButton button)
+        {
+            if (this.IsSoulJadeMode())
+            {
+                if ((this.upgradeTimes > 0) && (this.soulJadeItem != null))
+                {
+                    int groupId = 0;
+                    if (this.IsSoulJade(this.soulJadeItem))
+                    {
+                        // The group lookup breaks only out of the inner loop, so a later group
+                        // listing the same id overrides an earlier one. groupId stays 0 when no
+                        // group lists the item.
+                        foreach (MagicGroup group in MagicGroupTable.a().B())
+                        {
+                            foreach (int memberId in group.a())
+                            {
+                                if (memberId == this.soulJadeItem.epe.eox)
+                                {
+                                    groupId = group.A();
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    GrailNetwork.egq().egq((uint) groupId, this.soulJadeCodes, this.soulJadeCounts, (uint) this.upgradeTimes);
+                }
+                return true;
+            }
+            // Only the five ingredient slots go in the array; the rune in slot 5 is sent as its
+            // own argument.
+            ulong[] array = new ulong[5];
+            for (int i = 0; i < array.Length; i++)
+            {
+                array[i] = this.slots[i];
+            }
+            int num5 = 0;
+            // The money check adds up prices over all six slots, the rune included, and matches
+            // the cost shown by RefreshMagicPanel.
+            for (int j = 0; (j < this.slots.Length) && (j < base.c().m_List_Item.Count); j++)
+            {
+                if (this.slots[j] != 0)
+                {
+                    EquipItem itemByCode = PlayerData2.D().A((long) this.slots[j]);
+                    if (itemByCode != null)
+                    {
+                        ItemData data = ItemManager.A().A(itemByCode.epe.eox);
+                        if (data != null)
+                        {
+                            num5 += data.a().J();
+                        }
+                    }
+                }
+            }
+            if (num5 > (long) PlayerData2.D().a())
+            {
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.GetString934()));
+                return true;
+            }
+            GrailNetwork.egq().egq(this.curRecipeId, array, this.slots[5]);
+            return true;
+        }
+
+        private bool OnInformationClick(Game.UI.UICommon.IXUIButton button)
+        {
+            DlgBase<DlgHelpInfo, DlgHelpInfoBehaviour>.singleton.ShowHelpForKey(this.fileName);
+            return true;
+        }
+
+        private bool OnSlotItemClick(Game.UI.UICommon.IXUIListItem item)
+        {
+            if (item != null)
+            {
+                // Clicking the first slot clears everything. Clicking any other slot moves the
+                // selection back to slot 0, so AddItemToSlot places items in slot 0.
+                if (item.Index == 0)
+                {
+                    this.OnBrushClick(null);
+                }
+                else
+                {
+                    base.c().m_List_Item.SetSelectedIndex(0);
+                }
+            }
+            return true;
+        }
+
+        private bool OnBrushClick(Game.UI.UICommon.IXUIButton button)
+        {
+            for (int i = 0; (i < this.slots.Length) && (i < base.c().m_List_Item.Count); i++)
+            {
+                this.ClearSlot(i);
+            }
+            return true;
+        }
+
+        public bool IsSoulJade(EquipItem item)
+        {
+            if (item == null)
+            {
+                return false;
+            }
+            if ((item.epe.eox == 17401u) || (item.epe.eox == 17402u))
+            {
+                return true;
+            }
+            ItemCategory category = ItemManager.A().a((int) item.epe.eox);
+            if (category == null)
+            {
+                return false;
+            }
+            return (category.A() == 12);
+        }
+
+        public bool IsSoulJadeMode()
+        {
+            if (this.soulJadeItem != null)
+            {
+                return this.IsSoulJade(this.soulJadeItem);
+            }
+            // When no jade is selected, the mode follows whether the soul jade group is currently
+            // visible.
+            return (base.Prepared && (base.IsVisible() && base.c().m_Group_SoulJade.IsVisible()));
+        }
+
+        private bool OnCheckAll(Game.UI.UICommon.IXUICheckBox checkBox)
+        {
+            if ((checkBox != null) && checkBox.bChecked)
+            {
+                this.useAll = true;
+                this.B();
+            }
+            return true;
+        }
+
+        private bool OnCheckOne(Game.UI.UICommon.IXUICheckBox checkBox)
+        {
+            if ((checkBox != null) && checkBox.bChecked)
+            {
+                this.useAll = false;
+                this.B();
+            }
+            return true;
+        }
+
+        public void ShowSoulJadeResult(uint soulJadeId, uint count)
+        {
+            if (base.Prepared && base.IsVisible())
+            {
+                this.Reset();
+                // Reset clears soulJadeItem, so this flag alone keeps the soul jade panel selected
+                // in RefreshPanels while the merge result is shown.
+                this.showingSoulJadeResult = true;
+                base.c().m_Label_CostMoney.SetText(string.Empty);
+                Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_SoulJade.GetItemByIndex(0);
+                if (itemByIndex != null)
+                {
+                    itemByIndex.Clear();
+                    Game.UI.UICommon.IXUIListItem item2 = base.c().m_List_SoulJade.GetItemByIndex(1);
+                    if (item2 != null)
+                    {
+                        item2.Clear();
+                        SoulJadeTemplate table = SoulJadeTable.a().A((int) soulJadeId);
+                        if (table != null)
+                        {
+                            item2.SetText(StringTable.uQ(), string.Format(StringTable.ResourceString36(), count));
+                            item2.SetText(StringTable.un(), table.B());
+                            item2.SetIconTexture(table.d());
+                            item2.SetEnable(true);
+                        }
+                        UnityEngine.GameObject gameObject = base.c().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+                        if (gameObject != null)
+                        {
+                            if (!gameObject.active)
+                            {
+                                gameObject.SetActive(true);
+                            }
+                            if (gameObject.animation != null)
+                            {
+                                gameObject.animation.Play();
+                            }
+                            UnityEngine.ParticleSystem[] componentsInChildren = gameObject.GetComponentsInChildren<UnityEngine.ParticleSystem>();
+                            foreach (UnityEngine.ParticleSystem system in componentsInChildren)
+                            {
+                                if (system != null)
+                                {
+                                    system.Stop();
+                                    system.Play();
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private int GetNextLevelItemId(int itemId)
+        {
+            // Both ids 17401 and 17402 upgrade to 17001. Every other jade upgrades to the next
+            // item id.
+            if ((itemId == 17401) || (itemId == 17402))
+            {
+                return 17001;
+            }
+            return itemId + 1;
+        }
+
+        private int CompareBind(EquipItem first, EquipItem second)
+        {
+            if ((first == null) || (second == null))
+            {
+                return 0;
+            }
+            ItemData firstData = ItemManager.A().A(first.epe.eox);
+            ItemData secondData = ItemManager.A().A(second.epe.eox);
+            if ((firstData == null) || (secondData == null))
+            {
+                return 0;
+            }
+            // An item counts as unbound when its data allows it and bit 2 of its flags is clear.
+            bool firstUnbound = firstData.a().F() && ((first.epe.epc & 2) == 0);
+            bool secondUnbound = secondData.a().F() && ((second.epe.epc & 2) == 0);
+            if (firstUnbound && !secondUnbound)
+            {
+                return 1;
+            }
+            if (!firstUnbound && secondUnbound)
+            {
+                return -1;
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,734 @@
+namespace Game.UI
+{
+    using App.Configuration;
+    using App.Tiles;
+    using Flags;
+    using Gameplay;
+    using Localization;
+    using System;
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    /// <summary>
+    /// Heads-up panel for the local player. Every public refresh method returns early until the
+    /// dialog is prepared and visible, so callers can invoke them at any time. The three party
+    /// slots are filled by Init and shared by index across the parallel arrays.
+    /// </summary>
+    public class DlgMePhone : DlgBase<DlgMePhone, DlgMePhoneBehaviour>, IDlgMeDynamic, IDlgDynamic
+    {
+        private Game.UI.UICommon.IXUIPicture[] m_Pictures = new Game.UI.UICommon.IXUIPicture[3];
+        private Game.UI.UICommon.IXUIProgress[] m_ProgressBars = new Game.UI.UICommon.IXUIProgress[3];
+        private Game.UI.UICommon.IXUILabel[] m_Labels = new Game.UI.UICommon.IXUILabel[3];
+        private Game.UI.UICommon.IXUISprite[] m_Sprite = new Game.UI.UICommon.IXUISprite[3];
+        private Game.UI.UICommon.IXUILabel[] m_Labels_Info = new Game.UI.UICommon.IXUILabel[3];
+        /// <summary>
+        /// Holds the player IDs shown in party slots 0..2, with 0 for an empty slot. Update relies
+        /// on this to look up each member's current health and location.
+        /// </summary>
+        private uint[] m_unOtherPlayerID = new uint[3];
+        private uint m_unLastLeaveTeamPlayerID;
+        private float m_fLastLeaveTime;
+        /// <summary>
+        /// This matches the length of every per-slot array. RefreshTeamMembers writes one slot per
+        /// other member, so a team with more than three other members would index past the end.
+        /// </summary>
+        private const int Max_TeamCout = 3;
+        /// <summary>
+        /// Time in seconds during which the panel still offers the action on the member who last
+        /// left the team. It is checked against Time.time in Update.
+        /// </summary>
+        private const float AcceptInvite_TimeReset = 10f;
+        private const int HorseBuff_ID = 6;
+        private int m_nStarLv;
+
+        /// <summary>
+        /// Records a player who just left the team, together with the time, so the fire button can
+        /// target them for a short while. A value of 0 is ignored, because 0 means "nobody" in
+        /// m_unLastLeaveTeamPlayerID.
+        /// </summary>
+        public void SetLevel(uint q)
+        {
+            if (q != 0)
+            {
+                this.m_unLastLeaveTeamPlayerID = q;
+                this.m_fLastLeaveTime = Time.time;
+            }
+        }
+
+        public void SetValue(int q)
+        {
+            this.m_nStarLv = q;
+            // Calling SetVisible with the current visibility re-runs the show path, so the panel
+            // redraws with the new value without being toggled.
+            this.SetVisible(this.IsVisible());
+        }
+
+        public void Initialize()
+        {
+        }
+
+        public void Refresh()
+        {
+            // While the award is not claimed, the button is shown. The attention group pulses only
+            // while h() holds. Checking isPlaying first means the animation is started or stopped
+            // only on a change, so repeated refreshes do not restart it from frame 0.
+            if (!base.get_Prepared() || !this.IsVisible())
+            {
+                return;
+            }
+            if (!AwardManager.A().I())
+            {
+                base.c().m_ImageButton_FirstBlood.SetVisible(true);
+                if (AwardManager.A().h())
+                {
+                    base.c().m_Group_FirstBloodAttention.SetVisible(true);
+                    if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && !base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                    {
+                        base.c().m_Group_FirstBloodAttention.gameObject.animation.Play();
+                    }
+                    return;
+                }
+                if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                {
+                    base.c().m_Group_FirstBloodAttention.gameObject.animation.Stop();
+                }
+                base.c().m_Group_FirstBloodAttention.SetVisible(false);
+                return;
+            }
+            base.c().m_Group_FirstBloodAttention.SetVisible(false);
+            base.c().m_ImageButton_FirstBlood.SetVisible(false);
+        }
+
+        public void Activate()
+        {
+            if (!base.get_Prepared() || !this.IsVisible())
+            {
+                return;
+            }
+            base.c().m_Button_Compensate.SetVisible(AwardManager.A().i());
+        }
+
+        public void ClearBuffs()
+        {
+            if (!base.get_Prepared() || !this.IsVisible())
+            {
+                return;
+            }
+            // Riding is allowed unless the current map says otherwise. If the map has no MapInfo
+            // entry, flag stays true.
+            MapInfo m = MapInfoManager.a().A(global::Session.GameContext.D().imy());
+            bool flag = true;
+            if (m != null)
+            {
+                flag = m.d();
+            }
+            // RideOn and RideOff are mutually exclusive, because they differ only in
+            // PathingService.A().a(). Both are hidden off-map, when C() is not 1, or while
+            // GuildBattleManager.A().t() holds.
+            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.PathingService.A().C() == 1)) && !global::a.PathingService.A().a()) && !GuildBattleManager.A().t());
+            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.PathingService.A().C() == 1)) && global::a.PathingService.A().a()) && !GuildBattleManager.A().t());
+            base.c().m_ProgressBar_RideCD.value = 0f;
+            // The cooldown is divided by 60 to get the bar fraction. For example, 30 gives 0.5.
+            // Values above 60 give a fill above 1. The bar is zeroed first so an expired cooldown
+            // clears it.
+            if (global::a.PathingService.A().b() > 0f)
+            {
+                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.A().b() / 60f;
+            }
+        }
+
+        public void SetNameText(string q)
+        {
+            if (base.get_Prepared() && this.IsVisible())
+            {
+                base.c().m_Label_Lv.SetText(q);
+            }
+        }
+
+        public void HideHpBar()
+        {
+            if (base.get_Prepared() && this.IsVisible())
+            {
+                ((Game.UI.UICommon.IXUILabel) base.c().m_Label_MainPower).SetText(GameContext.i().E().ToString());
+                base.c().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
+            }
+        }
+
+        public void Dispose()
+        {
+            if (base.get_Prepared() && this.IsVisible())
+            {
+                // The capsule button is enabled only on maps whose imy() value is 4 or 9.
+                base.c().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.D().imy() == 4) || (global::Session.GameContext.D().imy() == 9));
+            }
+        }
+
+        public override int layer
+        {
+            get
+            {
+                return 3;
+            }
+        }
+
+        public override string fileName
+        {
+            get
+            {
+                return StringTable.aas();
+            }
+        }
+
+        public override void Init()
+        {
+            this.m_Pictures[0] = base.c().m_Texture_Pro1;
+            this.m_Pictures[1] = base.c().m_Texture_Pro2;
+            this.m_Pictures[2] = base.c().m_Texture_Pro3;
+            this.m_ProgressBars[0] = base.c().m_ProgressBar_HP1;
+            this.m_ProgressBars[1] = base.c().m_ProgressBar_HP2;
+            this.m_ProgressBars[2] = base.c().m_ProgressBar_HP3;
+            this.m_Labels[0] = base.c().m_Label_Name1;
+            this.m_Labels[1] = base.c().m_Label_Name2;
+            this.m_Labels[2] = base.c().m_Label_Name3;
+            this.m_Sprite[0] = base.c().m_Sprite_header1;
+            this.m_Sprite[1] = base.c().m_Sprite_header2;
+            this.m_Sprite[2] = base.c().m_Sprite_header3;
+            this.m_Labels_Info[0] = base.c().m_Label_Info1;
+            this.m_Labels_Info[1] = base.c().m_Label_Info2;
+            this.m_Labels_Info[2] = base.c().m_Label_Info3;
+        }
+
+        protected override void RefreshAll()
+        {
+            // The head texture comes from a 2D table indexed by the two values K() and k() of the
+            // local player. Both must be within the table's bounds.
+            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((LocalPlayer) GameContext.i()).K(), (int) ((LocalPlayer) GameContext.i()).k()]);
+            // Each partial refresh repeats the prepared and visible check, so they are safe to
+            // call here in any order.
+            this.Refresh();
+            this.Activate();
+            this.ClearBuffs();
+            this.HideHpBar();
+            this.Dispose();
+            base.B();
+            // The "up" group is hidden only when A() is strictly between 1000 and 1013, that is,
+            // 1001 to 1012.
+            if ((DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.A().A() > 1000) && (DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.A().A() < 1013))
+            {
+                base.c().m_Group_Up.SetVisible(false);
+            }
+            else
+            {
+                base.c().m_Group_Up.SetVisible(true);
+            }
+        }
+
+        /// <summary>
+        /// Lays out the other party members into slots 0..2, skipping null entries and the local
+        /// player. Any leftover slots are hidden and their IDs reset to 0.
+        /// </summary>
+        protected void RefreshTeamMembers()
+        {
+            int index = 0;
+            for (int i = 0; i < TeamService.A().b(); i++)
+            {
+                global::f.FriendEntry q = TeamService.A().a(i);
+                if ((q != null) && (q.ezb != ((LocalPlayer) GameContext.i()).f()))
+                {
+                    if (!q.ezh)
+                    {
+                        // ezh selects which of the two portrait tables to use. eze indexes either
+                        // table, so it must be in range for both.
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.dej[(int) q.eze]);
+                    }
+                    else
+                    {
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.den[(int) q.eze]);
+                    }
+                    this.m_Pictures[index].SetVisible(true);
+                    // A max HP of 0 shows a full bar rather than dividing by zero.
+                    this.m_ProgressBars[index].value = (q.ezg > 0) ? (((float) q.ezf) / ((float) q.ezg)) : 1f;
+                    this.m_ProgressBars[index].SetVisible(true);
+                    this.m_Labels[index].SetText(q.eza);
+                    this.m_Labels[index].SetVisible(true);
+                    // The header sprite marks the slot whose player matches TeamService.A().ehr().
+                    this.m_Sprite[index].SetVisible(q.ezb == TeamService.A().ehr());
+                    this.m_unOtherPlayerID[index] = q.ezb;
+                    index++;
+                }
+            }
+            for (int j = index; j < 3; j++)
+            {
+                this.m_Pictures[j].SetVisible(false);
+                this.m_ProgressBars[j].SetVisible(false);
+                this.m_Labels[j].SetVisible(false);
+                this.m_Sprite[j].SetVisible(false);
+                this.m_unOtherPlayerID[j] = 0;
+            }
+            // The "only me" group is shown when the team count is 1 and B() holds.
+            base.c().m_Group_OnlyMe.SetVisible((TeamService.A().b() == 1) && TeamService.A().B());
+        }
+
+        protected override void RefreshContent()
+        {
+            this.RefreshTeamMembers();
+            this.ShowHpBar();
+        }
+
+        /// <summary>
+        /// This method has an empty body, so the tab handlers passed to it below are never attached
+        /// to anything.
+        /// </summary>
+        private void RegisterCheckBox(string q, Game.UI.UICommon.CheckBoxOnClickEventHandler r)
+        {
+        }
+
+        public override void RegisterEvent()
+        {
+            base.c().m_Function.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFunctionClick));
+            base.c().m_ImageButton_VIP.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnVipClick));
+            base.c().m_ImageButton_Shop.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnShopClick));
+            base.c().m_Sprite_Acceptbutton.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnAcceptClick));
+            base.c().m_Button_Fire.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFireClick));
+            base.c().m_ImageButton_FirstBlood.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFirstBloodClick));
+            base.c().m_Button_Compensate.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCompensateClick));
+            base.c().m_Texture_PetPro.RegisterPictureClickEventHandler(new Game.UI.UICommon.PictureClickEventHandler(this.OnPetPictureClick));
+            base.c().m_Sprite_header.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnHeaderClick));
+            base.c().m_List_PetReady.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnPetReadyItemClick));
+            base.c().m_Button_RideOn.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOnClick));
+            base.c().m_Button_RideOff.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOffClick));
+            base.c().m_Button_MainPower.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnMainPowerClick));
+            base.c().m_ImageButton_Capsule.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCapsuleClick));
+            // Init must run before this, otherwise the slots are null and skipped, leaving team
+            // portraits without a click handler.
+            for (int i = 0; i < this.m_Pictures.Length; i++)
+            {
+                if (this.m_Pictures[i] != null)
+                {
+                    this.m_Pictures[i].RegisterPictureClickEventHandler(new Game.UI.UICommon.PictureClickEventHandler(this.OnTeamMemberPictureClick));
+                }
+            }
+            this.RegisterCheckBox(StringTable.ws(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnSocialCheck));
+            this.RegisterCheckBox(StringTable.aak(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnPetCheck));
+            this.RegisterCheckBox(StringTable.aaL(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnRoleCheck));
+            this.RegisterCheckBox(StringTable.aal(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnStrengthCheck));
+            this.RegisterCheckBox(StringTable.aaM(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnShipCheck));
+            this.RegisterCheckBox(StringTable.aam(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnGuildCheck));
+            this.RegisterCheckBox(StringTable.aaN(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnIdleCheck));
+            this.RegisterCheckBox(StringTable.aan(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnOtherTabCheck));
+            this.RegisterCheckBox(StringTable.aaO(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnTaskCheck));
+            this.RegisterCheckBox(StringTable.aao(), new Game.UI.UICommon.CheckBoxOnClickEventHandler(this.OnReservedCheck));
+        }
+
+        /// <summary>
+        /// Runs every frame. It redraws the player's HP, level, name, EXP and pets. It updates the
+        /// party slots from live actors where present, and otherwise from team data.
+        /// </summary>
+        public override void Update()
+        {
+            float num = (((LocalPlayer) GameContext.i()).I() > 0) ? (((float) ((LocalPlayer) GameContext.i()).h()) / ((float) ((LocalPlayer) GameContext.i()).I())) : 1f;
+            base.c().m_Label_HP.SetText(((LocalPlayer) GameContext.i()).h().ToString() + StringTable.ResourceString124() + ((LocalPlayer) GameContext.i()).I().ToString());
+            base.c().m_ProgressBar_HP.value = num;
+            // While ModeState.A().a() holds, the level label is left alone. This keeps text
+            // written by SetNameText from being overwritten each frame.
+            if (!ModeState.A().a())
+            {
+                base.c().m_Label_Lv.SetText(((LocalPlayer) GameContext.i()).H().ToString());
+            }
+            base.c().m_Label_Name.SetText(((LocalPlayer) GameContext.i()).i());
+            global::D.ExpRecord r = global::D.ExpTable2.a().A((int) ((LocalPlayer) GameContext.i()).H());
+            if (r != null)
+            {
+                // EXP fill is the current experience over the level's requirement. For example,
+                // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
+                base.c().m_ProgressBar_EXP.value = (r.a() > 0) ? (((float) GameContext.i().e()) / ((float) r.a())) : 1f;
+            }
+            this.RefreshPet();
+            bool flag = false;
+            // The accept sprite shows when outside a team with pending entries in e(). Inside a
+            // team, it shows only when B() holds, d() does not, and E() is non-empty.
+            if (!TeamService.A().a())
+            {
+                if (TeamService.A().e().Count > 0)
+                {
+                    flag = true;
+                }
+            }
+            else if (TeamService.A().B() && (!TeamService.A().d() && (TeamService.A().E().Count > 0)))
+            {
+                flag = true;
+            }
+            base.c().m_Sprite_Acceptbutton.SetVisible(flag);
+            int index = 0;
+            // The info text resets to a default each frame. A slot with ID 0 finds no actor and no
+            // entry, so it keeps that default.
+            while ((index < this.m_unOtherPlayerID.Length) && (index < 3))
+            {
+                this.m_Labels_Info[index].SetText(StringTable.ResourceString8());
+                LocalPlayer i = ActorRegistry.B().b(this.m_unOtherPlayerID[index]);
+                if (i != null)
+                {
+                    // A member loaded in the scene gets live HP. Otherwise the location text is
+                    // taken from the team entry.
+                    this.m_ProgressBars[index].value = (i.I() > 0) ? (((float) i.h()) / ((float) i.I())) : 1f;
+                }
+                else
+                {
+                    global::f.FriendEntry q = TeamService.A().b(this.m_unOtherPlayerID[index]);
+                    if (q != null)
+                    {
+                        // For the entry's B value: 0 picks one message. A value that differs from
+                        // the current phase shows that value. A matching value shows the member's
+                        // map name, or a fallback when ezi has no MapInfo.
+                        if (q.B == 0)
+                        {
+                            this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
+                        }
+                        else if (q.B != GameSession.Instance().Phase())
+                        {
+                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.B));
+                        }
+                        else
+                        {
+                            MapInfo m = MapInfoManager.a().A((int) q.ezi);
+                            if (m != null)
+                            {
+                                this.m_Labels_Info[index].SetText(m.a());
+                            }
+                            else
+                            {
+                                this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaQ()));
+                            }
+                        }
+                    }
+                }
+                index++;
+            }
+            // After 10 seconds the remembered leaver is forgotten, which hides the fire button
+            // unless B() holds.
+            if ((Time.time - this.m_fLastLeaveTime) > 10f)
+            {
+                this.m_unLastLeaveTeamPlayerID = 0;
+            }
+            base.c().m_Button_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
+            base.c().m_Label_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
+            // When B() holds, the button acts on the team and is enabled per l(). Otherwise it
+            // acts on the remembered leaver and is always enabled.
+            if (TeamService.A().B())
+            {
+                base.c().m_Button_Fire.SetEnable(TeamService.A().l());
+                base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaq()));
+            }
+            else
+            {
+                base.c().m_Button_Fire.SetEnable(true);
+                base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaR()));
+            }
+            base.c().m_ProgressBar_RideCD.value = 0f;
+            if (global::a.PathingService.A().b() > 0f)
+            {
+                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.A().b() / 60f;
+            }
+        }
+
+        /// <summary>
+        /// Shows one of three states. With no pets, both groups are hidden. With pets but no h(),
+        /// the ready list is shown. With an h(), that pet's status is shown.
+        /// </summary>
+        private void RefreshPet()
+        {
+            if (PetManager.A().g().Count <= 0)
+            {
+                base.c().m_Group_Pet.SetVisible(false);
+                base.c().m_Group_PetReady.SetVisible(false);
+            }
+            else if (PetManager.A().h() == null)
+            {
+                base.c().m_Group_Pet.SetVisible(false);
+                base.c().m_Group_PetReady.SetVisible(true);
+                List<global::f.PetData> list = new List<global::f.PetData>();
+                // The pet from B() is placed first, then the rest of g() in order. Pets whose d
+                // equals 4 and duplicates are skipped, so each pet appears at most once.
+                if ((PetManager.A().B() != null) && (PetManager.A().B().d != 4))
+                {
+                    list.Add(PetManager.A().B());
+                }
+                int num = 0;
+                int count = PetManager.A().g().Count;
+                while (num < count)
+                {
+                    global::f.PetData i = PetManager.A().g()[num];
+                    if ((i != null) && (!list.Contains(i) && (i.d != 4)))
+                    {
+                        list.Add(i);
+                    }
+                    num++;
+                }
+                for (int j = 0; j < base.c().m_List_PetReady.Count; j++)
+                {
+                    Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_PetReady.GetItemByIndex(j);
+                    if (itemByIndex == null)
+                    {
+                        // A null list item stops filling the list, leaving any later items in
+                        // their previous state.
+                        return;
+                    }
+                    if (j < list.Count)
+                    {
+                        itemByIndex.SetVisible(true);
+                        global::f.PetData i2 = list[j];
+                        itemByIndex.SetText(StringTable.vB(), i2.ewk.ToString());
+                        // The pet's eve ID is stored on the item so OnPetReadyItemClick can cast
+                        // it back to ulong.
+                        itemByIndex.Data = i2.eve;
+                        Game.UI.UICommon.IXUILabel uIObject = itemByIndex.GetUIObject(StringTable.aar()) as Game.UI.UICommon.IXUILabel;
+                        if (uIObject != null)
+                        {
+                            int num2 = (int) PetManager.A().B(i2.eve);
+                            // The counter label is shown only when the value is positive.
+                            uIObject.SetVisible(num2 > 0);
+                            uIObject.SetText(num2.ToString());
+                        }
+                        global::D.PetTemplate k = global::D.PetTable.a().A((int) i2.evg);
+                        if (k != null)
+                        {
+                            itemByIndex.SetIconTexture(k.h());
+                        }
+                    }
+                    else
+                    {
+                        itemByIndex.SetVisible(false);
+                    }
+                }
+            }
+            else
+            {
+                base.c().m_Group_PetReady.SetVisible(false);
+                Pet unit = PetManager.A().h();
+                if (unit != null)
+                {
+                    base.c().m_Group_Pet.SetVisible(true);
+                    base.c().m_Label_PetHP.SetText(string.Format(StringTable.uR(), unit.h(), unit.I()));
+                    base.c().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (((float) unit.h()) / ((float) unit.I())) : 1f;
+                    global::D.PetTemplate k = global::D.PetTable.a().A(unit.g());
+                    if (k != null)
+                    {
+                        base.c().m_Texture_PetPro.SetTexture(k.J());
+                    }
+                }
+            }
+        }
+
+        public void ShowHpBar()
+        {
+            if (!base.get_Prepared())
+            {
+                return;
+            }
+            // The buff list is rebuilt from scratch. Only buffs whose record has d() set are
+            // shown.
+            base.c().m_List_Buff.Clear();
+            int num = 0;
+            foreach (BuffEntry current in GameContext.i().p().A())
+            {
+                if (current != null)
+                {
+                    BuffRecord k = BuffTable.a().A((int) current.A());
+                    if ((k != null) && k.d())
+                    {
+                        Game.UI.UICommon.IXUIListItem item = base.c().m_List_Buff.AddListItem();
+                        if (item != null)
+                        {
+                            item.SetIconTexture(k.b());
+                            item.SetText(StringTable.uN(), k.B().ToString());
+                        }
+                        // The counter increments before the comparison, so the loop stops after
+                        // the seventh shown buff. That is at most 7 items, not 6.
+                        if (++num > 6)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        private bool OnFunctionClick(Game.UI.UICommon.IXUIButton q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
+            return true;
+        }
+
+        private bool OnVipClick(Game.UI.UICommon.IXUIButton q)
+        {
+            DlgBase<DlgVip, DlgVipBehaviour>.singleton.A(DlgVip.DlgVipShowType.A);
+            return true;
+        }
+
+        private bool OnShopClick(Game.UI.UICommon.IXUIButton q)
+        {
+            DlgBase<DlgShop, DlgShopBehaviour>.singleton.SetVisible(!DlgBase<DlgShop, DlgShopBehaviour>.singleton.IsVisible());
+            return true;
+        }
+
+        private bool OnAcceptClick(Game.UI.UICommon.IXUISprite q)
+        {
+            DlgBase<DlgTeamApplyList, DlgTeamApplyListBehaviour>.singleton.SetVisible(!DlgBase<DlgTeamApplyList, DlgTeamApplyListBehaviour>.singleton.IsVisible());
+            return true;
+        }
+
+        /// <summary>
+        /// When B() holds, the team-level action M() runs. Otherwise the action targets the
+        /// remembered leaver. If that ID has already reset to 0, the calls receive 0.
+        /// </summary>
+        private bool OnFireClick(Game.UI.UICommon.IXUIButton q)
+        {
+            if (TeamService.A().B())
+            {
+                TeamService.A().M();
+            }
+            else
+            {
+                ActorRegistry.B().E(this.m_unLastLeaveTeamPlayerID);
+                SkillManager.b().B(this.m_unLastLeaveTeamPlayerID, 0);
+            }
+            return true;
+        }
+
+        private bool OnFirstBloodClick(Game.UI.UICommon.IXUIButton q)
+        {
+            AwardManager.A().L();
+            return true;
+        }
+
+        private bool OnCompensateClick(Game.UI.UICommon.IXUIButton q)
+        {
+            AwardManager.A().R();
+            return true;
+        }
+
+        private bool OnPetPictureClick(Game.UI.UICommon.IXUIPicture q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Pet);
+            return true;
+        }
+
+        private bool OnTeamMemberPictureClick(Game.UI.UICommon.IXUIPicture q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
+            return true;
+        }
+
+        private bool OnHeaderClick(Game.UI.UICommon.IXUISprite q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
+            return true;
+        }
+
+        private bool OnPetReadyItemClick(Game.UI.UICommon.IXUIListItem q)
+        {
+            if (q != null)
+            {
+                PetManager.A().b((ulong) q.Data);
+            }
+            return true;
+        }
+
+        private bool OnRideOnClick(Game.UI.UICommon.IXUIButton q)
+        {
+            // While the ride cooldown is running, a fly-text message is shown and the ride request
+            // is not sent.
+            if (global::a.PathingService.A().b() > 0f)
+            {
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.a().A(StringTable.aaS()));
+                return true;
+            }
+            global::a.PathingService.A().G();
+            return true;
+        }
+
+        private bool OnRideOffClick(Game.UI.UICommon.IXUIButton q)
+        {
+            global::a.PathingService.A().g();
+            return true;
+        }
+
+        private bool OnMainPowerClick(Game.UI.UICommon.IXUIButton q)
+        {
+            DlgBase<DlgPowerAward, DlgPowerAwardBehaviour>.singleton.SetVisible(true);
+            return true;
+        }
+
+        private bool OnSocialCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Social);
+            return true;
+        }
+
+        private bool OnPetCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Pet);
+            return true;
+        }
+
+        private bool OnRoleCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
+            return true;
+        }
+
+        private bool OnStrengthCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Strength);
+            return true;
+        }
+
+        private bool OnShipCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            ShipManager.A().A(ActionMode.A);
+            return true;
+        }
+
+        private bool OnGuildCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            // The guild list opens only when GuildBattleManager.A().c() is 0. Otherwise the click
+            // does nothing.
+            if (GuildBattleManager.A().c() == 0)
+            {
+                DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.SetVisible(true);
+            }
+            return true;
+        }
+
+        private bool OnIdleCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            return true;
+        }
+
+        private bool OnOtherTabCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.E);
+            return true;
+        }
+
+        private bool OnTaskCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Task);
+            return true;
+        }
+
+        private bool OnReservedCheck(Game.UI.UICommon.IXUICheckBox q)
+        {
+            return true;
+        }
+
+        private bool OnCapsuleClick(Game.UI.UICommon.IXUIButton q)
+        {
+            // Sends an empty award request. The result arrives through the network layer, not
+            // here.
+            global::I.AwardRequest y = new global::I.AwardRequest();
+            NetworkManager.a().A().A((global::B.NetMessage) y);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Core;
+using Platform;
+using UnityEngine;
+
+namespace Game.UI
+{
+    /// <summary>
+    /// Sends radar calls to one of the two layouts: the radar when useRadar is true, the phone
+    /// layout otherwise.
+    /// </summary>
+    public class DlgMinimapRadarDynamic : DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>
+    {
+        protected override IDlgMinimapRadarDynamic GetTarget(bool useRadar)
+        {
+            if (useRadar)
+            {
+                return DlgMinimapRadar.singleton;
+            }
+
+            return DlgMinimapRadarPhone.singleton;
+        }
+
+        public void OnLineChanged(int visibleNumber)
+        {
+            base.a().SetZoomLevel(visibleNumber);
+        }
+
+        public void OnScaleChanged(float minimapScale)
+        {
+            base.a().SetScale(minimapScale);
+        }
+
+        /// <summary>
+        /// Refreshes the radar or the phone layout, picked by the factory's C() flag and not by
+        /// GetTarget.
+        /// </summary>
+        public void ShowActiveRadar()
+        {
+            if(ServiceLocator<UIFactory>.A().C())
+            {
+                DlgMinimapRadar.singleton.Refresh();
+            }
+            else
+            {
+                DlgMinimapRadarPhone.singleton.Refresh();
+            }
+        }
+    }
+}

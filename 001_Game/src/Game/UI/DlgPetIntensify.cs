@@ -1,0 +1,243 @@
+using App.Configuration;
+using App.Tiles;
+using Catalog;
+using D;
+using f;
+using Gameplay2;
+using Localization;
+
+namespace Game.UI
+{
+    public class DlgPetIntensify : DlgBase<DlgPetIntensify, DlgPetIntensifyBehaviour>
+    {
+        private const float SuccessRateThreshold = 10f;
+        public override string fileName
+        {
+            get
+            {
+                return StringTable.aBn();
+            }
+        }
+        protected override void b()
+        {
+            // Clear first, so fields that C() skips on an early return do not keep a previous
+            // pet's values.
+            this.Reset();
+            this.B();
+        }
+        public override int layer
+        {
+            get
+            {
+                return -1;
+            }
+        }
+        private IntensifyData GetMaxLevelData()
+        {
+            if (IntensifyDataManager.a().B().Count > 0)
+            {
+                // The top level is read from the last entry of the list, which assumes the list is
+                // ordered by level. With an empty list there is no top level and C() stops before
+                // touching any label.
+                return IntensifyDataManager.a().B()[IntensifyDataManager.a().B().Count - 1];
+            }
+            return null;
+        }
+        /// <summary>
+        /// Puts every field back to its empty text and default visibility before C() fills them. It
+        /// does nothing until the behaviour is prepared, because the controls do not exist yet.
+        /// </summary>
+        public override void Reset()
+        {
+            if (!this.Prepared)
+            {
+                return;
+            }
+            base.c().m_Label_Design.SetText(StringTable.ResourceString8());
+            base.c().m_Label_StrLevel.SetText(StringTable.ResourceString8());
+            base.c().m_Label_StrLevelNew.SetText(StringTable.ResourceString8());
+            base.c().m_ProgressBar_StrengthAttributy.value = 0f;
+            base.c().m_ProgressBar_StrengthAttributyNext.value = 0f;
+            base.c().m_Label_ATN.SetText(StringTable.ResourceString8());
+            base.c().m_Label_ATN_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_DEF.SetText(StringTable.ResourceString8());
+            base.c().m_Label_DEF_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Magic.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Magic_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_RES.SetText(StringTable.ResourceString8());
+            base.c().m_Label_RES_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_HurtToAI.SetText(StringTable.ResourceString8());
+            base.c().m_Label_HurtToAI_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_DamageReductionToAI.SetText(StringTable.ResourceString8());
+            base.c().m_Label_DamageReductionToAI_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_HIT.SetText(StringTable.ResourceString8());
+            base.c().m_Label_HIT_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Dodge.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Dodge_New.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Cost.SetText(StringTable.ResourceString8());
+            base.c().m_Label_SucPro.SetText(StringTable.ResourceString8());
+            base.c().m_Text_Icon.Clear();
+            base.c().m_Label_Cost_Material.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Num.SetText(StringTable.ResourceString8());
+            base.c().m_Text_Icon_Floor.Clear();
+            base.c().m_Label_FloorNum.SetText(StringTable.ResourceString8());
+            base.c().m_Label_FloorCost_Material.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Failure.SetText(StringTable.ResourceString8());
+            base.c().m_Checkbox_Seal5.SetVisible(false);
+            base.c().m_Checkbox_Seal10.SetVisible(false);
+            base.c().m_Checkbox_Seal15.SetVisible(false);
+            base.c().m_Group_20Not.SetVisible(true);
+            base.c().m_Group_20Success.SetVisible(false);
+        }
+        /// <summary>
+        /// Fills the screen from the pet returned by PetManager. It returns early when there is no
+        /// pet or no level data.
+        /// </summary>
+        protected override void C()
+        {
+            PetData pet = PetManager.A().l();
+            if (pet == null)
+            {
+                return;
+            }
+            IntensifyData maxData = this.GetMaxLevelData();
+            if (maxData == null)
+            {
+                return;
+            }
+            // Exactly one of the two groups is visible only while evi is at most the top level; if
+            // evi were above it, both would be hidden.
+            base.c().m_Group_20Not.SetVisible((pet.evi < maxData.A()));
+            base.c().m_Group_20Success.SetVisible(pet.evi == maxData.A());
+            string designText = TextLocalizer.A().A(string.Format(StringTable.ox(), pet.evi));
+            base.c().m_Label_Design.SetText(designText);
+            base.c().m_Label_StrLevel.SetText(pet.evi.ToString());
+            // At the top level the next level equals the current one, so nextData is the same
+            // entry and every bonus and the second bar match the current values.
+            int nextLevel = (pet.evi >= maxData.A()) ? pet.evi : (pet.evi + 1);
+            base.c().m_Label_StrLevelNew.SetText(nextLevel.ToString());
+            // A missing entry for either level leaves the level labels already set and every later
+            // field as Reset left it.
+            IntensifyData curData = IntensifyDataManager.a().A(pet.evi);
+            IntensifyData nextData = IntensifyDataManager.a().A(nextLevel);
+            if (curData == null || nextData == null)
+            {
+                return;
+            }
+            base.c().m_Label_Failure.SetText(curData.c().ToString());
+            // The seal ranges 5 to 9, 10 to 14 and 15 upward do not overlap, so at most one seal
+            // checkbox is shown; below 5 none is shown.
+            base.c().m_Checkbox_Seal5.SetVisible(pet.evi >= 5 && pet.evi <= 9);
+            base.c().m_Checkbox_Seal10.SetVisible(pet.evi >= 10 && pet.evi <= 14);
+            base.c().m_Checkbox_Seal15.SetVisible((pet.evi >= 15));
+            base.c().m_Label_Strength.SetText(((int)(curData.a() * 100f)).ToString());
+            if (maxData != null)
+            {
+                // Both bars show the multiplier as a fraction of the top level's multiplier. A top
+                // multiplier of zero or less leaves the bars at 0 instead of dividing.
+                base.c().m_ProgressBar_StrengthAttributy.value = maxData.a() > 0f ? curData.a() / maxData.a() : 0f;
+                base.c().m_ProgressBar_StrengthAttributyNext.value = maxData.a() > 0f ? nextData.a() / maxData.a() : 0f;
+            }
+            // Relative gain between the current and next level multipliers, e.g. current 0.2 and
+            // next 0.5 give (1.5 / 1.2) - 1 = 0.25. The guard is written as (1f + a) > 0f, so a
+            // multiplier at or below -1 yields 0 and no bonus is shown.
+            float growthRate = 1f + curData.a() > 0f ? (1f + nextData.a()) / (1f + curData.a()) - 1f : 0f;
+            base.c().m_Label_ATN.SetText(pet.evy.ToString());
+            // The bonus is truncated toward zero, so a small stat times a small rate gives 0, and
+            // a zero bonus shows the same text Reset uses instead of a formatted gain.
+            int bonus = (int)(pet.evy * growthRate);
+            base.c().m_Label_ATN_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_DEF.SetText(pet.ewd.ToString());
+            bonus = (int)(pet.ewd * growthRate);
+            base.c().m_Label_DEF_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_Magic.SetText(pet.evz.ToString());
+            bonus = (int)(pet.evz * growthRate);
+            base.c().m_Label_Magic_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_RES.SetText(pet.ewe.ToString());
+            bonus = (int)(pet.ewe * growthRate);
+            base.c().m_Label_RES_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_HurtToAI.SetText(pet.e.ToString());
+            bonus = (int)(pet.e * growthRate);
+            base.c().m_Label_HurtToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_DamageReductionToAI.SetText(pet.F.ToString());
+            bonus = (int)(pet.F * growthRate);
+            base.c().m_Label_DamageReductionToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_HIT.SetText(pet.evw.ToString());
+            bonus = (int)(pet.evw * growthRate);
+            base.c().m_Label_HIT_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_Dodge.SetText(pet.evx.ToString());
+            bonus = (int)(pet.evx * growthRate);
+            base.c().m_Label_Dodge_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.c().m_Label_Cost.SetText(curData.b().ToString());
+            // Below 10 the numeric rate is replaced by a localized text and the name label is
+            // hidden; from 10 upward the number is shown with the name label. This matches
+            // SuccessRateThreshold, which is not referenced here.
+            base.c().m_Label_SucPro.SetText((curData.B() < 10) ? TextLocalizer.A().A(StringTable.aBO()) : curData.B().ToString());
+            base.c().m_Label_SucProName1.SetVisible(curData.B() >= 10);
+            int materialCount = 0;
+            bool isFirstIcon = true;
+            // The owned count is summed over every listed item, but the icon comes from the first
+            // one the player actually owns that also resolves to item data. If nothing is owned,
+            // the icon stays cleared from Reset.
+            foreach (int itemId in curData.d())
+            {
+                int count = PlayerData2.D().A(itemId);
+                materialCount += count;
+                if (count > 0)
+                {
+                    if (isFirstIcon)
+                    {
+                        ItemData item = ItemManager.A().A(itemId);
+                        if (item != null)
+                        {
+                            base.c().m_Text_Icon.SetTexture(item.a().d());
+                            isFirstIcon = false;
+                        }
+                    }
+                }
+            }
+            base.c().m_Label_Num.SetText(materialCount.ToString());
+            base.c().m_Label_Cost_Material.SetText(curData.E().ToString());
+            int floorMaterialCount = 0;
+            // The flag is reset so the floor material gets its own first owned icon, independent
+            // of the normal material above.
+            isFirstIcon = true;
+            foreach (int floorItemId in curData.e())
+            {
+                int floorCount = PlayerData2.D().A(floorItemId);
+                floorMaterialCount += floorCount;
+                if (floorCount > 0)
+                {
+                    if (isFirstIcon)
+                    {
+                        ItemData floorItem = ItemManager.A().A(floorItemId);
+                        if (floorItem != null)
+                        {
+                            base.c().m_Text_Icon_Floor.SetTexture(floorItem.a().d());
+                            isFirstIcon = false;
+                        }
+                    }
+                }
+            }
+            base.c().m_Label_FloorNum.SetText(floorMaterialCount.ToString());
+            base.c().m_Label_FloorCost_Material.SetText(curData.F().ToString());
+        }
+        public override void RegisterEvent()
+        {
+            base.c().m_Button_Ok.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
+            base.c().m_Button_FloorOk.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFloorOkClick));
+        }
+        private bool OnOkClick(Game.UI.UICommon.IXUIButton button)
+        {
+            // The normal button sends Value0 and the protected button below sends Value1; the
+            // dialog itself changes no state.
+            PetManager.A().A(Visibility.Value0);
+            return true;
+        }
+        private bool OnFloorOkClick(Game.UI.UICommon.IXUIButton button)
+        {
+            PetManager.A().A(Visibility.Value1);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,402 @@
+/*
+ * Drives the character-selection dialog from gws, the character array of GameSession's current
+ * stage. OnShow calls Refresh. OnRefresh fills up to five list rows plus a create slot, then calls
+ * _UpdateInfo, which fills the detail labels, shows either the delete or the cancel-delete button
+ * and spawns a preview model under id 2u. Once that model loads, OnActiveRoleCameraCallback places
+ * it over m_Texture_Role. Update keeps the deletion countdown label current, and selecting a row
+ * reruns _UpdateInfo. Every path that finds no stage or an empty gws calls OnBackClick, which
+ * hides the dialog, and hiding removes the preview.
+ */
+using System;
+using Game.UI.UICommon;
+using UnityEngine;
+using Dispatch;
+using App.Configuration;
+using App.Tiles;
+using Flags;
+using Gameplay;
+using Localization;
+using Session;
+
+namespace Game.UI
+{
+    public class DlgPlayerSelect : DlgBase<DlgPlayerSelect, DlgPlayerSelectBehaviour>
+    {
+        const int HoursPerDay = 24;
+        const int MinutesPerHour = 60;
+        const int SecondsPerMinute = 60;
+        public override string fileName
+        {
+            get
+            {
+                return StringTable.CachedString2889();
+            }
+        }
+
+        public override bool HideStick()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Hiding always clears whatever _UpdateInfo spawned under id 2u, so the preview does not
+        /// outlive the dialog. Showing spawns nothing here.
+        /// </summary>
+        public override void SetVisible(bool visible)
+        {
+            base.SetVisible(visible);
+
+            if (visible == false)
+            {
+                ActorRegistry.Instance().RemoveSpawned(2u);
+            }
+        }
+
+        /// <summary>
+        /// Updates only the countdown label, not the buttons or the model, so the text keeps
+        /// following GetRemainingCooldown between refreshes. It returns early on an out-of-range
+        /// selection such as -1.
+        /// </summary>
+        public override void Update()
+        {
+            L.k m = GameSession.Instance().CurrentStage();
+            // With no stage or no characters there is nothing to show, so the dialog backs out,
+            // which also removes the preview.
+            if (m == null || m.gws.Length == 0)
+            {
+                OnBackClick(null);
+                return;
+            }
+
+            int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
+            if (nIndex < 0 || nIndex >= m.gws.Length)
+                return;
+
+            Gameplay.n z = m.gws[nIndex];
+            if (z == null || z.eom == null)
+                return;
+
+            if (z.eor > 0)
+            {
+                ShowDpad().m_Label_DeleteTime.SetVisible(true);
+                ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
+            }
+            else
+            {
+                ShowDpad().m_Label_DeleteTime.SetVisible(false);
+            }
+        }
+
+        protected override void OnShow()
+        {
+            Refresh();
+        }
+
+        override protected void OnRefresh()
+        {
+            L.k m = GameSession.Instance().CurrentStage();
+            if (m == null || m.gws.Length == 0)
+            {
+                OnBackClick(null);
+                return;
+            }
+
+            // Rows are capped at five and at the list's item count. Row i below gws.Length shows
+            // that character, the row at exactly gws.Length becomes the create slot, and later
+            // rows are hidden. With three characters and five rows, rows 0–2 show characters, row
+            // 3 shows the create button and row 4 is hidden; with five characters there is no
+            // create slot.
+            for (int i = 0; i < 5 && i < ShowDpad().m_List_Player.Count; ++i)
+            {
+                IXUIListItem item = ShowDpad().m_List_Player.GetItemByIndex(i);
+
+                // A missing item or sub-object ends the whole loop with break rather than skipping
+                // the row, so every later row keeps whatever state it already had.
+                if (item == null)
+                    break;
+
+                IXUIGroup group_have = item.GetUIObject(StringTable.CachedString2890()) as IXUIGroup;
+                if (group_have == null)
+                    break;
+                IXUIGroup group_delete = item.GetUIObject(StringTable.CachedString2891()) as IXUIGroup;
+                if (group_delete == null)
+                    break;
+                IXUIButton group_create = item.GetUIObject(StringTable.CachedString2892()) as IXUIButton;
+                if (group_create == null)
+                    break;
+                if (i < m.gws.Length)
+                {
+                    item.SetVisible(true);
+
+                    Gameplay.n z = m.gws[i];
+                    // A null entry, or one whose eom is null, leaves the row visible with its
+                    // three groups unchanged.
+                    if (z != null && z.eom != null)
+                    {
+                        group_have.SetVisible(true);
+                        group_create.SetVisible(false);
+
+                        // A positive eor puts the row in the pending-deletion state. The same test
+                        // drives the detail buttons in _UpdateInfo and the label in Update.
+                        group_delete.SetVisible(z.eor > 0);
+
+                        IXUILabel uname = group_have.GetUIObject(StringTable.CachedString2159()) as IXUILabel;
+                        if (uname != null)
+                        {
+                            // emv holds the name as UTF-8 bytes, which are decoded here and again
+                            // in _UpdateInfo.
+                            uname.SetText(System.Text.Encoding.UTF8.GetString(z.eom.emv));
+                        }
+                        
+                        IXUILabel unamelv = group_have.GetUIObject(StringTable.CachedString2158()) as IXUILabel;
+                        if (unamelv != null)
+                        {
+                            unamelv.SetText(z.eoo.ToString());
+                        }
+                        
+                        IXUIPicture uav = group_have.GetUIObject(StringTable.CachedString2245()) as IXUIPicture;
+                        if (uav != null)
+                        {
+                            // The portrait is picked from AttributeFormatter.del by the emw, emx
+                            // pair, the same two values that _UpdateInfo later applies to the
+                            // preview model.
+                            uav.SetTexture(AttributeFormatter.del[z.eom.emw, z.eom.emx]);
+                        }
+                    }
+                }
+                else if (i == m.gws.Length)
+                {
+                    item.SetVisible(true);
+
+                    group_have.SetVisible(false);
+                    group_delete.SetVisible(false);
+                    group_create.SetVisible(true);
+                }
+                else
+                {
+                    item.SetVisible(false);
+                }
+            }
+            // Without a selection, _UpdateInfo would return early and show no details or model, so
+            // row 0 is selected first. A selection that is still set is kept across refreshes.
+            if (ShowDpad().m_List_Player.GetSelectedIndex() == -1)
+            {
+                ShowDpad().m_List_Player.SetSelectedIndex(0);
+            }
+            _UpdateInfo();
+        }
+
+        /// <summary>
+        /// Rebuilds the detail panel for the selected row and respawns the preview model, and runs
+        /// after every refresh and every row selection. Exactly one of Delete and CancelDelete is
+        /// shown, chosen by the same eor test the list rows use.
+        /// </summary>
+        void _UpdateInfo()
+        {
+            L.k m = GameSession.Instance().CurrentStage();
+            if (m == null || m.gws.Length == 0)
+            {
+                OnBackClick(null);
+                return;
+            }
+
+            int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
+            if (nIndex < 0 || nIndex >= m.gws.Length)
+                return;
+
+            Gameplay.n z = m.gws[nIndex];
+            if (z == null || z.eom == null)
+                return;
+
+            ShowDpad().m_Label_Name.SetText(System.Text.Encoding.UTF8.GetString(z.eom.emv));
+            ShowDpad().m_Label_Lv.SetText(z.eoo.ToString());
+
+            
+            if (z.eor > 0)
+            {
+                ShowDpad().m_Label_DeleteTime.SetVisible(true);
+                ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
+
+                ShowDpad().m_ImageButton_Delete.SetVisible(false);
+                ShowDpad().m_ImageButton_CancelDelete.SetVisible(true);
+            }
+            else
+            {
+                ShowDpad().m_Label_DeleteTime.SetVisible(false);
+
+                ShowDpad().m_ImageButton_Delete.SetVisible(true);
+                ShowDpad().m_ImageButton_CancelDelete.SetVisible(false);
+            }
+
+            // The model under id 2u is removed before a new one is spawned under the same id, so
+            // switching rows replaces the preview instead of adding a second one. If the spawned
+            // object is not a Player, roleUiObj is null and no appearance values are applied.
+            ActorRegistry.Instance().RemoveSpawned(2u);
+            var roleUiObj = ActorRegistry.Instance().SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Player;
+            if (roleUiObj != null)
+            {
+                ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.eom.emw));
+                ((LocalPlayer)roleUiObj).A(z.eom.emx);
+                roleUiObj.Refresh();
+                ((LocalPlayer)roleUiObj).A(z.eop.eqd);
+            }
+        }
+
+        /// <summary>
+        /// Runs when the model spawned in _UpdateInfo finishes loading, which may be after the
+        /// dialog's state has changed. It returns early until the dialog is Prepared. It activates
+        /// the model only if the dialog is visible at that moment, so a load that completes after
+        /// hiding leaves the model inactive.
+        /// </summary>
+        void OnActiveRoleCameraCallback(LocalPlayer ruo)
+        {
+            if (!Prepared)
+                return;
+
+            if (ruo == null || ruo.F() == null)
+                return;
+
+            ruo.F().SetActive(IsVisible());
+
+            var au = ruo.e();
+            if (au != null)
+            {
+                // The string-table clip plays with WrapMode.Loop, so the preview keeps animating
+                // for as long as it is shown.
+                au.A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, UnityEngine.WrapMode.Loop, false);
+            }
+
+            // The model takes m_Texture_Role's world position and that widget's local x scale, so
+            // moving or resizing the widget in the layout moves or resizes the preview; M() is
+            // then applied equally to all three axes.
+            ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.position);
+            ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.localScale.x);
+            ruo.F().transform.localScale = new Vector3(ruo.M(), ruo.M(), ruo.M());
+            // The vector returned by L() is moved one unit toward negative z before it is passed
+            // back through a.
+            Vector3 P = ruo.L();
+                P.z -= 1;
+            ruo.a(P);
+        }
+
+        /// <summary>
+        /// Builds the countdown text as the ResourceString8 prefix followed by only the nonzero
+        /// day, hour, minute and second parts, each in its localized pattern. For 90061 seconds:
+        /// 90061/3600 = 25, so day = 25/24 = 1 and hour = 25%24 = 1; 90061/60 = 1501, so minute =
+        /// 1501%60 = 1; second = 90061%60 = 1, so all four parts appear. For 3600 only the hour
+        /// part appears, and for 0 the result is the prefix alone.
+        /// </summary>
+        string _GetDeleteTimeStr(int nIndex)
+        {
+            string result = StringTable.ResourceString8();
+            long second = GameSession.Instance().GetRemainingCooldown(nIndex);
+            int remainingTime = (int)second;
+            int day = remainingTime / 3600 / 24;
+            int hour = remainingTime / 3600 % 24;
+            int minute = remainingTime / 60 % 60;
+            int scend = remainingTime  % 60;
+            if (day > 0)
+            {
+                result += string.Format(TextLocalizer.A().A(StringTable.CachedString2893()), day);
+            }
+            if (hour > 0)
+            {
+                result += string.Format(TextLocalizer.A().A(StringTable.CachedString2894()), hour);
+            }
+            if (minute > 0)
+            {
+                result += string.Format(TextLocalizer.A().A(StringTable.CachedString2895()), minute);
+            }
+            if (scend > 0)
+            {
+                result += string.Format(TextLocalizer.A().A(StringTable.CachedString2896()), scend);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Create buttons in every list item, not only the first five, share OnCreateRoleClick,
+        /// which does not depend on which row was clicked.
+        /// </summary>
+        public override void RegisterEvent()
+        {
+            ShowDpad().m_List_Player.RegisterListOnSelectEventHandler(OnPlayerSelect);
+            ShowDpad().m_ImageButton_Start.RegisterClickEventHandler(OnStartClick);
+            ShowDpad().m_ImageButton_Delete.RegisterClickEventHandler(OnDeleteClick);
+            ShowDpad().m_ImageButton_CancelDelete.RegisterClickEventHandler(OnCancelDeleteClick);
+            ShowDpad().m_ImageButton_Back.RegisterClickEventHandler(OnBackClick);
+            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnMaskBtn);
+
+            for (int i = 0; i < ShowDpad().m_List_Player.Count; i ++)
+            {
+                IXUIListItem item = ShowDpad().m_List_Player.GetItemByIndex(i);
+                if (item != null)
+                {
+                    IXUIButton group_create = item.GetUIObject(StringTable.CachedString2892()) as IXUIButton;
+                    if (group_create != null)
+                    {
+                        group_create.RegisterClickEventHandler(OnCreateRoleClick);
+                    }
+                }
+            }
+        }
+
+       
+
+        bool OnPlayerSelect(IXUIListItem item)
+        {
+            _UpdateInfo();
+            return true;
+        }
+
+        /// <summary>
+        /// Start, delete and cancel-delete each send only the selected index to GameSession.
+        /// Nothing on screen is changed here.
+        /// </summary>
+        bool OnStartClick(IXUIButton btn)
+        {
+            GameSession.Instance().RequestStageReward(ShowDpad().m_List_Player.GetSelectedIndex());
+            return true;
+        }
+
+        bool OnDeleteClick(IXUIButton btn)
+        {
+            GameSession.Instance().RequestStageRemove(ShowDpad().m_List_Player.GetSelectedIndex());
+            return true;
+        }
+
+        bool OnCancelDeleteClick(IXUIButton btn)
+        {
+            GameSession.Instance().RequestStageSelect(ShowDpad().m_List_Player.GetSelectedIndex());
+            return true;
+        }
+        
+        /// <summary>
+        /// Update, OnRefresh, _UpdateInfo and OnMaskBtn all call this with a null button, so the
+        /// body must not use btn. The final SetVisible(false) also removes the preview model.
+        /// </summary>
+        bool OnBackClick(IXUIButton btn)
+        {
+            NetworkManager.a().A().A(false);
+            GameContext.D().J();
+            SetVisible(false);
+            return true;
+        }
+
+        /// <summary>
+        /// The close button behaves exactly like Back.
+        /// </summary>
+        bool OnMaskBtn(IXUIButton btn)
+        {
+            OnBackClick(null);
+            return true;
+        }
+
+        bool OnCreateRoleClick(IXUIButton btn)
+        {
+            GameContext.D().j();
+            return true;
+        }
+    }
+}

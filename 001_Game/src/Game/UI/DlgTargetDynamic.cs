@@ -1,0 +1,44 @@
+/*
+ * Chooses between the desktop DlgTarget and the phone DlgTargetPhone singletons.
+ * ResolveDynamicInterface decides by the desktop flag it is given. Instance decides by the UI
+ * factory's C() check and refreshes the chosen layout.
+ */
+using Game;
+using Core;
+using Platform;
+
+namespace Game.UI
+{
+/// <summary>
+/// Dynamic form of target Dialog
+/// </summary>
+public class DlgTargetDynamic : DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynamic>
+{
+    protected override IDlgTargetDynamic ResolveDynamicInterface(bool desktop)
+    {
+        if (desktop)
+        {
+            return DlgBase<DlgTarget, DlgTargetBehaviour>.singleton;
+        }
+        else
+        {
+            return DlgBase<DlgTargetPhone, DlgTargetPhoneBehaviour>.singleton;
+        }
+    }
+
+    /// <summary>
+    /// Refreshes exactly one of the two layouts per call; the other is left untouched.
+    /// </summary>
+    public void Instance()
+    {
+        if (ServiceLocator<UIFactory>.A().C())
+        {
+            DlgBase<DlgTarget, DlgTargetBehaviour>.singleton.Refresh();
+        }
+        else
+        {
+            DlgBase<DlgTargetPhone, DlgTargetPhoneBehaviour>.singleton.Refresh();
+        }
+    }
+}
+}

@@ -1,0 +1,600 @@
+/*
+ * Holds thirty-one values (fourteen ints, twelve strings and five floats) and moves them through a
+ * Catalog.ItemInfo. Dispatch writes each value through its public getter, and Notify reads them
+ * back in the same sequence and stores each through a private setter. The calls pass no field
+ * names, so a value's position in the sequence is its only identity. Both methods must therefore
+ * list the fields in the same order, with matching Int, String and Float calls. A fresh instance
+ * holds 0, 0f and null until Notify runs.
+ */
+#pragma warning disable 1591
+
+namespace Records
+{
+    using System;
+
+    /// <summary>
+    /// Every value has a public getter and a private setter, so outside code can read the record
+    /// but only Notify changes it.
+    /// </summary>
+    public class RecordEntry : Dispatch.IDispatchTarget
+    {
+        /// <summary>
+        /// Backing fields, declared in the order Dispatch writes them; each keeps its default (0,
+        /// 0f or null) until Notify assigns it.
+        /// </summary>
+        private int version;
+        private string title;
+        private int width;
+        private int height;
+        private int posX;
+        private int posY;
+        private string description;
+        private int priority;
+        private string author;
+        private int rank;
+        private string category;
+        private int weight;
+        private string label;
+        private int depth;
+        private string tag;
+        private int order;
+        private string note;
+        /// <summary>
+        /// One of only five float fields, with opacity, speed, ratio and threshold; these go
+        /// through WriteFloat and ReadFloat, and every other field goes through the Int or String
+        /// calls.
+        /// </summary>
+        private float scale;
+        private int level;
+        private string code;
+        private float opacity;
+        private int slot;
+        private string caption;
+        private float speed;
+        private int limit;
+        private string path;
+        private float ratio;
+        private int index;
+        private string comment;
+        private float threshold;
+        private string footer;
+
+        /// <summary>
+        /// Writes all thirty-one values to aa, one call per field, in a fixed sequence that Notify
+        /// mirrors line for line. Strings go out as held, null included, with no check here.
+        /// </summary>
+        public void Dispatch(global::Catalog.ItemInfo aa)
+        {
+            // Version goes first, and Notify reads it first too; moving it shifts every value
+            // after it.
+            aa.WriteInt(this.Version());
+            aa.WriteString(this.Title());
+            aa.WriteInt(this.Width());
+            aa.WriteInt(this.Height());
+            aa.WriteInt(this.PosX());
+            aa.WriteInt(this.PosY());
+            aa.WriteString(this.Description());
+            aa.WriteInt(this.Priority());
+            aa.WriteString(this.Author());
+            aa.WriteInt(this.Rank());
+            aa.WriteString(this.Category());
+            aa.WriteInt(this.Weight());
+            aa.WriteString(this.Label());
+            aa.WriteInt(this.Depth());
+            aa.WriteString(this.Tag());
+            aa.WriteInt(this.Order());
+            aa.WriteString(this.Note());
+            // Scale is the first float, at position eighteen after ten ints and seven strings.
+            // Changing WriteFloat to another type here would misalign everything that follows.
+            aa.WriteFloat(this.Scale());
+            aa.WriteInt(this.Level());
+            aa.WriteString(this.Code());
+            // Opacity sits between code and slot; its position must match SetOpacity's read in
+            // Notify.
+            aa.WriteFloat(this.Opacity());
+            aa.WriteInt(this.Slot());
+            aa.WriteString(this.Caption());
+            aa.WriteFloat(this.Speed());
+            aa.WriteInt(this.Limit());
+            aa.WriteString(this.Path());
+            aa.WriteFloat(this.Ratio());
+            aa.WriteInt(this.Index());
+            aa.WriteString(this.Comment());
+            aa.WriteFloat(this.Threshold());
+            // Footer is the last value written. A new field must go in at the same position here
+            // and in Notify.
+            aa.WriteString(this.Footer());
+        }
+
+        /// <summary>
+        /// Reads values from aa in exactly the order Dispatch wrote them and stores each through
+        /// its setter. Nothing here checks types or counts. If a Read call throws partway, the
+        /// setters already run keep their new values, so the record is left partly updated.
+        /// </summary>
+        public void Notify(global::Catalog.ItemInfo aa)
+        {
+            // Reading version first matches the first write in Dispatch.
+            this.SetVersion(aa.ReadInt());
+            this.SetTitle(aa.ReadString());
+            this.SetWidth(aa.ReadInt());
+            this.SetHeight(aa.ReadInt());
+            this.SetPosX(aa.ReadInt());
+            this.SetPosY(aa.ReadInt());
+            this.SetDescription(aa.ReadString());
+            this.SetPriority(aa.ReadInt());
+            this.SetAuthor(aa.ReadString());
+            this.SetRank(aa.ReadInt());
+            this.SetCategory(aa.ReadString());
+            this.SetWeight(aa.ReadInt());
+            this.SetLabel(aa.ReadString());
+            this.SetDepth(aa.ReadInt());
+            this.SetTag(aa.ReadString());
+            this.SetOrder(aa.ReadInt());
+            this.SetNote(aa.ReadString());
+            // Scale is read as a float at position eighteen, matching WriteFloat in Dispatch. A
+            // ReadInt here would misalign every later value.
+            this.SetScale(aa.ReadFloat());
+            this.SetLevel(aa.ReadInt());
+            this.SetCode(aa.ReadString());
+            this.SetOpacity(aa.ReadFloat());
+            this.SetSlot(aa.ReadInt());
+            this.SetCaption(aa.ReadString());
+            // Speed is read as a float between caption and limit, mirroring the write order.
+            this.SetSpeed(aa.ReadFloat());
+            this.SetLimit(aa.ReadInt());
+            this.SetPath(aa.ReadString());
+            this.SetRatio(aa.ReadFloat());
+            this.SetIndex(aa.ReadInt());
+            this.SetComment(aa.ReadString());
+            // Threshold is the last float; only footer follows it.
+            this.SetThreshold(aa.ReadFloat());
+            // Footer is read last. Any data left in aa after this is not consumed here.
+            this.SetFooter(aa.ReadString());
+        }
+
+        /// <summary>
+        /// Reads nothing from the context and changes no field, so calling it before or after
+        /// Notify leaves the record the same.
+        /// </summary>
+        public void Apply(global::Session.SessionContext aa)
+        {
+        }
+
+        /// <summary>
+        /// Dispatch writes version through this getter; it returns 0 until Notify has run.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Version()
+        {
+            return this.version;
+        }
+
+        /// <summary>
+        /// Private, so only Notify assigns version.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetVersion(int aa)
+        {
+            this.version = aa;
+        }
+
+        /// <summary>
+        /// May return null until Notify sets it, or if null was stored.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Title()
+        {
+            return this.title;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetTitle(string aa)
+        {
+            this.title = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored int as is; no range is enforced on width or height.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Width()
+        {
+            return this.width;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetWidth(int aa)
+        {
+            this.width = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Height()
+        {
+            return this.height;
+        }
+
+        /// <summary>
+        /// Assigns any int, including negatives, without validation.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetHeight(int aa)
+        {
+            this.height = aa;
+        }
+
+        /// <summary>
+        /// PosX and PosY are plain ints with no bounds.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int PosX()
+        {
+            return this.posX;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetPosX(int aa)
+        {
+            this.posX = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int PosY()
+        {
+            return this.posY;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetPosY(int aa)
+        {
+            this.posY = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Description()
+        {
+            return this.description;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetDescription(string aa)
+        {
+            this.description = aa;
+        }
+
+        /// <summary>
+        /// Returns 0 until Notify sets a priority.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Priority()
+        {
+            return this.priority;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetPriority(int aa)
+        {
+            this.priority = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Author()
+        {
+            return this.author;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetAuthor(string aa)
+        {
+            this.author = aa;
+        }
+
+        /// <summary>
+        /// The stored rank is returned unchanged; nothing in this class orders or compares records
+        /// by it.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Rank()
+        {
+            return this.rank;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetRank(int aa)
+        {
+            this.rank = aa;
+        }
+
+        /// <summary>
+        /// May be null; Dispatch passes null straight to WriteString.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Category()
+        {
+            return this.category;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetCategory(string aa)
+        {
+            this.category = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Weight()
+        {
+            return this.weight;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetWeight(int aa)
+        {
+            this.weight = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Label()
+        {
+            return this.label;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetLabel(string aa)
+        {
+            this.label = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Depth()
+        {
+            return this.depth;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetDepth(int aa)
+        {
+            this.depth = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Tag()
+        {
+            return this.tag;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetTag(string aa)
+        {
+            this.tag = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored order value; it has no effect on the write sequence, which Dispatch
+        /// hard-codes.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Order()
+        {
+            return this.order;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetOrder(int aa)
+        {
+            this.order = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Note()
+        {
+            return this.note;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetNote(string aa)
+        {
+            this.note = aa;
+        }
+
+        /// <summary>
+        /// Returns 0f until Notify assigns scale.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public float Scale()
+        {
+            return this.scale;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetScale(float aa)
+        {
+            this.scale = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Level()
+        {
+            return this.level;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetLevel(int aa)
+        {
+            this.level = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Code()
+        {
+            return this.code;
+        }
+
+        /// <summary>
+        /// Stores whatever string ReadString returned, null included.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetCode(string aa)
+        {
+            this.code = aa;
+        }
+
+        /// <summary>
+        /// Opacity is a float; it returns whatever value was read, with no clamping.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public float Opacity()
+        {
+            return this.opacity;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetOpacity(float aa)
+        {
+            this.opacity = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Slot()
+        {
+            return this.slot;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetSlot(int aa)
+        {
+            this.slot = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Caption()
+        {
+            return this.caption;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetCaption(string aa)
+        {
+            this.caption = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored speed; 0f by default.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public float Speed()
+        {
+            return this.speed;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetSpeed(float aa)
+        {
+            this.speed = aa;
+        }
+
+        /// <summary>
+        /// Limit is a plain int; the class compares no value against it.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Limit()
+        {
+            return this.limit;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetLimit(int aa)
+        {
+            this.limit = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored text; the class does not treat it as a file path.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Path()
+        {
+            return this.path;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetPath(string aa)
+        {
+            this.path = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored float; nothing here relates it to width or height.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public float Ratio()
+        {
+            return this.ratio;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetRatio(float aa)
+        {
+            this.ratio = aa;
+        }
+
+        /// <summary>
+        /// Returns 0 until Notify sets index.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public int Index()
+        {
+            return this.index;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetIndex(int aa)
+        {
+            this.index = aa;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Comment()
+        {
+            return this.comment;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetComment(string aa)
+        {
+            this.comment = aa;
+        }
+
+        /// <summary>
+        /// Returns the stored threshold; the class compares nothing against it.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public float Threshold()
+        {
+            return this.threshold;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetThreshold(float aa)
+        {
+            this.threshold = aa;
+        }
+
+        /// <summary>
+        /// Dispatch calls this getter last.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public string Footer()
+        {
+            return this.footer;
+        }
+
+        /// <summary>
+        /// The last setter Notify calls, after which every field has been assigned from aa.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        private void SetFooter(string aa)
+        {
+            this.footer = aa;
+        }
+    }
+}

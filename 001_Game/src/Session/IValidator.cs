@@ -1,0 +1,8 @@
+namespace Session {
+    /// <summary>
+    /// Implementations decide how to treat null or empty text.
+    /// </summary>
+    public interface IValidator {
+        bool IsValid(string value);
+    }
+}

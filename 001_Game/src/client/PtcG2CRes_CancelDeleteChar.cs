@@ -1,0 +1,99 @@
+using System;
+using Core;
+using MuGame;
+using Game;
+namespace client
+{
+	namespace protocol
+	{
+		public class PtcG2CRes_CancelDeleteChar:Protocol
+		{
+		
+			public byte m_btCancelDeleteResult;
+		
+		public UInt32 m_dwRoleID;
+		
+		public PtcG2CRes_CancelDeleteChar():base(1015)
+		{
+			
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CRes_CancelDeleteChar();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{ 
+			os.pushdatatype(1,0);
+			os.marshal( m_btCancelDeleteResult );
+			os.pushdatatype(2,2);
+			os.marshal( m_dwRoleID );
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os,UInt32 uSize)
+		{
+			int startposition = os.position();
+			while (os.position() - startposition < (int)uSize)
+			{
+				uint _id_ = 0xFFFFFFFF;
+				byte _type_ = 0xFF;
+				os.popdatatype( ref _id_, ref _type_ );	
+				switch(_id_)
+				{ 
+				case 1:
+					m_btCancelDeleteResult = os.unmarshal_byte();
+					break;
+				case 2:
+					m_dwRoleID = os.unmarshal_uint();
+					break;
+				default:
+					switch(_type_)
+					{
+						case 0:
+							os.pop_data(  Octets.TDR_INT8_LEN  );
+							break;
+						case 1:
+							os.pop_data(  Octets.TDR_INT16_LEN  );
+							break;
+						case 2:
+							os.pop_data(  Octets.TDR_INT32_LEN  );
+							break;
+						case 3:
+							os.pop_data(  Octets.TDR_INT64_LEN  );
+							break;
+						case 4:
+							os.uncompact_sint32();
+							break;
+						case 5:
+							os.uncompact_uint32();
+							break;
+						case 6:
+							os.uncompact_sint64();
+							break;
+						default:
+						{
+							ushort _len = os.unmarshal_ushort();
+							os.pop_data(  _len  );
+						}
+						break;
+					}
+					break;
+				}
+			}
+			if(os.position() - startposition != uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+
+		public override void Proccess()
+		{
+				Game.Logic.Login.Instance.OnMsgServerCancleDeleteChar(this);
+		}
+
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using Core;
+using MuGame;
+using Game;
+namespace client
+{
+	namespace protocol
+	{
+		public class PtcG2CRes_SortItem:Protocol
+		{
+		
+			public List<CItemData> m_oVecitemchange = new List<CItemData>();
+		
+		public PtcG2CRes_SortItem():base(2020)
+		{
+			
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CRes_SortItem();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{ 
+			os.pushdatatype(2,7);
+			os.marshal<CItemData>(m_oVecitemchange);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os,UInt32 uSize)
+		{
+			int startposition = os.position();
+			while (os.position() - startposition < (int)uSize)
+			{
+				uint _id_ = 0xFFFFFFFF;
+				byte _type_ = 0xFF;
+				os.popdatatype( ref _id_, ref _type_ );	
+				switch(_id_)
+				{ 
+				case 2:
+					os.unmarshal<CItemData>(m_oVecitemchange);
+					break;
+				default:
+					switch(_type_)
+					{
+						case 0:
+							os.pop_data(  Octets.TDR_INT8_LEN  );
+							break;
+						case 1:
+							os.pop_data(  Octets.TDR_INT16_LEN  );
+							break;
+						case 2:
+							os.pop_data(  Octets.TDR_INT32_LEN  );
+							break;
+						case 3:
+							os.pop_data(  Octets.TDR_INT64_LEN  );
+							break;
+						case 4:
+							os.uncompact_sint32();
+							break;
+						case 5:
+							os.uncompact_uint32();
+							break;
+						case 6:
+							os.uncompact_sint64();
+							break;
+						default:
+						{
+							ushort _len = os.unmarshal_ushort();
+							os.pop_data(  _len  );
+						}
+						break;
+					}
+					break;
+				}
+			}
+			if(os.position() - startposition != uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+
+		public override void Proccess()
+		{
+				Game.Logic.RoleBag.Instance.OnMsgServerSortBag(this);
+		}
+
+		}
+	}
+}

@@ -1,0 +1,168 @@
+using UnityEngine;
+using System;
+using System.Security.Cryptography;
+
+namespace client.protocol
+{
+public class GuildBattlePersonalRecord : client.protocol.Marshal
+{
+	public uint m_dwRoleID;
+	public Octets m_strRoleName = new Octets();
+	public uint m_dwRank;
+	public EGuildBattleGroup m_nGroup;
+	public EGuildBattleProcess m_nBattleProcess;
+	public uint m_dwGuildID;
+	public Octets m_strGuildName = new Octets();
+	public uint m_dwScore;
+	public byte m_btFightCount;
+	public byte m_btProfession;
+
+	public override client.protocol.Marshal clone()
+	{
+		return new GuildBattlePersonalRecord();
+	}
+
+	public override OctetsStream encode(OctetsStream os)
+	{
+ 		os.pushdatatype(1, 2);//编组该域:m_dwRoleID类型为uint 
+		os.marshal(m_dwRoleID);//编组该域:m_dwRoleID 
+ 		os.pushdatatype(2, 7);//编组该域:m_strRoleName类型为string 
+		os.marshal(m_strRoleName);//编组该域:m_strRoleName 
+ 		os.pushdatatype(3, 2);//编组该域:m_dwRank类型为uint 
+		os.marshal(m_dwRank);//编组该域:m_dwRank 
+ 		os.pushdatatype(4, 4);//编组该域:m_nGroup类型为integer 
+		int nGroup = (int)m_nGroup;
+		os.compact_sint32(nGroup);//编组该域:m_nGroup 
+ 		os.pushdatatype(5, 4);//编组该域:m_nBattleProcess类型为integer 
+		int nBattleProcess = (int)m_nBattleProcess;
+		os.compact_sint32(nBattleProcess);//编组该域:m_nBattleProcess 
+ 		os.pushdatatype(6, 2);//编组该域:m_dwGuildID类型为uint 
+		os.marshal(m_dwGuildID);//编组该域:m_dwGuildID 
+ 		os.pushdatatype(7, 7);//编组该域:m_strGuildName类型为string 
+		os.marshal(m_strGuildName);//编组该域:m_strGuildName 
+ 		os.pushdatatype(8, 2);//编组该域:m_dwScore类型为uint 
+		os.marshal(m_dwScore);//编组该域:m_dwScore 
+ 		os.pushdatatype(9, 0);//编组该域:m_btFightCount类型为byte 
+		os.marshal(m_btFightCount);//编组该域:m_btFightCount 
+ 		os.pushdatatype(10, 0);//编组该域:m_btProfession类型为byte 
+		os.marshal(m_btProfession);//编组该域:m_btProfession 
+ 		return os;
+	}
+
+	//七种基本类型名及类型序号(序列化域名时作为域类型ID):byte short int long float double string
+	//序列化：型自身(GuildBattlePersonalRecord)不序列化自己的域(size),如果自身被其它型域引用,则以pack_marshal打包域,内含size区分
+	public override OctetsStream decode(OctetsStream os, uint uSize)
+	{
+		int iBegin = os.position();
+		while (os.position() - iBegin < uSize)
+		{
+			uint uid = 0xFFFFFFFF;//协议域ID 
+			byte btype = 0xFF;//域类型 
+			os.popdatatype(ref uid, ref btype);
+			switch (uid)
+			{
+			case 1://反编组该域:m_dwRoleID类型为uint 
+			{
+				m_dwRoleID = os.unmarshal_uint();
+			}
+			break;
+			case 2://反编组该域:m_strRoleName类型为string 
+			{
+				os.unmarshal(m_strRoleName);
+			}
+			break;
+			case 3://反编组该域:m_dwRank类型为uint 
+			{
+				m_dwRank = os.unmarshal_uint();
+			}
+			break;
+			case 4://反编组该integer类型 
+			{
+				m_nGroup = (EGuildBattleGroup)os.uncompact_sint32();
+			}
+			break;
+			case 5://反编组该integer类型 
+			{
+				m_nBattleProcess = (EGuildBattleProcess)os.uncompact_sint32();
+			}
+			break;
+			case 6://反编组该域:m_dwGuildID类型为uint 
+			{
+				m_dwGuildID = os.unmarshal_uint();
+			}
+			break;
+			case 7://反编组该域:m_strGuildName类型为string 
+			{
+				os.unmarshal(m_strGuildName);
+			}
+			break;
+			case 8://反编组该域:m_dwScore类型为uint 
+			{
+				m_dwScore = os.unmarshal_uint();
+			}
+			break;
+			case 9://反编组该域:m_btFightCount类型为byte 
+			{
+				m_btFightCount = os.unmarshal_byte();
+			}
+			break;
+			case 10://反编组该域:m_btProfession类型为byte 
+			{
+				m_btProfession = os.unmarshal_byte();
+			}
+			break;
+			default://增加过滤未定义域逻辑
+			switch (btype)
+			{
+			case 0x00://反编组该域byte类型 
+			{						
+				os.pop_data(1);
+			}
+			break;
+			case 0x01://反编组该域short类型 
+			{
+				os.pop_data(2);
+			}
+			break;
+			case 0x02://反编组该域int类型 
+			{
+				os.pop_data(4);
+			}
+			break;
+			case 0x03://反编组该域long类型 
+			{
+				os.pop_data(8);
+			}
+			break;
+			case 0x04://反编组该interger(int32)类型 
+			{
+				os.uncompact_sint32();
+			}
+			break;
+			case 0x05://反编组该域uinteger(uint32)类型 
+			{
+				os.uncompact_uint32();
+			}
+			break;
+			case 0x06://反编组该域long(int64)类型 
+			{
+				os.uncompact_sint64();
+			}
+			break;
+			default:
+			{					
+				ushort dwSize = os.unmarshal_ushort();
+				os.pop_data(dwSize);
+			}
+			break;
+			}
+			break;
+			}
+		}
+		//检查协议格式 
+		if ((os.position() - iBegin) != uSize)
+			throw new Exception("Error Data OR Protocol!");
+		return os;
+	}
+};
+}

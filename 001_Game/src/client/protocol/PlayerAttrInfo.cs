@@ -1,0 +1,94 @@
+using System;
+using Engine;
+using Engine.Utility;
+using Engine.Helper;
+using Engine.Database;
+
+namespace client.protocol
+{
+    public class PlayerAttrInfo : Marshal
+    {
+        public uint m_dwAttrType;
+        public long m_llAttrValue;
+
+        public override Marshal clone()
+        {
+            return new PlayerAttrInfo();
+        }
+        public override OctetsStream encode(OctetsStream os)
+        {
+            os.pushdatatype(1, 5);  //uncompact_uint32
+            os.compact_uint32(m_dwAttrType);
+            os.pushdatatype(2, 6);  //uncompact_sint64
+            os.compact_sint64(m_llAttrValue);
+
+            return os;
+        }
+        public override OctetsStream decode(OctetsStream os, uint uSize)
+        {
+
+            int iReadStart = os.position();
+
+            while (os.position() - iReadStart < uSize)
+            {
+                uint uKey = uint.MaxValue;
+                byte btState = byte.MaxValue;
+
+                os.popdatatype(ref uKey, ref btState);
+
+                switch (uKey)
+                {
+                    case 1:
+                        m_dwAttrType = os.uncompact_uint32();
+                        break;
+                    case 2:
+                        m_llAttrValue = os.uncompact_sint64();
+                        break;
+                    default:
+                        switch (btState)
+                        {
+                            case 0: // STATE_NOT
+                                os.pop_data(1);
+                                break;
+                            case 1: // STATE_2
+                                os.pop_data(2);
+                                break;
+                            case 2: // STATE_4
+                                os.pop_data(4);
+                                break;
+                            case 3: // STATE_8
+                                os.pop_data(8);
+                                break;
+                            case 4: // STATE_INT
+                                os.uncompact_sint32();
+                                break;
+                            case 5: // STATE_UINT
+                                os.uncompact_uint32();
+                                break;
+                            case 6: // STATE_VEC
+                                os.uncompact_sint64();
+                                break;
+                            default: // STATE_OCTETS and others
+                                {
+                                    ushort wSize = os.unmarshal_ushort();
+                                    os.pop_data((uint)wSize);
+
+                                    break;
+                                }
+                        }
+
+                        break;
+                }
+            }
+
+            if (os.position() - iReadStart != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+
+            return os;
+        }
+
+    }
+
+}

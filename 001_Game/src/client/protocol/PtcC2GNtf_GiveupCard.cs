@@ -1,0 +1,67 @@
+using System;
+
+namespace client.protocol
+{
+	public class PtcC2GNtf_GiveupCard : Protocol
+	{
+		public PtcC2GNtf_GiveupCard() : base(1034u)
+		{
+		}
+		public override Protocol clone()
+		{
+			return new PtcC2GNtf_GiveupCard
+			{
+
+			};
+		}
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			return os;
+		}
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int position = os.position();
+			while (os.position() - position < (int)uSize)
+			{
+				uint num = 4294967295u;
+				byte b = 255;
+				os.popdatatype(ref num, ref b);
+				switch (b)
+				{
+				case 0:
+					os.pop_data(1u);
+					break;
+				case 1:
+					os.pop_data(2u);
+					break;
+				case 2:
+					os.pop_data(4u);
+					break;
+				case 3:
+					os.pop_data(8u);
+					break;
+				case 4:
+					os.uncompact_sint32();
+					break;
+				case 5:
+					os.uncompact_uint32();
+					break;
+				case 6:
+					os.uncompact_sint64();
+					break;
+				default:
+					os.pop_data((uint)os.unmarshal_ushort());
+					break;
+				}
+			}
+			if (os.position() - position != (int)uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+		public override void Proccess()
+		{
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+
+namespace client.protocol {
+  public class PtcC2GNtf_LeaveTower : Protocol {
+    public byte m_btGiveUp;
+
+    public override void Proccess() {
+    }
+
+    public PtcC2GNtf_LeaveTower() : base(1179) {}
+
+    public override Protocol clone() {
+      return new PtcC2GNtf_LeaveTower();
+    }
+
+    public override OctetsStream marshal(OctetsStream os) {
+      os.pushdatatype(1, 0);
+      os.marshal(m_btGiveUp);
+      return os;
+    }
+
+    public override OctetsStream unmarshal(OctetsStream os, uint uSize) {
+      int beginPos = os.position();
+      while ((os.position() - beginPos) < uSize) {
+        uint id = uint.MaxValue;
+        byte type = (byte)255;
+        os.popdatatype(ref id, ref type);
+
+        switch (id) {
+          case ((uint)1): {
+            m_btGiveUp = os.unmarshal_byte();
+            break;
+          }
+
+          default: {
+            switch (type) {
+              case ((byte)0): {
+                os.pop_data(1);
+                break;
+              }
+
+              case ((byte)1): {
+                os.pop_data(2);
+                break;
+              }
+
+              case ((byte)2): {
+                os.pop_data(4);
+                break;
+              }
+
+              case ((byte)3): {
+                os.pop_data(8);
+                break;
+              }
+
+              case ((byte)4): {
+                os.uncompact_sint32();
+                break;
+              }
+
+              case ((byte)5): {
+                os.uncompact_uint32();
+                break;
+              }
+
+              case ((byte)6): {
+                os.uncompact_sint64();
+                break;
+              }
+
+              default: {
+                ushort len = os.unmarshal_ushort();
+                os.pop_data(len);
+                break;
+              }
+            }
+
+            break;
+          }
+        }
+      }
+
+      if ((os.position() - beginPos) != uSize) {
+        throw new Exception("Error Data OR Protocol!");
+      }
+
+      return os;
+    }
+  }
+}

@@ -1,0 +1,98 @@
+using System;
+
+namespace client.protocol
+{
+    public class PtcC2GReq_AuctionMoneyList : Protocol
+    {
+        public PtcC2GReq_AuctionMoneyList() : base(0x446)
+        {
+        }
+
+        public override Protocol clone()
+        {
+            return new PtcC2GReq_AuctionMoneyList();
+        }
+
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 0);
+            os.marshal(this.m_btMainType);
+            os.pushdatatype(2, 0);
+            os.marshal(this.m_btSubType);
+            return os;
+        }
+
+        public override void Proccess()
+        {
+        }
+
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int num = os.position();
+            while ((os.position() - num) < uSize)
+            {
+                uint num2 = uint.MaxValue;
+                byte num3 = 0xff;
+                os.popdatatype(ref num2, ref num3);
+                switch (num2)
+                {
+                    case 1:
+                        this.m_btMainType = os.unmarshal_byte();
+                        break;
+
+                    case 2:
+                        this.m_btSubType = os.unmarshal_byte();
+                        break;
+
+                    default:
+                        switch (num3)
+                        {
+                            case 0:
+                                os.pop_data(1);
+                                break;
+
+                            case 1:
+                                os.pop_data(2);
+                                break;
+
+                            case 2:
+                                os.pop_data(4);
+                                break;
+
+                            case 3:
+                                os.pop_data(8);
+                                break;
+
+                            case 4:
+                                os.uncompact_sint32();
+                                break;
+
+                            case 5:
+                                os.uncompact_uint32();
+                                break;
+
+                            case 6:
+                                os.uncompact_sint64();
+                                break;
+
+                            default:
+                            {
+                                UInt16 len = os.unmarshal_ushort();
+                                os.pop_data(len);
+                                break;
+                            }
+                        }
+                        break;
+                }
+            }
+            if ((os.position() - num) != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+
+        public byte m_btMainType;
+        public byte m_btSubType;
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+namespace client.protocol
+{
+    public class PtcC2GReq_AuctionSaleItem : Protocol
+    {
+        public ulong m_qwItemGUID;
+        public uint m_dwCount;
+        public uint m_dwPrice;
+        public PtcC2GReq_AuctionSaleItem() : base(1090) { }
+        public override Protocol clone() { return new PtcC2GReq_AuctionSaleItem(); }
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, (byte)(CompactDateType.CDT_UINT64));
+            os.marshal(m_qwItemGUID);
+            os.pushdatatype(2, (byte)(CompactDateType.CDT_UINT32));
+            os.marshal(m_dwCount);
+            os.pushdatatype(3, (byte)(CompactDateType.CDT_UINT32));
+            os.marshal(m_dwPrice);
+            return os;
+        }
+
+        public override OctetsStream unmarshal(OctetsStream os,uint uSize)
+        {
+            int start_position = os.position();
+            while(os.position() - start_position < uSize)
+            {
+                uint datatypeIndex = uint.MaxValue;
+                byte datatype = (byte)(CompactDateType.CDT_END);
+                os.popdatatype(ref datatypeIndex, ref datatype);
+
+
+                switch (datatypeIndex)
+                {
+                    case 1:
+                        {
+                            m_qwItemGUID = os.unmarshal_ulong();
+                        }
+                        break;
+                    case 2:
+                        {
+                            m_dwCount = os.unmarshal_uint();
+                        }
+                        break;
+                    case 3:
+                        {
+                            m_dwPrice = os.unmarshal_uint();
+                        }
+                        break;
+                    default:
+                        {
+                            switch (datatype)
+                            {
+                                case (byte)CompactDateType.CDT_INT8:
+                                    os.pop_data(1);
+                                    break;
+                                case (byte)CompactDateType.CDT_INT16:
+                                    os.pop_data(2);
+                                    break;
+                                case (byte)CompactDateType.CDT_INT32:
+                                    os.pop_data(4);
+                                    break;
+                                case (byte)CompactDateType.CDT_INT64:
+                                    os.pop_data(8);
+                                    break;
+                                case (byte)CompactDateType.COMPACT_INT32:
+                                    os.uncompact_sint32();
+                                    break;
+                                case (byte)CompactDateType.COMPACT_UINT32:
+                                    os.uncompact_uint32();
+                                    break;
+                                case (byte)CompactDateType.COMPACT_INT64:
+                                    os.uncompact_sint64();
+                                    break;
+                                default:
+                                    {
+                                        ushort len = os.unmarshal_ushort();
+                                        os.pop_data(len);
+                                    }
+                                    break;
+                            }
+                        }
+                        break;
+                }
+            }
+
+
+            if(os.position() - start_position != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+
+        public override void Proccess()
+        {
+        }
+    }
+}

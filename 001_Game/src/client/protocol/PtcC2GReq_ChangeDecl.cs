@@ -1,0 +1,90 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace client.protocol
+{
+    public class PtcC2GReq_ChangeDecl : Protocol
+    {
+        public Octets m_strDecl = new Octets();
+
+        public PtcC2GReq_ChangeDecl() : base(0x17e3)
+        {
+        }
+
+        public override Protocol clone()
+        {
+            return new PtcC2GReq_ChangeDecl();
+        }
+
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 7);
+            os.marshal(this.m_strDecl);
+            return os;
+        }
+
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int pos = os.position();
+            while ((os.position() - pos) < uSize)
+            {
+                uint tag = uint.MaxValue;
+                byte type = 0xff;
+                os.popdatatype(ref tag, ref type);
+                if (tag == 1)
+                {
+                    os.unmarshal(this.m_strDecl);
+                }
+                else
+                {
+                    switch (type)
+                    {
+                        case 0:
+                            os.pop_data(1);
+                            break;
+
+                        case 1:
+                            os.pop_data(2);
+                            break;
+
+                        case 2:
+                            os.pop_data(4);
+                            break;
+
+                        case 3:
+                            os.pop_data(8);
+                            break;
+
+                        case 4:
+                            os.uncompact_sint32();
+                            break;
+
+                        case 5:
+                            os.uncompact_uint32();
+                            break;
+
+                        case 6:
+                            os.uncompact_sint64();
+                            break;
+
+                        default:
+                        {
+                            ushort len = os.unmarshal_ushort();
+                            os.pop_data((uint) len);
+                            break;
+                        }
+                    }
+                }
+            }
+            if ((os.position() - pos) != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+
+        public override void Proccess()
+        {
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+
+namespace client.protocol
+{
+	public class PtcC2GReq_DailyLogin : Protocol
+	{
+		public byte m_btLoginType;
+		public byte m_btLoginIndex;
+		public override void Proccess()
+		{
+		}
+
+		public PtcC2GReq_DailyLogin():base(6042)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcC2GReq_DailyLogin();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 0);
+			os.marshal(m_btLoginType);
+			os.pushdatatype(2, 0);
+			os.marshal(m_btLoginIndex);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int nStartPos = os.position();
+			while ((os.position() - nStartPos) < uSize)
+			{
+				uint uTag = 0xFF;
+				byte btType = 0xFF;
+				os.popdatatype(ref uTag, ref btType);
+				switch (uTag)
+				{
+					case 1:
+						m_btLoginType = os.unmarshal_byte();
+						break;
+					case 2:
+						m_btLoginIndex = os.unmarshal_byte();
+						break;
+					default:
+						switch (btType)
+						{
+							case 0:
+								os.pop_data(1);
+								break;
+							case 1:
+								os.pop_data(2);
+								break;
+							case 2:
+								os.pop_data(4);
+								break;
+							case 3:
+								os.pop_data(8);
+								break;
+							case 4:
+								os.uncompact_sint32();
+								break;
+							case 5:
+								os.uncompact_uint32();
+								break;
+							case 6:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									UInt16 uLength = os.unmarshal_ushort();
+									os.pop_data(uLength);
+								}
+								break;
+						}
+						break;
+				}
+			}
+			if ((os.position() - nStartPos) != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	}
+}

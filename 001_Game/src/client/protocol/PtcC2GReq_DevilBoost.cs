@@ -1,0 +1,88 @@
+namespace client.protocol
+{
+using System;
+
+/// <summary>
+///  恶魔祭坛强攻指令
+/// </summary>
+public class PtcC2GReq_DevilBoost : Protocol
+{
+	/// <summary>
+	///  1-强攻 2-智取 强攻5分钟升1级，智取5分钟升3级
+	/// </summary>
+	public byte m_btForce;
+	
+	public override void Proccess()
+	{
+	}
+	
+	public PtcC2GReq_DevilBoost():base(2081u)
+	{
+	}
+	
+	public override Protocol clone()
+	{
+		return new PtcC2GReq_DevilBoost();
+	}
+	
+	public override OctetsStream marshal(OctetsStream os)
+	{
+		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.marshal(m_btForce);
+		return os;
+	}
+	
+	public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int nStreamEnd = os.position();
+		while((os.position()-nStreamEnd) < uSize)
+		{
+			uint tag = 0xffffffff;
+			byte type = 0xff;
+			os.popdatatype(ref tag, ref type);
+			switch((int)tag)
+			{
+				case 2:
+					m_btForce = os.unmarshal_byte();	
+					break;
+				default:
+					switch(type)
+					{
+						case OctetsStream.ARRAY_MARSHAL_TYPE_BYTE:
+							os.pop_data(1);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT16:
+							os.pop_data(2);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT32:
+							os.pop_data(4);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT64:
+							os.pop_data(8);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32:
+							os.uncompact_sint32();
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_UINT32:
+							os.uncompact_uint32();
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT64:
+							os.uncompact_sint64();
+							break;
+						default :
+							UInt16 byLen = os.unmarshal_ushort();
+							os.pop_data(byLen);
+							break;
+					}
+					break;
+			}
+		}
+		if((os.position() - nStreamEnd) != uSize)
+		{
+			throw new System.Exception("Error Data OR Protocol!");
+		}
+		return os;
+	}
+}
+
+}

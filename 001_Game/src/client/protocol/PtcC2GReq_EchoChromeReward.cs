@@ -1,0 +1,103 @@
+using System;
+namespace client.protocol
+{
+	public class PtcC2GReq_EchoChromeReward : Protocol
+	{
+		/// <summary>
+		/// uint
+		/// </summary>
+		public uint m_dwCurEchoChromeID;
+
+		public override void Proccess()
+		{
+		}
+
+		public PtcC2GReq_EchoChromeReward()
+		: base(90178u)
+		{
+
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcC2GReq_EchoChromeReward();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+
+			// 数据写入流
+			os.pushdatatype(1, (byte)OctetsStream.Datatype.JD_UINT);
+			os.marshal(m_dwCurEchoChromeID);
+
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int nPosBegin = os.position();
+			while ((os.position() - nPosBegin) < uSize) {
+				uint tag = 0xFFFF;
+				byte tagType = 0xFF;
+				os.popdatatype(ref tag, ref tagType);
+
+				switch (tag) {
+					case 1:
+					{
+						uint nTemp;
+						nTemp = os.unmarshal_uint();
+						m_dwCurEchoChromeID = nTemp;
+						break;
+					}
+
+					default:
+					{
+						// 减少出错几率
+						switch ((byte)tagType) {
+							case (byte)OctetsStream.Datatype.JD_CHAR:
+								{
+									os.pop_data(1);
+								} break;
+							case (byte)OctetsStream.Datatype.JD_USHORT:
+								{
+									os.pop_data(2);
+								} break;
+							case (byte)OctetsStream.Datatype.JD_UINT:
+								{
+									os.pop_data(4);
+								} break;
+							case (byte)OctetsStream.Datatype.JD_ULONG:
+								{
+									os.pop_data(8);
+								} break;
+							case (byte)OctetsStream.Datatype.JD_SINT32:
+								{
+									os.uncompact_sint32();
+								} break;
+							case (byte)OctetsStream.Datatype.JD_UINT32:
+								{
+									os.uncompact_uint32();
+								} break;
+							case (byte)OctetsStream.Datatype.JD_SINT64:
+								{
+									os.uncompact_sint64();
+								} break;
+
+							default:
+								{
+									ushort length = os.unmarshal_ushort();
+									os.pop_data(length);
+								} break;
+						}
+					} break;
+				}
+			}
+
+			if ((os.position() - nPosBegin) != uSize) {
+				throw new Exception("Error Data OR Protocol!");
+			}
+
+			return os;
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System;
+using Core;
+
+
+namespace client.protocol
+{
+public class PtcC2GReq_EnterSingleEctype : Protocol
+{
+	public ushort m_wEctypeID = 65535;
+	public byte m_btActivityCategory;
+	public byte m_btActivityID;
+
+	public PtcC2GReq_EnterSingleEctype() : base(1200)
+	{
+	}
+
+	public override Protocol clone()
+	{
+		return new PtcC2GReq_EnterSingleEctype();
+	}
+
+	public override OctetsStream marshal(OctetsStream os)
+	{
+		os.pushdatatype(1, 1);
+		os.marshal(m_wEctypeID);
+		os.pushdatatype(2, 0);
+		os.marshal(m_btActivityCategory);
+		os.pushdatatype(3, 0);
+		os.marshal(m_btActivityID);
+		return os;
+	}
+	
+
+	public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int begin = os.position();
+		while (os.position() - begin < uSize)
+		{
+			uint uiVariableID = 0xffffffff;
+			byte btDataType = 0xff;
+		
+			os.popdatatype(ref uiVariableID, ref btDataType);
+			switch(uiVariableID)
+			{
+			case 1:
+				m_wEctypeID = os.unmarshal_ushort();
+				break;
+			case 2:
+				m_btActivityCategory = os.unmarshal_byte();
+				break;
+			case 3:
+				m_btActivityID = os.unmarshal_byte();
+				break;
+			default:
+				System.UInt16 tempsize;
+				switch(btDataType)
+				{
+				case 0x00: os.pop_data(1); break;
+				case 0x01: os.pop_data(2); break;
+				case 0x02: os.pop_data(4); break;
+				case 0x03: os.pop_data(8); break;
+				case 0x04: os.uncompact_sint32(); break;
+				case 0x05: os.uncompact_uint32(); break;
+				case 0x06: os.uncompact_sint64(); break;
+				default: tempsize = os.unmarshal_ushort(); os.pop_data(tempsize); break;
+				}
+				break;
+			}
+		}
+		if (os.position() - begin != uSize)
+		{
+			throw new System.Exception("Error Data OR Protocol!");
+		}
+
+		return os;
+	}
+
+	public override void Proccess()
+	{
+	}
+}
+}

@@ -1,0 +1,97 @@
+namespace client.protocol
+{
+    using log4net;
+    using System;
+
+    public class PtcC2GReq_Exchange : Protocol
+    {
+        public uint m_dwGoodsId;
+        public uint m_dwNum;
+
+        public PtcC2GReq_Exchange() : base(0x18c0)
+        {
+        }
+
+        public override Protocol clone() =>
+            new PtcC2GReq_Exchange();
+
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 2);
+            os.marshal(this.m_dwGoodsId);
+            os.pushdatatype(2, 2);
+            os.marshal(this.m_dwNum);
+            return os;
+        }
+
+        public override void Proccess()
+        {
+        }
+
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int num = os.position();
+            while ((os.position() - num) < uSize)
+            {
+                byte type = 0xff;
+                uint code = uint.MaxValue;
+                os.popdatatype(ref code, ref type);
+                switch (code)
+                {
+                    case 1:
+                        this.m_dwGoodsId = os.unmarshal_uint();
+                        break;
+
+                    case 2:
+                        this.m_dwNum = os.unmarshal_uint();
+                        break;
+
+                    default:
+                        switch (type)
+                        {
+                            case 0:
+                                os.pop_data(1);
+                                break;
+
+                            case 1:
+                                os.pop_data(2);
+                                break;
+
+                            case 2:
+                                os.pop_data(4);
+                                break;
+
+                            case 3:
+                                os.pop_data(8);
+                                break;
+
+                            case 4:
+                                os.uncompact_sint32();
+                                break;
+
+                            case 5:
+                                os.uncompact_uint32();
+                                break;
+
+                            case 6:
+                                os.uncompact_sint64();
+                                break;
+
+                            default:
+                            {
+                                ushort num4 = os.unmarshal_ushort();
+                                os.pop_data(num4);
+                                break;
+                            }
+                        }
+                        break;
+                }
+            }
+            if ((os.position() - num) != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+
+namespace client.protocol
+{
+	public class PtcC2GReq_GuildBossInfo:Protocol
+    {
+        public PtcC2GReq_GuildBossInfo()
+			:base(90086)
+		{
+		}
+		
+		override public Protocol clone()
+		{
+			return new PtcC2GReq_GuildBossInfo();
+		}
+		
+		override public OctetsStream marshal(OctetsStream os)
+		{
+			return os;
+		}
+		
+		override public OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int p = os.position();
+			
+			while((os.position() - p) < uSize)
+			{
+				uint  uid  = uint.MaxValue;
+				byte  utype = 0xFF;
+				os.popdatatype(ref uid, ref utype);
+
+                switch(uid)
+				{
+                default:
+					switch (utype)
+					{
+					case OctetsStream.TYPE_VALUE_INT8:	  os.pop_data(1); break;
+					case OctetsStream.TYPE_VALUE_SHORT:	  os.pop_data(2); break;
+					case OctetsStream.TYPE_VALUE_INT32:	  os.pop_data(4); break;
+					case OctetsStream.TYPE_VALUE_INT64:	  os.pop_data(8); break;
+					case OctetsStream.TYPE_VALUE_COMPINT: os.uncompact_sint32(); break;
+					case OctetsStream.TYPE_VALUE_COMPUINT:os.uncompact_uint32(); break;
+					case OctetsStream.TYPE_VALUE_COMPINT64:os.uncompact_sint64(); break;
+					default:
+						ushort len = os.unmarshal_ushort();
+						os.pop_data(len);
+						break;
+					}
+					break;
+				}
+			}
+			
+			if((os.position() - p) != uSize)
+				throw new System.Exception("Error Data OR Protocol!");
+			
+			return os;
+		}
+	
+		
+		override public void Proccess()
+		{
+		}
+    };
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using Protocol;
+using Pathfinding.Serialization.JsonFx;
+using Game;
+
+namespace client.protocol
+{
+	public class PtcC2GReq_MonsterPos : Protocol
+	{
+		public List<FighterPosInfo> m_oVecMonsterPos = new List<FighterPosInfo>();
+
+		public override void Proccess()
+        {
+        }
+
+		public PtcC2GReq_MonsterPos():base(2052)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcC2GReq_MonsterPos();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(2, 7);
+			os.marshal(m_oVecMonsterPos);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int pos_begin = os.position();
+
+			while (os.position() - pos_begin < uSize)
+			{
+				uint tag = uint.MaxValue;
+				byte type = byte.MaxValue;
+				os.popdatatype(ref tag, ref type);
+				switch (tag)
+				{
+				case 2: os.unmarshal(m_oVecMonsterPos);
+					break;
+				default:
+					switch (type)
+					{
+					case 0: os.pop_data(1);
+						break;
+					case 1: os.pop_data(2);
+						break;
+					case 2: os.pop_data(4);
+						break;
+					case 3: os.pop_data(8);
+						break;
+					case 4: os.uncompact_sint32();
+						break;
+					case 5: os.uncompact_uint32();
+						break;
+					case 6: os.uncompact_sint64();
+						break;
+					default:
+						ushort var_len = os.unmarshal_ushort();
+						os.pop_data(var_len);
+						break;
+					}
+					break;
+				}
+			}
+
+			if (os.position() - pos_begin != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+
+namespace client.protocol
+{
+	public class PtcC2GReq_SkillDamage:Protocol
+    {
+        public ushort m_wskillID;
+        public List<uint> m_oVectargetID = new List<uint>();
+        public ushort m_wseedCount;
+		public uint m_dwpetID;
+
+        public PtcC2GReq_SkillDamage()
+            : base(2056)
+        {
+        }
+
+        override public Protocol clone()
+        {
+            return new PtcC2GReq_SkillDamage();
+        }
+
+        override public OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, OctetsStream.TYPE_VALUE_SHORT); os.marshal(m_wskillID);
+            os.pushdatatype(2, 7); os.marshal(m_oVectargetID);
+            os.pushdatatype(3, OctetsStream.TYPE_VALUE_SHORT); os.marshal(m_wseedCount);
+			os.pushdatatype(4, OctetsStream.TYPE_VALUE_INT32); os.marshal(m_dwpetID);
+            return os;
+        }
+
+        override public OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int p = os.position();
+			
+			while((os.position() - p) < uSize)
+			{
+				uint  uid  = uint.MaxValue;
+				byte  utype = 0xFF;
+				os.popdatatype(ref uid, ref utype);
+
+                switch(uid)
+				{
+                case 1: m_wskillID = os.unmarshal_ushort(); break;
+                case 2: os.unmarshal(m_oVectargetID); break;
+                case 3: m_wseedCount = os.unmarshal_ushort(); break;
+				case 4: m_dwpetID = os.unmarshal_uint(); break;
+                default:
+					switch (utype)
+					{
+					case OctetsStream.TYPE_VALUE_INT8:	  os.pop_data(1); break;
+					case OctetsStream.TYPE_VALUE_SHORT:	  os.pop_data(2); break;
+					case OctetsStream.TYPE_VALUE_INT32:	  os.pop_data(4); break;
+					case OctetsStream.TYPE_VALUE_INT64:	  os.pop_data(8); break;
+					case OctetsStream.TYPE_VALUE_COMPINT: os.uncompact_sint32(); break;
+					case OctetsStream.TYPE_VALUE_COMPUINT:os.uncompact_uint32(); break;
+					case OctetsStream.TYPE_VALUE_COMPINT64:os.uncompact_sint64(); break;
+					default:
+						ushort len = os.unmarshal_ushort();
+						os.pop_data(len);
+						break;
+					}
+					break;
+				}
+			}
+			
+			if((os.position() - p) != uSize)
+				throw new System.Exception("Error Data OR Protocol!");
+						
+			return os;
+        }
+
+        override public void Proccess()
+		{
+		}
+	};
+}

@@ -1,0 +1,96 @@
+#pragma warning disable 1591
+
+using System;
+
+namespace client.protocol
+{
+	public class PtcC2GReq_UseItem : Protocol
+	{
+		override public void Proccess()
+		{
+		}
+
+		public byte m_btbagtype;
+		public byte m_btitemIndex;
+		public ushort m_wusecount;
+		public PtcC2GReq_UseItem() : base(2000)
+		{
+		}
+		override public Protocol clone ()
+		{
+			return new PtcC2GReq_UseItem();
+		}
+
+		override public OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(2, OctetsStream.TYPE_BYTE);
+			os.marshal(m_btbagtype);
+			os.pushdatatype(3, OctetsStream.TYPE_BYTE);
+			os.marshal(m_btitemIndex);
+			os.pushdatatype(4, OctetsStream.TYPE_USHORT);
+			os.marshal(m_wusecount);
+			return os;
+		}
+
+		override public OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int begin_pos = os.position();
+			while (os.position() - begin_pos < uSize)
+			{
+				uint uMapKey = uint.MaxValue;
+				byte btValType = byte.MaxValue;
+				os.popdatatype(ref uMapKey, ref btValType);
+
+				switch (uMapKey)
+				{
+					case 2:
+						m_btbagtype = os.unmarshal_byte();
+						break;
+					case 3:
+						m_btitemIndex = os.unmarshal_byte();
+						break;
+					case 4:
+						m_wusecount = os.unmarshal_ushort();
+						break;
+					default:
+						switch (btValType)
+						{
+							case OctetsStream.TYPE_BYTE:
+								os.pop_data(1);
+								break;
+							case OctetsStream.TYPE_USHORT:
+								os.pop_data(2);
+								break;
+							case OctetsStream.TYPE_UINT:
+								os.pop_data(4);
+								break;
+							case OctetsStream.TYPE_ULONG:
+								os.pop_data(8);
+								break;
+							case OctetsStream.TYPE_VINT:
+								os.uncompact_sint32();
+								break;
+							case OctetsStream.TYPE_VUINT:
+								os.uncompact_uint32();
+								break;
+							case OctetsStream.TYPE_VLONG:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									ushort usSize = os.unmarshal_ushort();
+									os.pop_data(usSize);
+									break;
+								}
+						}
+						break;
+				}
+			}
+			if(os.position() - begin_pos != uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	};
+}

@@ -1,0 +1,73 @@
+using System;
+
+namespace client.protocol
+{
+    public class PtcC2XGReq_ReconnectOnlineArena : Protocol
+    {
+        public PtcC2XGReq_ReconnectOnlineArena()
+            : base(90050)
+        { }
+
+        public override Protocol clone() { return new PtcC2XGReq_ReconnectOnlineArena(); }
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            return os;
+        }
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+
+            int nEndPos = os.position() + (int)uSize;
+            while (os.position() < nEndPos)
+            {
+                uint nIndex = uint.MaxValue;
+                byte btDataType = byte.MaxValue;
+
+                os.popdatatype(ref nIndex, ref btDataType);
+                switch (nIndex)
+                {
+                    default:
+                        switch (btDataType)
+                        {
+                            case 0:
+                                os.pop_data(1);
+                                break;
+                            case 1:
+                                os.pop_data(2);
+                                break;
+                            case 2:
+                                os.pop_data(4);
+                                break;
+                            case 3:
+                                os.pop_data(8);
+                                break;
+                            case 4:
+                                os.uncompact_sint32();
+                                break;
+                            case 5:
+                                os.uncompact_uint32();
+                                break;
+                            case 6:
+                                os.uncompact_sint64();
+                                break;
+                            default:
+                                {//整体跳过
+                                    ushort shSize = os.unmarshal_ushort();
+                                    os.pop_data((uint)shSize);
+                                    break;
+                                }
+                        }
+                        break;
+                }//end segment
+            }
+            if (os.position() - nEndPos != 0)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+
+            return os;
+        }
+        public override void Proccess()
+        {
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using Protocol;
+using Pathfinding.Serialization.JsonFx;
+using Game;
+
+namespace client.protocol
+{
+	public class PtcG2CNtf_LeaveSight : Protocol
+	{
+		public List<uint> m_oVecID = new List<uint>();
+
+		public override void Proccess()
+        {
+            CharacterManager.Instance.OnMsgLeaveSight(this);
+        }
+
+		public PtcG2CNtf_LeaveSight():base(3003)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CNtf_LeaveSight();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 7);
+			os.marshal(m_oVecID);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int pos_begin = os.position();
+
+			while (os.position() - pos_begin < uSize)
+			{
+				uint tag = uint.MaxValue;
+				byte type = byte.MaxValue;
+				os.popdatatype(ref tag, ref type);
+				switch (tag)
+				{
+				case 1: os.unmarshal(m_oVecID);
+					break;
+				default:
+					switch (type)
+					{
+					case 0: os.pop_data(1);
+						break;
+					case 1: os.pop_data(2);
+						break;
+					case 2: os.pop_data(4);
+						break;
+					case 3: os.pop_data(8);
+						break;
+					case 4: os.uncompact_sint32();
+						break;
+					case 5: os.uncompact_uint32();
+						break;
+					case 6: os.uncompact_sint64();
+						break;
+					default:
+						ushort var_len = os.unmarshal_ushort();
+						os.pop_data(var_len);
+						break;
+					}
+					break;
+				}
+			}
+
+			if (os.position() - pos_begin != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	}
+}

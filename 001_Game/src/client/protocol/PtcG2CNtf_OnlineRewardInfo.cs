@@ -1,0 +1,95 @@
+namespace client.protocol
+{
+using System;
+
+public class PtcG2CNtf_OnlineRewardInfo : Protocol
+{
+	public uint m_dwCanGetRewardID;
+	public uint m_dwCurOnlineTime;
+	public bool m_bCanGetReward;
+	
+	public PtcG2CNtf_OnlineRewardInfo():base(90252u)
+	{
+	}
+	
+	public override Protocol clone()
+	{
+		return new PtcG2CNtf_OnlineRewardInfo();
+	}
+	
+	public override OctetsStream marshal(OctetsStream os)
+	{
+		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.marshal(m_dwCanGetRewardID);
+		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.marshal(m_dwCurOnlineTime);
+		os.pushdatatype((int)3, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.marshal(m_bCanGetReward);
+		return os;
+	}
+	
+	public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int nStreamEnd = os.position();
+		while((os.position()-nStreamEnd) < uSize)
+		{
+			uint tag = 0xffffffff;
+			byte type = 0xff;
+			os.popdatatype(ref tag, ref type);
+			switch((int)tag)
+			{
+				case 1:
+					m_dwCanGetRewardID = os.unmarshal_uint();	
+					break;
+				case 2:
+					m_dwCurOnlineTime = os.unmarshal_uint();	
+					break;
+				case 3:
+					m_bCanGetReward = os.unmarshal_bool();	
+					break;
+				default:
+					switch(type)
+					{
+						case OctetsStream.ARRAY_MARSHAL_TYPE_BYTE:
+							os.pop_data(1);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT16:
+							os.pop_data(2);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT32:
+							os.pop_data(4);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_INT64:
+							os.pop_data(8);
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32:
+							os.uncompact_sint32();
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_UINT32:
+							os.uncompact_uint32();
+							break;
+						case OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT64:
+							os.uncompact_sint64();
+							break;
+						default :
+							UInt16 byLen = os.unmarshal_ushort();
+							os.pop_data(byLen);
+							break;
+					}
+					break;
+			}
+		}
+		if((os.position() - nStreamEnd) != uSize)
+		{
+			throw new System.Exception("Error Data OR Protocol!");
+		}
+		return os;
+	}
+
+	public override void Proccess()
+	{
+		Game.Logic.RoleOnlineAward.singleton.OnMsgServerOnlineAwardInfo(this);
+	}
+}
+
+}

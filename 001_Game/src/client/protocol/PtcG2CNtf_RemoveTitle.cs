@@ -1,0 +1,90 @@
+using System;
+using System.Runtime.InteropServices;
+//block end
+namespace client.protocol
+{
+    public class PtcG2CNtf_RemoveTitle : Protocol {
+        public Byte m_btTitleID; ///< 称谓ID
+        // Constructor
+        public PtcG2CNtf_RemoveTitle() : base(0x18D2) {
+        }
+        // Clone，克隆函数，产生一个当前的copy
+        public override Protocol clone() {
+            // 创建协议实例并返回
+            return new PtcG2CNtf_RemoveTitle();
+        }
+        // Marshal，压缩数据
+        public override OctetsStream marshal(OctetsStream os) {
+            // 按顺序压缩value，和类型
+            os.pushdatatype(1, 0);
+            os.marshal(m_btTitleID);
+            // 返回压缩后的数据
+            return os;
+        }
+        // UnMarshal，解压数据
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize) {
+            int nStartPos = os.position();
+            while(os.position() - nStartPos < uSize) {
+                // 读取Tag和DataType
+                uint uiTag = 0xFFFFFFFF;
+                byte btDataType = 0xFF;
+                os.popdatatype(ref uiTag, ref btDataType);
+                switch(uiTag) {
+                case 1: // btTitleID
+                    {
+                        this.m_btTitleID = os.unmarshal_byte();
+                        break;
+                    }
+                default: // 跳过无用的数据
+                    {
+                        switch(btDataType) {
+                        case 0: {// VALUE_TYPE_BYTE1
+                                os.pop_data(1);
+                                break;
+                            }
+                        case 1: {// VALUE_TYPE_BYTE2
+                                os.pop_data(2);
+                                break;
+                            }
+                        case 2: {// VALUE_TYPE_BYTE4
+                                os.pop_data(4);
+                                break;
+                            }
+                        case 3: {// VALUE_TYPE_BYTE8
+                                os.pop_data(8);
+                                break;
+                            }
+                        case 4: {// VALUE_TYPE_COMPACT_INT32
+                                os.uncompact_sint32();
+                                break;
+                            }
+                        case 5: {// VALUE_TYPE_COMPACT_UINT32
+                                os.uncompact_uint32();
+                                break;
+                            }
+                        case 6: {// VALUE_TYPE_COMPACT_INT64
+                                os.uncompact_sint64();
+                                break;
+                            }
+                        default: {// VALUE_TYPE_DATA
+                                ushort uLength = os.unmarshal_ushort();
+                                os.pop_data(uLength);
+                                break;
+                            }
+                        }
+                        break;
+                    }
+                }
+            }
+            // 检查解压是否正确
+            if(os.position() - nStartPos != uSize) {
+                throw new System.Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+        // Proccess协议处理函数，有客户端和服务器各自实现代码
+        public override void Proccess() {
+            Game.Logic.RoleTitle.Instance.OnMsgServerResForRemoveTitle(this);
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using Game.Logic;
+
+namespace client.protocol
+{
+	public class PtcG2CNtf_RoleList : Protocol
+	{
+		public uint m_dwAccountID;
+		public byte m_btResultID;
+		public List<ClientRoleInfo> m_oVecRoles = new List<ClientRoleInfo>();
+		public PtcG2CNtf_RoleList():base(1005)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CNtf_RoleList();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 0);
+			os.marshal(m_btResultID);
+			os.pushdatatype(2, 2);
+			os.marshal(m_dwAccountID);
+			os.pushdatatype(3, 7);
+			os.marshal(m_oVecRoles);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int nStartPos = os.position();
+			while ((os.position() - nStartPos) < uSize)
+			{
+				uint uTag = 0xFF;
+				byte btType = 0xFF;
+				os.popdatatype(ref uTag, ref btType);
+				switch (uTag)
+				{
+					case 1:
+						m_btResultID = os.unmarshal_byte();
+						break;
+					case 2:
+						m_dwAccountID = os.unmarshal_uint();
+						break;
+					case 3:
+						os.unmarshal(m_oVecRoles);
+						break;
+					default:
+						switch (btType)
+						{
+							case 0:
+								os.pop_data(1);
+								break;
+							case 1:
+								os.pop_data(2);
+								break;
+							case 2:
+								os.pop_data(4);
+								break;
+							case 3:
+								os.pop_data(8);
+								break;
+							case 4:
+								os.uncompact_sint32();
+								break;
+							case 5:
+								os.uncompact_uint32();
+								break;
+							case 6:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									UInt16 uLength = os.unmarshal_ushort();
+									os.pop_data(uLength);
+								}
+								break;
+						}
+						break;
+				}
+			}
+			if ((os.position() - nStartPos) != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+		public override void Proccess()
+		{
+			Login.Instance.OnMsgServerCharList(this);
+		}
+	}
+}

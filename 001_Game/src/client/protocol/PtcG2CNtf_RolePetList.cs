@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using Rennolia.Game;
+
+namespace client.protocol
+{
+public class PtcG2CNtf_RolePetList : Protocol
+{
+	public System.Collections.Generic.List<ClientPetInfo> m_oVecPetList = new System.Collections.Generic.List<ClientPetInfo>();
+
+	public uint m_dwFightPetID;
+
+	public uint m_dwFollowPetID;
+	public override void Proccess()
+	{
+		// 客户端协议类
+	}
+
+	public PtcG2CNtf_RolePetList() : base(1047)
+	{
+	}
+
+	public  override Protocol clone()
+	{
+		return new PtcG2CNtf_RolePetList();
+	}
+
+	public  override OctetsStream marshal(OctetsStream os)
+	{
+		os.pushdatatype((uint)1, (byte)2);
+		os.marshal(m_dwFightPetID);
+		os.pushdatatype((uint)2, (byte)2);
+		os.marshal(m_dwFollowPetID);
+		os.pushdatatype((uint)3, (byte)7);
+		os.marshal<ClientPetInfo>(m_oVecPetList);
+		return os;
+	}
+
+	public  override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int end_pos = os.position()+(int)uSize;
+		while (os.position()<end_pos)
+		{
+			uint tag2 = uint.MaxValue;
+			byte type2 = byte.MaxValue;
+			os.popdatatype(ref tag2, ref type2);
+			ushort unkown_size;
+			switch (tag2)
+			{
+			case 1:
+				m_dwFightPetID = os.unmarshal_uint();
+				break;
+			case 2:
+				m_dwFollowPetID = os.unmarshal_uint();
+				break;
+			case 3:
+				os.unmarshal<ClientPetInfo>(m_oVecPetList);
+				break;
+			default:
+				switch (type2)
+				{
+				case 0: //int8
+					os.pop_data(1);
+					break;
+				case 1: //int16
+					os.pop_data(2);
+					break;
+				case 2: //int32
+					os.pop_data(4);
+					break;
+				case 3: //int64
+					os.pop_data(8);
+					break;
+				case 4: //sint32
+					os.uncompact_sint32();
+					break;
+				case 5: //uint32
+					os.uncompact_uint32();
+					break;
+				case 6: //sint64
+					os.uncompact_sint64();
+					break;
+				default:
+					unkown_size=os.unmarshal_ushort();
+					os.pop_data((uint)unkown_size);
+					break;
+				}
+				break;
+			}
+		}
+		if (os.position()-end_pos!=0)
+		{
+			throw new Exception("Error Data OR Protocol!");
+		}
+		return os;
+	}
+}
+}

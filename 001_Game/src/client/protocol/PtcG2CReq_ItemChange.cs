@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using Game.Logic;
+
+namespace client.protocol
+{
+	public class PtcG2CReq_ItemChange : Protocol
+	{
+		public List<CItemData> m_oVecitemchange = new List<CItemData>();
+		public override void Proccess()
+		{
+			RoleBag.Instance.OnMsgServerItemChange(this);
+		}
+
+		public PtcG2CReq_ItemChange():base(2003)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CReq_ItemChange();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(2, 7);
+			os.marshal(m_oVecitemchange);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int nStartPos = os.position();
+			while ((os.position() - nStartPos) < uSize)
+			{
+				uint uTag = 0xFF;
+				byte btType = 0xFF;
+				os.popdatatype(ref uTag, ref btType);
+				switch (uTag)
+				{
+					case 2:
+						os.unmarshal(m_oVecitemchange);
+						break;
+					default:
+						switch (btType)
+						{
+							case 0:
+								os.pop_data(1);
+								break;
+							case 1:
+								os.pop_data(2);
+								break;
+							case 2:
+								os.pop_data(4);
+								break;
+							case 3:
+								os.pop_data(8);
+								break;
+							case 4:
+								os.uncompact_sint32();
+								break;
+							case 5:
+								os.uncompact_uint32();
+								break;
+							case 6:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									UInt16 uLength = os.unmarshal_ushort();
+									os.pop_data(uLength);
+								}
+								break;
+						}
+						break;
+				}
+			}
+			if ((os.position() - nStartPos) != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	}
+}

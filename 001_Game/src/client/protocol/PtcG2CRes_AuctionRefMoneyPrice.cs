@@ -1,0 +1,103 @@
+using System;
+using Common;
+
+namespace client.protocol 
+{
+    public class PtcG2CRes_AuctionRefMoneyPrice : Protocol
+	{
+		public byte m_btMainType;
+		public byte m_btSubType;
+		public uint m_dwRefPrice;
+        public PtcG2CRes_AuctionRefMoneyPrice()
+            : base(1085)
+        {
+        }
+        public override Protocol clone()
+        {
+            return new PtcG2CRes_AuctionRefMoneyPrice();
+        }
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 0);
+            os.marshal(m_btMainType);
+            os.pushdatatype(2, 0);
+            os.marshal(m_btSubType);
+            os.pushdatatype(3, 2);
+            os.marshal(m_dwRefPrice);
+            return os;
+        }
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int posOrig = os.position();
+            while (os.position() - posOrig < uSize)
+            {
+                uint uIndex = uint.MaxValue;
+                byte btDataType = byte.MaxValue;
+                os.popdatatype(ref uIndex, ref btDataType);
+                switch (uIndex)
+                {
+                    case 1:
+                        {
+                            m_btMainType = os.unmarshal_byte();
+                        } break;
+                    case 2:
+                        {
+                            m_btSubType = os.unmarshal_byte();
+                        } break;
+                    case 3:
+                        {
+                            m_dwRefPrice = os.unmarshal_uint();
+                        } break;
+                    default:
+                        switch (btDataType)
+                        {
+                            case 0:
+                                {
+                                    os.pop_data(1);
+                                } break;
+                            case 1:
+                                {
+                                    os.pop_data(2);
+                                } break;
+                            case 2:
+                                {
+                                    os.pop_data(4);
+                                } break;
+                            case 3:
+                                {
+                                    os.pop_data(8);
+                                } break;
+                            case 4:
+                                {
+                                    os.uncompact_sint32();
+                                } break;
+                            case 5:
+                                {
+                                    os.uncompact_uint32();
+                                } break;
+                            case 6:
+                                {
+                                    os.uncompact_sint64();
+                                } break;
+                            default:
+                                {
+                                    ushort usSize = os.unmarshal_ushort();
+                                    os.pop_data(usSize);
+                                } break;
+                        }
+                        break;
+                }
+            }
+            if (os.position() - posOrig != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+        public override void Proccess()
+        {
+            Game.Logic.Auction.Instance.OnMsgServerResMoneyRefPrice(this);
+        }
+
+    }
+}

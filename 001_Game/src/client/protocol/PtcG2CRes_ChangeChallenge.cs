@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+
+namespace client.protocol {
+  public class PtcG2CRes_ChangeChallenge : Protocol {
+    public EMsgResult m_nResult;
+    public byte m_btID;
+    public List<DevilEctypeInfo> m_oVecChallengeS = new List<DevilEctypeInfo>();
+    public PtcG2CRes_ChangeChallenge() : base(2096) {}
+
+    public override Protocol clone() {
+      return new PtcG2CRes_ChangeChallenge();
+    }
+
+    public override OctetsStream marshal(OctetsStream os) {
+      os.pushdatatype(1, 4);
+      {
+        int nTemp = (int)m_nResult;
+        os.compact_sint32(nTemp);
+      }
+
+      os.pushdatatype(2, 7);
+      os.marshal<DevilEctypeInfo>(m_oVecChallengeS);
+      os.pushdatatype(3, 0);
+      os.marshal(m_btID);
+      return os;
+    }
+
+    public override OctetsStream unmarshal(OctetsStream os, uint uSize) {
+      int beginPos = os.position();
+      while ((os.position() - beginPos) < uSize) {
+        uint id = uint.MaxValue;
+        byte type = (byte)255;
+        os.popdatatype(ref id, ref type);
+
+        switch (id) {
+          case ((uint)1): {
+            int nTemp = os.uncompact_sint32();
+            m_nResult = (EMsgResult)nTemp;
+            break;
+          }
+
+          case ((uint)2): {
+            os.unmarshal<DevilEctypeInfo>(m_oVecChallengeS);
+            break;
+          }
+
+          case ((uint)3): {
+            m_btID = os.unmarshal_byte();
+            break;
+          }
+
+          default: {
+            switch (type) {
+              case ((byte)0): {
+                os.pop_data(1);
+                break;
+              }
+
+              case ((byte)1): {
+                os.pop_data(2);
+                break;
+              }
+
+              case ((byte)2): {
+                os.pop_data(4);
+                break;
+              }
+
+              case ((byte)3): {
+                os.pop_data(8);
+                break;
+              }
+
+              case ((byte)4): {
+                os.uncompact_sint32();
+                break;
+              }
+
+              case ((byte)5): {
+                os.uncompact_uint32();
+                break;
+              }
+
+              case ((byte)6): {
+                os.uncompact_sint64();
+                break;
+              }
+
+              default: {
+                ushort len = os.unmarshal_ushort();
+                os.pop_data(len);
+                break;
+              }
+            }
+
+            break;
+          }
+        }
+      }
+
+      if ((os.position() - beginPos) != uSize) {
+        throw new Exception("Error Data OR Protocol!");
+      }
+
+      return os;
+    }
+
+    public override void Proccess() {
+      Game.Logic.RoleCorpseDemon.Instance.OnMsgServerCorpseDemonChangeChallengeInfo(this);
+    }
+  }
+}

@@ -1,0 +1,108 @@
+using System;
+using Common;
+
+namespace client.protocol
+{
+    public class PtcG2CRes_DrawPhoneCharge : Protocol
+    {
+        public EMsgResult m_nResult;
+        public uint m_dwPhoneCharge;
+        public uint m_dwBindGold;
+        public PtcG2CRes_DrawPhoneCharge()
+            : base(90151)
+        {
+        }
+        public override Protocol clone()
+        {
+            return new PtcG2CRes_DrawPhoneCharge();
+        }
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 4);
+            int nTemp = (int)m_nResult;
+            os.compact_sint32(nTemp);
+
+            os.pushdatatype(2, 2);
+            os.marshal(m_dwPhoneCharge);
+
+            os.pushdatatype(3, 2);
+            os.marshal(m_dwBindGold);
+
+            return os;
+        }
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int posOrig = os.position();
+            while (os.position() - posOrig < uSize)
+            {
+                uint uIndex = uint.MaxValue;
+                byte btDataType = byte.MaxValue;
+                os.popdatatype(ref uIndex, ref btDataType);
+                switch (uIndex)
+                {
+                    case 1:
+                        {
+                            int nTempResult;
+                            nTempResult = os.uncompact_sint32();
+                            m_nResult = (EMsgResult)nTempResult;
+                        } break;
+                    case 2:
+                        {
+                            m_dwPhoneCharge = os.unmarshal_uint();
+                        } break;
+                    case 3:
+                        {
+                            m_dwBindGold = os.unmarshal_uint();
+                        } break;
+                    default:
+                        switch (btDataType)
+                        {
+                            case 0:
+                                {
+                                    os.pop_data(1);
+                                } break;
+                            case 1:
+                                {
+                                    os.pop_data(2);
+                                } break;
+                            case 2:
+                                {
+                                    os.pop_data(4);
+                                } break;
+                            case 3:
+                                {
+                                    os.pop_data(8);
+                                } break;
+                            case 4:
+                                {
+                                    os.uncompact_sint32();
+                                } break;
+                            case 5:
+                                {
+                                    os.uncompact_uint32();
+                                } break;
+                            case 6:
+                                {
+                                    os.uncompact_sint64();
+                                } break;
+                            default:
+                                {
+                                    ushort usSize = os.unmarshal_ushort();
+                                    os.pop_data(usSize);
+                                } break;
+                        }
+                        break;
+                }
+            }
+            if (os.position() - posOrig != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+        public override void Proccess()
+        {
+            Game.Logic.PhoneAward.Instance.OnResForAward(this);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+#pragma warning disable 1591
+
+using System;
+using System.Collections.Generic;
+
+namespace client.protocol
+{
+	public class PtcG2CRes_EquipUpgradeResult : Protocol
+	{
+		public override void Proccess()
+		{
+			Game.Logic.RoleEquip.Instance.OnMsgServerEquipUpgradeResult(this);
+		}
+
+		public List<byte> m_oVecresult = new List<byte>();
+		public PtcG2CRes_EquipUpgradeResult() : base(2021)
+		{
+		}
+		override public Protocol clone ()
+		{
+			return new PtcG2CRes_EquipUpgradeResult();
+		}
+
+		override public OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 7);
+			os.marshal(m_oVecresult);
+			return os;
+		}
+
+		override public OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int begin_pos = os.position();
+			while (os.position() - begin_pos < uSize)
+			{
+				uint uMapKey = uint.MaxValue;
+				byte btValType = byte.MaxValue;
+				os.popdatatype(ref uMapKey, ref btValType);
+
+				switch (uMapKey)
+				{
+					case 1:
+						os.unmarshal(m_oVecresult);
+						break;
+					default:
+						switch (btValType)
+						{
+							case OctetsStream.TYPE_BYTE:
+								os.pop_data(1);
+								break;
+							case OctetsStream.TYPE_USHORT:
+								os.pop_data(2);
+								break;
+							case OctetsStream.TYPE_UINT:
+								os.pop_data(4);
+								break;
+							case OctetsStream.TYPE_ULONG:
+								os.pop_data(8);
+								break;
+							case OctetsStream.TYPE_VINT:
+								os.uncompact_sint32();
+								break;
+							case OctetsStream.TYPE_VUINT:
+								os.uncompact_uint32();
+								break;
+							case OctetsStream.TYPE_VLONG:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									ushort usSize = os.unmarshal_ushort();
+									os.pop_data(usSize);
+									break;
+								}
+						}
+						break;
+				}
+			}
+			if(os.position() - begin_pos != uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+	};
+}

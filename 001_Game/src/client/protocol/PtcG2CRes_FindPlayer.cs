@@ -1,0 +1,92 @@
+using Game.Logic;
+using System;
+
+namespace client.protocol
+{
+	public class PtcG2CRes_FindPlayer : Protocol
+	{
+		public uint m_dwPlayerID;
+		public byte m_btOnLine;
+		public Octets m_strPlayerName = new Octets();
+		public PtcG2CRes_FindPlayer() : base(6132u)
+		{
+		}
+		public override Protocol clone()
+		{
+			return new PtcG2CRes_FindPlayer
+			{
+
+			};
+		}
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1u, 7);
+			os.marshal(this.m_strPlayerName);
+			os.pushdatatype(2u, 2);
+			os.marshal(this.m_dwPlayerID);
+			os.pushdatatype(3u, 0);
+			os.marshal(this.m_btOnLine);
+			return os;
+		}
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int position = os.position();
+			while (os.position() - position < (int)uSize)
+			{
+				uint num = 4294967295u;
+				byte b = 255;
+				os.popdatatype(ref num, ref b);
+				switch (num)
+				{
+				case 1u:
+					os.unmarshal(this.m_strPlayerName);
+					break;
+				case 2u:
+					this.m_dwPlayerID = os.unmarshal_uint();
+					break;
+				case 3u:
+					this.m_btOnLine = os.unmarshal_byte();
+					break;
+				default:
+					switch (b)
+					{
+					case 0:
+						os.pop_data(1u);
+						break;
+					case 1:
+						os.pop_data(2u);
+						break;
+					case 2:
+						os.pop_data(4u);
+						break;
+					case 3:
+						os.pop_data(8u);
+						break;
+					case 4:
+						os.uncompact_sint32();
+						break;
+					case 5:
+						os.uncompact_uint32();
+						break;
+					case 6:
+						os.uncompact_sint64();
+						break;
+					default:
+						os.pop_data((uint)os.unmarshal_ushort());
+						break;
+					}
+					break;
+				}
+			}
+			if (os.position() - position != (int)uSize)
+			{
+				throw new Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+		public override void Proccess()
+		{
+			Game.Logic.RoleRelation.Instance.OnMsgResPlayerInfo(this);
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+using Game.Logic;
+
+namespace client.protocol
+{
+	public class PtcG2CRes_GetAchieveReward : Protocol
+	{
+		public EAchieveErrorType m_nResult;
+		public UInt16 m_wAchieveID;
+		public PtcG2CRes_GetAchieveReward():base(6335)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CRes_GetAchieveReward();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 4);
+			os.compact_sint32((int)m_nResult);
+			os.pushdatatype(2, 1);
+			os.marshal(m_wAchieveID);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int nStartPos = os.position();
+			while ((os.position() - nStartPos) < uSize)
+			{
+				uint uTag = 0xFF;
+				byte btType = 0xFF;
+				os.popdatatype(ref uTag, ref btType);
+				switch (uTag)
+				{
+					case 1:
+						m_nResult = (EAchieveErrorType)os.uncompact_sint32();
+						break;
+					case 2:
+						m_wAchieveID = os.unmarshal_ushort();
+						break;
+					default:
+						switch (btType)
+						{
+							case 0:
+								os.pop_data(1);
+								break;
+							case 1:
+								os.pop_data(2);
+								break;
+							case 2:
+								os.pop_data(4);
+								break;
+							case 3:
+								os.pop_data(8);
+								break;
+							case 4:
+								os.uncompact_sint32();
+								break;
+							case 5:
+								os.uncompact_uint32();
+								break;
+							case 6:
+								os.uncompact_sint64();
+								break;
+							default:
+								{
+									UInt16 uLength = os.unmarshal_ushort();
+									os.pop_data(uLength);
+								}
+								break;
+						}
+						break;
+				}
+			}
+			if ((os.position() - nStartPos) != uSize)
+			{
+				throw new System.Exception("Error Data OR Protocol!");
+			}
+			return os;
+		}
+		public override void Proccess()
+		{
+			Achievement.Instance.OnMsgServerResAchieveReward(this);
+		}
+	}
+}

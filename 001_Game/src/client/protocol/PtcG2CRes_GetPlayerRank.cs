@@ -1,0 +1,98 @@
+using System;
+
+namespace client.protocol
+{
+    public class PtcG2CRes_GetPlayerRank : Protocol
+    {
+        public ERankListType m_nListType;
+        public uint m_dwPlayerID;
+        public int m_nRank;
+
+        public override void Proccess()
+        {
+            Game.Logic.RankingList.Instance.OnMsgServerResPlayerRank(this);
+        }
+        
+        public PtcG2CRes_GetPlayerRank()
+            : base(6303u)
+        {
+        }
+
+        override public Protocol clone()
+        {
+            return new PtcG2CRes_GetPlayerRank();
+        }
+
+        override public OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, OctetsStream.OS_INT);
+            int nListType = (int) m_nListType;
+            os.compact_sint32(nListType);
+            os.pushdatatype(2, OctetsStream.OS_OCT32);
+            os.marshal(m_dwPlayerID);
+            os.pushdatatype(3, OctetsStream.OS_OCT32);
+            os.marshal(m_nRank);
+            return os;
+        }
+
+        override public OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int iEnd = os.position() + (int) uSize;
+            while (os.position() < iEnd)
+            {
+                uint uLable = uint.MaxValue;
+                byte btType = (byte) (0xff);
+                os.popdatatype(ref uLable, ref btType);
+                switch (uLable)
+                {
+                    case 1:
+                    {
+                        int nListType = os.uncompact_sint32();
+                        m_nListType = (ERankListType) nListType;
+                    }
+                        break;
+                    case 2:
+                        m_dwPlayerID = os.unmarshal_uint();
+                        break;
+                    case 3:
+                        m_nRank = (int) os.unmarshal_uint();
+                        break;
+                    default:
+                    {
+                        switch (btType)
+                        {
+                            case OctetsStream.OS_OCT8:
+                                os.pop_data(1);
+                                continue;
+                            case OctetsStream.OS_OCT16:
+                                os.pop_data(2);
+                                continue;
+                            case OctetsStream.OS_OCT32:
+                                os.pop_data(4);
+                                continue;
+                            case OctetsStream.OS_OCT64:
+                                os.pop_data(8);
+                                continue;
+                            case OctetsStream.OS_INT:
+                                os.uncompact_sint32();
+                                continue;
+                            case OctetsStream.OS_UINT:
+                                os.uncompact_uint32();
+                                continue;
+                            case OctetsStream.OS_INT64:
+                                os.uncompact_sint64();
+                                continue;
+                        }
+
+                        ushort size = os.unmarshal_ushort();
+                        os.pop_data(size);
+                    }
+                        break;
+                }
+            }
+            if (os.position() - iEnd != 0 )
+                throw new Exception("Error Data OR Protocol!");
+            return os;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+
+
+namespace client.protocol
+{
+// generate by ProtoGen at date: 2018/9/7 13:26:01
+
+public class PtcG2CRes_GuildBossPlayerInfo : Protocol
+{
+    public List<WorldBossPlayerInfo> m_oVecPlayerInfo = new List<WorldBossPlayerInfo>();
+
+	public override void Proccess()
+	{
+		Game.Logic.GuildBossManager.Instance.OnMsgServerResPlayerInfo(this);
+	}
+
+    public PtcG2CRes_GuildBossPlayerInfo()
+        :base(90089)
+    {
+    }
+
+	public override Protocol clone()
+	{
+		return new PtcG2CRes_GuildBossPlayerInfo();
+	}
+
+    public override OctetsStream marshal(OctetsStream os)
+	{
+		//m_oVecPlayerInfo
+		os.pushdatatype(1, 7);
+		os.marshal<WorldBossPlayerInfo>(m_oVecPlayerInfo);
+		
+		return os;
+	}
+
+	public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int opos = os.position();
+		
+		while(os.position() - opos < uSize)
+		{
+			uint type = uint.MaxValue;
+			byte tag = byte.MaxValue;
+			os.popdatatype(ref type, ref tag);
+			switch(type)
+			{
+			case 1:
+				{
+				//m_oVecPlayerInfo
+				os.unmarshal<WorldBossPlayerInfo>(m_oVecPlayerInfo);
+				break;
+				}
+			default:
+				{
+				switch(tag)
+				{
+				case 0:
+					os.pop_data(1);
+					break;
+				case 1:
+					os.pop_data(2);
+					break;
+				case 2:
+					os.pop_data(4);
+					break;
+				case 3:
+					os.pop_data(8);
+					break;
+				case 4:
+					os.uncompact_sint32();
+					break;
+				case 5:
+					os.uncompact_uint32();
+					break;
+				case 6:
+					os.uncompact_sint64();
+					break;
+				default:
+					{
+						ushort need_pop = os.unmarshal_ushort();
+						os.pop_data(need_pop);
+						break;
+					}
+				}
+				break;
+				}
+			}
+		}
+		
+		if(os.position() - opos != uSize)
+			throw new System.Exception("Error Data OR Protocol!");
+		
+		return os;
+	}
+
+};
+}

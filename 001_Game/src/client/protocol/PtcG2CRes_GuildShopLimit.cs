@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace client.protocol
+{
+	public  class  PtcG2CRes_GuildShopLimit : Protocol {
+
+		public	List<DBShopLimitData>	m_oVecshop = new List<DBShopLimitData>();
+
+
+		public	PtcG2CRes_GuildShopLimit() : base( 3203 )
+		{
+
+			 
+		}
+
+		public override Protocol clone()
+		{ 
+			return new PtcG2CRes_GuildShopLimit(); 
+		}
+
+		public override OctetsStream marshal( OctetsStream os )
+		{
+			os.pushdatatype( 9, 7 );
+			os.marshal(m_oVecshop);
+			return os;
+		}
+
+		public override OctetsStream unmarshal( OctetsStream os, uint uSize)
+		{
+			var beg = os.position();
+			while(os.position() - beg < uSize)
+			{
+			uint smallTag = uint.MaxValue;
+			byte datatype = (byte)255;
+			os.popdatatype( ref smallTag, ref datatype );
+			switch(smallTag) {
+			case 9:
+			os.unmarshal(m_oVecshop);
+			break;
+			default:
+			switch (datatype) {
+			case 0:
+			os.pop_data(1);
+			break;
+			case 1:
+			os.pop_data(2);
+			break;
+			case 2:
+			os.pop_data(4);
+			break;
+			case 3:
+			os.pop_data(8);
+			break;
+			case 4:
+			os.uncompact_sint32();
+			break;
+			case 5:
+			os.uncompact_uint32();
+			break;
+			case 6:
+			os.uncompact_sint64();
+			break;
+			default:
+			ushort size = os.unmarshal_ushort();
+			os.pop_data(size);
+			break;
+			}
+			break;
+			}
+			}
+			if(os.position() - beg != uSize) throw new System.Exception("Error Data OR Protocol!");
+			return os;
+		}
+
+		public override void Proccess()
+		{
+			Game.Logic.RoleGuild.Instance.OnMsgServerResForGuildShopLimits( this );
+		}
+	}
+}

@@ -1,0 +1,114 @@
+using System;
+
+
+namespace client.protocol
+{
+// generate by ProtoGen at date: 2018/7/13 15:36:40
+
+public class PtcG2CRes_NewPetLevelUp : Protocol
+{
+    public EMsgResult m_nResult;	// 返回结果，参考EMsgResult定义
+    public uint m_dwPetID;	// 
+    public byte m_btPetLevel;	// 
+
+	public override void Proccess()
+	{
+		Game.Logic.RolePetNew.Instance.OnMsgServerResPetLevelUp(this);
+	}
+
+    public PtcG2CRes_NewPetLevelUp()
+        :base(90114)
+    {
+    }
+
+	public override Protocol clone()
+	{
+		return new PtcG2CRes_NewPetLevelUp();
+	}
+
+    public override OctetsStream marshal(OctetsStream os)
+	{
+		//m_nResult
+		os.pushdatatype(1, 4);
+		Int32 tmp_int32 = ((Int32)m_nResult);
+		os.compact_sint32(tmp_int32);
+		
+		//m_dwPetID
+		os.pushdatatype(2, 2);
+		os.marshal(m_dwPetID);
+		//m_btPetLevel
+		os.pushdatatype(3, 0);
+		os.marshal(m_btPetLevel);
+		
+		return os;
+	}
+
+	public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+	{
+		int opos = os.position();
+		
+		while(os.position() - opos < uSize)
+		{
+			uint type = uint.MaxValue;
+			byte tag = byte.MaxValue;
+			os.popdatatype(ref type, ref tag);
+			switch(type)
+			{
+			case 1:
+				{
+				//m_nResult
+				Int32 tmp_int32 = os.uncompact_sint32();
+				m_nResult = ((EMsgResult)tmp_int32);
+				break;
+				}
+			case 2:
+				m_dwPetID = os.unmarshal_uint();
+				break;
+			case 3:
+				m_btPetLevel = os.unmarshal_byte();
+				break;
+			default:
+				{
+				switch(tag)
+				{
+				case 0:
+					os.pop_data(1);
+					break;
+				case 1:
+					os.pop_data(2);
+					break;
+				case 2:
+					os.pop_data(4);
+					break;
+				case 3:
+					os.pop_data(8);
+					break;
+				case 4:
+					os.uncompact_sint32();
+					break;
+				case 5:
+					os.uncompact_uint32();
+					break;
+				case 6:
+					os.uncompact_sint64();
+					break;
+				default:
+					{
+						ushort need_pop = os.unmarshal_ushort();
+						os.pop_data(need_pop);
+						break;
+					}
+				}
+				break;
+				}
+			}
+		}
+		
+		if(os.position() - opos != uSize)
+			throw new System.Exception("Error Data OR Protocol!");
+		
+		return os;
+	}
+
+};
+}

@@ -1,0 +1,73 @@
+using System;
+
+namespace client.protocol
+{
+	public class PtcG2CRes_Say : Protocol
+	{
+		public EChatErrorType m_nResult;
+		public uint m_dwHTime;
+		public Octets m_strRecerName = new Octets();
+
+		public PtcG2CRes_Say() : base(6051)
+		{
+		}
+
+		public override Protocol clone()
+		{
+			return new PtcG2CRes_Say();
+		}
+
+		public override OctetsStream marshal(OctetsStream os)
+		{
+			os.pushdatatype(1, 4);
+			int var_m_nResult = (int)m_nResult;
+			os.compact_sint32(var_m_nResult);
+			os.pushdatatype(4, 7);
+			os.marshal(m_strRecerName);
+			os.pushdatatype(5, 2);
+			os.marshal(m_dwHTime);
+			return os;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+		{
+			int oldpos = os.position();
+			while (os.position() - oldpos < uSize)
+			{
+				uint lastuint = 0xffffffff;
+				byte lasttype = 0xff;
+				os.popdatatype(ref lastuint, ref lasttype);
+				uint tag = lastuint;
+				switch(tag)
+				{
+				case 1: m_nResult = (EChatErrorType)os.uncompact_sint32(); break;
+				case 4: os.unmarshal(m_strRecerName); break;
+				case 5: m_dwHTime = os.unmarshal_uint(); break;
+				default:
+				switch(lasttype)
+				{
+					case 0: os.pop_data(1); break;
+					case 1: os.pop_data(2); break;
+					case 2: os.pop_data(4); break;
+					case 3: os.pop_data(8); break;
+					case 4: os.uncompact_sint32(); break;
+					case 5: os.uncompact_uint32(); break;
+					case 6: os.uncompact_sint64(); break;
+					default: ushort size = os.unmarshal_ushort(); os.pop_data(size); break;
+				}
+				break;
+			}
+			}
+			if (os.position() - oldpos != uSize)
+				throw new Exception("Error Data OR Protocol!");
+			return os;
+		}
+
+		public override void Proccess()
+		{
+			Game.Logic.Chat.Instance.OnMsgServerChatRes(this);
+		}
+
+	}
+
+}

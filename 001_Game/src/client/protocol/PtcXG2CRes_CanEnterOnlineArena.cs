@@ -1,0 +1,88 @@
+namespace client.protocol
+{
+    using System;
+
+    public class PtcXG2CRes_CanEnterOnlineArena : Protocol
+    {
+        public bool m_bCanEnter;
+
+        public PtcXG2CRes_CanEnterOnlineArena() : base(0x15fd7)
+        {
+        }
+
+        public override Protocol clone()
+        {
+            return new PtcXG2CRes_CanEnterOnlineArena();
+        }
+
+        public override OctetsStream marshal(OctetsStream os)
+        {
+            os.pushdatatype(1, 0);
+            os.marshal(this.m_bCanEnter);
+            return os;
+        }
+
+        public override void Proccess()
+        {
+            Game.Logic.OnlineArena.Instance.OnMsgServerResOnlineArenaCanEnter(this);
+        }
+
+        public override OctetsStream unmarshal(OctetsStream os, uint uSize)
+        {
+            int num = os.position();
+            while ((os.position() - num) < uSize)
+            {
+                uint maxValue = 0xffffffff;
+                byte num4 = 0xff;
+                os.popdatatype(ref maxValue, ref num4);
+                ushort num3;
+                uint num5 = maxValue;
+                if (num5 == 1L)
+                {
+                    this.m_bCanEnter = os.unmarshal_bool();
+                }
+                else
+                {
+                    byte num6 = num4;
+                    switch (num6)
+                    {
+                        case 0:
+                            os.pop_data(1);
+                            continue;
+
+                        case 1:
+                            os.pop_data(2);
+                            continue;
+
+                        case 2:
+                            os.pop_data(4);
+                            continue;
+
+                        case 3:
+                            os.pop_data(8);
+                            continue;
+
+                        case 4:
+                            os.uncompact_sint32();
+                            continue;
+
+                        case 5:
+                            os.uncompact_uint32();
+                            continue;
+
+                        case 6:
+                            os.uncompact_sint64();
+                            continue;
+                    }
+                    num3 = os.unmarshal_ushort();
+                    os.pop_data(num3);
+                }
+            }
+            if ((os.position() - num) != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+    }
+}

@@ -1,0 +1,102 @@
+namespace client.protocol
+{
+using System;
+using System.CodeDom.Compiler;
+
+    public class TitleNode : Marshal
+    {
+        public override Marshal clone()
+        {
+            return new TitleNode();
+        }
+
+        public override OctetsStream encode(OctetsStream os)
+        {
+            os.pushdatatype(1, 0);
+            os.marshal(m_btTitleID);
+            os.pushdatatype(2, 2);
+            os.marshal(m_dwEndTime);
+            return os;
+        }
+
+        public override OctetsStream decode(OctetsStream os, uint uSize)
+        {
+            int nBegin = os.position();
+            while (os.position() - nBegin < uSize)
+            {
+                uint tag = uint.MaxValue;
+                byte type = byte.MaxValue;
+                os.popdatatype(ref tag, ref type);
+                switch (tag)
+                {
+                    case 1:
+                        {
+                            m_btTitleID = os.unmarshal_byte();
+                            break;
+                        }
+                    case 2:
+                        {
+                            m_dwEndTime = os.unmarshal_uint();
+                            break;
+                        }
+                    default:
+                        {
+                            switch (type)
+                            {
+                                case 0:
+                                    {
+                                        os.pop_data(1);
+                                        break;
+                                    }
+                                case 1:
+                                    {
+                                        os.pop_data(2);
+                                        break;
+                                    }
+                                case 2:
+                                    {
+                                        os.pop_data(4);
+                                        break;
+                                    }
+                                case 3:
+                                    {
+                                        os.pop_data(8);
+                                        break;
+                                    }
+                                case 4:
+                                    {
+                                        os.uncompact_sint32();
+                                        break;
+                                    }
+                                case 5:
+                                    {
+                                        os.uncompact_uint32();
+                                        break;
+                                    }
+                                case 6:
+                                    {
+                                        os.uncompact_sint64();
+                                        break;
+                                    }
+                                default:
+                                    {
+                                        ushort len = os.unmarshal_ushort();
+                                        os.pop_data((uint)len);
+                                        break;
+                                    }
+                            }
+                            break;
+                        }
+                }
+            }
+            if (os.position() - nBegin != uSize)
+            {
+                throw new Exception("Error Data OR Protocol!");
+            }
+            return os;
+        }
+        public byte m_btTitleID;
+        public uint m_dwEndTime;
+    }
+
+}
