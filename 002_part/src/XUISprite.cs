@@ -140,6 +140,11 @@ public class XUISprite : XUIObject, IXUISprite
         return true;
     }
 
+    public bool SetSpriteByQuality(int quality)
+    {
+        return SetSprite(Game.Function.GetQualitySprite(quality));
+    }
+
     /// <summary>
     /// Reset runs before enabling, so a replay starts over instead of resuming from where StopFlash
     /// left it.

@@ -331,6 +331,38 @@ public class XUITool : MonoBehaviour, IXUITool
 
     string m_spriteNameCached = string.Empty;
     XMouseOrTouch m_mouseOrTouch = new XMouseOrTouch();  //缓存避免gc
+
+    // The object whose collider NGUI's raycast hits at a screen position, or null.
+    public GameObject GetScreenRayCastObject(Vector3 inPos)
+    {
+        RaycastHit hit = new RaycastHit();
+        return UICamera.Raycast(inPos, ref hit) ? hit.collider.gameObject : null;
+    }
+
+    public bool GetSpritePixelBound(GameObject obj, ref Bounds bound)
+    {
+        if (null == obj || null == obj.GetComponent<UISprite>())
+        {
+            return false;
+        }
+        bound = NGUIMath.CalculateAbsoluteWidgetBounds(obj.transform);
+        return true;
+    }
+
+    public bool GetColliderBound(GameObject obj, ref Bounds bound)
+    {
+        if (null == obj || null == obj.collider)
+        {
+            return false;
+        }
+        bound = obj.collider.bounds;
+        return true;
+    }
+
+    public float PixelSizeAdjustment
+    {
+        get { return null != m_uiRootComponent ? m_uiRootComponent.pixelSizeAdjustment : 1f; }
+    }
 }
 
 /// <summary>

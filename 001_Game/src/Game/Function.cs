@@ -4,6 +4,7 @@ using UnityEngine;
 
 using Game.Logic;
 using Game.UI;
+using UICommon = Game.UI.UICommon;
 using Game.Data;
 using log4net;
 

@@ -1,3 +1,4 @@
+global using RoleSkillData = Game.PassiveSkillData;
 using UnityEngine;
 
 namespace Game
@@ -30,6 +31,16 @@ namespace Game
         public PassiveSkill Base
         {
             get { return SkillManager.Instance.GetPassiveSkill(Id, Level); }
+        }
+
+        public bool IsReady()
+        {
+            return LeftCD <= 0;
+        }
+
+        public void BeginCD()
+        {
+            LeftCD = RealCD;
         }
 
         public void Update()

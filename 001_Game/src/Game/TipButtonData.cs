@@ -1,4 +1,5 @@
 using Game.UI;
+using UICommon = Game.UI.UICommon;
 
 namespace Game
 {

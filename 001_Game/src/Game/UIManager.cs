@@ -831,6 +831,20 @@ namespace Game
             return m_dicWidgetComp[widgetName];
         }
 
+        // A new control of its own, on a child of the protection object (named as it is, so that
+        // the controls do not report their missing NGUI parts).
+        public XUIObjectBase CreateComponent(string widgetName)
+        {
+            GameObject widgetObj = new GameObject(XUIObjectBase.UIProtectionName);
+            widgetObj.transform.parent = m_uiProtectionObj.transform;
+            XUIObjectBase widget = widgetObj.AddComponent(widgetName) as XUIObjectBase;
+            if (null != widget)
+            {
+                widget.Init();
+            }
+            return widget;
+        }
+
         #endregion
 
         #endregion

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using System.Xml;
-using Protocol;
 using Gameplay;
 using Flags;
 using Core;

@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
 using Gameplay;
 using Flags;
 using Models;

@@ -155,7 +155,7 @@ internal sealed class PlayerManager
 			RankingQueryMessage query = new RankingQueryMessage();
 			query.RankType = (ushort)type;
 			query.Mode = (byte)mode;
-			NetworkManager.Instance.Connection.Send(query);
+			NetworkManager.Instance().Connection().Send(query);
 			return;
 		}
 		this.CurrentType = type;
@@ -208,7 +208,7 @@ internal sealed class PlayerManager
 		request.RankType = (ushort)type;
 		// The byte cast keeps only the low eight bits, so mode 300 is sent as 44.
 		request.Mode = (byte)mode;
-		NetworkManager.Instance.Connection.Send(request);
+		NetworkManager.Instance().Connection().Send(request);
 	}
 	public void OnRankingDetail(EquipSoulData data)
 	{
@@ -221,7 +221,7 @@ internal sealed class PlayerManager
 	{
 		RankingEntryRequestMessage request = new RankingEntryRequestMessage();
 		request.PlayerId = playerId;
-		NetworkManager.Instance.Connection.Send(request);
+		NetworkManager.Instance().Connection().Send(request);
 	}
 	public void ShowShipDetail(EquipSoulData data)
 	{

@@ -138,7 +138,7 @@ namespace Game.UI
             AuctionManager.Instance.isRefresh = false;
             AuctionSearchRequest pb = new AuctionSearchRequest();
             pb.sortingId = 255;
-            NetworkManager.Instance.Connection.SendObjectMessage(pb);
+            NetworkManager.Instance().Connection().SendObjectMessage(pb);
             // In scene 505 the gold currency checkbox is hidden.
             if (GameState.Current.SceneId == 505) ShowDpad().m_Checkbox_GoldBuy.SetVisible(false);
         }
@@ -1248,7 +1248,7 @@ namespace Game.UI
             }
             // type carries the currency from the checkboxes, which OnShow resets to Money.
             _ExPB.type = (byte)m_MoneyType;
-            NetworkManager.Instance.Connection.SendObjectMessage(_ExPB);
+            NetworkManager.Instance().Connection().SendObjectMessage(_ExPB);
             return true;
         }
 

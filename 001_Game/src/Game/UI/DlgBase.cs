@@ -55,6 +55,26 @@ namespace Game.UI
         public IXUIPanel uiBehaviourInterface { get { return m_uiBehaviour; } }
 
         public TUIBehaviour ShowDpad() { return m_uiBehaviour; }
+        // Other names the dialogs use for the bound panel.
+        public TUIBehaviour uiBehaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour behaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour _behaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour _Behaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour mBehaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour pBehaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour m_pkBehaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour CachedObject { get { return m_uiBehaviour; } }
+        public TUIBehaviour cachedBehaviour { get { return m_uiBehaviour; } }
+        public TUIBehaviour m_pkExchangeEquipUI { get { return m_uiBehaviour; } }
+        public TUIBehaviour m_pUI { get { return m_uiBehaviour; } }
+        public TUIBehaviour _uis { get { return m_uiBehaviour; } }
+        public TUIBehaviour _viewInstance { get { return m_uiBehaviour; } }
+        public TUIBehaviour getBehaviour() { return m_uiBehaviour; }
+        public TUIBehaviour GetBehaviour() { return m_uiBehaviour; }
+        public TUIBehaviour GetUIBehaviour() { return m_uiBehaviour; }
+        public TUIBehaviour c() { return m_uiBehaviour; }
+        public TUIBehaviour get() { return m_uiBehaviour; }
+        public TUIBehaviour InitDlgUI() { return m_uiBehaviour; }
 
         /// <summary>
         /// Empty by default, and Load does nothing while it is empty, so a subclass must override
@@ -136,6 +156,7 @@ namespace Game.UI
                 if (Prepared && IsVisible())
                 {
                     this.OnRefresh();
+                    this.RefreshImplement();
                 }
                 else
                 {
@@ -156,6 +177,11 @@ namespace Game.UI
         }
         
         protected virtual void OnRefresh()
+        {
+        }
+
+        // The refresh body under the name most dialogs give it.
+        protected virtual void RefreshImplement()
         {
         }
 
@@ -209,6 +235,14 @@ namespace Game.UI
 
         public virtual void Reset() { }
 
+        public virtual void ReleaseForRestart() { }
+
+        // True once a bound panel has been set up by OnFinishLoading; cleared by UnLoad.
+        public bool StartFinished { get; private set; }
+
+        // Set by UIManager.Release on every dialog when the client restarts.
+        public bool IsReseted { get; set; }
+
         public virtual void Init() { }
 
         /// <summary>
@@ -219,7 +253,7 @@ namespace Game.UI
         {
             m_uiBehaviour.Init();
             SetDepthZ((int)m_fDeltaZ / 100);
-            global::a.w.A().A(fileName, m_uiBehaviour.gameObject);
+            UILocalization.Instance.Localize(fileName, m_uiBehaviour.gameObject);
             Init();
             RegisterEvent();
             ShowDpad().SetVisible(m_bVisible, true);
@@ -230,9 +264,11 @@ namespace Game.UI
                 {
                     m_bForceCallback = false;
                     OnRefresh();
+                    RefreshImplement();
                 }
                 global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
             }
+            StartFinished = true;
         }
                 
         /// <summary>
@@ -262,6 +298,7 @@ namespace Game.UI
         public bool UnLoad()
         {
             m_bAsyncLoading = false;
+            StartFinished = false;
             if (Prepared)
             {
                 m_uiBehaviour.UnLoad();
@@ -460,7 +497,7 @@ namespace Game.UI
             // key.
             if(null != obj)
             {
-                global::a.w.A().A(fileName, obj, strKey);
+                UILocalization.Instance.Localize(fileName, obj, strKey);
             }
         }
     }

@@ -4,7 +4,6 @@ using App.Tiles;
 using Dispatch;
 using Flags;
 using Gameplay;
-using Protocol;
 using Game.UI;
 using Game.UI.UICommon;
 

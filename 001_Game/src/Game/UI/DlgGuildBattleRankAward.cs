@@ -15,6 +15,7 @@ using Game.Data;
 using Game.Logic;
 using Game.Logic.GuildBattle;
 
+#if SECOND_COPY // second copy: DlgGuildBattleRankAwardBehaviour.cs is built (README)
 public class DlgGuildBattleRankAwardBehaviour : XUIPanel
 {
     public IXUIButton m_Button_Close;
@@ -68,6 +69,7 @@ public class DlgGuildBattleRankAwardBehaviour : XUIPanel
         }
     }
 }
+#endif
 
 namespace Game.UI
 {

@@ -1,5 +1,4 @@
 using client.protocol;
-using Protocol;
 using Network;
 using Game.Logic;
 using Game.Common;

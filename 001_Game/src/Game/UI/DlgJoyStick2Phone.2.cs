@@ -633,7 +633,7 @@ namespace Game.UI
                 if (msg != null)
                 {
                     msg.skill = (byte)obj;
-                    NetworkManager.Instance.Connection.Send(msg);
+                    NetworkManager.Instance().Connection().Send(msg);
                     // The cooldown starts as soon as the request is sent, without waiting for a
                     // reply.
                     SetCDTimer((Context)msg.skill);

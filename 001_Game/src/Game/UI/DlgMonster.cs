@@ -13,6 +13,7 @@ using Game.UI;
 using Game.UI.UICommon;
 using UnityEngine;
 using Game.Common;
+#if SECOND_COPY // second copy: DlgMonsterBehaviour.cs is built (README)
 public class DlgMonsterBehaviour : XUIPanel
 {
     public IXUIButton m_Button_Close;
@@ -148,6 +149,7 @@ public class DlgMonsterBehaviour : XUIPanel
         }
     }
 }
+#endif
 
 namespace Game.UI
 {

@@ -18,6 +18,7 @@ using Game.UI.UICommon;
 using ProtoBuf;
 using Game.UI;
 
+#if SECOND_COPY // second copy: DlgMonsterAttackBehaviour.cs is built (README)
 /**
  * @brief
  *
@@ -371,6 +372,7 @@ public class DlgMonsterAttackBehaviour : XUIPanel
         }
     }
 }
+#endif
 
 namespace Game.UI
 {

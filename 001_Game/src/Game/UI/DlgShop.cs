@@ -12,6 +12,7 @@ namespace Game.UI
 	using global::Dispatch;
 	using global::Platform;
     using global::UnityEngine;
+    using global::Localization;
 
 	public class DlgShop : DlgBase<DlgShop, DlgShopBehaviour>
 	{

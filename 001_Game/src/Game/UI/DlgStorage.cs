@@ -10,7 +10,6 @@ using App.Configuration;
 using App.Tiles;
 using Flags;
 using Localization;
-using Protocol;
 
 namespace Game.UI
 {

@@ -252,15 +252,15 @@ namespace client.network
                     m_SendQueue.Clear();
                 }
 
+                // Holds the flag so that what Login.ConnectCallback sends is only queued; the
+                // SendData below starts the pump with it, or sets the flag to 0 on an empty queue.
+                Interlocked.Exchange(ref m_SendFlag, 1);
                 //请求service
                 Login.Instance.ConnectCallback();
 
                 // Starts the receive loop; each ReceiveCallback ends by issuing the next read.
                 ReadData();
 
-                // Clears the flag and runs SendData once: it sends the head of the send queue, or
-                // leaves the flag at 0 when the queue is empty.
-                Interlocked.Exchange(ref m_SendFlag, 0);
                 SendData();
                 // The heartbeat timer starts only after a successful connect.
                 SetKeepAlive(true);

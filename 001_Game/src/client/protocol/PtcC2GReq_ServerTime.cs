@@ -1,5 +1,4 @@
 using System;
-using Protocol;
 using Pathfinding.Serialization.JsonFx;
 
 namespace client.protocol

@@ -2,6 +2,7 @@ using System;
 
 namespace client.protocol
 {
+	#if SECOND_COPY // second version: callers use ERankListType of EnumDef.cs (README)
 	public enum ERankListType
 	{
 		eGodArmy     = 0,	// 战神强化
@@ -15,6 +16,7 @@ namespace client.protocol
 		eVIP         = 8,	// VIP排行榜
 		eSumScore    = 9,	// 综合实力
 	};
+	#endif
 
     public class PtcC2GReq_RankList:Protocol
     {

@@ -4,7 +4,7 @@ using System;
 namespace client.protocol 
 {
 	public class PtcG2CRes_CanEnterGuildBattle : Protocol {
-		public Common.EMsgResult m_nResult;
+		public EMsgResult m_nResult;
 
 		public override void Proccess()
 		{
@@ -39,7 +39,7 @@ Game.Logic.GuildBattleArena.Instance.OnMsgServerResGuildBattleArenaCanEnter( thi
                         {
                             int nTempResult;
                             nTempResult = os.uncompact_sint32();
-                            m_nResult = (Common.EMsgResult)nTempResult;
+                            m_nResult = (EMsgResult)nTempResult;
                         } break;
                     default:
                         switch (btDataType)

@@ -9,7 +9,7 @@ namespace client.protocol
         public List<GuildBuild> m_oVecBuild = new List<GuildBuild>();
         public List<ushort> m_oVecPostNum = new List<ushort>();
 
-        public PtcG2CRes_GuildInfo() : base(0xc66)
+        public PtcG2CRes_GuildInfo() : base(0xc5e)
         {
         }
 

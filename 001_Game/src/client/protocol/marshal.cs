@@ -3,7 +3,7 @@ using Core;
 
 namespace client.protocol
 {
-	public abstract class Marshal
+	public abstract partial class Marshal
 	{
 		public abstract OctetsStream encode(OctetsStream os);
 		public abstract OctetsStream decode(OctetsStream os, uint uSize);

@@ -28,6 +28,8 @@ namespace Game.UI.UICommon
 
 	public delegate bool ButtonClickEventHandler(IXUIButton iXUIButton);
 
+	public delegate bool ButtonDragEventHandler(UnityEngine.Vector2 delta);
+
 	public delegate bool ButtonPressEventHandler(bool isPressed);
 
 	public delegate bool CheckBoxOnCheckEventHandler(IXUICheckBox iXUICheckBox);
@@ -81,6 +83,10 @@ namespace Game.UI.UICommon
 	/// Click and press callbacks return bool. What the result means is up to the caller that
 	/// invokes them.
 	/// </summary>
+	public interface IXUIAtlas
+	{
+	}
+
 	public interface IXUIButton : IXUIObject
 	{
 		void SetCaption(string strText);
@@ -184,6 +190,18 @@ namespace Game.UI.UICommon
 		void _Init(XUIPanel iXUIPanel);
 
 		void Localize(UnityEngine.GameObject gameObj, string listItemName);
+
+		bool StartFinished
+		{
+			get;
+		}
+
+		bool IsReseted
+		{
+			set;
+		}
+
+		void ReleaseForRestart();
 	}
 
 	/// <summary>
@@ -193,6 +211,10 @@ namespace Game.UI.UICommon
 	public interface IXUIDynamicLabel : IXUILabel, IXUIObject
 	{
 		void SetText(string strText, float fDelayTime);
+
+		void SetValue(int initValue, int lastValue);
+
+		void SetValue(int initValue, int lastValue, float fDelayTime);
 	}
 
 	/// <summary>
@@ -232,6 +254,8 @@ namespace Game.UI.UICommon
 	{
 		void OnPress(bool bPressDown);
 
+		void OnPressed(string strObjID);
+
 		void OnClick(string strObjID);
 
 		void OnUIObjectAdd(IXUIObject uiObject);
@@ -252,6 +276,8 @@ namespace Game.UI.UICommon
 		void EnableDraggablePanel(bool active);
 
 		void SetPanelClipRange(float centerX, float centerY, float sizeX, float sizeY);
+
+		UnityEngine.Vector4 GetPanelClipRange();
 	}
 
 	public interface IXUIInput : IXUIObject
@@ -375,6 +401,17 @@ namespace Game.UI.UICommon
 		void RegisterListOnRepositionEventHandler(ListOnRepositionEventHandler reposHandler);
 
 		void RegisterListOnRecenterFinishedEventHandler(ListOnRecenterFinished recenterFinishedHandler);
+
+		int ClipShowCount
+		{
+			get;
+		}
+
+		void EnableDrag(bool bEnable);
+
+		void SetPanelClipRange(float centerX, float centerY, float sizeX, float sizeY);
+
+		UnityEngine.Vector4 GetPanelClipRange();
 	}
 
 	/// <summary>
@@ -430,6 +467,8 @@ namespace Game.UI.UICommon
 		void SetIconTexture(string strTexture);
 
 		void SetIconTextureAlpha(float alpha);
+
+		void SetTextureIcon(UnityEngine.Texture tex);
 
 		void Clear();
 
@@ -683,6 +722,14 @@ namespace Game.UI.UICommon
 
 		void SetTexture(string strTexture);
 
+		void SetURLTexture(UnityEngine.Texture tex);
+
+		int DataType
+		{
+			get;
+			set;
+		}
+
 		void Clear();
 
 		void RegisterPictureClickEventHandler(PictureClickEventHandler eventHandler);
@@ -923,6 +970,8 @@ namespace Game.UI.UICommon
 	}
 
 	public delegate bool InputOnChangeEventHandler(IXUIInput uiInput);
+
+	public delegate bool InputOnClickEventHandler(IXUIInput uiInput);
 
 	public delegate bool InputOnSubmitEventHandler(IXUIInput uiInput);
 

@@ -1,0 +1,56 @@
+/*
+ * The connection that NetworkManager hands out under its accessor names. It is the client's
+ * Game.Session: connect, state and close go to it, and the messages of this code go to its
+ * Send(MsgBase), which logs and drops them (no transport carries them).
+ */
+namespace Flags
+{
+    public sealed class NetworkConnection
+    {
+        public void A(string host, int port)
+        {
+            Game.Session.Instance.Connect(host, port);
+        }
+
+        public bool b()
+        {
+            return Game.Session.Instance.IsConnected();
+        }
+
+        public void D()
+        {
+            Game.Session.Instance.CloseSocket();
+        }
+
+        // Turns reconnecting after a drop on or off.
+        public void A(bool reconnect)
+        {
+            if (reconnect)
+            {
+                Game.Session.Instance.ResetReconnectState();
+            }
+            else
+            {
+                Game.Session.Instance.ForbidReconnect();
+            }
+        }
+
+        // Stops reconnecting (after a refused login or a finished recovery).
+        public void H()
+        {
+            Game.Session.Instance.ForbidReconnect();
+        }
+
+        public void A(global::B.NetMessage msg)
+        {
+            if (msg != null)
+            {
+                Game.Session.Instance.Send(msg);
+            }
+        }
+
+        public void Send(global::B.NetMessage msg) { A(msg); }
+        public void SendCommand(global::B.NetMessage msg) { A(msg); }
+        public void SendObjectMessage(global::B.NetMessage msg) { A(msg); }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Game
+{
+    public class DataPetSoulUpgrade : IDynamicData
+    {
+        public int SealLv { get; private set; }
+
+        public void Serialize(DynamicPacket packet)
+        {
+            packet.Write(SealLv);
+        }
+
+        public void Deserialize(DynamicPacket packet)
+        {
+            SealLv = packet.ReadInt32();
+        }
+
+        public void CorrectString(StringFileReader reader)
+        {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace Game.Msg
+{
+    // Older message: a ushort type (BaseType * 256 + SubType) and a body written through a DynamicPacket.
+    public class MsgBase
+    {
+        private ushort m_MsgType;
+
+        public void SetMsgType(ushort type)
+        {
+            m_MsgType = type;
+        }
+
+        public ushort GetMsgType()
+        {
+            return m_MsgType;
+        }
+
+        public byte GetBaseType()
+        {
+            return (byte)(m_MsgType >> 8);
+        }
+
+        public byte GetSubType()
+        {
+            return (byte)(m_MsgType & 0xFF);
+        }
+
+        public virtual void Serialize(DynamicPacket packet)
+        {
+        }
+
+        public virtual void Deserialize(DynamicPacket packet)
+        {
+        }
+    }
+}

@@ -1,0 +1,4 @@
+// Namespace that Client.cs names only in a `using` line; it holds no types.
+namespace console
+{
+}

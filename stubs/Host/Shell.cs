@@ -1,0 +1,315 @@
+// Stand-in of the engine's host part: loads the first scene (main camera, GamePortal), runs frames and takes typed commands.
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Host
+{
+    public sealed class Shell
+    {
+        public const float FrameTime = 1f / 30f;
+        private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        private readonly Assembly m_Game = Assembly.Load("Game");
+
+        public bool Quit { get; private set; }
+
+        // dataPath sits two levels inside 001_Game, so the Editor branch's
+        // dataPath/../../GameWindows<ver>/Data lands in 001_Game/GameWindows<ver>/Data.
+        public Shell(string root, string workFolder)
+        {
+            string game = Path.Combine(root, "001_Game");
+            string persistent = Path.Combine(workFolder, "persistent");
+            Directory.CreateDirectory(persistent);
+            HostLoop.Configure(Path.Combine(game, "Project", "Assets"), persistent, Path.Combine(game, "Resources"));
+            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            new GameObject("GamePortal").AddComponent(m_Game.GetType("GamePortal", true));
+        }
+
+        public static string FindRoot()
+        {
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
+                    {
+                        return d.FullName;
+                    }
+                }
+            }
+            throw new DirectoryNotFoundException("Game.sln not found above " + Directory.GetCurrentDirectory());
+        }
+
+        public string Run(string commandLine)
+        {
+            string[] a = (commandLine ?? string.Empty).Trim().Split((char[])null, 4, StringSplitOptions.RemoveEmptyEntries);
+            if (a.Length == 0 || a[0].StartsWith("#"))
+            {
+                return string.Empty;
+            }
+            try
+            {
+                switch (a[0])
+                {
+                    case "frames":
+                        return Frames(a.Length > 1 ? int.Parse(a[1]) : 1);
+                    case "click":
+                        return Click(Control(a[1], a[2]), a[1] + "." + a[2]);
+                    case "type":
+                        return TypeText(Control(a[1], a[2]), a.Length > 3 ? a[3] : string.Empty, a[1] + "." + a[2]);
+                    case "select":
+                        return Select(Control(a[1], a[2]), int.Parse(a[3]), a[1] + "." + a[2]);
+                    case "show":
+                        return Show();
+                    case "log":
+                        return HostLoop.DrainLog().TrimEnd();
+                    case "quit":
+                        foreach (GameObject go in HostLoop.AllObjects())
+                        {
+                            go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+                        }
+                        Quit = true;
+                        return "quit";
+                    default:
+                        return "unknown command: " + a[0];
+                }
+            }
+            catch (Exception e)
+            {
+                Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                return "error: " + inner.GetType().Name + ": " + inner.Message;
+            }
+        }
+
+        public string Frames(int count)
+        {
+            int i = 0;
+            for (; i < count && !HostLoop.QuitRequested; i++)
+            {
+                HostLoop.Frame(FrameTime);
+            }
+            if (HostLoop.QuitRequested)
+            {
+                Quit = true;
+            }
+            return string.Format("frames {0} (time {1:0.00}s)", i, Time.realtimeSinceStartup);
+        }
+
+        // DlgBase<Dialog, Behaviour>.singleton of the dialog type named `dialog`.
+        public object Dialog(string dialog)
+        {
+            Type t = m_Game.GetTypes().FirstOrDefault(x => x.Name == dialog && !x.IsGenericTypeDefinition)
+                ?? throw new ArgumentException("no dialog type " + dialog);
+            for (Type b = t; b != null; b = b.BaseType)
+            {
+                PropertyInfo p = b.GetProperty("singleton", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (p != null)
+                {
+                    return p.GetValue(null);
+                }
+                FieldInfo f = b.GetField("singleton", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    return f.GetValue(null);
+                }
+            }
+            throw new ArgumentException(dialog + " has no singleton");
+        }
+
+        public object Panel(object dlg)
+        {
+            return Get(dlg, "uiBehaviour") ?? Get(dlg, "uiBehaviourInterface");
+        }
+
+        public object Control(string dialog, string field)
+        {
+            object panel = Panel(Dialog(dialog)) ?? throw new InvalidOperationException(dialog + " is not loaded");
+            return Get(panel, field) ?? throw new ArgumentException(dialog + "." + field + " not found or null");
+        }
+
+        // As NGUI's events would: UIButtonMessage sends OnButtonClick, UICamera sends OnClick.
+        public string Click(object control, string what)
+        {
+            if (Call(control, "OnButtonClick") || Call(control, "OnClick") || CallDelegate(control, "click", control))
+            {
+                return "clicked " + what;
+            }
+            return "no click handler on " + what;
+        }
+
+        // Typing sets the text and fires the change event; submit is left to the input's own use.
+        public string TypeText(object control, string text, string what)
+        {
+            if (!Call(control, "SetText", text))
+            {
+                return "no text on " + what;
+            }
+            Call(control, "OnInputChanged");
+            return "typed into " + what;
+        }
+
+        public string Select(object list, int index, string what)
+        {
+            object item = Invoke(list, "GetItemByIndex", index);
+            Call(list, "SetSelectedIndex", index);
+            if (item != null && (Call(item, "OnSelect", true) || CallDelegate(list, "select", item)))
+            {
+                return "selected " + what + "[" + index + "]";
+            }
+            Transform child = (list as Component) != null && index < ((Component)list).transform.childCount ? ((Component)list).transform.GetChild(index) : null;
+            if (child != null && CallDelegate(list, "select", child.gameObject))
+            {
+                return "selected " + what + "[" + index + "]";
+            }
+            return "no item " + index + " or select handler on " + what;
+        }
+
+        public string Show()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (object dlg in VisibleDialogs())
+            {
+                sb.AppendLine(dlg.GetType().Name);
+                object panel = Panel(dlg);
+                if (panel == null)
+                {
+                    continue;
+                }
+                foreach (FieldInfo f in panel.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).OrderBy(x => x.Name))
+                {
+                    object c = f.GetValue(panel);
+                    if (c == null || !f.FieldType.Name.StartsWith("IXUI"))
+                    {
+                        continue;
+                    }
+                    sb.Append("  ").Append(f.Name).Append(" (").Append(f.FieldType.Name.Substring(1)).Append(')');
+                    try
+                    {
+                        object text = Invoke(c, "GetText");
+                        if (text is string && ((string)text).Length > 0)
+                        {
+                            sb.Append(": ").Append(text);
+                        }
+                        sb.AppendLine();
+                        object count = Get(c, "Count");
+                        for (int i = 0; count is int && i < (int)count; i++)
+                        {
+                            object item = Invoke(c, "GetItemByIndex", i);
+                            sb.Append("    [").Append(i).Append("] ").AppendLine(item == null ? "" : Invoke(item, "GetText") as string ?? "");
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        sb.AppendLine(" <" + (e.InnerException ?? e).Message + ">");
+                    }
+                }
+            }
+            return sb.Length == 0 ? "(no visible dialog)" : sb.ToString().TrimEnd();
+        }
+
+        // The dialogs UIManager knows (its m_dicDlgs) that are visible.
+        public object[] VisibleDialogs()
+        {
+            Type ui = m_Game.GetType("Game.UIManager", true);
+            Type singleton = ui.BaseType;
+            object manager = singleton.GetProperty("singleton", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            IDictionary dlgs = Get(manager, "m_dicDlgs") as IDictionary;
+            return dlgs == null ? new object[0] : dlgs.Values.Cast<object>().Where(d => Invoke(d, "IsVisible") is bool v && v).ToArray();
+        }
+
+        private static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, AnyInstance | BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    return f.GetValue(o);
+                }
+                PropertyInfo p = t.GetProperty(name, AnyInstance | BindingFlags.DeclaredOnly);
+                if (p != null && p.GetIndexParameters().Length == 0)
+                {
+                    return p.GetValue(o);
+                }
+            }
+            return null;
+        }
+
+        private static MethodInfo Method(object o, string name, object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethods(AnyInstance | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && Fits(x.GetParameters(), args));
+                if (m != null)
+                {
+                    return m;
+                }
+            }
+            foreach (Type i in o.GetType().GetInterfaces())
+            {
+                MethodInfo m = i.GetMethods().FirstOrDefault(x => x.Name == name && Fits(x.GetParameters(), args));
+                if (m != null)
+                {
+                    return m;
+                }
+            }
+            return null;
+        }
+
+        private static bool Fits(ParameterInfo[] ps, object[] args)
+        {
+            if (ps.Length != args.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < ps.Length; i++)
+            {
+                if (args[i] != null && !ps[i].ParameterType.IsInstanceOfType(args[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private static object Invoke(object o, string name, params object[] args)
+        {
+            MethodInfo m = Method(o, name, args);
+            return m == null ? null : m.Invoke(o, args);
+        }
+
+        private static bool Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = Method(o, name, args);
+            if (m == null)
+            {
+                return false;
+            }
+            m.Invoke(o, args);
+            return true;
+        }
+
+        // The registered handler delegate whose field name mentions `kind` and takes `arg`.
+        private static bool CallDelegate(object o, string kind, object arg)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
+                {
+                    Delegate d = f.GetValue(o) as Delegate;
+                    if (d != null && f.Name.IndexOf(kind, StringComparison.OrdinalIgnoreCase) >= 0 && Fits(d.Method.GetParameters(), new[] { arg }))
+                    {
+                        d.DynamicInvoke(arg);
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+    }
+}

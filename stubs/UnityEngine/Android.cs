@@ -1,0 +1,28 @@
+// Stand-in of the Unity engine: the Android Java bridge (no Java here: calls return defaults; the code reaches it only on Android).
+using System;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args) { }
+        public void Call(string methodName, params object[] args) { }
+        public T Call<T>(string methodName, params object[] args) { return default(T); }
+        public T Get<T>(string fieldName) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return default(T); }
+        public void CallStatic(string methodName, params object[] args) { }
+        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+
+    public static class AndroidJNI
+    {
+        public static int AttachCurrentThread() { return 0; }
+        public static int DetachCurrentThread() { return 0; }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in of the Unity engine: AssetBundle and WWW (a bundle holds blank placeholders named after its path).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public class AssetBundle : Object
+    {
+        private Object m_MainAsset;
+        internal AssetBundle(string name) { this.name = name; }
+        public Object mainAsset { get { return m_MainAsset ?? (m_MainAsset = Resources.Placeholder(typeof(GameObject), name)); } }
+        public Object Load(string name) { return Resources.Placeholder(typeof(GameObject), name); }
+        public Object Load(string name, Type type) { return Resources.Placeholder(type, name); }
+        public void Unload(bool unloadAllLoadedObjects) { Destroy(this); }
+    }
+
+    // Downloads are done at once in the stand-in.
+    public sealed class WWW : IDisposable
+    {
+        private AssetBundle m_Bundle;
+        public WWW(string url) { this.url = url; }
+        public string url { get; private set; }
+        public bool isDone { get { return true; } }
+        public float progress { get { return 1f; } }
+        public string error { get { return null; } }
+        public AssetBundle assetBundle
+        {
+            get { return m_Bundle ?? (m_Bundle = new AssetBundle(Path.GetFileNameWithoutExtension(url.Split('?')[0]))); }
+        }
+        public void Dispose() { }
+    }
+}
