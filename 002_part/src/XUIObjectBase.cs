@@ -46,6 +46,12 @@ public abstract class XUIObjectBase : MonoBehaviour, UICommon.IXUIObject
     {
     }
 
+    // A control NGUI can hit (one with a collider) can take the controller focus.
+    public virtual bool IsFocusable
+    {
+        get { return null != gameObject.collider; }
+    }
+
     public virtual bool IsMouseIn()
     {
         return m_bMouseIn;

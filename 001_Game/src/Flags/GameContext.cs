@@ -22,7 +22,7 @@ namespace Flags
 	using Game.UI;
 	using UnityEngine;
 
-	internal sealed class GameContext : Player
+	internal sealed partial class GameContext : Player
 	{
 		/// <summary>
 		/// Listeners called on every SetCurrentState call; AddStateChanged and RemoveStateChanged

@@ -107,6 +107,8 @@ namespace Game
             return PlayEffect(id, casterId, targetId, 1.0f);
         }
 
+        public int PlayEffect(int id, uint casterId) { return PlayEffect(id, casterId, casterId); }
+
         public EffectData GetEffectData(int id)
         {
             EffectData data = m_EffectDatas[id];

@@ -1,4 +1,5 @@
 using System.IO;
+using Game.Data;
 using UnityEngine;
 
 namespace Game

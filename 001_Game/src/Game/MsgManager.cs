@@ -1,7 +1,6 @@
 using System;
 using Game.Actor;
 using Game.Common;
-using Game.Event;
 using Game.Logic;
 using client.protocol;
 using Client = Game.Common.Client;

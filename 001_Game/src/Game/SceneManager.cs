@@ -224,7 +224,7 @@ namespace Game
                 this.m_SceneFile = string.Format("scene/scene_{0}.bundle", this.m_SceneName);
             }
             this.ChangeBgMusic();
-            ResourceLoader loader = new ResourceLoader(this.LoadAsync);
+            System.Func<IEnumerator> loader = this.LoadAsync;
             GamePortal.Instance.StartCoroutine(loader.Invoke());
         }
 

@@ -9,7 +9,6 @@ using System;
 using System.IO;
 using Game.Common;
 using Game.Data;
-using Game.Event;
 using Game.UI;
 using UnityEngine;
 using Game.UI.UICommon;

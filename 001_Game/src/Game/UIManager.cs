@@ -468,6 +468,7 @@ namespace Game
                 {
                     dlg._Update();
                 }
+                global::Core.ServiceLocator<global::Platform.UIFactory>.Get().UpdateTimers();
 
                 if (!m_uiTool.IsAnyTouchInUI() && !m_uiTool.IsInputHasFocus)
                 {

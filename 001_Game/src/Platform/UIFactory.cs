@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 namespace Platform
 {
-    public class UIFactory
+    public partial class UIFactory
     {
         // The UI state that A(t) switches to.
         public enum t
@@ -34,7 +34,14 @@ namespace Platform
         public void A(IXUIDlg dlg, bool bVisible) { Manager.SetVisible(dlg, bVisible); }
         public bool A(IXUIDlg dlg, int nLayerFrom, int nLayerTo) { return Manager.ChangeLayer(dlg, nLayerFrom, nLayerTo); }
         public void a(IXUIDlg dlg) { Manager.Compositor(dlg); }
-        public void B(IXUIDlg dlg) { Manager.OnDlgShow(dlg); }
+        public void B(IXUIDlg dlg)
+        {
+            if (dlg.Focusable)
+            {
+                m_curFocusDlg = dlg;
+            }
+            Manager.OnDlgShow(dlg);
+        }
         public void A(GameObject uiGameObject, bool bVisible) { Manager.SetVisible(uiGameObject, bVisible); }
         public Transform a() { return Manager.uiRoot; }
         public void A(t state) { Manager.SetUIState((UIManager.UIState)state); }

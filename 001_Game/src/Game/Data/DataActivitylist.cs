@@ -4,6 +4,8 @@ namespace Game
 {
     public class DataActivitylist : IDynamicData
     {
+        public int Category { get; private set; }
+        public int ID { get; private set; }
         public string Name { get; private set; }
         public string IntroText { get; private set; }
         public int CanTeam { get; private set; }
@@ -11,6 +13,8 @@ namespace Game
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(Category);
+            packet.Write(ID);
             packet.Write(Name);
             packet.Write(IntroText);
             packet.Write(CanTeam);
@@ -19,6 +23,8 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
+            Category = packet.ReadInt32();
+            ID = packet.ReadInt32();
             Name = packet.ReadString();
             IntroText = packet.ReadString();
             CanTeam = packet.ReadInt32();

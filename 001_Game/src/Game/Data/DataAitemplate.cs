@@ -6,11 +6,11 @@ namespace Game
     {
         public int ChanceOfAction1 { get; private set; }
         public int Action1 { get; private set; }
-        public string ChanceOfAction2 { get; private set; }
+        public int ChanceOfAction2 { get; private set; }
         public int Action2 { get; private set; }
-        public string ChanceOfAction3 { get; private set; }
+        public int ChanceOfAction3 { get; private set; }
         public int Action3 { get; private set; }
-        public string ChanceOfAction4 { get; private set; }
+        public int ChanceOfAction4 { get; private set; }
         public int Action4 { get; private set; }
         public int Action5 { get; private set; }
 
@@ -31,11 +31,11 @@ namespace Game
         {
             ChanceOfAction1 = packet.ReadInt32();
             Action1 = packet.ReadInt32();
-            ChanceOfAction2 = packet.ReadString();
+            ChanceOfAction2 = packet.ReadInt32();
             Action2 = packet.ReadInt32();
-            ChanceOfAction3 = packet.ReadString();
+            ChanceOfAction3 = packet.ReadInt32();
             Action3 = packet.ReadInt32();
-            ChanceOfAction4 = packet.ReadString();
+            ChanceOfAction4 = packet.ReadInt32();
             Action4 = packet.ReadInt32();
             Action5 = packet.ReadInt32();
         }

@@ -4,6 +4,11 @@ namespace Game
 {
     public class DataColor : IDynamicData
     {
+        public static readonly Dictionary<EnumMsgType, string> MsgColor = new Dictionary<EnumMsgType, string>
+        {
+            { EnumMsgType.ItemExpireTime, "ff4040" }
+        };
+
         public int Min { get; private set; }
         public int Max { get; private set; }
         public int Color { get; private set; }

@@ -15,8 +15,8 @@ namespace Game
         public int DodgeUp { get; private set; }
         public int CriticalOddsUp { get; private set; }
         public int CriticalOddsSubUp { get; private set; }
-        public int AddMagicBySecond { get; private set; }
-        public int ModelScaleInUI { get; private set; }
+        public float AddMagicBySecond { get; private set; }
+        public float ModelScaleInUI { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -48,8 +48,8 @@ namespace Game
             DodgeUp = packet.ReadInt32();
             CriticalOddsUp = packet.ReadInt32();
             CriticalOddsSubUp = packet.ReadInt32();
-            AddMagicBySecond = packet.ReadInt32();
-            ModelScaleInUI = packet.ReadInt32();
+            AddMagicBySecond = packet.ReadFloat();
+            ModelScaleInUI = packet.ReadFloat();
         }
 
         public void CorrectString(StringFileReader reader)

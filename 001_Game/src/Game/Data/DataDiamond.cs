@@ -4,9 +4,15 @@ namespace Game
 {
     public class DataDiamond : IDynamicData
     {
+        public enum DataDiamondType
+        {
+            DataDiamondType_RMB,
+            DataDiamondType_MonthCard
+        }
+
         public string ProductId { get; private set; }
         public float NeedRmb { get; private set; }
-        public int Type { get; private set; }
+        public DataDiamondType Type { get; private set; }
         public string Recharge { get; private set; }
         public int Index { get; private set; }
         public int UsualRecharge { get; private set; }
@@ -27,7 +33,7 @@ namespace Game
         {
             ProductId = packet.ReadString();
             NeedRmb = packet.ReadFloat();
-            Type = packet.ReadInt32();
+            { DataDiamondType v; packet.Read(out v); Type = v; }
             Recharge = packet.ReadString();
             Index = packet.ReadInt32();
             UsualRecharge = packet.ReadInt32();

@@ -5,10 +5,10 @@ namespace Game
     public class DataDropobjects : IDynamicData
     {
         public int ObjectID { get; private set; }
-        public float TimeLimit { get; private set; }
+        public int TimeLimit { get; private set; }
         public string Model { get; private set; }
         public int AddHPPercent { get; private set; }
-        public int Distance { get; private set; }
+        public float Distance { get; private set; }
         public string Sound { get; private set; }
         public int Money { get; private set; }
         public int Exp { get; private set; }
@@ -28,10 +28,10 @@ namespace Game
         public void Deserialize(DynamicPacket packet)
         {
             ObjectID = packet.ReadInt32();
-            TimeLimit = packet.ReadFloat();
+            TimeLimit = packet.ReadInt32();
             Model = packet.ReadString();
             AddHPPercent = packet.ReadInt32();
-            Distance = packet.ReadInt32();
+            Distance = packet.ReadFloat();
             Sound = packet.ReadString();
             Money = packet.ReadInt32();
             Exp = packet.ReadInt32();

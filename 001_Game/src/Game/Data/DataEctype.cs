@@ -4,6 +4,13 @@ namespace Game
 {
     public class DataEctype : IDynamicData
     {
+        public enum DiffMode
+        {
+            DM_NORMAL,
+            DM_HARD,
+            DM_NIGHTMARE
+        }
+
         public int NightmareChapter { get; private set; }
         public int ReviveLimit { get; private set; }
         public int FreeRestoreTimes { get; private set; }

@@ -6,13 +6,13 @@ namespace Game
     {
         public int ItemID { get; private set; }
         public string EquipType { get; private set; }
-        public int SetID { get; private set; }
         public int Attack { get; private set; }
         public int Defense { get; private set; }
         public int MaxHP { get; private set; }
         public int Destroy { get; private set; }
         public int Hit { get; private set; }
         public int Dodge { get; private set; }
+        public int SetID { get; private set; }
         public List<string> Attr { get; private set; }
         public List<int> AttrValue { get; private set; }
         public int StarUpAttr { get; private set; }
@@ -29,13 +29,13 @@ namespace Game
         {
             packet.Write(ItemID);
             packet.Write(EquipType);
-            packet.Write(SetID);
             packet.Write(Attack);
             packet.Write(Defense);
             packet.Write(MaxHP);
             packet.Write(Destroy);
             packet.Write(Hit);
             packet.Write(Dodge);
+            packet.Write(SetID);
             packet.Write(Attr);
             packet.Write(AttrValue);
             packet.Write(StarUpAttr);
@@ -53,13 +53,13 @@ namespace Game
         {
             ItemID = packet.ReadInt32();
             EquipType = packet.ReadString();
-            SetID = packet.ReadInt32();
             Attack = packet.ReadInt32();
             Defense = packet.ReadInt32();
             MaxHP = packet.ReadInt32();
             Destroy = packet.ReadInt32();
             Hit = packet.ReadInt32();
             Dodge = packet.ReadInt32();
+            SetID = packet.ReadInt32();
             { List<string> v; packet.Read(out v); Attr = v; }
             AttrValue = packet.ReadListInt32();
             StarUpAttr = packet.ReadInt32();

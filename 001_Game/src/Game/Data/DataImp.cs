@@ -8,12 +8,12 @@ namespace Game
         public int ImpEffectID { get; private set; }
         public int UnlockMagicLv { get; private set; }
         public int Exp { get; private set; }
+        public int Lv { get; private set; }
         public int UID { get; private set; }
         public int UIScale { get; private set; }
         public string Name { get; private set; }
         public string IntroText { get; private set; }
         public string UnlockText { get; private set; }
-        public int Lv { get; private set; }
         public float MaxHPpercent { get; private set; }
         public float Attackpercent { get; private set; }
         public float Defensepercent { get; private set; }
@@ -27,12 +27,12 @@ namespace Game
             packet.Write(ImpEffectID);
             packet.Write(UnlockMagicLv);
             packet.Write(Exp);
+            packet.Write(Lv);
             packet.Write(UID);
             packet.Write(UIScale);
             packet.Write(Name);
             packet.Write(IntroText);
             packet.Write(UnlockText);
-            packet.Write(Lv);
             packet.Write(MaxHPpercent);
             packet.Write(Attackpercent);
             packet.Write(Defensepercent);
@@ -47,12 +47,12 @@ namespace Game
             ImpEffectID = packet.ReadInt32();
             UnlockMagicLv = packet.ReadInt32();
             Exp = packet.ReadInt32();
+            Lv = packet.ReadInt32();
             UID = packet.ReadInt32();
             UIScale = packet.ReadInt32();
             Name = packet.ReadString();
             IntroText = packet.ReadString();
             UnlockText = packet.ReadString();
-            Lv = packet.ReadInt32();
             MaxHPpercent = packet.ReadFloat();
             Attackpercent = packet.ReadFloat();
             Defensepercent = packet.ReadFloat();

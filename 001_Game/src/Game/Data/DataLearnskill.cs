@@ -10,8 +10,10 @@ namespace Game
         public List<string> Skill { get; private set; }
         public int StartSkill_Normal { get; private set; }
         public int StartSkill_Devil { get; private set; }
-        public string Icon { get; private set; }
+        public int Profession { get; private set; }
+        public int SkillGroupID { get; private set; }
         public int SkillGroupLv { get; private set; }
+        public string Icon { get; private set; }
         public string SkillGroupName { get; private set; }
         public string Text1 { get; private set; }
         public string Text2 { get; private set; }
@@ -24,8 +26,10 @@ namespace Game
             packet.Write(Skill);
             packet.Write(StartSkill_Normal);
             packet.Write(StartSkill_Devil);
-            packet.Write(Icon);
+            packet.Write(Profession);
+            packet.Write(SkillGroupID);
             packet.Write(SkillGroupLv);
+            packet.Write(Icon);
             packet.Write(SkillGroupName);
             packet.Write(Text1);
             packet.Write(Text2);
@@ -39,8 +43,10 @@ namespace Game
             { List<string> v; packet.Read(out v); Skill = v; }
             StartSkill_Normal = packet.ReadInt32();
             StartSkill_Devil = packet.ReadInt32();
-            Icon = packet.ReadString();
+            Profession = packet.ReadInt32();
+            SkillGroupID = packet.ReadInt32();
             SkillGroupLv = packet.ReadInt32();
+            Icon = packet.ReadString();
             SkillGroupName = packet.ReadString();
             Text1 = packet.ReadString();
             Text2 = packet.ReadString();

@@ -4,8 +4,8 @@ namespace Game
 {
     public class DataLuagenericactivity : IDynamicData
     {
-        public string BossPicture { get; private set; }
         public int ClearIntegral { get; private set; }
+        public string BossPicture { get; private set; }
         public string Description { get; private set; }
         public int DayTimesLimit { get; private set; }
         public string OverDate { get; private set; }
@@ -13,8 +13,8 @@ namespace Game
 
         public void Serialize(DynamicPacket packet)
         {
-            packet.Write(BossPicture);
             packet.Write(ClearIntegral);
+            packet.Write(BossPicture);
             packet.Write(Description);
             packet.Write(DayTimesLimit);
             packet.Write(OverDate);
@@ -23,8 +23,8 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
-            BossPicture = packet.ReadString();
             ClearIntegral = packet.ReadInt32();
+            BossPicture = packet.ReadString();
             Description = packet.ReadString();
             DayTimesLimit = packet.ReadInt32();
             OverDate = packet.ReadString();

@@ -11,13 +11,13 @@ namespace Game
         public float IntervalTime { get; private set; }
         public int IntervalBuffID { get; private set; }
         public string BornAnim { get; private set; }
-        public int EyeShot { get; private set; }
+        public float EyeShot { get; private set; }
         public int AI { get; private set; }
         public float ResistTime { get; private set; }
         public float AddMagicByKilled { get; private set; }
         public string MonsterType { get; private set; }
         public bool ShowWarnning { get; private set; }
-        public float ShowDelay { get; private set; }
+        public int ShowDelay { get; private set; }
         public int DisappearTime { get; private set; }
         public int DeathEffect { get; private set; }
         public int MaxHP { get; private set; }
@@ -124,13 +124,13 @@ namespace Game
             IntervalTime = packet.ReadFloat();
             IntervalBuffID = packet.ReadInt32();
             BornAnim = packet.ReadString();
-            EyeShot = packet.ReadInt32();
+            EyeShot = packet.ReadFloat();
             AI = packet.ReadInt32();
             ResistTime = packet.ReadFloat();
             AddMagicByKilled = packet.ReadFloat();
             MonsterType = packet.ReadString();
             ShowWarnning = packet.ReadBoolean();
-            ShowDelay = packet.ReadFloat();
+            ShowDelay = packet.ReadInt32();
             DisappearTime = packet.ReadInt32();
             DeathEffect = packet.ReadInt32();
             MaxHP = packet.ReadInt32();

@@ -8,7 +8,7 @@ namespace Game
         public List<int> SubsetID { get; private set; }
         public int EctypeCondition { get; private set; }
         public int HelpType { get; private set; }
-        public List<int> ControlID { get; private set; }
+        public string ControlID { get; private set; }
         public int NPCId { get; private set; }
         public int Effect { get; private set; }
         public int IndexCategory { get; private set; }
@@ -51,7 +51,7 @@ namespace Game
             SubsetID = packet.ReadListInt32();
             EctypeCondition = packet.ReadInt32();
             HelpType = packet.ReadInt32();
-            ControlID = packet.ReadListInt32();
+            ControlID = packet.ReadString();
             NPCId = packet.ReadInt32();
             Effect = packet.ReadInt32();
             IndexCategory = packet.ReadInt32();

@@ -4,28 +4,28 @@ namespace Game
 {
     public class DataPethunting : IDynamicData
     {
-        public int MonsterId { get; private set; }
+        public int EctypeId { get; private set; }
         public int Index { get; private set; }
+        public int MonsterId { get; private set; }
         public string UnlockTip { get; private set; }
         public List<int> DropItem { get; private set; }
-        public int EctypeId { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
-            packet.Write(MonsterId);
+            packet.Write(EctypeId);
             packet.Write(Index);
+            packet.Write(MonsterId);
             packet.Write(UnlockTip);
             packet.Write(DropItem);
-            packet.Write(EctypeId);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
-            MonsterId = packet.ReadInt32();
+            EctypeId = packet.ReadInt32();
             Index = packet.ReadInt32();
+            MonsterId = packet.ReadInt32();
             UnlockTip = packet.ReadString();
             DropItem = packet.ReadListInt32();
-            EctypeId = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

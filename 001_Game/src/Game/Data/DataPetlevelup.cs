@@ -4,10 +4,10 @@ namespace Game
 {
     public class DataPetlevelup : IDynamicData
     {
-        public int Level { get; private set; }
         public int LevelUpMoney { get; private set; }
         public int LevelUpItemId { get; private set; }
         public int LevelUpItemNum { get; private set; }
+        public int Level { get; private set; }
         public int ReturnId { get; private set; }
         public int ReturnMoney { get; private set; }
         public int ReturnGold { get; private set; }
@@ -21,10 +21,10 @@ namespace Game
 
         public void Serialize(DynamicPacket packet)
         {
-            packet.Write(Level);
             packet.Write(LevelUpMoney);
             packet.Write(LevelUpItemId);
             packet.Write(LevelUpItemNum);
+            packet.Write(Level);
             packet.Write(ReturnId);
             packet.Write(ReturnMoney);
             packet.Write(ReturnGold);
@@ -39,10 +39,10 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
-            Level = packet.ReadInt32();
             LevelUpMoney = packet.ReadInt32();
             LevelUpItemId = packet.ReadInt32();
             LevelUpItemNum = packet.ReadInt32();
+            Level = packet.ReadInt32();
             ReturnId = packet.ReadInt32();
             ReturnMoney = packet.ReadInt32();
             ReturnGold = packet.ReadInt32();

@@ -5,21 +5,21 @@ namespace Game
     public class DataPetquality : IDynamicData
     {
         public int Quality { get; private set; }
-        public int SkillLevel { get; private set; }
         public List<int> NeedItem { get; private set; }
+        public int SkillLevel { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
             packet.Write(Quality);
-            packet.Write(SkillLevel);
             packet.Write(NeedItem);
+            packet.Write(SkillLevel);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
             Quality = packet.ReadInt32();
-            SkillLevel = packet.ReadInt32();
             NeedItem = packet.ReadListInt32();
+            SkillLevel = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -4,31 +4,31 @@ namespace Game
 {
     public class DataPetrelation : IDynamicData
     {
+        public List<string> Attr { get; private set; }
+        public List<int> AttrValue { get; private set; }
         public string RelationName { get; private set; }
         public List<int> RelationPet { get; private set; }
         public string RelationTip { get; private set; }
         public int RelationId { get; private set; }
-        public List<string> Attr { get; private set; }
-        public List<int> AttrValue { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(Attr);
+            packet.Write(AttrValue);
             packet.Write(RelationName);
             packet.Write(RelationPet);
             packet.Write(RelationTip);
             packet.Write(RelationId);
-            packet.Write(Attr);
-            packet.Write(AttrValue);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            { List<string> v; packet.Read(out v); Attr = v; }
+            AttrValue = packet.ReadListInt32();
             RelationName = packet.ReadString();
             RelationPet = packet.ReadListInt32();
             RelationTip = packet.ReadString();
             RelationId = packet.ReadInt32();
-            { List<string> v; packet.Read(out v); Attr = v; }
-            AttrValue = packet.ReadListInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -4,17 +4,24 @@ namespace Game
 {
     public class DataPettalk : IDynamicData
     {
+        public int PetId { get; private set; }
+        public string Talk { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(PetId);
+            packet.Write(Talk);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            PetId = packet.ReadInt32();
+            Talk = packet.ReadString();
         }
 
         public void CorrectString(StringFileReader reader)
         {
+            Talk = reader.GetString(Talk);
         }
     }
 

@@ -4,19 +4,28 @@ namespace Game
 {
     public class DataPowerrank : IDynamicData
     {
+        public int LvUpPower { get; private set; }
         public int Rank { get; private set; }
         public string RankName { get; private set; }
+        public int[] LvUpItemID { get; private set; }
+        public List<int> LvUpItemNum { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(LvUpPower);
             packet.Write(Rank);
             packet.Write(RankName);
+            packet.Write(LvUpItemID);
+            packet.Write(LvUpItemNum);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            LvUpPower = packet.ReadInt32();
             Rank = packet.ReadInt32();
             RankName = packet.ReadString();
+            LvUpItemID = packet.ReadInts();
+            LvUpItemNum = packet.ReadListInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -5,7 +5,7 @@ namespace Game
     public class DataPowerratio : IDynamicData
     {
         public int AttrType { get; private set; }
-        public int AttrRatio { get; private set; }
+        public float AttrRatio { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -16,7 +16,7 @@ namespace Game
         public void Deserialize(DynamicPacket packet)
         {
             AttrType = packet.ReadInt32();
-            AttrRatio = packet.ReadInt32();
+            AttrRatio = packet.ReadFloat();
         }
 
         public void CorrectString(StringFileReader reader)

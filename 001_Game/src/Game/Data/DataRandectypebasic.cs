@@ -10,7 +10,7 @@ namespace Game
         public string Name { get; private set; }
         public int Star { get; private set; }
         public int Power { get; private set; }
-        public int UIScale { get; private set; }
+        public float UIScale { get; private set; }
         public int EctypeID { get; private set; }
 
         public void Serialize(DynamicPacket packet)
@@ -33,7 +33,7 @@ namespace Game
             Name = packet.ReadString();
             Star = packet.ReadInt32();
             Power = packet.ReadInt32();
-            UIScale = packet.ReadInt32();
+            UIScale = packet.ReadFloat();
             EctypeID = packet.ReadInt32();
         }
 

@@ -5,7 +5,7 @@ namespace Game
     public class DataRealtimearenaconfig : IDynamicData
     {
         public int NeedLv { get; private set; }
-        public string Bet { get; private set; }
+        public int Bet { get; private set; }
         public int MapID { get; private set; }
         public float DefaultMagic { get; private set; }
         public List<float> Pos_1p { get; private set; }
@@ -36,7 +36,7 @@ namespace Game
         public void Deserialize(DynamicPacket packet)
         {
             NeedLv = packet.ReadInt32();
-            Bet = packet.ReadString();
+            Bet = packet.ReadInt32();
             MapID = packet.ReadInt32();
             DefaultMagic = packet.ReadFloat();
             Pos_1p = packet.ReadListFloat();

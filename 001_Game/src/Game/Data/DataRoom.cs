@@ -9,8 +9,8 @@ namespace Game
         public float StartPosX { get; private set; }
         public float StartPosY { get; private set; }
         public float FailTime { get; private set; }
-        public int WayPointPosX { get; private set; }
-        public int WayPointPosY { get; private set; }
+        public float WayPointPosX { get; private set; }
+        public float WayPointPosY { get; private set; }
         public float WayPointAreaLength { get; private set; }
         public bool HaveWayPoint { get; private set; }
         public int MapID { get; private set; }
@@ -38,8 +38,8 @@ namespace Game
             StartPosX = packet.ReadFloat();
             StartPosY = packet.ReadFloat();
             FailTime = packet.ReadFloat();
-            WayPointPosX = packet.ReadInt32();
-            WayPointPosY = packet.ReadInt32();
+            WayPointPosX = packet.ReadFloat();
+            WayPointPosY = packet.ReadFloat();
             WayPointAreaLength = packet.ReadFloat();
             HaveWayPoint = packet.ReadBoolean();
             MapID = packet.ReadInt32();

@@ -4,7 +4,7 @@ namespace Game
 {
     public class DataUnduewordpro : IDynamicData
     {
-        public int UnduewordPRO { get; private set; }
+        public string UnduewordPRO { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -13,7 +13,7 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
-            UnduewordPRO = packet.ReadInt32();
+            UnduewordPRO = packet.ReadString();
         }
 
         public void CorrectString(StringFileReader reader)

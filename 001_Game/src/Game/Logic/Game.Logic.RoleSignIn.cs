@@ -6,7 +6,6 @@ using GameMain;
 using UnityEngine;
 using DataTable;
 using Games.Item;
-using Game.Event;
 using Game.UI;
 using Common.Events;
 

@@ -322,14 +322,14 @@ namespace Game.Logic
             {
                 if (!PlayerRole.Instance.IsDead())
                 {
-                    PlayerRole.Instance.PushEvent(new Game.StateMachine.DeadEvent());
+                    PlayerRole.Instance.PushEvent(new Game.DeadEvent());
                 }
             }
             else
             {
                 if (PlayerRole.Instance.IsDead())
                 {
-                    PlayerRole.Instance.PushEvent(new Game.StateMachine.ReliveEvent());
+                    PlayerRole.Instance.PushEvent(new Game.ReliveEvent());
                     PlayerRole.Instance.Hp = msg.m_dwRoleHP;
                 }
             }

@@ -13,7 +13,6 @@ using Game.UI.UICommon;
 using Game.UI.DlgInfo;
 using Game.UI.DlgInfo.Enums;
 using Common.Data;
-using Game.Event;
 using client.protocol;
 using Game.Common;
 using Game.Logic;

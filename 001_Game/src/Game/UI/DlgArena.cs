@@ -13,7 +13,6 @@ using Engine;
 using Engine.Utility;
 using Game.Logic;
 using UnityEngine;
-using Game.Logic.Protocol;
 using Game.UI.UICommon;
 using Game.Data;
 using Game.Script.RuntimeTest;

@@ -112,9 +112,12 @@ namespace Game.UI
         /// </summary>
         private int m_nLayer = 2;
         public int LayerNew{ get{ return m_nLayer; } }
-        public virtual bool ShowStick() { return true; }
+        public virtual bool ShowStick() { return IsBundle; }
         public virtual bool Persist { get{ return false; } }
-        public virtual bool HideStick() { return false; }
+        public virtual bool HideStick() { return Cleanup; }
+        // Names some dialogs give ShowStick (bundle load) and HideStick (unload unused assets on close).
+        public virtual bool IsBundle { get { return true; } }
+        public virtual bool Cleanup { get { return false; } }
         /// <summary>
         /// Casting to UnityEngine.Object makes the test use Unity's null comparison, so a panel
         /// whose object was destroyed also counts as not prepared.
@@ -155,8 +158,7 @@ namespace Game.UI
             {
                 if (Prepared && IsVisible())
                 {
-                    this.OnRefresh();
-                    this.RefreshImplement();
+                    RefreshBody();
                 }
                 else
                 {
@@ -180,9 +182,74 @@ namespace Game.UI
         {
         }
 
-        // The refresh body under the name most dialogs give it.
-        protected virtual void RefreshImplement()
+        // The refresh body under the names the dialogs give it. Some OnRefresh overrides call
+        // Refresh again, so a refresh in progress is not restarted.
+        private bool m_bRefreshing = false;
+
+        private void RefreshBody()
         {
+            if (m_bRefreshing)
+            {
+                return;
+            }
+            m_bRefreshing = true;
+            try
+            {
+                OnRefresh();
+                RefreshImplement();
+                UpdateView();
+                RefreshView();
+                RefreshContent();
+                RefreshList();
+                RefreshLabels();
+                RefreshItems();
+                RefreshApplyList();
+                RefreshLayout();
+                RefreshAll();
+                RefreshTabs();
+                RefreshMapInfo();
+            }
+            finally
+            {
+                m_bRefreshing = false;
+            }
+        }
+
+        protected virtual void RefreshImplement() { }
+        protected virtual void UpdateView() { }
+        protected virtual void RefreshView() { }
+        protected virtual void RefreshContent() { }
+        protected virtual void RefreshList() { }
+        protected virtual void RefreshLabels() { }
+        protected virtual void RefreshItems() { }
+        protected virtual void RefreshApplyList() { }
+        protected virtual void RefreshLayout() { }
+        protected virtual void RefreshAll() { }
+        protected virtual void RefreshTabs() { }
+        protected virtual void RefreshMapInfo() { }
+
+        // Show, hide, load and unload hooks under the names the dialogs give them.
+        protected virtual void OnShowing() { }
+        protected virtual void OnOpen() { }
+        protected virtual void _OnOpen() { }
+        protected virtual void OnShown() { }
+        protected virtual void OnHide() { }
+        protected virtual void OnClose() { }
+        protected virtual void OnHidden() { }
+        protected virtual void OnInitialize() { }
+        protected virtual void OnPrepare() { }
+        protected virtual void _OnPrepare() { }
+        protected virtual void OnPrepared() { }
+        protected virtual void ReleaseResources() { }
+        protected virtual void OnUpdate() { }
+
+        private void ShowBody()
+        {
+            OnShowing();
+            OnShow();
+            OnOpen();
+            _OnOpen();
+            OnShown();
         }
 
         public virtual void SetVisible(bool bShow)
@@ -191,11 +258,18 @@ namespace Game.UI
             {
                 // The flag is stored first so a later load can apply it; without a bound panel,
                 // OnShow is left for OnFinishLoading.
+                bool bWasVisible = m_bVisible;
                 m_bVisible = bShow;
                 global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this, bShow);
+                if (!bShow && bWasVisible)
+                {
+                    OnHide();
+                    OnClose();
+                    OnHidden();
+                }
                 if (m_bVisible && Prepared)
                 {
-                    OnShow();
+                    ShowBody();
                     global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
                 }
             }
@@ -255,16 +329,19 @@ namespace Game.UI
             SetDepthZ((int)m_fDeltaZ / 100);
             UILocalization.Instance.Localize(fileName, m_uiBehaviour.gameObject);
             Init();
+            OnInitialize();
+            OnPrepare();
+            _OnPrepare();
             RegisterEvent();
+            OnPrepared();
             ShowDpad().SetVisible(m_bVisible, true);
             if (m_bVisible)
             {
-                OnShow();
+                ShowBody();
                 if (m_bForceCallback)
                 {
                     m_bForceCallback = false;
-                    OnRefresh();
-                    RefreshImplement();
+                    RefreshBody();
                 }
                 global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
             }
@@ -301,6 +378,7 @@ namespace Game.UI
             StartFinished = false;
             if (Prepared)
             {
+                ReleaseResources();
                 m_uiBehaviour.UnLoad();
                 Object.Destroy(ShowDpad().gameObject);
                 m_uiBehaviour = default(TUIBehaviour);
@@ -440,6 +518,7 @@ namespace Game.UI
                 if (Prepared && IsVisible() )
                 {
                     Update();
+                    OnUpdate();
                 }
             }
             catch (Exception e)

@@ -124,7 +124,7 @@ namespace Game.UI
         {
             // Does nothing until the dialog is prepared, which keeps managers whose list items may
             // not exist yet from running.
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
             foreach (IFlyTextManager manager in m_aFlyGlyManagers)
             {
                 manager.UpdateEntries();
@@ -139,8 +139,22 @@ namespace Game.UI
 
         public void ShowSystemInfo(string text)
         {
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
             m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo].Show(text);
+        }
+        public void AddSystemInfo(string text)
+        {
+            ShowSystemInfo(text);
+        }
+        // Hides every system message on screen; the hidden rows stay pooled for reuse.
+        public void ClearSystemInfo()
+        {
+            if (!Prepared) return;
+            FlyTextManagerBase manager = m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo] as FlyTextManagerBase;
+            foreach (FlyTextEntity entity in manager.GetEntities())
+            {
+                entity.SetLabelVisible(false);
+            }
         }
         public void ShowBulletin(string text)
         {
@@ -148,17 +162,17 @@ namespace Game.UI
             // nothing is shown.
             text = text.Replace(StringTable.CachedString2439(), StringTable.ResourceString8());
             text = text.Replace(StringTable.CachedString2440(), StringTable.ResourceString8());
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
             m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin].Show(text);
         }
         public void ShowBc(string text)
         {
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
             m_aFlyGlyManagers[(int)enumFlyTextType.Bc].Show(text);
         }
         public void ShowFlyTextOfType(string text, LocalPlayer target, enumFlyTextType type)
         {
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
             // The type selects the manager slot, so it must map to an index from 0 to 10.
             m_aFlyGlyManagers[(int)type].ShowWithAnchor(text, target);
         }

@@ -15,7 +15,6 @@ using Game.UI.UICommon;
 using Game.Logic;
 using Game.Framework;
 using Game.Train;
-using Game.Event;
 using GameStore;
 namespace Game.UI
 {

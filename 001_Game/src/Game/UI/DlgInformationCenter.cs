@@ -13,7 +13,6 @@ using UnityEngine;
 using Game.UI.UICommon;
 using Game.Common;
 using Game.UI;
-using Game.Logic.Protocol;
 using Game.Data;
 using Game;
 

@@ -88,7 +88,7 @@ namespace Game.UI
                     }
                     else
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowText(Flags.NetworkManager.Instance.GetText(StringTable.GetString1016()));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowText(Flags.NetworkManager.Instance().GetText(StringTable.GetString1016()));
                     }
                 }
                 else if (((int) data.GetTeamId()) == 0)

@@ -11,7 +11,6 @@ using UnityEngine;
 using Game.UI.UICommon;
 using Game.UI;
 using Game.UI.UICommon;
-using Game.Logic.Protocol;
 using Game.Logic;
 using Game.Data;
 using JaldeLio.Table;

@@ -8,7 +8,6 @@ using UnityEngine;
 using Game.UI.UICommon;
 using Game.Common;
 using Game.UI;
-using Game.Logic.Protocol;
 using Game.Logic;
 
 namespace Game.UI

@@ -7,7 +7,6 @@ using System;
 
 using Game.Logic;
 using Game.Utility;
-using Game.Logic.Protocol;
 using Game.UI;
 
 // CPP EXCLUDE FILE

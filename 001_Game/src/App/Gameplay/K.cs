@@ -1,0 +1,22 @@
+/*
+ * Base of the App.Gameplay messages: a network message whose fields go through the Catalog.ItemInfo
+ * stream. Subclasses override either Write/Read or Serialize/Deserialize; Write and Read reach
+ * the latter pair when not overridden.
+ */
+namespace App.Gameplay {
+	public class K : global::B.NetMessage {
+		public virtual void Write(global::Catalog.ItemInfo aa) {
+			Serialize(aa);
+		}
+
+		public virtual void Read(global::Catalog.ItemInfo aa) {
+			Deserialize(aa);
+		}
+
+		public virtual void Serialize(global::Catalog.ItemInfo aa) {
+		}
+
+		public virtual void Deserialize(global::Catalog.ItemInfo aa) {
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace App.Tiles
+{
+	internal class AutoFightManager 
+	{
+	}
+}

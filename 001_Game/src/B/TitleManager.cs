@@ -1,0 +1,6 @@
+namespace B
+{
+	internal class TitleManager 
+	{
+	}
+}

@@ -1,0 +1,314 @@
+/*
+ * The other lineage's actor base (players, NPCs, monsters, pets, UI models) joined to the main
+ * Game.Character: id, level, name, hp, profession, position, scale and the model object are the
+ * Character's own state; the type mask (1 local player, 2 player, 4 NPC, 8 monster, 16 pet,
+ * 32 proxy) that ActorRegistry sets decides the Is* tests.
+ */
+using System;
+using UnityEngine;
+using log4net;
+
+namespace Gameplay
+{
+	internal class LocalPlayer : Game.Character
+	{
+		public delegate void ModelLoadCallback(LocalPlayer entity);
+
+		public static readonly ILog eis = LogManager.GetLogger(typeof(LocalPlayer));
+
+		protected bool eje;
+		protected bool ejd;
+		protected Color eji
+		{
+			get { return NameColor; }
+			set { NameColor = value; }
+		}
+		protected GameObject eix;
+		private int typeMask;
+		private ushort configId;
+		private byte gender;
+		private uint guildId;
+		private uint serverId;
+		private int weaponPack;
+		private int targetId;
+		private bool hidden;
+		private bool standalone;
+		private bool hostile;
+		private bool hit;
+		private bool effectActive;
+		private bool loadQueued;
+		private bool inCombat;
+		private int portrait;
+		private int gearA;
+		private int gearB;
+		private int gridX;
+		private int gridY;
+		private uint sp;
+		private GameObject mountObject;
+		private ModelLoadCallback modelLoadCallback;
+
+		public LocalPlayer()
+		{
+			eix = new GameObject(GetType().Name);
+			RegisterOnObjectLoadedEventHandler(OnModelLoaded);
+		}
+
+		private void OnModelLoaded(Game.Character character)
+		{
+			loadQueued = false;
+			if (modelLoadCallback != null)
+			{
+				modelLoadCallback(this);
+			}
+		}
+
+		public virtual void Begin()
+		{
+			Init();
+		}
+
+		public virtual void Tick()
+		{
+			Update();
+		}
+
+		public virtual string GetLabel()
+		{
+			return Name;
+		}
+
+		private uint priority;
+
+		public virtual uint GetPriority()
+		{
+			return priority;
+		}
+
+		public virtual void SetPriority(uint value)
+		{
+			priority = value;
+		}
+
+		public virtual void LoadAlertSound()
+		{
+		}
+
+		public virtual void Refresh()
+		{
+		}
+
+		public void RefreshDisplay()
+		{
+			ShowHeadInfo = !hidden;
+			Refresh();
+		}
+
+		public void SyncState()
+		{
+			SetRenderPos(Pos);
+		}
+
+		public int GetTypeMask() { return typeMask; }
+		public void SetTypeMask(int mask) { typeMask = mask; }
+		public bool IsLocalPlayer() { return (typeMask & 1) != 0; }
+		public bool IsSelf() { return IsLocalPlayer(); }
+		public new bool IsPlayer() { return (typeMask & 2) != 0; }
+		public new bool IsNpc() { return (typeMask & 4) != 0; }
+		public new bool IsMonster() { return (typeMask & 8) != 0; }
+		public new bool IsPet() { return (typeMask & 16) != 0; }
+
+		public uint GetId() { return Id; }
+		public uint f() { return Id; }
+		public void SetId(uint id) { Id = id; }
+		public uint GlobalId() { return Id; }
+		public uint GetGID() { return Id; }
+		public uint GetRoleID() { return Id; }
+		public uint GetRoleId() { return Id; }
+		public uint RoleID { get { return Id; } }
+
+		public int GetLevel() { return Level; }
+		public int GetPlayerLevel() { return Level; }
+		public int H() { return Level; }
+		public string GetName() { return Name; }
+		public string i() { return Name; }
+		public void SetName(string name) { Name = name; }
+		public void SetGrade(ushort level) { Level = level; }
+		public void SetOccupation(int profession) { Profession = (ushort)profession; }
+		public void SetFactionId(uint id) { FactionId = (int)id; }
+		public bool IsInCombat() { return inCombat; }
+		public void SetInCombat(bool value) { inCombat = value; }
+		public int GetPortrait() { return portrait; }
+		public void SetPortrait(int value) { portrait = value; }
+		public int GetGearA() { return gearA; }
+		public int GetGearB() { return gearB; }
+		public void SetAppearance(int a, int b) { gearA = a; gearB = b; }
+		public int GetGridX() { return gridX; }
+		public int GetGridY() { return gridY; }
+		public void SetGridPosition(int x, int y) { gridX = x; gridY = y; }
+		public uint GetServerId() { return serverId; }
+		public void SetServerId(uint id) { serverId = id; }
+
+		public uint GetHP() { return Hp; }
+		public uint GetHp() { return Hp; }
+		public uint h() { return Hp; }
+		public void SetHp(uint hp) { Hp = hp; }
+		public void SetMaxHp(uint hp) { HpMax = hp; }
+		public uint GetSp() { return sp; }
+
+		public void SetHpAndSp(uint hp, uint sp)
+		{
+			Hp = hp;
+			this.sp = sp;
+		}
+		public uint GetMaxHP() { return HpMax; }
+		public uint GetHpMax() { return HpMax; }
+		public uint I() { return HpMax; }
+
+		public ushort GetProfession() { return Profession; }
+		public ushort GetJob() { return Profession; }
+		public ushort K() { return Profession; }
+		public byte GetGender() { return gender; }
+		public byte k() { return gender; }
+		public void SetGender(int value) { gender = (byte)value; }
+		public uint GetGuildId() { return guildId; }
+		public void SetGuildId(uint id) { guildId = id; }
+		public int GetWeaponPack() { return weaponPack; }
+		public void SetWeaponPack(int pack) { weaponPack = pack; }
+		public ushort GetConfigId() { return configId; }
+		public void a(ushort id) { configId = id; CsvId = id; }
+		public int GetTargetId() { return targetId; }
+		public void SetTargetId(int id) { targetId = id; }
+
+		public Vector3 Position
+		{
+			get { return Pos; }
+			set { Pos = value; }
+		}
+
+		public Vector3 GetPosition() { return Pos; }
+		public Vector3 L() { return Pos; }
+		public Vector3 GetScenePos() { return Pos; }
+		public void SetPosition(Vector3 pos) { Pos = pos; }
+		public void A(Vector3 pos) { Pos = pos; }
+		public void SetScenePos(Vector3 pos) { Pos = pos; }
+		public void SetWorldPosition(Vector3 pos) { Pos = pos; }
+
+		public void SetRenderPos(Vector3 pos)
+		{
+			if (Object != null)
+			{
+				Object.transform.position = pos;
+			}
+		}
+
+		public void SetModelPosition(Vector3 pos)
+		{
+			if (Object != null)
+			{
+				Object.transform.localPosition = pos;
+			}
+		}
+
+		public Vector3 GetRotation()
+		{
+			return Object != null ? Object.transform.localEulerAngles : Vector3.zero;
+		}
+
+		public new void LookAt(Vector3 target)
+		{
+			base.LookAt = target;
+			if (Object != null)
+			{
+				Object.transform.LookAt(target);
+			}
+		}
+
+		// Friendly: itself, a team member, or the same non-zero faction.
+		public bool IsFriendly(LocalPlayer other)
+		{
+			if (other == null)
+			{
+				return false;
+			}
+			if (other == this || Gameplay.TeamService.GetInstance().IsMember(other.GetId()))
+			{
+				return true;
+			}
+			return FactionId != 0 && other.FactionId == FactionId;
+		}
+
+		public void SetRotation(Vector3 euler)
+		{
+			if (Object != null)
+			{
+				Object.transform.localEulerAngles = euler;
+			}
+		}
+
+		public float M() { return Scale; }
+		public void SetScale(float scale) { Scale = scale; }
+
+		public void SetLocalScale(float scale)
+		{
+			if (Object != null)
+			{
+				Object.transform.localScale = new Vector3(scale, scale, scale);
+			}
+		}
+
+		public GameObject GetGameObject() { return Object; }
+		public GameObject F() { return Object; }
+		public GameObject GetObj() { return Object; }
+		public GameObject GetRenderObj() { return Object; }
+		public GameObject GetMountObject() { return mountObject; }
+		public void SetMountObject(GameObject go) { mountObject = go; }
+		public Game.HumanoidAvatar GetAvatar() { return Avatar; }
+
+		public bool IsLoading() { return Loading; }
+		public bool IsLoadQueued() { return loadQueued; }
+
+		public void LoadModel()
+		{
+			loadQueued = true;
+			InitModel();
+		}
+
+		public void SetModelLoadCallback(ModelLoadCallback callback)
+		{
+			modelLoadCallback = callback;
+			if (callback != null && Object != null)
+			{
+				callback(this);
+			}
+		}
+
+		public bool IsHidden() { return hidden; }
+
+		public void SetHidden(bool value)
+		{
+			hidden = value;
+			if (Object != null)
+			{
+				Object.SetActive(!value);
+			}
+		}
+
+		public void SetNameplateVisible(bool value) { ShowHeadInfo = value; }
+		public void SetNameColor(Color color) { NameColor = color; }
+		public bool IsStandalone() { return standalone; }
+		public void SetStandalone(bool value) { standalone = value; }
+		public bool IsHostile() { return hostile; }
+		public void SetHostile(bool value) { hostile = value; }
+		public bool IsHit() { return hit; }
+		public void MarkHit(bool value) { hit = value; }
+		public bool IsEffectActive() { return effectActive; }
+		public void SetEffectActive(bool value) { effectActive = value; }
+
+		// UI model helpers: put a model object into the local (UI preview) layer as the main code does.
+		public static void SetObjectLayer(GameObject go) { RefreshLocalObject(go); }
+		public static void SetLayer(GameObject go) { RefreshLocalObject(go); }
+		public static void ActiveLayer(GameObject go) { RefreshLocalObject(go); }
+		public static void SetupModel(GameObject go) { RefreshLocalObject(go); }
+		public static void Attach(GameObject go) { RefreshLocalObject(go); }
+	}
+}

@@ -1,0 +1,134 @@
+/*
+ * The other lineage's team service, joined to the main Game.Team: members, leader and the
+ * create/leave/disband/kick/appoint requests are Game.Team's own (fed by the client.protocol team
+ * messages); this class only presents them under the names its callers use. Applications and
+ * invitations received are kept here until answered or the window closes.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Gameplay
+{
+	internal sealed class TeamService
+	{
+		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(TeamService));
+		private static readonly TeamService instance = new TeamService();
+
+		private readonly List<uint> applyJoinQueue = new List<uint>();
+		private readonly List<uint> applyTeamQueue = new List<uint>();
+		private float findStartTime;
+		private bool autoReject;
+
+		private TeamService()
+		{
+		}
+
+		public static TeamService Instance() { return instance; }
+		public static TeamService GetInstance() { return instance; }
+		public static TeamService GetSingleton() { return instance; }
+		public static TeamService A() { return instance; }
+		public static TeamService singleton { get { return instance; } }
+
+		private static Game.Team Team
+		{
+			get { return Game.Team.Instnace; }
+		}
+
+		private static global::f.FriendEntry ToEntry(Game.Team.StrTeamMember m)
+		{
+			if (m == null)
+			{
+				return null;
+			}
+			global::f.FriendEntry entry = new global::f.FriendEntry();
+			entry.PlayerId = m.PlayerID;
+			entry.playerId = m.PlayerID;
+			entry.roleID = m.PlayerID;
+			entry.strMemberName = m.strname;
+			entry.profession = m.Profession;
+			entry.isOnline = true;
+			return entry;
+		}
+
+		public bool IsMember(uint id) { return Team.IsTeamMember(id); }
+		public bool IsTeammate(uint id) { return Team.IsTeamMember(id); }
+		public int GetMemberCount() { return Team.Count; }
+		public int MemberCount() { return Team.Count; }
+		public int GetTeamMemberNum() { return Team.Count; }
+		public int TeamSize() { return Team.Count; }
+		public global::f.FriendEntry GetMember(int index) { return ToEntry(Team.GetMemberByIndex(index)); }
+		public global::f.FriendEntry GetTeamPlayerByIndex(int index) { return ToEntry(Team.GetMemberByIndex(index)); }
+		public global::f.FriendEntry GetTeamPlayerByPlayerID(uint id) { return ToEntry(Team.GetMember(id)); }
+		public global::f.FriendEntry GetMemberByRoleID(uint id) { return ToEntry(Team.GetMember(id)); }
+		public global::f.FriendEntry FindMember(uint id) { return ToEntry(Team.GetMember(id)); }
+
+		public List<global::f.FriendEntry> GetTeamAllMember()
+		{
+			List<global::f.FriendEntry> result = new List<global::f.FriendEntry>();
+			for (int i = 0; i < Team.Count; i++)
+			{
+				result.Add(ToEntry(Team.GetMemberByIndex(i)));
+			}
+			return result;
+		}
+
+		public bool HasTeam() { return Team.InTeam; }
+		public bool IsInAnyTeam() { return Team.InTeam; }
+		public bool IsTeamValid() { return Team.InTeam; }
+		public bool IsTeamLeader() { return Team.InTeam && Team.IsRoleLeader; }
+		public bool IsSelfLeader() { return IsTeamLeader(); }
+		public bool IsSelfCaptain() { return IsTeamLeader(); }
+		public bool IsLeader() { return IsTeamLeader(); }
+		public bool HasTeamInviteRight() { return !Team.InTeam || Team.IsRoleLeader; }
+		public uint GetLeaderId() { return Team.LeaderId; }
+
+		public void RequestCreateTeam() { Team.CreateTeam(0, 0, 0); }
+		public void RequestDisbandTeam() { Team.DisbandTeam(); }
+		public void RequestExitTeam() { Team.ReqLevelTeam(); }
+		public void RequestKickOutTeam(uint id) { Team.ReqKickTeam(id); }
+		public void RequestAppointLeader(uint id) { Team.ChangeTeamLeader(id); }
+
+		// Applications to my team (from other players) and invitations into other teams.
+		public List<uint> GetApplyJoinQueue() { return applyJoinQueue; }
+		public List<uint> GetApplyTeamQueue() { return applyTeamQueue; }
+		public bool IsAutoReject() { return autoReject; }
+		public void SetAutoReject(bool value) { autoReject = value; }
+
+		public void OnWindowsClosed()
+		{
+			applyJoinQueue.Clear();
+			applyTeamQueue.Clear();
+		}
+
+		public float GetStartTime() { return findStartTime; }
+
+		public void StartTeamFind()
+		{
+			findStartTime = Time.time;
+		}
+
+		public void CancelTeamFind()
+		{
+			findStartTime = 0f;
+		}
+
+		// The other lineage's team codes: the team state arrives through the client.protocol team
+		// messages into Game.Team, so these codes only log that they came.
+		private void OnTeamCode(int code, global::Flags.EquipSoulData data)
+		{
+			Log.DebugFormat("team message {0} ({1} bytes): state comes from Game.Team", code, data == null ? 0 : data.B());
+		}
+
+		public void OnMessage524(global::Flags.EquipSoulData data) { OnTeamCode(524, data); }
+		public void OnMessage1292(global::Flags.EquipSoulData data) { OnTeamCode(1292, data); }
+		public void OnMessage1804(global::Flags.EquipSoulData data) { OnTeamCode(1804, data); }
+		public void OnMessage2572(global::Flags.EquipSoulData data) { OnTeamCode(2572, data); }
+		public void OnMessage3340(global::Flags.EquipSoulData data) { OnTeamCode(3340, data); }
+		public void OnMessage3852(global::Flags.EquipSoulData data) { OnTeamCode(3852, data); }
+		public void OnMessage4620(global::Flags.EquipSoulData data) { OnTeamCode(4620, data); }
+		public void OnMessage5388(global::Flags.EquipSoulData data) { OnTeamCode(5388, data); }
+		public void OnMessage5900(global::Flags.EquipSoulData data) { OnTeamCode(5900, data); }
+		public void OnMessage6412(global::Flags.EquipSoulData data) { OnTeamCode(6412, data); }
+		public void OnMessage6668(global::Flags.EquipSoulData data) { OnTeamCode(6668, data); }
+	}
+}

@@ -1,0 +1,28 @@
+/*
+ * The restore-item reply (code 4359): fng is the item id the server set, 0 for none.
+ */
+namespace Payloads {
+	public class I : global::Frames.Block {
+		/// ID of the message
+		public const ushort TypeId = (17 << 8) + 7;
+
+		public uint fng;
+
+		public I() {
+			this.A(TypeId);
+		}
+
+		// Reads the reply from a received packet.
+		public void a(global::Catalog.ItemInfo aa) {
+			ReadFields(aa);
+		}
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(fng);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out fng);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Session
+{
+	internal class CoordinateFactory 
+	{
+	}
+}

@@ -1,0 +1,55 @@
+// The scene context of the other lineage: the map the player stands on and a few session switches.
+namespace Session
+{
+	internal sealed class GameContext
+	{
+		private static readonly GameContext instance = new GameContext();
+
+		private int mapId;
+		private int afkExitNpcId;
+		private int autoFightState;
+		private uint followRoleId;
+		private bool debugMode;
+		private bool shadowsEnabled;
+
+		private GameContext()
+		{
+		}
+
+		public static GameContext Instance() { return instance; }
+		public static GameContext GetInstance() { return instance; }
+		public static GameContext GetSingleton() { return instance; }
+		public static GameContext Current() { return instance; }
+		public static GameContext D() { return instance; }
+
+		public int GetMapId() { return mapId; }
+		public int GetCurMapID() { return mapId; }
+		public int imy() { return mapId; }
+		public void SetMapId(int id) { mapId = id; }
+
+		public int GetAfkExitNpcId() { return afkExitNpcId; }
+		public void SetAfkExitNpcId(int id) { afkExitNpcId = id; }
+
+		public int GetAutoFightState() { return autoFightState; }
+		public void SetAutoFightState(int state) { autoFightState = state; }
+
+		public uint GetFollowRole() { return followRoleId; }
+
+		// Without an id: stop following anyone.
+		public void SetFollowRole()
+		{
+			followRoleId = 0;
+		}
+
+		public void SetFollowRole(uint roleId)
+		{
+			followRoleId = roleId;
+		}
+
+		public bool IsDebugMode() { return debugMode; }
+		public void SetDebugMode(bool value) { debugMode = value; }
+
+		public bool ShadowsEnabled() { return shadowsEnabled; }
+		public void SetShadowsEnabled(bool value) { shadowsEnabled = value; }
+	}
+}

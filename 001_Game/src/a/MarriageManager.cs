@@ -1,0 +1,6 @@
+namespace a
+{
+	internal class MarriageManager 
+	{
+	}
+}
