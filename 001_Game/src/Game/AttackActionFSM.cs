@@ -16,7 +16,7 @@ namespace Game
             BeforeAttackAction,
             Attacking,
             AfterAttackAction,
-       
+            IdleAction = None, Idle = None, Dullness = None, End = None, // other names of the resting state
         }
 
         public FSMState m_currentState;

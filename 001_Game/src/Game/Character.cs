@@ -6,7 +6,6 @@ using Game.Logic;
 using Game.UI;
 using UnityEngine;
 using log4net;
-using Client;
 using client.protocol;
 
 namespace Game
@@ -171,6 +170,11 @@ namespace Game
 
         public int Type { get;set;}
 
+        // Type bits under the names CharacterManager uses; the values are ObjectType's.
+        public const int ROLE = ObjectType.Role, PLAYER = ObjectType.Player, MONSTER = ObjectType.Monster, NPC = ObjectType.Npc,
+            PET = ObjectType.Pet, PLAYERMONSTER = ObjectType.PlayerAlien, PLAYERMIRROR = ObjectType.PlayerMirror,
+            NPCPLAYER = ObjectType.NpcPlayer, CORPSEDEMON = ObjectType.CorpseDemon;
+
         public int CsvId { get; set; }
 
         public Color SkinColor { get; set; }
@@ -243,6 +247,7 @@ namespace Game
         }
 
         public Vector3 LookAt { get; set; }
+        public Vector3 Position { get { return Pos; } set { Pos = value; } }
 
         public float Scale
         {

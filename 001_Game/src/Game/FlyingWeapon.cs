@@ -5,7 +5,7 @@ using Game.Logic;
 namespace Game
 {
     // A bullet of a remote skill: flies from its shooter along m_FlyingDirection until m_Range, hitting the enemies it passes.
-    class FlyingWeapon
+    public class FlyingWeapon
     {
         public int m_iEffectId = EffectManager.PlayEffectFailed;
         public bool m_bPassBody;

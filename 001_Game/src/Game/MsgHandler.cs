@@ -10,7 +10,7 @@ namespace Game
     using System.Text;
     using UnityEngine;
     using client.protocol;
-    using Game.Logic.SingleRoom;
+    using static Game.Logic.SingleRoom;
 
     internal sealed class MsgHandler
     {
@@ -334,9 +334,9 @@ namespace Game
                         roleChar.RefreshProperty();
 
                         DataDress dressdata = DataDressManager.Instance.GetDataByDressID((uint)msg.m_wcurDressID);
-                        roleChar.DressCSVID = (uint)msg.m_wcurDressID;
+                        roleChar.DressCSVID = msg.m_wcurDressID;
 
-                        CharacterManager.Instance.PlayerRoleDressCsvId = (uint)msg.m_wcurDressID;
+                        CharacterManager.Instance.PlayerRoleDressCsvId = msg.m_wcurDressID;
                         if (msg.m_wcurDressID != 0 && dressdata != null)
                         {
                             roleChar.ChangeDressAvatar(dressdata.ModelID);

@@ -3,7 +3,7 @@ using Game.Actor;
 using Game.Common;
 using Game.Logic;
 using client.protocol;
-using Client = Game.Common.Client;
+using Client = Game.Client;
 
 namespace Game
 {
@@ -21,6 +21,11 @@ namespace Game
         MsgManager()
         {
 
+        }
+
+        public void Register(ushort id, Action<Msg.RecvMsgPacket> handler)
+        {
+            m_MsgHandlers[id] = handler;
         }
 
         public void ProcessClientSkillDamageMsgBuffer(Protocol msg)

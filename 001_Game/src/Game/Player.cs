@@ -480,6 +480,7 @@ namespace Game
 
         // 属性成员
         uint[] m_Attributes = new uint[9];
+        public enum Attribute { OffsetMaxHP, OffsetAttack, OffsetBreak, OffsetDef, OffsetHitOdds, OffsetDodge, OffsetCritOdds, OffsetCritOddsSub, OffsetFightPower }
 
         // end 属性成员
 
@@ -794,7 +795,7 @@ namespace Game
 
         public virtual bool CanJump()
         {
-            if (m_BeAttackedActionFSM.m_currentState != FSM.StateType.Running)
+            if (m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
             {
                 return false;
             }

@@ -37,6 +37,7 @@ namespace Game
             Main = 3,
             Ectype = 4,
             Story = 5,
+            Launch = 6,
         }
 
         #region Ext

@@ -89,6 +89,10 @@ namespace Game
 		}
 		private bool muteMusic;
 		private bool muteSound;
+		// Music and sound-effect volumes as the audio sources take them: silent while muted.
+		public float Volume { get { return this.muteMusic ? 0f : 1f; } }
+		public float EffectVolume { get { return this.muteSound ? 0f : 1f; } }
+		public bool HideHelpInCity { get; set; }
 		private int visiblePlayerCount;
 		public int VisiblePlayerCount
 		{
@@ -142,14 +146,14 @@ namespace Game
 			set
 			{
 				uiType = value;
-				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<Platform.UIFactory>.A().C() )
+				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<global::Platform.UIFactory>.A().C() )
 				{
-					global::Core.ServiceLocator<Platform.UIFactory>.A().a(true);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.A().a(true);
 				}
 
-				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<Platform.UIFactory>.A().C() )
+				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<global::Platform.UIFactory>.A().C() )
 				{
-					global::Core.ServiceLocator<Platform.UIFactory>.A().a(false);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.A().a(false);
 				}
 			}
 			get { return this.uiType; }
@@ -166,7 +170,7 @@ namespace Game
 			set
 			{
 				restoreItemId = value;
-				Game.UI.DlgJoyStick2Dynamic.Instance().Lock();
+				Game.UI.DlgJoyStick2Dynamic.Instance.Lock();
 				this.SendRestoreItemRequest();
 			}
 			get { return this.restoreItemId; }
@@ -358,6 +362,9 @@ namespace Game
 				xmlWriter.Close();
 			}
 		}
+		public void SaveUserConfig() { this.Save(); }
+		public void LoadUserConfig() { this.Load(); }
+
 		public void Load()
 		{
 			// Fills every phrase from the localizer first, so entries missing from the file keep

@@ -1,16 +1,17 @@
 /*
- * The other lineage's actor base (players, NPCs, monsters, pets, UI models) joined to the main
- * Game.Character: id, level, name, hp, profession, position, scale and the model object are the
- * Character's own state; the type mask (1 local player, 2 player, 4 NPC, 8 monster, 16 pet,
- * 32 proxy) that ActorRegistry sets decides the Is* tests.
+ * The other lineage's actor base (players, NPCs, monsters, pets, UI models), joined to the main
+ * Game.Player: id, level, name, hp, profession, position, scale and the model object are the main
+ * Character state; the type mask (1 local player, 2 player, 4 NPC, 8 monster, 16 pet, 32 proxy)
+ * that ActorRegistry sets decides the Is* tests. EntityBase is this class's other name.
  */
+global using EntityBase = global::Gameplay.LocalPlayer;
 using System;
 using UnityEngine;
 using log4net;
 
 namespace Gameplay
 {
-	internal class LocalPlayer : Game.Character
+	internal class LocalPlayer : Game.Player
 	{
 		public delegate void ModelLoadCallback(LocalPlayer entity);
 
@@ -25,7 +26,6 @@ namespace Gameplay
 		}
 		protected GameObject eix;
 		private int typeMask;
-		private ushort configId;
 		private byte gender;
 		private uint guildId;
 		private uint serverId;
@@ -36,7 +36,6 @@ namespace Gameplay
 		private bool hostile;
 		private bool hit;
 		private bool effectActive;
-		private bool loadQueued;
 		private bool inCombat;
 		private int portrait;
 		private int gearA;
@@ -47,20 +46,84 @@ namespace Gameplay
 		private GameObject mountObject;
 		private ModelLoadCallback modelLoadCallback;
 
+		protected static readonly ILog res_logger = eis;
+		protected Color hostileColor = Color.red;
+		protected bool canSelect = true;
+		protected bool canClick = true;
+		protected bool canTalk = true;
+		protected bool canHover = true;
+		protected bool canTarget = true;
+		private int templateId;
+		private int modelId;
+		private int avatarId;
+
 		public LocalPlayer()
 		{
 			eix = new GameObject(GetType().Name);
-			RegisterOnObjectLoadedEventHandler(OnModelLoaded);
 		}
 
-		private void OnModelLoaded(Game.Character character)
+		protected override void OnObjectLoaded()
 		{
-			loadQueued = false;
+			base.OnObjectLoaded();
+			SetupComponents();
 			if (modelLoadCallback != null)
 			{
 				modelLoadCallback(this);
 			}
 		}
+
+		// Hooks for the kinds of actor: parts added to a loaded model, the definition applied when
+		// the template is set, and the end of a highlight.
+		protected virtual void SetupComponents()
+		{
+		}
+
+		public virtual void ApplyDefinition()
+		{
+		}
+
+		public virtual void FinishHighlight()
+		{
+		}
+
+		public virtual string DisplayName()
+		{
+			return Name;
+		}
+
+		public uint Identifier() { return Id; }
+		public int TemplateId() { return templateId; }
+
+		public void SetTemplateId(int id)
+		{
+			templateId = id;
+			ApplyDefinition();
+		}
+
+		protected Color nameColor
+		{
+			get { return NameColor; }
+			set { NameColor = value; }
+		}
+
+		protected GameObject mod
+		{
+			get { return Object; }
+		}
+
+		public GameObject Model() { return Object; }
+
+		public void SetModelId(int id)
+		{
+			modelId = id;
+			CsvId = id;
+		}
+
+		public void SetAvatarId(int id) { avatarId = id; }
+
+		// Half a cell unless the template gives its own radius.
+		public float DefaultRadius() { return 0.5f; }
+		public void SetRadius(float radius) { m_fColliderRadius = radius; }
 
 		public virtual void Begin()
 		{
@@ -89,7 +152,7 @@ namespace Gameplay
 			priority = value;
 		}
 
-		public virtual void LoadAlertSound()
+		protected virtual void LoadAlertSound()
 		{
 		}
 
@@ -135,15 +198,9 @@ namespace Gameplay
 		public void SetGrade(ushort level) { Level = level; }
 		public void SetOccupation(int profession) { Profession = (ushort)profession; }
 		public void SetFactionId(uint id) { FactionId = (int)id; }
-		public bool IsInCombat() { return inCombat; }
 		public void SetInCombat(bool value) { inCombat = value; }
-		public int GetPortrait() { return portrait; }
 		public void SetPortrait(int value) { portrait = value; }
-		public int GetGearA() { return gearA; }
-		public int GetGearB() { return gearB; }
 		public void SetAppearance(int a, int b) { gearA = a; gearB = b; }
-		public int GetGridX() { return gridX; }
-		public int GetGridY() { return gridY; }
 		public void SetGridPosition(int x, int y) { gridX = x; gridY = y; }
 		public uint GetServerId() { return serverId; }
 		public void SetServerId(uint id) { serverId = id; }
@@ -153,7 +210,6 @@ namespace Gameplay
 		public uint h() { return Hp; }
 		public void SetHp(uint hp) { Hp = hp; }
 		public void SetMaxHp(uint hp) { HpMax = hp; }
-		public uint GetSp() { return sp; }
 
 		public void SetHpAndSp(uint hp, uint sp)
 		{
@@ -166,16 +222,19 @@ namespace Gameplay
 
 		public ushort GetProfession() { return Profession; }
 		public ushort GetJob() { return Profession; }
+		public ushort GetProfessionID() { return Profession; }
 		public ushort K() { return Profession; }
 		public byte GetGender() { return gender; }
+		public byte GetSex() { return gender; }
 		public byte k() { return gender; }
+		public void A(int value) { gender = (byte)value; }
+		public void a(ushort profession) { Profession = profession; }
 		public void SetGender(int value) { gender = (byte)value; }
 		public uint GetGuildId() { return guildId; }
 		public void SetGuildId(uint id) { guildId = id; }
 		public int GetWeaponPack() { return weaponPack; }
 		public void SetWeaponPack(int pack) { weaponPack = pack; }
-		public ushort GetConfigId() { return configId; }
-		public void a(ushort id) { configId = id; CsvId = id; }
+		public ushort GetConfigId() { return (ushort)CsvId; }
 		public int GetTargetId() { return targetId; }
 		public void SetTargetId(int id) { targetId = id; }
 
@@ -186,9 +245,19 @@ namespace Gameplay
 		}
 
 		public Vector3 GetPosition() { return Pos; }
+
+		// Middle of the body: half the height above the feet.
+		public Vector3 Center
+		{
+			get { return Pos + Vector3.up * (Height * 0.5f); }
+		}
+
 		public Vector3 L() { return Pos; }
 		public Vector3 GetScenePos() { return Pos; }
 		public void SetPosition(Vector3 pos) { Pos = pos; }
+		public void a(Vector3 pos) { Pos = pos; }
+		public void B(Vector3 pos) { Pos = pos; }
+		public bool aB() { return IsMoving(); }
 		public void A(Vector3 pos) { Pos = pos; }
 		public void SetScenePos(Vector3 pos) { Pos = pos; }
 		public void SetWorldPosition(Vector3 pos) { Pos = pos; }
@@ -247,6 +316,7 @@ namespace Gameplay
 
 		public float M() { return Scale; }
 		public void SetScale(float scale) { Scale = scale; }
+		public void A(float scale) { Scale = scale; }
 
 		public void SetLocalScale(float scale)
 		{
@@ -259,17 +329,18 @@ namespace Gameplay
 		public GameObject GetGameObject() { return Object; }
 		public GameObject F() { return Object; }
 		public GameObject GetObj() { return Object; }
+		public GameObject GetCurrentPlayer() { return Object; }
 		public GameObject GetRenderObj() { return Object; }
 		public GameObject GetMountObject() { return mountObject; }
 		public void SetMountObject(GameObject go) { mountObject = go; }
 		public Game.HumanoidAvatar GetAvatar() { return Avatar; }
 
 		public bool IsLoading() { return Loading; }
-		public bool IsLoadQueued() { return loadQueued; }
+		public bool IsLoadQueued() { return NeedLoadModel; }
 
+		// Queues the model; the next Tick (Character.Update) loads it.
 		public void LoadModel()
 		{
-			loadQueued = true;
 			InitModel();
 		}
 
@@ -295,13 +366,10 @@ namespace Gameplay
 
 		public void SetNameplateVisible(bool value) { ShowHeadInfo = value; }
 		public void SetNameColor(Color color) { NameColor = color; }
-		public bool IsStandalone() { return standalone; }
+		public void a(Color color) { NameColor = color; }
 		public void SetStandalone(bool value) { standalone = value; }
-		public bool IsHostile() { return hostile; }
 		public void SetHostile(bool value) { hostile = value; }
-		public bool IsHit() { return hit; }
 		public void MarkHit(bool value) { hit = value; }
-		public bool IsEffectActive() { return effectActive; }
 		public void SetEffectActive(bool value) { effectActive = value; }
 
 		// UI model helpers: put a model object into the local (UI preview) layer as the main code does.

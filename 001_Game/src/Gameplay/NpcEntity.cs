@@ -290,7 +290,7 @@ highlighted = value;
                 {
 					// Faces the configured yaw in degrees around the vertical axis; an angle of 0
 					// looks along world forward from the current position.
-					LookAt(Position() + Quaternion.Euler(0.0f, info.FacingAngle(), 0.0f)*Vector3.forward);
+					LookAt(Position + Quaternion.Euler(0.0f, info.FacingAngle(), 0.0f)*Vector3.forward);
                 }
             }
 

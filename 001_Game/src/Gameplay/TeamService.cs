@@ -11,7 +11,6 @@ namespace Gameplay
 {
 	internal sealed class TeamService
 	{
-		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(TeamService));
 		private static readonly TeamService instance = new TeamService();
 
 		private readonly List<uint> applyJoinQueue = new List<uint>();
@@ -52,6 +51,7 @@ namespace Gameplay
 
 		public bool IsMember(uint id) { return Team.IsTeamMember(id); }
 		public bool IsTeammate(uint id) { return Team.IsTeamMember(id); }
+		public bool B(uint id) { return Team.IsTeamMember(id); }
 		public int GetMemberCount() { return Team.Count; }
 		public int MemberCount() { return Team.Count; }
 		public int GetTeamMemberNum() { return Team.Count; }
@@ -81,6 +81,7 @@ namespace Gameplay
 		public bool IsLeader() { return IsTeamLeader(); }
 		public bool HasTeamInviteRight() { return !Team.InTeam || Team.IsRoleLeader; }
 		public uint GetLeaderId() { return Team.LeaderId; }
+		public uint ehr() { return Team.LeaderId; }
 
 		public void RequestCreateTeam() { Team.CreateTeam(0, 0, 0); }
 		public void RequestDisbandTeam() { Team.DisbandTeam(); }
@@ -111,24 +112,5 @@ namespace Gameplay
 		{
 			findStartTime = 0f;
 		}
-
-		// The other lineage's team codes: the team state arrives through the client.protocol team
-		// messages into Game.Team, so these codes only log that they came.
-		private void OnTeamCode(int code, global::Flags.EquipSoulData data)
-		{
-			Log.DebugFormat("team message {0} ({1} bytes): state comes from Game.Team", code, data == null ? 0 : data.B());
-		}
-
-		public void OnMessage524(global::Flags.EquipSoulData data) { OnTeamCode(524, data); }
-		public void OnMessage1292(global::Flags.EquipSoulData data) { OnTeamCode(1292, data); }
-		public void OnMessage1804(global::Flags.EquipSoulData data) { OnTeamCode(1804, data); }
-		public void OnMessage2572(global::Flags.EquipSoulData data) { OnTeamCode(2572, data); }
-		public void OnMessage3340(global::Flags.EquipSoulData data) { OnTeamCode(3340, data); }
-		public void OnMessage3852(global::Flags.EquipSoulData data) { OnTeamCode(3852, data); }
-		public void OnMessage4620(global::Flags.EquipSoulData data) { OnTeamCode(4620, data); }
-		public void OnMessage5388(global::Flags.EquipSoulData data) { OnTeamCode(5388, data); }
-		public void OnMessage5900(global::Flags.EquipSoulData data) { OnTeamCode(5900, data); }
-		public void OnMessage6412(global::Flags.EquipSoulData data) { OnTeamCode(6412, data); }
-		public void OnMessage6668(global::Flags.EquipSoulData data) { OnTeamCode(6668, data); }
 	}
 }

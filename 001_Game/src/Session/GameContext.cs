@@ -33,20 +33,12 @@ namespace Session
 		public int GetAutoFightState() { return autoFightState; }
 		public void SetAutoFightState(int state) { autoFightState = state; }
 
-		public uint GetFollowRole() { return followRoleId; }
-
 		// Without an id: stop following anyone.
 		public void SetFollowRole()
 		{
 			followRoleId = 0;
 		}
 
-		public void SetFollowRole(uint roleId)
-		{
-			followRoleId = roleId;
-		}
-
-		public bool IsDebugMode() { return debugMode; }
 		public void SetDebugMode(bool value) { debugMode = value; }
 
 		public bool ShadowsEnabled() { return shadowsEnabled; }

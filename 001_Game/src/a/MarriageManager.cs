@@ -1,6 +1,44 @@
+// The marriage state of the local player: wedding couple and stage, and the shared-experience
+// session (status, start time, duration, experience gathered). There is no main counterpart.
 namespace a
 {
-	internal class MarriageManager 
+	internal sealed class MarriageManager
 	{
+		private static readonly MarriageManager instance = new MarriageManager();
+
+		private uint stage;
+		private uint weddingSponsor;
+		private uint weddingWife;
+		private byte expStatus;
+		private float expDeadLine;
+		private ushort expDurationTime;
+		private uint accExp;
+
+		private MarriageManager()
+		{
+		}
+
+		public static MarriageManager Instance() { return instance; }
+		public static MarriageManager GetInstance() { return instance; }
+
+		public void SetStage(uint value) { stage = value; }
+
+		public uint GetWeddingSponsor() { return weddingSponsor; }
+		public uint GetWeddingWife() { return weddingWife; }
+
+		public void SetWedding(uint sponsor, uint wife)
+		{
+			weddingSponsor = sponsor;
+			weddingWife = wife;
+		}
+
+		public byte GetExpStatus() { return expStatus; }
+		public void SetExpStatus(byte value) { expStatus = value; }
+		public float GetExpDeadLine() { return expDeadLine; }
+		public void SetExpDeadLine(float value) { expDeadLine = value; }
+		public ushort GetExpDurationTime() { return expDurationTime; }
+		public void SetExpDurationTime(ushort value) { expDurationTime = value; }
+		public uint GetAccExp() { return accExp; }
+		public void SetAccExp(uint value) { accExp = value; }
 	}
 }

@@ -1,6 +1,34 @@
+// The other lineage's auto-fight switch, joined to the main Game.Logic.EctypeFightAssistant; the
+// hang radius (how far auto fight roams) is kept here.
 namespace App.Tiles
 {
-	internal class AutoFightManager 
+	internal sealed class AutoFightManager
 	{
+		private static readonly AutoFightManager instance = new AutoFightManager();
+
+		private float hangRadius = 10f;
+
+		private AutoFightManager()
+		{
+		}
+
+		public static AutoFightManager Instance() { return instance; }
+		public static AutoFightManager get() { return instance; }
+		public static AutoFightManager a() { return instance; }
+
+		private static Game.Logic.EctypeFightAssistant Assistant
+		{
+			get { return Game.Logic.EctypeFightAssistant.Instance; }
+		}
+
+		public bool CurState() { return Assistant.m_bStart; }
+		public bool IsAutoBatter() { return Assistant.m_bStart; }
+		public void StartAndPersistAuto() { Assistant.Start(); }
+		public void OnStartAutoBatter() { Assistant.Start(); }
+		public void StopAuto() { Assistant.Stop(); }
+		public void Stop() { Assistant.Stop(); }
+		public void OnStopAutoBatter() { Assistant.Stop(); }
+		public float GetHangRadius() { return hangRadius; }
+		public void SetHangRadius(float radius) { hangRadius = radius; }
 	}
 }

@@ -16,7 +16,7 @@ namespace App.Tiles
     /// One process-wide instance holds all pet state. The constructor is private, so callers reach
     /// it only through Instance().
     /// </summary>
-    internal class PetManager
+    internal partial class PetManager
     {
         public enum PetSlotKind
         {

@@ -1,6 +1,27 @@
+// The other lineage's server clock, joined to the main Game.Logic.Synchronization.
+using System;
+
 namespace App.Tiles
 {
-	internal class ServerClock 
+	internal sealed class ServerClock
 	{
+		private static readonly ServerClock instance = new ServerClock();
+
+		private ServerClock()
+		{
+		}
+
+		public static ServerClock Instance() { return instance; }
+		public static ServerClock A() { return instance; }
+
+		public DateTime a() { return Game.Logic.Synchronization.Instance.GetServerTime(); }
+		public DateTime GetServerTimeFast() { return a(); }
+		public DateTime get_serversystemtime() { return a(); }
+
+		// Entering the world starts from a fresh server time.
+		public void Reset()
+		{
+			Game.Logic.Synchronization.Instance.SendMsgReqServerTime();
+		}
 	}
 }

@@ -29,7 +29,7 @@ namespace App.Tiles
     /// Reached only through Instance(), because the constructor is private, so every caller reads
     /// and changes the same bags, currencies and cooldown table.
     /// </summary>
-    internal sealed class PlayerData2
+    internal sealed partial class PlayerData2
     {
         public const int NoSlot = -1;
         /// <summary>

@@ -4,6 +4,11 @@ namespace Game
 {
     public class DataAitemplate : IDynamicData
     {
+        public int AIID { get; private set; }
+        public float HPMin { get; private set; }
+        public float HPMax { get; private set; }
+        public float DistanceX { get; private set; }
+        public float DistanceZ { get; private set; }
         public int ChanceOfAction1 { get; private set; }
         public int Action1 { get; private set; }
         public int ChanceOfAction2 { get; private set; }
@@ -16,6 +21,11 @@ namespace Game
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(AIID);
+            packet.Write(HPMin);
+            packet.Write(HPMax);
+            packet.Write(DistanceX);
+            packet.Write(DistanceZ);
             packet.Write(ChanceOfAction1);
             packet.Write(Action1);
             packet.Write(ChanceOfAction2);
@@ -29,6 +39,11 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
+            AIID = packet.ReadInt32();
+            HPMin = packet.ReadFloat();
+            HPMax = packet.ReadFloat();
+            DistanceX = packet.ReadFloat();
+            DistanceZ = packet.ReadFloat();
             ChanceOfAction1 = packet.ReadInt32();
             Action1 = packet.ReadInt32();
             ChanceOfAction2 = packet.ReadInt32();

@@ -4,15 +4,16 @@ namespace Game
 {
     public class DataDiamond : IDynamicData
     {
-        public enum DataDiamondType
+        // Values of Type: diamonds bought for money, or a month card.
+        public static class DataDiamondType
         {
-            DataDiamondType_RMB,
-            DataDiamondType_MonthCard
+            public const int DataDiamondType_RMB = 1;
+            public const int DataDiamondType_MonthCard = 2;
         }
 
         public string ProductId { get; private set; }
         public float NeedRmb { get; private set; }
-        public DataDiamondType Type { get; private set; }
+        public int Type { get; private set; }
         public string Recharge { get; private set; }
         public int Index { get; private set; }
         public int UsualRecharge { get; private set; }
@@ -33,7 +34,7 @@ namespace Game
         {
             ProductId = packet.ReadString();
             NeedRmb = packet.ReadFloat();
-            { DataDiamondType v; packet.Read(out v); Type = v; }
+            Type = packet.ReadInt32();
             Recharge = packet.ReadString();
             Index = packet.ReadInt32();
             UsualRecharge = packet.ReadInt32();

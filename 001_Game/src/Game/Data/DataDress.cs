@@ -67,6 +67,7 @@ namespace Game
         public void CorrectString(StringFileReader reader)
         {
             Name = reader.GetString(Name);
+            Description = reader.GetString(Description);
         }
     }
 

@@ -85,6 +85,7 @@ namespace Game
         public void CorrectString(StringFileReader reader)
         {
             ItemName = reader.GetString(ItemName);
+            Description = reader.GetString(Description);
         }
     }
 

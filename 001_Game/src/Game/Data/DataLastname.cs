@@ -4,17 +4,21 @@ namespace Game
 {
     public class DataLastname : IDynamicData
     {
+        public string Name { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(Name);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            Name = packet.ReadString();
         }
 
         public void CorrectString(StringFileReader reader)
         {
+            Name = reader.GetString(Name);
         }
     }
 

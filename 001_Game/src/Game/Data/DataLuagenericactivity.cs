@@ -33,6 +33,7 @@ namespace Game
 
         public void CorrectString(StringFileReader reader)
         {
+            Description = reader.GetString(Description);
         }
     }
 

@@ -67,6 +67,10 @@ namespace Game
         public void CorrectString(StringFileReader reader)
         {
             Title = reader.GetString(Title);
+            Text_Reach1 = reader.GetString(Text_Reach1);
+            Text_Reach2 = reader.GetString(Text_Reach2);
+            Text_NotReach1 = reader.GetString(Text_NotReach1);
+            Text_NotReach2 = reader.GetString(Text_NotReach2);
         }
     }
 

@@ -4,6 +4,7 @@ namespace Game
 {
     public class DataStarupattr : IDynamicData
     {
+        public int ID { get; private set; }
         public int AppearStar { get; private set; }
         public int InitValue { get; private set; }
         public int UpValue { get; private set; }
@@ -11,6 +12,7 @@ namespace Game
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(ID);
             packet.Write(AppearStar);
             packet.Write(InitValue);
             packet.Write(UpValue);
@@ -19,6 +21,7 @@ namespace Game
 
         public void Deserialize(DynamicPacket packet)
         {
+            ID = packet.ReadInt32();
             AppearStar = packet.ReadInt32();
             InitValue = packet.ReadInt32();
             UpValue = packet.ReadInt32();

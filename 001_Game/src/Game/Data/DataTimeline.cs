@@ -24,6 +24,9 @@ namespace Game
 
         public void CorrectString(StringFileReader reader)
         {
+            NoticeText_Audition = reader.GetString(NoticeText_Audition);
+            NoticeText_Fight = reader.GetString(NoticeText_Fight);
+            NoticeText_End = reader.GetString(NoticeText_End);
         }
     }
 

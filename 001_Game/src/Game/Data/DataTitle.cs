@@ -69,7 +69,9 @@ namespace Game
 
         public void CorrectString(StringFileReader reader)
         {
+            TitlePic = reader.GetString(TitlePic);
             TitleName = reader.GetString(TitleName);
+            Condition = reader.GetString(Condition);
             ClassName = reader.GetString(ClassName);
         }
     }

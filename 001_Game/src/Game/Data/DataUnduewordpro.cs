@@ -18,6 +18,7 @@ namespace Game
 
         public void CorrectString(StringFileReader reader)
         {
+            UnduewordPRO = reader.GetString(UnduewordPRO);
         }
     }
 

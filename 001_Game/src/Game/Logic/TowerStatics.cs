@@ -1,4 +1,5 @@
 using System;
+using Game.Data;
 
 namespace Game.Logic
 {

@@ -34,6 +34,8 @@ namespace Game.UI
             }
         }
 
+        public static TDlgDynamicClass singleton { get { return Instance; } }
+
         protected TDlgDynamicInterface GetBehaviour
         {
             get

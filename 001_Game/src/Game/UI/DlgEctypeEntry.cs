@@ -40,7 +40,7 @@ namespace Game.UI
         }
 
         //副本表格数据
-        public Data.DataEctype EctypeData { get; set; }
+        public DataEctype EctypeData { get; set; }
         //扫荡次数
         public uint SweepNum { get; set; }
         //诸神之战开启

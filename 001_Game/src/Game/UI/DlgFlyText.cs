@@ -13,6 +13,7 @@ using Game.UI.UICommon;
 using UnityEngine;
 
 using Object = UnityEngine.Object;
+using LocalPlayer = Game.Character;
 using Core;
 using Flags;
 using Gameplay;
@@ -46,6 +47,10 @@ namespace Game.UI
             SystemInfo,
             Bc,
             Reserved11,
+            eFlyTextType_Exp = Exp, eFlyTextType_Damage = Damage, eFlyTextType_Dodge = Dodge, eFlyTextType_Cure = Cure, eFlyTextType_Crit = Crit,
+            // Gains without a manager of their own share the Reserved11 slot: plain text rising over the target.
+            eFlyTextType_Money = Reserved11, eFlyTextType_Gold = Reserved11, eFlyTextType_VipExp = Reserved11,
+            eFlyTextType_PKPoint = Reserved11, eFlyTextType_ActionPoint = Reserved11, eFlyTextType_FightPower = Reserved11,
         }
         /// <summary>
         /// Indexed by (int)enumFlyTextType; every slot from Exp to Bc holds a manager after Init.
@@ -65,9 +70,9 @@ namespace Game.UI
         #region implement of DlgBase
         public override void Init()
         {
-            // Bc + 1 gives 11 slots, Exp (0) through Bc (10). All of them are filled below, and
+            // Reserved11 + 1 gives 12 slots, Exp (0) through Reserved11 (11). All of them are filled below, and
             // Update depends on that because it calls every element without a null check.
-            m_aFlyGlyManagers = new IFlyTextManager[(int)enumFlyTextType.Bc + 1];
+            m_aFlyGlyManagers = new IFlyTextManager[(int)enumFlyTextType.Reserved11 + 1];
             m_aFlyGlyManagers[(int)enumFlyTextType.Exp] = new ExpFlyTextManager(ShowDpad().m_List_FlyTextExp);
             m_aFlyGlyManagers[(int)enumFlyTextType.Damage] = new DamageFlyTextManager(ShowDpad().m_List_FlyTextDamage);
             // Dodge, Cure and WardOff draw rows from the same damage list as Damage. Each is a
@@ -84,6 +89,7 @@ namespace Game.UI
             m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo] = new SystemInfoFlyTextManager(ShowDpad().m_List_FlyTextSystemInfo);
             m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin] = new BulletinFlyTextManager(ShowDpad().m_List_FlyTextBulletin);
             m_aFlyGlyManagers[(int)enumFlyTextType.Bc] = new BCFlyTextManager(ShowDpad().m_List_FlyTextBC);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Reserved11] = new GainFlyTextManager(ShowDpad().m_List_FlyTextExp);
 
             ShowDpad().m_Sprite_BGLine.SetVisible(false);
         }
@@ -173,8 +179,12 @@ namespace Game.UI
         public void ShowFlyTextOfType(string text, LocalPlayer target, enumFlyTextType type)
         {
             if (!Prepared) return;
-            // The type selects the manager slot, so it must map to an index from 0 to 10.
+            // The type selects the manager slot, so it must map to an index from 0 to 11.
             m_aFlyGlyManagers[(int)type].ShowWithAnchor(text, target);
+        }
+        public void AddFlyText(string text, LocalPlayer target, enumFlyTextType type, bool bSelf = true)
+        {
+            ShowFlyTextOfType(text, target, type);
         }
     }
     #endregion
@@ -450,6 +460,16 @@ namespace Game.UI
             targetPos.x = Mathf.Lerp(entity.Transform().position.x, wordPos.x, 0.1f);
             targetPos.y = Mathf.Lerp(entity.Transform().position.y, wordPos.y, 0.1f);
             entity.Transform().position = targetPos;
+        }
+    }
+    // Moves like experience text but keeps the caller's text as it is.
+    class GainFlyTextManager : ExpFlyTextManager
+    {
+        public GainFlyTextManager(IXUIList list) : base(list) { }
+        protected override void ApplyText(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
+        {
+            base.ApplyText(entity, sText, attachTarget);
+            entity.Label().SetText(sText);
         }
     }
     #endregion ExpFlyText region

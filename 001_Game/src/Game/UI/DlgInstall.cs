@@ -13,8 +13,13 @@ namespace Game.UI
     public class DlgInstall : DlgBase<DlgInstall, DlgInstallBehaviour>
     {
         private string _InstallStr;
-        private int _Progress;
+        private float _Progress;
         private bool _IsSetProgress;
+
+        // The names Client uses for the message, the progress and the show-progress flag.
+        public string Text { get { return _InstallStr; } set { SetInstallMessage(value); } }
+        public float Progress { get { return _Progress; } set { _Progress = value; } }
+        public bool bUpdateGameSprite { get { return GetShowProgress(); } set { SetShowProgress(value); } }
 
         /// <summary>
         /// Hides the base ShowDpad and returns the stored message; inside this class the behaviour
@@ -32,7 +37,7 @@ namespace Game.UI
 
         public int GetInstallProgress()
         {
-            return _Progress;
+            return (int)_Progress;
         }
 
         /// <summary>

@@ -332,7 +332,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_QuitAFK(IXUIButton btn)
         {
-            D.ItemData map = ItemDatabase.Instance.Get(Session.GameContext.Instance.mapID);
+            D.ItemData map = ItemDatabase.Instance.Get(global::Session.GameContext.Instance.mapID);
 
             if (map != null)
             {

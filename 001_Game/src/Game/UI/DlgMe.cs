@@ -145,8 +145,8 @@ namespace Game.UI
             // after a map change the button keeps its old state until Dispose or OnShow runs
             // again.
             base.ShowDpad().m_ImageButton_Capsule.SetEnable(
-                Session.GameContext.Instance().GetCurMapID() == 4 ||
-                Session.GameContext.Instance().GetCurMapID() == 9);
+                global::Session.GameContext.Instance().GetCurMapID() == 4 ||
+                global::Session.GameContext.Instance().GetCurMapID() == 9);
         }
 
         /// <summary>
@@ -818,7 +818,7 @@ namespace Game.UI
             if (!get_Prepared() || !IsVisible())
                 return;
             MapInfo _ini =
-                MapInfoManager.Instance().GetMapInfo(Session.GameContext.Instance().GetCurMapID());
+                MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetCurMapID());
             // Riding is allowed by default when the current map has no info. Ride-on and ride-off
             // exclude each other through HasRide, and both require ride kind 1 with no
             // guild-battle ride change.

@@ -78,7 +78,7 @@ namespace Game.UI
         protected override void RefreshMapInfo()
         {
             // A null map info leaves both the name label and the texture as they were.
-            MapInfo mapInfo = MapInfoManager.a().A(Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.D().imy());
             if (mapInfo == null)
             {
                 return;
@@ -251,7 +251,7 @@ namespace Game.UI
             m_radarMolesMap.Clear();
             m_radarMolesMap = tmpRadarMolesMap;
 
-            MapInfo mapInfo = MapInfoManager.a().A(Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.D().imy());
             if (mapInfo == null)
             {
                 return;

@@ -83,7 +83,7 @@ namespace Game.UI
         protected override void RefreshMapInfo()
         {
             // A map id with no MapInfo leaves the name and radar texture unchanged.
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(Session.GameContext.Instance.GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance.GetMapId());
             if (mapInfo != null)
             {
                 // Map types 0, 1 and 2 get their own name prefix; any other type shows the bare
@@ -228,7 +228,7 @@ namespace Game.UI
             }
             this.playerItems.Clear();
             this.playerItems = dictionary;
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(Session.GameContext.Instance.GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance.GetMapId());
             if (mapInfo != null)
             {
                 foreach (KeyValuePair<uint, LocalPlayer> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())

@@ -27,7 +27,7 @@ namespace Game.UI
 
 			// Entries for the current map and those listed under 0 are merged into one list, so
 			// both show together after sorting.
-			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.a().d(Session.GameContext.D().imy());
+			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.a().d(global::Session.GameContext.D().imy());
 			System.Collections.Generic.List<D.NpcData> dataAll = global::D.NpcDataManager.a().d(0);
 			foreach (D.NpcData info in dataAll)
             {
@@ -147,7 +147,7 @@ namespace Game.UI
 				{
 					Flags.GameContext.i().A(info.B(), Flags.GameContext.NavigationMode.a);
 				}
-				else if (Session.GameContext.D().imy() != info.c())
+				else if (global::Session.GameContext.D().imy() != info.c())
 				{
 					Flags.GameContext.i().A(info.c(), info.D(), info.d());
 				}

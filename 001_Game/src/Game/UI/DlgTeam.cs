@@ -286,7 +286,7 @@ namespace Game.UI
             // rebuilds them from live entities.
             if (!visible)
             {
-                Session.GameContext.GetSingleton().SetFollowRole();
+                global::Session.GameContext.GetSingleton().SetFollowRole();
                 foreach (var kvp in m_Dic_PlayerObject)
                 {
                     if (kvp.Value != null)

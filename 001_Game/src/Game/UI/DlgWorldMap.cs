@@ -369,7 +369,7 @@ namespace Game.UI
 
         public void OpenAtCurrentLocation ()
         {
-            var curMap = Session.GameContext.D ().imy ();
+            var curMap = global::Session.GameContext.D ().imy ();
             MapInfo data = MapInfoManager.a ().A (curMap);
             // Opens on the world map entry that the current map belongs to.
             OpenToWorldPoint ((uint) data.O ());
@@ -686,7 +686,7 @@ namespace Game.UI
             else {
                 // In call mode a request goes out only when the current map id is 4. The local
                 // jump below runs whether or not the request was sent or throttled.
-                if (Session.GameContext.D ().imy () == 4 && Time.realtimeSinceStartup > lastRequestTime + 5f) {
+                if (global::Session.GameContext.D ().imy () == 4 && Time.realtimeSinceStartup > lastRequestTime + 5f) {
                     lastRequestTime = Time.realtimeSinceStartup;
                     MapTransferRequest req = new MapTransferRequest ();
                     req.glh = (ushort) selectedMapId;

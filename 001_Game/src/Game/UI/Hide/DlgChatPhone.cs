@@ -573,7 +573,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnCoordinate_Click(IXUIButton button)
         {
-            MapInfo mapInfo = MapInfoManager.GetInstance().GetMapInfo(Session.GameContext.GetInstance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.GetInstance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
             if (mapInfo == null)
             {
                 return true;

@@ -1,6 +1,0 @@
-namespace App.Tiles
-{
-	internal class ShopManager 
-	{
-	}
-}

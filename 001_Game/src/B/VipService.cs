@@ -1,6 +1,0 @@
-namespace B
-{
-	internal class VipService 
-	{
-	}
-}

@@ -1,0 +1,3 @@
+public class DlgAttributeBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

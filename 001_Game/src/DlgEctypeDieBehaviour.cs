@@ -1,0 +1,3 @@
+public class DlgEctypeDieBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

@@ -1,0 +1,3 @@
+public class DlgMailReceiveBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

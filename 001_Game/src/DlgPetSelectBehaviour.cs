@@ -1,0 +1,3 @@
+public class DlgPetSelectBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

@@ -1,0 +1,3 @@
+public class DlgShopBuyBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

@@ -1,0 +1,3 @@
+public class DlgUpdateInfoBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

@@ -1,0 +1,3 @@
+public class DlgWorldBossDpsRankBehaviour : Game.UI.UICommon.XUIPanel
+{
+}

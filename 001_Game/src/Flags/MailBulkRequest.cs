@@ -1,0 +1,28 @@
+/*
+ * Takes the attachments of several mails at once: mail_ids, written as a count and the ids.
+ */
+using System.Collections.Generic;
+
+namespace Flags {
+	public class MailBulkRequest : global::Frames.Block {
+		public List<uint> mail_ids = new List<uint>();
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A((ushort)mail_ids.Count);
+			foreach (uint id in mail_ids) {
+				aa.A(id);
+			}
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			ushort count;
+			aa.A(out count);
+			mail_ids = new List<uint>(count);
+			for (int i = 0; i < count; i++) {
+				uint id;
+				aa.A(out id);
+				mail_ids.Add(id);
+			}
+		}
+	}
+}

@@ -1,0 +1,16 @@
+/*
+ * Deletes the mail mail_id.
+ */
+namespace Flags {
+	public class MailDeleteRequest : global::Frames.Block {
+		public uint mail_id;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(mail_id);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out mail_id);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+/*
+ * Takes the attachments of the mail mail_id.
+ */
+namespace Flags {
+	public class MailTakeRequest : global::Frames.Block {
+		public uint mail_id;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(mail_id);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out mail_id);
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using Game.UI.UICommon;
+
+namespace Game.UI
+{
+	public class DlgAttribute : DlgBase<DlgAttribute, DlgAttributeBehaviour>
+	{
+	}
+}

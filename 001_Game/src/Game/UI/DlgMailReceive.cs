@@ -1,0 +1,8 @@
+using Game.UI.UICommon;
+
+namespace Game.UI
+{
+	public class DlgMailReceive : DlgBase<DlgMailReceive, DlgMailReceiveBehaviour>
+	{
+	}
+}

@@ -1,0 +1,117 @@
+/*
+ * The VIP dialog: the player's VIP level and four pages (activity, blue diamond, reward, buy),
+ * one check box each. The callers open it on a page by DlgVipShowType.
+ */
+using Game.UI.UICommon;
+
+namespace Game.UI
+{
+    public class DlgVip : DlgBase<DlgVip, DlgVipBehaviour>
+    {
+        // The pages in check box order, with the names the callers use.
+        public enum DlgVipShowType
+        {
+            Activity = 0,
+            BlueDiamond = 1,
+            Reward = 2,
+            Buy = 3,
+            A = Activity,
+            Up = Reward,
+            BINDINGGOLD = Buy,
+            EVT_VIPBuyType = Buy,
+        }
+
+        private DlgVipShowType m_eShowType = DlgVipShowType.Activity;
+
+        public override string fileName { get { return "DlgVip.UI"; } }
+
+        public override void Init()
+        {
+        }
+
+        public override void Reset()
+        {
+        }
+
+        public override void RegisterEvent()
+        {
+            uiBehaviour.m_Button_Cancel.RegisterClickEventHandler(OnCancelClick);
+            foreach (IXUICheckBox checkBox in Pages())
+            {
+                checkBox.RegisterOnCheckEventHandler(OnPageCheck);
+            }
+        }
+
+        private IXUICheckBox[] Pages()
+        {
+            return new IXUICheckBox[] { uiBehaviour.m_Checkbox_VIP_Activity, uiBehaviour.m_Checkbox_VIP_Blue_Diamond,
+                uiBehaviour.m_Checkbox_VIP_Reward, uiBehaviour.m_Checkbox_VIP_Buy };
+        }
+
+        protected override void OnShow()
+        {
+            Refresh();
+        }
+
+        protected override void OnRefresh()
+        {
+            IXUICheckBox[] pages = Pages();
+            for (int i = 0; i < pages.Length; ++i)
+            {
+                pages[i].bChecked = i == (int)m_eShowType;
+            }
+            UpdateVipInfo();
+        }
+
+        public void UpdateVipInfo()
+        {
+            if (Prepared && IsVisible())
+            {
+                uiBehaviour.m_Label_MyVip.SetText(PlayerRole.Instance.VipLv.ToString());
+            }
+        }
+
+        public void SetShowType(DlgVipShowType eType)
+        {
+            m_eShowType = eType;
+            if (IsVisible())
+            {
+                Refresh();
+            }
+            else
+            {
+                SetVisible(true);
+            }
+        }
+
+        public void A(DlgVipShowType eType)
+        {
+            SetShowType(eType);
+        }
+
+        public void Show(DlgVipShowType eType)
+        {
+            SetShowType(eType);
+        }
+
+        public void ShowVipFromInformationCenter()
+        {
+            SetShowType(DlgVipShowType.Activity);
+        }
+
+        private bool OnPageCheck(IXUICheckBox checkBox)
+        {
+            if (checkBox.bChecked)
+            {
+                m_eShowType = (DlgVipShowType)System.Array.IndexOf(Pages(), checkBox);
+            }
+            return true;
+        }
+
+        private bool OnCancelClick(IXUIButton button)
+        {
+            SetVisible(false);
+            return true;
+        }
+    }
+}

@@ -1,6 +1,0 @@
-namespace Session
-{
-	internal class GridCoordinates 
-	{
-	}
-}

@@ -1,6 +1,0 @@
-namespace a
-{
-	internal class PathingService 
-	{
-	}
-}
