@@ -1,5 +1,6 @@
 /*
- * Binds the AP purchase box: hint and count labels and the OK, No and top-up buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the AP purchase box: hint and count labels and the OK, No and top-up buttons. In
+ * development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

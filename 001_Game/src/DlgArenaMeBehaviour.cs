@@ -1,5 +1,6 @@
 /*
- * Binds the arena head panel: head, name, level, HP and EXP bars and the auto button. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the arena head panel: head, name, level, HP and EXP bars and the auto button. In
+ * development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

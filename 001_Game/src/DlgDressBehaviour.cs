@@ -1,5 +1,6 @@
 /*
- * Binds the dress panel: the dress list, attribute and power labels, the model texture and the buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the dress panel: the dress list, attribute and power labels, the model texture and the
+ * buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

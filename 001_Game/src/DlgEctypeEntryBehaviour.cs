@@ -1,5 +1,7 @@
 /*
- * Binds the ectype entry panel: difficulty checkboxes, stars, tasks, award list, labels and the enter and sweep buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the ectype entry panel: difficulty checkboxes, stars, tasks, award list, labels and the
+ * enter and sweep buttons. In development mode each part the UI file lacks becomes a fresh
+ * placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

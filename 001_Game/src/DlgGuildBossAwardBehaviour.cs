@@ -1,5 +1,7 @@
 /*
- * Binds the guild boss award panel: result title, damage and ranking labels, the message group and the close button. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the guild boss award panel: result title, damage and ranking labels, the message group and
+ * the close button. In development mode each part the UI file lacks becomes a fresh placeholder
+ * control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

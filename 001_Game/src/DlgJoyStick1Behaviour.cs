@@ -1,5 +1,6 @@
 /*
- * Binds the movement stick: the press area, the auto-fight mark and the frame-rate label. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the movement stick: the press area, the auto-fight mark and the frame-rate label. In
+ * development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

@@ -1,5 +1,7 @@
 /*
- * Binds the joystick panel: skill, item and attack slots with their cooldown bars and flashes, the function buttons, groups and labels. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the joystick panel: skill, item and attack slots with their cooldown bars and flashes, the
+ * function buttons, groups and labels. In development mode each part the UI file lacks becomes a
+ * fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -57,7 +59,7 @@ public class DlgJoyStick2Behaviour : Game.UI.UICommon.XUIPanel
 	public IXUILabel m_Label_ExpTime;
 	public IXUILabel m_Label_ExpTitle;
 	public IXUILabel m_Label_RideCD;
-	public IXUILabel m_Label_Time;
+	public IXUITimerLabel m_Label_Time;
 	public IXUIProgress m_ProgressBar_A;
 	public IXUIProgress m_ProgressBar_A2;
 	public IXUIProgress m_ProgressBar_B;
@@ -247,7 +249,7 @@ public class DlgJoyStick2Behaviour : Game.UI.UICommon.XUIPanel
 		m_Label_RideCD = FindUIObject("Label_RideCD") as IXUILabel;
 		if (m_Label_RideCD == null) { Debug.Log("Label_RideCD is null!"); }
 
-		m_Label_Time = FindUIObject("Label_Time") as IXUILabel;
+		m_Label_Time = FindUIObject("Label_Time") as IXUITimerLabel;
 		if (m_Label_Time == null) { Debug.Log("Label_Time is null!"); }
 
 		m_ProgressBar_A = FindUIObject("ProgressBar_A") as IXUIProgress;
@@ -617,7 +619,7 @@ public class DlgJoyStick2Behaviour : Game.UI.UICommon.XUIPanel
 		if (m_Label_Time == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgJoyStick2 : Label_Time------ is null. ");
-			m_Label_Time = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUILabel") as IXUILabel;
+			m_Label_Time = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUITimerLabel") as IXUITimerLabel;
 		}
 		if (m_ProgressBar_A == null)
 		{

@@ -1,5 +1,6 @@
 /*
- * Binds the learn skill panel: the skill group list, skill and cost labels, cost groups and buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the learn skill panel: the skill group list, skill and cost labels, cost groups and
+ * buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

@@ -1,5 +1,6 @@
 /*
- * Binds the mail list: the inbox tab, the mail list, paging and the check-all and delete buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the mail list: the inbox tab, the mail list, paging and the check-all and delete buttons.
+ * In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

@@ -1,5 +1,7 @@
 /*
- * Binds the main head panel: the player's and team members' heads, bars and labels, the pet, buffs and the entry buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the main head panel: the player's and team members' heads, bars and labels, the pet, buffs
+ * and the entry buttons. In development mode each part the UI file lacks becomes a fresh
+ * placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -56,6 +58,7 @@ public class DlgMeBehaviour : Game.UI.UICommon.XUIPanel
 	public IXUIPicture m_Texture_Pro2;
 	public IXUIPicture m_Texture_Pro3;
 	public IXUIButton m_Function;
+	public IXUIGroup m_Group_EXP;
 
 	public override void Init()
 	{
@@ -204,6 +207,9 @@ public class DlgMeBehaviour : Game.UI.UICommon.XUIPanel
 
 		m_Function = FindUIObject("Function") as IXUIButton;
 		if (m_Function == null) { Debug.Log("Function is null!"); }
+
+		m_Group_EXP = FindUIObject("Group_EXP") as IXUIGroup;
+		if (m_Group_EXP == null) { Debug.Log("Group_EXP is null!"); }
 
 		if (ServiceLocator<UIFactory>.Get().IsDevelopmentMode())
 		{
@@ -452,6 +458,11 @@ public class DlgMeBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMe : Function------ is null. ");
 			m_Function = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
+		}
+		if (m_Group_EXP == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgMe : Group_EXP------ is null. ");
+			m_Group_EXP = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIGroup") as IXUIGroup;
 		}
 	}
 }

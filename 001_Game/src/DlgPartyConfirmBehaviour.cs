@@ -1,5 +1,6 @@
 /*
- * Binds the party confirm box: level, difficulty and room labels and its buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the party confirm box: level, difficulty and room labels and its buttons. In development
+ * mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

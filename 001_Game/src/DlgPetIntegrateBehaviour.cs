@@ -1,5 +1,7 @@
 /*
- * Binds the pet integrate panel: the pet and soul lists, the pick group, the power label and the integrate buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the pet integrate panel: the pet and soul lists, the pick group, the power label and the
+ * integrate buttons. In development mode each part the UI file lacks becomes a fresh placeholder
+ * control.
  */
 using UnityEngine;
 using Game.UI.UICommon;

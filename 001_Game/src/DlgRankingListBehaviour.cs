@@ -1,5 +1,6 @@
 /*
- * Binds the ranking list panel: the category checkboxes, ranking lists, paging and the action buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the ranking list panel: the category checkboxes, ranking lists, paging and the action
+ * buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -15,7 +16,7 @@ public class DlgRankingListBehaviour : Game.UI.UICommon.XUIPanel
 	public IXUIButton m_Button_Look;
 	public IXUIButton m_Button_Right;
 	public IXUIButton m_Button_RightToEnd;
-	public IXUIButton m_Button_Ship;
+	public IXUICheckBox m_Button_Ship;
 	public IXUIGroup m_Group_PersonalKill;
 	public IXUIGroup m_Group_PersonalLevel;
 	public IXUILabel m_Label_Page;
@@ -61,7 +62,7 @@ public class DlgRankingListBehaviour : Game.UI.UICommon.XUIPanel
 		m_Button_RightToEnd = FindUIObject("Button_RightToEnd") as IXUIButton;
 		if (m_Button_RightToEnd == null) { Debug.Log("Button_RightToEnd is null!"); }
 
-		m_Button_Ship = FindUIObject("Button_Ship") as IXUIButton;
+		m_Button_Ship = FindUIObject("Button_Ship") as IXUICheckBox;
 		if (m_Button_Ship == null) { Debug.Log("Button_Ship is null!"); }
 
 		m_Group_PersonalKill = FindUIObject("Group_PersonalKill") as IXUIGroup;
@@ -167,7 +168,7 @@ public class DlgRankingListBehaviour : Game.UI.UICommon.XUIPanel
 		if (m_Button_Ship == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgRankingList : Button_Ship------ is null. ");
-			m_Button_Ship = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
+			m_Button_Ship = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUICheckBox") as IXUICheckBox;
 		}
 		if (m_Group_PersonalKill == null)
 		{

@@ -1,5 +1,6 @@
 /*
- * Binds the turntable panel: award and page lists, titles and buttons. In development mode each part the UI file lacks becomes a fresh placeholder control.
+ * Binds the turntable panel: award and page lists, titles and buttons. In development mode each
+ * part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -16,7 +17,6 @@ public class DlgTurnTableBehaviour : Game.UI.UICommon.XUIPanel
 	public IXUILabel m_Label_Title3;
 	public IXUIList m_List_Award;
 	public IXUIList m_List_CheckPage;
-	public IXUIButton m_Button;
 
 	public override void Init()
 	{
@@ -45,9 +45,6 @@ public class DlgTurnTableBehaviour : Game.UI.UICommon.XUIPanel
 
 		m_List_CheckPage = FindUIObject("List_CheckPage") as IXUIList;
 		if (m_List_CheckPage == null) { Debug.Log("List_CheckPage is null!"); }
-
-		m_Button = FindUIObject("Button") as IXUIButton;
-		if (m_Button == null) { Debug.Log("Button is null!"); }
 
 		if (ServiceLocator<UIFactory>.Get().IsDevelopmentMode())
 		{
@@ -96,11 +93,6 @@ public class DlgTurnTableBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgTurnTable : List_CheckPage------ is null. ");
 			m_List_CheckPage = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIList") as IXUIList;
-		}
-		if (m_Button == null)
-		{
-			Debug.LogWarning("UI Resources and Code don't match! ------DlgTurnTable : Button------ is null. ");
-			m_Button = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
 		}
 	}
 }

@@ -436,14 +436,14 @@ namespace Catalog
                         {
                             if (!((LocalPlayer)GameContext.GetInstance()).ApproachTarget(monster))
                             {
-                                SkillManager.Instance().CastSlotOnEntity(tar.GetId(), 0);
+                                App.Tiles.SkillManager.Instance().CastSlotOnEntity(tar.GetId(), 0);
                             }
                         }
                         // Element type Types[3] instead casts the definition's own skill on the
                         // target and stops auto fight.
                         if (monster.Definition() != null && monster.Definition().GetElementType() == ElementTypes.Types[3])
                         {
-                            SkillManager.Instance().CastOnEntity(tar.GetId(), monster.Definition().GetSkillId());
+                            App.Tiles.SkillManager.Instance().CastOnEntity(tar.GetId(), monster.Definition().GetSkillId());
                             AutoFightManager.Instance().Stop();
                         }
                     }
@@ -578,15 +578,15 @@ namespace Catalog
             // current task.
             if (Input.GetKeyDown(KeyCode.JoystickButton6))
             {
-                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.get_Prepared())
+                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.CloseDlgNpcTalk();
                 }
-                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.AdvanceTalk();
                 }
-                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
                     ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
@@ -642,15 +642,15 @@ namespace Catalog
             }
             else if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
             {
-                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.get_Prepared())
+                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.CloseDlgNpcTalk();
                 }
-                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.AdvanceTalk();
                 }
-                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
                     ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
@@ -733,15 +733,15 @@ namespace Catalog
             }
             else if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
             {
-                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.get_Prepared())
+                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.CloseDlgNpcTalk();
                 }
-                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.AdvanceTalk();
                 }
-                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
                     ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
@@ -864,17 +864,17 @@ namespace Catalog
                 // then moves along the first visible prepared dialog in the same order as the
                 // gamepad handlers.
                 axisCameraMoveJoystick = -Vector2.right;
-                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.get_Prepared())
+                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.CloseDlgNpcTalk();
                     return;
                 }
-                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.Prepared)
                 {
                     DlgBase<DlgFreeTalk, DlgFreeTalkBehaviour>.singleton.AdvanceTalk();
                     return;
                 }
-                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.get_Prepared())
+                else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
                     ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                     return;

@@ -5,4 +5,13 @@ namespace Catalog
     {
         Normal = 0
     }
+
+    // Movement state of a move command: a (plain), b, forced and knock-back moves.
+    public enum EffectType
+    {
+        a = 0,
+        b = 1,
+        Forced = 2,
+        Knockback = 3
+    }
 }

@@ -38,6 +38,10 @@ namespace Flags
 		/// Null or overflow returns false and the object is dropped, though outstanding still
 		/// decrements.
 		/// </summary>
+		public T0 GetObject() { return Rent(); }
+		public T0 GetObject(ref bool isNew) { isNew = pool.Count == 0; return Rent(); }
+		public bool PutObject(T0 s) { return Return(s); }
+
 		public bool Return(T0 s) {
 			outstanding--;
 			if (s == null) {

@@ -702,7 +702,7 @@ namespace Game
             }
 
             if (m_Boss.m_BeAttackedActionFSM != null &&
-                m_Boss.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.End)
+                m_Boss.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
             {
                 return;
             }

@@ -6,6 +6,7 @@ using Game.Data;
 using Game.UI;
 using client.protocol;
 using log4net;
+using Flags;
 
 namespace Game
 {

@@ -95,32 +95,32 @@ public class FightPowerCalculator
     {
         CritSub += critsub;
     }
-    public void AddAttr(int data, EAttrType attrType)
+    public void AddAttr(int data, Game.Msg.eAttrType attrType)
     {
         switch (attrType)
         {
-            case EAttrType.WM_ATTR_TYPE_MAXHP:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_MAXHP:
                 AddMaxHp(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_ATTACK:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_ATTACK:
                 AddAttack(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_DEFENSE:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_DEFENSE:
                 AddDefence(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_BREAK:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_BREAK:
                 AddBreak(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_DODGE:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_DODGE:
                 AddDodge(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_HIT:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_HIT:
                 AddHit(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_CRIT:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_CRIT:
                 AddCrit(data);
                 break;
-            case EAttrType.WM_ATTR_TYPE_CRITSUB:
+            case Game.Msg.eAttrType.WM_ATTR_TYPE_CRITSUB:
                 AddCritSub(data);
                 break;
         }

@@ -319,7 +319,7 @@ namespace Game
             else if (Input.GetKey(KeyCode.W))
             {
                 if (PlayerRole.Instance.m_BeAttackedActionFSM != null &&
-                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.BeAttackedActionState.BEAAS_INIT)
+                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.FSMState.None)
                 {
                     moveByJoyStick = true;
                     joyDir = new Vector2(0, 1f);
@@ -332,7 +332,7 @@ namespace Game
             else if (Input.GetKey(KeyCode.A))
             {
                 if (PlayerRole.Instance.m_BeAttackedActionFSM != null &&
-                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.BeAttackedActionState.BEAAS_INIT)
+                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.FSMState.None)
                 {
                     moveByJoyStick = true;
                     joyDir = new Vector2(-1f, 0);
@@ -345,7 +345,7 @@ namespace Game
             else if (Input.GetKey(KeyCode.S))
             {
                 if (PlayerRole.Instance.m_BeAttackedActionFSM != null &&
-                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.BeAttackedActionState.BEAAS_INIT)
+                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.FSMState.None)
                 {
                     moveByJoyStick = true;
                     joyDir = new Vector2(0, -1f);
@@ -358,7 +358,7 @@ namespace Game
             else if (Input.GetKey(KeyCode.D))
             {
                 if (PlayerRole.Instance.m_BeAttackedActionFSM != null &&
-                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.BeAttackedActionState.BEAAS_INIT)
+                    PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState == BeAttackedActionFSM.FSMState.None)
                 {
                     moveByJoyStick = true;
                     joyDir = new Vector2(1f, 0);

@@ -273,7 +273,7 @@ namespace Game
 
         public bool IsAttackComplete()
         {
-            if (m_monster.m_AttackActionFSM.m_currentState == ActionFSM.FSMState.Finished)
+            if (m_monster.m_AttackActionFSM.m_currentState == AttackActionFSM.FSMState.None)
             {
                 return true;
             }
@@ -339,7 +339,7 @@ namespace Game
                 return;
             }
 
-            if (m_monster.m_AttackActionFSM != null && m_monster.m_AttackActionFSM.m_currentState != ActionFSM.FSMState.Finished)
+            if (m_monster.m_AttackActionFSM != null && m_monster.m_AttackActionFSM.m_currentState != AttackActionFSM.FSMState.None)
             {
                 return;
             }
@@ -386,7 +386,7 @@ namespace Game
                 }
             }
 
-            if (m_monster.m_BeAttackedActionFSM != null && m_monster.m_BeAttackedActionFSM.m_currentState != ActionFSM.FSMState.Finished)
+            if (m_monster.m_BeAttackedActionFSM != null && m_monster.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
                 return;
             if (m_monster.AnimationMgr.GetAnimationTime("hurt") != 0f)
             {
@@ -740,7 +740,7 @@ namespace Game
             if (m_elapsedTime < m_MonsterData.ResistTime * 0.001f)
                 return;
 
-            if (m_monster.m_BeAttackedActionFSM != null && m_monster.m_BeAttackedActionFSM.m_currentState != ActionFSM.FSMState.Finished)
+            if (m_monster.m_BeAttackedActionFSM != null && m_monster.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
                 return;
 
             SwitchToActionState();

@@ -292,7 +292,7 @@ namespace Game
             }
             else if (4 == m_dataNoviceHelp.HelpType)
             {
-                Npc npc = CharacterManager.Instance.FindNpcByCsvId((uint)m_dataNoviceHelp.NPCId);
+                Npc npc = CharacterManager.Instance.FindNpcByCsvId((int)m_dataNoviceHelp.NPCId);
                 if (null != npc)
                 {
                     if (m_EffectId != EffectManager.ErrorEffectId)

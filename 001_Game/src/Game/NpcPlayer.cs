@@ -146,7 +146,7 @@ namespace Game
             if (null != m_AttackActionFSM && m_AttackActionFSM.m_currentState != AttackActionFSM.FSMState.Dullness)
                 return;
 
-            if (null != m_BeAttackedActionFSM && m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.Dullness)
+            if (null != m_BeAttackedActionFSM && m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
                 return;
 
             if (MagicValue < 1000)

@@ -173,7 +173,7 @@ namespace Game
 				return;
 			}
 			if (m_BeAttackedActionFSM != null &&
-				(int)m_BeAttackedActionFSM.m_currentState != (int)BeAttackedActionFSM.FSMState.Idle)
+				(int)m_BeAttackedActionFSM.m_currentState != (int)BeAttackedActionFSM.FSMState.None)
 			{
 				return;
 			}

@@ -182,7 +182,7 @@ namespace Game
         void UpdateBeAttackedState()
         {
             if (m_playerMonster.m_BeAttackedActionFSM != null &&
-               m_playerMonster.m_BeAttackedActionFSM.m_currentState != AttackActionFSM.FSMState.None)
+               m_playerMonster.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
             {
                 return;
             }

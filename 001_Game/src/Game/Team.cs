@@ -7,7 +7,7 @@ using UnityEngine;
 using Game.Data;
 using client.protocol;
 using Game.Map;
-using Game.Effect;
+using static Game.Effect;
 using Game.Logic;
 
 namespace Game{
@@ -232,7 +232,7 @@ namespace Game{
                 m_Members[0].level = (byte)PlayerRole.Instance.Level;
                 m_Members[0].DressID = PlayerRole.Instance.DressID;
                 m_Members[0].DressCsvID = CharacterManager.Instance.PlayerRoleDressCsvId;
-                m_Members[0].FightPower = PlayerRole.Instance.GetAttr((int)actor_property.ACTOR_PRO_FIGHTPOINT);
+                m_Members[0].FightPower = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
 
                 foreach (var mem in msg.m_oVecMemberInfo)
                 {
@@ -277,7 +277,7 @@ namespace Game{
                 teamSelf.level = (byte)PlayerRole.Instance.Level;
                 teamSelf.DressID = PlayerRole.Instance.DressID;
                 teamSelf.DressCsvID = CharacterManager.Instance.PlayerRoleDressCsvId;
-                teamSelf.FightPower = PlayerRole.Instance.GetAttr((int)actor_property.ACTOR_PRO_FIGHTPOINT);
+                teamSelf.FightPower = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
                 m_Members.Add(teamSelf);
             }
             DlgPartySetting.singleton.m_iChapterIndex = msg.m_btChapterIndex;

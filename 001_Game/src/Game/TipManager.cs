@@ -96,28 +96,28 @@ namespace Game
         #endregion
 
         #region Public Method
-        public static EAttrType GetAttrTypeByString(string strType)
+        public static eAttrType GetAttrTypeByString(string strType)
         {
             switch (strType)
             {
                 case "MaxHP":
-                    return EAttrType.WM_ATTR_TYPE_MAXHP;
+                    return eAttrType.WM_ATTR_TYPE_MAXHP;
                 case "Attack":
-                    return EAttrType.WM_ATTR_TYPE_ATTACK;
+                    return eAttrType.WM_ATTR_TYPE_ATTACK;
                 case "Destroy":
-                    return EAttrType.WM_ATTR_TYPE_BREAK;
+                    return eAttrType.WM_ATTR_TYPE_BREAK;
                 case "Defense":
-                    return EAttrType.WM_ATTR_TYPE_DEFENSE;
+                    return eAttrType.WM_ATTR_TYPE_DEFENSE;
                 case "Hit":
-                    return EAttrType.WM_ATTR_TYPE_HIT;
+                    return eAttrType.WM_ATTR_TYPE_HIT;
                 case "Dodge":
-                    return EAttrType.WM_ATTR_TYPE_DODGE;
+                    return eAttrType.WM_ATTR_TYPE_DODGE;
                 case "CriticalOdds":
-                    return EAttrType.WM_ATTR_TYPE_CRIT;
+                    return eAttrType.WM_ATTR_TYPE_CRIT;
                 case "CriticalOddsSub":
-                    return EAttrType.WM_ATTR_TYPE_CRITSUB;
+                    return eAttrType.WM_ATTR_TYPE_CRITSUB;
                 default:
-                    return EAttrType.WM_ATTR_TYPE_MAX;
+                    return eAttrType.WM_ATTR_TYPE_MAX;
             }
         }
 
@@ -1131,16 +1131,16 @@ namespace Game
         
             switch (itemCsv.ItemType)
             {
-                case (int)EnumItemType.EquipItemType:
+                case (int)enumItemType.EquipItemType:
                     ShowBaseAttrInfo(itemCsv, action);
                     break;
-                case (int)EnumItemType.GemItemType:
+                case (int)enumItemType.GemItemType:
                     {
                         action.Invoke(itemCsv.Base.Description);
                         ShowBaseAttrInfo(itemCsv, action);
                     }
                     break;
-                case (int)EnumItemType.PetEquipItemType:
+                case (int)enumItemType.PetEquipItemType:
                     ShowBaseAttrInfo(itemCsv, action);
                     action.Invoke(itemCsv.Base.Description);
                     break;
@@ -1156,12 +1156,12 @@ namespace Game
             ushort itemType = itemData.m_oItemBase.m_wItemType;
             switch (itemType)
             {
-                case (ushort)EnumItemType.EquipItemType:
+                case (ushort)enumItemType.EquipItemType:
                     ShowBlueAttrInfo(itemData, action, false);
                     break;
-                case (ushort)EnumItemType.GemItemType:
+                case (ushort)enumItemType.GemItemType:
                     break;
-                case (ushort)EnumItemType.PetEquipItemType:
+                case (ushort)enumItemType.PetEquipItemType:
                     break;
             }
 
@@ -1803,7 +1803,7 @@ namespace Game
             byte itemType = itemCsv.ItemType;
             switch (itemType)
             {
-                case (int)EnumItemType.EquipItemType:
+                case (int)enumItemType.EquipItemType:
                     action.Invoke(itemCsv.Base.Description);
                     break;
                 default:
@@ -1890,9 +1890,9 @@ namespace Game
 
             switch (itemCsv.ItemType)
             {
-                case (int)EnumItemType.EquipItemType:
+                case (int)enumItemType.EquipItemType:
                     return EquipPartButton(action);
-                case (int)EnumItemType.GemItemType:
+                case (int)enumItemType.GemItemType:
                     {
                         GemItem gemCsv = itemCsv as GemItem;
                         if (null != gemCsv)
@@ -1916,7 +1916,7 @@ namespace Game
                         }
                     }
                     break;
-                case (int)EnumItemType.PetLotteryTicket:
+                case (int)enumItemType.PetLotteryTicket:
                     {
                         ItemDataSpecialButton(action, itemCsv);
                         if (CanPromote())
@@ -1938,7 +1938,7 @@ namespace Game
                         action.Invoke(new TipButtonData("DlgTipButton_ItemDisplay", ButtonClickItemDisplay));
                     }
                     break;
-                case (int)EnumItemType.VoucherItemType:
+                case (int)enumItemType.VoucherItemType:
                     {
                         if (itemData.m_oItemBase.m_wItemCount > 1)
                         {
@@ -1959,7 +1959,7 @@ namespace Game
                         action.Invoke(new TipButtonData("DlgTipButton_ItemDisplay", ButtonClickItemDisplay));
                     }
                     break;
-                case (int)EnumItemType.CommonItemType:
+                case (int)enumItemType.CommonItemType:
                     {
                         if (!ItemDataSpecialButton(action, itemCsv))
                         {
@@ -1988,7 +1988,7 @@ namespace Game
                         action.Invoke(new TipButtonData("DlgTipButton_ItemDisplay", ButtonClickItemDisplay));
                      }
                     break;
-                case (int)EnumItemType.PetEquipItemType:
+                case (int)enumItemType.PetEquipItemType:
                     action.Invoke(new TipButtonData("DlgTipButton_Equip", ButtonClickPetEquipEquip));
                     if (CanPromote())
                     {
@@ -2001,7 +2001,7 @@ namespace Game
                     }
                     action.Invoke(new TipButtonData("DlgTipButton_ItemDisplay", ButtonClickItemDisplay));
                     break;
-                case (int)EnumItemType.FashionType:
+                case (int)enumItemType.FashionType:
                     {
                         if (CanPromote())
                         {
@@ -2010,7 +2010,7 @@ namespace Game
                         action.Invoke(new TipButtonData("DlgTipButton_ItemDisplay", ButtonClickItemDisplay));
                     }
                     break;
-                case (int)EnumItemType.HolyEquipType:
+                case (int)enumItemType.HolyEquipType:
                     {
                         action.Invoke(new TipButtonData("DlgTipButton_HolyEnchant", ButtonClickHolyEnchant));
 
@@ -2153,7 +2153,7 @@ namespace Game
 
             bool petEquip = false;
             CItemData itemData = m_Data as CItemData;
-            if(null != itemData && (int)EnumItemType.EquipItemType == itemData.m_oItemBase.m_wItemType)
+            if(null != itemData && (int)enumItemType.EquipItemType == itemData.m_oItemBase.m_wItemType)
             {
                 EquipItem equipItem = ItemManager.Instance.GetEquip((int)itemData.m_oItemBase.m_dwItemID);
                 if(null != equipItem && 8 == equipItem.EquipType)

@@ -124,7 +124,7 @@ namespace Platform
                             // (1500 gives 1.5), and a skill found in the table replaces it with
                             // that skill's Cooldown.
                             float time = (View.MsgSing.GetSingTime() * 0.001f);
-                            TimedTile skTable = SkillManager.Instance.GetSkill(View.MsgSing.GetSkillID());
+                            TimedTile skTable = App.Tiles.SkillManager.Instance().GetSkill(View.MsgSing.GetSkillID());
                             if (skTable != null)
                             {
                                 time = skTable.Cooldown;
@@ -143,7 +143,7 @@ namespace Platform
                         //吟唱技能补丁，从配置中读取施法时间
                         if (MyUnit.IsClientHero())
                         {
-                            TimedTile skTable = SkillManager.Instance.GetSkill(View.MsgSing.GetSkillID());
+                            TimedTile skTable = App.Tiles.SkillManager.Instance().GetSkill(View.MsgSing.GetSkillID());
                             if (skTable != null)
                             {
                                 time = skTable.Cooldown;

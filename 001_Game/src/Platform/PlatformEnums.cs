@@ -21,4 +21,13 @@ namespace Platform
         kDead = 0,
         kSing = 1
     }
+
+    public enum AttrType
+    {
+        Strength = 0,
+        Stamina = 1,
+        Agility = 2,
+        Intelligence = 3,
+        Spirit = 4
+    }
 }

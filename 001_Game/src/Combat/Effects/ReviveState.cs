@@ -72,7 +72,7 @@ namespace Combat.Effects
                 }
                 else if(MyUnit.IsPlayer())
                 {
-                    Player player = MyUnit as Player;
+                    Flags.Player player = MyUnit as Flags.Player;
                     if(player != null)
                     {
                         player.PlayAlert();

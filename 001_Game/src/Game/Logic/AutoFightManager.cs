@@ -200,7 +200,7 @@ namespace Game.Logic
                 m_currentState = FSMState.DeadMode;
             }
             if (PlayerRole.Instance.m_BeAttackedActionFSM != null
-               && PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState != ActionStateMachine.ActionState.Normal)
+               && PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
             {
                 m_currentState = FSMState.BeAttackedMode;
             }
@@ -264,7 +264,7 @@ namespace Game.Logic
         public void UpdateBeAttackedMode()
         {
             if (PlayerRole.Instance.m_BeAttackedActionFSM != null
-                       && PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState != ActionStateMachine.ActionState.Normal)
+                       && PlayerRole.Instance.m_BeAttackedActionFSM.m_currentState != BeAttackedActionFSM.FSMState.None)
             {
                 return;
             }
@@ -402,7 +402,7 @@ namespace Game.Logic
         public void UpdateAfterAttackMode()
         {
             if (PlayerRole.Instance.m_AttackActionFSM != null
-                && (PlayerRole.Instance.m_AttackActionFSM.m_currentState == ActionStateMachine.ActionState.Normal))
+                && (PlayerRole.Instance.m_AttackActionFSM.m_currentState == AttackActionFSM.FSMState.None))
             {
                 m_currentState = FSMState.CheckActionMode;
             }

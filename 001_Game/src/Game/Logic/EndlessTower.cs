@@ -19,7 +19,6 @@ namespace Game.Logic
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using Login = Game.Logic.Login;
 
     /// <summary>
     /// Only one instance can exist, because the constructor is private and the static field creates
@@ -515,10 +514,10 @@ namespace Game.Logic
             // here.
             if (GameConfig.Instance.LocalTower == 0)
             {
-                Game.Logic.Ectype.Instance.AddPlayer(Game.Logic.PlayerRole.Instance);
+                Game.Logic.Ectype.Instance.AddPlayer(Game.PlayerRole.Instance);
                 Singleton<UIManager>.singleton.SetUIState(UIManager.UIState.Ectype);
-                Game.Logic.PlayerRole.Instance.ShowHp = false;
-                Game.Logic.PlayerRole.Instance.ShowHeadInfo = true;
+                Game.PlayerRole.Instance.ShowHp = false;
+                Game.PlayerRole.Instance.ShowHeadInfo = true;
             }
 
             // When the table has no row for this floor, the time limit is left as the reset made
@@ -1173,7 +1172,7 @@ namespace Game.Logic
             EffectData effData = EffectManager.Instance.GetEffectData(GameConfig.Instance.TowerNewScoreEffId);
             if (effData != null && effData.CameraShake != null)
             {
-                CameraShakeManager.Instance.StartNewShake(effData.CameraShake, Game.Logic.PlayerRole.Instance.Pos);
+                CameraShakeManager.Instance.StartNewShake(effData.CameraShake, Game.PlayerRole.Instance.Pos);
             }
             else
             {

@@ -3,7 +3,7 @@ using Game.Msg;
 using System.Collections.Generic;
 using System.Text;
 using Game.UI;
-using Game.Client;
+using static Game.Client;
 using Game.Common;
 using System;
 

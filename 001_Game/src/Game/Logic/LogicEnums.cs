@@ -19,4 +19,11 @@ namespace Game.Logic
     {
         Default = 0
     }
+
+    // Index of a pack in RoleBag.m_Packs, as EPACKTYPE numbers them.
+    public enum ItemType
+    {
+        Item = 1,
+        Equip = 2
+    }
 }

@@ -1012,7 +1012,7 @@ namespace Game.Logic
             {
                 foreach (Attr attr in oItemDetail.m_oVecRandAttr)
                 {
-                    FightPowerCalculator.Instance.AddAttr((int) attr.m_dwAttrValue, (EAttrType) attr.m_btAttrType);
+                    FightPowerCalculator.Instance.AddAttr((int) attr.m_dwAttrValue, (Game.Msg.eAttrType) attr.m_btAttrType);
                 }
             }
             EquipItem equip2 = ItemManager.Instance.GetEquip((int) equipInfo.m_oItemBase.m_dwItemID);
@@ -1111,7 +1111,7 @@ namespace Game.Logic
             {
                 foreach (Attr attr in oItemDetail.m_oVecRandAttr)
                 {
-                    FightPowerCalculator.Instance.AddAttr((int) attr.m_dwAttrValue, (EAttrType) attr.m_btAttrType);
+                    FightPowerCalculator.Instance.AddAttr((int) attr.m_dwAttrValue, (Game.Msg.eAttrType) attr.m_btAttrType);
                 }
             }
             EquipItem equip2 = ItemManager.Instance.GetEquip((int) equipInfo.m_oItemBase.m_dwItemID);

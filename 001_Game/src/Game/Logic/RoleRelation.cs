@@ -421,7 +421,7 @@ using System;
          }
          public void OnMsgServerUpdateTag(Protocol.PtcG2CNtf_UpdateTeag msg)
          {
-             if (msg.m_dwPlayerID == Game.Logic.PlayerRole.Instance.Id)
+             if (msg.m_dwPlayerID == Game.PlayerRole.Instance.Id)
              {
                  m_RoleInfo.info.m_btTeag1 = msg.m_btTeag1;
                  m_RoleInfo.info.m_btTeag2 = msg.m_btTeag2;
@@ -457,7 +457,7 @@ using System;
          }
          public void OnMsgServerUpdateMode(Protocol.PtcG2CNtf_UpdateMood msg)
          {
-             if (msg.m_dwPlayerID == Game.Logic.PlayerRole.Instance.Id)
+             if (msg.m_dwPlayerID == Game.PlayerRole.Instance.Id)
              {
                  m_RoleInfo.info.m_btMood = msg.m_btMood;
              }

@@ -1147,7 +1147,7 @@ namespace Game.Msg
         protected const byte SubType = 46;
         public const ushort Type = (ushort)(SubType * 256 + 20);
         public uint m_uiItemID;
-        public ClientUItemData[] m_astRouletteItem;
+        public ClientSItemBase[] m_astRouletteItem;
         public uint m_uiGoldPrice;
 
         public MsgServerAckRouletteAwardDialog()
@@ -1158,14 +1158,14 @@ namespace Game.Msg
         public override void Serialize(DynamicPacket packet)
         {
             packet.Write(m_uiItemID);
-            packet.Write(new List<ClientUItemData>(m_astRouletteItem ?? new ClientUItemData[0]));
+            packet.Write(new List<ClientSItemBase>(m_astRouletteItem ?? new ClientSItemBase[0]));
             packet.Write(m_uiGoldPrice);
         }
 
         public override void Deserialize(DynamicPacket packet)
         {
             packet.Read(out m_uiItemID);
-            List<ClientUItemData> m_astRouletteItem_list;
+            List<ClientSItemBase> m_astRouletteItem_list;
             packet.Read(out m_astRouletteItem_list);
             m_astRouletteItem = m_astRouletteItem_list.ToArray();
             packet.Read(out m_uiGoldPrice);
@@ -1177,7 +1177,7 @@ namespace Game.Msg
         protected const byte SubType = 47;
         public const ushort Type = (ushort)(SubType * 256 + 20);
         public byte m_ebtResult;
-        public ClientUItemData m_stItemData = new ClientUItemData();
+        public ClientSItemBase m_stItemData = new ClientSItemBase();
 
         public MsgServerAckRouletteAward()
         {

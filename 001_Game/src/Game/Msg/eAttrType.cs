@@ -241,5 +241,15 @@ namespace Game.Msg
 		/// 最大的类型索引
 		/// </summary>
 		eAttrType_Max = 58,	// (2099)
+		// Names the fight-power and tip code use for the same attributes.
+		WM_ATTR_TYPE_HIT = eAttrType_Hit,
+		WM_ATTR_TYPE_DODGE = eAttrType_Dodge,
+		WM_ATTR_TYPE_CRIT = eAttrType_CriticalOdds,
+		WM_ATTR_TYPE_CRITSUB = eAttrType_CriticalOddsSub,
+		WM_ATTR_TYPE_MAXHP = eAttrType_MaxHP,
+		WM_ATTR_TYPE_ATTACK = eAttrType_Attack,
+		WM_ATTR_TYPE_DEFENSE = eAttrType_Defence,
+		WM_ATTR_TYPE_MAX = eAttrType_Max,
+		WM_ATTR_TYPE_BREAK = 59,
 	}
 }

@@ -13,7 +13,16 @@ namespace Game.Msg
 		ITEMTYPE_DIAMONDVIP = 8,// - 彩钻VIP
 		ITEMTYPE_BOOK =		9,	// - 技能书
 		ITEMTYPE_PET =		10,	// - 宠物栏类型
-		ITEMTYPE_MAX			// - 未使用（类型总数）
+		ITEMTYPE_MAX,			// - 未使用（类型总数）
+		// Item kinds the tip code names; those it shares with the ones above take their value.
+		CommonItemType = ITEMTYPE_OTHER,
+		EquipItemType = ITEMTYPE_EQUIP,
+		GemItemType = ITEMTYPE_GEM,
+		PetEquipItemType = 12,
+		PetLotteryTicket = 13,
+		VoucherItemType = 14,
+		FashionType = 15,
+		HolyEquipType = 16,
 	} ;
 
 }

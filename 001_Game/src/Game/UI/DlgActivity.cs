@@ -213,7 +213,7 @@ namespace Game.UI
         /// </summary>
         private void UpdateTabView()
         {
-            bool flag = !this.get_Prepared() || !this.IsVisible();
+            bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
                 if (App.Tiles.ActivityManager.A().E() > 0)
@@ -746,7 +746,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshActivityStates()
         {
-            bool flag = !this.get_Prepared() || !this.IsVisible();
+            bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
                 for (int i = 0; i < this._behaviour.m_List_Activity.Count; i++)
@@ -950,7 +950,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshBossTimers()
         {
-            bool flag = !this.get_Prepared() || !this.IsVisible();
+            bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
                 for (int i = 0; i < this._behaviour.m_List_BOSS.Count; i++)
@@ -995,7 +995,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshClock()
         {
-            bool flag = !this.get_Prepared() || !this.IsVisible();
+            bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
                 this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.A().a().Hour, App.Tiles.ServerClock.A().a().Minute, App.Tiles.ServerClock.A().a().Second));
@@ -1010,7 +1010,7 @@ namespace Game.UI
         /// </summary>
         public void UpdateActivityButtons(Core.EctypeInfo ea)
         {
-			bool flag = !this.get_Prepared() || !this.IsVisible();
+			bool flag = !this.Prepared || !this.IsVisible();
 			if (!flag)
 			{
 				bool isVisible = DlgActivityTeamFind.singleton.IsVisible();
@@ -1062,7 +1062,7 @@ namespace Game.UI
         /// </summary>
         public void UpdateTeamButtons(Gameplay.TeamActivity ea)
         {
-            bool flag = !this.get_Prepared() || !this.IsVisible();
+            bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
                 bool isVisible = DlgActivityTeamFind.singleton.IsVisible();

@@ -378,6 +378,11 @@ namespace Game.UI
             ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance.TierC.ToString());
             ShowDpad().m_Label_Money.SetText(PlayerData2.Instance.TierA.ToString());
         }
+        // MsgHandler's name for the money refresh after a currency change.
+        public void UpdateAuctionInfo()
+        {
+            RefreshMoney();
+        }
         #region 初始化数据
         /// <summary>
         /// Each Init method handles one button in chain order: it clears that button's m_Is* enable

@@ -70,7 +70,7 @@ namespace Game.UI
         {
             // Refreshes are skipped unless the panel is loaded, visible and on the buy tab, so a
             // late reply while the player is on the sell tab draws nothing.
-            if (!get_Prepared() || !IsVisible() || !c().m_Checkbox_Buy.bChecked)
+            if (!Prepared || !IsVisible() || !c().m_Checkbox_Buy.bChecked)
             {
                 return;
             }
@@ -103,7 +103,7 @@ namespace Game.UI
 
         public void RefreshSellList()
         {
-            if (!get_Prepared() || !IsVisible() || !c().m_Checkbox_Sell.bChecked)
+            if (!Prepared || !IsVisible() || !c().m_Checkbox_Sell.bChecked)
             {
                 return;
             }
@@ -147,7 +147,7 @@ namespace Game.UI
         }
         public void RefreshMoney()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
             {
                 return;
             }

@@ -212,7 +212,7 @@ namespace Game.UI
 		{
 			// Input can arrive after the dialog has closed; it is ignored then so a stale value is
 			// not written into a hidden dialog.
-			if (!get_Prepared() || !IsVisible())
+			if (!Prepared || !IsVisible())
 			{
 				return;
 			}

@@ -14,6 +14,12 @@ namespace Game.UI
     {
         public override string fileName { get { return "DlgBag.UI"; } }
 
+        // The first item row of the page on show.
+        public int FirtDataRow
+        {
+            get { return RoleBag.Instance.CurPageIdxOfBag * RoleBag.Instance.ItemPerPage / RoleBag.Instance.ItemPerRow; }
+        }
+
         public override void Init()
         {
         }

@@ -6,7 +6,7 @@ namespace Game.UI
     using Game.UI.UICommon;
     using Gameplay;
     using Localization;
-    using Session;
+    using global::Session;
     using System;
     using System.Collections.Generic;
     using UnityEngine;

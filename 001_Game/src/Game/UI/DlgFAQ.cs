@@ -547,7 +547,7 @@ namespace Game.UI
         /// </summary>
         void _ShowListByCurrentPage()
         {
-            if (false == get_Prepared() || false == IsVisible())
+            if (false == Prepared || false == IsVisible())
             {
                 return;
             }

@@ -171,6 +171,10 @@ namespace Game.UI
             if (!Prepared) return;
             m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin].Show(text);
         }
+        public void AddBulletin(string text)
+        {
+            ShowBulletin(text);
+        }
         public void ShowBc(string text)
         {
             if (!Prepared) return;

@@ -142,7 +142,7 @@ namespace Game.UI
         /// </summary>
         private IXUICheckBox _GetCheckBox(enumDlgType type)
         {
-            if (this .get_Prepared() == false)
+            if (this .Prepared == false)
             {
                 return null;
             }

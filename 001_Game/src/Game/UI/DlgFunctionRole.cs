@@ -158,7 +158,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshSkillNum()
         {
-            if (!get_Prepared())
+            if (!Prepared)
             {
                 return;
             }
@@ -197,7 +197,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshTitleNum()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             int gotNum = 0;
             foreach (TitleData title in TitleManager.bdo().bdm)
@@ -257,7 +257,7 @@ namespace Game.UI
         /// </summary>
         private Game.UI.UICommon.IXUICheckBox _GetTypeControl(enumDlgType eType)
         {
-            if (!get_Prepared())
+            if (!Prepared)
             {
                 return null;
             }

@@ -198,7 +198,7 @@ namespace Game.UI
         {
             // Does nothing until the dialog's UI is prepared, so calls made before loading
             // finishes are dropped.
-            if (!this.get_Prepared())
+            if (!this.Prepared)
                 return;
             // Element 3 of the hero boss info is shown plus one; the unlock checks below compare
             // MinLevel against the raw value and also display MinLevel + 1, keeping the two
@@ -340,7 +340,7 @@ namespace Game.UI
         /// </summary>
         private void UpdateModelUI()
         {
-            if (!this.get_Prepared())
+            if (!this.Prepared)
                 return;
             // Bounded by both the list's item count and the model array, so neither is indexed out
             // of range.

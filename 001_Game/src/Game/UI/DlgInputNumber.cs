@@ -96,6 +96,11 @@ namespace Game.UI
             SetVisible(true);
         }
 
+        public void Show(Action<uint> onChanged, uint min, uint max)
+        {
+            ShowWithRange(onChanged, min, max);
+        }
+
         /// <summary>
         ///     在ByValue右侧范围内，进行选择。
         /// </summary>

@@ -141,6 +141,11 @@ namespace Game.UI
 			DlgJoyStick2Phone.singleton.SetOpacity(value);
 		}
 
+		// The map's stick mode, set on both layouts as ApplySlot does.
+		public void SetMode(int mode)
+		{
+			ApplySlot(mode);
+		}
 		public void Unlock()
 		{
 			GetBehaviour().HideButtonC();

@@ -119,7 +119,7 @@ namespace Game.UI
         {
             dlg_type_ = e;
 
-            if (get_Prepared() && IsVisible())
+            if (Prepared && IsVisible())
             {
                 switch (e)
                 {
@@ -215,7 +215,7 @@ namespace Game.UI
         public void RefreshMailList()
         {
             // Returns silently when hidden or not prepared; the rows are rebuilt on the next show.
-            if(!IsVisible() || !this.get_Prepared()) return;
+            if(!IsVisible() || !this.Prepared) return;
 
             // Keeps the page in range after mails vanish: with 7 mails on page index 2, deleting
             // one leaves 6 mails and 2 pages, so cur_page_ becomes 1. PageCount is at least 1, so
@@ -355,7 +355,7 @@ namespace Game.UI
         // 变灰
         private void DlgMailInboxGray()
         {
-            if (!IsVisible() || !this.get_Prepared())
+            if (!IsVisible() || !this.Prepared)
                 return;
 
             // Dims only the row whose Data is the selected mail object, compared by reference, and

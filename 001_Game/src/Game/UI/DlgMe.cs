@@ -121,7 +121,7 @@ namespace Game.UI
         /// </summary>
         public void SetNameText(string strLevel)
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             base.ShowDpad().m_Label_Lv.SetText(strLevel);
         }
@@ -131,7 +131,7 @@ namespace Game.UI
         {
             // Calls made before the panel is prepared or while it is hidden are dropped, not
             // queued, so the power label is only current if this runs again after showing.
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             base.ShowDpad().m_Label_MainPower.SetText(Flags.GameContext.GetInstance().IsHighlighted().ToString());
             base.ShowDpad().m_Group_PowerNotice.SetVisible(GrailNetwork.GetNetworkClient().HasMainPowerGain());
@@ -139,7 +139,7 @@ namespace Game.UI
 
         public void Dispose()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             // The capsule button is enabled only on map ids 4 and 9. Update never calls this, so
             // after a map change the button keeps its old state until Dispose or OnShow runs
@@ -542,7 +542,7 @@ namespace Game.UI
         {
             // Rebuilds the effect list on every call, keeping only effects whose record exists and
             // is marked for exhibit, and showing each one's icon and count.
-            if (!get_Prepared())
+            if (!Prepared)
                 return;
 
             // Clearing first keeps repeated calls from stacking duplicate items.
@@ -771,7 +771,7 @@ namespace Game.UI
         // 所有的窗口中只要打开了这个就把第一滴血按钮打开
         public void Refresh()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             // The first-blood button stays visible until the award is gained. While attention is
             // flagged, the attention group shows and its animation starts if idle; otherwise the
@@ -805,7 +805,7 @@ namespace Game.UI
 
         public void HideStick()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             // The compensate button follows the award manager's availability flag, but only when
             // this is called while the panel is visible.
@@ -815,7 +815,7 @@ namespace Game.UI
 
         public void ShowDpad()
         {
-            if (!get_Prepared() || !IsVisible())
+            if (!Prepared || !IsVisible())
                 return;
             MapInfo _ini =
                 MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetCurMapID());

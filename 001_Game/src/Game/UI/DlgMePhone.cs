@@ -72,7 +72,7 @@ namespace Game.UI
             // While the award is not claimed, the button is shown. The attention group pulses only
             // while h() holds. Checking isPlaying first means the animation is started or stopped
             // only on a change, so repeated refreshes do not restart it from frame 0.
-            if (!base.get_Prepared() || !this.IsVisible())
+            if (!base.Prepared || !this.IsVisible())
             {
                 return;
             }
@@ -101,7 +101,7 @@ namespace Game.UI
 
         public void Activate()
         {
-            if (!base.get_Prepared() || !this.IsVisible())
+            if (!base.Prepared || !this.IsVisible())
             {
                 return;
             }
@@ -110,7 +110,7 @@ namespace Game.UI
 
         public void ClearBuffs()
         {
-            if (!base.get_Prepared() || !this.IsVisible())
+            if (!base.Prepared || !this.IsVisible())
             {
                 return;
             }
@@ -139,7 +139,7 @@ namespace Game.UI
 
         public void SetNameText(string q)
         {
-            if (base.get_Prepared() && this.IsVisible())
+            if (base.Prepared && this.IsVisible())
             {
                 base.c().m_Label_Lv.SetText(q);
             }
@@ -147,7 +147,7 @@ namespace Game.UI
 
         public void HideHpBar()
         {
-            if (base.get_Prepared() && this.IsVisible())
+            if (base.Prepared && this.IsVisible())
             {
                 ((Game.UI.UICommon.IXUILabel) base.c().m_Label_MainPower).SetText(GameContext.i().E().ToString());
                 base.c().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
@@ -156,7 +156,7 @@ namespace Game.UI
 
         public void Dispose()
         {
-            if (base.get_Prepared() && this.IsVisible())
+            if (base.Prepared && this.IsVisible())
             {
                 // The capsule button is enabled only on maps whose imy() value is 4 or 9.
                 base.c().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.D().imy() == 4) || (global::Session.GameContext.D().imy() == 9));
@@ -521,7 +521,7 @@ namespace Game.UI
 
         public void ShowHpBar()
         {
-            if (!base.get_Prepared())
+            if (!base.Prepared)
             {
                 return;
             }

@@ -87,7 +87,7 @@ namespace Game.UI
         /// </summary>
         public void SetMinimapTexture(string minimapname)
         {
-            if (this.get_Prepared() == true)
+            if (this.Prepared == true)
             {
                 this.c().m_Texture_Minimap.SetTexture(minimapname);
             }
@@ -102,7 +102,7 @@ namespace Game.UI
         public void UpdatePlayerMarker(LocalPlayer TargetMole) 
         {
             
-            if (this.get_Prepared() == false || null == TargetMole.F())
+            if (this.Prepared == false || null == TargetMole.F())
             {
                 return;
             }

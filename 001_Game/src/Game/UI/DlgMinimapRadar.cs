@@ -139,7 +139,7 @@ namespace Game.UI
         /// </summary>
         public void SetScale(float minimapScale)
         {
-            if (this.get_Prepared() == false)
+            if (this.Prepared == false)
             {
                 return;
             }
@@ -164,7 +164,7 @@ namespace Game.UI
 
             m_fLastMolePosUpdateTime = Time.time;
 
-            if (this.get_Prepared() == false)
+            if (this.Prepared == false)
             {
                 return;
             }

@@ -45,6 +45,11 @@ namespace Game.UI
             SetVisible(true);
         }
 
+        public void Show(int state)
+        {
+            SetOffsetY(state);
+        }
+
         protected override void OnShow()
         {
             string content = NetworkManager.Instance().GetString(StringTable.CachedString2945());

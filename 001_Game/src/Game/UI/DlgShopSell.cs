@@ -97,7 +97,7 @@ namespace Game.UI
         {
             // Ignores a number that arrives after the dialog was hidden or before it is prepared,
             // so no stale value is written to the controls.
-            if (!get_Prepared() || IsVisible() == false) return;
+            if (!Prepared || IsVisible() == false) return;
             m_NumSell = num;
             base.uiBehaviour.m_Input.SetCaption(m_NumSell.ToString());
             UpdateSellPrice();
@@ -126,7 +126,7 @@ namespace Game.UI
 
         void UpdateSellPrice()
         {
-            if (!get_Prepared()) return;
+            if (!Prepared) return;
 
             long curPrice = 0;
 

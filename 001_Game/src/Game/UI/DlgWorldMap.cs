@@ -296,7 +296,7 @@ namespace Game.UI
 
         public void RefreshEctypeTexts ()
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -397,7 +397,7 @@ namespace Game.UI
 
         public void HandleChatMessage (ChatMessage ntfArgs)
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -409,7 +409,7 @@ namespace Game.UI
 
         private void _appendNtfMessage (string msg)
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -425,7 +425,7 @@ namespace Game.UI
 
         private void _hideNtfMessage ()
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -436,7 +436,7 @@ namespace Game.UI
 
         public override void Update ()
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -608,7 +608,7 @@ namespace Game.UI
 
             selectedModeIndex = found;
             ItemOption data = modeOptions [selectedModeIndex];
-            if (get_Prepared ()) {
+            if (Prepared) {
                 base.c ().m_Button_Enter.SetEnable (true);
                 base.c ().m_Button_Team.SetEnable (true);
                 base.c ().m_Button_Call.SetEnable (true);
@@ -741,7 +741,7 @@ namespace Game.UI
         //设置可接受的模式
         private void _SetMapMode (uint mapId)
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 
@@ -869,7 +869,7 @@ namespace Game.UI
 
         private void _CommitTransfer ()
         {
-            if (!get_Prepared ()) {
+            if (!Prepared) {
                 return;
             }
 

@@ -266,6 +266,11 @@ namespace Game.UI
             Show(content, title, type, okText, cancelText, tipText, request, callback, lifeTime, defaultRet, data);
         }
 
+        public void ShowMessageBox(string content, string title, float lifeTime, CallBackEventHandler callback)
+        {
+            Push(content, title, MessageBoxType.YesNo, null, null, null, null, callback, lifeTime, MessageBoxReturn.Cancel, null);
+        }
+
         public void DoModal(string content, string title, MessageBoxType type, string okText, string cancelText, string tipText,
             object request, CallBackEventHandler callback, float lifeTime, MessageBoxReturn defaultRet, object data)
         {
