@@ -84,6 +84,9 @@ namespace Game
         public float ComboSeg { get { return m_fComboSeg; } }
 
         public int OneKeyRushMaxTower { get; private set; }
+        public int PetIntegrateLimitLevel { get; private set; }
+        public int AppStoreAppIdForPadVersion { get; private set; }
+        public int AppStoreAppIdForPhoneVersion { get; private set; }
         public int MaxDayTowerTime { get; private set; }
         public int EnterTowerCost { get; private set; }
         public int RandomTransferCost { get; private set; }
@@ -432,6 +435,15 @@ namespace Game
                     break;
                 case "UnFinishTaskEffectId":
                     UnFinishTaskEffectId = Convert.ToInt32(value);
+                    break;
+                case "PetIntegrateLimitLevel":
+                    PetIntegrateLimitLevel = Convert.ToInt32(value);
+                    break;
+                case "AppStoreAppIdForPadVersion":
+                    AppStoreAppIdForPadVersion = Convert.ToInt32(value);
+                    break;
+                case "AppStoreAppIdForPhoneVersion":
+                    AppStoreAppIdForPhoneVersion = Convert.ToInt32(value);
                     break;
                 case "OneKeyRushMaxTower":
                     OneKeyRushMaxTower = Convert.ToInt32(value);

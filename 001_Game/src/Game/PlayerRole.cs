@@ -377,7 +377,7 @@ namespace Game
             if (IsDead())
                 return;
 
-            if (m_AttackActionFSM != null && m_AttackActionFSM.m_currentState != AttackActionFSM.EState.DO_NOTHING)
+            if (m_AttackActionFSM != null && m_AttackActionFSM.m_currentState != AttackActionFSM.FSMState.None)
             {
                 if (target.x > Pos.x && 0.01f < target.x - Pos.x)
                 {
@@ -396,7 +396,7 @@ namespace Game
                 return;
             }
 
-            if (m_AttackActionFSM != null && m_AttackActionFSM.m_currentState == AttackActionFSM.EState.DO_NOTHING)
+            if (m_AttackActionFSM != null && m_AttackActionFSM.m_currentState == AttackActionFSM.FSMState.None)
             {
                 SetFaceDirection(target.x, Pos.x);
             }

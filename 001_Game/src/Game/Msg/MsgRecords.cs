@@ -206,7 +206,16 @@ namespace Game.Msg
 
     public class AllServerAwardDataForTimeDetail : IDynamicData
     {
-        public void Serialize(DynamicPacket packet) { }
-        public void Deserialize(DynamicPacket packet) { }
+        public uint m_uiID;
+
+        public void Serialize(DynamicPacket packet)
+        {
+            packet.Write(m_uiID);
+        }
+
+        public void Deserialize(DynamicPacket packet)
+        {
+            packet.Read(out m_uiID);
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace Game.UI
 		{
             strText = DlgFlyText.ActionPointColor + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
 			if (flyText.Picture != null)
 			{
 				flyText.Picture.SetTexture(Game.Data.Define.ExpIconFile);

@@ -42,17 +42,17 @@ namespace Game.UI
             // Zeroing z after the UI camera conversion, and again in local space, keeps the text
             // on the UI plane whatever depth the conversion and the parent transform produce.
             worldPosition.z = 0.0f;
-            flyText.Transform.position = worldPosition;
+            flyText.Transform().position = worldPosition;
 
-            Vector3 localPos = flyText.Transform.localPosition;
+            Vector3 localPos = flyText.Transform().localPosition;
             localPos.z = 0.0f;
-            flyText.Transform.localPosition = localPos;
+            flyText.Transform().localPosition = localPos;
 
             //文字变化
-            flyText.Label.SetText(strText + " Hits");
+            flyText.Label().SetText(strText + " Hits");
             // Text and colour are set after the base call, so these are the final values; a combo
             // of 12 reads 12 Hits.
-            flyText.Label.Color = UnityEngine.Color.green;
+            flyText.Label().Color = UnityEngine.Color.green;
 
             Animation animation = flyText.FlyTextItem.gameObject.animation;
             if (null != animation)

@@ -34,11 +34,11 @@ namespace Game.UI
             Vector3 p = Camera.mainCamera.WorldToScreenPoint(posTarget);
             Vector3 p1 = Singleton<UIManager>.singleton.UICamera.ScreenToWorldPoint(p);
             p1.z = 0.0f;
-            flyText.Transform.position = p1;
+            flyText.Transform().position = p1;
 
-            Vector3 p2 = flyText.Transform.localPosition;
+            Vector3 p2 = flyText.Transform().localPosition;
             p2.z = 0.0f;
-            flyText.Transform.localPosition = p2;
+            flyText.Transform().localPosition = p2;
 
             Animation anim = flyText.FlyTextItem.gameObject.animation;
             if (null != anim)
@@ -123,13 +123,13 @@ namespace Game.UI
             Vector3 target = Vector3.zero;
             // Each call covers 10% of the remaining gap, starting from wherever base.Translate
             // left the text, so x moving from 0 toward 1 goes 0.1, then 0.19.
-            target.x = Mathf.Lerp(flyText.Transform.position.x, p1.x, 0.1f);
-            target.y = Mathf.Lerp(flyText.Transform.position.y, p1.y, 0.1f);
-            flyText.Transform.position = target;
+            target.x = Mathf.Lerp(flyText.Transform().position.x, p1.x, 0.1f);
+            target.y = Mathf.Lerp(flyText.Transform().position.y, p1.y, 0.1f);
+            flyText.Transform().position = target;
 
-            Vector3 p2 = flyText.Transform.localPosition;
+            Vector3 p2 = flyText.Transform().localPosition;
             p2.z = 0.0f;
-            flyText.Transform.localPosition = p2;
+            flyText.Transform().localPosition = p2;
         }
 
 

@@ -46,14 +46,36 @@ namespace Game.UI
             Bulletin,
             SystemInfo,
             Bc,
+            Money,
+            Gold,
+            VipExp,
+            PKPoint,
+            ActionPoint,
+            FightPower,
             Reserved11,
             eFlyTextType_Exp = Exp, eFlyTextType_Damage = Damage, eFlyTextType_Dodge = Dodge, eFlyTextType_Cure = Cure, eFlyTextType_Crit = Crit,
-            // Gains without a manager of their own share the Reserved11 slot: plain text rising over the target.
-            eFlyTextType_Money = Reserved11, eFlyTextType_Gold = Reserved11, eFlyTextType_VipExp = Reserved11,
-            eFlyTextType_PKPoint = Reserved11, eFlyTextType_ActionPoint = Reserved11, eFlyTextType_FightPower = Reserved11,
+            eFlyTextType_Money = Money, eFlyTextType_Gold = Gold, eFlyTextType_VipExp = VipExp,
+            eFlyTextType_PKPoint = PKPoint, eFlyTextType_ActionPoint = ActionPoint, eFlyTextType_FightPower = FightPower,
+            // The other lineage's names follow the declaration order A, a, B, b, C, c, D, d.
+            a = Damage, B = Dodge, b = Cure, C = WardOff, d = Crit,
         }
+        // NGUI colour prefixes put before the fly texts.
+        public const string PlayerHurtColor = "[ff0000]";
+        public const string MonsterHurtColor = "[ffffff]";
+        public const string PetHurtColor = "[ffa000]";
+        public const string PlayerCritColor = "[ff0000]";
+        public const string MonsterCritColor = "[ffff00]";
+        public const string PetCritColor = "[ffa000]";
+        public const string FightPowerColorG = "[00ff00]";
+        public const string FightPowerColorR = "[ff0000]";
+        public const string MoneyColor = "[ffffff]";
+        public const string GoldColor = "[ffd700]";
+        public const string VipExpColor = "[ff00ff]";
+        public const string PKPointColor = "[ff6060]";
+        public const string ActionPointColor = "[00c0ff]";
+        public const string PassiveSkillColor = "[00ffff]";
         /// <summary>
-        /// Indexed by (int)enumFlyTextType; every slot from Exp to Bc holds a manager after Init.
+        /// Indexed by (int)enumFlyTextType; every slot from Exp to FightPower holds a manager after Init.
         /// </summary>
         private IFlyTextManager[] m_aFlyGlyManagers;
         /// <summary>
@@ -70,9 +92,9 @@ namespace Game.UI
         #region implement of DlgBase
         public override void Init()
         {
-            // Reserved11 + 1 gives 12 slots, Exp (0) through Reserved11 (11). All of them are filled below, and
+            // FightPower + 1 gives 17 slots, Exp (0) through FightPower (16). All of them are filled below, and
             // Update depends on that because it calls every element without a null check.
-            m_aFlyGlyManagers = new IFlyTextManager[(int)enumFlyTextType.Reserved11 + 1];
+            m_aFlyGlyManagers = new IFlyTextManager[(int)enumFlyTextType.FightPower + 1];
             m_aFlyGlyManagers[(int)enumFlyTextType.Exp] = new ExpFlyTextManager(ShowDpad().m_List_FlyTextExp);
             m_aFlyGlyManagers[(int)enumFlyTextType.Damage] = new DamageFlyTextManager(ShowDpad().m_List_FlyTextDamage);
             // Dodge, Cure and WardOff draw rows from the same damage list as Damage. Each is a
@@ -89,7 +111,12 @@ namespace Game.UI
             m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo] = new SystemInfoFlyTextManager(ShowDpad().m_List_FlyTextSystemInfo);
             m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin] = new BulletinFlyTextManager(ShowDpad().m_List_FlyTextBulletin);
             m_aFlyGlyManagers[(int)enumFlyTextType.Bc] = new BCFlyTextManager(ShowDpad().m_List_FlyTextBC);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Reserved11] = new GainFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Money] = new MoneyFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Gold] = new GoldFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.VipExp] = new VipExpFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.PKPoint] = new PKPointFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.ActionPoint] = new ActionPointFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.FightPower] = new FightPowerFlyTextManager(ShowDpad().m_List_FlyTextExp);
 
             ShowDpad().m_Sprite_BGLine.SetVisible(false);
         }
@@ -133,7 +160,7 @@ namespace Game.UI
             if (!Prepared) return;
             foreach (IFlyTextManager manager in m_aFlyGlyManagers)
             {
-                manager.UpdateEntries();
+                manager.Update();
             }
         }
         public void ShowFlyText(string text, LocalPlayer target)
@@ -183,13 +210,24 @@ namespace Game.UI
         public void ShowFlyTextOfType(string text, LocalPlayer target, enumFlyTextType type)
         {
             if (!Prepared) return;
-            // The type selects the manager slot, so it must map to an index from 0 to 11.
-            m_aFlyGlyManagers[(int)type].ShowWithAnchor(text, target);
+            // The type selects the manager slot, so it must map to an index from 0 to 16.
+            m_aFlyGlyManagers[(int)type].Add(text, target);
         }
         public void AddFlyText(string text, LocalPlayer target, enumFlyTextType type, bool bSelf = true)
         {
             ShowFlyTextOfType(text, target, type);
         }
+        // The other lineages' names for the system message and the typed fly text.
+        public void A(string text) { AddSystemInfo(text); }
+        public void A(string text, LocalPlayer target, enumFlyTextType type) { AddFlyText(text, target, type); }
+        public void Set(string text) { AddSystemInfo(text); }
+        public void Show(string text) { AddSystemInfo(text); }
+        public void ShowText(string text) { AddSystemInfo(text); }
+        public void ShowToolTip(string text) { AddSystemInfo(text); }
+        public void SetFlyText(string text) { AddSystemInfo(text); }
+        public void SetText(string text) { AddSystemInfo(text); }
+        public void PushText(string text) { AddSystemInfo(text); }
+        public void ShowFlyText(string text) { AddSystemInfo(text); }
     }
     #endregion
     #region flyText
@@ -275,13 +313,28 @@ namespace Game.UI
         {
             m_attachTarget = attachTarget;
             m_item = item;
-            // The label lives on a named child of the list item. If either the child or the
-            // component is not found, m_label stays null.
+            // The label lives on a named child of the list item. A row without it (no prefab,
+            // development mode) gets a label of its own.
             Transform transform = m_item.gameObject.transform.FindChild(StringTable.CachedString2441());
-            if (null == transform) return;
-            m_label = transform.GetComponent(StringTable.CachedString2442()) as IXUILabel;
-            if (null == m_label) return;
+            if (null != transform) m_label = transform.GetComponent(StringTable.CachedString2442()) as IXUILabel;
+            if (null == m_label) m_label = m_item.gameObject.AddComponent<XUILabel>();
         }
+        // The other lineages' names for the same row.
+        public LocalPlayer Target { get { return m_attachTarget; } set { m_attachTarget = value; } }
+        public Vector3 PosStart { get { return m_vAddPos; } set { m_vAddPos = value; } }
+        public float TimeStart { get { return m_fAddTime; } set { m_fAddTime = value; } }
+        public IXUIListItem FlyTextItem { get { return m_item; } }
+        public bool Active { get { return IsLabelVisible(); } set { SetLabelVisible(value); } }
+        public float Alpha { get { return LabelAlpha(); } set { SetLabelAlpha(value); } }
+        public IXUIPicture Picture { get { return m_item.gameObject.GetComponentInChildren(typeof(IXUIPicture)) as IXUIPicture; } }
+        public bool m_bDelay;
+        public bool m_bTargetInited;
+        public uint m_targetID;
+        public LocalPlayer GetEntity() { return m_attachTarget; }
+        public Transform GetTransform() { return Transform(); }
+        public IXUILabel GetNameLabel() { return m_label; }
+        public Vector2 GetWorldOffset() { return m_vSize; }
+        public void OnWorldOffsetCreated(Vector2 value) { m_vSize = value; }
     }
     #endregion struct
     /// <summary>
@@ -301,6 +354,11 @@ namespace Game.UI
         /// to be reused.
         /// </summary>
         protected LinkedList<FlyTextEntity> entities = new LinkedList<FlyTextEntity>();
+        // The other lineages' names for the lifetime and the entry list.
+        protected float m_fTotalTime { get { return lifetime; } set { lifetime = value; } }
+        protected LinkedList<FlyTextEntity> m_listFlyText { get { return entities; } }
+        // Elapsed time at which a dot number's sideways drift peaks (the default lifetime).
+        protected const float FLYTEXT_DISTANCE = 1f;
         public LinkedList<FlyTextEntity> GetEntities()
         {
             return entities;
@@ -313,6 +371,10 @@ namespace Game.UI
         public void Show(string text)
         {
             this.ShowWithAnchor(text, null);
+        }
+        public virtual void Add(string text, LocalPlayer target)
+        {
+            this.ShowWithAnchor(text, target);
         }
 
         public virtual void ShowWithAnchor(string text, LocalPlayer attachTarget)
@@ -335,12 +397,17 @@ namespace Game.UI
                 entity = new FlyTextEntity(item, attachTarget);
             }
             ApplyText(entity, text, attachTarget);
+            PositionEntity(entity, text, attachTarget);
             // Adding at the front keeps the newest-first order that UpdateEntries and the subclass
             // layouts depend on.
             entities.AddFirst(entity);
         }
         #endregion construct function region
         #region update methods region
+        public virtual void Update()
+        {
+            UpdateEntries();
+        }
         /// <summary>
         /// Walks the visible prefix of the list. Each entry younger than lifetime is animated; an
         /// older one is either recycled or destroyed.
@@ -392,6 +459,18 @@ namespace Game.UI
         /// </summary>
         protected virtual void ApplyText(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
         {
+            InitFlyText(entity, sText, attachTarget);
+        }
+        // Runs after ApplyText; the base hands on to FormatEntityText.
+        protected virtual void PositionEntity(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
+        {
+            FormatEntityText(entity, sText, attachTarget);
+        }
+        protected virtual void FormatEntityText(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
+        {
+        }
+        protected virtual void InitFlyText(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
+        {
             entity.Label().SetText(sText);
             entity.SetSpawnTime(Time.time);
             entity.SetAnchor(attachTarget);
@@ -403,6 +482,14 @@ namespace Game.UI
             }
         }
         protected virtual void Animate(ref FlyTextEntity entity, float fAlphaSpan)
+        {
+            Translate(ref entity, fAlphaSpan);
+        }
+        protected virtual void Translate(ref FlyTextEntity entity, float fAlphaSpan)
+        {
+            AnimateEntity(ref entity, fAlphaSpan);
+        }
+        protected virtual void AnimateEntity(ref FlyTextEntity entity, float fAlphaSpan)
         {
             // Copies the label's AlphaVar into Alpha each frame, so whatever drives AlphaVar
             // controls the fade.
@@ -464,16 +551,6 @@ namespace Game.UI
             targetPos.x = Mathf.Lerp(entity.Transform().position.x, wordPos.x, 0.1f);
             targetPos.y = Mathf.Lerp(entity.Transform().position.y, wordPos.y, 0.1f);
             entity.Transform().position = targetPos;
-        }
-    }
-    // Moves like experience text but keeps the caller's text as it is.
-    class GainFlyTextManager : ExpFlyTextManager
-    {
-        public GainFlyTextManager(IXUIList list) : base(list) { }
-        protected override void ApplyText(FlyTextEntity entity, string sText, LocalPlayer attachTarget)
-        {
-            base.ApplyText(entity, sText, attachTarget);
-            entity.Label().SetText(sText);
         }
     }
     #endregion ExpFlyText region

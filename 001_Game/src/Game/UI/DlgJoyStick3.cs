@@ -881,7 +881,7 @@ namespace Game.UI
                 RefreshSystemStatus();
                 // Only a normal-type NPC talk dialog is closed when the panel expands; other talk
                 // types stay open.
-                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.TalkType == TalkType.TalkTypeNormal)
+                if (DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible() && DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.TalkType == DlgNpcTalk.DialogType.Normal)
                 {
                     DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.SetVisible(false);
                 }

@@ -40,7 +40,7 @@ namespace Game.UI
 
             // Gifts always come from the level 3 VIP row, whichever tier box is checked. Switching
             // tiers changes the price and time, but not the gift list.
-            VIP.C_VIP_Item cur_vipItem = VIP.C_VIP_Table.Instance().GetLvVipItem(3);
+            Vip.C_VIP_Item cur_vipItem = Vip.C_VIP_Table.Instance().GetLvVipItem(3);
             if (cur_vipItem != null)
             {
                 // The loop stops at the shortest of three lengths: list slots, gift ids and gift
@@ -72,15 +72,15 @@ namespace Game.UI
             {
                 ShowDpad().m_Checkbox3.bChecked = true;
             }
-            VIP.C_VIP_Item item= null;
+            Vip.C_VIP_Item item= null;
             // If several boxes are checked, the first one wins. Boxes 1, 2 and 3 map to VIP levels
             // 1, 2 and 3.
             if (ShowDpad().m_Checkbox1.bChecked)
-                item = VIP.C_VIP_Table.Instance().GetLvVipItem(1);
+                item = Vip.C_VIP_Table.Instance().GetLvVipItem(1);
             else if(ShowDpad().m_Checkbox2.bChecked)
-                item = VIP.C_VIP_Table.Instance().GetLvVipItem(2);
+                item = Vip.C_VIP_Table.Instance().GetLvVipItem(2);
             else if(ShowDpad().m_Checkbox3.bChecked)
-                item = VIP.C_VIP_Table.Instance().GetLvVipItem(3);
+                item = Vip.C_VIP_Table.Instance().GetLvVipItem(3);
             
             
             // When the chosen level has no table row, the price and time labels keep their

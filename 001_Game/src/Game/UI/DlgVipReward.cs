@@ -39,7 +39,7 @@ namespace Game.UI
             // The player's HeadState is cast to int to pick the VIP level, so the gifts follow the
             // current membership. When there is no row for that level, the method returns early,
             // leaving the lists and the enabled state of both buttons unchanged.
-            VIP.C_VIP_Item cur_vipItem = VIP.C_VIP_Table.Instance().GetLvVipItem((int)((Player)GameContext.GetInstance()).GetHeadState());
+            Vip.C_VIP_Item cur_vipItem = Vip.C_VIP_Table.Instance().GetLvVipItem((int)((Player)GameContext.GetInstance()).GetHeadState());
             if (cur_vipItem == null)
                 return;
 

@@ -4,6 +4,7 @@ using Game.UI.UICommon;
 using Core;
 using Platform;
 using Gameplay;
+using LocalPlayer = Game.Character;
 
 namespace Game.UI
 {
@@ -28,8 +29,8 @@ namespace Game.UI
             // back to spread concurrent numbers around the body.
             fte.OnWorldOffsetCreated(UnityEngine.Random.insideUnitCircle);
 
-            Vector3 dir = fte.GetEntity().GetBodyCenterPos();
-            dir.y += fte.GetEntity().GetHeight() * DotPosDirWeightY;
+            Vector3 dir = fte.GetEntity().Position;
+            dir.y += fte.GetEntity().Height * DotPosDirWeightY;
 
             // Maps the world point through the game camera to screen space, then back through the
             // UI camera. This places the label over the target.
@@ -56,11 +57,11 @@ namespace Game.UI
             float offsetX = (float)System.Math.Sin(System.Math.PI / 2 * t);
             // A slow vertical bob of period 1/0.3 in t, roughly 3.33, scaled to at most ±0.7.
             float offsetZ = (float)System.Math.Sin(2 * System.Math.PI * t * 0.3f);
-            Vector3 dir = fte.GetEntity().GetBodyCenterPos();
+            Vector3 dir = fte.GetEntity().Position;
             // The 2D random offset is spread on the ground plane, with its y driving world z.
             dir.x += offsetX * fte.GetWorldOffset().x * DotPosDirWeightY;
             dir.z += offsetX * fte.GetWorldOffset().y * DotPosDirWeightY;
-            dir.y += fte.GetEntity().GetHeight() * DotPosDirWeightY;
+            dir.y += fte.GetEntity().Height * DotPosDirWeightY;
             dir.y += offsetZ * DotPosDirWeightY;
 
             Vector3 sp = Camera.mainCamera.WorldToScreenPoint(dir);

@@ -48,7 +48,7 @@ namespace Game.UI
             // the full string.
             strText = DlgFlyText.GoldColor + LocalString.Instance.Get("LocalName_Attr_Gold") + "+" + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
 
             if (flyText.Picture != null)
             {

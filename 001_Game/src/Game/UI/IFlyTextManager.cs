@@ -1,10 +1,10 @@
-// What DlgFlyText asks of each fly-text manager: show text (optionally over a character) and animate the shown rows each frame.
+// What DlgFlyText asks of each fly-text manager (FlyTextManagerBase): queue a text, optionally over a character, and animate the shown rows each frame.
 namespace Game.UI
 {
     interface IFlyTextManager
     {
-        void UpdateEntries();
+        void Update();
         void Show(string text);
-        void ShowWithAnchor(string text, Game.Character attachTarget);
+        void Add(string text, Game.Character target);
     }
 }

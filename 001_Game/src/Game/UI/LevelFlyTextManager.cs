@@ -20,7 +20,7 @@ namespace Game.UI
         protected override void InitFlyText(FlyTextEntity flyText, string strText, Character target)
         {
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Game.UI
         {
             if (!DlgMe.singleton.Prepared)
                 return;
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
             flyText.TimeStart = Time.time;
             flyText.Target = null;
             Vector3 pos = DlgMe.singleton.uiBehaviour.m_Group_EXP.gameObject.transform.position; 
@@ -56,7 +56,7 @@ namespace Game.UI
             {
                 pos = Vector3.zero;
                 pos.y += iniFlyOffest;
-                flyText.Label.gameObject.transform.localPosition = pos;
+                flyText.Label().gameObject.transform.localPosition = pos;
                 flyText.PosStart = pos;
             }
         }
@@ -92,10 +92,10 @@ namespace Game.UI
                         if (fTimeInterval >= 0 && fTimeInterval <= 1.0f)
                         {
                             fNewHeight = cur.Value.PosStart.y * (1.0f - fTimeInterval) + fTimeInterval * GameConfig.Instance.MagicFlyHeight;
-                            Vector3 pos = cur.Value.Label.gameObject.transform.localPosition;
+                            Vector3 pos = cur.Value.Label().gameObject.transform.localPosition;
                             pos.y = fNewHeight;
                             cur.Value.Alpha = 1.0f - fTimeInterval;
-                            cur.Value.Label.gameObject.transform.localPosition = pos;
+                            cur.Value.Label().gameObject.transform.localPosition = pos;
                         }
                         else
                         {

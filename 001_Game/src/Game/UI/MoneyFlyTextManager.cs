@@ -23,7 +23,7 @@ namespace Game.UI
             // For an amount of 20, the label reads the colour code, the localized name, then +20.
             strText = DlgFlyText.MoneyColor + LocalString.Instance.Get("LocalName_Attr_Money") + "+" + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
 
             if (flyText.Picture != null)
             {

@@ -23,7 +23,7 @@ namespace Game.UI
             // Decorated before the base call, so the base sees the same string the label gets.
             strText = DlgFlyText.PKPointColor + LocalString.Instance.Get("LocalName_Attr_PKPoint") + "+" + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
 
             if (flyText.Picture != null)
             {

@@ -21,7 +21,7 @@ namespace Game.UI
         {
             strText = DlgFlyText.PassiveSkillColor + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Game.UI
 		{
             strText = DlgFlyText.VipExpColor + LocalString.Instance.Get("LocalName_Attr_VipExp") + "+" + strText;
             base.InitFlyText(flyText, strText, target);
-            flyText.Label.SetText(strText);
+            flyText.Label().SetText(strText);
 			if (flyText.Picture != null)
 			{
 				flyText.Picture.SetTexture(Game.Data.Define.ExpIconFile);

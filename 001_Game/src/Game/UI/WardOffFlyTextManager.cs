@@ -2,6 +2,7 @@ using UnityEngine;
 
 using Game.UI.UICommon;
 using Gameplay;
+using LocalPlayer = Game.Character;
 using Localization;
 using Flags;
 

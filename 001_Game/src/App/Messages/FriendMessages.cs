@@ -1,0 +1,56 @@
+/*
+ * The friend requests of the friend dialogs: the add request that carries the role name (set as
+ * htc, searchName or m_rolename, one field) and the search request (no fields).
+ */
+namespace App.Messages
+{
+    public class FriendMessage : n
+    {
+        public byte[] htc;
+
+        public byte[] searchName
+        {
+            get { return htc; }
+            set { htc = value; }
+        }
+
+        public byte[] m_rolename
+        {
+            get { return htc; }
+            set { htc = value; }
+        }
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(htc ?? new byte[0]);
+        }
+    }
+
+    public class s : n
+    {
+    }
+
+    // The new name of an entity (registered under 7435), as UTF-8 bytes.
+    public class NameChangeNotify : n
+    {
+        public const ushort TypeId = 7435;
+        public uint EntityId;
+        public byte[] Name;
+
+        public NameChangeNotify()
+        {
+            A(TypeId);
+        }
+
+        public void Decode(global::Catalog.ItemInfo aa)
+        {
+            Deserialize(aa);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out EntityId);
+            aa.A(out Name);
+        }
+    }
+}

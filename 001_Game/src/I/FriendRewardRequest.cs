@@ -1,0 +1,15 @@
+/*
+ * The claim of a friend reward (DlgFriendReward) by its reward id.
+ */
+namespace I
+{
+    public class FriendRewardRequest : global::App.Gameplay.K
+    {
+        public uint nRewardID;
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(nRewardID);
+        }
+    }
+}

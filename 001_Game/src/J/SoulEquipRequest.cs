@@ -1,0 +1,36 @@
+/*
+ * The soul-equip request of DlgEquipSoul and DlgEquipSoulTemper: the source and target items
+ * (ful/fun are the same two ids), their slots and the extra cost.
+ */
+namespace J
+{
+    public class SoulEquipRequest : global::App.Gameplay.K
+    {
+        public ulong SourceItemGUID;
+        public ulong DestItemGUID;
+        public byte SourceSlot;
+        public byte DestSlot;
+        public uint CostBGold;
+
+        public ulong ful
+        {
+            get { return SourceItemGUID; }
+            set { SourceItemGUID = value; }
+        }
+
+        public ulong fun
+        {
+            get { return DestItemGUID; }
+            set { DestItemGUID = value; }
+        }
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(SourceItemGUID);
+            aa.A(DestItemGUID);
+            aa.A(SourceSlot);
+            aa.A(DestSlot);
+            aa.A(CostBGold);
+        }
+    }
+}

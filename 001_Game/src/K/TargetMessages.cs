@@ -1,0 +1,78 @@
+/*
+ * The target and entity notices of Flags.ActorRegistry: the select request it sends and the
+ * notices it decodes (codes as registered in Gameplay.ServerMessageHandler).
+ */
+namespace K
+{
+    public class SelectTargetRequest : global::App.Gameplay.K
+    {
+        public uint TargetId;
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(TargetId);
+        }
+    }
+
+    public class TargetChangedNotify : global::App.Gameplay.K
+    {
+        public const ushort TypeId = 4098;
+        public uint TargetId;
+
+        public TargetChangedNotify() { A(TypeId); }
+
+        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out TargetId);
+        }
+    }
+
+    public class ShowAttackNotify : global::App.Gameplay.K
+    {
+        public const ushort TypeId = 8450;
+        public uint EntityId;
+
+        public ShowAttackNotify() { A(TypeId); }
+
+        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out EntityId);
+        }
+    }
+
+    public class PkInviteNotify : global::App.Gameplay.K
+    {
+        public const ushort TypeId = 8706;
+        public uint InviterId;
+
+        public PkInviteNotify() { A(TypeId); }
+
+        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out InviterId);
+        }
+    }
+
+    public class HpChangeNotify : global::App.Gameplay.K
+    {
+        public const ushort TypeId = 9218;
+        public uint EntityId;
+        public uint OwnerId;
+
+        public HpChangeNotify() { A(TypeId); }
+
+        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out EntityId);
+            aa.A(out OwnerId);
+        }
+    }
+}

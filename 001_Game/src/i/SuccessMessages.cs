@@ -1,0 +1,25 @@
+/*
+ * The soul-success exchange of DlgEquipSoulSuccess: the request for the stone count and the
+ * reply that carries it (fpq).
+ */
+namespace i
+{
+    public class SuccessEvent : global::App.Gameplay.K
+    {
+    }
+
+    public class ItemSuccessCalc : global::App.Gameplay.K
+    {
+        public uint fpq;
+
+        public void a(global::Catalog.ItemInfo aa)
+        {
+            Read(aa);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out fpq);
+        }
+    }
+}
