@@ -180,7 +180,7 @@ namespace Catalog
                 HeadingProvider.Instance().ApplyDistance(HeadingProvider.Instance().GetDistanceFactor());
                 // Turns off the on-screen joystick dialog; while it is enabled UpdateTouches would
                 // cancel every gesture.
-                DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance().SetActive(false);
+                DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.SetActive(false);
             }
         }
 
@@ -340,7 +340,7 @@ namespace Catalog
             // While the on-screen joystick dialog is enabled touches are not tracked. The first
             // frame it sees fingers it clears the tracker and cancels every gesture, so no gesture
             // can finish mid-drag, and later frames return at once because the tracker is empty.
-            if (DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance().IsEnabled())
+            if (DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.IsEnabled())
             {
                 if (touch_info.GetFingerCount() > 0)
                 {
@@ -375,7 +375,7 @@ namespace Catalog
             Ray ray = Camera.mainCamera.ScreenPointToRay(new Vector3(touch.x, touch.y, 0f));
             if (Physics.Raycast(ray, out hit, 1000, AttributeFormatter.LAYER_MOUSE))
             {
-                LocalPlayer tar = ActorRegistry.Instance().FindByGameObject(hit.collider.gameObject);
+                LocalPlayer tar = ActorRegistry.Instance.FindByGameObject(hit.collider.gameObject);
                 // A hit that is no actor, or is the local player, falls to the ground-move branch
                 // below.
                 if (null != tar && tar.GetId() != ((LocalPlayer)GameContext.GetInstance()).GetId())
@@ -383,7 +383,7 @@ namespace Catalog
                     // Selects a new target only when it differs from the current one. Monsters
                     // whose definition has element type Types[2], or that report friendly, are not
                     // selected, but the gather and monster handling below still runs.
-                    if (tar.GetId() != ActorRegistry.Instance().SelectedId())
+                    if (tar.GetId() != ActorRegistry.Instance.SelectedId)
                     {
                         bool flag = true;
                         if (tar.IsMonster())
@@ -400,7 +400,7 @@ namespace Catalog
                         }
                         if (flag)
                         {
-                            ActorRegistry.Instance().SelectTarget(tar.GetId());
+                            ActorRegistry.Instance.SelectTarget(tar.GetId());
                         }
                     }
                     // 采集物
@@ -546,31 +546,31 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton3))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
                 }
                 else if (!DlgBase<DlgCursor, DlgCursorBehaviour>.singleton.IsCursorVisible())
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonE();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonE();
                 }
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton1))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonE();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton3))
             {
                 if (Input.GetKey(KeyCode.JoystickButton0))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
                 }
                 else
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonF();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonF();
                 }
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
             }
 
             // Acts on the first dialog in the order NPC talk, free talk, task route that is both
@@ -594,7 +594,7 @@ namespace Catalog
 
             if (Input.GetKeyDown(KeyCode.JoystickButton7))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
             }
             // START
             if (Input.GetKeyDown(KeyCode.JoystickButton11))
@@ -619,7 +619,7 @@ namespace Catalog
             }
             if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
                 m_bAxisReleased = false;
                 return;
             }
@@ -637,7 +637,7 @@ namespace Catalog
             // dialogs along.
             if (Input.GetAxis(StringTable.CachedText418()) == 1f && m_bAxisReleased)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
                 m_bAxisReleased = false;
             }
             else if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
@@ -668,35 +668,35 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton2))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
                 }
                 else if (!DlgBase<DlgCursor, DlgCursorBehaviour>.singleton.IsCursorVisible())
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonE();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonE();
                 }
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton1))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonE();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton2))
             {
                 if (Input.GetKey(KeyCode.JoystickButton0))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
                 }
                 else
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonF();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonF();
                 }
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton3))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
             }
             else if (ReadFirstTrigger() == 1)
             {
@@ -760,30 +760,30 @@ namespace Catalog
 
             if (Input.GetKeyDown(KeyCode.JoystickButton0))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonE();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton1))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton2))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonE();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton3))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonF();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
             }
 
             // The two triggers are checked independently of the button chain, each limited by its
             // own cooldown.
             if (ReadFirstTrigger() == 1)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
             }
             // Opens the same quit prompt as the Android back key, only while no message box is
             // showing.
@@ -794,7 +794,7 @@ namespace Catalog
             }
             if (Input.GetKeyDown(KeyCode.JoystickButton8))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
             }
         }
 
@@ -816,32 +816,32 @@ namespace Catalog
             // 3) 处理对应按键事件
             if (oneKeyString == StringTable.CachedText420())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonE();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText421())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonE();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonE();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText422())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonF();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText423())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText424())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText425())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText426())
@@ -883,7 +883,7 @@ namespace Catalog
             else if (oneKeyString == StringTable.CachedText430())
             {
                 axisCameraMoveJoystick = Vector2.right;
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText431())

@@ -76,6 +76,28 @@ namespace Catalog
             return Game.EffectManager.Instance.PlayEffect(id, ownerId, position);
         }
 
+        public int Play(int id, uint ownerId, uint targetId, float scale)
+        {
+            return Game.EffectManager.Instance.PlayEffect(id, ownerId, targetId, scale);
+        }
+
+        // An effect of ownerId aimed at a target and a point, optionally scaled.
+        public int A(int id, uint ownerId, uint targetId, Vector3 position)
+        {
+            return Game.EffectManager.Instance.PlayEffect(id, ownerId, targetId, position);
+        }
+
+        public int A(int id, uint ownerId, uint targetId, Vector3 position, float scale)
+        {
+            return Game.EffectManager.Instance.PlayEffect(id, ownerId, targetId, position, scale);
+        }
+
+        // Shows or hides the effects an entity casts or is the target of.
+        public void SetEntityVisible(uint entityId, bool visible)
+        {
+            Game.EffectManager.Instance.ShowCharacterEffect(entityId, visible);
+        }
+
         public int Request(int id, uint ownerId, Vector3 position) { return Play(id, ownerId, position); }
         public int GetVisualEffectByID(int id, uint ownerId, Vector3 position) { return Play(id, ownerId, position); }
 
@@ -107,6 +129,11 @@ namespace Catalog
         public static int Play(this SoundManager.Accessor accessor, int id, uint ownerId, uint targetId)
         {
             return accessor().Play(id, ownerId, targetId);
+        }
+
+        public static int Play(this SoundManager.Accessor accessor, int id, uint ownerId, uint targetId, float scale)
+        {
+            return accessor().Play(id, ownerId, targetId, scale);
         }
 
         public static void Stop(this SoundManager.Accessor accessor, int handle)

@@ -347,7 +347,7 @@ namespace Flags
 			}
 			// The currently selected pet from PetManager is always loaded and always takes one
 			// slot, ahead of other pets.
-			Pet selectedPet = global::App.Tiles.PetManager.Instance.SelectedPetItem;
+			Pet selectedPet = global::App.Tiles.PetManager.Instance().SelectedPetItem;
 			if (selectedPet != null)
 			{
 				if (selectedPet.GetGameObject() == null && !selectedPet.IsLoading() && !selectedPet.IsLoadQueued())
@@ -1081,7 +1081,7 @@ namespace Flags
 					global::Catalog.SoundManager.GetInstance().Stop(this.targetEffectHandle);
 					this.targetEffectHandle = global::Catalog.SoundManager.GetInvalidId();
 				}
-				DlgTargetDynamic.Instance.SetVisible(false);
+				DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynamic>.Instance.SetVisible(false);
 			}
 		}
 
@@ -1113,7 +1113,7 @@ namespace Flags
 						this.targetEffectHandle = global::Catalog.SoundManager.GetInstance().Play(10002, target.GetId(), 0u);
 					}
 					this.SelectedId = notify.TargetId;
-					DlgTargetDynamic.Instance.SetVisible(true);
+					DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynamic>.Instance.SetVisible(true);
 					if (notify.ShowEffect == 1)
 					{
 						global::Catalog.ActivationCommand command = new global::Catalog.ActivationCommand();
@@ -1132,7 +1132,7 @@ namespace Flags
 			{
 				DlgBase<DlgTargetFunction, DlgTargetFunctionBehaviour>.singleton.SetVisible(false);
 			}
-			DlgTargetDynamic.Instance.RefreshTarget();
+			DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynamic>.Instance.RefreshTarget();
 		}
 
 		/// <summary>
@@ -1263,7 +1263,7 @@ namespace Flags
 			global::Gameplay.NpcEntity npc = this.GetEntity(notify.EntityId) as global::Gameplay.NpcEntity;
 			if (npc != null)
 			{
-				npc.IsHighlighted = true;
+				npc.IsHighlighted(true);
 			}
 		}
 
@@ -1324,7 +1324,7 @@ namespace Flags
 			global::Gameplay.NpcEntity npc = this.GetEntity(notify.EntityId) as global::Gameplay.NpcEntity;
 			if (npc != null)
 			{
-				npc.OwnerId = notify.OwnerId;
+				npc.OwnerId(notify.OwnerId);
 			}
 		}
 

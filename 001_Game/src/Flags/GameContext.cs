@@ -205,7 +205,7 @@ namespace Flags
 		public void SetHighlighted(bool ak)
 		{
 			highlighted = ak;
-			List<LocalPlayer> al = ActorRegistry.Instance().FindByKind(PlayerScope.C);
+			List<LocalPlayer> al = ActorRegistry.Instance.FindByKind(PlayerScope.C);
 			for (int am = 0; am < al.Count; am++)
 			{
 				LocalPlayer an = al[am];
@@ -222,7 +222,7 @@ namespace Flags
 					}
 				}
 			}
-			List<LocalPlayer> ap = ActorRegistry.Instance().FindByKind(PlayerScope.a);
+			List<LocalPlayer> ap = ActorRegistry.Instance.FindByKind(PlayerScope.a);
 			for (int aq = 0; aq < ap.Count; aq++)
 			{
 				LocalPlayer ar = ap[aq];
@@ -232,7 +232,7 @@ namespace Flags
 					@as.c(!ak);
 				}
 			}
-			List<LocalPlayer> at = ActorRegistry.Instance().FindByKind(PlayerScope.B);
+			List<LocalPlayer> at = ActorRegistry.Instance.FindByKind(PlayerScope.B);
 			for (int au = 0; au < at.Count; au++)
 			{
 				LocalPlayer av = at[au];
@@ -642,7 +642,7 @@ namespace Flags
 		{
 			MoveCommand an = new MoveCommand();
 			an.SetPosition(ak);
-			an.SetRoute(ActorRegistry.Instance().GetEntity(al));
+			an.SetRoute(ActorRegistry.Instance.GetEntity(al));
 			an.SetMoveState(EffectType.a);
 			if (an.GetRoute() != null && an.GetRoute().z())
 			{
@@ -687,7 +687,7 @@ namespace Flags
 
 		private void UpdateFollowTarget()
 		{
-			LocalPlayer ak = ActorRegistry.Instance().GetEntity(this.GetDisplayName());
+			LocalPlayer ak = ActorRegistry.Instance.GetEntity(this.GetDisplayName());
 			// Uses the target's own height with the player's x and z, so only horizontal distance
 			// counts; a path is requested every tick while that distance exceeds 0.9.
 			if (ak != null && Vector3.Distance(ak.L(), new Vector3(base.L().x, ak.L().y, base.L().z)) > 0.9)
@@ -749,7 +749,7 @@ namespace Flags
 			{
 				if (this.navigationMode == GameContext.NavigationMode.Building)
 				{
-					Monster ak = ActorRegistry.Instance().FindSummonByKind(this.targetId);
+					Monster ak = ActorRegistry.Instance.FindSummonByKind(this.targetId);
 					if (ak != null)
 					{
 						App.Tiles.ItemManager.A().C(ak.f());
@@ -757,10 +757,10 @@ namespace Flags
 				}
 				else if (this.navigationMode == GameContext.NavigationMode.Character)
 				{
-					NpcEntity al = ActorRegistry.Instance().FindNearestMonster(this.targetId);
+					NpcEntity al = ActorRegistry.Instance.FindNearestMonster(this.targetId);
 					if (al != null)
 					{
-						ActorRegistry.Instance().SelectTarget(((LocalPlayer)al).f());
+						ActorRegistry.Instance.SelectTarget(((LocalPlayer)al).f());
 						if (al.Definition() != null)
 						{
 							// Definitions matching elv entries 0, 5, 1 or 4 get slot 0 cast on

@@ -20,9 +20,79 @@ namespace Flags
         }
 
         private readonly NetworkConnection connection = new NetworkConnection();
+        private readonly MessageChannel channel = new MessageChannel();
+        private readonly StateQueue stateMachine = new StateQueue();
+        private readonly FriendPool friendPool;
+        private bool updateContinued;
+
+        // The channel messages (code 5121) received since entering the world.
+        public sealed class MessageChannel
+        {
+            private readonly System.Collections.Generic.List<byte[]> received = new System.Collections.Generic.List<byte[]>();
+
+            public int Count { get { return received.Count; } }
+
+            public void OnMessage5121(EquipSoulData data)
+            {
+                if (data != null)
+                {
+                    received.Add(data.a());
+                }
+            }
+
+            public void Clear()
+            {
+                received.Clear();
+            }
+        }
+
+        // The screen states appended by the dialogs, in order.
+        public sealed class StateQueue
+        {
+            private readonly System.Collections.Generic.List<object> states = new System.Collections.Generic.List<object>();
+
+            public int Count { get { return states.Count; } }
+
+            public void AppendState(object state)
+            {
+                if (state != null)
+                {
+                    states.Add(state);
+                }
+            }
+        }
+
+        // Friend requests confirmed in the friend dialogs go to the server through the connection.
+        public sealed class FriendPool
+        {
+            private readonly NetworkConnection connection;
+
+            public FriendPool(NetworkConnection connection)
+            {
+                this.connection = connection;
+            }
+
+            public void FriendOperationRequest(global::App.Messages.FriendMessage msg)
+            {
+                connection.A(msg);
+            }
+        }
 
         private NetworkManager()
         {
+            friendPool = new FriendPool(connection);
+        }
+
+        public MessageChannel GetChannel() { return channel; }
+        public StateQueue GetStateMachine() { return stateMachine; }
+        public FriendPool PlayerDataPool() { return friendPool; }
+
+        // The low-storage prompt's Continue: the update goes on despite the warning.
+        public bool UpdateContinued() { return updateContinued; }
+
+        public void ContinueUpdate()
+        {
+            updateContinued = true;
         }
 
         public static NetworkManager a()

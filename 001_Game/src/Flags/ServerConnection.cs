@@ -134,7 +134,7 @@ namespace Flags
 
                 // On success GameSession.Instance().Leave() is called before the receive chain
                 // starts.
-                GameSession.Instance().Leave();
+                GameSession.Instance.Leave();
                 beginRecvPacket();
             }
             catch (Exception ex)
@@ -629,7 +629,7 @@ namespace Flags
 
             if (clientSocket != null && clientSocket.Connected)
             {
-                GameSession.Instance().Leave();
+                GameSession.Instance.Leave();
             }
             else
             {

@@ -30,9 +30,9 @@ namespace Game
 
     public enum WorkType
     {
-        Move = 0,
-        Dead = 1,
-        Idle = 2,
+        Idle = 0,
+        Move = 1,
+        Dead = 2,
         BeAttack = 3,
         Jump = 4,
         NormalSkill = 5,
@@ -296,5 +296,17 @@ namespace Game
     public enum AvatarType
     {
         AT_PLAYERMONSTER = 32
+    }
+
+    // DataNotifycenter.System: where a notice shows.
+    public enum NotifyDemand
+    {
+        Notify = 0,
+        Button = 1
+    }
+
+    // The equip parts, the index of RoleEquip.RoleEquipParts.
+    public enum EnumEquipParts
+    {
     }
 }

@@ -102,7 +102,7 @@ namespace Game
     }
 
     //装备类型
-    public class EquipItem : Item
+    public partial class EquipItem : Item
     {
         /// <summary>
         /// Index into ClientConstant.EquipTypeName, or 255 when LoadData could not match the

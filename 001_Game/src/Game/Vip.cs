@@ -38,6 +38,41 @@ namespace Game
 				return this.m_MaxVipLevel;
 			}
 		}
+		// The VIP cards by level (1 to 3): price, duration and the gifts each card gives.
+		public class C_VIP_Item
+		{
+			public int m_Level;
+			public string m_Price = string.Empty;
+			public int m_Time;
+			public int[] m_BuyGift = new int[0];
+			public int[] m_BuyGiftCount = new int[0];
+			public int[] m_TimeGift = new int[0];
+			public int[] m_ItemCount = new int[0];
+			public int[] m_WeekGift = new int[0];
+			public int[] m_WeekGiftCount = new int[0];
+			public string Price() { return m_Price; }
+			public int Time() { return m_Time; }
+			public int[] BuyGift() { return m_BuyGift; }
+			public int[] BuyGiftCount() { return m_BuyGiftCount; }
+			public int[] TimeGift() { return m_TimeGift; }
+			public int[] ItemCount() { return m_ItemCount; }
+			public int[] WeekGift() { return m_WeekGift; }
+			public int[] WeekGiftCount() { return m_WeekGiftCount; }
+		}
+		public class C_VIP_Table
+		{
+			private static readonly C_VIP_Table m_Table = new C_VIP_Table();
+			private readonly System.Collections.Generic.Dictionary<int, C_VIP_Item> m_Items = new System.Collections.Generic.Dictionary<int, C_VIP_Item>();
+			public static C_VIP_Table Instance()
+			{
+				return m_Table;
+			}
+			public C_VIP_Item GetLvVipItem(int level)
+			{
+				C_VIP_Item item;
+				return m_Items.TryGetValue(level, out item) ? item : null;
+			}
+		}
 		public void SendMsgReqMonthCharge()
 		{
 			PtcC2GReq_MonthCharge ptcC2GReq_MonthCharge = new PtcC2GReq_MonthCharge();

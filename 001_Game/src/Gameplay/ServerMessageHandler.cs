@@ -72,15 +72,15 @@ namespace Gameplay
             // The session accessor and the wallet accessor are evaluated separately on each line.
             // Every registration of the same service therefore binds to the instance current when
             // that line executes.
-            NetConnect.Instance().Register(3329, global::App.Tiles.GameSession.Instance().OnLoginResponse);
-            NetConnect.Instance().Register(2049, global::App.Tiles.GameSession.Instance().HandleReloginNotice);
-            NetConnect.Instance().Register(2561, global::App.Tiles.GameSession.Instance().HandleSyncNotice);
-            NetConnect.Instance().Register(769, global::App.Tiles.GameSession.Instance().HandleStageUpdate);
-            NetConnect.Instance().Register(1281, global::App.Tiles.GameSession.Instance().HandleStageResult);
-            NetConnect.Instance().Register(3841, global::App.Tiles.PlayerWallet.Instance().OnReceiptResponse);
-            NetConnect.Instance().Register(6913, global::App.Tiles.PlayerWallet.Instance().OnMessage6913);
-            NetConnect.Instance().Register(5633, global::App.Tiles.GameSession.Instance().HandleCurrencyUpdate);
-            NetConnect.Instance().Register(6401, global::App.Tiles.GameSession.Instance().HandleAttributeUpdate);
+            NetConnect.Instance().Register(3329, global::App.Tiles.GameSession.Instance.OnLoginResponse);
+            NetConnect.Instance().Register(2049, global::App.Tiles.GameSession.Instance.HandleReloginNotice);
+            NetConnect.Instance().Register(2561, global::App.Tiles.GameSession.Instance.HandleSyncNotice);
+            NetConnect.Instance().Register(769, global::App.Tiles.GameSession.Instance.HandleStageUpdate);
+            NetConnect.Instance().Register(1281, global::App.Tiles.GameSession.Instance.HandleStageResult);
+            NetConnect.Instance().Register(3841, global::App.Tiles.PlayerWallet.Instance.OnReceiptResponse);
+            NetConnect.Instance().Register(6913, global::App.Tiles.PlayerWallet.Instance.OnMessage6913);
+            NetConnect.Instance().Register(5633, global::App.Tiles.GameSession.Instance.HandleCurrencyUpdate);
+            NetConnect.Instance().Register(6401, global::App.Tiles.GameSession.Instance.HandleAttributeUpdate);
             // From here, this class's own enter-world, move, spawn, removal, map and attribute
             // handlers are registered, mixed with a few codes owned by other services.
             NetConnect.Instance().Register(1026, this.OnEnterWorld);
@@ -113,17 +113,17 @@ namespace Gameplay
             // is skipped. OnEnterWorld null-checks this same context, so the order in which this
             // method runs relative to context creation matters.
             NetConnect.Instance().Register(6914, global::Flags.GameContext.GetInstance().OnTargetRemoved);
-            NetConnect.Instance().Register(514, global::App.Tiles.GameSession.Instance().HandleChangeLine);
-            NetConnect.Instance().Register(4353, global::App.Tiles.GameSession.Instance().HandleStageAdd);
-            NetConnect.Instance().Register(2817, global::App.Tiles.GameSession.Instance().HandleSelectLine);
-            NetConnect.Instance().Register(6145, global::App.Tiles.GameSession.Instance().HandleStageRemove);
+            NetConnect.Instance().Register(514, global::App.Tiles.GameSession.Instance.HandleChangeLine);
+            NetConnect.Instance().Register(4353, global::App.Tiles.GameSession.Instance.HandleStageAdd);
+            NetConnect.Instance().Register(2817, global::App.Tiles.GameSession.Instance.HandleSelectLine);
+            NetConnect.Instance().Register(6145, global::App.Tiles.GameSession.Instance.HandleStageRemove);
             NetConnect.Instance().Register(4359, Game.UserConfig.Instance.ApplyRestoreItemReply);
             NetConnect.Instance().Register(6919, this.OnExpUpdate);
             NetConnect.Instance().Register(7687, this.OnPowerAchieve);
             NetConnect.Instance().Register(5121, global::Flags.NetworkManager.Instance().GetChannel().OnMessage5121);
-            NetConnect.Instance().Register(2065, global::App.Tiles.PlayerManager.Instance().OnRankingReceived);
-            NetConnect.Instance().Register(2577, global::App.Tiles.PlayerManager.Instance().OnRankingDetail);
-            NetConnect.Instance().Register(3089, global::App.Tiles.PlayerManager.Instance().ShowShipDetail);
+            NetConnect.Instance().Register(2065, global::App.Tiles.PlayerManager.Instance.OnRankingReceived);
+            NetConnect.Instance().Register(2577, global::App.Tiles.PlayerManager.Instance.OnRankingDetail);
+            NetConnect.Instance().Register(3089, global::App.Tiles.PlayerManager.Instance.ShowShipDetail);
             NetConnect.Instance().Register(538, global::a.DropService.Instance().OnMessage538);
             NetConnect.Instance().Register(1050, global::a.DropService.Instance().OnMessage1050);
             NetConnect.Instance().Register(1562, global::a.DropService.Instance().OnMessage1562);
@@ -246,29 +246,29 @@ namespace Gameplay
             NetConnect.Instance().Register(15376, GrailNetwork.GetNetworkClient().OnMessage15376);
             NetConnect.Instance().Register(14864, GrailNetwork.GetNetworkClient().OnMessage14864);
             NetConnect.Instance().Register(539, GrailNetwork.GetNetworkClient().OnMessage539);
-            NetConnect.Instance().Register(4098, global::Flags.ActorRegistry.Instance().OnTargetChanged);
-            NetConnect.Instance().Register(775, global::Flags.ActorRegistry.Instance().OnEntityRemoved);
-            NetConnect.Instance().Register(1031, global::Flags.ActorRegistry.Instance().OnEntityHidden);
-            NetConnect.Instance().Register(4615, global::Flags.ActorRegistry.Instance().OnReviveRequest);
-            NetConnect.Instance().Register(5127, global::Flags.ActorRegistry.Instance().OnStateChanged);
-            NetConnect.Instance().Register(6151, global::Flags.ActorRegistry.Instance().OnFlyTextReceived);
-            NetConnect.Instance().Register(6407, global::Flags.ActorRegistry.Instance().OnHeadInfoUpdated);
-            NetConnect.Instance().Register(8450, global::Flags.ActorRegistry.Instance().OnSetVisible);
-            NetConnect.Instance().Register(8706, global::Flags.ActorRegistry.Instance().OnPkInvite);
-            NetConnect.Instance().Register(7435, global::Flags.ActorRegistry.Instance().OnNameChanged);
-            NetConnect.Instance().Register(9218, global::Flags.ActorRegistry.Instance().OnValueChanged);
+            NetConnect.Instance().Register(4098, global::Flags.ActorRegistry.Instance.OnTargetChanged);
+            NetConnect.Instance().Register(775, global::Flags.ActorRegistry.Instance.OnEntityRemoved);
+            NetConnect.Instance().Register(1031, global::Flags.ActorRegistry.Instance.OnEntityHidden);
+            NetConnect.Instance().Register(4615, global::Flags.ActorRegistry.Instance.OnReviveRequest);
+            NetConnect.Instance().Register(5127, global::Flags.ActorRegistry.Instance.OnStateChanged);
+            NetConnect.Instance().Register(6151, global::Flags.ActorRegistry.Instance.OnFlyTextReceived);
+            NetConnect.Instance().Register(6407, global::Flags.ActorRegistry.Instance.OnHeadInfoUpdated);
+            NetConnect.Instance().Register(8450, global::Flags.ActorRegistry.Instance.OnSetVisible);
+            NetConnect.Instance().Register(8706, global::Flags.ActorRegistry.Instance.OnPkInvite);
+            NetConnect.Instance().Register(7435, global::Flags.ActorRegistry.Instance.OnNameChanged);
+            NetConnect.Instance().Register(9218, global::Flags.ActorRegistry.Instance.OnValueChanged);
             NetConnect.Instance().Register(525, global::App.Tiles.ActivityManager.Instance().OnMessage525);
             NetConnect.Instance().Register(1293, global::App.Tiles.ActivityManager.Instance().OnMessage1293);
             NetConnect.Instance().Register(1805, global::App.Tiles.ActivityManager.Instance().OnMessage1805);
             NetConnect.Instance().Register(2317, global::App.Tiles.ActivityManager.Instance().OnMessage2317);
             NetConnect.Instance().Register(3341, global::App.Tiles.ActivityManager.Instance().OnMessage3341);
             NetConnect.Instance().Register(9474, global::App.Tiles.ServerClock.Instance().OnMessage9474);
-            NetConnect.Instance().Register(1550, global::App.Tiles.MailManager.Instance().OnMailListReceived);
-            NetConnect.Instance().Register(526, global::App.Tiles.MailManager.Instance().OnMailNotify);
-            NetConnect.Instance().Register(1038, global::App.Tiles.MailManager.Instance().OnAttachmentResult);
-            NetConnect.Instance().Register(1806, global::App.Tiles.MailManager.Instance().OnMailReceived);
-            NetConnect.Instance().Register(2574, global::App.Tiles.MailManager.Instance().OnMailRemoved);
-            NetConnect.Instance().Register(3086, global::App.Tiles.MailManager.Instance().OnMailBatchUpdate);
+            NetConnect.Instance().Register(1550, global::App.Tiles.MailManager.Instance.OnMailListReceived);
+            NetConnect.Instance().Register(526, global::App.Tiles.MailManager.Instance.OnMailNotify);
+            NetConnect.Instance().Register(1038, global::App.Tiles.MailManager.Instance.OnAttachmentResult);
+            NetConnect.Instance().Register(1806, global::App.Tiles.MailManager.Instance.OnMailReceived);
+            NetConnect.Instance().Register(2574, global::App.Tiles.MailManager.Instance.OnMailRemoved);
+            NetConnect.Instance().Register(3086, global::App.Tiles.MailManager.Instance.OnMailBatchUpdate);
             NetConnect.Instance().Register(527, global::App.Tiles.ShipManager.Instance().OnMessage527);
             NetConnect.Instance().Register(1039, global::App.Tiles.ShipManager.Instance().OnMessage1039);
             NetConnect.Instance().Register(1551, global::App.Tiles.ShipManager.Instance().OnMessage1551);
@@ -342,19 +342,19 @@ namespace Gameplay
             // The map jump code goes to this class. OnMapJump only forwards the map id to another
             // service and does not change the current map here.
             NetConnect.Instance().Register(4872, this.OnMapJump);
-            NetConnect.Instance().Register(530, global::App.Tiles.AuctionManager.Instance().OnMessage530);
-            NetConnect.Instance().Register(1042, global::App.Tiles.AuctionManager.Instance().OnMessage1042);
-            NetConnect.Instance().Register(2834, global::App.Tiles.AuctionManager.Instance().OnMessage2834);
-            NetConnect.Instance().Register(1298, global::App.Tiles.AuctionManager.Instance().OnMessage1298);
-            NetConnect.Instance().Register(1810, global::App.Tiles.AuctionManager.Instance().OnMessage1810);
-            NetConnect.Instance().Register(2322, global::App.Tiles.AuctionManager.Instance().OnMessage2322);
-            NetConnect.Instance().Register(3090, global::App.Tiles.AuctionManager.Instance().OnMessage3090);
-            NetConnect.Instance().Register(532, global::App.Tiles.AuctionManager.Instance().OnMessage532);
-            NetConnect.Instance().Register(1044, global::App.Tiles.AuctionManager.Instance().OnMessage1044);
-            NetConnect.Instance().Register(2324, global::App.Tiles.AuctionManager.Instance().OnMessage2324);
-            NetConnect.Instance().Register(3348, global::App.Tiles.AuctionManager.Instance().OnMessage3348);
-            NetConnect.Instance().Register(3860, global::App.Tiles.AuctionManager.Instance().OnMessage3860);
-            NetConnect.Instance().Register(1812, global::App.Tiles.AuctionManager.Instance().OnMessage1812);
+            NetConnect.Instance().Register(530, global::App.Tiles.AuctionManager.Instance.OnMessage530);
+            NetConnect.Instance().Register(1042, global::App.Tiles.AuctionManager.Instance.OnMessage1042);
+            NetConnect.Instance().Register(2834, global::App.Tiles.AuctionManager.Instance.OnMessage2834);
+            NetConnect.Instance().Register(1298, global::App.Tiles.AuctionManager.Instance.OnMessage1298);
+            NetConnect.Instance().Register(1810, global::App.Tiles.AuctionManager.Instance.OnMessage1810);
+            NetConnect.Instance().Register(2322, global::App.Tiles.AuctionManager.Instance.OnMessage2322);
+            NetConnect.Instance().Register(3090, global::App.Tiles.AuctionManager.Instance.OnMessage3090);
+            NetConnect.Instance().Register(532, global::App.Tiles.AuctionManager.Instance.OnMessage532);
+            NetConnect.Instance().Register(1044, global::App.Tiles.AuctionManager.Instance.OnMessage1044);
+            NetConnect.Instance().Register(2324, global::App.Tiles.AuctionManager.Instance.OnMessage2324);
+            NetConnect.Instance().Register(3348, global::App.Tiles.AuctionManager.Instance.OnMessage3348);
+            NetConnect.Instance().Register(3860, global::App.Tiles.AuctionManager.Instance.OnMessage3860);
+            NetConnect.Instance().Register(1812, global::App.Tiles.AuctionManager.Instance.OnMessage1812);
             NetConnect.Instance().Register(3856, global::App.Tiles.PlayerData.Instance().OnMessage3856);
             NetConnect.Instance().Register(4368, global::App.Tiles.PlayerData.Instance().OnMessage4368);
             NetConnect.Instance().Register(4880, global::App.Tiles.PlayerData.Instance().OnMessage4880);
@@ -497,13 +497,13 @@ namespace Gameplay
 
             // The user id comes from PlayerId. CreateLocalPlayer below uses UnitId, a separate
             // field of the same message.
-            global::App.Tiles.GameSession.Instance().UserId = message.PlayerId;
+            global::App.Tiles.GameSession.Instance.UserId = message.PlayerId;
 
             // The wallet is notified after the user id is stored and before the local player
             // entity exists.
-            global::App.Tiles.PlayerWallet.Instance().NotifyMissingItems();
+            global::App.Tiles.PlayerWallet.Instance.NotifyMissingItems();
 
-            global::Flags.ActorRegistry.Instance().CreateLocalPlayer(message.UnitId);
+            global::Flags.ActorRegistry.Instance.CreateLocalPlayer(message.UnitId);
 
             // The map id stored here is the value the two map element handlers compare their
             // message's map id against.
@@ -574,7 +574,7 @@ namespace Gameplay
             // Reads the id, name and level back from the context, so it depends on the block above
             // having run. The fourth argument is a localized string from the string table, and the
             // last is the account name held by the session.
-            global::Core.GameState.Instance().SetPlayerInfo(global::Flags.GameContext.GetInstance().GetId().ToString(), global::Flags.GameContext.GetInstance().GetName(), global::Flags.GameContext.GetInstance().GetLevel().ToString(), global::Localization.StringTable.GetString1055(), global::App.Tiles.GameSession.Instance().AccountName());
+            global::Core.GameState.Instance().SetPlayerInfo(global::Flags.GameContext.GetInstance().GetId().ToString(), global::Flags.GameContext.GetInstance().GetName(), global::Flags.GameContext.GetInstance().GetLevel().ToString(), global::Localization.StringTable.GetString1055(), global::App.Tiles.GameSession.Instance.AccountName);
             // The in-game flag is set last, after the player info it goes with.
             global::Core.GameState.Instance().SetInGame(true);
             Log.Debug(global::Localization.StringTable.GetString1056());
@@ -589,8 +589,8 @@ namespace Gameplay
         {
             global::K.MoveActorMessage message = new global::K.MoveActorMessage();
             message.Read((global::Catalog.ItemInfo)packet);
-            EntityBase entity = global::Flags.ActorRegistry.Instance().GetEntity(message.UnitId);
-            if (entity != null && !entity.IsLocal())
+            EntityBase entity = global::Flags.ActorRegistry.Instance.GetEntity(message.UnitId);
+            if (entity != null && !entity.IsLocal)
             {
                 entity.MoveTo(new Vector3(message.X, 0f, message.Y));
             }
@@ -619,8 +619,8 @@ namespace Gameplay
         {
             global::K.ActorMoveByPointMessage message = new global::K.ActorMoveByPointMessage();
             message.Read((global::Catalog.ItemInfo)packet);
-            EntityBase entity = global::Flags.ActorRegistry.Instance().GetEntity(message.UnitId);
-            if (entity != null && !entity.IsLocal())
+            EntityBase entity = global::Flags.ActorRegistry.Instance.GetEntity(message.UnitId);
+            if (entity != null && !entity.IsLocal)
             {
                 entity.MoveTo(new Vector3(message.X, 0f, message.Y));
             }
@@ -635,8 +635,8 @@ namespace Gameplay
         {
             global::K.ActorStateMessage message = new global::K.ActorStateMessage();
             message.Read((global::Catalog.ItemInfo)packet);
-            EntityBase entity = global::Flags.ActorRegistry.Instance().GetEntity(message.UnitId);
-            if (entity != null && !entity.IsLocal())
+            EntityBase entity = global::Flags.ActorRegistry.Instance.GetEntity(message.UnitId);
+            if (entity != null && !entity.IsLocal)
             {
                 entity.SetGridPosition(message.X, message.Y);
             }
@@ -721,7 +721,7 @@ namespace Gameplay
             // The second argument is this builder's kind code, and the IsPlayer check below
             // confirms the registry returned a matching entity. The other builders use their own
             // codes and checks in the same way.
-            EntityBase entity = global::Flags.ActorRegistry.Instance().CreateEntity(unitId, 2);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.CreateEntity(unitId, 2);
 
             if (entity != null && entity.IsPlayer())
             {
@@ -821,7 +821,7 @@ namespace Gameplay
         private void ApplyNpcInfo(UnitBaseInfo baseInfo, NpcUnitInfo info)
         {
             uint unitId = baseInfo.UnitId;
-            EntityBase entity = global::Flags.ActorRegistry.Instance().CreateEntity(unitId, 4);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.CreateEntity(unitId, 4);
             if (entity != null && entity.IsNpc())
             {
                 entity.SetLevel(baseInfo.Level);
@@ -877,7 +877,7 @@ namespace Gameplay
         private void ApplyMonsterInfo(UnitBaseInfo baseInfo, MonsterUnitInfo info)
         {
             uint unitId = baseInfo.UnitId;
-            EntityBase entity = global::Flags.ActorRegistry.Instance().CreateEntity(unitId, 8);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.CreateEntity(unitId, 8);
             if (entity != null && entity.IsMonster())
             {
                 entity.SetLevel(baseInfo.Level);
@@ -901,7 +901,7 @@ namespace Gameplay
         private void ApplyPetInfo(UnitBaseInfo baseInfo, PetUnitInfo info)
         {
             uint unitId = baseInfo.UnitId;
-            EntityBase entity = global::Flags.ActorRegistry.Instance().CreateEntity(unitId, 16);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.CreateEntity(unitId, 16);
             if (entity != null && entity.IsPet())
             {
                 entity.SetLevel(baseInfo.Level);
@@ -957,7 +957,7 @@ namespace Gameplay
         private void ApplyActivityInfo(UnitBaseInfo baseInfo, ActivityUnitInfo info)
         {
             uint unitId = baseInfo.UnitId;
-            EntityBase entity = global::Flags.ActorRegistry.Instance().CreateEntity(unitId, 32);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.CreateEntity(unitId, 32);
             if (entity != null && entity.IsActivityActor())
             {
                 entity.SetLevel(baseInfo.Level);
@@ -1003,7 +1003,7 @@ namespace Gameplay
 
             foreach (uint unitId in message.UnitIds)
             {
-                global::Flags.ActorRegistry.Instance().RemoveEntity(unitId);
+                global::Flags.ActorRegistry.Instance.RemoveEntity(unitId);
             }
         }
 
@@ -1052,10 +1052,10 @@ namespace Gameplay
             global::K.WorldMapMessage message = new global::K.WorldMapMessage();
             message.Read((global::Catalog.ItemInfo)packet);
 
-            EntityBase entity = global::Flags.ActorRegistry.Instance().GetEntity(message.UnitId);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.GetEntity(message.UnitId);
             if (entity != null)
             {
-                if (entity.IsLocal())
+                if (entity.IsLocal)
                 {
                     DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.SetVisible(false);
                 }
@@ -1190,7 +1190,7 @@ namespace Gameplay
         /// </summary>
         private void ApplyEntityAttributes(uint unitId, AttributeValue[] values)
         {
-            EntityBase entity = global::Flags.ActorRegistry.Instance().GetEntity(unitId);
+            EntityBase entity = global::Flags.ActorRegistry.Instance.GetEntity(unitId);
             if (entity != null)
             {
                 foreach (AttributeValue value in values)
@@ -1256,7 +1256,7 @@ namespace Gameplay
                 DlgBase<DlgAttribute, DlgAttributeBehaviour>.singleton.Refresh();
             }
             DlgBase<DlgActivityTeamFind, DlgActivityTeamFindBehaviour>.singleton.RefreshList();
-            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance().HideHpBar();
+            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.HideHpBar();
         }
 
         /// <summary>
@@ -1290,7 +1290,7 @@ namespace Gameplay
             {
                 DlgBase<DlgAttribute, DlgAttributeBehaviour>.singleton.ShowExpUpdate(message);
             }
-            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance().HideHpBar();
+            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.HideHpBar();
         }
 
         /// <summary>
@@ -1313,7 +1313,7 @@ namespace Gameplay
             {
                 DlgBase<DlgPowerAchieve, DlgPowerAchieveBehaviour>.singleton.AddPowerValue((uint)message.AchievePowerId);
             }
-            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance().HideHpBar();
+            DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.HideHpBar();
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace Platform
                             TimedTile skTable = App.Tiles.SkillManager.Instance().GetSkill(View.MsgSing.GetSkillID());
                             if (skTable != null)
                             {
-                                time = skTable.Cooldown;
+                                time = skTable.Cooldown();
                             }
                             DlgBase<DlgSing, DlgSingBehaviour>.singleton.StartSing(View.MsgSing.GetSingTitle(), time);
                         }
@@ -146,7 +146,7 @@ namespace Platform
                             TimedTile skTable = App.Tiles.SkillManager.Instance().GetSkill(View.MsgSing.GetSkillID());
                             if (skTable != null)
                             {
-                                time = skTable.Cooldown;
+                                time = skTable.Cooldown();
                             }
                         }
 
@@ -225,7 +225,7 @@ namespace Platform
                 if (MyUnit.IsNpc())
                 {
                     NpcEntity npc = MyUnit as NpcEntity;
-                    if (npc.Definition != null && npc.Definition.GetMoveType() == 1)
+                    if (npc.Definition() != null && npc.Definition().GetMoveType() == 1)
                     {
                         result = false;
                     }
@@ -269,7 +269,7 @@ namespace Platform
             }
             SoundManager.Instance.Stop(mSoundID);
             mSoundID = SoundManager.InvalidID;
-            AutoFightManager.Instance.OnSkillEnd();
+            AutoFightManager.Instance().OnSkillEnd();
             if (MyUnit.IsClientHero())
             {
                 if (View.MsgSing.IsSingType() == 2 ||

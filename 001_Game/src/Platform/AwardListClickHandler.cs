@@ -339,7 +339,7 @@ namespace Platform {
                     {
                         // Template tips only get the item header. A null ItemData makes
                         // ApplyItemHeader return without touching Title.
-                        ItemData GD = this._o_Data as ItemData;
+                        global::Catalog.ItemData GD = this._o_Data as global::Catalog.ItemData;
                         this.ApplyItemHeader(GD);
                     }
                     break;
@@ -353,7 +353,7 @@ namespace Platform {
                             return false;
                         }
 
-                        ItemData tm = ItemManager.Instance.Find(tmP.Entry.ItemId);
+                        global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(tmP.Entry.ItemId);
                         this.ApplyItemHeader(tm);
                         // A complete gem set wraps the title built so far in a new format that
                         // also carries the item name and a localized text. The earlier title is
@@ -373,12 +373,12 @@ namespace Platform {
                     {
                         // The payload must be a boxed long here for the unboxing cast to succeed.
                         // The item is then searched for across the bags.
-                        EquipItem tmP = PlayerData2.Instance.FindItemInAnyBag((long)this._o_Data);
+                        EquipItem tmP = PlayerData2.Instance().FindItemInAnyBag((long)this._o_Data);
                         if (null == tmP) {
                             return false;
                         }
 
-                        ItemData tm = ItemManager.Instance.Find(tmP.Entry.ItemId);
+                        global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(tmP.Entry.ItemId);
                         this.ApplyItemHeader(tm);
                         if (this.IsGemSetComplete(tmP)) {
                             this.Title = string.Format(StringTable.CachedString3317(), AttributeFormatter.GetItemName(tm), NetworkManager.GetInstance().GetText(StringTable.CachedString3318()), this.Title);
@@ -394,7 +394,7 @@ namespace Platform {
                         if (null == sCar) {
                             return false;
                         }
-                        ItemData tm = ItemManager.Instance.Find(sCar.CharEquipData.cacheData.Entry.ItemId);
+                        global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(sCar.CharEquipData.cacheData.Entry.ItemId);
                         this.ApplyItemHeader(tm);
                         if (this.IsGemSetComplete(sCar.CharEquipData.cacheData)) {
                             this.Title = string.Format(StringTable.CachedString3317(), AttributeFormatter.GetItemName(tm), NetworkManager.GetInstance().GetText(StringTable.CachedString3318()), this.Title);
@@ -410,7 +410,7 @@ namespace Platform {
                         if (null == sCar) {
                             return false;
                         }
-                        ItemData tm = ItemManager.Instance.Find(sCar.CharEquipData.cacheData.Entry.ItemId);
+                        global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(sCar.CharEquipData.cacheData.Entry.ItemId);
                         this.ApplyItemHeader(tm);
                         if (this.IsGemSetComplete(sCar.CharEquipData.cacheData)) {
                             this.Title = string.Format(StringTable.CachedString3317(), AttributeFormatter.GetItemName(tm), NetworkManager.GetInstance().GetText(StringTable.CachedString3318()), this.Title);
@@ -442,7 +442,7 @@ namespace Platform {
                     }
                     // Offers only get the item header and never a comparison, so IsOpen stays
                     // false.
-                    ItemData tm = ItemManager.Instance.Find(bdata.Item.Entry.ItemId);
+                    global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(bdata.Item.Entry.ItemId);
                     this.ApplyItemHeader(tm);
                 }
                     break;
@@ -493,7 +493,7 @@ namespace Platform {
 		/// </summary>
 		/// <param name="data"></param>
 		/// <returns></returns>
-		private bool ApplyItemHeader(ItemData data) {
+		private bool ApplyItemHeader(global::Catalog.ItemData data) {
 			// A null item, which happens when the id is not in ItemManager, returns false and
 			// leaves Title and Subtitle unchanged. Otherwise Title is rebuilt from the name and
 			// quality and Subtitle is always reset.
@@ -501,7 +501,7 @@ namespace Platform {
 				return false;
 			}
 			string nameControl = AttributeFormatter.GetItemName(data);
-            this.Title = System.String.Format(StringTable.CachedText636(), nameControl, data.Source.GetQuality());
+            this.Title = System.String.Format(StringTable.CachedText636(), nameControl, data.Source().GetQuality());
             this.Subtitle = string.Empty;
 		
 			switch (this._dt_Type) {
@@ -516,7 +516,7 @@ namespace Platform {
                         if (data.IsOne) {
                             ItemCategory weaponData = data as ItemCategory;
                             if (null != weaponData)
-                                this.IsOpen = weaponData.IsZero;
+                                this.IsOpen = weaponData.IsZero();
                         } else {
                             this.Subtitle = data.DisplayName;
                         }
@@ -526,7 +526,7 @@ namespace Platform {
 						if (data.IsOne) {
 							ItemCategory weaponData = data as ItemCategory;
                             if (null != weaponData) {
-                                this.IsOpen = weaponData.IsZero;//刷新待选列表时的Tip
+                                this.IsOpen = weaponData.IsZero();//刷新待选列表时的Tip
                                 Game.UI.SCharEquipData tCharEquipData = this._o_Data as Game.UI.SCharEquipData;
                                 // This reads the payload as SCharEquipData, which the
                                 // CharEquipInfo code always carries. A non-zero intensify id
@@ -608,12 +608,12 @@ namespace Platform {
                 if (null == tmBases) {
                     return false;
                 }
-                ItemData tm = ItemManager.Instance.Find(tmBases.Entry.ItemId);
+                global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(tmBases.Entry.ItemId);
                 // Only IsOne items have a category to compare, so other items return false.
                 if (null == tm || !tm.IsOne) {
                     return false;
                 }
-                ItemCategory category = ItemManager.Instance.FindPlan(tm.Source.GetItemId());
+                ItemCategory category = global::Catalog.ItemManager.Instance().FindPlan(tm.Source().GetItemId());
                 if (null == category) {
                     return false;
                 }
@@ -621,14 +621,14 @@ namespace Platform {
                 if (null == equipInfo || null == equipInfo.cacheData) {
                     return false;
                 }
-                ItemData equipped = ItemManager.Instance.Find(equipInfo.cacheData.Entry.ItemId);
+                global::Catalog.ItemData equipped = global::Catalog.ItemManager.Instance().Find(equipInfo.cacheData.Entry.ItemId);
                 string bindText = string.Empty;
                 if (this.IsGemSetComplete(equipInfo.cacheData)) {
                     bindText = NetworkManager.GetInstance().GetText(StringTable.CachedString3318());
                 }
                 // Unlike the title wrap in RefreshHeader, the third argument here is the equipped
                 // item's quality rather than an earlier text.
-                this.Description = string.Format(StringTable.CachedString3317(), AttributeFormatter.GetItemName(equipped), bindText, equipped.Source.GetQuality());
+                this.Description = string.Format(StringTable.CachedString3317(), AttributeFormatter.GetItemName(equipped), bindText, equipped.Source().GetQuality());
                 this._o_Data1 = equipInfo;
                 return true;
             }
@@ -640,7 +640,7 @@ namespace Platform {
                 }
                 // InitEquipInfo looks up the category directly by the payload's item id, while
                 // ItemInfo goes through the template's GetItemId.
-                ItemCategory category = ItemManager.Instance.FindPlan((int)sCar.CharEquipData.cacheData.Entry.ItemId);
+                ItemCategory category = global::Catalog.ItemManager.Instance().FindPlan((int)sCar.CharEquipData.cacheData.Entry.ItemId);
                 if (null == category) {
                     return false;
                 }
@@ -648,13 +648,13 @@ namespace Platform {
                 if (null == equipInfo || null == equipInfo.cacheData) {
                     return false;
                 }
-                ItemData equipped = ItemManager.Instance.Find(equipInfo.cacheData.Entry.ItemId);
+                global::Catalog.ItemData equipped = global::Catalog.ItemManager.Instance().Find(equipInfo.cacheData.Entry.ItemId);
                 string bindText = string.Empty;
                 if (this.IsGemSetComplete(equipInfo.cacheData)) {
                     bindText = NetworkManager.GetInstance().GetText(StringTable.CachedString3318());
                 }
                 string itemName = AttributeFormatter.GetItemName(equipped);
-                this.Description = string.Format(StringTable.CachedString3317(), itemName, bindText, equipped.Source.GetQuality());
+                this.Description = string.Format(StringTable.CachedString3317(), itemName, bindText, equipped.Source().GetQuality());
                 // InitEquipInfo also appends the intensify name of the slot that PreviewCamera
                 // reports for the same category value.
                 EquipSlot slot = PreviewCamera.GetInstance().GetEquipSlot(category.Value);
@@ -680,12 +680,12 @@ namespace Platform {
             if (null == compareInfo || null == compareInfo.cacheData) {
                 return false;
             }
-            ItemData tmItem = ItemManager.Instance.Find(compareInfo.cacheData.Entry.ItemId);
+            global::Catalog.ItemData tmItem = global::Catalog.ItemManager.Instance().Find(compareInfo.cacheData.Entry.ItemId);
             if (null == tmItem) {
                 return false;
             }
             if (tmItem.IsOne) {
-                ItemCategory category = ItemManager.Instance.FindPlan(tmItem.Source.GetItemId());
+                ItemCategory category = global::Catalog.ItemManager.Instance().FindPlan(tmItem.Source().GetItemId());
                 if (null == category) {
                     return false;
                 }
@@ -720,7 +720,7 @@ namespace Platform {
             if (null == tmP) {
                 return false;
             }
-            ItemData _info = ItemManager.Instance.Find(bdata.Item.Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(bdata.Item.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -741,7 +741,7 @@ namespace Platform {
         /// special properties and limits. There are no gems, bind state, score or last-use time.
         /// </summary>
         private bool AppendTemplateTips(System.Action<string> act) {
-            ItemData _info = this._o_Data as ItemData;
+            global::Catalog.ItemData _info = this._o_Data as global::Catalog.ItemData;
             if (null == _info) {
                 return false;
             }
@@ -761,7 +761,7 @@ namespace Platform {
             if (null == tmP) {
                 return false;
             }
-            ItemData _info = ItemManager.Instance.Find(tmP.Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(tmP.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -780,11 +780,11 @@ namespace Platform {
         /// payload.
         /// </summary>
         private bool AppendUidItemTips(System.Action<string> act) {
-            EquipItem tmP = PlayerData2.Instance.FindItemInAnyBag((long)this._o_Data);
+            EquipItem tmP = PlayerData2.Instance().FindItemInAnyBag((long)this._o_Data);
             if (null == tmP) {
                 return false;
             }
-            ItemData _info = ItemManager.Instance.Find(tmP.Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(tmP.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -809,7 +809,7 @@ namespace Platform {
             if (null == sCar) {
                 return false;
             }
-            ItemCategory _info = ItemManager.Instance.FindPlan((int)sCar.CharEquipData.cacheData.Entry.ItemId);
+            ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)sCar.CharEquipData.cacheData.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -840,7 +840,7 @@ namespace Platform {
             if (null == _cmd) {
                 return false;
             }
-            ItemData _info = ItemManager.Instance.Find((int)_cmd.Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find((int)_cmd.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -848,7 +848,7 @@ namespace Platform {
             // An item counts as unbound only when its template is tradable and bit value 2 of
             // BindFlags is clear. Example: BindFlags 1 on a tradable item gives strfcta 1.
             // BindFlags 3 gives 0, as does any non-tradable item.
-            if (_info.Source.IsTradable()) {
+            if (_info.Source().IsTradable()) {
                 if ((_cmd.Entry.BindFlags & 2) != 0) {
                     strfcta = 0;
                 } else {
@@ -865,13 +865,13 @@ namespace Platform {
             }
 
             if (_info.IsOne) {
-                ItemCategory equipInfo = ItemManager.Instance.FindPlan((int)_cmd.Entry.ItemId);
+                ItemCategory equipInfo = global::Catalog.ItemManager.Instance().FindPlan((int)_cmd.Entry.ItemId);
                 if (null == equipInfo) {
                     return false;
                 }
-                string levelText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3325()), equipInfo.Source.GetEquipLevel());
+                string levelText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3325()), equipInfo.Source().GetEquipLevel());
                 // The player's level must reach the equip level, and an equal level passes.
-                if (((LocalPlayer)GameContext.GetInstance()).GetLevel() >= equipInfo.Source.GetEquipLevel()) {
+                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= equipInfo.Source().GetEquipLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), levelText));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), levelText));
@@ -880,7 +880,7 @@ namespace Platform {
                 string jobText = string.Empty;
                 // Job values 1, 2 and 3 pick a job name. Any other value leaves jobText empty, and
                 // that empty text is still written with a met or unmet prefix.
-                switch (equipInfo.Source.GetJob()) {
+                switch (equipInfo.Source().GetJob()) {
                     case 1:
                         jobText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3326()), NetworkManager.GetInstance().GetText(StringTable.CachedString2307()));
                         break;
@@ -891,7 +891,7 @@ namespace Platform {
                         jobText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3326()), NetworkManager.GetInstance().GetText(StringTable.CachedString2309()));
                         break;
                 }
-                if (((LocalPlayer)GameContext.GetInstance()).GetJob() == equipInfo.Source.GetJob()) {
+                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetJob() == equipInfo.Source().GetJob()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), jobText));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), jobText));
@@ -901,10 +901,10 @@ namespace Platform {
                 // against 100 gives 20 in the positive format, and 80 against 100 gives -20,
                 // written as 20 in the negative format. Equal scores or no target give no
                 // difference text, and isCompare true suppresses it entirely.
-                int score = ItemManager.Instance.ComputeScore(_cmd);
+                int score = global::Catalog.ItemManager.Instance().ComputeScore(_cmd);
                 int scoreDiff = 0;
                 if (null != this._o_Data1) {
-                    int compareScore = ItemManager.Instance.ComputeScore((this._o_Data1 as EquipItemInfo).cacheData);
+                    int compareScore = global::Catalog.ItemManager.Instance().ComputeScore((this._o_Data1 as EquipItemInfo).cacheData);
                     scoreDiff = score - compareScore;
                 }
                 string diffText = string.Empty;
@@ -918,9 +918,9 @@ namespace Platform {
                 // The score line is always written for IsOne items, with diffText empty when there
                 // is no difference to show.
                 t(string.Format(StringTable.CachedString3331(), StringTable.CachedString3322(), NetworkManager.GetInstance().GetText(StringTable.CachedString3332()), score, diffText));
-            } else if (_info.Source.GetRequiredLevel() > 1) {
-                string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source.GetRequiredLevel());
-                if (((LocalPlayer)GameContext.GetInstance()).GetLevel() >= _info.Source.GetRequiredLevel()) {
+            } else if (_info.Source().GetRequiredLevel() > 1) {
+                string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source().GetRequiredLevel());
+                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), nNumber));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), nNumber));
@@ -929,12 +929,12 @@ namespace Platform {
             return true;
         }
 
-        private bool AppendLevelLimit(ItemData _info, System.Action<string> t) {
+        private bool AppendLevelLimit(global::Catalog.ItemData _info, System.Action<string> t) {
             // Same level line as the non-IsOne branch of AppendRequirements, for template items
             // that have no instance.
-            if (_info.Source.GetRequiredLevel() > 1) {
-                string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source.GetRequiredLevel());
-                if (((LocalPlayer)GameContext.GetInstance()).GetLevel() >= _info.Source.GetRequiredLevel()) {
+            if (_info.Source().GetRequiredLevel() > 1) {
+                string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source().GetRequiredLevel());
+                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), nNumber));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), nNumber));
@@ -944,7 +944,7 @@ namespace Platform {
             return true;
         }
 
-        private bool AppendUsage(ItemData _info, System.Action<string> t) {
+        private bool AppendUsage(global::Catalog.ItemData _info, System.Action<string> t) {
             // Value 1 items list their properties here and their use-limit text later in
             // AppendLimits. All other items show the use-limit text here and not in AppendLimits,
             // so it appears exactly once either way.
@@ -952,7 +952,7 @@ namespace Platform {
             if (tmByte == (byte)1) {
                 this.AppendProperties(_info, t);
             } else {
-                t(_info.Source.GetUseLimitText());
+                t(_info.Source().GetUseLimitText());
             }
 
             return true;
@@ -973,7 +973,7 @@ namespace Platform {
         /// <param name="_info"></param>
         /// <param name="t"></param>
         /// <returns></returns>
-        private bool AppendProperties(ItemData _info, System.Action<string> t) {
+        private bool AppendProperties(global::Catalog.ItemData _info, System.Action<string> t) {
             // Only ItemCategory items have properties. Anything else writes nothing and still
             // returns true.
             ItemCategory equipData = _info as ItemCategory;
@@ -981,49 +981,49 @@ namespace Platform {
                 string strAllProperty = string.Empty;
 
                 //力量
-                if (equipData.Source.GetStrength() > 0) {
-                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Strength), equipData.Source.GetStrength());
+                if (equipData.Source().GetStrength() > 0) {
+                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Strength), equipData.Source().GetStrength());
                     t(strAllProperty);
                 }
                 //耐力
-                if (equipData.Source.GetStamina() > 0) {
-                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Stamina), equipData.Source.GetStamina());
+                if (equipData.Source().GetStamina() > 0) {
+                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Stamina), equipData.Source().GetStamina());
                     t(strAllProperty);
                 }
                 //敏捷
-                if (equipData.Source.GetAgility() > 0) {
-                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Agility), equipData.Source.GetAgility());
+                if (equipData.Source().GetAgility() > 0) {
+                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Agility), equipData.Source().GetAgility());
                     t(strAllProperty);
                 }
                 //智力
-                if (equipData.Source.GetIntelligence() > 0) {
-                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Intelligence), equipData.Source.GetIntelligence());
+                if (equipData.Source().GetIntelligence() > 0) {
+                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Intelligence), equipData.Source().GetIntelligence());
                     t(strAllProperty);
                 }
                 //精神
-                if (equipData.Source.GetSpirit() > 0) {
-                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Spirit), equipData.Source.GetSpirit());
+                if (equipData.Source().GetSpirit() > 0) {
+                    strAllProperty = string.Format(StringTable.ResourceString192(), AttributeFormatter.GetAttrName(AttrType.Spirit), equipData.Source().GetSpirit());
                     t(strAllProperty);
                 }
 
                 // Generic attributes are paired by index up to the shorter of the key and value
                 // lists. The key equal to GetString1062 is skipped because AppendSpecialProperties
                 // renders it, and non-positive values are skipped too.
-                for (int i = 0; i < equipData.Source.GetAttrKeys().Count && i < equipData.Source.GetAttrValues().Count; i++) {
-                    if (equipData.Source.GetAttrKeys()[i] == StringTable.GetString1062())
+                for (int i = 0; i < equipData.Source().GetAttrKeys().Count && i < equipData.Source().GetAttrValues().Count; i++) {
+                    if (equipData.Source().GetAttrKeys()[i] == StringTable.GetString1062())
                         continue;
-                    if (equipData.Source.GetAttrValues()[i] > 0) {
+                    if (equipData.Source().GetAttrValues()[i] > 0) {
                         string txtSuffix = string.Empty;
-                        float SValue = equipData.Source.GetAttrValues()[i];
+                        float SValue = equipData.Source().GetAttrValues()[i];
                         txtSuffix = SValue.ToString();
 
-                        string nameStr = AttributeFormatter.GetAttributeName(equipData.Source.GetAttrKeys()[i]);
+                        string nameStr = AttributeFormatter.GetAttributeName(equipData.Source().GetAttrKeys()[i]);
                         // FormatValue may change SValue in place, but only percent keys show the
                         // changed value. Other keys keep the raw text set above; for example, a
                         // raw 5 on a non-percent key prints 5 whatever FormatValue does.
-                        AttributeFormatter.FormatValue(equipData.Source.GetAttrKeys()[i], ref SValue);
+                        AttributeFormatter.FormatValue(equipData.Source().GetAttrKeys()[i], ref SValue);
 
-                        if (AttributeFormatter.IsPercent(equipData.Source.GetAttrKeys()[i])) {
+                        if (AttributeFormatter.IsPercent(equipData.Source().GetAttrKeys()[i])) {
                             txtSuffix = string.Format(StringTable.ResourceString191(), SValue);
                         }
                         strAllProperty = string.Format(StringTable.CachedString3334(), StringTable.CachedText640(), nameStr, txtSuffix);
@@ -1042,7 +1042,7 @@ namespace Platform {
         /// </summary>
         private bool AppendGems(EquipItem _cmd, System.Action<string> t, bool withIntensify) {
             EquipmentData gemData = _cmd.Extra.Payload as EquipmentData;
-            ItemCategory equipInfo = ItemManager.Instance.FindPlan((int)_cmd.Entry.ItemId);
+            ItemCategory equipInfo = global::Catalog.ItemManager.Instance().FindPlan((int)_cmd.Entry.ItemId);
             if (null != gemData && null != gemData.GemIds) {
                 string strAllProperty = string.Empty;
                 foreach (ushort dat in gemData.GemIds) {
@@ -1051,7 +1051,7 @@ namespace Platform {
                         if (null != _dataTm) {
                             if (_dataTm.GetLevel() % 5 == 0) {
                                 strAllProperty = string.Format(StringTable.CachedString3335(), StringTable.ResourceString202(), _dataTm.GetName(), _dataTm.GetEffect(), NetworkManager.GetInstance().GetText(StringTable.CachedString3336()));
-                            } else if (null != equipInfo && equipInfo.Source.IsBound()) {
+                            } else if (null != equipInfo && equipInfo.Source().IsBound()) {
                                 strAllProperty = string.Format(StringTable.CachedString3337(), StringTable.ResourceString200(), _dataTm.GetName(), _dataTm.GetEffect());
                             } else {
                                 strAllProperty = string.Format(StringTable.CachedString3337(), StringTable.ResourceString201(), _dataTm.GetName(), _dataTm.GetEffect());
@@ -1070,7 +1070,7 @@ namespace Platform {
         /// <param name="_info"></param>
         /// <param name="t"></param>
         /// <returns></returns>
-        private bool AppendSpecialProperties(ItemData _info, System.Action<string> t) {
+        private bool AppendSpecialProperties(global::Catalog.ItemData _info, System.Action<string> t) {
             // Only the attribute keyed by GetString1062 produces a line. Its value becomes a
             // GridCoordinates record whose data text is shown, and a null item or non-category
             // item returns false.
@@ -1082,11 +1082,11 @@ namespace Platform {
                 return false;
             }
             string strAllProperty = string.Empty;
-            for (int i = 0; i < equipData.Source.GetAttrKeys().Count && i < equipData.Source.GetAttrValues().Count; i++) {
-                if (equipData.Source.GetAttrValues()[i] > 0) {
+            for (int i = 0; i < equipData.Source().GetAttrKeys().Count && i < equipData.Source().GetAttrValues().Count; i++) {
+                if (equipData.Source().GetAttrValues()[i] > 0) {
                     string txtSuffix = string.Empty;
-                    float SValue = equipData.Source.GetAttrValues()[i];
-                    string strKey = equipData.Source.GetAttrKeys()[i];
+                    float SValue = equipData.Source().GetAttrValues()[i];
+                    string strKey = equipData.Source().GetAttrKeys()[i];
                     //特殊属性是否显示
                     if (null != strKey && strKey == StringTable.GetString1062()) {
                         // The float value is truncated to an int, so 3.7 calls Create(3, 1). Other
@@ -1114,17 +1114,17 @@ namespace Platform {
         /// <param name="_info"></param>
         /// <param name="t"></param>
         /// <returns></returns>
-        private bool AppendLimits(ItemData _info, System.Action<string> t) {
+        private bool AppendLimits(global::Catalog.ItemData _info, System.Action<string> t) {
             string strAllProperty;
             // Writes the use-limit text for Value 1 items, whose properties AppendUsage wrote
             // instead. Items that are not tradable also get a fixed localized line.
             byte tmByte = _info.Value;
             if (tmByte == (byte)1) {
-                t(_info.Source.GetUseLimitText());
+                t(_info.Source().GetUseLimitText());
             }
 
             strAllProperty = string.Empty;
-            if (!_info.Source.IsTradable()) {
+            if (!_info.Source().IsTradable()) {
                 strAllProperty = TextLocalizer.GetInstance().GetText(StringTable.CachedString3338());
                 t(strAllProperty);
             }
@@ -1149,11 +1149,11 @@ namespace Platform {
                 return false;
             }
 
-            ItemCategory info = ItemManager.Instance.FindPlan((int)_cmd.Entry.ItemId);
+            ItemCategory info = global::Catalog.ItemManager.Instance().FindPlan((int)_cmd.Entry.ItemId);
             if (null == info) {
                 return false;
             }
-            SkillInfo tmEquipType = SkillRegistry.GetInstance().Find(info.Source.GetSkillId());
+            SkillInfo tmEquipType = SkillRegistry.GetInstance().Find(info.Source().GetSkillId());
             if (null == tmEquipType) {
                 return false;
             }
@@ -1161,12 +1161,12 @@ namespace Platform {
             if (show_in_guild_storage) {
                 int num = 0;
                 if (other_player_belongings) {
-                    num = DlgSeePlayer.singleton.OpenForPlayer(info.Source.GetSkillId());
+                    num = DlgSeePlayer.singleton.OpenForPlayer(info.Source().GetSkillId());
                 } else {
-                    num = PreviewCamera.GetInstance().GetSkillLevel(info.Source.GetSkillId());
+                    num = PreviewCamera.GetInstance().GetSkillLevel(info.Source().GetSkillId());
                 }
                 t(string.Format(StringTable.CachedString3339(), new System.Object[] { StringTable.ResourceString200(), tmEquipType.GetName(), num, tmEquipType.GetMaxLevel() }));
-                List<SkillLevel> vipValues = SkillLevelRegistry.GetInstance().FindLevels(info.Source.GetSkillId());
+                List<SkillLevel> vipValues = SkillLevelRegistry.GetInstance().FindLevels(info.Source().GetSkillId());
                 foreach (SkillLevel vipData in vipValues) {
                     float valueTmp = vipData.GetValue();
                     string valueString = vipData.GetValue().ToString();
@@ -1285,7 +1285,7 @@ namespace Platform {
             if (null == tmOffer) {
                 return false;
             }
-            ItemData info = ItemManager.Instance.Find(tmOffer.Item.Entry.ItemId);
+            global::Catalog.ItemData info = global::Catalog.ItemManager.Instance().Find(tmOffer.Item.Entry.ItemId);
             if (null == info) {
                 return false;
             }
@@ -1314,7 +1314,7 @@ namespace Platform {
             if (null == _dataTm) {
                 return false;
             }
-            ItemData _info = ItemManager.Instance.Find(_dataTm.Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(_dataTm.Entry.ItemId);
             if (null == _info) {
                 return false;
             }
@@ -1402,7 +1402,7 @@ namespace Platform {
                     fs.callbackUI = this.OnUseClicked;
                     act(fs);
 
-                    ItemCategory epInfo = ItemManager.Instance.FindPlan(_info.Source.GetItemId());
+                    ItemCategory epInfo = global::Catalog.ItemManager.Instance().FindPlan(_info.Source().GetItemId());
                     if (null != epInfo) {
                         // For Value 1 items, the category's Value picks one extra button.
                         // Status.Value0 to Value9 add the soul button, Value11 to Value13 the
@@ -1491,12 +1491,12 @@ namespace Platform {
             fs.Label = TextLocalizer.GetInstance().GetText(StringTable.CachedString3360());
             fs.callbackUI = this.OnShowLinkClicked;
             act(fs);
-            if (_info.Source.GetShopId()>0) {
+            if (_info.Source().GetShopId()>0) {
                 fs.Label = TextLocalizer.GetInstance().GetText(StringTable.CachedString3361());
                 fs.callbackUI = this.OnOfficialShopClicked;
                 act(fs);
             }
-            if (_info.Source.HasProtection()) {
+            if (_info.Source().HasProtection()) {
                 fs.Label = TextLocalizer.GetInstance().GetText(StringTable.CachedString3362());
                 fs.callbackUI = this.OnProtectTimeClicked;
                 act(fs);
@@ -1512,7 +1512,7 @@ namespace Platform {
             if (null == CData) {
                 return false;
             }
-            ItemCategory tmItem = ItemManager.Instance.FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
+            ItemCategory tmItem = global::Catalog.ItemManager.Instance().FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
             if (null == tmItem) {
                 return false;
             }
@@ -1581,7 +1581,7 @@ namespace Platform {
                     DlgMain.singleton.SetVisible(false);
                 }
             } else {
-                PlayerData2.Instance.UseItem(_data.Entry.BagType, _data.Entry.Slot);
+                PlayerData2.Instance().UseItem(_data.Entry.BagType, _data.Entry.Slot);
             }
             this.ShowTip(false);
 
@@ -1590,7 +1590,7 @@ namespace Platform {
 
         private bool OnTakeOffClicked(Game.UI.UICommon.IXUIButton handle) {
             //卸下装备（背包已满提示）
-            if (PlayerData2.Instance.CountEmptyInFirstBag() <= 0) {
+            if (PlayerData2.Instance().CountEmptyInFirstBag() <= 0) {
                 DlgFlyText.singleton.ShowSystemInfo(NetworkManager.GetInstance().GetText(StringTable.ResourceString59()));
                 return false;
             }
@@ -1768,12 +1768,12 @@ namespace Platform {
             if (null == _data) {
                 return false;
             }
-            Course _info = (object)ItemManager.Instance.Find(_data.Entry.ItemId) as Course;
+            Course _info = (object)global::Catalog.ItemManager.Instance().Find(_data.Entry.ItemId) as Course;
             if (null == _info) {
                 return false;
             }
             this.ShowTip(false);
-            switch ((Course.Tier)_info.Value.GetTier()) {
+            switch ((Course.Tier)_info.Value().GetTier()) {
                 case Course.Tier.Starting:
                 case Course.Tier.Junior:
                     DlgPetFunction.singleton.SwitchShowType(DlgPetFunction.ShowType.Intensify);
@@ -1800,7 +1800,7 @@ namespace Platform {
             // The link is built from the current Title, so this must run before ShowTip(false),
             // which empties Title through ClearData.
             EquipItem _data = this._o_Data as EquipItem;
-            string _info = ServiceLocator<LinkFormatter>.GetInstance().BuildItemLink(((LocalPlayer)GameContext.GetInstance()).GetRoleId(), (ulong)_data.Entry.Guid, this.Title);
+            string _info = ServiceLocator<LinkFormatter>.GetInstance().BuildItemLink(((LocalPlayer)Flags.GameContext.GetInstance()).GetRoleId(), (ulong)_data.Entry.Guid, this.Title);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(_info);
             this.ShowTip(false);
             return true;
@@ -1851,19 +1851,19 @@ namespace Platform {
         private bool OnStoreInClicked(Game.UI.UICommon.IXUIButton handle) {
             // Moves the item from the active bag to bag type 2, the type that OnStoreOutClicked
             // moves back from.
-            PlayerData2.Instance.SendItemMove(this._o_Data as EquipItem, PlayerData2.Instance.ActiveBagType, (byte)2);
+            PlayerData2.Instance().SendItemMove(this._o_Data as EquipItem, PlayerData2.Instance().ActiveBagType(), (byte)2);
             this.ShowTip(false);
             return true;
         }
 
         private bool OnStoreOutClicked(Game.UI.UICommon.IXUIButton handle) {
-            PlayerData2.Instance.SendItemMove(this._o_Data as EquipItem, (byte)2, PlayerData2.Instance.ActiveBagType);
+            PlayerData2.Instance().SendItemMove(this._o_Data as EquipItem, (byte)2, PlayerData2.Instance().ActiveBagType());
             this.ShowTip(false);
             return true;
         }
         private bool OnCapsuleOutClicked(Game.UI.UICommon.IXUIButton handle) {
             // Capsule items move from bag type 3 into the active bag.
-            PlayerData2.Instance.SendItemMove(this._o_Data as EquipItem, (byte)3, PlayerData2.Instance.ActiveBagType);
+            PlayerData2.Instance().SendItemMove(this._o_Data as EquipItem, (byte)3, PlayerData2.Instance().ActiveBagType());
             this.ShowTip(false);
             return true;
         }
@@ -1915,10 +1915,10 @@ namespace Platform {
                 return false;
             }
 
-            ItemData _info = ItemManager.Instance.Find(((EquipItem)_o_Data).Entry.ItemId);
+            global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(((EquipItem)_o_Data).Entry.ItemId);
 
-            if (null != _info && 0 < _info.Source.GetShopId()) {
-                DlgShopNPC.singleton.Open((uint)_info.Source.GetShopId());
+            if (null != _info && 0 < _info.Source().GetShopId()) {
+                DlgShopNPC.singleton.Open((uint)_info.Source().GetShopId());
             }
 
             this.ShowTip(false);
@@ -1950,9 +1950,9 @@ namespace Platform {
                 if (null == tmItem) {
                     return;
                 }
-                ItemData _info = ItemManager.Instance.Find(tmItem.Entry.ItemId);
-                if (null != _info && _info.Source.HasProtection()){
-                    PlayerData2.Instance.SendSlotSwap(tmItem.Entry.BagType, tmItem.Entry.Slot);
+                global::Catalog.ItemData _info = global::Catalog.ItemManager.Instance().Find(tmItem.Entry.ItemId);
+                if (null != _info && _info.Source().HasProtection()){
+                    PlayerData2.Instance().SendSlotSwap(tmItem.Entry.BagType, tmItem.Entry.Slot);
                 }
             }
         }
@@ -1988,7 +1988,7 @@ namespace Platform {
 			if(null == CData) {
 				return false;
 			}
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return false;
 			}
@@ -2008,48 +2008,48 @@ namespace Platform {
 				string strAllProperty = string.Empty;
 
 				//力量
-				if (equipData.Source.GetStrength() > 0) {
+				if (equipData.Source().GetStrength() > 0) {
 					if(battles > 0) {
 						// The bonus is the stat times the percent over 100, rounded to the nearest
 						// integer. Example: percent 12 with strength 30 gives 3.6, shown as 4, and
 						// percent 15 with strength 40 gives 6.
-						addValue = (int)Math.Round((battles * equipData.Source.GetStrength() * 0.01f));
+						addValue = (int)Math.Round((battles * equipData.Source().GetStrength() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Strength),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//耐力
-				if (equipData.Source.GetStamina() > 0) {
+				if (equipData.Source().GetStamina() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipData.Source.GetStamina() * 0.01f));
+						addValue = (int)Math.Round((battles * equipData.Source().GetStamina() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Stamina),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//敏捷
-				if (equipData.Source.GetAgility() > 0) {
+				if (equipData.Source().GetAgility() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipData.Source.GetAgility() * 0.01f));
+						addValue = (int)Math.Round((battles * equipData.Source().GetAgility() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Agility),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//智力
-				if (equipData.Source.GetIntelligence() > 0) {
+				if (equipData.Source().GetIntelligence() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipData.Source.GetIntelligence() * 0.01f));
+						addValue = (int)Math.Round((battles * equipData.Source().GetIntelligence() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Intelligence),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//精神
-				if (equipData.Source.GetSpirit() > 0) {
+				if (equipData.Source().GetSpirit() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipData.Source.GetSpirit() * 0.01f));
+						addValue = (int)Math.Round((battles * equipData.Source().GetSpirit() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Spirit),keyName,txtSuffix);
@@ -2069,7 +2069,7 @@ namespace Platform {
 			if(null == CData) {
 				return;
 			}
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return;
 			}
@@ -2095,7 +2095,7 @@ namespace Platform {
 			if(null == CData) {
 				return;
 			}
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)CData.CharEquipData.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return;
 			}
@@ -2103,11 +2103,11 @@ namespace Platform {
 			float extraValue = 0f;
 
 			//物品属性
-			for (int i = 0; i < _info.Source.GetAttrKeys().Count && i < _info.Source.GetAttrValues().Count; i++) {
+			for (int i = 0; i < _info.Source().GetAttrKeys().Count && i < _info.Source().GetAttrValues().Count; i++) {
 				// Only the attribute keyed by ResourceString165 is summed; all other keys are
 				// ignored.
-				if (_info.Source.GetAttrKeys()[i] == StringTable.ResourceString165()) {
-					extraValue += _info.Source.GetAttrValues()[i];
+				if (_info.Source().GetAttrKeys()[i] == StringTable.ResourceString165()) {
+					extraValue += _info.Source().GetAttrValues()[i];
 				}
 			}
 
@@ -2188,7 +2188,7 @@ namespace Platform {
 				return false;
 			}
 			
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)equipDataBaseInfo.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)equipDataBaseInfo.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return false;
 			}
@@ -2207,46 +2207,46 @@ namespace Platform {
 				string strAllProperty = string.Empty;
 
 				//力量
-				if (equipInfo.Source.GetStrength() > 0) {
+				if (equipInfo.Source().GetStrength() > 0) {
 					if(battles > 0) {
 						// Example: percent 20 with strength 17 gives 3.4, shown as 3.
-						addValue = (int)Math.Round((battles * equipInfo.Source.GetStrength() * 0.01f));
+						addValue = (int)Math.Round((battles * equipInfo.Source().GetStrength() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Strength),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//耐力
-				if (equipInfo.Source.GetStamina() > 0) {
+				if (equipInfo.Source().GetStamina() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipInfo.Source.GetStamina() * 0.01f));
+						addValue = (int)Math.Round((battles * equipInfo.Source().GetStamina() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Stamina),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//敏捷
-				if (equipInfo.Source.GetAgility() > 0) {
+				if (equipInfo.Source().GetAgility() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipInfo.Source.GetAgility() * 0.01f));
+						addValue = (int)Math.Round((battles * equipInfo.Source().GetAgility() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Agility),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//智力
-				if (equipInfo.Source.GetIntelligence() > 0) {
+				if (equipInfo.Source().GetIntelligence() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipInfo.Source.GetIntelligence() * 0.01f));
+						addValue = (int)Math.Round((battles * equipInfo.Source().GetIntelligence() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Intelligence),keyName,txtSuffix);
 					t(strAllProperty);
 				}
 				//精神
-				if (equipInfo.Source.GetSpirit() > 0) {
+				if (equipInfo.Source().GetSpirit() > 0) {
 					if(battles > 0) {
-						addValue = (int)Math.Round((battles * equipInfo.Source.GetSpirit() * 0.01f));
+						addValue = (int)Math.Round((battles * equipInfo.Source().GetSpirit() * 0.01f));
 						keyName = string.Format(StringTable.CachedString2416(),addValue);
 					}
 					strAllProperty = string.Format(StringTable.CachedString3369(),AttributeFormatter.GetAttrName(AttrType.Spirit),keyName,txtSuffix);
@@ -2276,7 +2276,7 @@ namespace Platform {
 			Game.UI.SCharEquipData _beforeData = new Game.UI.SCharEquipData();
 			_beforeData.CharEquipData = equipDataBaseInfo;
 			_beforeData.equipData = equipData;
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)_beforeData.CharEquipData.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)_beforeData.CharEquipData.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return;
 			}
@@ -2296,7 +2296,7 @@ namespace Platform {
 				return;
 			}
 			
-			ItemCategory _info = ItemManager.Instance.FindPlan((int)equipDataBaseInfo.cacheData.Entry.ItemId);
+			ItemCategory _info = global::Catalog.ItemManager.Instance().FindPlan((int)equipDataBaseInfo.cacheData.Entry.ItemId);
 			if(null == _info || !this.CanShowIntensify(_info)) {
 				return;
 			}
@@ -2309,9 +2309,9 @@ namespace Platform {
 			float extraValue = 0f;
 
 			//物品属性
-			for (int i = 0; i < _info.Source.GetAttrKeys().Count && i < _info.Source.GetAttrValues().Count; i++) {
-				if (_info.Source.GetAttrKeys()[i] == StringTable.ResourceString165()) {
-					extraValue += _info.Source.GetAttrValues()[i];
+			for (int i = 0; i < _info.Source().GetAttrKeys().Count && i < _info.Source().GetAttrValues().Count; i++) {
+				if (_info.Source().GetAttrKeys()[i] == StringTable.ResourceString165()) {
+					extraValue += _info.Source().GetAttrValues()[i];
 				}
 			}
 

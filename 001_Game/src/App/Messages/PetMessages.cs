@@ -336,32 +336,6 @@ namespace App.Messages
         }
     }
 
-    // Integration snapshot: pet id, integration id and the two materials.
-    public class j : n
-    {
-        public const ushort TypeId = 10251;
-        public ulong hrv;
-        public uint hrw;
-        public global::B.SoulData hrx;
-        public global::B.SoulData hry;
-
-        public j()
-        {
-            A(TypeId);
-        }
-
-        public void a(global::Catalog.ItemInfo aa)
-        {
-            Deserialize(aa);
-        }
-
-        public override void Deserialize(global::Catalog.ItemInfo aa)
-        {
-            aa.A(out hrv);
-            aa.A(out hrw);
-        }
-    }
-
     // Integration cancelled (no fields).
     public class k : n
     {

@@ -9,7 +9,7 @@ namespace App.Tiles
 		{
 		}
 
-		public static AuctionManager Instance() { return instance; }
+		public static AuctionManager Instance { get { return instance; } }
 		public static AuctionManager GetInstance() { return instance; }
 		public static AuctionManager A() { return instance; }
 

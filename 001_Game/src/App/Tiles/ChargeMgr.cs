@@ -394,7 +394,7 @@ namespace App.Tiles
                 case 105:
                     {
                         LocalPlayer player = (LocalPlayer)GameContext.GetInstance();
-                        string strTier = PlayerData2.Instance.TierC.ToString();
+                        string strTier = PlayerData2.Instance().TierC().ToString();
                         string strTag = StringTable.CachedText700();
                         string strServer = player.GetServerId().ToString();
                         string strDisplayName = ((Player)GameContext.GetInstance()).GetDisplayName();

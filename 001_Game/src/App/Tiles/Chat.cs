@@ -126,9 +126,9 @@ namespace App.Tiles
             if (item.BagIndex == 5)
             {
                 this.AddToWhisperGroup(item);
-                if (!DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().IsVisible())
+                if (!DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsVisible())
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Unlock();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Unlock();
                 }
             }
         }
@@ -146,9 +146,9 @@ namespace App.Tiles
                 this.messages.RemoveAt(0);
             }
             this.messages.Add(message);
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().AddMessage(message);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AddMessage(message);
             DlgBase<DlgChatMain, DlgChatMainBehaviour>.singleton.AppendChatMessage(message);
-            DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance().HandleEntry(message);
+            DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.HandleEntry(message);
             DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.HandleChatMessage(message);
         }
 
@@ -288,11 +288,11 @@ namespace App.Tiles
             {
                 if (target != StringTable.ResourceString8())
                 {
-                    DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().PostText(target);
+                    DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.PostText(target);
                 }
                 else
                 {
-                    DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().PostText(this.openWhispers[this.openWhispers.Count - 1]);
+                    DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.PostText(this.openWhispers[this.openWhispers.Count - 1]);
                 }
             }
             this.pendingWhispers.Clear();
@@ -732,7 +732,7 @@ namespace App.Tiles
             {
                 // Appends a link to the local player to the chat dialog's text.
                 string text2 = ServiceLocator<LinkFormatter>.Instance().FormatPlayerLink(((LocalPlayer) GameContext.GetInstance()).GetId());
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().AppendText(text2);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(text2);
                 return false;
             }
             if (command.IndexOf(StringTable.GetString808()) == 1)
@@ -857,7 +857,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString824()) == 1)
             {
-                PlayerWallet.Instance().SetEnabled(true);
+                PlayerWallet.Instance.SetEnabled(true);
                 return false;
             }
             if (command.IndexOf(StringTable.GetString825()) == 1)
@@ -999,7 +999,7 @@ namespace App.Tiles
                         if (num14 > 0)
                         {
                             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(StringTable.GetString851(), num14));
-                            ActorRegistry.Instance().SpawnDecoys(num14);
+                            ActorRegistry.Instance.SpawnDecoys(num14);
                         }
                         return false;
                     }
@@ -1023,7 +1023,7 @@ namespace App.Tiles
                         if (num15 >= 1)
                         {
                             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(StringTable.GetString854(), num15));
-                            ActorRegistry.Instance().updateInterval = num15;
+                            ActorRegistry.Instance.updateInterval = num15;
                         }
                         return false;
                     }
@@ -1057,7 +1057,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString860()) == 1)
             {
-                PlayerWallet.Instance().SendErrorCode(1u);
+                PlayerWallet.Instance.SendErrorCode(1u);
                 return false;
             }
             // Slash text matching no keyword ends here and is sent as ordinary chat.

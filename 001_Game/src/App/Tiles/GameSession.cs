@@ -108,7 +108,7 @@ namespace App.Tiles
 				Debug.LogError(text);
 				GameSession.Log.Error(text);
 			}
-			GameContext.D().J();
+			Session.GameContext.D().J();
 		}
 		public bool TryLogin(string account, string password)
 		{
@@ -227,9 +227,9 @@ namespace App.Tiles
 			GameSession.Log.Info(StringTable.GetString894());
 			this.isLoggedIn = false;
 			DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString895()));
-			if (999 != GameContext.D().imy())
+			if (999 != Session.GameContext.D().imy())
 			{
-				GameContext.D().J();
+				Session.GameContext.D().J();
 			}
 		}
 		public void OnConnectionLost()
@@ -369,9 +369,9 @@ namespace App.Tiles
 			case 4u:
 				DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString910()));
 				this.isLoggedIn = false;
-				if (999 != GameContext.D().imy())
+				if (999 != Session.GameContext.D().imy())
 				{
-					GameContext.D().J();
+					Session.GameContext.D().J();
 				}
 				this.TryLogin(this.accountName, this.password);
 				break;
@@ -474,7 +474,7 @@ namespace App.Tiles
 			{
 				// An empty slot list hands control back to the game context instead of opening the
 				// selection UI.
-				GameContext.D().j();
+				Session.GameContext.D().j();
 			}
 		}
 		public void RequestStageReward(int w)

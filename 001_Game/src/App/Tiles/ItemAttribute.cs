@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using client.protocol;
 
 // One mail of the mailbox (MailManager, DlgMailList, DlgMailReceive). The list dialog names some
 // fields otherwise; each alias reads and writes the same field.

@@ -247,7 +247,7 @@ namespace App.Tiles
         /// </summary>
         public global::Flags.Pet SelectedPetItem()
         {
-            return global::Flags.ActorRegistry.Instance().GetEntity(fightingEntityId) as global::Flags.Pet;
+            return global::Flags.ActorRegistry.Instance.GetEntity(fightingEntityId) as global::Flags.Pet;
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace App.Tiles
                 // The registry entity is removed through the key returned by f() on the
                 // LocalPlayer cast. Clearing fightingEntityId afterwards stops SelectedPetItem()
                 // from returning a stale entity.
-                global::Flags.ActorRegistry.Instance().RemoveEntity(((global::Gameplay.LocalPlayer)SelectedPetItem()).f());
+                global::Flags.ActorRegistry.Instance.RemoveEntity(((global::Gameplay.LocalPlayer)SelectedPetItem()).f());
                 fightingEntityId = 0u;
             }
             if (FightingPet() != null)

@@ -115,12 +115,12 @@ internal sealed class PlayerManager
 	}
 	public void CheckHourlyReset()
 	{
-		DateTime dateTime = ServerClock.Instance.Now;
+		DateTime dateTime = ServerClock.Instance().Now;
 		// The flag is set only when a call falls inside second 00:00 of a server hour. A call at
 		// 12:00:01 does nothing, so this must be polled at least once per second.
 		if (dateTime.Minute == 0)
 		{
-			if (ServerClock.Instance.Now.Second == 0)
+			if (ServerClock.Instance().Now.Second == 0)
 			{
 				this.resetPending = true;
 			}

@@ -240,7 +240,7 @@ namespace App.Tiles
 			SkillStat other = null;
 			SkillStat other2 = null;
 			SkillStat other3 = null;
-			SkillBar bar = GameContext.GetInstance().GetSkillBar();
+			SkillBar bar = Flags.GameContext.GetInstance().GetSkillBar();
 			// For each skill-bar entry, the matching row has the same skill id and level. Rows
 			// with that id but another level are removed from the list so later entries don't
 			// consider them, and j-- keeps the index in step after RemoveAt.
@@ -364,7 +364,7 @@ namespace App.Tiles
 		/// </summary>
 		private bool CanCastOnEntity(uint dwObjID, int nPos)
 		{
-			if (GameContext.GetInstance().IsCastBlocked())
+			if (Flags.GameContext.GetInstance().IsCastBlocked())
 			{
 				return false;
 			}
@@ -386,25 +386,25 @@ namespace App.Tiles
 			{
 				return true;
 			}
-			LocalPlayer target = ActorRegistry.Instance().GetEntity(dwObjID);
+			LocalPlayer target = ActorRegistry.Instance.GetEntity(dwObjID);
 			if (target == null)
 			{
 				return false;
 			}
 			// Only horizontal XZ distance counts, and the range is shrunk by the 0.3 margin.
 			// Example: range 3 and distance 2.8 gives 2.8 > 2.7, so the target is out of range.
-			Vector3 v = ((LocalPlayer)GameContext.GetInstance()).GetPosition();
+			Vector3 v = ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition();
 			float num = Vector2.Distance(new Vector2(v.x, v.z), new Vector2(target.GetPosition().x, target.GetPosition().z));
 			if (num > skill.Scale() - 0.3f)
 			{
 				// When out of range, an enabled joystick makes this simply refuse. Otherwise the
 				// target and skill id go to SetTarget, and false is still returned, so no request
 				// is sent this time.
-				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick1Dynamic, Game.UI.IDlgJoyStick1Dynamic>.Instance().IsEnabled())
+				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick1Dynamic, Game.UI.IDlgJoyStick1Dynamic>.Instance.IsEnabled())
 				{
 					return false;
 				}
-				GameContext.GetInstance().SetTarget(target.GetId(), jskill.GetConfig().GetId());
+				Flags.GameContext.GetInstance().SetTarget(target.GetId(), jskill.GetConfig().GetId());
 				return false;
 			}
 			else
@@ -464,18 +464,18 @@ namespace App.Tiles
 			{
 				// Position is the player position plus normalized forward times range; range 5
 				// facing +z from the origin gives (0, 0, 5). Column() is the skill id.
-				Vector3 position = ((LocalPlayer)GameContext.GetInstance()).GetPosition() + ((LocalPlayer)GameContext.GetInstance()).GetGameObject().transform.forward.normalized * skill.Scale();
+				Vector3 position = ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition() + ((LocalPlayer)Flags.GameContext.GetInstance()).GetGameObject().transform.forward.normalized * skill.Scale();
 				return this.CastAtPosition(position, skill.Column());
 			}
-			LocalPlayer target = ActorRegistry.Instance().SelectedEntity();
-			if (ActorRegistry.Instance().SelectedId() == 0u || target == null || !ActorRegistry.Instance().IsValidTarget(target) || Vector2.Distance(new Vector2(((LocalPlayer)GameContext.GetInstance()).GetPosition().x, ((LocalPlayer)GameContext.GetInstance()).GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
+			LocalPlayer target = ActorRegistry.Instance.SelectedEntity;
+			if (ActorRegistry.Instance.SelectedId == 0u || target == null || !ActorRegistry.Instance.IsValidTarget(target) || Vector2.Distance(new Vector2(((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition().x, ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
 			{
-				LocalPlayer nearest = ActorRegistry.Instance().FindNextTarget(4f);
+				LocalPlayer nearest = ActorRegistry.Instance.FindNextTarget(4f);
 				if (nearest != null)
 				{
 					return this.CastOnEntity(nearest.GetId(), nPos);
 				}
-				if (!GameContext.GetInstance().GetSortOrder())
+				if (!Flags.GameContext.GetInstance().GetSortOrder())
 				{
 					// Trace: counter 0 shows the hint and becomes 1, then 1 becomes 2, then 2
 					// becomes 3. The next call resets 3 to 0 and shows the hint again.
@@ -492,7 +492,7 @@ namespace App.Tiles
 				}
 				return false;
 			}
-			return this.CastOnEntity(ActorRegistry.Instance().SelectedId(), nPos);
+			return this.CastOnEntity(ActorRegistry.Instance.SelectedId, nPos);
 		}
 
 		/// <summary>
@@ -550,7 +550,7 @@ namespace App.Tiles
 			order.SetTarget(jskill);
 			order.SetMode(OrderCommand.OrderMode.Attack);
 			order.SetPosition(new Vector2(packet.X, packet.Z));
-			LocalPlayer caster = ActorRegistry.Instance().GetEntity(packet.CasterId);
+			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			// The attack value is read from the caster's attributes by the skill's attack type; it
 			// stays 0 when the caster is unknown.
 			float num = 0f;
@@ -574,7 +574,7 @@ namespace App.Tiles
 				report.SetSlot(hit.HitFlags);
 				report.SetOwner(jskill);
 				report.SetHealth(num);
-				LocalPlayer target = ActorRegistry.Instance().GetEntity(hit.TargetId);
+				LocalPlayer target = ActorRegistry.Instance.GetEntity(hit.TargetId);
 				if (target != null)
 				{
 					target.PushCommand(report);
@@ -597,10 +597,10 @@ namespace App.Tiles
 					// selection is over 0.5 seconds old.
 					if (target.IsSelf() && jskill.GetConfig().IsHostile())
 					{
-						ActorRegistry.Instance().AddPkTarget(packet.CasterId);
-						if (ActorRegistry.Instance().SelectedEntity() == null && Time.time - this.lastPkSelectTime > 0.5f)
+						ActorRegistry.Instance.AddPkTarget(packet.CasterId);
+						if (ActorRegistry.Instance.SelectedEntity == null && Time.time - this.lastPkSelectTime > 0.5f)
 						{
-							ActorRegistry.Instance().SelectTarget(packet.CasterId);
+							ActorRegistry.Instance.SelectTarget(packet.CasterId);
 							this.lastPkSelectTime = Time.time;
 						}
 					}
@@ -610,7 +610,7 @@ namespace App.Tiles
 						target.MarkHit(true);
 					}
 				}
-				if (hit.TargetId == ActorRegistry.Instance().SelectedId())
+				if (hit.TargetId == ActorRegistry.Instance.SelectedId)
 				{
 					order.SetTick(hit.TargetId);
 				}
@@ -658,7 +658,7 @@ namespace App.Tiles
 			order.SetMode(OrderCommand.OrderMode.Stop);
 			order.SetTick(packet.Tick);
 			order.SetPosition(new Vector2(packet.X, packet.Z));
-			LocalPlayer caster = ActorRegistry.Instance().GetEntity(packet.CasterId);
+			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			if (caster != null)
 			{
 				caster.PushCommand(order);
@@ -680,7 +680,7 @@ namespace App.Tiles
 			order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
 			order.SetMode(OrderCommand.OrderMode.Stop);
 			order.SetTick(packet.Tick);
-			LocalPlayer caster = ActorRegistry.Instance().GetEntity(packet.CasterId);
+			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			if (caster != null)
 			{
 				caster.PushCommand(order);
@@ -700,7 +700,7 @@ namespace App.Tiles
 			SkillEffectStartNotify packet = new SkillEffectStartNotify();
 			packet.Read((ItemInfo)data);
 			OrderCommand order = new OrderCommand();
-			LocalPlayer entity = ActorRegistry.Instance().GetEntity(packet.EntityId);
+			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
 			{
 				order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
@@ -714,7 +714,7 @@ namespace App.Tiles
 			SkillEffectEndNotify packet = new SkillEffectEndNotify();
 			packet.Read((ItemInfo)data);
 			OrderCommand order = new OrderCommand();
-			LocalPlayer entity = ActorRegistry.Instance().GetEntity(packet.EntityId);
+			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
 			{
 				order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
@@ -794,9 +794,9 @@ namespace App.Tiles
 					{
 						Game.UI.DlgBase<Game.UI.DlgSkillStudy, DlgSkillStudyBehaviour>.singleton.Refresh();
 					}
-					if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().IsVisible())
+					if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.IsVisible())
 					{
-						Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().Disable();
+						Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.Disable();
 					}
 					if (Game.UI.DlgBase<Game.UI.DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.IsVisible())
 					{
@@ -828,9 +828,9 @@ namespace App.Tiles
 				{
 					Game.UI.DlgBase<Game.UI.DlgSkillStudy, DlgSkillStudyBehaviour>.singleton.Refresh();
 				}
-				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().IsVisible())
+				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.IsVisible())
 				{
-					Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().Disable();
+					Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.Disable();
 				}
 				if (Game.UI.DlgBase<Game.UI.DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.IsVisible())
 				{
@@ -879,9 +879,9 @@ namespace App.Tiles
 			{
 				Game.UI.DlgBase<Game.UI.DlgSkillStudy, DlgSkillStudyBehaviour>.singleton.Refresh();
 			}
-			if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().IsVisible())
+			if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.IsVisible())
 			{
-				Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance().Disable();
+				Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick2Dynamic, Game.UI.IDlgJoyStick2Dynamic>.Instance.Disable();
 			}
 			if (Game.UI.DlgBase<Game.UI.DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.IsVisible())
 			{
@@ -901,13 +901,13 @@ namespace App.Tiles
 			}
 			SlotLayoutNotify packet = new SlotLayoutNotify();
 			packet.Read((ItemInfo)data);
-			GameContext.GetInstance().GetSkillBar().Clear();
+			Flags.GameContext.GetInstance().GetSkillBar().Clear();
 			using (List<SlotLayoutEntry>.Enumerator enumerator = packet.Entries.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					SlotLayoutEntry current = enumerator.Current;
-					GameContext.GetInstance().GetSkillBar().Set((int)current.Index, (int)current.SkillId, (int)current.Kind, (int)current.Level);
+					Flags.GameContext.GetInstance().GetSkillBar().Set((int)current.Index, (int)current.SkillId, (int)current.Kind, (int)current.Level);
 				}
 			}
 			this.RecalculateAll();
@@ -925,7 +925,7 @@ namespace App.Tiles
 			}
 			EntityStateNotify packet = new EntityStateNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance().GetEntity(packet.EntityId);
+			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().Set(packet.Index, packet.SkillId, packet.Kind, packet.Level);
@@ -947,7 +947,7 @@ namespace App.Tiles
 			}
 			EntityFlagNotify packet = new EntityFlagNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance().GetEntity(packet.EntityId);
+			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().SetFlags(packet.Flags);
@@ -969,7 +969,7 @@ namespace App.Tiles
 			}
 			EntityMoveNotify packet = new EntityMoveNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance().GetEntity(packet.EntityId);
+			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().SetState(packet.State);

@@ -770,8 +770,8 @@ namespace App.Tiles
                                             EquipItemInfo equipped = PreviewCamera.B().a(category.Value());
                                             if (equipped == null || (Catalog.ItemManager.Instance().ComputeScore(equipped.exa) < Catalog.ItemManager.Instance().ComputeScore(current)))
                                             {
-                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance().SetKeyCode((ulong)current.epe.epa);
-                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance().SetVisible(true);
+                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.epe.epa);
+                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetVisible(true);
                                             }
                                         }
                                     }
@@ -779,7 +779,7 @@ namespace App.Tiles
                                     {
                                         // Other kinds only set the key and do not change the
                                         // button's visibility.
-                                        DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance().SetKeyCode((ulong)current.epe.epa);
+                                        DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.epe.epa);
                                     }
                                 }
                             }

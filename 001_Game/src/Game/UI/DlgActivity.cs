@@ -236,7 +236,7 @@ namespace Game.UI
                 }
                 // The joystick button is hidden on every badge refresh, including the one made on
                 // each dungeon or event row click.
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().HideButtonB();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonB();
             }
         }
 
@@ -1420,9 +1420,9 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.a(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.a(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1486,8 +1486,8 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.a(), value), Models.Usage.SecondAlias);
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.a(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1576,8 +1576,8 @@ namespace Game.UI
                 return false;
             }
             string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance().Phase());
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.a(), value), Models.Usage.SecondAlias);
+            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.a(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;

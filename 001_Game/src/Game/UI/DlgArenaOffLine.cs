@@ -48,7 +48,7 @@ namespace Game.UI
                 for(int index = 0; index < ShowDpad().m_List_Role.Count; ++index)
                 {
                     // 隐藏竞技场演出模型
-                    ActorRegistry.Instance().RemoveSpawned((uint)(3 + index));
+                    ActorRegistry.Instance.RemoveSpawned((uint)(3 + index));
                 }
 
                 DlgBase<DlgArenaInfo,DlgArenaInfoBehaviour>.singleton.SetVisible(false);
@@ -153,7 +153,7 @@ namespace Game.UI
 
                     // Id 3 + index ties the preview actor to this row; OnCreateRender reverses it
                     // to find where to place the model.
-                    Player property = ActorRegistry.Instance().SpawnEntity((uint)(3 + index), 2, OnCreateRender) as Player;
+                    Player property = ActorRegistry.Instance.SpawnEntity((uint)(3 + index), 2, OnCreateRender) as Player;
                     if (property != null)
                     {
                         // 设置预览数据

@@ -120,8 +120,8 @@ namespace Game.UI
             m_CurProvideItem = null;
 
             // Label_Gold shows TierC and Label_Money shows TierA; RefreshMoney repeats this later.
-            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance.TierC.ToString());
-            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance.TierA.ToString());
+            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
+            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
 
             // Re-sorts the listings already cached with the stored sort field and direction, so
             // the arrows and the cached order agree.
@@ -251,10 +251,10 @@ namespace Game.UI
                         // it back.
                         _listitem.Data = _auctionitem;
                         IXUIObject uiobject = _listitem.GetUIObject("Texture_Item");
-                        if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source.IconName);
-                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source.Name));
+                        if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source().IconName);
+                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().Name));
                         _listitem.SetText("Label_Count", _auctionitem.number.ToString());
-                        _listitem.SetText("Label_Level", _treasure.Source.Level.ToString());
+                        _listitem.SetText("Label_Level", _treasure.Source().Level.ToString());
                         _listitem.SetText("Label_Price", _auctionitem.price.ToString());
 
                         // moneyType 1 shows the Money tag and 2 shows the Gold tag. Any other
@@ -328,8 +328,8 @@ namespace Game.UI
                         // Data keeps the ConsignmentInfo for OnSellListClick.
                         _listitem.Data = _Sellitem;
                         IXUIObject uiobject = _listitem.GetUIObject("Texture_Item");
-                        if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source.IconName);
-                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source.Name));
+                        if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source().IconName);
+                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().Name));
                         // The widget name for the count column comes from
                         // StringTable.CachedString2164() rather than a literal.
                         _listitem.SetText(StringTable.CachedString2164(), _Sellitem.itemInfo.itemData.itemCount.ToString());
@@ -339,7 +339,7 @@ namespace Game.UI
                         // GetServerTimeFast(). Example: an end 3723 seconds ahead yields 1, 2 and
                         // 3.
                         DateTime _datetime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Unspecified).AddSeconds(_Sellitem.endTime).ToLocalTime();
-                        TimeSpan _ts = _datetime - ServerClock.Instance.GetServerTimeFast();
+                        TimeSpan _ts = _datetime - ServerClock.Instance().GetServerTimeFast();
                         // Only the Hours, Minutes and Seconds components of the span are
                         // formatted.
                         string _date = string.Format(StringTable.CachedString2177(), _ts.Hours, _ts.Minutes, _ts.Seconds); 
@@ -375,8 +375,8 @@ namespace Game.UI
             // Re-reads both currency labels, but is skipped while the dialog is not prepared or is
             // hidden.
             if (!Prepared || !IsVisible()) { return; }
-            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance.TierC.ToString());
-            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance.TierA.ToString());
+            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
+            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
         }
         // MsgHandler's name for the money refresh after a currency change.
         public void UpdateAuctionInfo()

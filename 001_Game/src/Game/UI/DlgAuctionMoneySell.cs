@@ -120,7 +120,7 @@ namespace Game.UI
 				bool result = false;
 				return result;
 			}
-			AuctionManager.Instance().AuctionMoneySell(this.unit, this.price);
+			AuctionManager.Instance.AuctionMoneySell(this.unit, this.price);
 			this.SetVisible(false);
 			return true;
 		}

@@ -178,7 +178,7 @@ namespace Game.UI
 			
 			// The count is cast to int for the request; the dialog is hidden only after the
 			// request is sent.
-			AuctionManager.Instance().SellItem(_itemData.type_has.typeGuId, (int)_itemData.type_has.hasNum, m_SellPrice, _sellType);
+			AuctionManager.Instance.SellItem(_itemData.type_has.typeGuId, (int)_itemData.type_has.hasNum, m_SellPrice, _sellType);
 			SetVisible(false);
 			
 			return true;

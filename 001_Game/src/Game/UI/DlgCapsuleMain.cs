@@ -125,7 +125,7 @@ namespace Game.UI
         {
             // When beans are not allowed, the dialog stays open and only the localized notice is
             // shown.
-            if (PlayerWallet.Instance().IsAbleToBeans())
+            if (PlayerWallet.Instance.IsAbleToBeans())
             {
                 CloseStallRequest request = new CloseStallRequest();
                 NetworkManager.Instance().GetSession().Send(request);

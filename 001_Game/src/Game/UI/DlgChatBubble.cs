@@ -71,8 +71,8 @@ namespace Game.UI
             // Modes strictly between 1000 and 1013 hide the behaviour. Mode 1005 hides it, while
             // modes 1000 and 1013 show it. Only the behaviour is hidden here, not the dialog
             // itself.
-            if (1000 < DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.CurrentMode() 
-                && DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.CurrentMode() < 1013)
+            if (1000 < DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.CurrentMode 
+                && DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.CurrentMode < 1013)
             {
                 getBehaviour().SetVisible(false);
                 return;

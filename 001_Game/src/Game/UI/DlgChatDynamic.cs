@@ -16,32 +16,32 @@ namespace Game.UI
     {
         public void AddMessage(ChatMessage message)
         {
-            base.GetBehaviour().SetChannel(message);
+            base.GetBehaviour.SetChannel(message);
         }
 
         public bool IsChannelVisible(Usage channelType)
         {
-            return base.GetBehaviour().TrySetStyle(channelType);
+            return base.GetBehaviour.TrySetStyle(channelType);
         }
 
         public void AppendText(string text)
         {
-            base.GetBehaviour().SetMessage(text);
+            base.GetBehaviour.SetMessage(text);
         }
 
         public bool SendToChannel(string command, Usage defaultChannel)
         {
-            return base.GetBehaviour().TrySetMessageStyle(command, defaultChannel);
+            return base.GetBehaviour.TrySetMessageStyle(command, defaultChannel);
         }
 
         public void PostText(string text)
         {
-            base.GetBehaviour().AppendMessage(text);
+            base.GetBehaviour.AppendMessage(text);
         }
 
         public string FormatMessage(ChatMessage message)
         {
-            return base.GetBehaviour().GetChannelName(message);
+            return base.GetBehaviour.GetChannelName(message);
         }
 
         protected override IDlgChatDynamic ResolveDynamicInterface(bool isNormalUIKernel)

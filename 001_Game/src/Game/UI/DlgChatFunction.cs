@@ -85,7 +85,7 @@ namespace Game.UI
 
         bool OnClickButton_Button_ChatButton(IXUIButton btn)
         {
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().AppendMessage(_roleName);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendMessage(_roleName);
             SetVisible(false);
             return true;
         }

@@ -31,7 +31,7 @@ namespace Game.UI
             if (!base.IsVisible())
             {
                 base.SetVisible(true);
-                DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance().SetVisible(false);
+                DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.SetVisible(false);
                 return;
             }
             if (!base.Prepared)
@@ -54,9 +54,9 @@ namespace Game.UI
             {
                 // The message's BagIndex is cast to the channel Usage, and messages from hidden
                 // channels are dropped.
-                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().IsChannelVisible((Usage) message.BagIndex))
+                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.BagIndex))
                 {
-                    string chatContent = DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().FormatMessage(message);
+                    string chatContent = DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.FormatMessage(message);
                     base.ShowDpad().m_TextList_Chat.Add(chatContent);
                 }
             }
@@ -73,7 +73,7 @@ namespace Game.UI
             base.ShowDpad().m_TextList_Chat.Clear();
             foreach (ChatMessage message in ChatManager.GetInstance().GetMessages())
             {
-                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().IsChannelVisible((Usage) message.BagIndex))
+                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.BagIndex))
                 {
                     this.AppendChatMessage(message);
                 }
@@ -83,7 +83,7 @@ namespace Game.UI
         private bool ExecClickBubble(IXUIButton button)
         {
             base.SetVisible(false);
-            DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance().SetVisible(true);
+            DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.SetVisible(true);
             return true;
         }
 
@@ -97,7 +97,7 @@ namespace Game.UI
 
         private bool ExecClose(IXUISprite sprite)
         {
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().SetVisible(true);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetVisible(true);
             return true;
         }
 
@@ -163,7 +163,7 @@ namespace Game.UI
             // ExecClickBubble turns it on itself.
             if (visible)
             {
-                DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance().SetVisible(false);
+                DlgDynamicBase<DlgChatBubbleDynamic, IDlgChatBubbleDynamic>.Instance.SetVisible(false);
             }
         }
 

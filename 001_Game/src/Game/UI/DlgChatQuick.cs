@@ -108,7 +108,7 @@ namespace Game.UI
 
 			// Uses the input's current text, which may be an edit that was never submitted and so
 			// is not stored.
-			DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().AppendText(inputString.GetText());
+			DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(inputString.GetText());
 			SetVisible(false);
 
 			return true;

@@ -284,7 +284,7 @@ namespace Game.UI
                 gemHas += PlayerData2.Instance().CountItemsByDefinition(gemId);
             }
             // The material icon always comes from the first gem id.
-            ItemData gemData = ItemManager.Instance().Find(AttributeFormatter.ItemGemTableID[0]);
+            global::Catalog.ItemData gemData = global::Catalog.ItemManager.Instance().Find(AttributeFormatter.ItemGemTableID[0]);
             if (gemData != null)
             {
                 base.ShowDpad().m_List_Material.GetItemByIndex(0).SetIconTexture(gemData.Source().GetIconPath());
@@ -399,7 +399,7 @@ namespace Game.UI
                 EquipItem item = PlayerData2.Instance().GetSlotItem(bagType, slot);
                 if (item != null)
                 {
-                    ItemData itemData = ItemManager.Instance().Find(item.Info.TableId);
+                    global::Catalog.ItemData itemData = global::Catalog.ItemManager.Instance().Find(item.Info.TableId);
                     if ((itemData != null) && itemData.IsFour())
                     {
                         // A new row is added when count reaches a multiple of eight. For example,

@@ -137,7 +137,7 @@ namespace Game.UI
             {
                 foreach (EnumEquipParts slot in DlgEquipFunction.singleton.EquipIndex)
                 {
-                    CItemData equip = RoleEquip.Instance.RoleEquipParts[slot];
+                    CItemData equip = RoleEquip.Instance.RoleEquipParts[(int)slot];
                     if (equip != null)
                     {
                         m_CurrEquipData = equip;
@@ -217,7 +217,7 @@ namespace Game.UI
             {
                 foreach (EnumEquipParts slot in DlgEquipFunction.singleton.EquipIndex)
                 {
-                    CItemData equip = RoleEquip.Instance.RoleEquipParts[slot];
+                    CItemData equip = RoleEquip.Instance.RoleEquipParts[(int)slot];
                     if (equip != null)
                     {
                         IXUIListItem item =  uiBehaviour.m_Item_Drag.GetItemByIndex(iIndex);

@@ -153,6 +153,11 @@ namespace Game.UI
             m_iMapId = iMapId;
             this.SetVisible(IsVisible());
         }
+        // NoviceHelpManager's name: help steps 1001 to 1012 hide the bulletin banner.
+        public void SetStatus(int nStatus)
+        {
+            SetOffsetY(nStatus);
+        }
         public override void Update()
         {
             // Does nothing until the dialog is prepared, which keeps managers whose list items may

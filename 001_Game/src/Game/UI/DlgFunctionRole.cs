@@ -163,10 +163,10 @@ namespace Game.UI
                 return;
             }
             int upgradeNum = 0;
-            List<EquippedSkill> openSkills = EquippedSkillRegistry.a().a((int)((LocalPlayer)GameContext.GetInstance()).K());
+            List<EquippedSkill> openSkills = EquippedSkillRegistry.a().a((int)((LocalPlayer)Flags.GameContext.GetInstance()).K());
             foreach (EquippedSkill item in openSkills)
             {
-                TimedTile skill = SkillManager.Instance().GetSkill(item.B());
+                TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.B());
                 // Entries with no skill, or with no next-row coordinates, are skipped rather than
                 // counted.
                 if (skill == null)
@@ -181,7 +181,7 @@ namespace Game.UI
                 // Example: take three skills, where one has no next row, one requires a value no
                 // greater than H(), and one requires more. Here upgradeNum becomes 1 and the badge
                 // shows "1".
-                if (nextLevel.A().o() <= ((LocalPlayer)GameContext.GetInstance()).H())
+                if (nextLevel.A().o() <= ((LocalPlayer)Flags.GameContext.GetInstance()).H())
                 {
                     upgradeNum++;
                 }

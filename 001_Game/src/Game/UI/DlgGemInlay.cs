@@ -216,7 +216,7 @@ namespace Game.UI
 		/// </summary>
 		private bool OnGemInlaySelect(UICommon.IXUIButton sender)
 		{
-			UICommon.IXUIListItem curTipListItem = ServiceLocator<AwardListClickHandler>.Get().CurrentItem();
+			UICommon.IXUIListItem curTipListItem = ServiceLocator<AwardListClickHandler>.Get().CurrentItem;
 			if (curTipListItem != null && curTipListItem.Data != null && 2 == curTipListItem.DataType)
 			{
 				EquipItem pkt = curTipListItem.Data as EquipItem;
@@ -449,7 +449,7 @@ namespace Game.UI
 							{
 								item.Clear();
 								item.SetEnableSelect(true);
-								Assignment info = ItemManager.Instance().FindTask((int)enable.itemtype);
+								Assignment info = global::Catalog.ItemManager.Instance().FindTask((int)enable.itemtype);
 								if (info != null)
 								{
 									item.SetIconTexture(info.equip().icon());
@@ -480,7 +480,7 @@ namespace Game.UI
 
 							if (pkt != null)
 							{
-								Assignment info = ItemManager.Instance().FindTask((int)pkt.bag_obj.equip_tab_id);
+								Assignment info = global::Catalog.ItemManager.Instance().FindTask((int)pkt.bag_obj.equip_tab_id);
 								if (info != null)
 								{
 									item.SetIconTexture(info.equip().icon());
@@ -536,7 +536,7 @@ namespace Game.UI
 				EquipItem data = PlayerData2.Instance().GetSlotItem( listIndex, i );
 				if( data != null )
 				{
-					ItemData info = ItemManager.Instance().Find( data.bag_obj.equip_tab_id );
+					ItemData info = global::Catalog.ItemManager.Instance().Find( data.bag_obj.equip_tab_id );
 					if (info != null && info.IsFive() && IsInlayEnable( (int)data.bag_obj.equip_tab_id, (Status)equipNewIndex ))
 					{
 						if (num >= m_MaxItemPerList * (maxListIndex + 1))
@@ -624,7 +624,7 @@ namespace Game.UI
 						EquipItem pkt = item.Data as EquipItem;
 						if (pkt != null)
 						{
-							Assignment info = ItemManager.Instance().FindTask((int)pkt.bag_obj.equip_tab_id);
+							Assignment info = global::Catalog.ItemManager.Instance().FindTask((int)pkt.bag_obj.equip_tab_id);
 							if (info != null)
 							{
 								GemPower costInfo = GemPowerTable.GetInstance().GetByLevel( info.Value().itemLevel() );
@@ -727,7 +727,7 @@ namespace Game.UI
 		/// </summary>
 		private bool IsInlayEnable(int gemLevel, Status equipNewIndex)
 		{
-			Assignment info = ItemManager.Instance().FindTask(gemLevel);
+			Assignment info = global::Catalog.ItemManager.Instance().FindTask(gemLevel);
 			if (info == null)
 			{
 				return false;

@@ -185,7 +185,7 @@ namespace Game.UI
             {
                 return null;
             }
-            return ItemManager.Instance().Find(rabAwardData.awardId);
+            return global::Catalog.ItemManager.Instance().Find(rabAwardData.awardId);
         }
 
         private bool OnClickListViewPrefab(IXUIListItem xListItem)

@@ -76,7 +76,7 @@ namespace Game.UI
                     LocalPlayer m = this.bossModel[i];
                     if (m != null)
                     {
-                        ActorRegistry.Instance().RemoveSpawned(m.GlobalId());
+                        ActorRegistry.Instance.RemoveSpawned(m.GlobalId());
                     }
                     bossModel[i] = null;
                 }
@@ -163,7 +163,7 @@ namespace Game.UI
                 // The three prize slots are filled from Prize1, Prize2 and Prize3 in turn; each
                 // slot is skipped if its list item or its item lookup is null.
                 IXUIListItem prize = m_pUI.m_List_Prize.GetItemByIndex(0);
-                ItemData itemReward = ItemManager.Instance().Find(info.Prize1());
+                ItemData itemReward = global::Catalog.ItemManager.Instance().Find(info.Prize1());
                 if (prize != null && itemReward != null)
                 {
                     prize.SetIconTexture(itemReward.Source().GetIconID());
@@ -173,7 +173,7 @@ namespace Game.UI
                     prize.DataType = 1;
                 }
                 prize = m_pUI.m_List_Prize.GetItemByIndex(1);
-                itemReward = ItemManager.Instance().Find(info.Prize2());
+                itemReward = global::Catalog.ItemManager.Instance().Find(info.Prize2());
                 if (prize != null && itemReward != null)
                 {
                     prize.SetIconTexture(itemReward.Source().GetIconID());
@@ -182,7 +182,7 @@ namespace Game.UI
                     prize.DataType = 1;
                 }
                 prize = m_pUI.m_List_Prize.GetItemByIndex(2);
-                itemReward = ItemManager.Instance().Find(info.Prize3());
+                itemReward = global::Catalog.ItemManager.Instance().Find(info.Prize3());
                 if (prize != null && itemReward != null)
                 {
                     prize.SetIconTexture(itemReward.Source().GetIconID());
@@ -297,12 +297,12 @@ namespace Game.UI
                     {
                         // Removing the old model first keeps each slot to a single spawned actor
                         // across page changes.
-                        ActorRegistry.Instance().RemoveSpawned(bossModel[i].GlobalId());
+                        ActorRegistry.Instance.RemoveSpawned(bossModel[i].GlobalId());
                         bossModel[i] = null;
                     }
                     // Slot i always uses spawn id 11 + i; ModelLoaded is passed in so the model is
                     // placed again once it finishes loading.
-                    bossModel[i] = ActorRegistry.Instance().SpawnEntity((uint)(11 + i), 4, ModelLoaded);
+                    bossModel[i] = ActorRegistry.Instance.SpawnEntity((uint)(11 + i), 4, ModelLoaded);
                     if (bossModel[i] != null)
                     {
                         // Only NPC entities are set up with the boss's ID; any other spawned type

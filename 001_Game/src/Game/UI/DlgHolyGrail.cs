@@ -164,7 +164,7 @@ namespace Game.UI
             {
                 return true;
             }
-            PlayerData2 eb = PlayerData2.Instance;
+            PlayerData2 eb = PlayerData2.Instance();
             // The selected equipment is looked up again by uid, so nothing is sent if it has left
             // the bag since the list was built.
             EquipItem pd = eb.GetEquipByUid(mCurSelectEquip.Info.Uid);
@@ -310,11 +310,11 @@ namespace Game.UI
         void UpdateProbableEquip()
         {
             this.mProbableEquips.Clear();
-            int count = PlayerData2.Instance.GetBagCapacity(PlayerData2.Instance.GetEquipBag());
+            int count = PlayerData2.Instance().GetBagCapacity(PlayerData2.Instance().GetEquipBag());
             // The loop counter is a byte, so it can walk only the first 255 slots of the bag.
             for (byte i = 0; i < count; ++i)
             {
-                EquipItem equip = PlayerData2.Instance.GetEquipInBag(PlayerData2.Instance.GetEquipBag(), i);
+                EquipItem equip = PlayerData2.Instance().GetEquipInBag(PlayerData2.Instance().GetEquipBag(), i);
                 if(equip != null)
                 {
                     if (IsGrailItem((int)equip.Info.ItemId))
@@ -442,7 +442,7 @@ namespace Game.UI
                 // turns red when the total falls short.
                 foreach (int formulaid in mCurFormula.GetMaterialItemIds())
                 {
-                    count += PlayerData2.Instance.GetItemCount(formulaid);
+                    count += PlayerData2.Instance().GetItemCount(formulaid);
                 }
                 this.m_pkBehaviour.m_Label_WaterNum.Color = count >= mCurFormula.GetMaterialCount() ? Color.white : Color.red;
                 this.m_pkBehaviour.m_Label_WaterNum.SetText(count.ToString());

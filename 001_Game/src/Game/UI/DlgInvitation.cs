@@ -101,7 +101,7 @@ namespace Game.UI
                     }
                     item.SetVisible(true);
                     // When the id is not found, the slot stays visible with its old icon and data.
-                    ItemData item2 = ItemManager.Instance().Find(temp_state_data_list[j].getUinum()[k]);
+                    ItemData item2 = global::Catalog.ItemManager.Instance().Find(temp_state_data_list[j].getUinum()[k]);
                     if (item2 != null)
                     {
                         item.SetIconTexture(item2.Source().getName());

@@ -201,7 +201,7 @@ namespace Game.UI
 			// including 1013 adds the auto checkbox, and 1013 or above shows the rest. Values such
 			// as 1005, 1007, 1008, or anything up to 1000, match no branch and leave visibility as
 			// it was.
-			if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() < 1004)
+			if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() < 1004)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -220,7 +220,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(false);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() == 1004)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1004)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -239,7 +239,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() == 1006)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1006)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -258,7 +258,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() == 1009)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1009)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -277,7 +277,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() == 1010)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1010)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -296,7 +296,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() == 1011)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1011)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -315,7 +315,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() >= 1012 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() < 1013)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() >= 1012 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() < 1013)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -334,7 +334,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().Instance() >= 1013)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() >= 1013)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(true);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -354,8 +354,8 @@ namespace Game.UI
 
 			// Whatever a branch set, AFK visibility finally follows GetBehaviour and AFK-exit
 			// visibility follows GetIsHidden.
-			base.ShowDpad().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().GetBehaviour());
-			base.ShowDpad().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().GetIsHidden());
+			base.ShowDpad().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetBehaviour());
+			base.ShowDpad().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetIsHidden());
 
 			// Demon fall opens at level 13 and zodiac at 50. OnRefresh repeats the zodiac check,
 			// and repeats the demon-fall check in style 2.
@@ -399,7 +399,7 @@ namespace Game.UI
 			if (!Prepared)
 				return;
 
-			TimedTile skill = SkillManager.Instance().GetSkillInSlot (0);
+			TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkillInSlot (0);
 
 			base.ShowDpad().m_Sprite_attack.SetVisible(skill != null);
 			base.ShowDpad().m_Texture_attack.SetVisible(skill != null);
@@ -409,7 +409,7 @@ namespace Game.UI
 		
 			for (int i = 0; i < 4; ++i) 
 			{
-				skill = SkillManager.Instance().GetSkillInSlot (i + 1);
+				skill = global::App.Tiles.SkillManager.Instance().GetSkillInSlot (i + 1);
 				m_IconProgressBars[i].SetVisible(skill != null);
 				m_IconSprites[i].SetVisible(skill != null);
 				m_IconPictures [i].SetVisible (skill != null);
@@ -427,7 +427,7 @@ namespace Game.UI
 			if (!Prepared)
 				return;
 
-			ItemData item = ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
+			ItemData item = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
 			if (null != item)
 			{
 				base.ShowDpad().m_Texture_item.SetTexture(item.Source().GetIconPath());
@@ -445,7 +445,7 @@ namespace Game.UI
 			//更新技能
 			for (int i = 0; i < 4; ++i)
 			{
-				TimedTile skill = SkillManager.Instance().GetSkillInSlot(i + 1);
+				TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkillInSlot(i + 1);
 				if (null != skill)
 				{
 					// The bar resets to zero each frame and is filled only while both the
@@ -459,7 +459,7 @@ namespace Game.UI
 				}
 			}
 			
-			ItemData item = ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
+			ItemData item = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
 			if(null != item)
 			{
 				base.ShowDpad().m_ProgressBar_item.value = 0.0f;
@@ -495,7 +495,7 @@ namespace Game.UI
 			//离线经验
 			if(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 20)
 			{
-				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().GetBehaviour() && !base.ShowDpad().m_Button_AFK.IsVisible())
+				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetBehaviour() && !base.ShowDpad().m_Button_AFK.IsVisible())
 					base.ShowDpad().m_Button_AFK.SetVisible(true);
 			}
 			else
@@ -516,7 +516,7 @@ namespace Game.UI
 				base.ShowDpad().m_Checkbox_PKMap.bChecked = false;
 			}
 	
-			if(DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.Instance().IsVisible())
+			if(DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.Instance.IsVisible())
 			{
 				base.ShowDpad().m_Checkbox_PKMap.bChecked = true;
 			}
@@ -713,7 +713,7 @@ namespace Game.UI
 			if(!Prepared || !IsVisible())
 				return;
 
-			base.ShowDpad().m_Button_Mail.SetVisible(MailManager.Instance().IsMailOpen());
+			base.ShowDpad().m_Button_Mail.SetVisible(MailManager.Instance.IsMailOpen);
 		}
 		
 		public new void HideStick()
@@ -1038,7 +1038,7 @@ namespace Game.UI
 			if(!pressed)
 			{
 				// Slot 0 is the basic attack. Handlers 2..5 cast slots 1..4.
-				SkillManager.Instance().CastSlot(0);
+				global::App.Tiles.SkillManager.Instance().CastSlot(0);
 			}
 			
 			return true;
@@ -1049,7 +1049,7 @@ namespace Game.UI
 			base.ShowDpad().m_Sprite_skill1.PlayFlash(false);
 			if(!pressed)
 			{
-				SkillManager.Instance().CastSlot(1);
+				global::App.Tiles.SkillManager.Instance().CastSlot(1);
 			}
 			
 			return true;
@@ -1060,7 +1060,7 @@ namespace Game.UI
 			base.ShowDpad().m_Sprite_skill2.PlayFlash(false);
 			if(!pressed)
 			{
-				SkillManager.Instance().CastSlot(2);							
+				global::App.Tiles.SkillManager.Instance().CastSlot(2);							
 			}
 			
 			return true;
@@ -1071,7 +1071,7 @@ namespace Game.UI
 			base.ShowDpad().m_Sprite_skill3.PlayFlash(false);
 			if(!pressed)
 			{
-				SkillManager.Instance().CastSlot(3);
+				global::App.Tiles.SkillManager.Instance().CastSlot(3);
 			}
 			
 			
@@ -1083,7 +1083,7 @@ namespace Game.UI
 			base.ShowDpad().m_Sprite_skill4.PlayFlash(false);
 			if(!pressed)
 			{
-				SkillManager.Instance().CastSlot(4);								
+				global::App.Tiles.SkillManager.Instance().CastSlot(4);								
 			}
 			
 			return true;
@@ -1105,7 +1105,7 @@ namespace Game.UI
 		bool OkButtonClickEventHandler(IXUIButton sprite)
 		{
 			// Navigates only when a nearest target exists; otherwise the click does nothing.
-			LocalPlayer target = ActorRegistry.Instance().FindNearestTarget();
+			LocalPlayer target = ActorRegistry.Instance.FindNearestTarget();
 			if (target != null)
 			{
 				GameContext.GetInstance().NavigateToTarget(target.GetTargetId(), GameContext.NavigationMode.Building);
@@ -1226,7 +1226,7 @@ namespace Game.UI
 			else
 				DlgBase<DlgPKList,DlgPKListBehaviour>.singleton.SetVisible(false);
 			
-			DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.Instance().SetVisible(checkbox.bChecked);
+			DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.Instance.SetVisible(checkbox.bChecked);
 			return true;
 		}
 

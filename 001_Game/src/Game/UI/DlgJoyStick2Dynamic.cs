@@ -58,7 +58,7 @@ namespace Game.UI
 
 			// Passes IsVisible back into SetVisible, so visibility stays the same while the layout
 			// is called again after the radius changes.
-			GetBehaviour().SetVisible(GetBehaviour().IsVisible());
+			GetBehaviour.SetVisible(GetBehaviour.IsVisible());
 		}
 
 
@@ -68,7 +68,7 @@ namespace Game.UI
 			m_bPickTarget = bPickTarget;
 
 			// Same visibility re-send as in SetSlot, done after both flags are stored.
-			GetBehaviour().SetVisible(GetBehaviour().IsVisible());
+			GetBehaviour.SetVisible(GetBehaviour.IsVisible());
 		}
 
 		/// <summary>
@@ -80,57 +80,57 @@ namespace Game.UI
 
 		public void Show()
 		{
-			GetBehaviour().ShowStick();
+			GetBehaviour.ShowStick();
 		}
 
 		public void Hide()
 		{
-			GetBehaviour().HideStick();
+			GetBehaviour.HideStick();
 		}
 
 		public void Reset()
 		{
-			GetBehaviour().Refresh();
+			GetBehaviour.Refresh();
 		}
 
 		public void Refresh2()
 		{
-			GetBehaviour().ShowDpad();
+			GetBehaviour.ShowDpad();
 		}
 
 		public void Activate()
 		{
-			GetBehaviour().HideDpad();
+			GetBehaviour.HideDpad();
 		}
 
 		public void Advance(TimeSpan delay)
 		{
-			GetBehaviour().SetFadeTime(delay);
+			GetBehaviour.SetFadeTime(delay);
 		}
 
 		public void Pause()
 		{
-			GetBehaviour().ShowButtonA();
+			GetBehaviour.ShowButtonA();
 		}
 
 		public void Resume()
 		{
-			GetBehaviour().HideButtonA();
+			GetBehaviour.HideButtonA();
 		}
 
 		public void Enable()
 		{
-			GetBehaviour().ShowButtonB();
+			GetBehaviour.ShowButtonB();
 		}
 
 		public void Disable()
 		{
-			GetBehaviour().HideButtonB();
+			GetBehaviour.HideButtonB();
 		}
 
 		public void Lock()
 		{
-			GetBehaviour().ShowButtonC();
+			GetBehaviour.ShowButtonC();
 		}
 
 		public void ApplySlot(int value)
@@ -148,47 +148,47 @@ namespace Game.UI
 		}
 		public void Unlock()
 		{
-			GetBehaviour().HideButtonC();
+			GetBehaviour.HideButtonC();
 		}
 
 		public void Focus()
 		{
-			GetBehaviour().ShowButtonD();
+			GetBehaviour.ShowButtonD();
 		}
 
 		public void Blur()
 		{
-			GetBehaviour().HideButtonD();
+			GetBehaviour.HideButtonD();
 		}
 
 		public void ResetPosition()
 		{
-			GetBehaviour().ShowButtonE();
+			GetBehaviour.ShowButtonE();
 		}
 
 		public void Press()
 		{
-			GetBehaviour().HideButtonE();
+			GetBehaviour.HideButtonE();
 		}
 
 		public void Release()
 		{
-			GetBehaviour().HideButtonF();
+			GetBehaviour.HideButtonF();
 		}
 
 		public void Drag()
 		{
-			GetBehaviour().ShowButtonF();
+			GetBehaviour.ShowButtonF();
 		}
 
 		public void Drop()
 		{
-			GetBehaviour().ShowButtonG();
+			GetBehaviour.ShowButtonG();
 		}
 
 		public void Cancel()
 		{
-			GetBehaviour().HideButtonG();
+			GetBehaviour.HideButtonG();
 		}
 
 		public void Confirm()
@@ -218,7 +218,7 @@ namespace Game.UI
 
 		public bool IsPointerOver()
 		{
-			return GetBehaviour().IsMouseIn();
+			return GetBehaviour.IsMouseIn();
 		}
 	}
 }

@@ -67,8 +67,8 @@ namespace Game.UI
                     getBehaviour().m_Group_Marry.SetVisible(true);
 
                     //是当前用户的伴侣时 显示进度条
-                    if (MarriageManager.Instance.WifeID == ((LocalPlayer)GameContext.Instance).RoleID
-                        || MarriageManager.Instance.SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                    if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID
+                        || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
                     {
                         getBehaviour().m_Group_Couple.SetVisible(true);
                         getBehaviour().m_Group_Guest.SetVisible(false);
@@ -145,7 +145,7 @@ namespace Game.UI
         {
             getBehaviour().m_Sprite_item.PlayFlash(false);
             if (!isPressed)
-                PlayerData2.Instance.UseGridItemByBaseID((int)UserConfig.Instance.RestoreItemId);
+                PlayerData2.Instance().UseGridItemByBaseID((int)UserConfig.Instance.RestoreItemId);
             return true;
         }
 
@@ -165,11 +165,11 @@ namespace Game.UI
         {
             if (!CheckBox.bChecked)
             {
-                AutoFightManager.Instance.StopAutoFight();
+                AutoFightManager.Instance().StopAutoFight();
             }
             else
             {
-                AutoFightManager.Instance.StartAutoFight();
+                AutoFightManager.Instance().StartAutoFight();
                 if (!GameContext.Instance.IsPKMode)
                     DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2743()));
             }
@@ -211,7 +211,7 @@ namespace Game.UI
 
         bool OnClick_Ship(IXUIButton ui)
         {
-            ShipManager.Instance.Depart(ActionMode.eDT_Normal);
+            ShipManager.Instance().Depart(ActionMode.eDT_Normal);
             return true;
         }
 
@@ -332,7 +332,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_QuitAFK(IXUIButton btn)
         {
-            D.ItemData map = ItemDatabase.Instance.Get(global::Session.GameContext.Instance.mapID);
+            D.ItemData map = ItemDatabase.Instance.Get(global::Session.GameContext.Instance().mapID);
 
             if (map != null)
             {
@@ -421,7 +421,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_A(IXUIButton btn)
         {
-            if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -438,7 +438,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    MarriageManager.Instance.Current_Skill = (byte)Context.First;
+                    MarriageManager.Instance().Current_Skill = (byte)Context.First;
                     SetCDTimer(Context.First);
                 }
             }
@@ -448,7 +448,7 @@ namespace Game.UI
 
         bool OnClick_B(IXUIButton btn)
         {
-            if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -465,7 +465,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    MarriageManager.Instance.Current_Skill = (byte)Context.FirstAlias;
+                    MarriageManager.Instance().Current_Skill = (byte)Context.FirstAlias;
                     SetCDTimer(Context.FirstAlias);
                 }
             }
@@ -473,7 +473,7 @@ namespace Game.UI
         }
         bool OnClick_C(IXUIButton btn)
         {
-            if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -490,7 +490,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    MarriageManager.Instance.Current_Skill = (byte)Context.Second;
+                    MarriageManager.Instance().Current_Skill = (byte)Context.Second;
                     SetCDTimer(Context.Second);
                 }
             }
@@ -503,7 +503,7 @@ namespace Game.UI
 		/// </summary>
 		bool OnClick_A2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -520,7 +520,7 @@ namespace Game.UI
 				}
 				else
 				{
-					MarriageManager.Instance.Current_Skill = (byte)Context.First;
+					MarriageManager.Instance().Current_Skill = (byte)Context.First;
 					SetCDTimer(Context.First);
 				}
 			}
@@ -530,7 +530,7 @@ namespace Game.UI
 		
 		bool OnClick_B2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -547,7 +547,7 @@ namespace Game.UI
 				}
 				else
 				{
-					MarriageManager.Instance.Current_Skill = (byte)Context.FirstAlias;
+					MarriageManager.Instance().Current_Skill = (byte)Context.FirstAlias;
 					SetCDTimer(Context.FirstAlias);
 				}
 			}
@@ -555,7 +555,7 @@ namespace Game.UI
 		}
 		bool OnClick_C2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance.familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -572,7 +572,7 @@ namespace Game.UI
 				}
 				else
 				{
-					MarriageManager.Instance.Current_Skill = (byte)Context.Second;
+					MarriageManager.Instance().Current_Skill = (byte)Context.Second;
 					SetCDTimer(Context.Second);
 				}
 			}
@@ -591,7 +591,7 @@ namespace Game.UI
                 switch ((Context)(byte)obj)
                 {
                     case Context.First:
-                        if (MarriageManager.Instance.WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance.SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.Instance.kissRMB;
                         }
@@ -601,7 +601,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.FirstAlias:
-                        if (MarriageManager.Instance.WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance.SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.Instance.CatchCatRMB;
                         }
@@ -611,7 +611,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.Second:
-                        if (MarriageManager.Instance.WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance.SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.Instance.tickleRMB;
                         }
@@ -623,7 +623,7 @@ namespace Game.UI
                 }
                 // Money is compared as long so a large balance is not truncated against the int
                 // cost.
-                if ((long)PlayerData2.Instance.m_Money < nKissRMB)
+                if ((long)PlayerData2.Instance().m_Money < nKissRMB)
                 {
                     DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2752()));
                     return;

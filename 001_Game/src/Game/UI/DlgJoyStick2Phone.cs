@@ -201,7 +201,7 @@ namespace Game.UI
             Refresh();
             ShowStick();
             HideStick();
-            AwardManager.Instance.UpdateMainUIPointTips();
+            AwardManager.Instance().UpdateMainUIPointTips();
             ShowButtonA();
             HideButtonA();
             ShowDpad();
@@ -391,20 +391,20 @@ namespace Game.UI
                 // Cleared first so a finished or zero-length cooldown shows empty rather than its
                 // last fill.
                 _SkillCD[i].value = 0.0f;
-                if (skill.Opacity > 0.0f && skill.RemainingTime > 0.0f)
-                    _SkillCD[i].value = skill.RemainingTime / skill.Opacity;
+                if (skill.Opacity() > 0.0f && skill.RemainingTime() > 0.0f)
+                    _SkillCD[i].value = skill.RemainingTime() / skill.Opacity();
             }
 
             Catalog.ItemData restoreItem = ItemManager.Instance.GetItem(UserConfig.Instance.RestoreItemId);
             if (null != restoreItem)
             {
                 getBehaviour().m_ProgressBar_item.value = 0.0f;
-                float fItemCD = PlayerData2.Instance.GetItemCD((int)UserConfig.Instance.RestoreItemId);
+                float fItemCD = PlayerData2.Instance().GetItemCD((int)UserConfig.Instance.RestoreItemId);
                 if (restoreItem.Config.CoolDown > 0.0f && fItemCD > 0.0f)
                     getBehaviour().m_ProgressBar_item.value = fItemCD / (restoreItem.Config.CoolDown * 0.001f);
             }
 
-            int nItemCount = PlayerData2.Instance.GetItemCount((int)UserConfig.Instance.RestoreItemId);
+            int nItemCount = PlayerData2.Instance().GetItemCount((int)UserConfig.Instance.RestoreItemId);
             // The button is disabled at zero count but the count label still shows "0".
             getBehaviour().m_Sprite_item.SetEnable(nItemCount > 0);
             getBehaviour().m_Item_Count.SetText(nItemCount.ToString());
@@ -433,7 +433,7 @@ namespace Game.UI
             }
 
             getBehaviour().m_Button_Arena.SetVisible(((LocalPlayer)GameContext.Instance).Level >= ArenaOpenLevel);
-            getBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance.IsAutoFight;
+            getBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().IsAutoFight;
 
             // The PK checkbox is inverted: unchecked while the PK list is open, checked while the
             // radar is shown. When both are visible, the radar wins because it is applied second.
@@ -443,9 +443,9 @@ namespace Game.UI
             if (DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.TryGetInstance().IsVisible())
                 getBehaviour().m_Checkbox_PKMap.bChecked = true;
 
-            if (GrailNetwork.Instance.isNewIn && !getBehaviour().m_Group_ShopSaleAttention.IsVisible())
+            if (GrailNetwork.Instance().isNewIn && !getBehaviour().m_Group_ShopSaleAttention.IsVisible())
                 getBehaviour().m_Group_ShopSaleAttention.SetVisible(true);
-            else if (!GrailNetwork.Instance.isNewIn && getBehaviour().m_Group_ShopSaleAttention.IsVisible())
+            else if (!GrailNetwork.Instance().isNewIn && getBehaviour().m_Group_ShopSaleAttention.IsVisible())
                 getBehaviour().m_Group_ShopSaleAttention.SetVisible(false);
 
             int nRewardNum = AwardManager.GetRewardNum();
@@ -460,23 +460,23 @@ namespace Game.UI
             if (_nFunctionFlag != 3)
                 return;
 
-            if (MarriageManager.Instance.ExpStartTime > 0.0f)
+            if (MarriageManager.Instance().ExpStartTime > 0.0f)
             {
-                ushort nDuration = MarriageManager.Instance.ExpDuration;
-                float fElapsed = Time.time - MarriageManager.Instance.ExpStartTime;
+                ushort nDuration = MarriageManager.Instance().ExpDuration;
+                float fElapsed = Time.time - MarriageManager.Instance().ExpStartTime;
                 // When the bonus window ends, the timer is cleared. If familiarity was 1 it
                 // becomes 2 and a fresh 1200-second window starts at once, so the label shows the
                 // running countdown from the next frame.
                 if (fElapsed >= nDuration)
                 {
-                    MarriageManager.Instance.ExpStartTime = 0.0f;
+                    MarriageManager.Instance().ExpStartTime = 0.0f;
                     getBehaviour().m_Label_ExpTime.SetText(StringTable.ResourceString2175());
 
-                    if (MarriageManager.Instance.familiarity == 1)
+                    if (MarriageManager.Instance().familiarity == 1)
                     {
-                        MarriageManager.Instance.familiarity = 2;
-                        MarriageManager.Instance.ExpStartTime = Time.time;
-                        MarriageManager.Instance.ExpDuration = ExpBonusDuration;
+                        MarriageManager.Instance().familiarity = 2;
+                        MarriageManager.Instance().ExpStartTime = Time.time;
+                        MarriageManager.Instance().ExpDuration = ExpBonusDuration;
                     }
                 }
                 else
@@ -493,19 +493,19 @@ namespace Game.UI
                 getBehaviour().m_Label_ExpTime.SetText(StringTable.ResourceString2175());
             }
 
-            if (MarriageManager.Instance.familiarity == 1)
+            if (MarriageManager.Instance().familiarity == 1)
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2739()));
-            else if (MarriageManager.Instance.familiarity == 2)
+            else if (MarriageManager.Instance().familiarity == 2)
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2740()));
             else
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2739()));
 
-            string strExp = string.Format(StringTable.ResourceString2166(), MarriageManager.Instance.Exp, ClientState.Instance.MaxExp);
+            string strExp = string.Format(StringTable.ResourceString2166(), MarriageManager.Instance().Exp, ClientState.Instance.MaxExp);
             getBehaviour().m_Label_EXP.SetText(strExp);
 
             // Ratio of marriage experience to MaxExp, capped at 1. A zero MaxExp gives an infinite
             // or NaN ratio before the cap.
-            float fExpRate = (float)MarriageManager.Instance.Exp / ClientState.Instance.MaxExp;
+            float fExpRate = (float)MarriageManager.Instance().Exp / ClientState.Instance.MaxExp;
             if (fExpRate > 1.0f)
                 fExpRate = 1.0f;
             getBehaviour().m_ProgressBar_EXP.value = fExpRate;
@@ -569,7 +569,7 @@ namespace Game.UI
             getBehaviour().m_Texture_attack.SetVisible(null != attackSkill);
             // An assigned skill without Coordinates stays visible with its old texture.
             if (null != attackSkill && null != attackSkill.Coordinates)
-                getBehaviour().m_Texture_attack.SetTexture(attackSkill.Coordinates.Config.Icon);
+                getBehaviour().m_Texture_attack.SetTexture(attackSkill.Coordinates().Config.Icon);
 
             for (int i = 0; i < 4; ++i)
             {
@@ -578,7 +578,7 @@ namespace Game.UI
                 _SkillButtons[i].SetVisible(null != skill);
                 _SkillIcon[i].SetVisible(null != skill);
                 if (null != skill && null != skill.Coordinates)
-                    _SkillIcon[i].SetTexture(skill.Coordinates.Config.Icon);
+                    _SkillIcon[i].SetTexture(skill.Coordinates().Config.Icon);
             }
         }
 
@@ -613,11 +613,11 @@ namespace Game.UI
         /// </summary>
         public void HideStick()
         {
-            if (!Prepared || (!IsVisible() && ShipManager.Instance.ShipState == Rating.First))
+            if (!Prepared || (!IsVisible() && ShipManager.Instance().ShipState == Rating.First))
                 return;
 
             Animation shipAnimation = getBehaviour().m_Button_Ship.gameObject.animation;
-            if (ShipManager.Instance.IsDeparted)
+            if (ShipManager.Instance().IsDeparted)
             {
                 if (null != shipAnimation)
                 {
@@ -641,7 +641,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Ship.SetVisible(ShipManager.Instance.ShipState != Rating.First);
+            getBehaviour().m_Button_Ship.SetVisible(ShipManager.Instance().ShipState != Rating.First);
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            int nAwardCount = AwardManager.Instance.AwardCount;
+            int nAwardCount = AwardManager.Instance().AwardCount;
             Animation awardAnimation = getBehaviour().m_Group_AwardAttention.gameObject.animation;
             if (nAwardCount > 0)
             {

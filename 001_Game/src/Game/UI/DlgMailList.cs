@@ -103,10 +103,10 @@ namespace Game.UI
             my.m_Checkbox_CheckAll.bChecked = false;
 
             // clear mail check list
-            MailManager.Instance().BatchMails().Clear();
+            MailManager.Instance.BatchMails.Clear();
 
             cur_page_ = 0;
-            MailManager.Instance().SetMailOpen(false);
+            MailManager.Instance.SetMailOpen(false);
 
             OpenType(dlg_type_);
         }
@@ -246,12 +246,12 @@ namespace Game.UI
                     IXUIListItem item = my.m_List_Mail.AddListItem();
                     if(null != item)
                     {
-                        if (!MailManager.Instance().BatchMails().Contains(mail_info))
+                        if (!MailManager.Instance.BatchMails.Contains(mail_info))
                             is_all_checked = false;
                         IXUICheckBox check_box = item.GetUIObject(StringTable.CachedString2756()) as IXUICheckBox;
                         if (null != check_box)
                         {
-                            check_box.bChecked = MailManager.Instance().BatchMails().Contains(mail_info);
+                            check_box.bChecked = MailManager.Instance.BatchMails.Contains(mail_info);
                             check_box.RegisterOnClickEventHandler(new CheckBoxOnClickEventHandler(OnListCheck));
                         }
                         // Data keeps the mail object for the checkbox handlers, and Id keeps idx
@@ -346,9 +346,9 @@ namespace Game.UI
             if (GetCurPageList().Count > 0 && my.m_List_Mail.Count > 0)
             {
                 my.m_List_Mail.SetSelectedIndex(0);
-                MailManager.Instance().SetSelectedMail(GetCurPageList()[0]);
-                if (MailManager.Instance().SelectedMail() != null)
-                    MailManager.Instance().ReadSelectedMail();
+                MailManager.Instance.SetSelectedMail(GetCurPageList()[0]);
+                if (MailManager.Instance.SelectedMail != null)
+                    MailManager.Instance.ReadSelectedMail();
             }
         }
 
@@ -363,7 +363,7 @@ namespace Game.UI
             for (int i = 0; i < my.m_List_Mail.Count; ++i)
             {
                 IXUIListItem item = my.m_List_Mail.GetItemByIndex(i);
-                if (null != item && null != MailManager.Instance().SelectedMail() && item.Data == MailManager.Instance().SelectedMail())
+                if (null != item && null != MailManager.Instance.SelectedMail && item.Data == MailManager.Instance.SelectedMail)
                 {
                     item.SetIconTextureAlpha(ClientState.GetInstance().GetRatio());
 
@@ -377,7 +377,7 @@ namespace Game.UI
         // 删除已选中的邮件
         private bool OnDeleteChecked(IXUIButton button)
         {
-            MailManager.Instance().DeleteSelectedMails();
+            MailManager.Instance.DeleteSelectedMails();
             return true;
         }
 
@@ -386,10 +386,10 @@ namespace Game.UI
         {              
             // Looks up the mail whose idx equals the row Id; with no match the selection is set to
             // null and nothing is read.
-            MailManager.Instance().SetSelectedMail(MailManager.Instance().Mails().Find((ItemAttribute mail) => mail.idx == item.Id));
+            MailManager.Instance.SetSelectedMail(MailManager.Instance.Mails.Find((ItemAttribute mail) => mail.idx == item.Id));
 
-            if (MailManager.Instance().SelectedMail() != null)
-                MailManager.Instance().ReadSelectedMail();
+            if (MailManager.Instance.SelectedMail != null)
+                MailManager.Instance.ReadSelectedMail();
 
             return true;
         }
@@ -398,10 +398,10 @@ namespace Game.UI
         {
             // The batch is rebuilt from scratch: ticking adds every mail the manager holds, across
             // all pages, and unticking leaves it empty.
-            MailManager.Instance().BatchMails().Clear();
+            MailManager.Instance.BatchMails.Clear();
             if (check_item.bChecked)
             {
-                MailManager.Instance().BatchMails().AddRange(MailManager.Instance().Mails());
+                MailManager.Instance.BatchMails.AddRange(MailManager.Instance.Mails);
             }
 
             // Then every visible row's checkboxes are set to match the check-all box.
@@ -436,9 +436,9 @@ namespace Game.UI
 
                     foreach (IXUICheckBox check in item.CheckBox)
                     {
-                        if (check == check_item && MailManager.Instance().BatchMails().Contains((ItemAttribute)item.Data))
+                        if (check == check_item && MailManager.Instance.BatchMails.Contains((ItemAttribute)item.Data))
                         {
-                            MailManager.Instance().BatchMails().Remove((ItemAttribute)item.Data);
+                            MailManager.Instance.BatchMails.Remove((ItemAttribute)item.Data);
                         }
                     }
                 }
@@ -455,7 +455,7 @@ namespace Game.UI
                     {
                         if (check == check_item)
                         {
-                            MailManager.Instance().BatchMails().Add((ItemAttribute)item.Data);
+                            MailManager.Instance.BatchMails.Add((ItemAttribute)item.Data);
                         }
                     }
                 }
@@ -504,7 +504,7 @@ namespace Game.UI
             {
                 // Rounds up to whole pages with a floor of one: 7 mails give 3 pages, and 0 mails
                 // still give 1.
-                int page_count = Mathf.CeilToInt(MailManager.Instance().Mails().Count * 1f / page_size_);
+                int page_count = Mathf.CeilToInt(MailManager.Instance.Mails.Count * 1f / page_size_);
 
                 return System.Math.Max(page_count, 1);
             }
@@ -523,11 +523,11 @@ namespace Game.UI
             {
                 if (cur_page_ < PageCount - 1)
                 {
-                    list = MailManager.Instance().Mails().GetRange(cur_page_ * page_size_, page_size_);
+                    list = MailManager.Instance.Mails.GetRange(cur_page_ * page_size_, page_size_);
                 }
                 else if (cur_page_ == PageCount - 1)
                 {
-                    list = MailManager.Instance().Mails().GetRange(cur_page_ * page_size_, MailManager.Instance().Mails().Count - cur_page_ * page_size_);
+                    list = MailManager.Instance.Mails.GetRange(cur_page_ * page_size_, MailManager.Instance.Mails.Count - cur_page_ * page_size_);
                 }
             }
             return list;

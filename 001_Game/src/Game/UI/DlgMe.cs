@@ -79,8 +79,8 @@ namespace Game.UI
 
             // The up group is hidden only when the dynamic instance's type id lies strictly
             // between 1000 and 1013, so ids 1001 through 1012 hide it while 1000 and 1013 show it.
-            if (1000 < DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance().GetInstanceTypeId() &&
-                DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance().GetInstanceTypeId() < 1013) {
+            if (1000 < DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() &&
+                DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() < 1013) {
                 base.ShowDpad().m_Group_Up.SetVisible(false);
             } else {
                 base.ShowDpad().m_Group_Up.SetVisible(true);
@@ -375,7 +375,7 @@ namespace Game.UI
             for (int i = 0; i < m_akRoleID.Length && i < 3; i++) {
                 m_akInfo[i].SetText(StringTable.ResourceString8());
 
-                LocalPlayer _player = ActorRegistry.Instance().GetEntity(m_akRoleID[i]);
+                LocalPlayer _player = ActorRegistry.Instance.GetEntity(m_akRoleID[i]);
                 if (null != _player)
                 {
                     m_akProgress[i].value = _player.GetMaxHP() > 0
@@ -395,7 +395,7 @@ namespace Game.UI
                         {
                             m_akInfo[i].SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2786()));
                         }
-                        else if (member.uiMapID != GameSession.Instance().Phase())
+                        else if (member.uiMapID != GameSession.Instance.Phase)
                         {
                             m_akInfo[i].SetText(
                                 string.Format(TextLocalizer.Instance().GetText(StringTable.CachedString2787()),
@@ -611,8 +611,8 @@ namespace Game.UI
             {
                 TeamService.Instance().InviteFireTogether();
             } else {
-                ActorRegistry.Instance().SelectTarget(m_keyInviteRoleID);
-                SkillManager.Instance().CastSlotOnEntity(m_keyInviteRoleID, 0);
+                ActorRegistry.Instance.SelectTarget(m_keyInviteRoleID);
+                global::App.Tiles.SkillManager.Instance().CastSlotOnEntity(m_keyInviteRoleID, 0);
             }
             return true;
         }

@@ -384,7 +384,7 @@ namespace Game.UI
                         {
                             this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
                         }
-                        else if (q.B != GameSession.Instance().Phase())
+                        else if (q.B != GameSession.Instance.Phase)
                         {
                             this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.B));
                         }

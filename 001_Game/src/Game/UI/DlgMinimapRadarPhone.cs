@@ -83,7 +83,7 @@ namespace Game.UI
         protected override void RefreshMapInfo()
         {
             // A map id with no MapInfo leaves the name and radar texture unchanged.
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance.GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 // Map types 0, 1 and 2 get their own name prefix; any other type shows the bare
@@ -228,7 +228,7 @@ namespace Game.UI
             }
             this.playerItems.Clear();
             this.playerItems = dictionary;
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance.GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 foreach (KeyValuePair<uint, LocalPlayer> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())
@@ -239,7 +239,7 @@ namespace Game.UI
                     if (((pair2.Value != null) && !this.playerItems.ContainsKey(pair2.Value.GetId())) && ((!pair2.Value.IsSelf() && !pair2.Value.IsDead()) && (!pair2.Value.IsHidden() && !pair2.Value.IsMonster())))
                     {
                         // Other players are shown only when they are teammates.
-                        if (pair2.Value.IsPlayer() && !TeamService.Instance.IsTeammate(pair2.Value.GetId()))
+                        if (pair2.Value.IsPlayer() && !TeamService.Instance().IsTeammate(pair2.Value.GetId()))
                         {
                             continue;
                         }
@@ -258,7 +258,7 @@ namespace Game.UI
                                 {
                                     item.Sprites[0].SetSprite(StringTable.GetTeammateMarkerSprite());
                                 }
-                                else if (TeamService.Instance.FindMember(player.GetId()) != null)
+                                else if (TeamService.Instance().FindMember(player.GetId()) != null)
                                 {
                                     item.Sprites[0].SetSprite(StringTable.GetTeammateMarkerSprite());
                                 }

@@ -59,7 +59,7 @@ namespace Game.UI
             foreach (LocalPlayer current in list)
             {
                 // Filtering happens after paging, so a page can show fewer than eight entries.
-                if (((current != null) && !current.IsSelf()) && (current.IsPlayer() && !TeamService.Instance.IsTeammate(current.GetId())))
+                if (((current != null) && !current.IsSelf()) && (current.IsPlayer() && !TeamService.Instance().IsTeammate(current.GetId())))
                 {
                     UICommon.IXUIListItem item = base.GetBehaviour().m_List_ApplyList.AddListItem();
                     if (item != null)
@@ -80,11 +80,11 @@ namespace Game.UI
             {
                 Flags.Player data = item.Data as Flags.Player;
                 // In a team, only the leader may invite; other members see a notice.
-                if (TeamService.Instance.HasTeam())
+                if (TeamService.Instance().HasTeam())
                 {
-                    if (TeamService.Instance.IsLeader())
+                    if (TeamService.Instance().IsLeader())
                     {
-                        TeamService.Instance.Invite(((LocalPlayer) data).GetId());
+                        TeamService.Instance().Invite(((LocalPlayer) data).GetId());
                     }
                     else
                     {
@@ -93,11 +93,11 @@ namespace Game.UI
                 }
                 else if (((int) data.GetTeamId()) == 0)
                 {
-                    TeamService.Instance.Invite(((LocalPlayer) data).GetId());
+                    TeamService.Instance().Invite(((LocalPlayer) data).GetId());
                 }
                 else
                 {
-                    TeamService.Instance.ApplyToJoin(((LocalPlayer) data).GetId());
+                    TeamService.Instance().ApplyToJoin(((LocalPlayer) data).GetId());
                 }
                 return true;
             }

@@ -198,7 +198,7 @@ namespace Game.UI
             {
                 // Green when the pet's required level is at or below the player's level, red
                 // otherwise.
-                string strColorHead = rstBaseData.GetLevel() <= ((LocalPlayer)GameContext.GetMainPlayer()).GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
+                string strColorHead = rstBaseData.GetLevel() <= ((LocalPlayer)Flags.GameContext.GetMainPlayer()).GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
                 m_pkBehaviour.m_Label_BattleLv.SetText(strColorHead + rstBaseData.GetLevel().ToString());
                 m_pkBehaviour.m_Group_AttackType1.SetVisible(rstBaseData.GetOccupationType() == 1);
                 m_pkBehaviour.m_Group_AttackType2.SetVisible(rstBaseData.GetOccupationType() == 2);

@@ -175,7 +175,7 @@ namespace Game.UI
                     {
                         // Item mode: petId is cast to int for the item lookups, and a material the
                         // player holds none of resets number to 0.
-                        Project item = ItemManager.Instance().Find((int)petId) as Project;
+                        Project item = global::Catalog.ItemManager.Instance().Find((int)petId) as Project;
                         int num = PlayerData2.Instance().CountItemsByDefinition((int)petId);
                         if (item != null && num > 0)
                         {
@@ -341,7 +341,7 @@ namespace Game.UI
             // 10 fatigue each show 30. The held-count label is left unchanged.
             if (refreType == Trigger.Value0)
             {
-                Project item = ItemManager.Instance().Find((int)petId) as Project;
+                Project item = global::Catalog.ItemManager.Instance().Find((int)petId) as Project;
                 if (item != null)
                 {
                     ShowDpad().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());

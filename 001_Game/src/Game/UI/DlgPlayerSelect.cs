@@ -48,7 +48,7 @@ namespace Game.UI
 
             if (visible == false)
             {
-                ActorRegistry.Instance().RemoveSpawned(2u);
+                ActorRegistry.Instance.RemoveSpawned(2u);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            L.k m = GameSession.Instance().CurrentStage();
+            L.k m = GameSession.Instance.CurrentStage;
             // With no stage or no characters there is nothing to show, so the dialog backs out,
             // which also removes the preview.
             if (m == null || m.gws.Length == 0)
@@ -94,7 +94,7 @@ namespace Game.UI
 
         override protected void OnRefresh()
         {
-            L.k m = GameSession.Instance().CurrentStage();
+            L.k m = GameSession.Instance.CurrentStage;
             if (m == null || m.gws.Length == 0)
             {
                 OnBackClick(null);
@@ -193,7 +193,7 @@ namespace Game.UI
         /// </summary>
         void _UpdateInfo()
         {
-            L.k m = GameSession.Instance().CurrentStage();
+            L.k m = GameSession.Instance.CurrentStage;
             if (m == null || m.gws.Length == 0)
             {
                 OnBackClick(null);
@@ -231,8 +231,8 @@ namespace Game.UI
             // The model under id 2u is removed before a new one is spawned under the same id, so
             // switching rows replaces the preview instead of adding a second one. If the spawned
             // object is not a Player, roleUiObj is null and no appearance values are applied.
-            ActorRegistry.Instance().RemoveSpawned(2u);
-            var roleUiObj = ActorRegistry.Instance().SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Player;
+            ActorRegistry.Instance.RemoveSpawned(2u);
+            var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Player;
             if (roleUiObj != null)
             {
                 ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.eom.emw));
@@ -289,7 +289,7 @@ namespace Game.UI
         string _GetDeleteTimeStr(int nIndex)
         {
             string result = StringTable.ResourceString8();
-            long second = GameSession.Instance().GetRemainingCooldown(nIndex);
+            long second = GameSession.Instance.GetRemainingCooldown(nIndex);
             int remainingTime = (int)second;
             int day = remainingTime / 3600 / 24;
             int hour = remainingTime / 3600 % 24;
@@ -356,19 +356,19 @@ namespace Game.UI
         /// </summary>
         bool OnStartClick(IXUIButton btn)
         {
-            GameSession.Instance().RequestStageReward(ShowDpad().m_List_Player.GetSelectedIndex());
+            GameSession.Instance.RequestStageReward(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnDeleteClick(IXUIButton btn)
         {
-            GameSession.Instance().RequestStageRemove(ShowDpad().m_List_Player.GetSelectedIndex());
+            GameSession.Instance.RequestStageRemove(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnCancelDeleteClick(IXUIButton btn)
         {
-            GameSession.Instance().RequestStageSelect(ShowDpad().m_List_Player.GetSelectedIndex());
+            GameSession.Instance.RequestStageSelect(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
         
@@ -379,7 +379,7 @@ namespace Game.UI
         bool OnBackClick(IXUIButton btn)
         {
             NetworkManager.a().A().A(false);
-            GameContext.D().J();
+            global::Session.GameContext.D().J();
             SetVisible(false);
             return true;
         }
@@ -395,7 +395,7 @@ namespace Game.UI
 
         bool OnCreateRoleClick(IXUIButton btn)
         {
-            GameContext.D().j();
+            global::Session.GameContext.D().j();
             return true;
         }
     }

@@ -285,10 +285,10 @@ namespace Game.UI
 		            }
 		            break;
 	            case E_FUNC_TYPE.Task:
-	                GameSession.Instance().RequestHeartbeat();
+	                GameSession.Instance.RequestHeartbeat();
 	                break;
 				case E_FUNC_TYPE.JoyStick:
-					DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance().DlgJoystickcomState();
+					DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.DlgJoystickcomState();
 					break;
 				case E_FUNC_TYPE.WorldMap:
 					DlgWorldMap.singleton.OpenForCall();
@@ -312,7 +312,7 @@ namespace Game.UI
 	                DlgZodiacMain.singleton.SetShowType(DlgZodiacMain.ShowType.Main);
 	                break;
 	            case E_FUNC_TYPE.Chat:
-	                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().SetVisible(true);
+	                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetVisible(true);
 	                break;
 	            case E_FUNC_TYPE.EventSystem:
 	                ActivityService.Instance().OpenEventSystem();

@@ -125,7 +125,7 @@ namespace Game.UI
 
             // Only a request is sent here, and nothing is drawn. The lists wait until OnRefresh
             // finds PlayerManager's current type and page equal to these fields.
-            PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+            PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
 
             //聊天按钮
             if (GameState.MainPlayer().Level() == 501)
@@ -154,12 +154,12 @@ namespace Game.UI
         #region 刷新数据
         protected override void OnRefresh()
         {
-            var ranking = PlayerManager.Instance();
+            var ranking = PlayerManager.Instance;
 
             // Data for another page or tab is ignored. If CurrentMode differs from m_showPage, or
             // CurrentType from m_RankingListType, the lists keep their contents, so a late reply
             // for an earlier tab cannot overwrite the current one.
-            if(ranking.CurrentMode() != m_showPage || ranking.CurrentType() != m_RankingListType)
+            if(ranking.CurrentMode != m_showPage || ranking.CurrentType != m_RankingListType)
             {
                 return;
             }
@@ -167,10 +167,10 @@ namespace Game.UI
             // dwPage is the category's total page count. The label shows the page one-based:
             // m_showPage 2 with dwPage 5 shows 3 and 5, and a total of 0 shows 0 and 0 rather than
             // 1 of 0.
-            int totalPage = ranking.Categories()[m_RankingListType].dwPage;
+            int totalPage = ranking.Categories[m_RankingListType].dwPage;
             base.ShowDpad().m_Label_Page.SetText(string.Format(StringTable.CachedString2926(), totalPage > 0 ? m_showPage + 1 : 0, totalPage));
 
-            int ranking3 = ranking.Categories()[m_RankingListType].rankNum;
+            int ranking3 = ranking.Categories[m_RankingListType].rankNum;
             // A positive rankNum is formatted next to a localized word; zero or a negative value
             // shows a single localized text in its place.
             if (ranking3 > 0)
@@ -220,12 +220,12 @@ namespace Game.UI
             // with no rows added.
             ClearAllList();
 
-            var ranking = PlayerManager.Instance();
+            var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories()[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories()[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
             }
 
             // Rank comes from a page size of 8: row i on zero-based page p shows p*8+i+1, so page
@@ -271,12 +271,12 @@ namespace Game.UI
             // oLevel.
             ClearAllList();
 
-            var ranking = PlayerManager.Instance();
+            var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories()[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories()[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -317,12 +317,12 @@ namespace Game.UI
         {
             ClearAllList();
 
-            var ranking = PlayerManager.Instance();
+            var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories()[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories()[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -368,12 +368,12 @@ namespace Game.UI
             // Same steps as Label5, using the ship list, with only rank, name and the oLevel value
             // and no profession column.
             ClearAllList();
-            var ranking = PlayerManager.Instance();
+            var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories()[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories()[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -561,7 +561,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_CHARACTER_LEVEL;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
             else
             {
@@ -587,7 +587,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_CHARACTER_LEVEL;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -607,7 +607,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_CHARACTER_DEADLY;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -627,7 +627,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_PROFESSION_ALL;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -645,7 +645,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_PROFESSION_ALL;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -661,7 +661,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_PROFESSION_WORRIOR;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -677,7 +677,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_PROFESSION_MAGE;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -693,7 +693,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_PROFESSION_PRIEST;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -713,7 +713,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_CIYUAN;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -733,7 +733,7 @@ namespace Game.UI
                 m_RankingListType = RankingType.RANKING_SHIP;
                 m_showPage = 0;
 
-                PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+                PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             }
 
             return true;
@@ -820,7 +820,7 @@ namespace Game.UI
                 return false;
 
             m_showPage = Math.Max(m_showPage - 1, 0);
-            PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+            PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             
             return true;
         }
@@ -831,7 +831,7 @@ namespace Game.UI
             // Jumps to page 0 and requests it even when already there, which fetches the first
             // page again.
             m_showPage = 0;
-            PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+            PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             return true;
         }
 
@@ -843,7 +843,7 @@ namespace Game.UI
 
             // dwPage - 1 is the last zero-based page; when already there, nothing is requested and
             // false is returned. For example, with dwPage 3, page 1 moves to 2 and page 2 stays.
-            if (PlayerManager.Instance().Categories()[m_RankingListType].dwPage - 1 == m_showPage)
+            if (PlayerManager.Instance.Categories[m_RankingListType].dwPage - 1 == m_showPage)
             {
                 return false;
             }
@@ -851,10 +851,10 @@ namespace Game.UI
             //有几种情况不能右跳
             //1.当前为最后一页
             
-            m_showPage = Math.Min(m_showPage + 1, PlayerManager.Instance().Categories()[m_RankingListType].dwPage);
+            m_showPage = Math.Min(m_showPage + 1, PlayerManager.Instance.Categories[m_RankingListType].dwPage);
             // Math.Min caps the new page at dwPage. With dwPage 0 the check above does not match
             // (-1 against 0), and the cap keeps the page at 0, so page 0 is requested again.
-            PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+            PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
             return true;
         }
 
@@ -865,8 +865,8 @@ namespace Game.UI
             // dwPage 5 gives page 4, and dwPage 0 gives page 0.
             Debug.LogWarning(StringTable.CachedString2931() + m_RankingListType);
 
-            m_showPage = Math.Max(PlayerManager.Instance().Categories()[m_RankingListType].dwPage - 1, 0);
-            PlayerManager.Instance().RequestRanking(m_RankingListType, m_showPage);
+            m_showPage = Math.Max(PlayerManager.Instance.Categories[m_RankingListType].dwPage - 1, 0);
+            PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
 
             return true;
         }
@@ -895,7 +895,7 @@ namespace Game.UI
                 // every other ranking opens the player view dialog for that id.
                 if (m_RankingListType == RankingType.RANKING_SHIP)
                 {
-                    PlayerManager.Instance().RequestShipDetail(select.u32Id);
+                    PlayerManager.Instance.RequestShipDetail(select.u32Id);
                 }else
                 {
                     DlgSeePlayer.singleton.OpenForPlayer(select.u32Id);
@@ -912,7 +912,7 @@ namespace Game.UI
             // happens without a selection.
             if (select != null)
             {
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().PostText(select.szChaName);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.PostText(select.szChaName);
             }
 
             return true;

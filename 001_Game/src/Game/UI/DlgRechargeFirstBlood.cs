@@ -64,7 +64,7 @@ namespace Game.UI
             {
                 int itemId = asset.GetItemIds()[i];
                 int itemCount = asset.GetItemCounts()[i];
-                ItemData itable = ItemManager.Instance().Find(itemId);
+                ItemData itable = global::Catalog.ItemManager.Instance().Find(itemId);
 
                 if(null != itable)
                 {

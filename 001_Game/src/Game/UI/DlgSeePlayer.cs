@@ -160,7 +160,7 @@ namespace Game.UI
             {
 			   // Slot 1u is the same slot OnPlayerInfoReply spawns into, so the preview model does
 			   // not outlive the dialog.
-			   ActorRegistry.Instance().RemoveSpawned(1u);
+			   ActorRegistry.Instance.RemoveSpawned(1u);
 			   m_kModel = null;
             }
         }
@@ -186,8 +186,8 @@ namespace Game.UI
             m_kCharData.Deserialize(stRev);
 			// Any earlier model in slot 1 is removed before spawning, so repeated replies replace
 			// the model instead of adding one; OnModelLoaded runs once it is ready.
-			ActorRegistry.Instance().RemoveSpawned(1u);
-            m_kModel = ActorRegistry.Instance().SpawnEntity(1u, 2, OnModelLoaded);
+			ActorRegistry.Instance.RemoveSpawned(1u);
+            m_kModel = ActorRegistry.Instance.SpawnEntity(1u, 2, OnModelLoaded);
 
            
             // Appearance and equips are applied only when the spawned entity is a Player;
@@ -242,7 +242,7 @@ namespace Game.UI
             // instead of placed.
             if (!IsVisible())
             {
-                ActorRegistry.Instance().RemoveSpawned(1u);
+                ActorRegistry.Instance.RemoveSpawned(1u);
                 m_kModel = null;
                 return;
             }
@@ -304,7 +304,7 @@ namespace Game.UI
                     SCharEquipData kEquip = FindEquipByIndex(kPart);
                     if (null != kEquip)
                     {
-                        ItemData EqTable = ItemManager.Instance().Find(kEquip.Data.data.info.equipId);
+                        global::Catalog.ItemData EqTable = global::Catalog.ItemManager.Instance().Find(kEquip.Data.data.info.equipId);
                         if (EqTable != null)
                         {
                             item.SetIconTexture(EqTable.Source().GetIcon());
@@ -372,7 +372,7 @@ namespace Game.UI
             {
                 if (null != kEquipInfo && null != kEquipInfo.data)
                 {
-                    ItemCategory runeTable = ItemManager.Instance().FindPlan((int)kEquipInfo.data.info.equipId);
+                    ItemCategory runeTable = global::Catalog.ItemManager.Instance().FindPlan((int)kEquipInfo.data.info.equipId);
 
                     if (null != runeTable && runeOccupationSlot == runeTable.Source().GetOccupation())
                     {

@@ -247,7 +247,7 @@ namespace Game.UI
             {
                 // Ids with no item data are skipped, so the list can hold fewer icons than
                 // awardIds.
-                ItemData itemData = ItemManager.Instance().GetItem(awardIds[i]);
+                ItemData itemData = ItemManager.Instance.GetItem(awardIds[i]);
                 if (itemData != null)
                 {
                     IXUIListItem item = base.behaviour.m_List_Award.AddListItem();

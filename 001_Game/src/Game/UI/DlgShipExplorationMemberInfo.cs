@@ -217,7 +217,7 @@ namespace Game.UI
 			{
 				return false;
 			}
-			Dlg_MessageBox.singleton.Show(BonusInfo.Description(), string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
+			Dlg_MessageBox.singleton.Show(BonusInfo.GetDescription(), string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
 			return true;
 		}
 
@@ -258,7 +258,7 @@ namespace Game.UI
 			// the one shown when the handler was registered.
 			if (HighBonusItem != null)
 			{
-				Dlg_MessageBox.singleton.Show(HighBonusItem.Description(), string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
+				Dlg_MessageBox.singleton.Show(HighBonusItem.Description, string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
 			}
 			return true;
 		}

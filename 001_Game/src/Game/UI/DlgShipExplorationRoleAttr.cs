@@ -582,7 +582,7 @@ namespace Game.UI
             DlgSeePlayer.singleton.SetVisible(false);
 
             //请求查看对应ID的玩家信息
-            PlayerManager.Instance().ReqSeeInfoByPlayId(m_PlayerId);
+            PlayerManager.Instance.ReqSeeInfoByPlayId(m_PlayerId);
 
             return true;
         }

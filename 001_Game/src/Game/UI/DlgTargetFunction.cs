@@ -103,7 +103,7 @@ namespace Game.UI
 
         bool OnCilckChat(IXUIButton btn)
         {
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance().PostText(GetName());
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.PostText(GetName());
             SetVisible(false);
             return true;
         }

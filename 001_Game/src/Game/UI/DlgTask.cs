@@ -291,7 +291,7 @@ namespace Game.UI
                             {
                                 break;
                             }
-                            if (category.Source().Profession() != ((LocalPlayer)GameContext.GetInstance()).Profession())
+                            if (category.Source().Profession() != ((LocalPlayer)GameContext.GetInstance()).Profession)
                             {
                                 continue;
                             }

@@ -75,7 +75,7 @@ namespace Game.UI
         /// </summary>
         private bool CompareHelper
         {
-            get { return ServiceLocator<AwardListClickHandler>.Instance().IsCompareAvailable(); }
+            get { return ServiceLocator<AwardListClickHandler>.Instance().IsCompareAvailable; }
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Game.UI
         /// </summary>
         private bool NeedsFunctionButtons
         {
-            get { return ServiceLocator<AwardListClickHandler>.Instance().IsDirty(); }
+            get { return ServiceLocator<AwardListClickHandler>.Instance().IsDirty; }
         }
 
         /// <summary>
@@ -214,8 +214,8 @@ namespace Game.UI
             
             // Tag visibility follows handler state: the main tag follows IsPinned and the compare
             // tag follows IsOpen. Their positions are set later by OnRepositionList.
-            this.ShowDpad().m_Group_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsPinned());
-            this.ShowDpad().m_CompareGroup_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsOpen());
+            this.ShowDpad().m_Group_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsPinned);
+            this.ShowDpad().m_CompareGroup_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsOpen);
 
             // The handler calls back the method it is given to append rows, and each call here
             // feeds a different list. The order of these calls does not affect stacking, which is
@@ -236,23 +236,23 @@ namespace Game.UI
             }
 
             // An empty title falls back to a fixed string-table text.
-            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title()))
+            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title))
             {
                 this.ShowDpad().m_Label_Name.SetText(StringTable.CachedString3247());
             }
             else
             {
-                this.ShowDpad().m_Label_Name.SetText(ServiceLocator<AwardListClickHandler>.Instance().Title());
+                this.ShowDpad().m_Label_Name.SetText(ServiceLocator<AwardListClickHandler>.Instance().Title);
             }
             // With a subtitle, the type label is moved to 6.3 units right of the name label's x
             // and keeps its own y and z. The fallback path leaves its position unchanged.
-            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle()))
+            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle))
             {
                 this.ShowDpad().m_Label_Type.SetText(StringTable.ResourceString8());
             }
             else
             {
-                this.ShowDpad().m_Label_Type.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle());
+                this.ShowDpad().m_Label_Type.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle);
                 this.ShowDpad().m_Label_Type.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.z);
             }
             // Reset before any Reposition call so that, while a compare tip is available, the
@@ -296,21 +296,21 @@ namespace Game.UI
 
                 // The compare name falls back to the same string as the main name when Title is
                 // empty. Otherwise it shows Description.
-                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title()))
+                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title))
                 {
                     this.ShowDpad().m_Label_Name_Compare.SetText(StringTable.CachedString3247());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Name_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Description());
+                    this.ShowDpad().m_Label_Name_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Description);
                 }
-                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle()))
+                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle))
                 {
                     this.ShowDpad().m_Label_Type_Compare.SetText(StringTable.ResourceString8());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Type_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle());
+                    this.ShowDpad().m_Label_Type_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle);
                     this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name_Compare.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.z);
                 }
 
@@ -401,7 +401,7 @@ namespace Game.UI
                 return;
             }
 
-            ItemCategory reduceItem = ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
+            ItemCategory reduceItem = global::Catalog.ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
             if (reduceItem != null)
             {
                 for (int i = 0; i < 10; i++)
@@ -480,7 +480,7 @@ namespace Game.UI
 
 
             // An unknown id adds no row. Only the first entry of the found item's values is used.
-            Assignment item = ItemManager.Instance().FindTask(nItemID);
+            Assignment item = global::Catalog.ItemManager.Instance().FindTask(nItemID);
             if (item != null)
             {
                 float fRateValue = 1f + fAttrRand * 0.0001f;
@@ -556,7 +556,7 @@ namespace Game.UI
                 return;
             }
 
-            ItemCategory reduceItem = ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
+            ItemCategory reduceItem = global::Catalog.ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
             if (reduceItem != null)
             {
                 for (int i = 0; i < 10; i++)
@@ -608,7 +608,7 @@ namespace Game.UI
             float fAttrRand = float.Parse(itemInfoList[1]);
 
 
-            Assignment item = ItemManager.Instance().FindTask(nItemID);
+            Assignment item = global::Catalog.ItemManager.Instance().FindTask(nItemID);
             if (item != null)
             {
                 float fRateValue = 1f + fAttrRand * 0.0001f;
@@ -1186,19 +1186,19 @@ namespace Game.UI
             GameObject parentUI = null;
             Vector2 position = Vector2.zero;
             Vector2 size = Vector2.zero;
-            switch (ServiceLocator<AwardListClickHandler>.Instance().Mode())
+            switch (ServiceLocator<AwardListClickHandler>.Instance().Mode)
             {
                 case AwardListClickHandler.TipMode.Item:
                 {
-                    if (ServiceLocator<AwardListClickHandler>.Instance().CurrentItem() == null)
+                    if (ServiceLocator<AwardListClickHandler>.Instance().CurrentItem == null)
                     {
                         return;
                     }
                     else
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().CurrentItem().gameObject;
+                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.gameObject;
                         position = Vector2.zero;
-                        size = new Vector2(ServiceLocator<AwardListClickHandler>.Instance().CurrentItem().BackgroundScale.x, ServiceLocator<AwardListClickHandler>.Instance().CurrentItem().BackgroundScale.y);
+                        size = new Vector2(ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.BackgroundScale.x, ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.BackgroundScale.y);
                         if (Vector2.zero == size)
                         {
                             size = new Vector2(160, 160);
@@ -1208,25 +1208,25 @@ namespace Game.UI
                 break;
                 case AwardListClickHandler.TipMode.Slot:
                 {
-                    if (null == ServiceLocator<AwardListClickHandler>.Instance().Target())
+                    if (null == ServiceLocator<AwardListClickHandler>.Instance().Target)
                     {
                         return;
                     }
                     else
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Target();
-                        position = ServiceLocator<AwardListClickHandler>.Instance().Position();
-                        size = ServiceLocator<AwardListClickHandler>.Instance().Size();
+                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Target;
+                        position = ServiceLocator<AwardListClickHandler>.Instance().Position;
+                        size = ServiceLocator<AwardListClickHandler>.Instance().Size;
                     }
                 }
                 break;            
                 case AwardListClickHandler.TipMode.None:
                 {
-                    if (ServiceLocator<AwardListClickHandler>.Instance().Owner() != null)
+                    if (ServiceLocator<AwardListClickHandler>.Instance().Owner != null)
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Owner().gameObject.transform.parent.gameObject;
-                        position = ServiceLocator<AwardListClickHandler>.Instance().Owner().gameObject.transform.localPosition;
-                        size = ServiceLocator<AwardListClickHandler>.Instance().Owner().RelativeSize;
+                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Owner.gameObject.transform.parent.gameObject;
+                        position = ServiceLocator<AwardListClickHandler>.Instance().Owner.gameObject.transform.localPosition;
+                        size = ServiceLocator<AwardListClickHandler>.Instance().Owner.RelativeSize;
                     } 
                     break;
                 }
@@ -1479,7 +1479,7 @@ position.y, 0);
         /// </summary>
         public override bool GetFocusTest(ref IXUIObject o_Result)
         {
-            if (!ServiceLocator<AwardListClickHandler>.Instance().IsDirty())
+            if (!ServiceLocator<AwardListClickHandler>.Instance().IsDirty)
             {
                 return false;
             }

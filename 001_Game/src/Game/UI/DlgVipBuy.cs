@@ -54,7 +54,7 @@ namespace Game.UI
                     IXUIListItem it = ShowDpad().m_List_Prize.GetItemByIndex(i);
                     if (it == null) 
                         break;
-                    ItemData itemdata = ItemManager.Instance().Find(cur_vipItem.BuyGift()[i]);
+                    ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.BuyGift()[i]);
                     if (itemdata == null) 
                         break;
                     it.SetIconTexture(itemdata.Source().IconAsset());

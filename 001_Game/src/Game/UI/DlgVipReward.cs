@@ -51,7 +51,7 @@ namespace Game.UI
                     IXUIListItem it = ShowDpad().m_List_Prize_Daily.GetItemByIndex(i);
                     if (it == null) 
                         break;
-                    ItemData itemdata = ItemManager.Instance().Find(cur_vipItem.TimeGift()[i]);
+                    ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.TimeGift()[i]);
                     if (itemdata == null) 
                         break;
                     it.SetIconTexture(itemdata.Source().IconAsset());
@@ -68,7 +68,7 @@ namespace Game.UI
                     IXUIListItem it = ShowDpad().m_List_Prize_Week.GetItemByIndex(i);
                     if (it == null) 
                         break;
-                    ItemData itemdata = ItemManager.Instance().Find(cur_vipItem.WeekGift()[i]);
+                    ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.WeekGift()[i]);
                     if (itemdata == null) 
                         break;
                     it.SetIconTexture(itemdata.Source().IconAsset());

@@ -315,4 +315,18 @@ namespace client.protocol
     {
         EColor_Blue = 0
     }
+
+    // Roulette failure codes of PtcG2CRes_Roulette.m_dwresult (0 is success).
+    public enum TipsID
+    {
+        TIPS_INVALID_FREE_TIMES = 1,
+        TIPS_INVALID_CHARGE_TIMES = 2,
+        TIPS_ROULETTE_MISSING = 3
+    }
+
+    // Armour avatar ids; the other callers pass 10001 for the same plain armour.
+    public enum ARMOURTYPE
+    {
+        ARMOUR_YIFU = 10001
+    }
 }

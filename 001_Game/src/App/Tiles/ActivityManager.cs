@@ -1,0 +1,6 @@
+namespace App.Tiles
+{
+	public class ActivityManager
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace B
+{
+	public class VipService
+	{
+	}
+}

@@ -1,0 +1,44 @@
+using Game;
+
+namespace D
+{
+	// The other lineage's pet template: one row of the main pet table (Game.DataPet) under the names its screens use.
+	public class PetTemplate
+	{
+		private readonly DataPet row;
+
+		public PetTemplate(DataPet row)
+		{
+			this.row = row;
+		}
+
+		public int GetId() { return row.ID; }
+		public string GetName() { return row.Name; }
+
+		public string ModelPath() { return row.ModelPath; }
+		public string GetLocalPath() { return row.ModelPath; }
+		public string GetPetMeshName() { return row.ModelPath; }
+
+		// Scale of the model in a dialog's view.
+		public float GetScale() { return row.ViewScale; }
+		public float ModelScale() { return row.ViewScale; }
+		public float GetGuiModelScaling() { return row.ViewScale; }
+
+		// The main table has no view-offset column: the model stays where the dialog places it.
+		public float GetOffsetX() { return 0f; }
+		public float GetOffsetY() { return 0f; }
+		public float GetPosX() { return 0f; }
+		public float GetPosY() { return 0f; }
+		public float ModelOffsetX() { return 0f; }
+		public float ModelOffsetY() { return 0f; }
+		public float GetGuiModelOffsetX() { return 0f; }
+		public float GetGuiModelOffsetY() { return 0f; }
+
+		public string IconName() { return row.PetIcon; }
+		public string GetHead() { return row.PetIcon; }
+		public string GetHeadTex() { return row.PetIcon; }
+		public string GetTex() { return row.PetIcon; }
+
+		public int GetStarCount() { return row.Star; }
+	}
+}

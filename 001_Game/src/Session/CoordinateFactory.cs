@@ -1,0 +1,6 @@
+namespace Session
+{
+	public class CoordinateFactory
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace a
+{
+	public class SoulLevelTable
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace c
+{
+	public class SoulRow
+	{
+	}
+}
