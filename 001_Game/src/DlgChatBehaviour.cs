@@ -102,7 +102,7 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 		}
 		// ChatTypes is bound as a group and is also the parent path of the seven channel check
 		// boxes that follow.
-		m_ChatTypes = FindUIObject("Panel_Static/ChatTypes") as Game.UI.UICommon.IXUIGroup;
+		m_ChatTypes = FindUIObject("Panel_Static/ChatTypes") as Game.UI.UICommon.IXUIList;
 		if ( m_ChatTypes == null ) 
 		{
 			Debug.Log("ChatTypes is null!");
@@ -184,6 +184,10 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.Log("TextList_Info is null!");
 		}
+		m_Show = FindUIObject("Panel_Static/Show") as Game.UI.UICommon.IXUIButton;
+		m_ToFriend = FindUIObject("Panel_Static/ToFriend") as Game.UI.UICommon.IXUIButton;
+		m_Checkbox_Marquee = FindUIObject("Panel_Static/Group_Send/Checkbox_Marquee") as Game.UI.UICommon.IXUICheckBox;
+		m_Group_Send = FindUIObject("Panel_Static/Group_Send") as Game.UI.UICommon.IXUIGroup;
 	    // This runs after all the lookups, so it sees exactly the set of fields left empty. When
 	    // the check is false, those fields keep the null that was logged above.
 	    if (ServiceLocator<UIFactory>.Instance.IsEditor())
@@ -273,7 +277,7 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgChat : ChatTypes------ is null. ");
 			// Groups are created with the XUIGroup kind.
-			m_ChatTypes =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIGroup") as Game.UI.UICommon.IXUIGroup;
+			m_ChatTypes =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIList") as Game.UI.UICommon.IXUIList;
 		}
 		if (m_Group_FriendMessage == null)
 		{
@@ -350,6 +354,26 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 			// must implement the interface, or the field stays null.
 			m_TextList_Info =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIRichTextList") as Game.UI.UICommon.IXUITextList;
 		}
+		if (m_Show == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgChat : Show------ is null. ");
+			m_Show =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIButton") as Game.UI.UICommon.IXUIButton;
+		}
+		if (m_ToFriend == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgChat : ToFriend------ is null. ");
+			m_ToFriend =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIButton") as Game.UI.UICommon.IXUIButton;
+		}
+		if (m_Checkbox_Marquee == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgChat : Checkbox_Marquee------ is null. ");
+			m_Checkbox_Marquee =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+		}
+		if (m_Group_Send == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgChat : Group_Send------ is null. ");
+			m_Group_Send =ServiceLocator<UIFactory>.Instance.CreateUIObject("XUIGroup") as Game.UI.UICommon.IXUIGroup;
+		}
 	}
 
 	#region Auto-generated members. Do not modify or your changes will be lost.
@@ -370,7 +394,7 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 	public Game.UI.UICommon.IXUILabel m_Label_Note;
 	public Game.UI.UICommon.IXUILabel m_Label_PlayerName;
 	public Game.UI.UICommon.IXUILabel m_Label_Title;
-	public Game.UI.UICommon.IXUIGroup m_ChatTypes;
+	public Game.UI.UICommon.IXUIList m_ChatTypes;
 	public Game.UI.UICommon.IXUIGroup m_Group_FriendMessage;
 	/// <summary>
 	/// One check box for each chat channel, all under ChatTypes.
@@ -391,5 +415,11 @@ public class DlgChatBehaviour : Game.UI.UICommon.XUIPanel
 	public Game.UI.UICommon.IXUIInput m_Input_Private;
 	public Game.UI.UICommon.IXUIPopupList m_PopupList;
 	public Game.UI.UICommon.IXUITextList m_TextList_Info;
+	public Game.UI.UICommon.IXUIButton m_Show;
+	public Game.UI.UICommon.IXUIButton m_ToFriend;
+	public Game.UI.UICommon.IXUICheckBox m_Checkbox_Marquee;
+	public Game.UI.UICommon.IXUIGroup m_Group_Send;
+	// The close button under the name Game.UI.DlgChat and DlgChatPhone use.
+	public Game.UI.UICommon.IXUIButton m_Button_Close { get { return m_Button_CloseAll; } }
 	#endregion
 }

@@ -180,7 +180,7 @@ namespace Catalog
                 HeadingProvider.Instance().ApplyDistance(HeadingProvider.Instance().GetDistanceFactor());
                 // Turns off the on-screen joystick dialog; while it is enabled UpdateTouches would
                 // cancel every gesture.
-                DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.SetActive(false);
+                DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.SetJoyEnable(false);
             }
         }
 
@@ -340,7 +340,7 @@ namespace Catalog
             // While the on-screen joystick dialog is enabled touches are not tracked. The first
             // frame it sees fingers it clears the tracker and cancels every gesture, so no gesture
             // can finish mid-drag, and later frames return at once because the tracker is empty.
-            if (DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.IsEnabled())
+            if (DlgDynamicBase<DlgJoyStick1Dynamic, IDlgJoyStick1Dynamic>.Instance.Enable)
             {
                 if (touch_info.GetFingerCount() > 0)
                 {

@@ -1,6 +1,40 @@
+using Game;
+
 namespace D
 {
+	// The other lineage's item template: one row of the main item table (Game.DataItem) under the names its callers use.
 	public class SoulJadeTemplate
 	{
+		private readonly DataItem row;
+
+		public SoulJadeTemplate(DataItem row)
+		{
+			this.row = row;
+		}
+
+		public int GetId() { return row.ID; }
+
+		public string GetName() { return row.ItemName; }
+		public string Name() { return row.ItemName; }
+		public string getName() { return row.ItemName; }
+
+		public string Icon() { return row.IconFile; }
+		public string icon() { return row.IconFile; }
+		public string GetIcon() { return row.IconFile; }
+		public string GetIconID() { return row.IconFile; }
+		public string GetIconPath() { return row.IconFile; }
+		public string IconAsset() { return row.IconFile; }
+		public string GetItemPicResPath() { return row.IconFile; }
+
+		public int Quality() { return row.Quality; }
+		public int quality() { return row.Quality; }
+		public int GetQuality() { return row.Quality; }
+		public int GetQualityID() { return row.Quality; }
+
+		// Cooldown in milliseconds, as the main table keeps it.
+		public float GetMaxCD() { return row.ColdDownTime; }
+
+		// The item's kind, which the item catalog matches against its role names.
+		public string GetRole() { return row.ItemType; }
 	}
 }

@@ -68,7 +68,7 @@ namespace Flags
 				{
 					text = global::Localization.StringTable.CachedText620();
 				}
-				Game.UI.DlgMeDynamic.Instance().SetNameText(string.Format(global::Localization.StringTable.GetString1625(), text, this.GetAverageFps()));
+				Game.UI.DlgMeDynamic.Instance.SetNameText(string.Format(global::Localization.StringTable.GetString1625(), text, this.GetAverageFps()));
 				// Clearing both makes each report the average of its own interval only.
 				this.fpsAccumulator = 0f;
 				this.frameCount = 0u;

@@ -461,6 +461,7 @@ namespace Game
         public void ProcessJoyStickMsg(string str)
         {
             string strKey = str.Substring("nibiru_".Length);
+            m_bJoyStickUsed = true;
             if (string.IsNullOrEmpty(strKey) || strKey == "")
             {
                 return;
@@ -570,6 +571,26 @@ namespace Game
                 m_Log.ErrorFormat("InputManager GetPoint Exception: {0}", e.ToString());
             }
             return point;
+        }
+
+        // Set by the first gamepad message; the focus frame runs only once a gamepad is in use.
+        private bool m_bJoyStickUsed = false;
+
+        public bool NeedProgress()
+        {
+            return m_bJoyStickUsed;
+        }
+
+        // Left stick, else the d-pad, as UpdateJoyStick moves by them.
+        public Vector2 GetJoyStickDir()
+        {
+            return m_JoyLStickDir != Vector2.zero ? m_JoyLStickDir : m_JoyKeyDir;
+        }
+
+        // Right stick as the gamepad last sent it.
+        public Vector2 ReadMotionIntentionRaw()
+        {
+            return m_JoyRStickDir;
         }
 
         /// <summary>

@@ -2267,7 +2267,7 @@ namespace Game
             if (null != itemData)
             {
                 DlgEquipFunction.singleton.SetCurrentEquipData(itemData, IsInBag);
-                DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowIntensify);
+                DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowIntensify);
             }
             return true;
         }
@@ -2491,7 +2491,7 @@ namespace Game
             {
                 DlgGemInlay.singleton.m_iInitGemGUID = itemData.m_oItemBase.m_qwUniqID;
             }
-            DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowGemInlay);
+            DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowGemInlay);
             ShowTip(false);
             return true;
         }
@@ -2528,13 +2528,13 @@ namespace Game
 
         private bool ButtonClickEquipBoost(IXUIButton iXUIButton)
         {
-            DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowIntensify);
+            DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowIntensify);
             ShowTip(false);
             return true;
         }
         private bool ButtonClickEquipStar(IXUIButton iXUIButton)
         {
-            DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowRisingStar);
+            DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowRisingStar);
             ShowTip(false);
             return true;
         }

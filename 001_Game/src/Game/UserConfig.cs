@@ -93,6 +93,9 @@ namespace Game
 		public float Volume { get { return this.muteMusic ? 0f : 1f; } }
 		public float EffectVolume { get { return this.muteSound ? 0f : 1f; } }
 		public bool HideHelpInCity { get; set; }
+		// Chat settings: DlgChat's marquee check box and voice auto-play, read by Chat.
+		public bool HideWorldChatInMarquee { get; set; }
+		public bool AutoPlayVoice { get; set; }
 		private int visiblePlayerCount;
 		public int VisiblePlayerCount
 		{

@@ -1,6 +1,42 @@
+using Game;
+
 namespace Session
 {
-	public class CoordinateFactory
+	// Finds a skill at a level in the main tables: the study table (Game.DataLearnskillManager) for the study
+	// screens, the skill table (Game.DataSkillManager) for combat.
+	internal class CoordinateFactory
 	{
+		private static readonly CoordinateFactory instance = new CoordinateFactory();
+
+		private CoordinateFactory()
+		{
+		}
+
+		public static CoordinateFactory Instance() { return instance; }
+		public static CoordinateFactory GetInstance() { return instance; }
+
+		private static DataLearnskill FindStudy(int skillId, int level)
+		{
+			return DataLearnskillManager.Instance.DataList.Find(row => row.SkillGroupID == skillId && row.SkillGroupLv == level);
+		}
+
+		private static DataSkill FindSkill(int skillId, int level)
+		{
+			return DataSkillManager.Instance.DataList.Find(row => row.SkillID == skillId && row.Level == level);
+		}
+
+		// A skill as the study screens show it; null when the study table has no such level.
+		public GridCoordinates GetEntry(int skillId, int level)
+		{
+			DataLearnskill study = FindStudy(skillId, level);
+			return study != null ? new GridCoordinates(study, FindSkill(skillId, level)) : null;
+		}
+
+		// A skill as combat uses it; null when the skill table has no such level.
+		public GridCoordinates Get(int skillId, int level)
+		{
+			DataSkill skill = FindSkill(skillId, level);
+			return skill != null ? new GridCoordinates(FindStudy(skillId, level), skill) : null;
+		}
 	}
 }

@@ -1,6 +1,62 @@
+using UnityEngine;
+
 namespace a
 {
-	public class PathingService
+	// The local player's mount: whether one is owned (ride kind 1), whether it is ridden, and the cooldown before
+	// it can be ridden again. The main lineage has no mount messages, so nothing grants a mount and the ride
+	// buttons that check GetRideKind/GetNumber stay hidden.
+	internal sealed class PathingService
 	{
+		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(PathingService));
+		private static readonly PathingService instance = new PathingService();
+
+		private int rideKind;
+		private bool riding;
+		private float rideCoolDownEnd;
+
+		private PathingService()
+		{
+		}
+
+		public static PathingService Instance() { return instance; }
+		public static PathingService GetInstance() { return instance; }
+
+		public int GetRideKind() { return rideKind; }
+		public int GetNumber() { return rideKind; }
+		public bool HasRide() { return riding; }
+
+		// Seconds left before the mount can be ridden again.
+		public float GetRideTime()
+		{
+			return Mathf.Max(0f, rideCoolDownEnd - Time.time);
+		}
+
+		public void Ride()
+		{
+			if (rideKind != 1 || riding || GetRideTime() > 0f)
+			{
+				Log.DebugFormat("Ride refused: kind {0}, riding {1}", rideKind, riding);
+				return;
+			}
+			riding = true;
+		}
+
+		public void Deride()
+		{
+			riding = false;
+		}
+
+		// The ride button of the joystick panel: mounts or dismounts.
+		public void RiderSkillTask()
+		{
+			if (riding)
+			{
+				Deride();
+			}
+			else
+			{
+				Ride();
+			}
+		}
 	}
 }

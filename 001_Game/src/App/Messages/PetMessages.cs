@@ -359,7 +359,7 @@ namespace App.Messages
         public uint hsn;
         public ulong hsj;
         public byte hsk;
-        public uint hsl;
+        public int hsl;
         public uint hsm;
 
         public l()

@@ -495,6 +495,23 @@ namespace App.Tiles
         {
             return instance;
         }
+
+        // The chat dialogs' names for the members above.
+        public static ChatManager B() { return instance; }
+        public List<ChatMessage> GetMessageList() { return this.GetMessages(); }
+        public List<ChatMessage> GetAllChatRecords() { return this.GetMessages(); }
+        public List<ChatMessage> A() { return this.GetMessages(); }
+        public List<string> GetPlayerList() { return this.GetOpenWhispers(); }
+        public List<string> a() { return this.GetOpenWhispers(); }
+        public List<ChatMessage> GetPrivateMessageList(string name) { return this.FindMessageGroup(name); }
+        public List<ChatMessage> c(string name) { return this.FindMessageGroup(name); }
+        public bool AddChatTypeTab(string name) { return this.TryAddOpenWhisper(name); }
+        public bool C(string name) { return this.TryAddOpenWhisper(name); }
+        public bool ReleaseChatPrivateTab(string name) { return this.RemoveOpenWhisper(name); }
+        public bool b(string name) { return this.RemoveOpenWhisper(name); }
+        public void SendChatMessage(byte channel, string text, string target) { this.SendChatPacket(channel, text, target); }
+        public void A(byte channel, string text) { this.SendChatMessage(channel, text); }
+        public void A(byte channel, string text, string target) { this.SendChatPacket(channel, text, target); }
     }
 
     /// <summary>
@@ -523,6 +540,12 @@ namespace App.Tiles
         /// so SendChatPacket also sends that text as chat. Unparseable numbers outside the try
         /// blocks throw out of this method.
         /// </summary>
+        // The main lineage's name (Chat.SendMsgUserChat calls DebugCommand.ProcessCommand).
+        public bool ProcessCommand(string command)
+        {
+            return this.ExecuteCommand(command);
+        }
+
         public bool ExecuteCommand(string command)
         {
             if (string.IsNullOrEmpty(command) || ((command.Length < 1) || (command[0] != '/')))

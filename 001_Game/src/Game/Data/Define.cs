@@ -14,6 +14,16 @@ namespace Game.Data
             Diamond
         }
 
+        // Same order as ProfessionName.
+        public enum EnumProfession
+        {
+            Unknown = 0,
+            Warrior,
+            Lancer,
+            Warlock,
+            Shooter
+        }
+
         public const int MonsterDeadFlyEffId = 12013;
 
         public const float InstallSpriteShowTime = 5f;

@@ -190,14 +190,14 @@ namespace Game.Logic
                     {
                         DlgEquipFunction.singleton.SetCurrentEquipData(m_EquipForBoost);
                     }
-                    DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowIntensify);
+                    DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowIntensify);
                     break;
                 case NotifyType.NotifyEquipStarUp:
                     if (m_EquipForRiseStar != null)
                     {
                         DlgEquipFunction.singleton.SetCurrentEquipData(m_EquipForRiseStar);
                     }
-                    DlgEquipFunction.singleton.ShowDlg(ShowTag.ShowRisingStar);
+                    DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowRisingStar);
                     break;
                 case NotifyType.NotifyGemOp:
                     DlgBaseProperty.singleton.ShowItemBag();

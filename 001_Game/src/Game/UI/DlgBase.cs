@@ -75,6 +75,8 @@ namespace Game.UI
         public TUIBehaviour c() { return m_uiBehaviour; }
         public TUIBehaviour get() { return m_uiBehaviour; }
         public TUIBehaviour InitDlgUI() { return m_uiBehaviour; }
+        // The dialog itself, under the name DlgChatPhone reads its panel through (m_ctr.uiBehaviour).
+        protected TDlgClass m_ctr { get { return (TDlgClass)(IXUIDlg)this; } }
 
         /// <summary>
         /// Empty by default, and Load does nothing while it is empty, so a subclass must override
@@ -310,6 +312,10 @@ namespace Game.UI
         public virtual void Reset() { }
 
         public virtual void ReleaseForRestart() { }
+
+        // Raised by a dialog once its data is filled (DlgUIFocus.OnRefresh, DlgVipActivity).
+        public event System.Action eventLoadDataFinish;
+        protected void __eventLoadDataFinish() { if (eventLoadDataFinish != null) eventLoadDataFinish(); }
 
         // True once a bound panel has been set up by OnFinishLoading; cleared by UnLoad.
         public bool StartFinished { get; private set; }

@@ -25,13 +25,13 @@ namespace Game.UI
 
         public void HandleEntry(ChatMessage message)
         {
-            base.Get().SetPivot(message);
+            base.GetBehaviour.SetPivot(message);
         }
 
         /// <summary>
         /// true selects the desktop bubble and false selects the phone bubble.
         /// </summary>
-        protected override IDlgChatBubbleDynamic ResolveDialog(bool bLogin)
+        protected override IDlgChatBubbleDynamic ResolveDynamicInterface(bool bLogin)
         {
             if (bLogin)
             {
@@ -62,7 +62,7 @@ namespace Game.UI
         public void SetMode(int targetID)
         {
             this._targetID = targetID;
-            base.Get().SetOffsetY(targetID);
+            base.GetBehaviour.SetOffsetY(targetID);
         }
     }
 }

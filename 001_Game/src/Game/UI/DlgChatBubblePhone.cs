@@ -77,7 +77,7 @@ namespace Game.UI
             }
         }
 
-        protected override void ApplyVisibilityRule()
+        protected override void OnShow()
         {
             // Both bounds are exclusive. Modes 1001 to 1012 hide the bubble, and modes 1000 and
             // 1013 show it.

@@ -34,6 +34,12 @@ namespace Game.UI
             return base.GetBehaviour.TrySetMessageStyle(command, defaultChannel);
         }
 
+        // The callers' names for the forwards above.
+        public void SetMessage(string text) { this.AppendText(text); }
+        public bool IsTargetAllow(Usage channelType) { return this.IsChannelVisible(channelType); }
+        public string GetChatText(ChatMessage message) { return this.FormatMessage(message); }
+        public void AppendMessage(string text) { this.PostText(text); }
+
         public void PostText(string text)
         {
             base.GetBehaviour.AppendMessage(text);
@@ -48,7 +54,7 @@ namespace Game.UI
         {
             if (isNormalUIKernel)
             {
-                return DlgChat.singleton;
+                return Hide.DlgChat.singleton;
             }
             return DlgChatPhone.singleton;
         }
@@ -59,7 +65,7 @@ namespace Game.UI
             // resolved interface.
             if (ServiceLocator<UIFactory>.GetInstance().IsWideScreenUIKernel())
             {
-                DlgChat.singleton.Refresh();
+                Hide.DlgChat.singleton.Refresh();
             }
             else
             {

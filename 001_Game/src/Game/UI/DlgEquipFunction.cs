@@ -9,6 +9,7 @@
  */
 using Game.UI.UICommon;
 using Localization;
+using client.protocol;
 
 namespace Game.UI
 {
@@ -194,6 +195,61 @@ namespace Game.UI
                     DlgBase<DlgMagicBox, DlgMagicBoxBehaviour>.singleton.SetVisible(open);
                     DlgBase<DlgBag, DlgBagBehaviour>.singleton.SetVisible(open);
                     break;
+
+                case enumDlgType.RisingStar:
+                    DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.SetVisible(open);
+                    break;
+            }
+        }
+
+        // Equipped slots in the order the workshop lists them.
+        public EnumEquipParts[] EquipIndex = new EnumEquipParts[] {
+            (EnumEquipParts)0, (EnumEquipParts)1, (EnumEquipParts)2, (EnumEquipParts)3, (EnumEquipParts)4,
+            (EnumEquipParts)5, (EnumEquipParts)6, (EnumEquipParts)7, (EnumEquipParts)8
+        };
+
+        public void ShowDlg(ShowTag tag)
+        {
+            switch (tag)
+            {
+                case ShowTag.ShowIntensify:
+                    this.ShowWithType(enumDlgType.Intensify);
+                    break;
+                case ShowTag.ShowRisingStar:
+                    this.ShowWithType(enumDlgType.RisingStar);
+                    break;
+                case ShowTag.ShowGemInlay:
+                    this.ShowWithType(enumDlgType.GemInlay);
+                    break;
+            }
+        }
+
+        public void SetCurrentEquipData(CItemData data, bool bInBag = false)
+        {
+            DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.SetCurrentEquipData(data, bInBag);
+        }
+
+        public void CheckChangeEquipInfo(CItemData data, bool bInBag)
+        {
+            if (DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.IsVisible())
+            {
+                DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.CheckChangeEquipInfo(data, bInBag);
+            }
+            if (DlgBase<DlgEquipIntensify, DlgEquipIntensifyBehaviour>.singleton.IsVisible())
+            {
+                DlgBase<DlgEquipIntensify, DlgEquipIntensifyBehaviour>.singleton.Refresh();
+            }
+        }
+
+        public void RefreshBagInfo()
+        {
+            if (DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.IsVisible())
+            {
+                DlgBase<DlgEquipRisingStar, DlgEquipRisingStarBehaviour>.singleton.RefreshBagInfo();
+            }
+            if (DlgBase<DlgEquipIntensify, DlgEquipIntensifyBehaviour>.singleton.IsVisible())
+            {
+                DlgBase<DlgEquipIntensify, DlgEquipIntensifyBehaviour>.singleton.Refresh();
             }
         }
 
@@ -228,7 +284,15 @@ namespace Game.UI
             GemInlay,
             EquipSoul,
             EquipTrans,
-            MagicCase
+            MagicCase,
+            RisingStar
+        }
+
+        public enum ShowTag
+        {
+            ShowIntensify,
+            ShowRisingStar,
+            ShowGemInlay
         }
     }
 }

@@ -45,6 +45,10 @@ namespace Game.UI
         /// turn it on; only unchecking the box turns it off.
         /// </summary>
         private bool suite_checked;
+        // Set by RoleEquip when a boost succeeds; DelayShowResult plays the success effect for it.
+        public bool m_bBoostSuccess;
+        // Material item of the shown rule, read by RoleEquip to offer it in the shop.
+        public int m_iMatItemID;
 
         public override string fileName
         {
@@ -182,8 +186,27 @@ namespace Game.UI
                 }
             }
             // The request carries the slot id from _equip_list and the rune flag.
+            this.m_bBoostSuccess = false;
             PreviewCamera.GetInstance().SendIntensify(equip, this.suite_checked);
             return true;
+        }
+
+        public void RefreshMaterialInfo()
+        {
+            if (!Game.Logic.RoleEquip.Instance.m_bDelayShow)
+            {
+                this.Refresh();
+            }
+        }
+
+        public void DelayShowResult()
+        {
+            this.Refresh();
+            if (this.m_bBoostSuccess)
+            {
+                EffectManager.Instance.PlayOpSuccessEffect();
+                EffectManager.Instance.PlayStrengthSucceedVoiceEffect();
+            }
         }
 
         protected override void OnShow()
@@ -284,6 +307,7 @@ namespace Game.UI
                 gemHas += PlayerData2.Instance().CountItemsByDefinition(gemId);
             }
             // The material icon always comes from the first gem id.
+            this.m_iMatItemID = AttributeFormatter.ItemGemTableID[0];
             global::Catalog.ItemData gemData = global::Catalog.ItemManager.Instance().Find(AttributeFormatter.ItemGemTableID[0]);
             if (gemData != null)
             {

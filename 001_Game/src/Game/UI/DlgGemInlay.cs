@@ -24,6 +24,14 @@ namespace Game.UI
 {
 	public class DlgGemInlay : DlgBase<DlgGemInlay, DlgGemInlayBehaviour>
 	{
+		// Unique id of the gem a tip asked to inlay; kept for the next show.
+		public ulong m_iInitGemGUID;
+
+		public void NotifyGemsChanged()
+		{
+			this.Refresh();
+		}
+
 		public override string fileName
 		{
 			get

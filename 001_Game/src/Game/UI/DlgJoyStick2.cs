@@ -195,13 +195,13 @@ namespace Game.UI
 
 			ShowButtonB();
 
-			// The dynamic dialog's Instance() value picks a profile. Above 1000 and below 1004,
+			// The dynamic dialog's nStickRadius (the novice-help step from SetStatus) picks a profile. Above 1000 and below 1004,
 			// all optional widgets hide. 1004 adds the attack flash, 1006 the four skill flashes
 			// and 1009 the item flash. 1010 and 1011 add Activity and ShopSale, 1012 up to but not
 			// including 1013 adds the auto checkbox, and 1013 or above shows the rest. Values such
 			// as 1005, 1007, 1008, or anything up to 1000, match no branch and leave visibility as
 			// it was.
-			if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() < 1004)
+			if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius < 1004)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -220,7 +220,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(false);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1004)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1004)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -239,7 +239,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1006)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1006)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -258,7 +258,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(false);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1009)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1009)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(false);
@@ -277,7 +277,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1010)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1010)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -296,7 +296,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() == 1011)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1011)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -315,7 +315,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() >= 1012 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() < 1013)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius >= 1012 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius < 1013)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(false);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -334,7 +334,7 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_item.SetVisible(true);
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
-			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.Instance() >= 1013)
+			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius >= 1013)
 			{
 				base.ShowDpad().m_Button_AFK.SetVisible(true);
 				base.ShowDpad().m_Button_Activity.SetVisible(true);
@@ -352,10 +352,10 @@ namespace Game.UI
 				base.ShowDpad().m_Flash_attack.SetVisible(true);
 			}
 
-			// Whatever a branch set, AFK visibility finally follows GetBehaviour and AFK-exit
-			// visibility follows GetIsHidden.
-			base.ShowDpad().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetBehaviour());
-			base.ShowDpad().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetIsHidden());
+			// Whatever a branch set, AFK visibility finally follows bForceRound and AFK-exit
+			// visibility follows bPickTarget (the two flags of SetFlags).
+			base.ShowDpad().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound);
+			base.ShowDpad().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bPickTarget);
 
 			// Demon fall opens at level 13 and zodiac at 50. OnRefresh repeats the zodiac check,
 			// and repeats the demon-fall check in style 2.
@@ -495,7 +495,7 @@ namespace Game.UI
 			//离线经验
 			if(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 20)
 			{
-				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.GetBehaviour() && !base.ShowDpad().m_Button_AFK.IsVisible())
+				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound && !base.ShowDpad().m_Button_AFK.IsVisible())
 					base.ShowDpad().m_Button_AFK.SetVisible(true);
 			}
 			else
@@ -1657,5 +1657,71 @@ namespace Game.UI
 		/// 1, 2 or 3. It starts at 1 and is assigned only in SetOffsetY.
 		/// </summary>
 		private int m_JoyStickStyle = 1;
+
+		/// <summary>
+		/// Raised while a warned boss waits to spawn (CharacterManager, SingleRoom) and cleared
+		/// when the queue empties or the boss fight ends (GuildBossManager, WorldBossManager).
+		/// </summary>
+		public bool m_bNeedPlayBossWarning;
+		/// <summary>
+		/// Last combo count handed to ShowHitInfo.
+		/// </summary>
+		private int m_iHitCount;
+
+		public void NotifyBossWarning()
+		{
+			m_bNeedPlayBossWarning = true;
+		}
+
+		public void ClearBossWarning()
+		{
+			m_bNeedPlayBossWarning = false;
+		}
+
+		public void ShowHitInfo(int nHitCount)
+		{
+			m_iHitCount = nHitCount;
+		}
+
+		// Stops every press flash as a release does, but casts nothing (a story or scene change
+		// takes the stick away mid-press).
+		public void ClearSkillPress()
+		{
+			if (!Prepared)
+				return;
+			base.ShowDpad().m_Sprite_attack.PlayFlash(false);
+			base.ShowDpad().m_Sprite_item.PlayFlash(false);
+			for (int i = 0; i < 4; i++)
+			{
+				m_IconSprites[i].PlayFlash(false);
+			}
+		}
+
+		// Shows the restore item count at once, as Update does each frame.
+		public void ResetItemCount()
+		{
+			if (!Prepared)
+				return;
+			int itemCount = PlayerData2.Instance().CountItemsByDefinition((int)UserConfig.Instance.RestoreItemId);
+			base.ShowDpad().m_Sprite_item.SetEnable(itemCount > 0);
+			base.ShowDpad().m_Item_Count.SetText(itemCount.ToString());
+		}
+
+		// Boss fights keep only auto-fight and the skills: the restore item widgets hide.
+		public void HideItemSprite()
+		{
+			if (!Prepared)
+				return;
+			base.ShowDpad().m_Sprite_item.SetVisible(false);
+			base.ShowDpad().m_Texture_item.SetVisible(false);
+			base.ShowDpad().m_ProgressBar_item.SetVisible(false);
+			base.ShowDpad().m_Item_Count.SetVisible(false);
+		}
+
+		// A newly learnt skill group refreshes the skill icons.
+		public void UpdateSkillSprite()
+		{
+			HideButtonB();
+		}
 	}
 }

@@ -220,5 +220,34 @@ namespace Game.UI
 		{
 			return GetBehaviour.IsMouseIn();
 		}
+
+		// NoviceHelpManager's name for SetSlot: the help step (1001..1013) is the profile the
+		// layout reads back through nStickRadius.
+		public void SetStatus(int nStatus)
+		{
+			SetSlot(nStatus);
+		}
+
+		// The room's "go" arrow; kept here for the layout, which has no widget of its own for it.
+		public bool bShowGoIcon
+		{
+			get { return m_bShowGoIcon; }
+		}
+		bool m_bShowGoIcon;
+
+		public void ShowGoIcon(bool bShow)
+		{
+			m_bShowGoIcon = bShow;
+		}
+
+		public void HideDpad() { GetBehaviour.HideDpad(); }
+		public void HideButtonB() { GetBehaviour.HideButtonB(); }
+		public void ShowButtonE() { GetBehaviour.ShowButtonE(); }
+		public void HideButtonE() { GetBehaviour.HideButtonE(); }
+		public void ShowButtonF() { GetBehaviour.ShowButtonF(); }
+		public void HideButtonF() { GetBehaviour.HideButtonF(); }
+		public void ShowButtonG() { GetBehaviour.ShowButtonG(); }
+		public void HideButtonG() { GetBehaviour.HideButtonG(); }
+		public void ShowButtonH() { GetBehaviour.ShowButtonH(); }
 	}
 }

@@ -213,7 +213,7 @@ namespace Game.UI
             base.B();
             // The "up" group is hidden only when A() is strictly between 1000 and 1013, that is,
             // 1001 to 1012.
-            if ((DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.A().A() > 1000) && (DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.A().A() < 1013))
+            if ((DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() > 1000) && (DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() < 1013))
             {
                 base.c().m_Group_Up.SetVisible(false);
             }

@@ -57,7 +57,7 @@ namespace Game.UI
             // Rotates the radar base to the heading from HeadingProvider, so the radar turns with
             // it.
             Vector3 localEuler = this.c().m_Base.gameObject.transform.localEulerAngles;
-            localEuler.z = HeadingProvider.I().C();
+            localEuler.z = HeadingProvider.Instance().GetHeading();
             this.c().m_Base.gameObject.transform.localEulerAngles = localEuler;
         }
         

@@ -10,7 +10,7 @@ namespace Game.UI
     /// </summary>
     public class DlgMinimapRadarDynamic : DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>
     {
-        protected override IDlgMinimapRadarDynamic GetTarget(bool useRadar)
+        protected override IDlgMinimapRadarDynamic ResolveDynamicInterface(bool useRadar)
         {
             if (useRadar)
             {
@@ -22,17 +22,17 @@ namespace Game.UI
 
         public void OnLineChanged(int visibleNumber)
         {
-            base.a().SetZoomLevel(visibleNumber);
+            base.GetBehaviour.SetZoomLevel(visibleNumber);
         }
 
         public void OnScaleChanged(float minimapScale)
         {
-            base.a().SetScale(minimapScale);
+            base.GetBehaviour.SetScale(minimapScale);
         }
 
         /// <summary>
         /// Refreshes the radar or the phone layout, picked by the factory's C() flag and not by
-        /// GetTarget.
+        /// ResolveDynamicInterface.
         /// </summary>
         public void ShowActiveRadar()
         {

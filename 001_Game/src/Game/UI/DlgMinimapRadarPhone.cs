@@ -66,7 +66,7 @@ namespace Game.UI
             // Rotates the whole radar base by the heading, so markers and the radar image turn
             // together.
             Vector3 localEulerAngles = base.GetBehaviour().m_Base.gameObject.transform.localEulerAngles;
-            localEulerAngles.z = HeadingProvider.Instance.GetHeading();
+            localEulerAngles.z = HeadingProvider.Instance().GetHeading();
             base.GetBehaviour().m_Base.gameObject.transform.localEulerAngles = localEulerAngles;
         }
 

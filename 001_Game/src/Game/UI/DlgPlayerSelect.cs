@@ -1,10 +1,10 @@
 /*
- * Drives the character-selection dialog from gws, the character array of GameSession's current
- * stage. OnShow calls Refresh. OnRefresh fills up to five list rows plus a create slot, then calls
+ * Drives the character-selection dialog from the role list Login received (GameSession.CurrentStage)
+ * . OnShow calls Refresh. OnRefresh fills up to five list rows plus a create slot, then calls
  * _UpdateInfo, which fills the detail labels, shows either the delete or the cancel-delete button
  * and spawns a preview model under id 2u. Once that model loads, OnActiveRoleCameraCallback places
  * it over m_Texture_Role. Update keeps the deletion countdown label current, and selecting a row
- * reruns _UpdateInfo. Every path that finds no stage or an empty gws calls OnBackClick, which
+ * reruns _UpdateInfo. Every path that finds no role list or an empty one calls OnBackClick, which
  * hides the dialog, and hiding removes the preview.
  */
 using System;
@@ -59,24 +59,24 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            L.k m = GameSession.Instance.CurrentStage;
+            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
             // With no stage or no characters there is nothing to show, so the dialog backs out,
             // which also removes the preview.
-            if (m == null || m.gws.Length == 0)
+            if (m == null || m.m_oVecRoles.Count == 0)
             {
                 OnBackClick(null);
                 return;
             }
 
             int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
-            if (nIndex < 0 || nIndex >= m.gws.Length)
+            if (nIndex < 0 || nIndex >= m.m_oVecRoles.Count)
                 return;
 
-            Gameplay.n z = m.gws[nIndex];
-            if (z == null || z.eom == null)
+            client.protocol.ClientRoleInfo z = m.m_oVecRoles[nIndex];
+            if (z == null || z.m_oCreateInfo == null)
                 return;
 
-            if (z.eor > 0)
+            if (z.m_btIsDel > 0)
             {
                 ShowDpad().m_Label_DeleteTime.SetVisible(true);
                 ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
@@ -94,15 +94,15 @@ namespace Game.UI
 
         override protected void OnRefresh()
         {
-            L.k m = GameSession.Instance.CurrentStage;
-            if (m == null || m.gws.Length == 0)
+            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
+            if (m == null || m.m_oVecRoles.Count == 0)
             {
                 OnBackClick(null);
                 return;
             }
 
-            // Rows are capped at five and at the list's item count. Row i below gws.Length shows
-            // that character, the row at exactly gws.Length becomes the create slot, and later
+            // Rows are capped at five and at the list's item count. Row i below the role count shows
+            // that character, the row at exactly the role count becomes the create slot, and later
             // rows are hidden. With three characters and five rows, rows 0–2 show characters, row
             // 3 shows the create button and row 4 is hidden; with five characters there is no
             // create slot.
@@ -124,34 +124,34 @@ namespace Game.UI
                 IXUIButton group_create = item.GetUIObject(StringTable.CachedString2892()) as IXUIButton;
                 if (group_create == null)
                     break;
-                if (i < m.gws.Length)
+                if (i < m.m_oVecRoles.Count)
                 {
                     item.SetVisible(true);
 
-                    Gameplay.n z = m.gws[i];
-                    // A null entry, or one whose eom is null, leaves the row visible with its
+                    client.protocol.ClientRoleInfo z = m.m_oVecRoles[i];
+                    // A null entry, or one whose create info is null, leaves the row visible with its
                     // three groups unchanged.
-                    if (z != null && z.eom != null)
+                    if (z != null && z.m_oCreateInfo != null)
                     {
                         group_have.SetVisible(true);
                         group_create.SetVisible(false);
 
-                        // A positive eor puts the row in the pending-deletion state. The same test
+                        // A positive m_btIsDel puts the row in the pending-deletion state. The same test
                         // drives the detail buttons in _UpdateInfo and the label in Update.
-                        group_delete.SetVisible(z.eor > 0);
+                        group_delete.SetVisible(z.m_btIsDel > 0);
 
                         IXUILabel uname = group_have.GetUIObject(StringTable.CachedString2159()) as IXUILabel;
                         if (uname != null)
                         {
                             // emv holds the name as UTF-8 bytes, which are decoded here and again
                             // in _UpdateInfo.
-                            uname.SetText(System.Text.Encoding.UTF8.GetString(z.eom.emv));
+                            uname.SetText(Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
                         }
                         
                         IXUILabel unamelv = group_have.GetUIObject(StringTable.CachedString2158()) as IXUILabel;
                         if (unamelv != null)
                         {
-                            unamelv.SetText(z.eoo.ToString());
+                            unamelv.SetText(z.m_wLevel.ToString());
                         }
                         
                         IXUIPicture uav = group_have.GetUIObject(StringTable.CachedString2245()) as IXUIPicture;
@@ -160,11 +160,11 @@ namespace Game.UI
                             // The portrait is picked from AttributeFormatter.del by the emw, emx
                             // pair, the same two values that _UpdateInfo later applies to the
                             // preview model.
-                            uav.SetTexture(AttributeFormatter.del[z.eom.emw, z.eom.emx]);
+                            uav.SetTexture(AttributeFormatter.del[z.m_oCreateInfo.m_btProfession, 0]);
                         }
                     }
                 }
-                else if (i == m.gws.Length)
+                else if (i == m.m_oVecRoles.Count)
                 {
                     item.SetVisible(true);
 
@@ -189,30 +189,30 @@ namespace Game.UI
         /// <summary>
         /// Rebuilds the detail panel for the selected row and respawns the preview model, and runs
         /// after every refresh and every row selection. Exactly one of Delete and CancelDelete is
-        /// shown, chosen by the same eor test the list rows use.
+        /// shown, chosen by the same m_btIsDel test the list rows use.
         /// </summary>
         void _UpdateInfo()
         {
-            L.k m = GameSession.Instance.CurrentStage;
-            if (m == null || m.gws.Length == 0)
+            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
+            if (m == null || m.m_oVecRoles.Count == 0)
             {
                 OnBackClick(null);
                 return;
             }
 
             int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
-            if (nIndex < 0 || nIndex >= m.gws.Length)
+            if (nIndex < 0 || nIndex >= m.m_oVecRoles.Count)
                 return;
 
-            Gameplay.n z = m.gws[nIndex];
-            if (z == null || z.eom == null)
+            client.protocol.ClientRoleInfo z = m.m_oVecRoles[nIndex];
+            if (z == null || z.m_oCreateInfo == null)
                 return;
 
-            ShowDpad().m_Label_Name.SetText(System.Text.Encoding.UTF8.GetString(z.eom.emv));
-            ShowDpad().m_Label_Lv.SetText(z.eoo.ToString());
+            ShowDpad().m_Label_Name.SetText(Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
+            ShowDpad().m_Label_Lv.SetText(z.m_wLevel.ToString());
 
             
-            if (z.eor > 0)
+            if (z.m_btIsDel > 0)
             {
                 ShowDpad().m_Label_DeleteTime.SetVisible(true);
                 ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
@@ -235,10 +235,9 @@ namespace Game.UI
             var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Player;
             if (roleUiObj != null)
             {
-                ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.eom.emw));
-                ((LocalPlayer)roleUiObj).A(z.eom.emx);
+                ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
                 roleUiObj.Refresh();
-                ((LocalPlayer)roleUiObj).A(z.eop.eqd);
+                ((LocalPlayer)roleUiObj).A(z.m_wDressID);
             }
         }
 
@@ -289,7 +288,7 @@ namespace Game.UI
         string _GetDeleteTimeStr(int nIndex)
         {
             string result = StringTable.ResourceString8();
-            long second = GameSession.Instance.GetRemainingCooldown(nIndex);
+            long second = (long)GameSession.Instance.GetRemainingCooldown(nIndex);
             int remainingTime = (int)second;
             int day = remainingTime / 3600 / 24;
             int hour = remainingTime / 3600 % 24;
@@ -378,8 +377,7 @@ namespace Game.UI
         /// </summary>
         bool OnBackClick(IXUIButton btn)
         {
-            NetworkManager.a().A().A(false);
-            global::Session.GameContext.D().J();
+            Game.Logic.Login.Instance.ChangeAccount();
             SetVisible(false);
             return true;
         }
@@ -395,7 +393,7 @@ namespace Game.UI
 
         bool OnCreateRoleClick(IXUIButton btn)
         {
-            global::Session.GameContext.D().j();
+            SceneManager.Instance.EnterCreateScene();
             return true;
         }
     }

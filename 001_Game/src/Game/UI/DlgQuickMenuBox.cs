@@ -110,7 +110,7 @@ namespace Game.UI
 	        {
 	            return;
 	        }
-	        stickVec = InputManager.Instance().GetJoyStickDir();
+	        stickVec = InputManager.Instance.GetJoyStickDir();
 	        if (stickVec.y > JOYSTICK_OFFSET)
 	        {
 	            if (stickVec.x > JOYSTICK_OFFSET)

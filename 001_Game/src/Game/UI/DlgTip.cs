@@ -338,6 +338,34 @@ namespace Game.UI
         /// Adds one row to the first info list, and a null row means nothing is added. A non-empty
         /// first info list also makes the layout place and size the first split line.
         /// </summary>
+        // Set by TipManager while an equipment grade line is being added.
+        public bool IsEquipGradeTip;
+
+        public void CloseTip()
+        {
+            this.IsEquipGradeTip = false;
+            this.SetVisible(false);
+        }
+
+        public void AddEquipSetString(string a_strDesp)
+        {
+            this.AddContentLine(a_strDesp);
+        }
+
+        public void AddCompareEquipSetString(string a_strDesp)
+        {
+            this.AddCompareContentLine(a_strDesp);
+        }
+
+        public void AddTrifleInfoInCompareTip(string a_strDesp)
+        {
+            IXUIListItem listItem = this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.AddListItem();
+            if (listItem != null)
+            {
+                listItem.SetText(StringTable.CachedString2203(), a_strDesp);
+            }
+        }
+
         public void SetTitle( string a_strName )
         {
             IXUIListItem listItem = this.ShowDpad().m_List_Label_EquipTrifleInfo.AddListItem();

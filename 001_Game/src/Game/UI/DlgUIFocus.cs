@@ -4,6 +4,7 @@ using Game.UI.UICommon;
 using Localization;
 using Platform;
 using UnityEngine;
+using log4net;
 
 namespace Game.UI
 {
@@ -14,6 +15,7 @@ namespace Game.UI
 	/// </summary>
 	public class DlgUIFocus : DlgBase<DlgUIFocus, DlgUIFocusBehaviour>
 	{
+		private static readonly ILog logger = LogManager.GetLogger(typeof(DlgUIFocus));
 		private XUIObjectBase _mUIObjCur;
 		private GameObject _mPointedUIElement;
 		private XUIObjectBase _mCurFocusedObj;
@@ -94,12 +96,12 @@ namespace Game.UI
 			return 0;
 		}
 		
-		public override void UpdateFocus()
+		public override void Update()
 		{
 			// Focus is left untouched while the quick menu box is showing.
 			if (DlgQuickMenuBox.singleton.IsVisible())
 				return;
-			if (!ServiceLocator<UIFactory>.singleton.IsSupportFocus() || !InputManager.singleton.NeedProgress())
+			if (!ServiceLocator<UIFactory>.singleton.IsSupportFocus() || !InputManager.Instance.NeedProgress())
 			{
                 // 檢測到不應顯示時，則隱藏焦點
 				HideFocusFrame();
@@ -157,7 +159,7 @@ namespace Game.UI
 			}
 			
             // 處理滑桿
-			this._mRollerSpeed = InputManager.singleton.ReadMotionIntentionRaw();
+			this._mRollerSpeed = InputManager.Instance.ReadMotionIntentionRaw();
 			// While button 5 is held, the stick scrolls the list or scroll bar around the focused
 			// control rather than moving focus between controls.
 			if (Input.GetKey(KeyCode.JoystickButton5))

@@ -300,7 +300,7 @@ namespace Game.UI.Hide
             g_strReceiver = url;
             // Only the flags are set here. The visible controls update through SetChatChannel and
             // the refresh methods when they next run.
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.A().SetVisible(true);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetVisible(true);
         }
 
         public void OnChannelSelected(Usage eChannel)
@@ -804,7 +804,7 @@ namespace Game.UI.Hide
         private bool OnClick_Button_Team(Game.UI.UICommon.IXUIButton btn)
         {
             string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((LocalPlayer)global::Flags.GameContext.i()).f());
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.A().SetMessage(s);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(s);
             return true;
         }
 

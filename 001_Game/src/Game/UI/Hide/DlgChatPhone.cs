@@ -394,7 +394,7 @@ namespace Game.UI.Hide
                 this.m_SelectedType = Usage.Third;
                 this.m_PrivatePlayer = friendName;
                 // Shows the chat dialog through IDlgChatDynamic, not directly through this dialog.
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.GetInstance().SetVisible(true);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetVisible(true);
             }
         }
 
@@ -436,7 +436,7 @@ namespace Game.UI.Hide
         {
         }
 
-        protected override void OnPanelShown()
+        protected override void OnShow()
         {
             base.m_ctr.uiBehaviour.m_List_Emotion.SetVisible(false);
             this.Refresh();
@@ -826,7 +826,7 @@ namespace Game.UI.Hide
         private bool OnTeamBtn_Click(IXUIButton button)
         {
             string teamInfo = ServiceLocator<LinkFormatter>.GetInstance().GetTeamInfo(((LocalPlayer)GameContext.GetPlayer()).GetRoleId());
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.GetInstance().SetMessage(teamInfo);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(teamInfo);
             return true;
         }
 

@@ -1037,7 +1037,7 @@ namespace Game.UI.UICommon
 	public delegate bool UrlClickEventHandler(IXUITextList iXUITextList, UrlData urlData);
 
 	/// <summary>
-	/// Invalid is 0, so a default value means no data type. Max (14) follows the last real kind.
+	/// Invalid is 0, so a default value means no data type. Max follows the last real kind; the upper-case names after it are the same kinds under TipManager's names.
 	/// </summary>
 	public enum enumDataType
 	{
@@ -1069,7 +1069,21 @@ namespace Game.UI.UICommon
 
 		GuildBag,
 
-		Max
+		EQUIP,
+
+		Holy,
+
+		DEVIL,
+
+		ROULETTE,
+
+		Max,
+
+		ITEM = ItemCsv,
+		CITEMDATA = ItemData,
+		BAG = EquipPart,
+		SKILL = Skill,
+		MAIL = Mail
 	}
 
 	/// <summary>

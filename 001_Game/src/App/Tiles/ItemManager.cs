@@ -1,6 +1,0 @@
-namespace App.Tiles
-{
-	public class ItemManager
-	{
-	}
-}

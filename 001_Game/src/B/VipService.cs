@@ -1,6 +1,0 @@
-namespace B
-{
-	public class VipService
-	{
-	}
-}

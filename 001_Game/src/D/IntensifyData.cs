@@ -1,6 +1,0 @@
-namespace D
-{
-	public class IntensifyData
-	{
-	}
-}

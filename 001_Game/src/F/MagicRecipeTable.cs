@@ -1,6 +1,0 @@
-namespace F
-{
-	public class MagicRecipeTable
-	{
-	}
-}

@@ -1,6 +1,0 @@
-namespace a
-{
-	public class SoulLevelTable
-	{
-	}
-}

@@ -1,6 +1,0 @@
-namespace c
-{
-	public class SoulTable
-	{
-	}
-}

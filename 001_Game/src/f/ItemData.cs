@@ -1,6 +1,0 @@
-namespace f
-{
-	public class ItemData
-	{
-	}
-}
