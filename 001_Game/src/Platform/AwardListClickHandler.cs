@@ -513,17 +513,17 @@ namespace Platform {
                 case (int)Game.UI.UICommon.enumDataType.auction: {
                         // IsOne items take IsOpen from their category's IsZero flag. Other items
                         // show their DisplayName as the subtitle instead.
-                        if (data.IsOne) {
+                        if (data.IsOne()) {
                             ItemCategory weaponData = data as ItemCategory;
                             if (null != weaponData)
                                 this.IsOpen = weaponData.IsZero();
                         } else {
-                            this.Subtitle = data.DisplayName;
+                            this.Subtitle = data.DisplayName();
                         }
 					}
 					break;
 				case (int)Game.UI.UICommon.enumDataType.CharEquipInfo: {
-						if (data.IsOne) {
+						if (data.IsOne()) {
 							ItemCategory weaponData = data as ItemCategory;
                             if (null != weaponData) {
                                 this.IsOpen = weaponData.IsZero();//刷新待选列表时的Tip
@@ -610,7 +610,7 @@ namespace Platform {
                 }
                 global::Catalog.ItemData tm = global::Catalog.ItemManager.Instance().Find(tmBases.Entry.ItemId);
                 // Only IsOne items have a category to compare, so other items return false.
-                if (null == tm || !tm.IsOne) {
+                if (null == tm || !tm.IsOne()) {
                     return false;
                 }
                 ItemCategory category = global::Catalog.ItemManager.Instance().FindPlan(tm.Source().GetItemId());
@@ -684,7 +684,7 @@ namespace Platform {
             if (null == tmItem) {
                 return false;
             }
-            if (tmItem.IsOne) {
+            if (tmItem.IsOne()) {
                 ItemCategory category = global::Catalog.ItemManager.Instance().FindPlan(tmItem.Source().GetItemId());
                 if (null == category) {
                     return false;
@@ -864,7 +864,7 @@ namespace Platform {
                 t(string.Format(StringTable.CachedText636(), StringTable.CachedString3322(), NetworkManager.GetInstance().GetText(StringTable.CachedString3324())));
             }
 
-            if (_info.IsOne) {
+            if (_info.IsOne()) {
                 ItemCategory equipInfo = global::Catalog.ItemManager.Instance().FindPlan((int)_cmd.Entry.ItemId);
                 if (null == equipInfo) {
                     return false;
@@ -948,7 +948,7 @@ namespace Platform {
             // Value 1 items list their properties here and their use-limit text later in
             // AppendLimits. All other items show the use-limit text here and not in AppendLimits,
             // so it appears exactly once either way.
-            byte tmByte = _info.Value;
+            byte tmByte = _info.Value();
             if (tmByte == (byte)1) {
                 this.AppendProperties(_info, t);
             } else {
@@ -1118,7 +1118,7 @@ namespace Platform {
             string strAllProperty;
             // Writes the use-limit text for Value 1 items, whose properties AppendUsage wrote
             // instead. Items that are not tradable also get a fixed localized line.
-            byte tmByte = _info.Value;
+            byte tmByte = _info.Value();
             if (tmByte == (byte)1) {
                 t(_info.Source().GetUseLimitText());
             }
@@ -1323,10 +1323,10 @@ namespace Platform {
             // The auction code offers confirm and cancel for the shortcut dialog, with different
             // labels for IsOne items.
             if(this._dt_Type == (int)Game.UI.UICommon.enumDataType.auction) {
-               fs.Label = _info.IsOne ? TextLocalizer.GetInstance().GetText(StringTable.CachedString3346()) : TextLocalizer.GetInstance().GetText(StringTable.CachedString3345());
+               fs.Label = _info.IsOne() ? TextLocalizer.GetInstance().GetText(StringTable.CachedString3346()) : TextLocalizer.GetInstance().GetText(StringTable.CachedString3345());
                fs.callbackUI = this.OnShortcutConfirmClicked;
                act(fs);
-               fs.Label = _info.IsOne ? TextLocalizer.GetInstance().GetText(StringTable.CachedString3348()) : TextLocalizer.GetInstance().GetText(StringTable.CachedString3347());
+               fs.Label = _info.IsOne() ? TextLocalizer.GetInstance().GetText(StringTable.CachedString3348()) : TextLocalizer.GetInstance().GetText(StringTable.CachedString3347());
                fs.callbackUI = this.OnShortcutCancelClicked;
                act(fs);
 
@@ -1382,7 +1382,7 @@ namespace Platform {
                 return true;
             }
             //给不同类型的物品追加不同的字符串
-            switch (_info.Value)
+            switch (_info.Value())
             {
                 case (byte)4:
                     fs.Label = TextLocalizer.GetInstance().GetText(StringTable.CachedString3354());
@@ -1483,7 +1483,7 @@ namespace Platform {
             // Every kind except 2 can be sold. The link button is always added, the shop button
             // only with a positive shop id, and the protection button only when the template has
             // protection.
-            if(_info.Value != (byte)2) {
+            if(_info.Value() != (byte)2) {
                 fs.Label = TextLocalizer.GetInstance().GetText(StringTable.CachedString3359());
                 fs.callbackUI = this.OnSellClicked;
                 act(fs);

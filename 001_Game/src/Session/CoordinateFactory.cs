@@ -14,6 +14,7 @@ namespace Session
 
 		public static CoordinateFactory Instance() { return instance; }
 		public static CoordinateFactory GetInstance() { return instance; }
+		public static CoordinateFactory a() { return instance; }
 
 		private static DataLearnskill FindStudy(int skillId, int level)
 		{
@@ -38,5 +39,7 @@ namespace Session
 			DataSkill skill = FindSkill(skillId, level);
 			return skill != null ? new GridCoordinates(FindStudy(skillId, level), skill) : null;
 		}
+
+		public GridCoordinates A(int skillId, int level) { return Get(skillId, level); }
 	}
 }

@@ -1,17 +1,25 @@
 // A team member as the other lineage's screens read it; Gameplay.TeamService fills it from Game.Team.
+// The screens name the same values differently (the properties below).
 namespace f
 {
 	public class FriendEntry
 	{
 		public uint PlayerId;
-		public uint playerId;
-		public uint roleID;
 		public string strMemberName = string.Empty;
 		public byte profession;
+		public byte shLevel;
 		public bool isOnline;
+		public bool bIsFriend;
 		public int hp;
 		public int hpMax;
-		public uint uiMapID;
-		public uint uiMapInfoID;
+		public uint uiMapID;                              // line the member is on, 0 when unknown
+		public uint uiMapInfoID;                          // map the member is on
+
+		public uint playerId { get { return PlayerId; } set { PlayerId = value; } }
+		public uint roleID { get { return PlayerId; } set { PlayerId = value; } }
+		public uint uiPlayerID { get { return PlayerId; } set { PlayerId = value; } }
+		public string szName { get { return strMemberName; } set { strMemberName = value; } }
+		public uint iRangeGroup { get { return uiMapID; } set { uiMapID = value; } }
+		public uint uiCurTitle { get { return uiMapInfoID; } set { uiMapInfoID = value; } }
 	}
 }

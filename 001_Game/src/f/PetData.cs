@@ -63,8 +63,9 @@ namespace f
 		public int petAI { get { return F; } set { F = value; } }
 
 		// Values only the screens name.
+		public uint Soul1Value, Soul2Min, Soul2Max, Soul3Min, Soul3Max, Soul4Min, Soul4Max;
 		public int petQuality;
-		public int qualityID { get { return petQuality; } set { petQuality = value; } }
+		public int qualityID { get { return d; } set { d = (byte)value; } }
 		public int petCharacter;
 		public int petKnackLevel;
 		public int petExploitVal;

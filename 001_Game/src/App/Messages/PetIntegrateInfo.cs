@@ -1,6 +1,6 @@
 /*
  * The integration snapshot (code 10251) that App.Tiles.PetManager caches. The two materials are
- * B.SoulData records; their layout is not read here.
+ * B.SoulData records.
  */
 namespace App.Messages
 {
@@ -27,6 +27,8 @@ namespace App.Messages
         {
             aa.A(out hrv);
             aa.A(out hrw);
+            hrx = global::B.SoulData.Read(aa);
+            hry = global::B.SoulData.Read(aa);
         }
     }
 }

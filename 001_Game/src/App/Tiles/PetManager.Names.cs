@@ -16,5 +16,27 @@ namespace App.Tiles
         public ulong GetSelectedPetId() { return SelectedPetId(); }
         public global::f.PetData GetSecondSlotPet() { return SecondaryPet(); }
         public ulong GetSecondSlotPetId() { return SecondaryPetId(); }
+        public static PetManager A() { return Instance(); }
+        public global::Flags.Pet h() { return SelectedPetItem(); }
+        public System.Collections.Generic.List<global::f.PetData> g() { return Pets(); }
+        public global::f.PetData B() { return SelectedPet(); }
+        public float B(ulong petId) { return GetCooldownRemaining(petId); }
+        public void b(ulong petId) { SelectPetById(petId); }
+        public global::f.PetData l() { return SelectedPet2(); }
+        public void A(global::Gameplay2.Visibility type) { RequestPetUpgrade(type); }
+        public global::f.PetData PetGetIntro() { return IntegratingPet(); }
+        public static int PetGetIntroLevel(global::f.PetData pet) { return CountSoulUpgradeSteps(pet); }
+        public int PetGetBattleMax() { return FindFightingIndex(); }
+        public void PetSendBattle(int index) { RequestPetRelease(index); }
+        public void PetSendIntegrate(int index) { RequestSoulUpgrade(index); }
+        public global::f.PetData GetFirstSlotPet() { return SelectedPet(); }
+        public ulong GetFirstSlotPetId() { return SelectedPetId(); }
+        public void SelectPet(ulong petId) { SelectPetById(petId); }
+        public void RefreshIntegrateState() { RequestIntegrateInfo(); }
+        public bool CanIntegrateTrans() { return HasUpgradablePet(); }
+        public global::B.SoulData GetFromSoulAddition() { return IntegrateMaterialA(); }
+        public global::B.SoulData GetToSoulAddition() { return IntegrateMaterialB(); }
+        public uint GetIntegratedPower() { return IntegrateId(); }
+        public void RequestPetSkillStudy(ulong petId, ulong skillItemId, int slot) { RequestSkillEquip(petId, skillItemId, slot); }
     }
 }

@@ -1,4 +1,5 @@
 // The other names under which callers reach the bags (same instance, same lookups).
+using System.Collections.Generic;
 using Gameplay;
 using Gameplay2;
 using Catalog;
@@ -26,5 +27,37 @@ namespace App.Tiles
         public EquipItem GetItemByGUID(long serverId) { return FindItemInAnyBag(serverId); }
         public EquipItem GetItemByGUID(byte bagType, long serverId) { return FindItemByServerId(bagType, serverId); }
         public int GetItemCount(int itemId) { return CountItemsByDefinition(itemId); }
+        public static PlayerData2 D() { return PlayerData2.instance; }
+
+        // Currencies: TierA bag money, TierB storage money, TierC gold, TierD bound gold.
+        public uint a() { return TierA(); }
+        public uint b() { return TierC(); }
+        public uint C() { return TierD(); }
+        public uint GetBagMoney() { return TierA(); }
+        public uint GetBaseMoney() { return TierA(); }
+        public uint GetMoney() { return TierA(); }
+        public uint GetCoin() { return TierA(); }
+        public uint Money { get { return TierA(); } }
+        public uint m_Money { get { return TierA(); } }
+        public uint GetStorageMoney() { return TierB(); }
+        public uint GetGold() { return TierC(); }
+
+        public EquipItem A(long serverId) { return FindItemInAnyBag(serverId); }
+        public EquipItem A(byte bagType, long serverId) { return FindItemByServerId(bagType, serverId); }
+        public int A(int itemId) { return CountItemsByDefinition(itemId); }
+        public void a(long serverId) { RemoveItemByServerId(serverId); }
+        public List<EquipItem> c(uint itemId) { return FindAllItemsByDefinition(itemId); }
+        public EquipItem C(uint itemId) { return FindItemByDefinition(itemId); }
+        public EquipItem GetEquipByUid(long serverId) { return FindItemInAnyBag(serverId); }
+        public EquipItem GetEquipByItemId(uint itemId) { return FindItemByDefinition(itemId); }
+        public float GetItemCD(int itemId) { return GetCooldownRemaining(itemId); }
+        public int GetStorageItemCount(byte bagType) { return SlotCapacity(bagType); }
+        public int GetBagCapacity(byte bagType) { return SlotCapacity(bagType); }
+        public EquipItem GetStorageItemInfoByIndex(byte bagType, byte slot) { return GetSlotItem(bagType, slot); }
+        public EquipItem GetEquipInBag(byte bagType, int slot) { return GetSlotItem(bagType, (byte)slot); }
+        public void SortStorageItem() { RequestExpand(); }
+        public List<BuyBackSlot> GetBuyBackList() { return PendingEntries(); }
+
+        public void UseGridItemByBaseID(int itemId) { RemoveFromFirstBag(itemId); }
     }
 }

@@ -108,18 +108,18 @@ namespace App.Tiles
         /// </summary>
         public void RegisterHandlers()
         {
-            NetworkHub.A().A(261, this.OnBagList);
-            NetworkHub.A().A(517, this.OnSlotUpdate);
-            NetworkHub.A().A(773, this.OnItemsObtained);
-            NetworkHub.A().A(1543, this.OnTierAUpdate);
-            NetworkHub.A().A(1799, this.OnTierBUpdate);
-            NetworkHub.A().A(2055, this.OnTierCUpdate);
-            NetworkHub.A().A(2311, this.OnTierDUpdate);
-            NetworkHub.A().A(5381, this.OnItemObtainedNotice);
-            NetworkHub.A().A(4357, this.OnBagError);
-            NetworkHub.A().A(5125, this.OnBuyBackList);
-            NetworkHub.A().A(4869, this.OnBagActionError);
-            NetworkHub.A().A(6917, this.OnBagCapacity);
+            NetConnect.Instance().Register(261, this.OnBagList);
+            NetConnect.Instance().Register(517, this.OnSlotUpdate);
+            NetConnect.Instance().Register(773, this.OnItemsObtained);
+            NetConnect.Instance().Register(1543, this.OnTierAUpdate);
+            NetConnect.Instance().Register(1799, this.OnTierBUpdate);
+            NetConnect.Instance().Register(2055, this.OnTierCUpdate);
+            NetConnect.Instance().Register(2311, this.OnTierDUpdate);
+            NetConnect.Instance().Register(5381, this.OnItemObtainedNotice);
+            NetConnect.Instance().Register(4357, this.OnBagError);
+            NetConnect.Instance().Register(5125, this.OnBuyBackList);
+            NetConnect.Instance().Register(4869, this.OnBagActionError);
+            NetConnect.Instance().Register(6917, this.OnBagCapacity);
         }
         public void OnEnter()
         {

@@ -21,6 +21,8 @@ namespace Game.Logic
 
         public int HitGoldNum;
 
+        public List<ClientActivityInfo> ActivityList { get { return m_ActivityList; } }
+
         private Activity() { }
 
         public static Activity Instance

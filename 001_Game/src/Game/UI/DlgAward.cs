@@ -165,6 +165,7 @@ namespace Game.UI
             }
         }
 
+
         public bool IsPlayingAwardAnim()
         {
             return m_bPlayingAwardAnim && IsVisible();

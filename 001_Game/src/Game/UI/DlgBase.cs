@@ -288,6 +288,11 @@ namespace Game.UI
             return m_bVisible;
         }
 
+        public bool IsVisibleAndPrepared()
+        {
+            return Prepared && IsVisible();
+        }
+
         public void SetDepthZ(int depth)
         {
             m_fDeltaZ = depth * 100;

@@ -10,7 +10,7 @@ namespace Game.UI
     using Core;
     using Game.UI.Hide;
     using Models;
-    using Platform;
+    using global::Platform;
 
     public class DlgChatDynamic : DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>
     {

@@ -317,7 +317,7 @@ namespace Game.UI
 
         bool OnClick_Rekking_Refresh(IXUIButton btn)
         {
-            PathingService.Instance.TryToShowThis();
+            PathingService.Instance().TryToShowThis();
             return true;
         }
 

@@ -729,7 +729,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Ride.SetVisible(PathingService.Instance.RideState == 1);
+            getBehaviour().m_Button_Ride.SetVisible(PathingService.Instance().RideState == 1);
         }
 
         /// <summary>
@@ -741,9 +741,9 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            if (null != PathingService.Instance.rideInfo && PathingService.Instance.rideInfo.cdInfo.isCooling)
+            if (null != PathingService.Instance().rideInfo && PathingService.Instance().rideInfo.cdInfo.isCooling)
             {
-                TimeSpan rideCD = TimeSpan.FromSeconds((double)PathingService.Instance.rideInfo.cdInfo.remainSeconds);
+                TimeSpan rideCD = TimeSpan.FromSeconds((double)PathingService.Instance().rideInfo.cdInfo.remainSeconds);
                 // TotalMinutes is truncated, then one minute is added for any leftover seconds. A
                 // remainder in milliseconds only does not round up.
                 int nMinutes = (int)rideCD.TotalMinutes + (rideCD.Seconds > 0 ? 1 : 0);

@@ -27,10 +27,6 @@ namespace Game.UI
 			RefreshPetListInfo();
 		}
 
-		public bool IsVisibleAndPrepared()
-		{
-			return IsVisible() && Prepared;
-		}
 
 		public void ShowMyPet()
 		{

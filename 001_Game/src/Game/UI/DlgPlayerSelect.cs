@@ -1,6 +1,6 @@
 /*
- * Drives the character-selection dialog from the role list Login received (GameSession.CurrentStage)
- * . OnShow calls Refresh. OnRefresh fills up to five list rows plus a create slot, then calls
+ * Drives the character-selection dialog from the role list Login received (Login.CharList).
+ * OnShow calls Refresh. OnRefresh fills up to five list rows plus a create slot, then calls
  * _UpdateInfo, which fills the detail labels, shows either the delete or the cancel-delete button
  * and spawns a preview model under id 2u. Once that model loads, OnActiveRoleCameraCallback places
  * it over m_Texture_Role. Update keeps the deletion countdown label current, and selecting a row
@@ -59,7 +59,7 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
+            client.protocol.PtcG2CNtf_RoleList m = Game.Logic.Login.Instance.CharList;
             // With no stage or no characters there is nothing to show, so the dialog backs out,
             // which also removes the preview.
             if (m == null || m.m_oVecRoles.Count == 0)
@@ -94,7 +94,7 @@ namespace Game.UI
 
         override protected void OnRefresh()
         {
-            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
+            client.protocol.PtcG2CNtf_RoleList m = Game.Logic.Login.Instance.CharList;
             if (m == null || m.m_oVecRoles.Count == 0)
             {
                 OnBackClick(null);
@@ -145,7 +145,7 @@ namespace Game.UI
                         {
                             // emv holds the name as UTF-8 bytes, which are decoded here and again
                             // in _UpdateInfo.
-                            uname.SetText(Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
+                            uname.SetText(Game.Data.Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
                         }
                         
                         IXUILabel unamelv = group_have.GetUIObject(StringTable.CachedString2158()) as IXUILabel;
@@ -193,7 +193,7 @@ namespace Game.UI
         /// </summary>
         void _UpdateInfo()
         {
-            client.protocol.PtcG2CNtf_RoleList m = GameSession.Instance.CurrentStage;
+            client.protocol.PtcG2CNtf_RoleList m = Game.Logic.Login.Instance.CharList;
             if (m == null || m.m_oVecRoles.Count == 0)
             {
                 OnBackClick(null);
@@ -208,7 +208,7 @@ namespace Game.UI
             if (z == null || z.m_oCreateInfo == null)
                 return;
 
-            ShowDpad().m_Label_Name.SetText(Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
+            ShowDpad().m_Label_Name.SetText(Game.Data.Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
             ShowDpad().m_Label_Lv.SetText(z.m_wLevel.ToString());
 
             
@@ -288,7 +288,7 @@ namespace Game.UI
         string _GetDeleteTimeStr(int nIndex)
         {
             string result = StringTable.ResourceString8();
-            long second = (long)GameSession.Instance.GetRemainingCooldown(nIndex);
+            long second = (long)Game.Logic.Login.Instance.GetDeleteLeftTime(nIndex);
             int remainingTime = (int)second;
             int day = remainingTime / 3600 / 24;
             int hour = remainingTime / 3600 % 24;
@@ -350,24 +350,24 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Start, delete and cancel-delete each send only the selected index to GameSession.
+        /// Start, delete and cancel-delete each send only the selected index to Login.
         /// Nothing on screen is changed here.
         /// </summary>
         bool OnStartClick(IXUIButton btn)
         {
-            GameSession.Instance.RequestStageReward(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.ReqEnterWorld(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnDeleteClick(IXUIButton btn)
         {
-            GameSession.Instance.RequestStageRemove(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.DeleteCharacter(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnCancelDeleteClick(IXUIButton btn)
         {
-            GameSession.Instance.RequestStageSelect(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.CancleDeleteCharacter(ShowDpad().m_List_Player.GetSelectedIndex());
             return true;
         }
         

@@ -88,7 +88,7 @@ namespace Game.UI
 
         private void InitPage(eDlgType page)
         {
-            if (IsVisibleAndPrepared() && m_ePage == page)
+            if (Prepared && IsVisible() && m_ePage == page)
             {
                 uiBehaviour.m_List_Award.Clear();
             }
@@ -97,7 +97,7 @@ namespace Game.UI
         // Marks the award with this id as taken on the page on show.
         private void RefreshAward(eDlgType page, int id)
         {
-            if (!IsVisibleAndPrepared() || m_ePage != page)
+            if (!(Prepared && IsVisible()) || m_ePage != page)
             {
                 return;
             }
@@ -110,7 +110,7 @@ namespace Game.UI
 
         private void SetNum(IXUILabel label, int num)
         {
-            if (IsVisibleAndPrepared())
+            if (Prepared && IsVisible())
             {
                 label.SetText(num.ToString());
             }

@@ -8,7 +8,7 @@ namespace Game.UI.Hide
     using Gameplay;
     using Localization;
     using Models;
-    using Platform;
+    using global::Platform;
     using System;
     using System.Collections.Generic;
     using System.Text;

@@ -1,0 +1,161 @@
+using System.Collections.Generic;
+using client.protocol;
+using Game;
+using Game.Logic;
+
+// The other lineage's activity state, joined to Game.Logic.Activity: run counts come from its ActivityList
+// (C2G/G2C ActivityList). Activities that appear or vanish between two lists are kept as new marks per tab.
+namespace App.Tiles
+{
+	public class ActivityManager
+	{
+		private const int KindEctype = 1;
+		private const int KindActivity = 2;
+
+		private static readonly ActivityManager instance = new ActivityManager();
+
+		public List<int> dta = new List<int>();
+		public List<int> dtb = new List<int>();
+		public List<int> dtc = new List<int>();
+		public List<int> dtd = new List<int>();
+		private readonly List<int> dailyMarks = new List<int>();
+		private readonly Dictionary<int, long> bossTimes = new Dictionary<int, long>();
+		private readonly Dictionary<uint, CostRecord> counts = new Dictionary<uint, CostRecord>();
+		private readonly Dictionary<uint, uint> totals = new Dictionary<uint, uint>();
+		private readonly List<Gameplay.TeamActivity> daily = new List<Gameplay.TeamActivity>();
+		private List<ClientActivityInfo> source;
+
+		private ActivityManager()
+		{
+		}
+
+		public static ActivityManager A() { return instance; }
+		public static ActivityManager Instance() { return instance; }
+
+		private void Sync()
+		{
+			List<ClientActivityInfo> list = Activity.Instance.ActivityList;
+			if (list == source)
+			{
+				return;
+			}
+			bool first = source == null;
+			Dictionary<uint, uint> before = new Dictionary<uint, uint>();
+			if (source != null)
+			{
+				foreach (ClientActivityInfo info in source)
+				{
+					before[info.m_dwID] = info.m_dwCatergory;
+				}
+			}
+			source = list;
+			counts.Clear();
+			totals.Clear();
+			daily.Clear();
+			foreach (ClientActivityInfo info in list)
+			{
+				CostRecord record = new CostRecord();
+				record.ema = info.m_wUsedCount;
+				counts[info.m_dwID] = record;
+				totals[info.m_dwID] = info.m_wTotalCount;
+				Gameplay.TeamActivity row = new Gameplay.TeamActivity();
+				row.elx = info.m_dwID;
+				row.ely = info.m_wUsedCount;
+				daily.Add(row);
+				if (!first && !before.Remove(info.m_dwID))
+				{
+					Mark(info.m_dwCatergory, (int)info.m_dwID, dta, dtb, dailyMarks);
+				}
+			}
+			foreach (KeyValuePair<uint, uint> gone in before)
+			{
+				Mark(gone.Value, (int)gone.Key, dtc, dtd, null);
+			}
+		}
+
+		private static void Mark(uint kind, int id, List<int> ectype, List<int> activity, List<int> other)
+		{
+			List<int> marks = kind == KindEctype ? ectype : (kind == KindActivity ? activity : other);
+			if (marks != null && !marks.Contains(id))
+			{
+				marks.Add(id);
+			}
+		}
+
+		// Run counts by activity id.
+		public Dictionary<uint, CostRecord> a() { Sync(); return counts; }
+
+		// Daily activeness rows.
+		public List<Gameplay.TeamActivity> b() { Sync(); return daily; }
+
+		// Activeness: the runs done over all daily rows.
+		public int C()
+		{
+			int sum = 0;
+			foreach (Gameplay.TeamActivity row in b())
+			{
+				sum += (int)row.ely;
+			}
+			return sum;
+		}
+
+		// New marks of the dungeon tab and of the event tab.
+		public int E() { Sync(); return dta.Count + dtc.Count; }
+		public int d() { Sync(); return dtb.Count + dtd.Count; }
+
+		// Boss waits in milliseconds by boss id.
+		public Dictionary<int, long> dtf() { return bossTimes; }
+
+		public List<Core.EctypeInfo> A(int kind)
+		{
+			return Core.EctypeRegistry.a().B().FindAll(info => info.b() == kind);
+		}
+
+		// Runs allowed: the server's total, else the table's count.
+		public int A(Core.EctypeInfo info)
+		{
+			Sync();
+			uint total;
+			if (totals.TryGetValue((uint)info.A(), out total))
+			{
+				return (int)total;
+			}
+			return info.L();
+		}
+
+		public int GetActivityNum()
+		{
+			Sync();
+			return dta.Count + dtb.Count + dtc.Count + dtd.Count + dailyMarks.Count;
+		}
+
+		public void J() { dailyMarks.Clear(); }
+
+		public void I()
+		{
+			dta.Clear();
+			dtb.Clear();
+			dtc.Clear();
+			dtd.Clear();
+		}
+
+		public void j() { bossTimes.Clear(); }
+
+		// Asks the server for the current list; Activity takes the reply.
+		public void i()
+		{
+			Client.Instance.Network.Send(new PtcC2GReq_ActivityList());
+		}
+
+		public void Reset()
+		{
+			source = null;
+			I();
+			dailyMarks.Clear();
+			bossTimes.Clear();
+			counts.Clear();
+			totals.Clear();
+			daily.Clear();
+		}
+	}
+}
