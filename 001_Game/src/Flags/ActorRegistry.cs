@@ -69,6 +69,40 @@ namespace Flags
 		{
 		}
 
+		public static ActorRegistry B() { return ActorRegistry.instance; }
+		public static ActorRegistry GetInstance() { return ActorRegistry.instance; }
+
+		public global::Gameplay.LocalPlayer b(uint id) { return this.GetEntity(id); }
+		public uint A() { return this.SelectedId; }
+		public void E(uint targetId) { this.SelectTarget(targetId); }
+		public Dictionary<uint, global::Gameplay.LocalPlayer> C() { return this.entities; }
+		public global::Gameplay.LocalPlayer GetCurrentTarget() { return this.SelectedEntity; }
+
+		public global::Gameplay.LocalPlayer FindPlayer(uint id)
+		{
+			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			return entity != null && entity.IsPlayer() ? entity : null;
+		}
+
+		public Dictionary<uint, global::Gameplay.LocalPlayer> GetAllPlayers()
+		{
+			Dictionary<uint, global::Gameplay.LocalPlayer> players = new Dictionary<uint, global::Gameplay.LocalPlayer>();
+			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			{
+				if (pair.Value != null && pair.Value.IsPlayer())
+				{
+					players.Add(pair.Key, pair.Value);
+				}
+			}
+			return players;
+		}
+
+		// Preview models of dialogs: standalone spawned actors under a fixed id.
+		public global::Gameplay.LocalPlayer CreateModel(uint id, int kind, global::Gameplay.LocalPlayer.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
+		public global::Gameplay.LocalPlayer A(uint id, int kind, global::Gameplay.LocalPlayer.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
+		public void ReleaseModel(uint id) { this.RemoveSpawned(id); }
+		public void B(uint id) { this.RemoveSpawned(id); }
+
 		public int EntityCount
 		{
 			get
@@ -859,7 +893,7 @@ namespace Flags
 				{
 					return false;
 				}
-				global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.GetInstance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
+				global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.a().A(global::Session.GameContext.GetInstance().GetMapId());
 				if (mapInfo == null || mapInfo.GetPkMode() == 0)
 				{
 					return false;
@@ -914,7 +948,7 @@ namespace Flags
 		public List<uint> GetTargetCandidates()
 		{
 			List<uint> candidates = new List<uint>();
-			global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.GetInstance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
+			global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.a().A(global::Session.GameContext.GetInstance().GetMapId());
 			if (mapInfo == null || mapInfo.GetPkMode() == 0)
 			{
 				return candidates;

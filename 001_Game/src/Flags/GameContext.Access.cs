@@ -32,5 +32,19 @@ namespace Flags
 		{
 			return instance;
 		}
+
+		public static GameContext Player() { return instance; }
+		public static GameContext GetRoleData() { return instance; }
+
+		// The local player's own id: a pet's owner id equals it.
+		public uint GroupId() { return Id; }
+
+		public void A(ProgressHandler handler) { AddStateChanged(handler); }
+
+		// PK mode is on while the main role's PK protection is off.
+		public bool IsPKMode
+		{
+			get { return !Game.PlayerRole.Instance.PKProtect; }
+		}
 	}
 }

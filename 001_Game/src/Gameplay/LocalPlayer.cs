@@ -179,6 +179,10 @@ namespace Gameplay
 		public new bool IsNpc() { return (typeMask & 4) != 0; }
 		public new bool IsMonster() { return (typeMask & 8) != 0; }
 		public new bool IsPet() { return (typeMask & 16) != 0; }
+		// Obfuscated kind tests: Y the local player itself, y another player, Z a pet.
+		public bool Y() { return IsLocalPlayer(); }
+		public bool y() { return IsPlayer(); }
+		public bool Z() { return IsPet(); }
 
 		public uint GetId() { return Id; }
 		public uint f() { return Id; }

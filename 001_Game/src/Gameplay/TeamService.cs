@@ -89,6 +89,48 @@ namespace Gameplay
 		public void RequestKickOutTeam(uint id) { Team.ReqKickTeam(id); }
 		public void RequestAppointLeader(uint id) { Team.ChangeTeamLeader(id); }
 
+		public bool a() { return Team.InTeam; }
+		public global::f.FriendEntry a(int index) { return GetMember(index); }
+		public int b() { return Team.Count; }
+		public global::f.FriendEntry b(uint id) { return FindMember(id); }
+		public bool B() { return IsTeamLeader(); }
+		public bool d() { return autoReject; }
+		public void K() { RequestCreateTeam(); }
+		public List<Game.Team.StrInvateJoinTeam> e() { return Team.m_InvateTeamInfo; }
+		public List<uint> E() { return applyJoinQueue; }
+
+		// Ask the target to make a team with me (ChatMakeTeam names the target).
+		public void SendRequestTeamReq(uint roleId)
+		{
+			client.protocol.PtcC2GReq_ChatMakeTeam p = new client.protocol.PtcC2GReq_ChatMakeTeam();
+			p.m_dwObjectPlayerID = roleId;
+			Game.Client.Instance.Network.Send(p);
+		}
+
+		// Invite the target into my team; only a leader of a team that is not full may.
+		public void SendInviteJoinReq(uint roleId)
+		{
+			if (Team.InTeam && (!Team.IsRoleLeader || Team.Full))
+			{
+				Game.UI.DlgFlyText.singleton.AddSystemInfo(Game.LocalString.Instance.Get(Team.Full ? "LocalName_TeamError_Full" : "LocalName_TeamError_NotLeader"));
+				return;
+			}
+			if (!Team.InTeam)
+			{
+				SendRequestTeamReq(roleId);
+				return;
+			}
+			client.protocol.PtcC2GReq_InviteAddTeam p = new client.protocol.PtcC2GReq_InviteAddTeam();
+			p.m_dwInviteID = roleId;
+			Game.Client.Instance.Network.Send(p);
+			Game.UI.DlgFlyText.singleton.AddSystemInfo(Game.LocalString.Instance.Get("LocalName_Team_SendInvate"));
+		}
+
+		public void D(uint roleId) { SendRequestTeamReq(roleId); }
+		public void d(uint roleId) { SendInviteJoinReq(roleId); }
+		public void Invite(uint roleId) { SendInviteJoinReq(roleId); }
+		public void ApplyToJoin(uint roleId) { SendRequestTeamReq(roleId); }
+
 		// Applications to my team (from other players) and invitations into other teams.
 		public List<uint> GetApplyJoinQueue() { return applyJoinQueue; }
 		public List<uint> GetApplyTeamQueue() { return applyTeamQueue; }

@@ -12,8 +12,8 @@ namespace f
 		public int evi;                                   // intensify level
 		public int C;                                     // level
 		public uint evl;                                  // experience
-		public uint evm, B, b;                            // star level, evolve count, feed count
-		public int ewk;                                   // power (list order)
+		public uint evm, B, b;                            // star level, star experience, feed fatigue
+		public uint ewk;                                  // power (list order)
 		public string evh = string.Empty;                 // name the player gave
 		public List<uint> ewm = new List<uint>();         // skill per slot
 		public List<uint> ewl = new List<uint>();         // source of the skill per slot
@@ -39,6 +39,13 @@ namespace f
 		public string petDisplayName { get { return evh; } set { evh = value; } }
 		public List<uint> petSkillId { get { return ewm; } }
 		public List<uint> petSkillFrom { get { return ewl; } }
+
+		public uint type_id { get { return evg; } set { evg = value; } }
+		public string name { get { return evh; } set { evh = value; } }
+		public uint star { get { return evm; } set { evm = value; } }
+		public uint current_exp { get { return B; } set { B = value; } }
+		public uint feed_fatigue { get { return b; } set { b = value; } }
+		public uint mFatiguePoint { get { return b; } set { b = value; } }
 
 		public int Soul1Level { get { return ewp; } set { ewp = value; } }
 		public int Soul2Level { get { return ewo; } set { ewo = value; } }
@@ -72,7 +79,7 @@ namespace f
 		public float petPowerVal, petSpeedVal, petPhysiqueVal, petIntellectVal, petStaminaVal;
 		public int petCriticalAE;
 		public int petSpeed;
-		public int worldPower { get { return ewk; } set { ewk = value; } }
-		public int Power { get { return ewk; } set { ewk = value; } }
+		public uint worldPower { get { return ewk; } set { ewk = value; } }
+		public uint Power { get { return ewk; } set { ewk = value; } }
 	}
 }

@@ -22,7 +22,7 @@ namespace App.Tiles
 		private readonly Dictionary<int, long> bossTimes = new Dictionary<int, long>();
 		private readonly Dictionary<uint, CostRecord> counts = new Dictionary<uint, CostRecord>();
 		private readonly Dictionary<uint, uint> totals = new Dictionary<uint, uint>();
-		private readonly List<Gameplay.TeamActivity> daily = new List<Gameplay.TeamActivity>();
+		private readonly List<global::Gameplay.TeamActivity> daily = new List<global::Gameplay.TeamActivity>();
 		private List<ClientActivityInfo> source;
 
 		private ActivityManager()
@@ -58,7 +58,7 @@ namespace App.Tiles
 				record.ema = info.m_wUsedCount;
 				counts[info.m_dwID] = record;
 				totals[info.m_dwID] = info.m_wTotalCount;
-				Gameplay.TeamActivity row = new Gameplay.TeamActivity();
+				global::Gameplay.TeamActivity row = new global::Gameplay.TeamActivity();
 				row.elx = info.m_dwID;
 				row.ely = info.m_wUsedCount;
 				daily.Add(row);
@@ -86,13 +86,13 @@ namespace App.Tiles
 		public Dictionary<uint, CostRecord> a() { Sync(); return counts; }
 
 		// Daily activeness rows.
-		public List<Gameplay.TeamActivity> b() { Sync(); return daily; }
+		public List<global::Gameplay.TeamActivity> b() { Sync(); return daily; }
 
 		// Activeness: the runs done over all daily rows.
 		public int C()
 		{
 			int sum = 0;
-			foreach (Gameplay.TeamActivity row in b())
+			foreach (global::Gameplay.TeamActivity row in b())
 			{
 				sum += (int)row.ely;
 			}
@@ -139,7 +139,8 @@ namespace App.Tiles
 			dtd.Clear();
 		}
 
-		public void j() { bossTimes.Clear(); }
+		// Boss rows come from D.BossConfigManager; no boss marks are kept here.
+		public void j() { }
 
 		// Asks the server for the current list; Activity takes the reply.
 		public void i()

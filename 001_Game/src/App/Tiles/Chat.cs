@@ -730,7 +730,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString802()) == 1)
             {
-                MapScaleService.Instance().Toggle();
+                MapScaleService.a().Toggle();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString803()) == 1)

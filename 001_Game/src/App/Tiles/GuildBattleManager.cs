@@ -13,6 +13,7 @@ namespace App.Tiles
 		public static GuildBattleManager Instance() { return instance; }
 		public static GuildBattleManager GetInstance() { return instance; }
 		public static GuildBattleManager A() { return instance; }
+		public static GuildBattleManager singleton { get { return instance; } }
 
 		// 0 while the player is in no guild.
 		public uint GetOwnGuildId()
@@ -22,6 +23,11 @@ namespace App.Tiles
 		}
 
 		public uint GetGuildId() { return GetOwnGuildId(); }
+
+		// Answer to an invitation into the guild guildId.
+		public void GuildReply(uint guildId, bool agree) { Game.Logic.RoleGuild.Instance.SendReqForGuildInviteAgree(guildId, agree); }
+
+		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 
 		public void ResetState() { Game.Logic.GuildBattleManager.Instance.Reset(); }
 	}

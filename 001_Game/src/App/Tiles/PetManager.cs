@@ -1785,22 +1785,22 @@ namespace App.Tiles
             }
             int count = pet.ewn + pet.ewo + pet.ewq + pet.ewp - 4;
             global::Dispatch.UpgradeInfo info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(3, pet.ewn);
-            if (info != null && pet.C >= info.c())
+            if (info != null && pet.C >= info.GetRequiredLevel())
             {
                 count++;
             }
             info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(2, pet.ewo);
-            if (info != null && pet.C >= info.c())
+            if (info != null && pet.C >= info.GetRequiredLevel())
             {
                 count++;
             }
             info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(4, pet.ewq);
-            if (info != null && pet.C >= info.c())
+            if (info != null && pet.C >= info.GetRequiredLevel())
             {
                 count++;
             }
             info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(1, pet.ewp);
-            if (info != null && pet.C >= info.c())
+            if (info != null && pet.C >= info.GetRequiredLevel())
             {
                 count++;
             }

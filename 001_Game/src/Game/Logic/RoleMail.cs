@@ -21,9 +21,39 @@ namespace Game.Logic
             get { return m_Instance; }
         }
 
+        public List<ClientMail> MailList
+        {
+            get { return m_MailList; }
+        }
+
         public void Reset()
         {
             m_MailList.Clear();
+        }
+
+        public void SendReadMail(uint mailID)
+        {
+            Client.Instance.Network.Send(new PtcC2GNtf_ReadMail { m_dwMailID = mailID });
+        }
+
+        public void SendDelMail(uint mailID)
+        {
+            Client.Instance.Network.Send(new PtcC2GReq_DelMail { m_dwMailID = mailID });
+        }
+
+        public void SendDelAllMail()
+        {
+            Client.Instance.Network.Send(new PtcC2GReq_DelAllMail());
+        }
+
+        public void SendGetMailAccessory(uint mailID)
+        {
+            Client.Instance.Network.Send(new PtcC2GReq_GetMailAccessory { m_dwMailID = mailID });
+        }
+
+        public void SendGetAllMailAccessory()
+        {
+            Client.Instance.Network.Send(new PtcC2GReq_GetAllMailAccessory());
         }
 
         private void Refresh()
@@ -31,6 +61,10 @@ namespace Game.Logic
             if (DlgMailList.singleton.IsVisible())
             {
                 DlgMailList.singleton.RefreshMailList();
+            }
+            if (DlgMailInbox.singleton.IsVisible())
+            {
+                DlgMailInbox.singleton.RefreshMailList();
             }
             NotifyCenter.Instance.CheckNotifyItems();
         }

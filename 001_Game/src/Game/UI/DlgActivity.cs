@@ -269,7 +269,7 @@ namespace Game.UI
 
         /// <summary>
         /// Wires every control. The six award lists all forward clicks to the shared
-        /// AwardListClickHandler.SetListItem, and this file gives each of their items an ItemData
+        /// TipManager.OnListClickShowTips, and this file gives each of their items an ItemData
         /// as Data with DataType 1. Both friend buttons share one handler. The boss list uses a
         /// select event, while the two activity lists use click events.
         /// </summary>
@@ -303,16 +303,16 @@ namespace Game.UI
 
             this._behaviour.m_List_Activity3.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnDailyonActivity_Click));
 
-            _behaviour.m_List_Award1.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_Award1.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 
-            _behaviour.m_List_Award2.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_Award2.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 
-            _behaviour.m_List_Award31.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_Award31.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 
-            _behaviour.m_List_Award32.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_Award32.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 
-            _behaviour.m_List_Button_Award.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
-            _behaviour.m_List_AwardBOSS1.RegisterListOnClickEventHandler(Core.ServiceLocator<Platform.AwardListClickHandler>.A().SetListItem);
+            _behaviour.m_List_Button_Award.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
+            _behaviour.m_List_AwardBOSS1.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 
             this._behaviour.m_Checkbox_1Activeness.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnCheckbox_1ActivenessCheck));
 

@@ -73,7 +73,7 @@ namespace Game.UI
         {
             c().m_ImageButton_ConsignCancel.RegisterClickEventHandler(OnBtnConsignCancel);
             c().m_ImageButton_Cancel.RegisterClickEventHandler(OnBtnCancel);
-            c().m_List_Tips.RegisterListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.A().a);
+            c().m_List_Tips.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
         }
 
         protected override void OnHidden()

@@ -378,10 +378,10 @@ namespace Game.UI
                 return true;
             }
             // After the reveal, a click passes the list item, with the Data set in Revealed, to
-            // the AwardListClickHandler service.
+            // the TipManager service.
             if (this._state == ShowState.Revealed)
             {
-                ServiceLocator<AwardListClickHandler>.GetInstance().SetListItem(item);
+                Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             }
             return true;
         }

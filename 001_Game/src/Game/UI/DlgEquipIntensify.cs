@@ -92,7 +92,7 @@ namespace Game.UI
                 IXUIListItem materialRow = base.ShowDpad().m_MaterialList.GetItemByIndex(i);
                 if ((materialRow != null) && (materialRow.Lists.Count != 0))
                 {
-                    materialRow.Lists[0].RegisterListOnClickEventHandler(new ListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Instance().SetListItemCompact));
+                    materialRow.Lists[0].RegisterListOnClickEventHandler(new ListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTipsWithoutButtons));
                 }
             }
             base.ShowDpad().m_Button_Information.RegisterClickEventHandler(new ButtonClickEventHandler(this._OnSelectHelpInfo));

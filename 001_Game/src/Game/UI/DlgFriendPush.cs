@@ -138,7 +138,7 @@ namespace Game.UI
                 // The click handler is registered inside this branch, so an empty list never gets
                 // one. Because InitUI runs from Init, a second Init would register the handler
                 // again and add another item.
-                getBehaviour().m_List.RegisterListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Get().ItemSelect);
+                getBehaviour().m_List.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
                 IXUIListItem item = getBehaviour().m_List.AddListItem();
                 if (item != null)
                 {

@@ -415,7 +415,7 @@ namespace Game.UI
 						ItemData item4Show = ItemManager.Instance().Get4ShowItemOfReward(reward.GetItem());
 						if (item4Show != null && rewardItem.Lists.Count > 0)
 						{
-							rewardItem.Lists[0].RegisterListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Instance().OnListOnUIListItem_Clicked);
+							rewardItem.Lists[0].RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
 							IXUIListItem itemListItem = m_ItemItem[i];
 							if (itemListItem != null)
 							{

@@ -211,7 +211,7 @@ namespace Game.UI
 		{
 			if (sender != null)
 			{
-				ServiceLocator<AwardListClickHandler>.Get().Bind(sender, null, new UICommon.AppendButtons(OnTipsBtnShow));
+				Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(sender, null, new UICommon.AppendButtons(OnTipsBtnShow));
 				return true;
 			}
 			return false;
@@ -224,7 +224,7 @@ namespace Game.UI
 		/// </summary>
 		private bool OnGemInlaySelect(UICommon.IXUIButton sender)
 		{
-			UICommon.IXUIListItem curTipListItem = ServiceLocator<AwardListClickHandler>.Get().CurrentItem;
+			UICommon.IXUIListItem curTipListItem = Game.Common.Singleton<Game.TipManager>.singleton.UIListItem;
 			if (curTipListItem != null && curTipListItem.Data != null && 2 == curTipListItem.DataType)
 			{
 				EquipItem pkt = curTipListItem.Data as EquipItem;
@@ -237,7 +237,7 @@ namespace Game.UI
 						if( pkt != null && curPkt != null && pkt.bag_obj.id == curPkt.bag_obj.id && pkt.bag_obj.stack_cnt < 2)
 						{
 							DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo( TextLocalizer.GetInstance().GetString( StringTable.CachedString2501() ) );
-							ServiceLocator<AwardListClickHandler>.Get().ShowTip( false );
+							Game.Common.Singleton<Game.TipManager>.singleton.ShowTip( false );
 
 							return false;
 						}
@@ -257,7 +257,7 @@ namespace Game.UI
 				}
 			}
 
-			ServiceLocator<AwardListClickHandler>.Get().ShowTip( false );
+			Game.Common.Singleton<Game.TipManager>.singleton.ShowTip( false );
 
 			return true;
 		}
@@ -267,8 +267,8 @@ namespace Game.UI
 			vListTips = new System.Collections.Generic.List<TipEntry>();
 			
 			TipEntry tmpTip = new TipEntry();
-			tmpTip.strContext = TextLocalizer.GetInstance().GetString(StringTable.CachedString2502());
-			tmpTip.eventHandler = new UICommon.ButtonClickEventHandler(OnGemInlaySelect);
+			tmpTip.m_Name = TextLocalizer.GetInstance().GetString(StringTable.CachedString2502());
+			tmpTip.m_Handler = new UICommon.ButtonClickEventHandler(OnGemInlaySelect);
 			vListTips.Add(tmpTip);
 
 			return true;

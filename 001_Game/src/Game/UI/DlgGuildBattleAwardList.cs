@@ -3,7 +3,7 @@
  * of reward strings and opens the dialog. OnShow maps list positions onto rows. Index 0 and 1 fill
  * rows 0 and 1 (ranks 1 and 2). Index 2 fills row 2 (rank 3) and may append index 3. Index 4 fills
  * row 3 (rank 5) and may append indexes 5 to 7. Each row also gets an ItemData for its rank band
- * through RABAwardDataManager, and a click hands that row to AwardListClickHandler.
+ * through RABAwardDataManager, and a click hands that row to TipManager.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -191,8 +191,8 @@ namespace Game.UI
         private bool OnClickListViewPrefab(IXUIListItem xListItem)
         {
             // Passes the clicked row, whose Data and DataType were set in OnShow, to the shared
-            // AwardListClickHandler.
-            ServiceLocator<AwardListClickHandler>.GetInstance().SetListItem(xListItem);
+            // TipManager.
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(xListItem);
             return true;
         }
 

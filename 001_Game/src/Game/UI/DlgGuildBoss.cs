@@ -126,7 +126,7 @@ namespace Game.UI
             if (item == null)
                 return true;
 
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItem(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             return true;
         }
 

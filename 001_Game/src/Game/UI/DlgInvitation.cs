@@ -162,8 +162,8 @@ namespace Game.UI
                 return true;
             }
             // Tapping a reward icon passes the list item, which carries the ItemData set in
-            // OnRefresh, to the shared AwardListClickHandler.
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItemCompact(item);
+            // OnRefresh, to the shared TipManager.
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTipsWithoutButtons(item);
             return true;
         }
     }

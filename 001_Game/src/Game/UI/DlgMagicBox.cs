@@ -592,7 +592,7 @@ namespace Game.UI
         {
             if (item != null)
             {
-                ServiceLocator<AwardListClickHandler>.A().A(item);
+                Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             }
             return true;
         }

@@ -83,30 +83,30 @@ namespace Game.UI
         protected override void RefreshMapInfo()
         {
             // A map id with no MapInfo leaves the name and radar texture unchanged.
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 // Map types 0, 1 and 2 get their own name prefix; any other type shows the bare
                 // name.
-                switch (mapInfo.GetMapType())
+                switch (mapInfo.c())
                 {
                     case 0:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix0() + mapInfo.GetName());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix0() + mapInfo.a());
                         break;
 
                     case 1:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix1() + mapInfo.GetName());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix1() + mapInfo.a());
                         break;
 
                     case 2:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix2() + mapInfo.GetName());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix2() + mapInfo.a());
                         break;
 
                     default:
-                        base.GetBehaviour().m_Label_MapName.SetText(mapInfo.GetName());
+                        base.GetBehaviour().m_Label_MapName.SetText(mapInfo.a());
                         break;
                 }
-                base.GetBehaviour().m_Texture_Radarmap.SetTexture(mapInfo.GetRadarTexture());
+                base.GetBehaviour().m_Texture_Radarmap.SetTexture(mapInfo.K());
             }
         }
 
@@ -165,7 +165,7 @@ namespace Game.UI
                         float z;
                         base.GetBehaviour().m_Label_PosX.SetText(((float) (x = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().x)).ToString(StringTable.GetPositionFormat()));
                         base.GetBehaviour().m_Label_PosY.SetText(((float) (z = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().z)).ToString(StringTable.GetPositionFormat()));
-                        int num3 = MapScaleService.Instance.GetMapSize();
+                        int num3 = MapScaleService.a().c();
                         // A map size of 0 would divide by zero, so the radar image keeps its last
                         // scale and position.
                         if (num3 != 0)
@@ -228,7 +228,7 @@ namespace Game.UI
             }
             this.playerItems.Clear();
             this.playerItems = dictionary;
-            MapInfo mapInfo = MapInfoManager.Instance.GetMapInfo(global::Session.GameContext.Instance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 foreach (KeyValuePair<uint, LocalPlayer> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())
@@ -254,7 +254,7 @@ namespace Game.UI
                             {
                                 // On map types 0 and 1 every shown player gets the teammate
                                 // marker.
-                                if ((mapInfo.GetMapType() == 0) || (mapInfo.GetMapType() == 1))
+                                if ((mapInfo.c() == 0) || (mapInfo.c() == 1))
                                 {
                                     item.Sprites[0].SetSprite(StringTable.GetTeammateMarkerSprite());
                                 }
@@ -299,7 +299,7 @@ namespace Game.UI
                 {
                     if (!(null == player.GetGameObject()))
                     {
-                        int num = MapScaleService.Instance.GetMapSize();
+                        int num = MapScaleService.a().c();
                         if (num > 0)
                         {
                             // Half the map size is the distance that reaches the radar edge.

@@ -41,7 +41,7 @@ namespace Game.UI
 
             DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Pet);
 
-            UpdateData();
+            Refresh();
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Game.UI
             DlgPetReborn.singleton.SetVisible(_nShowType == ShowType.Rebirth);
             DlgPetIntegrate.singleton.SetVisible(_nShowType == ShowType.Integrate);
             DlgPet.singleton.SetVisible((_nShowType != ShowType.Integrate));
-            DlgPet.singleton.UpdateData();
+            DlgPet.singleton.Refresh();
         }
 
         #endregion
@@ -95,7 +95,7 @@ namespace Game.UI
 
             if (IsVisible())
             {
-                UpdateData();
+                Refresh();
             }
             else
             {

@@ -18,12 +18,12 @@ namespace Game.UI
                 return StringTable.aBn();
             }
         }
-        protected override void b()
+        protected override void OnShow()
         {
-            // Clear first, so fields that C() skips on an early return do not keep a previous
+            // Clear first, so fields that OnRefresh() skips on an early return do not keep a previous
             // pet's values.
             this.Reset();
-            this.B();
+            this.Refresh();
         }
         public override int layer
         {
@@ -37,14 +37,14 @@ namespace Game.UI
             if (IntensifyDataManager.a().B().Count > 0)
             {
                 // The top level is read from the last entry of the list, which assumes the list is
-                // ordered by level. With an empty list there is no top level and C() stops before
+                // ordered by level. With an empty list there is no top level and OnRefresh() stops before
                 // touching any label.
                 return IntensifyDataManager.a().B()[IntensifyDataManager.a().B().Count - 1];
             }
             return null;
         }
         /// <summary>
-        /// Puts every field back to its empty text and default visibility before C() fills them. It
+        /// Puts every field back to its empty text and default visibility before OnRefresh() fills them. It
         /// does nothing until the behaviour is prepared, because the controls do not exist yet.
         /// </summary>
         public override void Reset()
@@ -93,7 +93,7 @@ namespace Game.UI
         /// Fills the screen from the pet returned by PetManager. It returns early when there is no
         /// pet or no level data.
         /// </summary>
-        protected override void C()
+        protected override void OnRefresh()
         {
             PetData pet = PetManager.A().l();
             if (pet == null)

@@ -17,7 +17,7 @@ using App.Configuration;
 using Catalog;
 using Gameplay;
 using Gameplay2;
-using Definitions;
+using D;
 
 namespace Game.UI
 {

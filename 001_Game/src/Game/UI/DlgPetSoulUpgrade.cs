@@ -579,6 +579,12 @@ namespace Game.UI
 			return null;
 		}
 
+		public static UpgradeInfo GetUpgradeInfo(int type, int lv) { return FindLevelConfig(type, lv); }
+
+		public void ShowForSoulType(int soulType) { SetOffsetY(soulType); }
+
+		public void ShowSuccess() { ShowSuccessEffect(); }
+
 		public void ShowSuccessEffect()
 		{
 			_mbUpdateResult = true;

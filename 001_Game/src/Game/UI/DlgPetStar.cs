@@ -14,8 +14,8 @@ using App.Tiles;
 using App.Configuration;
 using Catalog;
 using Gameplay2;
-using Definitions;
-using Pets;
+using D;
+using f;
 
 namespace Game.UI
 {
@@ -363,6 +363,15 @@ namespace Game.UI
             {
                 ShowDpad().m_Label_StarEnergy.SetText((number * psTable.UpgradePetStarNeedEnergy()).ToString());
                 ShowDpad().m_Label_FeedFatigue.SetText((number * psTable.UpgradePetStarAbsorbFatigue()).ToString());
+            }
+        }
+
+        // A press outside the open dialog closes it, as UIManager.OnPress does for the other popups.
+        public void ProcessMousePress()
+        {
+            if (IsVisible() && Prepared && !IsMouseIn())
+            {
+                SetVisible(false);
             }
         }
     }

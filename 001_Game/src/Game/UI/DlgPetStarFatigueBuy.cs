@@ -9,6 +9,7 @@ using Game.UI.UICommon;
 using Game;
 using App.Tiles;
 using Records;
+using f;
 using Localization;
 using Gameplay2;
 

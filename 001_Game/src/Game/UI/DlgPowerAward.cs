@@ -75,7 +75,7 @@ namespace Game.UI
 
                     }
                     item.Data = itemData;
-                    // DataType 1 marks the item for AwardListClickHandler when it is clicked.
+                    // DataType 1 marks the item for TipManager when it is clicked.
                     item.DataType = 1;
                 }
 
@@ -201,7 +201,7 @@ namespace Game.UI
         {
             if (item == null)
                 return true;
-            ServiceLocator<AwardListClickHandler>.Get().HandleClick(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
 
             return true;
         }

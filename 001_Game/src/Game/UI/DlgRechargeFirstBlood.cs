@@ -34,9 +34,9 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             // Handlers are bound to controls taken from the behaviour. List clicks go to a shared
-            // AwardListClickHandler rather than to this dialog.
+            // TipManager rather than to this dialog.
             behaviour.m_Button_Recharge.RegisterClickEventHandler(OnBtnRecharge);
-            behaviour.m_List_Award.RegisterListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Instance().SetListItem);
+            behaviour.m_List_Award.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
             behaviour.m_Button_Close.RegisterClickEventHandler(OnBtnClose);
         }
 

@@ -424,7 +424,7 @@ namespace Game.UI
             {
                 return true;
             }
-            ServiceLocator<AwardListClickHandler>.instance.ShowTip(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             
             return true;
         }

@@ -100,7 +100,7 @@ namespace Game.UI
 			if (item.Data == null)
 				return false;
 
-			ServiceLocator<AwardListClickHandler>.GetInstance().HandleClick(item);
+			Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
 
 			return true;
 		}

@@ -166,7 +166,7 @@ namespace Game.UI
         }
 		#endregion
 		/// <summary>
-		/// Empty rows with null Data are ignored; any other row is passed to AwardListClickHandler.
+		/// Empty rows with null Data are ignored; any other row is passed to TipManager.
 		/// </summary>
 		bool OnEquipListClick(IXUIListItem item)
         {
@@ -175,7 +175,7 @@ namespace Game.UI
                 return false;
             }
 
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItemCompact(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTipsWithoutButtons(item);
             return true;
         }
         #region  CharData

@@ -46,7 +46,7 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             base.behaviour.m_List_Map.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnListMapOnItemClick));
-            base.behaviour.m_List_Award.RegisterListOnClickEventHandler(new ListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Get().OnListClick));
+            base.behaviour.m_List_Award.RegisterListOnClickEventHandler(new ListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips));
             base.behaviour.m_List_Skill.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnListSkillOnClick));
             base.behaviour.m_CheckBox_Hour1.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.CheckBoxHour1Click));
             base.behaviour.m_CheckBox_Hour2.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.CheckBoxHour2Click));

@@ -38,7 +38,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            GetBehaviour().m_List_Award.RegisterListOnClickEventHandler(ServiceLocator<AwardListClickHandler>.Instance().OnClickItem);
+            GetBehaviour().m_List_Award.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
             GetBehaviour().m_Button_OK.RegisterClickEventHandler(OnClickClose);
             GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnClickClose);
         }

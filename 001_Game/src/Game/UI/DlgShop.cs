@@ -641,14 +641,14 @@ namespace Game.UI
 			}
 			else
 			{
-				ServiceLocator<AwardListClickHandler>.A().A(item, null, new AppendButtons(this.AppendTipButtons));
+				Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item, null, new AppendButtons(this.AppendTipButtons));
 				result = true;
 			}
 			return result;
 		}
 		private bool OnTipBuyClick(IXUIButton button)
 		{
-			IXUIListItem item = ServiceLocator<AwardListClickHandler>.A().e();
+			IXUIListItem item = Game.Common.Singleton<Game.TipManager>.singleton.UIListItem;
 			bool noItem = item == null;
 			bool result;
 			if (noItem)
@@ -660,14 +660,14 @@ namespace Game.UI
 				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.a(item.Id);
 				// Closes the tip after passing the commodity on, so the tip does not stay over the
 				// buy dialog.
-				ServiceLocator<AwardListClickHandler>.A().b(false);
+				Game.Common.Singleton<Game.TipManager>.singleton.ShowTip(false);
 				result = true;
 			}
 			return result;
 		}
 		private bool OnTipPreviewClick(IXUIButton button)
 		{
-			IXUIListItem item = ServiceLocator<AwardListClickHandler>.A().e();
+			IXUIListItem item = Game.Common.Singleton<Game.TipManager>.singleton.UIListItem;
 			bool noItem = item == null;
 			bool result;
 			if (noItem)
@@ -678,7 +678,7 @@ namespace Game.UI
 			{
 				this.m_previewCommodityId = item.Id;
 				this.UpdatePreviewModel();
-				ServiceLocator<AwardListClickHandler>.A().b(false);
+				Game.Common.Singleton<Game.TipManager>.singleton.ShowTip(false);
 				result = true;
 			}
 			return result;
@@ -703,8 +703,8 @@ namespace Game.UI
 				else
 				{
 					TipEntry buyEntry = new TipEntry();
-					buyEntry.A = TextLocalizer.A().A(StringTable.aEw());
-					buyEntry.krc = new ButtonClickEventHandler(this.OnTipBuyClick);
+					buyEntry.m_Name = TextLocalizer.A().A(StringTable.aEw());
+					buyEntry.m_Handler = new ButtonClickEventHandler(this.OnTipBuyClick);
 					buttons.Add(buyEntry);
 					// Bit 32 of the commodity flags allows the preview button. Buy is always
 					// offered first.
@@ -712,8 +712,8 @@ namespace Game.UI
 					if (canPreview)
 					{
 						TipEntry previewEntry = new TipEntry();
-						previewEntry.A = TextLocalizer.A().A(StringTable.aEX());
-						previewEntry.krc = new ButtonClickEventHandler(this.OnTipPreviewClick);
+						previewEntry.m_Name = TextLocalizer.A().A(StringTable.aEX());
+						previewEntry.m_Handler = new ButtonClickEventHandler(this.OnTipPreviewClick);
 						buttons.Add(previewEntry);
 					}
 					result = true;

@@ -304,7 +304,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
             }
 
 
-            ServiceLocator<AwardListClickHandler>.Get().UpdateUI(Game.UI.UICommon.enumDataType.ShortCut, body,behaviour.m_ImageButton_Equip,true);
+            Game.Common.Singleton<Game.TipManager>.singleton.ShowTip(Game.TipManager.enumShowTip.Default, Game.UI.UICommon.enumDataType.ShortCut, body,behaviour.m_ImageButton_Equip);
 
             return true;
         }

@@ -284,7 +284,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
             }
 
 
-            ServiceLocator<AwardListClickHandler>.Get().UpdateUI(Game.UI.UICommon.enumDataType.ShortCut, body,behaviour.m_ImageButton_Equip,true);
+            Game.Common.Singleton<Game.TipManager>.singleton.ShowTip(Game.TipManager.enumShowTip.Default, Game.UI.UICommon.enumDataType.ShortCut, body,behaviour.m_ImageButton_Equip);
 
             return true;
         }

@@ -179,7 +179,7 @@ namespace Game.UI
                 return false;
             }
               
-            ServiceLocator<AwardListClickHandler>.Get().Show(item, null, null);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item, null, null);
             return true;
         }
        

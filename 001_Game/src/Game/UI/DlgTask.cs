@@ -391,11 +391,11 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Hands the clicked reward row to the shared AwardListClickHandler service.
+        /// Hands the clicked reward row to the shared TipManager service.
         /// </summary>
         private bool _OnDragAwardItem(IXUIListItem item)
         {
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItem(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             return true;
         }
     }

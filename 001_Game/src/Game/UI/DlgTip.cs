@@ -1,5 +1,5 @@
 /*
- * Fills a tooltip dialog from the AwardListClickHandler service and lays it out. OnShow clears
+ * Fills a tooltip dialog from the TipManager service and lays it out. OnShow clears
  * every list, passes the Add methods to the handler as row callbacks, then repositions the lists,
  * and their reposition events run OnRepositionList. That pass grows a bounding box over labels,
  * lists and split lines, stacking each list beneath the content so far. It sizes each background
@@ -75,7 +75,7 @@ namespace Game.UI
         /// </summary>
         private bool CompareHelper
         {
-            get { return ServiceLocator<AwardListClickHandler>.Instance().IsCompareAvailable; }
+            get { return Game.Common.Singleton<Game.TipManager>.singleton.CanGenerateCompareTip; }
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Game.UI
         /// </summary>
         private bool NeedsFunctionButtons
         {
-            get { return ServiceLocator<AwardListClickHandler>.Instance().IsDirty; }
+            get { return Game.Common.Singleton<Game.TipManager>.singleton.CanGenerateButtons; }
         }
 
         /// <summary>
@@ -214,15 +214,15 @@ namespace Game.UI
             
             // Tag visibility follows handler state: the main tag follows IsPinned and the compare
             // tag follows IsOpen. Their positions are set later by OnRepositionList.
-            this.ShowDpad().m_Group_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsPinned);
-            this.ShowDpad().m_CompareGroup_EquipTag.SetVisible(ServiceLocator<AwardListClickHandler>.Instance().IsOpen);
+            this.ShowDpad().m_Group_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowEquipTag);
+            this.ShowDpad().m_CompareGroup_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowCompareEquipTag);
 
             // The handler calls back the method it is given to append rows, and each call here
             // feeds a different list. The order of these calls does not affect stacking, which is
             // fixed by OnRepositionList.
             ServiceLocator<AwardListClickHandler>.Instance().BuildButtons(this.AddStarIcons);
 
-            ServiceLocator<AwardListClickHandler>.Instance().BuildButtons(this.AddContentLine);
+            Game.Common.Singleton<Game.TipManager>.singleton.GenerateTips(this.AddContentLine);
 
             ServiceLocator<AwardListClickHandler>.Instance().EmitEnhanceInfo(this.AddWhiteAttrLine);
 
@@ -232,27 +232,27 @@ namespace Game.UI
             // skips button placement and makes the scroll decision from content height alone.
             if (NeedsFunctionButtons)
             {
-                ServiceLocator<AwardListClickHandler>.Instance().BuildButtons(this.AddFunctionButton);
+                Game.Common.Singleton<Game.TipManager>.singleton.GenerateButtons(this.AddFunctionButton);
             }
 
             // An empty title falls back to a fixed string-table text.
-            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title))
+            if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.Name))
             {
                 this.ShowDpad().m_Label_Name.SetText(StringTable.CachedString3247());
             }
             else
             {
-                this.ShowDpad().m_Label_Name.SetText(ServiceLocator<AwardListClickHandler>.Instance().Title);
+                this.ShowDpad().m_Label_Name.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name);
             }
             // With a subtitle, the type label is moved to 6.3 units right of the name label's x
             // and keeps its own y and z. The fallback path leaves its position unchanged.
-            if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle))
+            if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.TypeName))
             {
                 this.ShowDpad().m_Label_Type.SetText(StringTable.ResourceString8());
             }
             else
             {
-                this.ShowDpad().m_Label_Type.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle);
+                this.ShowDpad().m_Label_Type.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
                 this.ShowDpad().m_Label_Type.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.z);
             }
             // Reset before any Reposition call so that, while a compare tip is available, the
@@ -289,28 +289,28 @@ namespace Game.UI
 
                 ServiceLocator<AwardListClickHandler>.Instance().EmitTradeTotals(this.AddCompareGemLine);
                 
-                if (!ServiceLocator<AwardListClickHandler>.Instance().EmitCompareInfo(this.AddCompareContentLine))
+                if (!Game.Common.Singleton<Game.TipManager>.singleton.GenerateCompareTips(this.AddCompareContentLine))
                 {
                     _SetCompareTipActive(false);
                 }
 
                 // The compare name falls back to the same string as the main name when Title is
                 // empty. Otherwise it shows Description.
-                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Title))
+                if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.Name))
                 {
                     this.ShowDpad().m_Label_Name_Compare.SetText(StringTable.CachedString3247());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Name_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Description);
+                    this.ShowDpad().m_Label_Name_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name_Compare);
                 }
-                if (string.IsNullOrEmpty(ServiceLocator<AwardListClickHandler>.Instance().Subtitle))
+                if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.TypeName))
                 {
                     this.ShowDpad().m_Label_Type_Compare.SetText(StringTable.ResourceString8());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Type_Compare.SetText(ServiceLocator<AwardListClickHandler>.Instance().Subtitle);
+                    this.ShowDpad().m_Label_Type_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
                     this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name_Compare.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.z);
                 }
 
@@ -1214,19 +1214,19 @@ namespace Game.UI
             GameObject parentUI = null;
             Vector2 position = Vector2.zero;
             Vector2 size = Vector2.zero;
-            switch (ServiceLocator<AwardListClickHandler>.Instance().Mode)
+            switch (Game.Common.Singleton<Game.TipManager>.singleton.EShowTipType)
             {
-                case AwardListClickHandler.TipMode.Item:
+                case Game.TipManager.enumShowTip.ListItem:
                 {
-                    if (ServiceLocator<AwardListClickHandler>.Instance().CurrentItem == null)
+                    if (Game.Common.Singleton<Game.TipManager>.singleton.UIListItem == null)
                     {
                         return;
                     }
                     else
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.gameObject;
+                        parentUI = Game.Common.Singleton<Game.TipManager>.singleton.UIListItem.gameObject;
                         position = Vector2.zero;
-                        size = new Vector2(ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.BackgroundScale.x, ServiceLocator<AwardListClickHandler>.Instance().CurrentItem.BackgroundScale.y);
+                        size = new Vector2(Game.Common.Singleton<Game.TipManager>.singleton.UIListItem.BackgroundScale.x, Game.Common.Singleton<Game.TipManager>.singleton.UIListItem.BackgroundScale.y);
                         if (Vector2.zero == size)
                         {
                             size = new Vector2(160, 160);
@@ -1234,27 +1234,27 @@ namespace Game.UI
                     }
                 }   
                 break;
-                case AwardListClickHandler.TipMode.Slot:
+                case Game.TipManager.enumShowTip.Url:
                 {
-                    if (null == ServiceLocator<AwardListClickHandler>.Instance().Target)
+                    if (null == Game.Common.Singleton<Game.TipManager>.singleton.TipGameObj)
                     {
                         return;
                     }
                     else
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Target;
-                        position = ServiceLocator<AwardListClickHandler>.Instance().Position;
-                        size = ServiceLocator<AwardListClickHandler>.Instance().Size;
+                        parentUI = Game.Common.Singleton<Game.TipManager>.singleton.TipGameObj;
+                        position = Game.Common.Singleton<Game.TipManager>.singleton.UrlLocalPos;
+                        size = Game.Common.Singleton<Game.TipManager>.singleton.UrlLocalSize;
                     }
                 }
                 break;            
-                case AwardListClickHandler.TipMode.None:
+                case Game.TipManager.enumShowTip.Default:
                 {
-                    if (ServiceLocator<AwardListClickHandler>.Instance().Owner != null)
+                    if (Game.Common.Singleton<Game.TipManager>.singleton.TipXUIObject != null)
                     {
-                        parentUI = ServiceLocator<AwardListClickHandler>.Instance().Owner.gameObject.transform.parent.gameObject;
-                        position = ServiceLocator<AwardListClickHandler>.Instance().Owner.gameObject.transform.localPosition;
-                        size = ServiceLocator<AwardListClickHandler>.Instance().Owner.RelativeSize;
+                        parentUI = Game.Common.Singleton<Game.TipManager>.singleton.TipXUIObject.gameObject.transform.parent.gameObject;
+                        position = Game.Common.Singleton<Game.TipManager>.singleton.TipXUIObject.gameObject.transform.localPosition;
+                        size = Game.Common.Singleton<Game.TipManager>.singleton.TipXUIObject.RelativeSize;
                     } 
                     break;
                 }
@@ -1507,7 +1507,7 @@ position.y, 0);
         /// </summary>
         public override bool GetFocusTest(ref IXUIObject o_Result)
         {
-            if (!ServiceLocator<AwardListClickHandler>.Instance().IsDirty)
+            if (!Game.Common.Singleton<Game.TipManager>.singleton.CanGenerateButtons)
             {
                 return false;
             }

@@ -4,7 +4,7 @@
  * the gift list, makes sure one tier is checked, shows that tier's price and time, and enables the
  * claim button according to VipService. A purchase takes two steps: the buy click opens an
  * OK/Cancel box carrying the chosen HeadState as user data, and OnMsgBoxConfirm sends the request
- * only on Confirm. Clicking a gift hands its list item to AwardListClickHandler.
+ * only on Confirm. Clicking a gift hands its list item to TipManager.
  */
 using Catalog;
 using Codes;
@@ -163,7 +163,7 @@ namespace Game.UI
             {
                 return true;
             }
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItem(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             return true;
         }
 

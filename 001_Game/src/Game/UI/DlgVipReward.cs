@@ -3,7 +3,7 @@
  * Refresh. OnRefresh looks up the VIP row for the player's current HeadState, fills the daily and
  * weekly gift lists from that row, and enables each claim button according to VipService. Each
  * claim button sends its own period request, and clicking a gift in either list passes the list
- * item to AwardListClickHandler.
+ * item to TipManager.
  */
 using Catalog;
 using Codes;
@@ -112,7 +112,7 @@ namespace Game.UI
             {
                 return true;
             }
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItem(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             return true;
         }
         /// <summary>
@@ -124,7 +124,7 @@ namespace Game.UI
             {
                 return true;
             }
-            ServiceLocator<AwardListClickHandler>.Instance().SetListItem(item);
+            Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips(item);
             return true;
         }
 

@@ -1,0 +1,25 @@
+using Game;
+
+namespace App.Configuration
+{
+	// Map lookups over the shipped worldmap rows (DataWorldmapManager).
+	internal class MapInfoManager
+	{
+		private static readonly MapInfoManager instance = new MapInfoManager();
+
+		public static MapInfoManager a()
+		{
+			return MapInfoManager.instance;
+		}
+
+		public MapInfo A(int mapId)
+		{
+			DataWorldmap row = DataWorldmapManager.Instance.GetDataByMapId(mapId);
+			if (row == null)
+			{
+				return null;
+			}
+			return new MapInfo(row);
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// The fighting pet's actor in ActorRegistry (App.Tiles.PetManager.SelectedPetItem).
+namespace Flags
+{
+	internal class Pet : global::Gameplay.LocalPlayer
+	{
+	}
+}
