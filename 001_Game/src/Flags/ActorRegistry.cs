@@ -381,7 +381,7 @@ namespace Flags
 			}
 			// The currently selected pet from PetManager is always loaded and always takes one
 			// slot, ahead of other pets.
-			Pet selectedPet = global::App.Tiles.PetManager.Instance().SelectedPetItem;
+			Pet selectedPet = global::App.Tiles.PetManager.Instance().SelectedPetItem();
 			if (selectedPet != null)
 			{
 				if (selectedPet.GetGameObject() == null && !selectedPet.IsLoading() && !selectedPet.IsLoadQueued())

@@ -37,6 +37,8 @@ namespace Session
 			public string GetAbilityName() { return row.SkillGroupName; }
 			public string GetDesc() { return row.Text1; }
 			public string GetIcon() { return row.Icon; }
+			public int GetGold() { return row.CostMoney; }
+			public int GetMerit() { return row.CostGold; }
 		}
 
 		public class SkillConfig

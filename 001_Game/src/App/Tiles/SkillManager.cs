@@ -162,6 +162,27 @@ namespace App.Tiles
 			return this.GetSkill(this.slots[nIndex]);
 		}
 
+		// A learned skill group as the study screen reads it: id and level from Game.RoleSkill's groups.
+		public TimedTile GetSkillByID(int id)
+		{
+			global::client.protocol.GroupData group = System.Array.Find(Game.RoleSkill.Instance.m_GroupDataArray, g => g.m_btGroupID == id);
+			if (group == null || group.m_btlevel == 0)
+			{
+				return this.GetSkill(id);
+			}
+			TimedTile tile = new TimedTile();
+			tile.Column(id);
+			tile.Row(group.m_btlevel);
+			return tile;
+		}
+
+		// Asks the server for the next level of a skill group (level 1 when not yet learned).
+		public void StudySkill(ushort id)
+		{
+			TimedTile tile = this.GetSkillByID(id);
+			Game.RoleSkill.Instance.SendMsgLearnSkillGroup((byte)id, (byte)((tile != null ? tile.Row() : 0) + 1));
+		}
+
 		/// <summary>
 		/// Higher priority wins, then higher level, then the lower skill id; a null side yields the
 		/// other. Example: both priority 2, levels 3 and 5, so the level-5 row is returned.

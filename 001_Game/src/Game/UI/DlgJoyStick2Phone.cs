@@ -703,7 +703,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            int nActivityCount = ActivityManager.Instance.AttentionCount;
+            int nActivityCount = ActivityManager.Instance().AttentionCount;
             Animation activityAnimation = getBehaviour().m_Group_ActivityAttention.gameObject.animation;
             if (nActivityCount > 0)
             {

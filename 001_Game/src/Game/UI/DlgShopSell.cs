@@ -80,7 +80,7 @@ namespace Game.UI
 
             // The picker range runs from 1 to the entry's count, so the chosen quantity cannot
             // exceed what the entry holds.
-            DlgInputNumber.singleton.ShowNumber(OnNumberInput, 1, (uint)m_SellShopItemData.m_byCount);
+            DlgInputNumber.singleton.Show(OnNumberInput, 1, (uint)m_SellShopItemData.m_byCount);
 
             return true;
         }
@@ -111,7 +111,7 @@ namespace Game.UI
             SetVisible(true);
         }
 
-        protected override void RefreshItemView()
+        protected override void RefreshView()
         {
             // Reads the item data from the entry's id each refresh; the price and name below
             // depend on this lookup.

@@ -141,6 +141,16 @@ namespace Game.UI
             behaviour.m_Texture_Target.SetTexture(sTexturPath);
         }
 
+        public void RefreshTarget()
+        {
+            Refresh();
+        }
+
+        // The phone layout shows the whole HP in one bar and takes the portrait from the target's own row.
+        public void SetHPBarNum(int nNum) { }
+
+        public void PreLoadTargetHeadTexture(string strHead) { }
+
         public override void Init()
 		{
 		}
