@@ -13,6 +13,7 @@ namespace a
 		private float expDeadLine;
 		private ushort expDurationTime;
 		private uint accExp;
+		private byte currentSkill;
 
 		private MarriageManager()
 		{
@@ -40,5 +41,9 @@ namespace a
 		public void SetExpDurationTime(ushort value) { expDurationTime = value; }
 		public uint GetAccExp() { return accExp; }
 		public void SetAccExp(uint value) { accExp = value; }
+
+		// The marriage skill (1..3) last used for instant experience.
+		public byte Current_Skill { get { return currentSkill; } set { currentSkill = value; } }
+		public void ReqInstantEXPCmd(byte skill) { Current_Skill = skill; }
 	}
 }

@@ -34,6 +34,9 @@ namespace App.Configuration
         // Key suffixes of the profession names (callers add the key prefix).
         public static readonly string[] m_s_VocationName = Define.ProfessionName;
 
+        // Key suffixes of the sex names, by Game.Msg.enumSex (callers add the key prefix).
+        public static readonly string[] sexs = { Game.Msg.enumSex.Sex_Male.ToString(), Game.Msg.enumSex.Sex_Female.ToString() };
+
         private static string[,] ByProfession(string[] files, bool professionFirst)
         {
             int n = files.Length;
@@ -92,6 +95,37 @@ namespace App.Configuration
         public static byte a(byte itemType) { return Define.ItemType2PackType(itemType); }
 
         public static string GetStarString(int level) { return Define.GetStarSpriteByStair(level); }
+        public static string FormatTier(int tier) { return Define.GetStarSpriteByStair(tier); }
+
+        // Boost level as the boost rows show it.
+        public static string GetLevelText(int level) { return "+" + level; }
+
+        // Boost material (crystal) item ids of the main boost table; the main boost needs no rune.
+        public static int[] ItemGemTableID
+        {
+            get
+            {
+                System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+                foreach (Game.DataBoost row in Game.DataBoostManager.Instance.DataList)
+                {
+                    if (row.CrystalID != 0 && !ids.Contains(row.CrystalID))
+                    {
+                        ids.Add(row.CrystalID);
+                    }
+                }
+                return ids.ToArray();
+            }
+        }
+        public static readonly int[] EquipRuneTableID = new int[0];
+
+        // Icon of an equipment slot: the icon of the item the local player wears there (none when empty).
+        public static string GetEquipIcon(byte slot, IConvertible profession)
+        {
+            client.protocol.CItemData data = Game.Logic.RoleEquip.Instance.GetEquip(slot);
+            Game.Item item = data == null ? null : Game.ItemManager.Instance.GetItem((int)data.m_oItemBase.m_dwItemID);
+            return item != null && item.Base != null ? item.Base.IconFile : null;
+        }
+        public static string GetEquipIconPath(byte slot, IConvertible profession) { return GetEquipIcon(slot, profession); }
 
         // Cuts text to maxBytes UTF-8 bytes and maxLength characters; filter also masks bracket characters.
         public static string Truncate(string text, int maxBytes, int maxLength, bool filter)

@@ -15,6 +15,18 @@ namespace App.Tiles
 		public static GuildBattleManager A() { return instance; }
 		public static GuildBattleManager singleton { get { return instance; } }
 
+		// The league bracket by round (32 to 16, 16 to 4, 4 to 2), the league stage and the own sign-up and
+		// watching state, as the league replies set them.
+		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData32To16 = new System.Collections.Generic.List<B.BattleRecord>();
+		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData16To4 = new System.Collections.Generic.List<B.BattleRecord>();
+		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData4To2 = new System.Collections.Generic.List<B.BattleRecord>();
+		public ApplyState Stage;
+		public bool IsApplied;
+		public bool WatchState;
+
+		// The guilds of the battle: the main battle's guild list.
+		public void ReqApplyList() { Game.Logic.GuildBattleManager.Instance.SendReqForRankList(); }
+
 		// 0 while the player is in no guild.
 		public uint GetOwnGuildId()
 		{

@@ -153,6 +153,10 @@ namespace App.Tiles
             }
         }
 
+        public void SetMailOpen(bool open) { IsMailOpen = open; }
+
+        public void SetSelectedMail(ItemAttribute mail) { SelectedMail = mail; }
+
 
         /// <summary>
         /// Recounted by a full scan of Mails on every read. For example, three mails with IsNewMail

@@ -4,7 +4,6 @@ using client.protocol;
 using Game.Common;
 using Game.UI;
 using Network;
-using Role;
 using UnityEngine;
 
 namespace Game.Logic 

@@ -1361,7 +1361,7 @@ namespace Game.Logic
                 // nothing.
                 Team.StrTeamMember TeamMemberExceptMe = Team.Instnace.GetMemberExceptMe();
 
-                if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_LOCK)  //副本未解锁
+                if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_LOCK)  //副本未解锁
                 {
                     // A full team gets the team wording; otherwise the solo wording is shown.
                     if (Team.Instnace.InTeam && Team.Instnace.Full)
@@ -1374,7 +1374,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_ROLE)  //角色未达到等级
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_LEVEL_LIMIT)  //角色未达到等级
                 {
                     // In a full team the message names the player who is below level; solo, the
                     // level dialog opens instead.
@@ -1401,12 +1401,12 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_TEAM)  //队伍中队伍成员有人角色未达到等级
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_TEAM_LIMIT)  //队伍中队伍成员有人角色未达到等级
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_ErrorTeam"));
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_POWER)  //角色战力低于推荐战力
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_POWER_LIMIT)  //角色战力低于推荐战力
                 {
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
                     {
@@ -1424,7 +1424,7 @@ namespace Game.Logic
 
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_VIP) //角色vip等级不够
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_VIPLEVEL_LIMIT) //角色vip等级不够
                 {
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
                     {
@@ -1442,7 +1442,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_TIMES) //副本可进入次数不够
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_DAYTIMES_LIMIT) //副本可进入次数不够
                 {
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
                     {
@@ -1459,7 +1459,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_GOLD) //角色金币不足，无法进入副本
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_GOLD_LIMIT) //角色金币不足，无法进入副本
                 {
                     // In a full team the message names the player; solo, the criteria dialog opens
                     // with only its second flag set.
@@ -1488,7 +1488,7 @@ namespace Game.Logic
 
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_GAMEMONEY) //角色元宝不足，无法进入副本
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_MONEY_LIMIT) //角色元宝不足，无法进入副本
                 {
                     // Same pattern as the gold case, but the solo criteria dialog sets only its
                     // third flag.
@@ -1516,7 +1516,7 @@ namespace Game.Logic
 
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_CARD)  //角色未拥有副本所需卡牌
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_ITEM_LIMIT)  //角色未拥有副本所需卡牌
                 {
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
                     {
@@ -1533,7 +1533,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_BAG_SPACE)  //背包空间不够
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_MSG_RESULT_BAG_IS_FULL)  //背包空间不够
                 {
 
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
@@ -1551,7 +1551,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_ACTIONPOINT) //体力不足
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_NO_AP) //体力不足
                 {
                     if (msg.m_dwPlayerID == PlayerRole.Instance.Id)
                     {
@@ -1568,7 +1568,7 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECT_OPEN_TASK)//组队进副本该任务还没有接
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_ECTYPE_NO_TASK)//组队进副本该任务还没有接
                 {
                     if (Team.Instnace.InTeam && Team.Instnace.Full)
                     {
@@ -1580,21 +1580,21 @@ namespace Game.Logic
                     }
                     return;
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_TEAM_ENTER_ECT_GUILD_DIFFERNET)
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_MSG_RESULT_NOT_IN_ONCE_GUILD)
                 {
                     // The guild codes show a fixed message and do not return, but nothing follows
                     // the if-else chain.
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_Guild_Differnet"));
                 }
-                else if(msg.m_wResult == (UInt16)EMsgResult.WM_GUILD_PVE_NO_AUTHORITY)
+                else if(msg.m_wResult == (UInt16)EMsgResult.WM_MSG_ONLY_HEAFER_CAN_ENTER)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_Guild_OnlyLeaerReq"));
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_GUILD_PVE_ENTER_NUM)
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_MSG_ENTER_GUILD_ECTYPE_MAX)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_Guild_MaxEnterNum"));
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_MSG_RESULT_TEAM_ERR_GUILD_NO_TEAM)
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_TEAM_NO_TEAM)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_Guild_NoTeam"));
                 }
@@ -1887,20 +1887,20 @@ namespace Game.Logic
                 m_SweepFailResult = msg.m_wResult;
                 // Money, gold and action-point shortages share one message with the resource name
                 // filled in. The action-point case also opens the purchase dialog.
-                if (ErrorID.WM_ECT_SWEEP_MONEY == (EMsgResult)m_SweepFailResult)
+                if (EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY == (EMsgResult)m_SweepFailResult)
                 {
                     DlgFlyText.singleton.AddSystemInfo(string.Format(LocalString.Instance.Get("LocalName_Ectype_SweepItemNotEnough"), LocalString.Instance.Get("LocalName_Attr_Money")));
                 }
-                else if (ErrorID.WM_ECT_SWEEP_GOLD == (EMsgResult)m_SweepFailResult)
+                else if (EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD == (EMsgResult)m_SweepFailResult)
                 {
                     DlgFlyText.singleton.AddSystemInfo(string.Format(LocalString.Instance.Get("LocalName_Ectype_SweepItemNotEnough"), LocalString.Instance.Get("LocalName_Attr_Gold")));
                 }
-                else if (ErrorID.WM_ECT_SWEEP_ACTIONPOINT == (EMsgResult)m_SweepFailResult)
+                else if (EMsgResult.WM_ECTYPE_NO_AP == (EMsgResult)m_SweepFailResult)
                 {
                     DlgFlyText.singleton.AddSystemInfo(string.Format(LocalString.Instance.Get("LocalName_Ectype_SweepItemNotEnough"), LocalString.Instance.Get("LocalName_Attr_Strength")));
                     DlgApBuy.singleton.SetVisible(true);
                 }
-                else if (ErrorID.WM_ECT_SWEEP_BAGSPACE == (EMsgResult)m_SweepFailResult)
+                else if (EMsgResult.WM_ECTYPE_RAID_BAG_NOT_ENOUGH == (EMsgResult)m_SweepFailResult)
                 {
                     if( DlgSweep.singleton.IsVisible())
                     {
@@ -1977,11 +1977,11 @@ namespace Game.Logic
             }
             else
             {
-                if (msg.m_wResult == (UInt16)EMsgResult.WM_SHOP_CANNOT_BUY_ACTIONPOINT)
+                if (msg.m_wResult == (UInt16)EMsgResult.WM_AP_DAY_LIMIT)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_RestoreAPTimeLimit"));
                 }
-                else if (msg.m_wResult == (UInt16)EMsgResult.WM_SHOP_GOLD_NOT_ENOUGH)
+                else if (msg.m_wResult == (UInt16)EMsgResult.WM_SHOP_NO_GOLD)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Fail_No_Enough_Gold"));
                 }
@@ -2027,21 +2027,21 @@ namespace Game.Logic
 
                 }
             }
-            else if ((UInt16)EMsgResult.WM_ECTYPE_DRAWCARD_USED == msg.m_btResult)  //卡牌已使用
+            else if ((UInt16)EMsgResult.WM_ECTYPE_CARD_USED == msg.m_btResult)  //卡牌已使用
             {
                 // Known draw failures show their own message; other codes go to the shared error
                 // handler.
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_ErrorCardUsed"));
             }
-            else if ((UInt16)EMsgResult.WM_ECTYPE_DRAWCARD_INVALID == msg.m_btResult)  //卡牌非法
+            else if ((UInt16)EMsgResult.WM_ECTYPE_CARD_INVALID == msg.m_btResult)  //卡牌非法
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_ErrorCardInvalid"));
             }
-            else if ((UInt16)EMsgResult.WM_MSG_RESULT_NOT_ENOUGH_MONEY == msg.m_btResult)  //没有足够游戏币
+            else if ((UInt16)EMsgResult.WM_ECTYPE_DRAWCARD_LACKMONEY == msg.m_btResult)  //没有足够游戏币
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_ErrorNoMoney"));
             }
-            else if ((UInt16)EMsgResult.WM_MSG_RESULT_NOT_ENOUGH_GOLD == msg.m_btResult)  //没有足够金币
+            else if ((UInt16)EMsgResult.WM_ECTYPE_DRAWCARD_LACKGOLD == msg.m_btResult)  //没有足够金币
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_Ectype_ErrorNoGold"));
             }
@@ -2067,11 +2067,11 @@ namespace Game.Logic
                 DlgEctypeWorld.singleton.RefreshChapterAwardGot(true);
                 DlgChapterAward.singleton.SetVisible(false);
             }
-            else if (EMsgResult.WM_ECTYPE_AWARD_NOSTAR == (EMsgResult)msg.m_btResult)
+            else if (EMsgResult.WM_CHAPTER_AWARD_NOSTAR == (EMsgResult)msg.m_btResult)
             {
                 DlgFlyText.singleton.AddSystemInfo(Client.Instance.GetString("LocalName_Ectype_ChapterAwardNoStar"));
             }
-            else if (EMsgResult.WM_ECTYPE_AWARD_GOT == (EMsgResult)msg.m_btResult)
+            else if (EMsgResult.WM_CHAPTER_AWARD_GOT == (EMsgResult)msg.m_btResult)
             {
                 DlgFlyText.singleton.AddSystemInfo(Client.Instance.GetString("LocalName_Ectype_ChapterAwardGot"));
             }

@@ -277,11 +277,11 @@ namespace Game.Logic
                         PlayerRole.Instance.HurtMaxHP = (int)msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP;
                         PlayerRole.Instance.HurtCriticalOdds = (int)msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwCrit;
                         PlayerRole.Instance.HurtCriticalOddsSub = (int)msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwCritSub;
-                        m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)enumActorProperty.fightscore);
-                        m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)enumActorProperty.HpMax);
+                        m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
+                        m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetMaxHP);
 
-                        PlayerRole.Instance.SetAttr((int)enumActorProperty.fightscore, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwFightPower);
-                        PlayerRole.Instance.SetAttr((int)enumActorProperty.HpMax, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
+                        PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetFightPower, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwFightPower);
+                        PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetMaxHP, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.ResetHpMaxValue(msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.ResetHpValue(msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.m_RangeSkillDamageValue = 0;
@@ -380,19 +380,19 @@ namespace Game.Logic
         {
             Reset();
 
-            m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)enumActorProperty.fightscore);
-            m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)enumActorProperty.HpMax);
+            m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
+            m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetMaxHP);
 
             PlayerRole.Instance.ResetPlayerKeyValue();
 
-            PlayerRole.Instance.HurtAttack = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Phyattack);
-            PlayerRole.Instance.HurtDefense = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Phydef);
-            PlayerRole.Instance.HurtDestroy = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Break);
-            PlayerRole.Instance.HurtDodge = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Dodge);
-            PlayerRole.Instance.HurtHit = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Hit);
-            PlayerRole.Instance.HurtMaxHP = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.HpMax);
-            PlayerRole.Instance.HurtCriticalOdds = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Crit);
-            PlayerRole.Instance.HurtCriticalOddsSub = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.CritSub);
+            PlayerRole.Instance.HurtAttack = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetAttack);
+            PlayerRole.Instance.HurtDefense = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetDef);
+            PlayerRole.Instance.HurtDestroy = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetBreak);
+            PlayerRole.Instance.HurtDodge = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetDodge);
+            PlayerRole.Instance.HurtHit = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetHitOdds);
+            PlayerRole.Instance.HurtMaxHP = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetMaxHP);
+            PlayerRole.Instance.HurtCriticalOdds = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetCritOdds);
+            PlayerRole.Instance.HurtCriticalOddsSub = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetCritOddsSub);
 
             m_PKPlayerProfession = (byte)NpcPlayer.GetRandomProfession();
             m_PKPlayerName = NpcPlayer.GetRandomName(m_PKPlayerProfession);
@@ -421,14 +421,14 @@ namespace Game.Logic
 
             PlayerRole.Instance.ResetPlayerKeyValue();
 
-            PlayerRole.Instance.HurtAttack = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Phyattack);
-            PlayerRole.Instance.HurtDefense = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Phydef);
-            PlayerRole.Instance.HurtDestroy = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Break);
-            PlayerRole.Instance.HurtDodge = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Dodge);
-            PlayerRole.Instance.HurtHit = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Hit);
-            PlayerRole.Instance.HurtMaxHP = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.HpMax);
-            PlayerRole.Instance.HurtCriticalOdds = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.Crit);
-            PlayerRole.Instance.HurtCriticalOddsSub = (int)PlayerRole.Instance.GetAttr((int)enumActorProperty.CritSub);
+            PlayerRole.Instance.HurtAttack = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetAttack);
+            PlayerRole.Instance.HurtDefense = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetDef);
+            PlayerRole.Instance.HurtDestroy = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetBreak);
+            PlayerRole.Instance.HurtDodge = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetDodge);
+            PlayerRole.Instance.HurtHit = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetHitOdds);
+            PlayerRole.Instance.HurtMaxHP = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetMaxHP);
+            PlayerRole.Instance.HurtCriticalOdds = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetCritOdds);
+            PlayerRole.Instance.HurtCriticalOddsSub = (int)PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetCritOddsSub);
 
 
             if (m_OnlineArenaNPCMode)
@@ -466,7 +466,7 @@ namespace Game.Logic
                 if (m_PKPlayer != null)
                 {
                     m_PKPlayer.Level = m_PKPlayerLevel;
-                    m_PKPlayer.SetAttr((int)enumActorProperty.HpMax, m_PKPlayerMaxHP);
+                    m_PKPlayer.SetAttr((int)Player.Attribute.OffsetMaxHP, m_PKPlayerMaxHP);
                     m_PKPlayer.HpMax = m_PKPlayerMaxHP;
                     m_PKPlayer.Hp = m_PKPlayerMaxHP;
                     m_PKPlayer.m_RangeSkillDamageValue = 0;
@@ -474,7 +474,7 @@ namespace Game.Logic
                     m_PKPlayer.ServerName = ServerConfig.Instance.GetServerNameFromZoneID((int)m_PKPlayerServerID);
                     m_PKPlayer.ShowServerName = true;
 
-                    m_PKPlayer.SetAttr((int)enumActorProperty.fightscore, m_PKPlayerFightPower);
+                    m_PKPlayer.SetAttr((int)Player.Attribute.OffsetFightPower, m_PKPlayerFightPower);
                     m_PKPlayer.ResetPlayerKeyValue();
                     m_PKPlayer.HurtAttack = (int)m_PKPlayerAttack;
                     m_PKPlayer.HurtDefense = (int)m_PKPlayerDefense;
@@ -591,8 +591,8 @@ namespace Game.Logic
             }
             //恢复玩家竞技场前属性，如果临时属性没有恢复，在竞技场出现问题
 
-            PlayerRole.Instance.SetAttr((int)enumActorProperty.fightscore, m_BackUpFightPower);
-            PlayerRole.Instance.SetAttr((int)enumActorProperty.HpMax, m_BackUpMaxHP);
+            PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetFightPower, m_BackUpFightPower);
+            PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetMaxHP, m_BackUpMaxHP);
 
             PlayerRole.Instance.ServerName = string.Empty;
             PlayerRole.Instance.ShowServerName = false;
@@ -809,11 +809,11 @@ namespace Game.Logic
                         PlayerRole.Instance.HurtCriticalOdds = (int)msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwCrit;
                         PlayerRole.Instance.HurtCriticalOddsSub = (int)msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwCritSub;
 
-                        m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)enumActorProperty.fightscore);
-                        m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)enumActorProperty.HpMax);
+                        m_BackUpFightPower = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
+                        m_BackUpMaxHP = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetMaxHP);
 
-                        PlayerRole.Instance.SetAttr((int)enumActorProperty.fightscore, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwFightPower);
-                        PlayerRole.Instance.SetAttr((int)enumActorProperty.HpMax, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
+                        PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetFightPower, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwFightPower);
+                        PlayerRole.Instance.SetAttr((int)Player.Attribute.OffsetMaxHP, msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.ResetHpMaxValue(msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.ResetHpValue(msg.m_oVecFighter[i].m_oOnlineArenaFighter.m_dwHP);
                         PlayerRole.Instance.m_RangeSkillDamageValue = 0;

@@ -383,6 +383,55 @@ namespace Game.UI
         {
             RefreshMoney();
         }
+        // Auction (Game.Logic) received a list of listings: item listings fill the buy list,
+        // currency listings (main type Auction.m_MoneyMainType) the currency dialog.
+        public void SetItemList(int mainType = 0, int subType = 0)
+        {
+            if (mainType == Game.Logic.Auction.m_MoneyMainType)
+            {
+                DlgAuctionMoney.singleton.RefreshBuyList();
+                return;
+            }
+            curPageIndex = 0;
+            RefreshCheckButtonFace();
+            RefreshBuyList();
+        }
+
+        // Auction's list of the player's own sales changed.
+        public void SetMyActionList(bool reset)
+        {
+            RefreshSellList();
+            DlgAuctionMoney.singleton.RefreshSellList();
+        }
+
+        // Auction's listings changed in place (bought, withdrawn or gone).
+        public void UpdateItemList(bool reset)
+        {
+            if (reset)
+            {
+                curPageIndex = 0;
+            }
+            RefreshBuyList();
+            DlgAuctionMoney.singleton.RefreshBuyList();
+        }
+
+        // The detail of the picked listing: shown as an item tip whose button buys it.
+        public void SetAuctionItemDetail(client.protocol.CItemData itemData)
+        {
+            m_CurDetailItem = itemData;
+            DlgHolyTip.singleton.ShowTip(itemData, TipSourceEnum.Auction);
+        }
+
+        public bool OnClickBuyItem(IXUIButton button)
+        {
+            if (m_CurSellItem == null)
+            {
+                return false;
+            }
+            DlgHolyTip.singleton.SetVisible(false);
+            DlgAuctionBuy.singleton.ShowBuy(m_CurSellItem.Source, m_CurDetailItem);
+            return true;
+        }
         #region 初始化数据
         /// <summary>
         /// Each Init method handles one button in chain order: it clears that button's m_Is* enable
@@ -1655,6 +1704,7 @@ namespace Game.UI
         /// The last clicked listing and consignment, set by the row handlers and cleared in OnShow.
         /// </summary>
         private AuctionBuyEntry m_CurSellItem;
+        private client.protocol.CItemData m_CurDetailItem;
         private ConsignmentInfo m_CurProvideItem;
 
         /// <summary>

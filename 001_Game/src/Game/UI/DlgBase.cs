@@ -75,6 +75,7 @@ namespace Game.UI
         public TUIBehaviour c() { return m_uiBehaviour; }
         public TUIBehaviour get() { return m_uiBehaviour; }
         public TUIBehaviour InitDlgUI() { return m_uiBehaviour; }
+        public TUIBehaviour my { get { return m_uiBehaviour; } }
         // The dialog itself, under the name DlgChatPhone reads its panel through (m_ctr.uiBehaviour).
         protected TDlgClass m_ctr { get { return (TDlgClass)(IXUIDlg)this; } }
 
@@ -208,6 +209,7 @@ namespace Game.UI
                 RefreshApplyList();
                 RefreshLayout();
                 RefreshAll();
+                RefreshModeGroups();
                 RefreshTabs();
                 RefreshMapInfo();
             }
@@ -227,6 +229,7 @@ namespace Game.UI
         protected virtual void RefreshApplyList() { }
         protected virtual void RefreshLayout() { }
         protected virtual void RefreshAll() { }
+        protected virtual void RefreshModeGroups() { }
         protected virtual void RefreshTabs() { }
         protected virtual void RefreshMapInfo() { }
 

@@ -35,6 +35,7 @@ namespace Game.UI
         }
 
         public static TDlgDynamicClass singleton { get { return Instance; } }
+        public static TDlgDynamicClass TryGetInstance() { return Instance; }
 
         protected TDlgDynamicInterface GetBehaviour
         {

@@ -390,7 +390,7 @@ namespace Game.UI
                     return false;
                 }
 
-                ItemCategory pkstate = ItemManager.Instance().GetCategory((int)data.mTmpData.ThisTableID);
+                ItemCategory pkstate = global::Catalog.ItemManager.Instance().GetCategory((int)data.mTmpData.ThisTableID);
 
                 if (pkstate != null && pkstate.IsEquipment())
                 {
@@ -428,7 +428,7 @@ namespace Game.UI
                                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowText(TextLocalizer.Instance().GetText(StringTable.SameItemTextKey()));
                                 return false;
                             }
-                            ItemCategory cacheEquipment = ItemManager.Instance().GetCategory((int)cachedEpContainer.mTmpData.ThisTableID);
+                            ItemCategory cacheEquipment = global::Catalog.ItemManager.Instance().GetCategory((int)cachedEpContainer.mTmpData.ThisTableID);
 
                             // When the cached item's category cannot be found, the type check is
                             // skipped and the item is accepted.
@@ -589,7 +589,7 @@ namespace Game.UI
                     if (null != data)
                     {
 
-                        ItemData equipmentItem = ItemManager.Instance().GetItemData(data.mTmpData.ThisTableID);
+                        ItemData equipmentItem = global::Catalog.ItemManager.Instance().GetItemData(data.mTmpData.ThisTableID);
                         if (null != equipmentItem)
                         {
                             firstItem.SetIconTexture(equipmentItem.GetRow().GetIconName());
@@ -640,7 +640,7 @@ namespace Game.UI
                     if (null != data)
                     {
 
-                        ItemData equipmentItem = ItemManager.Instance().GetItemData(data.mTmpData.ThisTableID);
+                        ItemData equipmentItem = global::Catalog.ItemManager.Instance().GetItemData(data.mTmpData.ThisTableID);
                         if (null != equipmentItem)
                         {
                             secondItem.SetIconTexture(equipmentItem.GetRow().GetIconName());

@@ -101,6 +101,15 @@ namespace Game.UI
             ShowWithRange(onChanged, min, max);
         }
 
+        // As Show, starting at the given value (clamped to the limits) instead of the minimum.
+        public void Show(Action<uint> onChanged, uint min, uint max, uint start)
+        {
+            _iNumberStart = Math.Min(Math.Max(start, min), max);
+            ShowWithRange(onChanged, min, max);
+        }
+
+        private uint? _iNumberStart;
+
         /// <summary>
         ///     在ByValue右侧范围内，进行选择。
         /// </summary>
@@ -142,7 +151,8 @@ namespace Game.UI
 
             // Starts at the minimum, e.g. 0 shows "0", and the first digit pressed then replaces
             // that single character.
-            _iNumber = _iNumberMin;
+            _iNumber = _iNumberStart ?? _iNumberMin;
+            _iNumberStart = null;
             CachedObject.m_Label_NumberSave.SetText(_iNumber.ToString());
             _bFirsetEnter = true;
         }

@@ -716,6 +716,14 @@ namespace Game.UI
 			base.ShowDpad().m_Button_Mail.SetVisible(MailManager.Instance.IsMailOpen);
 		}
 		
+		// The devil skill flash shows once the devil is unlocked and its energy is full.
+		public void UpdateDevilSprite()
+		{
+			if(!Prepared)
+				return;
+			base.ShowDpad().m_Flash_skillXP.SetVisible(PlayerRole.Instance.DevilUnLock && PlayerRole.Instance.MagicValue >= Game.Data.Define.MagicValueMax);
+		}
+
 		public new void HideStick()
 		{
 			// Unlike the other refreshes, this one also runs while the panel is hidden, as long as

@@ -249,5 +249,23 @@ namespace Game.UI
 		public void ShowButtonG() { GetBehaviour.ShowButtonG(); }
 		public void HideButtonG() { GetBehaviour.HideButtonG(); }
 		public void ShowButtonH() { GetBehaviour.ShowButtonH(); }
+
+		// The callers' names for the layout members above.
+		public int GetMapType() { return m_nStickRadius; }
+		public bool IsButtonAFKVisible() { return m_bForceRound; }
+		public bool IsButtonAFKExitVisible() { return m_bPickTarget; }
+		public void JoyButtonA() { GetBehaviour.ShowButtonD(); }
+		public void JoyButtonB() { GetBehaviour.HideButtonD(); }
+		public void JoyButtonX() { GetBehaviour.ShowButtonE(); }
+		public void JoyButtonY() { GetBehaviour.HideButtonE(); }
+		public void JoyButtonAX() { GetBehaviour.ShowButtonF(); }
+		public void JoyButtonR1() { GetBehaviour.ShowButtonG(); }
+		public void InformExpedition() { GetBehaviour.HideStick(); }
+		public void OpenExpedition() { GetBehaviour.ShowStick(); }
+		public void InformGuildBattleWeekend() { GetBehaviour.ShowButtonB(); }
+		public void InformNewMail() { GetBehaviour.Refresh(); }
+		public void RefreshAwardNum() { GetBehaviour.ShowButtonA(); }
+		public void RefreshOnlineAwardTime(TimeSpan remainTime) { GetBehaviour.SetFadeTime(remainTime); }
+		public void DlgJoystickcomState() { GetBehaviour.ShowButtonH(); }
 	}
 }

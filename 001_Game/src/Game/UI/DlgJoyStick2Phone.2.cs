@@ -67,8 +67,8 @@ namespace Game.UI
                     getBehaviour().m_Group_Marry.SetVisible(true);
 
                     //是当前用户的伴侣时 显示进度条
-                    if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID
-                        || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                    if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID
+                        || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
                     {
                         getBehaviour().m_Group_Couple.SetVisible(true);
                         getBehaviour().m_Group_Guest.SetVisible(false);
@@ -79,9 +79,9 @@ namespace Game.UI
                         _pProgressBar[2] = getBehaviour().m_ProgressBar_C;
 
                         //小彩蛋相亲时间限制
-                        _skillCDTimeTotal[0] = ClientState.Instance.kissCD;
-                        _skillCDTimeTotal[1] = ClientState.Instance.CatchCatCD;
-                        _skillCDTimeTotal[2] = ClientState.Instance.tickleCD;
+                        _skillCDTimeTotal[0] = ClientState.GetInstance().GetHeight();
+                        _skillCDTimeTotal[1] = ClientState.GetInstance().GetDepth();
+                        _skillCDTimeTotal[2] = ClientState.GetInstance().GetPadding();
                     }
                     else
                     {
@@ -92,9 +92,9 @@ namespace Game.UI
                         _pProgressBar[2] = getBehaviour().m_ProgressBar_C2;
 
                         //小彩蛋时间限制
-                        _skillCDTimeTotal[0] = ClientState.Instance.guestkissCD;
-                        _skillCDTimeTotal[1] = ClientState.Instance.guestCatchCatCD;
-                        _skillCDTimeTotal[2] = ClientState.Instance.guesttickleCD;
+                        _skillCDTimeTotal[0] = ClientState.GetInstance().GetMargin();
+                        _skillCDTimeTotal[1] = ClientState.GetInstance().GetSpacing();
+                        _skillCDTimeTotal[2] = ClientState.GetInstance().GetBorder();
                     }
                     break;
             }
@@ -113,7 +113,7 @@ namespace Game.UI
             // release, when isPressed is false.
             getBehaviour().m_Sprite_skill1.PlayFlash(false);
             if (!isPressed)
-                SkillManager.GetInstance().OnButtonPress(1);
+                global::App.Tiles.SkillManager.Instance().CastSlot(1);
             return true;
         }
 
@@ -121,7 +121,7 @@ namespace Game.UI
         {
             getBehaviour().m_Sprite_skill2.PlayFlash(false);
             if (!isPressed)
-                SkillManager.GetInstance().OnButtonPress(2);
+                global::App.Tiles.SkillManager.Instance().CastSlot(2);
             return true;
         }
 
@@ -129,7 +129,7 @@ namespace Game.UI
         {
             getBehaviour().m_Sprite_skill3.PlayFlash(false);
             if (!isPressed)
-                SkillManager.GetInstance().OnButtonPress(3);
+                global::App.Tiles.SkillManager.Instance().CastSlot(3);
             return true;
         }
 
@@ -137,7 +137,7 @@ namespace Game.UI
         {
             getBehaviour().m_Sprite_skill4.PlayFlash(false);
             if (!isPressed)
-                SkillManager.GetInstance().OnButtonPress(4);
+                global::App.Tiles.SkillManager.Instance().CastSlot(4);
             return true;
         }
 
@@ -153,7 +153,7 @@ namespace Game.UI
         {
             getBehaviour().m_Sprite_attack.PlayFlash(false);
             if (!isPressed)
-                SkillManager.GetInstance().OnButtonPress(0);
+                global::App.Tiles.SkillManager.Instance().CastSlot(0);
 
             return true;
         }
@@ -421,7 +421,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_A(IXUIButton btn)
         {
-            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -431,7 +431,7 @@ namespace Game.UI
                 if (isCDTimer(Context.First) == true)
                     return false;
 
-                if (ClientState.Instance.kissRMB > 0)
+                if (ClientState.GetInstance().GetOpacity() > 0)
                 {
                     string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2746());
                     Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.First);
@@ -448,7 +448,7 @@ namespace Game.UI
 
         bool OnClick_B(IXUIButton btn)
         {
-            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -458,7 +458,7 @@ namespace Game.UI
                 if (true == isCDTimer(Context.FirstAlias))
                     return false;
 
-                if (ClientState.Instance.CatchCatRMB > 0)
+                if (ClientState.GetInstance().GetBrightness() > 0)
                 {
                     string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2747());
                     Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.FirstAlias);
@@ -473,7 +473,7 @@ namespace Game.UI
         }
         bool OnClick_C(IXUIButton btn)
         {
-            if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+            if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
             {
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
                 return false;
@@ -483,7 +483,7 @@ namespace Game.UI
                 if (true == isCDTimer(Context.Second))
                     return false;
 
-                if (ClientState.Instance.tickleRMB > 0)
+                if (ClientState.GetInstance().GetPriority() > 0)
                 {
                     string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2748());
                     Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.Second);
@@ -503,7 +503,7 @@ namespace Game.UI
 		/// </summary>
 		bool OnClick_A2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -513,7 +513,7 @@ namespace Game.UI
 				if (isCDTimer(Context.First) == true)
 					return false;
 				
-				if (ClientState.Instance.guestkissRMB > 0)
+				if (ClientState.GetInstance().GetWeight() > 0)
 				{
 					string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2749());
 					Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.First);
@@ -530,7 +530,7 @@ namespace Game.UI
 		
 		bool OnClick_B2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -540,7 +540,7 @@ namespace Game.UI
 				if (true == isCDTimer(Context.FirstAlias))
 					return false;
 				
-				if (ClientState.Instance.guestCatchCatRMB > 0)
+				if (ClientState.GetInstance().GetLayer() > 0)
 				{
 					string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2750());
 					Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.FirstAlias);
@@ -555,7 +555,7 @@ namespace Game.UI
 		}
 		bool OnClick_C2(IXUIButton btn)
 		{
-			if (MarriageManager.Instance().familiarity != 2)//未结婚时无法点击
+			if (MarriageManager.Instance().GetExpStatus() != 2)//未结婚时无法点击
 			{
 				DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2745()));
 				return false;
@@ -565,7 +565,7 @@ namespace Game.UI
 				if (true == isCDTimer(Context.Second))
 					return false;
 				
-				if (ClientState.Instance.guesttickleRMB > 0)
+				if (ClientState.GetInstance().GetChannel() > 0)
 				{
 					string sWarningInfo = TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2751());
 					Dlg_MessageBox.singleton.ShowMsgBoxOkCancel(sWarningInfo, string.Empty, ExpWarringCallback, (byte)Context.Second);
@@ -591,33 +591,33 @@ namespace Game.UI
                 switch ((Context)(byte)obj)
                 {
                     case Context.First:
-                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
-                            nKissRMB = ClientState.Instance.kissRMB;
+                            nKissRMB = ClientState.GetInstance().GetOpacity();
                         }
                         else
                         {
-                            nKissRMB = ClientState.Instance.guestkissRMB;
+                            nKissRMB = ClientState.GetInstance().GetWeight();
                         }
                         break;
                     case Context.FirstAlias:
-                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
-                            nKissRMB = ClientState.Instance.CatchCatRMB;
+                            nKissRMB = ClientState.GetInstance().GetBrightness();
                         }
                         else
                         {
-                            nKissRMB = ClientState.Instance.guestCatchCatRMB;
+                            nKissRMB = ClientState.GetInstance().GetLayer();
                         }
                         break;
                     case Context.Second:
-                        if (MarriageManager.Instance().WifeID == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().SpouseID == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
                         {
-                            nKissRMB = ClientState.Instance.tickleRMB;
+                            nKissRMB = ClientState.GetInstance().GetPriority();
                         }
                         else
                         {
-                            nKissRMB = ClientState.Instance.guesttickleRMB;
+                            nKissRMB = ClientState.GetInstance().GetChannel();
                         }
                         break;
                 }

@@ -384,7 +384,7 @@ namespace Game.UI
 
             for (int i = 0; i < 4; ++i)
             {
-                TimedTile skill = SkillManager.GetInstance().GetSkill(i + 1);
+                TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(i + 1);
                 if (null == skill)
                     continue;
 
@@ -460,23 +460,23 @@ namespace Game.UI
             if (_nFunctionFlag != 3)
                 return;
 
-            if (MarriageManager.Instance().ExpStartTime > 0.0f)
+            if (MarriageManager.Instance().GetExpDeadLine() > 0.0f)
             {
-                ushort nDuration = MarriageManager.Instance().ExpDuration;
-                float fElapsed = Time.time - MarriageManager.Instance().ExpStartTime;
+                ushort nDuration = MarriageManager.Instance().GetExpDurationTime();
+                float fElapsed = Time.time - MarriageManager.Instance().GetExpDeadLine();
                 // When the bonus window ends, the timer is cleared. If familiarity was 1 it
                 // becomes 2 and a fresh 1200-second window starts at once, so the label shows the
                 // running countdown from the next frame.
                 if (fElapsed >= nDuration)
                 {
-                    MarriageManager.Instance().ExpStartTime = 0.0f;
+                    MarriageManager.Instance().SetExpDeadLine(0.0f);
                     getBehaviour().m_Label_ExpTime.SetText(StringTable.ResourceString2175());
 
-                    if (MarriageManager.Instance().familiarity == 1)
+                    if (MarriageManager.Instance().GetExpStatus() == 1)
                     {
-                        MarriageManager.Instance().familiarity = 2;
-                        MarriageManager.Instance().ExpStartTime = Time.time;
-                        MarriageManager.Instance().ExpDuration = ExpBonusDuration;
+                        MarriageManager.Instance().SetExpStatus(2);
+                        MarriageManager.Instance().SetExpDeadLine(Time.time);
+                        MarriageManager.Instance().SetExpDurationTime(ExpBonusDuration);
                     }
                 }
                 else
@@ -493,19 +493,19 @@ namespace Game.UI
                 getBehaviour().m_Label_ExpTime.SetText(StringTable.ResourceString2175());
             }
 
-            if (MarriageManager.Instance().familiarity == 1)
+            if (MarriageManager.Instance().GetExpStatus() == 1)
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2739()));
-            else if (MarriageManager.Instance().familiarity == 2)
+            else if (MarriageManager.Instance().GetExpStatus() == 2)
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2740()));
             else
                 getBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2739()));
 
-            string strExp = string.Format(StringTable.ResourceString2166(), MarriageManager.Instance().Exp, ClientState.Instance.MaxExp);
+            string strExp = string.Format(StringTable.ResourceString2166(), MarriageManager.Instance().GetAccExp(), ClientState.GetInstance().GetScale());
             getBehaviour().m_Label_EXP.SetText(strExp);
 
             // Ratio of marriage experience to MaxExp, capped at 1. A zero MaxExp gives an infinite
             // or NaN ratio before the cap.
-            float fExpRate = (float)MarriageManager.Instance().Exp / ClientState.Instance.MaxExp;
+            float fExpRate = (float)MarriageManager.Instance().GetAccExp() / ClientState.GetInstance().GetScale();
             if (fExpRate > 1.0f)
                 fExpRate = 1.0f;
             getBehaviour().m_ProgressBar_EXP.value = fExpRate;
@@ -564,7 +564,7 @@ namespace Game.UI
             if (!Prepared)
                 return;
 
-            TimedTile attackSkill = SkillManager.GetInstance().GetSkill(0);
+            TimedTile attackSkill = global::App.Tiles.SkillManager.Instance().GetSkill(0);
             getBehaviour().m_Sprite_attack.SetVisible(null != attackSkill);
             getBehaviour().m_Texture_attack.SetVisible(null != attackSkill);
             // An assigned skill without Coordinates stays visible with its old texture.
@@ -573,7 +573,7 @@ namespace Game.UI
 
             for (int i = 0; i < 4; ++i)
             {
-                TimedTile skill = SkillManager.GetInstance().GetSkill(i + 1);
+                TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(i + 1);
                 _SkillCD[i].SetVisible(null != skill);
                 _SkillButtons[i].SetVisible(null != skill);
                 _SkillIcon[i].SetVisible(null != skill);

@@ -115,6 +115,21 @@ namespace Game.UI
         {
         }
 
+        // The devil energy flown from a killed monster arrives here; it is added, up to the maximum.
+        public void PlayDevAddEffect(float fAddMagic)
+        {
+            PlayerRole.Instance.MagicValue = Mathf.Min(PlayerRole.Instance.MagicValue + fAddMagic, Game.Data.Define.MagicValueMax);
+            DlgJoyStick2.singleton.UpdateDevilSprite();
+        }
+
+        // The auto-fight toggle sits on the joystick panel; it follows the fight assistant's state.
+        public void SetAutoButtonState()
+        {
+            if (!DlgJoyStick2.singleton.Prepared)
+                return;
+            ((DlgBase<DlgJoyStick2, DlgJoyStick2Behaviour>)DlgJoyStick2.singleton).ShowDpad().m_Checkbox_Auto.bChecked = Game.Logic.EctypeFightAssistant.Instance.m_bStart;
+        }
+
         /// <summary>
         /// Update also writes this label from the player's level, but only while ModeState is not
         /// initialized, so this text persists only in that state.

@@ -38,5 +38,12 @@ namespace Game.UI
 		{
 			GetBehaviour.SetNameText(name);
 		}
+
+		// The callers' names for the layout members.
+		public void RefreshMailCount() { GetBehaviour.Initialize(); }
+		public void RefreshCompensateButtonState() { GetBehaviour.Activate(); }
+		public void RefreshFirstBloodButtonState() { GetBehaviour.Refresh(); }
+		public void RefreshFightPower() { GetBehaviour.HideHpBar(); }
+		public void HideHpBar() { GetBehaviour.HideHpBar(); }
 	}
 }

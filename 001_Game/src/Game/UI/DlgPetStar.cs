@@ -54,6 +54,19 @@ namespace Game.UI
         /// Stores the choice and refreshes only if the dialog is showing. A hidden dialog picks the
         /// choice up in OnShow, which also refreshes.
         /// </summary>
+        // Star-up record of a batch use (pet after the use, its star and soul before): opens the dialog.
+        public client.protocol.NewClientPetInfo StarUpPet { get; private set; }
+        public int PrevStar { get; private set; }
+        public int PrevSoul { get; private set; }
+
+        public void ShowInfo(client.protocol.NewClientPetInfo pet, int prevStar, int prevSoul)
+        {
+            StarUpPet = pet;
+            PrevStar = prevStar;
+            PrevSoul = prevSoul;
+            SetVisible(true);
+        }
+
         public void SetMaterialSelection(ulong id, int num, Trigger rt)
         {
             petId = id;

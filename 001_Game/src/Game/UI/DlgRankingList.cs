@@ -167,7 +167,7 @@ namespace Game.UI
             // dwPage is the category's total page count. The label shows the page one-based:
             // m_showPage 2 with dwPage 5 shows 3 and 5, and a total of 0 shows 0 and 0 rather than
             // 1 of 0.
-            int totalPage = ranking.Categories[m_RankingListType].dwPage;
+            int totalPage = ranking.Categories[m_RankingListType].PageCount;
             base.ShowDpad().m_Label_Page.SetText(string.Format(StringTable.CachedString2926(), totalPage > 0 ? m_showPage + 1 : 0, totalPage));
 
             int ranking3 = ranking.Categories[m_RankingListType].rankNum;
@@ -223,9 +223,9 @@ namespace Game.UI
             var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].EntriesByMode.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].EntriesByMode[m_showPage];
             }
 
             // Rank comes from a page size of 8: row i on zero-based page p shows p*8+i+1, so page
@@ -274,9 +274,9 @@ namespace Game.UI
             var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].EntriesByMode.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].EntriesByMode[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -320,9 +320,9 @@ namespace Game.UI
             var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].EntriesByMode.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].EntriesByMode[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -371,9 +371,9 @@ namespace Game.UI
             var ranking = PlayerManager.Instance;
 
             List<PlayerEntity> ranking2 = new List<PlayerEntity>();
-            if(ranking.Categories[m_RankingListType].list.ContainsKey(m_showPage))
+            if(ranking.Categories[m_RankingListType].EntriesByMode.ContainsKey(m_showPage))
             {
-                ranking2 = ranking.Categories[m_RankingListType].list[m_showPage];
+                ranking2 = ranking.Categories[m_RankingListType].EntriesByMode[m_showPage];
             }
 
             for (int i = 0; i < ranking2.Count; ++i)
@@ -843,7 +843,7 @@ namespace Game.UI
 
             // dwPage - 1 is the last zero-based page; when already there, nothing is requested and
             // false is returned. For example, with dwPage 3, page 1 moves to 2 and page 2 stays.
-            if (PlayerManager.Instance.Categories[m_RankingListType].dwPage - 1 == m_showPage)
+            if (PlayerManager.Instance.Categories[m_RankingListType].PageCount - 1 == m_showPage)
             {
                 return false;
             }
@@ -851,7 +851,7 @@ namespace Game.UI
             //有几种情况不能右跳
             //1.当前为最后一页
             
-            m_showPage = Math.Min(m_showPage + 1, PlayerManager.Instance.Categories[m_RankingListType].dwPage);
+            m_showPage = Math.Min(m_showPage + 1, PlayerManager.Instance.Categories[m_RankingListType].PageCount);
             // Math.Min caps the new page at dwPage. With dwPage 0 the check above does not match
             // (-1 against 0), and the cap keeps the page at 0, so page 0 is requested again.
             PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
@@ -865,7 +865,7 @@ namespace Game.UI
             // dwPage 5 gives page 4, and dwPage 0 gives page 0.
             Debug.LogWarning(StringTable.CachedString2931() + m_RankingListType);
 
-            m_showPage = Math.Max(PlayerManager.Instance.Categories[m_RankingListType].dwPage - 1, 0);
+            m_showPage = Math.Max(PlayerManager.Instance.Categories[m_RankingListType].PageCount - 1, 0);
             PlayerManager.Instance.RequestRanking(m_RankingListType, m_showPage);
 
             return true;

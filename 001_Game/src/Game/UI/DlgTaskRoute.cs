@@ -146,6 +146,12 @@ namespace Game.UI
             return true;
         }
 
+        // The expanded group and the spread button exclude each other.
+        private void SetSpreadStatus()
+        {
+            this.uiBehaviour.m_Group_Spread.SetVisible(!this.uiBehaviour.m_ImageButton_Spread.IsVisible());
+        }
+
         private bool ShowSelectedTaskHandler(IXUIButton btn)
         {
             ItemManager.GetInstance().SetActiveTask(PlayerContext.GetInstance().GetCharId());

@@ -347,6 +347,68 @@ namespace Game.UI
             this.SetVisible(false);
         }
 
+        public void Show() { this.SetVisible(true); }
+
+        public void Hide() { this.SetVisible(false); }
+
+        // The panel has no icon sprite: the icon file of the shown (and compared) item is kept here.
+        public string ItemIconFile { get; private set; }
+        public string CompareItemIconFile { get; private set; }
+
+        public void SetItemIcon(Game.Item item) { ItemIconFile = (item != null && item.Base != null) ? item.Base.IconFile : null; }
+
+        public void SetCompareItemIcon(Game.Item item) { CompareItemIconFile = (item != null && item.Base != null) ? item.Base.IconFile : null; }
+
+        public void ShowFightPower(Game.Item item) { SetTitle(_CsvFightPower(item).ToString()); }
+
+        public void ShowFightPower(client.protocol.CItemData data) { SetTitle(Game.Common.Singleton<Game.TipManager>.singleton.GetEquipFightPower(data).ToString()); }
+
+        public void ShowCompareFightPower(client.protocol.CItemData data) { SetBody(Game.Common.Singleton<Game.TipManager>.singleton.GetEquipFightPower(data).ToString()); }
+
+        public void ShowBaseInfo(Game.Item item) { _BaseInfo(item, SetTitle); }
+
+        public void ShowBaseInfo(client.protocol.CItemData data) { _BaseInfo(_RowOf(data), SetTitle); }
+
+        public void ShowCompareBaseInfo(client.protocol.CItemData data) { _BaseInfo(_RowOf(data), SetBody); }
+
+        private static Game.Item _RowOf(client.protocol.CItemData data)
+        {
+            return data == null ? null : Game.ItemManager.Instance.GetItem((int)data.m_oItemBase.m_dwItemID);
+        }
+
+        // Base info rows: the type name and the item level.
+        private static void _BaseInfo(Game.Item item, Action<string> add)
+        {
+            if (item == null || item.Base == null)
+            {
+                return;
+            }
+            Game.EquipItem equip = item as Game.EquipItem;
+            add(equip != null ? equip.GetEquipTypeLocalName() : item.GetItemTypeLocalName());
+            add(item.Base.ItemLevel.ToString());
+        }
+
+        // Fight power of a table row alone: the base stats of an equipment row.
+        private static int _CsvFightPower(Game.Item item)
+        {
+            Game.EquipItem equip = item as Game.EquipItem;
+            if (equip == null || equip.Equip == null)
+            {
+                return 0;
+            }
+            FightPowerCalculator calc = FightPowerCalculator.Instance;
+            calc.Reset();
+            calc.AddAttack(equip.Equip.Attack);
+            calc.AddDefence(equip.Equip.Defense);
+            calc.AddMaxHp(equip.Equip.MaxHP);
+            calc.AddBreak(equip.Equip.Destroy);
+            calc.AddHit(equip.Equip.Hit);
+            calc.AddDodge(equip.Equip.Dodge);
+            int power = calc.GetFightPower();
+            calc.Reset();
+            return power;
+        }
+
         public void AddEquipSetString(string a_strDesp)
         {
             this.AddContentLine(a_strDesp);

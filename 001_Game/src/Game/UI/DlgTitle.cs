@@ -49,13 +49,13 @@ namespace Game.UI
         {
             base.GetUIBehaviour().m_Label_Tips.SetText(Flags.NetworkManager.GetInstance().GetText("CanEquipTitlePercent"));
             base.GetUIBehaviour().m_Button_Title.SetVisible(false);
-            this.RefreshUI();
+            this.Refresh();
         }
         /// <summary>
         /// Both lists are cleared before they are refilled, so the old rows never stay behind. The
         /// title count label and the current-title block are updated in either mode.
         /// </summary>
-        protected override void Refresh()
+        protected override void OnRefresh()
         {
             base.GetUIBehaviour().m_Label_TitleNumber.SetText(global::B.TitleManager.GetInstance().TitleMap.Count.ToString());
             this.RefreshCurrentTitle();
@@ -322,7 +322,7 @@ namespace Game.UI
             }
             if (this.dlgType == DlgTitle.eDlgType.Owned)
             {
-                this.RefreshUI();
+                this.Refresh();
             }
         }
         public void OnTitlesChanged(List<uint> titleIds)
@@ -339,19 +339,19 @@ namespace Game.UI
                     global::a.TitleConfig config = global::a.TitleTable.GetInstance().GetConfig((int)titleId);
                     if (config != null && config.GetClassId() == this.selectedClassId)
                     {
-                        this.RefreshUI();
+                        this.Refresh();
                     }
                 }
             }
             else if (this.dlgType == DlgTitle.eDlgType.Owned)
             {
-                this.RefreshUI();
+                this.Refresh();
             }
         }
         private bool OnSwitchClick(IXUIButton button)
         {
             this.dlgType = ((this.dlgType == DlgTitle.eDlgType.Catalog) ? DlgTitle.eDlgType.Owned : DlgTitle.eDlgType.Catalog);
-            this.RefreshUI();
+            this.Refresh();
             return true;
         }
         private bool OnClassItemClick(IXUIListItem item)

@@ -1,0 +1,9 @@
+// A worn item of the other lineage's equipment manager (PreviewCamera): item, boost level, gem tier.
+public class EquipSlot
+{
+	public uint ItemId;
+	public ulong Guid;
+	public int IntensifyLevel;
+	public int enforceLvl { get { return IntensifyLevel; } set { IntensifyLevel = value; } }
+	public int tabid;
+}

@@ -1,0 +1,36 @@
+// SDK platform ids that Payment switches on; names that EPlatformType also has take its numbers, the rest are kept distinct above them.
+using client.protocol;
+
+namespace Game
+{
+    public enum PlatformId
+    {
+        IOS = (int)EPlatformType.EPLATFORMTYPE_TIGER,
+        Qihoo360 = (int)EPlatformType.EPLATFORMTYPE_360,
+        UC = (int)EPlatformType.EPLATFORMTYPE_UC,
+        Anzhi = (int)EPlatformType.EPLATFORMTYPE_ANZHI,
+        Oppo = (int)EPlatformType.EPLATFORMTYPE_OPPO,
+        Sougou = (int)EPlatformType.EPLATFORMTYPE_SOUGOU,
+        VivoPlugin = (int)EPlatformType.EPLATFORMTYPE_VIVO,
+        Tencent = (int)EPlatformType.EPLATFORMTYPE_QQ,
+        USPlatform_Visa = 1000,
+        USPlatform_Sofort,
+        USPlatform_Paypal,
+        USPlatform_Giropay,
+        USPlatform_Vippreferred,
+        GM002,
+        Jolo,
+        Kaopu,
+        LenovoGK,
+        Lianxiang,
+        Lieyun,
+        Limei,
+        MobileMM,
+        MobileMMIOSOL,
+        Samgsung,
+        Samgsung360Lite,
+        SamgsungChina,
+        Sumsung360,
+        YiXin,
+    }
+}
