@@ -524,6 +524,15 @@ namespace Catalog
             return null;
         }
 
+        // The names other callers use for Instance, Find and FindPlan.
+        public static ItemManager A() { return _Instance; }
+        public ItemData A(int idx) { return Find(idx); }
+        public ItemData A(uint idx) { return Find(idx); }
+        public ItemData GetItemData(int idx) { return Find(idx); }
+        public ItemData GetItemData(uint idx) { return Find(idx); }
+        public ItemCategory a(int idx) { return FindPlan(idx); }
+        public ItemCategory GetCategory(int idx) { return FindPlan(idx); }
+
         public Assignment FindTask(int idx)
         {
             if (_assignmentDictionary.ContainsKey(idx)) return _assignmentDictionary[idx];

@@ -152,6 +152,8 @@ namespace Core
 
         public int GetMapId() { return Game.SceneManager.Instance.MapId; }
         public int SceneId { get { return GetMapId(); } }
+        // The auction dialogs of both versions test the same 505 here (DlgAuction reads it as SceneId).
+        public int GetCurrentGuideStep() { return SceneId; }
 
         // No script engine runs in this client: the command is logged.
         public void RunScript(string name)

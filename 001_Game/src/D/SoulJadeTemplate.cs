@@ -21,10 +21,13 @@ namespace D
 		public string Icon() { return row.IconFile; }
 		public string icon() { return row.IconFile; }
 		public string GetIcon() { return row.IconFile; }
+		public string IconName { get { return row.IconFile; } }
+		public int Level { get { return row.ItemLevel; } }
 		public string GetIconID() { return row.IconFile; }
 		public string GetIconPath() { return row.IconFile; }
 		public string IconAsset() { return row.IconFile; }
 		public string GetItemPicResPath() { return row.IconFile; }
+		public string d() { return row.IconFile; }
 
 		public int Quality() { return row.Quality; }
 		public int quality() { return row.Quality; }

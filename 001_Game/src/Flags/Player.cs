@@ -19,6 +19,12 @@ namespace Flags
 			return this.highlighted;
 		}
 
+		// The auction dialogs' name for IsHighlighted (the larger sale cap).
+		public bool E()
+		{
+			return this.IsHighlighted();
+		}
+
 		public void SetHighlighted(bool ak)
 		{
 			this.highlighted = ak;

@@ -96,6 +96,13 @@ namespace Game
 		// Chat settings: DlgChat's marquee check box and voice auto-play, read by Chat.
 		public bool HideWorldChatInMarquee { get; set; }
 		public bool AutoPlayVoice { get; set; }
+		// Information-center page: the data version last seen and which of its five entries were opened.
+		public int InfoCenterVer { get; set; }
+		public bool Info1Clicked { get; set; }
+		public bool Info2Clicked { get; set; }
+		public bool Info3Clicked { get; set; }
+		public bool Info4Clicked { get; set; }
+		public bool Info5Clicked { get; set; }
 		private int visiblePlayerCount;
 		public int VisiblePlayerCount
 		{

@@ -65,6 +65,8 @@ namespace App.Configuration
         }
 
         public static string GetProfessionName(ushort profession) { return Define.GetProfessionLocalName(profession); }
+        // The colour code of an item's quality.
+        public static string GetColorName(global::Catalog.ItemData item) { return Define.GetColorByQuality(item.Source().GetQuality()); }
         public static string GetVocationName(ushort profession) { return Define.GetProfessionLocalName(profession); }
         public static string GetPro(ushort profession) { return Define.GetProfessionLocalName(profession); }
         public static string Format(ushort profession) { return Define.GetProfessionLocalName(profession); }

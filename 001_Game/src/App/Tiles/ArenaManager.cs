@@ -90,6 +90,7 @@ namespace App.Tiles
 		public void OpenArenaWindow() { Arena.OpenArena(); }
 		// The quick menu's arena entry: the arena screen with the player's state.
 		public void ShowClientState() { Arena.OpenArena(); }
+		public void k() { Arena.OpenArena(); }
 		public void ReqArenaInfo() { Arena.SendMsgReqSelfInfo(); }
 		public List<client.protocol.ClientMatchInfo> GetPlayers() { return Arena.m_MatchInfoList; }
 		public void SendChallengeRequest(uint playerId, int profession) { Arena.SendMsgReqEnterArena(false, playerId); }

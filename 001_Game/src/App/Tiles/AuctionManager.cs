@@ -184,9 +184,9 @@ namespace App.Tiles
 			Auction.Instance.SendMsgReqItemRefPrice(itemId);
 		}
 
-		public void SellItem(ulong itemGuid, int count, uint price, Game.AuctionPriceType sellType)
+		public void SellItem(long itemGuid, int count, uint price, Game.AuctionPriceType sellType)
 		{
-			Auction.Instance.SendMsgReqSaleItem(itemGuid, (uint)count, price);
+			Auction.Instance.SendMsgReqSaleItem((ulong)itemGuid, (uint)count, price);
 		}
 
 		private static int Order(bool increasing, long a, long b)

@@ -15,5 +15,44 @@ namespace App.Tiles
 		public void Reset() { Game.Logic.Award.Instance.Reset(); }
 		public void RefreshAwardState() { Game.Logic.Award.Instance.SetNeedCheckAward(); }
 		public bool IsComplete() { return Game.Logic.Award.Instance.CanGetAward(); }
+
+		// Friend rewards (DlgFriendReward), kept by Game.Logic.Reward; values follow its enumFriendRewardType.
+		public enum RewardCategory { TIMES = 0, VALUE = 1, LEVEL = 2, COUNT = 3, COMHEROWAR = 4 }
+		public enum RewardState { UnCompleted, Take_Reward, Acquired }
+
+		public static RewardState GetRewardState(RewardInfo info)
+		{
+			switch (Game.Logic.Reward.GetFriendRewardState(info.Row))
+			{
+				case Game.Logic.Reward.enumAwardState.Received: return RewardState.Acquired;
+				case Game.Logic.Reward.enumAwardState.CanReceive: return RewardState.Take_Reward;
+				default: return RewardState.UnCompleted;
+			}
+		}
+
+		public static int RewardCountByType(RewardCategory category)
+		{
+			return Game.Logic.Reward.GetCanReceiveFriendRewardCountByType((Game.Logic.Reward.enumFriendRewardType)category);
+		}
+
+		public static int GetRewardValueByType(RewardCategory category, int param)
+		{
+			return Game.Logic.Reward.GetCurCounditionFriendCount((Game.Logic.Reward.enumFriendRewardType)category, param);
+		}
+
+		// The HUD award badge: awards waiting to be taken.
+		public int AwardCount { get { return Game.Logic.Reward.Instance.AwardNum; } }
+		public int GetIsFinishedCount() { return AwardCount; }
+		public static int GetRewardNum() { return instance.AwardCount; }
+		public static int GetFinishedCount() { return instance.AwardCount; }
+
+		// First recharge: the bonus taken, or recharged with the bonus still waiting.
+		public bool IsFirstBloodGained() { return Game.Logic.Reward.Instance.HaveGotBonus; }
+		public bool IsFirstBloodAttention() { return Game.Logic.Reward.Instance.HaveRecharge && !Game.Logic.Reward.Instance.HaveGotBonus; }
+		public void ShowFirstBlood() { Game.Logic.Reward.Instance.ReqOpenDlgFirstRecharge(); }
+
+		// The all-server compensation; its info reply opens the compensation dialog.
+		public bool IsCompensateAvailable() { return Game.Logic.Reward.Instance.HaveAllServerAward; }
+		public void ShowCompensate() { Game.Logic.Reward.Instance.SendClientReqAllServerAwardInfo(); }
 	}
 }

@@ -18,7 +18,7 @@ namespace App.Tiles
     using Dispatch;
     using Flags;
     using Game.UI;
-    using Gameplay;
+    using global::Gameplay;
     using Localization;
     using log4net;
     using Loot;

@@ -42,5 +42,10 @@ namespace App.Tiles
 		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 
 		public void ResetState() { Game.Logic.GuildBattleManager.Instance.Reset(); }
+
+		// The HUD guild-battle button; the weekend battle button, shown while the guild's battle icon is on.
+		public void ShowGuildBattleMsg() { Game.Logic.GuildBattleManager.Instance.ShowGuildUI(); }
+		public bool CanShowGW() { return Game.Logic.Guild.Instance.ShowBattleIcon; }
+		public void SendGWRoute() { Game.Logic.Guild.Instance.ReqBattleDetail(); }
 	}
 }

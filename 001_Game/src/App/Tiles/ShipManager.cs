@@ -24,5 +24,12 @@ namespace App.Tiles
 		public bool IsUsedLiveShip() { return usedLiveShip; }
 		public void SetUsedLiveShip(bool value) { usedLiveShip = value; }
 		public void SetActionMode(ActionMode mode) { actionMode = mode; }
+
+		// The HUD ship button: asks for the expedition state, whose reply opens the ship window.
+		public void OpenShipWindow(ActionMode mode)
+		{
+			actionMode = mode;
+			Game.Logic.Expedition.Instance.Init(Game.Logic.ExpeditionShipType.Default);
+		}
 	}
 }

@@ -241,7 +241,7 @@ namespace Game.UI
             {
                 // Listings whose itemId ItemManager cannot find are skipped, so a page can show
                 // fewer than 20 rows.
-                ItemData _treasure = ItemManager.Instance.Find(_auctionitem.itemId);
+                ItemData _treasure = global::Catalog.ItemManager.Instance().Find(_auctionitem.itemId);
                 if (_treasure != null)
                 {
                     IXUIListItem _listitem = ShowDpad().m_List.AddListItem();
@@ -252,7 +252,7 @@ namespace Game.UI
                         _listitem.Data = _auctionitem;
                         IXUIObject uiobject = _listitem.GetUIObject("Texture_Item");
                         if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source().IconName);
-                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().Name));
+                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().GetName()));
                         _listitem.SetText("Label_Count", _auctionitem.number.ToString());
                         _listitem.SetText("Label_Level", _treasure.Source().Level.ToString());
                         _listitem.SetText("Label_Price", _auctionitem.price.ToString());
@@ -305,7 +305,7 @@ namespace Game.UI
             // OnConsignButtonClick enforces. The label fills the page label's CachedString2166
             // format with the consignment count and this cap.
             int _maxSellNum = 0;
-            if (((Player)GameContext.GetInstance()).IsHighlighted())
+            if (((global::Flags.Player)GameContext.GetInstance()).IsHighlighted())
             {
                 _maxSellNum = 10;
             }
@@ -319,7 +319,7 @@ namespace Game.UI
             {
                 // Consignments whose item id ItemManager cannot find are skipped, but they still
                 // count in the label above.
-                ItemData _treasure = ItemManager.Instance.Find(_Sellitem.itemInfo.itemData.itemID);
+                ItemData _treasure = global::Catalog.ItemManager.Instance().Find(_Sellitem.itemInfo.itemData.itemID);
                 if (_treasure != null)
                 {
                     IXUIListItem _listitem = ShowDpad().m_List_Sell.AddListItem();
@@ -329,7 +329,7 @@ namespace Game.UI
                         _listitem.Data = _Sellitem;
                         IXUIObject uiobject = _listitem.GetUIObject("Texture_Item");
                         if (uiobject != null && uiobject is IXUIPicture) (uiobject as IXUIPicture).SetTexture(_treasure.Source().IconName);
-                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().Name));
+                        _listitem.SetText("Label_Name", string.Format(StringTable.CachedText636(), AttributeFormatter.GetColorName(_treasure), _treasure.Source().GetName()));
                         // The widget name for the count column comes from
                         // StringTable.CachedString2164() rather than a literal.
                         _listitem.SetText(StringTable.CachedString2164(), _Sellitem.itemInfo.itemData.itemCount.ToString());
@@ -1330,7 +1330,7 @@ namespace Game.UI
         {
             // Stops the bag from opening once the player holds as many consignments as the cap
             // RefreshSellList shows: 10 when IsHighlighted, otherwise 5.
-            if (((Player)GameContext.GetInstance()).IsHighlighted())
+            if (((global::Flags.Player)GameContext.GetInstance()).IsHighlighted())
             {
                 if (AuctionManager.Instance.getAuctionSells().Count >= 10)
                 {

@@ -114,7 +114,7 @@ namespace Game.UI
                 return;
             }
             int maxCount = 0;
-            if (((Player)GameContext.i()).E())
+            if (((global::Flags.Player)GameContext.i()).E())
             {
                 maxCount = 10;
             }
@@ -223,7 +223,7 @@ namespace Game.UI
         /// </summary>
         private bool OnRealSellItem(IXUIButton btn)
         {
-            if (((Player)GameContext.i()).E())
+            if (((global::Flags.Player)GameContext.i()).E())
             {
                 if (AuctionManager.A().duk().Count >= 10)
                 {

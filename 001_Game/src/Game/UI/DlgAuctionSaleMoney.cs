@@ -10,7 +10,6 @@
 using Game.Common;
 using UnityEngine;
 using Game.Logic;
-using Game.Logic.Message;
 using Game.UI.UICommon;
 using client.protocol;
 

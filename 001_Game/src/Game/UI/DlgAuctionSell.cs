@@ -204,7 +204,7 @@ namespace Game.UI
 			{
 				maxLimit = EVERY_TIME_SELL_MONEY_MAX_LIMIT_05;
 			}
-			DlgInputNumber.singleton.ShowModal(new System.Action<UInt32>(OnNumberInput), 0, maxLimit);
+			DlgInputNumber.singleton.ShowWithRange(new System.Action<UInt32>(OnNumberInput), 0, maxLimit);
 			return true;
 		}
 

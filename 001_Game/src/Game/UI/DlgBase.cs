@@ -177,6 +177,12 @@ namespace Game.UI
             
         }
 
+        // The obfuscated callers' name for Refresh.
+        public void B()
+        {
+            Refresh();
+        }
+
         protected virtual void OnShow()
         {
         }
@@ -212,6 +218,7 @@ namespace Game.UI
                 RefreshModeGroups();
                 RefreshTabs();
                 RefreshMapInfo();
+                RefreshPanels();
             }
             finally
             {
@@ -232,12 +239,15 @@ namespace Game.UI
         protected virtual void RefreshModeGroups() { }
         protected virtual void RefreshTabs() { }
         protected virtual void RefreshMapInfo() { }
+        protected virtual void RefreshPanels() { }
 
         // Show, hide, load and unload hooks under the names the dialogs give them.
         protected virtual void OnShowing() { }
         protected virtual void OnOpen() { }
         protected virtual void _OnOpen() { }
         protected virtual void OnShown() { }
+        // Applies a selection stored before the dialog was shown.
+        protected virtual void ApplySelection() { }
         protected virtual void OnHide() { }
         protected virtual void OnClose() { }
         protected virtual void OnHidden() { }
@@ -255,6 +265,7 @@ namespace Game.UI
             OnOpen();
             _OnOpen();
             OnShown();
+            ApplySelection();
         }
 
         public virtual void SetVisible(bool bShow)

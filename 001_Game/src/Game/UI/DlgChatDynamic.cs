@@ -39,6 +39,7 @@ namespace Game.UI
         public bool IsTargetAllow(Usage channelType) { return this.IsChannelVisible(channelType); }
         public string GetChatText(ChatMessage message) { return this.FormatMessage(message); }
         public void AppendMessage(string text) { this.PostText(text); }
+        public bool TrySetMessageStyle(string command, Usage defaultChannel) { return this.SendToChannel(command, defaultChannel); }
 
         public void PostText(string text)
         {

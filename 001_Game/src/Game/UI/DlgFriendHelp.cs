@@ -244,7 +244,7 @@ namespace Game.UI
                     item2.SetText(StringTable.CachedString2159(), StringTable.ResourceString8());
                     item2.SetText(StringTable.CachedString2238(), StringTable.ResourceString8());
 
-                    item2.DataType = ListDataType.ORIGINAL;
+                    item2.DataType = (int)ListDataType.ORIGINAL;
                 }
                 else
                 {
@@ -294,7 +294,7 @@ namespace Game.UI
                     }
 
                     item2.SetText(StringTable.CachedString2238(), score.ToString());       //战力
-                    item2.DataType = ListDataType.COMMON;
+                    item2.DataType = (int)ListDataType.COMMON;
                 }
             }
             
@@ -363,10 +363,10 @@ namespace Game.UI
                     return true;
                 }
 
-                if (readyItem.DataType == ListDataType.ORIGINAL)
+                if (readyItem.DataType == (int)ListDataType.ORIGINAL)
                 {
                     // Marking the slot COMMON first keeps a later click from choosing it again.
-                    readyItem.DataType = ListDataType.COMMON; //转换状态
+                    readyItem.DataType = (int)ListDataType.COMMON; //转换状态
                     //显示魔改后的数据
                     readyItem.SetText(StringTable.CachedString2158(), friendInfo.m_osLevel.ToString());
                     readyItem.SetText(StringTable.CachedString2159(), friendInfo.m_ostrName);
@@ -474,7 +474,7 @@ namespace Game.UI
             curItem.Clear(); //清空显示
             curItem.Id = 0; //清空数据
             curItem.UId = 0;
-            curItem.DataType = ListDataType.ORIGINAL; //显示推荐
+            curItem.DataType = (int)ListDataType.ORIGINAL; //显示推荐
             return true;
         }
 

@@ -236,7 +236,7 @@ namespace Game.UI
 			return 1;
 		}
 
-		protected override void RefreshRewards()
+		private void FillContent()
 		{
 			// The first tab's badge shows the sum of the TIMES and VALUE counts, because the All
 			// tab merges lists 0 and 1 below.

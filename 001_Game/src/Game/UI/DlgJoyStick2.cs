@@ -404,7 +404,7 @@ namespace Game.UI
 			base.ShowDpad().m_Sprite_attack.SetVisible(skill != null);
 			base.ShowDpad().m_Texture_attack.SetVisible(skill != null);
 			if (skill != null && skill.Coordinates() != null) {
-				base.ShowDpad().m_Texture_attack.SetTexture(skill.Coordinates().GetIconTexture().GetPath());
+				base.ShowDpad().m_Texture_attack.SetTexture(skill.Coordinates().GetData().GetIcon());
 			}
 		
 			for (int i = 0; i < 4; ++i) 
@@ -415,7 +415,7 @@ namespace Game.UI
 				m_IconPictures [i].SetVisible (skill != null);
 				if (skill != null && skill.Coordinates() != null) 
 				{
-					m_IconPictures [i].SetTexture (skill.Coordinates ().GetIconTexture ().GetPath());
+					m_IconPictures [i].SetTexture (skill.Coordinates ().GetData ().GetIcon());
 				}
 			}
 		}
@@ -878,9 +878,9 @@ namespace Game.UI
 			
 			// The text is set only when the rider timer data exists and its expire flag is true;
 			// otherwise the label is cleared.
-			if (global::a.PathingService.Instance().mSkillInfoData != null && global::a.PathingService.Instance().mSkillInfoData.mRiderTimer.bIsRiderTimerExpire)
+			if (global::a.PathingService.Instance().GetRideTime() > 0f)
 			{
-				System.TimeSpan ts = System.TimeSpan.FromSeconds(global::a.PathingService.Instance().mSkillInfoData.mRiderTimer.uiRiderTimeRemain);
+				System.TimeSpan ts = System.TimeSpan.FromSeconds(global::a.PathingService.Instance().GetRideTime());
 				// Rounds the remaining seconds up to whole minutes. For example, 125 seconds is 2
 				// minutes 5 seconds, giving 2 + 1 = 3, while exactly 120 seconds gives 2.
 				int iMinCount = (int)ts.TotalMinutes + (ts.Seconds>0?1:0);

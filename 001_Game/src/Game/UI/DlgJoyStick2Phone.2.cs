@@ -165,11 +165,11 @@ namespace Game.UI
         {
             if (!CheckBox.bChecked)
             {
-                AutoFightManager.Instance().StopAutoFight();
+                AutoFightManager.Instance().StopAuto();
             }
             else
             {
-                AutoFightManager.Instance().StartAutoFight();
+                AutoFightManager.Instance().StartAndPersistAuto();
                 if (!GameContext.Instance.IsPKMode)
                     DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2743()));
             }
@@ -186,13 +186,13 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Sends the player to their own current position in normal navigation mode.
+        /// Walks to the nearest target, if there is one.
         /// </summary>
         bool OnClick_OK(IXUIButton ui)
         {
-            LocalPlayer player = ActorRegistry.Instance.MainPlayer;
+            LocalPlayer player = ActorRegistry.Instance.FindNearestTarget();
             if (null != player)
-                GameContext.Instance.TransportTo(player.Position, GameContext.NavigationMode.Normal);
+                GameContext.GetInstance().NavigateToTarget(player.GetTargetId(), GameContext.NavigationMode.Building);
             return true;
         }
 
@@ -211,7 +211,7 @@ namespace Game.UI
 
         bool OnClick_Ship(IXUIButton ui)
         {
-            ShipManager.Instance().Depart(ActionMode.eDT_Normal);
+            ShipManager.Instance().OpenShipWindow(ActionMode.eDT_Normal);
             return true;
         }
 
@@ -290,8 +290,7 @@ namespace Game.UI
 
         bool OnClick_Ranklist(IXUIButton btn)
         {
-            DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Social);
-            DlgFunctionSocial.singleton.ShowTab(DlgFunctionSocial.enumDlgType.RankingList);
+            PathingService.Instance().RiderSkillTask();
             return true;
         }
 
@@ -317,7 +316,7 @@ namespace Game.UI
 
         bool OnClick_Rekking_Refresh(IXUIButton btn)
         {
-            PathingService.Instance().TryToShowThis();
+            PathingService.Instance().RiderSkillTask();
             return true;
         }
 
@@ -327,16 +326,15 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Leaves AFK by moving to the current map's entry position; does nothing for an unknown
-        /// map id.
+        /// Leaves AFK by walking to the AFK exit NPC; does nothing for an unknown id.
         /// </summary>
         bool OnClick_QuitAFK(IXUIButton btn)
         {
-            D.ItemData map = ItemDatabase.Instance.Get(global::Session.GameContext.Instance().mapID);
+            D.ItemData map = global::D.ItemDatabase.Instance().Find(global::Session.GameContext.Instance().GetAfkExitNpcId());
 
             if (map != null)
             {
-				GameContext.Instance.TransportTo(map.EnterPosition, GameContext.NavigationMode.Normal);
+				GameContext.GetInstance().NavigateToTarget(map.GetTargetId(), GameContext.NavigationMode.Building);
             }
 
             return true;
@@ -344,7 +342,7 @@ namespace Game.UI
 
         bool OnClick_FriendMsgSend(IXUIButton btn)
         {
-            ChatManager.Instance.OnBtClicked();
+            ChatManager.GetInstance().FlushPendingWhispers();
             getBehaviour().m_Button_FriendMessage.SetVisible(false);
             return true;
         }
@@ -358,13 +356,13 @@ namespace Game.UI
 
         bool OnClick_GuildBattle(IXUIButton btn)
         {
-            GuildBattleManager.singleton.ReqGuildBattleInfo();
+            GuildBattleManager.singleton.ShowGuildBattleMsg();
             return true;
         }
 
         bool OnClick_GuildBattleWeekjend(IXUIButton btn)
         {
-            GuildBattleManager.singleton.ReqRoyalNoticeInfo();
+            GuildBattleManager.singleton.SendGWRoute();
             return true;
         }
         bool OnClick_ZodiacEnter(IXUIButton btn)

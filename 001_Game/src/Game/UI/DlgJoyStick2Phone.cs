@@ -201,7 +201,7 @@ namespace Game.UI
             Refresh();
             ShowStick();
             HideStick();
-            AwardManager.Instance().UpdateMainUIPointTips();
+            AwardManager.Instance().RefreshAwardState();
             ShowButtonA();
             HideButtonA();
             ShowDpad();
@@ -395,13 +395,13 @@ namespace Game.UI
                     _SkillCD[i].value = skill.RemainingTime() / skill.Opacity();
             }
 
-            Catalog.ItemData restoreItem = ItemManager.Instance.GetItem(UserConfig.Instance.RestoreItemId);
+            Catalog.ItemData restoreItem = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
             if (null != restoreItem)
             {
                 getBehaviour().m_ProgressBar_item.value = 0.0f;
                 float fItemCD = PlayerData2.Instance().GetItemCD((int)UserConfig.Instance.RestoreItemId);
-                if (restoreItem.Config.CoolDown > 0.0f && fItemCD > 0.0f)
-                    getBehaviour().m_ProgressBar_item.value = fItemCD / (restoreItem.Config.CoolDown * 0.001f);
+                if (restoreItem.Source().GetMaxCD() > 0.0f && fItemCD > 0.0f)
+                    getBehaviour().m_ProgressBar_item.value = fItemCD / (restoreItem.Source().GetMaxCD() * 0.001f);
             }
 
             int nItemCount = PlayerData2.Instance().GetItemCount((int)UserConfig.Instance.RestoreItemId);
@@ -433,7 +433,7 @@ namespace Game.UI
             }
 
             getBehaviour().m_Button_Arena.SetVisible(((LocalPlayer)GameContext.Instance).Level >= ArenaOpenLevel);
-            getBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().IsAutoFight;
+            getBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().CurState();
 
             // The PK checkbox is inverted: unchecked while the PK list is open, checked while the
             // radar is shown. When both are visible, the radar wins because it is applied second.
@@ -569,7 +569,7 @@ namespace Game.UI
             getBehaviour().m_Texture_attack.SetVisible(null != attackSkill);
             // An assigned skill without Coordinates stays visible with its old texture.
             if (null != attackSkill && null != attackSkill.Coordinates)
-                getBehaviour().m_Texture_attack.SetTexture(attackSkill.Coordinates().Config.Icon);
+                getBehaviour().m_Texture_attack.SetTexture(attackSkill.Coordinates().GetData().GetIcon());
 
             for (int i = 0; i < 4; ++i)
             {
@@ -578,7 +578,7 @@ namespace Game.UI
                 _SkillButtons[i].SetVisible(null != skill);
                 _SkillIcon[i].SetVisible(null != skill);
                 if (null != skill && null != skill.Coordinates)
-                    _SkillIcon[i].SetTexture(skill.Coordinates().Config.Icon);
+                    _SkillIcon[i].SetTexture(skill.Coordinates().GetData().GetIcon());
             }
         }
 
@@ -590,9 +590,9 @@ namespace Game.UI
             if (!Prepared)
                 return;
 
-            Catalog.ItemData restoreItem = ItemManager.Instance.GetItem(UserConfig.Instance.RestoreItemId);
+            Catalog.ItemData restoreItem = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
             if (null != restoreItem)
-                getBehaviour().m_Texture_item.SetTexture(restoreItem.Config.Icon);
+                getBehaviour().m_Texture_item.SetTexture(restoreItem.Source().GetIconPath());
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Mail.SetVisible(MailManager.Instance.HasNewMail);
+            getBehaviour().m_Button_Mail.SetVisible(MailManager.Instance.IsMailOpen);
         }
 
         /// <summary>
@@ -613,11 +613,11 @@ namespace Game.UI
         /// </summary>
         public void HideStick()
         {
-            if (!Prepared || (!IsVisible() && ShipManager.Instance().ShipState == Rating.First))
+            if (!Prepared || (!IsVisible() && ShipManager.Instance().GetLineNum() == Models.Rating.First))
                 return;
 
             Animation shipAnimation = getBehaviour().m_Button_Ship.gameObject.animation;
-            if (ShipManager.Instance().IsDeparted)
+            if (ShipManager.Instance().IsUsedLiveShip())
             {
                 if (null != shipAnimation)
                 {
@@ -641,7 +641,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Ship.SetVisible(ShipManager.Instance().ShipState != Rating.First);
+            getBehaviour().m_Button_Ship.SetVisible(ShipManager.Instance().GetLineNum() != Models.Rating.First);
         }
 
         /// <summary>
@@ -703,7 +703,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            int nActivityCount = ActivityManager.Instance().AttentionCount;
+            int nActivityCount = ActivityManager.Instance().GetActivityNum();
             Animation activityAnimation = getBehaviour().m_Group_ActivityAttention.gameObject.animation;
             if (nActivityCount > 0)
             {
@@ -729,7 +729,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Ride.SetVisible(PathingService.Instance().RideState == 1);
+            getBehaviour().m_Button_Ride.SetVisible(PathingService.Instance().GetNumber() == 1);
         }
 
         /// <summary>
@@ -741,9 +741,9 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            if (null != PathingService.Instance().rideInfo && PathingService.Instance().rideInfo.cdInfo.isCooling)
+            if (PathingService.Instance().GetRideTime() > 0f)
             {
-                TimeSpan rideCD = TimeSpan.FromSeconds((double)PathingService.Instance().rideInfo.cdInfo.remainSeconds);
+                TimeSpan rideCD = TimeSpan.FromSeconds((double)PathingService.Instance().GetRideTime());
                 // TotalMinutes is truncated, then one minute is added for any leftover seconds. A
                 // remainder in milliseconds only does not round up.
                 int nMinutes = (int)rideCD.TotalMinutes + (rideCD.Seconds > 0 ? 1 : 0);
@@ -759,7 +759,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_GuildBattleWeekend.SetVisible(GuildBattleManager.singleton.IsRoyalNoticeOpen());
+            getBehaviour().m_Button_GuildBattleWeekend.SetVisible(GuildBattleManager.singleton.CanShowGW());
         }
 
         /// <summary>

@@ -76,10 +76,10 @@ namespace Game.UI
             {
                 return;
             }
-            if (!AwardManager.A().I())
+            if (!AwardManager.A().IsFirstBloodGained())
             {
                 base.c().m_ImageButton_FirstBlood.SetVisible(true);
-                if (AwardManager.A().h())
+                if (AwardManager.A().IsFirstBloodAttention())
                 {
                     base.c().m_Group_FirstBloodAttention.SetVisible(true);
                     if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && !base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
@@ -105,7 +105,7 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Button_Compensate.SetVisible(AwardManager.A().i());
+            base.c().m_Button_Compensate.SetVisible(AwardManager.A().IsCompensateAvailable());
         }
 
         public void ClearBuffs()
@@ -123,17 +123,17 @@ namespace Game.UI
                 flag = m.d();
             }
             // RideOn and RideOff are mutually exclusive, because they differ only in
-            // PathingService.A().a(). Both are hidden off-map, when C() is not 1, or while
-            // GuildBattleManager.A().t() holds.
-            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.PathingService.A().C() == 1)) && !global::a.PathingService.A().a()) && !GuildBattleManager.A().t());
-            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.PathingService.A().C() == 1)) && global::a.PathingService.A().a()) && !GuildBattleManager.A().t());
+            // HasRide(). Both are hidden off-map, when GetRideKind() is not 1, or while
+            // GuildBattleManager.A().IsChangeToRide() holds.
+            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.PathingService.Instance().GetRideKind() == 1)) && !global::a.PathingService.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
+            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.PathingService.Instance().GetRideKind() == 1)) && global::a.PathingService.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
             base.c().m_ProgressBar_RideCD.value = 0f;
             // The cooldown is divided by 60 to get the bar fraction. For example, 30 gives 0.5.
             // Values above 60 give a fill above 1. The bar is zeroed first so an expired cooldown
             // clears it.
-            if (global::a.PathingService.A().b() > 0f)
+            if (global::a.PathingService.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.A().b() / 60f;
+                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -210,7 +210,7 @@ namespace Game.UI
             this.ClearBuffs();
             this.HideHpBar();
             this.Dispose();
-            base.B();
+            base.Refresh();
             // The "up" group is hidden only when A() is strictly between 1000 and 1013, that is,
             // 1001 to 1012.
             if ((DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() > 1000) && (DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() < 1013))
@@ -233,27 +233,27 @@ namespace Game.UI
             for (int i = 0; i < TeamService.A().b(); i++)
             {
                 global::f.FriendEntry q = TeamService.A().a(i);
-                if ((q != null) && (q.ezb != ((LocalPlayer) GameContext.i()).f()))
+                if ((q != null) && (q.roleID != ((LocalPlayer) GameContext.i()).f()))
                 {
-                    if (!q.ezh)
+                    if (!q.isOnline)
                     {
                         // ezh selects which of the two portrait tables to use. eze indexes either
                         // table, so it must be in range for both.
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.dej[(int) q.eze]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOffline[(int) q.profession]);
                     }
                     else
                     {
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.den[(int) q.eze]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOnline[(int) q.profession]);
                     }
                     this.m_Pictures[index].SetVisible(true);
                     // A max HP of 0 shows a full bar rather than dividing by zero.
-                    this.m_ProgressBars[index].value = (q.ezg > 0) ? (((float) q.ezf) / ((float) q.ezg)) : 1f;
+                    this.m_ProgressBars[index].value = (q.hpMax > 0) ? (((float) q.hp) / ((float) q.hpMax)) : 1f;
                     this.m_ProgressBars[index].SetVisible(true);
-                    this.m_Labels[index].SetText(q.eza);
+                    this.m_Labels[index].SetText(q.strMemberName);
                     this.m_Labels[index].SetVisible(true);
                     // The header sprite marks the slot whose player matches TeamService.A().ehr().
-                    this.m_Sprite[index].SetVisible(q.ezb == TeamService.A().ehr());
-                    this.m_unOtherPlayerID[index] = q.ezb;
+                    this.m_Sprite[index].SetVisible(q.roleID == TeamService.A().ehr());
+                    this.m_unOtherPlayerID[index] = q.roleID;
                     index++;
                 }
             }
@@ -329,9 +329,9 @@ namespace Game.UI
             float num = (((LocalPlayer) GameContext.i()).I() > 0) ? (((float) ((LocalPlayer) GameContext.i()).h()) / ((float) ((LocalPlayer) GameContext.i()).I())) : 1f;
             base.c().m_Label_HP.SetText(((LocalPlayer) GameContext.i()).h().ToString() + StringTable.ResourceString124() + ((LocalPlayer) GameContext.i()).I().ToString());
             base.c().m_ProgressBar_HP.value = num;
-            // While ModeState.A().a() holds, the level label is left alone. This keeps text
+            // While ModeState.GetInstance().IsInitialized() holds, the level label is left alone. This keeps text
             // written by SetNameText from being overwritten each frame.
-            if (!ModeState.A().a())
+            if (!ModeState.GetInstance().IsInitialized())
             {
                 base.c().m_Label_Lv.SetText(((LocalPlayer) GameContext.i()).H().ToString());
             }
@@ -341,7 +341,7 @@ namespace Game.UI
             {
                 // EXP fill is the current experience over the level's requirement. For example,
                 // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
-                base.c().m_ProgressBar_EXP.value = (r.a() > 0) ? (((float) GameContext.i().e()) / ((float) r.a())) : 1f;
+                base.c().m_ProgressBar_EXP.value = (r.a() > 0) ? (((float) GameContext.i().GetHeadState()) / ((float) r.a())) : 1f;
             }
             this.RefreshPet();
             bool flag = false;
@@ -380,17 +380,17 @@ namespace Game.UI
                         // For the entry's B value: 0 picks one message. A value that differs from
                         // the current phase shows that value. A matching value shows the member's
                         // map name, or a fallback when ezi has no MapInfo.
-                        if (q.B == 0)
+                        if (q.uiMapID == 0)
                         {
                             this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
                         }
-                        else if (q.B != GameSession.Instance.Phase)
+                        else if (q.uiMapID != GameSession.Instance.Phase)
                         {
-                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.B));
+                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.uiMapID));
                         }
                         else
                         {
-                            MapInfo m = MapInfoManager.a().A((int) q.ezi);
+                            MapInfo m = MapInfoManager.a().A((int) q.uiMapInfoID);
                             if (m != null)
                             {
                                 this.m_Labels_Info[index].SetText(m.a());
@@ -416,7 +416,7 @@ namespace Game.UI
             // acts on the remembered leaver and is always enabled.
             if (TeamService.A().B())
             {
-                base.c().m_Button_Fire.SetEnable(TeamService.A().l());
+                base.c().m_Button_Fire.SetEnable(TeamService.A().HasTeamInviteRight());
                 base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaq()));
             }
             else
@@ -425,9 +425,9 @@ namespace Game.UI
                 base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaR()));
             }
             base.c().m_ProgressBar_RideCD.value = 0f;
-            if (global::a.PathingService.A().b() > 0f)
+            if (global::a.PathingService.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.A().b() / 60f;
+                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -489,10 +489,10 @@ namespace Game.UI
                             uIObject.SetVisible(num2 > 0);
                             uIObject.SetText(num2.ToString());
                         }
-                        global::D.PetTemplate k = global::D.PetTable.a().A((int) i2.evg);
+                        global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni((int) i2.evg);
                         if (k != null)
                         {
-                            itemByIndex.SetIconTexture(k.h());
+                            itemByIndex.SetIconTexture(k.GetHeadTex());
                         }
                     }
                     else
@@ -510,10 +510,10 @@ namespace Game.UI
                     base.c().m_Group_Pet.SetVisible(true);
                     base.c().m_Label_PetHP.SetText(string.Format(StringTable.uR(), unit.h(), unit.I()));
                     base.c().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (((float) unit.h()) / ((float) unit.I())) : 1f;
-                    global::D.PetTemplate k = global::D.PetTable.a().A(unit.g());
+                    global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni(unit.g());
                     if (k != null)
                     {
-                        base.c().m_Texture_PetPro.SetTexture(k.J());
+                        base.c().m_Texture_PetPro.SetTexture(k.GetTex());
                     }
                 }
             }
@@ -585,25 +585,25 @@ namespace Game.UI
         {
             if (TeamService.A().B())
             {
-                TeamService.A().M();
+                TeamService.A().InviteFireTogether();
             }
             else
             {
                 ActorRegistry.B().E(this.m_unLastLeaveTeamPlayerID);
-                SkillManager.b().B(this.m_unLastLeaveTeamPlayerID, 0);
+                global::App.Tiles.SkillManager.Instance().CastSlotOnEntity(this.m_unLastLeaveTeamPlayerID, 0);
             }
             return true;
         }
 
         private bool OnFirstBloodClick(Game.UI.UICommon.IXUIButton q)
         {
-            AwardManager.A().L();
+            AwardManager.A().ShowFirstBlood();
             return true;
         }
 
         private bool OnCompensateClick(Game.UI.UICommon.IXUIButton q)
         {
-            AwardManager.A().R();
+            AwardManager.A().ShowCompensate();
             return true;
         }
 
@@ -638,18 +638,18 @@ namespace Game.UI
         {
             // While the ride cooldown is running, a fly-text message is shown and the ride request
             // is not sent.
-            if (global::a.PathingService.A().b() > 0f)
+            if (global::a.PathingService.Instance().GetRideTime() > 0f)
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.a().A(StringTable.aaS()));
                 return true;
             }
-            global::a.PathingService.A().G();
+            global::a.PathingService.Instance().Ride();
             return true;
         }
 
         private bool OnRideOffClick(Game.UI.UICommon.IXUIButton q)
         {
-            global::a.PathingService.A().g();
+            global::a.PathingService.Instance().Deride();
             return true;
         }
 
@@ -685,15 +685,15 @@ namespace Game.UI
 
         private bool OnShipCheck(Game.UI.UICommon.IXUICheckBox q)
         {
-            ShipManager.A().A(ActionMode.A);
+            ShipManager.A().SetActionMode(ActionMode.A);
             return true;
         }
 
         private bool OnGuildCheck(Game.UI.UICommon.IXUICheckBox q)
         {
-            // The guild list opens only when GuildBattleManager.A().c() is 0. Otherwise the click
+            // The guild list opens only when GuildBattleManager.A().GetGuildId() is 0. Otherwise the click
             // does nothing.
-            if (GuildBattleManager.A().c() == 0)
+            if (GuildBattleManager.A().GetGuildId() == 0)
             {
                 DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.SetVisible(true);
             }
@@ -707,7 +707,7 @@ namespace Game.UI
 
         private bool OnOtherTabCheck(Game.UI.UICommon.IXUICheckBox q)
         {
-            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.E);
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Extra);
             return true;
         }
 
