@@ -56,6 +56,10 @@ namespace Catalog
             _source = value;
         }
 
+        // The names other callers use for Source.
+        public SoulJadeTemplate a() { return Source(); }
+        public SoulJadeTemplate GetRow() { return Source(); }
+
         public bool IsZero()
         {
             return 0 == Value();
@@ -155,6 +159,12 @@ namespace Catalog
         {
             _detail = value;
         }
+
+        // Load joins category rows only to templates of role index 1, the equipment role.
+        public bool IsEquipment() { return base.IsOne(); }
+        // The row's own kind index (see Value); callers compare it between items.
+        public int GetDetailType() { return Value(); }
+        public int A() { return GetDetailType(); }
 
         /// <summary>
         /// Despite its name, returns the localized race name. An index past the end of RaceAttrs,

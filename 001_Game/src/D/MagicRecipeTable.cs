@@ -23,5 +23,9 @@ namespace D
 		}
 
 		public GrailConfig GetRecipe(int id) { return GetConfig(id); }
+
+		public static MagicRecipeTable a() { return instance; }
+		public GrailConfig A(int id) { return GetConfig(id); }
+		public List<GrailConfig> B() { return new List<GrailConfig>(recipes.Values); }
 	}
 }

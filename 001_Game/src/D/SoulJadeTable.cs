@@ -14,6 +14,8 @@ namespace D
 
 		public static SoulJadeTable Instance() { return instance; }
 		public static SoulJadeTable GetInstance() { return instance; }
+		public static SoulJadeTable a() { return instance; }
+		public SoulJadeTemplate A(int id) { return GetItemData(id); }
 
 		public List<SoulJadeTemplate> GetAll()
 		{

@@ -29,6 +29,16 @@ namespace D
 		public string GetItemPicResPath() { return row.IconFile; }
 		public string d() { return row.IconFile; }
 
+		public string GetIconName() { return row.IconFile; }
+
+		// Short names the magic box and shop call: id, name, unit price, quality, tradable (a trade type is set), description.
+		public int A() { return row.ID; }
+		public string B() { return row.ItemName; }
+		public int J() { return row.Value; }
+		public int cmc() { return row.Quality; }
+		public bool F() { return row.TradeType1 != 0; }
+		public string L() { return row.Description; }
+
 		public int Quality() { return row.Quality; }
 		public int quality() { return row.Quality; }
 		public int GetQuality() { return row.Quality; }

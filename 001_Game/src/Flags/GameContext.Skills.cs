@@ -1,4 +1,4 @@
-// The local player's skill-study currency: the bound gold the learn-skill table's second cost is paid in.
+// The local player's skill side: the skill-study currency (the bound gold the learn-skill table's second cost is paid in) and the cast block.
 namespace Flags
 {
 	internal sealed partial class GameContext
@@ -6,6 +6,12 @@ namespace Flags
 		public long GetMerit()
 		{
 			return Game.Logic.RoleBag.Instance.LockedGold;
+		}
+
+		// Casting is blocked while the main skill logic refuses an attack (being hit, or the role cannot attack).
+		public bool IsCastBlocked()
+		{
+			return !Game.RoleSkillLogic.Instance.CanAttack(0);
 		}
 	}
 }

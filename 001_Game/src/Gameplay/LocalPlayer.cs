@@ -93,6 +93,7 @@ namespace Gameplay
 
 		public uint Identifier() { return Id; }
 		public int TemplateId() { return templateId; }
+		public int g() { return templateId; }
 
 		public void SetTemplateId(int id)
 		{
@@ -129,6 +130,21 @@ namespace Gameplay
 		{
 			Init();
 		}
+
+		// Runs a command object (Catalog/OperationMonitor.cs) against this entity.
+		public void ApplyEffect(global::Catalog.EffectBase command)
+		{
+			command.SetEntity(this);
+			command.Execute();
+		}
+
+		public void A(global::Catalog.EffectBase command) { ApplyEffect(command); }
+		public void PushCommand(global::Catalog.EffectBase command) { ApplyEffect(command); }
+
+		private readonly SkillBar skillBar = new SkillBar();
+		public SkillBar GetSkillBar() { return skillBar; }
+		public EntityAttributes GetAttributes() { return new EntityAttributes(this); }
+		public bool A(LocalPlayer other) { return IsFriendly(other); }
 
 		public virtual void Tick()
 		{
@@ -213,6 +229,7 @@ namespace Gameplay
 		public uint GetHp() { return Hp; }
 		public uint h() { return Hp; }
 		public void SetHp(uint hp) { Hp = hp; }
+		public void SetHp(int hp) { Hp = (uint)hp; }
 		public void SetMaxHp(uint hp) { HpMax = hp; }
 
 		public void SetHpAndSp(uint hp, uint sp)
@@ -347,6 +364,9 @@ namespace Gameplay
 		{
 			InitModel();
 		}
+
+		// Reload after the model object was lost; InitModel always queues a fresh load.
+		public void LoadModel(bool reload) { InitModel(); }
 
 		public void SetModelLoadCallback(ModelLoadCallback callback)
 		{

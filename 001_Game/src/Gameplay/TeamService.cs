@@ -137,6 +137,75 @@ namespace Gameplay
 		public bool IsAutoReject() { return autoReject; }
 		public void SetAutoReject(bool value) { autoReject = value; }
 
+		// Applications to my team, from the role ids queued in applyJoinQueue.
+		public List<TeamApplication> GetApplyList()
+		{
+			List<TeamApplication> result = new List<TeamApplication>();
+			foreach (uint roleId in applyJoinQueue)
+			{
+				TeamApplication ac = new TeamApplication();
+				ac.roleId = roleId;
+				result.Add(ac);
+			}
+			return result;
+		}
+
+		// Invitations received, from Game.Team's queue; the protocol names the team, not its captain.
+		public List<TeamInvitation> GetInviteList()
+		{
+			List<TeamInvitation> result = new List<TeamInvitation>();
+			foreach (Game.Team.StrInvateJoinTeam info in Team.m_InvateTeamInfo)
+			{
+				TeamInvitation ac = new TeamInvitation();
+				ac.captainId = info.TeamID;
+				global::f.FriendEntry inviter = new global::f.FriendEntry();
+				inviter.strMemberName = info.strname;
+				inviter.profession = info.Profession;
+				inviter.shLevel = info.level;
+				ac.teammate.Add(inviter);
+				ac.captainRoleId = inviter.roleId;
+				result.Add(ac);
+			}
+			return result;
+		}
+
+		// Answer an application: accepting invites the applicant into my team.
+		public void RetTeamWarReqAck(uint roleId, bool accept)
+		{
+			applyJoinQueue.Remove(roleId);
+			if (accept)
+			{
+				SendInviteJoinReq(roleId);
+			}
+			Game.UI.DlgTeamApplyList.singleton.Refresh();
+		}
+
+		// Answer an invitation by its team id, as DlgPartyConfirm does: apply to that team or refuse.
+		public void RetJoinTeamReqAck(uint teamId, bool accept)
+		{
+			int index = Team.m_InvateTeamInfo.FindIndex(info => info.TeamID == teamId);
+			if (index < 0)
+			{
+				return;
+			}
+			if (accept)
+			{
+				Team.ReqJoinTeam(teamId);
+			}
+			else
+			{
+				client.protocol.PtcC2GReq_RefuseTeamInvite p = new client.protocol.PtcC2GReq_RefuseTeamInvite();
+				p.m_dwteamID = teamId;
+				Game.Client.Instance.Network.Send(p);
+			}
+			Team.m_InvateTeamInfo.RemoveAt(index);
+			if (Team.m_InvateTeamInfo.Count == 0)
+			{
+				Game.Logic.NotifyCenter.Instance.CheckNotifyTypeState(Game.NotifyType.NotifyTeamInvite);
+			}
+			Game.UI.DlgTeamApplyList.singleton.Refresh();
+		}
+
 		public void OnWindowsClosed()
 		{
 			applyJoinQueue.Clear();

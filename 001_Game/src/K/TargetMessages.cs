@@ -18,6 +18,8 @@ namespace K
     {
         public const ushort TypeId = 4098;
         public uint TargetId;
+        // 1: the new target plays its activation effect.
+        public byte ShowEffect;
 
         public TargetChangedNotify() { A(TypeId); }
 
@@ -26,6 +28,7 @@ namespace K
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
             aa.A(out TargetId);
+            aa.A(out ShowEffect);
         }
     }
 

@@ -21,5 +21,8 @@ namespace f
 		public string szName { get { return strMemberName; } set { strMemberName = value; } }
 		public uint iRangeGroup { get { return uiMapID; } set { uiMapID = value; } }
 		public uint uiCurTitle { get { return uiMapInfoID; } set { uiMapInfoID = value; } }
+		public string name { get { return strMemberName; } set { strMemberName = value; } }
+		public string roleId { get { return PlayerId.ToString(); } }
+		public byte proType { get { return profession; } set { profession = value; } }
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Game;
 
 namespace App.Configuration
@@ -23,5 +24,28 @@ namespace App.Configuration
 
 		// Maps entered from this node, by enter mode.
 		public int[] I() { return new int[] { this.row.MapId }; }
+
+		// City icon; the dungeon icon never shows, as every node is a map page.
+		public bool b() { return this.row.IsCity; }
+		public bool C() { return this.B() == 2; }
+
+		// Level range and the level above which no runs are counted: the row has no level columns.
+		public int D() { return 0; }
+		public int d() { return int.MaxValue; }
+		public int K() { return 0; }
+
+		// Dungeon id and its difficulty text: none on a map node.
+		public int i() { return 0; }
+		public string J() { return string.Empty; }
+
+		// Description: the row has none.
+		public string h() { return string.Empty; }
+
+		// Enter modes, parallel to I(): name, icon, level, open and close time (empty: always open).
+		public List<string> E() { return new List<string> { this.row.MapName }; }
+		public int[] H() { return new int[] { 0 }; }
+		public int[] e() { return new int[] { 0 }; }
+		public string[] G() { return new string[] { string.Empty }; }
+		public string[] g() { return new string[] { string.Empty }; }
 	}
 }

@@ -75,11 +75,11 @@ namespace App.Tiles
         /// </summary>
         public void RegisterHandlers()
         {
-            NetworkHub.Instance().RegisterHandler(0x203, new Action<Packet>(this.OnChatPacket));
-            NetworkHub.Instance().RegisterHandler(0x303, new Action<Packet>(this.OnSystemTextPacket));
-            NetworkHub.Instance().RegisterHandler(0x403, new Action<Packet>(this.OnNoticePacket));
-            NetworkHub.Instance().RegisterHandler(0x503, new Action<Packet>(this.OnBroadcastPacket));
-            NetworkHub.Instance().RegisterHandler(0x603, new Action<Packet>(this.OnTextEffectPacket));
+            NetConnect.Instance().Register(0x203, new Action<EquipSoulData>(this.OnChatPacket));
+            NetConnect.Instance().Register(0x303, new Action<EquipSoulData>(this.OnSystemTextPacket));
+            NetConnect.Instance().Register(0x403, new Action<EquipSoulData>(this.OnNoticePacket));
+            NetConnect.Instance().Register(0x503, new Action<EquipSoulData>(this.OnBroadcastPacket));
+            NetConnect.Instance().Register(0x603, new Action<EquipSoulData>(this.OnTextEffectPacket));
         }
 
         public void Start()
@@ -104,7 +104,7 @@ namespace App.Tiles
         {
         }
 
-        private void OnChatPacket(Packet data)
+        private void OnChatPacket(EquipSoulData data)
         {
             IncomingChatPacket packet = new IncomingChatPacket();
             packet.Read(data);
@@ -156,7 +156,7 @@ namespace App.Tiles
         /// Shown only as a fly-text system line and never stored in history. The name looked up for
         /// TextId sits between two fixed strings and is followed by the content.
         /// </summary>
-        private void OnSystemTextPacket(Packet data)
+        private void OnSystemTextPacket(EquipSoulData data)
         {
             SystemTextPacket packet = new SystemTextPacket();
             packet.Read(data);
@@ -164,7 +164,7 @@ namespace App.Tiles
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(StringTable.ResourceString194() + saveDataExcelString + StringTable.ResourceString196() + packet.Content);
         }
 
-        private void OnNoticePacket(Packet data)
+        private void OnNoticePacket(EquipSoulData data)
         {
             NoticePacket packet = new NoticePacket();
             packet.Read(data);
@@ -172,7 +172,7 @@ namespace App.Tiles
             this.AddSystemMessage(packet.Content);
         }
 
-        private void OnBroadcastPacket(Packet data)
+        private void OnBroadcastPacket(EquipSoulData data)
         {
             BroadcastPacket packet = new BroadcastPacket();
             packet.Read(data);
@@ -184,7 +184,7 @@ namespace App.Tiles
         /// <summary>
         /// Shown as a bulletin popup only; text effects are not kept in history.
         /// </summary>
-        private void OnTextEffectPacket(Packet data)
+        private void OnTextEffectPacket(EquipSoulData data)
         {
             TextEffectPacket packet = new TextEffectPacket();
             packet.Read(data);
@@ -216,11 +216,19 @@ namespace App.Tiles
             text = AttributeFormatter.Truncate(text, 0x80, 0x40, false);
             text = this.FilterText(text);
             text = ServiceLocator<LinkFormatter>.Instance().EncodeLinks(text);
-            OutgoingChatMessage r = new OutgoingChatMessage();
-            r.Channel = channel;
-            r.Content = text;
-            r.Target = target;
-            NetworkManager.Instance().GetConnection().Send(r);
+            // One send path: the main chat request (foreign 5 whisper, 2 guild, 1 world).
+            if (channel == 5)
+            {
+                Game.Logic.Chat.Instance.SendMsgUserChat((byte)client.protocol.EChatChannel.ECHATCHANNEL_WHISPER, text, 0u, target);
+            }
+            else if (channel == 1 || channel == 2)
+            {
+                Game.Logic.Chat.Instance.SendMsgUserChat((byte)(channel == 1 ? client.protocol.EChatChannel.ECHATCHANNEL_WORLD : client.protocol.EChatChannel.ECHATCHANNEL_GUILD), text);
+            }
+            else
+            {
+                Log.WarnFormat("Chat channel {0} has no server channel", channel);
+            }
         }
 
         /// <summary>

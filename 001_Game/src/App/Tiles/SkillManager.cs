@@ -291,21 +291,21 @@ namespace App.Tiles
 					// becomes 1.5 seconds.
 					for (int k = 0; k < stat.GetKinds().Length; k++)
 					{
-						switch ((ItemKind)stat.GetKinds()[k])
+						switch ((Gameplay2.ItemKind)stat.GetKinds()[k])
 						{
-						case ItemKind.Value2:
+						case Gameplay2.ItemKind.Value2:
 						{
 							other2 = this.PickBetter(stat, other2);
 							skill.Opacity(other2.GetValues()[k] * 0.001f);
 							continue;
 						}
-						case ItemKind.Value3:
+						case Gameplay2.ItemKind.Value3:
 						{
 							other3 = this.PickBetter(stat, other3);
 							skill.Cooldown(other3.GetValues()[k] * 0.001f);
 							continue;
 						}
-						case ItemKind.Value4:
+						case Gameplay2.ItemKind.Value4:
 							break;
 						default:
 							continue;
@@ -421,7 +421,7 @@ namespace App.Tiles
 				// When out of range, an enabled joystick makes this simply refuse. Otherwise the
 				// target and skill id go to SetTarget, and false is still returned, so no request
 				// is sent this time.
-				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick1Dynamic, Game.UI.IDlgJoyStick1Dynamic>.Instance.IsEnabled())
+				if (Game.UI.DlgDynamicBase<Game.UI.DlgJoyStick1Dynamic, Game.UI.IDlgJoyStick1Dynamic>.Instance.Enable)
 				{
 					return false;
 				}

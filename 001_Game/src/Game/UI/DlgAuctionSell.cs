@@ -76,7 +76,7 @@ namespace Game.UI
 				item.DataType = 2;
 				
 				//设置该道具图片.
-				ItemData itemInfo = ItemManager.Instance().GetItemData(_itemData.type_has.typeId);
+				ItemData itemInfo = global::Catalog.ItemManager.Instance().GetItemData(_itemData.type_has.typeId);
 				if(null != itemInfo)
 				{
 					item.SetText(StringTable.AuctionSellNumText(), _itemData.type_has.hasNum.ToString());

@@ -100,6 +100,12 @@ namespace Game.UI
             uiBehaviour.m_Label_Page.SetText(string.Format("{0} / {1}", bag.CurPageIdxOfBag + 1, bag.MaxPageCount[bag.CurrentPackType]));
         }
 
+        // The item grid under the name the equipment dialogs call.
+        public void RefreshIconGridCtrler()
+        {
+            RefreshItemInfo();
+        }
+
         public void RefreshBagInfo()
         {
             if (Prepared && IsVisible())

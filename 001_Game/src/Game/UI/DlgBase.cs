@@ -219,6 +219,7 @@ namespace Game.UI
                 RefreshTabs();
                 RefreshMapInfo();
                 RefreshPanels();
+                RefreshSelection();
             }
             finally
             {
@@ -239,6 +240,10 @@ namespace Game.UI
         protected virtual void RefreshModeGroups() { }
         protected virtual void RefreshTabs() { }
         protected virtual void RefreshMapInfo() { }
+        protected virtual void RefreshSelection() { }
+
+        // A dialog that keeps one copy only (DlgWorldMap).
+        public virtual bool IsSingleInstance() { return false; }
         protected virtual void RefreshPanels() { }
 
         // Show, hide, load and unload hooks under the names the dialogs give them.

@@ -35,6 +35,9 @@ namespace Game.UI
         }
 
         // The callers' names for the forwards above.
+        public static DlgChatDynamic A() { return singleton; }
+        public bool TrySetStyle(Usage channelType) { return this.IsChannelVisible(channelType); }
+        public string GetChannelName(ChatMessage message) { return this.FormatMessage(message); }
         public void SetMessage(string text) { this.AppendText(text); }
         public bool IsTargetAllow(Usage channelType) { return this.IsChannelVisible(channelType); }
         public string GetChatText(ChatMessage message) { return this.FormatMessage(message); }

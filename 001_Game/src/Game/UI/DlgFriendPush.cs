@@ -132,7 +132,7 @@ namespace Game.UI
             // Looks up item data for the role id of the added-reward info. If nothing is found,
             // the list stays empty.
             RewardInfo data = AwardManager.GetAddedInfo();
-            ItemData tmpinfo = ItemManager.Instance().GetFriendInfo(data.GetRoleId());
+            ItemData tmpinfo = global::Catalog.ItemManager.Instance().GetFriendInfo(data.GetRoleId());
             if (tmpinfo != null)
             {
                 // The click handler is registered inside this branch, so an empty list never gets

@@ -12,6 +12,8 @@ namespace Game.UI
     using Localization;
     using Platform;
     using UnityEngine;
+    using ItemData = global::Catalog.ItemData;
+    using ItemManager = global::Catalog.ItemManager;
 
     public class DlgMagicBox : DlgBase<DlgMagicBox, DlgMagicBoxBehaviour>
     {
@@ -294,7 +296,7 @@ namespace Game.UI
                                     // three, so leftovers are never sent. For example, 10 jades
                                     // give a count of 9 and 3 merges. Only the selected stack is
                                     // used; other stacks are never pooled.
-                                    num2 = (this.soulJadeItem.epe.eoy / 3) * 3;
+                                    num2 = ((int) this.soulJadeItem.epe.eoy / 3) * 3;
                                     this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
                                     this.soulJadeCounts[0] = (uint) num2;
                                 }
@@ -302,7 +304,7 @@ namespace Game.UI
                                 {
                                     List<EquipItem> list;
                                     this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
-                                    num2 = (this.soulJadeItem.epe.eoy / 3) * 3;
+                                    num2 = ((int) this.soulJadeItem.epe.eoy / 3) * 3;
                                     // In "one" mode the count is capped at three. With fewer than
                                     // three, the whole stack is recorded, and other stacks are
                                     // then searched to make up the rest.
@@ -312,7 +314,7 @@ namespace Game.UI
                                     }
                                     else
                                     {
-                                        num2 = this.soulJadeItem.epe.eoy;
+                                        num2 = (int) this.soulJadeItem.epe.eoy;
                                         this.soulJadeCounts[0] = this.soulJadeItem.epe.eoy;
                                     }
                                     // Stacks of the same item are pooled only when the selected
@@ -374,7 +376,7 @@ namespace Game.UI
                                 // contributed, and otherwise the raw stack count. num2 may have
                                 // been rounded down to a multiple of three, so it is not shown
                                 // when nothing was pooled.
-                                int num4 = flag ? num2 : this.soulJadeItem.epe.eoy;
+                                int num4 = flag ? num2 : (int) this.soulJadeItem.epe.eoy;
                                 if (num2 < 3)
                                 {
                                     itemByIndex.SetText(StringTable.uQ(), string.Format(StringTable.aAY(), 3, StringTable.fY(), num4));
@@ -432,7 +434,7 @@ namespace Game.UI
                                     // Each copy of this item already placed in a slot lowers the
                                     // quantity left to place, so one stack is never used more
                                     // times than its count.
-                                    int available = item.epe.eoy;
+                                    int available = (int) item.epe.eoy;
                                     for (int j = 0; j < 5; j++)
                                     {
                                         if (item.epe.epa == (long) this.slots[j])
@@ -840,6 +842,23 @@ namespace Game.UI
                 this.B();
             }
             return true;
+        }
+
+        // A compose answer: the slot items are used up and the made item shows with its effect.
+        public void ShowResult(ulong outcomeCode)
+        {
+            for (int i = 0; i < this.slots.Length; i++)
+            {
+                this.slots[i] = 0L;
+            }
+            this.resultCode = outcomeCode;
+            this.playSuccessEffect = true;
+            this.B();
+        }
+
+        public void ShowBatchResult(uint soulJadeId, uint count)
+        {
+            this.ShowSoulJadeResult(soulJadeId, count);
         }
 
         public void ShowSoulJadeResult(uint soulJadeId, uint count)

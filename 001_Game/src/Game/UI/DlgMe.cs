@@ -755,7 +755,7 @@ namespace Game.UI
 
         private bool OnClickTeam(Game.UI.UICommon.IXUICheckBox ac_CheckBox)
         {
-            DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Instance);
+            DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Team);
             return true;
         }
 

@@ -707,7 +707,7 @@ namespace Game.UI
 
         private bool OnOtherTabCheck(Game.UI.UICommon.IXUICheckBox q)
         {
-            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Extra);
+            DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
             return true;
         }
 

@@ -94,7 +94,7 @@ namespace Game.UI
                     continue;
                 }
 
-                ItemData itemUI = global::Catalog.ItemManager.Instance().Find((int)items[dataIndex].PetStudyItem.TypeID);
+                global::Catalog.ItemData itemUI = global::Catalog.ItemManager.Instance().Find((int)items[dataIndex].PetStudyItem.TypeID);
                 SkillBookTemplate itemDefine = SkillBookTable.Instance().Find((int)items[dataIndex].PetStudyItem.TypeID);
                 if (itemUI == null || itemDefine == null)
                 {

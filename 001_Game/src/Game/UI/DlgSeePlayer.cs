@@ -139,6 +139,8 @@ namespace Game.UI
             });
 
         }
+        public void SetRoleID(uint roleId) { OpenForPlayer(roleId); }
+
         public void OpenForPlayer(uint characterId )
         {
             m_dwSee_playerID = characterId;

@@ -13,6 +13,8 @@ namespace Game.UI
 	using global::Platform;
     using global::UnityEngine;
     using global::Localization;
+	using ItemData = global::Catalog.ItemData;
+	using ItemManager = global::Catalog.ItemManager;
 
 	public class DlgShop : DlgBase<DlgShop, DlgShopBehaviour>
 	{

@@ -29,7 +29,7 @@ public class DlgTeamApplyList : DlgBase<DlgTeamApplyList, DlgTeamApplyListBehavi
 
 	protected override void OnOpen()
 	{
-		RefreshDialog();
+		Refresh();
 	}
 
 	public override void SetVisible(bool bVisible)

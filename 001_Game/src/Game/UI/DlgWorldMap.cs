@@ -76,6 +76,7 @@ namespace Game.UI
         private uint sourceMapId;
         private uint destinationMapId;
         private List<ItemOption> modeOptions = new List<ItemOption> ();
+        private static readonly log4net.ILog jkx = log4net.LogManager.GetLogger (typeof (DlgWorldMap));
 
         public override string fileName
         {
@@ -703,7 +704,7 @@ namespace Game.UI
                     if (selectedModeIndex >= 0 && enterMode < mapData.I ().Length) {
                         var enterMap = MapInfoManager.a ().A (mapData.I () [enterMode]);
                         if (enterMap != null) {
-                            Flags.GameContext.i ().A (enterMap.A (), enterMap.P (), enterMap.p ());
+                            Flags.GameContext.i ().NavigateToPoint (enterMap.A (), enterMap.P (), enterMap.p ());
                             SetVisible (false);
                         }
                     }

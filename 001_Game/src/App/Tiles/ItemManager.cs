@@ -1,0 +1,96 @@
+/*
+ * The other lineage's task manager, joined to the main quests: the main quest is Game.Logic.RoleTask's
+ * (id, state and Game.Task record from TaskManager); this class lists it under the group and list
+ * the task screen asks for and keeps the traced task.
+ */
+using System.Collections.Generic;
+using Catalog;
+using Game;
+using Game.Logic;
+using log4net;
+
+namespace App.Tiles
+{
+	public sealed partial class ItemManager
+	{
+		public enum TaskListType
+		{
+			Accepted = 0,
+			Acceptable = 1
+		}
+
+		private static readonly ILog log = LogManager.GetLogger(typeof(ItemManager));
+		private static readonly ItemManager instance = new ItemManager();
+		private uint tracedTaskId;
+
+		public static ItemManager Instance() { return instance; }
+
+		public uint TracedTaskId() { return tracedTaskId; }
+
+		// Only the main group has quests in the main lineage; accepted includes a quest ready to hand in.
+		public List<RedDotNode> GetTasks(TaskGroup group, TaskListType type)
+		{
+			List<RedDotNode> result = new List<RedDotNode>();
+			RoleTask role = RoleTask.Instance;
+			if (group != TaskGroup.Main || role.CurrentTask == null)
+			{
+				return result;
+			}
+			RoleTask.TaskAcceptState state = role.MainTaskStatus;
+			bool accepted = state == RoleTask.TaskAcceptState.Accepted || state == RoleTask.TaskAcceptState.Compelte;
+			if ((type == TaskListType.Accepted && accepted) || (type == TaskListType.Acceptable && state == RoleTask.TaskAcceptState.Acceptable))
+			{
+				result.Add(new RedDotNode(role.CurrentTask, state));
+			}
+			return result;
+		}
+
+		public global::f.ItemData GetTaskData(uint taskId)
+		{
+			RoleTask role = RoleTask.Instance;
+			Task task = role.CurrentTask;
+			if (task == null || task.Base.Id != taskId || role.MainTaskStatus == RoleTask.TaskAcceptState.Acceptable || role.MainTaskStatus == RoleTask.TaskAcceptState.Invalid)
+			{
+				return null;
+			}
+			global::f.ItemData data = new global::f.ItemData();
+			uint[] counts = task.Complete.MonsterCount;
+			bool kills = false;
+			for (int i = 0; i < counts.Length; i++)
+			{
+				kills |= counts[i] > 0u;
+			}
+			data.GoalType = kills ? 2 : 1;
+			// The server reports no kill counts, only the state: a quest ready to hand in has them all.
+			data.KillProgress = new uint[counts.Length];
+			if (role.MainTaskStatus == RoleTask.TaskAcceptState.Compelte)
+			{
+				counts.CopyTo(data.KillProgress, 0);
+			}
+			return data;
+		}
+
+		// The main quest's acceptable state comes with the server's own notices, so the list is current.
+		public void RequestAcceptableTasks()
+		{
+			Game.UI.DlgTask.singleton.Refresh();
+		}
+
+		public void TraceTask(uint taskId)
+		{
+			tracedTaskId = taskId;
+		}
+
+		// The protocol has no give-up request; a quest that cannot be given up is refused here.
+		public void CancelTask(uint taskId)
+		{
+			Task task = TaskManager.Instance.GetTask(taskId);
+			if (task == null || !task.Base.CanBeCancle)
+			{
+				log.WarnFormat("Task {0} cannot be given up", taskId);
+				return;
+			}
+			log.WarnFormat("Task {0}: no give-up request in the protocol", taskId);
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using Game.Logic;
+
+namespace App.Tiles
+{
+	// The task tracker: sends the player toward a quest, by RoleTask's own route.
+	public sealed partial class PlayerContext
+	{
+		private static readonly PlayerContext instance = new PlayerContext();
+
+		public static PlayerContext Instance() { return instance; }
+
+		public void SeekTask(uint taskId)
+		{
+			ItemManager.Instance().TraceTask(taskId);
+			if (RoleTask.Instance.CurrentTask != null && RoleTask.Instance.CurrentTask.Base.Id == taskId)
+			{
+				RoleTask.Instance.TaskHelp();
+			}
+		}
+	}
+}

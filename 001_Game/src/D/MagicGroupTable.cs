@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+namespace D
+{
+	// The soul jade merge groups. The main data has no group table, so it holds no rows.
+	public class MagicGroupTable
+	{
+		private static readonly MagicGroupTable instance = new MagicGroupTable();
+
+		private readonly List<MagicGroup> groups = new List<MagicGroup>();
+
+		private MagicGroupTable()
+		{
+		}
+
+		public static MagicGroupTable a() { return instance; }
+		public List<MagicGroup> B() { return groups; }
+	}
+}

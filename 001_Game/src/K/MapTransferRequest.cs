@@ -1,0 +1,17 @@
+/*
+ * The world map's transfer request (DlgWorldMap): the map to go to and its enter mode (0: none chosen).
+ */
+namespace K
+{
+    public class MapTransferRequest : global::App.Gameplay.K
+    {
+        public ushort glh;
+        public byte gli;
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(glh);
+            aa.A(gli);
+        }
+    }
+}

@@ -1,0 +1,180 @@
+/*
+ * The skill messages of App.Tiles.SkillManager: the notices it reads with Read(packet) and the cancel request it sends.
+ */
+using System.Collections.Generic;
+
+namespace Payloads {
+	public abstract class SkillNotify : global::Frames.Block {
+		public void Read(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) { }
+	}
+
+	public class SkillCooldownNotify : SkillNotify {
+		public uint SkillId;
+		public uint RemainingMs;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out SkillId); aa.A(out RemainingMs); }
+	}
+
+	// One hit of a skill use: target, damage, hit flags and the XZ the target is pushed to.
+	public class SkillHit {
+		public uint TargetId;
+		public int Damage;
+		public byte HitFlags;
+		public float MoveX;
+		public float MoveZ;
+	}
+
+	public class SkillUseNotify : SkillNotify {
+		public uint CasterId;
+		public uint SkillId;
+		public uint SkillLevel;
+		public float X;
+		public float Z;
+		public float MoveX;
+		public float MoveZ;
+		public SkillHit[] Targets = new SkillHit[0];
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel);
+			aa.A(out X); aa.A(out Z); aa.A(out MoveX); aa.A(out MoveZ);
+			ushort n;
+			aa.A(out n);
+			Targets = new SkillHit[n];
+			for (int i = 0; i < n; i++) {
+				SkillHit h = new SkillHit();
+				aa.A(out h.TargetId); aa.A(out h.Damage); aa.A(out h.HitFlags); aa.A(out h.MoveX); aa.A(out h.MoveZ);
+				Targets[i] = h;
+			}
+		}
+	}
+
+	public class SkillFlyTextNotify : SkillNotify {
+		public uint CasterId;
+		public uint SkillId;
+		public uint SkillLevel;
+		public uint Tick;
+		public float X;
+		public float Z;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel); aa.A(out Tick); aa.A(out X); aa.A(out Z); }
+	}
+
+	public class SkillIconNotify : SkillNotify {
+		public uint CasterId;
+		public uint SkillId;
+		public uint SkillLevel;
+		public uint Tick;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel); aa.A(out Tick); }
+	}
+
+	public class SkillEffectStartNotify : SkillNotify {
+		public uint EntityId;
+		public uint SkillId;
+		public uint SkillLevel;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out SkillId); aa.A(out SkillLevel); }
+	}
+
+	public class SkillEffectEndNotify : SkillEffectStartNotify {
+	}
+
+	public class SkillFailureNotify : SkillNotify {
+		public uint ErrorCode;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out ErrorCode); }
+	}
+
+	// Result 0 is success.
+	public class SkillUpdateNotify : SkillNotify {
+		public uint Result;
+		public uint SkillId;
+		public uint Level;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out Result); aa.A(out SkillId); aa.A(out Level); }
+	}
+
+	public class SkillRemoveNotify : SkillNotify {
+		public uint SkillId;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out SkillId); }
+	}
+
+	public class SkillRecord {
+		public uint SkillId;
+		public uint Level;
+		public uint RemainingMs;
+	}
+
+	public class SkillListNotify : SkillNotify {
+		public List<SkillRecord> Skills = new List<SkillRecord>();
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			ushort n;
+			aa.A(out n);
+			Skills = new List<SkillRecord>(n);
+			for (int i = 0; i < n; i++) {
+				SkillRecord r = new SkillRecord();
+				aa.A(out r.SkillId); aa.A(out r.Level); aa.A(out r.RemainingMs);
+				Skills.Add(r);
+			}
+		}
+	}
+
+	public class SlotLayoutEntry {
+		public int Index;
+		public int SkillId;
+		public int Kind;
+		public int Level;
+	}
+
+	public class SlotLayoutNotify : SkillNotify {
+		public List<SlotLayoutEntry> Entries = new List<SlotLayoutEntry>();
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			ushort n;
+			aa.A(out n);
+			Entries = new List<SlotLayoutEntry>(n);
+			for (int i = 0; i < n; i++) {
+				SlotLayoutEntry e = new SlotLayoutEntry();
+				aa.A(out e.Index); aa.A(out e.SkillId); aa.A(out e.Kind); aa.A(out e.Level);
+				Entries.Add(e);
+			}
+		}
+	}
+
+	public class EntityStateNotify : SkillNotify {
+		public uint EntityId;
+		public int Index;
+		public int SkillId;
+		public int Kind;
+		public int Level;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Index); aa.A(out SkillId); aa.A(out Kind); aa.A(out Level); }
+	}
+
+	public class EntityFlagNotify : SkillNotify {
+		public uint EntityId;
+		public uint Flags;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Flags); }
+	}
+
+	public class EntityMoveNotify : SkillNotify {
+		public uint EntityId;
+		public uint State;
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out State); }
+	}
+
+	// Cancel request for the skill in a bar slot.
+	public class CancelSkillRequest : global::Frames.Block {
+		public ushort Slot;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(Slot); }
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out Slot); }
+	}
+}

@@ -1,0 +1,10 @@
+namespace f
+{
+	// Progress of one accepted quest: how it is completed and the kills counted so far.
+	public class ItemData
+	{
+		// 1: talk to the target NPC; 2: kill monsters.
+		public int GoalType;
+		public uint[] KillProgress = new uint[0];
+	}
+}
