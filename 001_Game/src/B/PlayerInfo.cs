@@ -10,5 +10,14 @@ namespace B
         public ushort m_level;
         public uint m_fightvalue;
         public byte m_viplvl;
+
+        // The search dialog's names for the same values.
+        public uint bib { get { return m_roleid; } }
+        public byte[] bic { get { return m_rolename; } }
+        public byte bid { get { return m_career; } }
+        public byte bie { get { return m_sex; } }
+        public ushort bif { get { return m_level; } }
+        public byte B { get { return m_viplvl; } }
+        public uint big { get { return m_fightvalue; } }
     }
 }

@@ -59,6 +59,11 @@ namespace Catalog
         // The names other callers use for Source.
         public SoulJadeTemplate a() { return Source(); }
         public SoulJadeTemplate GetRow() { return Source(); }
+        public SoulJadeTemplate GetDisplay() { return Source(); }
+        public SoulJadeTemplate GetConf() { return Source(); }
+        public SoulJadeTemplate GetBaseInfo() { return Source(); }
+        public SoulJadeTemplate GetConfig() { return Source(); }
+        public SoulJadeTemplate Data() { return Source(); }
 
         public bool IsZero()
         {
@@ -165,6 +170,7 @@ namespace Catalog
         // The row's own kind index (see Value); callers compare it between items.
         public int GetDetailType() { return Value(); }
         public int A() { return GetDetailType(); }
+        public bool b() { return IsEquipment(); }
 
         /// <summary>
         /// Despite its name, returns the localized race name. An index past the end of RaceAttrs,
@@ -542,6 +548,10 @@ namespace Catalog
         public ItemData GetItemData(uint idx) { return Find(idx); }
         public ItemCategory a(int idx) { return FindPlan(idx); }
         public ItemCategory GetCategory(int idx) { return FindPlan(idx); }
+        public ItemData Get4ShowItemOfReward(int idx) { return Find(idx); }
+        public ItemData GetFriendInfo(int idx) { return Find(idx); }
+        public ItemData GetItemByType(uint idx) { return Find(idx); }
+        public ItemData GetShopItembase(int idx) { return Find(idx); }
 
         public Assignment FindTask(int idx)
         {

@@ -30,6 +30,15 @@ namespace D
 		public string d() { return row.IconFile; }
 
 		public string GetIconName() { return row.IconFile; }
+		public string GetIconSmall() { return row.IconFile; }
+		public string GetSmallIconPath() { return row.IconFile; }
+		public string GetGoodName() { return row.ItemName; }
+		public string GetRoleName() { return row.ItemName; }
+		public string GetTexture() { return row.IconFile; }
+		public int GetPrice() { return row.Value; }
+		public int currentPrice() { return row.Value; }
+		// How many of this item the player holds in the bag.
+		public int OwnNum() { return Game.Logic.RoleBag.Instance.GetItemNum(row.ID); }
 
 		// Short names the magic box and shop call: id, name, unit price, quality, tradable (a trade type is set), description.
 		public int A() { return row.ID; }

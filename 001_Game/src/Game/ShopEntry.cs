@@ -21,6 +21,7 @@ namespace Game
         public uint itemID { get { return ItemId; } }
         public uint TypeID { get { return ItemId; } }
         public uint typeId { get { return ItemId; } }
+        public uint conID { get { return ItemId; } }
 
         public uint eoy { get { return Count; } set { Count = value; } }
         public uint stack_cnt { get { return Count; } }
@@ -36,7 +37,6 @@ namespace Game
         public long qwInstanceID { get { return Guid; } }
         public long uiID { get { return Guid; } }
         public long typeGuId { get { return Guid; } }
-        public long conID { get { return Guid; } }
 
         public byte epd { get { return BagType; } set { BagType = value; } }
         public byte m_byPackType { get { return BagType; } }

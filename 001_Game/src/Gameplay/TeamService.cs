@@ -49,6 +49,56 @@ namespace Gameplay
 			return entry;
 		}
 
+		// Friends, black list and recommendations are Game.Logic.RoleRelation's own.
+		private static Game.Logic.RoleRelation Relation
+		{
+			get { return Game.Logic.RoleRelation.Instance; }
+		}
+
+		public bool BFriend(uint id) { return Relation.IsFriend(id); }
+		public bool BBlacklist(uint id) { return Relation.IsHate(id); }
+		public int GetFriendNumber() { return Relation.GetFriendList().Count; }
+
+		public bool BBlacklistVocation(byte vocation)
+		{
+			foreach (Game.Logic.RelationWrapper wrapper in Relation.GetBlackList())
+			{
+				if (wrapper != null && wrapper.info != null && wrapper.info.m_wProfession == vocation)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		// The server's recommended players (RoleRelation's PostFriend list) that are not friends or blocked.
+		public List<global::f.FriendEntry> BestRecommends
+		{
+			get
+			{
+				List<global::f.FriendEntry> list = new List<global::f.FriendEntry>();
+				foreach (Game.Logic.RelationWrapper wrapper in Relation.GetRecommandPlayerList())
+				{
+					if (wrapper == null || wrapper.info == null || BFriend(wrapper.info.m_dwPlayerID) || BBlacklist(wrapper.info.m_dwPlayerID))
+					{
+						continue;
+					}
+					global::f.FriendEntry entry = new global::f.FriendEntry();
+					entry.PlayerId = wrapper.info.m_dwPlayerID;
+					entry.strMemberName = Game.Data.Define.GetStringFromOctets(wrapper.info.m_strname);
+					entry.profession = (byte)wrapper.info.m_wProfession;
+					entry.shLevel = wrapper.info.m_btlevel;
+					entry.isOnline = wrapper.info.m_btOnLine != 0;
+					entry.bIsFriend = false;
+					list.Add(entry);
+				}
+				return list;
+			}
+		}
+
+		public void CheckPlayer(uint id) { Relation.SendObserverFriend(id); }
+		public void OneVOne(uint id) { Game.SimpleLogics.Instance.ReqPVP(id); }
+
 		public bool IsMember(uint id) { return Team.IsTeamMember(id); }
 		public bool IsTeammate(uint id) { return Team.IsTeamMember(id); }
 		public bool B(uint id) { return Team.IsTeamMember(id); }

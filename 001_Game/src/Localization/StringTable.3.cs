@@ -6,7 +6,7 @@
  */
 namespace Localization {
     internal partial class StringTable {
-        private static readonly string[] Cache = new string[4589];
+        private static readonly string[] Cache = new string[4591];
 
         private static string DecodeString(int index, int offset, int length) {
             return Cache[index] = "S" + index;
@@ -3524,6 +3524,12 @@ namespace Localization {
         }
         public static string yN() {
             return Cache[4588] ?? DecodeString(4588, 81173, 8);
+        }
+        public static string PowerAwardNameLabel() {
+            return Cache[4589] ?? DecodeString(4589, 81181, 8);
+        }
+        public static string PowerAwardNumLabel() {
+            return Cache[4590] ?? DecodeString(4590, 81189, 8);
         }
     }
 }

@@ -14,6 +14,7 @@ namespace f
 		public int hpMax;
 		public uint uiMapID;                              // line the member is on, 0 when unknown
 		public uint uiMapInfoID;                          // map the member is on
+		public byte headId;
 
 		public uint playerId { get { return PlayerId; } set { PlayerId = value; } }
 		public uint roleID { get { return PlayerId; } set { PlayerId = value; } }
@@ -24,5 +25,11 @@ namespace f
 		public string name { get { return strMemberName; } set { strMemberName = value; } }
 		public string roleId { get { return PlayerId.ToString(); } }
 		public byte proType { get { return profession; } set { profession = value; } }
+		// Friend recommendations: a recommend id of 3 or less is a vocation, above it a player id.
+		public uint m_odwRecommendId { get { return PlayerId; } set { PlayerId = value; } }
+		public string m_ostrName { get { return strMemberName; } set { strMemberName = value; } }
+		public byte m_osLevel { get { return shLevel; } set { shLevel = value; } }
+		public byte m_oby8Vocation { get { return profession; } set { profession = value; } }
+		public byte m_oby8HeadId { get { return headId; } set { headId = value; } }
 	}
 }

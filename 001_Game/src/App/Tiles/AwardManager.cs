@@ -35,6 +35,16 @@ namespace App.Tiles
 			return Game.Logic.Reward.GetCanReceiveFriendRewardCountByType((Game.Logic.Reward.enumFriendRewardType)category);
 		}
 
+		// The reward for the first friend added (DlgFriendPush), or null when no row is loaded.
+		public static RewardInfo GetAddedInfo()
+		{
+			Game.DataFriendReward row = Game.Logic.Reward.GetFriendPushReward();
+			return row == null ? null : new RewardInfo(row);
+		}
+
+		// Friend rewards ready to be taken (the reward tab's badge).
+		public static int GetNoAwardDailyActivityNum() { return Game.Logic.Reward.GetCanReceiveFriendRewardCount(); }
+
 		public static int GetRewardValueByType(RewardCategory category, int param)
 		{
 			return Game.Logic.Reward.GetCurCounditionFriendCount((Game.Logic.Reward.enumFriendRewardType)category, param);

@@ -1,5 +1,5 @@
 /*
- * Receives chat-related packets through handlers registered on NetworkHub, turns them into
+ * Receives chat-related packets through handlers registered on NetConnect, turns them into
  * ChatMessage entries or fly-text popups, and forwards each stored entry to the chat, main chat,
  * bubble and world-map dialogs. ChatManager is a single static instance that keeps a capped
  * message history and per-sender groups for messages whose BagIndex is 5. Each sender of such a

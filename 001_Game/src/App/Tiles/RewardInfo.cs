@@ -14,6 +14,11 @@ namespace App.Tiles
 		public int GetValueType() { return Row.AchieveClass; }
 		public int GetParam() { return Row.Condition; }
 		public int GetValue() { return Row.Count; }
+		public string GetName() { return Row.Name; }
+		public int GetItem() { return Row.ItemId; }
+		public int GetRewardNum() { return Row.ItemNum; }
+		public int GetRoleId() { return Row.ItemId; }
+		public int GetFriendValue() { return Row.ItemNum; }
 	}
 
 	internal sealed class RewardManager

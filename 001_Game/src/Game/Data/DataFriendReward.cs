@@ -8,6 +8,9 @@ namespace Game
         public int ID { get; private set; }
         public int Condition { get; private set; }
         public int Count { get; private set; }
+        public string Name { get; private set; }
+        public int ItemId { get; private set; }
+        public int ItemNum { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -15,6 +18,9 @@ namespace Game
             packet.Write(ID);
             packet.Write(Condition);
             packet.Write(Count);
+            packet.Write(Name);
+            packet.Write(ItemId);
+            packet.Write(ItemNum);
         }
 
         public void Deserialize(DynamicPacket packet)
@@ -23,10 +29,14 @@ namespace Game
             ID = packet.ReadInt32();
             Condition = packet.ReadInt32();
             Count = packet.ReadInt32();
+            Name = packet.ReadString();
+            ItemId = packet.ReadInt32();
+            ItemNum = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)
         {
+            Name = reader.GetString(Name);
         }
     }
 

@@ -60,7 +60,7 @@ namespace Game.UI
                 xuiItem.DataType = 2;
                 // An item id with no item data leaves the icon and name label unchanged rather
                 // than clearing them.
-                ItemData itemInfo = ItemManager.A().A(m_consignInfo.eml.epe.eox);
+                ItemData itemInfo = global::Catalog.ItemManager.A().A(m_consignInfo.eml.epe.eox);
                 if (itemInfo != null)
                 {                    
                     xuiItem.SetIconTexture(itemInfo.a().d());

@@ -162,7 +162,7 @@ namespace Game.UI
 					this.pendingItemId = equipItem.epe.epa;
 					return false;
 				}
-				ItemCategory itemCategory = ItemManager.A().a((int)equipItem.epe.eox);
+				ItemCategory itemCategory = global::Catalog.ItemManager.A().a((int)equipItem.epe.eox);
 				// Only categories for which b() is true are accepted. The else paths return false
 				// without any notice.
 				if (itemCategory != null && itemCategory.b())
@@ -187,7 +187,7 @@ namespace Game.UI
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = ItemManager.A().a((int)equipItem2.epe.eox);
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.A().a((int)equipItem2.epe.eox);
 							// The second piece must share the first piece's category value A(). If
 							// the first piece has no category row, this check is skipped.
 							if (itemCategory2 != null && itemCategory2.A() != itemCategory.A())
@@ -313,7 +313,7 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = ItemManager.A().A(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.A().A(equipItem.epe.eox);
 						if (itemData != null)
 						{
 							itemByIndex.SetIconTexture(itemData.a().d());
@@ -334,7 +334,7 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex2.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = ItemManager.A().A(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.A().A(equipItem2.epe.eox);
 						if (itemData2 != null)
 						{
 							itemByIndex2.SetIconTexture(itemData2.a().d());

@@ -130,7 +130,7 @@ namespace Game.UI
 				{
 					return false;
 				}
-				ItemCategory itemCategory = ItemManager.A().a((int)equipItem.epe.eox);
+				ItemCategory itemCategory = global::Catalog.ItemManager.A().a((int)equipItem.epe.eox);
 				if (itemCategory != null && itemCategory.b())
 				{
 					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
@@ -152,7 +152,7 @@ namespace Game.UI
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = ItemManager.A().a((int)equipItem2.epe.eox);
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.A().a((int)equipItem2.epe.eox);
 							if (itemCategory2 != null && itemCategory2.A() != itemCategory.A())
 							{
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xp()));
@@ -216,7 +216,7 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = ItemManager.A().A(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.A().A(equipItem.epe.eox);
 						if (itemData != null)
 						{
 							itemByIndex.SetIconTexture(itemData.a().d());
@@ -261,7 +261,7 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex4.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = ItemManager.A().A(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.A().A(equipItem2.epe.eox);
 						if (itemData2 != null)
 						{
 							itemByIndex4.SetIconTexture(itemData2.a().d());
@@ -296,7 +296,7 @@ namespace Game.UI
 				}
 			}
 			// The cost shown comes from a fixed item id, whatever pieces are placed.
-			ItemData itemData3 = ItemManager.A().A(9023);
+			ItemData itemData3 = global::Catalog.ItemManager.A().A(9023);
 			if (itemData3 != null)
 			{
 				base.c().m_Label_Cost.SetText(itemData3.a().c().ToString());

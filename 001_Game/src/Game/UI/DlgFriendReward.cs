@@ -412,7 +412,7 @@ namespace Game.UI
 							}
 						}
 
-						ItemData item4Show = ItemManager.Instance().Get4ShowItemOfReward(reward.GetItem());
+						ItemData item4Show = global::Catalog.ItemManager.Instance().Get4ShowItemOfReward(reward.GetItem());
 						if (item4Show != null && rewardItem.Lists.Count > 0)
 						{
 							rewardItem.Lists[0].RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);

@@ -175,7 +175,7 @@ namespace Game.UI
             ulong[] rawItemIDs = new ulong[1];
             rawItemIDs[0] = (ulong)mCurSelectEquip.Info.Uid;
             int moneyCost = 0;
-            global::Catalog.ItemData itemcfg = ItemManager.Instance.GetItemData(mCurSelectEquip.Info.ItemId);
+            global::Catalog.ItemData itemcfg = global::Catalog.ItemManager.Instance().GetItemData(mCurSelectEquip.Info.ItemId);
             if (itemcfg != null)
             {
                 moneyCost = itemcfg.GetConfig().GetPrice();
@@ -372,7 +372,7 @@ namespace Game.UI
                     EquipItem eq = GetProbableEquip(i);
                     if (eq != null)
                     {
-                        global::Catalog.ItemData itemcfg = ItemManager.Instance.GetItemData(eq.Info.ItemId);
+                        global::Catalog.ItemData itemcfg = global::Catalog.ItemManager.Instance().GetItemData(eq.Info.ItemId);
                         if (itemcfg != null)
                         {
                             item.Id = itemcfg.GetConfig().GetId();
@@ -428,7 +428,7 @@ namespace Game.UI
                 if (show != null)
                 {
                     // The preview icon and price come from the first result item.
-                    global::Catalog.ItemData itemcfg = ItemManager.Instance.GetItemData(mCurFormula.GetResultItemIds()[0]);
+                    global::Catalog.ItemData itemcfg = global::Catalog.ItemManager.Instance().GetItemData(mCurFormula.GetResultItemIds()[0]);
                     if (itemcfg != null)
                     {
                         show.SetIconTexture(itemcfg.GetConfig().GetIcon());

@@ -187,7 +187,7 @@ namespace Game.UI
                 {
                     if (isFirstIcon)
                     {
-                        global::Catalog.ItemData item = ItemManager.A().A(itemId);
+                        global::Catalog.ItemData item = global::Catalog.ItemManager.A().A(itemId);
                         if (item != null)
                         {
                             base.c().m_Text_Icon.SetTexture(item.a().d());
@@ -210,7 +210,7 @@ namespace Game.UI
                 {
                     if (isFirstIcon)
                     {
-                        global::Catalog.ItemData floorItem = ItemManager.A().A(floorItemId);
+                        global::Catalog.ItemData floorItem = global::Catalog.ItemManager.A().A(floorItemId);
                         if (floorItem != null)
                         {
                             base.c().m_Text_Icon_Floor.SetTexture(floorItem.a().d());

@@ -115,7 +115,7 @@ namespace Game.UI
         {
             // Reads the item data from the entry's id each refresh; the price and name below
             // depend on this lookup.
-            m_shopItemBase = ItemManager.Instance().GetShopItembase((int)m_SellShopItemData.m_idItem);
+            m_shopItemBase = global::Catalog.ItemManager.Instance().GetShopItembase((int)m_SellShopItemData.m_idItem);
 
             base.uiBehaviour.m_Label_2Item.SetText(m_shopItemBase.Data().Name());
             m_NumSell = 1;

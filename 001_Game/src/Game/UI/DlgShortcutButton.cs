@@ -95,7 +95,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
                 EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, key);
                 if (tmpBagbody != null)
                 {
-                    ItemData tmpIteminfo = ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
+                    ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
 
                     if (tmpIteminfo != null)
                     {
@@ -207,7 +207,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
 
                     if (bag != null)
                     {
-                        ItemData itmInfo = ItemManager.Instance().GetItemByType(bag.body.conID);
+                        ItemData itmInfo = global::Catalog.ItemManager.Instance().GetItemByType(bag.body.conID);
 
                         if (itmInfo == null)
                         {

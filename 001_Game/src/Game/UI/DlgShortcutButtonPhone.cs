@@ -91,7 +91,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
                 EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, key);
                 if (tmpBagbody != null)
                 {
-                    ItemData tmpIteminfo = ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
+                    ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
 
                     if (tmpIteminfo != null)
                     {
@@ -200,7 +200,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
 
                     if (bag != null)
                     {
-                        ItemData itmInfo = ItemManager.Instance().GetItemByType(bag.body.conID);
+                        ItemData itmInfo = global::Catalog.ItemManager.Instance().GetItemByType(bag.body.conID);
 
                         if (itmInfo == null)
                         {

@@ -71,3 +71,4 @@ namespace Tasks { }
 namespace GameMessage { }
 namespace GameMessage.Utility { }
 namespace Sys { }
+namespace Game.Global.Define { }
