@@ -63,6 +63,7 @@ namespace Catalog
         public SoulJadeTemplate GetConf() { return Source(); }
         public SoulJadeTemplate GetBaseInfo() { return Source(); }
         public SoulJadeTemplate GetConfig() { return Source(); }
+        public SoulJadeTemplate kIcon { get { return Source(); } }
         public SoulJadeTemplate Data() { return Source(); }
 
         public bool IsZero()
@@ -542,6 +543,11 @@ namespace Catalog
 
         // The names other callers use for Instance, Find and FindPlan.
         public static ItemManager A() { return _Instance; }
+        public static ItemManager GetInstance() { return _Instance; }
+        public static ItemManager Get() { return _Instance; }
+        public static ItemManager instance { get { return _Instance; } }
+        public ItemData GetItem(int idx) { return Find(idx); }
+        public ItemData Get(int idx) { return Find(idx); }
         public ItemData A(int idx) { return Find(idx); }
         public ItemData A(uint idx) { return Find(idx); }
         public ItemData GetItemData(int idx) { return Find(idx); }

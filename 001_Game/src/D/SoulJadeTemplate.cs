@@ -47,6 +47,8 @@ namespace D
 		public int cmc() { return row.Quality; }
 		public bool F() { return row.TradeType1 != 0; }
 		public string L() { return row.Description; }
+		public string GetDescription() { return row.Description; }
+		public string szLabel { get { return row.ItemName; } }
 
 		public int Quality() { return row.Quality; }
 		public int quality() { return row.Quality; }

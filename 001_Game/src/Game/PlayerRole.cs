@@ -459,6 +459,32 @@ namespace Game
             FindOtherMap( dstMapId, x, z );
         }
 
+        // Walks to an npc (its table row's map and position, as RoleTask.MoveToNpc does) or to a monster of the
+        // current map, and keeps the target so that arriving near an npc opens its talk.
+        public void FindPath(int csvId, DstCharType type)
+        {
+            if (type == DstCharType.NPC)
+            {
+                DataNpc npc = DataNpcManager.Instance.GetDataByNpcId(csvId);
+                if (npc == null)
+                {
+                    return;
+                }
+                RoleTask.Instance.MoveToNpc(npc.NpcMapX, npc.NpcMapY, npc.NpcMapId);
+            }
+            else
+            {
+                Monster monster = (type == DstCharType.Monster) ? CharacterManager.Instance.FindMonsterByCsvId(csvId) : null;
+                if (monster == null)
+                {
+                    return;
+                }
+                FindPath(SceneManager.Instance.MapId, monster.Pos.x, monster.Pos.z);
+            }
+            m_DstCharCsvId = csvId;
+            m_DstCharType = type;
+        }
+
         public void MapChangedFindPath()
         {
             FollowTargetId = 0;

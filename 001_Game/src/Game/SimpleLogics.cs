@@ -244,7 +244,7 @@ namespace Game
                     Game.Logic.Ectype.Instance.ReqDFData();
                     break;
                 case EServerUIIndex.eServerUIIndex_RideStrength://坐骑强化
-                    DlgFunctionRide.singleton.SetDlgType(DlgFunctionRide.enumDlgType.eDlgType_Strength);
+                    DlgFunctionRide.singleton.SetSelectedTab(DlgFunctionRide.enumDlgType.Strength);
                     Game.Logic.Ride.Instance.ReqMountData();
                     break;
                 default:
@@ -284,7 +284,7 @@ namespace Game
             msg.Deserialize(packet);
 
             //显示抽卡界面
-            DlgAwardCard.singleton.Show(DlgAwardCard.ShowState.Card);
+            DlgAwardCard.singleton.SetState(DlgAwardCard.ShowState.Idle);
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Game
             if (msg.m_bSuccess)
             {
                 DlgAwardCard.singleton.CardResult = msg;
-                DlgAwardCard.singleton.Show(DlgAwardCard.ShowState.Result);
+                DlgAwardCard.singleton.SetState(DlgAwardCard.ShowState.Flipping);
             }
             else
             {
@@ -354,7 +354,7 @@ namespace Game
             {
                 if (DlgHolyGrail.singleton.IsVisible())
                 {
-                    DlgHolyGrail.singleton.ShowResult(msg.m_ulOutComeUID);
+                    DlgHolyGrail.singleton.SetPendingItem(msg.m_ulOutComeUID);
                 }
                 else
                 {

@@ -6,7 +6,7 @@
  */
 namespace Localization {
     internal partial class StringTable {
-        private static readonly string[] Cache = new string[4591];
+        private static readonly string[] Cache = new string[4636];
 
         private static string DecodeString(int index, int offset, int length) {
             return Cache[index] = "S" + index;
@@ -3530,6 +3530,141 @@ namespace Localization {
         }
         public static string PowerAwardNumLabel() {
             return Cache[4590] ?? DecodeString(4590, 81189, 8);
+        }
+        public static string ElementTypeName0() {
+            return Cache[4591] ?? DecodeString(4591, 81197, 8);
+        }
+        public static string ElementTypeName1() {
+            return Cache[4592] ?? DecodeString(4592, 81205, 8);
+        }
+        public static string ElementTypeName2() {
+            return Cache[4593] ?? DecodeString(4593, 81213, 8);
+        }
+        public static string ElementTypeName3() {
+            return Cache[4594] ?? DecodeString(4594, 81221, 8);
+        }
+        public static string ElementTypeName4() {
+            return Cache[4595] ?? DecodeString(4595, 81229, 8);
+        }
+        public static string ElementTypeName5() {
+            return Cache[4596] ?? DecodeString(4596, 81237, 8);
+        }
+        public static string EquipSlotName0() {
+            return Cache[4597] ?? DecodeString(4597, 81245, 8);
+        }
+        public static string EquipSlotName1() {
+            return Cache[4598] ?? DecodeString(4598, 81253, 8);
+        }
+        public static string EquipSlotName2() {
+            return Cache[4599] ?? DecodeString(4599, 81261, 8);
+        }
+        public static string EquipSlotName3() {
+            return Cache[4600] ?? DecodeString(4600, 81269, 8);
+        }
+        public static string EquipSlotName4() {
+            return Cache[4601] ?? DecodeString(4601, 81277, 8);
+        }
+        public static string EquipSlotName5() {
+            return Cache[4602] ?? DecodeString(4602, 81285, 8);
+        }
+        public static string EquipSlotName6() {
+            return Cache[4603] ?? DecodeString(4603, 81293, 8);
+        }
+        public static string EquipSlotName7() {
+            return Cache[4604] ?? DecodeString(4604, 81301, 8);
+        }
+        public static string EquipSlotName8() {
+            return Cache[4605] ?? DecodeString(4605, 81309, 8);
+        }
+        public static string EquipSlotName9() {
+            return Cache[4606] ?? DecodeString(4606, 81317, 8);
+        }
+        public static string EquipSlotName10() {
+            return Cache[4607] ?? DecodeString(4607, 81325, 8);
+        }
+        public static string EquipSlotName11() {
+            return Cache[4608] ?? DecodeString(4608, 81333, 8);
+        }
+        public static string EquipSlotName12() {
+            return Cache[4609] ?? DecodeString(4609, 81341, 8);
+        }
+        public static string EquipSlotName13() {
+            return Cache[4610] ?? DecodeString(4610, 81349, 8);
+        }
+        public static string EquipSlotName14() {
+            return Cache[4611] ?? DecodeString(4611, 81357, 8);
+        }
+        public static string RoleAttrName0() {
+            return Cache[4612] ?? DecodeString(4612, 81365, 8);
+        }
+        public static string RoleAttrName1() {
+            return Cache[4613] ?? DecodeString(4613, 81373, 8);
+        }
+        public static string RoleAttrName2() {
+            return Cache[4614] ?? DecodeString(4614, 81381, 8);
+        }
+        public static string RoleAttrName3() {
+            return Cache[4615] ?? DecodeString(4615, 81389, 8);
+        }
+        public static string RoleAttrName4() {
+            return Cache[4616] ?? DecodeString(4616, 81397, 8);
+        }
+        public static string RoleAttrName5() {
+            return Cache[4617] ?? DecodeString(4617, 81405, 8);
+        }
+        public static string RoleAttrName6() {
+            return Cache[4618] ?? DecodeString(4618, 81413, 8);
+        }
+        public static string RoleAttrName7() {
+            return Cache[4619] ?? DecodeString(4619, 81421, 8);
+        }
+        public static string RoleAttrName8() {
+            return Cache[4620] ?? DecodeString(4620, 81429, 8);
+        }
+        public static string RoleAttrName9() {
+            return Cache[4621] ?? DecodeString(4621, 81437, 8);
+        }
+        public static string RoleAttrName10() {
+            return Cache[4622] ?? DecodeString(4622, 81445, 8);
+        }
+        public static string PetQualityName0() {
+            return Cache[4623] ?? DecodeString(4623, 81453, 8);
+        }
+        public static string PetQualityName1() {
+            return Cache[4624] ?? DecodeString(4624, 81461, 8);
+        }
+        public static string PetQualityName2() {
+            return Cache[4625] ?? DecodeString(4625, 81469, 8);
+        }
+        public static string PetQualityName3() {
+            return Cache[4626] ?? DecodeString(4626, 81477, 8);
+        }
+        public static string PetQualityName4() {
+            return Cache[4627] ?? DecodeString(4627, 81485, 8);
+        }
+        public static string PetCharacterName0() {
+            return Cache[4628] ?? DecodeString(4628, 81493, 8);
+        }
+        public static string PetCharacterName1() {
+            return Cache[4629] ?? DecodeString(4629, 81501, 8);
+        }
+        public static string PetCharacterName2() {
+            return Cache[4630] ?? DecodeString(4630, 81509, 8);
+        }
+        public static string PetCharacterName3() {
+            return Cache[4631] ?? DecodeString(4631, 81517, 8);
+        }
+        public static string PetCharacterName4() {
+            return Cache[4632] ?? DecodeString(4632, 81525, 8);
+        }
+        public static string PetCharacterName5() {
+            return Cache[4633] ?? DecodeString(4633, 81533, 8);
+        }
+        public static string StarMaterialIcon() {
+            return Cache[4634] ?? DecodeString(4634, 81541, 8);
+        }
+        public static string StarMaterialName() {
+            return Cache[4635] ?? DecodeString(4635, 81549, 8);
         }
     }
 }

@@ -1966,7 +1966,7 @@ namespace Platform {
 				return false;
 			}
 			
-			string _name = ElementTypes.Names[(int)bInfo.Value];
+			string _name = ElementTypes.Names[(int)bInfo.Value()];
 			if(_name.Equals(StringTable.GetString1075()) || _name.Equals(StringTable.GetString1076()) ||_name.Equals(StringTable.GetString1074())) {
 				return false;
 			}

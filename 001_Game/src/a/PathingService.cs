@@ -20,6 +20,7 @@ namespace a
 
 		public static PathingService Instance() { return instance; }
 		public static PathingService GetInstance() { return instance; }
+		public static PathingService A() { return instance; }
 
 		public int GetRideKind() { return rideKind; }
 		public int GetNumber() { return rideKind; }

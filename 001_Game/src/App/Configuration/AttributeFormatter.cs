@@ -37,6 +37,10 @@ namespace App.Configuration
         // Key suffixes of the sex names, by Game.Msg.enumSex (callers add the key prefix).
         public static readonly string[] sexs = { Game.Msg.enumSex.Sex_Male.ToString(), Game.Msg.enumSex.Sex_Female.ToString() };
 
+        // Icon and name key of the default star material (DlgPetStar shows entry 0 for item id 0).
+        public static readonly string[] m_Item_icon = { Localization.StringTable.StarMaterialIcon() };
+        public static readonly string[] m_Item_Name = { Localization.StringTable.StarMaterialName() };
+
         private static string[,] ByProfession(string[] files, bool professionFirst)
         {
             int n = files.Length;

@@ -35,6 +35,7 @@ namespace App.Tiles
 		}
 
 		public uint GetGuildId() { return GetOwnGuildId(); }
+		public uint c() { return GetOwnGuildId(); }
 
 		// Answer to an invitation into the guild guildId.
 		public void GuildReply(uint guildId, bool agree) { Game.Logic.RoleGuild.Instance.SendReqForGuildInviteAgree(guildId, agree); }

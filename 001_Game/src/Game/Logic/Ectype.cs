@@ -1097,6 +1097,13 @@ namespace Game.Logic
         /// Spends a free use first and a VIP use only when no free use is left. With both at 0
         /// nothing is spent, but the joystick item count is still refreshed.
         /// </summary>
+        // The server's order to open the instant-battlefield (DF) ectype: this lineage has neither a DF data request
+        // nor a DF dialog, so the order is only logged.
+        public void ReqDFData()
+        {
+            m_Log.Warn("ReqDFData: no instant-battlefield ectype data request in this client");
+        }
+
         public void RestoreHpWithItem()
         {
             if (m_FreeRestoreTimes > 0)

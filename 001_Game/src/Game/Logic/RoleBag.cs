@@ -955,6 +955,12 @@ namespace Game.Logic
             }
         }
 
+        // The given (present) diamonds are the locked gold.
+        public uint Give
+        {
+            get { return LockedGold; }
+        }
+
         public uint PKValue
         {
             get { return m_PlayerPKValueInfo.PKValue; }

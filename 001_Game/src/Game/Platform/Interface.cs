@@ -244,6 +244,9 @@ namespace Game.Platform
 		public virtual void SendWeChat(string content)
 		{
 		}
+		public virtual void KontagentCustomEvent(string eventName, string param)
+		{
+		}
 		public virtual bool IsUpdateState()
 		{
 			return false;

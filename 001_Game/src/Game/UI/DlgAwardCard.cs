@@ -21,7 +21,7 @@ namespace Game.UI
     using Platform;
     using UnityEngine;
 
-    public class DlgAwardCard : DlgBase<DlgAwardCard, DlgAwardCardBehaviour>
+    public partial class DlgAwardCard : DlgBase<DlgAwardCard, DlgAwardCardBehaviour>
     {
         private const int Card_count = 10;
         private const float Flip_animation_duration = 0.5f;
@@ -122,6 +122,7 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
+            this.UpdateServerDraw();
             // The two thresholds, 0.5 and 0.4 seconds, match the flip constants above; using else
             // means at most one step happens per frame, so Flipping to Revealed takes at least two
             // frames.
@@ -375,6 +376,7 @@ namespace Game.UI
                 GrailNetwork.GetNetworkClient().RequestTime();
                 this._state = ShowState.Selecting;
                 this._choice_index = item.Index;
+                this.ReqDrawCard(item.Index);
                 return true;
             }
             // After the reveal, a click passes the list item, with the Data set in Revealed, to

@@ -55,6 +55,7 @@ namespace Game.UI
         public IXUIPanel uiBehaviourInterface { get { return m_uiBehaviour; } }
 
         public TUIBehaviour ShowDpad() { return m_uiBehaviour; }
+        public TUIBehaviour GetView() { return m_uiBehaviour; }
         // Other names the dialogs use for the bound panel.
         public TUIBehaviour uiBehaviour { get { return m_uiBehaviour; } }
         public TUIBehaviour behaviour { get { return m_uiBehaviour; } }
@@ -263,6 +264,9 @@ namespace Game.UI
         protected virtual void ReleaseResources() { }
         protected virtual void OnUpdate() { }
 
+        // Starts a new round of a dialog's own each time it is shown (DlgRich).
+        protected virtual void InitializeRound() { }
+
         private void ShowBody()
         {
             OnShowing();
@@ -271,6 +275,20 @@ namespace Game.UI
             _OnOpen();
             OnShown();
             ApplySelection();
+            InitializeRound();
+        }
+
+        // Shows the dialog with its current data: opens it, or refreshes it when already shown.
+        public void Show()
+        {
+            if (IsVisible())
+            {
+                Refresh();
+            }
+            else
+            {
+                SetVisible(true);
+            }
         }
 
         public virtual void SetVisible(bool bShow)
@@ -545,7 +563,7 @@ namespace Game.UI
                     m_uiBehaviour._Update();
                 }
 
-                if (Prepared && IsVisible() )
+                if (Prepared && (IsVisible() || AllowsBackgroundUpdate))
                 {
                     Update();
                     OnUpdate();
@@ -583,6 +601,9 @@ namespace Game.UI
         {
             
         }
+
+        // True keeps Update running while the dialog is hidden.
+        public virtual bool AllowsBackgroundUpdate { get { return false; } }
 
         public virtual void Update()
         {

@@ -216,6 +216,12 @@ namespace Game.UI
             }
         }
 
+        // The power-award dialog's go-to button: runs the entry's action.
+        public void OnGoTo(Records.MethodItemData item)
+        {
+            ExecuteFunction(item);
+        }
+
         /// <summary>
         /// Finds the entry through the button's parent list item, whose Data was set in
         /// _ShowListByCurrentPage. Returns false if the parent is not a list item or its Data is
@@ -253,7 +259,7 @@ namespace Game.UI
             {
                 case eDlg.Dialog1:
                     {
-                        App.Tiles.ShipManager.A().A(App.Tiles.ActionMode.A);
+                        App.Tiles.ShipManager.A().SetActionMode(App.Tiles.ActionMode.A);
                         break;
                     }
                 case eDlg.Dialog2:
@@ -319,7 +325,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog12:
                     {
-                        DlgChatDynamic.Instance().SetVisible(true);
+                        DlgChatDynamic.A().SetVisible(true);
                         break;
                     }
 

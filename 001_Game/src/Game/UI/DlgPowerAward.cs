@@ -8,6 +8,7 @@ using Dispatch;
 using Catalog;
 using Flags;
 using c;
+using Records;
 
 namespace Game.UI
 {
@@ -21,7 +22,7 @@ namespace Game.UI
             }
         }
 
-        protected override void OnShowPanel()
+        protected override void OnShow()
         {
             Refresh();
         }
@@ -58,7 +59,7 @@ namespace Game.UI
                     {
                         break;
                     }
-                    ItemData itemData = ItemManager.GetInstance().Get(award.GetAwardIds()[i]);
+                    ItemData itemData = Catalog.ItemManager.GetInstance().Get(award.GetAwardIds()[i]);
                     if (itemData == null)
                     {
                         // One unknown item id stops the loop, so later rewards in the entry are

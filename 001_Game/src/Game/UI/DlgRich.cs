@@ -140,7 +140,7 @@ namespace Game.UI
 
                 if (dataRich.kItem.Count > 0)
                 {
-                    global::Catalog.ItemData dataTreasure = ItemManager.instance.Find(dataRich.kItem[0]);
+                    global::Catalog.ItemData dataTreasure = global::Catalog.ItemManager.instance.Find(dataRich.kItem[0]);
                     if (null != dataTreasure)
                     {
                         // Marks the item as carrying ItemData so a click on it can show that
@@ -159,7 +159,7 @@ namespace Game.UI
                 {
                     if (PlayerData.instance.GetRandomItemIndex() >= 0 && PlayerData.instance.GetRandomItemIndex() < dataRich.kItem.Count)
                     {
-                        global::Catalog.ItemData dataTreasure = ItemManager.instance.Find(dataRich.kItem[PlayerData.instance.GetRandomItemIndex()]);
+                        global::Catalog.ItemData dataTreasure = global::Catalog.ItemManager.instance.Find(dataRich.kItem[PlayerData.instance.GetRandomItemIndex()]);
                         if (null != dataTreasure)
                         {
                             itemEvent.Data = dataTreasure;

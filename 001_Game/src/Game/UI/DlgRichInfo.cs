@@ -43,7 +43,7 @@ namespace Game.UI
             // The reward text adds only the first item's label; the other items are not listed.
             if (data.kItem.Count > 0)
             {
-                global::Catalog.ItemData dataTreasure = ItemManager.instance.Find(data.kItem[0]);
+                global::Catalog.ItemData dataTreasure = global::Catalog.ItemManager.instance.Find(data.kItem[0]);
                 if (null != dataTreasure)
                 {
                     strAward += dataTreasure.kIcon.szLabel;

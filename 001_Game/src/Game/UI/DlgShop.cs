@@ -136,7 +136,7 @@ namespace Game.UI
 		{
 			// When recharge is unavailable, a localized fly-text message is shown and the shop
 			// stays open.
-			bool canRecharge = PlayerWallet.a().A();
+			bool canRecharge = PlayerWallet.Instance.IsAbleToBeans();
 			if (canRecharge)
 			{
 				this.SetVisible(false);

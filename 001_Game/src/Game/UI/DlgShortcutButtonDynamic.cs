@@ -28,6 +28,8 @@ public class DlgShortcutButtonDynamic  : DlgDynamicBase<DlgShortcutButtonDynamic
             instance().SetKeyCode(nkey);
         }
 
+        public void SetKeyCode(UInt64 nkey) { ShowEquip(nkey); }
+
         public void SetSkill(uint skillID)
         {
             instance().SetSlot(skillID);

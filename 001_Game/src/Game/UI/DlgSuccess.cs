@@ -29,6 +29,8 @@ namespace Game.UI
 			this.SetVisible(true);
 		}
 
+		public void Show(bool res) { SetResult(res); }
+
 		protected override void HideEffects()
 		{
 			// FindChild returning null makes ".gameObject" throw before this check runs.

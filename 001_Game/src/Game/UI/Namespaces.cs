@@ -72,3 +72,6 @@ namespace GameMessage { }
 namespace GameMessage.Utility { }
 namespace Sys { }
 namespace Game.Global.Define { }
+namespace Game.Script { }
+namespace Proxy { }
+namespace Common.Utils { }

@@ -1,0 +1,92 @@
+/*
+ * The other lineage's board-game ("rich") state, joined to the main one: every value is
+ * Game.Logic.RichMan's (filled from the server's rich-man messages), and every request goes out
+ * through RichMan's Game.Msg sends. The OnMessage handlers hand the received bytes to RichMan.
+ */
+using System;
+using System.Collections.Generic;
+using Game;
+using Game.Logic;
+using Game.Msg;
+using Models;
+
+namespace App.Tiles
+{
+	public sealed class PlayerData
+	{
+		public static readonly PlayerData instance = new PlayerData();
+
+		private PlayerData()
+		{
+		}
+
+		public static PlayerData Get() { return instance; }
+		public static PlayerData Instance() { return instance; }
+
+		private static RichMan Rich { get { return RichMan.Instance; } }
+
+		public int GetPointAt() { return Rich.PointAt; }
+		// Rolls left.
+		public int GetPointSum() { return Rich.Point; }
+		// Face of the last roll.
+		public int GetPoint() { return Rich.LastDice; }
+		public bool GetAuto() { return Rich.AutoBuy; }
+		// The knight/crown square's chosen reward index.
+		public int GetStep() { return Rich.BonusIndex; }
+		public int GetRandomItemIndex() { return Rich.BonusIndex; }
+		// Times the boss square was entered.
+		public int GetProgress() { return Rich.EnterTimes; }
+		public uint GetAward() { return Rich.CurGive; }
+		public bool GetMultiActive() { return Rich.MultipleAward; }
+		public bool HasMultiAward() { return Rich.MultipleAward; }
+		public bool HasPendingMulti() { return Rich.MultipleAward; }
+		public int GetMultiFs() { return Rich.MultipleAward ? 2 : 1; }
+		// The last roll did not use up a point.
+		public bool GetOnceAward() { return Rich.NotConsumePoint; }
+		public int GetFreeTimesDC() { return Rich.Point; }
+
+		// The boss (event 2) has its table's hit points less one per entry.
+		public int GetBossHp()
+		{
+			D.EventData boss = D.TableManager.Get().GetEvent(2);
+			int max = null == boss ? 0 : boss.GetMaxHp();
+			return Math.Max(0, max - Rich.EnterTimes);
+		}
+
+		// The names of the items the rolls won, oldest first.
+		public List<string> GetRecords()
+		{
+			List<string> records = new List<string>();
+			foreach (uint id in Rich.Records)
+			{
+				DataItem row = DataItemManager.Instance.GetDataByID((int)id);
+				records.Add(null != row ? row.ItemName : id.ToString());
+			}
+			return records;
+		}
+
+		public void Reload() { Rich.ReqRichManInfo(); }
+		public void Scramble() { Rich.ReqDice(); }
+		public void BuyCountDice(int count) { Rich.ReqRecharge((byte)count); }
+		public void SetAuto(bool auto) { Rich.ReqAutoBuy(auto); }
+
+		// First keeps the offered reward, FirstAlias changes it for the next one.
+		public void ChooseOption(Option option)
+		{
+			Rich.ReqDiceSpecial(option == Option.First ? ERichManBonusSelectType.eRichManBonusSelectType_Get : ERichManBonusSelectType.eRichManBonusSelectType_Change);
+		}
+
+		public void OnMessage3856(Flags.EquipSoulData data) { Forward(MsgServerAckRichManInfo.Type, data, Rich.OnMsgServerAckRichManInfo); }
+		public void OnMessage4368(Flags.EquipSoulData data) { Forward(MsgServerAckDice.Type, data, Rich.OnMsgServerAckDice); }
+		public void OnMessage4880(Flags.EquipSoulData data) { Forward(MsgServerAckDiceSpecial.Type, data, Rich.OnMsgServerAckDiceSpecial); }
+		public void OnMessage5392(Flags.EquipSoulData data) { Forward(MsgServerAckRichManRecharge.Type, data, Rich.OnMsgServerAckRichManRecharge); }
+		public void OnMessage6672(Flags.EquipSoulData data) { Forward(MsgServerAckRichManAutoBuy.Type, data, Rich.OnMsgServerAckRichManAutoBuy); }
+
+		private static void Forward(ushort type, Flags.EquipSoulData data, Action<RecvMsgPacket> handler)
+		{
+			byte[] body = data.a();
+			RecvMsgPacket.Instance.Init(new MsgDynamic(type, body, body.Length));
+			handler(RecvMsgPacket.Instance);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Pet name tables of the other lineage: hidden keys shown through the localizer.
+using Localization;
+
+namespace Codes
+{
+    public static class PetConfig
+    {
+        // Profession name keys, by profession (one source: Game.Data.Define).
+        public static readonly string[] CareerNames = Game.Data.Define.ProfessionName;
+
+        // Pet quality names, by Game.Msg.EPetQuality (ePetQuality_Max = 5).
+        public static readonly string[] PetQualityDesc = {
+            StringTable.PetQualityName0(), StringTable.PetQualityName1(), StringTable.PetQualityName2(),
+            StringTable.PetQualityName3(), StringTable.PetQualityName4() };
+        public static readonly string[] QualityTexts = PetQualityDesc;
+
+        // Pet character (nature) names, by Game.Msg.EPetNature (ePetNature_Max = 6).
+        public static readonly string[] PetCharacterDesc = {
+            StringTable.PetCharacterName0(), StringTable.PetCharacterName1(), StringTable.PetCharacterName2(),
+            StringTable.PetCharacterName3(), StringTable.PetCharacterName4(), StringTable.PetCharacterName5() };
+        public static readonly string[] NatureTexts = PetCharacterDesc;
+    }
+}
