@@ -8,6 +8,7 @@
  * into a StatBlock through Apply, and reduces the totals to one weighted integer.
  */
 using App.Configuration;
+using c;
 using D;
 using Flags;
 using Gameplay;

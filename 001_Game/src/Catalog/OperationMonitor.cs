@@ -286,7 +286,7 @@ namespace Catalog {
             if (base.GetEntity() == null) {
                 return;
             }
-            global::Platform.MoveComponent monitor = base.GetEntity().GetComponents().GetComponent(global::Platform.ComponentType.Move) as global::Platform.MoveComponent;
+            global::Catalog.MoveCommand monitor = base.GetEntity().GetComponents().GetComponent(global::Platform.ComponentType.Move) as global::Catalog.MoveCommand;
             if ((monitor != null)) {
                 // A Forced move currently on the component can only be replaced by another Forced
                 // command. A non-Forced command arriving during a forced move is discarded whole,

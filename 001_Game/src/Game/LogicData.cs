@@ -753,6 +753,7 @@ namespace Game
         private bool LoadData()
         {
             if (!ItemManager.Instance.LoadData()) return false;
+            if (!global::Catalog.ItemManager.Instance().Load()) return false;
 
             if (!SkillManager.Instance.Load()) return false;
 

@@ -149,6 +149,48 @@ namespace Gameplay
 		public virtual void Tick()
 		{
 			Update();
+			if (components != null)
+			{
+				components.Update();
+			}
+		}
+
+		private EntityAnimation animation;
+		private bool autoFight;
+
+		// The jobs' view of the unit (Platform.Job, Combat.Effects): clips, model object, head info, auto fight.
+		public EntityAnimation Animation
+		{
+			get
+			{
+				if (animation == null)
+				{
+					animation = new EntityAnimation(this);
+				}
+				return animation;
+			}
+		}
+
+		public EntityAnimation e() { return Animation; }
+		public GameObject MapObject { get { return Object; } }
+		public void SetBloodEnable(bool value) { ShowHeadInfo = value; }
+		public bool IsClientHero() { return IsLocalPlayer(); }
+		public bool IsAutoFight() { return autoFight; }
+		public void SetAutoFight(bool value) { autoFight = value; }
+		public uint GetID() { return Id; }
+		public int GetModelID() { return modelId; }
+		public int GetTemplateID() { return templateId; }
+		public void B(uint hp) { Hp = hp; }
+
+		private global::Platform.ComponentSet components;
+
+		public global::Platform.ComponentSet GetComponents()
+		{
+			if (components == null)
+			{
+				components = new global::Platform.ComponentSet(this);
+			}
+			return components;
 		}
 
 		public virtual string GetLabel()

@@ -21,6 +21,7 @@ namespace Session
 
 		public StudyRow GetData() { return data; }
 		public SkillConfig GetConfig() { return config; }
+		public SkillConfig GetInfo() { return config; }
 
 		public class StudyRow
 		{
@@ -55,6 +56,7 @@ namespace Session
 			public float GetRange() { return row.RangeMax; }
 			public int GetSlot() { return row.ButtonPosition; }
 			public int GetCategory() { return row.SkillType; }
+			public int GetKind() { return row.SkillType; }
 		}
 	}
 }

@@ -22,6 +22,7 @@ namespace App.Tiles
 
 		public static PlayerData Get() { return instance; }
 		public static PlayerData Instance() { return instance; }
+		public static PlayerData A() { return instance; }
 
 		private static RichMan Rich { get { return RichMan.Instance; } }
 
@@ -66,6 +67,12 @@ namespace App.Tiles
 		}
 
 		public void Reload() { Rich.ReqRichManInfo(); }
+		// Opens the board (the activity list's entry): asks for the state and shows it.
+		public void I()
+		{
+			Rich.ReqRichManInfo();
+			Game.UI.DlgRich.singleton.SetVisible(true);
+		}
 		public void Scramble() { Rich.ReqDice(); }
 		public void BuyCountDice(int count) { Rich.ReqRecharge((byte)count); }
 		public void SetAuto(bool auto) { Rich.ReqAutoBuy(auto); }

@@ -68,5 +68,14 @@ namespace Combat.Effects
         {
             mCooldown = cooldown;
         }
+        // The hit processor's names: a() the skill, a(t)/c() the queue time, C() the delay, kun() the attacker,
+        // b() the hit flags, B() the amount.
+        public GridCoordinates a() { return mOwner; }
+        public void a(float time) { mCooldown = time; }
+        public float c() { return mCooldown; }
+        public float C() { return mRange; }
+        public uint kun() { return mId; }
+        public byte b() { return mRank; }
+        public int B() { return mLevel; }
     }
 }

@@ -10,6 +10,21 @@ namespace Game.Platform
 	{
 		protected static readonly ILog m_Log = LogManager.GetLogger(typeof(Interface));
 		private static Interface m_Instance;
+		// SDK platform ids; names that client.protocol.EPlatformType also has take its numbers, the rest are kept distinct above them.
+		public enum EPlatfoms
+		{
+			eplatfoms_nd91 = 101,
+			eplatfoms_xiaomi = 105,
+			eplatfoms_baidu = 110,
+			eplatfoms_OPPO = 116,
+			eplatfoms_SoGou = 119,
+			eplatfoms_iqiyi = 124,
+			eplatfoms_gionee = 2000,
+			eplatfoms_Meizu,
+			eplatfoms_yiyonghui,
+			eplatfoms_muzhiwan,
+			eplatfoms_lanjingling,
+		}
 		public bool HasAccountHome = false;
 		public static Interface Instance
 		{

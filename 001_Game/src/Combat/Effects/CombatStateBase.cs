@@ -1,0 +1,65 @@
+using Game;
+using Gameplay;
+
+namespace Combat.Effects
+{
+    // The other lineage's combat state, joined to Game.Work: A(unit)/d() the character, A(bool)/c() Finished,
+    // a(bool) FirstTime, E/e/F/f Start/End/Update/Release; RefillIfEmpty, ResetState, ProcessPending run as
+    // OnStart, OnEnd, OnUpdate.
+    public abstract class CombatStateBase : Work
+    {
+        public abstract X GetStateKind();
+
+        public override WorkType GetWorkType()
+        {
+            switch (GetStateKind())
+            {
+                case X.a:
+                    return WorkType.Move;
+                case X.C:
+                    return WorkType.BeAttack;
+                case X.c:
+                    return WorkType.Dead;
+                default:
+                    return WorkType.Idle;
+            }
+        }
+
+        internal LocalPlayer d() { return Character as LocalPlayer; }
+        internal void A(LocalPlayer unit) { Character = unit; }
+        public void A(bool finished) { Finished = finished; }
+        public void a(bool firstTime) { FirstTime = firstTime; }
+        public bool c() { return Finished; }
+        public void E() { Start(); }
+        public void e() { End(); }
+        public void F() { Update(); }
+        public void f() { Release(); }
+
+        protected virtual void RefillIfEmpty()
+        {
+        }
+
+        protected virtual void ResetState()
+        {
+        }
+
+        protected virtual void ProcessPending()
+        {
+        }
+
+        protected override void OnStart()
+        {
+            RefillIfEmpty();
+        }
+
+        protected override void OnEnd()
+        {
+            ResetState();
+        }
+
+        protected override void OnUpdate()
+        {
+            ProcessPending();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using Game;
+
+namespace c
+{
+	// The other lineage's equipment row: one row of the main equipment table (Game.DataEquip) under the names its callers use.
+	public class SoulRow
+	{
+		private readonly DataEquip row;
+
+		public SoulRow(DataEquip row)
+		{
+			this.row = row;
+		}
+
+		// The item id the row belongs to, and its equipment type name.
+		public int GetAttrId() { return row.ItemID; }
+		public string GetName() { return row.EquipType; }
+		public int GetLevelId() { return row.LevelNeed; }
+
+		// Base stats the equipment score reads.
+		public float GetPower() { return row.Attack; }
+		public float GetDefense() { return row.Defense; }
+		public float GetResistance() { return row.MaxHP; }
+		public float GetEvasion() { return row.Dodge; }
+		public float GetCritical() { return row.Destroy; }
+
+		// Extra attribute names and values, paired by position.
+		public List<string> GetBonusAttrs() { return row.Attr; }
+		public List<int> GetBonusValues() { return row.AttrValue; }
+	}
+}
