@@ -8,12 +8,15 @@ namespace D
 		private static readonly ItemDatabase instance = new ItemDatabase();
 
 		public static ItemDatabase Instance() { return instance; }
+		public static ItemDatabase a() { return instance; }
 
 		public ItemData Get(int id)
 		{
 			DataNpc row = DataNpcManager.Instance.GetDataByNpcId(id);
 			return row != null ? new ItemData(row) : null;
 		}
+
+		public ItemData A(int id) { return Get(id); }
 	}
 
 	public class ItemData
@@ -26,5 +29,10 @@ namespace D
 		}
 
 		public string Name() { return row.NpcName; }
+		// Where it stands (GameContext walks in front of it): map id, x, z and facing in degrees.
+		public int e() { return row.NpcMapId; }
+		public float F() { return row.NpcMapX; }
+		public float f() { return row.NpcMapY; }
+		public float H() { return row.NpcDir; }
 	}
 }

@@ -26,6 +26,31 @@ namespace D
 		public bool HasFacing() { return row.NpcDir != 0f; }
 		public float FacingAngle() { return row.NpcDir; }
 
+		// Nature type: the name (Flags.ElementTypes) of the row's first npc type; coh is its other name.
+		public string NatureType()
+		{
+			if (row.NpcType == null || row.NpcType.Count == 0 || row.NpcType[0] < 0 || row.NpcType[0] >= global::Flags.ElementTypes.Types.Length)
+				return null;
+			return global::Flags.ElementTypes.Types[row.NpcType[0]];
+		}
+		public string coh() { return NatureType(); }
+		// Types 0, 5, 1 and 4 are the ones the player attacks (GameContext casts slot 0 on them).
+		public bool IsHostile()
+		{
+			string t = NatureType();
+			string[] v = global::Flags.ElementTypes.Values;
+			return t != null && (t == v[0] || t == v[5] || t == v[1] || t == v[4]);
+		}
+		// The main npc table has no radius, click, scenery, sound or skill columns: no custom value.
+		public float Radius() { return 0f; }
+		public bool HasCustomRadius() { return false; }
+		public float CustomRadius() { return 0f; }
+		public bool IsUnclickable() { return false; }
+		public bool IsScenery() { return false; }
+		public string FirstSoundPath() { return null; }
+		public string SecondSoundPath() { return null; }
+		public string ThirdSoundPath() { return null; }
+
 		// Where the npc stands: map id, then x and z on that map (GameContext walks there).
 		public int d() { return row.NpcMapId; }
 		public float E() { return row.NpcMapX; }

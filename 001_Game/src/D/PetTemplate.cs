@@ -40,5 +40,17 @@ namespace D
 		public string GetTex() { return row.PetIcon; }
 
 		public int GetStarCount() { return row.Star; }
+		public int GetMaxStar() { return row.StarMax; }
+		public int GetNeedExp() { return row.StarUpNeedExp; }
+		public string GetIcon() { return row.PetIcon; }
+
+		// Item and count that the next star costs.
+		public int GetItemId() { return row.StarLimit; }
+		public uint GetCostNum() { return row.StarLimitNum; }
+
+		// The main table has no fatigue or star-energy columns.
+		public int GetMaxFatigue() { return 0; }
+		public int UpgradePetStarNeedEnergy() { return 0; }
+		public int UpgradePetStarAbsorbFatigue() { return 0; }
 	}
 }

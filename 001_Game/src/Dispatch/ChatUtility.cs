@@ -14,6 +14,12 @@ namespace Dispatch
 			Sing
 		}
 
+		// The one-shot clip an NPC plays once its model is in (the main Npc's born action).
+		public static class ActionLayer
+		{
+			public const string Full = "born";
+		}
+
 		public static class EffectPhase
 		{
 			public const string Dead = "dead";

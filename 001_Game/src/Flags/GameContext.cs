@@ -212,7 +212,7 @@ namespace Flags
 				Pet ao = an as Pet;
 				if (ao != null)
 				{
-					if (ao.e() != ((LocalPlayer)GetInstance()).f())
+					if (ao.GetOwnerId() != ((LocalPlayer)GetInstance()).f())
 					{
 						ao.c(!ak);
 					}

@@ -3,5 +3,7 @@ namespace Flags
 {
 	internal class Pet : global::Gameplay.LocalPlayer
 	{
+		// The pet table row (PetTable.GetPetIni) this pet was made from.
+		public int GetFactoryID() { return TemplateId(); }
 	}
 }

@@ -43,7 +43,7 @@ namespace Flags
 			if (this.headState != ak)
 			{
 				this.headState = ak;
-				Game.UI.DlgHeadInfo.singleton.b(this);
+				Game.UI.DlgHeadInfo.singleton.Refresh(this);
 			}
 		}
 
@@ -86,8 +86,8 @@ namespace Flags
 		public void SetDisplayName(string ak)
 		{
 			this.displayName = ak;
-			Game.UI.DlgHeadInfo.singleton.B(this);
-			Game.UI.DlgHeadInfo.singleton.C((global::Gameplay.LocalPlayer)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh(this);
+			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
 		}
 
 		public override string GetLabel()
@@ -108,7 +108,7 @@ namespace Flags
 		public override void SetPriority(uint ak)
 		{
 			this.priority = ak;
-			Game.UI.DlgHeadInfo.singleton.C((global::Gameplay.LocalPlayer)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
 		}
 
 		public Player()
@@ -224,10 +224,10 @@ namespace Flags
 				global::Gameplay.LocalPlayer.eis.ErrorFormat(global::Localization.StringTable.GetString1624(), this.k());
 				base.A(0);
 			}
-			this.ac();
+			this.LoadAlertSound();
 			// The sort order is taken from the checked pair, so it never uses an out-of-range
 			// value.
-			this.SetSortOrder(global::App.Configuration.AttributeFormatter.A(this.K(), this.k()));
+			this.SetSortOrder((uint)global::App.Configuration.AttributeFormatter.A(this.K(), this.k()));
 		}
 
 		private void UpdateNameColor()

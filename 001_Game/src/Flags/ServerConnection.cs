@@ -132,9 +132,9 @@ namespace Flags
                     return;
                 }
 
-                // On success GameSession.Instance().Leave() is called before the receive chain
+                // On success Login.Instance.LoginToServer() is called before the receive chain
                 // starts.
-                GameSession.Instance.Leave();
+                Game.Logic.Login.Instance.LoginToServer();
                 beginRecvPacket();
             }
             catch (Exception ex)
@@ -619,7 +619,7 @@ namespace Flags
 
         /// <summary>
         /// Each call counts as one attempt and restarts the retry interval. If the socket is still
-        /// connected, GameSession.Instance().Leave() is called instead of reconnecting.
+        /// connected, Login.Instance.LoginToServer() is called instead of reconnecting.
         /// </summary>
         private void ConnectNet()
         {
@@ -629,7 +629,7 @@ namespace Flags
 
             if (clientSocket != null && clientSocket.Connected)
             {
-                GameSession.Instance.Leave();
+                Game.Logic.Login.Instance.LoginToServer();
             }
             else
             {

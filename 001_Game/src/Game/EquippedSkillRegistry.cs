@@ -9,6 +9,8 @@ namespace Game
 
         public static EquippedSkillRegistry getInstance() { return s_Instance; }
         public static EquippedSkillRegistry a() { return s_Instance; }
+        public static EquippedSkillRegistry get() { return s_Instance; }
+        public List<EquippedSkill> GetAreaSkillInfos(int profession) { return getSkillsforRole(profession); }
         public List<EquippedSkill> a(int profession) { return getSkillsforRole(profession); }
 
         public List<EquippedSkill> getSkillsforRole(int profession)

@@ -138,6 +138,7 @@ namespace Game
         	eExpeditionEvolutionType_LevelUp = 0,
         	eExpeditionEvolutionType_Evolution = 1,
         	eExpeditionEvolutionType_Skill = 2,
+        	eExpeditionEvolutionType_Value = 3,
         };
         public enum EExpeditionExploreType
         {
@@ -161,6 +162,8 @@ namespace Game
         {
         	eExpeditionPositionType_OnBoard = 0,
         	eExpeditionPositionType_InDepositary = 1,
+        	eExpeditionPositionType_Ship = eExpeditionPositionType_OnBoard,
+        	eExpeditionPositionType_Depositary = eExpeditionPositionType_InDepositary,
         };
         public enum EExpeditionRecruitType
         {

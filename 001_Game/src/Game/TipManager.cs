@@ -3097,6 +3097,47 @@ namespace Game
             }
         }
 
+        // Boost bonus of each base attribute of the shown (or compared) equipment, one line each.
+        public bool GenerateBoostTips(System.Action<string> action)
+        {
+            return ShowEquipBoostAttrInfo(m_Data as CItemData, action);
+        }
+
+        public bool GenerateCompareBoostTips(System.Action<string> action)
+        {
+            return ShowEquipBoostAttrInfo(m_Data_Compare as CItemData, action);
+        }
+
+        private bool ShowEquipBoostAttrInfo(CItemData equipInfo, System.Action<string> action)
+        {
+            if (null == equipInfo)
+            {
+                return false;
+            }
+            EquipItem itemCsv = ItemManager.Instance.GetEquip((int)equipInfo.m_oItemBase.m_dwItemID);
+            ItemDetail_Equip equipDetail = equipInfo.m_oItemDetail as ItemDetail_Equip;
+            if (null == itemCsv || null == equipDetail || equipDetail.m_btBoostLvl == 0)
+            {
+                return false;
+            }
+            DataBoost dataBoost = DataBoostManager.Instance.GetDataByBoostLv(equipDetail.m_btBoostLvl);
+            if (null == dataBoost || dataBoost.BoostAttr <= 0)
+            {
+                return false;
+            }
+            int boostValue = dataBoost.BoostAttr;
+            string[] attrs = { "Attack", "Defense", "MaxHP", "Destroy", "Hit", "Dodge" };
+            int[] values = { itemCsv.Equip.Attack, itemCsv.Equip.Defense, itemCsv.Equip.MaxHP, itemCsv.Equip.Destroy, itemCsv.Equip.Hit, itemCsv.Equip.Dodge };
+            for (int i = 0; i < attrs.Length; i++)
+            {
+                if (values[i] > 0)
+                {
+                    action.Invoke(string.Format("{0} +{1}({2}%)", Define.GetAttrLocalName(attrs[i]), boostValue * values[i] / 100, boostValue));
+                }
+            }
+            return true;
+        }
+
         public string GetGemAttributes(GemItem gemItem)
         {
             if (null == gemItem)

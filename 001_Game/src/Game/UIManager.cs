@@ -38,6 +38,7 @@ namespace Game
             Ectype = 4,
             Story = 5,
             Launch = 6,
+            WatchingGame = 7,
         }
 
         #region Ext

@@ -139,6 +139,8 @@ namespace Gameplay
 		}
 
 		public void A(global::Catalog.EffectBase command) { ApplyEffect(command); }
+		// Flags.Player.Refresh: the appearance changed, so the model loads again.
+		public void A(bool reload) { NeedLoadModel = reload; }
 		public void PushCommand(global::Catalog.EffectBase command) { ApplyEffect(command); }
 
 		private readonly SkillBar skillBar = new SkillBar();
@@ -418,6 +420,11 @@ namespace Gameplay
 				callback(this);
 			}
 		}
+
+		// GameContext's show-others switch: c(true) shows the actor, c(false) hides it.
+		public void c(bool show) { SetHidden(!show); }
+		private uint ownerId;
+		public virtual uint GetOwnerId() { return ownerId; }
 
 		public bool IsHidden() { return hidden; }
 

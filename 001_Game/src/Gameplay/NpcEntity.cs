@@ -32,6 +32,7 @@ return ownerId;
 	public void OwnerId(uint value) { 
 ownerId = value;
 }
+	public override uint GetOwnerId() { return ownerId; }
 	public uint TeamId() { 
 return teamId;
 }
@@ -181,9 +182,9 @@ highlighted = value;
             // exists, so without a model it stays set for the next finish.
             if (IsHighlighted() && Model() != null)
             {
-                if (Actions() != null)
+                if (Animation != null)
                 {
-                    Actions().Play(ChatUtility.ActionLayer.Full, ChatUtility.ChatChannel.Special, WrapMode.Once, false, 1f);
+                    Animation.Play(ChatUtility.ActionLayer.Full, ChatUtility.ChatChannel.Special, WrapMode.Once, false, 1f);
                 }
                 IsHighlighted(false);
             }
@@ -232,7 +233,7 @@ highlighted = value;
                     hostileColor = Color.white;
                 }
 				// The head info label is attached only when the template was found.
-				Game.UI.DlgBase<Game.UI.DlgHeadInfo, DlgHeadInfoBehaviour>.singleton.AppendTo(this);
+				Game.UI.DlgBase<Game.UI.DlgHeadInfo, DlgHeadInfoBehaviour>.singleton.AddPlayer(this);
             }
 
         }

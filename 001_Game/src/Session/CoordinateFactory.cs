@@ -15,6 +15,7 @@ namespace Session
 		public static CoordinateFactory Instance() { return instance; }
 		public static CoordinateFactory GetInstance() { return instance; }
 		public static CoordinateFactory a() { return instance; }
+		public static CoordinateFactory get() { return instance; }
 
 		private static DataLearnskill FindStudy(int skillId, int level)
 		{
@@ -39,6 +40,8 @@ namespace Session
 			DataSkill skill = FindSkill(skillId, level);
 			return skill != null ? new GridCoordinates(FindStudy(skillId, level), skill) : null;
 		}
+
+		public GridCoordinates GetSkillInfo(int skillId, int level) { return Get(skillId, level); }
 
 		public GridCoordinates A(int skillId, int level) { return Get(skillId, level); }
 	}

@@ -22,6 +22,7 @@ namespace Session
 		public StudyRow GetData() { return data; }
 		public SkillConfig GetConfig() { return config; }
 		public SkillConfig GetInfo() { return config; }
+		public SkillConfig SkillBasicInfo { get { return config; } }
 
 		public class StudyRow
 		{
@@ -57,6 +58,8 @@ namespace Session
 			public int GetSlot() { return row.ButtonPosition; }
 			public int GetCategory() { return row.SkillType; }
 			public int GetKind() { return row.SkillType; }
+			public string SkillName { get { return row.SkillName; } }
+			public string SkillIconPath { get { return row.IconFile; } }
 		}
 	}
 }

@@ -7,9 +7,11 @@ namespace App.Tiles
 		private static readonly AutoFightManager instance = new AutoFightManager();
 
 		private float hangRadius = 10f;
+		private readonly AutoFightConfig config = new AutoFightConfig();
 
 		private AutoFightManager()
 		{
+			OnDialogHidden();
 		}
 
 		public static AutoFightManager Instance() { return instance; }
@@ -29,6 +31,11 @@ namespace App.Tiles
 		public void Stop() { Assistant.Stop(); }
 		public void OnStopAutoBatter() { Assistant.Stop(); }
 		public float GetHangRadius() { return hangRadius; }
-		public void SetHangRadius(float radius) { hangRadius = radius; }
+		public void SetHangRadius(float radius) { hangRadius = radius; config.m_hangRadius = (byte)radius; }
+
+		public AutoFightConfig GetConfig() { return config; }
+
+		// The settings dialog closed: its hang radius becomes the stored one.
+		public void OnDialogHidden() { config.m_hangRadius = (byte)hangRadius; }
 	}
 }

@@ -235,7 +235,7 @@ namespace App.Tiles
         {
             ErrorReportPacket pd = new ErrorReportPacket();
             pd.decode(p);
-            log.ErrorFormat(StringTable.CachedText688(), new object[] { GameSession.Instance.UserId, pd.order_id, pd.product_id, GameSession.Instance.AccountName });
+            log.ErrorFormat(StringTable.CachedText688(), new object[] { Game.Logic.Login.Instance.UserId, pd.order_id, pd.product_id, Game.Logic.Login.Instance.ServerName });
 
             // Default extra text, used by the branches below that do not build their own.
             string strExtra = StringTable.CachedText689();
@@ -400,7 +400,7 @@ namespace App.Tiles
                         string strDisplayName = ((Player)GameContext.GetInstance()).GetDisplayName();
                         string strName = player.GetName();
                         string strLevel = player.GetLevel().ToString();
-                        string strAccount = GameSession.Instance.AccountName;
+                        string strAccount = Game.Logic.Login.Instance.ServerName;
                         string strInfo = string.Format(StringTable.CachedText701(), new object[] { strTier, strTag, strServer, strDisplayName, strName, strLevel, strAccount, strExtra });
                         GameState.GetPlatform().Pay(pd.order_id.ToString(), (int)pd.product_id, strInfo);
                         return;
@@ -499,7 +499,7 @@ namespace App.Tiles
                     }
 
                     ReceiptRecord rd = new ReceiptRecord();
-                    rd.UserId = GameSession.Instance.UserId;
+                    rd.UserId = (ulong)Game.Logic.Login.Instance.UserId;
                     // Level is captured at registration, so every retry sends the level the player
                     // had when the receipt arrived.
                     rd.Level = ((LocalPlayer)GameContext.GetInstance()).GetLevel();
@@ -634,7 +634,7 @@ namespace App.Tiles
                         }
                     }
 
-                    log.ErrorFormat(StringTable.GetString728(), GameSession.Instance.UserId, mChargeDataMgr.Count);
+                    log.ErrorFormat(StringTable.GetString728(), Game.Logic.Login.Instance.UserId, mChargeDataMgr.Count);
                 }
                 catch (Exception e)
                 {

@@ -260,6 +260,9 @@ namespace App.Tiles
         /// Runs the profanity filter through ref on a local copy. It then replaces every
         /// case-insensitive match of the StringTable pattern with a fixed replacement string.
         /// </summary>
+        // The text as it may be shown: forbidden words filtered and the pattern replaced.
+        public string GetReplacedText(string text) { return FilterText(text); }
+
         public string FilterText(string text)
         {
             string input = text;

@@ -89,6 +89,8 @@ namespace App.Tiles
 			return instance;
 		}
 
+		public static SkillManager get() { return instance; }
+
 		public float Progress()
 		{
 			return this.progress;
@@ -175,6 +177,8 @@ namespace App.Tiles
 			tile.Row(group.m_btlevel);
 			return tile;
 		}
+
+		public TimedTile GetSkillInfo(int id) { return this.GetSkillByID(id); }
 
 		// Asks the server for the next level of a skill group (level 1 when not yet learned).
 		public void StudySkill(ushort id)

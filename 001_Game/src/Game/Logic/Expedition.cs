@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using Game.UI.UICommon;
 using Game.Msg;
-using Client.Http;
-using Game.Enum;
 using Game.Data;
 using Game.UI;
 using UnityEngine;
@@ -942,7 +940,7 @@ namespace Game.Logic
         {
             MsgClientReqExpeditionLockMonster req = new MsgClientReqExpeditionLockMonster();
             req.m_ebtPosition = (byte)EExpeditionPositionType.eExpeditionPositionType_Depositary;
-            req.m_ebtType = bLock ? (byte)EExpeditionLockType.eExpeditionLockType_Lock : (byte)EExpeditionLockType.eExpeditionLockType_Unlock;
+            req.m_ebtType = bLock ? (byte)EExpeditionLockType.eExpeditionLockType_Lock : (byte)EExpeditionLockType.eExpeditionLockType_UnLock;
             req.m_ulGUID = guid;
             Client.Instance.Network.Send(req);
         }
@@ -952,7 +950,7 @@ namespace Game.Logic
         {
             MsgClientReqExpeditionLockMonster req = new MsgClientReqExpeditionLockMonster();
             req.m_ebtPosition = (byte)EExpeditionPositionType.eExpeditionPositionType_Ship;
-            req.m_ebtType = bLock ? (byte)EExpeditionLockType.eExpeditionLockType_Lock : (byte)EExpeditionLockType.eExpeditionLockType_Unlock;
+            req.m_ebtType = bLock ? (byte)EExpeditionLockType.eExpeditionLockType_Lock : (byte)EExpeditionLockType.eExpeditionLockType_UnLock;
             req.m_ulGUID = guid;
             req.m_btShipId = (byte)shipId;
             req.m_btCarbinId = (byte)cabinId;
@@ -1901,7 +1899,7 @@ namespace Game.Logic
         }
 
         //通过给定怪物信息和属性类型, 得出属性值
-        public int GetMonsterPropertyByType(ExpeditionMonsterData exMonsterData, ExpeditionPropertyType type)
+        public int GetMonsterPropertyByType(ExpeditionMonsterData exMonsterData, RequestType type)
         {
             if (exMonsterData == null)
             {
@@ -1920,13 +1918,13 @@ namespace Game.Logic
 
             switch (type)
             {
-                case ExpeditionPropertyType.Combat:
+                case RequestType.Combat:
                     propertyValue = exMonsterCsv.BasicCombat + exMonsterCsv.GrowCombat * (exMonsterData.m_usLevel - 1);
                     break;
-                case ExpeditionPropertyType.Explore:
+                case RequestType.Explore:
                     propertyValue = exMonsterCsv.BasicExplore + exMonsterCsv.GrowExplore * (exMonsterData.m_usLevel - 1);
                     break;
-                case ExpeditionPropertyType.Wisdom:
+                case RequestType.Wisdom:
                     propertyValue = exMonsterCsv.BasicWisdom + exMonsterCsv.GrowWisdom * (exMonsterData.m_usLevel - 1);
                     break;
             }
@@ -1961,13 +1959,13 @@ namespace Game.Logic
                 {
                     switch (type)
                     {
-                        case ExpeditionPropertyType.Combat:
+                        case RequestType.Combat:
                             propertyValue += monsterSkillCsv.CombatRevise;
                             break;
-                        case ExpeditionPropertyType.Explore:
+                        case RequestType.Explore:
                             propertyValue += monsterSkillCsv.ExploreRevise;
                             break;
-                        case ExpeditionPropertyType.Wisdom:
+                        case RequestType.Wisdom:
                             propertyValue += monsterSkillCsv.WisdomRevise;
                             break;
                     }

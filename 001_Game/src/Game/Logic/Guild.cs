@@ -245,7 +245,7 @@ namespace Game.Logic
             MsgServerFamilyAckBattleScoreList msg = new MsgServerFamilyAckBattleScoreList();
             msg.Deserialize(packet);
 
-            DlgGuildBattlePVEList.singleton.Show(msg.m_oVecScoreList);
+            DlgGuildBattlePVEList.singleton.OpenWithResults(msg.m_oVecScoreList);
         }
 
         public void OnMsgServerFamilyNotifyBattleScore(RecvMsgPacket packet)
@@ -253,7 +253,7 @@ namespace Game.Logic
             MsgServerFamilyNotifyBattleScore msg = new MsgServerFamilyNotifyBattleScore();
             msg.Deserialize(packet);
 
-            DlgGuildBattleInfo.singleton.Show(msg.m_uiSelfScore, msg.m_uiHighestScore);
+            DlgGuildBattleInfo.singleton.ShowScores(msg.m_uiSelfScore, msg.m_uiHighestScore);
         }
 
         public void OnMsgServerFamilyNotifyShowBattleIcon(RecvMsgPacket packet)
@@ -391,7 +391,7 @@ namespace Game.Logic
 
             if (msg.m_ebtResult == (byte)EFamilyBattleReturnValue.eFamilyBattleReturnValue_Correct)
             {
-                DlgGuildBattleAwardList.singleton.Show(msg.m_oVecResultList);
+                DlgGuildBattleAwardList.singleton.ShowRewards(msg.m_oVecResultList);
             }
             else
             {
@@ -493,7 +493,7 @@ namespace Game.Logic
             MsgServerFamilyNotifyCombatBeginLeftTime msg = new MsgServerFamilyNotifyCombatBeginLeftTime();
             msg.Deserialize(packet);
 
-            DlgGuildBattleTime.singleton.Show((int)msg.m_uiLeftTime);
+            DlgGuildBattleTime.singleton.SetOffsetY((int)msg.m_uiLeftTime);
         }
 
         public void OnMsgServerFamilyNotifyWatchingTeamInfo(RecvMsgPacket packet)
@@ -643,7 +643,7 @@ namespace Game.Logic
             MsgServerCreateFamilyResult msgConfirm = new MsgServerCreateFamilyResult();
             msgConfirm.Deserialize(packet);
 
-            if ((ECreateFamilyResult)msgConfirm.m_usResult == ECreateFamilyResult.eCFND_OK)
+            if ((ECreateFamilyResult)msgConfirm.m_usResult == ECreateFamilyResult.eCFRSuccess)
             {
                 DlgGuildBuild.singleton.SetVisible(false);
             }
@@ -817,7 +817,7 @@ namespace Game.Logic
             string strPlayerName = Encoding.UTF8.GetString(msg.m_abtPlayerName);
             string strGuildName = Encoding.UTF8.GetString(msg.m_abtFamilyName);
 
-            DlgGuildBeInvited.singleton.Show(unGuildID, strGuildName, strPlayerName);
+            DlgGuildBeInvited.singleton.ShowInvitation(unGuildID, strGuildName, strPlayerName);
         }
 
         public void SendMsgClientGuildAckInvite(uint unGuildID, bool bResult)
@@ -996,7 +996,7 @@ namespace Game.Logic
                     LocalString.Instance.Get(strContext));
             }
 
-            if (eResult == EFamilyUpgradeResult.eUFROk)
+            if (eResult == EFamilyUpgradeResult.eUFRSuccess)
             {
                 DlgGuildMember.singleton.Refresh();
             }
@@ -1261,7 +1261,7 @@ namespace Game.Logic
                 m_btAnger = 0;
                 m_btGain = 0;
 
-                DlgFunctionSocial.singleton.SetDefaultDlgType(DlgFunctionSocial.enumDlgType.eDlgType_Friend);
+                DlgFunctionSocial.singleton.SetTab(DlgFunctionSocial.enumDlgType.Friend);
 
                 #region 家族大作战
                 FamilyCamp = EFamilyCamp.eFamilyCampNone;

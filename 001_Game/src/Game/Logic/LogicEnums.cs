@@ -26,4 +26,10 @@ namespace Game.Logic
         Item = 1,
         Equip = 2
     }
+
+    // The profession the offline test roles of Login carry (Local.xml local mode).
+    public enum Profession
+    {
+        ePF_Morgan = 1
+    }
 }

@@ -40,6 +40,8 @@ namespace Game.Logic
         public bool m_bAutoLogin = true;
 
         public long UserId { get { return m_UserId; } }
+        // The line the world was entered on (the line id of the enter-world request).
+        public int LineId { get; private set; }
         public string Account { get { return m_strAccount; } }
         public string Token { get { return m_strToken; } }
 
@@ -680,6 +682,7 @@ namespace Game.Logic
 
             client.protocol.PtcC2GReq_EnterWorld send = new client.protocol.PtcC2GReq_EnterWorld();
             send.m_dwRoleID = role.m_dwRoleID;
+            LineId = send.m_btLineID;
             if (Interface.Instance.IsAppStoreVersion())
             {
                 string udid = Interface.Instance.GetUDID();

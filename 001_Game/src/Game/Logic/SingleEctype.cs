@@ -1026,7 +1026,7 @@ namespace Game.Logic
                 else if (SingleEctypeFailReason == EMsgResult.WM_ECTYPE_FAILED_DEADLIMIT)
                 {
                     DlgEctypeDie.singleton.SetFightPower(PlayerRole.Instance.GetAttr(
-                        (short)FIGHT_PROP_INDEX.FIGHTING_POWER),
+                        (short)Player.Attribute.OffsetFightPower),
                         this.Data.RecommendedPower,
                         GameConfig.Instance.CountDownTime);
                     DlgEctypeDie.singleton.SetVisible(true);

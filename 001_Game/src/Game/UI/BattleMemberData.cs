@@ -17,5 +17,11 @@ namespace Game.UI
         public string GetName() { return Name; }
         public string GetDescription() { return Description; }
         public int GetCost() { return Cost; }
+
+        // A find bonus: its type and how many times it applies.
+        public int BonusType;
+        public int BonusTimes;
+        public int FindBonusType() { return BonusType; }
+        public int Times() { return BonusTimes; }
     }
 }

@@ -1400,7 +1400,7 @@ namespace Game.UI
         /// <summary>
         /// Posts a team call for the selected dungeon or event. It calls K() on TeamService when
         /// its a() is false, then builds a link from the local player's f(). It formats the team
-        /// text with the current GameSession phase and hands chat the combined text (team text,
+        /// text with the current line (Login.LineId) and hands chat the combined text (team text,
         /// player H(), entry name a(), link). Afterwards it shows a fly-text notice and closes the
         /// window.
         /// </summary>
@@ -1419,8 +1419,8 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.a(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
@@ -1485,8 +1485,8 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.a(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
@@ -1575,8 +1575,8 @@ namespace Game.UI
             {
                 return false;
             }
-            string value = Core.ServiceLocator<Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
-            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), App.Tiles.GameSession.Instance.Phase);
+            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.a(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);

@@ -221,6 +221,12 @@ namespace Game.UI
                 RefreshMapInfo();
                 RefreshPanels();
                 RefreshSelection();
+                RefreshCheckboxes();
+                ApplyTabVisibility();
+                RefreshPetDetails();
+                RefreshTargetInfo();
+                RefreshControls();
+                OnRefreshRequested();
             }
             finally
             {
@@ -242,6 +248,17 @@ namespace Game.UI
         protected virtual void RefreshTabs() { }
         protected virtual void RefreshMapInfo() { }
         protected virtual void RefreshSelection() { }
+        protected virtual void RefreshCheckboxes() { }
+        protected virtual void ApplyTabVisibility() { }
+        protected virtual void RefreshPetDetails() { }
+        protected virtual void RefreshTargetInfo() { }
+        protected virtual void RefreshControls() { }
+        protected virtual void OnRefreshRequested() { }
+        // Called from the dialog's own OnRefresh (DlgSeeShip, DlgShipExplorationArea).
+        protected virtual void UpdateDisplay() { }
+        protected virtual void PopulateMapList() { }
+        public virtual bool IsModal() { return false; }
+        public virtual bool IsDismissOnBack { get { return false; } }
 
         // A dialog that keeps one copy only (DlgWorldMap).
         public virtual bool IsSingleInstance() { return false; }
@@ -252,6 +269,9 @@ namespace Game.UI
         protected virtual void OnOpen() { }
         protected virtual void _OnOpen() { }
         protected virtual void OnShown() { }
+        protected virtual void ShowAwardDetails() { }
+        // Sends the request whose reply fills the dialog.
+        protected virtual void OnSubmitRequest() { }
         // Applies a selection stored before the dialog was shown.
         protected virtual void ApplySelection() { }
         protected virtual void OnHide() { }
@@ -274,6 +294,8 @@ namespace Game.UI
             OnOpen();
             _OnOpen();
             OnShown();
+            OnSubmitRequest();
+            ShowAwardDetails();
             ApplySelection();
             InitializeRound();
         }

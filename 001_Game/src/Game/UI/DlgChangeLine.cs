@@ -67,14 +67,14 @@ namespace Game.UI
                 kListItem.SetText(0, string.Format(TextLocalizer.Instance().GetText(StringTable.CachedString2365()), kCluster.LineID));
                 kListItem.Id = kCluster.LineID;
 
-                if (GameSession.Instance.Phase == kCluster.LineID)
+                if (Game.Logic.Login.Instance.LineId == kCluster.LineID)
                 {
                     ShowDpad().m_List_ChangeLine.SetSelectedIndex(kListItem.Index);
                 }
 
                 var pkActiveImage = kListItem.GetUIObject(StringTable.CachedString2366()) as IXUISprite;
                 if (pkActiveImage != null)
-                    pkActiveImage.SetVisible(GameSession.Instance.Phase == kListItem.Id);
+                    pkActiveImage.SetVisible(Game.Logic.Login.Instance.LineId == kListItem.Id);
             }
         }
 
@@ -92,7 +92,7 @@ namespace Game.UI
                 return true;
 
             // Requests a switch to the clicked row's line id, then hides the dialog.
-            GameSession.Instance.RequestLineSwitch(listItem.Id);
+            Game.Logic.Login.Instance.SendMsgChangeLine(listItem.Id);
             SetVisible(false);
             return true;
         }

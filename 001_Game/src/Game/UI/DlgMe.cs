@@ -115,6 +115,9 @@ namespace Game.UI
         {
         }
 
+        // Set by the ectype logic on entering an ectype: the panel then shows the ectype timer.
+        public bool ShowEctypeTime { get; set; }
+
         // The devil energy flown from a killed monster arrives here; it is added, up to the maximum.
         public void PlayDevAddEffect(float fAddMagic)
         {
@@ -410,7 +413,7 @@ namespace Game.UI
                         {
                             m_akInfo[i].SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2786()));
                         }
-                        else if (member.uiMapID != GameSession.Instance.Phase)
+                        else if (member.uiMapID != Game.Logic.Login.Instance.LineId)
                         {
                             m_akInfo[i].SetText(
                                 string.Format(TextLocalizer.Instance().GetText(StringTable.CachedString2787()),
@@ -535,7 +538,7 @@ namespace Game.UI
                     base.ShowDpad().m_Group_PetReady.SetVisible(false);
                     // Health here comes from SelectedPetItem, not from FightingPet. When that item
                     // is null, the pet group keeps whatever visibility it had before.
-                    Pet pet = PetManager.Instance().SelectedPetItem();
+                    Flags.Pet pet = PetManager.Instance().SelectedPetItem();
                     if (pet != null)
                     {
                         base.ShowDpad().m_Group_Pet.SetVisible(true);

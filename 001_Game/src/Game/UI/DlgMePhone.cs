@@ -384,7 +384,7 @@ namespace Game.UI
                         {
                             this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
                         }
-                        else if (q.uiMapID != GameSession.Instance.Phase)
+                        else if (q.uiMapID != Game.Logic.Login.Instance.LineId)
                         {
                             this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.uiMapID));
                         }

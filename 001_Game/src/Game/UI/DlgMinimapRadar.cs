@@ -121,7 +121,7 @@ namespace Game.UI
 
         bool OnClick_ChangeLine(IXUIButton button)
         {
-            GameSession.Instance.RequestHeartbeat();      
+            Game.Logic.Login.Instance.GetLineInfo();      
             return true;
         }
 
@@ -219,7 +219,7 @@ namespace Game.UI
             this.c().m_Sprite_Me.gameObject.transform.localEulerAngles = localEuler;
 
             UpdateMoleRadar();
-            this.c().m_Label_Line.SetText(GameSession.Instance.Phase.ToString());
+            this.c().m_Label_Line.SetText(Game.Logic.Login.Instance.LineId.ToString());
         }
 
         /// <summary>

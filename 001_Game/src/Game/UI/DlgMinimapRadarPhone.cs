@@ -123,9 +123,9 @@ namespace Game.UI
 
         private bool OnChangeLineClick(UICommon.IXUIButton button)
         {
-            // The line button only requests a heartbeat; the line label is refreshed later from
-            // GameSession.Phase in Update.
-            GameSession.Instance.RequestHeartbeat();
+            // The line button asks for the line info; the line label is refreshed later from
+            // Login.LineId in Update.
+            Game.Logic.Login.Instance.GetLineInfo();
             return true;
         }
 
@@ -200,7 +200,7 @@ namespace Game.UI
                         localEulerAngles.z = -transform.eulerAngles.y;
                         base.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles = localEulerAngles;
                         this.RefreshPlayerMarkers();
-                        base.GetBehaviour().m_Label_Line.SetText(GameSession.Instance.Phase.ToString());
+                        base.GetBehaviour().m_Label_Line.SetText(Game.Logic.Login.Instance.LineId.ToString());
                     }
                 }
             }

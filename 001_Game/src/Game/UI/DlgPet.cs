@@ -368,7 +368,7 @@ namespace Game.UI
             // The name is filtered for forbidden words and replaced text before it is shown and
             // sent, so the field shows exactly what is submitted.
             kName = AttributeFormatter.GetForbidWord(kName, true);
-            kName = ChatManager.Instance().GetReplacedText(kName);
+            kName = ChatManager.GetInstance().GetReplacedText(kName);
             input.SetText(kName);
             PetManager.Instance().PetSendRename(kName);
             return true;

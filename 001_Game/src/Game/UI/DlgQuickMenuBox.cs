@@ -110,7 +110,7 @@ namespace Game.UI
 	        {
 	            return;
 	        }
-	        stickVec = InputManager.Instance.GetJoyStickDir();
+	        stickVec = Game.InputManager.Instance.GetJoyStickDir();
 	        if (stickVec.y > JOYSTICK_OFFSET)
 	        {
 	            if (stickVec.x > JOYSTICK_OFFSET)
@@ -285,7 +285,7 @@ namespace Game.UI
 		            }
 		            break;
 	            case E_FUNC_TYPE.Task:
-	                GameSession.Instance.RequestHeartbeat();
+	                Game.Logic.Login.Instance.GetLineInfo();
 	                break;
 				case E_FUNC_TYPE.JoyStick:
 					DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.DlgJoystickcomState();

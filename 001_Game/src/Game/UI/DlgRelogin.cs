@@ -84,7 +84,7 @@ namespace Game.UI
             if (m_ShowTimerBeginBool && UnityEngine.Time.realtimeSinceStartup - m_ShowTimerBegin > m_ShowTimerSeconds)
             {
                 m_ShowTimerBeginBool = false;
-                GameSession.Instance.Logout();
+                Game.Logic.Login.Instance.LoginToServer();
             }
 
             if (UnityEngine.Time.realtimeSinceStartup - m_ReturnTimerBegin > 1.0f)

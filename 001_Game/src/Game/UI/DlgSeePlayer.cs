@@ -327,7 +327,7 @@ namespace Game.UI
 			{
 				// 玩家装备炼器等级
 				int equipStrLv = PreviewCamera.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
-				StatSet shipStrTable =  PreviewCamera.Instance().GetShipStrInfo(equipStrLv);
+				StatSet shipStrTable =  PreviewCamera.GetInstance().GetShipStrInfo(equipStrLv);
 				
 				if (null != shipStrTable)
 				{

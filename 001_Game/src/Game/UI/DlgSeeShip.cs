@@ -53,7 +53,7 @@ namespace Game.UI
         {
             if (kit == null)
                 return;
-            this.RefreshInterface();
+            this.UpdateDisplay();
         }
 
         protected override void UpdateDisplay()

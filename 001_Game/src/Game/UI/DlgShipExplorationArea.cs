@@ -79,7 +79,7 @@ namespace Game.UI
         protected override void OnRefresh()
         {
             base.behaviour.m_List_Label_Attr.Clear();
-            this.InitMapData();
+            this.PopulateMapList();
         }
         /// <summary>
         /// Rebuilds the area list in ascending area id order. An unlocked area is preselected

@@ -71,6 +71,13 @@ namespace Game.UI
 			Clear();
 		}
 
+		// Empties the member entry; OnUpdate fills it again.
+		private void Clear()
+		{
+			Game.UI.UICommon.IXUIListItem pListItem = GetBehaviour().m_List_Monster.GetItemByIndex(0);
+			if (pListItem != null) pListItem.Clear();
+		}
+
 		/// <summary>
 		/// 更新对话框
 		/// </summary>

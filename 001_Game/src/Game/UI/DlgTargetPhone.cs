@@ -95,7 +95,7 @@ namespace Game.UI
             
             if (vTarget.IsMonster())
             {
-                Monster vMonster = vTarget as Monster;
+                Flags.Monster vMonster = vTarget as Flags.Monster;
                 if (vMonster != null)
                 {
                     D.ItemData vMonsterInfo = global::D.ItemDatabase.Instance().GetInfoByID(vMonster.GetConfigId());
@@ -120,7 +120,7 @@ namespace Game.UI
             }
             else if (vTarget.IsPet())
             {
-                Pet vPet = vTarget as Pet;
+                Flags.Pet vPet = vTarget as Flags.Pet;
                 if (vPet != null)
                 {
                     D.PetTemplate vPetInfo = global::D.PetTable.Instance().GetInfoByID(vPet.GetConfigId());
@@ -130,7 +130,7 @@ namespace Game.UI
             }
             else if (vTarget.IsPlayer())
             {
-                Player vPlayerInfo = vTarget as Player;
+                Flags.Player vPlayerInfo = vTarget as Flags.Player;
                 if (vPlayerInfo != null)
                 {
                     // Portrait is picked from a table indexed by profession then sex, so both enum
@@ -182,7 +182,7 @@ namespace Game.UI
                 }
                 else if (vTarget.IsPet())
                 {
-                    Pet vPet = vTarget as Pet;
+                    Flags.Pet vPet = vTarget as Flags.Pet;
                     if (vPet != null)
                         DlgSeePet.singleton.ShowPetBySlotAndId(vPet.GetSlot(), vPet.GetGuid());
                 }

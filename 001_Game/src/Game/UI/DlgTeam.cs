@@ -144,7 +144,7 @@ namespace Game.UI
                                 {
                                     vLabelTitle.SetText(TextLocalizer.GetSingleton().GetString(StringTable.CachedString2786()));
                                 }
-                                else if (vPlayerInfo.iRangeGroup != GameSession.Instance.Phase)
+                                else if (vPlayerInfo.iRangeGroup != Game.Logic.Login.Instance.LineId)
                                 {
                                     vLabelTitle.SetText(string.Format(TextLocalizer.GetSingleton().GetString(StringTable.CachedString2787()), vPlayerInfo.iRangeGroup));
                                 }

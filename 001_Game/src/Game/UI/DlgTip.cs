@@ -220,13 +220,13 @@ namespace Game.UI
             // The handler calls back the method it is given to append rows, and each call here
             // feeds a different list. The order of these calls does not affect stacking, which is
             // fixed by OnRepositionList.
-            ServiceLocator<AwardListClickHandler>.Instance().BuildButtons(this.AddStarIcons);
+            Game.Common.Singleton<Game.TipManager>.singleton.GenerateStars(this.AddStarIcons);
 
             Game.Common.Singleton<Game.TipManager>.singleton.GenerateTips(this.AddContentLine);
 
-            ServiceLocator<AwardListClickHandler>.Instance().EmitEnhanceInfo(this.AddWhiteAttrLine);
+            Game.Common.Singleton<Game.TipManager>.singleton.GenerateBoostTips(this.AddWhiteAttrLine);
 
-            ServiceLocator<AwardListClickHandler>.Instance().EmitGemTotals(this.AddGemLine);
+            Game.Common.Singleton<Game.TipManager>.singleton.GenerateGems(this.AddGems);
 
             // Function buttons are built only when the handler is dirty. With none, the layout
             // skips button placement and makes the scroll decision from content height alone.
@@ -280,14 +280,13 @@ namespace Game.UI
                     _SetCompareTipActive(true);
                 }
 
-                // EmitCompareInfo runs twice, once with the star callback and once with the
-                // content callback. Only the result of the second call decides whether the compare
-                // tip stays visible.
-                ServiceLocator<AwardListClickHandler>.Instance().EmitCompareInfo(this.AddCompareStarIcons);
+                // Stars, boost lines and gems of the compared item come first. Only the result of
+                // GenerateCompareTips decides whether the compare tip stays visible.
+                Game.Common.Singleton<Game.TipManager>.singleton.GenerateCompareStars(this.AddCompareStarIcons);
 
-                ServiceLocator<AwardListClickHandler>.Instance().EmitFeedInfo(this.AddCompareWhiteAttrLine);
+                Game.Common.Singleton<Game.TipManager>.singleton.GenerateCompareBoostTips(this.AddCompareWhiteAttrLine);
 
-                ServiceLocator<AwardListClickHandler>.Instance().EmitTradeTotals(this.AddCompareGemLine);
+                Game.Common.Singleton<Game.TipManager>.singleton.GenerateCompareGems(this.AddCompareGems);
                 
                 if (!Game.Common.Singleton<Game.TipManager>.singleton.GenerateCompareTips(this.AddCompareContentLine))
                 {
@@ -479,19 +478,20 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Draws enhancement stars from enforceLvl: one star per 5 levels, the first ten in the
+        /// Draws enhancement stars from the boost level: one star per 5 levels, the first ten in the
         /// base row and the rest in the top row, over ten background slots. Nothing is added when
-        /// the data or its type's plan is missing. Level 73 gives 14 stars, shown as 10 base and 4
-        /// top.
+        /// the equip detail or the equipment row is missing. Level 73 gives 14 stars, shown as 10
+        /// base and 4 top.
         /// </summary>
-        public void AddStarIcons(SCharEquipData equipData)
+        public void AddStarIcons(client.protocol.CItemData equipData)
         {
-            if (equipData == null || equipData.equip == null || equipData.equipExInfo == null)
+            client.protocol.ItemDetail_Equip equipDetail = equipData == null ? null : equipData.m_oItemDetail as client.protocol.ItemDetail_Equip;
+            if (equipDetail == null)
             {
                 return;
             }
 
-            ItemCategory reduceItem = global::Catalog.ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
+            Game.EquipItem reduceItem = Game.ItemManager.Instance.GetEquip((int)equipData.m_oItemBase.m_dwItemID);
             if (reduceItem != null)
             {
                 for (int i = 0; i < 10; i++)
@@ -501,7 +501,7 @@ namespace Game.UI
 
                 // Integer division drops the remainder, so levels 0 to 4 give no stars and level
                 // 49 gives 9.
-                int starNum = equipData.equipExInfo.enforceLvl / 5;
+                int starNum = equipDetail.m_btBoostLvl / 5;
 
                 int shownStarNum = System.Math.Min(starNum, 10);
 
@@ -569,12 +569,12 @@ namespace Game.UI
             float fAttrRand = float.Parse(itemInfoList[1]);
 
 
-            // An unknown id adds no row. Only the first entry of the found item's values is used.
-            Assignment item = global::Catalog.ItemManager.Instance().FindTask(nItemID);
+            // An unknown gem id adds no row. Only the gem's first attribute is used.
+            Game.GemItem item = Game.ItemManager.Instance.GetGem(nItemID);
             if (item != null)
             {
                 float fRateValue = 1f + fAttrRand * 0.0001f;
-                int gemValue = Mathf.RoundToInt((item.Value().GetValues())[0] * fRateValue);
+                int gemValue = Mathf.RoundToInt(item.Gem.AttrValue[0] * fRateValue);
                 string strRateValue = string.Empty;
                 string strGemValue = string.Empty;
                 IXUIListItem listItem = this.ShowDpad().m_List_Gem.AddListItem();
@@ -587,10 +587,9 @@ namespace Game.UI
                         strRateValue = string.Format(StringTable.CachedString3248(), fRateValue * 100f);
                     }
 
-                    // For the single key matching this string-table entry, the rounded value is
-                    // scaled by 0.01 before formatting, so 210 shows as 2.1. Every other key shows
-                    // the integer.
-                    if (item.Value().GetKey() == StringTable.ResourceString159())
+                    // For a key shown as a percent, the rounded value is scaled by 0.01 before
+                    // formatting, so 210 shows as 2.1. Every other key shows the integer.
+                    if (Game.Data.Define.NeedShowPercentValue(item.Gem.Attr[0]))
                     {
                         strGemValue = string.Format(StringTable.ResourceString37(), gemValue * 0.01f);
                     }
@@ -601,13 +600,31 @@ namespace Game.UI
 
                     // One row carries the formatted attribute line, the item name and the item
                     // icon.
-                    listItem.SetText(StringTable.CachedString3010(), string.Format(StringTable.CachedString3249(), AttributeFormatter.Format(item.Value().GetKey()), strGemValue, strRateValue));
-                    listItem.SetText(StringTable.CachedString2159(), item.Value().GetName());
-                    listItem.SetIconTexture(item.Value().GetIcon());
+                    listItem.SetText(StringTable.CachedString3010(), string.Format(StringTable.CachedString3249(), AttributeFormatter.Format(item.Gem.Attr[0]), strGemValue, strRateValue));
+                    listItem.SetText(StringTable.CachedString2159(), item.Base.ItemName);
+                    listItem.SetIconTexture(item.Base.IconFile);
                 }
             }
         }
         
+        // Each gem inlaid in the item becomes an "id|rate" row; an inlaid gem carries no random rate.
+        private static void _EachGem(client.protocol.CItemData data, Action<string> add)
+        {
+            client.protocol.ItemDetail_Equip equipDetail = data == null ? null : data.m_oItemDetail as client.protocol.ItemDetail_Equip;
+            if (equipDetail == null)
+            {
+                return;
+            }
+            foreach (uint gemId in equipDetail.m_oVecGemID)
+            {
+                add(gemId + "|0");
+            }
+        }
+
+        public void AddGems(client.protocol.CItemData data) { _EachGem(data, this.AddGemLine); }
+
+        public void AddCompareGems(client.protocol.CItemData data) { _EachGem(data, this.AddCompareGemLine); }
+
 #region "CompareTip"
         /// <summary>
         /// Compare counterpart of SetTitle. A non-empty compare first info list makes the layout
@@ -639,14 +656,15 @@ namespace Game.UI
         /// Uses the same star rule as AddStarIcons but writes to the compare star lists. For
         /// example, level 50 gives exactly 10 base stars and no top row.
         /// </summary>
-        public void AddCompareStarIcons(SCharEquipData equipData)
+        public void AddCompareStarIcons(client.protocol.CItemData equipData)
         {
-            if (equipData == null || equipData.equip == null || equipData.equipExInfo == null)
+            client.protocol.ItemDetail_Equip equipDetail = equipData == null ? null : equipData.m_oItemDetail as client.protocol.ItemDetail_Equip;
+            if (equipDetail == null)
             {
                 return;
             }
 
-            ItemCategory reduceItem = global::Catalog.ItemManager.Instance().FindPlan((int)equipData.equip.item.baseInfo.type);
+            Game.EquipItem reduceItem = Game.ItemManager.Instance.GetEquip((int)equipData.m_oItemBase.m_dwItemID);
             if (reduceItem != null)
             {
                 for (int i = 0; i < 10; i++)
@@ -654,7 +672,7 @@ namespace Game.UI
                     this.ShowDpad().m_List_StarBG_Compare.AddListItem();
                 }
 
-                int starNum = equipData.equipExInfo.enforceLvl / 5;
+                int starNum = equipDetail.m_btBoostLvl / 5;
 
                 int shownStarNum = System.Math.Min(starNum, 10);
 
@@ -698,11 +716,11 @@ namespace Game.UI
             float fAttrRand = float.Parse(itemInfoList[1]);
 
 
-            Assignment item = global::Catalog.ItemManager.Instance().FindTask(nItemID);
+            Game.GemItem item = Game.ItemManager.Instance.GetGem(nItemID);
             if (item != null)
             {
                 float fRateValue = 1f + fAttrRand * 0.0001f;
-                int gemValue = Mathf.RoundToInt((item.Value().GetValues())[0] * fRateValue);
+                int gemValue = Mathf.RoundToInt(item.Gem.AttrValue[0] * fRateValue);
                 string strRateValue = string.Empty;
                 string strGemValue = string.Empty;
                 IXUIListItem listItem = this.ShowDpad().m_List_Gem_Compare.AddListItem();
@@ -713,7 +731,7 @@ namespace Game.UI
                         strRateValue = string.Format(StringTable.CachedString3248(), fRateValue * 100f);
                     }
 
-                    if (item.Value().GetKey() == StringTable.ResourceString159())
+                    if (Game.Data.Define.NeedShowPercentValue(item.Gem.Attr[0]))
                     {
                         strGemValue = string.Format(StringTable.ResourceString37(), gemValue * 0.01f);
                     }
@@ -722,9 +740,9 @@ namespace Game.UI
                         strGemValue = string.Format(StringTable.ResourceString36(), gemValue);
                     }
 
-                    listItem.SetText(StringTable.CachedString3010(), string.Format(StringTable.CachedString3249(), AttributeFormatter.Format(item.Value().GetKey()), strGemValue, strRateValue));
-                    listItem.SetText(StringTable.CachedString2159(), item.Value().GetName());
-                    listItem.SetIconTexture(item.Value().GetIcon());
+                    listItem.SetText(StringTable.CachedString3010(), string.Format(StringTable.CachedString3249(), AttributeFormatter.Format(item.Gem.Attr[0]), strGemValue, strRateValue));
+                    listItem.SetText(StringTable.CachedString2159(), item.Base.ItemName);
+                    listItem.SetIconTexture(item.Base.IconFile);
                 }
             }
         }

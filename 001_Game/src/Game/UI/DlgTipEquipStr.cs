@@ -108,7 +108,7 @@ namespace Game.UI
                 _Behaviour.m_Label_Tip.SetVisible(true);
             }
             // A null result leaves the current list empty and shows the placeholder name.
-            StatSet equipStrengthInfo = PreviewCamera.Instance.GetEquipStrengthInfo(type);
+            StatSet equipStrengthInfo = PreviewCamera.GetInstance().GetEquipStrengthInfo(type);
 
             _Behaviour.m_List_Label_Attribute_Now.Clear();
             if (equipStrengthInfo == null)
@@ -155,7 +155,7 @@ namespace Game.UI
                 if (iIndex+1 < equipStrengthInfo.GetAttr().Count)
                 {
                 string strM = string.Empty;
-                if(((LocalPlayer)GameContext.GetInstance()).Sex == 1)
+                if(((LocalPlayer)Flags.GameContext.GetInstance()).GetSex() == 1)
                 {
                     strM = GetInfoByAttrAndValue(equipStrengthInfo.GetAttr()[iIndex], equipStrengthInfo.GetAttrValue()[iIndex], StringTable.ResourceString201());
 
@@ -179,7 +179,7 @@ namespace Game.UI
 
             // Same layout as the current tier, except that the rows are prefixed with
             // CachedString3242 instead of ResourceString201.
-            StatSet nextEquipStrengthInfo = PreviewCamera.Instance.GetNextEquipStrengthInfo(type);
+            StatSet nextEquipStrengthInfo = PreviewCamera.GetInstance().GetNextEquipStrengthInfo(type);
             _Behaviour.m_List_Label_Attribute_Next.Clear();
             if (nextEquipStrengthInfo == null)
             {
@@ -214,7 +214,7 @@ namespace Game.UI
                 if (iIndex + 1 < nextEquipStrengthInfo.GetAttr().Count)
                 {
                     string strM = string.Empty;
-                    if (((LocalPlayer)GameContext.GetInstance()).Sex == 1)
+                    if (((LocalPlayer)Flags.GameContext.GetInstance()).GetSex() == 1)
                     {
                         strM = GetInfoByAttrAndValue(nextEquipStrengthInfo.GetAttr()[iIndex], nextEquipStrengthInfo.GetAttrValue()[iIndex], StringTable.CachedString3242());
 
@@ -235,7 +235,7 @@ namespace Game.UI
             _Behaviour.m_List_Label_Request.Clear();
             // typeNum is the level each slot is compared against in the integer overload of
             // GetInfoByAttrAndValue.
-            int typeNum = PreviewCamera.Instance.GetTypeNum(type);
+            int typeNum = PreviewCamera.GetInstance().GetTypeNum(type);
             // Only i from 0 to 9 fall through the switch to add a row. Values from 10 to 14 hit
             // default and continue, so the list always gets exactly ten rows.
             for (int i = 0; i < 15; i++)
@@ -315,7 +315,7 @@ namespace Game.UI
 
             if(m_bInBag)
             {
-                equipStrengthLvData = PreviewCamera.Instance.GetEquipStrengthLvData((byte)type);
+                equipStrengthLvData = PreviewCamera.GetInstance().GetEquipStrengthLvData((byte)type);
 
             }else
             {

@@ -1,6 +1,6 @@
 /*
- * The update notice that shows once per new configured version (GameSession.CheckForUpdate) and
- * after a platform login; its close button hides it.
+ * The update notice that Login.OnSdkLoginSuccess shows after a platform login; its close button
+ * hides it.
  */
 using Game.UI.UICommon;
 

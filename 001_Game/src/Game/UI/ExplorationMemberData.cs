@@ -15,6 +15,9 @@ namespace Game.UI
         public uint shipex_id;
         public List<ExplorationEntry> skillList = new List<ExplorationEntry>();
         public List<ExplorationEntry> total_bonus = new List<ExplorationEntry>();
+        public int Intelligence;
+        public int Constitution;
+        public int Strength;
 
         public int exp { get { return expValue; } set { expValue = value; } }
     }

@@ -45,6 +45,7 @@ namespace Common.ShareData { }
 namespace Common.Structs.ProtoBuf { }
 namespace EntityDefine { }
 namespace D { }
+namespace Global { }
 namespace f { }
 namespace c { }
 namespace J { }
