@@ -13,6 +13,7 @@ namespace D
 
 		public static PetTable Instance() { return instance; }
 		public static PetTable GetInstance() { return instance; }
+		public static PetTable a() { return instance; }
 
 		public PetTemplate Find(int id)
 		{
@@ -20,6 +21,7 @@ namespace D
 			return row != null ? new PetTemplate(row) : null;
 		}
 
+		public PetTemplate A(int id) { return Find(id); }
 		public PetTemplate GetData(int id) { return Find(id); }
 		public PetTemplate GetDataBy(int id) { return Find(id); }
 		public PetTemplate GetTemplate(int id) { return Find(id); }

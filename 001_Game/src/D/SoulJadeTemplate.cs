@@ -60,5 +60,13 @@ namespace D
 
 		// The item's kind, which the item catalog matches against its role names.
 		public string GetRole() { return row.ItemType; }
+		public string a() { return GetRole(); }
+		// Shared cooldown: the group key and its length in milliseconds (as RoleBag reads them).
+		public int g() { return row.ColdDownType; }
+		public float H() { return row.ColdDownTime; }
+		// The level needed to use the item.
+		public int C() { return row.ItemLevel; }
+		// Quick-use items get the shortcut button.
+		public bool k() { return row.QuickUse; }
 	}
 }

@@ -810,7 +810,7 @@ namespace Flags
 			}
 		}
 
-		public void OnTargetRemoved(h ak)
+		public void OnTargetRemoved(EquipSoulData ak)
 		{
 			if (ak == null)
 			{

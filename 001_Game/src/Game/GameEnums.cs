@@ -290,7 +290,7 @@ namespace Game
 
     public enum EnumActorAttr
     {
-        ACTOR_ATTR_FIGHT_POWER = 0
+        ACTOR_ATTR_FIGHT_POWER = (int)Player.Attribute.OffsetFightPower
     }
 
     public enum AvatarType

@@ -393,6 +393,7 @@ namespace Gameplay
 
 		public GameObject GetGameObject() { return Object; }
 		public GameObject F() { return Object; }
+		public bool z() { return IsMoving(); }
 		public GameObject GetObj() { return Object; }
 		public GameObject GetCurrentPlayer() { return Object; }
 		public GameObject GetRenderObj() { return Object; }
@@ -444,6 +445,10 @@ namespace Gameplay
 		public void SetHostile(bool value) { hostile = value; }
 		public void MarkHit(bool value) { hit = value; }
 		public void SetEffectActive(bool value) { effectActive = value; }
+
+		// States the server put on the actor (ActorRegistry.IsValidTarget skips an untargetable one).
+		private readonly System.Collections.Generic.HashSet<global::Gameplay2.StateType> states = new System.Collections.Generic.HashSet<global::Gameplay2.StateType>();
+		public System.Collections.Generic.HashSet<global::Gameplay2.StateType> GetStates() { return states; }
 
 		// UI model helpers: put a model object into the local (UI preview) layer as the main code does.
 		public static void SetObjectLayer(GameObject go) { RefreshLocalObject(go); }

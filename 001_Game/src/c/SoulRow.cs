@@ -17,6 +17,10 @@ namespace c
 		public int GetAttrId() { return row.ItemID; }
 		public string GetName() { return row.EquipType; }
 		public int GetLevelId() { return row.LevelNeed; }
+		// Use limits: level, profession (0: any) and gender (-1: any; the main table has no gender column).
+		public int b() { return row.LevelNeed; }
+		public int c() { return row.ProfessionalNeed; }
+		public int C() { return -1; }
 
 		// Base stats the equipment score reads.
 		public float GetPower() { return row.Attack; }

@@ -502,7 +502,7 @@ namespace App.Tiles
                     rd.UserId = (ulong)Game.Logic.Login.Instance.UserId;
                     // Level is captured at registration, so every retry sends the level the player
                     // had when the receipt arrived.
-                    rd.Level = ((LocalPlayer)GameContext.GetInstance()).GetLevel();
+                    rd.Level = (uint)((LocalPlayer)GameContext.GetInstance()).GetLevel();
                     rd.FileKey = strFileKey;
                     rd.Title = strTitle;
                     rd.Content = strContent;

@@ -8,6 +8,12 @@ namespace App.Tiles
 		private static readonly PlayerContext instance = new PlayerContext();
 
 		public static PlayerContext Instance() { return instance; }
+		public static PlayerContext B() { return instance; }
+
+		// The first bag's capacity, taken once from the bag list (PlayerData2).
+		private uint bagCapacity;
+		public uint a() { return bagCapacity; }
+		public void a(uint value) { bagCapacity = value; }
 
 		public void SeekTask(uint taskId)
 		{

@@ -26,6 +26,8 @@ internal sealed class PlayerManager
 	{
 		public ushort Version;
 		public int PageCount;
+		// The player's own place in this ranking (RankingDetailMessage; 0: not ranked).
+		public int rankNum;
 		/// <summary>
 		/// An absent mode key and an empty list are both treated as not cached by NeedsRequest.
 		/// </summary>
@@ -223,6 +225,7 @@ internal sealed class PlayerManager
 		request.PlayerId = playerId;
 		NetworkManager.Instance().Connection().Send(request);
 	}
+	public void ReqSeeInfoByPlayId(uint playerId) { RequestShipDetail(playerId); }
 	public void ShowShipDetail(EquipSoulData data)
 	{
 		// Reads the ship data straight from the received buffer; nothing is cached.

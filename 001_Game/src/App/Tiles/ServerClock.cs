@@ -16,6 +16,7 @@ namespace App.Tiles
 
 		public DateTime a() { return Game.Logic.Synchronization.Instance.GetServerTime(); }
 		public DateTime GetServerTimeFast() { return a(); }
+		public DateTime Now { get { return a(); } }
 		public DateTime get_serversystemtime() { return a(); }
 
 		// Entering the world starts from a fresh server time.

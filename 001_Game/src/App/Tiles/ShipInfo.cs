@@ -11,6 +11,32 @@ namespace App.Tiles
 		public List<FleetInfo> vArmyGroup = new List<FleetInfo>();
 		public List<ExplorationMemberData> Crew = new List<ExplorationMemberData>();
 		public List<ExplorationMemberData> spaceShipList = new List<ExplorationMemberData>();
+
+		// The ship-detail reply (PlayerManager.ShowShipDetail): level, then each fleet with its values and ships.
+		public void Read(global::Catalog.ItemInfo aa)
+		{
+			ushort fleets, ships;
+			aa.A(out lv);
+			aa.A(out fleets);
+			vArmyGroup = new List<FleetInfo>(fleets);
+			for (int i = 0; i < fleets; i++)
+			{
+				FleetInfo fleet = new FleetInfo();
+				aa.A(out fleet.eSpecies);
+				aa.A(out fleet.eAbilityValue);
+				aa.A(out fleet.eAbilityValue2);
+				aa.A(out fleet.eAbilityValue3);
+				aa.A(out ships);
+				for (int j = 0; j < ships; j++)
+				{
+					ShipEntry ship = new ShipEntry();
+					aa.A(out ship.eShipType);
+					aa.A(out ship.eShipAmount);
+					fleet.vArmyGroup.Add(ship);
+				}
+				vArmyGroup.Add(fleet);
+			}
+		}
 	}
 
 	// One fleet: species 0 explores, 1 fights; its three ability values and its ships.

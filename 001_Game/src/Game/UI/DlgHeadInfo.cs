@@ -54,6 +54,11 @@ namespace Game.UI
             Refresh(character);
         }
 
+        public void UpdateHeadInfo(Character character)
+        {
+            Refresh(character);
+        }
+
         public void Refresh(Character character)
         {
             if (null == character)

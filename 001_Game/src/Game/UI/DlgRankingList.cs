@@ -140,6 +140,17 @@ namespace Game.UI
             }
         }
 
+        // The player's own place in a ranking (PlayerManager.OnRankingDetail).
+        public void ShowRankingDetail(RankingType type, int mode, int rank)
+        {
+            PlayerManager ranking = PlayerManager.Instance;
+            if (ranking.Categories.ContainsKey(type))
+            {
+                ranking.Categories[type].rankNum = rank;
+            }
+            Refresh();
+        }
+
         void ClearAllList()
         {
             // All four lists are emptied, not only the active one, so no rows from a previous tab

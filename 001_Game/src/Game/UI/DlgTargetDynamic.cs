@@ -26,6 +26,11 @@ public class DlgTargetDynamic : DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynam
         }
     }
 
+    public void RefreshTarget()
+    {
+        GetBehaviour.RefreshTarget();
+    }
+
     /// <summary>
     /// Refreshes exactly one of the two layouts per call; the other is left untouched.
     /// </summary>

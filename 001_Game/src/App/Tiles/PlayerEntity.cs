@@ -1,0 +1,27 @@
+// One row of a leaderboard page (PlayerManager, DlgRankingList): the player, name, profession, level
+// (or the ranked value) and a time in seconds since 1970.
+namespace App.Tiles
+{
+	public class PlayerEntity
+	{
+		public uint PlayerId;
+		public string szChaName;
+		public byte oProfession;
+		public uint oLevel;
+		public uint u32Time;
+
+		// The dialog's name for PlayerId.
+		public uint u32Id { get { return PlayerId; } }
+
+		public static PlayerEntity Read(global::Catalog.ItemInfo aa)
+		{
+			PlayerEntity e = new PlayerEntity();
+			aa.A(out e.PlayerId);
+			aa.A(out e.szChaName);
+			aa.A(out e.oProfession);
+			aa.A(out e.oLevel);
+			aa.A(out e.u32Time);
+			return e;
+		}
+	}
+}

@@ -1,0 +1,148 @@
+/*
+ * The mail replies that App.Tiles.MailManager decodes (codes registered in Gameplay.ServerMessageHandler):
+ * the whole list (1550), one new mail (1806), the send result (526), one take/delete result (1038),
+ * the take-all result with the mail id (2574) and the bulk results (3086). MailRecord is one mail's
+ * wire form.
+ */
+using System.Collections.Generic;
+using App.Tiles;
+
+namespace Flags {
+	public static class MailRecord {
+		public static ItemAttribute Read(global::Catalog.ItemInfo aa) {
+			ItemAttribute m = new ItemAttribute();
+			byte unread;
+			ushort n;
+			aa.A(out m.FId);
+			aa.A(out m.u8_mail_type);
+			aa.A(out m.title);
+			aa.A(out m.sender_name);
+			aa.A(out m.QueryTime);
+			aa.A(out unread);
+			m.IsNewMail = unread != 0;
+			aa.A(out n);
+			for (int i = 0; i < n; i++) {
+				ulong item;
+				aa.A(out item);
+				m.items.Add(item);
+			}
+			aa.A(out m.money);
+			aa.A(out m.bindMoney);
+			aa.A(out m.token);
+			return m;
+		}
+	}
+
+	public enum MailErrorCode {
+		Succeed = 0,
+		Failed = 1
+	}
+
+	// One mail's result: Models.Join.First done, Join.Second failed.
+	public class MailAttachmentItem {
+		public byte result;
+		public uint mail_id;
+
+		public void Read(global::Catalog.ItemInfo aa) {
+			aa.A(out result);
+			aa.A(out mail_id);
+		}
+	}
+
+	public class MailListPacket : global::Frames.Block {
+		public List<ItemAttribute> mail_list = new List<ItemAttribute>();
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			ushort n;
+			aa.A(out n);
+			mail_list = new List<ItemAttribute>(n);
+			for (int i = 0; i < n; i++) {
+				mail_list.Add(MailRecord.Read(aa));
+			}
+		}
+	}
+
+	public class MailReceivePacket : global::Frames.Block {
+		public ItemAttribute one_mail;
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			one_mail = MailRecord.Read(aa);
+		}
+	}
+
+	public class MailResultPacket : global::Frames.Block {
+		public bool succeed;
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(succeed);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out succeed);
+		}
+	}
+
+	public class MailAttachmentResponse : global::Frames.Block {
+		public MailAttachmentItem attach = new MailAttachmentItem();
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			attach = new MailAttachmentItem();
+			attach.Read(aa);
+		}
+	}
+
+	// The take-all reply: result (MailErrorCode) and the mail whose attachments were taken.
+	public class MailLookupRequest : global::Frames.Block {
+		public byte result;
+		public uint mail_id;
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(result);
+			aa.A(mail_id);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out result);
+			aa.A(out mail_id);
+		}
+	}
+
+	public class MailBatchResponse : global::Frames.Block {
+		public List<MailAttachmentItem> attach_list = new List<MailAttachmentItem>();
+
+		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			ushort n;
+			aa.A(out n);
+			attach_list = new List<MailAttachmentItem>(n);
+			for (int i = 0; i < n; i++) {
+				MailAttachmentItem item = new MailAttachmentItem();
+				item.Read(aa);
+				attach_list.Add(item);
+			}
+		}
+	}
+}

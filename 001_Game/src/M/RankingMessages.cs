@@ -1,0 +1,89 @@
+/*
+ * The leaderboard messages of App.Tiles.PlayerManager: the page query, the page reply (2065), the
+ * subscription to the listed players, the player's own rank reply (2577) and the ship-detail request.
+ */
+using System.Collections.Generic;
+using App.Tiles;
+
+namespace M
+{
+    public class RankingQueryMessage : global::App.Gameplay.K
+    {
+        public ushort RankType;
+        public byte Mode;
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(RankType);
+            aa.A(Mode);
+        }
+    }
+
+    public class RankingResultMessage : global::App.Gameplay.K
+    {
+        public ushort RankType;
+        public byte Mode;
+        public ushort Version;
+        public int PageCount;
+        public List<PlayerEntity> Entries = new List<PlayerEntity>();
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out RankType);
+            aa.A(out Mode);
+            aa.A(out Version);
+            ushort pages, n;
+            aa.A(out pages);
+            PageCount = pages;
+            aa.A(out n);
+            Entries = new List<PlayerEntity>();
+            for (int i = 0; i < n; i++)
+            {
+                Entries.Add(PlayerEntity.Read(aa));
+            }
+        }
+    }
+
+    public class RankingSubscribeMessage : global::App.Gameplay.K
+    {
+        public ushort RankType;
+        public byte Mode;
+        public List<uint> PlayerIds = new List<uint>();
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(RankType);
+            aa.A(Mode);
+            aa.A((ushort)PlayerIds.Count);
+            foreach (uint id in PlayerIds)
+            {
+                aa.A(id);
+            }
+        }
+    }
+
+    // The player's own place in a ranking (0: not ranked).
+    public class RankingDetailMessage : global::App.Gameplay.K
+    {
+        public ushort RankType;
+        public byte Mode;
+        public int Detail;
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out RankType);
+            aa.A(out Mode);
+            aa.A(out Detail);
+        }
+    }
+
+    public class RankingEntryRequestMessage : global::App.Gameplay.K
+    {
+        public uint PlayerId;
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(PlayerId);
+        }
+    }
+}
