@@ -9,6 +9,29 @@ using Platform;
 
 public class DlgBagBehaviour : Game.UI.UICommon.XUIPanel
 {
+	// Equipment-soul upgrade items; the shipped item table holds no such rows, so the ids sit where no item is.
+	public enum EnumEquipSoul
+	{
+		Soul_Excalibur20Upgrade = int.MaxValue - 17,
+		Soul_Excalibur30Upgrade,
+		Soul_Excalibur40Upgrade,
+		Soul_Excalibur50Upgrade,
+		Soul_Excalibur60Upgrade,
+		Soul_Excalibur70Upgrade,
+		Soul_IronBow20Upgrade,
+		Soul_IronBow30Upgrade,
+		Soul_IronBow40Upgrade,
+		Soul_IronBow50Upgrade,
+		Soul_IronBow60Upgrade,
+		Soul_IronBow70Upgrade,
+		Soul_DemonBlade20Upgrade,
+		Soul_DemonBlade30Upgrade,
+		Soul_DemonBlade40Upgrade,
+		Soul_DemonBlade50Upgrade,
+		Soul_DemonBlade60Upgrade,
+		Soul_DemonBlade70Upgrade,
+	}
+
 	public IXUIList m_List_Item;
 	public IXUIList m_List_PackType;
 	public IXUIButton m_Button_PrePage;

@@ -5,7 +5,6 @@
 using UnityEngine;
 using Game.UI;
 using Game.UI.UICommon;
-using Client;
 using Game;
 using Game.Common;
 

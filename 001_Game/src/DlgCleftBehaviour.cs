@@ -15,7 +15,6 @@ using Common.Data;
 using Game.Data;
 using Game;
 using Game.UI;
-using Game.Network;
 
 /// <summary>
 /// Derives from XUIPanel and overrides its Init; every field below starts null until Init assigns

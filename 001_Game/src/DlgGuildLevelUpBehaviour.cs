@@ -9,7 +9,6 @@
 using Game.UI.UICommon;
 using Game.UI;
 using Game;
-using Game.UI.Animation;
 using UnityEngine;
 
 /// <summary>

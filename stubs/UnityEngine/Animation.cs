@@ -6,6 +6,7 @@ namespace UnityEngine
 {
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum AnimationPlayMode { Stop = 0, Queue = 1, Mix = 2 }
     public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers, BasedOnClipBounds, BasedOnUserBounds }
 
     public class AnimationClip : Object
@@ -71,6 +72,7 @@ namespace UnityEngine
             this[animation].time = 0f;
             return true;
         }
+        public bool Play(string animation, AnimationPlayMode mode) { return Play(animation, PlayMode.StopSameLayer); }
         public void Stop() { foreach (AnimationState s in m_States.Values) s.m_Playing = false; }
         public void Stop(string name) { if (m_States.TryGetValue(name, out AnimationState s)) s.m_Playing = false; }
         public bool IsPlaying(string name) { return m_States.TryGetValue(name, out AnimationState s) && s.Running; }

@@ -66,6 +66,7 @@ namespace Catalog
         public SoulJadeTemplate GetConfig() { return Source(); }
         public SoulJadeTemplate kIcon { get { return Source(); } }
         public SoulJadeTemplate Data() { return Source(); }
+        public SoulJadeTemplate equip() { return Source(); }
 
         public bool IsZero()
         {
@@ -558,6 +559,7 @@ namespace Catalog
         public ItemData Get4ShowItemOfReward(int idx) { return Find(idx); }
         public ItemData GetFriendInfo(int idx) { return Find(idx); }
         public ItemData GetItemByType(uint idx) { return Find(idx); }
+        public ItemData GetItemByBaseID(uint idx) { return Find(idx); }
         public ItemData GetShopItembase(int idx) { return Find(idx); }
 
         public Assignment FindTask(int idx)

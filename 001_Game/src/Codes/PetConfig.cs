@@ -19,5 +19,10 @@ namespace Codes
             StringTable.PetCharacterName0(), StringTable.PetCharacterName1(), StringTable.PetCharacterName2(),
             StringTable.PetCharacterName3(), StringTable.PetCharacterName4(), StringTable.PetCharacterName5() };
         public static readonly string[] NatureTexts = PetCharacterDesc;
+
+        // Text keys of skill failure codes and skill upgrade results. The main data has none, so every
+        // code keeps the caller's fallback text.
+        public static readonly string[] SkillFailureKeys = new string[0];
+        public static readonly string[] SkillUpdateKeys = new string[0];
     }
 }

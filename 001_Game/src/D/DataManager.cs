@@ -18,6 +18,7 @@ namespace D
 
 		public NpcTemplate A(int id) { return GetNpcTemplate(id); }
 		public NpcTemplate GetNpc(int id) { return GetNpcTemplate(id); }
+		public NpcTemplate GetTemplate(int id) { return GetNpcTemplate(id); }
 		public NpcTemplate GetInfoByID(int id) { return GetNpcTemplate(id); }
 	}
 }

@@ -34,5 +34,7 @@ namespace D
 		public float F() { return row.NpcMapX; }
 		public float f() { return row.NpcMapY; }
 		public float H() { return row.NpcDir; }
+		// Its head icon, as the npc list shows it.
+		public string E() { return row.TargetHead.ToString(); }
 	}
 }

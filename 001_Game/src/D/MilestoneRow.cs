@@ -13,5 +13,9 @@ namespace D
 		}
 
 		public int GetAttrId() { return row.ID; }
+
+		// The holy-equipment table has no star-up energy or fatigue columns.
+		public int StarUpEnergy() { return 0; }
+		public int StarUpFatigue() { return 0; }
 	}
 }

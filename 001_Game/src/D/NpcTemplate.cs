@@ -51,6 +51,16 @@ namespace D
 		public string SecondSoundPath() { return null; }
 		public string ThirdSoundPath() { return null; }
 
+		// No voice or move-type columns either: the voice plays at its own scale, and type 0 is a moving npc.
+		public float GetVoice() { return 1f; }
+		public int GetMoveType() { return 0; }
+		// A pet's hit-sound scale and hit-reaction multiplier (AttackRecordProcessor): neutral.
+		public float M() { return GetVoice(); }
+		public float m() { return 1f; }
+		// k: the npc is gone from the map (GameContext keeps it hidden); i: the skill cast on it (no column).
+		public bool k() { return row.Disappeared; }
+		public int i() { return 0; }
+
 		// Where the npc stands: map id, then x and z on that map (GameContext walks there).
 		public int d() { return row.NpcMapId; }
 		public float E() { return row.NpcMapX; }

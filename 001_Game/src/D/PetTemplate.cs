@@ -52,5 +52,24 @@ namespace D
 		public int GetMaxFatigue() { return 0; }
 		public int UpgradePetStarNeedEnergy() { return 0; }
 		public int UpgradePetStarAbsorbFatigue() { return 0; }
+
+		// The main table has no battle-level, occupation or training-talent columns.
+		public int GetLevel() { return 0; }
+		public int GetOccupationType() { return 0; }
+		public int GetTrainTalentA() { return 0; }
+		public int GetTrainTalentB() { return 0; }
+		public int GetTrainTalentQ() { return 0; }
+		public int GetTrainTalentW() { return 0; }
+		public int GetTrainTalentE() { return 0; }
+		public int GetTrainTalentR() { return 0; }
+		public int GetTrainTalentT() { return 0; }
+
+		// Nor nature, pet-type or rank columns: every pet has nature 0 at level 0.
+		public int GetNatureId() { return 0; }
+		public int GetNatureLevel() { return 0; }
+		public int GetNatureState() { return 0; }
+		public int GetNatureQuality() { return 0; }
+		public int GetPetType() { return 0; }
+		public int GetRank() { return 0; }
 	}
 }

@@ -13,10 +13,15 @@ namespace D
 		}
 
 		public int GetId() { return row.ID; }
+		// What the item leads to (1 a building, 2 a character) and its id: the item table has no such
+		// columns, so an item leads nowhere.
+		public int h() { return 0; }
+		public int I() { return 0; }
 
 		public string GetName() { return row.ItemName; }
 		public string Name() { return row.ItemName; }
 		public string getName() { return row.ItemName; }
+		public string name() { return row.ItemName; }
 
 		public string Icon() { return row.IconFile; }
 		public string icon() { return row.IconFile; }
@@ -31,12 +36,15 @@ namespace D
 
 		public string GetIconName() { return row.IconFile; }
 		public string GetIconSmall() { return row.IconFile; }
+		public string GetSmallIcon() { return row.IconFile; }
 		public string GetSmallIconPath() { return row.IconFile; }
 		public string GetGoodName() { return row.ItemName; }
 		public string GetRoleName() { return row.ItemName; }
 		public string GetTexture() { return row.IconFile; }
 		public int GetPrice() { return row.Value; }
 		public int currentPrice() { return row.Value; }
+		// Unit price, shown as a cost.
+		public int c() { return row.Value; }
 		// How many of this item the player holds in the bag.
 		public int OwnNum() { return Game.Logic.RoleBag.Instance.GetItemNum(row.ID); }
 
@@ -54,6 +62,7 @@ namespace D
 		public int quality() { return row.Quality; }
 		public int GetQuality() { return row.Quality; }
 		public int GetQualityID() { return row.Quality; }
+		public int GetQualityInfo() { return row.Quality; }
 
 		// Cooldown in milliseconds, as the main table keeps it.
 		public float GetMaxCD() { return row.ColdDownTime; }
@@ -61,6 +70,8 @@ namespace D
 		// The item's kind, which the item catalog matches against its role names.
 		public string GetRole() { return row.ItemType; }
 		public string a() { return GetRole(); }
+		// The sub type the item lists sort by (the second trade type, as ItemSubtype reads it).
+		public int GetSubType() { return row.TradeType2; }
 		// Shared cooldown: the group key and its length in milliseconds (as RoleBag reads them).
 		public int g() { return row.ColdDownType; }
 		public float H() { return row.ColdDownTime; }

@@ -18,6 +18,12 @@ namespace Flags
 			return instance;
 		}
 
+		// The revive prompt stands only while the local player is dead.
+		public bool CanDisplayRevivalDlg()
+		{
+			return IsDead();
+		}
+
 		public static GameContext GetMainPlayer()
 		{
 			return instance;
@@ -40,6 +46,9 @@ namespace Flags
 		public uint GroupId() { return Id; }
 
 		public void A(ProgressHandler handler) { AddStateChanged(handler); }
+		public void A(int targetId, NavigationMode mode) { NavigateToTarget(targetId, mode); }
+		public void A(int mapId, float x, float z) { NavigateToPoint(mapId, x, z); }
+		public void B(UnityEngine.Vector3 position) { MoveTo(position); }
 
 		// PK mode is on while the main role's PK protection is off.
 		public bool IsPKMode

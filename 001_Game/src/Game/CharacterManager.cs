@@ -1725,7 +1725,7 @@ namespace Game
             else
             {
                 character = new Player();
-                character.Profession = (int)StarConst.Profession.Warrior;
+                character.Profession = (int)Define.EnumProfession.Warrior;
                 m_LoginCharList[proIdx] = character;
             }
 

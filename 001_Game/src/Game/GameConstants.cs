@@ -38,6 +38,10 @@ namespace Game
                 Holy = 3,
                 Reserved = 4
             }
+
+            // Pet tab subtype and leaf of the time-limited goods (leaves start at 1; 0 is a header).
+            public enum ePetSubType { Limit = 2 }
+            public enum ePetSubSubType { Default = 1 }
         }
     }
 }

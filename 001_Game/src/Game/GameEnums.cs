@@ -239,7 +239,8 @@ namespace Game
 
     public enum ItemTipsDataType
     {
-        ITEM_TYPE_ITEM = 0
+        ITEM_TYPE_ITEM = 0,
+        ITEM_TYPE_ROULETTE = 1
     }
 
     public enum CheckTimeType

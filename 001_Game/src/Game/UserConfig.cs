@@ -95,6 +95,7 @@ namespace Game
 		public bool HideHelpInCity { get; set; }
 		// Chat settings: DlgChat's marquee check box and voice auto-play, read by Chat.
 		public bool HideWorldChatInMarquee { get; set; }
+		public bool HideQuickChat { get; set; }
 		public bool AutoPlayVoice { get; set; }
 		// Information-center page: the data version last seen and which of its five entries were opened.
 		public int InfoCenterVer { get; set; }

@@ -446,6 +446,18 @@ namespace Gameplay
 		public void MarkHit(bool value) { hit = value; }
 		public void SetEffectActive(bool value) { effectActive = value; }
 
+		// Casting (Platform.AttackState): a hidden actor makes no sound, a moving one breaks its cast.
+		private int targetPointId;
+		public bool IsSilent() { return hidden; }
+		public void SetTargetPointID(int id) { targetPointId = id; }
+		public int GetTargetPointID() { return targetPointId; }
+		public bool CheckBreakMove() { return IsMoving(); }
+		// AttackRecordProcessor's names: v no hit sound, ab no hit reaction (dead), aA a monster source.
+		public bool v() { return IsSilent(); }
+		public bool ab() { return IsDead(); }
+		public bool aA() { return IsMonster(); }
+		public Vector3 GetForward() { return Object != null ? Object.transform.forward : Vector3.forward; }
+
 		// States the server put on the actor (ActorRegistry.IsValidTarget skips an untargetable one).
 		private readonly System.Collections.Generic.HashSet<global::Gameplay2.StateType> states = new System.Collections.Generic.HashSet<global::Gameplay2.StateType>();
 		public System.Collections.Generic.HashSet<global::Gameplay2.StateType> GetStates() { return states; }

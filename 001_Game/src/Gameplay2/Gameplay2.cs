@@ -93,7 +93,12 @@ namespace Gameplay2
 	{
 		Value0,
 
-		Value1
+		Value1,
+
+		// The pet-feed dialog's names (feed all, feed one), in declaration order.
+		All = Value0,
+
+		One = Value1
 	}
 
 	public enum Mission

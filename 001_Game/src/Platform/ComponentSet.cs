@@ -5,13 +5,15 @@ using Gameplay;
 namespace Platform
 {
     // An entity's jobs keyed by ComponentType, made idle on creation as WorkManager makes its works; the kinds
-    // with no job here (Attack, Command, AttackRecord, Move) look up as null.
+    // with no job here (Command, Move) look up as null.
     internal class ComponentSet
     {
         private readonly Dictionary<ComponentType, Work> components = new Dictionary<ComponentType, Work>();
 
         public ComponentSet(LocalPlayer unit)
         {
+            Add(ComponentType.Attack, new AttackState(), unit);
+            Add(ComponentType.AttackRecord, new Combat.Effects.AttackRecordProcessor(), unit);
             Add(ComponentType.Revive, new global::Combat.Effects.ReviveState(), unit);
         }
 

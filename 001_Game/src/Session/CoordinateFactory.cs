@@ -44,5 +44,10 @@ namespace Session
 		public GridCoordinates GetSkillInfo(int skillId, int level) { return Get(skillId, level); }
 
 		public GridCoordinates A(int skillId, int level) { return Get(skillId, level); }
+
+		// A pet nature is an entry of the study table at a level (its icon through GetData), looked up as GetEntry.
+		public GridCoordinates GetNatureHandBookData(int natureId, int level) { return GetEntry(natureId, level); }
+		public GridCoordinates GetPetNatureData(int natureId, int level) { return GetEntry(natureId, level); }
+		public GridCoordinates Create(int natureId, int level) { return GetEntry(natureId, level); }
 	}
 }

@@ -13,6 +13,17 @@ namespace a
 		private int rideKind;
 		private bool riding;
 		private float rideCoolDownEnd;
+		private RidePetData ridePetData;
+
+		public enum AttributeKind
+		{
+			BASE_MAX_HP,
+			ATTACK,
+			DEFEND,
+			CRITICAL_HURT,
+			TENACITY,
+			DODGE
+		}
 
 		private PathingService()
 		{
@@ -22,9 +33,27 @@ namespace a
 		public static PathingService GetInstance() { return instance; }
 		public static PathingService A() { return instance; }
 
+		// The quick menu's auto-path entry: walks to the current main task's npc.
+		public void StartAutoPath() { Game.Logic.RoleTask.Instance.TaskHelp(); }
+
 		public int GetRideKind() { return rideKind; }
 		public int GetNumber() { return rideKind; }
 		public bool HasRide() { return riding; }
+
+		// The owned mount's data; null while no mount is owned.
+		public RidePetData RidePetData { get { return ridePetData; } }
+		public RidePetData RideInfo { get { return ridePetData; } }
+
+		public int GetAttrByString(RideConfig config, AttributeKind kind)
+		{
+			int value;
+			return config != null && config.Attributes.TryGetValue(kind.ToString(), out value) ? value : 0;
+		}
+
+		public RideConfig GetRideDataBySubLv(int subLv)
+		{
+			return ConfigManager.GetInstance().GetRideDataByStarLv(subLv);
+		}
 
 		// Seconds left before the mount can be ridden again.
 		public float GetRideTime()

@@ -30,6 +30,14 @@ namespace App.Tiles
 		public void StopAuto() { Assistant.Stop(); }
 		public void Stop() { Assistant.Stop(); }
 		public void OnStopAutoBatter() { Assistant.Stop(); }
+		// A cast ended: an auto fight waiting on its attack looks for its next action.
+		public void OnSkillEnd()
+		{
+			if (Assistant.m_bStart && Assistant.m_currentState == Game.Logic.EctypeFightAssistant.FSMState.AfterAttackMode)
+			{
+				Assistant.m_currentState = Game.Logic.EctypeFightAssistant.FSMState.CheckActionMode;
+			}
+		}
 		public float GetHangRadius() { return hangRadius; }
 		public void SetHangRadius(float radius) { hangRadius = radius; config.m_hangRadius = (byte)radius; }
 

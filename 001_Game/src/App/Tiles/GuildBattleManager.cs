@@ -24,6 +24,29 @@ namespace App.Tiles
 		public bool IsApplied;
 		public bool WatchState;
 
+		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(GuildBattleManager));
+
+		// The land war: own camp, enemy guild, own score, rank and scouts sent, and the holders of the lands by building.
+		// The main lineage sends no land messages, so these keep their defaults.
+		public CampType Group;
+		public string EnemyName = string.Empty;
+		public int Score;
+		public int Rank;
+		public int Dispatch;
+		public int TotalDispatch;
+		private readonly System.Collections.Generic.Dictionary<int, B.LandOccupation> builtinGuilds = new System.Collections.Generic.Dictionary<int, B.LandOccupation>();
+
+		public B.LandOccupation GetBuiltinGuild(int buildId)
+		{
+			B.LandOccupation occupation;
+			return builtinGuilds.TryGetValue(buildId, out occupation) ? occupation : null;
+		}
+
+		// The main lineage has no land, land rank or honor roll messages: these requests are logged and dropped.
+		public void LandScout(int buildId) { Log.DebugFormat("LandScout {0}: no land messages", buildId); }
+		public void RequestSelfRank() { Log.Debug("RequestSelfRank: no land messages"); }
+		public void ShowHonorRank() { Log.Debug("ShowHonorRank: no land messages"); }
+
 		// The guilds of the battle: the main battle's guild list.
 		public void ReqApplyList() { Game.Logic.GuildBattleManager.Instance.SendReqForRankList(); }
 
@@ -43,6 +66,13 @@ namespace App.Tiles
 		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 
 		public void ResetState() { Game.Logic.GuildBattleManager.Instance.Reset(); }
+
+		// The quick menu's auto-play entry: starts or stops the auto fight.
+		public void ToggleAutoPlay()
+		{
+			if (AutoFightManager.Instance().CurState()) { AutoFightManager.Instance().StopAuto(); }
+			else { AutoFightManager.Instance().StartAndPersistAuto(); }
+		}
 
 		// The HUD guild-battle button; the weekend battle button, shown while the guild's battle icon is on.
 		public void ShowGuildBattleMsg() { Game.Logic.GuildBattleManager.Instance.ShowGuildUI(); }

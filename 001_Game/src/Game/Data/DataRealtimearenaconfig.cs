@@ -13,7 +13,7 @@ namespace Game
         public float BattleTime { get; private set; }
         public int DayTimes { get; private set; }
         public List<int> RecoveryTime { get; private set; }
-        public int Rules { get; private set; }
+        public string Rules { get; private set; }
         public int PayValue { get; private set; }
         public float MatchTime { get; private set; }
 
@@ -44,7 +44,7 @@ namespace Game
             BattleTime = packet.ReadFloat();
             DayTimes = packet.ReadInt32();
             RecoveryTime = packet.ReadListInt32();
-            Rules = packet.ReadInt32();
+            Rules = packet.ReadString();
             PayValue = packet.ReadInt32();
             MatchTime = packet.ReadFloat();
         }

@@ -11,8 +11,8 @@ namespace Game
         public float CameraSpeed { get; private set; }
         public int Step { get; private set; }
         public int PlayerDead { get; private set; }
-        public int NPCID { get; private set; }
-        public string Action { get; private set; }
+        public List<int> NPCID { get; private set; }
+        public List<string> Action { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -36,8 +36,10 @@ namespace Game
             CameraSpeed = packet.ReadFloat();
             Step = packet.ReadInt32();
             PlayerDead = packet.ReadInt32();
-            NPCID = packet.ReadInt32();
-            Action = packet.ReadString();
+            NPCID = packet.ReadListInt32();
+            List<string> action;
+            packet.Read(out action);
+            Action = action;
         }
 
         public void CorrectString(StringFileReader reader)

@@ -8,6 +8,14 @@ namespace Game.Data
 {
     public class Define
     {
+        // Award state of a cleft achievement (m_btAwardState): not reached, reached, taken.
+        public enum ECLEFT_ACHIEVE_STATE
+        {
+            ECAS_NONE = 0,
+            ECAS_CAN_GET,
+            ECAS_GET,
+        }
+
         public enum DenoteType
         {
             Money = 1,

@@ -1108,7 +1108,7 @@ namespace Game.Logic
 
                 // Money must be strictly greater than the cost: with a cost of 100, exactly 100
                 // money is refused.
-                if (RoleBag.Instance.Money > GameConfig.Instance.DelayCost1)
+                if (RoleBag.Instance.Money > (ulong)GameConfig.Instance.DelayCost1)
                 {
                     m_cTowerStatics.nLowDelayCot.val = m_cTowerStatics.nLowDelayCot.val + 1;
                     RoleBag.Instance.Money -= (uint)GameConfig.Instance.DelayCost1;
@@ -1155,7 +1155,7 @@ namespace Game.Logic
                 return false;
             }
 
-            if (RoleBag.Instance.Money > GameConfig.Instance.DelayCost1)
+            if (RoleBag.Instance.Money > (ulong)GameConfig.Instance.DelayCost1)
             {
                 return true;
             }
@@ -1347,7 +1347,7 @@ namespace Game.Logic
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_OneKeyRush_Need"));
             }
-            else if (msg.m_wResult == (int)EMsgResult.WM_TOWER_RUSH_MINTOWER)
+            else if (msg.m_wResult == (int)EMsgResult.WM_TOWER_RUSH_MIN_TOWER)
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_Gold_Min_Tower"));
             }

@@ -1012,7 +1012,7 @@ namespace Game.Logic
             CurExpeditionData.m_btLevel = msg.m_btLevel;
             Experience = msg.m_uiCurExp;
 
-            DlgBase<DlgShipExplorationUpgrade, DlgShipExplorationUpgradeBehaviour>.singleton.Show(Level);
+            DlgBase<DlgShipExplorationUpgrade, DlgShipExplorationUpgradeBehaviour>.singleton.OpenForLevel(Level);
 
             DlgBase<DlgShipExploration, DlgShipExplorationBehaviour>.singleton.RefreshExpeditionProgressBar();
             DlgBase<DlgShipExploration, DlgShipExplorationBehaviour>.singleton.RefreshWorldList();
@@ -1467,7 +1467,7 @@ namespace Game.Logic
             msg.Deserialize(packet);
 
             DlgBase<DlgShipExplorationRoleAttr, DlgShipExplorationRoleAttrBehaviour>.singleton.
-                            Show(Instance.GetCombat(1),
+                            Open(Instance.GetCombat(1),
                             Instance.GetExplore(1),
                             Instance.GetWisdom(1),
                             msg.m_oVecSkillList);
@@ -1485,10 +1485,10 @@ namespace Game.Logic
             msg.Deserialize(packet);
             if (OpenState == EExpeditionOpenType.eExpeditionOpenType_StepTwo)
             DlgBase<DlgShipExplorationRoleAttr, DlgShipExplorationRoleAttrBehaviour>.singleton.
-                            Show((int)msg.m_stExpeditionShipData.m_usCombat,
+                            OpenWithMode((int)msg.m_stExpeditionShipData.m_usCombat,
                             (int)msg.m_stExpeditionShipData.m_usExplore,
                             (int)msg.m_stExpeditionShipData.m_usWisdom,
-                            msg.m_stExpeditionShipData.m_oVecSkillList, DlgShipExplorationRoleAttr.eOpenType.DlgBaseProperty);
+                            msg.m_stExpeditionShipData.m_oVecSkillList, DlgShipExplorationRoleAttr.eOpenType.View);
         }
 
         #region 辅助方法

@@ -234,7 +234,7 @@ namespace Game.Logic
 
         public void OnMsgServerResGuildBattleArenaCanEnter(PtcG2CRes_CanEnterGuildBattle msg)
         {
-            if (msg.m_nResult == EMsgResult.WM_MSG_RESULT_OK)
+            if (msg.m_nResult == EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
                 this.OpenGuildBattleArena();
             }
@@ -301,7 +301,7 @@ namespace Game.Logic
             {
                 return;
             }
-            if (msg.m_nResult == EMsgResult.WM_MSG_RESULT_OK)
+            if (msg.m_nResult == EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
                 this.Reset();
                 for (int i = 0; i < msg.m_oVecFighter.Count; i++)

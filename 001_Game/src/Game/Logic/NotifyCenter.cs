@@ -233,7 +233,7 @@ namespace Game.Logic
                     Plunder.Instance.OpenPlunder();
                     break;
                 case NotifyType.NotifyHolyEquipBoost:
-                    DlgHolyMain.singleton.OpenDlg(m_HolyEquipForBoost, HolyTrainType.Boost);
+                    DlgHolyMain.singleton.OpenDlg(m_HolyEquipForBoost, HolyTrainType.Boost, false);
                     break;
                 default:
                     break;

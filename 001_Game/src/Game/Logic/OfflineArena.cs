@@ -59,7 +59,7 @@ namespace Game.Logic
 
         public void OpenArena()
         {
-            if (!SystemOpening.Instance.TrySystemOpenWithTip((int)SystemID.Arena))
+            if (!SystemOpening.Instance.TrySystemOpenWithTip((int)SystemOpening.SystemName.Arena))
             {
                 return;
             }
@@ -488,7 +488,7 @@ namespace Game.Logic
 
         public void CreatePlayerMirror(FightProperty property)
         {
-            Character player = CharacterManager.Instance.AddCharacter(m_MatchInfo.m_dwRoleID, (int)Character.Type.PLAYERMIRROR);
+            Character player = CharacterManager.Instance.AddCharacter(m_MatchInfo.m_dwRoleID, Character.PLAYERMIRROR);
             player.Name = Encoding.UTF8.GetString(m_MatchInfo.m_strRoleName.getBytes());
             player.Hp = property.m_dwHP;
             player.HpMax = property.m_dwHP;

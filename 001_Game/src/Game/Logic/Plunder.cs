@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Game.UI;
-using Game.Action;
 using Game.Common;
 using Game.Data;
 

@@ -1192,5 +1192,16 @@ namespace Game.Logic
             StarUp10,
             GemOp
         }
+
+        // Equip slot indexes, in the order of ClientConstant.EquipTypeName.
+        public enum EquipWhere
+        {
+            Weapon = 0,
+            Armour = 1,
+            shoe = 2,
+            neck = 3,
+            ring = 4,
+            belt = 5
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace Game.Logic
             ushort ret = msg.m_wResult;
             switch (ret)
             {
-                case ErrorCode.ERR_SUCCESS:
+                case (ushort)client.protocol.EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
                         DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Shop_Buy_Success"));
                         foreach (client.protocol.CommodityInfo info in m_ShopCommodityList)

@@ -181,6 +181,7 @@ namespace Game.Logic
             OnlineArena = 17, //跨服竞技场
             HolyEquip = 18, // 神装
             Max = 19, // 做循环判断结尾用
+            OfflineArena = Arena, PowerRank = Bravelevel, Equip = EquipFun, // names NotifyCenter uses
         };
         private PtcG2CNtf_SystemOpeningTeag m_msgOpeningTag;
     }

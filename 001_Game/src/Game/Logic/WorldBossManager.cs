@@ -101,7 +101,7 @@ namespace Game.Logic
 
         public void SendMsgReqBossStatus()
         {
-            if (SystemOpening.Instance.TrySystemOpenWithTip((uint)ESys.ESYS_BOSS))
+            if (SystemOpening.Instance.TrySystemOpenWithTip((int)ESys.ESYS_BOSS))
             {
                 ////发送重连协议
                 Function.CheckIfNeedReconnect();

@@ -78,7 +78,7 @@ namespace Game.UI
             if (BoxIDs != null)
             {
                 m_BoxItemID = BoxIDs.RewardItem;
-                Game.Logic.Item item = ItemManager.Instance.GetItem(BoxIDs.RewardItem);
+                Game.Item item = ItemManager.Instance.GetItem(BoxIDs.RewardItem);
                 if (item != null)
                 {
                     uiBehaviour.m_Sprite_BG.SetSprite(Function.GetQualitySprite(item.Base.Quality));

@@ -156,6 +156,11 @@ namespace Game.UI
             global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this);
         }
 
+        protected void UpdateUIStyle()
+        {
+            Refresh();
+        }
+
         public void Refresh()
         {
             try
@@ -226,6 +231,8 @@ namespace Game.UI
                 RefreshPetDetails();
                 RefreshTargetInfo();
                 RefreshControls();
+                PopulateNpcList();
+                RefreshItemList();
                 OnRefreshRequested();
             }
             finally
@@ -253,6 +260,8 @@ namespace Game.UI
         protected virtual void RefreshPetDetails() { }
         protected virtual void RefreshTargetInfo() { }
         protected virtual void RefreshControls() { }
+        protected virtual void PopulateNpcList() { }
+        protected virtual void RefreshItemList() { }
         protected virtual void OnRefreshRequested() { }
         // Called from the dialog's own OnRefresh (DlgSeeShip, DlgShipExplorationArea).
         protected virtual void UpdateDisplay() { }

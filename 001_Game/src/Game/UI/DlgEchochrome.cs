@@ -1132,7 +1132,7 @@ namespace Game.UI
                 m_EchoProperty = property;
                 uiBehaviour.m_DlgArenaVs.gameObject.SetActive(true);
                 uiBehaviour.m_Label_Name.SetText(PlayerRole.Instance.Name);
-                uiBehaviour.m_Label_Power.SetText(PlayerRole.Instance.GetAttr(ROLE_ATTR.ROLE_ATT_FIGHTPOWER).ToString());
+                uiBehaviour.m_Label_Power.SetText(PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower).ToString());
                 uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[PlayerRole.Instance.Profession]);
 
                 string strNameTemp = string.Empty;

@@ -54,7 +54,7 @@ namespace Game.UI
         {
             // The attribute is uint and the thresholds are int, so C# compares them as long. A
             // negative threshold therefore never triggers its branch.
-            uint power = PlayerRole.Instance.GetAttr((int)enAttributeOffset.enPower);
+            uint power = PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower);
             // Below the minimum, Go is hidden, so the player can only go train. For example, with
             // LeastPower 5000 and power 4200, the labels read 5000 and 4200.
             if (power < LeastPower)

@@ -265,7 +265,7 @@ namespace Game.UI
 
             if (null == obj)
             {
-                m_Log.Error("Load Sound failed!");
+                Log.Error("Load Sound failed!");
                 return;
             }
 

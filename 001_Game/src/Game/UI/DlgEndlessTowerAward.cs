@@ -420,7 +420,7 @@ namespace Game.UI
             }
             catch (System.Exception ex)
             {
-                m_Log.Error(ex);
+                Log.Error(ex);
             }
 
             return bRes;

@@ -117,7 +117,7 @@ namespace Game.UI
                GuildBattleManager.Instance.m_BattleTeamResult.m_nBattleProcess == EGuildBattleProcess.EGUILDBATTLEPROCESS_FINAL)
             {
                 //let's try if we can fury up
-                m_Log.Debug("In");
+                Log.Debug("In");
                 bool bInNextStage = false;
                 uint dwMyGuildId = Logic.RoleGuild.Instance.PlayerGuildInfo.m_dwGuildID;
                 // Winning qualifies directly. Otherwise, if this match belongs to the winner
@@ -126,14 +126,14 @@ namespace Game.UI
                 if (result.m_dwWinGuild == dwMyGuildId)
                 {
                     bInNextStage = true;
-                    m_Log.Debug("First or Third");
+                    Log.Debug("First or Third");
                 }
                 else if (result.m_oGuildBattleTeam.m_bWinnerGroup)
                 {
                     if (result.m_oGuildBattleTeam.m_dwGuildID1 == dwMyGuildId || result.m_oGuildBattleTeam.m_dwGuildID2 == dwMyGuildId)
                     {
                         bInNextStage = true;
-                        m_Log.Debug("second");
+                        Log.Debug("second");
                     }
                 }
 

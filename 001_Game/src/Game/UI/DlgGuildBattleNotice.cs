@@ -100,7 +100,7 @@ namespace Game.UI
                 {
                     // The tooltip is built from the item manager's entry for the table row's ID,
                     // not from the row itself.
-                    Logic.Item curItem = Logic.ItemManager.Instance.GetItem(dataProduct.ID);
+                    Game.Item curItem = Game.ItemManager.Instance.GetItem(dataProduct.ID);
                     Singleton<TipManager>.singleton.ShowTipForItemCsv(curItem);
                 }
             }

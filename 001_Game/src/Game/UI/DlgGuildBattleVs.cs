@@ -176,7 +176,7 @@ namespace Game.UI
                     int idx = nRank - 1;
                     if ((idx < 0) || (idx >= lSortedIdxList.Length))
                     {
-                        m_Log.WarnFormat("[GetOtherGuildSortedIdxList]:Invalid Rank {0} Guild {1}", nRank, list[i].m_dwGuildID);
+                        Log.WarnFormat("[GetOtherGuildSortedIdxList]:Invalid Rank {0} Guild {1}", nRank, list[i].m_dwGuildID);
                     }
                     else
                     {
@@ -203,7 +203,7 @@ namespace Game.UI
                     int idx = nRank - 1;
                     if ((idx < 0) || (idx >= lSortedIdxList.Length))
                     {
-                        m_Log.WarnFormat("[GetOneGuildSortedIdxList]:Invalid Rank {0} Guild {1}", nRank, list[i].m_dwGuildID);
+                        Log.WarnFormat("[GetOneGuildSortedIdxList]:Invalid Rank {0} Guild {1}", nRank, list[i].m_dwGuildID);
                     }
                     else
                     {

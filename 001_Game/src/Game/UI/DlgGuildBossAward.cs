@@ -14,7 +14,6 @@ using Game.Common;
 using Game.Data;
 using client.protocol;
 using Game.Entity;
-using Game.Timer;
 
 namespace Game.UI
 {

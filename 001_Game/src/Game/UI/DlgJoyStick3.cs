@@ -707,7 +707,7 @@ namespace Game.UI
         {
             if (!DlgBase<DlgEquipFunction, DlgEquipFunctionBehaviour>.singleton.IsVisible())
             {
-                DlgBase<DlgEquipFunction, DlgEquipFunctionBehaviour>.singleton.ShowDlg(ShowTag.ShowIntensify);
+                DlgBase<DlgEquipFunction, DlgEquipFunctionBehaviour>.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowIntensify);
             }
             return true;
         }
@@ -1334,7 +1334,7 @@ namespace Game.UI
             {
                 return;
             }
-            Dictionary<SystemName, bool> systemInfo = SystemOpening.Instance.SystemStatus;
+            uint systemInfo = SystemOpening.Instance.SystemStatus;
             for (int i = 1; i < 19; i++)
             {
                 SystemName sysname = (SystemName)i;

@@ -1,7 +1,7 @@
 namespace Game.UI
 {
 	using Core;
-	using Platform;
+	using global::Platform;
 	public class DlgKill : DlgBase<DlgKill, DlgKillBehaviour>
 	{
 	    public override string fileName

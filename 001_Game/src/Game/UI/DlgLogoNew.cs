@@ -44,7 +44,7 @@ namespace Game.UI
         protected string GetKYLogolPath()
         {
             int nDeviceType = Interface.Instance.GetDeviceType();
-            m_Log.DebugFormat("GetDeviceTYpe:{0}",nDeviceType);
+            Log.DebugFormat("GetDeviceTYpe:{0}",nDeviceType);
             int woKang = nDeviceType/1000;
             if (woKang == 1)
             {

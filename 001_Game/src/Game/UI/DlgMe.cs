@@ -115,6 +115,17 @@ namespace Game.UI
         {
         }
 
+        // Tower floor pushed by EndlessTower; taken only once the panel is prepared and shown.
+        public int TowerLayer { get; private set; }
+
+        public bool SetTowerLayer(int nLayer)
+        {
+            if (!Prepared || !IsVisible())
+                return false;
+            TowerLayer = nLayer;
+            return true;
+        }
+
         // Set by the ectype logic on entering an ectype: the panel then shows the ectype timer.
         public bool ShowEctypeTime { get; set; }
 

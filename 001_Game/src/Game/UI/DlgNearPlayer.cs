@@ -143,7 +143,7 @@ namespace Game.UI
 
         private List<LocalPlayer> GetNearPlayers()
         {
-            List<LocalPlayer> list = Flags.ActorRegistry.Instance.GetPlayers(Flags.PlayerScope.Nearby);
+            List<LocalPlayer> list = Flags.ActorRegistry.Instance.FindByKind(Flags.PlayerScope.Nearby);
             foreach (LocalPlayer player in list)
             {
                 if (player.IsSelf())

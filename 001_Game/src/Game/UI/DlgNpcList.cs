@@ -145,7 +145,7 @@ namespace Game.UI
 				// and z; on the current map a position is built with y fixed at 0.
 				if (info.a() != (int)NpcType.Landmark)
 				{
-					Flags.GameContext.i().A(info.B(), Flags.GameContext.NavigationMode.a);
+					Flags.GameContext.i().A(info.B(), Flags.GameContext.NavigationMode.Pending);
 				}
 				else if (global::Session.GameContext.D().imy() != info.c())
 				{

@@ -75,7 +75,7 @@ namespace Game.UI
 
             // The message goes only to the guild channel. Guild chat is then opened so the player
             // sees the sent invitation.
-            Chat.Instance.SendMsgUserChat((byte)chat.MsgChannel.EMC_GUILD, plundermsg);
+            Chat.Instance.SendMsgUserChat((byte)client.protocol.EChatChannel.ECHATCHANNEL_GUILD, plundermsg);
             DlgBase<DlgChat, DlgChatBehaviour>.singleton.ShowGuildChatWithoutVoiceChat();
 
             SetVisible(false);

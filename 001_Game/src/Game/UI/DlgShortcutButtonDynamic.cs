@@ -13,7 +13,7 @@ namespace Game.UI
 /// </summary>
 public class DlgShortcutButtonDynamic  : DlgDynamicBase<DlgShortcutButtonDynamic,IDlgShortcutButtonDynamic> {
 
-        protected override IDlgShortcutButtonDynamic SelectDialog(bool isPC)
+        protected override IDlgShortcutButtonDynamic ResolveDynamicInterface(bool isPC)
         {
 			if (isPC) {
 				return DlgBase<DlgShortcutButton,DlgShortcutButtonBehaviour>.singleton;
@@ -25,28 +25,28 @@ public class DlgShortcutButtonDynamic  : DlgDynamicBase<DlgShortcutButtonDynamic
         public void ShowEquip(UInt64 nkey)
         {
             // Bag key 0 is ignored by both dialogs.
-            instance().SetKeyCode(nkey);
+            GetBehaviour.SetKeyCode(nkey);
         }
 
         public void SetKeyCode(UInt64 nkey) { ShowEquip(nkey); }
 
         public void SetSkill(uint skillID)
         {
-            instance().SetSlot(skillID);
+            GetBehaviour.SetSlot(skillID);
         }
 
         public void ConfirmEquip(bool bConfirm)		// 自动装备
         {
-            instance().SetLocked(bConfirm);
+            GetBehaviour.SetLocked(bConfirm);
         }
 
         /// <summary>
-        /// Picks the dialog by IsPC directly, rather than through instance().
+        /// Picks the dialog by IsPC directly, rather than through GetBehaviour.
         /// </summary>
         public void RefreshActive()
         {
 
-            // This must agree with SelectDialog's choice. Otherwise the dialog being refreshed is
+            // This must agree with ResolveDynamicInterface's choice. Otherwise the dialog being refreshed is
             // not the one that received the data.
             if (ServiceLocator<UIFactory>.Get().IsPC())
             {

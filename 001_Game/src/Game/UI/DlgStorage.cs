@@ -27,7 +27,7 @@ namespace Game.UI
 
         public override int layer
         {
-            get { return (int)UILayer.Normal; }
+            get { return (int)GUILayer.Normal; }
         }
 
         /// <summary>
@@ -35,6 +35,7 @@ namespace Game.UI
         /// </summary>
         private const int ITEM_PIE_PER_PAGE = 20;
         private const int ITEM_PAGE_MAX = 5;
+        private const string DlgStorage_Prefab_Path = "DlgStorage.UI";
         private const string STORE_LOCK_ITEM_ICON_PATH = @"texture/t_slock.bundle";
         private int curPage = 0;
         public override void RegisterEvent()
@@ -109,7 +110,7 @@ namespace Game.UI
 
                    if(itemInfo != null)
                    {
-                        ItemData itemData = ItemManager.Get().GetItemByBaseID(itemInfo.baseInfo.itemID);                    
+                        ItemData itemData = global::Catalog.ItemManager.Get().GetItemByBaseID(itemInfo.baseInfo.itemID);                    
                         if (itemData == null)
                         {
                             // An item whose base ID has no catalog entry shows as an empty slot
@@ -209,7 +210,7 @@ namespace Game.UI
                 DlgFlyText.singleton.ShowToolTip(TextLocalizer.Get().GetString(XStringDefine.STORAGE_NOMONEYTOSTORE));
                 return false;
             }
-            DlgInputNumber.singleton.Show(DlgInputNumber.enumDlgType.eStorage, OnInputStoreCallBack, true);
+            DlgInputNumber.singleton.ShowWithStorage(DlgInputNumber.enumDlgType.Storage, OnInputStoreCallBack, true);
             return true;
         }
 
@@ -220,7 +221,7 @@ namespace Game.UI
                 DlgFlyText.singleton.ShowToolTip(TextLocalizer.Get().GetString(XStringDefine.STORAGE_NOMONEYTOGET));
                 return false;
             }
-            DlgInputNumber.singleton.Show(DlgInputNumber.enumDlgType.eStorage, OnInputWithdrawCallBack, false);
+            DlgInputNumber.singleton.ShowWithStorage(DlgInputNumber.enumDlgType.Storage, OnInputWithdrawCallBack, false);
             return true;
         }
 

@@ -31,6 +31,10 @@ public class DlgTargetDynamic : DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynam
         GetBehaviour.RefreshTarget();
     }
 
+    public void SetHPBarNum(int nNum) { GetBehaviour.SetHPBarNum(nNum); }
+
+    public void PreLoadTargetHeadTexture(string strHead) { GetBehaviour.PreLoadTargetHeadTexture(strHead); }
+
     /// <summary>
     /// Refreshes exactly one of the two layouts per call; the other is left untouched.
     /// </summary>

@@ -40,6 +40,9 @@ namespace Game.UI
         /// </summary>
         private List<RedDotNode> taskList;
 
+        // Set by RoleTask: true when opened by the one-key task button.
+        public bool bAutoRun;
+
         public override string fileName
         {
             get

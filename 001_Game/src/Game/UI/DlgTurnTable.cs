@@ -222,7 +222,7 @@ namespace Game.UI
 					item.Data = data;
 					// Marks the cell as a roulette entry; OnClickAwardList reads the stored
 					// DataRoulette to show its tip.
-					item.DataType = (int)ItemManager.ITEM_TYPE.ITEM_TYPE_ROULETTE;
+					item.DataType = (int)ItemTipsDataType.ITEM_TYPE_ROULETTE;
 					times = data.NeedTimes;
 				}
 			}

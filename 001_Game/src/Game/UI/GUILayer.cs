@@ -4,5 +4,6 @@ namespace Game.UI
     public enum GUILayer
     {
         LayerUIBottom = 0,
+        Normal = 2,
     }
 }

@@ -7,5 +7,11 @@ namespace Game.UI
         {
             QT_WHITE = 1,
         }
+
+        // Feature ids as SystemOpening checks them.
+        public enum FUNC_TYPE
+        {
+            FUNC_REALARENA = (int)Game.Logic.SystemOpening.SystemName.OnlineArena,
+        }
     }
 }

@@ -281,6 +281,10 @@ namespace client.protocol
 		WM_TOWER_RUSH_NO_NEED = 294,
 		// 塔购买限制
 		WM_TOWER_BUY_LIMIT = 295,
+		// tower end results EndlessTower reads; the first commit has no values for them, these are free ones
+		WM_TOWER_TIMEOUT = 297,
+		WM_TOWER_CHARACTERDEAD = 298,
+		WM_TOWER_LAYER_NOTMATCH = 299,
 		// 需要先通关当前VIP等级可打的副本才可让
 		WM_ECTYPE_NOT_FINISH = 296,
 		// 竞技场次数不符合次数范围

@@ -1,0 +1,14 @@
+namespace App.Configuration
+{
+	// A buff row: the main buff data, and for a mount's element buff its land, element and attribute values.
+	public class BuffRecord
+	{
+		public Game.DataBuff Base;
+		public int Land;
+		public int AppearElement;
+		public int[] Attribute = new int[0];
+
+		public int GetAppearElement() { return AppearElement; }
+		public int[] GetAttribute() { return Attribute; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Core
+{
+	// One activeness award tier: the activeness it needs and the item it gives.
+	public class AwardTier
+	{
+		public int Activeness;
+		public int ItemId;
+
+		public int A() { return Activeness; }
+		public int a() { return ItemId; }
+	}
+}

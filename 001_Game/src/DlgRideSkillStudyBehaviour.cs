@@ -1,0 +1,6 @@
+// The mount SkillStudy panel's behaviour; it holds no controls of its own.
+using Game.UI.UICommon;
+
+public class DlgRideSkillStudyBehaviour : XUIPanel
+{
+}

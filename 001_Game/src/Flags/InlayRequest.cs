@@ -1,0 +1,33 @@
+/*
+ * Inlays bag gems into the equipment at uEquipNewIndex: vInlayInfo, written as a count and each hole with its gem.
+ */
+using System.Collections.Generic;
+
+namespace Flags {
+	public class InlayRequest : global::Frames.Block {
+		public byte uEquipNewIndex;
+		public List<InlayEntry> vInlayInfo = new List<InlayEntry>();
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(uEquipNewIndex);
+			aa.A((ushort)vInlayInfo.Count);
+			foreach (InlayEntry entry in vInlayInfo) {
+				aa.A(entry.bGemIndex);
+				aa.A(entry.nGemID);
+			}
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out uEquipNewIndex);
+			ushort count;
+			aa.A(out count);
+			vInlayInfo = new List<InlayEntry>(count);
+			for (int i = 0; i < count; i++) {
+				InlayEntry entry = new InlayEntry();
+				aa.A(out entry.bGemIndex);
+				aa.A(out entry.nGemID);
+				vInlayInfo.Add(entry);
+			}
+		}
+	}
+}

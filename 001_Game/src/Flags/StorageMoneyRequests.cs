@@ -1,0 +1,28 @@
+/*
+ * Storage money requests: money moves from the bag into the storage (store) or back (withdraw).
+ */
+namespace Flags {
+	public class StoreItemsRequest : global::Frames.Block {
+		public uint money;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(money);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out money);
+		}
+	}
+
+	public class WithdrawItemsRequest : global::Frames.Block {
+		public uint money;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) {
+			aa.A(money);
+		}
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) {
+			aa.A(out money);
+		}
+	}
+}

@@ -1,0 +1,33 @@
+// The team-finding panel of a team activity: DlgActivity opens it with the selected activity.
+namespace Game.UI
+{
+	public class DlgActivityTeamFind : DlgBase<DlgActivityTeamFind, DlgActivityTeamFindBehaviour>
+	{
+		private Gameplay.TeamActivity activity;
+
+		public override string fileName
+		{
+			get
+			{
+				return "DlgActivityTeamFind";
+			}
+		}
+
+		public Gameplay.TeamActivity Activity { get { return activity; } }
+
+		public void A(Gameplay.TeamActivity teamActivity)
+		{
+			activity = teamActivity;
+			SetVisible(true);
+		}
+
+		// The team list follows the player's level: redrawn while shown.
+		public void RefreshList()
+		{
+			if (Prepared && IsVisible())
+			{
+				Refresh();
+			}
+		}
+	}
+}
