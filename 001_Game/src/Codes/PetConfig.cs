@@ -24,5 +24,10 @@ namespace Codes
         // code keeps the caller's fallback text.
         public static readonly string[] SkillFailureKeys = new string[0];
         public static readonly string[] SkillUpdateKeys = new string[0];
+
+        // Text keys of the error codes of a pet look-up (DlgSeePet) and a merge look-up (DlgSeeIntegrate). The main data
+        // has none, so no code shows a text.
+        public static readonly string[] ErrorTexts = new string[0];
+        public static readonly string[] GetTextIndexArray = new string[0];
     }
 }

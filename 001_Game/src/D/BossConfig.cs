@@ -33,5 +33,13 @@ namespace D
 		// Award item ids separated by ';'.
 		public string f() { return row.RewardTips ?? string.Empty; }
 		public string G() { return row.Description; }
+
+		// Star icons of the boss row: the main row has no star column.
+		public int b() { return 0; }
+
+		// Where the boss is fought: its ectype map; the row has no point, so the map's origin.
+		public int E() { return row.EctypeID; }
+		public float e() { return 0f; }
+		public float F() { return 0f; }
 	}
 }

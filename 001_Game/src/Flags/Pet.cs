@@ -5,5 +5,13 @@ namespace Flags
 	{
 		// The pet table row (PetTable.GetPetIni) this pet was made from.
 		public int GetFactoryID() { return TemplateId(); }
+
+		// Strengthen level and quality the pet is shown with (another player's pet in DlgSeePet).
+		private int intensify;
+		private int quality;
+		public void SetIntensify(int value) { intensify = value; }
+		public void SetQuality(int value) { quality = value; }
+
+		public void ShowModel() { SetHidden(false); }
 	}
 }

@@ -291,7 +291,7 @@ namespace Game
 
     public enum EnumActorAttr
     {
-        ACTOR_ATTR_FIGHT_POWER = (int)Player.Attribute.OffsetFightPower
+        ACTOR_ATTR_FIGHT_POWER = 8 // the fight-power slot of Player.Attribute (OffsetFightPower)
     }
 
     public enum AvatarType

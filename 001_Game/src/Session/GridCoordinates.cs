@@ -54,10 +54,12 @@ namespace Session
 				return sing;
 			}
 		}
-		public int GetSingAudioID(int modelId) { return global::Game.EffectManager.PlayEffectFailed; }
-		public int GetBreakAudioID(int modelId) { return global::Game.EffectManager.PlayEffectFailed; }
+		// The id EffectManager gives for "no effect" (EffectManager.PlayEffectFailed).
+		private const int NoSound = -1;
+		public int GetSingAudioID(int modelId) { return NoSound; }
+		public int GetBreakAudioID(int modelId) { return NoSound; }
 		// The hit sound for a gender and the combat row, under the names AttackRecordProcessor uses.
-		public int b(int gender) { return global::Game.EffectManager.PlayEffectFailed; }
+		public int b(int gender) { return NoSound; }
 		public SkillConfig A() { return config; }
 
 		// The skill row gives the id, title and release clip; the main skill table has no wind-up

@@ -63,6 +63,9 @@ namespace App.Tiles
 		// Answer to an invitation into the guild guildId.
 		public void GuildReply(uint guildId, bool agree) { Game.Logic.RoleGuild.Instance.SendReqForGuildInviteAgree(guildId, agree); }
 
+		// Invites the named player into the own guild.
+		public void a(string name) { Game.Logic.Guild.Instance.SendMsgClientGuildInvite(name); }
+
 		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 
 		public void ResetState() { Game.Logic.GuildBattleManager.Instance.Reset(); }

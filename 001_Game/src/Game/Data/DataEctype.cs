@@ -56,7 +56,7 @@ namespace Game
         public string Name { get; private set; }
         public float Star2_Time { get; private set; }
         public bool UseNewMode { get; private set; }
-        public int Introduction { get; private set; }
+        public string Introduction { get; private set; }
         public int CostItemID { get; private set; }
         public int CostItemNum { get; private set; }
         public int MemberMax { get; private set; }
@@ -179,7 +179,7 @@ namespace Game
             Name = packet.ReadString();
             Star2_Time = packet.ReadFloat();
             UseNewMode = packet.ReadBoolean();
-            Introduction = packet.ReadInt32();
+            Introduction = packet.ReadString();
             CostItemID = packet.ReadInt32();
             CostItemNum = packet.ReadInt32();
             MemberMax = packet.ReadInt32();

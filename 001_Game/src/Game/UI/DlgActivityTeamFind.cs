@@ -3,7 +3,7 @@ namespace Game.UI
 {
 	public class DlgActivityTeamFind : DlgBase<DlgActivityTeamFind, DlgActivityTeamFindBehaviour>
 	{
-		private Gameplay.TeamActivity activity;
+		private Core.EctypeInfo activity;
 
 		public override string fileName
 		{
@@ -13,11 +13,11 @@ namespace Game.UI
 			}
 		}
 
-		public Gameplay.TeamActivity Activity { get { return activity; } }
+		public Core.EctypeInfo Activity { get { return activity; } }
 
-		public void A(Gameplay.TeamActivity teamActivity)
+		public void A(Core.EctypeInfo ectype)
 		{
-			activity = teamActivity;
+			activity = ectype;
 			SetVisible(true);
 		}
 

@@ -61,7 +61,7 @@ namespace Game.UI
         protected override void OnShow()
         {
             uiBehaviour.m_Label_Name.SetText(PlayerRole.Instance.Name);
-            uiBehaviour.m_Label_Power.SetText(PlayerRole.Instance.GetAttr((int)PROPERTY.FIGHT).ToString());
+            uiBehaviour.m_Label_Power.SetText(PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower).ToString());
             uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[(int)(PlayerRole.Instance.Profession)]);
             uiBehaviour.m_Label_Rank.SetText(OfflineArena.GetRankString(OfflineArena.Instance.m_iMyRank));
 
@@ -231,7 +231,7 @@ namespace Game.UI
                 
                 uiBehaviour.m_Label_Ranking.SetText(strRank);
                 uiBehaviour.m_Label_PkNum.SetText(OfflineArena.Instance.m_iMyPkPoint.ToString());
-                uiBehaviour.m_Label_PowerMe.SetText(PlayerRole.Instance.GetAttr((int)PROPERTY.FIGHT).ToString());
+                uiBehaviour.m_Label_PowerMe.SetText(PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower).ToString());
                 uiBehaviour.m_Label_Challenges.SetText(string.Format(LocalString.Instance.Get("OfflineArena_Left_Challenge_Count"), OfflineArena.Instance.CountLeft));
 
                 int iGrade = 0;

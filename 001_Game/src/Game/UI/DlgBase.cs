@@ -231,6 +231,7 @@ namespace Game.UI
                 RefreshPetDetails();
                 RefreshTargetInfo();
                 RefreshControls();
+                SyncControls();
                 PopulateNpcList();
                 RefreshItemList();
                 OnRefreshRequested();
@@ -260,6 +261,7 @@ namespace Game.UI
         protected virtual void RefreshPetDetails() { }
         protected virtual void RefreshTargetInfo() { }
         protected virtual void RefreshControls() { }
+        protected virtual void SyncControls() { }
         protected virtual void PopulateNpcList() { }
         protected virtual void RefreshItemList() { }
         protected virtual void OnRefreshRequested() { }

@@ -574,7 +574,7 @@ namespace Game.UI
                         iItemCount = oDetail.ItemNum;
                     }
 
-                    Game.Logic.Item oItemCsv = ItemManager.Instance.GetItem(iItemID);
+                    Game.Item oItemCsv = ItemManager.Instance.GetItem(iItemID);
                     if (oItemCsv != null)
                     {
                         oItem.SetIconTexture(oItemCsv.Base.IconFile);

@@ -8,6 +8,7 @@
  */
 using UnityEngine;
 using Game.Logic;
+using Game.UI.UICommon;
 
 namespace Game.UI
 {

@@ -222,7 +222,7 @@ namespace Game.UI
                     ptcG2CRes_Relive.m_dwHP = PlayerRole.Instance.HpMax;
                     if (PlayerRole.Instance.DevilUnLock)
                         ptcG2CRes_Relive.m_bIsMagicFull = true;
-                    Game.Logic.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
+                    Game.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
                     RoleBag.Instance.Money -= (ulong)m_NeedMoney;
                     // ReliveTime is only decremented while positive, so it never goes below zero.
                     if (Game.Logic.Ectype.Instance.ReliveTime > 0)
@@ -238,7 +238,7 @@ namespace Game.UI
                     {
                         ptcG2CRes_Relive.m_bIsMagicFull = true;
                     }
-                    Game.Logic.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
+                    Game.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
                     if (RoleBag.Instance.LockedGold >= m_NeedGold)
                         RoleBag.Instance.LockedGold -= (uint)m_NeedGold;
 
@@ -255,7 +255,7 @@ namespace Game.UI
                     {
                         ptcG2CRes_Relive.m_bIsMagicFull = true;
                     }
-                    Game.Logic.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
+                    Game.CharacterManager.Instance.OnMsgServerCharacterRelive(ptcG2CRes_Relive);
                     if (Game.Logic.Ectype.Instance.ReliveTime > 0)
                         Game.Logic.Ectype.Instance.ReliveTime -= 1;
                 }

@@ -259,7 +259,7 @@ namespace Game.UI
             }
 
             if (info.m_nState == EGuildBattleState.EGUILDBATTLESTATE_FIGHT &&
-                info.m_nProcess == EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
+                (int)info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
             {
                 return false;
             }
@@ -534,7 +534,7 @@ namespace Game.UI
                             szText += awardInfo.NoticeText_Fight;
                             this.uiBehaviour.m_Label_Text.SetText(szText);
 
-                            if (info.m_nProcess == EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
+                            if ((int)info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
                             {
                                 this.uiBehaviour.m_Button_Audition.SetCaption(LocalString.Instance.Get("GuildBattle_FightArrange"));
                             }

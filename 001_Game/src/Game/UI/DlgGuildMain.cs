@@ -435,7 +435,7 @@ namespace Game.UI
                     {
                         GuildBuild binfo = item.Data as GuildBuild;
                         btBuildingID = binfo.m_btID;
-                        btNextBuildingLvl = binfo.m_btlvl + 1;
+                        btNextBuildingLvl = (uint)binfo.m_btlvl + 1;
                     }
 
                     // The building table is searched for the next level's rows of this building.

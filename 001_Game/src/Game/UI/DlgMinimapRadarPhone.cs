@@ -9,7 +9,7 @@ namespace Game.UI
     using Dispatch;
     using Gameplay;
     using Localization;
-    using Platform;
+    using global::Platform;
 
     /// <summary>
     /// Persistent minimap radar for the phone layout: map name and radar texture, player

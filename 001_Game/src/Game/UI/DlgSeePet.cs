@@ -130,7 +130,7 @@ namespace Game.UI
             m_model = ActorRegistry.GetInstance().CreateModel(9u, 16, new LocalPlayer.ModelLoadCallback(OnModelLoaded));
             // The cast fails for a model that is not a Pet, and then intensify, template and
             // quality are not applied.
-            Pet modelData = m_model as Pet;
+            Flags.Pet modelData = m_model as Flags.Pet;
             if (modelData != null)
             {
                 PetData item = m_pokemonData.stData;

@@ -44,7 +44,7 @@ namespace Game.UI
             // Stops a division by zero; the max then keeps the MinRate value set in Open.
             if (UnitCost == 0)
             {
-                DlgBase<DlgEquipSoulSuccess, DlgEquipSoulSuccessBehaviour>.jkx.Error(Localization.StringTable.XT());
+                DlgBase<DlgEquipSoulSuccess, DlgEquipSoulSuccessBehaviour>.Log.Error(Localization.StringTable.XT());
                 return;
             }
 

@@ -1,0 +1,28 @@
+// Soul upgrade request of DlgPetSoulUpgrade: soul kind (1 to 4), pet id and the chosen count of each soul-item group.
+// The reply is l (11275).
+namespace App.Messages
+{
+    public class PetSoulUpgradeRequest : n
+    {
+        public const ushort TypeId = 11274;
+        public byte tour;
+        public ulong petid;
+        public uint b1;
+        public uint b2;
+        public uint b3;
+
+        public PetSoulUpgradeRequest()
+        {
+            A(TypeId);
+        }
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(tour);
+            aa.A(petid);
+            aa.A(b1);
+            aa.A(b2);
+            aa.A(b3);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Look-up of another player's pet (DlgSeePet): the pet's slot id, its uid and the look-up mode (Gameplay2.Weather).
+namespace Core
+{
+    public class PetSeeRequest : global::App.Messages.n
+    {
+        public const ushort TypeId = 6661;
+        public uint uiPetID;
+        public ulong ullUid;
+        public byte reqType;
+
+        public PetSeeRequest()
+        {
+            A(TypeId);
+        }
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(uiPetID);
+            aa.A(ullUid);
+            aa.A(reqType);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out uiPetID);
+            aa.A(out ullUid);
+            aa.A(out reqType);
+        }
+    }
+}
