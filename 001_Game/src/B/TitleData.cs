@@ -8,6 +8,7 @@ namespace B
 		public uint ExpireTime { get; private set; }
 		// Titles in the owned list are granted by the server, so they are always received.
 		public bool IsReceived { get { return true; } }
+		public bool bjf { get { return IsReceived; } }
 
 		public TitleData(client.protocol.TitleNode node)
 		{

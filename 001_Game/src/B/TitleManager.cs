@@ -11,6 +11,12 @@ namespace B
 
 		public static TitleManager GetInstance() { return instance; }
 		public static TitleManager Instance() { return instance; }
+		public static TitleManager bdo() { return instance; }
+
+		// Asks the server for the owned title list again (the role screen does on show).
+		public void B() { Game.Logic.RoleTitle.Instance.SendReqForTitleList(); }
+
+		public System.Collections.Generic.List<TitleData> bdm { get { return GetOwnedTitleList(); } }
 
 		public void RequestEquipTitle(uint titleId)
 		{

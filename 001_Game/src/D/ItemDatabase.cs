@@ -17,6 +17,8 @@ namespace D
 		}
 
 		public ItemData A(int id) { return Get(id); }
+		public ItemData Find(int id) { return Get(id); }
+		public ItemData GetInfoByID(int id) { return Get(id); }
 	}
 
 	public class ItemData
@@ -36,5 +38,8 @@ namespace D
 		public float H() { return row.NpcDir; }
 		// Its head icon, as the npc list shows it.
 		public string E() { return row.TargetHead.ToString(); }
+		public string GetHead() { return E(); }
+		// The id to walk to (GameContext.NavigateToTarget in Building mode looks it up here again).
+		public int GetTargetId() { return row.NpcId; }
 	}
 }

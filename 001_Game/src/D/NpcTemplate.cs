@@ -22,6 +22,7 @@ namespace D
 		public int ModelId() { return row.NpcId; }
 		// The head picture id (DlgTarget's TargetHead).
 		public int AvatarId() { return row.TargetHead; }
+		public string GetHead() { return row.TargetHead.ToString(); }
 		// The main Game.Npc adds NpcDir to its rotation, so a direction of 0 leaves it as it is.
 		public bool HasFacing() { return row.NpcDir != 0f; }
 		public float FacingAngle() { return row.NpcDir; }

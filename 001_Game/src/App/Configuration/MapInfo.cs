@@ -18,6 +18,7 @@ namespace App.Configuration
 		public int A() { return this.row.MapId; }
 
 		public string a() { return this.row.MapName; }
+		public string strTitle() { return a(); }
 
 		// Map type: 0 city, 1 field.
 		public int c() { return this.row.IsCity ? 0 : 1; }

@@ -12,6 +12,10 @@ namespace App.Configuration
 			return MapInfoManager.instance;
 		}
 
+		public static MapInfoManager GetSingleton() { return MapInfoManager.instance; }
+
+		public MapInfo GetTableItem(int mapId) { return A(mapId); }
+
 		public MapInfo A(int mapId)
 		{
 			DataWorldmap row = DataWorldmapManager.Instance.GetDataByMapId(mapId);

@@ -21,6 +21,7 @@ namespace App.Tiles
 		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData16To4 = new System.Collections.Generic.List<B.BattleRecord>();
 		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData4To2 = new System.Collections.Generic.List<B.BattleRecord>();
 		public ApplyState Stage;
+		public ApplyState GetApplyState() { return Stage; }
 		public bool IsApplied;
 		public bool WatchState;
 
@@ -62,6 +63,16 @@ namespace App.Tiles
 
 		// Answer to an invitation into the guild guildId.
 		public void GuildReply(uint guildId, bool agree) { Game.Logic.RoleGuild.Instance.SendReqForGuildInviteAgree(guildId, agree); }
+
+		// Sign-up, camp choice and watching go through the main guild battle (Game.Logic.Guild).
+		public void ReqApply() { Game.Logic.Guild.Instance.ReqSign(); }
+		public void CancelApply() { Game.Logic.Guild.Instance.ReqCancelSign(); }
+		public void ReqObserverGame() { Game.Logic.Guild.Instance.ReqWatching(); }
+		public void DisWatchGame() { Game.Logic.Guild.Instance.ReqCancelWatching(); }
+		public void ReqGuildRabInter(CampType side)
+		{
+			Game.Logic.Guild.Instance.ReqJoinCamp(side == CampType.Side2 ? Game.Msg.EFamilyCamp.eFamilyCampB : Game.Msg.EFamilyCamp.eFamilyCampA);
+		}
 
 		// Invites the named player into the own guild.
 		public void a(string name) { Game.Logic.Guild.Instance.SendMsgClientGuildInvite(name); }

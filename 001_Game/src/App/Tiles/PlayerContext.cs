@@ -15,6 +15,10 @@ namespace App.Tiles
 		public uint a() { return bagCapacity; }
 		public void a(uint value) { bagCapacity = value; }
 
+		// The traced task's id, 0 while none is traced.
+		public uint GetInstanceId() { return ItemManager.Instance().TracedTaskId(); }
+		public uint TrackTaskID { get { return GetInstanceId(); } }
+
 		public void SeekTask(uint taskId)
 		{
 			ItemManager.Instance().TraceTask(taskId);

@@ -55,6 +55,8 @@ namespace App.Tiles
         public int GetBagCapacity(byte bagType) { return SlotCapacity(bagType); }
         public EquipItem GetStorageItemInfoByIndex(byte bagType, byte slot) { return GetSlotItem(bagType, slot); }
         public EquipItem GetEquipInBag(byte bagType, int slot) { return GetSlotItem(bagType, (byte)slot); }
+        // The carried bag (type 0, as GetBagItem reads it), where unworn equipment lies.
+        public byte GetEquipBag() { return 0; }
         public void SortStorageItem() { RequestExpand(); }
         public List<BuyBackSlot> GetBuyBackList() { return PendingEntries(); }
 

@@ -9,6 +9,8 @@ namespace Game
         public int CallNumber { get; private set; }
         public float CallInterval { get; private set; }
         public int EffectID { get; private set; }
+        public float AbsorbTargetRadius { get; private set; }
+        public float AbsorbSpeed { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -17,6 +19,8 @@ namespace Game
             packet.Write(CallNumber);
             packet.Write(CallInterval);
             packet.Write(EffectID);
+            packet.Write(AbsorbTargetRadius);
+            packet.Write(AbsorbSpeed);
         }
 
         public void Deserialize(DynamicPacket packet)
@@ -26,6 +30,8 @@ namespace Game
             CallNumber = packet.ReadInt32();
             CallInterval = packet.ReadFloat();
             EffectID = packet.ReadInt32();
+            AbsorbTargetRadius = packet.ReadFloat();
+            AbsorbSpeed = packet.ReadFloat();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -156,6 +156,16 @@ namespace Game.UI
             global::Core.ServiceLocator<global::Platform.UIFactory>.A().A(this);
         }
 
+        // Runs the prepare hooks again once the panel is bound (a dialog that got new data while open).
+        protected void Prepare()
+        {
+            if (Prepared)
+            {
+                OnPrepare();
+                _OnPrepare();
+            }
+        }
+
         protected void UpdateUIStyle()
         {
             Refresh();
@@ -232,6 +242,7 @@ namespace Game.UI
                 RefreshTargetInfo();
                 RefreshControls();
                 SyncControls();
+                ShowEffect();
                 PopulateNpcList();
                 RefreshItemList();
                 OnRefreshRequested();
@@ -262,6 +273,10 @@ namespace Game.UI
         protected virtual void RefreshTargetInfo() { }
         protected virtual void RefreshControls() { }
         protected virtual void SyncControls() { }
+        protected virtual void HideEffects() { }
+        protected virtual void UpdateSubDialogVisibility() { }
+        protected virtual void InitializeDialog() { }
+        protected virtual void ShowEffect() { }
         protected virtual void PopulateNpcList() { }
         protected virtual void RefreshItemList() { }
         protected virtual void OnRefreshRequested() { }
@@ -302,6 +317,8 @@ namespace Game.UI
         {
             OnShowing();
             OnShow();
+            UpdateSubDialogVisibility();
+            HideEffects();
             OnOpen();
             _OnOpen();
             OnShown();
@@ -411,6 +428,7 @@ namespace Game.UI
             UILocalization.Instance.Localize(fileName, m_uiBehaviour.gameObject);
             Init();
             OnInitialize();
+            InitializeDialog();
             OnPrepare();
             _OnPrepare();
             RegisterEvent();

@@ -227,6 +227,12 @@ namespace Game.UI
             this.SelectTab(this.m_selectedType);
         }
 
+        // The main menu's Role tab opens the panel on its stored tab.
+        public void ShowDefaultView()
+        {
+            ReselectCurrent();
+        }
+
         /// <summary>
         /// Reselecting the visible tab is a no-op. A visible panel refreshes in place, and a hidden
         /// one is opened with SetVisible(true).

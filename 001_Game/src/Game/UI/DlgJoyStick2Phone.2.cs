@@ -47,7 +47,7 @@ namespace Game.UI
 
                     // The task route is only shown when a task is tracked; mode 3 hides it again
                     // every frame in Update.
-                    DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance.TrackTaskID != 0);
+                    DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance().TrackTaskID != 0);
                     getBehaviour().m_Checkbox_Function.SetVisible(true);
                     break;
 
@@ -57,7 +57,7 @@ namespace Game.UI
                     getBehaviour().m_Group_Marry.SetVisible(false);
 
                     getBehaviour().m_Button_DF.SetVisible(((LocalPlayer)GameContext.Instance).Level >= 13);
-                    DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance.TrackTaskID != 0);
+                    DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance().TrackTaskID != 0);
                     getBehaviour().m_Checkbox_Function.SetVisible(true);
                     break;
 

@@ -3,7 +3,7 @@ using Game.UI.UICommon;
 
 namespace Game.UI
 {
-	public class DlgSuccess:
+	public partial class DlgSuccess:
 		DlgBase<DlgSuccess,DlgSuccessBehaviour>
 	{
 		private bool isSuccess = false;

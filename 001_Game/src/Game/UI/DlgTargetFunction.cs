@@ -41,6 +41,11 @@ namespace Game.UI
             m_Name = value;
         }
 
+        public void SetMonsterName(string value)
+        {
+            SetName(value);
+        }
+
         public override string fileName
         {
             get { return StringTable.CachedString3215(); }

@@ -175,7 +175,7 @@ namespace Game.UI
                         // entity is not loaded gets no model.
                         if (!m_Dic_PlayerObject.TryGetValue(vPlayerInfo.uiPlayerID, out vPlayerGameObject))
                         {
-                            Player vOtherPlayer = ActorRegistry.Instance.GetEntity(vPlayerInfo.uiPlayerID) as Player;
+                            Flags.Player vOtherPlayer = ActorRegistry.Instance.GetEntity(vPlayerInfo.uiPlayerID) as Flags.Player;
                             if (vOtherPlayer != null && vOtherPlayer.GetGameObject() != null)
                             {
                                 // Instantiate makes a copy of the live player's object, so the
