@@ -6,4 +6,7 @@ public class EquipSlot
 	public int IntensifyLevel;
 	public int enforceLvl { get { return IntensifyLevel; } set { IntensifyLevel = value; } }
 	public int tabid;
+	public byte part;
+	// Boost level as a byte (the strength tips).
+	public byte exc { get { return (byte)IntensifyLevel; } set { IntensifyLevel = value; } }
 }

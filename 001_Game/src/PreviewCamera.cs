@@ -14,6 +14,7 @@ public class PreviewCamera
 	}
 
 	public static PreviewCamera GetInstance() { return instance; }
+	public static PreviewCamera B() { return instance; }
 
 	private static ItemDetail_Equip Detail(byte slot)
 	{
@@ -30,6 +31,7 @@ public class PreviewCamera
 			return null;
 		}
 		EquipSlot result = new EquipSlot();
+		result.part = slot;
 		result.ItemId = data.m_oItemBase.m_dwItemID;
 		result.Guid = data.m_oItemBase.m_qwUniqID;
 		result.IntensifyLevel = RoleEquip.Instance.GetPartBoostLevel(slot);
@@ -47,6 +49,30 @@ public class PreviewCamera
 		}
 		return result;
 	}
+
+	// The worn item of a part as the bag views carry it (server entry of RoleEquip's item); null when nothing is worn there.
+	public App.Tiles.EquipItemInfo GetEquipInfo(byte part)
+	{
+		CItemData data = RoleEquip.Instance.GetEquip(part);
+		if (data == null)
+		{
+			return null;
+		}
+		Game.EquipItem item = new Game.EquipItem();
+		item.Entry.ItemId = data.m_oItemBase.m_dwItemID;
+		item.Entry.Count = data.m_oItemBase.m_wItemCount;
+		item.Entry.Guid = (long)data.m_oItemBase.m_qwUniqID;
+		item.Entry.BagType = data.m_oItemBase.m_btBagType;
+		item.Entry.Slot = data.m_oItemBase.m_btBagIndex;
+		item.Entry.LastUseTime = data.m_oItemBase.m_dwUseTime;
+		item.Extra.Payload = data.m_oItemDetail;
+		App.Tiles.EquipItemInfo info = new App.Tiles.EquipItemInfo();
+		info.part = part;
+		info.exa = item;
+		return info;
+	}
+
+	public App.Tiles.EquipItemInfo a(byte part) { return GetEquipInfo(part); }
 
 	// Gem status of a slot: its gem tier (sum of the inlaid gems' levels) in tabid.
 	public EquipSlot GetGemInlayTypeStatus(byte slot)

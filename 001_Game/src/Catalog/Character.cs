@@ -123,6 +123,10 @@ namespace Catalog
             return 10 == Value();
         }
 
+        // The role index as the item's kind; the shortcut bar reads kind 5 as a talent.
+        public int GetKind() { return Value(); }
+        public bool IsTalent() { return IsFive(); }
+
         /// <summary>
         /// Formats the role string at the stored index into a cached pattern, then passes the
         /// result to GetLanguage for the localized text.

@@ -38,6 +38,7 @@ namespace Catalog
 		}
 
 		public GoalView Goal() { return new GoalView(task.Complete); }
+		public GoalView b() { return Goal(); }
 		public RewardView Reward() { return new RewardView(task.Reward.SuccessReward); }
 
 		public class GoalView
@@ -53,6 +54,8 @@ namespace Catalog
 			// The main quests have no item goals.
 			public uint[] ItemIds() { return None; }
 			public uint[] ItemCounts() { return None; }
+			public uint[] b() { return ItemCounts(); }
+			public uint[] B() { return ItemIds(); }
 		}
 
 		public class RewardView

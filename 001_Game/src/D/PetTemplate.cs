@@ -47,6 +47,11 @@ namespace D
 		// Item and count that the next star costs.
 		public int GetItemId() { return row.StarLimit; }
 		public uint GetCostNum() { return row.StarLimitNum; }
+		// Star cap, star-up exp, star material (0: paid in money) and its count or price, as the pet-star callers read them.
+		public int D() { return GetMaxStar(); }
+		public int e() { return GetNeedExp(); }
+		public int g() { return GetItemId(); }
+		public uint H() { return GetCostNum(); }
 
 		// The main table has no fatigue or star-energy columns.
 		public int GetMaxFatigue() { return 0; }

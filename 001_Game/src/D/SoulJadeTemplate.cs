@@ -17,6 +17,10 @@ namespace D
 		// columns, so an item leads nowhere.
 		public int h() { return 0; }
 		public int I() { return 0; }
+		// Whether a gain of the item is announced, and whether it opens the senior-equip notice: the item table has
+		// no such columns; the main lineage announces every gain and has no senior-equip notice.
+		public bool i() { return true; }
+		public bool j() { return false; }
 
 		public string GetName() { return row.ItemName; }
 		public string Name() { return row.ItemName; }

@@ -23,6 +23,7 @@ namespace Game
         public ShopEntry epe { get { return m_Entry; } set { m_Entry = value; } }
         public ShopEntry Template { get { return m_Entry; } }
         public ShopEntry Info { get { return m_Entry; } }
+        public ShopEntry info { get { return m_Entry; } }
         public ShopEntry bag_obj { get { return m_Entry; } }
         public ShopEntry mTmpData { get { return m_Entry; } }
         public ShopEntry PetStudyItem { get { return m_Entry; } }

@@ -22,6 +22,7 @@ namespace Game
         public uint TypeID { get { return ItemId; } }
         public uint typeId { get { return ItemId; } }
         public uint conID { get { return ItemId; } }
+        public uint equipId { get { return ItemId; } }
 
         public uint eoy { get { return Count; } set { Count = value; } }
         public uint stack_cnt { get { return Count; } }

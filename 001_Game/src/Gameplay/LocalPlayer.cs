@@ -265,6 +265,9 @@ namespace Gameplay
 		public void SetInCombat(bool value) { inCombat = value; }
 		public void SetPortrait(int value) { portrait = value; }
 		public void SetAppearance(int a, int b) { gearA = a; gearB = b; }
+		public void SetCharacterID(ushort id) { Profession = id; }
+		private global::App.Tiles.EquipItemInfo[] equips;
+		public void SetEquips(global::App.Tiles.EquipItemInfo[] items) { equips = items; }
 		public void SetGridPosition(int x, int y) { gridX = x; gridY = y; }
 		public uint GetServerId() { return serverId; }
 		public void SetServerId(uint id) { serverId = id; }

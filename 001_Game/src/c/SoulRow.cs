@@ -21,6 +21,7 @@ namespace c
 		public int b() { return row.LevelNeed; }
 		public int c() { return row.ProfessionalNeed; }
 		public int C() { return -1; }
+		public int GetOccupation() { return row.ProfessionalNeed; }
 
 		// Base stats the equipment score reads.
 		public float GetPower() { return row.Attack; }

@@ -6,5 +6,9 @@ namespace f
 		// 1: talk to the target NPC; 2: kill monsters.
 		public int GoalType;
 		public uint[] KillProgress = new uint[0];
+		// Id of the quest this progress belongs to.
+		public uint TaskId;
+
+		public uint euz { get { return TaskId; } set { TaskId = value; } }
 	}
 }

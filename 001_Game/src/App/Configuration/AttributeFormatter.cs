@@ -105,6 +105,15 @@ namespace App.Configuration
 
         // Boost level as the boost rows show it.
         public static string GetLevelText(int level) { return "+" + level; }
+        // Boost level name of the strength tips; none below level 1.
+        public static string GetLevelName(int level) { return level > 0 ? GetLevelText(level) : string.Empty; }
+
+        // Local name of an equipment part (the index of Game.Msg.ClientConstant.EquipTypeName).
+        public static string GetPartName(byte part)
+        {
+            string[] names = Game.Msg.ClientConstant.EquipTypeName;
+            return Game.Client.Instance.GetString(string.Format("LocalName_equip_{0}", names[Math.Min((int)part, names.Length - 1)]));
+        }
 
         // Boost material (crystal) item ids of the main boost table; the main boost needs no rune.
         public static int[] ItemGemTableID

@@ -22,6 +22,8 @@ namespace App.Tiles
 		public readonly System.Collections.Generic.List<B.BattleRecord> MatchData4To2 = new System.Collections.Generic.List<B.BattleRecord>();
 		public ApplyState Stage;
 		public ApplyState GetApplyState() { return Stage; }
+		// The main guild battles (Game.Logic.Guild, GuildBattleArena) never turn the player into a ride.
+		public bool IsChangeToRide() { return false; }
 		public bool IsApplied;
 		public bool WatchState;
 
@@ -76,6 +78,7 @@ namespace App.Tiles
 
 		// Invites the named player into the own guild.
 		public void a(string name) { Game.Logic.Guild.Instance.SendMsgClientGuildInvite(name); }
+		public void InviteJoinGuild(string name) { a(name); }
 
 		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 
@@ -92,5 +95,45 @@ namespace App.Tiles
 		public void ShowGuildBattleMsg() { Game.Logic.GuildBattleManager.Instance.ShowGuildUI(); }
 		public bool CanShowGW() { return Game.Logic.Guild.Instance.ShowBattleIcon; }
 		public void SendGWRoute() { Game.Logic.Guild.Instance.ReqBattleDetail(); }
+
+		// Guild prayer, over Game.Logic.Guild (today's prayer counts per tier, the anger that fills toward the lucky turn).
+		public byte PrayType;
+
+		public GuildMemberRecord FindMember(uint roleId)
+		{
+			client.protocol.PtcG2CRes_GuildMemberList list = Game.Logic.RoleGuild.Instance.GuildMemberListInfo;
+			if (list == null) { return null; }
+			client.protocol.GuildMemberInfo info = list.m_oVecMemberList.Find(m => m.m_dwID == roleId);
+			return info != null ? new GuildMemberRecord(info) : null;
+		}
+
+		public int GetPrayCount() { return Game.Logic.Guild.Instance.Anger; }
+
+		public int[] GetNextFreeTimes() { return System.Array.ConvertAll(Game.Logic.Guild.Instance.PrayCount, n => (int)n); }
+
+		public void SetPrayType(byte type)
+		{
+			PrayType = type;
+			Game.Logic.Guild.Instance.SendMsgClientGuildAskClifford(type);
+		}
+
+		// Guild boss: the hero's boss progress (entry 3 is the highest unlocked boss level) and today's refresh count;
+		// no message fills them yet.
+		private readonly int[] heroBossInfo = new int[4];
+		public int BossRefreshCount;
+
+		public int[] GetHeroBossInfo() { return heroBossInfo; }
+
+		public int BossCurRefresh() { return BossRefreshCount; }
+
+		// The fight button: calls the boss at that place in the guild boss list.
+		public void BossFightEnd(byte index)
+		{
+			System.Collections.Generic.List<BossInfo> bosses = BossManager.Instance().ConfigInfo();
+			if (index < bosses.Count)
+			{
+				Game.Logic.GuildBossManager.Instance.SendMsgReqCallGuildBoss(bosses[index].BossID());
+			}
+		}
 	}
 }

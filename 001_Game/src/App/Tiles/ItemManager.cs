@@ -55,6 +55,7 @@ namespace App.Tiles
 				return null;
 			}
 			global::f.ItemData data = new global::f.ItemData();
+			data.TaskId = taskId;
 			uint[] counts = task.Complete.MonsterCount;
 			bool kills = false;
 			for (int i = 0; i < counts.Length; i++)
@@ -69,6 +70,21 @@ namespace App.Tiles
 				counts.CopyTo(data.KillProgress, 0);
 			}
 			return data;
+		}
+
+		// Progress of every accepted quest.
+		public List<global::f.ItemData> a()
+		{
+			List<global::f.ItemData> result = new List<global::f.ItemData>();
+			foreach (RedDotNode node in GetTasks(TaskGroup.Main, TaskListType.Accepted))
+			{
+				global::f.ItemData data = GetTaskData(node.Id());
+				if (data != null)
+				{
+					result.Add(data);
+				}
+			}
+			return result;
 		}
 
 		// The main quest's acceptable state comes with the server's own notices, so the list is current.

@@ -1205,8 +1205,7 @@ namespace App.Tiles
 
         /// <summary>
         /// Codes 0 and 4 store the secondary pet id and six counters, then open the reborn
-        /// selection dialog. Any nonzero code below PetConfig.k.Length then shows text, and that
-        /// text is taken from PetConfig.l.
+        /// selection dialog. Any nonzero code below PetConfig.l.Length then shows its text.
         /// </summary>
         public void HandleRebornStart(global::Flags.EquipSoulData data)
         {
@@ -1227,7 +1226,7 @@ namespace App.Tiles
                 SetGrowth((int)message.hqa);
                 Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.SetVisible(true);
             }
-            if (message.hpw != 0 && message.hpw < global::Codes.PetConfig.k.Length)
+            if (message.hpw != 0 && message.hpw < global::Codes.PetConfig.l.Length)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.l[(int)message.hpw]));
             }

@@ -27,6 +27,8 @@ namespace App.Tiles
         public EquipItem GetItemByGUID(long serverId) { return FindItemInAnyBag(serverId); }
         public EquipItem GetItemByGUID(byte bagType, long serverId) { return FindItemByServerId(bagType, serverId); }
         public int GetItemCount(int itemId) { return CountItemsByDefinition(itemId); }
+        // Equipping a bag item is its use request (RemoveItemByServerId finds and uses it).
+        public void AutoEquipUpdate(long serverId) { RemoveItemByServerId(serverId); }
         public static PlayerData2 D() { return PlayerData2.instance; }
 
         // Currencies: TierA bag money, TierB storage money, TierC gold, TierD bound gold.
@@ -61,5 +63,9 @@ namespace App.Tiles
         public List<BuyBackSlot> GetBuyBackList() { return PendingEntries(); }
 
         public void UseGridItemByBaseID(int itemId) { RemoveFromFirstBag(itemId); }
+
+        // The bag item a dialog last released back to the player (DlgEquipSoul's pending soul binding).
+        private long selectedItemUid;
+        public void SetSelectedItem(long serverId) { selectedItemUid = serverId; }
     }
 }

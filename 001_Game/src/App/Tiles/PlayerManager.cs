@@ -203,6 +203,19 @@ internal sealed class PlayerManager
 		// Subscribes with the ids in the order the server ranked them.
 		this.SendRankingRequest(this.CurrentType, this.CurrentMode, list);
 	}
+	// A page that came by the rank-list message (RankingList): stored as OnRankingReceived stores a reply, then shown.
+	public void StorePage(RankingType type, int mode, List<PlayerEntity> entries)
+	{
+		if (!this.categories.ContainsKey(type))
+		{
+			this.categories.Add(type, new PlayerManager.RankingCategory());
+		}
+		this.CurrentType = type;
+		this.CurrentMode = mode;
+		this.categories[type].EntriesByMode[mode] = entries;
+		this.categories[type].PageCount = System.Math.Max(this.categories[type].PageCount, mode + 1);
+		DlgBase<DlgRankingList, DlgRankingListBehaviour>.singleton.Refresh();
+	}
 	public void SendRankingRequest(RankingType type, int mode, List<uint> playerIds)
 	{
 		RankingSubscribeMessage request = new RankingSubscribeMessage();

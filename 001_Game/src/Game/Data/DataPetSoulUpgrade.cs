@@ -6,6 +6,15 @@ namespace Game
     {
         public int SealLv { get; private set; }
 
+        public DataPetSoulUpgrade()
+        {
+        }
+
+        public DataPetSoulUpgrade(int sealLv)
+        {
+            SealLv = sealLv;
+        }
+
         public void Serialize(DynamicPacket packet)
         {
             packet.Write(SealLv);

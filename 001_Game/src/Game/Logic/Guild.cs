@@ -375,7 +375,7 @@ namespace Game.Logic
                 DlgFlyText.singleton.AddSystemInfo(Client.Instance.GetString("GuildWar_SignListCombat"));
             }
 
-            DlgGuildBattleApply.singleton.Show(msg.m_oVecSignList);
+            DlgGuildBattleApply.singleton.ShowWithEntries(msg.m_oVecSignList);
         }
 
         public void ReqFinalResult()
@@ -412,7 +412,7 @@ namespace Game.Logic
 
             if (msg.m_bInFighting == true)
             {
-                DlgGuildBattleMatch.singleton.Show(msg.m_oVecTeamInfoList, msg.m_btSelfTeamLeftNum, msg.m_btOppositeTeamLeftNum, msg.m_btTeamIndex);
+                DlgGuildBattleMatch.singleton.OpenWithTeams(msg.m_oVecTeamInfoList, msg.m_btSelfTeamLeftNum, msg.m_btOppositeTeamLeftNum, msg.m_btTeamIndex);
             }
             else
             {

@@ -182,19 +182,19 @@ namespace Game.Msg
         protected const byte SubType = 65;
         public new const ushort Type = 16659;
         public byte m_ebtStatus;
-        public List<SignPlayerData> m_oVecSignList = new List<SignPlayerData>();
+        public List<App.Tiles.WarEnrollGuildInfo> m_oVecSignList = new List<App.Tiles.WarEnrollGuildInfo>();
         public MsgServerFamilyAckSignList() : base() { SetMsgType(Type); }
 
         public override void Serialize(DynamicPacket packet)
         {
             packet.Write(m_ebtStatus);
-            packet.Write<SignPlayerData>(m_oVecSignList);
+            packet.Write<App.Tiles.WarEnrollGuildInfo>(m_oVecSignList);
         }
 
         public override void Deserialize(DynamicPacket packet)
         {
             packet.Read(out m_ebtStatus);
-            packet.Read<SignPlayerData>(out m_oVecSignList);
+            packet.Read<App.Tiles.WarEnrollGuildInfo>(out m_oVecSignList);
         }
     }
 
@@ -319,7 +319,7 @@ namespace Game.Msg
         public byte m_btSelfTeamLeftNum;
         public byte m_btOppositeTeamLeftNum;
         public byte m_btTeamIndex;                        //自己的战队排名
-        public List<CombatTeamInfo> m_oVecTeamInfoList = new List<CombatTeamInfo>();
+        public List<B.GuildBattleMemberInfo> m_oVecTeamInfoList = new List<B.GuildBattleMemberInfo>();
         public MsgServerFamilyAckCombatTeamInfo() : base() { SetMsgType(Type); }
 
         public override void Serialize(DynamicPacket packet)
@@ -328,7 +328,7 @@ namespace Game.Msg
             packet.Write(m_btSelfTeamLeftNum);
             packet.Write(m_btOppositeTeamLeftNum);
             packet.Write(m_btTeamIndex);
-            packet.Write<CombatTeamInfo>(m_oVecTeamInfoList);
+            packet.Write<B.GuildBattleMemberInfo>(m_oVecTeamInfoList);
         }
 
         public override void Deserialize(DynamicPacket packet)
@@ -337,7 +337,7 @@ namespace Game.Msg
             packet.Read(out m_btSelfTeamLeftNum);
             packet.Read(out m_btOppositeTeamLeftNum);
             packet.Read(out m_btTeamIndex);
-            packet.Read<CombatTeamInfo>(out m_oVecTeamInfoList);
+            packet.Read<B.GuildBattleMemberInfo>(out m_oVecTeamInfoList);
         }
     }
 
@@ -371,8 +371,8 @@ namespace Game.Msg
         /// <summary>
         ///   AID - BID
         /// </summary>
-        public List<WatchingTeamInfo> m_oVecTeamListA = new List<WatchingTeamInfo>();
-        public List<WatchingTeamInfo> m_oVecTeamListB = new List<WatchingTeamInfo>();
+        public List<B.BattleTeamMember> m_oVecTeamListA = new List<B.BattleTeamMember>();
+        public List<B.BattleTeamMember> m_oVecTeamListB = new List<B.BattleTeamMember>();
         public MsgServerFamilyNotifyWatchingTeamInfo() : base() { SetMsgType(Type); }
 
         public override void Serialize(DynamicPacket packet)
@@ -383,8 +383,8 @@ namespace Game.Msg
             packet.Write(m_strFamilyAName);
             packet.Write(m_uiFamilyBID);
             packet.Write(m_strFamilyBName);
-            packet.Write<WatchingTeamInfo>(m_oVecTeamListA);
-            packet.Write<WatchingTeamInfo>(m_oVecTeamListB);
+            packet.Write<B.BattleTeamMember>(m_oVecTeamListA);
+            packet.Write<B.BattleTeamMember>(m_oVecTeamListB);
         }
 
         public override void Deserialize(DynamicPacket packet)
@@ -395,8 +395,8 @@ namespace Game.Msg
             packet.Read(out m_strFamilyAName);
             packet.Read(out m_uiFamilyBID);
             packet.Read(out m_strFamilyBName);
-            packet.Read<WatchingTeamInfo>(out m_oVecTeamListA);
-            packet.Read<WatchingTeamInfo>(out m_oVecTeamListB);
+            packet.Read<B.BattleTeamMember>(out m_oVecTeamListA);
+            packet.Read<B.BattleTeamMember>(out m_oVecTeamListB);
         }
     }
     ////通知客户端自己有人来围观

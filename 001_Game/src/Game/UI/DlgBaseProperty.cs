@@ -15,6 +15,10 @@ namespace Game.UI
     {
         public override string fileName { get { return "DlgBaseProperty.UI"; } }
 
+        // Equipment parts of the left and right lists, split as RefreshEquipInfo splits RoleEquipParts.
+        public static readonly byte[] LeftPart = { 0, 1, 2, 3, 4 };
+        public static readonly byte[] RightPart = { 5, 6, 7, 8 };
+
         public override void Init()
         {
         }

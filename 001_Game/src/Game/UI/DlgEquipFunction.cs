@@ -253,6 +253,11 @@ namespace Game.UI
             }
         }
 
+        public void SetDlgSelect(enumDlgType cmd)
+        {
+            this._SetCmd(cmd);
+        }
+
         public void ShowWithType(enumDlgType cmd)
         {
             // Calls the base SetVisible rather than this class's override, so the previous _cmd's
@@ -285,7 +290,10 @@ namespace Game.UI
             EquipSoul,
             EquipTrans,
             MagicCase,
-            RisingStar
+            RisingStar,
+            // Pages the shortcut bar selects; no workshop panel of the tree serves them yet.
+            Equip,
+            Talent
         }
 
         public enum ShowTag

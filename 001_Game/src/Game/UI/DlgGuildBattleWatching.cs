@@ -33,6 +33,21 @@ namespace Game.UI
 
         }
 
+        // The server's watching notice: guild A on the left, guild B on the right, with their teams left and top lists.
+        public void Show(Game.Msg.MsgServerFamilyNotifyWatchingTeamInfo msg)
+        {
+            GuildBattleInfo info = new GuildBattleInfo();
+            info.LeftGuildId = msg.m_uiFamilyAID;
+            info.RightGuildId = msg.m_uiFamilyBID;
+            info.LeftGuildName = msg.m_strFamilyAName;
+            info.RightGuildName = msg.m_strFamilyBName;
+            info.LeftJade = msg.m_btFamilyATeamLeftNum;
+            info.RightJade = msg.m_btFamilyBTeamLeftNum;
+            info.LeftFightTop10s = msg.m_oVecTeamListA;
+            info.RightFightTop10s = msg.m_oVecTeamListB;
+            OpenWithBattle(info);
+        }
+
         public void OpenWithBattle(GuildBattleInfo boardInfor)
         {
             if (boardInfor != null)

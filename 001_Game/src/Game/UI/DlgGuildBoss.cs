@@ -82,6 +82,24 @@ namespace Game.UI
                 }
             }
         }
+        // The guild boss state last reported by the server (GuildBossManager).
+        public ushort BossState { get; private set; }
+
+        public void ShowDlg(ushort state)
+        {
+            BossState = state;
+            SetVisible(true);
+        }
+
+        public void NotifyShowInfo(ushort state)
+        {
+            BossState = state;
+            if (IsVisible())
+            {
+                UpdateUI();
+            }
+        }
+
         protected override void OnShow()
         {
             base.OnShow();
@@ -310,7 +328,7 @@ namespace Game.UI
                         NpcEntity em = bossModel[i] as NpcEntity;
                         if (em != null)
                         {
-                            em.Init(bossInfo.BossID());
+                            em.SetTemplateId(bossInfo.BossID());
                             em.ApplyDefinition();
                         }
                     }
@@ -369,7 +387,7 @@ namespace Game.UI
                     NpcEntity eb = m as NpcEntity;
                     if (eb != null)
                     {
-                        BossInfo info = BossManager.Instance().GetBossByID(eb.EntityId());
+                        BossInfo info = BossManager.Instance().GetBossByID(eb.TemplateId());
                         if (info != null)
                         {
                             // Scale is the picture's x scale times the boss's ModelRatio; for

@@ -96,7 +96,7 @@ namespace Game.UI
             base.OnRefresh();
             // If the local player is not found in the member list, the honour label keeps whatever
             // text it had before.
-            GuildMemberRecord ownGuildInfo = GuildBattleManager.Instance().FindMember(((LocalPlayer)GameContext.GetInstance()).GetSeverity());
+            GuildMemberRecord ownGuildInfo = GuildBattleManager.Instance().FindMember(((LocalPlayer)GameContext.GetInstance()).GetRoleId());
             if (ownGuildInfo != null)
             {
                 this.ShowDpad().m_Label_OwnHonor.SetText(ownGuildInfo.donate.ToString());
@@ -164,8 +164,8 @@ namespace Game.UI
 
         private bool enter_Button_Gold_GoPray(UICommon.IXUIButton btn)
         {
-            // Tier 2 is only recorded as the pray type here. Sending the prayer and showing the
-            // result happen elsewhere.
+            // Tier 2 is recorded as the pray type and asked of the server; the result shows when
+            // the reply arrives.
             byte index = 2;
             GuildBattleManager.Instance().SetPrayType(index);
             return true;

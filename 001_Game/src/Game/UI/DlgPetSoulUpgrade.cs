@@ -581,6 +581,13 @@ namespace Game.UI
 
 		public static UpgradeInfo GetUpgradeInfo(int type, int lv) { return FindLevelConfig(type, lv); }
 
+		// The row's required pet level is the level below which the soul level stays sealed.
+		public static DataPetSoulUpgrade GetUpgradeData(int type, int lv)
+		{
+			UpgradeInfo info = FindLevelConfig(type, lv);
+			return info == null ? null : new DataPetSoulUpgrade(info.GetRequiredLevel());
+		}
+
 		public void ShowForSoulType(int soulType) { SetOffsetY(soulType); }
 
 		public void ShowSuccess() { ShowSuccessEffect(); }

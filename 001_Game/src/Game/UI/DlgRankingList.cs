@@ -140,6 +140,38 @@ namespace Game.UI
             }
         }
 
+        // The rank-list message's kinds as the dialog's tabs: level, fight power (profession tab), competitive (kill tab).
+        private static RankingType ToRankingType(client.protocol.ERankListType listType)
+        {
+            switch (listType)
+            {
+                case client.protocol.ERankListType.ERANKLISTTYPE_LEVEL: return RankingType.RANKING_CHARACTER_LEVEL;
+                case client.protocol.ERankListType.ERANKLISTTYPE_FIGHTPOWER: return RankingType.RANKING_PROFESSION_ALL;
+                case client.protocol.ERankListType.ERANKLISTTYPE_COMPETITIVE: return RankingType.RANKING_CHARACTER_DEADLY;
+                default: return RankingType.RANKING_NULL;
+            }
+        }
+
+        public void UpdateRankList(client.protocol.PtcG2CRes_RankList msg)
+        {
+            List<PlayerEntity> entries = new List<PlayerEntity>();
+            foreach (client.protocol.RankListNode node in msg.m_oVecRList)
+            {
+                PlayerEntity entry = new PlayerEntity();
+                entry.PlayerId = node.m_dwPlayerID;
+                entry.szChaName = Game.Data.Define.GetStringFromOctets(node.m_strPlayerName);
+                entry.oProfession = (byte)node.m_wPlayerProfession;
+                entry.oLevel = msg.m_nListType == client.protocol.ERankListType.ERANKLISTTYPE_LEVEL ? node.m_btPlayerLevel : node.m_dwPlayerValue;
+                entries.Add(entry);
+            }
+            PlayerManager.Instance.StorePage(ToRankingType(msg.m_nListType), msg.m_btPage, entries);
+        }
+
+        public void UpdateRoleRank(client.protocol.PtcG2CRes_GetPlayerRank msg)
+        {
+            ShowRankingDetail(ToRankingType(msg.m_nListType), m_showPage, msg.m_nRank);
+        }
+
         // The player's own place in a ranking (PlayerManager.OnRankingDetail).
         public void ShowRankingDetail(RankingType type, int mode, int rank)
         {

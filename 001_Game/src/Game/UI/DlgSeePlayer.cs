@@ -141,6 +141,19 @@ namespace Game.UI
         }
         public void SetRoleID(uint roleId) { OpenForPlayer(roleId); }
 
+        // Another player's profile through the main observe request; its reply opens this dialog.
+        public void LookPlayer(uint characterId)
+        {
+            m_dwSee_playerID = characterId;
+            Game.Logic.RoleRelation.Instance.SendObserverFriend(characterId);
+        }
+
+        // Fashion, arena rank and brave level of the observed player (RoleRelation's observe reply).
+        public void SetDressID(ushort dressId) { m_wDressID = dressId; }
+        ushort m_wDressID;
+        public ushort m_wArenaRank;
+        public byte m_btBraveLevel;
+
         public void OpenForPlayer(uint characterId )
         {
             m_dwSee_playerID = characterId;

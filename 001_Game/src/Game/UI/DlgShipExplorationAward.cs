@@ -43,6 +43,27 @@ namespace Game.UI
             GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnClickClose);
         }
 
+        // The expedition's reward notice: one entry per reward (type, task, event, area, times) with the ship's experience.
+        public void Show(Game.Msg.MsgServerNotifyExpeditionRewardInfo msg)
+        {
+            AwardResult result = new AwardResult();
+            foreach (Game.Msg.ExpeditionClientRewardData reward in msg.m_oVecRewardList)
+            {
+                AwardEntry entry = new AwardEntry();
+                entry.procType = reward.m_ebtType;
+                entry.publicId = reward.m_usTaskId;
+                entry.publicSubId = reward.m_usEventId;
+                entry.pointId = reward.m_btAreaId;
+                entry.times = reward.m_btEventTimes;
+                AwardItem ship = new AwardItem();
+                ship.dockShipId = reward.m_btShipId;
+                ship.exp = (byte)reward.m_uiExp;
+                entry.presents.Add(ship);
+                result.m_proc.Add(entry);
+            }
+            ShowAwards(result);
+        }
+
         /// <summary>
         /// The dialog is made visible only for a non-null result with at least one entry. An empty
         /// result leaves visibility as it was, but the stored result is still replaced.
@@ -167,12 +188,12 @@ namespace Game.UI
                 }
                 case AwardKind.EDSPT_SHIP:       // 舰船发现
                 {
-                    ItemInfo itorFormat = ItemDatabase.Instance().GetById((int)award.formatId);
+                    ItemData itorFormat = Catalog.ItemManager.Instance().Find((int)award.formatId);
                     if (itorFormat != null)
                     {
                         strMsg = string.Format(TextLocalizer.Instance().Translate(StringTable.ResShipExplorationShip()),
                                                ShipManager.Instance().GetStarSystemOfDestinationPointById((int)award.pointId),
-                                               itorFormat.GetName());
+                                               itorFormat.Source().GetName());
                     }
                     break;
                 }
@@ -238,13 +259,13 @@ namespace Game.UI
 
             // An experience line is added only when the ship class id resolves to an item. An id
             // of 0 adds a line only if the database holds an item with that id.
-            ItemInfo shipDestinationRewardPresentExp = ItemDatabase.Instance().GetById( (int)award.shipClassReward);
+            ItemData shipDestinationRewardPresentExp = Catalog.ItemManager.Instance().Find( (int)award.shipClassReward);
             if (shipDestinationRewardPresentExp != null)
             {
                 IXUIListItem listItem = GetBehaviour().m_List_AwardLabel.AddListItem();
                 if (listItem != null)
                 {
-                    listItem.SetText(StringTable.CommonColorWhite(), string.Format(StringTable.ResShipExplorationAwardExp(), TextLocalizer.Instance().Translate(StringTable.ResCommonShipName()), shipDestinationRewardPresentExp.GetName()));
+                    listItem.SetText(StringTable.CommonColorWhite(), string.Format(StringTable.ResShipExplorationAwardExp(), TextLocalizer.Instance().Translate(StringTable.ResCommonShipName()), shipDestinationRewardPresentExp.Source().GetName()));
                 }
             }
         }
@@ -330,13 +351,13 @@ namespace Game.UI
             {
                 shipClassReward = equipmentAward.shipClassReward;
             }
-            ItemInfo shipDestinationRewardPresentExp = ItemDatabase.Instance().GetById(shipClassReward);
+            ItemData shipDestinationRewardPresentExp = Catalog.ItemManager.Instance().Find(shipClassReward);
             if (shipDestinationRewardPresentExp != null)
             {
                 listItem = GetBehaviour().m_List_AwardLabel.AddListItem();
                 if (listItem != null)
                 {
-                    listItem.SetText(StringTable.CommonColorWhite(), string.Format(StringTable.ResShipExplorationAwardExp(), TextLocalizer.Instance().Translate(StringTable.ResCommonShipName()), shipDestinationRewardPresentExp.GetName()));
+                    listItem.SetText(StringTable.CommonColorWhite(), string.Format(StringTable.ResShipExplorationAwardExp(), TextLocalizer.Instance().Translate(StringTable.ResCommonShipName()), shipDestinationRewardPresentExp.Source().GetName()));
                 }
             }
         }
@@ -352,7 +373,7 @@ namespace Game.UI
 
             foreach (AwardItem itor in award.presents)
             {
-                ItemData tempGameShip = ItemManager.Instance().GetById(itor.dockShipId);
+                ItemData tempGameShip = Catalog.ItemManager.Instance().Find(itor.dockShipId);
                 if (tempGameShip != null)
                 {
                     IXUIListItem listItem = GetBehaviour().m_List_Award.AddListItem();
@@ -362,7 +383,7 @@ namespace Game.UI
                         listItem.DataType = 1; 
                         listItem.SetText(StringTable.CommonColorRed(), itor.exp.ToString());
 
-                        listItem.SetIconTexture(tempGameShip.GetInfo().GetIconName());
+                        listItem.SetIconTexture(tempGameShip.Source().GetIconName());
                     }
                 }
             }
@@ -425,7 +446,7 @@ namespace Game.UI
 
             foreach (KeyValuePair<uint, byte> itor in tempDict)
             {
-                ItemData tempGameShip = ItemManager.Instance().GetById(itor.Key);
+                ItemData tempGameShip = Catalog.ItemManager.Instance().Find(itor.Key);
                 if (tempGameShip != null)
                 {
                     IXUIListItem listItem = GetBehaviour().m_List_Award.AddListItem();
@@ -435,7 +456,7 @@ namespace Game.UI
                         listItem.DataType = 1;
                         listItem.SetText(StringTable.CommonColorRed(), itor.Value.ToString());
 
-                        listItem.SetIconTexture(tempGameShip.GetInfo().GetIconName());
+                        listItem.SetIconTexture(tempGameShip.Source().GetIconName());
                     }
                 }
             }

@@ -104,6 +104,20 @@ namespace Game.UI
             OpenWithMode(MobileSpeed, ElectronicCompass, DetectionIntensity, ShipExplorationInfo, eOpenType.View);
         }
 
+        // The fleet's skill list as the server sends it, one entry per skill (id and level).
+        public void Open(int MobileSpeed, int ElectronicCompass, int DetectionIntensity, List<Game.Msg.ExpeditionMonsterSkill> skills)
+        {
+            List<ExplorationEntry> entries = new List<ExplorationEntry>();
+            foreach (Game.Msg.ExpeditionMonsterSkill skill in skills)
+            {
+                ExplorationEntry entry = new ExplorationEntry();
+                entry.skillId = entry.TypeBig = skill.m_usSkillId;
+                entry.level = entry.TypeSmall = skill.m_btSkillLevel;
+                entries.Add(entry);
+            }
+            Open(MobileSpeed, ElectronicCompass, DetectionIntensity, entries);
+        }
+
         /// <summary>
         /// 打开查看别人信息界面
         /// </summary>

@@ -61,6 +61,24 @@ namespace Game.UI
 			this.SelectShipOnPage(ship, 0);
 		}
 
+		// After an evolution: the evolved monster (same GUID) becomes the master again on the current page.
+		public void Refresh(Game.Msg.ExpeditionMonsterData evolved)
+		{
+			ShipInfo player = ShipManager.GetInstance().GetPlayer();
+			if (IsVisible() && player != null && evolved != null)
+			{
+				foreach (ExplorationMemberData ship in player.spaceShipList)
+				{
+					if (ship.id == (uint)evolved.m_ulGUID)
+					{
+						SelectShipOnCurrentPage(ship);
+						break;
+					}
+				}
+			}
+			Refresh();
+		}
+
 		public void SelectShipOnCurrentPage(ExplorationMemberData ship)
 		{
 			this.materialShip = null;

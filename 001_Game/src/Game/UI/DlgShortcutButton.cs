@@ -92,7 +92,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
             {
                 // Looks the key up in bag 0. If the stack was empty, key stays 0 and the lookup is
                 // made with that.
-                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, key);
+                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, (ulong)key);
                 if (tmpBagbody != null)
                 {
                     ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
@@ -318,7 +318,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
             // when it draws.
             DlgBase<DlgSkillStudy, DlgSkillStudyBehaviour>.singleton.SetSelectedSkillId((int)m_Skill_Prompt_SkillID);		// 显示指定的技能
 
-            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetFunctionType(DlgFunctionRole.enumDlgType.Skill);
+            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetSelectedType(DlgFunctionRole.enumDlgType.SkillStudy);
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
 
             ServiceLocator<SkillStudyRequestMessage>.Get().ClickSkillPoint(c_Skill_Prompt_ID);

@@ -88,7 +88,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
             // With an empty stack, key stays 0 and is passed to the bag lookup as is.
             if (bConfirm)
             {
-                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, key);
+                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, (ulong)key);
                 if (tmpBagbody != null)
                 {
                     ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);
@@ -297,7 +297,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
             // Selected before the Role tab opens, so the skill page highlights this skill.
             DlgBase<DlgSkillStudy, DlgSkillStudyBehaviour>.singleton.SetSelectedSkillId((int)m_Skill_Prompt_SkillID);		// 显示指定的技能
 
-            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetFunctionType(DlgFunctionRole.enumDlgType.Skill);
+            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetSelectedType(DlgFunctionRole.enumDlgType.SkillStudy);
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
 
             ServiceLocator<SkillStudyRequestMessage>.Get().ClickSkillPoint(c_Skill_Prompt_ID);

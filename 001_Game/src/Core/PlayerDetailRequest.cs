@@ -1,0 +1,24 @@
+// Look-up of another player's profile and equipment (DlgSeePlayer); the reply is message 4102.
+namespace Core
+{
+    public class PlayerDetailRequest : global::App.Messages.n
+    {
+        public const ushort TypeId = 4101;
+        public uint player;
+
+        public PlayerDetailRequest()
+        {
+            A(TypeId);
+        }
+
+        public override void Serialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(player);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out player);
+        }
+    }
+}
