@@ -64,6 +64,7 @@ namespace Catalog
         public SoulJadeTemplate GetConf() { return Source(); }
         public SoulJadeTemplate GetBaseInfo() { return Source(); }
         public SoulJadeTemplate GetConfig() { return Source(); }
+        public SoulJadeTemplate GetCommonItemTableInfo() { return Source(); }
         public SoulJadeTemplate kIcon { get { return Source(); } }
         public SoulJadeTemplate Data() { return Source(); }
         public SoulJadeTemplate equip() { return Source(); }
@@ -551,6 +552,7 @@ namespace Catalog
         public static ItemManager A() { return _Instance; }
         public static ItemManager GetInstance() { return _Instance; }
         public static ItemManager Get() { return _Instance; }
+        public static ItemManager get() { return _Instance; }
         public static ItemManager instance { get { return _Instance; } }
         public ItemData GetItem(int idx) { return Find(idx); }
         public ItemData Get(int idx) { return Find(idx); }
@@ -563,6 +565,7 @@ namespace Catalog
         public ItemData Get4ShowItemOfReward(int idx) { return Find(idx); }
         public ItemData GetFriendInfo(int idx) { return Find(idx); }
         public ItemData GetItemByType(uint idx) { return Find(idx); }
+        public ItemData CreateFromTable(uint idx) { return Find(idx); }
         public ItemData GetItemByBaseID(uint idx) { return Find(idx); }
         public ItemData GetShopItembase(int idx) { return Find(idx); }
 

@@ -3,6 +3,8 @@
  * point, stopped by the handle Play returns. It keeps no effects of its own; they are
  * Game.EffectManager's, and its effect kind is EffectManager's level.
  */
+global using SoundInfo = Game.EffectData;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Catalog
@@ -110,6 +112,12 @@ namespace Catalog
         }
 
         public void RemoveVisualEffectBy(int handle) { Stop(handle); }
+
+        // The effect table by id (the debug effect list).
+        internal Dictionary<int, Game.EffectData> GetTable()
+        {
+            return Game.EffectManager.Instance.EffectDatas;
+        }
 
         public void StopAll()
         {

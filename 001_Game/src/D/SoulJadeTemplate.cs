@@ -65,6 +65,7 @@ namespace D
 		public int Quality() { return row.Quality; }
 		public int quality() { return row.Quality; }
 		public int GetQuality() { return row.Quality; }
+		public int GetQualityType() { return row.Quality; }
 		public int GetQualityID() { return row.Quality; }
 		public int GetQualityInfo() { return row.Quality; }
 

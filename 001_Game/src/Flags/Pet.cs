@@ -13,5 +13,9 @@ namespace Flags
 		public void SetQuality(int value) { quality = value; }
 
 		public void ShowModel() { SetHidden(false); }
+
+		// What DlgSeePet asks the server with: the pet's id (uiPetID) and its owner's id (ullUid).
+		public uint GetSlot() { return GetId(); }
+		public ulong GetGuid() { return GetOwnerId(); }
 	}
 }

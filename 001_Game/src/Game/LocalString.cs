@@ -7,6 +7,10 @@ namespace Game
 
         private static readonly LocalString m_Instance = new LocalString();
 
+        // Keys of the monster event's week-rank texts (DlgActMonsterInfo).
+        public const string ActMonster_HistoryRank_Des = "ActMonster_HistoryRank_Des";
+        public const string ActMonster_HistoryRank_None = "ActMonster_HistoryRank_None";
+
         public static LocalString Instance
         {
             get { return LocalString.m_Instance; }

@@ -32,6 +32,11 @@ namespace Gameplay
             return Play(clip, channel, wrap, force);
         }
 
+        public bool DoAction(string clip, ChatUtility.ChatChannel channel, WrapMode wrap, bool force)
+        {
+            return Play(clip, channel, wrap, force);
+        }
+
         public void Stop(string clip)
         {
             if (owner.AnimationMgr != null)

@@ -174,6 +174,8 @@ namespace Gameplay
 		}
 
 		public EntityAnimation e() { return Animation; }
+		public EntityAnimation GetActionController() { return Animation; }
+		public uint GetPlayerSelf() { return Id; }
 		public GameObject MapObject { get { return Object; } }
 		public void SetBloodEnable(bool value) { ShowHeadInfo = value; }
 		public bool IsClientHero() { return IsLocalPlayer(); }
@@ -313,6 +315,12 @@ namespace Gameplay
 		}
 
 		public Vector3 GetPosition() { return Pos; }
+		// Puts the actor straight at x, z (a developer command), dropping any move under way.
+		public void TeleportTo(float x, float z)
+		{
+			StopMove();
+			Pos = new Vector3(x, Pos.y, z);
+		}
 
 		// Middle of the body: half the height above the feet.
 		public Vector3 Center
@@ -458,6 +466,8 @@ namespace Gameplay
 		// AttackRecordProcessor's names: v no hit sound, ab no hit reaction (dead), aA a monster source.
 		public bool v() { return IsSilent(); }
 		public bool ab() { return IsDead(); }
+		// The radar's name: aa a hidden actor (the phone radar skips IsHidden where this skips aa).
+		public bool aa() { return IsHidden(); }
 		public bool aA() { return IsMonster(); }
 		public Vector3 GetForward() { return Object != null ? Object.transform.forward : Vector3.forward; }
 

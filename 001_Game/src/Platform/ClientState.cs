@@ -22,7 +22,7 @@ namespace Platform
     /// Most setters are private, so only ApplySetting changes those fields. Caption, visible,
     /// active and locked have public setters instead, and callers may change them at any time.
     /// </summary>
-    internal sealed class ClientState
+    internal sealed partial class ClientState
     {
         private const string ConfigPath = "config/gameconfig.xml";
         /// <summary>

@@ -13,6 +13,12 @@ namespace Platform
 
         public string GetPlayerName(uint playerId, string playerName, bool simple) { return Urls.GeneratePlayerUrl(playerId, playerName, simple); }
         public string A(uint playerId, string playerName, bool simple) { return this.GetPlayerName(playerId, playerName, simple); }
+        // The link of a player in view, under its shown name.
+        public string FormatPlayerLink(uint playerId)
+        {
+            global::Gameplay.LocalPlayer player = global::Flags.ActorRegistry.Instance.b(playerId);
+            return this.GetPlayerName(playerId, player != null ? player.DisplayName() : string.Empty, false);
+        }
 
         public string GetCoordinate(string mapName, float x, float z) { return Urls.GeneratePosUrl(mapName, x, z); }
         public string A(string mapName, float x, float z) { return this.GetCoordinate(mapName, x, z); }

@@ -8,7 +8,28 @@ namespace App.Configuration
 		private static readonly BuffTable instance = new BuffTable();
 		private readonly List<BuffRecord> ridepetRevise = new List<BuffRecord>();
 
+		private readonly Dictionary<int, BuffRecord> records = new Dictionary<int, BuffRecord>();
+
 		public static BuffTable GetInstance() { return instance; }
+		public static BuffTable Instance() { return instance; }
+		public static BuffTable a() { return instance; }
+
+		// The row of a buff id over the main buff table; null when the table has no such buff.
+		public BuffRecord GetBuffIni(int buffId)
+		{
+			BuffRecord record;
+			if (!records.TryGetValue(buffId, out record))
+			{
+				Game.DataBuff row = Game.DataBuffManager.Instance.GetDataByBuffID(buffId);
+				if (row == null)
+					return null;
+				record = new BuffRecord { Base = row };
+				records[buffId] = record;
+			}
+			return record;
+		}
+
+		public BuffRecord A(int buffId) { return GetBuffIni(buffId); }
 
 		public List<BuffRecord> GetRidepetAppearElementData(int land)
 		{

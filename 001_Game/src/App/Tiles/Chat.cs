@@ -699,12 +699,12 @@ namespace App.Tiles
                     if (text == currentAnimation)
                     {
                         currentAnimation = StringTable.ResourceString8();
-                        ((LocalPlayer) GameContext.GetInstance()).GetAnimation().Stop(text);
+                        ((LocalPlayer) GameContext.GetInstance()).e().Stop(text);
                     }
                     else
                     {
                         currentAnimation = text;
-                        ((LocalPlayer) GameContext.GetInstance()).GetAnimation().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
+                        ((LocalPlayer) GameContext.GetInstance()).e().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
                     }
                 }
                 return true;
@@ -754,12 +754,12 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString805()) == 1)
             {
-                BotController.Instance().Start();
+                AutoFightManager.Instance().StartAndPersistAuto();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString806()) == 1)
             {
-                BotController.Instance().Stop();
+                AutoFightManager.Instance().Stop();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString807()) == 1)
@@ -891,7 +891,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString824()) == 1)
             {
-                PlayerWallet.Instance.SetEnabled(true);
+                PlayerWallet.Instance.IsEnabled = true;
                 return false;
             }
             if (command.IndexOf(StringTable.GetString825()) == 1)
@@ -909,7 +909,7 @@ namespace App.Tiles
             {
                 // Flips the mode's initialized flag, then restarts the client session.
                 ModeState.GetInstance().SetInitialized(!ModeState.GetInstance().IsInitialized());
-                ClientSession.Instance().Restart();
+                global::Game.Client.Instance.Restart();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString829()) == 1)

@@ -98,6 +98,21 @@ namespace App.Tiles
 			tracedTaskId = taskId;
 		}
 
+		// The player walked up to an npc (by its unit id): its quest talk opens, else its own words.
+		public void C(uint unitId)
+		{
+			global::Gameplay.LocalPlayer npc = global::Flags.ActorRegistry.Instance.b(unitId);
+			if (npc == null || RoleTask.Instance.ReqNpc(npc.GetConfigId()))
+			{
+				return;
+			}
+			DataNpc row = DataNpcManager.Instance.GetDataByNpcId(npc.GetConfigId());
+			if (row != null)
+			{
+				Game.UI.DlgNpcTalk.singleton.ShowCommonDialog(row.NpcTalk, row.NpcName, row.TargetHead);
+			}
+		}
+
 		// The protocol has no give-up request; a quest that cannot be given up is refused here.
 		public void CancelTask(uint taskId)
 		{

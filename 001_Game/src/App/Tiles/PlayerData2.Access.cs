@@ -27,6 +27,8 @@ namespace App.Tiles
         public EquipItem GetItemByGUID(long serverId) { return FindItemInAnyBag(serverId); }
         public EquipItem GetItemByGUID(byte bagType, long serverId) { return FindItemByServerId(bagType, serverId); }
         public int GetItemCount(int itemId) { return CountItemsByDefinition(itemId); }
+        // Free slots of the carried bag (DlgBuyBack refuses a buy-back into a full bag).
+        public int GetItemCount() { return CountEmptyInFirstBag(); }
         // Equipping a bag item is its use request (RemoveItemByServerId finds and uses it).
         public void AutoEquipUpdate(long serverId) { RemoveItemByServerId(serverId); }
         public static PlayerData2 D() { return PlayerData2.instance; }

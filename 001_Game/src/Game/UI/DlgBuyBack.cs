@@ -6,6 +6,7 @@ using Catalog;
 using Flags;
 using Gameplay;
 using Localization;
+using Payloads;
 
 namespace Game.UI
 {
@@ -78,6 +79,11 @@ namespace Game.UI
             this.UpdateInfo();
 		}
 
+        private void UpdateInfo()
+        {
+            this.RefreshItemList();
+        }
+
         protected override void RefreshItemList()
         {
             // The five list slots are fixed; buy-back entries beyond the fifth are never shown.
@@ -99,7 +105,7 @@ namespace Game.UI
                                 // A slot is filled only when the item's table row exists. Any slot
                                 // with a missing entry, missing item or unknown id is cleared, so
                                 // stale data never stays visible.
-                                ItemData commonInfo = ItemManager.get().CreateFromTable(info.inventoryInfo.itemID);
+                                ItemData commonInfo = global::Catalog.ItemManager.get().CreateFromTable(info.inventoryInfo.itemID);
                                 {
                                     if (commonInfo != null)
                                     {

@@ -788,7 +788,7 @@ namespace Game.UI
         {
             // Each click sends a fresh award request over the current connection. Whether the
             // button can be clicked at all is set in Dispose.
-            AwardRequest _request = new AwardRequest();
+            global::I.AwardRequest _request = new global::I.AwardRequest();
             NetworkManager.Instance().GetConnection().Send(_request);
             return true;
         }

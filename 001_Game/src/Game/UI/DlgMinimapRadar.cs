@@ -150,7 +150,7 @@ namespace Game.UI
         
         public override void Update()
         {
-            if(!ClientState.A().n())
+            if(!ClientState.GetInstance().IsPlaying())
             {
                 return;
             }

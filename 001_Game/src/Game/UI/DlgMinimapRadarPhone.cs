@@ -151,7 +151,7 @@ namespace Game.UI
 
         public override void Update()
         {
-            if (ClientState.Instance.IsPlaying())
+            if (ClientState.GetInstance().IsPlaying())
             {
                 // Throttles the radar refresh to at most one pass per 0.5 seconds of game time.
                 if (Time.time - this.lastUpdateTime >= 0.5f)

@@ -145,16 +145,16 @@ namespace Game.UI
             switch (ShipManager.Instance().getOpenProType() / 10 + 1)
             {
                 case 1:
-                    resname = ClientState.Instance().ShipExplorationQuality1();
+                    resname = ClientState.GetInstance().ShipExplorationQuality1();
                     break;
                 case 2:
-                    resname = ClientState.Instance().ShipExplorationQuality2();
+                    resname = ClientState.GetInstance().ShipExplorationQuality2();
                     break;
                 case 3:
-                    resname = ClientState.Instance().ShipExplorationQuality3();
+                    resname = ClientState.GetInstance().ShipExplorationQuality3();
                     break;
                 case 4:
-                    resname = ClientState.Instance().ShipExplorationQuality4();
+                    resname = ClientState.GetInstance().ShipExplorationQuality4();
                     break;
                 default:
                     break;

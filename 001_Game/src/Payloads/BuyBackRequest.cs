@@ -1,0 +1,12 @@
+/*
+ * Buy-back request of DlgBuyBack: the server guid of the sold item to buy back.
+ */
+namespace Payloads {
+	public class BuyBackRequest : global::Frames.Block {
+		public ulong uiID;
+
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(uiID); }
+
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out uiID); }
+	}
+}
