@@ -15,6 +15,11 @@ public class PreviewCamera
 
 	public static PreviewCamera GetInstance() { return instance; }
 	public static PreviewCamera B() { return instance; }
+	public static PreviewCamera Instance() { return instance; }
+
+	// Chat's developer command: what Open does with its number is not readable, so it only records it.
+	private int openedId;
+	public void Open(int id) { openedId = id; }
 
 	private static ItemDetail_Equip Detail(byte slot)
 	{
@@ -74,6 +79,17 @@ public class PreviewCamera
 
 	public App.Tiles.EquipItemInfo a(byte part) { return GetEquipInfo(part); }
 
+	// Every worn item (one entry per equipment part, null where nothing is worn).
+	public App.Tiles.EquipItemInfo[] a()
+	{
+		App.Tiles.EquipItemInfo[] items = new App.Tiles.EquipItemInfo[RoleEquip.Instance.RoleEquipParts.Length];
+		for (int i = 0; i < items.Length; i++)
+		{
+			items[i] = GetEquipInfo((byte)i);
+		}
+		return items;
+	}
+
 	// Gem status of a slot: its gem tier (sum of the inlaid gems' levels) in tabid.
 	public EquipSlot GetGemInlayTypeStatus(byte slot)
 	{
@@ -121,4 +137,13 @@ public class PreviewCamera
 			RoleEquip.Instance.SendMsgEquipBoost(data.m_oItemBase.m_qwUniqID, false, false);
 		}
 	}
+	// Whole-body strength tiers have no main table: every query answers no tier (0 / null), so the tips show none.
+	public static int GetEquipStrLv(EquipSlot[] slots) { return 0; }
+	public StatSet GetShipStrInfo(int tier) { return null; }
+	public StatSet GetEquipStrengthInfo(int tier) { return null; }
+	public StatSet GetNextEquipStrengthInfo(int tier) { return null; }
+	public int GetTypeNum(int tier) { return 0; }
+
+	// The boost level of a worn slot (exc); null when nothing is worn there.
+	public EquipSlot GetEquipStrengthLvData(byte slot) { return GetItemByID(slot); }
 }

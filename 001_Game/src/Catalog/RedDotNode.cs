@@ -37,6 +37,31 @@ namespace Catalog
 			return dialog != null && dialog.Hints != null && index < dialog.Hints.Length && dialog.Hints[index] != null ? dialog.Hints[index] : string.Empty;
 		}
 
+		public RedDotNode GetTaskConfig() { return this; }
+		public RedDotNode GetTaskInfo() { return this; }
+		public int GetTaskType() { return task.Base.Type; }
+		public string GetTaskName() { return Kind(); }
+		public string GetTaskTarget() { return state == RoleTask.TaskAcceptState.Acceptable ? Demand() : AcceptedDemand(); }
+		// The config's map is where the quest is taken (the accepting npc's map); 0 when unknown.
+		public uint GetMapId() { return NpcMap(task.Accept.NpcId); }
+		public Location GetTargetLocation() { return new Location(NpcMap(task.Complete.NpcId)); }
+
+		private static uint NpcMap(uint npcId)
+		{
+			DataNpc row = DataNpcManager.Instance.GetDataByNpcId((int)npcId);
+			return row != null ? (uint)row.NpcMapId : 0u;
+		}
+
+		// Where the quest is handed in: the completing npc's map.
+		public class Location
+		{
+			private readonly uint mapId;
+
+			internal Location(uint mapId) { this.mapId = mapId; }
+
+			public uint GetMapId() { return mapId; }
+		}
+
 		public GoalView Goal() { return new GoalView(task.Complete); }
 		public GoalView b() { return Goal(); }
 		public RewardView Reward() { return new RewardView(task.Reward.SuccessReward); }
@@ -56,6 +81,8 @@ namespace Catalog
 			public uint[] ItemCounts() { return None; }
 			public uint[] b() { return ItemCounts(); }
 			public uint[] B() { return ItemIds(); }
+			// Called on each accepted quest's goal when the activity dialog opens a tab; meaning unread: neutral, nothing.
+			public void O() { }
 		}
 
 		public class RewardView

@@ -13,6 +13,14 @@ namespace Catalog
 		}
 
 		public static TaskDataProvider A() { return instance; }
+		public static TaskDataProvider GetInstance() { return instance; }
+
+		// The character's current quest (only the own character's is known); null while it has none.
+		public RedDotNode FindTask(uint charId)
+		{
+			RoleTask role = RoleTask.Instance;
+			return role.CurrentTask != null ? new RedDotNode(role.CurrentTask, role.MainTaskStatus) : null;
+		}
 
 		// Only the current main quest has a state; any other quest reads as Invalid. Null for an unknown id.
 		public RedDotNode A(uint taskId)

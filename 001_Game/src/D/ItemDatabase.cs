@@ -9,6 +9,7 @@ namespace D
 
 		public static ItemDatabase Instance() { return instance; }
 		public static ItemDatabase a() { return instance; }
+		public static ItemDatabase GetInstance() { return instance; }
 
 		public ItemData Get(int id)
 		{
@@ -19,18 +20,31 @@ namespace D
 		public ItemData A(int id) { return Get(id); }
 		public ItemData Find(int id) { return Get(id); }
 		public ItemData GetInfoByID(int id) { return Get(id); }
+
+		// A map's entry (its name), from the worldmap rows; null for an unknown map.
+		public ItemData FindOtherMapItem(int mapId)
+		{
+			App.Configuration.MapInfo map = App.Configuration.MapInfoManager.a().A(mapId);
+			return map != null ? new ItemData(map) : null;
+		}
 	}
 
 	public class ItemData
 	{
 		private readonly DataNpc row;
+		private readonly string mapName;
 
 		public ItemData(DataNpc row)
 		{
 			this.row = row;
 		}
 
-		public string Name() { return row.NpcName; }
+		internal ItemData(App.Configuration.MapInfo map)
+		{
+			this.mapName = map.a();
+		}
+
+		public string Name() { return row != null ? row.NpcName : mapName; }
 		// Where it stands (GameContext walks in front of it): map id, x, z and facing in degrees.
 		public int e() { return row.NpcMapId; }
 		public float F() { return row.NpcMapX; }

@@ -77,6 +77,8 @@ namespace Flags
 		public void E(uint targetId) { this.SelectTarget(targetId); }
 		public Dictionary<uint, global::Gameplay.LocalPlayer> C() { return this.entities; }
 		public global::Gameplay.LocalPlayer GetCurrentTarget() { return this.SelectedEntity; }
+		// No entity kind of this registry carries a boss flag, so the target never counts as one (neutral).
+		public bool GetIsBoss() { return false; }
 
 		public global::Gameplay.LocalPlayer FindPlayer(uint id)
 		{

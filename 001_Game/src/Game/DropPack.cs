@@ -30,6 +30,16 @@ namespace Game
         public float DeadAnimTime { get; private set; }
         public float BornAnimTime { get; private set; }
         public float UnDeadAnimTime { get; private set; }
+        public UInt32 Id { get; set; }
+        // The server gave the pack to the player: its dead animation runs (if touching has not started it) and
+        // the pack is released when it ends.
+        public bool PickingEnd { get { return WillRelease; } }
+        public void BeginPick()
+        {
+            TouchedGot = true;
+            if (m_BeginDeadTime == 0f)
+                m_BeginDeadTime = Time.time;
+        }
 
         public void Init()
         {

@@ -13,6 +13,10 @@ namespace Gameplay
 {
 	internal class LocalPlayer : Game.Player
 	{
+		// The owner view DlgMain's equipment notice asks for: the actor itself; the local hero is the local player.
+		public LocalPlayer GetCharacterProperty() { return this; }
+		public bool IsLocalHero() { return IsLocal; }
+
 		public delegate void ModelLoadCallback(LocalPlayer entity);
 
 		public static readonly ILog eis = LogManager.GetLogger(typeof(LocalPlayer));
@@ -145,6 +149,8 @@ namespace Gameplay
 
 		private readonly SkillBar skillBar = new SkillBar();
 		public SkillBar GetSkillBar() { return skillBar; }
+		// GameContext.Reset2 (game entry) empties what E() gives as it empties the buffs; read as the skill bar.
+		public SkillBar E() { return skillBar; }
 		public EntityAttributes GetAttributes() { return new EntityAttributes(this); }
 		public bool A(LocalPlayer other) { return IsFriendly(other); }
 
@@ -270,9 +276,12 @@ namespace Gameplay
 		public void SetCharacterID(ushort id) { Profession = id; }
 		private global::App.Tiles.EquipItemInfo[] equips;
 		public void SetEquips(global::App.Tiles.EquipItemInfo[] items) { equips = items; }
+		public void A(global::App.Tiles.EquipItemInfo[] items) { SetEquips(items); }
 		public void SetGridPosition(int x, int y) { gridX = x; gridY = y; }
 		public uint GetServerId() { return serverId; }
 		public void SetServerId(uint id) { serverId = id; }
+		// Region of the player: no data names it yet, so 0 (the callers' ordinary, non-region-1 path).
+		public int GetCurRegion() { return 0; }
 
 		public uint GetHP() { return Hp; }
 		public uint GetHp() { return Hp; }
@@ -439,6 +448,8 @@ namespace Gameplay
 		public virtual uint GetOwnerId() { return ownerId; }
 
 		public bool IsHidden() { return hidden; }
+		// The type mask has no gatherable kind, so no actor counts as a collection object (neutral).
+		public bool IsCollection() { return false; }
 
 		public void SetHidden(bool value)
 		{

@@ -35,6 +35,8 @@ namespace Gameplay
 			entries.Clear();
 		}
 
+		public void A() { Clear(); }
+
 		// Grows the bar with empty entries up to index.
 		public void Set(int index, int skillId, int kind, int level)
 		{

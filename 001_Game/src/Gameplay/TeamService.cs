@@ -176,6 +176,10 @@ namespace Gameplay
 			Game.UI.DlgFlyText.singleton.AddSystemInfo(Game.LocalString.Instance.Get("LocalName_Team_SendInvate"));
 		}
 
+		// The leader's fire-together invite: the protocol has no such request, so only its time is kept (neutral).
+		private float fireTogetherInviteTime;
+		public void InviteFireTogether() { fireTogetherInviteTime = Time.realtimeSinceStartup; }
+
 		public void D(uint roleId) { SendRequestTeamReq(roleId); }
 		public void d(uint roleId) { SendInviteJoinReq(roleId); }
 		public void Invite(uint roleId) { SendInviteJoinReq(roleId); }

@@ -6,7 +6,7 @@
  */
 namespace Localization {
     internal partial class StringTable {
-        private static readonly string[] Cache = new string[4636];
+        private static readonly string[] Cache = new string[4643];
 
         private static string DecodeString(int index, int offset, int length) {
             return Cache[index] = "S" + index;
@@ -3665,6 +3665,27 @@ namespace Localization {
         }
         public static string StarMaterialName() {
             return Cache[4635] ?? DecodeString(4635, 81549, 8);
+        }
+        public static string PetSkillFromIcon0() {
+            return Cache[4636] ?? DecodeString(4636, 81557, 8);
+        }
+        public static string PetSkillFromIcon1() {
+            return Cache[4637] ?? DecodeString(4637, 81565, 8);
+        }
+        public static string PetSkillFromIcon2() {
+            return Cache[4638] ?? DecodeString(4638, 81573, 8);
+        }
+        public static string PetSkillFromIcon3() {
+            return Cache[4639] ?? DecodeString(4639, 81581, 8);
+        }
+        public static string PetSkillFromIcon4() {
+            return Cache[4640] ?? DecodeString(4640, 81589, 8);
+        }
+        public static string PetSkillFromIcon5() {
+            return Cache[4641] ?? DecodeString(4641, 81597, 8);
+        }
+        public static string PetSkillFromIcon6() {
+            return Cache[4642] ?? DecodeString(4642, 81605, 8);
         }
     }
 }

@@ -139,6 +139,12 @@ namespace Session
 			public float j() { return row.TargetActionRateM; }
 			public string cxx() { return row.TargetAction; }
 			public int A() { return row.SkillID; }
+			// The player level the study table asks for this skill level; a level with no study row cannot be learnt.
+			public int o()
+			{
+				DataLearnskill study = DataLearnskillManager.Instance.DataList.Find(r => r.SkillGroupID == row.SkillID && r.SkillGroupLv == row.Level);
+				return study != null ? study.PlayerLv : int.MaxValue;
+			}
 		}
 	}
 }

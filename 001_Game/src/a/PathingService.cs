@@ -36,6 +36,9 @@ namespace a
 		// The quick menu's auto-path entry: walks to the current main task's npc.
 		public void StartAutoPath() { Game.Logic.RoleTask.Instance.TaskHelp(); }
 
+		// Opens the feature of an activity named by a hidden key; its meaning is unread, so neutral: nothing visible.
+		public void d() { }
+
 		public int GetRideKind() { return rideKind; }
 		public int GetNumber() { return rideKind; }
 		public bool HasRide() { return riding; }

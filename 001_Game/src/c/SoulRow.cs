@@ -22,6 +22,7 @@ namespace c
 		public int c() { return row.ProfessionalNeed; }
 		public int C() { return -1; }
 		public int GetOccupation() { return row.ProfessionalNeed; }
+		public int Profession() { return row.ProfessionalNeed; }
 
 		// Base stats the equipment score reads.
 		public float GetPower() { return row.Attack; }

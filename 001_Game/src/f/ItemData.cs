@@ -8,6 +8,8 @@ namespace f
 		public uint[] KillProgress = new uint[0];
 		// Id of the quest this progress belongs to.
 		public uint TaskId;
+		// For a team member's record (SearchTeamLeaderMemberInfo): the member's level.
+		public int i8Level;
 
 		public uint euz { get { return TaskId; } set { TaskId = value; } }
 	}

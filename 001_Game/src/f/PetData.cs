@@ -81,5 +81,7 @@ namespace f
 		public int petSpeed;
 		public uint worldPower { get { return ewk; } set { ewk = value; } }
 		public uint Power { get { return ewk; } set { ewk = value; } }
+		// Fusion values another player's fused pet shows (DlgSeeIntegrate sets them from the reply).
+		public uint CountPointId, CountPoint, AdvsCountPoint, CurrentType, CurrentIntegrateValue;
 	}
 }

@@ -41,6 +41,12 @@ namespace App.Configuration
         public static readonly string[] m_Item_icon = { Localization.StringTable.StarMaterialIcon() };
         public static readonly string[] m_Item_Name = { Localization.StringTable.StarMaterialName() };
 
+        // Icon of a pet skill with no table row, by its slot source (read as Game.Msg.ePetSkillSocketType, 0..6).
+        public static readonly string[] PetSkillFromPath = {
+            Localization.StringTable.PetSkillFromIcon0(), Localization.StringTable.PetSkillFromIcon1(), Localization.StringTable.PetSkillFromIcon2(),
+            Localization.StringTable.PetSkillFromIcon3(), Localization.StringTable.PetSkillFromIcon4(), Localization.StringTable.PetSkillFromIcon5(),
+            Localization.StringTable.PetSkillFromIcon6() };
+
         private static string[,] ByProfession(string[] files, bool professionFirst)
         {
             int n = files.Length;

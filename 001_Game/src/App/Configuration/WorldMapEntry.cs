@@ -29,6 +29,9 @@ namespace App.Configuration
 		public bool b() { return this.row.IsCity; }
 		public bool C() { return this.B() == 2; }
 
+		// Whether the node offers the activity dialog's Auto button; the row has no such column: neutral, none.
+		public bool j() { return false; }
+
 		// Level range and the level above which no runs are counted: the row has no level columns.
 		public int D() { return 0; }
 		public int d() { return int.MaxValue; }

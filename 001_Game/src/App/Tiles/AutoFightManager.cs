@@ -38,6 +38,18 @@ namespace App.Tiles
 				Assistant.m_currentState = Game.Logic.EctypeFightAssistant.FSMState.CheckActionMode;
 			}
 		}
+		// GameContext's arrival after a map change: F continues a running fight from its check step,
+		// f restarts the fight the role had on (as the main Update does after map loading).
+		public void F() { Assistant.ResetForChangeMap(); }
+		public void f()
+		{
+			if (!Assistant.m_bStart && Assistant.CanRoleAutoFight())
+			{
+				Assistant.Start();
+			}
+		}
+		// An automatic path step or cast was issued: meaning not fully read, so it only lets a waiting fight continue.
+		public void e() { OnSkillEnd(); }
 		public float GetHangRadius() { return hangRadius; }
 		public void SetHangRadius(float radius) { hangRadius = radius; config.m_hangRadius = (byte)radius; }
 

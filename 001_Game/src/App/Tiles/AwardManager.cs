@@ -64,5 +64,37 @@ namespace App.Tiles
 		// The all-server compensation; its info reply opens the compensation dialog.
 		public bool IsCompensateAvailable() { return Game.Logic.Reward.Instance.HaveAllServerAward; }
 		public void ShowCompensate() { Game.Logic.Reward.Instance.SendClientReqAllServerAwardInfo(); }
+
+		// First recharge award: only the request; the server grants it, or refuses while nothing is paid.
+		public void DrawChargeAward() { Game.Logic.Reward.Instance.GetFirstRechargeAward(); }
+
+		// Invite code (DlgInvitation), kept by Game.Logic.RoleInviteCode from the server's last info.
+		public uint getInviteSuccessNum()
+		{
+			client.protocol.PtcG2CRes_SelfInviteCardInfo info = Game.Logic.RoleInviteCode.singleton.AwardInfo;
+			return info == null ? 0u : info.m_dwCurInviteNum;
+		}
+
+		public string getInviteCode()
+		{
+			client.protocol.PtcG2CRes_SelfInviteCardInfo info = Game.Logic.RoleInviteCode.singleton.AwardInfo;
+			return info == null ? string.Empty : info.m_dwInviteCard.ToString();
+		}
+
+		public bool getIsRegisteredBySomeone()
+		{
+			client.protocol.PtcG2CRes_SelfInviteCardInfo info = Game.Logic.RoleInviteCode.singleton.AwardInfo;
+			return info != null && info.m_bIsInvited;
+		}
+
+		// Sends a typed code for the server to check; text that is no code number is not sent.
+		public void checkIfVaild(string code)
+		{
+			uint value;
+			if (uint.TryParse(code, out value))
+			{
+				Game.Logic.RoleInviteCode.singleton.SendReqForInvited(value);
+			}
+		}
 	}
 }

@@ -81,6 +81,13 @@ namespace App.Tiles
             }
         }
 
+        // Whether beans can be recharged: only when the platform says the player can pay (no purchase here).
+        public bool IsAbleToBeans()
+        {
+            global::Game.Platform.Interface platform = global::Game.Platform.Interface.Instance;
+            return platform != null && platform.CanPay();
+        }
+
         public static PlayerWallet Instance
         {
             get

@@ -1086,7 +1086,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString859()) == 1)
             {
-                DropService.Instance().Reset();
+                global::a.DropService.Instance().Reset();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString860()) == 1)

@@ -61,6 +61,8 @@ namespace App.Tiles
 		}
 
 		public uint GetGuildId() { return GetOwnGuildId(); }
+		// The guild commanding the camp choice: the main lineage keeps none, so neutral: 0 (no guild).
+		public uint GetCommanderGuildId() { return 0u; }
 		public uint c() { return GetOwnGuildId(); }
 
 		// Answer to an invitation into the guild guildId.
@@ -71,6 +73,8 @@ namespace App.Tiles
 		public void CancelApply() { Game.Logic.Guild.Instance.ReqCancelSign(); }
 		public void ReqObserverGame() { Game.Logic.Guild.Instance.ReqWatching(); }
 		public void DisWatchGame() { Game.Logic.Guild.Instance.ReqCancelWatching(); }
+		// The main lineage has no league base map: its nearest entry is the in-fight team view (refused outside a fight).
+		public void EnterLeagueBaseMap() { Game.Logic.Guild.Instance.ReqCombatTeamInfo(); }
 		public void ReqGuildRabInter(CampType side)
 		{
 			Game.Logic.Guild.Instance.ReqJoinCamp(side == CampType.Side2 ? Game.Msg.EFamilyCamp.eFamilyCampB : Game.Msg.EFamilyCamp.eFamilyCampA);

@@ -93,6 +93,15 @@ namespace App.Tiles
 			Game.UI.DlgTask.singleton.Refresh();
 		}
 
+		// Runs an action on every accepted quest node.
+		public void A(System.Action<RedDotNode> action)
+		{
+			foreach (RedDotNode node in GetTasks(TaskGroup.Main, TaskListType.Accepted))
+			{
+				action(node);
+			}
+		}
+
 		public void TraceTask(uint taskId)
 		{
 			tracedTaskId = taskId;
@@ -110,6 +119,36 @@ namespace App.Tiles
 			if (row != null)
 			{
 				Game.UI.DlgNpcTalk.singleton.ShowCommonDialog(row.NpcTalk, row.NpcName, row.TargetHead);
+			}
+		}
+
+		// The character's record when it leads a team (Game.Team's member entry), else null.
+		public global::f.ItemData SearchTeamLeaderMemberInfo(uint charId)
+		{
+			Team team = Team.Instnace;
+			if (!team.InTeam || team.LeaderId != charId)
+			{
+				return null;
+			}
+			Team.StrTeamMember member = team.GetMember(charId);
+			if (member == null)
+			{
+				return null;
+			}
+			global::f.ItemData data = new global::f.ItemData();
+			data.i8Level = member.level;
+			return data;
+		}
+
+		public bool IsMemberOfTeam(uint charId) { return Team.Instnace.InTeam && Team.Instnace.IsTeamMember(charId); }
+
+		// Traces the current quest and walks toward it (only the own character has quests).
+		public void SetActiveTask(uint charId)
+		{
+			Task task = RoleTask.Instance.CurrentTask;
+			if (task != null)
+			{
+				PlayerContext.Instance().SeekTask(task.Base.Id);
 			}
 		}
 

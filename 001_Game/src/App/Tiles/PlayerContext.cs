@@ -10,6 +10,8 @@ namespace App.Tiles
 		public static PlayerContext Instance() { return instance; }
 		public static PlayerContext B() { return instance; }
 
+		public uint GetCharId() { return Game.PlayerRole.Instance.Id; }
+
 		// The first bag's capacity, taken once from the bag list (PlayerData2).
 		private uint bagCapacity;
 		public uint a() { return bagCapacity; }

@@ -41,6 +41,7 @@ namespace App.Tiles
         public uint GetBaseMoney() { return TierA(); }
         public uint GetMoney() { return TierA(); }
         public uint GetCoin() { return TierA(); }
+        public uint GetCurrency() { return TierA(); }
         public uint Money { get { return TierA(); } }
         public uint m_Money { get { return TierA(); } }
         public uint GetStorageMoney() { return TierB(); }

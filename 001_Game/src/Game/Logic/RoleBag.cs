@@ -288,6 +288,20 @@ namespace Game.Logic
             }
             return null;
         }
+        // Every held item of every pack.
+        public List<CItemData> GetItems()
+        {
+            List<CItemData> items = new List<CItemData>();
+            foreach (CItemData[] pack in m_Packs)
+            {
+                foreach (CItemData itemdata in pack)
+                {
+                    if (itemdata != null)
+                        items.Add(itemdata);
+                }
+            }
+            return items;
+        }
         //根据类型查找包中物品
         public List<CItemData> GetItemByType(EItemType type)
         {

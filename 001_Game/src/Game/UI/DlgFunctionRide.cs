@@ -152,9 +152,9 @@ namespace Game.UI
         /// </summary>
         void CheckAllNet()
 	    {
-            foreach (ItemData item in ItemManager.Instance.GetItems())
+            foreach (global::client.protocol.CItemData item in Game.Logic.RoleBag.Instance.GetItems())
             {
-                int id = item.ID;
+                int id = (int)item.m_oItemBase.m_dwItemID;
                 if(id == 1642 || id == 1643 ||id == 1644)
                 {
                     NetworkManager.Instance.GetConnection().Send(new UseItemRequest() { ItemID = id});

@@ -380,7 +380,7 @@ namespace Game.UI
         }
         bool OnClick_DF(IXUIButton btn)
         {
-            ActivityService.Instance.reqQueue();
+            ActivityService.Instance().reqQueue();
             return true;
         }
         /// <summary>

@@ -50,6 +50,9 @@ namespace Game.UI
         /// RefreshView runs before any user input, so the check box for the stored tab is ticked
         /// when the dialog is built.
         /// </summary>
+        // No jewel manager exists in the program, so there is nothing to bring in step with the dialog.
+        private void SyncJewelManager() { }
+
         protected override void InitializeDialog()
         {
             RefreshView();

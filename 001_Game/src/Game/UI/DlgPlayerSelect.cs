@@ -232,7 +232,7 @@ namespace Game.UI
             // switching rows replaces the preview instead of adding a second one. If the spawned
             // object is not a Player, roleUiObj is null and no appearance values are applied.
             ActorRegistry.Instance.RemoveSpawned(2u);
-            var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Player;
+            var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Flags.Player;
             if (roleUiObj != null)
             {
                 ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));

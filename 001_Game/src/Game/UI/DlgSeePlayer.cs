@@ -211,7 +211,7 @@ namespace Game.UI
             if (null != platPlayer)
             {
                 platPlayer.SetCharacterID((ushort)m_kCharData.typeId);
-                platPlayer.SetAppearance(m_kCharData.appearance);
+                platPlayer.SetAppearance(m_kCharData.appearance, m_kCharData.appearance2);
                 platPlayer.Refresh();
                 platPlayer.SetEquips(m_kCharData.equips.ToArray());
             }

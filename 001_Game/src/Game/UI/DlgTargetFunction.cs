@@ -41,6 +41,13 @@ namespace Game.UI
             m_Name = value;
         }
 
+        // Whether the popup's box collider is on (off for a boss target); only recorded, nothing here reads it.
+        private bool m_BoxCollider;
+        public void SetBoxCollider(bool isBoss)
+        {
+            m_BoxCollider = !isBoss;
+        }
+
         public void SetMonsterName(string value)
         {
             SetName(value);

@@ -74,7 +74,7 @@ namespace Game.UI
         protected override void RefreshLabels()
         {
             // With no task for this character the labels keep whatever text they last had.
-            RedDotNode activeTask = TaskDataProvider.GetInstance().FindTask(PlayerContext.GetInstance().GetCharId());
+            RedDotNode activeTask = TaskDataProvider.GetInstance().FindTask(PlayerContext.Instance().GetCharId());
             if (null == activeTask)
             {
                 return;
@@ -82,7 +82,7 @@ namespace Game.UI
 
             this.uiBehaviour.m_Label_Name.SetText(string.Format(StringTable.ResourceString57(), string.Format(TextLocalizer.GetInstance().GetText(StringTable.TaskTypeNameKey()), activeTask.GetTaskConfig().GetTaskType()), activeTask.GetTaskInfo().GetTaskName()));
             this.uiBehaviour.m_Label_Name2.SetText(activeTask.GetTaskInfo().GetTaskTarget());
-            global::f.ItemData teamleader = ItemManager.GetInstance().SearchTeamLeaderMemberInfo(PlayerContext.GetInstance().GetCharId());
+            global::f.ItemData teamleader = App.Tiles.ItemManager.Instance().SearchTeamLeaderMemberInfo(PlayerContext.Instance().GetCharId());
             if (null != teamleader)
             {
                 // Only a team leader whose i8Level is 1 gets the target map name; any other leader
@@ -94,16 +94,16 @@ namespace Game.UI
                     global::D.ItemData item = global::D.ItemDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTargetLocation().GetMapId());
                     if (item != null)
                     {
-                        this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.GetName()));
+                        this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.Name()));
                     }
                 }
             }
-            else if (ItemManager.GetInstance().IsMemberOfTeam(PlayerContext.GetInstance().GetCharId()))
+            else if (App.Tiles.ItemManager.Instance().IsMemberOfTeam(PlayerContext.Instance().GetCharId()))
             {
                 global::D.ItemData item = global::D.ItemDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTaskConfig().GetMapId());
                 if (item != null)
                 {
-                    this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.GetName()));
+                    this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.Name()));
                 }
                 else
                     this.uiBehaviour.m_Label_Name2.SetText(StringTable.ResourceString8());
@@ -154,7 +154,7 @@ namespace Game.UI
 
         private bool ShowSelectedTaskHandler(IXUIButton btn)
         {
-            ItemManager.GetInstance().SetActiveTask(PlayerContext.GetInstance().GetCharId());
+            App.Tiles.ItemManager.Instance().SetActiveTask(PlayerContext.Instance().GetCharId());
             return true;
         }
 

@@ -112,3 +112,4 @@ namespace GameCore { }
 namespace client.quest { }
 namespace client.item { }
 namespace Game.GlobalGame { }
+namespace Prompt { }

@@ -12,6 +12,7 @@ using Core;
 using Platform;
 using App.Configuration;
 using Game.UI.UICommon;
+using a;
 
     /// <summary>
     /// Only locates the close button and team list; it attaches no handlers of its own.

@@ -745,7 +745,7 @@ namespace Game.UI.Hide
 
         private bool OnClick_Button_Character(Game.UI.UICommon.IXUIButton btn)
         {
-            DlgFunctionRole.singleton.A(DlgFunctionRole.enumDlgType.CHARACTER_ATTR);
+            DlgFunctionRole.singleton.SetSelectedType(DlgFunctionRole.enumDlgType.Attribute);
             DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Role);
             return true;
         }

@@ -607,7 +607,7 @@ namespace Game.UI.Hide
 
         private bool OnEquipment_Click(IXUIButton button)
         {
-            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetTab(DlgFunctionRole.enumDlgType.Equipment);
+            DlgBase<DlgFunctionRole, DlgFunctionRoleBehaviour>.singleton.SetSelectedType(DlgFunctionRole.enumDlgType.Attribute);
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
             return true;
         }

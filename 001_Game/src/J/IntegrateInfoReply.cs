@@ -1,0 +1,54 @@
+// Reply to IntegrateInfoRequest (message 8710): an error code and, when it is 0, the fused pet, its total value and
+// the soul values of its two sides.
+namespace J
+{
+    public class IntegrateInfo
+    {
+        public uint frameId;
+        public uint integrateValue;
+        public uint extraAttrCountPoint;
+        public uint curTypeId;
+        public uint value;
+        public uint resid;
+
+        public static IntegrateInfo Read(global::Catalog.ItemInfo aa)
+        {
+            IntegrateInfo info = new IntegrateInfo();
+            aa.A(out info.frameId);
+            aa.A(out info.integrateValue);
+            aa.A(out info.extraAttrCountPoint);
+            aa.A(out info.curTypeId);
+            aa.A(out info.value);
+            aa.A(out info.resid);
+            return info;
+        }
+    }
+
+    public class IntegrateInfoReply : global::App.Messages.n
+    {
+        public const ushort TypeId = 8710;
+        public uint retCode;
+        public IntegrateInfo joinsInfo;
+        public uint intergrateTotalValue;
+        public global::B.SoulData quality;
+        public global::B.SoulData extraAttrMask;
+
+        public IntegrateInfoReply()
+        {
+            A(TypeId);
+        }
+
+        public override void Deserialize(global::Catalog.ItemInfo aa)
+        {
+            aa.A(out retCode);
+            joinsInfo = null;
+            if (retCode == 0)
+            {
+                joinsInfo = IntegrateInfo.Read(aa);
+                aa.A(out intergrateTotalValue);
+                quality = global::B.SoulData.Read(aa);
+                extraAttrMask = global::B.SoulData.Read(aa);
+            }
+        }
+    }
+}
