@@ -22,6 +22,11 @@ public class XUIListItemHeadInfo : XUIListItem, IXUIListItemHeadInfo
     public IXUIPicture m_Texture_Title;
     public IXUISprite m_Sprite_Vip;
     public IXUISprite m_Sprite_Monster;
+    public IXUILabel m_Label_MarryTitle;
+    public IXUIGroup m_Group_NewTitle;
+    public IXUILabel m_Label_NewTitle;
+    public IXUIPicture m_Texture_L;
+    public IXUIPicture m_Texture_VIP;
 
     /// <summary>
     /// Every lookup follows one pattern: find the child by name, fetch the component by its
@@ -114,6 +119,24 @@ public class XUIListItemHeadInfo : XUIListItem, IXUIListItemHeadInfo
         {
             Debug.Log("Sprite_Monster is null!");
         }
+
+        m_Label_MarryTitle = FindChildComponent("Label_MarryTitle", "XUILabel") as IXUILabel;
+        m_Group_NewTitle = FindChildComponent("Group_NewTitle", "XUIGroup") as IXUIGroup;
+        m_Label_NewTitle = FindChildComponent("Label_NewTitle", "XUILabel") as IXUILabel;
+        m_Texture_L = FindChildComponent("Texture_L", "XUIPicture") as IXUIPicture;
+        m_Texture_VIP = FindChildComponent("Texture_VIP", "XUIPicture") as IXUIPicture;
+    }
+
+    // Same lookup as above for the children that IXUIListItemHeadInfo also names.
+    private Component FindChildComponent(string name, string type)
+    {
+        Transform trans = transform.FindChild(name);
+        Component comp = (null != trans) ? trans.GetComponent(type) : null;
+        if (null == comp)
+        {
+            Debug.Log(name + " is null!");
+        }
+        return comp;
     }
 
     /// <summary>
@@ -193,4 +216,10 @@ public class XUIListItemHeadInfo : XUIListItem, IXUIListItemHeadInfo
             return m_Texture_Title;
         }
     }
+
+    public IXUILabel Label_MarryTitle { get { return m_Label_MarryTitle; } }
+    public IXUIGroup Group_NewTitle { get { return m_Group_NewTitle; } }
+    public IXUILabel Label_NewTitle { get { return m_Label_NewTitle; } }
+    public IXUIPicture Texture_L { get { return m_Texture_L; } }
+    public IXUIPicture Texture_VIP { get { return m_Texture_VIP; } }
 }

@@ -229,8 +229,26 @@ namespace GameServer
             res.m_strName.replace(Encoding.UTF8.GetBytes(p.Name));
             World.Log("enter world " + p.RoleId + " " + p.Name + " map " + CityMapId);
             c.Send(res);
+            SendSight(c, CityMapId);
             JobHandlers.SendBag(c);
             JobHandlers.SendMailList(c);
+        }
+
+        // The NPCs of the map stand in the shipped npc table (csv/npc.csv: NpcId, ..., NpcMapX, NpcMapY, NpcMapId, ...).
+        public static void SendSight(Connection c, uint mapId)
+        {
+            PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
+            string file = Program.ConfigFile(System.IO.Path.Combine("csv", "npc.csv"));
+            string[] lines = file == null ? new string[0] : System.IO.File.ReadAllLines(file);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] f = lines[i].Split(',');
+                if (f.Length > 4 && f[4] == mapId.ToString())
+                {
+                    sight.m_oVecNpcInfo.Add(new SnapShotNpcData { m_dwID = uint.Parse(f[0]), m_dwSlkID = uint.Parse(f[0]), m_fPosX = float.Parse(f[2]), m_fPosY = float.Parse(f[3]) });
+                }
+            }
+            c.Send(sight);
         }
 
         private static void OnDailyLogin(World w, Connection c, Protocol m)

@@ -27,29 +27,39 @@ namespace GameServer
         // looked up from the working folder and the program's folder upwards.
         public static int PortFromServerList()
         {
-            string rel = Path.Combine("001_Game", "GameWindows4.2.0", "Data", "config", "serverlist.xml");
-            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            string file = ConfigFile("serverlist.xml");
+            if (file != null)
             {
-                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                XmlDocument doc = new XmlDocument();
+                doc.Load(file);
+                foreach (XmlElement server in doc.GetElementsByTagName("server"))
                 {
-                    string file = Path.Combine(d.FullName, rel);
-                    if (!File.Exists(file))
+                    int port;
+                    if (server.GetAttribute("test") == "1" && int.TryParse(server.GetAttribute("port").Split('|')[0], out port))
                     {
-                        continue;
-                    }
-                    XmlDocument doc = new XmlDocument();
-                    doc.Load(file);
-                    foreach (XmlElement server in doc.GetElementsByTagName("server"))
-                    {
-                        int port;
-                        if (server.GetAttribute("test") == "1" && int.TryParse(server.GetAttribute("port").Split('|')[0], out port))
-                        {
-                            return port;
-                        }
+                        return port;
                     }
                 }
             }
             return FallbackPort;
+        }
+
+        // A file of the client's shipped config folder (001_Game/GameWindows4.2.0/Data/config), looked up from the
+        // working folder and the program's folder upwards; null if none.
+        public static string ConfigFile(string name)
+        {
+            string rel = Path.Combine("001_Game", "GameWindows4.2.0", "Data", "config", name);
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    if (File.Exists(Path.Combine(d.FullName, rel)))
+                    {
+                        return Path.Combine(d.FullName, rel);
+                    }
+                }
+            }
+            return null;
         }
     }
 }

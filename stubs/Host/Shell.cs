@@ -58,6 +58,8 @@ namespace Host
                 {
                     case "frames":
                         return Frames(a.Length > 1 ? int.Parse(a[1]) : 1);
+                    case "wait":
+                        return Wait(a[1], a.Length > 2 ? int.Parse(a[2]) : 1000);
                     case "click":
                         return Click(Control(a[1], a[2]), a[1] + "." + a[2]);
                     case "type":
@@ -98,6 +100,21 @@ namespace Host
                 Quit = true;
             }
             return string.Format("frames {0} (time {1:0.00}s)", i, Time.realtimeSinceStartup);
+        }
+
+        // Runs frames until the dialog is visible and loaded (network replies arrive in real time, so each frame also waits 5 ms).
+        public string Wait(string dialog, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames && !HostLoop.QuitRequested; i++)
+            {
+                if (VisibleDialogs().Any(d => d.GetType().Name == dialog && Panel(d) != null))
+                {
+                    return dialog + " visible after " + i + " frames";
+                }
+                HostLoop.Frame(FrameTime);
+                System.Threading.Thread.Sleep(5);
+            }
+            return dialog + " not visible after " + maxFrames + " frames";
         }
 
         // DlgBase<Dialog, Behaviour>.singleton of the dialog type named `dialog`.
@@ -145,6 +162,13 @@ namespace Host
         // Typing sets the text and fires the change event; submit is left to the input's own use.
         public string TypeText(object control, string text, string what)
         {
+            // A placeholder input has no NGUI UIInput (no prefab gave it one): add it as the prefab would, then re-init.
+            Type uiInput = AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType("UIInput")).FirstOrDefault(x => x != null);
+            if (control is Component c && uiInput != null && c.GetComponent(uiInput) == null)
+            {
+                c.gameObject.AddComponent(uiInput);
+                Call(control, "Init");
+            }
             if (!Call(control, "SetText", text))
             {
                 return "no text on " + what;

@@ -418,7 +418,7 @@ namespace Catalog
                         }
                         else
                         {
-                            ItemManager.Instance().Collect(tar.GetId());
+                            App.Tiles.ItemManager.Instance().Collect(tar.GetId());
                         }
                     }
                     // 怪物
@@ -588,7 +588,7 @@ namespace Catalog
                 }
                 else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
-                    ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
+                    App.Tiles.ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
             }
 
@@ -652,7 +652,7 @@ namespace Catalog
                 }
                 else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
-                    ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
+                    App.Tiles.ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
                 m_bAxisReleased = false;
             }
@@ -743,7 +743,7 @@ namespace Catalog
                 }
                 else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
-                    ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
+                    App.Tiles.ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                 }
                 m_bAxisReleased = false;
             }
@@ -876,7 +876,7 @@ namespace Catalog
                 }
                 else if (DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.IsVisible() && DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.Prepared)
                 {
-                    ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
+                    App.Tiles.ItemManager.Instance().CommitTask(PlayerContext.Instance().GetDoingTaskId());
                     return;
                 }
             }

@@ -35,6 +35,7 @@ namespace D
 			return global::Flags.ElementTypes.Types[row.NpcType[0]];
 		}
 		public string coh() { return NatureType(); }
+		public string GetElementType() { return NatureType(); }
 		// Types 0, 5, 1 and 4 are the ones the player attacks (GameContext casts slot 0 on them).
 		public bool IsHostile()
 		{
@@ -61,6 +62,7 @@ namespace D
 		// k: the npc is gone from the map (GameContext keeps it hidden); i: the skill cast on it (no column).
 		public bool k() { return row.Disappeared; }
 		public int i() { return 0; }
+		public int GetSkillId() { return i(); }
 
 		// Where the npc stands: map id, then x and z on that map (GameContext walks there).
 		public int d() { return row.NpcMapId; }

@@ -71,6 +71,14 @@ namespace Flags
 
 		public static ActorRegistry B() { return ActorRegistry.instance; }
 		public static ActorRegistry GetInstance() { return ActorRegistry.instance; }
+		public static ActorRegistry Current() { return ActorRegistry.instance; }
+
+		// An entity of the scene other than the local player.
+		public global::Gameplay.LocalPlayer GetEntityByIDExcludePlayer(uint id)
+		{
+			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			return entity == GameContext.GetInstance() ? null : entity;
+		}
 
 		public global::Gameplay.LocalPlayer b(uint id) { return this.GetEntity(id); }
 		public uint A() { return this.SelectedId; }

@@ -161,10 +161,11 @@ namespace Game
 
     public enum ECharType
     {
-        ePlayer = 0,
-        ePet = 3,
-        eNpc = 2,
-        eMonster = 1
+        // Type bits of Character.Type (ObjectType): GetCharacters tests them with &.
+        ePlayer = ObjectType.Player,
+        ePet = ObjectType.Pet,
+        eNpc = ObjectType.Npc,
+        eMonster = ObjectType.Monster
     }
 
     public enum AttriType

@@ -821,6 +821,10 @@ namespace Game
                     if (widgetName != string.Empty)
                     {
                         XUIObjectBase xUIObjectBase = m_uiProtectionObj.AddComponent(widgetName) as XUIObjectBase;
+                        if (null != xUIObjectBase)
+                        {
+                            xUIObjectBase.Init();
+                        }
                         m_dicWidgetComp[widgetName] = xUIObjectBase;
                     }
                 }

@@ -153,6 +153,12 @@ namespace Gameplay
 		public SkillBar E() { return skillBar; }
 		public EntityAttributes GetAttributes() { return new EntityAttributes(this); }
 		public bool A(LocalPlayer other) { return IsFriendly(other); }
+		// InputManager's name of A(other): true keeps the player from casting slot 0 on the target (as GameContext's arrival).
+		public bool ApproachTarget(LocalPlayer other) { return A(other); }
+		// Friendly to the local player.
+		public bool IsFriendly() { return ((LocalPlayer)global::Flags.GameContext.GetInstance()).IsFriendly(this); }
+		// No actor kind (ActorRegistry's type bits) is a gather object in this build.
+		public bool IsGather() { return false; }
 
 		public virtual void Tick()
 		{
@@ -309,6 +315,13 @@ namespace Gameplay
 		public void A(int value) { gender = (byte)value; }
 		public void a(ushort profession) { Profession = profession; }
 		public void SetGender(int value) { gender = (byte)value; }
+		// Arena preview: the faction is the profession (StArenaPlayer.faction), the head id the portrait.
+		public void SetFaction(int profession) { SetOccupation(profession); }
+		public void SetHeadId(ushort id) { SetPortrait(id); }
+		private ushort fashionId;
+		public void SetFashionId(ushort id) { fashionId = id; }
+		// The player's current form (second index of the talk-head table): no form change is kept, so 0, the ordinary form.
+		public int GetCurType() { return 0; }
 		public uint GetGuildId() { return guildId; }
 		public void SetGuildId(uint id) { guildId = id; }
 		public int GetWeaponPack() { return weaponPack; }

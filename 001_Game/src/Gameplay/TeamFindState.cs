@@ -4,6 +4,7 @@ namespace Gameplay
     public enum TeamFindState
     {
         Finding = 0,
-        Matching = 1
+        Matching = 1,
+        None = 2
     }
 }

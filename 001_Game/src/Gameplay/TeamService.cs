@@ -268,14 +268,26 @@ namespace Gameplay
 
 		public float GetStartTime() { return findStartTime; }
 
+		// The party search: its state and the players it has found so far.
+		private TeamFindState teamFindState = TeamFindState.None;
+		private readonly List<uint> foundMembers = new List<uint>();
+
+		public TeamFindState GetTeamFindStatus() { return teamFindState; }
+		public int FindMemberNum() { return foundMembers.Count; }
+		public int GetFindCount() { return foundMembers.Count; }
+
 		public void StartTeamFind()
 		{
 			findStartTime = Time.time;
+			foundMembers.Clear();
+			teamFindState = TeamFindState.Finding;
 		}
 
 		public void CancelTeamFind()
 		{
 			findStartTime = 0f;
+			foundMembers.Clear();
+			teamFindState = TeamFindState.None;
 		}
 	}
 }

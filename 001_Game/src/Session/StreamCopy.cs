@@ -5,6 +5,7 @@
  */
 using System;
 using System.IO;
+using ICSharpCode.SharpZipLib.Core;
 
 namespace Session
 {

@@ -18,6 +18,7 @@ namespace a
 		}
 
 		public RideConfig FindRideData(int id) { return GetRideData(id); }
+		public RideConfig TryGet(int id) { return GetRideData(id); }
 
 		public RideConfig GetRideDataByStarLv(int starLv)
 		{

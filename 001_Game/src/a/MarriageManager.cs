@@ -45,5 +45,18 @@ namespace a
 		// The marriage skill (1..3) last used for instant experience.
 		public byte Current_Skill { get { return currentSkill; } set { currentSkill = value; } }
 		public void ReqInstantEXPCmd(byte skill) { Current_Skill = skill; }
+
+		// The marriage tabs. The client's data holds no marriage or marriage award table, and no
+		// message of its protocol reports a spouse, a proposal or an award: nothing to load, not
+		// married, no award (neutral), and a proposal has no request to go out as.
+		public void InitData() { }
+		public void InitAwardData() { }
+		public bool IsMarried() { return false; }
+		public bool CanGetMarryAwardNow() { return false; }
+
+		public void SendProposeMarriageReq()
+		{
+			UnityEngine.Debug.LogWarning("[MARRY] the client protocol has no propose request");
+		}
 	}
 }

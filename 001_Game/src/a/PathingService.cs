@@ -22,7 +22,13 @@ namespace a
 			DEFEND,
 			CRITICAL_HURT,
 			TENACITY,
-			DODGE
+			DODGE,
+			// The short names of the mount-upgrade panel (DlgRideSuccess); GetHorseBaseAttr reads them as the above.
+			atk,
+			critdmg,
+			pdef,
+			hit,
+			hp
 		}
 
 		private PathingService()
@@ -46,6 +52,20 @@ namespace a
 		// The owned mount's data; null while no mount is owned.
 		public RidePetData RidePetData { get { return ridePetData; } }
 		public RidePetData RideInfo { get { return ridePetData; } }
+		public RidePetData RideItem { get { return ridePetData; } }
+
+		public int GetHorseBaseAttr(RideConfig config, AttributeKind kind)
+		{
+			switch (kind)
+			{
+				case AttributeKind.atk: kind = AttributeKind.ATTACK; break;
+				case AttributeKind.critdmg: kind = AttributeKind.CRITICAL_HURT; break;
+				case AttributeKind.pdef: kind = AttributeKind.DEFEND; break;
+				case AttributeKind.hp: kind = AttributeKind.BASE_MAX_HP; break;
+				case AttributeKind.hit: kind = AttributeKind.TENACITY; break;
+			}
+			return GetAttrByString(config, kind);
+		}
 
 		public int GetAttrByString(RideConfig config, AttributeKind kind)
 		{

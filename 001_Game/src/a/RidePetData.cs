@@ -5,11 +5,14 @@ namespace a
 	{
 		public RideInfo RideInfo = new RideInfo();
 		public int AppearAttributes;
+		public RideInfo Data { get { return RideInfo; } }
+		public int Power { get { return AppearAttributes; } }
 	}
 
 	public class RideInfo
 	{
 		public uint Id;
+		public uint BeastID { get { return Id; } }
 		public uint RideStage;
 		public int MaxHP;
 		public int Attack;

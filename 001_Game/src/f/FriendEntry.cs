@@ -31,5 +31,9 @@ namespace f
 		public byte m_osLevel { get { return shLevel; } set { shLevel = value; } }
 		public byte m_oby8Vocation { get { return profession; } set { profession = value; } }
 		public byte m_oby8HeadId { get { return headId; } set { headId = value; } }
+		public byte sex;
+		public uint iPlayerID { get { return PlayerId; } set { PlayerId = value; } }
+		public string strName { get { return strMemberName; } set { strMemberName = value; } }
+		public byte iSex { get { return sex; } set { sex = value; } }
 	}
 }

@@ -31,6 +31,10 @@ namespace App.Tiles
 
 		public static ActivityManager A() { return instance; }
 		public static ActivityManager Instance() { return instance; }
+		public static ActivityManager singleton { get { return instance; } }
+
+		// The VIP activity rows: no table of the data holds them, so none (the caller shows no list).
+		public List<global::B.ActivityInfo> GetActivityTable() { return null; }
 
 		private void Sync()
 		{

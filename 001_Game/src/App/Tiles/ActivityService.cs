@@ -17,5 +17,23 @@ namespace App.Tiles
 		// The demon-fall button (reqQueue on the phone): the protocol has no queue request for it, so neutral: the main activity list.
 		public void OpenDemonFall() { OpenEventSystem(); }
 		public void reqQueue() { OpenDemonFall(); }
+
+		// The ectype just cleared, from the main ectype end (Ectype.SetEctypeStar/SetEctypeTime fill DlgEctypeWin).
+		public EctypeRatingInfo GetCurEctypeInfo()
+		{
+			EctypeRatingInfo info = new EctypeRatingInfo();
+			info.rating = Game.UI.DlgEctypeWin.singleton.EctypeStar;
+			info.takeTime = Game.UI.DlgEctypeWin.singleton.EctypeTime;
+			info.awardMoney = Game.Logic.Ectype.Instance.GetAwardMoney(info.rating);
+			info.awardExp = Game.Logic.Ectype.Instance.GetAwardExp(info.rating);
+			return info;
+		}
+
+		// The clear time that earns the top rating.
+		public int GetRatingStandard() { return Game.Logic.Ectype.Instance.GetSSSPassTime(); }
+
+		// Real time at which the rating display ends; no message sets it, so 0: the award may follow at once.
+		public float ShowEndTime;
+		public float GetShowEndTime() { return ShowEndTime; }
 	}
 }

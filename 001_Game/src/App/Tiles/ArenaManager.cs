@@ -92,8 +92,22 @@ namespace App.Tiles
 		public void ShowClientState() { Arena.OpenArena(); }
 		public void k() { Arena.OpenArena(); }
 		public void ReqArenaInfo() { Arena.SendMsgReqSelfInfo(); }
-		public List<client.protocol.ClientMatchInfo> GetPlayers() { return Arena.m_MatchInfoList; }
-		public void SendChallengeRequest(uint playerId, int profession) { Arena.SendMsgReqEnterArena(false, playerId); }
+		// The opponents as DlgArenaInfo lists them: role id and rank from the match list. The match info carries no
+		// win, tier or grade, so those keep their defaults (not yet beaten, no tier); pk marks a real player.
+		public List<ArenaEntry> GetPlayers()
+		{
+			List<ArenaEntry> list = new List<ArenaEntry>();
+			foreach (client.protocol.ClientMatchInfo info in Arena.m_MatchInfoList)
+			{
+				ArenaEntry p = new ArenaEntry();
+				p.playerUId = info.m_dwRoleID;
+				p.rankTop = info.m_wRank;
+				p.pk = !info.m_bisNPC;
+				list.Add(p);
+			}
+			return list;
+		}
+		public void SendChallengeRequest(uint playerId, uint profession) { Arena.SendMsgReqEnterArena(false, playerId); }
 		public void SendArenaChallengeRequest(uint playerId, uint id) { Arena.SendMsgReqEnterArena(false, playerId); }
 		public void SendGetArenaMessageRequest(int page) { Arena.SendMsgReqArenaFightRecord(); }
 		public void SendGetRankAwardRequest() { Arena.SendMsgReqArenaAwardState(); }

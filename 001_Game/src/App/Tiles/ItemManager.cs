@@ -102,6 +102,30 @@ namespace App.Tiles
 			}
 		}
 
+		// Hands in the main quest when it is complete (RoleTask asks for the next one), else accepts it when acceptable.
+		public void CommitTask(uint taskId)
+		{
+			RoleTask role = RoleTask.Instance;
+			if (role.CurrentTask == null || role.CurrentTask.Base.Id != taskId)
+			{
+				return;
+			}
+			if (role.MainTaskStatus == RoleTask.TaskAcceptState.Compelte)
+			{
+				role.SendGetNextMainTaskReq();
+			}
+			else if (role.MainTaskStatus == RoleTask.TaskAcceptState.Acceptable)
+			{
+				role.SendMainTaskAcceptReq();
+			}
+		}
+
+		// The protocol has no gather request (nor any gather object, see LocalPlayer.IsGather).
+		public void Collect(uint unitId)
+		{
+			log.WarnFormat("Gather {0}: no gather request in the protocol", unitId);
+		}
+
 		public void TraceTask(uint taskId)
 		{
 			tracedTaskId = taskId;

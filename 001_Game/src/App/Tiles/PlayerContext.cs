@@ -21,6 +21,13 @@ namespace App.Tiles
 		public uint GetInstanceId() { return ItemManager.Instance().TracedTaskId(); }
 		public uint TrackTaskID { get { return GetInstanceId(); } }
 
+		// The quest being done: RoleTask's current main quest, 0 if none.
+		public uint GetDoingTaskId()
+		{
+			Game.Task task = RoleTask.Instance.CurrentTask;
+			return task != null ? task.Base.Id : 0u;
+		}
+
 		public void SeekTask(uint taskId)
 		{
 			ItemManager.Instance().TraceTask(taskId);

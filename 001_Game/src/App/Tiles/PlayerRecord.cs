@@ -13,6 +13,8 @@ namespace App.Tiles
 		public uint m_odwCombat;
 		public byte m_oby8VipLevel;
 		public uint m_odwHelpPoint;
+		// The relation records carry no money, so it stays 0 unless a record sets it.
+		public uint uMoney;
 
 		public PlayerRecord()
 		{

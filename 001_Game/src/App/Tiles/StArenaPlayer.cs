@@ -25,5 +25,12 @@ namespace App.Tiles
 	public class ArenaEntry
 	{
 		public bool success;
+		// An opponent row of DlgArenaInfo: role id, rank, beaten already, real player, arena tier kind and grade.
+		public uint playerUId;
+		public uint rankTop;
+		public bool ifWin;
+		public bool pk;
+		public int professionNameId;
+		public int professionGradeId;
 	}
 }

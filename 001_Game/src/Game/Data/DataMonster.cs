@@ -4,16 +4,18 @@ namespace Game
 {
     public class DataMonster : IDynamicData
     {
-        public int Mass { get; private set; }
+        public int Mass { get; set; }
         public int MonsterHpNum { get; private set; }
         public float BornStayTime { get; private set; }
         public int BornStayTimeBias { get; private set; }
         public float IntervalTime { get; private set; }
         public int IntervalBuffID { get; private set; }
         public string BornAnim { get; private set; }
-        public float EyeShot { get; private set; }
+        public float EyeShot { get; set; }
+        public int EyeShotBias { get; set; }
         public int AI { get; private set; }
-        public float ResistTime { get; private set; }
+        public float ResistTime { get; set; }
+        public int ResistTimeBias { get; set; }
         public float AddMagicByKilled { get; private set; }
         public string MonsterType { get; private set; }
         public bool ShowWarnning { get; private set; }
@@ -41,6 +43,8 @@ namespace Game
         public string ModelPath { get; private set; }
         public float BodyModify { get; set; }
         public int BodyModifyBias { get; set; }
+        public float EffectModify { get; set; }
+        public int EffectModifyBias { get; set; }
         public int Speed { get; private set; }
         public string SkinColor { get; private set; }
         public bool ShowInfo { get; private set; }
@@ -68,8 +72,10 @@ namespace Game
             packet.Write(IntervalBuffID);
             packet.Write(BornAnim);
             packet.Write(EyeShot);
+            packet.Write(EyeShotBias);
             packet.Write(AI);
             packet.Write(ResistTime);
+            packet.Write(ResistTimeBias);
             packet.Write(AddMagicByKilled);
             packet.Write(MonsterType);
             packet.Write(ShowWarnning);
@@ -97,6 +103,8 @@ namespace Game
             packet.Write(ModelPath);
             packet.Write(BodyModify);
             packet.Write(BodyModifyBias);
+            packet.Write(EffectModify);
+            packet.Write(EffectModifyBias);
             packet.Write(Speed);
             packet.Write(SkinColor);
             packet.Write(ShowInfo);
@@ -125,8 +133,10 @@ namespace Game
             IntervalBuffID = packet.ReadInt32();
             BornAnim = packet.ReadString();
             EyeShot = packet.ReadFloat();
+            EyeShotBias = packet.ReadInt32();
             AI = packet.ReadInt32();
             ResistTime = packet.ReadFloat();
+            ResistTimeBias = packet.ReadInt32();
             AddMagicByKilled = packet.ReadFloat();
             MonsterType = packet.ReadString();
             ShowWarnning = packet.ReadBoolean();
@@ -154,6 +164,8 @@ namespace Game
             ModelPath = packet.ReadString();
             BodyModify = packet.ReadFloat();
             BodyModifyBias = packet.ReadInt32();
+            EffectModify = packet.ReadFloat();
+            EffectModifyBias = packet.ReadInt32();
             Speed = packet.ReadInt32();
             SkinColor = packet.ReadString();
             ShowInfo = packet.ReadBoolean();

@@ -103,7 +103,7 @@ namespace Game.Logic
                         }
                         this.MailList.Remove(b);
                     }
-                    DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Refresh(DlgMailList.enumDlgType.InBox);
+                    DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Refresh(DlgMailList.enumDlgType.Inbox);
                     break;
                 }
                 case EDeleteMailResult.eDeleteMailResult_HaveAccessory:
@@ -191,7 +191,7 @@ namespace Game.Logic
                     }
                 }
             }
-            DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Refresh(DlgMailList.enumDlgType.InBox);
+            DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Refresh(DlgMailList.enumDlgType.Inbox);
         }
 
         public void OnMsgServerAckRefreshMail(RecvMsgPacket packet)
@@ -213,7 +213,7 @@ namespace Game.Logic
             if (mail.m_bResult)
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(Client.Instance.GetString("DlgMailList_SendMailSuccessfully"));
-                DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Show(DlgMailList.enumDlgType.InBox);
+                DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.Show(DlgMailList.enumDlgType.Inbox);
             }
         }
 

@@ -153,7 +153,7 @@ namespace Game.UI
 
                     // Id 3 + index ties the preview actor to this row; OnCreateRender reverses it
                     // to find where to place the model.
-                    Player property = ActorRegistry.Instance.SpawnEntity((uint)(3 + index), 2, OnCreateRender) as Player;
+                    Flags.Player property = ActorRegistry.Instance.SpawnEntity((uint)(3 + index), 2, OnCreateRender) as Flags.Player;
                     if (property != null)
                     {
                         // 设置预览数据

@@ -73,12 +73,12 @@ namespace Game.UI
             behaviour.m_List_CapsuleMain.RegisterListOnClickEventHandler(OnListItemClick);
         }
 
-        protected override void New()
+        protected override void OnShow()
         {
             Refresh();
         }
 
-        protected override void Nofy()
+        protected override void OnRefresh()
         {
             behaviour.m_Label_OwnGold.SetText(PlayerData2.Instance().GetGold().ToString());
             // Clear first so that repeated refreshes do not stack duplicate entries.

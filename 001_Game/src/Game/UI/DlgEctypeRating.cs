@@ -29,7 +29,7 @@ namespace Game.UI
             
         }
 
-        protected override void RefreshRatingDisplay()
+        protected override void RefreshView()
         {
             this.behaviour.m_Label_Standard.SetText(ActivityService.Instance().GetCurEctypeInfo().rating.ToString());
             this.behaviour.m_Label_Time.SetText(ActivityService.Instance().GetCurEctypeInfo().takeTime.ToString());
@@ -70,7 +70,7 @@ namespace Game.UI
             // The reward screen opens once real time passes the show end plus the award start
             // offset. Real time keeps running when the time scale is changed. The visibility check
             // stops it being reopened every frame.
-            if (Time.realtimeSinceStartup > ActivityService.Instance().GetShowEndTime() + ClientState.Instance().AwardStartTime() && !DlgEctypeAward.singleton.IsVisible())
+            if (Time.realtimeSinceStartup > ActivityService.Instance().GetShowEndTime() + ClientState.GetInstance().AwardStartTime() && !DlgEctypeAward.singleton.IsVisible())
             {
                 DlgEctypeAward.singleton.SetVisible(true);
             }

@@ -164,7 +164,7 @@ namespace Game.UI
                 {
                     if (temp.Options == null || temp.Options.Count <= 0 || string.IsNullOrEmpty(temp.Options[0]) || temp.Options[0] == StringTable.ResourceString22())
                     {
-                        ItemManager.GetInstance().EndTalking((uint)TalkId);
+                        global::App.Tiles.ItemManager.Instance().EndTalking((uint)TalkId);
                         this.SetVisible(false);
                     }                    
                 }
@@ -192,7 +192,7 @@ namespace Game.UI
             }
 
             // Replies are sent as 1-based indices, so the first list item is 1.
-            ItemManager.GetInstance().EndTalking((uint)TalkId, item.Index + 1);
+            global::App.Tiles.ItemManager.Instance().EndTalking((uint)TalkId, item.Index + 1);
             this.SetVisible(false);
             return true;
         }

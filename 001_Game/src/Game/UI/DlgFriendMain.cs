@@ -21,6 +21,7 @@ namespace Game.UI
             Reward = 1,
             Check = 2,
             FriendlyDegree = 3,
+            PlayerStore = 4,
         };
 
         #region 标准接口实现
@@ -113,6 +114,11 @@ namespace Game.UI
         public void SetTab(enumDlgType type)
         {
             mDlgType = type;
+        }
+
+        public void SetMainTab(enumDlgType type)
+        {
+            SetTab(type);
         }
 
         /// <summary>

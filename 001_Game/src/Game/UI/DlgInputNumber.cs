@@ -101,6 +101,11 @@ namespace Game.UI
             ShowWithRange(onChanged, min, max);
         }
 
+        public void OpenUI(Action<uint> onChanged, uint min, uint max)
+        {
+            ShowWithRange(onChanged, min, max);
+        }
+
         // As Show, starting at the given value (clamped to the limits) instead of the minimum.
         public void Show(Action<uint> onChanged, uint min, uint max, uint start)
         {

@@ -29,6 +29,7 @@ namespace Game.UI
             Archived,
             Attachment,
             Trash,
+            ReadMail,        // after a mail is read: the inbox list again
         }
 
         /// <summary>
@@ -144,6 +145,16 @@ namespace Game.UI
         /// <summary>
         /// Only stores the type; SelectMailType below also shows or refreshes the dialog.
         /// </summary>
+        public void Show(enumDlgType e)
+        {
+            SelectMailType(e);
+        }
+
+        public void Refresh(enumDlgType e)
+        {
+            OnMailTypeChanged(e);
+        }
+
         public void SetMailType(enumDlgType e)
         {
             dlg_type_ = e;
@@ -179,6 +190,7 @@ namespace Game.UI
             switch (dlg_type_)
             {
                 case enumDlgType.Inbox:
+                case enumDlgType.ReadMail:
                     my.m_Checkbox_Inbox.bChecked = true;
                     OnMailInbox();
                     break;

@@ -1,5 +1,5 @@
 using Game.UI.UICommon;
-using Marriage;
+using a;
 
 namespace Game.UI
 {

@@ -4,8 +4,8 @@ using Gameplay;
 using App.Tiles;
 using App.Configuration;
 using Flags;
-using Marriage;
-using Social;
+using a;
+using f;
 
 namespace Game.UI
 {
@@ -227,7 +227,7 @@ namespace Game.UI
                     }
 
                     // 对方是否在场景中
-                    Player pEntity = ActorRegistry.Current().GetEntityByIDExcludePlayer(member.iPlayerID) as Player;
+                    Flags.Player pEntity = ActorRegistry.Current().GetEntityByIDExcludePlayer(member.iPlayerID) as Flags.Player;
                     if (null == pEntity)
                     {
                         return EProposeMarriageError.TargetNotFound;

@@ -10,6 +10,8 @@ namespace Game.UI
     /// </summary>
     public class DlgMinimapRadarDynamic : DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>
     {
+        public static DlgMinimapRadarDynamic A() { return singleton; }
+
         protected override IDlgMinimapRadarDynamic ResolveDynamicInterface(bool useRadar)
         {
             if (useRadar)

@@ -4,7 +4,6 @@
 using Game.Logic;
 using Game.Data;
 using Games.Data;
-using Game.Procedure;
 using Games.GlobeDefine;
 using Game.UI.UICommon;
 

@@ -2,6 +2,7 @@ using Game.UI.UICommon;
 using Localization;
 using Platform;
 using UnityEngine;
+using a;
 
 namespace Game.UI
 {
@@ -25,7 +26,7 @@ namespace Game.UI
 		{
 		}
 
-		protected override void PlayShowAnimation()
+		protected override void OnShown()
 		{
 			// Only plays the animation when the group has an Animation component. When it has
 			// none, the stats are still shown.
@@ -33,7 +34,7 @@ namespace Game.UI
 			{
 				GetBehaviour().m_Group_Success.gameObject.animation.Play();
 			}
-			ShowHorseProperty();
+			Refresh();
 		}
 
 		protected override void RefreshLabels()
@@ -45,7 +46,7 @@ namespace Game.UI
 			{
 				return;
 			}
-			RideConfig beastTable = ConfigManager.Instance().TryGet((int)PathingService.Instance().RideItem.Data.BeastID);
+			RideConfig beastTable = ConfigManager.GetInstance().TryGet((int)PathingService.Instance().RideItem.Data.BeastID);
 			if (beastTable == null)
 			{
 				return;
@@ -64,7 +65,7 @@ namespace Game.UI
 		{
 			// Uses a strict "greater than", measured from the last RefreshLabels. With a duration
 			// of 0, the panel hides on the first Update after any time has passed.
-			if (Time.time - m_startTime > (float)ClientState.Instance().GetPublicParamDuration())
+			if (Time.time - m_startTime > (float)ClientState.GetInstance().GetPublicParamDuration())
 			{
 				SetVisible(false);
 			}

@@ -140,6 +140,7 @@ namespace Game.UI
 
         }
         public void SetRoleID(uint roleId) { OpenForPlayer(roleId); }
+        public void Show(uint roleId) { OpenForPlayer(roleId); }
 
         // Another player's profile through the main observe request; its reply opens this dialog.
         public void LookPlayer(uint characterId)

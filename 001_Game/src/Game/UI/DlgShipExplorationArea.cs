@@ -247,7 +247,7 @@ namespace Game.UI
             {
                 // Ids with no item data are skipped, so the list can hold fewer icons than
                 // awardIds.
-                ItemData itemData = ItemManager.Instance.GetItem(awardIds[i]);
+                Item itemData = ItemManager.Instance.GetItem(awardIds[i]);
                 if (itemData != null)
                 {
                     IXUIListItem item = base.behaviour.m_List_Award.AddListItem();
@@ -255,7 +255,7 @@ namespace Game.UI
                     {
                         item.Data = itemData;
                         item.DataType = 1;
-                        item.SetIconTexture(itemData.GetInfo().GetIcon());
+                        item.SetIconTexture(itemData.Base.IconFile);
                     }
                 }
             }

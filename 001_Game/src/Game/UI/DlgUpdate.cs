@@ -16,11 +16,12 @@ namespace Game.UI
                 return "DlgUpdateMethod";
             }
         }
-        public override bool CanCloseByBackKey()
+        // No back-key or always-on-top handling reads these two (DlgBase and UIManager have no such step).
+        public bool CanCloseByBackKey()
         {
             return false;
         }
-        public override bool IsAlwaysOnTop()
+        public bool IsAlwaysOnTop()
         {
             return true;
         }

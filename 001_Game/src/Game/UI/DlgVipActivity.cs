@@ -35,7 +35,7 @@ namespace Game.UI
 			{
 				return;
 			}
-			List<ActivityInfo> activityTable = ActivityManager.singleton.GetActivityTable();
+			List<ActivityInfo> activityTable = App.Tiles.ActivityManager.singleton.GetActivityTable();
 			if (activityTable == null)
 			{
 				return ;
@@ -65,7 +65,7 @@ namespace Game.UI
 				um.SetText(StringTable.ActivityNameLabel(), umi.GetActivityName());
 				// The level text is picked by job, so job values start at 1 and must stay within
 				// the length of this list.
-				um.SetText(StringTable.ActivityLevelLabel(), umi.GetActivityLvLimitTextShowList()[(int)((Player)GameContext.singleton).GetJob() - 1].ToString());
+				um.SetText(StringTable.ActivityLevelLabel(), umi.GetActivityLvLimitTextShowList()[(int)((LocalPlayer)GameContext.singleton).GetJob() - 1].ToString());
 				
 				VipRecord ug = VipService.singleton.GetActivityCountData(umi.GetActivityType());
 				if (ug != null)
@@ -92,7 +92,7 @@ namespace Game.UI
         /// Updates only the count labels of existing rows, and stops at the first row that is
         /// missing or has no activity data.
         /// </summary>
-        protected override void RefreshRewardLabels()
+        protected override void RefreshLabels()
         {
             for (int i = 0; i < this.uiBehaviour.m_List_Activity.Count; i++)
             {

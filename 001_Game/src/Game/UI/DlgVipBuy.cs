@@ -92,7 +92,7 @@ namespace Game.UI
 
             }
          
-            ShowDpad().m_Button_Get.SetEnable(VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
+            ShowDpad().m_Button_Get.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
 
         }
 
@@ -131,7 +131,7 @@ namespace Game.UI
                 // userData is the boxed HeadState handed to DoModal. Unboxing throws if it is null
                 // or any other type.
                 HeadState _buytype = (HeadState)userData;
-                VipService.Instance().RequestBuyVipMembership(_buytype);
+                global::B.VipService.Instance().RequestBuyVipMembership(_buytype);
             }
            
         }
@@ -141,7 +141,7 @@ namespace Game.UI
         /// </summary>
         private bool OnClickGetBtn(IXUIButton sender)
         {
-            VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipDiamond);
+            global::B.VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipDiamond);
             return true;
         }
 

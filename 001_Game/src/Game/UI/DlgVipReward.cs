@@ -39,7 +39,7 @@ namespace Game.UI
             // The player's HeadState is cast to int to pick the VIP level, so the gifts follow the
             // current membership. When there is no row for that level, the method returns early,
             // leaving the lists and the enabled state of both buttons unchanged.
-            Vip.C_VIP_Item cur_vipItem = Vip.C_VIP_Table.Instance().GetLvVipItem((int)((Player)GameContext.GetInstance()).GetHeadState());
+            Vip.C_VIP_Item cur_vipItem = Vip.C_VIP_Table.Instance().GetLvVipItem((int)((Flags.Player)GameContext.GetInstance()).GetHeadState());
             if (cur_vipItem == null)
                 return;
 
@@ -79,8 +79,8 @@ namespace Game.UI
 
             // Each button's state is worked out separately, so either one can be enabled while the
             // other is not.
-            ShowDpad().m_Button_Get_Daily.SetEnable(VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
-            ShowDpad().m_Button_Get_Week.SetEnable(VipService.Instance().CanGetDailyAward(PeriodActivityType.vipWeek));
+            ShowDpad().m_Button_Get_Daily.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
+            ShowDpad().m_Button_Get_Week.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipWeek));
   
         }
 
@@ -97,12 +97,12 @@ namespace Game.UI
         /// </summary>
         private bool OnClickGetDailyBtn(IXUIButton sender)
         {
-            VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipDaily);
+            global::B.VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipDaily);
             return true;
         }
         private bool OnClickGetWeekBtn(IXUIButton sender)
         {
-            VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipWeek);
+            global::B.VipService.Instance().RequestAwardPeriodActivity(PeriodActivityType.vipWeek);
             return true;
         }
 

@@ -405,7 +405,8 @@ namespace client.network
                 }
                 else
                 {
-                    ReadData();
+                    // Zero bytes: the server closed the connection; reading again would complete at once, forever.
+                    CloseSocket();
                 }
 
             }

@@ -1,0 +1,13 @@
+namespace App.Configuration
+{
+	// The saved profile that SaveLoader loads: a(reader) takes the record's bytes as they are.
+	public class q
+	{
+		private byte[] data = new byte[0];
+
+		public void a(global::Catalog.ItemInfo reader)
+		{
+			data = reader.a();
+		}
+	}
+}
