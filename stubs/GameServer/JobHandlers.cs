@@ -51,7 +51,7 @@ namespace GameServer
             h[1300] = (w2, c, m) => c.Send(new PtcG2CRes_MonthCharge { m_dwMonthCharge = 0 });
         }
 
-        private static Handler InWorld(Action<Connection, PlayerState, Protocol> a)
+        public static Handler InWorld(Action<Connection, PlayerState, Protocol> a)
         {
             return (w, c, m) =>
             {
@@ -66,12 +66,12 @@ namespace GameServer
             };
         }
 
-        private static Octets Utf8(string s)
+        public static Octets Utf8(string s)
         {
             return new Octets(Encoding.UTF8.GetBytes(s ?? ""));
         }
 
-        private static void SendItems(Connection c, List<CItemData> items)
+        public static void SendItems(Connection c, List<CItemData> items)
         {
             if (items.Count > 0)
             {
@@ -81,14 +81,14 @@ namespace GameServer
             }
         }
 
-        private static void SendAttr(Connection c, ERoleAttribute attr, long value)
+        public static void SendAttr(Connection c, ERoleAttribute attr, long value)
         {
             PtcG2CNtf_EAttrChange ntf = new PtcG2CNtf_EAttrChange();
             ntf.m_oVecVecAttr.Add(new PlayerAttrInfo { m_dwAttrType = (uint)attr, m_llAttrValue = value });
             c.Send(ntf);
         }
 
-        private static void SendMoney(Connection c, PlayerState p)
+        public static void SendMoney(Connection c, PlayerState p)
         {
             SendAttr(c, ERoleAttribute.ERA_MONEY, (long)p.Money);
             SendAttr(c, ERoleAttribute.ERA_GOLD, p.Gold);
@@ -112,7 +112,7 @@ namespace GameServer
             c.Send(bag);
         }
 
-        private static List<CItemData> AddItems(PlayerState p, uint itemId, uint count)
+        public static List<CItemData> AddItems(PlayerState p, uint itemId, uint count)
         {
             List<CItemData> changed = p.AddItem(itemId, count);
             foreach (CItemData it in changed)

@@ -13,7 +13,7 @@ namespace GameServer
         public List<PlayerState> Roles = new List<PlayerState>();
     }
 
-    public class PlayerState
+    public partial class PlayerState
     {
         public const int PocketSize = 40;
         public const int EquipSize = 16;

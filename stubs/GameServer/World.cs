@@ -28,6 +28,14 @@ namespace GameServer
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(client.network.Link).TypeHandle);
             LoginHandlers.Register(this);
             JobHandlers.Register(this);
+            // The job areas' handler classes (Jobs/*Handlers.cs) each register their requests.
+            foreach (Type t in typeof(World).Assembly.GetTypes())
+            {
+                if (t.Namespace == "GameServer.Jobs" && t.Name.EndsWith("Handlers"))
+                {
+                    t.GetMethod("Register").Invoke(null, new object[] { this });
+                }
+            }
         }
 
         public int Port { get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; } }

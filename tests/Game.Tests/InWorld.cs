@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Threading;
+using Game.Common;
+using Game.Logic;
+using GameServer;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    // Test helper: the client (one per process, as the program is) logged in and in the main city of a GameServer
+    // stand-in started in this process; the job tests drive it through the Host's commands.
+    public static class InWorld
+    {
+        private static World s_Server;
+        private static string s_Account;
+
+        public static Host.Shell Shell { get; private set; }
+
+        public static World Server { get { return s_Server; } }
+
+        // Runs engine frames (which process the client's messages) until done() holds or about 10 s pass.
+        public static bool Pump(Func<bool> done, int frames = 500)
+        {
+            for (int i = 0; i < frames && !done(); i++)
+            {
+                HostLoop.Frame(Host.Shell.FrameTime);
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        public static string Run(string command)
+        {
+            return Shell.Run(command);
+        }
+
+        // The server's state of the player in world (read under the server's lock by the caller when it changes).
+        public static PlayerState Role
+        {
+            get
+            {
+                lock (s_Server.Lock)
+                {
+                    Account a;
+                    return s_Server.Accounts.TryGetValue(s_Account, out a) && a.Roles.Count > 0 ? a.Roles[0] : null;
+                }
+            }
+        }
+
+        public static bool InCity()
+        {
+            PlayerState role = s_Server == null || s_Account == null ? null : Role;
+            return role != null && role.Online != null && Singleton<UIManager>.singleton.IsInMainCity()
+                && Login.Instance.m_RoleId == role.RoleId && Client.Instance.Network.IsConnected();
+        }
+
+        // Logs a new account in, creates its role and enters the main city (once; again only if the session was lost).
+        public static Host.Shell Enter()
+        {
+            if (Shell == null)
+            {
+                Shell = new Host.Shell(Host.Shell.FindRoot(), Path.Combine(Path.GetTempPath(), "game-jobs-test"));
+                Shell.Run("frames 300");
+            }
+            if (InCity())
+            {
+                return Shell;
+            }
+            if (s_Server == null)
+            {
+                s_Server = new World();
+                s_Server.Start(0);
+            }
+            Game.Data.ServerInfoData local = Game.Data.ServerConfig.Instance.GetServerData("Local");
+            local.m_Ports.Clear();
+            local.m_Ports.Add(s_Server.Port);
+            s_Account = "jobs-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            client.protocol.PtcG2CNtf_RoleList before = Login.Instance.CharList;
+            if (!Login.Instance.ConnectAndLoginToServer("Local", s_Account)
+                || !Pump(() => Login.Instance.CharList != null && Login.Instance.CharList != before))
+            {
+                throw new InvalidOperationException("login to the GameServer stand-in failed");
+            }
+            Login.Instance.SendMsgCreateChar("Hero" + s_Account.Substring(5), 1);
+            if (!Pump(InCity, 1000))
+            {
+                throw new InvalidOperationException("the created role did not reach the main city");
+            }
+            return Shell;
+        }
+    }
+}
