@@ -9,6 +9,7 @@ namespace GameServer
     public static class JobHandlers
     {
         public const uint WorldChatCost = 100;
+        public const uint MailCost = 100;
         public const uint SellPricePerUnit = 10;
         public const int MaxRelations = 50;
         private static ulong s_NextUniq = 1;
@@ -43,8 +44,8 @@ namespace GameServer
             h[2100] = InWorld(OnCreateTeam);
             h[2111] = InWorld((c, p, m) => LeaveTeam(p));
             h[2114] = InWorld(OnDissolveTeam);
-            // Recharge: the stand-in takes no payment, so no order is ever made or confirmed and nothing is credited.
-            h[1187] = (w2, c, m) => c.Send(new PtcG2CRes_Charge { m_wResult = 1, m_btIndex = ((PtcC2GReq_Charge)m).m_btIndex });
+            // Recharge: an order is opened for the channel's pay call, but the stand-in takes no payment: no order is ever confirmed and nothing is credited.
+            h[1187] = InWorld((c, p, m) => { p.Orders.Add(s_NextUniq); c.Send(new PtcG2CRes_Charge { m_wResult = 0, m_qwOrderID = s_NextUniq++, m_btIndex = ((PtcC2GReq_Charge)m).m_btIndex }); });
             h[3029] = (w2, c, m) => c.Send(new PtcG2CAck_ConfirmCharge { m_btResult = 1, m_qwOrderID = ((PtcC2GReq_ConfirmCharge)m).m_qwOrderID });
             h[3009] = (w2, c, m) => c.Send(new PtcG2CAck_ChargeInfo { m_bFirstCharge = false });
             h[1189] = (w2, c, m) => c.Send(new PtcG2CRes_FirstCharge());
@@ -110,6 +111,7 @@ namespace GameServer
                 }
             }
             c.Send(bag);
+            GameServer.Jobs.ItemHandlers.SendEquips(c, c.Role);
         }
 
         public static List<CItemData> AddItems(PlayerState p, uint itemId, uint count)
@@ -277,7 +279,8 @@ namespace GameServer
             {
                 item = Array.Find(p.Pocket, it => it != null && it.m_oItemBase.m_qwUniqID == req.m_qwUniqID && it.m_oItemBase.m_wItemCount > 0);
             }
-            if (target == null || target.Deleted || (req.m_qwUniqID != 0 && (item == null || item.m_oItemBase.m_wItemCount < Math.Max(1u, req.m_dwCount))))
+            if (target == null || target.Deleted || target == p || p.Money < MailCost
+                || (req.m_qwUniqID != 0 && (item == null || item.m_oItemBase.m_wItemCount < Math.Max(1u, req.m_dwCount))))
             {
                 c.Send(new PtcG2CRes_SendMail { m_wResult = 1 });
                 return;
@@ -297,6 +300,8 @@ namespace GameServer
                 mail.m_oMail.m_oItem = PlayerState.NewItem(0, 0, item.m_oItemBase.m_dwItemID, count);
                 SendItems(c, new List<CItemData> { p.SlotView(item.m_oItemBase.m_btBagIndex) });
             }
+            p.Money -= MailCost;
+            SendAttr(c, ERoleAttribute.ERA_MONEY, (long)p.Money);
             target.Mails.Insert(0, mail);
             c.Send(new PtcG2CRes_SendMail { m_wResult = 0 });
             if (target.Online != null)
@@ -489,7 +494,8 @@ namespace GameServer
         }
 
         // ---- team ----
-        private static PtcG2CRes_TeamInfo TeamInfo(Team t)
+        // The team as one member sees it: the other members, the leader first (the client adds itself).
+        public static PtcG2CRes_TeamInfo TeamInfo(Team t, PlayerState to)
         {
             PtcG2CRes_TeamInfo res = new PtcG2CRes_TeamInfo
             {
@@ -497,9 +503,23 @@ namespace GameServer
             };
             foreach (PlayerState member in t.Members)
             {
-                res.m_oVecMemberInfo.Add(member.ToTeamMember());
+                if (member != to)
+                {
+                    res.m_oVecMemberInfo.Insert(member.RoleId == t.LeaderId ? 0 : res.m_oVecMemberInfo.Count, member.ToTeamMember());
+                }
             }
             return res;
+        }
+
+        public static void SendTeamInfo(Team t)
+        {
+            foreach (PlayerState member in t.Members)
+            {
+                if (member.Online != null)
+                {
+                    member.Online.Send(TeamInfo(t, member));
+                }
+            }
         }
 
         private static void ToMembers(Team t, Protocol msg)
@@ -521,7 +541,7 @@ namespace GameServer
                 p.Team = new Team { Chapter = req.m_btChapterIndex, Stage = req.m_btStageIndex, Diff = req.m_btDiffIndex, LeaderId = p.RoleId };
                 p.Team.Members.Add(p);
             }
-            c.Send(TeamInfo(p.Team));
+            c.Send(TeamInfo(p.Team, p));
         }
 
         private static void LeaveTeam(PlayerState p)
@@ -538,7 +558,7 @@ namespace GameServer
             if (t.Members.Count > 0 && t.LeaderId == p.RoleId)
             {
                 t.LeaderId = t.Members[0].RoleId;
-                ToMembers(t, TeamInfo(t));
+                SendTeamInfo(t);
             }
         }
 

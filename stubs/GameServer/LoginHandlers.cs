@@ -1,4 +1,4 @@
-// Stand-in of the game server: version, login, role list, create/delete role, enter world, heartbeat and the post-enter info requests.
+// Stand-in of the game server: version (and session resume), login (activation gate), role list, create/delete role, enter world, heartbeat, new day and the post-enter info requests.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -19,7 +19,7 @@ namespace GameServer
         {
             Dictionary<uint, Handler> h = w.Handlers;
             h[3011] = (world, c, m) => c.Send(new PtcX2XNtf_HeartBeat());
-            h[1001] = (world, c, m) => c.Send(new PtcG2CRes_Version { m_dwVersion = ServerVersion, m_bNeedSign = true });
+            h[1001] = OnVersion;
             h[6788] = (world, c, m) => c.Send(new PtcG2CRes_ChickResourcesVersion { m_btOK = 1 });
             h[1003] = OnLogin;
             // The activation gate stays in force: no code is ever valid here ("not found").
@@ -51,7 +51,11 @@ namespace GameServer
             h[6780] = (world, c, m) => c.Send(new PtcG2CRes_MyGrowPlanInfo());
             h[6047] = (world, c, m) => c.Send(new PtcG2CRes_RouletteList());
             h[90257] = (world, c, m) => { if (c.Role != null) c.Send(new PtcG2CRes_SelfInviteCardInfo { m_dwInviteCard = c.Role.RoleId }); };
+            new System.Threading.Thread(() => DayLoop(w)) { IsBackground = true, Name = "GameServer day" }.Start();
         }
+
+        // Accounts that must give an activation code before they may log in (no code is ever valid here).
+        public static readonly HashSet<string> NeedActivation = new HashSet<string> { "gate" };
 
         public static PtcG2CNtf_RoleList RoleList(Account a)
         {
@@ -76,9 +80,52 @@ namespace GameServer
             {
                 c.Role.Online = null;
                 c.Role.LogoutTime = (uint)World.Now();
+                c.Role.SessionKey = 0;
             }
             c.Role = null;
             c.InWorld = false;
+        }
+
+        // A known session key of a role that lost its connection resumes the session in the hall (no new login).
+        private static void OnVersion(World w, Connection c, Protocol m)
+        {
+            PtcC2GReq_Version req = (PtcC2GReq_Version)m;
+            PlayerState p = req.m_qwSessionKey == 0 ? null : w.FindRole(req.m_dwRoleID);
+            // A new connection only: over the same one the client is logging in afresh (e.g. another account).
+            bool resume = p != null && !p.Deleted && p.SessionKey == req.m_qwSessionKey && p.Online != c;
+            c.Send(new PtcG2CRes_Version { m_dwVersion = ServerVersion, m_bNeedSign = !resume });
+            if (!resume)
+            {
+                return;
+            }
+            foreach (Account a in w.Accounts.Values)
+            {
+                if (a.Roles.Contains(p))
+                {
+                    c.Account = a;
+                }
+            }
+            if (p.Online != null)
+            {
+                p.Online.Close();
+            }
+            p.Online = c;
+            c.Role = p;
+            c.InWorld = true;
+            World.Log("resume " + p.RoleId + " " + p.Name);
+            bool placed = p.PosX != 0 || p.PosY != 0;
+            PtcG2CNtf_HallReconnectInfo info = new PtcG2CNtf_HallReconnectInfo
+            {
+                m_wTemplateID = (ushort)CityMapId,
+                m_dwID = CityMapId,
+                m_fPosX = placed ? p.PosX : CitySpawnX,
+                m_fPosY = placed ? p.PosY : CitySpawnY,
+                m_dwFuncFlag = p.OpenSystems,
+                m_dwServerTime = (uint)World.Now(),
+                m_qwServerTime64 = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+            };
+            info.m_oVecNpcInfo.AddRange(MapNpcs(CityMapId));
+            c.Send(info);
         }
 
         private static void OnLogin(World w, Connection c, Protocol m)
@@ -87,6 +134,11 @@ namespace GameServer
             if (name.Length == 0)
             {
                 c.Send(new PtcG2CRes_Login { m_btResult = 121 });
+                return;
+            }
+            if (NeedActivation.Contains(name))
+            {
+                c.Send(new PtcG2CRes_Login { m_btResult = 15 });
                 return;
             }
             Account a;
@@ -196,10 +248,12 @@ namespace GameServer
             p.Online = c;
             c.Role = p;
             c.InWorld = true;
+            p.Day = DateTime.Now.Date;
             PtcG2CRes_EnterWorld res = new PtcG2CRes_EnterWorld
             {
                 m_btResult = (byte)ENotifyEnterWorldResult.ENotifyEnterWorldResult_SUCCESS,
-                m_qwSyncTime = (ulong)World.Now(),
+                m_qwSyncTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                m_cTimeZone = (sbyte)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalHours,
                 m_dwRoleID = p.RoleId,
                 m_btProfession = p.Profession,
                 m_dwLevel = p.Level,
@@ -222,7 +276,7 @@ namespace GameServer
                 m_dwCritsub = p.CritSub,
                 m_dwFightPower = p.FightPower,
                 m_btNoviceHelp = 0,
-                m_qwSessionKey = ((ulong)p.RoleId << 32) | (uint)Environment.TickCount,
+                m_qwSessionKey = p.SessionKey = ((ulong)p.RoleId << 32) | (uint)Environment.TickCount,
                 m_dwServerID = ZoneId,
                 m_bIsFirstEnter = p.LogoutTime == p.Birthday,
             };
@@ -238,6 +292,13 @@ namespace GameServer
         public static void SendSight(Connection c, uint mapId)
         {
             PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
+            sight.m_oVecNpcInfo.AddRange(MapNpcs(mapId));
+            c.Send(sight);
+        }
+
+        public static List<SnapShotNpcData> MapNpcs(uint mapId)
+        {
+            List<SnapShotNpcData> npcs = new List<SnapShotNpcData>();
             string file = Program.ConfigFile(System.IO.Path.Combine("csv", "npc.csv"));
             string[] lines = file == null ? new string[0] : System.IO.File.ReadAllLines(file);
             for (int i = 1; i < lines.Length; i++)
@@ -245,10 +306,10 @@ namespace GameServer
                 string[] f = lines[i].Split(',');
                 if (f.Length > 4 && f[4] == mapId.ToString())
                 {
-                    sight.m_oVecNpcInfo.Add(new SnapShotNpcData { m_dwID = uint.Parse(f[0]), m_dwSlkID = uint.Parse(f[0]), m_fPosX = float.Parse(f[2]), m_fPosY = float.Parse(f[3]) });
+                    npcs.Add(new SnapShotNpcData { m_dwID = uint.Parse(f[0]), m_dwSlkID = uint.Parse(f[0]), m_fPosX = float.Parse(f[2]), m_fPosY = float.Parse(f[3]) });
                 }
             }
-            c.Send(sight);
+            return npcs;
         }
 
         private static void OnDailyLogin(World w, Connection c, Protocol m)
@@ -260,8 +321,32 @@ namespace GameServer
                 m_btIsOpenDaysSignin = 1,
                 m_btIsOpenMonthSignin = 1,
                 m_dwNewDayOffTime = (uint)new DateTimeOffset(now.Date.AddDays(1)).ToUnixTimeSeconds(),
-                m_btAllLoginDay = 1,
+                m_btAllLoginDay = (byte)(c.Role != null ? c.Role.LoginDays : 1),
             });
+        }
+
+        // Once a second: a role in world whose day is past gets the new-day push (week on Monday, month on the 1st).
+        private static void DayLoop(World w)
+        {
+            while (true)
+            {
+                System.Threading.Thread.Sleep(1000);
+                DateTime today = DateTime.Now.Date;
+                lock (w.Lock)
+                {
+                    foreach (Connection c in w.Connections)
+                    {
+                        PlayerState p = c.Role;
+                        if (c.InWorld && p != null && p.Online == c && p.Day < today)
+                        {
+                            p.Day = today;
+                            p.LoginDays++;
+                            byte type = (byte)(today.Day == 1 ? 2 : today.DayOfWeek == DayOfWeek.Monday ? 1 : 0);
+                            c.Send(new PtcG2CNtf_NewDay { m_btNewType = type, m_dwSTime = (uint)World.Now() });
+                        }
+                    }
+                }
+            }
         }
     }
 }

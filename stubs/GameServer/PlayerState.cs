@@ -143,6 +143,7 @@ namespace GameServer
     public class Team
     {
         public byte Chapter, Stage, Diff;
+        public ushort Id;
         public uint LeaderId;
         public List<PlayerState> Members = new List<PlayerState>();
     }

@@ -75,6 +75,9 @@ namespace Game.Tests
             Game.Data.ServerInfoData local = Game.Data.ServerConfig.Instance.GetServerData("Local");
             local.m_Ports.Clear();
             local.m_Ports.Add(s_Server.Port);
+            // The client sends a login at most every 3 s (its own resend guard): let a recent one pass first.
+            System.Reflection.FieldInfo lastSend = typeof(Login).GetField("m_LastSendLoginMsgTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Pump(() => Time.realtimeSinceStartup > (float)lastSend.GetValue(Login.Instance) + 3f, 200);
             s_Account = "jobs-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             client.protocol.PtcG2CNtf_RoleList before = Login.Instance.CharList;
             if (!Login.Instance.ConnectAndLoginToServer("Local", s_Account)

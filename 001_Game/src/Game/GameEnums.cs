@@ -246,7 +246,8 @@ namespace Game
 
     public enum CheckTimeType
     {
-        TurnTable = 0
+        None = 0,
+        TurnTable = 1
     }
 
     public enum ItemTipType

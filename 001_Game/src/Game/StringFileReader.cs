@@ -34,7 +34,8 @@ namespace Game
         public string GetString(string key)
         {
             string value;
-            if (key != null && m_Strings.TryGetValue(key, out value))
+            // A caller names an entry by its key with or without the brackets of its "[Key]" line.
+            if (key != null && (m_Strings.TryGetValue(key, out value) || m_Strings.TryGetValue("[" + key + "]", out value)))
             {
                 return value;
             }

@@ -821,10 +821,6 @@ namespace Game
                     if (widgetName != string.Empty)
                     {
                         XUIObjectBase xUIObjectBase = m_uiProtectionObj.AddComponent(widgetName) as XUIObjectBase;
-                        if (null != xUIObjectBase)
-                        {
-                            xUIObjectBase.Init();
-                        }
                         m_dicWidgetComp[widgetName] = xUIObjectBase;
                     }
                 }
@@ -835,7 +831,7 @@ namespace Game
 
         public XUIObjectBase GetComponent(string widgetName)
         {
-            return m_dicWidgetComp[widgetName];
+            return CreateComponent(widgetName); // each placeholder field gets a control of its own
         }
 
         // A new control of its own, on a child of the protection object (named as it is, so that

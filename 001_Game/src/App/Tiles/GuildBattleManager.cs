@@ -131,11 +131,15 @@ namespace App.Tiles
 
 		public int BossCurRefresh() { return BossRefreshCount; }
 
-		// The fight button: calls the boss at that place in the guild boss list.
+		// The fight button: enters the boss's lair once it is called, else calls the boss at that place in the guild boss list.
 		public void BossFightEnd(byte index)
 		{
 			System.Collections.Generic.List<BossInfo> bosses = BossManager.Instance().ConfigInfo();
-			if (index < bosses.Count)
+			if (Game.UI.DlgGuildBoss.singleton.BossState != 0)
+			{
+				Game.Logic.GuildBossManager.Instance.SendMsgReqEnterGuildBoss();
+			}
+			else if (index < bosses.Count)
 			{
 				Game.Logic.GuildBossManager.Instance.SendMsgReqCallGuildBoss(bosses[index].BossID());
 			}

@@ -30,7 +30,7 @@ public class DlgChat : DlgBase<DlgChat, DlgChatBehaviour>
     EChatChannel.ECHATCHANNEL_SYS,
     EChatChannel.ECHATCHANNEL_WHISPER
   };
-  private EChatChannel m_eChatTypeSelected;
+  private EChatChannel m_eChatTypeSelected = EChatChannel.ECHATCHANNEL_WORLD;
   /// <summary>
   /// The channels whose messages AddChat will show. The constructor seeds it with world so messages
   /// pass the filter before any tab is chosen.

@@ -512,6 +512,11 @@ namespace Game.UI
             }  
 
             //奖励列表
+            // The six reward slots of the prefab; a list loaded without it makes them here.
+            while (uiBehaviour.m_List_AwardItem.Count < 6)
+            {
+                uiBehaviour.m_List_AwardItem.AddListItem();
+            }
             for (int Index1 = 0; Index1 < 5; Index1++)
             {
                 // Slots 0 to 4 are hidden first so a slot left empty by this stage does not keep

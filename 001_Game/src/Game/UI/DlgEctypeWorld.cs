@@ -851,6 +851,11 @@ namespace Game.UI
         /// </summary>
         private void RefreshOneEctypeInfo(UICommon.IXUIList list, int chapter_index)
         {
+            // The six stage slots of the prefab; a list loaded without it makes them here.
+            while (list.Count < 6)
+            {
+                list.AddListItem();
+            }
             for (int j = 0; j < 6; j++)
             {
                 List<int> difflist = GetEctypeLevelDifficulty(chapter_index, j);

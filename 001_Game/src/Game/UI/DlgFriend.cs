@@ -655,9 +655,9 @@ namespace Game.UI
                 }
                 else
                 {
-                    iXUIItem.Data = null;
                     if (iXUIItem != null)
                     {
+                        iXUIItem.Data = null;
                         iXUIItem.SetVisible(false);
                     }
 

@@ -1,7 +1,7 @@
 /*
- * The guild dialog: the player's guild (RoleGuild.MyGuildInfo) with its name, chairman, level,
- * fund and notice, and the player's contribution. Submitting the notice input asks the server to
- * change the notice.
+ * The guild dialog of a player without a guild: the recommended guilds (RoleGuild's list, search
+ * result or page) with the applied ones marked; clicking a guild applies to it, the message button
+ * opens the create box, and submitting a guild id in the input searches for it.
  */
 using Game.Data;
 using Game.Logic;
@@ -24,18 +24,43 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            uiBehaviour.m_Input.RegisterInputOnSubmit(OnNoticeSubmit);
+            uiBehaviour.m_Input.RegisterInputOnSubmit(OnSearchSubmit);
+            uiBehaviour.m_List.RegisterListOnSelectEventHandler(OnGuildClick);
+            uiBehaviour.m_ImageButton_Message.RegisterClickEventHandler(OnCreateClick);
         }
 
         protected override void OnShow()
         {
-            RoleGuild.Instance.SendReqForMyGuildInfo();
             Refresh();
         }
 
         protected override void OnRefresh()
         {
+            RefreshList();
             RefreshInfo();
+        }
+
+        public void RefreshList()
+        {
+            if (!Prepared || !IsVisible())
+            {
+                return;
+            }
+            PlayerGuildInfo player = RoleGuild.Instance.PlayerGuildInfo;
+            uiBehaviour.m_List.Clear();
+            foreach (ClientGuildInfo guild in RoleGuild.Instance.GetRecommendGuildList())
+            {
+                IXUIListItem item = uiBehaviour.m_List.AddListItem();
+                item.Data = guild;
+                item.UId = guild.m_dwGuildID;
+                bool applied = player != null && player.m_oVecGuildApply.Contains(guild.m_dwGuildID);
+                item.SetText(0u, guild.m_dwGuildID.ToString());
+                item.SetText(1u, ToText(guild.m_strGuildName));
+                item.SetText(2u, ToText(guild.m_strChairmanName));
+                item.SetText(3u, guild.m_btGuildLevel.ToString());
+                item.SetText(4u, guild.m_wMemberNum.ToString());
+                item.SetText(5u, applied ? "*" : "");
+            }
         }
 
         public void RefreshInfo()
@@ -68,9 +93,29 @@ namespace Game.UI
             return str;
         }
 
-        private bool OnNoticeSubmit(IXUIInput input)
+        private bool OnSearchSubmit(IXUIInput input)
         {
-            RoleGuild.Instance.SendReqForModifyNotice(input.GetText());
+            uint id;
+            if (uint.TryParse(input.GetText(), out id))
+            {
+                RoleGuild.Instance.SendReqForGuildSearch(id);
+            }
+            return true;
+        }
+
+        private bool OnGuildClick(IXUIListItem item)
+        {
+            ClientGuildInfo guild = item.Data as ClientGuildInfo;
+            if (guild != null)
+            {
+                RoleGuild.Instance.SendReqForEnterGuild(guild.m_dwGuildID);
+            }
+            return true;
+        }
+
+        private bool OnCreateClick(IXUIButton button)
+        {
+            DlgGuildMessageBox.singleton.SetVisible(true);
             return true;
         }
     }

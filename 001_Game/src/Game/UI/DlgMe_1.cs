@@ -34,6 +34,7 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             uiBehaviour.m_Button_Flash.RegisterClickEventHandler(OnFlashClick);
+            uiBehaviour.m_Button_Task.RegisterClickEventHandler(OnTaskClick);
         }
 
         protected override void OnShow()
@@ -164,6 +165,12 @@ namespace Game.UI
         public bool MouseInButtonFlash()
         {
             return Prepared && IsVisible() && uiBehaviour.m_Button_Flash.IsMouseIn();
+        }
+
+        // The task hint: walks the player to the NPC of the main task's next step.
+        private bool OnTaskClick(IXUIButton button)
+        {
+            return RoleTask.Instance.TaskHelp();
         }
 
         private bool OnFlashClick(IXUIButton button)

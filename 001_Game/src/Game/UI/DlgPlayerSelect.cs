@@ -100,6 +100,8 @@ namespace Game.UI
                 OnBackClick(null);
                 return;
             }
+            // Without a prefab the list brings no rows of its own: one per role plus the create slot, at most five.
+            while (ShowDpad().m_List_Player.Count < Math.Min(5, m.m_oVecRoles.Count + 1) && ShowDpad().m_List_Player.AddListItem() != null) { }
 
             // Rows are capped at five and at the list's item count. Row i below the role count shows
             // that character, the row at exactly the role count becomes the create slot, and later

@@ -81,6 +81,7 @@ namespace client.protocol
         }
         public override void Proccess()
         {
+            Game.UI.DlgGuildEctype.singleton.ShowEnterNum(m_btEnterEctypeNum);
         }
 	}
 }

@@ -1,0 +1,16 @@
+// Stand-in of the game server: the social state of a player (mood, arena, echochrome and plunder counters).
+namespace GameServer
+{
+    public partial class PlayerState
+    {
+        public byte Mood;
+        public ushort ArenaRank;
+        public uint ArenaScore;
+        public ushort ArenaCountLeft = 5;
+        public uint OnlineWins, OnlineLosses;
+        public byte OnlineMatchLeft = 5;
+        public uint EchoChromeId = 1;
+        public uint EchoChromeLeft = 3;
+        public uint PlunderActionPoint = 10;
+    }
+}

@@ -1,0 +1,192 @@
+// Stand-in of the game server: lottery draws, prize wheel, gold prayer, golden hand and token exchange.
+using System;
+using System.Collections.Generic;
+using client.protocol;
+
+namespace GameServer.Jobs
+{
+    public static class ShopHandlers
+    {
+        // Draw costs by ELotteryType: money for the money draws, gold for the paid ones; draws per type.
+        private static readonly uint[] LotteryCost = { 0, 10000, 90000, 100, 900 };
+        private static readonly uint[] LotteryDraws = { 1, 1, 10, 1, 10 };
+        private static readonly uint[] Pool = { 23015, 23018 };
+        public const uint PrayTotal = 5, PrayGoldStep = 20, PrayMoney = 5000;
+        public const uint HitGoldCost = 10, HitGoldMoney = 2000;
+        // Exchange goods: id, token item, tokens needed, item given.
+        private static readonly uint[][] Goods = { new uint[] { 1, 23018, 2, 23015 }, new uint[] { 2, 23015, 5, 23018 } };
+        private static readonly Random s_Rand = new Random();
+
+        public static void Register(World w)
+        {
+            w.Handlers[90043] = JobHandlers.InWorld((c, p, m) => c.Send(LotteryInfo(p)));
+            w.Handlers[90041] = JobHandlers.InWorld(OnLottery);
+            w.Handlers[6047] = JobHandlers.InWorld(OnRouletteList);
+            w.Handlers[3151] = JobHandlers.InWorld(OnRoulette);
+            w.Handlers[1292] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PrayGoldInfo { m_dwCurrentCount = p.PrayCount, m_dwTotalCount = PrayTotal, m_dwNextNeedGold = (p.PrayCount + 1) * PrayGoldStep }));
+            w.Handlers[1290] = JobHandlers.InWorld(OnPrayGold);
+            w.Handlers[6361] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_HitGoldInfo { m_btCostNum = p.HitGoldCount }));
+            w.Handlers[6359] = JobHandlers.InWorld(OnHitGold);
+            w.Handlers[6336] = JobHandlers.InWorld(OnExchange);
+        }
+
+        private static PtcG2CRes_LotteryInfo LotteryInfo(PlayerState p)
+        {
+            return new PtcG2CRes_LotteryInfo { m_btFreeCountLeft = p.FreeLotteryLeft, m_btPayCountLeft = 10, m_btSinglePayCount = 1 };
+        }
+
+        private static void OnLottery(Connection c, PlayerState p, Protocol m)
+        {
+            ELotteryType type = ((PtcC2GReq_Lottery)m).m_nType;
+            PtcG2CRes_Lottery res = new PtcG2CRes_Lottery { m_nType = type };
+            int t = (int)type;
+            bool gold = type == ELotteryType.ELOTTERYTYPE_PAYONE || type == ELotteryType.ELOTTERYTYPE_PAYTEN;
+            if (t < 0 || t >= LotteryCost.Length)
+            {
+                res.m_wResult = (ushort)EMsgResult.WM_MSG_RESULT_FAIL;
+            }
+            else if (type == ELotteryType.ELOTTERYTYPE_FREE && p.FreeLotteryLeft == 0)
+            {
+                res.m_wResult = (ushort)EMsgResult.WM_FREELOTTERY_CD;
+            }
+            else if (gold ? p.Gold < LotteryCost[t] : p.Money < LotteryCost[t])
+            {
+                res.m_wResult = (ushort)(gold ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD : EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY);
+            }
+            else if (p.FreeSlots() < LotteryDraws[t])
+            {
+                res.m_wResult = (ushort)EMsgResult.WM_MSG_RESULT_BAG_IS_FULL;
+            }
+            else
+            {
+                if (type == ELotteryType.ELOTTERYTYPE_FREE) p.FreeLotteryLeft--;
+                else if (gold) p.Gold -= LotteryCost[t];
+                else p.Money -= LotteryCost[t];
+                List<CItemData> changed = new List<CItemData>();
+                for (int i = 0; i < LotteryDraws[t]; i++)
+                {
+                    uint item = Pool[s_Rand.Next(Pool.Length)];
+                    res.m_oVecItem.Add(new ClientItemBrief { m_dwItemID = item, m_dwItemNum = 1 });
+                    changed.AddRange(JobHandlers.AddItems(p, item, 1));
+                }
+                JobHandlers.SendItems(c, changed);
+                JobHandlers.SendMoney(c, p);
+            }
+            c.Send(res);
+            c.Send(LotteryInfo(p));
+        }
+
+        private static void OnRouletteList(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_RouletteList res = new PtcG2CRes_RouletteList();
+            res.m_oVecRouletteList.Add(new RouletteListNode { m_btID = (byte)RouletteTypeDefine.RTE_FREE });
+            c.Send(res);
+        }
+
+        // The free wheel turns once per free count the player holds (one a day in this stand-in).
+        private static void OnRoulette(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_Roulette req = (PtcC2GReq_Roulette)m;
+            PtcG2CRes_Roulette res = new PtcG2CRes_Roulette { m_btroulettetype = req.m_btroulettetype };
+            if (req.m_btroulettetype != (byte)RouletteTypeDefine.RTE_FREE || p.FreeRouletteLeft == 0 || p.FreeSlots() == 0)
+            {
+                res.m_dwresult = (uint)EMsgResult.WM_MSG_RESULT_FAIL;
+            }
+            else
+            {
+                p.FreeRouletteLeft--;
+                int slot = s_Rand.Next(Pool.Length);
+                res.m_btindex = (byte)(slot + 1);
+                res.m_dwitemID = Pool[slot];
+                res.m_wnum = 1;
+                JobHandlers.SendItems(c, JobHandlers.AddItems(p, res.m_dwitemID, 1));
+            }
+            c.Send(res);
+        }
+
+        private static void OnPrayGold(Connection c, PlayerState p, Protocol m)
+        {
+            uint need = (p.PrayCount + 1) * PrayGoldStep;
+            PtcG2CRes_PrayGold res = new PtcG2CRes_PrayGold { m_dwTotalCount = PrayTotal };
+            if (p.PrayCount >= PrayTotal)
+            {
+                res.m_wResult = (ushort)EMsgResult.WM_PRAY_NUM_LIMIT;
+            }
+            else if (p.Gold < need)
+            {
+                res.m_wResult = (ushort)EMsgResult.WM_PRAY_NO_GOLD;
+            }
+            else
+            {
+                p.Gold -= need;
+                p.PrayCount++;
+                p.Money += PrayMoney;
+                res.m_dwGold = PrayMoney;
+                res.m_dwRatio = 1;
+                JobHandlers.SendMoney(c, p);
+            }
+            res.m_dwCurrentCount = p.PrayCount;
+            res.m_dwNextNeedGold = (p.PrayCount + 1) * PrayGoldStep;
+            c.Send(res);
+        }
+
+        // The golden hand: a use costs gold and gives money; the uses a day grow with the VIP level.
+        public static uint HitGoldLimit(PlayerState p)
+        {
+            return 3u + 2u * p.VipLevel;
+        }
+
+        private static void OnHitGold(Connection c, PlayerState p, Protocol m)
+        {
+            uint cost = HitGoldCost * (p.HitGoldCount + 1u);
+            PtcG2CRes_HitGold res = new PtcG2CRes_HitGold { m_dwCostMoney = cost };
+            if (p.HitGoldCount >= HitGoldLimit(p))
+            {
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL;
+            }
+            else if (p.Gold < cost)
+            {
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD;
+            }
+            else
+            {
+                byte crit = (byte)(s_Rand.Next(5) == 0 ? 2 : 1);
+                p.Gold -= cost;
+                p.HitGoldCount++;
+                p.Money += HitGoldMoney * crit;
+                res.m_dwGetMoney = HitGoldMoney * crit;
+                res.m_btCrit = crit;
+                JobHandlers.SendMoney(c, p);
+            }
+            res.m_btCostNum = p.HitGoldCount;
+            c.Send(res);
+        }
+
+        private static void OnExchange(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_Exchange req = (PtcC2GReq_Exchange)m;
+            uint[] g = Array.Find(Goods, r => r[0] == req.m_dwGoodsId);
+            PtcG2CRes_Exchange res = new PtcG2CRes_Exchange { m_dwGoodsId = req.m_dwGoodsId, m_dwNum = req.m_dwNum };
+            if (g == null || req.m_dwNum == 0)
+            {
+                res.m_nResult = EMsgResult.WM_EXCHANGE_NO_ALLOW;
+            }
+            else if (p.CountItem(g[1]) < g[2] * req.m_dwNum)
+            {
+                res.m_nResult = EMsgResult.WM_EXCHANGE_NO_ITEM;
+            }
+            else if (p.FreeSlots() == 0)
+            {
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_BAG_IS_FULL;
+            }
+            else
+            {
+                List<CItemData> changed = p.TakeItem(g[1], g[2] * req.m_dwNum);
+                changed.AddRange(JobHandlers.AddItems(p, g[3], req.m_dwNum));
+                JobHandlers.SendItems(c, changed);
+                res.m_dwObjGoodsId = g[3];
+            }
+            c.Send(res);
+        }
+    }
+}

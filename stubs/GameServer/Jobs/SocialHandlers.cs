@@ -1,0 +1,268 @@
+// Stand-in of the game server: friends' search, nearby and power lists, mood, profiles and the team browser.
+using System.Collections.Generic;
+using client.protocol;
+
+namespace GameServer.Jobs
+{
+    public static class SocialHandlers
+    {
+        private static ushort s_NextTeamId = 1;
+
+        public static void Register(World w)
+        {
+            w.Handlers[6104] = JobHandlers.InWorld(OnSearch);
+            w.Handlers[6102] = JobHandlers.InWorld(OnAroundList);
+            w.Handlers[6134] = JobHandlers.InWorld(OnPowerList);
+            w.Handlers[6111] = JobHandlers.InWorld(OnChangeMood);
+            w.Handlers[6125] = JobHandlers.InWorld(OnObserve);
+            w.Handlers[6131] = JobHandlers.InWorld(OnFindPlayer);
+            w.Handlers[2103] = JobHandlers.InWorld(OnSearchTeam);
+            w.Handlers[2107] = JobHandlers.InWorld(OnApplyTeam);
+            w.Handlers[2108] = JobHandlers.InWorld(OnInviteTeam);
+            w.Handlers[2110] = JobHandlers.InWorld(OnKickTeam);
+            w.Handlers[2105] = JobHandlers.InWorld(OnChangeLeader);
+            w.Handlers[2116] = JobHandlers.InWorld(OnTeamRecommend);
+        }
+
+        private static List<PlayerState> Roles(World w)
+        {
+            List<PlayerState> all = new List<PlayerState>();
+            foreach (Account a in w.Accounts.Values)
+            {
+                all.AddRange(a.Roles.FindAll(r => !r.Deleted));
+            }
+            return all;
+        }
+
+        private static RelationInfo Info(PlayerState r)
+        {
+            RelationInfo info = r.ToRelation(0);
+            info.m_btMood = r.Mood;
+            return info;
+        }
+
+        private static void OnSearch(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_Search req = (PtcC2GReq_Search)m;
+            string name = LoginHandlers.Text(req.m_strPlayerName);
+            PtcG2CRes_Search res = new PtcG2CRes_Search();
+            foreach (PlayerState r in Roles(c.World))
+            {
+                if (r != p && (r.RoleId == req.m_dwPlayerID || (name.Length > 0 && r.Name.Contains(name))))
+                {
+                    res.m_oVecRList.Add(Info(r));
+                }
+            }
+            c.Send(res);
+        }
+
+        private static void OnAroundList(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_AroundList res = new PtcG2CRes_AroundList();
+            foreach (PlayerState r in Roles(c.World))
+            {
+                if (r != p && r.Online != null && r.Online.InWorld)
+                {
+                    res.m_oVecRList.Add(Info(r));
+                }
+            }
+            c.Send(res);
+        }
+
+        private static void OnPowerList(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_RelationPowerList res = new PtcG2CRes_RelationPowerList();
+            foreach (RelationInfo r in p.Relations)
+            {
+                PlayerState other = c.World.FindRole(r.m_dwPlayerID);
+                res.m_oVecRList.Add(new RelationPower { m_dwPlayerID = r.m_dwPlayerID, m_dwFightPower = other != null ? other.FightPower : r.m_dwFightPower });
+            }
+            c.Send(res);
+        }
+
+        private static void OnChangeMood(Connection c, PlayerState p, Protocol m)
+        {
+            p.Mood = ((PtcC2GReq_ChangMood)m).m_btMood;
+            c.Send(new PtcG2CRes_ChangMood { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS });
+            PtcG2CNtf_UpdateMood ntf = new PtcG2CNtf_UpdateMood { m_dwPlayerID = p.RoleId, m_btMood = p.Mood };
+            c.Send(ntf);
+            foreach (PlayerState r in Roles(c.World))
+            {
+                if (r != p && r.Online != null && r.Relations.Exists(x => x.m_dwPlayerID == p.RoleId))
+                {
+                    r.Online.Send(ntf);
+                }
+            }
+        }
+
+        private static void OnObserve(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState other = c.World.FindRole(((PtcC2GReq_ObserveFriend)m).m_dwPlayerID);
+            PtcG2CRes_ObserveFriend res = new PtcG2CRes_ObserveFriend { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS };
+            if (other == null || other.Deleted)
+            {
+                res.m_nResult = ERelationErrorType.ERELATIONERRORTYPE_OTHER;
+            }
+            else
+            {
+                res.m_oFriendInfo = Info(other);
+                res.m_wArenaRank = other.ArenaRank;
+            }
+            c.Send(res);
+        }
+
+        private static void OnFindPlayer(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState other = c.World.FindRole(((PtcC2GReq_FindPlayer)m).m_dwPlayerID);
+            PtcG2CRes_FindPlayer res = new PtcG2CRes_FindPlayer();
+            if (other != null && !other.Deleted)
+            {
+                res.m_dwPlayerID = other.RoleId;
+                res.m_strPlayerName = JobHandlers.Utf8(other.Name);
+                res.m_btOnLine = (byte)(other.Online != null ? 1 : 0);
+            }
+            c.Send(res);
+        }
+
+        // ---- team browser, invitations, kick and leader ----
+        public static ushort TeamId(Team t)
+        {
+            if (t.Id == 0)
+            {
+                t.Id = s_NextTeamId++;
+            }
+            return t.Id;
+        }
+
+        private static List<Team> Teams(World w)
+        {
+            List<Team> teams = new List<Team>();
+            foreach (PlayerState r in Roles(w))
+            {
+                if (r.Team != null && !teams.Contains(r.Team))
+                {
+                    teams.Add(r.Team);
+                }
+            }
+            return teams;
+        }
+
+        private static void OnSearchTeam(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_SearchTeam req = (PtcC2GReq_SearchTeam)m;
+            PtcG2CRes_SearchTeam res = new PtcG2CRes_SearchTeam();
+            foreach (Team t in Teams(c.World))
+            {
+                // 0xFF (-1 as a byte) matches any chapter, stage or difficulty.
+                if ((req.m_btChapterIndex == 0xFF || req.m_btChapterIndex == t.Chapter) && (req.m_btStageIndex == 0xFF || req.m_btStageIndex == t.Stage)
+                    && (req.m_btDiffIndex == 0xFF || req.m_btDiffIndex == t.Diff))
+                {
+                    PlayerState leader = t.Members.Find(x => x.RoleId == t.LeaderId);
+                    TeamInfo info = new TeamInfo { m_wTeamID = TeamId(t), m_btChapterIndex = t.Chapter, m_btStageIndex = t.Stage, m_btDiffIndex = t.Diff };
+                    if (leader != null)
+                    {
+                        info.m_strname = JobHandlers.Utf8(leader.Name);
+                        info.m_wLeaderLvl = leader.Level;
+                    }
+                    res.m_oVecTeam.Add(info);
+                }
+            }
+            c.Send(res);
+        }
+
+        public const int MaxTeamMembers = 3;
+
+        private static void Join(Team t, PlayerState p)
+        {
+            if (p.Team == null && t.Members.Count < MaxTeamMembers)
+            {
+                p.Team = t;
+                t.Members.Add(p);
+            }
+            JobHandlers.SendTeamInfo(t);
+        }
+
+        private static void OnApplyTeam(Connection c, PlayerState p, Protocol m)
+        {
+            ushort id = ((PtcC2GReq_ApplyAddTeam)m).m_wTeamID;
+            Team t = Teams(c.World).Find(x => TeamId(x) == id);
+            if (t != null && p.Team == null)
+            {
+                Join(t, p);
+            }
+        }
+
+        private static void OnInviteTeam(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState other = c.World.FindRole(((PtcC2GReq_InviteAddTeam)m).m_dwInviteID);
+            if (other == null || other.Online == null || other.Team != null || other == p)
+            {
+                return;
+            }
+            if (p.Team == null)
+            {
+                p.Team = new Team { LeaderId = p.RoleId };
+                p.Team.Members.Add(p);
+                c.Send(JobHandlers.TeamInfo(p.Team, p));
+            }
+            Team t = p.Team;
+            other.Online.Send(new PtcG2CRes_InviteAddTeam
+            {
+                m_wTeamID = TeamId(t), m_btChapterIndex = t.Chapter, m_btStageIndex = t.Stage, m_btDiffIndex = t.Diff,
+                m_btProfession = p.Profession, m_btlevel = (byte)p.Level, m_strname = JobHandlers.Utf8(p.Name),
+            });
+        }
+
+        private static void OnKickTeam(Connection c, PlayerState p, Protocol m)
+        {
+            uint id = ((PtcC2GReq_KickTeam)m).m_dwKickPlayerID;
+            Team t = p.Team;
+            PlayerState kicked = t == null ? null : t.Members.Find(x => x.RoleId == id);
+            if (kicked == null || t.LeaderId != p.RoleId || kicked == p)
+            {
+                return;
+            }
+            PtcG2CRes_Leaveteam left = new PtcG2CRes_Leaveteam { m_dwPlayerID = id, m_bIsKick = true };
+            foreach (PlayerState member in t.Members)
+            {
+                if (member.Online != null)
+                {
+                    member.Online.Send(left);
+                }
+            }
+            t.Members.Remove(kicked);
+            kicked.Team = null;
+        }
+
+        private static void OnChangeLeader(Connection c, PlayerState p, Protocol m)
+        {
+            uint id = ((PtcC2GReq_ChangeLeader)m).m_dwNewLeaderID;
+            Team t = p.Team;
+            if (t == null || t.LeaderId != p.RoleId || !t.Members.Exists(x => x.RoleId == id))
+            {
+                return;
+            }
+            t.LeaderId = id;
+            foreach (PlayerState member in t.Members)
+            {
+                if (member.Online != null)
+                {
+                    member.Online.Send(new PtcG2CRes_TeamLeader { m_dwLeaderID = id });
+                }
+            }
+        }
+
+        private static void OnTeamRecommend(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_TeamRecommend res = new PtcG2CRes_TeamRecommend();
+            foreach (PlayerState r in Roles(c.World))
+            {
+                if (r != p && r.Team == null && r.Online != null)
+                {
+                    res.m_oVecTeam.Add(r.ToTeamMember());
+                }
+            }
+            c.Send(res);
+        }
+    }
+}

@@ -1,0 +1,399 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using client.protocol;
+using Game.Data;
+using Game.Logic;
+using Game.UI;
+using Localization;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // JOBS.md 80-90: settings and the services other code calls.
+    [Collection("Game")]
+    public class ServiceJobsTests
+    {
+        private static bool Checked(string field)
+        {
+            return ((Game.UI.UICommon.IXUICheckBox)InWorld.Shell.Control("DlgSystem", field)).bChecked;
+        }
+
+        private static void Click(string field)
+        {
+            Assert.StartsWith("clicked", InWorld.Run("click DlgSystem " + field));
+        }
+
+        private static void OpenSettings()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Set");
+            Assert.Matches("^DlgSystem visible", InWorld.Run("wait DlgSystem 200"));
+        }
+
+        // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and
+        // the load that the next start runs (Client: UserConfig.LoadUserConfig) brings it back into the page.
+        [Fact]
+        public void SettingsChangedInTheDialogAreKeptAcrossARestart()
+        {
+            InWorld.Enter();
+            UserConfig config = UserConfig.Instance;
+            OpenSettings();
+            bool music = Checked("m_CheckBox_Music");
+            Assert.Equal(!config.MuteMusic, music);
+            string file = Flags.ResourceLoader.B(StringTable.GetString1026());
+            bool existed = File.Exists(file);
+            try
+            {
+                Click("m_CheckBox_Music");
+                Click("m_CheckBox_Sound");
+                string saved = File.ReadAllText(file);
+                Assert.Contains(StringTable.GetString1027(), saved); // keys stay tokens
+
+                // Restart: the process' values are lost, the start's load reads the file.
+                config.MuteMusic = !config.MuteMusic;
+                config.MuteSound = !config.MuteSound;
+                config.LoadUserConfig();
+                Assert.Equal(music, config.MuteMusic);
+                Assert.Equal(music ? 0f : 1f, config.Volume);
+                DlgBase<DlgSystem, DlgSystemBehaviour>.singleton.SetVisible(false);
+                OpenSettings();
+                Assert.Equal(!music, Checked("m_CheckBox_Music"));
+            }
+            finally
+            {
+                Click("m_CheckBox_Music");
+                Click("m_CheckBox_Sound");
+                DlgBase<DlgSystem, DlgSystemBehaviour>.singleton.SetVisible(false);
+                if (!existed)
+                {
+                    File.Delete(file);
+                }
+            }
+            Assert.Equal(!music, config.MuteMusic);
+        }
+
+        // A setting file with a bad value: the load stops there, keeping what it read before it.
+        [Fact]
+        public void UserConfigLoadStopsAtABadValue()
+        {
+            InWorld.Enter();
+            UserConfig config = UserConfig.Instance;
+            string file = Flags.ResourceLoader.B(StringTable.GetString1026());
+            bool existed = File.Exists(file);
+            config.Save();
+            string good = File.ReadAllText(file);
+            try
+            {
+                string tag = StringTable.CachedText608(), key = StringTable.ResourceString287(), value = StringTable.ResourceString63();
+                File.WriteAllText(file, "<r><" + tag + " " + key + "=\"" + StringTable.GetString1029() + "\" " + value + "=\"9\"/><" + tag + " " + key
+                    + "=\"" + StringTable.GetString1033() + "\" " + value + "=\"many\"/></r>");
+                Assert.Throws<FormatException>(() => config.Load());
+                Assert.Equal(9, config.VisiblePlayerCount);
+            }
+            finally
+            {
+                File.WriteAllText(file, good);
+                config.Load();
+                if (!existed)
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        private static object Sample(Type t, int depth)
+        {
+            if (t == typeof(byte)) return (byte)7;
+            if (t == typeof(sbyte)) return (sbyte)-7;
+            if (t == typeof(short)) return (short)-300;
+            if (t == typeof(ushort)) return (ushort)60000;
+            if (t == typeof(int)) return -70000;
+            if (t == typeof(uint)) return 3000000000u;
+            if (t == typeof(long)) return -5000000000L;
+            if (t == typeof(ulong)) return 0x0102030405060708UL;
+            if (t == typeof(float)) return 1.5f;
+            if (t == typeof(double)) return 2.25;
+            if (t == typeof(bool)) return true;
+            if (t == typeof(Octets)) { Octets o = new Octets(); o.replace(Encoding.UTF8.GetBytes("Hero\u00e9")); return o; }
+            if (t.IsEnum) return Enum.GetValues(t).GetValue(Enum.GetValues(t).Length - 1);
+            if (t == typeof(CItemData)) depth = Math.Max(depth, 1); // an item always carries the detail of its type
+            if (depth > 0 && t.IsClass && t.GetConstructor(Type.EmptyTypes) != null && !typeof(IList).IsAssignableFrom(t))
+            {
+                object o = Activator.CreateInstance(t);
+                Fill(o, depth - 1);
+                CItemData item = o as CItemData;
+                if (item != null)
+                {
+                    // The detail's class follows the item type, as the server sends it.
+                    item.m_oItemBase.m_wItemType = (ushort)EItemType.WM_ITEM_TYPE_EQUIP;
+                    item.m_oItemDetail = (Marshal)Sample(typeof(ItemDetail_Equip), depth);
+                }
+                return o;
+            }
+            return null;
+        }
+
+        private static void Fill(object o, int depth)
+        {
+            foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (f.IsInitOnly) continue;
+                if (typeof(IList).IsAssignableFrom(f.FieldType) && f.FieldType.IsGenericType)
+                {
+                    IList list = (IList)f.GetValue(o);
+                    object item = Sample(f.FieldType.GetGenericArguments()[0], depth);
+                    if (list != null && item != null) { list.Add(item); list.Add(Sample(f.FieldType.GetGenericArguments()[0], depth)); }
+                    continue;
+                }
+                object v = Sample(f.FieldType, depth);
+                if (v != null) f.SetValue(o, v);
+            }
+        }
+
+        // 81: every registered message class decodes what its own encode wrote (one frame each, fields filled).
+        [Fact]
+        public void EveryRegisteredMessageDecodesWhatItsEncodeWrote()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(client.network.Link).TypeHandle);
+            var all = (Dictionary<uint, Protocol>)typeof(Protocol).GetField("m_ProtocolDict", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(all.Count > 400, "registered: " + all.Count);
+            List<string> wrong = new List<string>();
+            foreach (KeyValuePair<uint, Protocol> kv in all)
+            {
+                Protocol msg = Protocol.GetProtocol(kv.Key);
+                try
+                {
+                    Fill(msg, 2);
+                    OctetsStream wire = new OctetsStream(Protocol.MAXMSGSIZE);
+                    msg.Encode(wire);
+                    byte[] first = wire.getBytes();
+                    uint type = wire.uncompact_uint32(), length = wire.uncompact_uint32();
+                    Protocol back = Protocol.GetProtocol(type);
+                    back.Decode(wire, length);
+                    OctetsStream again = new OctetsStream(Protocol.MAXMSGSIZE);
+                    back.Encode(again);
+                    if (type != kv.Key || back.GetType() != msg.GetType() || wire.remain() != 0 || !again.getBytes().AsSpan().SequenceEqual(first))
+                    {
+                        wrong.Add(kv.Key + " " + msg.GetType().Name);
+                    }
+                }
+                catch (Exception e)
+                {
+                    wrong.Add(kv.Key + " " + msg.GetType().Name + " " + e.GetType().Name + " " + e.StackTrace.Split('\n')[0]);
+                }
+            }
+            Assert.True(wrong.Count == 0, string.Join("\n", wrong));
+        }
+
+        // 82: the tables loaded at the start answer the lookups the city uses; an unknown id answers nothing.
+        [Fact]
+        public void StartLoadedTablesAnswerLookups()
+        {
+            InWorld.Enter();
+            DataNpc guide = DataNpcManager.Instance.GetDataByNpcId(3001);
+            Assert.Equal("Old Guide", guide.NpcName);
+            Assert.Equal(1, guide.NpcMapId);
+            Assert.Equal("town01", DataWorldmapManager.Instance.GetDataByMapId(SceneManager.Instance.MapId).SceneName);
+            Assert.Equal(1.5f, DataPowerratioManager.Instance.GetDataByAttrType(2).AttrRatio);
+            Assert.Null(DataNpcManager.Instance.GetDataByNpcId(99999));
+        }
+
+        // 83: the settings the program reads at its start (server list, game settings, local test switch) and the
+        // user history it writes at login and reads back.
+        [Fact]
+        public void ConfigurationIsReadAndUserHistoryKept()
+        {
+            InWorld.Enter();
+            Assert.NotNull(ServerConfig.Instance.GetServerData("Local"));
+            Assert.False(Local.singleton.IsLocal);
+            UserHistory history = UserHistory.Instance;
+            string user = history.UserName;
+            long role = history.RoleId;
+            try
+            {
+                history.UserName = "bob";
+                history.RoleId = 42;
+                history.Write();
+                history.UserName = "";
+                history.RoleId = 0;
+                history.Read();
+                Assert.Equal("bob", history.UserName);
+                Assert.Equal(42, history.RoleId);
+            }
+            finally
+            {
+                history.UserName = user;
+                history.RoleId = role;
+                history.Write();
+            }
+        }
+
+        // 84: string-file keys resolve from the shipped files (launcher, game strings, dialog texts); a key the
+        // files lack comes back unchanged; hidden strings stay tokens.
+        [Fact]
+        public void LocalizationResolvesShippedKeys()
+        {
+            InWorld.Enter();
+            Assert.Equal("Monday", Function.GetWeekString(1));
+            Assert.Equal("Unpacking resources...", LauncherString.Instance.Get("DlgInstall_Unzip"));
+            Assert.Equal("NoSuchKey", LocalString.Instance.Get("NoSuchKey"));
+            GameObject panel = new GameObject("DlgSystem");
+            GameObject label = new GameObject("Label");
+            label.AddComponent<UILabel>();
+            label.transform.parent = new GameObject("CheckBox_Music").transform;
+            label.transform.parent.parent = new GameObject("Group_Setting").transform;
+            label.transform.parent.parent.parent = panel.transform;
+            UILocalization.Instance.Localize("DlgSystem.UI", panel);
+            Assert.Equal("Music", label.GetComponent<UILabel>().text);
+            Assert.Matches("^S[0-9]+$", StringTable.GetString1027());
+        }
+
+        // 85: the project's SharpZipLib streams and its zip writer: a folder of our own packed, read back entry by entry.
+        [Fact]
+        public void ZipPacksAndUnpacksAFolder()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "box", "sub"));
+            try
+            {
+                File.WriteAllText(Path.Combine(root, "box", "a.txt"), "alpha alpha alpha");
+                File.WriteAllBytes(Path.Combine(root, "box", "sub", "b.bin"), new byte[] { 1, 2, 3, 0, 255 });
+                string zip = Path.Combine(root, "box.zip");
+                new Combat.Effects.ZipArchiver().WriteArchive(zip, Path.Combine(root, "box"), 9, Path.Combine(root, "box"), Path.Combine(root, "missing"));
+                Dictionary<string, int> sizes = new Dictionary<string, int>();
+                using (global::Platform.M input = new global::Platform.M(File.OpenRead(zip)))
+                {
+                    global::o.s entry;
+                    while ((entry = input.b()) != null)
+                    {
+                        MemoryStream content = new MemoryStream();
+                        input.CopyTo(content);
+                        sizes[Path.GetFileName(entry.j())] = (int)content.Length;
+                    }
+                }
+                Assert.Equal(new Dictionary<string, int> { { "a.txt", 17 }, { "b.bin", 5 } }, sizes);
+
+                byte[] text = Encoding.UTF8.GetBytes(new string('x', 5000));
+                MemoryStream packed = new MemoryStream(), unpacked = new MemoryStream();
+                global::Session.StreamCopy.Copy(new MemoryStream(text), packed, false, 9);
+                Assert.True(packed.Length < 100);
+                global::Session.StreamCopy.Copy(new MemoryStream(packed.ToArray()), unpacked, false);
+                Assert.Equal(text, unpacked.ToArray());
+                Assert.ThrowsAny<Exception>(() => global::Session.StreamCopy.Copy(null, unpacked, false));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        // 86: a gamepad's d-pad (the SDK's "nibiru_" messages to Client.OnMessage) steers the player through InputManager.
+        [Fact]
+        public void GamepadMessagesMoveThePlayer()
+        {
+            InWorld.Enter();
+            Vector3 start = PlayerRole.Instance.Pos;
+            Client.Instance.OnMessage("nibiru_U");
+            try
+            {
+                Assert.Equal(Vector2.up, InputManager.Instance.GetJoyStickDir());
+                Assert.True(InputManager.Instance.NeedProgress());
+                Assert.True(InWorld.Pump(() => Vector3.Distance(PlayerRole.Instance.Pos, start) > 0.5f, 200));
+            }
+            finally
+            {
+                Client.Instance.OnMessage("nibiru_");
+                InputManager.Instance.ProcessJoyStickMsg("nibiru_N");
+            }
+        }
+
+        // 86: touches as InputManager.UpdateTouchs hands them on each frame: down and up in place is a tap; a finger
+        // that travels too far is no tap.
+        [Fact]
+        public void TouchesMakeATapOnlyWhenTheFingerStays()
+        {
+            int taps = 0;
+            TapGestureRecognizer tap = new TapGestureRecognizer();
+            tap.OnTap += g => taps++;
+            TouchList touches = new TouchList();
+            Action<TouchPhase?, float> frame = (phase, x) =>
+            {
+                touches.Add(phase == null ? new Touch[0] : new[] { new Touch { fingerId = 1, phase = phase.Value, position = new Vector2(x, 100) } });
+                tap.Update(touches);
+                touches.UpdateEnd();
+            };
+            frame(TouchPhase.Began, 100);
+            frame(TouchPhase.Ended, 105);
+            frame(null, 0);
+            Assert.Equal(1, taps);
+            frame(TouchPhase.Began, 100);
+            frame(TouchPhase.Moved, 200);
+            frame(TouchPhase.Ended, 200);
+            Assert.Equal(1, taps);
+        }
+
+        // 87/89: entering the city loaded its shipped mask; a path between two points goes round the wall, a point
+        // off the map gives no path, and auto-walk to an npc brings the player next to it.
+        [Fact]
+        public void PathfinderWalksRoundTheWallToAnNpc()
+        {
+            InWorld.Enter();
+            Pathfinder finder = Pathfinder.Instance;
+            Assert.True(InWorld.Pump(() => finder.GetMaskWidth() > 0, 100), "mask of " + SceneManager.Instance.MapId);
+            Assert.Equal(400, finder.GetMaskWidth());
+            Assert.False(finder.CanWalk(30.2f, 10f));
+            Assert.True(finder.CanWalk(20f, 10f));
+
+            List<Vector3> path = null;
+            finder.FindPath(new Vector3(20, 0, 10), new Vector3(40, 0, 10), p => path = p);
+            Assert.NotEmpty(path);
+            Assert.All(path, p => Assert.True(finder.CanWalk(p.x, p.z)));
+            Assert.Contains(path, p => p.z > 50f);
+            Assert.Equal(40f, path[path.Count - 1].x, 0);
+
+            finder.FindPath(new Vector3(20, 0, 10), new Vector3(500, 0, 10), p => path = p);
+            Assert.Empty(path);
+
+            DataNpc guide = DataNpcManager.Instance.GetDataByNpcId(3001);
+            PlayerRole.Instance.FindPath(3001, PlayerRole.DstCharType.NPC);
+            Vector3 at = new Vector3(guide.NpcMapX, 0, guide.NpcMapY);
+            Assert.True(InWorld.Pump(() => { Vector3 p = PlayerRole.Instance.Pos; p.y = 0; return Vector3.Distance(p, at) < 3f; }, 1500),
+                "player at " + PlayerRole.Instance.Pos);
+            DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.SetVisible(false);
+        }
+
+        // 88: fight power from attributes, weighted by the shipped power ratios; names it does not know add nothing.
+        [Fact]
+        public void FightPowerWeighsAttributesByTheShippedRatios()
+        {
+            InWorld.Enter();
+            FightPowerCalculator calc = FightPowerCalculator.Instance;
+            calc.Reset();
+            calc.AddAttr("Attack", 100);
+            calc.AddAttr("Defense", 40);
+            calc.AddAttr(500, Game.Msg.eAttrType.WM_ATTR_TYPE_MAXHP);
+            calc.AddAttr("Luck", 1000);
+            Assert.Equal(100 * 2 + 40 * 1.5 + 500 * 0.2, calc.GetFightPower());
+            calc.Reset();
+            Assert.Equal(0, calc.GetFightPower());
+        }
+
+        // 90: a GM slash command typed as chat toggles the action list instead of being sent.
+        [Fact]
+        public void GmCommandInChatTogglesTheActionList()
+        {
+            InWorld.Enter();
+            string command = "/" + StringTable.GetString790();
+            Chat.Instance.SendMsgUserChat(1, command);
+            Assert.True(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
+            Chat.Instance.SendMsgUserChat(1, command);
+            Assert.False(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
+            Assert.False(Game.Common.Singleton<App.Tiles.GmCommandProcessor>.singleton.ProcessCommand("no slash"));
+        }
+    }
+}

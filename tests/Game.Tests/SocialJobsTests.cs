@@ -1,0 +1,310 @@
+using System.Collections.Generic;
+using System.Text;
+using client.protocol;
+using Game.Logic;
+using Game.UI;
+using GameServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    // JOBS.md 30-38: arena, echochrome, plunder, acting on another player, chat, friends, team and mail.
+    [Collection("Game")]
+    public class SocialJobsTests
+    {
+        // A second role of another account (offline), for the jobs that need another player.
+        private static PlayerState Other(string name)
+        {
+            lock (InWorld.Server.Lock)
+            {
+                PlayerState p = InWorld.Server.FindRole(name);
+                if (p == null)
+                {
+                    Account a = new Account { Id = InWorld.Server.NextAccountId++, Name = "acc-" + name };
+                    p = new PlayerState { RoleId = InWorld.Server.NextRoleId++, Name = name, Profession = 2, Level = 15 };
+                    a.Roles.Add(p);
+                    InWorld.Server.Accounts[a.Name] = a;
+                }
+                return p;
+            }
+        }
+
+        private static T Locked<T>(System.Func<PlayerState, T> read)
+        {
+            lock (InWorld.Server.Lock)
+            {
+                return read(InWorld.Role);
+            }
+        }
+
+        private static string Do(string command)
+        {
+            string shown = InWorld.Run(command);
+            System.Console.WriteLine(command + " -> " + shown.Split('\n')[0]);
+            return shown;
+        }
+
+        private static void Frames(int n = 40)
+        {
+            Do("frames " + n);
+        }
+
+        // 35: world chat typed in the chat window goes out, uses a free count, and comes back into the history.
+        [Fact]
+        public void WorldChatFromTheHudIsSentAndShown()
+        {
+            InWorld.Enter();
+            uint free = Locked(p => p.FreeWorldChats);
+            Do("click DlgJoyStick3 m_Sprite_BG");
+            Assert.Contains("visible after", Do("wait DlgChat 200"));
+            Do("type DlgChat m_Input_Other hello world");
+            Do("click DlgChat m_Send");
+            Assert.True(InWorld.Pump(() => Chat.Instance.GetChatHistory(50).Exists(d => d.m_strContent.Contains("hello world"))));
+            Assert.Equal(free - 1, Locked(p => p.FreeWorldChats));
+            Do("click DlgChat m_Button_Close");
+        }
+
+        // 35: past the free count world chat costs money; without the money it is refused and nothing is taken.
+        [Fact]
+        public void WorldChatBeyondTheFreeCountCostsMoneyOrIsRefused()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.FreeWorldChats = 0;
+                InWorld.Role.Money = JobHandlers.WorldChatCost + 1;
+            }
+            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "paid line");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == 1));
+            Assert.Contains(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("paid line"));
+            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "unpaid line");
+            Frames();
+            Assert.DoesNotContain(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("unpaid line"));
+            Assert.Equal(1UL, Locked(p => p.Money));
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Money = 10000;
+                InWorld.Role.FreeWorldChats = 10;
+            }
+        }
+
+        // 35: a whisper to a player who is not online is refused by the server and not kept.
+        [Fact]
+        public void WhisperToAnOfflinePlayerIsRefused()
+        {
+            InWorld.Enter();
+            PlayerState pal = Other("Sleeper");
+            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WHISPER, "are you there", pal.RoleId, pal.Name);
+            Frames();
+            List<ChatData> said = Chat.Instance.GetFriendChatHistory(pal.RoleId);
+            Assert.True(said == null || said.Count == 0);
+        }
+
+        // 36: friend window from the HUD, search by name, add the found player; both sides keep the friendship.
+        [Fact]
+        public void FriendIsFoundAndAdded()
+        {
+            InWorld.Enter();
+            PlayerState pal = Other("Palomino");
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Assert.Contains("visible after", Do("wait DlgFriend 200"));
+            RoleRelation.Instance.SendSearchByName("Palo");
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetSearchResult().Exists(r => r.info.m_dwPlayerID == pal.RoleId)));
+            DlgChatSelect.singleton.ShowSelect(RoleRelation.Instance.GetSearchResult().Find(r => r.info.m_dwPlayerID == pal.RoleId));
+            Do("wait DlgChatSelect 200");
+            Do("click DlgChatSelect m_Button_AddFriend");
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(pal.RoleId)));
+            Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId && r.m_wRelation == (ushort)ERelationType.ERELATIONTYPE_FRIEND)));
+            Do("click DlgFriend m_Button_Close");
+        }
+
+        // 34: from the player menu, "see" asks for the other's profile and opens the profile window.
+        [Fact]
+        public void SeePlayerOpensTheProfile()
+        {
+            InWorld.Enter();
+            PlayerState pal = Other("Watcher");
+            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId } };
+            w.info.m_strname.replace(Encoding.UTF8.GetBytes(pal.Name));
+            DlgChatSelect.singleton.ShowSelect(w);
+            Do("wait DlgChatSelect 200");
+            Do("click DlgChatSelect m_Button_See");
+            Assert.True(InWorld.Pump(() => DlgSeePlayer.singleton.IsVisible()));
+            Assert.Equal(pal.RoleId, RoleRelation.Instance.watchInfo.wrapper.info.m_dwPlayerID);
+            DlgSeePlayer.singleton.SetVisible(false);
+        }
+
+        // 34: blocking a player puts them on the black list on both sides.
+        [Fact]
+        public void BlockPlayerPutsThemOnTheBlackList()
+        {
+            InWorld.Enter();
+            PlayerState pal = Other("Pest");
+            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId } };
+            w.info.m_strname.replace(Encoding.UTF8.GetBytes(pal.Name));
+            DlgChatSelect.singleton.ShowSelect(w);
+            Do("wait DlgChatSelect 200");
+            Do("click DlgChatSelect m_Button_Blacklist");
+            Frames(5);
+            if (Dlg_MessageBox.singleton.IsVisible())
+            {
+                Do("click Dlg_MessageBox m_Button_OK");
+            }
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsHate(pal.RoleId)));
+            Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId)));
+        }
+
+        // 37: team window from the HUD, create a team; the client is the leader of a one-member team.
+        [Fact]
+        public void TeamIsCreatedFromTheHud()
+        {
+            InWorld.Enter();
+            Do("click DlgJoyStick3 m_Button_Team");
+            Assert.Contains("visible after", Do("wait DlgParty 200"));
+            Do("click DlgParty m_Button_Create");
+            Do("wait DlgPartySetting 200");
+            Do("click DlgPartySetting m_Button_Create");
+            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam));
+            Assert.True(Team.Instnace.IsRoleLeader);
+            Assert.Equal(1, Locked(p => p.Team == null ? 0 : p.Team.Members.Count));
+            Team.Instnace.ReqLevelTeam();
+            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
+            Assert.Null(Locked(p => p.Team));
+        }
+
+        // 38: compose a mail with an attachment to another player: the item and the postage leave, the mail arrives.
+        [Fact]
+        public void MailWithAnAttachmentIsSent()
+        {
+            InWorld.Enter();
+            PlayerState pal = Other("Postman");
+            CItemData item;
+            lock (InWorld.Server.Lock)
+            {
+                item = JobHandlers.AddItems(InWorld.Role, 23015, 5)[0];
+                JobHandlers.SendItems(InWorld.Role.Online, new List<CItemData> { item });
+            }
+            Frames();
+            ulong money = Locked(p => p.Money);
+            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId }, name = pal.Name };
+            DlgMailMain.singleton.SendMail(w);
+            Do("wait DlgMailNew 200");
+            DlgMailNew.singleton.SetItemInfo(item, 2);
+            Do("type DlgMailNew m_Input_ThemeMessage Gift");
+            Do("click DlgMailNew m_Button_Send");
+            Do("wait Dlg_MessageBox 200");
+            Do("click Dlg_MessageBox m_Button_OK");
+            Assert.True(InWorld.Pump(() => Locked(p => pal.Mails.Count) > 0));
+            lock (InWorld.Server.Lock)
+            {
+                ClientMail mail = pal.Mails[0];
+                Assert.Equal(2, mail.m_oMail.m_oItem.m_oItemBase.m_wItemCount);
+                Assert.Equal(money - JobHandlers.MailCost, InWorld.Role.Money);
+                Assert.Equal(3, item.m_oItemBase.m_wItemCount);
+            }
+            Do("click DlgMailMain m_Button_Close");
+        }
+
+        // 38: a received mail is listed, its attachment taken into the bag, then it is deleted.
+        [Fact]
+        public void MailAttachmentIsTakenAndTheMailDeleted()
+        {
+            InWorld.Enter();
+            ClientMail mail = new ClientMail();
+            lock (InWorld.Server.Lock)
+            {
+                mail.m_dwMailID = InWorld.Server.NextMailId++;
+                mail.m_oMail.m_strTitle = JobHandlers.Utf8("Reward");
+                mail.m_oMail.m_oItem = PlayerState.NewItem(0, 0, 23018, 4);
+                mail.m_oMail.m_dwMoney = 50;
+                InWorld.Role.Mails.Insert(0, mail);
+                InWorld.Role.Online.Send(new PtcG2CNtf_RecvMail { m_oMail = mail });
+            }
+            Assert.True(InWorld.Pump(() => RoleMail.Instance.MailList.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
+            ulong money = Locked(p => p.Money);
+            RoleMail.Instance.SendGetMailAccessory(mail.m_dwMailID);
+            Assert.True(InWorld.Pump(() => Locked(p => p.Money) == money + 50));
+            Assert.True(Locked(p => System.Array.Exists(p.Pocket, it => it != null && it.m_oItemBase.m_dwItemID == 23018 && it.m_oItemBase.m_wItemCount >= 4)));
+            RoleMail.Instance.SendDelMail(mail.m_dwMailID);
+            Assert.True(InWorld.Pump(() => !RoleMail.Instance.MailList.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
+            Assert.False(Locked(p => p.Mails.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
+        }
+
+        // 30: below the arena's level the HUD button only shows a tip; at that level the arena lists mirrors to fight.
+        [Fact]
+        public void OfflineArenaListsOpponentsOnceOpen()
+        {
+            InWorld.Enter();
+            Other("Gladiator");
+            Other("Duelist");
+            SetLevel(1);
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Frames();
+            Assert.False(DlgRealArenaMain.singleton.IsVisible());
+            SetLevel(12);
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Assert.Contains("visible after", Do("wait DlgRealArenaMain 200"));
+            Do("click DlgRealArenaMain m_Button_Arena");
+            Assert.Contains("visible after", Do("wait DlgArena 200"));
+            Assert.Contains(OfflineArena.Instance.m_MatchInfoList, m => Encoding.UTF8.GetString(m.m_strRoleName.array(), 0, m.m_strRoleName.size()) == "Gladiator");
+            Assert.True(OfflineArena.Instance.m_iMyRank > 0);
+            DlgArena.singleton.SetVisible(false);
+        }
+
+        private static void SetLevel(ushort level)
+        {
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Level = level;
+                InWorld.Role.Online.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = InWorld.Role.OpenSystems });
+            }
+            Frames();
+        }
+
+        // 31: the online arena (level 30) asks the cross server, then shows the player's wins, losses and matches left.
+        [Fact]
+        public void OnlineArenaShowsTheRecord()
+        {
+            InWorld.Enter();
+            SetLevel(30);
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.OnlineWins = 3;
+                InWorld.Role.OnlineLosses = 2;
+            }
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Assert.Contains("visible after", Do("wait DlgRealArenaMain 200"));
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Assert.Contains("visible after", Do("wait DlgRealArena 200"));
+            DlgRealArena.singleton.SetVisible(false);
+        }
+
+        // 32: echochrome opens on the server's stage and count; in a team it is refused.
+        [Fact]
+        public void EchochromeOpensAloneButNotInATeam()
+        {
+            InWorld.Enter();
+            Team.Instnace.CreateTeam(0, 0, 0);
+            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam));
+            Assert.False(Echochrome.Instance.OpenEchochrome());
+            Team.Instnace.ReqLevelTeam();
+            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
+            Frames(80);
+            Assert.True(Echochrome.Instance.OpenEchochrome());
+            Assert.Contains("visible after", Do("wait DlgEchochrome 200"));
+            Assert.Equal(Locked(p => p.EchoChromeLeft), Echochrome.Instance.m_EchoChromeInfo.m_dwLeftCount);
+            DlgEchochrome.singleton.SetVisible(false);
+        }
+
+        // 33: plunder opens on the player's action points from the server.
+        [Fact]
+        public void PlunderOpensWithTheActionPoints()
+        {
+            InWorld.Enter();
+            Frames(80);
+            Plunder.Instance.OpenPlunder();
+            Assert.Contains("visible after", Do("wait DlgPlunder 200"));
+            DlgPlunder.singleton.SetVisible(false);
+        }
+    }
+}

@@ -1,0 +1,248 @@
+using System;
+using Game.Common;
+using Game.Logic;
+using Game.UI;
+using GameServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    // JOBS.md 1-10: start-up, platform bridge, login, characters and the session.
+    [Collection("Game")]
+    public class StartupJobsTests
+    {
+        private static void Wait(string dlg, int frames = 1000)
+        {
+            Assert.DoesNotContain("not visible", InWorld.Run("wait " + dlg + " " + frames));
+        }
+
+        // Back to the city, past the client's own resend guards (login 3 s, create 5 s) that a quick second try would meet.
+        private static void Enter()
+        {
+            if (InWorld.Shell != null && !InWorld.InCity())
+            {
+                InWorld.Run("frames 160");
+            }
+            InWorld.Enter();
+        }
+
+        private static string NewAccount()
+        {
+            return "st" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static PlayerState ServerRole(string account)
+        {
+            lock (InWorld.Server.Lock)
+            {
+                Account a;
+                return InWorld.Server.Accounts.TryGetValue(account, out a) && a.Roles.Count > 0 ? a.Roles[0] : null;
+            }
+        }
+
+        // From the city through the settings dialog's account button to the login dialog; then past the
+        // client's own 3 s login resend guard.
+        private static void ToLoginDialog()
+        {
+            Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Set");
+            Wait("DlgSystem");
+            InWorld.Run("click DlgSystem m_Button_ChangeAccount");
+            Wait("DlgLoginNew");
+            InWorld.Run("frames 100");
+        }
+
+        private static void LoginAs(string account)
+        {
+            InWorld.Run("type DlgLoginNew m_Input_Account " + account);
+            InWorld.Run("click DlgLoginNew m_Button_Login");
+        }
+
+        // 1: the state machine ran into the game state; StartClient loaded the tables; the city is reached.
+        [Fact]
+        public void BootRunsIntoTheGame()
+        {
+            Enter();
+            Assert.True(Client.Instance.GameClientStarted());
+            Assert.NotEmpty(DataLastnameManager.Instance.DataList);
+            Assert.True(Singleton<UIManager>.singleton.IsInMainCity());
+        }
+
+        // 2: the desktop platform branch has nothing to download: no update state, the install bar ran full.
+        [Fact]
+        public void DesktopLauncherHasNothingToUpdate()
+        {
+            Enter();
+            Assert.False(Game.Platform.Interface.Instance.IsUpdateState());
+            Assert.True(DlgBase<DlgInstall, DlgInstallBehaviour>.singleton.Progress >= 80f);
+        }
+
+        // 3: the native bridge's strings reach their handlers: exitGame opens the exit prompt, login results set the platform login.
+        [Fact]
+        public void PlatformMessagesReachTheirHandlers()
+        {
+            Enter();
+            Client.Instance.OnMessage("exitGame");
+            Wait("DlgLogout", 30);
+            InWorld.Run("click DlgLogout m_Button_No");
+            Assert.False(DlgLogout.singleton.IsVisible());
+            Client.Instance.OnMessage("loginSuccess");
+            Assert.True(Login.Instance.LoggedInPlatform);
+            Client.Instance.OnMessage("loginFail");
+            Assert.False(Login.Instance.LoggedInPlatform);
+        }
+
+        // 4 and 7: switch account from the settings, log a new test account in: the server made it, the create dialog opens.
+        [Fact]
+        public void SwitchAccountAndLogInWithTheTestAccount()
+        {
+            uint oldRole = Login.Instance.m_RoleId;
+            ToLoginDialog();
+            Assert.Null(InWorld.Role.Online);
+            string account = NewAccount();
+            LoginAs(account);
+            Wait("DlgPlayerCreate");
+            lock (InWorld.Server.Lock)
+            {
+                Assert.True(InWorld.Server.Accounts.ContainsKey(account));
+            }
+            Assert.Empty(Login.Instance.CharList.m_oVecRoles);
+            Assert.NotEqual(0u, oldRole);
+            Enter();
+        }
+
+        // 5: an account behind the activation gate gets the code dialog; the stand-in takes no code, the dialog closes.
+        [Fact]
+        public void ActivationGateOpensAndNoCodeIsAccepted()
+        {
+            ToLoginDialog();
+            string account = NewAccount();
+            LoginHandlers.NeedActivation.Add(account);
+            LoginAs(account);
+            Wait("DlgActivationCode", 300);
+            InWorld.Run("type DlgActivationCode m_Input_Code ABCD-1234");
+            InWorld.Run("click DlgActivationCode m_Button_Change");
+            Assert.True(InWorld.Pump(() => !DlgActivationCode.singleton.IsVisible()));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.False(InWorld.Server.Accounts.ContainsKey(account));
+            }
+            Assert.True(DlgLoginNew.singleton.IsVisible());
+            Enter();
+        }
+
+        // 6: a taken name is refused; a random name from the name tables creates and enters; then switch
+        // character, delete it, log in again, restore it and enter from the select dialog.
+        [Fact]
+        public void CreateDeleteRestoreAndEnterACharacter()
+        {
+            Enter();
+            string taken = InWorld.Role.Name;
+            ToLoginDialog();
+            string account = NewAccount();
+            LoginAs(account);
+            Wait("DlgPlayerCreate");
+            InWorld.Run("frames 160");
+            InWorld.Run("type DlgPlayerCreate m_Input_Name " + taken);
+            InWorld.Run("click DlgPlayerCreate m_Button_Create");
+            InWorld.Run("frames 60");
+            Assert.Null(ServerRole(account));
+            Assert.True(DlgPlayerCreate.singleton.IsVisible());
+
+            InWorld.Run("frames 100");
+            InWorld.Run("click DlgPlayerCreate m_Button_RandomName");
+            string name = DlgPlayerCreate.singleton.ShowDpad().m_Input_Name.GetText();
+            Assert.Contains(DataLastnameManager.Instance.DataList, n => name.StartsWith(n.Name));
+            InWorld.Run("click DlgPlayerCreate m_Button_Create");
+            Assert.True(InWorld.Pump(() => ServerRole(account) != null && Login.Instance.m_RoleId == ServerRole(account).RoleId
+                && Singleton<UIManager>.singleton.IsInMainCity(), 1000));
+            PlayerState role = ServerRole(account);
+            Assert.Equal(name, role.Name);
+
+            InWorld.Run("click DlgJoyStick3 m_Button_Set");
+            Wait("DlgSystem");
+            InWorld.Run("click DlgSystem m_Button_ChangeRole");
+            Wait("DlgPlayerSelect");
+            Assert.Equal(name, DlgPlayerSelect.singleton.ShowDpad().m_Label_Name.GetText());
+            InWorld.Run("click DlgPlayerSelect m_ImageButton_Delete");
+            Wait("DlgLoginNew");
+            lock (InWorld.Server.Lock)
+            {
+                Assert.True(role.Deleted);
+            }
+
+            InWorld.Run("frames 100");
+            LoginAs(account);
+            Wait("DlgPlayerSelect");
+            Assert.True(DlgPlayerSelect.singleton.ShowDpad().m_ImageButton_CancelDelete.IsVisible());
+            InWorld.Run("click DlgPlayerSelect m_ImageButton_CancelDelete");
+            Assert.True(InWorld.Pump(() => Login.Instance.CharList.m_oVecRoles[0].m_btIsDel == 0));
+            InWorld.Run("click DlgPlayerSelect m_ImageButton_Start");
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && role.Online != null));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.False(role.Deleted);
+            }
+        }
+
+        // 8: the line list marks the line the world was entered on; picking a line closes it.
+        [Fact]
+        public void ChangeLineListMarksTheCurrentLine()
+        {
+            Enter();
+            K.ChangeLineData lines = new K.ChangeLineData();
+            lines.LineList.Add(new K.ChangeLineData.Line { LineID = Login.Instance.LineId });
+            lines.LineList.Add(new K.ChangeLineData.Line { LineID = Login.Instance.LineId + 1 });
+            DlgChangeLine.singleton.SetLineData(lines);
+            DlgChangeLine.singleton.SetVisible(true);
+            Wait("DlgChangeLine", 30);
+            Assert.Equal(0, DlgChangeLine.singleton.ShowDpad().m_List_ChangeLine.GetSelectedIndex());
+            Assert.Equal(2, DlgChangeLine.singleton.ShowDpad().m_List_ChangeLine.Count);
+            InWorld.Run("click DlgChangeLine m_Button_Close");
+            Assert.False(DlgChangeLine.singleton.IsVisible());
+        }
+
+        // 9: the server stops: after the automatic retries the reconnect dialog opens; it starts again: Retry
+        // resumes the session by its key, back in the city without a new login.
+        [Fact]
+        public void ServerStopShowsReconnectAndRetryResumes()
+        {
+            Enter();
+            PlayerState role = InWorld.Role;
+            int port = InWorld.Server.Port;
+            InWorld.Server.Stop();
+            Assert.True(InWorld.Pump(() => DlgReconnect.singleton.IsVisible(), 1500));
+            InWorld.Server.Start(port);
+            InWorld.Run("click DlgReconnect m_Button_Retry");
+            Assert.True(InWorld.Pump(() => role.Online != null && Client.Instance.Network.IsConnected()));
+            Assert.True(Singleton<UIManager>.singleton.IsInMainCity());
+            Assert.Equal(role.RoleId, Login.Instance.m_RoleId);
+            Assert.True(InWorld.Pump(() => !DlgReconnect.singleton.IsVisible()));
+        }
+
+        // 10: the clock comes from the server (ms since 1970), and a day change pushes NewDay: one more login day.
+        [Fact]
+        public void ServerClockAndNewDayReset()
+        {
+            Enter();
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.InRange((long)Synchronization.Instance.GetServerTimeInSeconds(), now - 60, now + 60);
+            Assert.InRange((long)(LogicManager.Instance.SyncSystemTime / 1000), now - 60, now + 60);
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null));
+            int days = RoleSignIn.Instance.MyLoginInfo.m_btAllLoginDay;
+            PlayerState role = InWorld.Role;
+            uint before;
+            lock (InWorld.Server.Lock)
+            {
+                before = role.LoginDays;
+                role.Day = role.Day.AddDays(-1);
+            }
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo.m_btAllLoginDay == days + 1));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(DateTime.Now.Date, role.Day);
+                Assert.Equal(before + 1, role.LoginDays);
+            }
+        }
+    }
+}
