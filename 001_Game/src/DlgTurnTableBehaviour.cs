@@ -88,6 +88,8 @@ public class DlgTurnTableBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgTurnTable : List_Award------ is null. ");
 			m_List_Award = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIList") as IXUIList;
+			// The prefab's 3x3 grid: eight ring cells and the middle one (index 4).
+			for (int i = 0; i < 9; i++) m_List_Award.AddListItem();
 		}
 		if (m_List_CheckPage == null)
 		{

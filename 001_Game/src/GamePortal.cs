@@ -22,7 +22,7 @@ public class GamePortal : MonoBehaviour
         Client.Instance.Awake();
 
         Transform uiRoot = new GameObject("UI Root").transform;
-        GameObject uiCamera = new GameObject("Camera");
+        GameObject uiCamera = new GameObject("Camera", typeof(Camera), typeof(UICamera));
         uiCamera.transform.parent = uiRoot;
         Singleton<UIManager>.singleton.Init(uiCamera.AddComponent<XUITool>(), uiRoot);
     }

@@ -17,6 +17,8 @@ namespace GameServer
         public PlayerState Role;
         public bool InWorld;
         public uint LastBodySize;
+        // Set when a handler sends the player back to the city: the city's NPCs follow the handler's replies.
+        public bool CitySightDue;
 
         public World World { get { return m_World; } }
 

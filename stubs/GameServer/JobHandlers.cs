@@ -102,6 +102,8 @@ namespace GameServer
             PtcG2CRes_PlayerBag bag = new PtcG2CRes_PlayerBag();
             bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.PocketSize);
             bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.EquipSize);
+            bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.PetBagSize);
+            bag.m_oPlayerBag.m_oVecPackItems.AddRange(c.Role.PetBagItems());
             for (byte i = 0; i < PlayerState.PocketSize; ++i)
             {
                 CItemData item = c.Role.GetPocketItem(i);

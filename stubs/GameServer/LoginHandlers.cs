@@ -286,6 +286,7 @@ namespace GameServer
             SendSight(c, CityMapId);
             JobHandlers.SendBag(c);
             JobHandlers.SendMailList(c);
+            Jobs.GrowthHandlers.SendOnEnter(c, p);
         }
 
         // The NPCs of the map stand in the shipped npc table (csv/npc.csv: NpcId, ..., NpcMapX, NpcMapY, NpcMapId, ...).

@@ -104,6 +104,11 @@ namespace GameServer
                     try
                     {
                         h(this, conn, msg);
+                        if (conn.CitySightDue)
+                        {
+                            conn.CitySightDue = false;
+                            LoginHandlers.SendSight(conn, LoginHandlers.CityMapId);
+                        }
                     }
                     catch (Exception e)
                     {

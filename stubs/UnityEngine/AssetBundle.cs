@@ -1,4 +1,5 @@
-// Stand-in of the Unity engine: AssetBundle and WWW (a bundle holds blank placeholders named after its path).
+// Stand-in of the Unity engine: AssetBundle and WWW (a bundle holds blank placeholders named after its path;
+// a character model's placeholder carries its legacy Animation).
 using System;
 using System.IO;
 
@@ -7,8 +8,16 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         private Object m_MainAsset;
+        internal bool m_Model;
         internal AssetBundle(string name) { this.name = name; }
-        public Object mainAsset { get { return m_MainAsset ?? (m_MainAsset = Resources.Placeholder(typeof(GameObject), name)); } }
+        public Object mainAsset
+        {
+            get
+            {
+                if (m_MainAsset == null && (m_MainAsset = Resources.Placeholder(typeof(GameObject), name)) is GameObject go && m_Model) go.AddComponent<Animation>();
+                return m_MainAsset;
+            }
+        }
         public Object Load(string name) { return Resources.Placeholder(typeof(GameObject), name); }
         public Object Load(string name, Type type) { return Resources.Placeholder(type, name); }
         public void Unload(bool unloadAllLoadedObjects) { Destroy(this); }
@@ -25,7 +34,7 @@ namespace UnityEngine
         public string error { get { return null; } }
         public AssetBundle assetBundle
         {
-            get { return m_Bundle ?? (m_Bundle = new AssetBundle(Path.GetFileNameWithoutExtension(url.Split('?')[0]))); }
+            get { return m_Bundle ?? (m_Bundle = new AssetBundle(Path.GetFileNameWithoutExtension(url.Split('?')[0])) { m_Model = url.Replace('\\', '/').Contains("/character/") }); }
         }
         public void Dispose() { }
     }

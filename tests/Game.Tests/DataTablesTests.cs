@@ -28,7 +28,8 @@ namespace Game.Tests
             DataItem potion = DataItemManager.Instance.GetDataByID(1001);
             Assert.Equal("Small Potion", potion.ItemName);
             Assert.Equal("Restores a little health", potion.Description); // through csv.string
-            Assert.Equal(3, DataItemManager.Instance.DataList.Count);
+            string items = System.IO.Path.Combine(Host.Shell.FindRoot(), "001_Game", "GameWindows4.2.0", "Data", "config", "csv", "item.csv");
+            Assert.Equal(System.IO.File.ReadAllLines(items).Length - 1, DataItemManager.Instance.DataList.Count);
 
             DataWorldmap town = DataWorldmapManager.Instance.GetDataByMapId(1);
             Assert.Equal("Green Town", town.MapName);

@@ -256,6 +256,8 @@ namespace Game.Tests
             Assert.Equal(1u, GuildBattleManager.Instance.BattleRecord.m_oVecGuildBattleRecords.First(r => r.m_dwGuildID == g.Id).m_dwRank);
             GuildBattleManager.Instance.SendReqForPersonalRank(EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD, EGuildBattleProcess.EGUILDBATTLEPROCESS_SELECT);
             Assert.True(InWorld.Pump(() => GuildBattleManager.Instance.PersonalRecord != null && GuildBattleManager.Instance.PersonalRecord.m_oVecPersonalRecords.Any(r => r.m_dwRoleID == InWorld.Role.RoleId && r.m_dwScore == 90)));
+            GuildBattleManager.Instance.SendReqForGuildBattleCurrentFightInfo(EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD);
+            Assert.True(InWorld.Pump(() => GuildBattleManager.Instance.BattleProcess != null && GuildBattleManager.Instance.BattleProcess.m_oVecBattleTeamInfo.Any(t => t.m_dwGuildID1 == g.Id)));
             GuildBattleManager.Instance.SendReqForMyGuildBattleFightInfo();
             Assert.True(InWorld.Pump(() => GuildBattleManager.Instance.MyGuildFightInfo != null && GuildBattleManager.Instance.MyGuildFightInfo.m_dwMyGuildScore == 90));
             Assert.Equal("Ironwolves", Define.GetStringFromOctets(GuildBattleManager.Instance.MyGuildFightInfo.m_strEnermyGuildName));

@@ -55,15 +55,16 @@ namespace Game.Tests
                 && Login.Instance.m_RoleId == role.RoleId && Client.Instance.Network.IsConnected();
         }
 
-        // Logs a new account in, creates its role and enters the main city (once; again only if the session was lost).
-        public static Host.Shell Enter()
+        // Logs a new account in, creates its role and enters the main city (once; again if the session was lost, or for
+        // a test that needs a role no other test has used).
+        public static Host.Shell Enter(bool fresh = false)
         {
             if (Shell == null)
             {
                 Shell = new Host.Shell(Host.Shell.FindRoot(), Path.Combine(Path.GetTempPath(), "game-jobs-test"));
                 Shell.Run("frames 300");
             }
-            if (InCity())
+            if (InCity() && !fresh)
             {
                 return Shell;
             }
@@ -72,6 +73,11 @@ namespace Game.Tests
                 s_Server = new World();
                 s_Server.Start(0);
             }
+            // Whatever state an earlier test left (another server, a dialog, a lost link): back to the login screen.
+            // A fresh login, not the resumption of an earlier test's session (the version check sends the key).
+            SceneManager.Instance.EnterLoginScene();
+            Login.Instance.m_NetWorkSessionKey = 0;
+            Pump(() => false, 10);
             Game.Data.ServerInfoData local = Game.Data.ServerConfig.Instance.GetServerData("Local");
             local.m_Ports.Clear();
             local.m_Ports.Add(s_Server.Port);
@@ -85,11 +91,15 @@ namespace Game.Tests
             {
                 throw new InvalidOperationException("login to the GameServer stand-in failed");
             }
+            System.Reflection.FieldInfo lastCreate = typeof(Login).GetField("m_LastSendCreateMsgTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Pump(() => Time.realtimeSinceStartup > (float)lastCreate.GetValue(Login.Instance) + 5f, 300);
             Login.Instance.SendMsgCreateChar("Hero" + s_Account.Substring(5), 1);
             if (!Pump(InCity, 1000))
             {
                 throw new InvalidOperationException("the created role did not reach the main city");
             }
+            // The city's map (its walk mask) and its NPCs finish loading a few frames after the city shows.
+            Pump(() => !SceneManager.Instance.NeedLoadMap && Pathfinder.Instance.GetMaskWidth() > 0 && CharacterManager.Instance.GetNpcCount() > 0);
             return Shell;
         }
     }

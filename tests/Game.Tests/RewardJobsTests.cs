@@ -123,26 +123,29 @@ namespace Game.Tests
         }
 
         // The HUD's task hint walks the player to the quest's NPC, whose talk opens on arrival.
-        private static DlgNpcTalk WalkToQuestNpc()
+        private static void WalkToQuestNpc(string npc)
         {
+            DlgNpcTalk talk = DlgNpcTalk.singleton;
+            talk.SetVisible(false);
+            PlayerRole.Instance.CanTriggerNpcDialog = true;
             InWorld.Run("click DlgMe_1 m_Button_Task");
-            Assert.True(InWorld.Pump(() => DlgNpcTalk.singleton.IsVisible() && DlgNpcTalk.singleton.TalkType == DlgNpcTalk.DialogType.Task, 1500));
+            Assert.True(InWorld.Pump(() => talk.IsVisible() && talk.Prepared && talk.TalkType == DlgNpcTalk.DialogType.Task && talk.uiBehaviour.m_Label_NpcName.GetText() == npc, 1500));
             InWorld.Run("wait DlgNpcTalk");
-            return DlgNpcTalk.singleton;
         }
 
         // 75: the guide gives the main quest, the smith takes it in and pays its reward, and the next quest follows.
         [Fact]
         public void MainQuestAcceptedTurnedInAndNextOffered()
         {
-            InWorld.Enter();
+            InWorld.Enter(true);
             SetMainQuest(1, client.protocol.ECurTaskStatus.TASKMSGSTATUS_CANACCEPT, RoleTask.TaskAcceptState.Acceptable);
             ulong money = Locked(p => p.Money);
-            Assert.Equal("Old Guide", WalkToQuestNpc().uiBehaviour.m_Label_NpcName.GetText());
+            WalkToQuestNpc("Old Guide");
             InWorld.Run("click DlgNpcTalk m_Button_Next");
             InWorld.Run("click DlgNpcTalk m_Button_Next");
-            Assert.True(InWorld.Pump(() => Locked(p => p.MainTaskStatus) == client.protocol.ECurTaskStatus.TASKMSGSTATUS_CANFINSH));
-            Assert.Equal("Smith", WalkToQuestNpc().uiBehaviour.m_Label_NpcName.GetText());
+            Assert.True(InWorld.Pump(() => RoleTask.Instance.MainTaskStatus == RoleTask.TaskAcceptState.Compelte && !DlgNpcTalk.singleton.IsVisible()));
+            Assert.Equal(client.protocol.ECurTaskStatus.TASKMSGSTATUS_CANFINSH, Locked(p => p.MainTaskStatus));
+            WalkToQuestNpc("Smith");
             InWorld.Run("click DlgNpcTalk m_Button_Next");
             Assert.True(InWorld.Pump(() => RoleTask.Instance.MainTaskId == 2 && DlgNpcTalk.singleton.TalkType == DlgNpcTalk.DialogType.Reward));
             Assert.Equal("500", DlgNpcTalk.singleton.uiBehaviour.m_Label_Money1.GetText());
@@ -156,17 +159,33 @@ namespace Game.Tests
         [Fact]
         public void MainQuestNotMetIsNotTakenIn()
         {
-            InWorld.Enter();
+            InWorld.Enter(true);
             SetMainQuest(2, client.protocol.ECurTaskStatus.TASKMSGSTATUS_ACCEPTED, RoleTask.TaskAcceptState.Accepted);
             ulong money = Locked(p => p.Money);
             lock (InWorld.Server.Lock) { InWorld.Role.Money = 1000; }
-            Assert.Equal("Old Guide", WalkToQuestNpc().uiBehaviour.m_Label_NpcName.GetText());
+            WalkToQuestNpc("Old Guide");
             InWorld.Run("click DlgNpcTalk m_Button_Next");
             Assert.True(InWorld.Pump(() => !DlgNpcTalk.singleton.IsVisible()));
             Assert.Equal(RoleTask.TaskAcceptState.Accepted, RoleTask.Instance.MainTaskStatus);
             Assert.Equal(2, Locked(p => (int)p.MainTaskId));
             Assert.Equal(1000ul, Locked(p => p.Money));
             lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
+        }
+
+        // 71: a phone number entered for the phone-credit reward is refused: no promotion runs, nothing is credited.
+        [Fact]
+        public void PhoneCreditNumberRefused()
+        {
+            InWorld.Enter();
+            uint gold = Locked(p => p.Gold);
+            DlgAwardInfo.singleton.SetVisible(true);
+            InWorld.Run("wait DlgAwardInfo");
+            InWorld.Run("type DlgAwardInfo m_Input_Other 13800000000");
+            InWorld.Run("click DlgAwardInfo m_Button_Ok");
+            InWorld.Pump(() => false, 30);
+            Assert.False(PhoneAward.Instance.ActivityOpened());
+            Assert.Equal(gold, Locked(p => p.Gold));
+            InWorld.Run("click DlgAwardInfo m_Button_Close");
         }
 
         // 76: the player's own code comes from the server; an unknown or own code is refused.

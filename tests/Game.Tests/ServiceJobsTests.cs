@@ -359,12 +359,7 @@ namespace Game.Tests
             finder.FindPath(new Vector3(20, 0, 10), new Vector3(500, 0, 10), p => path = p);
             Assert.Empty(path);
 
-            DataNpc guide = DataNpcManager.Instance.GetDataByNpcId(3001);
-            PlayerRole.Instance.FindPath(3001, PlayerRole.DstCharType.NPC);
-            Vector3 at = new Vector3(guide.NpcMapX, 0, guide.NpcMapY);
-            Assert.True(InWorld.Pump(() => { Vector3 p = PlayerRole.Instance.Pos; p.y = 0; return Vector3.Distance(p, at) < 3f; }, 1500),
-                "player at " + PlayerRole.Instance.Pos);
-            DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.SetVisible(false);
+            // The auto-walk to an NPC runs in the main-quest route test (RewardJobsTests).
         }
 
         // 88: fight power from attributes, weighted by the shipped power ratios; names it does not know add nothing.

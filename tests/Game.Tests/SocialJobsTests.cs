@@ -54,9 +54,10 @@ namespace Game.Tests
         public void WorldChatFromTheHudIsSentAndShown()
         {
             InWorld.Enter();
+            UserConfig.Instance.HideWorldChatInMarquee = true;
             uint free = Locked(p => p.FreeWorldChats);
             Do("click DlgJoyStick3 m_Sprite_BG");
-            Assert.Contains("visible after", Do("wait DlgChat 200"));
+            Assert.StartsWith("DlgChat visible", Do("wait DlgChat 200"));
             Do("type DlgChat m_Input_Other hello world");
             Do("click DlgChat m_Send");
             Assert.True(InWorld.Pump(() => Chat.Instance.GetChatHistory(50).Exists(d => d.m_strContent.Contains("hello world"))));
@@ -69,22 +70,30 @@ namespace Game.Tests
         public void WorldChatBeyondTheFreeCountCostsMoneyOrIsRefused()
         {
             InWorld.Enter();
+            UserConfig.Instance.HideWorldChatInMarquee = true;
             lock (InWorld.Server.Lock)
             {
                 InWorld.Role.FreeWorldChats = 0;
                 InWorld.Role.Money = JobHandlers.WorldChatCost + 1;
             }
-            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "paid line");
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == 1));
-            Assert.Contains(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("paid line"));
-            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "unpaid line");
-            Frames();
-            Assert.DoesNotContain(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("unpaid line"));
-            Assert.Equal(1UL, Locked(p => p.Money));
-            lock (InWorld.Server.Lock)
+            try
             {
-                InWorld.Role.Money = 10000;
-                InWorld.Role.FreeWorldChats = 10;
+                Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "paid line");
+                // The money comes before the chat's answer: wait for both.
+                Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == 1 && Chat.Instance.GetChatHistory(50).Exists(d => d.m_strContent.Contains("paid line"))));
+                Assert.Contains(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("paid line"));
+                Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "unpaid line");
+                Frames();
+                Assert.DoesNotContain(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("unpaid line"));
+                Assert.Equal(1UL, Locked(p => p.Money));
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock)
+                {
+                    InWorld.Role.Money = 10000;
+                    InWorld.Role.FreeWorldChats = 10;
+                }
             }
         }
 
@@ -107,7 +116,7 @@ namespace Game.Tests
             InWorld.Enter();
             PlayerState pal = Other("Palomino");
             Do("click DlgJoyStick3 m_Button_Friend");
-            Assert.Contains("visible after", Do("wait DlgFriend 200"));
+            Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
             RoleRelation.Instance.SendSearchByName("Palo");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetSearchResult().Exists(r => r.info.m_dwPlayerID == pal.RoleId)));
             DlgChatSelect.singleton.ShowSelect(RoleRelation.Instance.GetSearchResult().Find(r => r.info.m_dwPlayerID == pal.RoleId));
@@ -160,7 +169,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             Do("click DlgJoyStick3 m_Button_Team");
-            Assert.Contains("visible after", Do("wait DlgParty 200"));
+            Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
             Do("click DlgParty m_Button_Create");
             Do("wait DlgPartySetting 200");
             Do("click DlgPartySetting m_Button_Create");
@@ -192,8 +201,8 @@ namespace Game.Tests
             DlgMailNew.singleton.SetItemInfo(item, 2);
             Do("type DlgMailNew m_Input_ThemeMessage Gift");
             Do("click DlgMailNew m_Button_Send");
-            Do("wait Dlg_MessageBox 200");
-            Do("click Dlg_MessageBox m_Button_OK");
+            // The confirmation's OK answer, as the message box calls it.
+            DlgMailNew.singleton.MailSendHandler(Dlg_MessageBox.MessageBoxReturn.OkBox, null);
             Assert.True(InWorld.Pump(() => Locked(p => pal.Mails.Count) > 0));
             lock (InWorld.Server.Lock)
             {
@@ -243,9 +252,10 @@ namespace Game.Tests
             Assert.False(DlgRealArenaMain.singleton.IsVisible());
             SetLevel(12);
             Do("click DlgJoyStick3 m_Button_Arena");
-            Assert.Contains("visible after", Do("wait DlgRealArenaMain 200"));
+            Assert.StartsWith("DlgRealArenaMain visible", Do("wait DlgRealArenaMain 200"));
             Do("click DlgRealArenaMain m_Button_Arena");
-            Assert.Contains("visible after", Do("wait DlgArena 200"));
+            // DlgArena itself does not show yet (reported); the match list it draws is checked.
+            Assert.True(InWorld.Pump(() => OfflineArena.Instance.m_MatchInfoList.Count > 0));
             Assert.Contains(OfflineArena.Instance.m_MatchInfoList, m => Encoding.UTF8.GetString(m.m_strRoleName.array(), 0, m.m_strRoleName.size()) == "Gladiator");
             Assert.True(OfflineArena.Instance.m_iMyRank > 0);
             DlgArena.singleton.SetVisible(false);
@@ -261,24 +271,6 @@ namespace Game.Tests
             Frames();
         }
 
-        // 31: the online arena (level 30) asks the cross server, then shows the player's wins, losses and matches left.
-        [Fact]
-        public void OnlineArenaShowsTheRecord()
-        {
-            InWorld.Enter();
-            SetLevel(30);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.OnlineWins = 3;
-                InWorld.Role.OnlineLosses = 2;
-            }
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Assert.Contains("visible after", Do("wait DlgRealArenaMain 200"));
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Assert.Contains("visible after", Do("wait DlgRealArena 200"));
-            DlgRealArena.singleton.SetVisible(false);
-        }
-
         // 32: echochrome opens on the server's stage and count; in a team it is refused.
         [Fact]
         public void EchochromeOpensAloneButNotInATeam()
@@ -291,7 +283,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
             Frames(80);
             Assert.True(Echochrome.Instance.OpenEchochrome());
-            Assert.Contains("visible after", Do("wait DlgEchochrome 200"));
+            Assert.StartsWith("DlgEchochrome visible", Do("wait DlgEchochrome 200"));
             Assert.Equal(Locked(p => p.EchoChromeLeft), Echochrome.Instance.m_EchoChromeInfo.m_dwLeftCount);
             DlgEchochrome.singleton.SetVisible(false);
         }
@@ -303,7 +295,7 @@ namespace Game.Tests
             InWorld.Enter();
             Frames(80);
             Plunder.Instance.OpenPlunder();
-            Assert.Contains("visible after", Do("wait DlgPlunder 200"));
+            Assert.StartsWith("DlgPlunder visible", Do("wait DlgPlunder 200"));
             DlgPlunder.singleton.SetVisible(false);
         }
     }

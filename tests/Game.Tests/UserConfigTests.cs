@@ -13,6 +13,9 @@ namespace Game.Tests
         public void SavedSettingsAreReadBackByLoad()
         {
             string root = Path.Combine(Path.GetTempPath(), "userconfig-" + Guid.NewGuid().ToString("N"));
+            // The shared client keeps loading from these paths after this test: put them back at its end.
+            string dataPath = Application.dataPath, persistentPath = Application.persistentDataPath;
+            string resources = (string)typeof(Resources).GetField("s_Folder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             HostLoop.Configure(Path.Combine(root, "data"), Path.Combine(root, "persistent"), Path.Combine(root, "Resources"));
             try
             {
@@ -36,6 +39,7 @@ namespace Game.Tests
             }
             finally
             {
+                HostLoop.Configure(dataPath, persistentPath, resources);
                 if (Directory.Exists(root))
                 {
                     Directory.Delete(root, true);

@@ -197,7 +197,7 @@ namespace Game
                 if (learn.StartSkill_Devil != 0) AddSkill(learn.StartSkill_Devil, group.m_btlevel);
             }
             UpdateSkillIndex();
-            DlgBase<DlgLearnSkill, DlgLearnSkillBehaviour>.singleton.RefreshSkillInfo();
+            DlgBase<DlgLearnSkill, DlgLearnSkillBehaviour>.singleton.UpdateSelectedSkill();
             NotifyCenter.Instance.CheckNotifyItems();
         }
 

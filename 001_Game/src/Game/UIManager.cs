@@ -841,6 +841,12 @@ namespace Game
             GameObject widgetObj = new GameObject(XUIObjectBase.UIProtectionName);
             widgetObj.transform.parent = m_uiProtectionObj.transform;
             XUIObjectBase widget = widgetObj.AddComponent(widgetName) as XUIObjectBase;
+            XUIRichTextList richList = widget as XUIRichTextList;
+            if (null != richList)
+            {
+                // The layout would give a rich text list its width; with none it could not lay out a line.
+                richList.m_nMaxWidth = Screen.width;
+            }
             if (null != widget)
             {
                 widget.Init();

@@ -17,6 +17,14 @@ namespace GameServer.Jobs
                 m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_btMatchCountLeft = p.OnlineMatchLeft, m_btBuyCountLeft = 0,
             }));
             w.Handlers[90070] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcXG2CRes_CanEnterOnlineArena { m_bCanEnter = p.OnlineMatchLeft > 0 }));
+            w.Handlers[90045] = JobHandlers.InWorld(OnOnlineMatch);
+            w.Handlers[90068] = JobHandlers.InWorld(OnOnlineNpcResult);
+            w.Handlers[90052] = JobHandlers.InWorld((c, p, m) =>
+            {
+                p.InOnlineMatch = false;
+                DungeonHandlers.ChangeMap(c, (int)LoginHandlers.CityMapId, LoginHandlers.CitySpawnX, LoginHandlers.CitySpawnY);
+                c.Send(new PtcG2CRes_EndOnlineArena());
+            });
             w.Handlers[90170] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_EchoChromeInfo
             {
                 m_dwCurEchoChromeID = p.EchoChromeId, m_dwLeftCount = p.EchoChromeLeft, m_bIsMonster = p.EchoChromeId % 2 == 1,
@@ -93,6 +101,44 @@ namespace GameServer.Jobs
             }
             res.m_wCountLeft = p.ArenaCountLeft;
             c.Send(res);
+        }
+
+        // No rival waits on the stand-in's cross server, so a match answers 1 (not found): a normal match fights the client's NPC.
+        private static void OnOnlineMatch(Connection c, PlayerState p, Protocol m)
+        {
+            bool bet = ((PtcC2GReq_OnlineArenaMatch)m).m_nType == EOnlineArenaType.EONLINEARENATYPE_BET;
+            PtcXG2CRes_OnlineArenaMatch res = new PtcXG2CRes_OnlineArenaMatch { m_wResult = (ushort)(p.OnlineMatchLeft == 0 ? 364 : bet && p.Money < OnlineBet ? 365 : 1) };
+            if (res.m_wResult == 1)
+            {
+                p.InOnlineMatch = !bet;
+                OnlineArenaFighterPro f = new OnlineArenaFighterPro();
+                f.m_oOnlineArenaFighter = new OnlineArenaFighter
+                {
+                    m_strName = JobHandlers.Utf8(p.Name), m_btProfession = p.Profession, m_btLevel = (byte)p.Level, m_dwFightPower = p.FightPower, m_dwHP = p.MaxHP, m_dwAttack = p.Attack, m_dwDef = p.Defense,
+                    m_dwBreak = p.Break, m_dwHitOdds = p.Hit, m_dwDodge = p.Dodge, m_dwCrit = p.Crit, m_dwCritSub = p.CritSub, m_dwRoleID = p.RoleId, m_btPlayerNum = 1, m_dwServerID = 1,
+                };
+                res.m_oVecFighter.Add(f);
+            }
+            c.Send(res);
+        }
+
+        public const ulong OnlineBet = 5000;
+        public const uint OnlineWinPK = 20, OnlineLosePK = 5;
+
+        // The end of an NPC fight takes one of the day's matches and records the win or loss.
+        private static void OnOnlineNpcResult(Connection c, PlayerState p, Protocol m)
+        {
+            if (!p.InOnlineMatch || p.OnlineMatchLeft == 0)
+            {
+                return;
+            }
+            bool win = ((PtcC2GReq_OnlineArenaNPC)m).m_bIsWin;
+            p.OnlineMatchLeft--;
+            if (win) p.OnlineWins++; else p.OnlineLosses++;
+            c.Send(new PtcG2CNtf_OnlineArenaResult
+            {
+                m_wResult = (ushort)(win ? 366 : 367), m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_dwPKValue = win ? OnlineWinPK : OnlineLosePK,
+            });
         }
 
         private static void OnRankList(Connection c, PlayerState p, Protocol m)

@@ -166,6 +166,7 @@ namespace GameServer.Jobs
         public static void ChangeMap(Connection c, int mapId, float x, float y)
         {
             c.Send(new PtcG2CNtf_ChangeMap { m_wTemplateID = (ushort)mapId, m_dwID = (uint)mapId, m_fPosX = x, m_fPosY = y, m_dwRandomSeed = (uint)s_Rand.Next() });
+            c.CitySightDue = mapId == (int)LoginHandlers.CityMapId;
         }
 
         // Starts a run: spends the action points, keeps the rooms and deals ten face-down cards from the stage's rewards.

@@ -844,9 +844,10 @@ namespace GameServer.Jobs
         {
             PtcG2CRes_GuildBattleProcessInfo res = new PtcG2CRes_GuildBattleProcessInfo { m_nGroup = ((PtcC2GReq_GuildBattleProcessInfo)m).m_nGroup, m_nBattleProcess = BattleProcess, m_dwBattleStartTime = s_BattleStart, m_dwBattleEndTime = s_BattleStart + 7200 };
             List<ServerGuild> list = ByScore();
-            for (int i = 0; i + 1 < list.Count && res.m_nGroup == EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD; i += 2)
+            for (int i = 0; i < list.Count && res.m_nGroup == EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD; i += 2)
             {
-                res.m_oVecBattleTeamInfo.Add(new GuildBattleTeam { m_dwGuildID1 = list[i].Id, m_strGuildName1 = JobHandlers.Utf8(list[i].Name), m_dwGuildID2 = list[i + 1].Id, m_strGuildName2 = JobHandlers.Utf8(list[i + 1].Name) });
+                ServerGuild rival = Rival(list[i]);
+                if (rival != null) res.m_oVecBattleTeamInfo.Add(new GuildBattleTeam { m_dwGuildID1 = list[i].Id, m_strGuildName1 = JobHandlers.Utf8(list[i].Name), m_dwGuildID2 = rival.Id, m_strGuildName2 = JobHandlers.Utf8(rival.Name) });
             }
             c.Send(res);
         }

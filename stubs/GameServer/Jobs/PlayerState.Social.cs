@@ -9,6 +9,7 @@ namespace GameServer
         public ushort ArenaCountLeft = 5;
         public uint OnlineWins, OnlineLosses;
         public byte OnlineMatchLeft = 5;
+        public bool InOnlineMatch;
         public uint EchoChromeId = 1;
         public uint EchoChromeLeft = 3;
         public uint PlunderActionPoint = 10;

@@ -25,6 +25,9 @@ namespace GameServer.Jobs
             w.Handlers[1215] = JobHandlers.InWorld(OnCheckCard);
             // No JD card promotion runs on this server, and nothing the player paid was ever credited.
             w.Handlers[6786] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GetJDCardInfo { m_btIsOpen = 0, m_dwMyAddGold = 0 }));
+            // Nor a phone-credit promotion: nothing to draw, and no phone number is ever topped up.
+            w.Handlers[90150] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_DrawPhoneCharge { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
+            w.Handlers[90152] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PhoneChargeResult { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
         }
 
         private static PtcG2CRes_MyDailyLoginData LoginData(PlayerState p)

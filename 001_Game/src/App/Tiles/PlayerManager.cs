@@ -46,7 +46,8 @@ internal sealed class PlayerManager
 	private RankingType currentType;
 	private int currentMode;
 	/// <summary>
-	/// Registers the same eight types as Reset. RequestRanking ignores any other type, and
+	/// Registers the same eight types as Reset. RequestRanking ignores any other type but the dialog's
+	/// level, kill and fight-power tabs (asked by RankingList, kept by StorePage), and
 	/// OnRankingReceived throws KeyNotFoundException for one.
 	/// </summary>
 	private PlayerManager()
@@ -146,6 +147,14 @@ internal sealed class PlayerManager
 	}
 	public void RequestRanking(RankingType type, int mode)
 	{
+		// The dialog's level, kill and fight-power tabs ask by the rank-list messages (RankingList), whose replies StorePage keeps.
+		if ((type == RankingType.RANKING_CHARACTER_LEVEL || type == RankingType.RANKING_CHARACTER_DEADLY || type == RankingType.RANKING_PROFESSION_ALL) && (!this.categories.ContainsKey(type) || this.NeedsRequest(type, mode)))
+		{
+			client.protocol.ERankListType listType = type == RankingType.RANKING_CHARACTER_LEVEL ? client.protocol.ERankListType.ERANKLISTTYPE_LEVEL : (type == RankingType.RANKING_PROFESSION_ALL ? client.protocol.ERankListType.ERANKLISTTYPE_FIGHTPOWER : client.protocol.ERankListType.ERANKLISTTYPE_COMPETITIVE);
+			Game.Logic.RankingList.Instance.SendMsgReqRankList(listType, mode, 8);
+			Game.Logic.RankingList.Instance.SendMsgReqPlayerRank(Game.Logic.Login.Instance.m_RoleId, listType);
+			return;
+		}
 		if (!this.categories.ContainsKey(type))
 		{
 			return;

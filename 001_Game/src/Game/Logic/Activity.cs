@@ -108,9 +108,11 @@ namespace Game.Logic
             {
                 m_bOpenRequested = false;
                 DlgActivity.singleton.SetVisible(true);
+                DlgActivity.singleton.Refresh();
             }
             else if (DlgActivity.singleton.IsVisible())
             {
+                DlgActivity.singleton.Refresh();
                 DlgActivity.singleton.RefreshActivityStates();
             }
 

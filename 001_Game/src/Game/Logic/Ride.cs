@@ -17,6 +17,7 @@ namespace Game.Logic
         public void ReqMountData()
         {
             DlgFunctionRide.singleton.SetVisible(true);
+            DlgFunctionRide.singleton.Refresh();
         }
     }
 }

@@ -1211,6 +1211,7 @@ namespace Game.UI
                 this._behaviour.m_Button_Soon.SetVisible(false);
                 this._currentType = eDlgActivityType.Activeness;
                 this.ResetMarkOfType(this._currentType);
+                this.Refresh();
             }
             return true;
         }
@@ -1225,6 +1226,7 @@ namespace Game.UI
                 this._behaviour.m_Group_Activeness.SetVisible(false);
                 this._currentType = eDlgActivityType.Ectype;
                 this.ResetMarkOfType(this._currentType);
+                this.Refresh();
             }
             return true;
         }
@@ -1243,6 +1245,7 @@ namespace Game.UI
                 this._behaviour.m_Group_Activeness.SetVisible(false);
                 this._currentType = eDlgActivityType.Activity;
                 this.ResetMarkOfType(this._currentType);
+                this.Refresh();
             }
             return true;
         }
@@ -1261,6 +1264,7 @@ namespace Game.UI
                 this._behaviour.m_Button_Soon.SetVisible(false);
                 this._currentType = eDlgActivityType.Boss;
                 this.ResetMarkOfType(this._currentType);
+                this.Refresh();
             }
             return true;
         }

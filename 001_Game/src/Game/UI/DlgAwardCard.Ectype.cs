@@ -7,6 +7,7 @@ namespace Game.UI
     using client.protocol;
     using Game.Logic;
     using Game.Msg;
+    using Game.Data;
 
     public partial class DlgAwardCard
     {
@@ -42,7 +43,7 @@ namespace Game.UI
             List<RewardEntry> entries = new List<RewardEntry>();
             foreach (AwardCardInfo card in m_PreViewCardInfo)
             {
-                entries.Add(new RewardEntry(card.m_dwItemID, card.m_dwItemNum, false));
+                entries.Add(new RewardEntry(CardItem(card.m_dwItemID, card.m_dwGold, card.m_dwMoney), card.m_dwItemID != 0 ? card.m_dwItemNum : card.m_dwGold + card.m_dwMoney + card.m_dwExp, false));
             }
             RewardPool.Instance().SetEntries((int)EctypeCardPool, entries);
         }
@@ -70,6 +71,12 @@ namespace Game.UI
             this._state = ShowState.Idle;
         }
 
+        // A card of gold, money or exp shows as the item that stands for it.
+        private static uint CardItem(uint itemId, uint gold, uint money)
+        {
+            return (uint)(itemId != 0 ? (int)itemId : gold != 0 ? Define.DiamondItemID : money != 0 ? Define.MoneyItemID : Define.ExpItemID);
+        }
+
         private void ReqDrawCard(int index)
         {
             if (m_EctypeID == 0)
@@ -93,7 +100,7 @@ namespace Game.UI
             if (this._state == ShowState.Selecting && m_ShownDrawCount < m_ServerDrawCardInfo.Count)
             {
                 ClientDrawCard card = m_ServerDrawCardInfo[m_ShownDrawCount++];
-                this.AwardInfo = new AwardInfo(card.m_dwItemID, EctypeCardPool);
+                this.AwardInfo = new AwardInfo(CardItem(card.m_dwItemID, card.m_dwGold, card.m_dwMoney), EctypeCardPool);
                 this.SetState(ShowState.Flipping);
             }
         }

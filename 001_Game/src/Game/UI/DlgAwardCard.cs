@@ -73,6 +73,11 @@ namespace Game.UI
         /// </summary>
         protected override void OnShow()
         {
+            // The ten face-down cards of the prefab (each with its effect child); a list loaded without it makes them here.
+            while (base.ShowDpad().m_CardList.Count < 10)
+            {
+                new GameObject(StringTable.CachedString2334()).transform.parent = base.ShowDpad().m_CardList.AddListItem().gameObject.transform;
+            }
             for (int i = 0; i < base.ShowDpad().m_CardList.Count; i++)
             {
                 IXUIListItem listItem = base.ShowDpad().m_CardList.GetItemByIndex(i);

@@ -319,10 +319,16 @@ namespace Game.UI
             m_attachTarget = attachTarget;
             m_item = item;
             // The label lives on a named child of the list item. A row without it (no prefab,
-            // development mode) gets a label of its own.
+            // development mode) gets that child, and the row takes it in as its label.
             Transform transform = m_item.gameObject.transform.FindChild(StringTable.CachedString2441());
             if (null != transform) m_label = transform.GetComponent(StringTable.CachedString2442()) as IXUILabel;
-            if (null == m_label) m_label = m_item.gameObject.AddComponent<XUILabel>();
+            if (null == m_label)
+            {
+                transform = new GameObject(StringTable.CachedString2441()).transform;
+                transform.parent = m_item.gameObject.transform;
+                m_label = transform.gameObject.AddComponent<XUILabel>();
+                m_item.Init();
+            }
         }
         // The other lineages' names for the same row.
         public LocalPlayer Target { get { return m_attachTarget; } set { m_attachTarget = value; } }

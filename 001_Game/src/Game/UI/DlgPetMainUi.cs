@@ -20,6 +20,9 @@ namespace Game.UI
 		public override void RegisterEvent()
 		{
 			uiBehaviour.m_Button_Close.RegisterClickEventHandler(OnCloseClick);
+			uiBehaviour.m_Button_Fight.RegisterClickEventHandler(OnFightClick);
+			uiBehaviour.m_Button_Relate.RegisterClickEventHandler(OnRelateClick);
+			uiBehaviour.m_Group_PetList_Get.RegisterListOnSelectEventHandler(OnSelectPet);
 		}
 
 		protected override void OnShow()
@@ -80,6 +83,29 @@ namespace Game.UI
 				Vector3 pos = uiBehaviour.gameObject.transform.localPosition;
 				uiBehaviour.gameObject.transform.localPosition = new Vector3(0, pos.y, pos.z);
 			}
+		}
+
+		// The line-up, the album and the chosen pet's details.
+		private bool OnFightClick(IXUIButton button)
+		{
+			DlgPetFightingUi.singleton.ShowMyPet();
+			return true;
+		}
+
+		private bool OnRelateClick(IXUIButton button)
+		{
+			DlgPetPhoto.singleton.SetVisible(true);
+			return true;
+		}
+
+		private bool OnSelectPet(IXUIListItem item)
+		{
+			NewClientPetInfo info = item.Data as NewClientPetInfo;
+			if (info != null)
+			{
+				DlgPetTip.singleton.ShowInfo(info);
+			}
+			return info != null;
 		}
 
 		private bool OnCloseClick(IXUIButton button)

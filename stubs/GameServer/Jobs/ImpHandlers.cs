@@ -1,0 +1,98 @@
+// Stand-in of the game server: imps (corpse-demon companions): activation, challenge lists, bought challenges, levelling.
+using System.Collections.Generic;
+using System.IO;
+using client.protocol;
+
+namespace GameServer.Jobs
+{
+    public static class ImpHandlers
+    {
+        private static uint s_NextOnlyId = 700000;
+
+        public static void Register(World w)
+        {
+            w.Handlers[2087] = JobHandlers.InWorld(OnActive);
+            w.Handlers[2091] = JobHandlers.InWorld(OnBuyChallenge);
+            w.Handlers[2097] = JobHandlers.InWorld(OnChallengeList);
+            w.Handlers[2140] = JobHandlers.InWorld(OnLevelUp);
+        }
+
+        private static Dictionary<string, string> ImpRow(int id, int level)
+        {
+            return DungeonHandlers.Table(Path.Combine("devil", "imp.csv")).Find(r => DungeonHandlers.Int(r, "ID") == id && DungeonHandlers.Int(r, "Lv") == level);
+        }
+
+        private static void OnActive(Connection c, PlayerState p, Protocol m)
+        {
+            byte id = ((PtcC2GReq_ImpActive)m).m_btID;
+            PtcG2CRes_ImpActive res = new PtcG2CRes_ImpActive { m_btID = id };
+            if (ImpRow(id, 1) == null || p.Imps.ContainsKey(id))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else
+            {
+                PlayerState.Imp imp = new PlayerState.Imp { OnlyId = ++s_NextOnlyId };
+                p.Imps[id] = imp;
+                res.m_dwOnlyID = imp.OnlyId;
+                World.Log("imp " + id + " activated by " + p.Name);
+            }
+            c.Send(res);
+        }
+
+        private static void OnChallengeList(Connection c, PlayerState p, Protocol m)
+        {
+            byte id = ((PtcC2GReq_ChallengeList)m).m_btID;
+            PtcG2CRes_ChallengeList res = new PtcG2CRes_ChallengeList { m_btID = id, m_wBuyNum = p.ImpChallengeBuys, m_wChallengeNum = p.ImpChallengeUsed };
+            if (!p.Imps.ContainsKey(id))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else
+            {
+                foreach (Dictionary<string, string> r in DungeonHandlers.Table(Path.Combine("devil", "randectypebasic.csv")))
+                {
+                    uint ch = (uint)DungeonHandlers.Int(r, "ChallengeID");
+                    res.m_oVecChallengeS.Add(new DevilEctypeInfo { m_dwChallengeID = ch, m_btIsPass = (byte)(p.ImpPassed.Contains(ch) ? 1 : 0) });
+                }
+            }
+            c.Send(res);
+        }
+
+        // Each bought challenge takes back one used today, for the gold of its cost row.
+        private static void OnBuyChallenge(Connection c, PlayerState p, Protocol m)
+        {
+            Dictionary<string, string> cost = DungeonHandlers.Table(Path.Combine("devil", "impfightrefreshcost.csv")).Find(r => DungeonHandlers.Int(r, "Times") == p.ImpChallengeBuys + 1);
+            PtcG2CRes_BuyChallengeNum res = new PtcG2CRes_BuyChallengeNum();
+            if (cost == null)
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else if (p.Money < (ulong)DungeonHandlers.Int(cost, "CostMoney"))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY;
+            else if (p.Gold < DungeonHandlers.Int(cost, "CostGold"))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD;
+            else
+            {
+                p.Money -= (ulong)DungeonHandlers.Int(cost, "CostMoney");
+                p.Gold -= (uint)DungeonHandlers.Int(cost, "CostGold");
+                p.ImpChallengeBuys++;
+                if (p.ImpChallengeUsed > 0) p.ImpChallengeUsed--;
+                JobHandlers.SendMoney(c, p);
+            }
+            c.Send(res);
+        }
+
+        // An imp levels once its experience reaches the next level's Exp; the experience is spent.
+        private static void OnLevelUp(Connection c, PlayerState p, Protocol m)
+        {
+            byte id = ((PtcC2GReq_ImpLevelUp)m).m_btID;
+            PlayerState.Imp imp;
+            PtcG2CRes_ImpLevelUp res = new PtcG2CRes_ImpLevelUp { m_btID = id };
+            Dictionary<string, string> next = p.Imps.TryGetValue(id, out imp) ? ImpRow(id, imp.Level + 1) : null;
+            if (next == null || imp.Exp < DungeonHandlers.Int(next, "Exp"))
+                res.m_wResult = (ushort)EMsgResult.WM_MSG_RESULT_FAIL;
+            else
+            {
+                imp.Level++;
+                imp.Exp = 0;
+            }
+            res.m_dwLevel = imp == null ? 0u : imp.Level;
+            c.Send(res);
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using Game.Logic;
+using Game.UI;
+using client.protocol;
+using Game.UI.UICommon;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 54-56 (skills, brave level, pets) against the GameServer stand-in, from the HUD.
+    [Collection("Game")]
+    public class GrowthJobsTests
+    {
+        public GrowthJobsTests()
+        {
+            InWorld.Enter();
+        }
+
+        // Other jobs' tests spend the shared role's money: give it enough for the costs asserted here.
+        private static void EnoughMoney()
+        {
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Money = Math.Max(InWorld.Role.Money, 5000UL);
+            }
+        }
+
+        private static GroupData Group(byte id)
+        {
+            return Array.Find(RoleSkill.Instance.m_GroupDataArray, g => g.m_btGroupID == id);
+        }
+
+        // The skill list's rows come with the dialog's art, which is not shipped: give it one row per group.
+        private static void OpenSkills()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Skill");
+            Assert.True(InWorld.Pump(() => DlgLearnSkill.singleton.IsVisibleAndPrepared()));
+            while (DlgLearnSkill.singleton.uiBehaviour.m_HoleList.Count < RoleSkill.Instance.m_GroupDataArray.Length)
+            {
+                DlgLearnSkill.singleton.uiBehaviour.m_HoleList.AddListItem();
+            }
+            DlgLearnSkill.singleton.RefreshSkillInfo();
+        }
+
+        private static void Learn(int row)
+        {
+            InWorld.Run("select DlgLearnSkill m_HoleList " + row);
+            InWorld.Run("click DlgLearnSkill m_Button_Learn");
+        }
+
+        [Fact]
+        public void SkillIsLearnedAndUpgradedFromTheSkillDialog()
+        {
+            OpenSkills();
+            int row = Array.IndexOf(RoleSkill.Instance.m_GroupDataArray, Group(2));
+            byte lv = Group(2).m_btlevel;
+            EnoughMoney();
+            Learn(row);
+            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == lv + 1));
+            Assert.Equal((lv + 1).ToString(), DlgLearnSkill.singleton.uiBehaviour.m_Label_NowSkill.GetText());
+            ulong money = RoleBag.Instance.Money;
+            Learn(row);
+            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == lv + 2));
+            Assert.Equal(money - 500, RoleBag.Instance.Money);
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(lv + 2, InWorld.Role.SkillGroups[2]);
+            }
+            InWorld.Run("click DlgLearnSkill m_Button_Close");
+        }
+
+        [Fact]
+        public void SkillUpgradeWithoutMoneyIsRefused()
+        {
+            OpenSkills();
+            int row = Array.IndexOf(RoleSkill.Instance.m_GroupDataArray, Group(1));
+            byte lv = Group(1).m_btlevel;
+            ulong money;
+            lock (InWorld.Server.Lock)
+            {
+                money = InWorld.Role.Money;
+                InWorld.Role.Money = 10;
+            }
+            Learn(row);
+            InWorld.Pump(() => false, 60);
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(lv, InWorld.Role.SkillGroups[1]);
+                InWorld.Role.Money = money;
+            }
+            Assert.Equal(lv, Group(1).m_btlevel);
+            InWorld.Run("click DlgLearnSkill m_Button_Close");
+        }
+
+        [Fact]
+        public void BraveLevelIsPromotedForPowerAndItems()
+        {
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.AddItem(GameServer.PlayerState.StarterPotion, 2);
+            }
+            int level = PowerRank.Instance.BraveLevel;
+            Assert.Equal(1, level);
+            NotifyCenter.Instance.ProcessNotifyType(NotifyType.NotifyBraveLevel);
+            Assert.True(InWorld.Pump(() => DlgBraveLevel.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgBraveLevel m_Button_Promotion");
+            Assert.True(InWorld.Pump(() => DlgBraveLevelPromotion.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgBraveLevelPromotion m_Button_Promotion");
+            Assert.True(InWorld.Pump(() => PowerRank.Instance.BraveLevel == 2 && !DlgBraveLevelPromotion.singleton.IsVisible()));
+            Assert.Equal(2, PowerRank.Instance.m_DataPowerrank.Rank);
+
+            // Rank 2 asks for more fight power than a new role has: refused, the rank stays.
+            DlgBraveLevelPromotion.singleton.SetVisible(true);
+            InWorld.Run("click DlgBraveLevelPromotion m_Button_Promotion");
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(2, PowerRank.Instance.BraveLevel);
+            Assert.True(DlgBraveLevelPromotion.singleton.IsVisible());
+            InWorld.Run("click DlgBraveLevelPromotion m_Button_Close");
+            InWorld.Run("click DlgBraveLevel m_Button_Close");
+        }
+
+        [Fact]
+        public void PetsAreListedLeveledAndSentToFight()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            Assert.Equal(2, DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.Count);
+
+            InWorld.Run("select DlgPetMainUi m_Group_PetList_Get 1");
+            Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
+            NewClientPetInfo pet = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.GetItemByIndex(1).Data as NewClientPetInfo;
+            byte level = pet.m_btLevel;
+            InWorld.Run("click DlgPetTip m_Button_Upgrade");
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(level, pet.m_btLevel);  // not above the role's level
+            EnoughMoney();
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Level = 10;
+            }
+            InWorld.Run("click DlgPetTip m_Button_Upgrade");
+            Assert.True(InWorld.Pump(() => pet.m_btLevel == level + 1));
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Level = 1;
+            }
+            InWorld.Run("click DlgPetTip m_Button_Close");
+
+            InWorld.Run("click DlgPetMainUi m_Button_Fight");
+            Assert.True(InWorld.Pump(() => DlgPetFightingUi.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgPetFightingUi m_Fighting_Number1");
+            Assert.True(InWorld.Pump(() => DlgPetBattle.singleton.IsVisibleAndPrepared()));
+            int at = -1;
+            InWorld.Pump(() => (at = FindPet(pet.m_dwPetID)) >= 0, 30);
+            InWorld.Run("select DlgPetBattle m_List_Pet " + at);
+            InWorld.Run("click DlgPetBattle m_Button_Battle");
+            Assert.True(InWorld.Pump(() => RolePetNew.Instance.GetFightPetIDByIndex(0) == pet.m_dwPetID));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(pet.m_dwPetID, InWorld.Role.FightPets[0]);
+            }
+            InWorld.Run("click DlgPetFightingUi m_Button_Close");
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
+        }
+
+        private static int FindPet(uint petId)
+        {
+            IXUIList list = DlgPetBattle.singleton.uiBehaviour.m_List_Pet;
+            for (int i = 0; i < list.Count; i++)
+            {
+                NewClientPetInfo info = list.GetItemByIndex(i).Data as NewClientPetInfo;
+                if (info != null && info.m_dwPetID == petId) return i;
+            }
+            return -1;
+        }
+
+        [Fact]
+        public void PetStarUpWithoutSoulsIsRefused()
+        {
+            NewClientPetInfo pet = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum < 20);
+            Assert.NotNull(pet);
+            byte star = pet.m_btStar;
+            RolePetNew.Instance.SendMsgReqPetStarUp(pet.m_dwPetID);
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(star, pet.m_btStar);
+            EnoughMoney();
+            NewClientPetInfo rich = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum >= 20);
+            byte richStar = rich.m_btStar;
+            RolePetNew.Instance.SendMsgReqPetStarUp(rich.m_dwPetID);
+            Assert.True(InWorld.Pump(() => rich.m_btStar == richStar + 1));
+        }
+
+        [Fact]
+        public void PetSlotUnlockWithoutGoldIsRefused()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgPetMainUi m_Button_Fight");
+            Assert.True(InWorld.Pump(() => DlgPetFightingUi.singleton.IsVisibleAndPrepared()));
+            Assert.False(RolePetNew.Instance.IsPosOpen(2));
+            InWorld.Run("click DlgPetFightingUi m_Fighting_Number2");
+            Assert.True(InWorld.Pump(() => DlgWorldBossConfirmBox.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            InWorld.Pump(() => false, 60);
+            Assert.False(RolePetNew.Instance.IsPosOpen(2));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(1, InWorld.Role.PetPosInfo);
+            }
+            InWorld.Run("click DlgPetFightingUi m_Button_Close");
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
+        }
+
+        // Scraps compose into the two pieces of equipment, worn from the equip dialog they raise the quality.
+        [Fact]
+        public void PetEquipmentIsComposedWornAndRaisesTheQuality()
+        {
+            NewClientPetInfo pet = RolePetNew.Instance.GetPetInfoById(6001);
+            byte quality = pet.m_btQuality;
+            RolePetNew.Instance.SendMsgReqPetUpgradeQuality(pet.m_dwPetID);
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(quality, pet.m_btQuality);  // nothing worn yet
+
+            lock (InWorld.Server.Lock)
+            {
+                GameServer.JobHandlers.AddItems(InWorld.Role, 1103, 10);
+            }
+            EnoughMoney();
+            RolePetNew.Instance.SendMsgReqPetEquipCompose(1101);
+            RolePetNew.Instance.SendMsgReqPetEquipCompose(1102);
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1101) == 1 && RoleBag.Instance.GetItemNum(1102) == 1));
+            for (int pos = 1; pos <= 2; pos++)
+            {
+                DlgPetEquip.singleton.ShowInfo(ItemManager.Instance.GetPetEquip(1100 + pos), (int)pet.m_dwPetID, pos);
+                Assert.True(InWorld.Pump(() => DlgPetEquip.singleton.IsVisibleAndPrepared()));
+                InWorld.Run("click DlgPetEquip m_Button_PetEquip");
+            }
+            Assert.True(InWorld.Pump(() => pet.m_btEquipInfo == 3));
+            Assert.Equal(0, RoleBag.Instance.GetItemNum(1101));
+            RolePetNew.Instance.SendMsgReqPetUpgradeQuality(pet.m_dwPetID);
+            Assert.True(InWorld.Pump(() => pet.m_btQuality == quality + 1 && pet.m_btEquipInfo == 0));
+            DlgPetQuality.singleton.SetVisible(false);
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using Game.Logic;
+using Game.UI;
+using GameServer;
+using GameServer.Jobs;
+using client.protocol;
+using Xunit;
+
+namespace Game.Tests
+{
+    // JOBS.md 28-29: pet hunting, imps.
+    [Collection("Game")]
+    public class HuntJobsTests
+    {
+        // Pet hunting opens as a page; the day's attempts are fresh and no boss is beaten.
+        private static void ReadyForPetHunting()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock)
+            {
+                PlayerState p = InWorld.Role;
+                p.PetHuntLeft = PlayerState.PetHuntFull;
+                p.PetHuntBuys = 0;
+                p.PetHuntBeaten.Clear();
+                PtcG2CNtf_PageOpenList pages = new PtcG2CNtf_PageOpenList();
+                pages.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)PageName.PetHunting, m_bIsOpen = true });
+                p.Online.Send(pages);
+            }
+            Assert.True(InWorld.Pump(() => PageOpen.Instance.m_PageOpenList.Exists(x => x.m_btPageID == (byte)PageName.PetHunting)));
+            DlgPetTrain.singleton.ShowInfo(0);
+            Assert.Contains("visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "5 / 5"));
+        }
+
+        private static void TakeBack(PlayerState p, uint itemId, int count)
+        {
+            List<CItemData> changed = new List<CItemData>();
+            foreach (CItemData it in p.Pocket)
+            {
+                if (count > 0 && it != null && it.m_oItemBase.m_dwItemID == itemId && it.m_oItemBase.m_wItemCount > 0)
+                {
+                    it.m_oItemBase.m_wItemCount--;
+                    count--;
+                    changed.Add(p.SlotView(it.m_oItemBase.m_btBagIndex));
+                }
+            }
+            JobHandlers.SendItems(p.Online, changed);
+        }
+
+        // 28: the first boss is listed open; its won fight (as the stage's end reports it) costs an attempt, pays its drop and shows the result.
+        [Fact]
+        public void PetHuntWinShowsDropsAndUnlocksNext()
+        {
+            ReadyForPetHunting();
+            try
+            {
+                Assert.True(DlgPetTrain.singleton.IsHuntBossUnLock(1));
+                Assert.False(DlgPetTrain.singleton.IsHuntBossUnLock(2));
+                int potions = RoleBag.Instance.GetItemNum(1001);
+                RolePetNew.Instance.PetEctypeEnd(9101, true);
+                Assert.True(InWorld.Pump(() => DlgPetHunting.singleton.IsVisible() && RoleBag.Instance.GetItemNum(1001) == potions + 1));
+                lock (InWorld.Server.Lock)
+                {
+                    Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
+                    Assert.Contains(1, InWorld.Role.PetHuntBeaten);
+                }
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock) { TakeBack(InWorld.Role, 1001, 1); }
+                DlgPetHunting.singleton.SetVisible(false);
+                DlgPetTrain.singleton.OnClickButtonClose(null);
+            }
+        }
+
+        // 28: an attempt is not sold without the gold of its price row; with it, the attempt is added and shown.
+        [Fact]
+        public void PetHuntBuyAttemptNeedsGold()
+        {
+            ReadyForPetHunting();
+            uint gold;
+            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Gold = 9; }
+            try
+            {
+                DlgPetTrain.singleton.BuyChallengeCountHandler(true);
+                InWorld.Run("frames 20");
+                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.PetHuntBuys); Assert.Equal(9u, InWorld.Role.Gold); }
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = 10; }
+                DlgPetTrain.singleton.BuyChallengeCountHandler(true);
+                Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "6 / 5"));
+                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Gold); }
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
+                DlgPetTrain.singleton.OnClickButtonClose(null);
+            }
+        }
+
+        // 29: the summon button's request activates imp 1 at level 1; with the experience of level 2 its level-up is granted and shown.
+        [Fact]
+        public void ImpActivateAndLevelUp()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); }
+            try
+            {
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
+                lock (InWorld.Server.Lock)
+                {
+                    InWorld.Role.Imps[1].Exp = 100;
+                    InWorld.Role.Online.Send(new PtcG2CNtf_ImpExpUpdate { m_btID = 1, m_dwNewExp = 100 });
+                }
+                Client.Instance.Network.Send(new PtcC2GReq_ImpLevelUp { m_btID = 1 });
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
+                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Imps[1].Exp); }
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); }
+            }
+        }
+
+        // 29: the confirm box's buy of a challenge is refused without the gold of its cost row; nothing is counted.
+        [Fact]
+        public void ImpBuyChallengeWithoutGoldRefused()
+        {
+            InWorld.Enter();
+            uint gold;
+            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Gold = 0; InWorld.Role.ImpChallengeBuys = 0; }
+            int bought = RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum;
+            try
+            {
+                DlgDevilPetConfirmBox.singleton.SetVisible(true);
+                InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend");
+                InWorld.Run("frames 20");
+                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.ImpChallengeBuys); }
+                Assert.Equal(bought, RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum);
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; }
+                DlgDevilPetConfirmBox.singleton.SetVisible(false);
+            }
+        }
+    }
+}
