@@ -94,6 +94,8 @@ public class DlgFAQBehaviour : XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgFAQ : List_Function------ is null. ");
 			m_List_Function = ServiceLocator<UIFactory>.Get().CreateNullObject("XUIList") as IXUIList;
+			// The prefab's nine category items (DlgFAQ.eClassType.ClassOne to ClassNine).
+			for (int i = 0; i < 9; i++) m_List_Function.AddListItem();
 		}
 		if (null == m_List_Activity)
 		{

@@ -86,11 +86,8 @@ namespace Game.Tests
             CItemData sword = Sword(out inBag);
             ulong money;
             lock (InWorld.Server.Lock) { money = InWorld.Role.Money; InWorld.Role.Money = 0; }
-            RoleEquip.Instance.m_ListResult.Clear();
-            RoleEquip.Instance.SendMsgEquipStarUp(sword.m_oItemBase.m_qwUniqID, false, inBag);
-            Assert.True(InWorld.Pump(() => RoleEquip.Instance.m_ListResult.Contains((int)EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY)));
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY, () => RoleEquip.Instance.SendMsgEquipStarUp(sword.m_oItemBase.m_qwUniqID, false, inBag)));
             lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
-            RoleEquip.Instance.m_ListResult.Clear();
             Assert.Equal(0, ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_btStarlvl);
         }
 
@@ -117,12 +114,9 @@ namespace Game.Tests
         {
             Give(5101, 2);
             Assert.True(InWorld.Pump(() => Count(5101) == 2));
-            RoleEquip.Instance.m_ListResult.Clear();
-            RoleEquip.Instance.SendMsgGemCompose(5101, 0);
-            Assert.True(InWorld.Pump(() => RoleEquip.Instance.m_ListResult.Contains((int)EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GEM)));
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GEM, () => RoleEquip.Instance.SendMsgGemCompose(5101, 0)));
             Assert.Equal(2, Count(5101));
             Assert.Equal(0, Count(5102));
-            RoleEquip.Instance.m_ListResult.Clear();
             Drop(5101);
         }
 
@@ -198,26 +192,20 @@ namespace Game.Tests
         {
             lock (InWorld.Server.Lock) { Assert.True(InWorld.Role.VipLevel < 3); }
             ushort before = CharacterManager.Instance.PlayerRoleDressCsvId;
-            RoleEquip.Instance.m_ListResult.Clear();
-            Client.Instance.Network.Send(new PtcC2GReq_PutOnDress { m_wDressID = 5003 });
-            Assert.True(InWorld.Pump(() => RoleEquip.Instance.m_ListResult.Contains((int)EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL)));
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL, () => Client.Instance.Network.Send(new PtcC2GReq_PutOnDress { m_wDressID = 5003 })));
             Assert.Equal(before, CharacterManager.Instance.PlayerRoleDressCsvId);
-            RoleEquip.Instance.m_ListResult.Clear();
         }
 
         [Fact]
         public void AnExpiredTimeLimitedCostumeIsRefused()
         {
             lock (InWorld.Server.Lock) { InWorld.Role.Dresses[5004] = (uint)World.Now() - 1; }
-            RoleEquip.Instance.m_ListResult.Clear();
-            Client.Instance.Network.Send(new PtcC2GReq_PutOnDress { m_wDressID = 5004 });
-            Assert.True(InWorld.Pump(() => RoleEquip.Instance.m_ListResult.Contains((int)EMsgResult.WM_MSG_RESULT_NO_ITEM)));
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ITEM, () => Client.Instance.Network.Send(new PtcC2GReq_PutOnDress { m_wDressID = 5004 })));
             lock (InWorld.Server.Lock)
             {
                 Assert.NotEqual(5004, InWorld.Role.DressId);
                 InWorld.Role.Dresses.Remove(5004);
             }
-            RoleEquip.Instance.m_ListResult.Clear();
         }
 
         [Fact]

@@ -14,6 +14,7 @@ namespace Game.Tests
     {
         private static World s_Server;
         private static string s_Account;
+        private static Type s_Class;
 
         public static Host.Shell Shell { get; private set; }
 
@@ -28,6 +29,20 @@ namespace Game.Tests
                 Thread.Sleep(20);
             }
             return done();
+        }
+
+        // Sends an equipment request and waits for the server's result code. The client shows and drops its queued
+        // results every 0.2 s of game time; the queue is held while the reply comes so that the code can be seen.
+        public static bool EquipResult(client.protocol.EMsgResult result, Action send)
+        {
+            RoleEquip equip = RoleEquip.Instance;
+            equip.m_ListResult.Clear();
+            equip.m_LastUpdateTime = float.MaxValue;
+            send();
+            bool arrived = Pump(() => equip.m_ListResult.Contains((int)result));
+            equip.m_ListResult.Clear();
+            equip.m_LastUpdateTime = 0f;
+            return arrived;
         }
 
         public static string Run(string command)
@@ -55,10 +70,13 @@ namespace Game.Tests
                 && Login.Instance.m_RoleId == role.RoleId && Client.Instance.Network.IsConnected();
         }
 
-        // Logs a new account in, creates its role and enters the main city (once; again if the session was lost, or for
-        // a test that needs a role no other test has used).
+        // Logs a new account in, creates its role and enters the main city (once for each test class, whose tests then
+        // share the role; again if the session was lost, or for a test that needs a role no other test has used).
         public static Host.Shell Enter(bool fresh = false)
         {
+            Type caller = new System.Diagnostics.StackFrame(1).GetMethod().DeclaringType;
+            fresh |= caller != s_Class;
+            s_Class = caller;
             if (Shell == null)
             {
                 Shell = new Host.Shell(Host.Shell.FindRoot(), Path.Combine(Path.GetTempPath(), "game-jobs-test"));

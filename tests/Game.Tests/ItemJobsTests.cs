@@ -142,15 +142,12 @@ namespace Game.Tests
                 InWorld.Role.Money = 0;
                 level = ((ItemDetail_Equip)InWorld.Role.Equips[0].m_oItemDetail).m_btBoostLvl;
             }
-            RoleEquip.Instance.m_ListResult.Clear();
-            RoleEquip.Instance.SendMsgEquipBoost(guid, false, false);
-            Assert.True(InWorld.Pump(() => RoleEquip.Instance.m_ListResult.Contains((int)EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY)));
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY, () => RoleEquip.Instance.SendMsgEquipBoost(guid, false, false)));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(level, ((ItemDetail_Equip)InWorld.Role.Equips[0].m_oItemDetail).m_btBoostLvl);
                 InWorld.Role.Money = money;
             }
-            RoleEquip.Instance.m_ListResult.Clear();
         }
 
         [Fact]

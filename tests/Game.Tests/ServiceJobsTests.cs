@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // JOBS.md 80-90: settings and the services other code calls.
+    // JOBS.md 79-90: help, settings and the services other code calls.
     [Collection("Game")]
     public class ServiceJobsTests
     {
@@ -33,6 +33,30 @@ namespace Game.Tests
         {
             InWorld.Run("click DlgJoyStick3 m_Button_Set");
             Assert.Matches("^DlgSystem visible", InWorld.Run("wait DlgSystem 200"));
+        }
+
+        // 79: in a dungeon the stick HUD's FAQ button opens the help on its nine categories; a category opens its page.
+        [Fact]
+        public void FaqOpensFromTheDungeonHudOnItsCategories()
+        {
+            InWorld.Enter(true);
+            // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
+            Client.Instance.Network.Send(new PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
+            Assert.Contains("visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            ((Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
+            InWorld.Run("wait DlgEctypeEntry 100");
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Contains("visible after", InWorld.Run("wait DlgJoyStick2 300"));
+            InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
+            Assert.Contains("visible after", InWorld.Run("wait DlgFAQ 50"));
+            DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
+            Assert.Equal(9, faq.m_List_Function.Count);
+            ((Component)faq.m_List_Function.GetItemByIndex(2)).gameObject.SendMessage("OnClick");
+            Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
+            InWorld.Run("click DlgFAQ m_Button_Close");
+            Assert.False(DlgFAQ.singleton.IsVisible());
+            Client.Instance.Network.Send(new PtcC2GReq_LeaveEctype());
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
         }
 
         // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and
@@ -307,8 +331,8 @@ namespace Game.Tests
             }
             finally
             {
-                Client.Instance.OnMessage("nibiru_");
-                InputManager.Instance.ProcessJoyStickMsg("nibiru_N");
+                // The d-pad let go.
+                Client.Instance.OnMessage("nibiru_DirUp");
             }
         }
 

@@ -4,6 +4,7 @@ using client.protocol;
 using Game.Logic;
 using Game.UI;
 using GameServer;
+using GameServer.Jobs;
 using Xunit;
 
 namespace Game.Tests
@@ -261,12 +262,57 @@ namespace Game.Tests
             DlgArena.singleton.SetVisible(false);
         }
 
+        // 31: the main arena window's online button opens the server's record; a normal match meets the cross server's
+        // stand-in NPC, whose fight ends in a result with PK points, and leaving returns to the city.
+        [Fact]
+        public void OnlineArenaMatchFightsAnNpcForPkPoints()
+        {
+            InWorld.Enter(true);
+            SetLevel(30);
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Assert.StartsWith("DlgRealArena visible", Do("wait DlgRealArena 200"));
+            Assert.False(DlgRealArenaMain.singleton.IsVisible());
+            Do("click DlgRealArena m_Button_Join1");
+            Assert.StartsWith("DlgRealArenaVs visible", Do("wait DlgRealArenaVs 200"));
+            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && OnlineArena.Instance.GetNPCPlayer() != null));
+            Frames(3800);
+            Assert.True(InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible()));
+            Assert.Equal(4, Locked(p => p.OnlineMatchLeft));
+            uint pk = Locked(p => p.OnlineWins) == 1 ? ArenaHandlers.OnlineWinPK : ArenaHandlers.OnlineLosePK;
+            Assert.Equal(1u, Locked(p => p.OnlineWins + p.OnlineLosses));
+            Assert.Equal(pk, RoleBag.Instance.PKValue);
+            Do("click DlgRealArenaResult m_Button_Leave");
+            Assert.True(InWorld.Pump(InWorld.InCity));
+            Assert.False(OnlineArena.Instance.m_bInOnlineArena);
+        }
+
+        // 31: with no match left the cross server refuses entry and the panel stays closed.
+        [Fact]
+        public void OnlineArenaWithoutMatchesIsRefused()
+        {
+            InWorld.Enter();
+            SetLevel(30);
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.OnlineMatchLeft = 0;
+            }
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("OnlineArena_Error_CanNotEnter"))));
+            Assert.False(DlgRealArena.singleton.IsVisible());
+            DlgRealArenaMain.singleton.SetVisible(false);
+        }
+
         private static void SetLevel(ushort level)
         {
             lock (InWorld.Server.Lock)
             {
                 InWorld.Role.Level = level;
                 InWorld.Role.Online.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = InWorld.Role.OpenSystems });
+                JobHandlers.SendAttr(InWorld.Role.Online, ERoleAttribute.ERA_LEVEL, level);
             }
             Frames();
         }

@@ -125,7 +125,8 @@ namespace GameServer.Jobs
         public const ulong OnlineBet = 5000;
         public const uint OnlineWinPK = 20, OnlineLosePK = 5;
 
-        // The end of an NPC fight takes one of the day's matches and records the win or loss.
+        // The end of an NPC fight (once per match; the client resends it until answered) takes one of the day's
+        // matches, records the win or loss and grants its PK points.
         private static void OnOnlineNpcResult(Connection c, PlayerState p, Protocol m)
         {
             if (!p.InOnlineMatch || p.OnlineMatchLeft == 0)
@@ -133,8 +134,11 @@ namespace GameServer.Jobs
                 return;
             }
             bool win = ((PtcC2GReq_OnlineArenaNPC)m).m_bIsWin;
+            p.InOnlineMatch = false;
             p.OnlineMatchLeft--;
             if (win) p.OnlineWins++; else p.OnlineLosses++;
+            p.PkPoint += win ? OnlineWinPK : OnlineLosePK;
+            JobHandlers.SendAttr(c, ERoleAttribute.ERA_PK_POINT, p.PkPoint);
             c.Send(new PtcG2CNtf_OnlineArenaResult
             {
                 m_wResult = (ushort)(win ? 366 : 367), m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_dwPKValue = win ? OnlineWinPK : OnlineLosePK,

@@ -8,6 +8,7 @@ namespace GameServer
         public uint ArenaScore;
         public ushort ArenaCountLeft = 5;
         public uint OnlineWins, OnlineLosses;
+        public uint PkPoint;
         public byte OnlineMatchLeft = 5;
         public bool InOnlineMatch;
         public uint EchoChromeId = 1;
