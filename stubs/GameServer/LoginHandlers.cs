@@ -263,6 +263,7 @@ namespace GameServer
                 m_qwMoney = p.Money,
                 m_dwGold = p.Gold,
                 m_dwLockGold = p.LockGold,
+                m_dwPkPoint = p.PkPoint,
                 m_dwMapID = CityMapId,
                 m_fPosX = CitySpawnX,
                 m_fPosY = CitySpawnY,

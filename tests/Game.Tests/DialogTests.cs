@@ -32,5 +32,31 @@ namespace Game.Tests
             Assert.False(dlg.IsVisible());
             Assert.False(dlg.Prepared);
         }
+
+        // A panel without its layout gets the fixed rows its code indexes: the team window pages its teams by its four rows.
+        [Fact]
+        public void TeamWindowFromTheHudHasItsFourRows()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Team");
+            Assert.StartsWith("DlgParty visible", InWorld.Run("wait DlgParty 200"));
+            Assert.Equal(4, DlgParty.singleton.ShowDpad().m_List_Team.Count);
+            Assert.Equal("1/1", DlgParty.singleton.ShowDpad().m_Label_Num.GetText());
+            DlgParty.singleton.SetVisible(false);
+        }
+
+        // The skill window shows one row for each of the role's skill groups.
+        [Fact]
+        public void SkillWindowFromTheHudHasARowForEachSkillGroup()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Skill");
+            Assert.StartsWith("DlgLearnSkill visible", InWorld.Run("wait DlgLearnSkill 200"));
+            IXUIList rows = DlgLearnSkill.singleton.ShowDpad().m_HoleList;
+            Assert.NotEmpty(RoleSkill.Instance.m_GroupDataArray);
+            Assert.Equal(RoleSkill.Instance.m_GroupDataArray.Length, rows.Count);
+            Assert.Same(RoleSkill.Instance.m_GroupDataArray[1], rows.GetItemByIndex(1).Data);
+            DlgLearnSkill.singleton.SetVisible(false);
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace Game.Tests
     [Collection("Game")]
     public class HuntJobsTests
     {
-        // Pet hunting opens as a page; the day's attempts are fresh and no boss is beaten.
+        // Pet hunting opens as a page (the server's page list on entering); the day's attempts are fresh and no boss is beaten.
         private static void ReadyForPetHunting()
         {
             InWorld.Enter();
@@ -22,11 +22,8 @@ namespace Game.Tests
                 p.PetHuntLeft = PlayerState.PetHuntFull;
                 p.PetHuntBuys = 0;
                 p.PetHuntBeaten.Clear();
-                PtcG2CNtf_PageOpenList pages = new PtcG2CNtf_PageOpenList();
-                pages.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)PageName.PetHunting, m_bIsOpen = true });
-                p.Online.Send(pages);
             }
-            Assert.True(InWorld.Pump(() => PageOpen.Instance.m_PageOpenList.Exists(x => x.m_btPageID == (byte)PageName.PetHunting)));
+            Assert.True(InWorld.Pump(() => PageOpen.Instance.IsPageOpened(PageName.PetHunting)));
             DlgPetTrain.singleton.ShowInfo(0);
             Assert.Contains("visible after", InWorld.Run("wait DlgPetTrain 200"));
             Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "5 / 5"));
@@ -97,28 +94,47 @@ namespace Game.Tests
             }
         }
 
-        // 29: the summon button's request activates imp 1 at level 1; with the experience of level 2 its level-up is granted and shown.
+        // 29: the summon button's request activates imp 1 at level 1; short of level 2's experience the level-up panel's OK opens
+        // the challenges as the server lists them (passed ones closed), whose refresh for the first row's gold opens them all again;
+        // with that experience the same OK's level-up is granted and shown.
         [Fact]
-        public void ImpActivateAndLevelUp()
+        public void ImpActivateChallengesAndLevelUp()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); }
+            uint gold;
+            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpPassed.Add(2); }
             try
             {
                 RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
                 Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
+                DlgDevilPetLevelEx.singleton.SetCorpseDemonInfo(1);
+                DlgDevilPetLevelEx.singleton.SetVisible(true);
+                Assert.Contains("visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
+                InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
+                Assert.Contains("visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
+                DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
+                Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
+                Assert.Equal(LocalString.Instance.Get("LocalName_ImpLevelUpPass"), ui.m_Label_Challenge2.GetText());
+                Assert.NotEqual(ui.m_Label_Challenge2.GetText(), ui.m_Label_Challenge1.GetText());
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = 10; InWorld.Role.ImpChallengeChanges = 0; }
+                InWorld.Run("click DlgDevilPetLevel m_Button_GetList");
+                Assert.True(InWorld.Pump(() => ui.m_Label_Challenge2.GetText() == ui.m_Label_Challenge1.GetText()));
                 lock (InWorld.Server.Lock)
                 {
+                    Assert.Equal(0u, InWorld.Role.Gold);
                     InWorld.Role.Imps[1].Exp = 100;
                     InWorld.Role.Online.Send(new PtcG2CNtf_ImpExpUpdate { m_btID = 1, m_dwNewExp = 100 });
                 }
-                Client.Instance.Network.Send(new PtcC2GReq_ImpLevelUp { m_btID = 1 });
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp == 100));
+                InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
                 Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
                 lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Imps[1].Exp); }
             }
             finally
             {
-                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); }
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
+                DlgDevilPetLevel.singleton.SetVisible(false);
+                DlgDevilPetLevelEx.singleton.SetVisible(false);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Text;
 using client.protocol;
 using Game.Logic;
 using Game.UI;
+using Game.UI.UICommon;
 using GameServer;
 using GameServer.Jobs;
 using Xunit;
@@ -304,6 +305,75 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("OnlineArena_Error_CanNotEnter"))));
             Assert.False(DlgRealArena.singleton.IsVisible());
             DlgRealArenaMain.singleton.SetVisible(false);
+        }
+
+        // 31: a bought match costs the table's price in gold: refused without the gold, with it the day's matches grow.
+        [Fact]
+        public void OnlineArenaMatchIsBoughtOnlyWithGold()
+        {
+            InWorld.Enter();
+            SetLevel(30);
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.OnlineMatchLeft = 4;
+                InWorld.Role.Gold = 0;
+            }
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Do("wait DlgRealArena 200");
+            Do("click DlgRealArena m_Button_Add");
+            Do("wait DlgWorldBossConfirmBox 200");
+            Do("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("Shop_BuyUnlockGold_Confirm"))));
+            DlgWorldBossConfirmBox.singleton.SetVisible(false);
+            Assert.Equal(4, Locked(p => p.OnlineMatchLeft));
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Gold = (uint)OnlineArena.Instance.OnlineArenaConfig.PayValue;
+                JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role);
+            }
+            Do("click DlgRealArena m_Button_Add");
+            Do("wait DlgWorldBossConfirmBox 200");
+            Do("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Gold == 0 && Locked(p => p.OnlineMatchLeft) == 5));
+            Do("click DlgRealArena m_Button_Add");
+            Assert.Contains(LocalString.Instance.Get("OnlineArena_Error_NoNeedBuy"), Do("show"));
+            DlgRealArena.singleton.SetVisible(false);
+        }
+
+        // 31: the award dialog pages the reward tiers and marks those the player's wins have reached.
+        [Fact]
+        public void OnlineArenaAwardsMarkTheTiersWon()
+        {
+            InWorld.Enter();
+            SetLevel(30);
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.OnlineWins = 3;
+            }
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Do("wait DlgRealArena 200");
+            Do("click DlgRealArena m_Button_Award");
+            Assert.StartsWith("DlgRealArenaAward visible", Do("wait DlgRealArenaAward 200"));
+            // The list's four rows come with the dialog's art, which is not shipped.
+            IXUIList list = DlgRealArenaAward.singleton.uiBehaviour.m_List_Award;
+            while (list.Count < 4)
+            {
+                list.AddListItem();
+            }
+            DlgRealArenaAward.singleton.Refresh();
+            Assert.Contains("m_Label_Page (XUILabel): 1/2", Do("show"));
+            bool[] won = new bool[4];
+            for (int i = 0; i < 4; i++)
+            {
+                won[i] = list.GetItemByIndex(i).GetUIObject("Group_Ok").IsVisible();
+            }
+            Assert.Equal(new[] { true, true, false, false }, won);
+            DlgRealArenaAward.singleton.SetVisible(false);
+            DlgRealArena.singleton.SetVisible(false);
         }
 
         private static void SetLevel(ushort level)

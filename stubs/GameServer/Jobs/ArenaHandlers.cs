@@ -1,5 +1,7 @@
 // Stand-in of the game server: offline arena (ranks, mirrors, challenge), online arena, echochrome and plunder info.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using client.protocol;
 
 namespace GameServer.Jobs
@@ -14,11 +16,16 @@ namespace GameServer.Jobs
             w.Handlers[9027] = JobHandlers.InWorld(OnRankList);
             w.Handlers[90063] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_OnlineArenaInfo
             {
-                m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_btMatchCountLeft = p.OnlineMatchLeft, m_btBuyCountLeft = 0,
+                m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_btMatchCountLeft = p.OnlineMatchLeft, m_btBuyCountLeft = p.OnlineBuyLeft,
             }));
             w.Handlers[90070] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcXG2CRes_CanEnterOnlineArena { m_bCanEnter = p.OnlineMatchLeft > 0 }));
             w.Handlers[90045] = JobHandlers.InWorld(OnOnlineMatch);
             w.Handlers[90068] = JobHandlers.InWorld(OnOnlineNpcResult);
+            w.Handlers[90048] = JobHandlers.InWorld(OnBuyOnlineCount);
+            w.Handlers[90066] = JobHandlers.InWorld((c, p, m) => c.Send(OnlineRewardInfo(p)));
+            // The stand-in's cross server holds no match between players (without a rival a normal match fights the
+            // client's NPC, which ends with OnlineArenaNPC), so a reconnect finds none: 1, not in a match.
+            w.Handlers[90050] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcXG2CRes_ReconnectOnlineArena { m_wResult = 1 }));
             w.Handlers[90052] = JobHandlers.InWorld((c, p, m) =>
             {
                 p.InOnlineMatch = false;
@@ -126,7 +133,7 @@ namespace GameServer.Jobs
         public const uint OnlineWinPK = 20, OnlineLosePK = 5;
 
         // The end of an NPC fight (once per match; the client resends it until answered) takes one of the day's
-        // matches, records the win or loss and grants its PK points.
+        // matches, records the win or loss and grants its PK points; a win reaching a reward tier gives its items.
         private static void OnOnlineNpcResult(Connection c, PlayerState p, Protocol m)
         {
             if (!p.InOnlineMatch || p.OnlineMatchLeft == 0)
@@ -143,6 +150,59 @@ namespace GameServer.Jobs
             {
                 m_wResult = (ushort)(win ? 366 : 367), m_dwWinCount = p.OnlineWins, m_dwLoseCount = p.OnlineLosses, m_dwPKValue = win ? OnlineWinPK : OnlineLosePK,
             });
+            List<Dictionary<string, string>> rewards = OnlineRewards();
+            int tier = win ? Array.IndexOf(OnlineRewardWins, p.OnlineWins) : -1;
+            if (tier >= 0 && tier < rewards.Count)
+            {
+                List<CItemData> items = new List<CItemData>();
+                for (int i = 1; i <= 4; i++)
+                {
+                    if (DungeonHandlers.Int(rewards[tier], "ItemID" + i) != 0)
+                        items.AddRange(JobHandlers.AddItems(p, (uint)DungeonHandlers.Int(rewards[tier], "ItemID" + i), (uint)DungeonHandlers.Int(rewards[tier], "ItemNum" + i)));
+                }
+                JobHandlers.SendItems(c, items);
+                c.Send(new PtcG2CNtf_OnlineArenaReward());
+            }
+        }
+
+        // The reward tiers are the rows of realtimearena/realtimearenareward.csv, in order; a tier is reached (and its
+        // items given) at this many wins.
+        public static readonly uint[] OnlineRewardWins = { 1, 3, 5, 10, 20 };
+
+        private static List<Dictionary<string, string>> OnlineRewards()
+        {
+            return DungeonHandlers.Table(Path.Combine("realtimearena", "realtimearenareward.csv"));
+        }
+
+        // One byte per tier: 1 once the player's wins have reached it (its items were given then).
+        private static PtcG2CRes_OnlineArenaRewardInfo OnlineRewardInfo(PlayerState p)
+        {
+            PtcG2CRes_OnlineArenaRewardInfo res = new PtcG2CRes_OnlineArenaRewardInfo();
+            int tiers = OnlineRewards().Count;
+            for (int i = 0; i < tiers; i++)
+            {
+                res.m_oVecRewardList.Add((byte)(i < OnlineRewardWins.Length && p.OnlineWins >= OnlineRewardWins[i] ? 1 : 0));
+            }
+            return res;
+        }
+
+        // A bought match costs the table's PayValue in gold (not bound gold); it is refused while the day's matches are
+        // full, past the day's buys, or without the gold.
+        private static void OnBuyOnlineCount(Connection c, PlayerState p, Protocol m)
+        {
+            Dictionary<string, string> cfg = DungeonHandlers.Table(Path.Combine("realtimearena", "realtimearenaconfig.csv"))[0];
+            uint price = (uint)DungeonHandlers.Int(cfg, "PayValue");
+            EMsgResult r = p.OnlineMatchLeft >= DungeonHandlers.Int(cfg, "DayTimes") ? EMsgResult.WM_ARENA_COUNT_FULL
+                : p.OnlineBuyLeft == 0 ? EMsgResult.WM_ARENA_NO_CHARGE_COUNT
+                : p.Gold < price ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD : EMsgResult.WM_MSG_RESULT_SUCCESS;
+            if (r == EMsgResult.WM_MSG_RESULT_SUCCESS)
+            {
+                p.Gold -= price;
+                p.OnlineBuyLeft--;
+                p.OnlineMatchLeft++;
+                JobHandlers.SendMoney(c, p);
+            }
+            c.Send(new PtcG2CRes_BuyOnlineArenaCount { m_wResult = (ushort)r, m_wCountLeft = p.OnlineMatchLeft });
         }
 
         private static void OnRankList(Connection c, PlayerState p, Protocol m)

@@ -1,4 +1,4 @@
-// Stand-in of the game server: pet hunting (pet boss challenges, sweeps, bought attempts).
+// Stand-in of the game server: pet hunting (pet boss challenges, sweeps, bought attempts) and the pages opened inside systems.
 using System.Collections.Generic;
 using System.IO;
 using client.protocol;
@@ -11,11 +11,30 @@ namespace GameServer.Jobs
 
         public static void Register(World w)
         {
+            // After the login area's enter-world reply: the pages opened inside the systems (pet hunting, imps).
+            Handler enter = w.Handlers[1010];
+            w.Handlers[1010] = (w2, c, m) =>
+            {
+                enter(w2, c, m);
+                if (c.InWorld && c.Role != null)
+                {
+                    c.Send(Pages(c.Role));
+                }
+            };
             w.Handlers[90124] = JobHandlers.InWorld((c, p, m) => c.Send(HuntInfo(p)));
             w.Handlers[90126] = JobHandlers.InWorld(OnHunt);
             w.Handlers[90128] = JobHandlers.InWorld(OnHuntResult);
             w.Handlers[90130] = JobHandlers.InWorld(OnRaid);
             w.Handlers[90132] = JobHandlers.InWorld(OnBuy);
+        }
+
+        // Pet hunting opens with the pet system, the imps' page with the devil form.
+        private static PtcG2CNtf_PageOpenList Pages(PlayerState p)
+        {
+            PtcG2CNtf_PageOpenList res = new PtcG2CNtf_PageOpenList();
+            res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)Game.Logic.PageName.PetHunting, m_bIsOpen = p.Level >= PlayerState.SystemOpenLevel[5] });
+            res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)Game.Logic.PageName.CorpseDemon, m_bIsOpen = p.DevilUnlocked });
+            return res;
         }
 
         private static List<Dictionary<string, string>> Bosses()

@@ -1,4 +1,5 @@
-// Stand-in of the game server: imps (corpse-demon companions): activation, challenge lists, bought challenges, levelling.
+// Stand-in of the game server: imps (corpse-demon companions): activation, challenge lists and their refresh, bought challenges,
+// levelling.
 using System.Collections.Generic;
 using System.IO;
 using client.protocol;
@@ -13,6 +14,7 @@ namespace GameServer.Jobs
         {
             w.Handlers[2087] = JobHandlers.InWorld(OnActive);
             w.Handlers[2091] = JobHandlers.InWorld(OnBuyChallenge);
+            w.Handlers[2095] = JobHandlers.InWorld(OnChangeChallenge);
             w.Handlers[2097] = JobHandlers.InWorld(OnChallengeList);
             w.Handlers[2140] = JobHandlers.InWorld(OnLevelUp);
         }
@@ -46,11 +48,43 @@ namespace GameServer.Jobs
                 res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
             else
             {
-                foreach (Dictionary<string, string> r in DungeonHandlers.Table(Path.Combine("devil", "randectypebasic.csv")))
-                {
-                    uint ch = (uint)DungeonHandlers.Int(r, "ChallengeID");
-                    res.m_oVecChallengeS.Add(new DevilEctypeInfo { m_dwChallengeID = ch, m_btIsPass = (byte)(p.ImpPassed.Contains(ch) ? 1 : 0) });
-                }
+                res.m_oVecChallengeS.AddRange(Challenges(p));
+            }
+            c.Send(res);
+        }
+
+        private static List<DevilEctypeInfo> Challenges(PlayerState p)
+        {
+            List<DevilEctypeInfo> list = new List<DevilEctypeInfo>();
+            foreach (Dictionary<string, string> r in DungeonHandlers.Table(Path.Combine("devil", "randectypebasic.csv")))
+            {
+                uint ch = (uint)DungeonHandlers.Int(r, "ChallengeID");
+                list.Add(new DevilEctypeInfo { m_dwChallengeID = ch, m_btIsPass = (byte)(p.ImpPassed.Contains(ch) ? 1 : 0) });
+            }
+            return list;
+        }
+
+        // A new set of challenges, none passed yet, for the price of the next refresh row (past the last row, the last row's).
+        private static void OnChangeChallenge(Connection c, PlayerState p, Protocol m)
+        {
+            byte id = ((PtcC2GReq_ChangeChallenge)m).m_btID;
+            List<Dictionary<string, string>> costs = DungeonHandlers.Table(Path.Combine("devil", "impfightrefreshcost.csv"));
+            Dictionary<string, string> cost = costs.Find(r => DungeonHandlers.Int(r, "Times") == p.ImpChallengeChanges + 1) ?? costs[costs.Count - 1];
+            PtcG2CRes_ChangeChallenge res = new PtcG2CRes_ChangeChallenge { m_btID = id };
+            if (!p.Imps.ContainsKey(id))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else if (p.Money < (ulong)DungeonHandlers.Int(cost, "CostMoney"))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY;
+            else if (p.Gold < DungeonHandlers.Int(cost, "CostGold"))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD;
+            else
+            {
+                p.Money -= (ulong)DungeonHandlers.Int(cost, "CostMoney");
+                p.Gold -= (uint)DungeonHandlers.Int(cost, "CostGold");
+                p.ImpChallengeChanges++;
+                p.ImpPassed.Clear();
+                res.m_oVecChallengeS.AddRange(Challenges(p));
+                JobHandlers.SendMoney(c, p);
             }
             c.Send(res);
         }

@@ -11,6 +11,6 @@ namespace GameServer
         public class Imp { public byte Level = 1; public uint Exp, OnlyId; }
         public Dictionary<byte, Imp> Imps = new Dictionary<byte, Imp>();
         public HashSet<uint> ImpPassed = new HashSet<uint>();
-        public ushort ImpChallengeUsed, ImpChallengeBuys;
+        public ushort ImpChallengeUsed, ImpChallengeBuys, ImpChallengeChanges;
     }
 }

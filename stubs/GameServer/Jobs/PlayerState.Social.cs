@@ -10,6 +10,7 @@ namespace GameServer
         public uint OnlineWins, OnlineLosses;
         public uint PkPoint;
         public byte OnlineMatchLeft = 5;
+        public byte OnlineBuyLeft = 3;
         public bool InOnlineMatch;
         public uint EchoChromeId = 1;
         public uint EchoChromeLeft = 3;

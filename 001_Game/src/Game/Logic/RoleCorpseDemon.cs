@@ -86,6 +86,14 @@ namespace Game.Logic
             Client.Instance.Network.Send(msg);
         }
 
+        // 升级挑战列表，回复填充升级挑战界面
+        public void SendMsgCorpseDemonChallengeList(int id)
+        {
+            PtcC2GReq_ChallengeList msg = new PtcC2GReq_ChallengeList();
+            msg.m_btID = (byte)id;
+            Client.Instance.Network.Send(msg);
+        }
+
         public void SendMsgCorpseDemonFight(int id)
         {
             SendUseImp(id, 1);

@@ -50,6 +50,10 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed award rows; it gets the four and three that
+            // OnShow centres on (rows 1 and 2, row 1).
+            for (int i = uiBehaviour.m_Group_Item1.Count; i < 4; i++) uiBehaviour.m_Group_Item1.AddListItem();
+            for (int i = uiBehaviour.m_Group_Item2.Count; i < 3; i++) uiBehaviour.m_Group_Item2.AddListItem();
         }
 
         public override void Reset()

@@ -1,7 +1,7 @@
 /*
  * Level-up panel of one corpse demon: its level and exp now and the next level's exp, or the max
- * level group when the table holds no next level. OK asks the server for the level-up; the bag
- * refreshes it through RefreshItem.
+ * level group when the table holds no next level. OK asks the server for the level-up, or, short of
+ * the next level's exp, opens the level-up challenges; the bag refreshes it through RefreshItem.
  */
 using Game.Logic;
 using Game.UI.UICommon;
@@ -52,8 +52,17 @@ namespace Game.UI
             }
         }
 
+        // Short of the next level's exp, OK leads to the level-up challenges that earn it.
         private bool OnClickButtonOk(IXUIButton button)
         {
+            ClientCorpseDemonInfo info = RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(m_iCorpseDemonID);
+            DataImp next = info == null ? null : DataImpManager.Instance.GetDataByUID(RoleCorpseDemon.Instance.GetCorpseDemonCsvId(m_iCorpseDemonID, info.m_dwLevel + 1));
+            if (next != null && info.m_dwExp < next.Exp)
+            {
+                DlgDevilPetLevel.singleton.SetVisible(true);
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonChallengeList(m_iCorpseDemonID);
+                return true;
+            }
             PtcC2GReq_ImpLevelUp msg = new PtcC2GReq_ImpLevelUp();
             msg.m_btID = (byte)m_iCorpseDemonID;
             Client.Instance.Network.Send(msg);

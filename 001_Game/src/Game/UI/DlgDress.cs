@@ -146,6 +146,14 @@ namespace Game.UI
             m_DressAttributePos[4] = new Vector2(uiBehaviour.m_Label_Attribute05.gameObject.transform.position.x, uiBehaviour.m_Label_Attribute05.gameObject.transform.position.y);
             m_DressAttributePos[5] = new Vector2(uiBehaviour.m_Label_Attribute06.gameObject.transform.position.x, uiBehaviour.m_Label_Attribute06.gameObject.transform.position.y);
             
+            // A panel without its layout (development mode) has no fixed rows; it gets the five read here, each with the
+            // two marks that RefreshOneDressItemInfo reads as Sprites[0] and Sprites[1].
+            for (int i = uiBehaviour.m_List_Dress.Count; i < MAX_DRESSLIST_NUM; i++)
+            {
+                IXUIListItem row = uiBehaviour.m_List_Dress.AddListItem();
+                row.GetUIObject("Sprite_0");
+                row.GetUIObject("Sprite_1");
+            }
             // Reads five list items by index. These heights later restore the rows in
             // OnDateLimitDressChanged.
             m_DressListItemInitPosY[0] = uiBehaviour.m_List_Dress.GetItemByIndex(0).gameObject.transform.position.y;

@@ -68,6 +68,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed icon rows; each gets the row OnRefresh fills.
+            for (int i = base.ShowDpad().m_List_Material.Count; i < 1; i++) base.ShowDpad().m_List_Material.AddListItem();
+            for (int i = base.ShowDpad().m_List_EquipOld.Count; i < 1; i++) base.ShowDpad().m_List_EquipOld.AddListItem();
         }
 
         public override void RegisterEvent()

@@ -303,6 +303,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed tag rows; it gets eight, each with the label
+            // ShowTagInfo writes.
+            for (int i = uiBehaviour.m_List_Tag.Count; i < 8; i++) uiBehaviour.m_List_Tag.AddListItem().SetText(0, string.Empty);
             // Ceiling division of the tag count by rows per page. For example, 25 tags with 8 rows
             // gives (25 + 7) / 8 = 4 pages.
             m_nTagmaxPageNum = (DataPersonaltagManager.Instance.DataList.Count + uiBehaviour.m_List_Tag.Count - 1) / uiBehaviour.m_List_Tag.Count;

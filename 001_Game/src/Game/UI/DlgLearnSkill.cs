@@ -96,6 +96,8 @@ namespace Game.UI
                 return;
             }
 
+            // A panel without its layout (development mode) has no fixed rows; it gets one for each skill group.
+            for (int i = uiBehaviour.m_HoleList.Count; i < RoleSkill.Instance.m_GroupDataArray.Length; i++) uiBehaviour.m_HoleList.AddListItem();
             for (int iLoop = 0; iLoop < uiBehaviour.m_HoleList.Count; iLoop++)
             {
                 IXUIListItem uiListItem = uiBehaviour.m_HoleList.GetItemByIndex(iLoop);

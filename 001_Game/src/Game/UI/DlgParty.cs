@@ -49,6 +49,8 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets the four the join buttons serve.
+            for (int i = uiBehaviour.m_List_Team.Count; i < 4; i++) uiBehaviour.m_List_Team.AddListItem();
         }
 
         public override void Reset()

@@ -36,6 +36,8 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets the four action slots.
+            for (int i = uiBehaviour.m_List_Team.Count; i < 4; i++) uiBehaviour.m_List_Team.AddListItem();
             // All four action slots start hidden; RefreshButtons decides which of them to show
             // from the team state.
             uiBehaviour.m_List_Team.GetItemByIndex(0).SetVisible(false);

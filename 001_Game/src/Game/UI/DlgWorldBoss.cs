@@ -368,6 +368,9 @@ namespace Game.UI
                         IXUIButton Button_Challenge = null;                      
                         // Buttons are told apart by GameObject name, and their click handlers are
                         // registered again on every rebuild.
+                        // A row added without the layout's item (development mode) makes its two buttons when asked.
+                        UIItem.GetUIObject("Button_Challenge");
+                        UIItem.GetUIObject("Button_State");
                         foreach (IXUIButton iXUIButton in UIItem.Buttons)
                         {
                             if (iXUIButton.gameObject.name == "Button_Challenge")
