@@ -160,5 +160,31 @@ namespace Game.Tests
                 DlgDevilPetConfirmBox.singleton.SetVisible(false);
             }
         }
+
+        // 29: an imp not activated is refused the fight; once activated, the imp sent is the one fighting after the reply.
+        [Fact]
+        public void ImpFightNeedsActivation()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpFighting = 0; }
+            try
+            {
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
+                InWorld.Run("frames 20");
+                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.ImpFighting); }
+                Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1)));
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
+                lock (InWorld.Server.Lock) { Assert.Equal(1, InWorld.Role.ImpFighting); }
+            }
+            finally
+            {
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonRest(1);
+                InWorld.Pump(() => !RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
+                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpFighting = 0; }
+            }
+        }
     }
 }

@@ -53,10 +53,31 @@ namespace Game.Tests
             Assert.Equal(9, faq.m_List_Function.Count);
             ((Component)faq.m_List_Function.GetItemByIndex(2)).gameObject.SendMessage("OnClick");
             Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
+            // Category 3 of config/faq.csv at level 1: the level 30 entry is left out, the most stars come first.
+            Assert.Equal(2, faq.m_List_Activity.Count);
+            Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
             InWorld.Run("click DlgFAQ m_Button_Close");
             Assert.False(DlgFAQ.singleton.IsVisible());
             Client.Instance.Network.Send(new PtcC2GReq_LeaveEctype());
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
+        }
+
+        // 79: the title page's information button shows the help page of its key (config/help.csv).
+        [Fact]
+        public void TitleInformationShowsItsHelpPage()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            InWorld.Run("click DlgMain m_Checkbox_Role");
+            InWorld.Run("wait DlgFunctionRole 50");
+            InWorld.Run("click DlgFunctionRole m_Checkbox_Title");
+            InWorld.Run("wait DlgTitle 50");
+            InWorld.Run("click DlgTitle m_Button_Information");
+            Assert.Matches("^DlgHelpInfo visible", InWorld.Run("wait DlgHelpInfo 50"));
+            Assert.Equal("Titles", DlgHelpInfo.singleton.uiBehaviour.m_Label_Title.GetText());
+            DlgHelpInfo.singleton.SetVisible(false);
+            DlgMain.singleton.SetVisible(false);
         }
 
         // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and

@@ -1,5 +1,5 @@
-// Stand-in of the game server: imps (corpse-demon companions): activation, challenge lists and their refresh, bought challenges,
-// levelling.
+// Stand-in of the game server: imps (corpse-demon companions): activation, fight/rest, challenge lists and their refresh,
+// bought challenges, levelling.
 using System.Collections.Generic;
 using System.IO;
 using client.protocol;
@@ -13,6 +13,7 @@ namespace GameServer.Jobs
         public static void Register(World w)
         {
             w.Handlers[2087] = JobHandlers.InWorld(OnActive);
+            w.Handlers[2089] = JobHandlers.InWorld(OnUseImp);
             w.Handlers[2091] = JobHandlers.InWorld(OnBuyChallenge);
             w.Handlers[2095] = JobHandlers.InWorld(OnChangeChallenge);
             w.Handlers[2097] = JobHandlers.InWorld(OnChallengeList);
@@ -37,6 +38,18 @@ namespace GameServer.Jobs
                 res.m_dwOnlyID = imp.OnlyId;
                 World.Log("imp " + id + " activated by " + p.Name);
             }
+            c.Send(res);
+        }
+
+        // One imp fights at a time: an activated imp is sent to fight (in place of the one fighting), the fighting one to rest.
+        private static void OnUseImp(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_UseImp req = (PtcC2GReq_UseImp)m;
+            PtcG2CRes_UseImp res = new PtcG2CRes_UseImp { m_btID = req.m_btID, m_btTeag = req.m_btTeag };
+            if (!p.Imps.ContainsKey(req.m_btID) || (req.m_btTeag == 0 && p.ImpFighting != req.m_btID))
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else
+                p.ImpFighting = req.m_btTeag == 1 ? req.m_btID : (byte)0;
             c.Send(res);
         }
 

@@ -11,6 +11,8 @@ namespace GameServer
         public class Imp { public byte Level = 1; public uint Exp, OnlyId; }
         public Dictionary<byte, Imp> Imps = new Dictionary<byte, Imp>();
         public HashSet<uint> ImpPassed = new HashSet<uint>();
+        public const ushort ImpChallengeFull = 5;
         public ushort ImpChallengeUsed, ImpChallengeBuys, ImpChallengeChanges;
+        public byte ImpFighting;
     }
 }

@@ -42,8 +42,13 @@ namespace GameServer.Jobs
             c.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = p.OpenSystems });
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_VIP, p.VipLevel);
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_DEVIL_UNLOCK, p.DevilUnlocked ? 1 : 0);
-            PtcG2CRes_PlayerDevilInfo devils = new PtcG2CRes_PlayerDevilInfo();
+            PtcG2CRes_PlayerDevilInfo devils = new PtcG2CRes_PlayerDevilInfo { m_wChallengeNum = p.ImpChallengeUsed, m_wBuyNum = p.ImpChallengeBuys,
+                m_btFightingImpID = p.ImpFighting, m_btChangeNum = (byte)p.ImpChallengeChanges, m_wMaxChallengeNum = PlayerState.ImpChallengeFull };
             devils.m_oVecDevilInfo.AddRange(p.Devils.Values);
+            foreach (KeyValuePair<byte, PlayerState.Imp> imp in p.Imps)
+            {
+                devils.m_oVecImpList.Add(new ImpInfo { m_btID = imp.Key, m_btLevel = imp.Value.Level, m_dwOnlyID = imp.Value.OnlyId, m_dwExp = imp.Value.Exp });
+            }
             c.Send(devils);
             PtcG2CNtf_EnterSight others = new PtcG2CNtf_EnterSight();
             PtcG2CNtf_EnterSight me = new PtcG2CNtf_EnterSight();
