@@ -56,7 +56,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             m_Out.WriteLine(InWorld.Run("click DlgJoyStick3 m_Button_Activity"));
-            Assert.Contains("visible after", InWorld.Run("wait DlgActivity 300"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivity 300"));
             m_Out.WriteLine(InWorld.Run("show"));
             Assert.Equal(3, Activity.Instance.ActivityList.Count);
             Assert.Equal(3, DlgActivity.singleton.uiBehaviour.m_List_Activity3.Count);
@@ -97,7 +97,7 @@ namespace Game.Tests
             {
                 // As FestivalActivity asks for it on the way back from a festival stage.
                 Send(new PtcC2GReq_FestivalActivityInfo());
-                Assert.Contains("visible after", InWorld.Run("wait DlgActivityFestivals 300"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityFestivals 300"));
                 m_Out.WriteLine(InWorld.Run("show"));
                 Assert.Equal(2, DlgActivityFestivals.singleton.uiBehaviour.m_Achievement_List.Count);
                 Assert.Equal(40, FestivalActivity.Instance.m_iIntegralCount);
@@ -131,7 +131,7 @@ namespace Game.Tests
             WithRuns(0, 0, () =>
             {
                 Send(new PtcC2GReq_GateList());
-                Assert.Contains("visible after", InWorld.Run("wait DlgRelicSeekTreasure 300"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRelicSeekTreasure 300"));
                 m_Out.WriteLine(InWorld.Run("show"));
                 Assert.Equal(2, DlgRelicSeekTreasure.singleton.uiBehaviour.m_Group_Content.Count);
                 Assert.Equal(1u, DlgRelicSeekTreasure.singleton.GetDevilGateByID(1).m_dwCanPlay);
@@ -148,7 +148,7 @@ namespace Game.Tests
             WithRuns(2, 1, () =>
             {
                 Send(new PtcC2GReq_GateList());
-                Assert.Contains("visible after", InWorld.Run("wait DlgRelicSeekTreasure 300"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRelicSeekTreasure 300"));
                 Assert.Equal(0u, DlgRelicSeekTreasure.singleton.GetDevilGateByID(1).m_dwCanPlay);
                 Assert.Equal(2u, DlgRelicSeekTreasure.singleton.GetDevilGateByID(1).m_dwCompleteCount);
             });

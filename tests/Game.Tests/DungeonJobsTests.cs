@@ -33,7 +33,7 @@ namespace Game.Tests
             InWorld.Enter(true);
             // As the sign-in hotkey (F5) does: the chapter map of the top chapter.
             Send(new PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Contains("visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
             m_Out.WriteLine(InWorld.Run("show"));
             // A click on the first stage slot of the chapter's panel (as NGUI sends it).
             ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
@@ -50,7 +50,7 @@ namespace Game.Tests
 
             // 19: on to the reward cards; one card is drawn and its reward arrives.
             m_Out.WriteLine(InWorld.Run("click DlgEctypeWin m_Button_GoOn"));
-            Assert.Contains("visible after", InWorld.Run("wait DlgAwardCard 300"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
             m_Out.WriteLine(InWorld.Run("show"));
             ((UnityEngine.Component)DlgAwardCard.singleton.ShowDpad().m_CardList.GetItemByIndex(2)).gameObject.SendMessage("OnClick");
             Assert.True(InWorld.Pump(() => DlgAwardCard.singleton.m_ServerDrawCardInfo.Count == 1));

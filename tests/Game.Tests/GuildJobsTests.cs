@@ -74,7 +74,7 @@ namespace Game.Tests
         {
             EnsureNoGuild();
             InWorld.Run("click DlgJoyStick3 m_Button_Guild");
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuild 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuild 200"));
             Assert.True(InWorld.Pump(() => DlgGuild.singleton.uiBehaviour.m_List.Count >= 2));
             Assert.Contains("Ironwolves", InWorld.Run("show"));
             InWorld.Run("select DlgGuild m_List 0");
@@ -182,7 +182,7 @@ namespace Game.Tests
             EnsureGuild();
             Locked(() => InWorld.Role.EctypeDayTimes.Remove(GuildHandlers.GuildEctypeId));
             DlgGuildEctype.singleton.SetVisible(true);
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuildEctype 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildEctype 200"));
             Assert.True(InWorld.Pump(() => DlgGuildEctype.singleton.EnterNum == 2));
             InWorld.Run("click DlgGuildEctype m_Button_Ok2");
             Assert.True(InWorld.Pump(() => Ectype.Instance.EctypeID == GuildHandlers.GuildEctypeId));
@@ -200,7 +200,7 @@ namespace Game.Tests
             ServerGuild g = EnsureGuild();
             lock (InWorld.Server.Lock) { g.BossCalled = false; InWorld.Role.InGuildBoss = false; }
             GuildBossManager.Instance.OpenGuildBoss();
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuildBoss 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBoss 200"));
             GuildBossManager.Instance.SendMsgReqCallGuildBoss(1);
             Assert.True(InWorld.Pump(() => DlgGuildBoss.singleton.BossState == 1));
             InWorld.Run("click DlgGuildBoss m_ImageButton_Fight");
@@ -240,7 +240,7 @@ namespace Game.Tests
             GuildBattleManager.Instance.SendReqForGuildBattleInfo();
             Assert.True(InWorld.Pump(() => GuildBattleManager.Instance.BattleInfo != null && GuildBattleManager.Instance.BattleInfo.m_nState == EGuildBattleState.EGUILDBATTLESTATE_EMPTY));
             Assert.True(GuildBattleManager.Instance.ShowGuildUI());
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuildBattleNotice 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleNotice 200"));
             DlgGuildBattleNotice.singleton.SetVisible(false);
             lock (InWorld.Server.Lock) { GuildHandlers.BattleState = EGuildBattleState.EGUILDBATTLESTATE_FIGHT; }
         }
@@ -274,7 +274,7 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { GuildHandlers.BattleState = EGuildBattleState.EGUILDBATTLESTATE_FIGHT; InWorld.Role.BattleFights = 0; InWorld.Role.InBattleFight = false; }
             uint score = Locked(() => g.BattleScore);
             DlgGuildBattleVs.singleton.SetVisible(true);
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
             InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
             Assert.True(InWorld.Pump(() => Locked(() => InWorld.Role.InBattleFight)));
             Assert.True(InWorld.Pump(() => DlgGuildBattleMatching.singleton.IsVisible()));
@@ -294,7 +294,7 @@ namespace Game.Tests
         {
             EnsureGuild();
             DlgGuildBattleVs.singleton.SetVisible(true);
-            Assert.Contains("visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
             lock (InWorld.Server.Lock) { GuildHandlers.BattleState = EGuildBattleState.EGUILDBATTLESTATE_EMPTY; InWorld.Role.BattleFights = 0; InWorld.Role.InBattleFight = false; }
             InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
             InWorld.Pump(() => false, 20);
@@ -313,7 +313,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             DlgMarryMain.singleton.SetVisible(true);
-            Assert.Contains("visible after", InWorld.Run("wait DlgMarryMain 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMarryMain 200"));
             Assert.False(a.MarriageManager.GetInstance().IsMarried());
             DlgMarryMain.singleton.SetVisible(false);
         }

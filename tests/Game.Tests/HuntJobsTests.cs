@@ -25,7 +25,7 @@ namespace Game.Tests
             }
             Assert.True(InWorld.Pump(() => PageOpen.Instance.IsPageOpened(PageName.PetHunting)));
             DlgPetTrain.singleton.ShowInfo(0);
-            Assert.Contains("visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
             Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "5 / 5"));
         }
 
@@ -109,9 +109,9 @@ namespace Game.Tests
                 Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
                 DlgDevilPetLevelEx.singleton.SetCorpseDemonInfo(1);
                 DlgDevilPetLevelEx.singleton.SetVisible(true);
-                Assert.Contains("visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
                 InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
-                Assert.Contains("visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
                 DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
                 Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
                 Assert.Equal(LocalString.Instance.Get("LocalName_ImpLevelUpPass"), ui.m_Label_Challenge2.GetText());

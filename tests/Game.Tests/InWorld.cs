@@ -116,8 +116,10 @@ namespace Game.Tests
             {
                 throw new InvalidOperationException("the created role did not reach the main city");
             }
-            // The city's map (its walk mask) and its NPCs finish loading a few frames after the city shows.
-            Pump(() => !SceneManager.Instance.NeedLoadMap && Pathfinder.Instance.GetMaskWidth() > 0 && CharacterManager.Instance.GetNpcCount() > 0);
+            // The city's map (its walk mask) and its NPCs finish loading a few frames after the city shows; the loading
+            // screen's last step resets the city's dialogs, and the player clicks once it is gone.
+            Pump(() => !SceneManager.Instance.NeedLoadMap && Pathfinder.Instance.GetMaskWidth() > 0 && CharacterManager.Instance.GetNpcCount() > 0
+                && !Game.UI.DlgMapLoading.singleton.IsVisible());
             return Shell;
         }
     }

@@ -44,7 +44,7 @@ namespace Game.Tests
         public void SystemMessageShowsItsText()
         {
             InWorld.Enter();
-            Assert.Contains("visible after", InWorld.Run("wait DlgJoyStick3"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
             InWorld.Run("click DlgJoyStick3 m_Button_Arena");
             string tip = DataSystemopeningManager.Instance.GetDataByID((int)SystemOpening.SystemName.Arena).Tips;
             Assert.Contains(tip, Labels(DlgFlyText.singleton.uiBehaviour.m_List_FlyTextSystemInfo));
@@ -59,7 +59,7 @@ namespace Game.Tests
             DlgTurnTable.singleton.SetVisible(true);
             try
             {
-                Assert.Contains("visible after", InWorld.Run("wait DlgTurnTable"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgTurnTable"));
                 IXUIList list = DlgTurnTable.singleton.uiBehaviour.m_List_Award;
                 Assert.Equal(9, list.Count);
                 Assert.Equal(LocalString.Instance.Get("Roulette_MiddleAward_Text"), ((XUIListItem)list.GetItemByIndex(4)).GetText());

@@ -42,13 +42,13 @@ namespace Game.Tests
             InWorld.Enter(true);
             // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
             Client.Instance.Network.Send(new PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Contains("visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
             ((Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
             InWorld.Run("wait DlgEctypeEntry 100");
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
-            Assert.Contains("visible after", InWorld.Run("wait DlgJoyStick2 300"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
             InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
-            Assert.Contains("visible after", InWorld.Run("wait DlgFAQ 50"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFAQ 50"));
             DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
             Assert.Equal(9, faq.m_List_Function.Count);
             ((Component)faq.m_List_Function.GetItemByIndex(2)).gameObject.SendMessage("OnClick");

@@ -33,7 +33,7 @@ namespace Game.Tests
         private static void EnterCity()
         {
             InWorld.Enter();
-            Assert.Contains("visible after", InWorld.Run("wait DlgJoyStick3"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
         }
 
         private static void ServerSends(Protocol msg)
@@ -59,7 +59,7 @@ namespace Game.Tests
             Assert.Contains("DlgJoyStick3", shown);
             Assert.Contains("DlgMe_1", shown);
             Assert.Contains("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Skill"));
-            Assert.Contains("visible after", InWorld.Run("wait DlgLearnSkill 100"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgLearnSkill 100"));
             DlgLearnSkill.singleton.SetVisible(false);
         }
 
@@ -201,7 +201,7 @@ namespace Game.Tests
             try
             {
                 ServerSends(new PtcG2CNtf_BeginStory { m_dwID = 1 });
-                Assert.Contains("visible after", InWorld.Run("wait DlgNpcTalk 100"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNpcTalk 100"));
                 Assert.Equal(1u, StoryManager.Instance.CurrentStoryId);
                 InWorld.Run("click DlgNpcTalk m_Button_Next");
                 Assert.False(StoryManager.Instance.IsStoryEnd());
@@ -223,10 +223,10 @@ namespace Game.Tests
             EnterCity();
             CloseSignIn();
             ServerSends(new PtcG2CNtf_NewNovice { m_wNoviceID = 201 });
-            Assert.Contains("visible after", InWorld.Run("wait DlgNoviceHelp 100"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNoviceHelp 100"));
             Assert.Equal(201, NoviceHelpManager.singleton.CurrentHelpData.ID);
             InWorld.Run("click DlgNoviceHelp m_Button_Close");
-            Assert.Contains("visible after", InWorld.Run("wait DlgNoviceHelp 100"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNoviceHelp 100"));
             Assert.Equal(202, NoviceHelpManager.singleton.CurrentHelpData.ID);
             InWorld.Run("click DlgNoviceHelp m_Button_Close");
             Assert.True(InWorld.Pump(() => InWorld.Role.FinishedNovice.Contains(201)));

@@ -32,8 +32,10 @@ namespace Game.UI
     }
     public override void Init()
     {
-      // Ceiling division: 25 tags on 10 slots gives (25 + 9) / 10 = 3 pages. m_List_Tag must have
-      // at least one item, since its count is the divisor.
+      // A panel without its layout (development mode) has no fixed tag rows; it gets ten, each with the label
+      // ShowTagInfo writes.
+      if (uiBehaviour.m_List_Tag.Count == 0) for (int i = 0; i < 10; i++) uiBehaviour.m_List_Tag.AddListItem().SetText(0, string.Empty);
+      // Ceiling division: 25 tags on 10 slots gives (25 + 9) / 10 = 3 pages.
       m_nTagmaxPageNum = (DataPersonaltagManager.Instance.DataList.Count + uiBehaviour.m_List_Tag.Count - 1) / uiBehaviour.m_List_Tag.Count;
       uiBehaviour.m_Group_Panel3.SetVisible(true);
     }
