@@ -2,6 +2,7 @@ using Game;
 using Game.Common;
 using Game.Logic;
 using Game.UI;
+using Game.UI.UICommon;
 using GameServer;
 using GameServer.Jobs;
 using client.protocol;
@@ -38,22 +39,42 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => SystemOpening.Instance.IsSystemOpen(1) && RoleBag.Instance.GetItemNum((int)Horn) == horns));
         }
 
+        // HUD Boss opens the list; the golem's row is clicked on its Challenge button as the player does.
+        private static void ClickGolemChallenge()
+        {
+            if (!DlgWorldBoss.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgJoyStick3 m_Button_Boss");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBoss 200"));
+            }
+            IXUIList rows = ((DlgWorldBossBehaviour)DlgWorldBoss.singleton.uiBehaviourInterface).m_Group_Content;
+            IXUIListItem golem = null;
+            Assert.True(InWorld.Pump(() =>
+            {
+                for (int i = 0; i < rows.Count && golem == null; i++)
+                {
+                    DataWorldboss d = rows.GetItemByIndex(i).Data as DataWorldboss;
+                    golem = d != null && d.BossID == (int)GolemBoss ? rows.GetItemByIndex(i) : null;
+                }
+                return golem != null;
+            }));
+            InWorld.Pump(() => false, 20); // a click within 0.5 s of the last one is ignored
+            Assert.StartsWith("clicked", InWorld.Shell.Click(golem.GetUIObject("Button_Challenge"), "golem Button_Challenge"));
+        }
+
         // 27: HUD Boss lists the bosses; the golem called with a horn is fought, the damage ranked and the reward paid.
         [Fact]
         public void WorldBossCallFightAndReward()
         {
             ReadyForWorldBoss(1);
-            InWorld.Run("click DlgJoyStick3 m_Button_Boss");
-            Assert.Contains("visible after", InWorld.Run("wait DlgWorldBoss 200"));
-            Assert.True(InWorld.Pump(() => ((DlgWorldBossBehaviour)DlgWorldBoss.singleton.uiBehaviourInterface).m_Group_Content.Count > 0));
+            ClickGolemChallenge();
             Assert.Contains("Stone Golem", InWorld.Run("show"));
-            DlgWorldBoss.singleton.m_BossID = (int)GolemBoss;
-            WorldBossManager.Instance.m_BossID = (int)GolemBoss;
-            DlgWorldBoss.singleton.CallBossHandler(true);
-            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.BossStart && RoleBag.Instance.GetItemNum((int)Horn) == 0));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.BossStart && RoleBag.Instance.GetItemNum((int)Horn) == 0 && DlgWorldBoss.singleton.GetBossStatus((int)GolemBoss).m_cStatus > 0));
             ulong money = 0;
             lock (InWorld.Server.Lock) { InWorld.Role.Attack = 3000; money = InWorld.Role.Money; }
-            WorldBossManager.Instance.SendMsgReqBossEnter((int)GolemBoss);
+            ClickGolemChallenge();
             Assert.True(InWorld.Pump(() => WorldBossManager.Instance.m_bInWorldBoss));
             Assert.True(InWorld.Pump(() => DlgWorldBossAward.singleton.m_BasicReward != null, 900));
             Assert.Equal(1, DlgWorldBossAward.singleton.m_BasicReward.m_wplayerrank);
@@ -75,16 +96,15 @@ namespace Game.Tests
         public void WorldBossCallWithoutHornRefused()
         {
             ReadyForWorldBoss(0);
-            DlgWorldBoss.singleton.m_SelectedDataWorldboss = DataWorldbossManager.Instance.GetDataByBossID((int)GolemBoss);
-            DlgWorldBoss.singleton.m_BossID = (int)GolemBoss;
-            DlgWorldBoss.singleton.CallBossHandler(true);
-            Assert.Contains("visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
+            ClickGolemChallenge();
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
             lock (InWorld.Server.Lock)
             {
                 Assert.False(BossHandlers.Fights.ContainsKey(GolemBoss));
                 Assert.Empty(InWorld.Role.WorldBossCalls);
             }
             DlgWorldBossConfirmBox.singleton.SetVisible(false);
+            DlgWorldBoss.singleton.SetVisible(false);
         }
     }
 }
