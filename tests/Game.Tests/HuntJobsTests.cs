@@ -102,7 +102,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             uint gold;
-            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpPassed.Add(2); }
+            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpPassed.Add(2); InWorld.Role.ImpChallengeUsed = 0; }
             try
             {
                 RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
@@ -119,22 +119,42 @@ namespace Game.Tests
                 lock (InWorld.Server.Lock) { InWorld.Role.Gold = 10; InWorld.Role.ImpChallengeChanges = 0; }
                 InWorld.Run("click DlgDevilPetLevel m_Button_GetList");
                 Assert.True(InWorld.Pump(() => ui.m_Label_Challenge2.GetText() == ui.m_Label_Challenge1.GetText()));
-                lock (InWorld.Server.Lock)
-                {
-                    Assert.Equal(0u, InWorld.Role.Gold);
-                    InWorld.Role.Imps[1].Exp = 100;
-                    InWorld.Role.Online.Send(new PtcG2CNtf_ImpExpUpdate { m_btID = 1, m_dwNewExp = 100 });
-                }
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp == 100));
+                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Gold); }
+                InWorld.Run("click DlgDevilPetLevel m_Button_Challenge3");
+                Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
+                InWorld.Run("click DlgDevilPetResult m_Button_Award");
+                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp == 120 && Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
+                lock (InWorld.Server.Lock) { Assert.Equal(1, InWorld.Role.ImpChallengeUsed); Assert.Contains(3u, InWorld.Role.ImpPassed); }
+                DlgDevilPetLevelEx.singleton.SetVisible(true);
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
                 InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
                 Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
                 lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Imps[1].Exp); }
             }
             finally
             {
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
+                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpChallengeUsed = 0; JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
+                DlgDevilPetResult.singleton.SetVisible(false);
                 DlgDevilPetLevel.singleton.SetVisible(false);
                 DlgDevilPetLevelEx.singleton.SetVisible(false);
+            }
+        }
+
+        // 29 (rule): with the day's challenges used up, a challenge's stage is refused; no run starts, nothing is counted.
+        [Fact]
+        public void ImpChallengesExhaustedRefused()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock) { InWorld.Role.Imps[1] = new PlayerState.Imp(); InWorld.Role.ImpLevelling = 1; InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpChallengeUsed = PlayerState.ImpChallengeFull; }
+            try
+            {
+                Client.Instance.Network.Send(new PtcC2GReq_EnterSingleEctype { m_wEctypeID = 401 });
+                InWorld.Run("frames 60");
+                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.RunEctype); Assert.Equal(PlayerState.ImpChallengeFull, InWorld.Role.ImpChallengeUsed); }
+            }
+            finally
+            {
+                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpChallengeUsed = 0; }
             }
         }
 

@@ -165,6 +165,20 @@ namespace Game.Tests
             Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId)));
         }
 
+        // 36: the friend window asks for the relation list; the personality window then lists the tags of the data.
+        [Fact]
+        public void PersonalityWindowListsTheTags()
+        {
+            InWorld.Enter();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
+            Do("click DlgFriend m_Button_Join");
+            Assert.StartsWith("DlgFriendPersonality visible", Do("wait DlgFriendPersonality 200"));
+            string tag = "[0] " + Game.Data.DataPersonaltagManager.Instance.DataList[0].TagText;
+            Assert.True(InWorld.Pump(() => Do("show").Contains(tag), 100), Do("show"));
+        }
+
         // 37: team window from the HUD, create a team; the client is the leader of a one-member team.
         [Fact]
         public void TeamIsCreatedFromTheHud()

@@ -1,5 +1,5 @@
 // Stand-in of the game server: imps (corpse-demon companions): activation, fight/rest, challenge lists and their refresh,
-// bought challenges, levelling.
+// bought challenges, the challenge stages and their imp experience, levelling.
 using System.Collections.Generic;
 using System.IO;
 using client.protocol;
@@ -18,6 +18,55 @@ namespace GameServer.Jobs
             w.Handlers[2095] = JobHandlers.InWorld(OnChangeChallenge);
             w.Handlers[2097] = JobHandlers.InWorld(OnChallengeList);
             w.Handlers[2140] = JobHandlers.InWorld(OnLevelUp);
+            // A challenge is a single stage: its enter and end requests pass here before SoloHandlers' own.
+            w.Handlers[1200] = JobHandlers.InWorld(EnterStage);
+            w.Handlers[1203] = JobHandlers.InWorld(EndStage);
+        }
+
+        private static Dictionary<string, string> ChallengeRow(System.Predicate<Dictionary<string, string>> match)
+        {
+            return DungeonHandlers.Table(Path.Combine("devil", "randectypebasic.csv")).Find(match);
+        }
+
+        // A challenge's stage takes one of the day's challenges (a bought one gives one back); a passed one or none left is refused.
+        private static void EnterStage(Connection c, PlayerState p, Protocol m)
+        {
+            int id = ((PtcC2GReq_EnterSingleEctype)m).m_wEctypeID;
+            Dictionary<string, string> row = id == 0 ? null : ChallengeRow(r => DungeonHandlers.Int(r, "EctypeID") == id);
+            if (row == null)
+            {
+                SoloHandlers.OnEnterSingle(c, p, m);
+                return;
+            }
+            uint ch = (uint)DungeonHandlers.Int(row, "ChallengeID");
+            if (!p.Imps.ContainsKey(p.ImpLevelling) || p.ImpPassed.Contains(ch) || p.ImpChallengeUsed >= PlayerState.ImpChallengeFull)
+            {
+                c.Send(new PtcG2CRes_EnterSingleEctype { m_wEctypeID = (ushort)id, m_wResult = (ushort)EMsgResult.WM_ECTYPE_DAYTIMES_LIMIT });
+                return;
+            }
+            SoloHandlers.OnEnterSingle(c, p, m);
+            if (p.RunEctype == id && p.RunSingle)
+            {
+                p.ImpChallengeUsed++;
+                p.ImpRun = ch;
+            }
+        }
+
+        // A challenge's stage ends as the client reports it (3 stars won, 0 lost): a win passes the challenge and gives the
+        // imp of the challenge panel the row's experience.
+        private static void EndStage(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_EndSingleEctype req = (PtcC2GReq_EndSingleEctype)m;
+            PlayerState.Imp imp;
+            if (p.ImpRun != 0 && p.RunEctype == req.m_wEctypeID && req.m_btStar > 0 && p.Imps.TryGetValue(p.ImpLevelling, out imp))
+            {
+                p.ImpPassed.Add(p.ImpRun);
+                imp.Exp += (uint)DungeonHandlers.Int(ChallengeRow(r => (uint)DungeonHandlers.Int(r, "ChallengeID") == p.ImpRun), "ImpExp");
+                c.Send(new PtcG2CNtf_ImpExpUpdate { m_btID = p.ImpLevelling, m_dwNewExp = imp.Exp });
+                World.Log("imp challenge " + p.ImpRun + " passed by " + p.Name);
+            }
+            p.ImpRun = 0;
+            SoloHandlers.OnEndSingle(c, p, m);
         }
 
         private static Dictionary<string, string> ImpRow(int id, int level)
@@ -61,6 +110,7 @@ namespace GameServer.Jobs
                 res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
             else
             {
+                p.ImpLevelling = id;
                 res.m_oVecChallengeS.AddRange(Challenges(p));
             }
             c.Send(res);

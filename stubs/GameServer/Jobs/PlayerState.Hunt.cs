@@ -13,6 +13,7 @@ namespace GameServer
         public HashSet<uint> ImpPassed = new HashSet<uint>();
         public const ushort ImpChallengeFull = 5;
         public ushort ImpChallengeUsed, ImpChallengeBuys, ImpChallengeChanges;
-        public byte ImpFighting;
+        public byte ImpFighting, ImpLevelling;
+        public uint ImpRun;
     }
 }

@@ -22,6 +22,7 @@ namespace GameServer.Jobs
             w.Handlers[2110] = JobHandlers.InWorld(OnKickTeam);
             w.Handlers[2105] = JobHandlers.InWorld(OnChangeLeader);
             w.Handlers[2116] = JobHandlers.InWorld(OnTeamRecommend);
+            w.Handlers[2112] = JobHandlers.InWorld(OnTeamCanEnterEctype);
         }
 
         private static List<PlayerState> Roles(World w)
@@ -250,6 +251,21 @@ namespace GameServer.Jobs
                     member.Online.Send(new PtcG2CRes_TeamLeader { m_dwLeaderID = id });
                 }
             }
+        }
+
+        // The dungeons the leader (the player, when not yet in a team) may enter now.
+        private static void OnTeamCanEnterEctype(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState leader = p.Team == null ? p : p.Team.Members.Find(x => x.RoleId == p.Team.LeaderId) ?? p;
+            PtcG2CRes_TeamCanEnterEctype res = new PtcG2CRes_TeamCanEnterEctype();
+            foreach (Dictionary<string, string> r in DungeonHandlers.Table(System.IO.Path.Combine("map", "ectype.csv")))
+            {
+                if (DungeonHandlers.CanEnter(leader, r) == 0)
+                {
+                    res.m_oVecEctype.Add((ushort)DungeonHandlers.Int(r, "EctypeID"));
+                }
+            }
+            c.Send(res);
         }
 
         private static void OnTeamRecommend(Connection c, PlayerState p, Protocol m)

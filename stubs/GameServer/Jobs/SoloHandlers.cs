@@ -11,9 +11,8 @@ namespace GameServer.Jobs
     {
         public static void Register(World w)
         {
-            w.Handlers[1200] = JobHandlers.InWorld(OnEnterSingle);
+            // 1200 and 1203 (enter and end a single stage) are registered by ImpHandlers, whose challenges are single stages.
             w.Handlers[1206] = JobHandlers.InWorld(OnSingleNextRoom);
-            w.Handlers[1203] = JobHandlers.InWorld(OnEndSingle);
             w.Handlers[1205] = JobHandlers.InWorld((c, p, m) => LeaveSingle(c, p, false));
             w.Handlers[1174] = JobHandlers.InWorld((c, p, m) => c.Send(TowerInfo(p)));
             w.Handlers[1209] = JobHandlers.InWorld(OnEnterTower);
@@ -54,7 +53,7 @@ namespace GameServer.Jobs
         }
 
         // ---- single ectypes: the server deals the rooms and cards, the client runs the fight and reports its end ----
-        private static void OnEnterSingle(Connection c, PlayerState p, Protocol m)
+        internal static void OnEnterSingle(Connection c, PlayerState p, Protocol m)
         {
             int id = ((PtcC2GReq_EnterSingleEctype)m).m_wEctypeID;
             PtcG2CRes_EnterSingleEctype res = new PtcG2CRes_EnterSingleEctype { m_wEctypeID = (ushort)id };
@@ -85,7 +84,7 @@ namespace GameServer.Jobs
         }
 
         // The run's end as the client reports it: the reward of its star tier (time challenge, survival or the stage's own), back to the city.
-        private static void OnEndSingle(Connection c, PlayerState p, Protocol m)
+        internal static void OnEndSingle(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_EndSingleEctype req = (PtcC2GReq_EndSingleEctype)m;
             Dictionary<string, string> row = DungeonHandlers.EctypeRow(req.m_wEctypeID);

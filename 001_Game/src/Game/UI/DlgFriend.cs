@@ -68,11 +68,12 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Alone among the Show entry points, this one requests fight power and restarts the hourly
+        /// Alone among the Show entry points, this one requests the relation list and fight power and restarts the hourly
         /// timer that Update checks.
         /// </summary>
         public void ShowFriend()
         {
+            RoleRelation.Instance.SendRelationListrRequest();
             RoleRelation.Instance.SendRelationPowerRequest();
             m_fUpdateFightPowerTime = Time.realtimeSinceStartup;
             m_Mode = Mode.Friend;
@@ -121,6 +122,8 @@ namespace Game.UI
             // The handlers below toggle them.
             uiBehaviour.m_Group_Panel1.SetVisible(false);
             uiBehaviour.m_Group_Panel2.SetVisible(false);
+            // A panel without its layout (development mode) has no fixed own-tag slots; it gets the three RefreshTagInfo writes.
+            for (int i = uiBehaviour.m_Style_Me.Count; i < 3; i++) uiBehaviour.m_Style_Me.AddListItem().SetText(0, string.Empty);
         }
         
 
