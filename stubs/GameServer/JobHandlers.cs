@@ -383,7 +383,7 @@ namespace GameServer
         // ---- friends ----
         private static void OnRelationList(Connection c, PlayerState p, Protocol m)
         {
-            PtcG2CRes_RelationList res = new PtcG2CRes_RelationList();
+            PtcG2CRes_RelationList res = new PtcG2CRes_RelationList { m_btMood = p.Mood, m_btTeag1 = p.Tag1, m_btTeag2 = p.Tag2, m_btTeag3 = p.Tag3, m_strDecl = Utf8(p.Decl) };
             foreach (RelationInfo r in p.Relations)
             {
                 PlayerState other = c.World.FindRole(r.m_dwPlayerID);
@@ -392,6 +392,7 @@ namespace GameServer
                 {
                     r.m_btlevel = (byte)other.Level;
                     r.m_dwFightPower = other.FightPower;
+                    Jobs.SocialHandlers.Profile(r, other);
                 }
                 res.m_oVecRList.Add(r);
             }

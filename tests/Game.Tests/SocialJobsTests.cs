@@ -165,11 +165,12 @@ namespace Game.Tests
             Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId)));
         }
 
-        // 36: the friend window asks for the relation list; the personality window then lists the tags of the data.
+        // 36: the friend window asks for the relation list; the personality window then lists the tags of the data;
+        // a tag picked for one of the player's slots is kept by the server and comes back in the relation list.
         [Fact]
         public void PersonalityWindowListsTheTags()
         {
-            InWorld.Enter();
+            InWorld.Enter(true);
             Do("click DlgJoyStick3 m_Button_Friend");
             Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
@@ -177,6 +178,31 @@ namespace Game.Tests
             Assert.StartsWith("DlgFriendPersonality visible", Do("wait DlgFriendPersonality 200"));
             string tag = "[0] " + Game.Data.DataPersonaltagManager.Instance.DataList[0].TagText;
             Assert.True(InWorld.Pump(() => Do("show").Contains(tag), 100), Do("show"));
+            Do("click DlgFriendPersonality m_Button_Close3");
+            // The rows' click handlers, as a click on the row calls them (the Host's select fires only OnSelect).
+            DlgFriend.singleton.OnStyleClick(DlgFriend.singleton.uiBehaviour.m_Style_Me.GetItemByIndex(1));
+            Do("wait DlgFriendPersonality 200");
+            DlgFriendPersonality.singleton.OnTagClick(DlgFriendPersonality.singleton.uiBehaviour.m_List_Tag.GetItemByIndex(2));
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
+            Assert.Equal(3, Locked(p => p.Tag2));
+            RoleRelation.Instance.SendRelationListrRequest();
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
+            Do("click DlgFriend m_Button_Close");
+        }
+
+        // 36: a tag not in the table and a declaration longer than the client's limit are refused; the profile stays.
+        [Fact]
+        public void ProfileRefusesUnknownTagAndLongDeclaration()
+        {
+            InWorld.Enter(true);
+            RoleRelation.Instance.SendRelationListrRequest();
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
+            RoleRelation.Instance.SendUpdateTag(0, 200);
+            Assert.True(InWorld.Pump(() => Do("show").Contains(LocalString.Instance.Get("Friend_TagUpdateFailed"))));
+            RoleRelation.Instance.SendUpdateDecl(new string('x', GameConfig.Instance.MaxDeclLength + 1));
+            Assert.True(InWorld.Pump(() => Do("show").Contains(LocalString.Instance.Get("Friend_DeclUpdateFailed"))));
+            Assert.Equal(0, Locked(p => p.Tag1));
+            Assert.Equal(string.Empty, Locked(p => p.Decl));
         }
 
         // 37: team window from the HUD, create a team; the client is the leader of a one-member team.

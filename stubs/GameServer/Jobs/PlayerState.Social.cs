@@ -1,9 +1,11 @@
-// Stand-in of the game server: the social state of a player (mood, arena, echochrome and plunder counters).
+// Stand-in of the game server: the social state of a player (mood, personal tags and declaration, arena, echochrome and plunder counters).
 namespace GameServer
 {
     public partial class PlayerState
     {
         public byte Mood;
+        public byte Tag1, Tag2, Tag3;
+        public string Decl = string.Empty;
         public ushort ArenaRank;
         public uint ArenaScore;
         public ushort ArenaCountLeft = 5;

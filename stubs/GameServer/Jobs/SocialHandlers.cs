@@ -1,4 +1,4 @@
-// Stand-in of the game server: friends' search, nearby and power lists, mood, profiles and the team browser.
+// Stand-in of the game server: friends' search, nearby and power lists, mood, tags, declaration, profiles and the team browser.
 using System.Collections.Generic;
 using client.protocol;
 
@@ -14,6 +14,8 @@ namespace GameServer.Jobs
             w.Handlers[6102] = JobHandlers.InWorld(OnAroundList);
             w.Handlers[6134] = JobHandlers.InWorld(OnPowerList);
             w.Handlers[6111] = JobHandlers.InWorld(OnChangeMood);
+            w.Handlers[6113] = JobHandlers.InWorld(OnChangeTag);
+            w.Handlers[6115] = JobHandlers.InWorld(OnChangeDecl);
             w.Handlers[6125] = JobHandlers.InWorld(OnObserve);
             w.Handlers[6131] = JobHandlers.InWorld(OnFindPlayer);
             w.Handlers[2103] = JobHandlers.InWorld(OnSearchTeam);
@@ -38,8 +40,18 @@ namespace GameServer.Jobs
         private static RelationInfo Info(PlayerState r)
         {
             RelationInfo info = r.ToRelation(0);
-            info.m_btMood = r.Mood;
+            Profile(info, r);
             return info;
+        }
+
+        // The profile a player shows to others and in the relation reply: mood, tags and declaration.
+        public static void Profile(RelationInfo info, PlayerState r)
+        {
+            info.m_btMood = r.Mood;
+            info.m_btTeag1 = r.Tag1;
+            info.m_btTeag2 = r.Tag2;
+            info.m_btTeag3 = r.Tag3;
+            info.m_strDecl = JobHandlers.Utf8(r.Decl);
         }
 
         private static void OnSearch(Connection c, PlayerState p, Protocol m)
@@ -85,7 +97,12 @@ namespace GameServer.Jobs
         {
             p.Mood = ((PtcC2GReq_ChangMood)m).m_btMood;
             c.Send(new PtcG2CRes_ChangMood { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS });
-            PtcG2CNtf_UpdateMood ntf = new PtcG2CNtf_UpdateMood { m_dwPlayerID = p.RoleId, m_btMood = p.Mood };
+            Tell(c, p, new PtcG2CNtf_UpdateMood { m_dwPlayerID = p.RoleId, m_btMood = p.Mood });
+        }
+
+        // A change of the player's profile goes to the player and to every online role that lists them.
+        private static void Tell(Connection c, PlayerState p, Protocol ntf)
+        {
             c.Send(ntf);
             foreach (PlayerState r in Roles(c.World))
             {
@@ -94,6 +111,37 @@ namespace GameServer.Jobs
                     r.Online.Send(ntf);
                 }
             }
+        }
+
+        // The three tag slots (all the client sends) each hold 0 (empty) or a TagID of friend/personaltag.csv.
+        private static void OnChangeTag(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_ChangeTeag req = (PtcC2GReq_ChangeTeag)m;
+            List<Dictionary<string, string>> tags = DungeonHandlers.Table(System.IO.Path.Combine("friend", "personaltag.csv"));
+            if (!System.Array.TrueForAll(new[] { req.m_btTeag1, req.m_btTeag2, req.m_btTeag3 }, t => t == 0 || tags.Exists(r => DungeonHandlers.Int(r, "TagID") == t)))
+            {
+                c.Send(new PtcG2CRes_ChangeTeag { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_OTHER });
+                return;
+            }
+            p.Tag1 = req.m_btTeag1;
+            p.Tag2 = req.m_btTeag2;
+            p.Tag3 = req.m_btTeag3;
+            c.Send(new PtcG2CRes_ChangeTeag { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS });
+            Tell(c, p, new PtcG2CNtf_UpdateTeag { m_dwPlayerID = p.RoleId, m_btTeag1 = p.Tag1, m_btTeag2 = p.Tag2, m_btTeag3 = p.Tag3 });
+        }
+
+        // The declaration is at most GameConfig MaxDeclLength characters, the length DlgFriend checks before sending.
+        private static void OnChangeDecl(Connection c, PlayerState p, Protocol m)
+        {
+            string decl = LoginHandlers.Text(((PtcC2GReq_ChangeDecl)m).m_strDecl);
+            if (decl.Length > SoloHandlers.Config("MaxDeclLength"))
+            {
+                c.Send(new PtcG2CRes_ChangeDecl { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_OTHER });
+                return;
+            }
+            p.Decl = decl;
+            c.Send(new PtcG2CRes_ChangeDecl { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS });
+            Tell(c, p, new PtcG2CNtf_UpdateDecl { m_dwPlayerID = p.RoleId, m_strDecl = JobHandlers.Utf8(p.Decl) });
         }
 
         private static void OnObserve(Connection c, PlayerState p, Protocol m)
