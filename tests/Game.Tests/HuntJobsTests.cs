@@ -44,7 +44,7 @@ namespace Game.Tests
             JobHandlers.SendItems(p.Online, changed);
         }
 
-        // 28: the first boss is listed open; its won fight (as the stage's end reports it) costs an attempt, pays its drop and shows the result.
+        // 28: the first boss is listed open; its stage entered from the panel and won costs an attempt, pays its drop and shows the result, whose continue goes back to the city.
         [Fact]
         public void PetHuntWinShowsDropsAndUnlocksNext()
         {
@@ -54,13 +54,15 @@ namespace Game.Tests
                 Assert.True(DlgPetTrain.singleton.IsHuntBossUnLock(1));
                 Assert.False(DlgPetTrain.singleton.IsHuntBossUnLock(2));
                 int potions = RoleBag.Instance.GetItemNum(1001);
-                RolePetNew.Instance.PetEctypeEnd(9101, true);
-                Assert.True(InWorld.Pump(() => DlgPetHunting.singleton.IsVisible() && RoleBag.Instance.GetItemNum(1001) == potions + 1));
+                InWorld.Run("click DlgPetTrain m_Button_PetHunting");
+                Assert.True(InWorld.Pump(() => DlgPetHunting.singleton.IsVisible() && RoleBag.Instance.GetItemNum(1001) == potions + 1, 1500));
                 lock (InWorld.Server.Lock)
                 {
                     Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
                     Assert.Contains(1, InWorld.Role.PetHuntBeaten);
                 }
+                DlgPetHunting.singleton.OnClickButtonGoOn(null);
+                Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
             }
             finally
             {
