@@ -131,7 +131,7 @@ namespace GameServer.Jobs
                 r = EMsgResult.WM_WORLD_BOSS_TIME_INTERVAL;
             else if (calls >= DungeonHandlers.Int(boss, "DayTimesLimit"))
                 r = EMsgResult.WM_WORLD_BOSS_CALL_DAY_TIME_LIMIT;
-            else if (DungeonHandlers.Int(boss, "ItemID") != 0 && !Take(c, p, (uint)DungeonHandlers.Int(boss, "ItemID")))
+            else if (DungeonHandlers.Int(boss, "ItemID") != 0 && !GearHandlers.Take(c, p, (uint)DungeonHandlers.Int(boss, "ItemID"), 1))
                 r = EMsgResult.WM_WORLD_BOSS_NO_ITEM;
             else if (DungeonHandlers.Int(boss, "ItemID") == 0 && p.Gold < DungeonHandlers.Int(boss, "CostGold"))
                 r = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD;
@@ -156,18 +156,6 @@ namespace GameServer.Jobs
             PtcG2CRes_WorldBossReward call = Reward(boss, EWorldBossReward.EWBR_CALL, 1);
             call.m_strcallerName = JobHandlers.Utf8(p.Name);
             Grant(c, p, call);
-        }
-
-        private static bool Take(Connection c, PlayerState p, uint itemId)
-        {
-            CItemData it = Array.Find(p.Pocket, x => x != null && x.m_oItemBase.m_dwItemID == itemId && x.m_oItemBase.m_wItemCount > 0);
-            if (it == null)
-            {
-                return false;
-            }
-            it.m_oItemBase.m_wItemCount--;
-            JobHandlers.SendItems(c, new List<CItemData> { p.SlotView(it.m_oItemBase.m_btBagIndex) });
-            return true;
         }
 
         private static void OnEnter(Connection c, PlayerState p, Protocol m)

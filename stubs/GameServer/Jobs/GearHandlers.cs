@@ -45,17 +45,8 @@ namespace GameServer.Jobs
             if (!s_Tables.TryGetValue(name, out t))
             {
                 t = new Dictionary<string, Dictionary<string, string>>();
-                string file = Program.ConfigFile(Path.Combine("csv", path));
-                string[] lines = file == null ? new string[0] : File.ReadAllLines(file);
-                string[] head = lines.Length > 0 ? Array.ConvertAll(lines[0].Split(','), h => h.Split(':')[0]) : new string[0];
-                for (int i = 1; i < lines.Length; i++)
+                foreach (Dictionary<string, string> row in DungeonHandlers.Table(path))
                 {
-                    string[] f = lines[i].Split(',');
-                    Dictionary<string, string> row = new Dictionary<string, string>();
-                    for (int j = 0; j < head.Length && j < f.Length; j++)
-                    {
-                        row[head[j]] = f[j];
-                    }
                     string k;
                     if (row.TryGetValue(keyColumn, out k))
                     {
@@ -102,7 +93,7 @@ namespace GameServer.Jobs
         }
 
         // Takes count of an item id from the pocket (bound ones first); false, taking nothing, when too few.
-        private static bool Take(Connection c, PlayerState p, uint itemId, int count)
+        internal static bool Take(Connection c, PlayerState p, uint itemId, int count)
         {
             List<CItemData> has = new List<CItemData>(Array.FindAll(p.Pocket, it => it != null && it.m_oItemBase.m_wItemCount > 0 && it.m_oItemBase.m_dwItemID == itemId));
             int total = 0;

@@ -30,21 +30,7 @@ namespace GameServer.Jobs
         // Rows of a shipped table (csv/<path>) as column name -> cell.
         public static List<Dictionary<string, string>> Table(params string[] path)
         {
-            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-            string file = Program.ConfigFile(Path.Combine("csv", Path.Combine(path)));
-            string[] lines = file == null ? new string[0] : File.ReadAllLines(file);
-            string[] head = lines.Length > 0 ? lines[0].Split(',') : new string[0];
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] f = lines[i].Split(',');
-                Dictionary<string, string> row = new Dictionary<string, string>();
-                for (int j = 0; j < head.Length && j < f.Length; j++)
-                {
-                    row[head[j].Split(':')[0]] = f[j];
-                }
-                rows.Add(row);
-            }
-            return rows;
+            return DungeonHandlers.Table(Path.Combine(path));
         }
 
         private static Dictionary<string, string> Row(string table, string file, Func<Dictionary<string, string>, bool> match)
