@@ -1,4 +1,5 @@
-// Stand-in of the game server: one client socket, split into frames (compact id, compact length, body) as Link does.
+// Stand-in of the game server: one client socket, split into frames (compact id, compact length, body) as Link does;
+// the Game.Msg family travels in frames of id 0 (MsgFrame).
 using System;
 using System.Net.Sockets;
 using System.Threading;
@@ -50,6 +51,12 @@ namespace GameServer
                     World.Log("send " + p.GetMsgType() + " failed: " + e.Message);
                 }
             }
+        }
+
+        // A Game.Msg message, in its frame inside a MsgFrame.
+        public void Send(Game.Msg.MsgBase msg)
+        {
+            Send(new Game.Msg.MsgFrame(new Game.Msg.SendMsgPacket(msg)));
         }
 
         public void Close()

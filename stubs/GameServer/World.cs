@@ -9,6 +9,8 @@ using client.protocol;
 namespace GameServer
 {
     public delegate void Handler(World world, Connection conn, Protocol msg);
+    // A Game.Msg request of the player in world, its body read through the packet.
+    public delegate void MsgHandler(Connection conn, PlayerState role, Game.DynamicPacket body);
 
     public class World
     {
@@ -16,6 +18,7 @@ namespace GameServer
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly List<Connection> Connections = new List<Connection>();
         public readonly Dictionary<uint, Handler> Handlers = new Dictionary<uint, Handler>();
+        public readonly Dictionary<ushort, MsgHandler> MsgHandlers = new Dictionary<ushort, MsgHandler>();
         public uint NextAccountId = 1;
         public uint NextRoleId = 10001;
         public uint NextMailId = 1;
@@ -28,6 +31,7 @@ namespace GameServer
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(client.network.Link).TypeHandle);
             LoginHandlers.Register(this);
             JobHandlers.Register(this);
+            Handlers[Game.Msg.MsgFrame.Id] = JobHandlers.InWorld(DispatchMsg);
             // The job areas' handler classes (Jobs/*Handlers.cs) each register their requests.
             foreach (Type t in typeof(World).Assembly.GetTypes())
             {
@@ -129,6 +133,19 @@ namespace GameServer
                 }
                 Log("unhandled " + id + " " + name);
             }
+        }
+
+        // The Game.Msg family, one message in a MsgFrame: to its handler by type.
+        private void DispatchMsg(Connection conn, PlayerState role, Protocol frame)
+        {
+            Game.Msg.MsgDynamic msg = ((Game.Msg.MsgFrame)frame).ToMsg();
+            MsgHandler h;
+            if (MsgHandlers.TryGetValue(msg.GetMsgType(), out h))
+            {
+                h(conn, role, new Game.DynamicPacket(msg.Buffer));
+                return;
+            }
+            Log("unhandled Game.Msg " + msg.GetMsgType());
         }
 
         public void Closed(Connection conn)

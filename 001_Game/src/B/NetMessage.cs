@@ -1,7 +1,6 @@
 /*
  * Base of the messages the App/Flags-era code builds and sends. It is a Game.Msg message: the id
- * set by A(id) is its message type, and Game.Session, which has no transport for these, logs and
- * drops it.
+ * set by A(id) is its message type, and Game.Session sends it.
  */
 namespace B
 {

@@ -1,7 +1,7 @@
 /*
  * The connection that NetworkManager hands out under its accessor names. It is the client's
  * Game.Session: connect, state and close go to it, and the messages of this code go to its
- * Send(MsgBase), which logs and drops them (no transport carries them).
+ * Send(MsgBase), which sends them.
  */
 namespace Flags
 {

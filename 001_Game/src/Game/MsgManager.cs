@@ -28,6 +28,19 @@ namespace Game
             m_MsgHandlers[id] = handler;
         }
 
+        // A received Game.Msg message: its registered handler reads it through RecvMsgPacket.
+        public void Dispatch(Msg.MsgDynamic msg)
+        {
+            Action<Msg.RecvMsgPacket> handler;
+            if (!m_MsgHandlers.TryGetValue(msg.GetMsgType(), out handler))
+            {
+                m_Log.DebugFormat("No handler for Game.Msg {0}", msg.GetMsgType());
+                return;
+            }
+            Msg.RecvMsgPacket.Instance.Init(msg);
+            handler(Msg.RecvMsgPacket.Instance);
+        }
+
         public void ProcessClientSkillDamageMsgBuffer(Protocol msg)
         {
             if (OfflineArena.Instance.m_bInOfflineArena 

@@ -1,6 +1,7 @@
 /*
  * The client's connection to the game server: owns one client.network.Link per Connect and
- * keeps the reconnect state. When the link drops while reconnecting is allowed (between a connect
+ * keeps the reconnect state. It carries both message families: the Ptc protocol and the Game.Msg
+ * messages (in MsgFrame). When the link drops while reconnecting is allowed (between a connect
  * and the next ForbidReconnect), CheckIfReconnect retries Login.Host/Port a few times with the
  * buffering spinner shown, then offers DlgReconnect (Retry -> ManuallyReconnect, Login ->
  * ManuallyReLogin).
@@ -53,10 +54,19 @@ namespace Game
             }
         }
 
-        // Game.Msg messages have no transport or handler in this client: logged and dropped.
+        // A Game.Msg message goes on the same socket in its own frame, wrapped in a MsgFrame.
         public void Send(MsgBase msg)
         {
-            m_Log.DebugFormat("Drop {0}: no transport for Game.Msg messages", msg.GetType().Name);
+            SendMsgPacket packet = new SendMsgPacket(msg);
+            FlowStatistics.Instance.RecordSendPacket(msg, packet);
+            Send(new MsgFrame(packet));
+        }
+
+        // A received Game.Msg message goes to its handler in MsgManager's table.
+        public void OnRecvMsg(MsgDynamic msg)
+        {
+            FlowStatistics.Instance.RecordRecvPacket(msg);
+            MsgManager.Instance.Dispatch(msg);
         }
 
         public int ProcessMsg()

@@ -1,6 +1,7 @@
 namespace Game.Msg
 {
-    // Older message: a ushort type (BaseType * 256 + SubType) and a body written through a DynamicPacket.
+    // Older message: a ushort type (SubType << 8 | BaseType, as the message classes write it) and a body written
+    // through a DynamicPacket.
     public class MsgBase
     {
         private ushort m_MsgType;
@@ -17,12 +18,12 @@ namespace Game.Msg
 
         public byte GetBaseType()
         {
-            return (byte)(m_MsgType >> 8);
+            return (byte)(m_MsgType & 0xFF);
         }
 
         public byte GetSubType()
         {
-            return (byte)(m_MsgType & 0xFF);
+            return (byte)(m_MsgType >> 8);
         }
 
         public virtual void Serialize(DynamicPacket packet)

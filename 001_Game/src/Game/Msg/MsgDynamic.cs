@@ -23,10 +23,10 @@ namespace Game.Msg
             return m_DataLength;
         }
 
-        // Type and body, as SendMsgPacket lays them out.
+        // The whole frame, header and body, as SendMsgPacket lays it out.
         public int GetLength()
         {
-            return m_DataLength + 2;
+            return m_DataLength + SendMsgPacket.HeaderLength;
         }
     }
 }

@@ -2035,6 +2035,9 @@ namespace client.protocol
 
 			ptoto = new PtcG2CRes_DecomposeHolyEquip();
 			Protocol.RegisterProtocol(ptoto.GetMsgType(), ptoto);
+
+			ptoto = new Game.Msg.MsgFrame();
+			Protocol.RegisterProtocol(ptoto.GetMsgType(), ptoto);
 		}
     }
 }
