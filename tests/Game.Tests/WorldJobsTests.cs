@@ -77,17 +77,38 @@ namespace Game.Tests
             Assert.Contains(DataSystemopeningManager.Instance.GetDataByID((int)SystemName.Arena).Tips, FlyTexts());
         }
 
-        // 12: the stick moves the role in the city; the position it reports is what the server keeps.
+        // 12: the stick, pressed and dragged up, walks the role in the city while held; it stops after the release.
         [Fact]
         public void StickMovesTheRole()
         {
             EnterCity();
             Vector3 start = PlayerRole.Instance.Pos;
-            InWorld.Pump(() => { InputManager.Instance.MoveByJoyStick(Vector2.right); return false; }, 30);
+            Assert.StartsWith("dragged", InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask 0 100 15"));
+            Assert.True(PlayerRole.Instance.Pos.z > start.z + 1f, "role did not move: " + start + " -> " + PlayerRole.Instance.Pos);
+            InWorld.Run("frames 30");
             Vector3 now = PlayerRole.Instance.Pos;
-            Assert.True(now.x > start.x, "role did not move: " + start + " -> " + now);
-            Client.Instance.Network.Send(new PtcC2GReq_PlayerPos { m_fposX = now.x, m_fposY = now.z });
-            Assert.True(InWorld.Pump(() => InWorld.Role.PosX == now.x));
+            InWorld.Run("frames 15");
+            Assert.Equal(now, PlayerRole.Instance.Pos);
+        }
+
+        // A key a player presses reaches the running code: NGUI hands the typed character to the touched input and Enter
+        // submits it (the guild search lists the guild of that number alone).
+        [Fact]
+        public void KeysTypeIntoAnInputAndEnterSubmitsIt()
+        {
+            EnterCity();
+            InWorld.Run("click DlgJoyStick3 m_Button_Guild");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuild 100"));
+            IXUIList guilds = DlgGuild.singleton.uiBehaviour.m_List;
+            Assert.True(InWorld.Pump(() => guilds.Count > 1));
+            InWorld.Run("click DlgGuild m_Input");
+            InWorld.Run("key Alpha2");
+            Assert.Contains("m_Input (XUIInput): 2", InWorld.Run("show"));
+            Assert.True(guilds.Count > 1);
+            InWorld.Run("key Return");
+            Assert.True(InWorld.Pump(() => guilds.Count == 1));
+            Assert.StartsWith("2 ", ((XUIListItem)guilds.GetItemByIndex(0)).GetText());
+            DlgGuild.singleton.SetVisible(false);
         }
 
         // 12: another player the server puts in sight appears in the city with a head label, and leaves again.
