@@ -50,6 +50,40 @@ namespace Game.Tests
             return Shell.Run(command);
         }
 
+        // Plays the role in world up to at least `level` as a player does, through the Host's commands alone: the HUD's
+        // task button (DlgMe_1 m_Button_Task) walks to the main quest's NPC, the talk's Next button accepts the quest,
+        // turns it in and closes the reward; each quest's experience (config/task) raises the level on the server.
+        // The main quests lead from level 1 to 12, 15, 18, 20, 25, 30, 35 and 40, one gate a quest, each paying
+        // money. Returns the level the client shows; throws when the quests run out before the level.
+        // Use after InWorld.Enter(); a role that another test left mid-quest is played on from where it stands.
+        public static int PlayToLevel(int level)
+        {
+            Game.UI.DlgNpcTalk talk = Game.UI.DlgNpcTalk.singleton;
+            for (int step = 0; PlayerRole.Instance.Level < level; step++)
+            {
+                if (step > 100 || RoleTask.Instance.CurrentTask == null && !talk.IsVisible())
+                {
+                    throw new InvalidOperationException("the main quests end at level " + PlayerRole.Instance.Level + ", short of " + level);
+                }
+                if (talk.IsVisible() && talk.Prepared)
+                {
+                    Run("click DlgNpcTalk m_Button_Next");
+                    Pump(() => false, 5);
+                }
+                else
+                {
+                    Run("click DlgMe_1 m_Button_Task");
+                    Pump(() => talk.IsVisible() && talk.Prepared, 1500);
+                }
+            }
+            if (talk.IsVisible() && talk.TalkType == Game.UI.DlgNpcTalk.DialogType.Reward)
+            {
+                Run("click DlgNpcTalk m_Button_Next");
+                Pump(() => !talk.IsVisible(), 50);
+            }
+            return PlayerRole.Instance.Level;
+        }
+
         // The server's state of the player in world (read under the server's lock by the caller when it changes).
         public static PlayerState Role
         {

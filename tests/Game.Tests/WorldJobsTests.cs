@@ -64,10 +64,12 @@ namespace Game.Tests
         }
 
         // 11: the server sends the systems opened for the player's level; a closed one shows its tip and no dialog.
+        // Played up to its level by quests, the level shows on the head panel and the system opens with it.
         [Fact]
         public void SystemsOpenByLevel()
         {
-            EnterCity();
+            InWorld.Enter(true);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
             Assert.True(InWorld.Pump(() => SystemOpening.Instance.SystemOpeningTag != null));
             Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
             Assert.True(SystemOpening.Instance.IsSystemOpen(SystemName.Skill));
@@ -75,6 +77,14 @@ namespace Game.Tests
             InWorld.Run("click DlgJoyStick3 m_Button_Arena");
             Assert.False(DlgRealArenaMain.singleton.IsVisible());
             Assert.Contains(DataSystemopeningManager.Instance.GetDataByID((int)SystemName.Arena).Tips, FlyTexts());
+
+            Assert.Equal(12, InWorld.PlayToLevel(12));
+            Assert.Equal("12", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
+            Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
+            Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.Bravelevel));
+            InWorld.Run("click DlgJoyStick3 m_Button_Arena");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRealArenaMain 100"));
+            DlgRealArenaMain.singleton.SetVisible(false);
         }
 
         // 12: the stick moves the role in the city; the position it reports is what the server keeps.
@@ -144,37 +154,28 @@ namespace Game.Tests
             }
         }
 
-        // 14: below the devil level the HUD's devil button shows the lock message and the server refuses activation;
-        // at that level a force is activated, then boosted.
+        // 14: below the devil level the HUD's devil button shows the lock message; played up to that level, the button
+        // opens the devil window, whose buttons activate a force and then boost it.
         [Fact]
         public void DevilOpensWithLevel()
         {
-            EnterCity();
+            InWorld.Enter(true);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
             Assert.False(PlayerRole.Instance.DevilUnLock);
             InWorld.Run("click DlgJoyStick3 m_Button_Majin");
             Assert.False(DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.IsVisible());
             Assert.Contains(LocalString.Instance.Get("LocalName_DevilLock"), FlyTexts());
-            Client.Instance.Network.Send(new PtcC2GReq_DevilActive { m_btForce = 1 });
-            InWorld.Pump(() => false, 20);
-            Assert.False(Devil.Instance.IsDevilForceActive(0));
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 20;
-            }
-            try
-            {
-                Client.Instance.Network.Send(new PtcC2GReq_DevilActive { m_btForce = 1 });
-                Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
-                Client.Instance.Network.Send(new PtcC2GReq_DevilBoost { m_btForce = 1 });
-                Assert.True(InWorld.Pump(() => InWorld.Role.Devils[1].m_btStar == 1));
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock)
-                {
-                    InWorld.Role.Level = 1;
-                }
-            }
+
+            Assert.Equal(20, InWorld.PlayToLevel(20));
+            Assert.Equal("20", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
+            Assert.True(PlayerRole.Instance.DevilUnLock);
+            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
+            InWorld.Run("click DlgDevilManFunction m_Button_Dev_N");
+            Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
+            InWorld.Run("click DlgDevilManFunction m_Button_Dev");
+            Assert.True(InWorld.Pump(() => InWorld.Role.Devils[1].m_btStar == 1));
+            DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
         }
 
         // 15: auto-fight keeps its VIP gate: a VIP 0 player cannot start it and is told the VIP level it needs.

@@ -12,8 +12,8 @@ namespace D
 			this.row = row;
 		}
 
-		// The main level table has no experience column: no level states an amount to reach.
-		public int GetMaxExp() { return 0; }
+		// The experience that fills this level (the rest carries over into the next).
+		public int GetMaxExp() { return row.Exp; }
 		public int a() { return GetMaxExp(); }
 	}
 }

@@ -95,11 +95,11 @@ namespace GameServer.Jobs
             return items;
         }
 
-        public static void Give(Connection c, PlayerState p, uint money, uint exp, uint lockGold, List<ClientItemBrief> items)
+        public static void Give(Connection c, PlayerState p, uint money, uint exp, uint lockGold, List<ClientItemBrief> items, uint gold = 0)
         {
             p.Money += money;
-            p.Exp += exp;
             p.LockGold += lockGold;
+            p.Gold += gold;
             List<CItemData> changed = new List<CItemData>();
             foreach (ClientItemBrief it in items)
             {
@@ -107,7 +107,7 @@ namespace GameServer.Jobs
             }
             JobHandlers.SendItems(c, changed);
             JobHandlers.SendMoney(c, p);
-            JobHandlers.SendAttr(c, ERoleAttribute.ERA_EXP, (long)p.Exp);
+            Levels.AddExp(c, p, exp);
         }
 
         // ---- world and entry ----
@@ -259,7 +259,7 @@ namespace GameServer.Jobs
             ushort times;
             p.EctypeDayTimes.TryGetValue(p.RunEctype, out times);
             p.EctypeDayTimes[p.RunEctype] = (ushort)(times + 1);
-            Give(c, p, (uint)Int(row, "ClearMoney_S" + star), (uint)Int(row, "ClearExp_S" + star), 0, end.m_oVecItem);
+            Give(c, p, (uint)Int(row, "ClearMoney_S" + star), (uint)Int(row, "ClearExp_S" + star), 0, end.m_oVecItem, (uint)Int(row, "ClearGold_S" + star));
             p.RunCardsLeft = 1;
             World.Log("ectype " + p.RunEctype + " cleared by " + p.Name + " with " + star + " stars");
             return end;

@@ -107,14 +107,13 @@ namespace GameServer.Jobs
                     changed.AddRange(JobHandlers.AddItems(p, it.Key, it.Value));
                 }
                 p.Money += q.Money;
-                p.Exp += q.Exp;
                 p.FinishedTasks.Add(p.MainTaskId);
                 p.MainTaskId = (ushort)q.Next;
                 p.MainTaskStatus = ECurTaskStatus.TASKMSGSTATUS_CANACCEPT;
                 res.m_wNextTaskID = p.MainTaskId;
                 JobHandlers.SendItems(c, changed);
                 JobHandlers.SendMoney(c, p);
-                JobHandlers.SendAttr(c, ERoleAttribute.ERA_EXP, (long)p.Exp);
+                Levels.AddExp(c, p, q.Exp);
             }
             c.Send(res);
         }

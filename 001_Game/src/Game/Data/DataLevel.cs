@@ -8,6 +8,7 @@ namespace Game
         public int MaxStarupLv { get; private set; }
         public int MaxGemNums { get; private set; }
         public int Level { get; private set; }
+        public int Exp { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -15,6 +16,7 @@ namespace Game
             packet.Write(MaxStarupLv);
             packet.Write(MaxGemNums);
             packet.Write(Level);
+            packet.Write(Exp);
         }
 
         public void Deserialize(DynamicPacket packet)
@@ -23,6 +25,7 @@ namespace Game
             MaxStarupLv = packet.ReadInt32();
             MaxGemNums = packet.ReadInt32();
             Level = packet.ReadInt32();
+            Exp = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)
