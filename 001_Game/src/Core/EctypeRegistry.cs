@@ -35,6 +35,7 @@ namespace Core
 					info.Description = data.IntroText ?? string.Empty;
 					info.TeamEnabled = data.CanTeam != 0;
 					info.MapId = data.EctypeID;
+					info.Target = data.EctypeID.ToString();
 					info.MaxLevel = int.MaxValue;
 					info.OpenDays.Add(7);
 					rows.Add(info);

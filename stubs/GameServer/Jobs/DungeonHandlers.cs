@@ -21,6 +21,7 @@ namespace GameServer.Jobs
             w.Handlers[1032] = JobHandlers.InWorld(OnDrawCard);
             w.Handlers[1037] = JobHandlers.InWorld(OnGetChapterAward);
             w.Handlers[1080] = JobHandlers.InWorld(OnRaid);
+            w.Handlers[1284] = JobHandlers.InWorld(OnLevelGuide);
         }
 
         // ---- tables (the shipped csv files, read by their Field:type headers) ----
@@ -108,6 +109,16 @@ namespace GameServer.Jobs
             JobHandlers.SendItems(c, changed);
             JobHandlers.SendMoney(c, p);
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_EXP, (long)p.Exp);
+        }
+
+        // A stage's reward with the VIP share of its add type (vip.csv Type<n>_<kind>Add, in percent of the base).
+        public static uint VipAdd(PlayerState p, Dictionary<string, string> row, string kind, string column)
+        {
+            Dictionary<string, string> vip = Table("vip.csv").Find(r => Int(r, "Level") == p.VipLevel);
+            string pct;
+            float add = 0;
+            bool found = vip != null && vip.TryGetValue("Type" + Int(row, "VIPAddType") + "_" + kind + "Add", out pct) && float.TryParse(pct, out add) && add > 0;
+            return (uint)(Int(row, column) * (found ? add : 100f) / 100f);
         }
 
         // ---- world and entry ----
@@ -259,7 +270,7 @@ namespace GameServer.Jobs
             ushort times;
             p.EctypeDayTimes.TryGetValue(p.RunEctype, out times);
             p.EctypeDayTimes[p.RunEctype] = (ushort)(times + 1);
-            Give(c, p, (uint)Int(row, "ClearMoney_S" + star), (uint)Int(row, "ClearExp_S" + star), 0, end.m_oVecItem);
+            Give(c, p, VipAdd(p, row, "Money", "ClearMoney_S" + star), VipAdd(p, row, "Exp", "ClearExp_S" + star), 0, end.m_oVecItem);
             p.RunCardsLeft = 1;
             World.Log("ectype " + p.RunEctype + " cleared by " + p.Name + " with " + star + " stars");
             return end;
@@ -302,6 +313,34 @@ namespace GameServer.Jobs
                 }
                 Give(c, p, card.m_dwMoney, card.m_dwExp, card.m_dwGold, items);
             }
+            c.Send(res);
+            // The run's draws are over: the draw ends and the player is taken back to the city.
+            if (res.m_btResult == 0 && p.RunCardsLeft == 0)
+            {
+                c.Send(new PtcG2CNtf_EndDrawCard { m_dwRoleID = p.RoleId });
+                Leave(c, p, new PtcG2CRes_LeaveEctype());
+            }
+        }
+
+        // The next steps offered after a refusal: a three-star stage to sweep, the activities open to the player's level
+        // and the main quest in hand (0 where there is none).
+        private static void OnLevelGuide(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_LevelGuide res = new PtcG2CRes_LevelGuide();
+            foreach (Dictionary<string, string> r in Table(Path.Combine("map", "ectype.csv")))
+            {
+                byte star;
+                if (Int(r, "Chapter") > 0 && p.EctypeStars.TryGetValue(Int(r, "EctypeID"), out star) && star >= 3 && CanEnter(p, r) == 0)
+                {
+                    res.m_dwEctypeID = (uint)Int(r, "EctypeID");
+                }
+            }
+            foreach (Dictionary<string, string> a in Table("activitylist.csv"))
+            {
+                Dictionary<string, string> stage = EctypeRow(Int(a, "EctypeID"));
+                res.m_dwActivityFlag += (uint)(stage != null && p.Level >= Int(stage, "LevelMin") ? 1 : 0);
+            }
+            res.m_dwTaskFlag = QuestHandlers.Quests.ContainsKey(p.MainTaskId) ? p.MainTaskId : 0u;
             c.Send(res);
         }
 
@@ -366,7 +405,7 @@ namespace GameServer.Jobs
             for (uint i = 0; result == 0 && i < Math.Max(1u, req.m_dwCount); i++)
             {
                 p.ActionPoint -= cost;
-                RaidAwardInfo run = new RaidAwardInfo { m_dwMoney = (uint)Int(row, "ClearMoney_S3"), m_dwExp = (uint)Int(row, "ClearExp_S3") };
+                RaidAwardInfo run = new RaidAwardInfo { m_dwMoney = VipAdd(p, row, "Money", "ClearMoney_S3"), m_dwExp = VipAdd(p, row, "Exp", "ClearExp_S3") };
                 run.m_oVecItem.AddRange(Items(row["ClearItem_S3"]));
                 Give(c, p, run.m_dwMoney, run.m_dwExp, 0, run.m_oVecItem);
                 res.m_oVecAwardList.Add(run);
