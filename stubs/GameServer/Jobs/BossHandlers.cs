@@ -53,7 +53,7 @@ namespace GameServer.Jobs
         private static uint MonsterHp(Dictionary<string, string> boss)
         {
             Dictionary<string, string> mon = DungeonHandlers.Table("monster.csv").Find(r => DungeonHandlers.Int(r, "MonsterID") == DungeonHandlers.Int(boss, "MonsterID"));
-            return (uint)Math.Max(1, mon == null ? 1000 : DungeonHandlers.Int(mon, "MonsterHpNum"));
+            return (uint)Math.Max(1, mon == null ? 1000 : DungeonHandlers.Int(mon, "MaxHP"));
         }
 
         private static Fight Begin(Dictionary<string, string> boss, string caller, long start)
