@@ -57,7 +57,7 @@ namespace GameServer.Jobs
         {
             int id = ((PtcC2GReq_EnterSingleEctype)m).m_wEctypeID;
             PtcG2CRes_EnterSingleEctype res = new PtcG2CRes_EnterSingleEctype { m_wEctypeID = (ushort)id };
-            res.m_wResult = (ushort)DungeonHandlers.Enter(c, p, id, true);
+            res.m_wResult = (ushort)SingleResult(DungeonHandlers.Enter(c, p, id, true));
             if (res.m_wResult == 0)
             {
                 res.m_btFirstPass = (byte)(p.EctypeStars.ContainsKey(id) ? 1 : 0);
@@ -70,6 +70,18 @@ namespace GameServer.Jobs
                 World.Log("single ectype " + id + " entered by " + p.Name);
             }
             c.Send(res);
+        }
+
+        // A single stage's refusal in the codes its entry reply is read with.
+        private static EMsgResult SingleResult(EMsgResult result)
+        {
+            switch (result)
+            {
+                case EMsgResult.WM_ECTYPE_LOCK: return EMsgResult.WM_LIMIT_UNLOCKED;
+                case EMsgResult.WM_ECTYPE_LEVEL_LIMIT: return EMsgResult.WM_LIMIT_MYMIN_LIMITEDLEVEL;
+                case EMsgResult.WM_ECTYPE_DAYTIMES_LIMIT: return EMsgResult.WM_LIMIT_MYMIN_ENTERTIMES;
+                default: return result;
+            }
         }
 
         private static void OnSingleNextRoom(Connection c, PlayerState p, Protocol m)
