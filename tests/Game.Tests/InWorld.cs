@@ -59,11 +59,16 @@ namespace Game.Tests
         public static int PlayToLevel(int level)
         {
             Game.UI.DlgNpcTalk talk = Game.UI.DlgNpcTalk.singleton;
-            for (int step = 0; PlayerRole.Instance.Level < level; step++)
+            string progress = null;
+            for (int still = 0; PlayerRole.Instance.Level < level; )
             {
-                if (step > 100 || RoleTask.Instance.CurrentTask == null && !talk.IsVisible())
+                // A quest that stays where it is for several talks cannot be finished (e.g. its money is not there).
+                string now = RoleTask.Instance.MainTaskId + "/" + RoleTask.Instance.MainTaskStatus + "/" + talk.TalkType;
+                still = now == progress ? still + 1 : 0;
+                progress = now;
+                if (still > 3 || RoleTask.Instance.CurrentTask == null && !talk.IsVisible())
                 {
-                    throw new InvalidOperationException("the main quests end at level " + PlayerRole.Instance.Level + ", short of " + level);
+                    throw new InvalidOperationException("the main quests stop at quest " + now + ", level " + PlayerRole.Instance.Level + ", short of " + level);
                 }
                 if (talk.IsVisible() && talk.Prepared)
                 {
