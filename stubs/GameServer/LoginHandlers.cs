@@ -288,6 +288,7 @@ namespace GameServer
             JobHandlers.SendBag(c);
             JobHandlers.SendMailList(c);
             Jobs.GrowthHandlers.SendOnEnter(c, p);
+            Jobs.MsgFamilyHandlers.SendOnEnter(c, p);
         }
 
         // The NPCs of the map stand in the shipped npc table (csv/npc.csv: NpcId, ..., NpcMapX, NpcMapY, NpcMapId, ...).

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 47 (leaderboards), 57 (mounts), 58 (ship exploration), 59 (magic box) from the program's own openers.
+    // Jobs 47 (leaderboards), 57 (mounts), 58 (ship exploration), 59 (magic box), played as a user.
     [Collection("Game")]
     public class RankJobsTests
     {
@@ -62,14 +62,36 @@ namespace Game.Tests
             Assert.False(DlgRideStrength.singleton.IsVisible());
         }
 
+        // 58: in a dungeon the stick HUD's ship button opens the ship window; a free recruit of quality 3 is drawn.
         [Fact]
-        public void ShipButtonAsksForTheExpeditionWhichNoServerAnswers()
+        public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
-            // The ask is a Game.Msg message, which the session drops: the window its reply opens stays shut.
-            ShipManager.Instance().OpenShipWindow(ActionMode.Joystick);
-            Assert.Equal(ActionMode.Joystick, ShipManager.Instance().D());
-            InWorld.Pump(() => false, 30);
-            Assert.False(DlgShipExplorationEnter.singleton.IsVisible());
+            InWorld.Enter(true);
+            // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
+            InWorld.Run("wait DlgEctypeEntry 100");
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
+            InWorld.Run("click DlgJoyStick2 m_Button_Ship");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgShipExplorationEnter 200"));
+            InWorld.Run("click DlgShipExplorationEnter m_Button_Enter");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgShipExploration 50"));
+            InWorld.Run("click DlgShipExploration m_Button_Gacha");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgShipExplorationGacha 200"));
+            InWorld.Run("click DlgShipExplorationGacha m_Button_GachaQuality3");
+            Assert.True(InWorld.Pump(() => DlgShipExplorationGacha.singleton.uiBehaviour.m_List_Member.Count == 1));
+            Assert.Single(Expedition.Instance.CurExpeditionData.m_oVecMonsterDepositary);
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Single(InWorld.Role.Expedition.m_oVecMonsterDepositary);
+                Assert.Equal(1, InWorld.Role.RecruitFree[3]);
+            }
+            InWorld.Run("click DlgShipExplorationGacha m_Button_Close");
+            InWorld.Run("click DlgShipExploration m_Button_Close");
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
         }
 
         [Fact]

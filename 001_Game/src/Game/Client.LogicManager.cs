@@ -76,6 +76,12 @@ namespace Game
             RoleTitle.Instance.Init();
             RoleGuild.Instance.Init();
             GuildBattleManager.Instance.Init();
+
+            // The Game.Msg handlers of the logic that nothing else registers.
+            SimpleLogics.Instance.RegisterHandlers();
+            RichMan.Instance.RegisterHandlers();
+            App.Tiles.ShipManager.Instance().RegisterHandlers();
+            MsgManager.Instance.Register(Game.Msg.MsgServerNotifyFirstRechargeInfo.Type, Reward.Instance.OnMsgServerNotifyFirstRechargeInfo);
         }
 
         /// <summary>

@@ -22,6 +22,33 @@ namespace Game
 
         private SimpleLogics() { }
 
+        // Its Game.Msg handlers, by message type.
+        public void RegisterHandlers()
+        {
+            MsgManager.Instance.Register(MsgServerAckFighterPowerAward.Type, OnMsgServerAckFighterPowerAward);
+            MsgManager.Instance.Register(MsgServerNotifyFighterPowerAward.Type, OnMsgServerNotifyFighterPowerAward);
+            MsgManager.Instance.Register(MsgServerAckTelephoneFare.Type, OnMsgServerAckTelephoneFare);
+            MsgManager.Instance.Register(MsgServerAckActivateMediaCard.Type, OnMsgServerAckActivateMediaCard);
+            MsgManager.Instance.Register(MsgServerBuyNpcShopItem.Type, OnMsgServerBuyNpcShopItem);
+            MsgManager.Instance.Register(MsgServerOpenUI.Type, OnMsgServerOpenUI);
+            MsgManager.Instance.Register(MsgServerCloseUI.Type, OnMsgServerCloseUI);
+            MsgManager.Instance.Register(MsgServerShowAwardCardMenu.Type, OnMsgServerShowAwardCardMenu);
+            MsgManager.Instance.Register(MsgServerAckAwardCard.Type, OnMsgServerAckAwardCard);
+            MsgManager.Instance.Register(MsgServerMagicBoxResult.Type, OnMsgServerMagicBoxResult);
+            MsgManager.Instance.Register(MsgServerAckComposeSoulJade.Type, OnMsgServerAckComposeSoulJade);
+            MsgManager.Instance.Register(MsgServerMoveToPos.Type, OnMsgServerMoveToPos);
+            MsgManager.Instance.Register(MsgServerMoveToNpc.Type, OnMsgServerMoveToNpc);
+            MsgManager.Instance.Register(MsgServerMoveToMonster.Type, OnMsgServerMoveToMonster);
+            MsgManager.Instance.Register(MsgServerSetPkProtect.Type, OnMsgServerSetPkProtect);
+            MsgManager.Instance.Register(MsgServerReqPVP.Type, OnMsgServerReqPVP);
+            MsgManager.Instance.Register(MsgServerPlayerEffect.Type, OnMsgServerPlayerEffect);
+            MsgManager.Instance.Register(MsgServerPlayerAction.Type, OnMsgServerPlayerAction);
+            MsgManager.Instance.Register(MsgServerSceneObjectAction.Type, OnMsgServerSceneObjectAction);
+            MsgManager.Instance.Register(MsgServerAckDayCommodityData.Type, OnMsgServerAckDayCommodityData);
+            MsgManager.Instance.Register(MsgServerAckBuyDayCommodity.Type, OnMsgServerAckBuyDayCommodity);
+            MsgManager.Instance.Register(MsgServerResGoogleRes.Type, OnMsgServerResGoogleRes);
+        }
+
         #region 战斗力奖励
         /// <summary>
         /// 当前最高战力

@@ -1,0 +1,108 @@
+// Stand-in of the game server: the Game.Msg family's requests (ship expedition, magic box, board game), answered
+// from the role's state and the shipped tables (csv/expedition/...).
+using System.Collections.Generic;
+using System.IO;
+using Game.Msg;
+
+namespace GameServer.Jobs
+{
+    public static class MsgFamilyHandlers
+    {
+        public const int ExpeditionOpenLevel = 1;
+        public const int ShipCount = 3;
+        public const byte DepositarySlots = 20;
+        // Money for one recruit of quality 3, 4, 5 once the free ones are used.
+        private static readonly Dictionary<byte, ushort> RecruitCost = new Dictionary<byte, ushort> { { 3, 100 }, { 4, 300 }, { 5, 1000 } };
+        private static readonly System.Random s_Rand = new System.Random();
+
+        public static void Register(World w)
+        {
+            w.MsgHandlers[MsgClientReqExpeditionInfo.Type] = (c, p, b) => c.Send(new MsgServerAckExpeditionInfo { m_stExpeditionData = Expedition(p), m_uiCurTime = (uint)World.Now() });
+            w.MsgHandlers[MsgClientReqExpeditionRecruitInfo.Type] = (c, p, b) => { MsgClientReqExpeditionRecruitInfo r = new MsgClientReqExpeditionRecruitInfo(); r.Deserialize(b); c.Send(RecruitInfo(p, r.m_ebtType)); };
+            w.MsgHandlers[MsgClientReqExpeditionRecruit.Type] = OnRecruit;
+        }
+
+        // On entering the world: the expedition opens at its level.
+        public static void SendOnEnter(Connection c, PlayerState p)
+        {
+            if (p.Level >= ExpeditionOpenLevel)
+            {
+                c.Send(new MsgServerNotifyExpeditionOpen { m_ebtOpenType = (byte)EExpeditionOpenType.eExpeditionOpenType_StepOne });
+            }
+        }
+
+        private static ExpeditionData Expedition(PlayerState p)
+        {
+            if (p.Expedition == null)
+            {
+                p.Expedition = new ExpeditionData { m_btLevel = 1, m_btActionPoint = 10, m_btDepositarySlotNum = DepositarySlots };
+                for (int i = 0; i < ShipCount; i++)
+                {
+                    p.Expedition.m_oVecShip.Add(new ExpeditionShipData { m_usID = (ushort)i, m_btCurCabinNum = 1 });
+                }
+            }
+            byte free = 0;
+            foreach (byte n in p.RecruitFree.Values)
+            {
+                free += n;
+            }
+            p.Expedition.m_btRecruitTimes = free;
+            return p.Expedition;
+        }
+
+        private static MsgServerAckExpeditionRecruitInfo RecruitInfo(PlayerState p, byte type)
+        {
+            MsgServerAckExpeditionRecruitInfo info = new MsgServerAckExpeditionRecruitInfo
+            {
+                m_ebtType = type, m_usQuality3RepeatCost = RecruitCost[3], m_usQuality4RepeatCost = RecruitCost[4], m_usQuality5RepeatCost = RecruitCost[5],
+            };
+            foreach (KeyValuePair<byte, byte> q in p.RecruitFree)
+            {
+                info.m_oVecRecuritList.Add(new ExpeditionRecruitData { m_btQuality = q.Key, m_btFreeTimes = q.Value });
+            }
+            return info;
+        }
+
+        // One recruit (free while the quality has free ones left) or ten paid ones, of the asked quality, from the
+        // level-1 rows of that quality in csv/expedition/expeditionmonster.csv, into the depositary while it has room.
+        private static void OnRecruit(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqExpeditionRecruit req = new MsgClientReqExpeditionRecruit();
+            req.Deserialize(b);
+            MsgServerAckExpeditionRecruit ack = new MsgServerAckExpeditionRecruit();
+            List<Dictionary<string, string>> rows = DungeonHandlers.Table(Path.Combine("expedition", "expeditionmonster.csv"))
+                .FindAll(r => DungeonHandlers.Int(r, "Quality") == req.m_btQuality && DungeonHandlers.Int(r, "MonsterRank") == 1);
+            ExpeditionData data = Expedition(p);
+            int count = req.m_bRepeat ? 10 : 1;
+            byte free;
+            p.RecruitFree.TryGetValue(req.m_btQuality, out free);
+            ushort cost;
+            RecruitCost.TryGetValue(req.m_btQuality, out cost);
+            ulong price = !req.m_bRepeat && free > 0 ? 0 : (ulong)cost * (ulong)count;
+            if (rows.Count == 0 || data.m_oVecMonsterDepositary.Count + count > data.m_btDepositarySlotNum || p.Money < price)
+            {
+                c.Send(ack);
+                return;
+            }
+            if (price == 0)
+            {
+                p.RecruitFree[req.m_btQuality] = (byte)(free - 1);
+            }
+            else
+            {
+                p.Money -= price;
+                JobHandlers.SendMoney(c, p);
+            }
+            for (int i = 0; i < count; i++)
+            {
+                Dictionary<string, string> row = rows[s_Rand.Next(rows.Count)];
+                ExpeditionMonsterData monster = new ExpeditionMonsterData { m_ulGUID = p.NextMonsterGuid++, m_usID = (ushort)DungeonHandlers.Int(row, "MonsterID"), m_usLevel = 1, m_btExpeditionRank = 1 };
+                data.m_oVecMonsterDepositary.Add(monster);
+                ack.m_oVecRecuritList.Add(monster);
+                c.Send(new MsgServerNotifyExpeditionAddMonster { m_stMonster = monster });
+            }
+            c.Send(ack);
+            c.Send(RecruitInfo(p, req.m_ebtType));
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in of the game server: the role's state of the Game.Msg family's jobs (ship expedition, magic box, board game).
+using System.Collections.Generic;
+using Game.Msg;
+
+namespace GameServer
+{
+    public partial class PlayerState
+    {
+        // Made on the first ask for it; ships, depositary and recruits.
+        public ExpeditionData Expedition;
+        // Free recruits left today by quality.
+        public Dictionary<byte, byte> RecruitFree = new Dictionary<byte, byte> { { 3, 2 }, { 4, 1 }, { 5, 0 } };
+        public ulong NextMonsterGuid = 1;
+    }
+}
