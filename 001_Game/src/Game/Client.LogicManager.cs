@@ -79,7 +79,7 @@ namespace Game
 
             // The Game.Msg handlers of the logic that nothing else registers.
             SimpleLogics.Instance.RegisterHandlers();
-            RichMan.Instance.RegisterHandlers();
+            App.Tiles.PlayerData.Instance().RegisterHandlers();
             App.Tiles.ShipManager.Instance().RegisterHandlers();
             MsgManager.Instance.Register(Game.Msg.MsgServerNotifyFirstRechargeInfo.Type, Reward.Instance.OnMsgServerNotifyFirstRechargeInfo);
         }

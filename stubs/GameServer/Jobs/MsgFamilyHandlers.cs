@@ -11,6 +11,8 @@ namespace GameServer.Jobs
         public const int ExpeditionOpenLevel = 1;
         public const int ShipCount = 3;
         public const byte DepositarySlots = 20;
+        public const uint RichRollPrice = 500;
+        public const int RichBossType = 2;
         // Money for one recruit of quality 3, 4, 5 once the free ones are used.
         private static readonly Dictionary<byte, ushort> RecruitCost = new Dictionary<byte, ushort> { { 3, 100 }, { 4, 300 }, { 5, 1000 } };
         private static readonly System.Random s_Rand = new System.Random();
@@ -20,6 +22,10 @@ namespace GameServer.Jobs
             w.MsgHandlers[MsgClientReqExpeditionInfo.Type] = (c, p, b) => c.Send(new MsgServerAckExpeditionInfo { m_stExpeditionData = Expedition(p), m_uiCurTime = (uint)World.Now() });
             w.MsgHandlers[MsgClientReqExpeditionRecruitInfo.Type] = (c, p, b) => { MsgClientReqExpeditionRecruitInfo r = new MsgClientReqExpeditionRecruitInfo(); r.Deserialize(b); c.Send(RecruitInfo(p, r.m_ebtType)); };
             w.MsgHandlers[MsgClientReqExpeditionRecruit.Type] = OnRecruit;
+            w.MsgHandlers[MsgClientReqRichManInfo.Type] = (c, p, b) => c.Send(RichInfo(p));
+            w.MsgHandlers[MsgClientReqDice.Type] = OnDice;
+            w.MsgHandlers[MsgClientReqRichManRecharge.Type] = OnRichRecharge;
+            w.MsgHandlers[MsgClientReqRichManAutoBuy.Type] = (c, p, b) => { MsgClientReqRichManAutoBuy r = new MsgClientReqRichManAutoBuy(); r.Deserialize(b); p.RichAutoBuy = r.m_bSet; c.Send(new MsgServerAckRichManAutoBuy { m_bSet = r.m_bSet }); };
         }
 
         // On entering the world: the expedition opens at its level.
@@ -103,6 +109,77 @@ namespace GameServer.Jobs
             }
             c.Send(ack);
             c.Send(RecruitInfo(p, req.m_ebtType));
+        }
+    
+        // The board's squares, as the client reads them (Resources/config/rich.txt: type, repeat, item ids, ...).
+        private static List<string[]> RichBoard()
+        {
+            string file = Program.ConfigFile(Path.Combine("..", "..", "..", "Resources", "config", "rich.txt"));
+            List<string[]> rows = new List<string[]>();
+            foreach (string line in file == null ? new string[0] : File.ReadAllLines(file))
+            {
+                string[] cols = line.Split('\t');
+                if (cols.Length >= 7)
+                {
+                    rows.Add(cols);
+                }
+            }
+            return rows;
+        }
+
+        private static MsgServerAckRichManInfo RichInfo(PlayerState p)
+        {
+            return new MsgServerAckRichManInfo { m_btCurPoint = p.RichPoint, m_btCurStep = p.RichStep, m_btEnterTimes = p.RichEnterTimes, m_bAutoBuy = p.RichAutoBuy };
+        }
+
+        // A roll of 1-6 (a bought one when none is left and auto-buy is on): the token walks on, the square's first
+        // item goes into the bag, a boss square counts an entry. Without a roll the state comes back unchanged.
+        private static void OnDice(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            List<string[]> board = RichBoard();
+            if (board.Count == 0 || (p.RichPoint == 0 && (!p.RichAutoBuy || p.Money < RichRollPrice)))
+            {
+                c.Send(new MsgServerAckDice { m_btCurPoint = p.RichPoint, m_btCurStep = p.RichStep, m_btEnterTimes = p.RichEnterTimes });
+                return;
+            }
+            if (p.RichPoint == 0)
+            {
+                p.Money -= RichRollPrice;
+                JobHandlers.SendMoney(c, p);
+            }
+            else
+            {
+                p.RichPoint--;
+            }
+            p.RichStep = (byte)(p.RichStep + s_Rand.Next(1, 7));
+            string[] square = board[(p.RichStep - 1) % board.Count];
+            uint item;
+            uint.TryParse(square[2].Split(',')[0], out item);
+            if (item != 0)
+            {
+                JobHandlers.SendItems(c, p.AddItem(item, 1));
+            }
+            if (square[0] == RichBossType.ToString())
+            {
+                p.RichEnterTimes++;
+            }
+            c.Send(new MsgServerAckDice { m_btCurPoint = p.RichPoint, m_uiBonusItemId = item, m_btCurStep = p.RichStep, m_btEnterTimes = p.RichEnterTimes });
+        }
+
+        // Rolls bought with money.
+        private static void OnRichRecharge(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqRichManRecharge req = new MsgClientReqRichManRecharge();
+            req.Deserialize(b);
+            ulong price = (ulong)RichRollPrice * req.m_btPoint;
+            bool ok = req.m_btPoint > 0 && p.Money >= price;
+            if (ok)
+            {
+                p.Money -= price;
+                p.RichPoint += req.m_btPoint;
+                JobHandlers.SendMoney(c, p);
+            }
+            c.Send(new MsgServerAckRichManRecharge { m_bSuccess = ok, m_btCurPoint = p.RichPoint });
         }
     }
 }

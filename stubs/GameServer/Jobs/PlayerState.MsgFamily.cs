@@ -11,5 +11,10 @@ namespace GameServer
         // Free recruits left today by quality.
         public Dictionary<byte, byte> RecruitFree = new Dictionary<byte, byte> { { 3, 2 }, { 4, 1 }, { 5, 0 } };
         public ulong NextMonsterGuid = 1;
+        // Board game: rolls left, squares walked, boss square entries, buy a roll when none is left.
+        public byte RichPoint = 3;
+        public byte RichStep;
+        public byte RichEnterTimes;
+        public bool RichAutoBuy;
     }
 }

@@ -1,7 +1,7 @@
 /*
  * The other lineage's board-game ("rich") state, joined to the main one: every value is
  * Game.Logic.RichMan's (filled from the server's rich-man messages), and every request goes out
- * through RichMan's Game.Msg sends. The OnMessage handlers hand the received bytes to RichMan.
+ * through RichMan's Game.Msg sends; RegisterHandlers registers RichMan's handlers of the replies.
  */
 using System;
 using System.Collections.Generic;
@@ -83,17 +83,15 @@ namespace App.Tiles
 			Rich.ReqDiceSpecial(option == Option.First ? ERichManBonusSelectType.eRichManBonusSelectType_Get : ERichManBonusSelectType.eRichManBonusSelectType_Change);
 		}
 
-		public void OnMessage3856(Flags.EquipSoulData data) { Forward(MsgServerAckRichManInfo.Type, data, Rich.OnMsgServerAckRichManInfo); }
-		public void OnMessage4368(Flags.EquipSoulData data) { Forward(MsgServerAckDice.Type, data, Rich.OnMsgServerAckDice); }
-		public void OnMessage4880(Flags.EquipSoulData data) { Forward(MsgServerAckDiceSpecial.Type, data, Rich.OnMsgServerAckDiceSpecial); }
-		public void OnMessage5392(Flags.EquipSoulData data) { Forward(MsgServerAckRichManRecharge.Type, data, Rich.OnMsgServerAckRichManRecharge); }
-		public void OnMessage6672(Flags.EquipSoulData data) { Forward(MsgServerAckRichManAutoBuy.Type, data, Rich.OnMsgServerAckRichManAutoBuy); }
-
-		private static void Forward(ushort type, Flags.EquipSoulData data, Action<RecvMsgPacket> handler)
+		// The board messages (the other version routes them here by number: 3856, 4368, ...) are RichMan's
+		// Game.Msg replies: each is registered with its RichMan handler.
+		public void RegisterHandlers()
 		{
-			byte[] body = data.a();
-			RecvMsgPacket.Instance.Init(new MsgDynamic(type, body, body.Length));
-			handler(RecvMsgPacket.Instance);
+			MsgManager.Instance.Register(MsgServerAckRichManInfo.Type, Rich.OnMsgServerAckRichManInfo);
+			MsgManager.Instance.Register(MsgServerAckDice.Type, Rich.OnMsgServerAckDice);
+			MsgManager.Instance.Register(MsgServerAckDiceSpecial.Type, Rich.OnMsgServerAckDiceSpecial);
+			MsgManager.Instance.Register(MsgServerAckRichManRecharge.Type, Rich.OnMsgServerAckRichManRecharge);
+			MsgManager.Instance.Register(MsgServerAckRichManAutoBuy.Type, Rich.OnMsgServerAckRichManAutoBuy);
 		}
 	}
 }

@@ -44,16 +44,6 @@ namespace Game.Logic
             get { return Step <= 0 ? 0 : (Step - 1) % BoardSize + 1; }
         }
 
-        // Its Game.Msg replies, by message type.
-        public void RegisterHandlers()
-        {
-            MsgManager.Instance.Register(MsgServerAckRichManInfo.Type, OnMsgServerAckRichManInfo);
-            MsgManager.Instance.Register(MsgServerAckDice.Type, OnMsgServerAckDice);
-            MsgManager.Instance.Register(MsgServerAckDiceSpecial.Type, OnMsgServerAckDiceSpecial);
-            MsgManager.Instance.Register(MsgServerAckRichManRecharge.Type, OnMsgServerAckRichManRecharge);
-            MsgManager.Instance.Register(MsgServerAckRichManAutoBuy.Type, OnMsgServerAckRichManAutoBuy);
-        }
-
         public void ReqRichManInfo()
         {
             Client.Instance.Network.Send(new MsgClientReqRichManInfo());
