@@ -1,7 +1,7 @@
 /*
- * A mixed request service of the App/Flags-era code: PK, auto mode, statistics, magic box and grail
- * crafting, power award, CD-key and shop-sale requests go to the server through the connection
- * (the server decides each). Payment: ProcessTransaction only tracks the platform transactions
+ * A mixed request service of the App/Flags-era code: PK, auto mode, statistics, grail crafting,
+ * power award, CD-key and shop-sale requests go to the server through the connection (the server
+ * decides each); the magic box requests are SimpleLogics' Game.Msg compose requests. Payment: ProcessTransaction only tracks the platform transactions
  * that are open; nothing is granted here.
  */
 using System.Collections.Generic;
@@ -104,23 +104,16 @@ public sealed class GrailNetwork
         Send(r);
     }
 
-    // Soul jade upgrade of the magic box: the group, the jades with their counts, and the times.
+    // Soul jade upgrade of the magic box: the group, the jades with their counts, and the times (SimpleLogics' batch compose).
     public void egq(uint groupId, ulong[] codes, uint[] counts, uint times)
     {
-        Request r = new Request(Kind.MagicUpgrade);
-        r.Body.A(groupId);
-        r.Body.A((ushort)codes.Length);
-        foreach (ulong code in codes) r.Body.A(code);
-        r.Body.A((ushort)counts.Length);
-        foreach (uint count in counts) r.Body.A(count);
-        r.Body.A(times);
-        Send(r);
+        Game.SimpleLogics.Instance.MagicboxBatchCompose(groupId, codes, counts, times);
     }
 
-    // Magic box compose: the recipe, the material items and the extra slot's item.
+    // Magic box compose: the recipe, the material items and the extra slot's item (SimpleLogics' compose).
     public void egq(uint recipeId, ulong[] items, ulong extra)
     {
-        Send(ItemsRequest(Kind.MagicCompose, recipeId, items, extra));
+        Game.SimpleLogics.Instance.MagicboxCompose(recipeId, items, extra);
     }
 
     public void SendMakeGrail(uint formulaId, ulong[] items, ulong prepareId)
