@@ -50,18 +50,6 @@ namespace Game.Tests
             }
         }
 
-        [Fact]
-        public void MountDialogOpensOnTheStrengthTabAndClosesWithItsPanels()
-        {
-            // As the server's open-UI message does (SimpleLogics.OnMsgServerOpenUI, RideStrength).
-            DlgFunctionRide.singleton.SetSelectedTab(DlgFunctionRide.enumDlgType.Strength);
-            Ride.Instance.ReqMountData();
-            Assert.True(InWorld.Pump(() => DlgFunctionRide.singleton.IsVisibleAndPrepared() && DlgRideMain.singleton.IsVisible() && DlgRideStrength.singleton.IsVisible()));
-            Assert.False(DlgRideList.singleton.IsVisible());
-            InWorld.Run("click DlgFunctionRide m_Button_Close");
-            Assert.False(DlgRideStrength.singleton.IsVisible());
-        }
-
         // 58: in a dungeon the stick HUD's ship button opens the ship window; a free recruit of quality 3 is drawn.
         [Fact]
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()

@@ -1,0 +1,54 @@
+using System;
+using client.protocol;
+using Game.Msg;
+using Game.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The Game.Msg family's transport: its frame inside the protocol frame, and a server push through the socket to
+    // the handler registered for its type.
+    [Collection("Game")]
+    public class GameMsgTests
+    {
+        [Fact]
+        public void FrameCountsItsHeaderAndCarriesTypeAndBodyInAProtocolFrameOfItsOwn()
+        {
+            MsgServerOpenUI msg = new MsgServerOpenUI { m_ebtUIIndex = (byte)EServerUIIndex.eServerUIIndex_RideStrength };
+            SendMsgPacket packet = new SendMsgPacket(msg);
+            byte[] frame = packet.ToArray();
+            Assert.Equal(SendMsgPacket.HeaderLength + 1, packet.GetLength());
+            Assert.Equal(packet.GetLength(), BitConverter.ToInt32(frame, 0));
+            Assert.Equal(MsgServerOpenUI.Type, BitConverter.ToUInt16(frame, 4));
+
+            OctetsStream os = new OctetsStream();
+            new MsgFrame(packet).Encode(os);
+            os.position(0);
+            Assert.Equal(MsgFrame.Id, os.uncompact_uint32());
+            uint length = os.uncompact_uint32();
+            MsgFrame got = (MsgFrame)Protocol.GetProtocol(MsgFrame.Id);
+            got.Decode(os, length);
+            Assert.Equal(0, os.remain());
+            MsgDynamic received = got.ToMsg();
+            Assert.Equal(MsgServerOpenUI.Type, received.GetMsgType());
+            Assert.Equal(frame.Length, received.GetLength());
+            Assert.Equal((byte)EServerUIIndex.eServerUIIndex_RideStrength, received.Buffer[0]);
+        }
+
+        // 57: the mount window opens only where the server asks for it (open-UI, ride strength); no request of the
+        // program makes the server ask, so the push is sent from the server here.
+        [Fact]
+        public void ServerOpenUiShowsTheMountWindowOnItsStrengthTab()
+        {
+            InWorld.Enter();
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.Online.Send(new MsgServerOpenUI { m_ebtUIIndex = (byte)EServerUIIndex.eServerUIIndex_RideStrength });
+            }
+            Assert.True(InWorld.Pump(() => DlgFunctionRide.singleton.IsVisibleAndPrepared() && DlgRideStrength.singleton.IsVisible()));
+            Assert.False(DlgRideList.singleton.IsVisible());
+            InWorld.Run("click DlgFunctionRide m_Button_Close");
+            Assert.False(DlgRideStrength.singleton.IsVisible());
+        }
+    }
+}
