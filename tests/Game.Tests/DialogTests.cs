@@ -58,5 +58,23 @@ namespace Game.Tests
             Assert.Same(RoleSkill.Instance.m_GroupDataArray[1], rows.GetItemByIndex(1).Data);
             DlgLearnSkill.singleton.SetVisible(false);
         }
+
+        // A shown dialog is drawn: the menu's System tab shows its settings page and the social menu's tab its page,
+        // though these hosts show their pages only in their refresh hooks (DlgFunctionSystem, DlgFunctionSocial).
+        [Fact]
+        public void MenuTabsShowTheirPagesWhenOpened()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            InWorld.Run("click DlgMain m_Checkbox_System");
+            Assert.StartsWith("DlgSystem visible", InWorld.Run("wait DlgSystem 50"));
+            InWorld.Run("click DlgMain m_Checkbox_Social");
+            InWorld.Run("wait DlgFunctionSocial 50");
+            InWorld.Run("click DlgFunctionSocial m_Checkbox_Invitation");
+            Assert.StartsWith("DlgInvitation visible", InWorld.Run("wait DlgInvitation 50"));
+            Assert.False(DlgFriendList.singleton.IsVisible());
+            DlgMain.singleton.SetVisible(false);
+        }
     }
 }

@@ -135,8 +135,8 @@ namespace Game.UI
         /// </summary>
         private float m_fDeltaZ = 0.0f;
         /// <summary>
-        /// Records a Refresh that arrived before the panel was bound or while hidden.
-        /// OnFinishLoading consumes it with one OnRefresh, but only when the dialog loads visible.
+        /// Records a Refresh that arrived before the panel was bound or while hidden; the draw on
+        /// the next show consumes it.
         /// </summary>
         private bool m_bForceCallback = false;
 
@@ -210,6 +210,8 @@ namespace Game.UI
         // The refresh body under the names the dialogs give it. Some OnRefresh overrides call
         // Refresh again, so a refresh in progress is not restarted.
         private bool m_bRefreshing = false;
+        // Set by each refresh, so that a show whose own hooks refreshed the dialog does not draw it twice.
+        private bool m_bDrawn = false;
 
         private void RefreshBody()
         {
@@ -218,6 +220,8 @@ namespace Game.UI
                 return;
             }
             m_bRefreshing = true;
+            m_bDrawn = true;
+            m_bForceCallback = false;
             try
             {
                 OnRefresh();
@@ -313,8 +317,12 @@ namespace Game.UI
         // Starts a new round of a dialog's own each time it is shown (DlgRich).
         protected virtual void InitializeRound() { }
 
+        // A shown dialog is drawn: the dialogs of the other version draw only in their refresh hooks and leave the
+        // refresh on show to the framework (SetVisible(true) opens a host with its tab, DlgFunctionSystem.ShowTab);
+        // a dialog whose show hooks call Refresh themselves is drawn by that call alone.
         private void ShowBody()
         {
+            m_bDrawn = false;
             OnShowing();
             OnShow();
             UpdateSubDialogVisibility();
@@ -326,6 +334,10 @@ namespace Game.UI
             ShowAwardDetails();
             ApplySelection();
             InitializeRound();
+            if (!m_bDrawn)
+            {
+                Refresh();
+            }
         }
 
         // Shows the dialog with its current data: opens it, or refreshes it when already shown.
@@ -437,11 +449,6 @@ namespace Game.UI
             if (m_bVisible)
             {
                 ShowBody();
-                if (m_bForceCallback)
-                {
-                    m_bForceCallback = false;
-                    RefreshBody();
-                }
                 global::Core.ServiceLocator<global::Platform.UIFactory>.A().B(this);
             }
             StartFinished = true;
