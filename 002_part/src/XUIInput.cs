@@ -2,7 +2,8 @@
  * Connects an NGUI UIInput to callbacks that game code registers for submit, change and click.
  * Init hooks the UIInput submit delegate to OnInputSubmit, and clicks reach OnClick as an NGUI
  * message to this object. Each callback receives this control, so a handler reads the text through
- * GetText, and a true return sets the shared XUITool.IsEventProcessed flag.
+ * GetText, and a true return sets the shared XUITool.IsEventProcessed flag. The text set by code is
+ * also kept on the control, so an input without a UIInput still reads it back.
  */
 using UnityEngine;
 
@@ -16,6 +17,8 @@ public class XUIInput : XUIObject , UICommon.IXUIObject, UICommon.IXUIInput
     UICommon.InputOnClickEventHandler m_eventHandlerInputOnClick = null;
 
     UIInput m_uiInput = null;
+    // The text set by code, kept on the control as XUILabel keeps its text.
+    string m_strText = string.Empty;
 
     public void SetEnable(bool bEnable)
     {
@@ -46,18 +49,19 @@ public class XUIInput : XUIObject , UICommon.IXUIObject, UICommon.IXUIInput
 
     public string GetText()
     {
-        // The component is looked up on every call instead of using the cached field, and an empty
-        // string is returned when there is none.
+        // The component is looked up on every call instead of using the cached field; without one
+        // (a development-mode placeholder) the text last set by code is read back.
         UIInput input = this.GetComponent<UIInput>();
         if (null != input)
         {
             return input.text;
         }
-        return string.Empty;
+        return m_strText;
     }
 
     public void SetText(string strText)
     {
+        m_strText = strText ?? string.Empty;
         UIInput input = this.GetComponent<UIInput>();
         if (null != input)
         {
