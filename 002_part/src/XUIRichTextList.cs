@@ -261,6 +261,17 @@ public class XUIRichTextList : XUIObject, IXUIObject, IXUITextList
 
 		public int GetMaxHeight() { return m_nMaxHeight; }
 
+		// The line's text, its elements' texts in order.
+		public string GetText()
+		{
+			string text = string.Empty;
+			for(int i=0; i < m_lstElements.Count; i++)
+			{
+				text += m_lstElements[i].GetText();
+			}
+			return text;
+		}
+
 		public int GetChildSize() { return m_lstElements.Count; }
 
 		public void ClearMouseInUrlLine()
@@ -801,6 +812,21 @@ public class XUIRichTextList : XUIObject, IXUIObject, IXUITextList
 	public int GetLineNum()
 	{
 		return m_listChildren.Count;
+	}
+
+	// The text of the lines kept, one a line (also where no font draws them, as in a development-mode placeholder).
+	public string GetText()
+	{
+		List<string> lines = new List<string>();
+		for(int i=0; i < m_listChildren.Count; i++)
+		{
+			string text = m_listChildren[i].GetText();
+			if(text.Length > 0)
+			{
+				lines.Add(text);
+			}
+		}
+		return string.Join("\n", lines.ToArray());
 	}
 
 	public void SetUseChatFont(bool bUseChatFont)

@@ -1,6 +1,7 @@
 /*
  * Forwards clear, add and scroll calls to an NGUI UITextList found on this object or below it
- * during Init, and skips each forwarding call when none was found.
+ * during Init. The lines are also kept on the control, so a list without one (a development-mode
+ * placeholder) still reads them back.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -9,6 +10,7 @@ public class XUITextList : XUIObject, IXUITextList
 {
     public void Clear()
     {
+        m_listLines.Clear();
         if (null != m_uiTextList)
         {
             m_uiTextList.Clear();
@@ -17,6 +19,11 @@ public class XUITextList : XUIObject, IXUITextList
 
     public void Add(string text)
     {
+        if (m_listLines.Count == 0)
+        {
+            m_listLines.Add(string.Empty);
+        }
+        m_listLines[m_listLines.Count - 1] += text;
         if (null != m_uiTextList)
         {
             m_uiTextList.Add(text);
@@ -25,10 +32,17 @@ public class XUITextList : XUIObject, IXUITextList
 
     public void AddLine(string text)
     {
+        m_listLines.Add(text ?? string.Empty);
         if (null != m_uiTextList)
         {
             m_uiTextList.AddLine(text);
         }
+    }
+
+    // The lines added since the last Clear, one a line.
+    public string GetText()
+    {
+        return string.Join("\n", m_listLines.ToArray());
     }
 
     //清除移动位置，返回顶部
@@ -82,4 +96,5 @@ public class XUITextList : XUIObject, IXUITextList
     }
 
     UITextList m_uiTextList = null;
+    System.Collections.Generic.List<string> m_listLines = new System.Collections.Generic.List<string>();
 }
