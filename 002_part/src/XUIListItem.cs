@@ -201,7 +201,13 @@ public class XUIListItem : XUIObject, IXUIListItem
 
     public bool SetText(string strID, string strText)
     {
-        IXUILabel label = GetUIObject(strID) as IXUILabel;
+        IXUIObject uiObject = GetUIObject(strID);
+        if (null == uiObject && IsPlaceholder && !string.IsNullOrEmpty(strID))
+        {
+            // A row made without a template makes the label a text is set into, under whatever name the code gives it.
+            uiObject = CreateChild(strID, "XUILabel");
+        }
+        IXUILabel label = uiObject as IXUILabel;
         if (null == label)
         {
             return false;

@@ -76,5 +76,45 @@ namespace Game.Tests
             Assert.False(DlgFriendList.singleton.IsVisible());
             DlgMain.singleton.SetVisible(false);
         }
+
+        // The chat window's channel tabs (fixed rows of its layout) pick what its text list shows, and both the
+        // window's and the HUD's text lists keep the lines said.
+        [Fact]
+        public void WorldChatLineShowsInTheHudAndInItsChannelTab()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            Assert.StartsWith("DlgChat visible", InWorld.Run("wait DlgChat 50"));
+            InWorld.Run("type DlgChat m_Input_Other hello all");
+            InWorld.Run("click DlgChat m_Send");
+            Assert.True(InWorld.Pump(() => Lines(DlgJoyStick3.singleton.uiBehaviour.m_TextList_Chat).Contains("hello all")));
+            Assert.Contains("hello all", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            InWorld.Run("select DlgChat m_ChatTypes 2");
+            Assert.DoesNotContain("hello all", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            InWorld.Run("select DlgChat m_ChatTypes 0");
+            Assert.Contains("hello all", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            InWorld.Run("click DlgChat m_Button_Close");
+        }
+
+        // What the player typed and did not send is written back into the chat input when the window opens again.
+        [Fact]
+        public void UnsentChatTextStaysWhenTheChatOpensAgain()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            InWorld.Run("wait DlgChat 50");
+            InWorld.Run("type DlgChat m_Input_Other not sent yet");
+            InWorld.Run("click DlgChat m_Button_Close");
+            Assert.False(DlgChat.singleton.Prepared);
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            InWorld.Run("wait DlgChat 50");
+            Assert.Equal("not sent yet", DlgChat.singleton.uiBehaviour.m_Input_Other.GetText());
+            InWorld.Run("click DlgChat m_Button_Close");
+        }
+
+        private static string Lines(IXUITextList list)
+        {
+            return ((XUIRichTextList)list).GetText();
+        }
     }
 }

@@ -150,6 +150,8 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets the five matches OfflineArena fills.
+            for (int i = uiBehaviour.m_List_Ranking.Count; i < 5; i++) uiBehaviour.m_List_Ranking.AddListItem();
         }
 
         public override void Reset()

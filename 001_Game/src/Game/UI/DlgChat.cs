@@ -68,6 +68,8 @@ public class DlgChat : DlgBase<DlgChat, DlgChatBehaviour>
   public override void Init()
   {
     this.uiBehaviour.m_List_Emotion.SetVisible(false);
+    // A panel without its layout (development mode) has no fixed channel tabs; it gets one for each channel of chanelArr.
+    for (int i = this.uiBehaviour.m_ChatTypes.Count; i < this.chanelArr.Length; i++) this.uiBehaviour.m_ChatTypes.AddListItem();
   }
 
   public override void Reset()

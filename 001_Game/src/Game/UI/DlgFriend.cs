@@ -124,6 +124,8 @@ namespace Game.UI
             uiBehaviour.m_Group_Panel2.SetVisible(false);
             // A panel without its layout (development mode) has no fixed own-tag slots; it gets the three RefreshTagInfo writes.
             for (int i = uiBehaviour.m_Style_Me.Count; i < 3; i++) uiBehaviour.m_Style_Me.AddListItem().SetText(0, string.Empty);
+            // Nor fixed relation rows: it gets a page of them, each with the five labels ShowRelationListInfo writes.
+            for (int i = uiBehaviour.m_List_Team.Count; i < nItemPerPage; i++) uiBehaviour.m_List_Team.AddListItem().SetText(4, string.Empty);
         }
         
 

@@ -116,6 +116,15 @@ namespace Game.UI
         /// </summary>
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets the eight guilds of a group, each
+            // with the label, cup sprite and award button a rank row is written through.
+            for (int i = this.uiBehaviour.m_Group_Ranking.Count; i < 8; i++)
+            {
+                IXUIListItem row = this.uiBehaviour.m_Group_Ranking.AddListItem();
+                row.SetText(0, string.Empty);
+                row.GetUIObject("Sprite_0");
+                row.GetUIObject("Button_0");
+            }
         }
 
         /// <summary>

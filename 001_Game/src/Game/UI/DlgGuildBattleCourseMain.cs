@@ -48,6 +48,20 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; the top eight get four pairs, the top four
+            // two and the final two, each with the two labels and two marks ShowListFightInfo writes.
+            IXUIList[] lists = { uiBehaviour.m_Group_Ranking1, uiBehaviour.m_Group_Ranking2, uiBehaviour.m_Group_Ranking3 };
+            int[] pairs = { 4, 2, 2 };
+            for (int n = 0; n < lists.Length; n++)
+            {
+                for (int i = lists[n].Count; i < pairs[n]; i++)
+                {
+                    IXUIListItem row = lists[n].AddListItem();
+                    row.SetText(1, string.Empty);
+                    row.GetUIObject("Sprite_0");
+                    row.GetUIObject("Sprite_1");
+                }
+            }
         }
 
         public override void Reset()

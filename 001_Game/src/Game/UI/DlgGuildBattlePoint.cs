@@ -54,7 +54,9 @@ namespace Game.UI
 
         public override void Init()
         {
-            
+            // A panel without its layout (development mode) has no fixed rows; it gets a page of them, each with the four
+            // labels RefreshList writes.
+            for (int i = uiBehaviour.m_List_GuildMember.Count; i < nPerItemNum; i++) uiBehaviour.m_List_GuildMember.AddListItem().SetText(3, string.Empty);
         }
 
         public override void SetVisible(bool bIsVisible)

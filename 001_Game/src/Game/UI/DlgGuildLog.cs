@@ -52,6 +52,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets a page of them, each with the two
+            // labels SetItemGuildRecordInfo writes.
+            for (int i = uiBehaviour.m_List_GuildLog.Count; i < Game.Logic.RoleGuild.Instance.m_iGuildEventNumberPerPage; i++) uiBehaviour.m_List_GuildLog.AddListItem().SetText(1, string.Empty);
         }
         public override void Reset()
         {

@@ -91,6 +91,14 @@ namespace Game.UI
 
 		public override void Init()
 		{
+            // A panel without its layout (development mode) has no fixed rows; it gets a page of member rows with the
+            // seven labels SetMemeberInfo writes, a row for each building id, and the four play rows OnPlay serves.
+            for (int i = uiBehaviour.m_List_GuildMember.Count; i < RoleGuild.Instance.m_iGuildMemNumPerItem; i++) uiBehaviour.m_List_GuildMember.AddListItem().SetText(6, string.Empty);
+            foreach (DataGuildbuilding data in DataGuildbuildingManager.Instance.DataList)
+            {
+                while (uiBehaviour.m_List_GuildFunction.Count < data.BuildingID) uiBehaviour.m_List_GuildFunction.AddListItem().SetText(0, string.Empty);
+            }
+            for (int i = uiBehaviour.m_List_GuildPlayingMethod.Count; i < 4; i++) uiBehaviour.m_List_GuildPlayingMethod.AddListItem();
 		}
 		
 		/// <summary>

@@ -24,6 +24,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets a page of them, each with the six
+            // labels a rank row is written through.
+            for (int i = uiBehaviour.m_List_GuildMember.Count; i < Game.Logic.RoleGuild.Instance.m_iGuildRankNumberPerPage; i++) uiBehaviour.m_List_GuildMember.AddListItem().SetText(5, string.Empty);
         }
 
         public override void Reset()

@@ -32,6 +32,12 @@ namespace Game.UI
         /// </summary>
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets one for each skill index of the
+            // table, each with the four labels a slot is written through.
+            foreach (DataGuildskill skill in DataGuildskillManager.Instance.DataList)
+            {
+                while (uiBehaviour.m_List_GuildSkill.Count < skill.GuildSkillIndex) uiBehaviour.m_List_GuildSkill.AddListItem().SetText(3, string.Empty);
+            }
             //初始化技能列表
             for (int i = 0; i < uiBehaviour.m_List_GuildSkill.Count; i++)
             {

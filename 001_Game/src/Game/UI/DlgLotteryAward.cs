@@ -22,6 +22,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the ten of a ten-draw, each with
+            // the count label RefreshImplement writes.
+            for (int i = uiBehaviour.m_Group_ItemTen.Count; i < 10; i++) uiBehaviour.m_Group_ItemTen.AddListItem().SetText(0, string.Empty);
         }
 
         public override void Reset()

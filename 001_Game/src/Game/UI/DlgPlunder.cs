@@ -93,7 +93,8 @@ namespace Game.UI
 
         public override void Init()
         {
-
+            // A panel without its layout (development mode) has no fixed tabs; it gets the four OnShow measures.
+            for (int i = uiBehaviour.m_List_Type.Count; i < 4; i++) uiBehaviour.m_List_Type.AddListItem();
         }
 
         public override void Reset()

@@ -54,7 +54,25 @@ namespace Game.UI
 
         public override void Init()
         {
-          
+            // A panel without its layout (development mode) has no fixed rows; it gets one for each sign-in day, each with
+            // its five reward slots and three status groups, and the five slots of today's reward.
+            foreach (DataSignin7day day in DataSignin7dayManager.Instance.DataList)
+            {
+                while (uiBehaviour.m_List_SigninWeekAward.Count < day.SignDays)
+                {
+                    IXUIListItem row = uiBehaviour.m_List_SigninWeekAward.AddListItem();
+                    AddAwardSlots(row.GetUIObject("List_0") as IXUIList);
+                    row.GetUIObject("Group_0");
+                    row.GetUIObject("Group_1");
+                    row.GetUIObject("Group_2");
+                }
+            }
+            AddAwardSlots(uiBehaviour.m_Group_Item);
+        }
+
+        private static void AddAwardSlots(IXUIList list)
+        {
+            for (int i = list.Count; i < 5; i++) list.AddListItem().SetText(0, string.Empty);
         }
 
         public override void Reset()

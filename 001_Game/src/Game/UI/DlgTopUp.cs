@@ -62,6 +62,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets one for each diamond row, with the
+            // three labels RefreshImplement writes.
+            for (int i = uiBehaviour.m_List_Recharge.Count; i < DataDiamondManager.Instance.DataList.Count; i++) uiBehaviour.m_List_Recharge.AddListItem().SetText(2, string.Empty);
         }
 
         public override void Reset()
