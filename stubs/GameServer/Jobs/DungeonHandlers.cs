@@ -9,6 +9,7 @@ namespace GameServer.Jobs
     public static class DungeonHandlers
     {
         public const int CardCount = 10;
+        public const int CoinItem = 101;
         private static readonly Random s_Rand = new Random();
 
         public static void Register(World w)
@@ -165,6 +166,11 @@ namespace GameServer.Jobs
             {
                 return EMsgResult.WM_ECTYPE_NO_AP;
             }
+            // An entry paid in coins (the money item of the item table).
+            if (Int(row, "CostItemID") == CoinItem && p.Money < (ulong)Int(row, "CostItemNum"))
+            {
+                return EMsgResult.WM_ECTYPE_GOLD_LIMIT;
+            }
             return 0;
         }
 
@@ -195,6 +201,11 @@ namespace GameServer.Jobs
             }
             p.ActionPoint -= (uint)Int(row, "CostFatigue");
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_ACTION_POINT, p.ActionPoint);
+            if (Int(row, "CostItemID") == CoinItem)
+            {
+                p.Money -= (ulong)Int(row, "CostItemNum");
+                JobHandlers.SendMoney(c, p);
+            }
             p.RunEctype = id;
             p.RunSingle = single;
             p.RunStart = World.Now();
