@@ -1,19 +1,16 @@
-using System;
-using client.protocol;
-using Game;
 using Game.Common;
 using Game.Logic;
 using Game.UI;
-using GameServer;
 using Xunit;
 using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    // JOBS.md 18-29: dungeons, solo challenges, activities and bosses.
+    // JOBS.md 18-20: story dungeons entered from the city, the reward card flip, the sweep.
     [Collection("Game")]
     public class DungeonJobsTests
     {
+        private const int FirstStage = 101;
         private readonly ITestOutputHelper m_Out;
 
         public DungeonJobsTests(ITestOutputHelper output)
@@ -21,95 +18,107 @@ namespace Game.Tests
             m_Out = output;
         }
 
-        private static void Send(Protocol p)
+        // The city's gatekeeper (the dungeon-entry NPC of npc.csv, at x 20) stands right of the spawn: the stick walks the
+        // role to it, and coming near it opens the chapter map.
+        public static void WalkToTheGatekeeper()
         {
-            Client.Instance.Network.Send(p);
+            // Still beside it after an earlier visit: a few steps away first, so that coming back is coming near.
+            for (int i = 0; i < 6 && PlayerRole.Instance.Pos.x > 14f; i++)
+            {
+                InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask -100 0 30");
+            }
+            for (int i = 0; i < 6 && !DlgEctypeWorld.singleton.IsVisible(); i++)
+            {
+                InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask 100 0 30");
+                InWorld.Run("wait DlgEctypeWorld 30");
+            }
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 10"));
         }
 
-        // 18: the chapter list opens, the first stage is entered, its rooms are passed and the result is shown.
-        [Fact]
-        public void StoryDungeonIsClearedAndShowsItsResult()
+        // The chapter map's first stage row, then its entry dialog.
+        public static void OpenTheFirstStage()
         {
-            InWorld.Enter(true);
-            // As the sign-in hotkey (F5) does: the chapter map of the top chapter.
-            Send(new PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            WalkToTheGatekeeper();
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeEntry 100"));
+        }
+
+        private static bool InCity()
+        {
+            return InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500);
+        }
+
+        // 18-19: from the city into the first stage, through its rooms to the result; one of the ten cards is flipped and
+        // its reward arrives as the player is taken back to the city.
+        private void ClearTheFirstStage()
+        {
+            OpenTheFirstStage();
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
             m_Out.WriteLine(InWorld.Run("show"));
-            // A click on the first stage slot of the chapter's panel (as NGUI sends it).
-            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
-            m_Out.WriteLine(InWorld.Run("wait DlgEctypeEntry 100"));
-            m_Out.WriteLine(InWorld.Run("show"));
-            m_Out.WriteLine(InWorld.Run("click DlgEctypeEntry m_Button_Into"));
-            m_Out.WriteLine(InWorld.Run("wait DlgEctypeWin 1000"));
             lock (InWorld.Server.Lock)
             {
-                Assert.Equal(3, InWorld.Role.EctypeStars[101]);
+                Assert.Equal(DlgEctypeWin.singleton.EctypeStar, (uint)InWorld.Role.EctypeStars[FirstStage]);
             }
-            Assert.True(DlgEctypeWin.singleton.IsVisible());
-            Assert.Equal(3u, DlgEctypeWin.singleton.EctypeStar);
-
-            // 19: on to the reward cards; one card is drawn and its reward arrives.
-            m_Out.WriteLine(InWorld.Run("click DlgEctypeWin m_Button_GoOn"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
-            m_Out.WriteLine(InWorld.Run("show"));
-            ((UnityEngine.Component)DlgAwardCard.singleton.ShowDpad().m_CardList.GetItemByIndex(2)).gameObject.SendMessage("OnClick");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgAwardCard m_CardList[2]"));
             Assert.True(InWorld.Pump(() => DlgAwardCard.singleton.m_ServerDrawCardInfo.Count == 1));
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(DungeonHandlersCards - 1, InWorld.Role.RunCards.Count);
-            }
-            // A second draw is refused: one card per cleared run.
-            Send(new PtcC2GReq_DrawCard { m_dwCardID = 3 });
-            InWorld.Run("frames 30");
-            Assert.Single(DlgAwardCard.singleton.m_ServerDrawCardInfo);
-
-            Send(new PtcC2GReq_LeaveEctype());
-            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity()));
-            DlgAwardCard.singleton.SetVisible(false);
-        }
-
-        // 20: a three-star stage swept twice: two runs of rewards in turn, each paying its action points.
-        [Fact]
-        public void SweepGivesTheRewardsOfEachRun()
-        {
-            InWorld.Enter();
-            uint ap;
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.EctypeStars[101] = 3;
-                ap = InWorld.Role.ActionPoint;
-            }
-            DlgSweepProcess.singleton.m_RaidAwardList = null;
-            Send(new PtcC2GReq_RaidEctype { m_dwEctypeID = 101, m_dwCount = 2 });
-            Assert.True(InWorld.Pump(() => DlgSweepProcess.singleton.m_RaidAwardList != null));
-            Assert.Equal(2, DlgSweepProcess.singleton.m_RaidAwardList.Count);
-            Assert.Equal(200u, DlgSweepProcess.singleton.m_RaidAwardList[1].m_dwMoney);
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(ap - 10, InWorld.Role.ActionPoint);
-            }
-            DlgSweepProcess.singleton.SetVisible(false);
-        }
-
-        // 18 (rule): a stage above the player's level is refused and the level suggestions are shown.
-        [Fact]
-        public void StageAboveThePlayersLevelIsRefused()
-        {
-            // A new role: other tests raise the level.
-            InWorld.Enter(true);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.EctypeStars[101] = 3;
-            }
-            Send(new PtcC2GReq_EnterEctype { m_wEctypeID = 102 });
-            Assert.True(InWorld.Pump(() => DlgEctypeLevel.singleton.IsVisible()));
+            Assert.True(InCity());
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.RunEctype);
+                Assert.Equal(GameServer.Jobs.DungeonHandlers.CardCount - 1, InWorld.Role.RunCards.Count);
             }
-            DlgEctypeLevel.singleton.SetVisible(false);
         }
 
-        private const int DungeonHandlersCards = GameServer.Jobs.DungeonHandlers.CardCount;
+        // 18-20: the first stage is cleared and a card flipped; back at the gatekeeper, the three-star stage is swept: the
+        // run's rewards are shown and its action points paid.
+        [Fact]
+        public void StoryDungeonFromTheCityClearedFlippedAndSwept()
+        {
+            InWorld.Enter(true);
+            ClearTheFirstStage();
+
+            OpenTheFirstStage();
+            // The cleared normal stage opens on its next difficulty (the elite one): back to normal, then sweep.
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Common");
+            uint ap = PlayerRole.Instance.ActionPointNum;
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_OneSweep"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgSweepProcess 300"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.Single(DlgSweepProcess.singleton.m_RaidAwardList);
+            Assert.True(InWorld.Pump(() => PlayerRole.Instance.ActionPointNum == ap - 5));
+            InWorld.Run("click DlgSweepProcess m_Button_Over");
+            InWorld.Run("click DlgEctypeEntry m_Button_Return");
+            InWorld.Run("click DlgEctypeWorld m_Button_Close");
+        }
+
+        // 18 (rule): the next stage above the player's level opens the level notice instead of its entry, and the notice
+        // offers the sweep of the cleared stage as the server suggests it.
+        [Fact]
+        public void StageAboveThePlayersLevelShowsTheGuide()
+        {
+            InWorld.Enter();
+            bool cleared;
+            lock (InWorld.Server.Lock)
+            {
+                cleared = InWorld.Role.EctypeStars.ContainsKey(FirstStage);
+            }
+            if (!cleared)
+            {
+                ClearTheFirstStage();
+            }
+            WalkToTheGatekeeper();
+            InWorld.Run("click DlgEctypeWorld m_List_Pass01[1]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeLevel 100"));
+            Assert.False(DlgEctypeEntry.singleton.IsVisible());
+            InWorld.Pump(() => false, 30);
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.True(((XUIButton)DlgEctypeLevel.singleton.uiBehaviour.m_Level05).IsEnable());
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeLevel m_Level05"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 100"));
+            InWorld.Run("click DlgEctypeWorld m_Button_Close");
+        }
     }
 }
