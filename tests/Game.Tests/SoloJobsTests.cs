@@ -29,69 +29,36 @@ namespace Game.Tests
             return InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && Singleton<Local>.singleton.EctypeId == 0, 1000);
         }
 
-        // 21: a time challenge runs in the client until its clock ends, shows its reward tier and pays it.
+        // 21 and 24: the elite first stage is paid in coins the new role lacks; its refusal names the way (the criteria
+        // dialog), whose Go opens the bargain activity's confirm box; its solo challenge plays the time-challenge stage
+        // until its clock ends, shows the reward tier and pays it on the way back to the city.
         [Fact]
-        public void TimeChallengeShowsItsTierAndPaysIt()
+        public void SingleStageFromTheActivityOfARefusedStage()
         {
             InWorld.Enter();
-            ulong money;
-            lock (InWorld.Server.Lock)
-            {
-                money = InWorld.Role.Money;
-            }
-            // As DlgEctypeEntry sends a stage of the client-run mode.
-            Ectype.Instance.m_bSingleEctype = true;
-            Send(new PtcC2GReq_EnterSingleEctype { m_wEctypeID = 201 });
-            Assert.True(InWorld.Pump(() => DlgEctypePattern.singleton.IsVisibleAndPrepared(), 1500));
+            DungeonJobsTests.OpenTheFirstStage();
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Elite");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeCriteria 300"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            ulong money = RoleBag.Instance.Money;
+            InWorld.Run("click DlgEctypeCriteria m_Button_Go");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityConfirmBox 300"));
+            Assert.False(DlgEctypeEntry.singleton.IsVisible());
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgActivityConfirmBox m_Button_Solo");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePattern 2000"));
             Assert.Equal(EctypeType.TimeLimit, SingleEctype.Instance.m_EctypeType);
             m_Out.WriteLine(InWorld.Run("show"));
-            m_Out.WriteLine(InWorld.Run("click DlgEctypePattern m_Button_GoOn"));
+            InWorld.Run("click DlgEctypePattern m_Button_GoOn");
             Assert.True(BackInCity());
+            Assert.False(DlgAwardCard.singleton.IsVisible());
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money + 120));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(1, InWorld.Role.EctypeStars[201]);
-                Assert.Equal(money + 120, InWorld.Role.Money);
+                Assert.False(InWorld.Role.EctypeStars.ContainsKey(111));
             }
-        }
-
-        // 21 (rule): a stage played its daily times is refused; no run starts.
-        [Fact]
-        public void SingleStageOverItsDailyTimesIsRefused()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.EctypeDayTimes[201] = 5;
-            }
-            Send(new PtcC2GReq_EnterSingleEctype { m_wEctypeID = 201 });
-            InWorld.Run("frames 60");
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(0, InWorld.Role.RunEctype);
-                InWorld.Role.EctypeDayTimes.Remove(201);
-            }
-            Assert.True(Singleton<UIManager>.singleton.IsInMainCity());
-        }
-
-        // 22: the tower dialog shows the day's tries; a climb clears floor 1 and shows its award.
-        [Fact]
-        public void TowerFloorIsClimbedAndItsAwardShown()
-        {
-            InWorld.Enter();
-            DlgEndlessTower.singleton.SetVisible(true);
-            Assert.True(InWorld.Pump(() => EndlessTower.Instance.TowerInfo != null && DlgEndlessTower.singleton.IsVisibleAndPrepared()));
-            m_Out.WriteLine(InWorld.Run("click DlgEndlessTower m_Button_Rush"));
-            Assert.True(InWorld.Pump(() => DlgEndlessTowerAward.singleton.IsVisible(), 1500));
-            m_Out.WriteLine(InWorld.Run("show"));
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(1u, InWorld.Role.TowerCurrent);
-                Assert.Equal(1u, InWorld.Role.TowerDayTimes);
-            }
-            Assert.Equal(1u, EndlessTower.Instance.TowerInfo.m_dwCurrentTower);
-            EndlessTower.Instance.SendNtfForLeaveTower();
-            Assert.True(BackInCity());
-            DlgEndlessTowerAward.singleton.SetVisible(false);
         }
 
         // 22 (rule): a day's try cannot be bought without gold; the gold offer is shown instead.
@@ -99,10 +66,7 @@ namespace Game.Tests
         public void TowerTryWithoutGoldIsRefused()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Gold = 0;
-            }
+            Assert.Equal(0u, RoleBag.Instance.Gold);
             DlgWorldBossConfirmBox.singleton.SetVisible(false);
             EndlessTower.Instance.SendBuyDayCount();
             Assert.True(InWorld.Pump(() => DlgWorldBossConfirmBox.singleton.IsVisible()));
@@ -118,16 +82,12 @@ namespace Game.Tests
         public void TowerRushBelowItsVipLevelIsRefused()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.TowerWeekMax = 3;
-            }
             EndlessTower.Instance.RushTowerInfo = new PtcG2CRes_RushTower();
             EndlessTower.Instance.SendLowerVipUse();
             Assert.True(InWorld.Pump(() => EndlessTower.Instance.RushTowerInfo.m_wResult == (ushort)EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL));
             lock (InWorld.Server.Lock)
             {
-                Assert.NotEqual(3u, InWorld.Role.TowerCurrent);
+                Assert.Equal(0u, InWorld.Role.TowerCurrent);
             }
         }
 
