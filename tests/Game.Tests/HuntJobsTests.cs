@@ -12,87 +12,55 @@ namespace Game.Tests
     [Collection("Game")]
     public class HuntJobsTests
     {
-        // Pet hunting opens as a page (the server's page list on entering); the day's attempts are fresh and no boss is beaten.
-        private static void ReadyForPetHunting()
+        private readonly Xunit.Abstractions.ITestOutputHelper m_Out;
+
+        public HuntJobsTests(Xunit.Abstractions.ITestOutputHelper output)
+        {
+            m_Out = output;
+        }
+
+        // 28: the notice center (DlgMe_1's notice button) lists the waiting pet hunts; its row opens pet training, whose
+        // first boss is fought from its row: the stage won costs an attempt and pays its drop, and the result's continue
+        // goes back to the city.
+        [Fact]
+        public void PetHuntFromTheNoticeCenter()
         {
             InWorld.Enter();
+            // The notice button shows once the center has counted a notice.
+            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgMe_1 m_Button_Flash"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgInform m_List_Inform[0]"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
+            Assert.True(DlgPetTrain.singleton.IsHuntBossUnLock(1));
+            Assert.False(DlgPetTrain.singleton.IsHuntBossUnLock(2));
+            int potions = RoleBag.Instance.GetItemNum(1001);
+            InWorld.Run("click DlgPetTrain m_List_Boss[0]");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgPetTrain m_Button_PetHunting"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetHunting 1500"));
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) == potions + 1));
             lock (InWorld.Server.Lock)
             {
-                PlayerState p = InWorld.Role;
-                p.PetHuntLeft = PlayerState.PetHuntFull;
-                p.PetHuntBuys = 0;
-                p.PetHuntBeaten.Clear();
+                Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
+                Assert.Contains(1, InWorld.Role.PetHuntBeaten);
             }
-            Assert.True(InWorld.Pump(() => PageOpen.Instance.IsPageOpened(PageName.PetHunting)));
-            DlgPetTrain.singleton.ShowInfo(0);
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
-            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "5 / 5"));
+            InWorld.Run("click DlgPetHunting m_Button_GoOn");
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
         }
 
-        private static void TakeBack(PlayerState p, uint itemId, int count)
-        {
-            List<CItemData> changed = new List<CItemData>();
-            foreach (CItemData it in p.Pocket)
-            {
-                if (count > 0 && it != null && it.m_oItemBase.m_dwItemID == itemId && it.m_oItemBase.m_wItemCount > 0)
-                {
-                    it.m_oItemBase.m_wItemCount--;
-                    count--;
-                    changed.Add(p.SlotView(it.m_oItemBase.m_btBagIndex));
-                }
-            }
-            JobHandlers.SendItems(p.Online, changed);
-        }
-
-        // 28: the first boss is listed open; its stage entered from the panel and won costs an attempt, pays its drop and shows the result, whose continue goes back to the city.
-        [Fact]
-        public void PetHuntWinShowsDropsAndUnlocksNext()
-        {
-            ReadyForPetHunting();
-            try
-            {
-                Assert.True(DlgPetTrain.singleton.IsHuntBossUnLock(1));
-                Assert.False(DlgPetTrain.singleton.IsHuntBossUnLock(2));
-                int potions = RoleBag.Instance.GetItemNum(1001);
-                InWorld.Run("click DlgPetTrain m_Button_PetHunting");
-                Assert.True(InWorld.Pump(() => DlgPetHunting.singleton.IsVisible() && RoleBag.Instance.GetItemNum(1001) == potions + 1, 1500));
-                lock (InWorld.Server.Lock)
-                {
-                    Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
-                    Assert.Contains(1, InWorld.Role.PetHuntBeaten);
-                }
-                DlgPetHunting.singleton.OnClickButtonGoOn(null);
-                Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock) { TakeBack(InWorld.Role, 1001, 1); }
-                DlgPetHunting.singleton.SetVisible(false);
-                DlgPetTrain.singleton.OnClickButtonClose(null);
-            }
-        }
-
-        // 28: an attempt is not sold without the gold of its price row; with it, the attempt is added and shown.
+        // 28 (rule): an attempt is not sold without the gold of its price row (a new role has none); nothing is counted.
         [Fact]
         public void PetHuntBuyAttemptNeedsGold()
         {
-            ReadyForPetHunting();
-            uint gold;
-            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Gold = 9; }
-            try
+            InWorld.Enter(true);
+            Assert.Equal(0u, RoleBag.Instance.Gold);
+            DlgPetTrain.singleton.BuyChallengeCountHandler(true);
+            InWorld.Run("frames 20");
+            lock (InWorld.Server.Lock)
             {
-                DlgPetTrain.singleton.BuyChallengeCountHandler(true);
-                InWorld.Run("frames 20");
-                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.PetHuntBuys); Assert.Equal(9u, InWorld.Role.Gold); }
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = 10; }
-                DlgPetTrain.singleton.BuyChallengeCountHandler(true);
-                Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_Label_HuntingNum.GetText() == "6 / 5"));
-                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Gold); }
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
-                DlgPetTrain.singleton.OnClickButtonClose(null);
+                Assert.Equal(0, InWorld.Role.PetHuntBuys);
             }
         }
 

@@ -11,7 +11,7 @@ namespace GameServer.Jobs
 
         public static void Register(World w)
         {
-            // After the login area's enter-world reply: the pages opened inside the systems (pet hunting, imps).
+            // After the login area's enter-world reply: the pages opened inside the systems (pet hunting, imps), the hunts left.
             Handler enter = w.Handlers[1010];
             w.Handlers[1010] = (w2, c, m) =>
             {
@@ -19,6 +19,8 @@ namespace GameServer.Jobs
                 if (c.InWorld && c.Role != null)
                 {
                     c.Send(Pages(c.Role));
+                    // The hunts left today, an attribute of the role (what the notice center counts).
+                    JobHandlers.SendAttr(c, ERoleAttribute.ERA_RIDE_COUNT, c.Role.PetHuntLeft);
                 }
             };
             w.Handlers[90124] = JobHandlers.InWorld((c, p, m) => c.Send(HuntInfo(p)));
