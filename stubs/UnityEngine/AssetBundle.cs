@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine: AssetBundle and WWW (a bundle holds blank placeholders named after its path;
-// a character model's placeholder carries its legacy Animation).
+// the placeholder of a model (character, monster, pet, npc) carries its legacy Animation).
 using System;
 using System.IO;
 
@@ -34,7 +34,7 @@ namespace UnityEngine
         public string error { get { return null; } }
         public AssetBundle assetBundle
         {
-            get { return m_Bundle ?? (m_Bundle = new AssetBundle(Path.GetFileNameWithoutExtension(url.Split('?')[0])) { m_Model = url.Replace('\\', '/').Contains("/character/") }); }
+            get { return m_Bundle ?? (m_Bundle = new AssetBundle(Path.GetFileNameWithoutExtension(url.Split('?')[0])) { m_Model = System.Text.RegularExpressions.Regex.IsMatch(url.Replace('\\', '/'), "/(character|monster|pet|npc)/") }); }
         }
         public void Dispose() { }
     }
