@@ -46,7 +46,12 @@ namespace Game.UI
 
         public override void Init()
         {
-
+            // A panel without its layout (development mode) has no fixed nodes; each page list gets the six of a page
+            // (start, two fights, two boxes, door), whose children are made as the code asks for them.
+            for (int i = uiBehaviour.m_List_Pass01.Count; i < 6; i++) uiBehaviour.m_List_Pass01.AddListItem();
+            for (int i = uiBehaviour.m_List_Pass02.Count; i < 6; i++) uiBehaviour.m_List_Pass02.AddListItem();
+            // Its player marker has no Animation either; the layout's carries the clips OnShow times the page switch by.
+            if (null == uiBehaviour.m_Player_Animation.gameObject.animation) uiBehaviour.m_Player_Animation.gameObject.AddComponent<Animation>();
         }
 
         public override void Reset()

@@ -50,6 +50,18 @@ namespace Game.UI
 		
 		public override void Init()
 		{
+			// A panel without its layout (development mode) has no page template; it gets one holding the inner list of
+			// the m_MaxItemPerList slots each page is filled through (RePopulateMaterialList adds pages from it).
+			XUIList pages = behaviour.m_MaterialList as XUIList;
+			if (null != pages && null == pages.m_prefabListItem)
+			{
+				pages.m_prefabListItem = new GameObject("Page", typeof(XUIListItem));
+				pages.m_prefabListItem.transform.parent = pages.transform;
+				pages.m_prefabListItem.SetActive(false);
+				XUIList slots = new GameObject("List_0", typeof(XUIList)).GetComponent<XUIList>();
+				slots.transform.parent = pages.m_prefabListItem.transform;
+				for (int i = 0; i < m_MaxItemPerList; i++) slots.AddListItem().SetText(0, string.Empty);
+			}
 		}
 		
 		public override void Reset()

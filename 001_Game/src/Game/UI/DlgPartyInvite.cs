@@ -68,6 +68,8 @@ namespace Game.UI
         /// </summary>
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the three hidden here.
+            for (int i = uiBehaviour.m_List_Team.Count; i < 3; i++) uiBehaviour.m_List_Team.AddListItem();
             uiBehaviour.m_List_Team.GetItemByIndex(0).SetVisible(false);
             uiBehaviour.m_List_Team.GetItemByIndex(1).SetVisible(false);
             uiBehaviour.m_List_Team.GetItemByIndex(2).SetVisible(false);

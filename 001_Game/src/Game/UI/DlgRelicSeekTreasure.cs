@@ -33,7 +33,9 @@ namespace Game.UI
 
         public override void Init()
         {
-            
+            // A panel without its layout (development mode) has no fixed award slots; it gets four, one for each of a
+            // gate's three currencies and one for its item.
+            for (int i = uiBehaviour.m_List_AwardItem.Count; i < 4; i++) uiBehaviour.m_List_AwardItem.AddListItem();
         }
 
         public override void Reset()
