@@ -166,6 +166,8 @@ namespace Game.Logic
                     {
                         DlgBase<DlgTitlePossess, DlgTitlePossessBehaviour>.singleton.RefreshSetTitleButton(msg.m_btTitleID);
                     }
+                    // The other lineage's title page draws its list, current title and buttons again (while shown).
+                    DlgTitle.singleton.OnTitleListRefresh();
                     DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("TITLE_SET_SUCCESS"));
                     break;
 
