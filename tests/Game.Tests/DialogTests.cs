@@ -112,6 +112,26 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_Button_Close");
         }
 
+        // Wearing the owned title from the title page shows it as the current title, and taking it off shows none again.
+        [Fact]
+        public void TitleWornFromTheTitlePageShowsAsCurrent()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            InWorld.Run("click DlgMain m_Checkbox_Role");
+            InWorld.Run("wait DlgFunctionRole 50");
+            InWorld.Run("click DlgFunctionRole m_Checkbox_Title");
+            InWorld.Run("wait DlgTitle 50");
+            IXUILabel current = DlgTitle.singleton.GetUIBehaviour().m_Label_CurrentTitle;
+            string none = current.GetText();
+            InWorld.Run("click DlgTitle m_Button_Equip");
+            Assert.True(InWorld.Pump(() => current.GetText() == "Newcomer"));
+            InWorld.Run("click DlgTitle m_Button_UnEquip");
+            Assert.True(InWorld.Pump(() => current.GetText() == none));
+            DlgMain.singleton.SetVisible(false);
+        }
+
         private static string Lines(IXUITextList list)
         {
             return ((XUIRichTextList)list).GetText();
