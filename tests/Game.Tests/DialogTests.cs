@@ -67,11 +67,11 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            InWorld.Run("click DlgMain m_Checkbox_System");
+            Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
             Assert.StartsWith("DlgSystem visible", InWorld.Run("wait DlgSystem 50"));
-            InWorld.Run("click DlgMain m_Checkbox_Social");
+            Tab("DlgMain m_Checkbox_Social", DlgFunctionSocial.singleton);
             InWorld.Run("wait DlgFunctionSocial 50");
-            InWorld.Run("click DlgFunctionSocial m_Checkbox_Invitation");
+            Tab("DlgFunctionSocial m_Checkbox_Invitation", DlgInvitation.singleton);
             Assert.StartsWith("DlgInvitation visible", InWorld.Run("wait DlgInvitation 50"));
             Assert.False(DlgFriendList.singleton.IsVisible());
             DlgMain.singleton.SetVisible(false);
@@ -119,10 +119,10 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            InWorld.Run("click DlgMain m_Checkbox_Role");
+            Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
             InWorld.Run("wait DlgFunctionRole 50");
-            InWorld.Run("click DlgFunctionRole m_Checkbox_Title");
-            InWorld.Run("wait DlgTitle 50");
+            Tab("DlgFunctionRole m_Checkbox_Title", DlgTitle.singleton);
+            Assert.StartsWith("DlgTitle visible", InWorld.Run("wait DlgTitle 50"));
             IXUILabel current = DlgTitle.singleton.GetUIBehaviour().m_Label_CurrentTitle;
             string none = current.GetText();
             InWorld.Run("click DlgTitle m_Button_Equip");
@@ -130,6 +130,15 @@ namespace Game.Tests
             InWorld.Run("click DlgTitle m_Button_UnEquip");
             Assert.True(InWorld.Pump(() => current.GetText() == none));
             DlgMain.singleton.SetVisible(false);
+        }
+
+        // Without their layout's radio group the menus' tabs toggle: one left checked by an earlier visit takes a second click.
+        private static void Tab(string tab, IXUIDlg page)
+        {
+            for (int i = 0; i < 2 && !page.IsVisible(); i++)
+            {
+                InWorld.Run("click " + tab);
+            }
         }
 
         private static string Lines(IXUITextList list)
