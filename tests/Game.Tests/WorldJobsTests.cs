@@ -82,7 +82,7 @@ namespace Game.Tests
             Assert.Equal("12", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
             Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
             Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.Bravelevel));
-            InWorld.Run("click DlgJoyStick3 m_Button_Arena");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Arena"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRealArenaMain 100"));
             DlgRealArenaMain.singleton.SetVisible(false);
         }
@@ -189,7 +189,7 @@ namespace Game.Tests
             Assert.Equal(20, InWorld.PlayToLevel(20));
             Assert.Equal("20", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
             Assert.True(PlayerRole.Instance.DevilUnLock);
-            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
             InWorld.Run("click DlgDevilManFunction m_Button_Dev_N");
             Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
