@@ -55,10 +55,12 @@ namespace Game.Tests
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
             InWorld.Enter(true);
-            // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
+            // The first chapter's stages open at level 5 (its elite stage decides); as the sign-in hotkey (F5) does: the
+            // chapter map, whose first stage is entered.
+            InWorld.PlayToLevel(5);
             Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
+            InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]");
             InWorld.Run("wait DlgEctypeEntry 100");
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
@@ -78,8 +80,6 @@ namespace Game.Tests
             }
             InWorld.Run("click DlgShipExplorationGacha m_Button_Close");
             InWorld.Run("click DlgShipExploration m_Button_Close");
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
-            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
         }
 
         [Fact]

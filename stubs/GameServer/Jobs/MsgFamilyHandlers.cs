@@ -108,7 +108,6 @@ namespace GameServer.Jobs
                 c.Send(new MsgServerNotifyExpeditionAddMonster { m_stMonster = monster });
             }
             c.Send(ack);
-            c.Send(RecruitInfo(p, req.m_ebtType));
         }
     
         // The board's squares, as the client reads them (Resources/config/rich.txt: type, repeat, item ids, ...).
