@@ -55,13 +55,8 @@ namespace Game.Tests
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
             InWorld.Enter(true);
-            // The first chapter's stages open at level 5 (its elite stage decides); as the sign-in hotkey (F5) does: the
-            // chapter map, whose first stage is entered.
-            InWorld.PlayToLevel(5);
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]");
-            InWorld.Run("wait DlgEctypeEntry 100");
+            // The city's gatekeeper opens the chapter map; its first stage is entered.
+            DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
             InWorld.Run("click DlgJoyStick2 m_Button_Ship");
