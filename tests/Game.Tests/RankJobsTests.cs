@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 47 (leaderboards), 57 (mounts), 58 (ship exploration), 59 (magic box), played as a user.
+    // Jobs 47 (leaderboards), 58 (ship exploration), 59 (magic box window), played as a user.
     [Collection("Game")]
     public class RankJobsTests
     {
