@@ -286,9 +286,9 @@ namespace Host
         public string Show()
         {
             StringBuilder sb = new StringBuilder();
-            // Where the role stands in the map it is in (what the world view shows around the dialogs).
+            // Where the role stands in the city or dungeon it is in (what the world view shows around the dialogs).
             object map = Get(Static("Game.SceneManager", "Instance"), "MapId");
-            if (map is int && (int)map != 0)
+            if (Invoke(UIManager(), "IsInMainCity") is true || Invoke(UIManager(), "IsInEctype") is true)
             {
                 sb.Append("role at ").Append(Get(Static("Game.PlayerRole", "Instance"), "Pos")).Append(" on map ").AppendLine(map.ToString());
             }
@@ -375,11 +375,13 @@ namespace Host
         // The dialogs UIManager knows (its m_dicDlgs) that are visible.
         public object[] VisibleDialogs()
         {
-            Type ui = m_Game.GetType("Game.UIManager", true);
-            Type singleton = ui.BaseType;
-            object manager = singleton.GetProperty("singleton", BindingFlags.Static | BindingFlags.Public).GetValue(null);
-            IDictionary dlgs = Get(manager, "m_dicDlgs") as IDictionary;
+            IDictionary dlgs = Get(UIManager(), "m_dicDlgs") as IDictionary;
             return dlgs == null ? new object[0] : dlgs.Values.Cast<object>().Where(d => Invoke(d, "IsVisible") is bool v && v).ToArray();
+        }
+
+        private object UIManager()
+        {
+            return m_Game.GetType("Game.UIManager", true).BaseType.GetProperty("singleton", BindingFlags.Static | BindingFlags.Public).GetValue(null);
         }
 
         private object Static(string type, string name)
