@@ -241,6 +241,7 @@ namespace Game.Tests
         [Fact]
         public void NoviceGuideStepsAndFinishes()
         {
+            InWorld.Enter(true); // a role that no quest has left beside an npc, whose talk would hold the guide back
             EnterCity();
             CloseSignIn();
             ServerSends(new PtcG2CNtf_NewNovice { m_wNoviceID = 201 });

@@ -55,16 +55,16 @@ namespace GameServer.Jobs
                 m_dwDodge = p.Dodge, m_dwCrit = p.Crit, m_dwCritSub = p.CritSub, m_dwFightPower = p.FightPower,
             });
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_LEVEL, p.Level);
+            if (p.DevilUnlocked && (opened & (1u << (8 - 1))) == 0)
+            {
+                JobHandlers.SendAttr(c, ERoleAttribute.ERA_DEVIL_UNLOCK, 1);
+            }
             for (int i = 1; i < PlayerState.SystemOpenLevel.Length; i++)
             {
                 if ((p.OpenSystems & ~opened & (1u << (i - 1))) != 0)
                 {
                     c.Send(new PtcG2CNtf_OpenSystem { m_btSysID = (byte)i });
                 }
-            }
-            if (p.DevilUnlocked && (opened & (1u << (8 - 1))) == 0)
-            {
-                JobHandlers.SendAttr(c, ERoleAttribute.ERA_DEVIL_UNLOCK, 1);
             }
             World.Log(p.Name + " reaches level " + p.Level);
         }
