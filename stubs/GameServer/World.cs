@@ -155,6 +155,10 @@ namespace GameServer
                 Connections.Remove(conn);
                 if (conn.Role != null && conn.Role.Online == conn)
                 {
+                    if (conn.InWorld)
+                    {
+                        Jobs.WorldHandlers.LeaveSight(conn);
+                    }
                     conn.Role.Online = null;
                     conn.Role.LogoutTime = (uint)Now();
                 }

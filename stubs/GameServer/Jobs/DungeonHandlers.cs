@@ -23,6 +23,7 @@ namespace GameServer.Jobs
             w.Handlers[1037] = JobHandlers.InWorld(OnGetChapterAward);
             w.Handlers[1080] = JobHandlers.InWorld(OnRaid);
             w.Handlers[1284] = JobHandlers.InWorld(OnLevelGuide);
+            w.Handlers[2058] = JobHandlers.InWorld(OnMonsterUseSkill);
         }
 
         // ---- tables (the shipped csv files, read by their Field:type headers) ----
@@ -238,8 +239,7 @@ namespace GameServer.Jobs
                 PtcG2CRes_EnterEctype res = new PtcG2CRes_EnterEctype { m_wResult = 0, m_wEctypeID = (ushort)id, m_dwPlayerID = p.RoleId, m_btPassed = (byte)(p.EctypeStars.ContainsKey(id) ? 1 : 0) };
                 res.m_oVecDrawCards.AddRange(p.RunCards);
                 c.Send(res);
-                // The stand-in places no monsters in a room, so each room is cleared as it is entered.
-                c.Send(new PtcG2CNtf_RoomEnd { m_btResult = 0 });
+                PlaceMonsters(c, p);
             }
             return 0;
         }
@@ -260,7 +260,7 @@ namespace GameServer.Jobs
                     ChangeMap(c, map, 0, 0);
                 }
                 c.Send(new PtcG2CRes_NextRoom { m_btResult = 0, m_dwNextID = (uint)p.RunRooms[p.RunRoom] });
-                c.Send(new PtcG2CNtf_RoomEnd { m_btResult = 0 });
+                PlaceMonsters(c, p);
                 return;
             }
             c.Send(Finish(c, p));
@@ -287,8 +287,68 @@ namespace GameServer.Jobs
             return end;
         }
 
+        // ---- combat: the monsters of the run's room (its csv/map/roomstep.csv rows, their stats from csv/monster.csv) ----
+        // The room is cleared once they are all killed; a room without monsters is cleared as it is entered.
+        private static void PlaceMonsters(Connection c, PlayerState p)
+        {
+            int room = p.RunRooms[p.RunRoom];
+            p.RunMonsters.Clear();
+            PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
+            List<Dictionary<string, string>> monsters = Table("monster.csv");
+            foreach (Dictionary<string, string> step in Table(Path.Combine("map", "roomstep.csv")).FindAll(r => Int(r, "RoomID") == room))
+            {
+                for (int i = 1; i <= 10; i++)
+                {
+                    Dictionary<string, string> row = monsters.Find(r => Int(r, "MonsterID") == Int(step, "Monster" + i + "_ID"));
+                    if (row == null)
+                    {
+                        continue;
+                    }
+                    string[] pos = step["Monster" + i + "_Pos"].Split(';');
+                    uint id = (uint)(room * 100 + sight.m_oVecMonsterInfo.Count + 1);
+                    PlayerState.Foe foe = new PlayerState.Foe { HP = (uint)Int(row, "MaxHP"), Attack = (uint)Int(row, "Attack"), Defense = (uint)Int(row, "Defense") };
+                    p.RunMonsters[id] = foe;
+                    sight.m_oVecMonsterInfo.Add(new SnapShotMonsterData { m_dwID = id, m_dwCsvID = (uint)Int(row, "MonsterID"), m_fPosX = float.Parse(pos[0]), m_fPosY = float.Parse(pos[pos.Length - 1]),
+                        m_dwHP = foe.HP, m_dwHPMax = foe.HP, m_wLevel = (ushort)Int(row, "MonsterLv"), m_dwRandomSeed = (uint)s_Rand.Next() });
+                }
+            }
+            c.Send(sight.m_oVecMonsterInfo.Count > 0 ? (Protocol)sight : new PtcG2CNtf_RoomEnd { m_btResult = 0 });
+        }
+
+        // A hit on a monster of the room: the attack against its defence, at least 1; true when it is killed.
+        public static bool HitMonster(PlayerState p, uint id, uint attack, PtcG2CRes_SkillDamage res)
+        {
+            PlayerState.Foe foe = p.RunMonsters[id];
+            uint hurt = Math.Min(foe.HP, Math.Max(1u, attack > foe.Defense ? attack - foe.Defense : 1u));
+            foe.HP -= hurt;
+            res.m_oVecDamage.Add(new ClientDamage { m_dwAttackID = p.RoleId, m_dwtargetID = id, m_nTargetHurt = (int)hurt });
+            return foe.HP == 0 && p.RunMonsters.Remove(id);
+        }
+
+        // A monster's skill reported by the client that runs it: its attack against the role's defence; the role may die.
+        private static void OnMonsterUseSkill(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_MonsterUseSkill req = (PtcC2GReq_MonsterUseSkill)m;
+            PlayerState.Foe foe;
+            if (p.Dead || !p.RunMonsters.TryGetValue(req.m_dwMonsterID, out foe) || !req.m_oVectargetID.Contains(p.RoleId))
+            {
+                return;
+            }
+            uint hurt = Math.Min(p.HP, Math.Max(1u, foe.Attack > p.Defense ? foe.Attack - p.Defense : 1u));
+            p.HP -= hurt;
+            PtcG2CRes_SkillDamage res = new PtcG2CRes_SkillDamage();
+            res.m_oVecDamage.Add(new ClientDamage { m_dwAttackID = req.m_dwMonsterID, m_dwtargetID = p.RoleId, m_nTargetHurt = (int)hurt });
+            c.Send(res);
+            if (p.HP == 0)
+            {
+                p.Dead = true;
+                c.Send(new PtcG2CRes_Dead { m_dwID = p.RoleId });
+            }
+        }
+
         public static void Leave(Connection c, PlayerState p, Protocol reply)
         {
+            p.RunMonsters.Clear();
             p.RunEctype = 0;
             p.RunRoom = -1;
             p.RunRooms.Clear();

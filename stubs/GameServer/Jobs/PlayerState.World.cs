@@ -17,6 +17,13 @@ namespace GameServer
         public uint StoryEnds;
         public const byte DevilMaxRank = 5, DevilStarsPerRank = 5;
         public readonly Dictionary<byte, DevilData> Devils = new Dictionary<byte, DevilData>();
+        // The monsters alive in the room of the dungeon run, by their id in sight.
+        public readonly Dictionary<uint, Foe> RunMonsters = new Dictionary<uint, Foe>();
+
+        public class Foe
+        {
+            public uint HP, Attack, Defense;
+        }
 
         public uint OpenSystems
         {

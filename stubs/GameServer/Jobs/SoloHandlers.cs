@@ -60,7 +60,7 @@ namespace GameServer.Jobs
             res.m_wResult = (ushort)SingleResult(DungeonHandlers.Enter(c, p, id, true));
             if (res.m_wResult == 0)
             {
-                res.m_btFirstPass = (byte)(p.EctypeStars.ContainsKey(id) ? 1 : 0);
+                res.m_btFirstPass = (byte)(p.EctypeStars.ContainsKey(id) ? 0 : 1);
                 res.m_oVecDrawCards.AddRange(p.RunCards);
                 foreach (int room in p.RunRooms)
                 {

@@ -25,7 +25,7 @@ namespace GameServer.Jobs
             w.Handlers[2054] = JobHandlers.InWorld(OnUseSkill);
             w.Handlers[2056] = JobHandlers.InWorld(OnSkillDamage);
             w.Handlers[1035] = JobHandlers.InWorld(OnRelive);
-            w.Handlers[1045] = JobHandlers.InWorld((c, p, m) => { if (!p.Dead) { p.HP = p.MaxHP; JobHandlers.SendAttr(c, ERoleAttribute.ERA_HP, p.HP); } });
+            w.Handlers[1045] = JobHandlers.InWorld((c, p, m) => { if (!p.Dead) { p.HP = p.MaxHP; JobHandlers.SendAttr(c, ERoleAttribute.ERA_HP, p.HP); c.Send(new PtcG2CRes_RestoreHP()); } });
             w.Handlers[2082] = JobHandlers.InWorld(OnDevilChange);
             w.Handlers[2080] = JobHandlers.InWorld(OnDevilActive);
             w.Handlers[2081] = JobHandlers.InWorld(OnDevilBoost);
@@ -64,6 +64,14 @@ namespace GameServer.Jobs
             }
         }
 
+        // A player leaving the world goes out of the sight of the others.
+        public static void LeaveSight(Connection c)
+        {
+            PtcG2CNtf_LeaveSight leave = new PtcG2CNtf_LeaveSight();
+            leave.m_oVecID.Add(c.Role.RoleId);
+            Broadcast(c, leave);
+        }
+
         private static SnapShotPlayerData Snapshot(PlayerState p)
         {
             SnapShotPlayerData s = new SnapShotPlayerData { m_dwID = p.RoleId, m_fPosX = p.PosX, m_fPosY = p.PosY, m_btProf = p.Profession, m_bIsDevil = p.IsDevil, m_dwHP = p.HP, m_dwHPMax = p.MaxHP };
@@ -100,7 +108,7 @@ namespace GameServer.Jobs
             {
                 return;
             }
-            PtcG2CRes_UseSkill res = new PtcG2CRes_UseSkill { m_dwID = p.RoleId, m_wSkillID = req.m_wskillID, m_btlevel = 1, m_btskillIDir = req.m_btskillIDir };
+            PtcG2CRes_UseSkill res = new PtcG2CRes_UseSkill { m_dwID = p.RoleId, m_wSkillID = req.m_wskillID, m_btlevel = (byte)SkillLevel(p, req.m_wskillID), m_btskillIDir = req.m_btskillIDir };
             c.Send(res);
             Broadcast(c, res);
         }
@@ -115,8 +123,18 @@ namespace GameServer.Jobs
             }
             PtcG2CRes_SkillDamage res = new PtcG2CRes_SkillDamage();
             List<PlayerState> killed = new List<PlayerState>();
+            List<uint> monstersKilled = new List<uint>();
+            uint attack = p.Attack * (uint)Math.Max(1, SkillPower(req.m_wskillID, SkillLevel(p, req.m_wskillID))) / 100;
             foreach (uint id in req.m_oVectargetID)
             {
+                if (p.RunMonsters.ContainsKey(id))
+                {
+                    if (DungeonHandlers.HitMonster(p, id, attack, res))
+                    {
+                        monstersKilled.Add(id);
+                    }
+                    continue;
+                }
                 PlayerState t = c.World.FindRole(id);
                 if (t == null || t.Online == null || t.Dead || t == p)
                 {
@@ -139,6 +157,31 @@ namespace GameServer.Jobs
                 c.Send(dead);
                 Broadcast(c, dead);
             }
+            foreach (uint id in monstersKilled)
+            {
+                c.Send(new PtcG2CRes_Dead { m_dwID = id });
+            }
+            if (monstersKilled.Count > 0 && p.RunMonsters.Count == 0)
+            {
+                c.Send(new PtcG2CNtf_RoomEnd { m_btResult = 0 });
+            }
+        }
+
+        // The level of the skill group whose skills (csv/skill/learnskill.csv, Skill "id_level") hold the skill, 1 when none.
+        private static int SkillLevel(PlayerState p, int skillId)
+        {
+            Dictionary<string, string> row = DungeonHandlers.Table(System.IO.Path.Combine("skill", "learnskill.csv")).Find(r => DungeonHandlers.Int(r, "Profession") == p.Profession
+                && r["Skill"].StartsWith(skillId + "_"));
+            byte level;
+            return row != null && p.SkillGroups.TryGetValue((byte)DungeonHandlers.Int(row, "SkillGroupID"), out level) && level > 0 ? level : 1;
+        }
+
+        // The power (percent of the attack) of the skill at that level, or at level 1 when the table has no row for it.
+        private static int SkillPower(int skillId, int level)
+        {
+            List<Dictionary<string, string>> skills = DungeonHandlers.Table(System.IO.Path.Combine("skill", "skill.csv")).FindAll(r => DungeonHandlers.Int(r, "SkillID") == skillId);
+            Dictionary<string, string> row = skills.Find(r => DungeonHandlers.Int(r, "Level") == level) ?? skills.Find(r => DungeonHandlers.Int(r, "Level") == 1);
+            return row == null ? 100 : DungeonHandlers.Int(row, "Power");
         }
 
         // Revive at full HP, only when dead.

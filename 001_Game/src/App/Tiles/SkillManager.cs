@@ -158,13 +158,22 @@ namespace App.Tiles
 		/// <summary>
 		/// An index outside the slot table yields null instead of throwing.
 		/// </summary>
+		// A bar slot is the program's skill bar slot (Game.RoleSkill), as CastSlot casts it.
 		public TimedTile GetSkillInSlot(int nIndex)
 		{
 			if (nIndex < 0 || nIndex >= this.slots.Length)
 			{
 				return null;
 			}
-			return this.GetSkill(this.slots[nIndex]);
+			RoleSkillData skill = Game.RoleSkill.Instance.GetRoleSkillByIndex(nIndex);
+			if (skill == null)
+			{
+				return this.GetSkill(this.slots[nIndex]);
+			}
+			TimedTile tile = new TimedTile();
+			tile.Column(skill.Id);
+			tile.Row(skill.Level);
+			return tile;
 		}
 
 		// A learned skill group as the study screen reads it: id and level from Game.RoleSkill's groups.
@@ -525,11 +534,18 @@ namespace App.Tiles
 
 		/// <summary>
 		/// The slot wrappers return false without sending anything when the index is outside the
-		/// table.
+		/// table. A bar slot is the program's skill bar slot (Game.RoleSkill), cast through its
+		/// skill logic.
 		/// </summary>
 		public bool CastSlot(int nIndex)
 		{
-			return nIndex >= 0 && nIndex < this.slots.Length && this.CastSkill(this.slots[nIndex]);
+			RoleSkillData skill = Game.RoleSkill.Instance.GetRoleSkillByIndex(nIndex);
+			if (skill == null || !Game.RoleSkillLogic.Instance.CanAttack(skill.Id))
+			{
+				return false;
+			}
+			Game.RoleSkillLogic.Instance.CastSkill(skill.Id, skill.Level);
+			return true;
 		}
 
 		public bool CastSlotOnEntity(uint dwObjID, int nIndex)
