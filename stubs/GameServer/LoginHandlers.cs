@@ -78,6 +78,10 @@ namespace GameServer
         {
             if (c.Role != null && c.Role.Online == c)
             {
+                if (c.InWorld)
+                {
+                    Jobs.WorldHandlers.LeaveSight(c);
+                }
                 c.Role.Online = null;
                 c.Role.LogoutTime = (uint)World.Now();
                 c.Role.SessionKey = 0;

@@ -121,22 +121,36 @@ namespace Game.Tests
             DlgGuild.singleton.SetVisible(false);
         }
 
-        // 12: another player the server puts in sight appears in the city with a head label, and leaves again.
+        // 12: another player (a second client on the program's own connection class, as another game would be) enters
+        // the world: the player sees him come into the city with his name; he leaves, and the player sees him go.
         [Fact]
         public void OthersComeIntoSightAndLeave()
         {
             EnterCity();
-            PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
-            SnapShotPlayerData other = new SnapShotPlayerData { m_dwID = 99001, m_fPosX = 20, m_fPosY = 0, m_btProf = 1, m_dwHP = 500, m_dwHPMax = 500 };
-            other.m_strName.replace(System.Text.Encoding.UTF8.GetBytes("Passer"));
-            sight.m_oVecPlayerInfo.Add(other);
-            ServerSends(sight);
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(99001) != null));
-            Assert.Contains("Passer", InWorld.Run("show"));
-            PtcG2CNtf_LeaveSight leave = new PtcG2CNtf_LeaveSight();
-            leave.m_oVecID.Add(99001);
-            ServerSends(leave);
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(99001) == null));
+            string name = "Passer" + InWorld.Role.RoleId;
+            client.network.Link other = new client.network.Link("127.0.0.1", InWorld.Server.Port);
+            Assert.True(other.Connect());
+            Assert.True(InWorld.Pump(other.IsConnected));
+            PtcC2GReq_Login login = new PtcC2GReq_Login();
+            login.m_strPlatAccName.replace(System.Text.Encoding.UTF8.GetBytes(name));
+            other.SendMsg(login);
+            PtcC2GReq_CreateRole create = new PtcC2GReq_CreateRole();
+            create.m_oCreateInfo.m_strName.replace(System.Text.Encoding.UTF8.GetBytes(name));
+            create.m_oCreateInfo.m_btProfession = 1;
+            other.SendMsg(create);
+            Assert.True(InWorld.Pump(() => { lock (InWorld.Server.Lock) { return InWorld.Server.FindRole(name) != null; } }));
+            uint id;
+            lock (InWorld.Server.Lock)
+            {
+                id = InWorld.Server.FindRole(name).RoleId;
+            }
+            other.SendMsg(new PtcC2GReq_EnterWorld { m_dwRoleID = id });
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
+            // His head label shows his name; once he is gone its row stays in the pool, hidden.
+            Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
+            other.CloseSocket();
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
+            Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
         }
 
         // 13: the server reports the role dead; the revive request brings it back at full HP.
