@@ -212,16 +212,52 @@ namespace Game.Tests
             DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
         }
 
-        // 15: auto-fight keeps its VIP gate: a VIP 0 player cannot start it and is told the VIP level it needs.
+        // In the first stage from the city (the gatekeeper's chapter map), with the dungeon HUD loaded; a new role (as the
+        // dungeon tests have), whose walk to the gatekeeper starts at the spawn.
+        private static void EnterTheFirstStage(bool fresh = true)
+        {
+            InWorld.Enter(fresh);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
+            CloseSignIn();
+            DungeonJobsTests.OpenTheFirstStage();
+            // Once the stage is cleared the entry opens on its next difficulty: back to the common one.
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Common");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));
+        }
+
+        // 13: the dungeon HUD's attack sprite casts the role's first bar skill through the skill logic: its attack
+        // action runs and the skill's cooldown starts.
+        [Fact]
+        public void AttackSpriteCastsTheBarSkill()
+        {
+            EnterTheFirstStage();
+            PassiveSkillData slash = RoleSkill.Instance.GetRoleSkillByIndex(0);
+            Assert.Equal(0f, slash.LeftCD);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Sprite_attack"));
+            Assert.True(slash.LeftCD > 0f);
+            Assert.NotEqual(AttackActionFSM.FSMState.None, PlayerRole.Instance.m_AttackActionFSM.m_currentState);
+        }
+
+        // 15: the first stage allows auto-fight, so the HUD offers it; a VIP 0 player who ticks the box is told the VIP
+        // level it needs and does not fight on his own.
+        // (The box shows from level 3: the first stage is cleared once for the experience.)
         [Fact]
         public void AutoFightNeedsVip()
         {
-            EnterCity();
+            EnterTheFirstStage();
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgAwardCard m_CardList[2]"));
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            Assert.True(PlayerRole.Instance.Level >= 3, "level " + PlayerRole.Instance.Level);
+            EnterTheFirstStage(false);
             Assert.Equal(0, (int)PlayerRole.Instance.VipLv);
-            EctypeFightAssistant.Instance.CanShowAutoFight = true;
-            EctypeFightAssistant.Instance.Start();
+            Assert.True(EctypeFightAssistant.Instance.CanShowAutoFight);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_Auto"));
             Assert.False(EctypeFightAssistant.Instance.m_bStart);
-            EctypeFightAssistant.Instance.CanShowAutoFight = false;
+            Assert.Contains(string.Format(LocalString.Instance.Get("Ectype_AutoFight_VipLimit"), DataVipManager.Instance.GetDataByAntoBattle(true).Level), FlyTexts());
         }
 
         // 16: a story the server begins in a dungeon shows its steps in the talk dialog; Next past the last step ends it

@@ -482,7 +482,7 @@ namespace Game.UI
 			base.ShowDpad().m_Item_Count.SetText(itemCount.ToString());
 
 			//自动打怪
-			if(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= AutoFightOpenLevel)
+			if(PlayerRole.Instance.Level >= AutoFightOpenLevel)
 			{
 				if (!base.ShowDpad().m_Checkbox_Auto.IsVisible())
 					base.ShowDpad().m_Checkbox_Auto.SetVisible(true);
