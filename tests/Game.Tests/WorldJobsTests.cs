@@ -153,6 +153,16 @@ namespace Game.Tests
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
         }
 
+        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar.
+        [Fact]
+        public void DungeonHudShowsTheRadar()
+        {
+            EnterTheFirstStage();
+            Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
+            Assert.True(InWorld.Pump(() => DlgMinimapRadarDynamic.A().IsVisible(), 30));
+        }
+
         // 13: the server reports the role dead; the revive request brings it back at full HP.
         [Fact]
         public void DeadRoleRevives()
