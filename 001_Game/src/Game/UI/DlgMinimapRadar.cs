@@ -109,9 +109,9 @@ namespace Game.UI
 
         bool OnClick_Sprite_Radar(IXUISprite sprite)
         {
-            // The world map only opens when the player's H() value reaches kMoleRadarMaxCount
-            // (10).
-            if (((LocalPlayer)(Flags.GameContext.i())).H() >= kMoleRadarMaxCount)
+            // The world map only opens when the player's level reaches kMoleRadarMaxCount (10);
+            // the level is PlayerRole's, where it is set.
+            if (PlayerRole.Instance.Level >= kMoleRadarMaxCount)
             {
                 DlgWorldMap.singleton.OpenForCall();
             }
