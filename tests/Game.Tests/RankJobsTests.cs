@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 47 (leaderboards), 57 (mounts), 58 (ship exploration), 59 (magic box), played as a user.
+    // Jobs 47 (leaderboards), 58 (ship exploration), 59 (magic box window), played as a user.
     [Collection("Game")]
     public class RankJobsTests
     {
@@ -55,11 +55,8 @@ namespace Game.Tests
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
             InWorld.Enter(true);
-            // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
-            InWorld.Run("wait DlgEctypeEntry 100");
+            // The city's gatekeeper opens the chapter map; its first stage is entered.
+            DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
             InWorld.Run("click DlgJoyStick2 m_Button_Ship");
@@ -78,8 +75,6 @@ namespace Game.Tests
             }
             InWorld.Run("click DlgShipExplorationGacha m_Button_Close");
             InWorld.Run("click DlgShipExploration m_Button_Close");
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
-            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
         }
 
         [Fact]
