@@ -44,12 +44,35 @@ namespace GameServer
             h[2100] = InWorld(OnCreateTeam);
             h[2111] = InWorld((c, p, m) => LeaveTeam(p));
             h[2114] = InWorld(OnDissolveTeam);
-            // Recharge: an order is opened for the channel's pay call, but the stand-in takes no payment: no order is ever confirmed and nothing is credited.
-            h[1187] = InWorld((c, p, m) => { p.Orders.Add(s_NextUniq); c.Send(new PtcG2CRes_Charge { m_wResult = 0, m_qwOrderID = s_NextUniq++, m_btIndex = ((PtcC2GReq_Charge)m).m_btIndex }); });
+            // Recharge: an order is opened for a row of diamond.csv for the channel's pay call, but the stand-in takes no
+            // payment: no order is ever confirmed and nothing is credited (ChargedIndexes stays empty).
+            h[1187] = InWorld(OnCharge);
             h[3029] = (w2, c, m) => c.Send(new PtcG2CAck_ConfirmCharge { m_btResult = 1, m_qwOrderID = ((PtcC2GReq_ConfirmCharge)m).m_qwOrderID });
-            h[3009] = (w2, c, m) => c.Send(new PtcG2CAck_ChargeInfo { m_bFirstCharge = false });
-            h[1189] = (w2, c, m) => c.Send(new PtcG2CRes_FirstCharge());
+            h[3009] = InWorld((c, p, m) => c.Send(new PtcG2CAck_ChargeInfo { m_bFirstCharge = p.ChargedIndexes.Count == 0 }));
+            // Per diamond row: 0 while the row's first-charge bonus is still due, else 1.
+            h[1189] = InWorld((c, p, m) =>
+            {
+                PtcG2CRes_FirstCharge res = new PtcG2CRes_FirstCharge();
+                foreach (Dictionary<string, string> row in GameServer.Jobs.DungeonHandlers.Table("diamond.csv"))
+                {
+                    res.m_oVecFirstList.Add(p.ChargedIndexes.Contains(GameServer.Jobs.DungeonHandlers.Int(row, "Index")) ? 1u : 0u);
+                }
+                c.Send(res);
+            });
             h[1300] = (w2, c, m) => c.Send(new PtcG2CRes_MonthCharge { m_dwMonthCharge = 0 });
+        }
+
+        private static void OnCharge(Connection c, PlayerState p, Protocol m)
+        {
+            byte index = ((PtcC2GReq_Charge)m).m_btIndex;
+            bool known = GameServer.Jobs.DungeonHandlers.Table("diamond.csv").Exists(r => GameServer.Jobs.DungeonHandlers.Int(r, "Index") == index);
+            PtcG2CRes_Charge res = new PtcG2CRes_Charge { m_wResult = (ushort)(known ? 0 : 1), m_btIndex = index };
+            if (known)
+            {
+                p.Orders.Add(s_NextUniq);
+                res.m_qwOrderID = s_NextUniq++;
+            }
+            c.Send(res);
         }
 
         public static Handler InWorld(Action<Connection, PlayerState, Protocol> a)

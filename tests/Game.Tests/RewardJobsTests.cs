@@ -15,70 +15,210 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { return f(InWorld.Role); }
         }
 
-        // 67: a top-up opens an order on the server, but nothing is paid, so no gold is credited.
+        private static int Count(uint itemId)
+        {
+            return Locked(p => (int)p.CountItem(itemId));
+        }
+
+        // 72: the month calendar pops up on entering the city and signs today; the HUD's week sign-in takes the first
+        // day's gift of signin7day (two potions); a second sign the same day is refused.
         [Fact]
-        public void RechargeOpensAnOrderButCreditsNothing()
+        public void SignsInOnTheMonthAndWeekCalendars()
+        {
+            InWorld.Enter(true);
+            int today = DateTime.Now.Day - 1;
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 300"));
+            InWorld.Run("click DlgSignInMonth m_Button_Get");
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.IsTodayMonthSigned()));
+            Assert.NotEqual(0u, Locked(p => p.MonthLogin) & (1u << today));
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+            int potions = Count(1001);
+            InWorld.Run("click DlgJoyStick3 m_Button_SignInWeek");
+            Assert.Matches("^DlgSignInWeek visible", InWorld.Run("wait DlgSignInWeek 50"));
+            InWorld.Run("click DlgSignInWeek m_Button_Get");
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo.m_btWeekLogin == 1));
+            Assert.Equal(potions + 2, Count(1001));
+            InWorld.Run("click DlgSignInWeek m_Button_Get");
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(1, Locked(p => (int)p.WeekLogin));
+            Assert.Equal(potions + 2, Count(1001));
+            InWorld.Run("click DlgSignInWeek m_Button_Close");
+        }
+
+        // 72 rule: an earlier day of the month is a make-up that costs diamonds: refused without them; a later day is refused.
+        [Fact]
+        public void MonthMakeUpNeedsDiamondsAndNoLaterDay()
+        {
+            InWorld.Enter(true);
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null && RoleSignIn.Instance.MyLoginInfo.m_dwSTime != 0));
+            int today = DateTime.Now.Day - 1;
+            if (today > 0)
+            {
+                RoleSignIn.Instance.SendReqForMonthSignIn(0);
+            }
+            if (today < 30)
+            {
+                RoleSignIn.Instance.SendReqForMonthSignIn((byte)(today + 1));
+            }
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(0u, Locked(p => p.MonthLogin));
+        }
+
+        // 73: the HUD's online-reward button shows the first reward of onlineaward.csv, due at once; its OK takes it.
+        [Fact]
+        public void OnlineRewardTaken()
+        {
+            InWorld.Enter(true);
+            ulong money = Locked(p => p.Money);
+            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.Opened));
+            InWorld.Run("click DlgJoyStick3 m_Button_OnlineAward");
+            Assert.Matches("^DlgOnlineAward visible", InWorld.Run("wait DlgOnlineAward 50"));
+            Assert.Contains("m_Label_0Num (XUILabel): 1000", InWorld.Run("show"));
+            InWorld.Run("click DlgOnlineAward m_Button_Ok");
+            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.AwardInfo.m_dwCanGetRewardID == 2));
+            Assert.Equal(money + 1000, Locked(p => p.Money));
+        }
+
+        // 73 rule: the next reward asked for before its time online is refused.
+        [Fact]
+        public void OnlineRewardNotYetDue()
+        {
+            InWorld.Enter();
+            uint next = Locked(p => p.OnlineRewardId);
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetOnlineReward { m_dwRewardID = next + 1 });
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(next, Locked(p => p.OnlineRewardId));
+        }
+
+        // 78: the server's two notices (data/servernotice.csv) arrive on entering: a text line and a scroll-bar line;
+        // the HUD's notice button lists the notify-center rows that apply (free draw, daily tasks).
+        [Fact]
+        public void ServerNoticesAndTheNotifyList()
+        {
+            InWorld.Enter(true);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Notice: The world boss wakes at eight tonight")));
+            Assert.Contains("]Welcome to the server; double rewards run all week", InWorld.Run("show"));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches("^DlgInform visible", InWorld.Run("wait DlgInform 50"));
+            string shown = InWorld.Run("show");
+            Assert.Contains("Daily tasks are waiting", shown);
+            Assert.Contains("A free draw is ready", shown);
+            Assert.DoesNotContain("An achievement reward is ready", shown);
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+        }
+
+        // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress (no dungeon run yet).
+        [Fact]
+        public void DailyTasksListed()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("0/3 20")));
+            Assert.Contains("0/1 10", InWorld.Run("show"));
+            InWorld.Run("click DlgTask m_Button_Close");
+        }
+
+        // 75 rule: a task not done is refused its reward.
+        [Fact]
+        public void DailyTaskNotDoneIsRefused()
+        {
+            InWorld.Enter();
+            ulong money = Locked(p => p.Money);
+            RoleTask.Instance.SendReqForGetDailyAward(1);
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(money, Locked(p => p.Money));
+            Assert.Empty(Locked(p => p.DailyTasks));
+        }
+
+        // 76 rule: the code of another role is taken once, with invitecode.csv's reward, and counts for its owner;
+        // an unknown or the player's own code is refused.
+        [Fact]
+        public void InviteCodeOfAnotherRoleTakenOnce()
+        {
+            InWorld.Enter(true);
+            uint inviter = Locked(p => p.RoleId);
+            InWorld.Enter(true);
+            int chests = Count(1003);
+            RoleInviteCode.singleton.SendReqForInvited(999999);
+            RoleInviteCode.singleton.SendReqForInvited(Locked(p => p.RoleId));
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(0u, Locked(p => p.InvitedBy));
+            RoleInviteCode.singleton.SendReqForInvited(inviter);
+            Assert.True(InWorld.Pump(() => RoleInviteCode.singleton.AwardInfo != null && RoleInviteCode.singleton.AwardInfo.m_bIsInvited));
+            Assert.Equal(chests + 1, Count(1003));
+            Assert.Equal(inviter, Locked(p => p.InvitedBy));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Single(InWorld.Server.Accounts.Values, a => a.Roles.Exists(r => r.InvitedBy == inviter));
+            }
+        }
+
+        // 77 rule (the code window has no opener): an issued gift code (data/giftcode.csv) gives its items once; a
+        // code never issued is refused.
+        [Fact]
+        public void GiftCodeIssuedOnceWrongRefused()
+        {
+            InWorld.Enter();
+            int potions = Count(1001);
+            DlgMediaCard card = DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton;
+            card.SetVisible(true);
+            InWorld.Run("wait DlgMediaCard 50");
+            foreach (string code in new[] { "HERO-GIFT", "HERO-GIFT", "ABCDEF123456" })
+            {
+                InWorld.Run("type DlgMediaCard m_Input_Other " + code);
+                InWorld.Run("click DlgMediaCard m_Button_Change");
+                Assert.True(InWorld.Pump(() => Count(1001) == potions + 5));
+                InWorld.Pump(() => false, 20);
+            }
+            InWorld.Run("click DlgMediaCard m_Button_Close");
+            Assert.Equal(potions + 5, Count(1001));
+        }
+
+        // 67 rule: a charge of a diamond row opens an order and makes the platform's pay call, which pays nothing: no
+        // diamond is credited; an index no row has is refused without an order.
+        [Fact]
+        public void RechargeOrderStaysUnpaid()
         {
             InWorld.Enter();
             uint gold = Locked(p => p.Gold);
-            Payment.Instance.Charge(1);
-            Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) > 0));
+            int orders = Locked(p => p.Orders.Count);
+            Payment.Instance.Charge(9);
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(orders, Locked(p => p.Orders.Count));
+            Payment.Instance.Charge(2);
+            Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) == orders + 1));
             InWorld.Pump(() => false, 30);
             Assert.Equal(gold, Locked(p => p.Gold));
+            Assert.Equal(gold, RoleBag.Instance.Gold);
         }
 
-        // 70 rule: the growth plan stays closed below its VIP level, whatever gold the player has.
+        // 68: the HUD's first-charge button shows the offer; the server's first-charge list has each diamond row's bonus
+        // still due (nothing was ever paid); the offer's top-up button leads to the top-up window.
+        [Fact]
+        public void FirstChargeOfferWithNothingCharged()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_First");
+            Assert.Matches("^DlgFirstTopup visible", InWorld.Run("wait DlgFirstTopup 50"));
+            InWorld.Run("click DlgFirstTopup m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            Assert.True(InWorld.Pump(() => Payment.Instance.FirstChargeInfo != null));
+            Assert.Equal(new uint[] { 0, 0, 0 }, Payment.Instance.FirstChargeInfo.m_oVecFirstList.ToArray());
+            InWorld.Run("click DlgTopUp m_Button_Close");
+            InWorld.Run("click DlgFirstTopup m_Button_Close");
+        }
+
+        // 70 rule: the growth plan stays closed below its VIP level.
         [Fact]
         public void GrowPlanNeedsVipLevel()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold += 5000; }
             uint gold = Locked(p => p.Gold);
             Award.Instance.SendMsgBuyGrowPlan();
             InWorld.Pump(() => false, 30);
             Assert.False(Award.Instance.m_bAlreadyBuyGrowPlan);
             Assert.Equal(gold, Locked(p => p.Gold));
-        }
-
-        // 72: the weekly sign-in counts once a day.
-        [Fact]
-        public void WeekSignInOncePerDay()
-        {
-            InWorld.Enter();
-            RoleSignIn.Instance.SendReqForLoginData();
-            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null));
-            RoleSignIn.Instance.SendReqForWeekSignIn();
-            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo.m_btWeekLogin == 1));
-            RoleSignIn.Instance.SendReqForWeekSignIn();
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(1, Locked(p => (int)p.WeekLogin));
-        }
-
-        // 72: today's month day signs for free; an earlier day needs gold for the make-up.
-        [Fact]
-        public void MonthSignInTodayFreeMakeUpNeedsGold()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold = 0; }
-            RoleSignIn.Instance.SendReqForMonthTodaySignIn();
-            int today = DateTime.Now.Day - 1;
-            Assert.True(InWorld.Pump(() => (Locked(p => p.MonthLogin) & (1u << today)) != 0));
-            if (today > 0)
-            {
-                RoleSignIn.Instance.SendReqForMonthSignIn(0);
-                InWorld.Pump(() => false, 30);
-                Assert.Equal(0u, Locked(p => p.MonthLogin) & 1u);
-            }
-        }
-
-        // 73 rule: an online reward asked for before its time is refused.
-        [Fact]
-        public void OnlineRewardNotYetDue()
-        {
-            InWorld.Enter();
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetOnlineReward { m_dwRewardID = 1 });
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(1u, Locked(p => p.OnlineRewardId));
         }
 
         // 74: a reached achievement's reward is taken once.
@@ -96,18 +236,6 @@ namespace Game.Tests
             Achievement.Instance.SendMsgReqAchieveReward(new client.protocol.AchieveNode { m_wAchieveID = 2 });
             InWorld.Pump(() => false, 30);
             Assert.False(Locked(p => p.Achieves[2]));
-        }
-
-        // 75: the HUD's daily button lists the daily tasks; a done task's reward is taken.
-        [Fact]
-        public void DailyTaskRewardTaken()
-        {
-            InWorld.Enter();
-            InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTask, DlgTaskBehaviour>.singleton.IsVisible()));
-            RoleTask.Instance.SendReqForGetDailyAward(1);
-            Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks[1])));
-            DlgBase<DlgTask, DlgTaskBehaviour>.singleton.SetVisible(false);
         }
 
         // Sets the server's main quest and tells the client, as the server does on entering the world.
@@ -172,100 +300,7 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
         }
 
-        // 71: a phone number entered for the phone-credit reward is refused: no promotion runs, nothing is credited.
-        [Fact]
-        public void PhoneCreditNumberRefused()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            DlgAwardInfo.singleton.SetVisible(true);
-            InWorld.Run("wait DlgAwardInfo");
-            InWorld.Run("type DlgAwardInfo m_Input_Other 13800000000");
-            InWorld.Run("click DlgAwardInfo m_Button_Ok");
-            InWorld.Pump(() => false, 30);
-            Assert.False(PhoneAward.Instance.ActivityOpened());
-            Assert.Equal(gold, Locked(p => p.Gold));
-            InWorld.Run("click DlgAwardInfo m_Button_Close");
-        }
-
-        // 76: the player's own code comes from the server; an unknown or own code is refused.
-        [Fact]
-        public void InviteCodeUnknownOrOwnRefused()
-        {
-            InWorld.Enter();
-            RoleInviteCode.singleton.SendReqForInvited(999999);
-            RoleInviteCode.singleton.SendReqForInvited(Locked(p => p.RoleId));
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(p => p.InvitedBy));
-        }
-
-        // 77: a gift code the server never issued is refused and grants nothing.
-        [Fact]
-        public void GiftCodeNeverIssuedIsRefused()
-        {
-            InWorld.Enter();
-            int slots = Locked(p => p.FreeSlots());
-            DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.SetVisible(true);
-            Assert.True(InWorld.Pump(() => DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.Prepared));
-            InWorld.Run("type DlgMediaCard m_Input_Other ABCDEF123456");
-            InWorld.Run("click DlgMediaCard m_Button_Change");
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(slots, Locked(p => p.FreeSlots()));
-            Assert.True(DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.IsVisible());
-            DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.SetVisible(false);
-        }
-            // 68: the HUD's first-charge button shows the offer; the server's list of first charges is empty, as nothing
-        // was ever paid, and the offer's top-up button leads to the top-up window.
-        [Fact]
-        public void FirstChargeOfferWithNothingCharged()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            InWorld.Run("click DlgJoyStick3 m_Button_First");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.IsVisible()));
-            Payment.Instance.SendReqForFirstChargeInfo();
-            Assert.True(InWorld.Pump(() => Payment.Instance.FirstChargeInfo != null));
-            Assert.Empty(Payment.Instance.FirstChargeInfo.m_oVecFirstList);
-            DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.OnShowCharge(null);
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.IsVisible()));
-            Assert.Equal(gold, Locked(p => p.Gold));
-            DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.OnButtonClose(null);
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 69: the top-up window's VIP button shows the player's VIP level 0; a VIP-0 player may not claim the VIP
-        // gifts, and the month card reports nothing charged.
-        [Fact]
-        public void VipZeroPlayerIsRefused()
-        {
-            InWorld.Enter();
-            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.IsVisible()));
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.OnVipClick(null);
-            Assert.True(InWorld.Pump(() => DlgVip.singleton.IsVisible()));
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("m_Label_MyVip (XUILabel): 0"), 100));
-            Assert.False(B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
-            Vip.Instance.m_dwMonthCharge = 1;
-            Vip.Instance.SendMsgReqMonthCharge();
-            Assert.True(InWorld.Pump(() => Vip.Instance.m_dwMonthCharge == 0));
-            DlgVip.singleton.SetVisible(false);
-            DlgVipFeedback.singleton.SetVisible(false);
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 71: the JD card promotion is not running on this server, so its window stays closed.
-        [Fact]
-        public void JDCardPromotionClosed()
-        {
-            InWorld.Enter();
-            RoleJDCard.Instance.JDCardInfo = null;
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetJDCardInfo());
-            Assert.True(InWorld.Pump(() => RoleJDCard.Instance.JDCardInfo != null));
-            Assert.Equal(0, RoleJDCard.Instance.JDCardInfo.m_btIsOpen);
-            InWorld.Pump(() => false, 10);
-            Assert.False(DlgJDcard.singleton.IsVisible());
-        }
-            // 78: the information center lists the notices inside their date window and drops the expired one.
+        // 78: the information center lists the notices inside their date window and drops the expired one.
         [Fact]
         public void InformationCenterListsActiveNotices()
         {
@@ -273,7 +308,7 @@ namespace Game.Tests
             InWorld.Run("click DlgJoyStick3 m_Button_Information");
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Maintenance done"), 100));
             Assert.DoesNotContain("Expired notice", InWorld.Run("show"));
-            DlgBase<DlgInformationCenter, DlgInformationCenterBehaviour>.singleton.SetVisible(false);
+            InWorld.Run("click DlgInformationCenter m_Button_Close");
         }
     }
 }

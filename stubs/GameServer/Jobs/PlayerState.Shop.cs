@@ -18,11 +18,10 @@ namespace GameServer
         public uint OnlineRewardId = 1;
         public DateTime OnlineSince = DateTime.Now;
         public readonly Dictionary<ushort, bool> Achieves = new Dictionary<ushort, bool> { { 1, false }, { 2, false } };
-        public readonly Dictionary<ushort, bool> DailyTasks = new Dictionary<ushort, bool> { { 1, false }, { 2, false } };
+        public readonly HashSet<ushort> DailyTasks = new HashSet<ushort>();
         public bool GrowPlanBought;
         public uint InvitedBy;
         public readonly List<ulong> Orders = new List<ulong>();
-        public readonly HashSet<string> IssuedCards = new HashSet<string>();
 
         public uint CountItem(uint itemId)
         {

@@ -1,4 +1,5 @@
-// Stand-in of the game server: the main story quest (accept, turn in, next quest) read from the shipped quest file.
+// Stand-in of the game server: the main story quest (accept, turn in, next quest) read from the shipped quest file, and
+// the daily tasks of daily.csv (progress from the day's dungeon runs, rewards, the share).
 using System.Collections.Generic;
 using System.IO;
 using client.protocol;
@@ -29,6 +30,9 @@ namespace GameServer.Jobs
             };
             w.Handlers[6004] = JobHandlers.InWorld(OnAccept);
             w.Handlers[6000] = JobHandlers.InWorld(OnGetNextTask);
+            w.Handlers[6030] = JobHandlers.InWorld((c, p, m) => c.Send(DailyList(p)));
+            w.Handlers[6033] = JobHandlers.InWorld(OnDailyTaskGetItem);
+            w.Handlers[6792] = JobHandlers.InWorld(OnShareDailyTask);
         }
 
         private static Dictionary<uint, Quest> Load()
@@ -116,6 +120,56 @@ namespace GameServer.Jobs
                 JobHandlers.SendMoney(c, p);
                 JobHandlers.SendAttr(c, ERoleAttribute.ERA_EXP, (long)p.Exp);
             }
+            c.Send(res);
+        }
+
+        // ---- daily tasks ----
+        public const uint DailyRewardMoney = 1000;
+
+        // A daily task's progress: the day's runs of its dungeons (daily.csv EctypeId), up to its MaxNeedNum.
+        private static int DailyProgress(PlayerState p, Dictionary<string, string> row)
+        {
+            int runs = 0;
+            foreach (string id in row["EctypeId"].Split(';'))
+            {
+                ushort times;
+                if (id != "" && p.EctypeDayTimes.TryGetValue(int.Parse(id), out times)) runs += times;
+            }
+            return System.Math.Min(runs, DungeonHandlers.Int(row, "MaxNeedNum"));
+        }
+
+        private static PtcG2CRes_DailyTaskList DailyList(PlayerState p)
+        {
+            PtcG2CRes_DailyTaskList res = new PtcG2CRes_DailyTaskList();
+            foreach (Dictionary<string, string> row in DungeonHandlers.Table("daily.csv"))
+            {
+                ushort id = (ushort)DungeonHandlers.Int(row, "Id");
+                res.m_oVecDailyTaskList.Add(new DailyTaskNode { m_wID = id, m_btTValue = (byte)DailyProgress(p, row), m_btAlderGet = (byte)(p.DailyTasks.Contains(id) ? 1 : 0) });
+            }
+            return res;
+        }
+
+        // A done task's reward is taken once a day.
+        private static void OnDailyTaskGetItem(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_DailyTaskGetItem req = (PtcC2GReq_DailyTaskGetItem)m;
+            PtcG2CRes_DailyTaskGetItem res = new PtcG2CRes_DailyTaskGetItem { m_wID = req.m_wID, m_btIsGetPointItem = req.m_btIsGetPointItem };
+            Dictionary<string, string> row = DungeonHandlers.Table("daily.csv").Find(r => DungeonHandlers.Int(r, "Id") == req.m_wID);
+            if (req.m_btIsGetPointItem != 0 || row == null || DailyProgress(p, row) < DungeonHandlers.Int(row, "MaxNeedNum"))
+                res.m_nResult = EMsgResult.WM_DAILYTASK_NO_NUMBER;
+            else if (!p.DailyTasks.Add(req.m_wID))
+                res.m_nResult = EMsgResult.WM_DAILYTASK_ALDER_GET;
+            else
+                DungeonHandlers.Give(c, p, DailyRewardMoney, 0, 0, new List<ClientItemBrief>());
+            c.Send(res);
+        }
+
+        // The day's share (the channel's share call reported done) is counted once.
+        private static void OnShareDailyTask(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_ShareDailyTask res = new PtcG2CRes_ShareDailyTask();
+            if (p.DailyShared) res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            p.DailyShared = true;
             c.Send(res);
         }
     }

@@ -1,5 +1,7 @@
-// Stand-in of the game server: sign-in, online-time rewards, achievements, daily tasks, growth plan, invite and gift codes.
+// Stand-in of the game server: sign-in, online-time rewards, server notices, achievements, growth plan, invite and gift codes.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using client.protocol;
 
@@ -12,22 +14,65 @@ namespace GameServer.Jobs
 
         public static void Register(World w)
         {
+            Handler enter = w.Handlers[1010];
+            w.Handlers[1010] = (w2, c, m) =>
+            {
+                enter(w2, c, m);
+                if (c.InWorld && c.Role != null)
+                {
+                    c.Send(OnlineInfo(c.Role));
+                    SendNotices(c);
+                }
+            };
             w.Handlers[6040] = JobHandlers.InWorld((c, p, m) => c.Send(LoginData(p)));
             w.Handlers[6042] = JobHandlers.InWorld(OnDailyLogin);
             w.Handlers[90250] = JobHandlers.InWorld(OnOnlineReward);
             w.Handlers[6330] = JobHandlers.InWorld(OnAchieveList);
             w.Handlers[6334] = JobHandlers.InWorld(OnAchieveReward);
-            w.Handlers[6030] = JobHandlers.InWorld(OnDailyTaskList);
-            w.Handlers[6033] = JobHandlers.InWorld(OnDailyTaskGetItem);
             w.Handlers[6780] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_MyGrowPlanInfo { m_btIsBuyGrowPlan = (byte)(p.GrowPlanBought ? 1 : 0) }));
             w.Handlers[6782] = JobHandlers.InWorld(OnBuyGrowPlan);
+            w.Handlers[90257] = (world, c, m) => { if (c.Role != null) c.Send(InviteInfo(world, c.Role)); };
             w.Handlers[90255] = (world, c, m) => { if (c.InWorld && c.Role != null) OnUseInviteCard(world, c, c.Role, (PtcC2GReq_UseInviteCard)m); };
+            w.Handlers[90259] = (world, c, m) => { if (c.InWorld && c.Role != null) OnInviteNumReward(world, c, c.Role, (PtcC2GReq_GetInviteNumReward)m); };
             w.Handlers[1215] = JobHandlers.InWorld(OnCheckCard);
             // No JD card promotion runs on this server, and nothing the player paid was ever credited.
             w.Handlers[6786] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GetJDCardInfo { m_btIsOpen = 0, m_dwMyAddGold = 0 }));
             // Nor a phone-credit promotion: nothing to draw, and no phone number is ever topped up.
             w.Handlers[90150] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_DrawPhoneCharge { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
             w.Handlers[90152] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PhoneChargeResult { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
+        }
+
+        // A file of the stand-in's own data (stubs/GameServer/data: what a server keeps and a client never ships).
+        public static List<string[]> ServerData(string name)
+        {
+            List<string[]> rows = new List<string[]>();
+            string rel = Path.Combine("stubs", "GameServer", "data", name);
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null && rows.Count == 0; d = d.Parent)
+                {
+                    string file = Path.Combine(d.FullName, rel);
+                    if (File.Exists(file))
+                    {
+                        string[] lines = File.ReadAllLines(file);
+                        for (int i = 1; i < lines.Length; i++) rows.Add(lines[i].Split(','));
+                        return rows;
+                    }
+                }
+            }
+            return rows;
+        }
+
+        // The operator's notices (data/servernotice.csv), sent to a player entering the world: a text line or a scroll-bar line.
+        private static void SendNotices(Connection c)
+        {
+            foreach (string[] n in ServerData("servernotice.csv"))
+            {
+                if (n.Length < 3) continue;
+                uint color = uint.Parse(n[1]);
+                if (n[0] == "scroll") c.Send(new PtcG2CNtf_ScrollBar { m_dwColor = color, m_strContent = JobHandlers.Utf8(n[2]) });
+                else c.Send(new PtcG2CNtf_ShowText { m_dwColor = color, m_strContent = JobHandlers.Utf8(n[2]) });
+            }
         }
 
         private static PtcG2CRes_MyDailyLoginData LoginData(PlayerState p)
@@ -43,7 +88,36 @@ namespace GameServer.Jobs
             };
         }
 
-        // Week: one sign a day up to 7. Month: today's day is free, an earlier day of the month is a gold make-up, a later one is refused.
+        // One reward row's items (fields <id><n>/<num><n> of signin7day-like rows), real items only.
+        private static List<ClientItemBrief> RowItems(Dictionary<string, string> row, string id, string num, int count)
+        {
+            List<ClientItemBrief> items = new List<ClientItemBrief>();
+            for (int i = 1; i <= count; i++)
+            {
+                int item = DungeonHandlers.Int(row, id + i);
+                if (item != 0) items.Add(new ClientItemBrief { m_dwItemID = (uint)item, m_dwItemNum = (uint)DungeonHandlers.Int(row, num + i) });
+            }
+            return items;
+        }
+
+        // The month table's reward (signin/signin_m<month>.csv) of a row: money, experience, bound diamonds and an item, times n.
+        private static void GiveMonthRow(Connection c, PlayerState p, Dictionary<string, string> row, uint n)
+        {
+            List<ClientItemBrief> items = new List<ClientItemBrief>();
+            if (DungeonHandlers.Int(row, "ItemId") != 0) items.Add(new ClientItemBrief { m_dwItemID = (uint)DungeonHandlers.Int(row, "ItemId"), m_dwItemNum = n * (uint)DungeonHandlers.Int(row, "ItemNum") });
+            DungeonHandlers.Give(c, p, n * (uint)DungeonHandlers.Int(row, "Money"), n * (uint)DungeonHandlers.Int(row, "Exp"), n * (uint)DungeonHandlers.Int(row, "BandGold"), items);
+        }
+
+        private static int SignedDays(uint month)
+        {
+            int n = 0;
+            for (int i = 0; i < 31; i++) if ((month & (1u << i)) != 0) n++;
+            return n;
+        }
+
+        // Week: one sign a day, the next day of signin/signin7day.csv once the player has logged in that many days and has
+        // its level. Month: today's day is free, an earlier day of the month a make-up for ResignDiamondCost diamonds, a
+        // later one refused; a VIP-double row doubles the day's reward, and a cumulative row pays on its count of days.
         private static void OnDailyLogin(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_DailyLogin req = (PtcC2GReq_DailyLogin)m;
@@ -51,30 +125,37 @@ namespace GameServer.Jobs
             DateTime today = DateTime.Now.Date;
             if (req.m_btLoginType == 0)
             {
-                res.m_nResult = p.WeekSignDay == today || p.WeekLogin >= 7 ? EDailyLoginErrorType.EDAILYLOGINERRORTYPE_ALDERGET : EDailyLoginErrorType.EDAILYLOGINERRORTYPE_SUCCESS;
-                if (res.m_nResult == EDailyLoginErrorType.EDAILYLOGINERRORTYPE_SUCCESS)
+                int day = p.WeekLogin + 1;
+                Dictionary<string, string> row = DungeonHandlers.Table(Path.Combine("signin", "signin7day.csv")).Find(r => DungeonHandlers.Int(r, "SignDays") == day);
+                if (p.WeekSignDay == today || p.WeekLogin >= 7) res.m_nResult = EDailyLoginErrorType.EDAILYLOGINERRORTYPE_ALDERGET;
+                else if (row == null || p.LoginDays < day || p.Level < DungeonHandlers.Int(row, "NeedLv")) res.m_nResult = EDailyLoginErrorType.EDAILYLOGINERRORTYPE_OTHER;
+                else
                 {
                     p.WeekSignDay = today;
                     p.WeekLogin++;
-                    p.Money += RewardMoney;
-                    JobHandlers.SendMoney(c, p);
+                    DungeonHandlers.Give(c, p, 0, 0, 0, RowItems(row, "ShowItemID", "Num", 5));
                 }
             }
             else
             {
                 int idx = req.m_btLoginIndex;
+                uint cost = (uint)SoloHandlers.Config("ResignDiamondCost");
+                List<Dictionary<string, string>> rows = DungeonHandlers.Table(Path.Combine("signin", "signin_m" + today.Month + ".csv"));
                 if (idx >= 31 || idx > today.Day - 1)
                     res.m_nResult = EDailyLoginErrorType.EDAILYLOGINERRORTYPE_OTHER;
                 else if ((p.MonthLogin & (1u << idx)) != 0)
                     res.m_nResult = EDailyLoginErrorType.EDAILYLOGINERRORTYPE_ALDERGET;
-                else if (idx < today.Day - 1 && p.Gold < MakeUpSignGold)
+                else if (idx < today.Day - 1 && p.Gold < cost)
                     res.m_nResult = EDailyLoginErrorType.EDAILYLOGINERRORTYPE_NOGOLD;
                 else
                 {
-                    if (idx < today.Day - 1) p.Gold -= MakeUpSignGold;
+                    if (idx < today.Day - 1) p.Gold -= cost;
                     p.MonthLogin |= 1u << idx;
-                    // VIP players get the day's reward twice.
-                    p.Money += RewardMoney * (p.VipLevel > 0 ? 2u : 1u);
+                    Dictionary<string, string> day = rows.Find(r => DungeonHandlers.Int(r, "Type") == 1 && DungeonHandlers.Int(r, "SignDays") == idx + 1);
+                    bool twice = rows.Exists(r => DungeonHandlers.Int(r, "Type") == 3 && DungeonHandlers.Int(r, "SignDays") == idx + 1 && p.VipLevel >= DungeonHandlers.Int(r, "VipLv"));
+                    if (day != null) GiveMonthRow(c, p, day, twice ? 2u : 1u);
+                    Dictionary<string, string> acc = rows.Find(r => DungeonHandlers.Int(r, "Type") == 2 && DungeonHandlers.Int(r, "SignDays") == SignedDays(p.MonthLogin));
+                    if (acc != null) GiveMonthRow(c, p, acc, 1u);
                     JobHandlers.SendMoney(c, p);
                 }
             }
@@ -84,24 +165,41 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // Reward n is due after n * 10 minutes online.
+        // The online rewards of onlineaward.csv in turn: reward n once the player has been online its TimeTarget minutes.
+        private static Dictionary<string, string> OnlineRow(uint id)
+        {
+            return DungeonHandlers.Table("onlineaward.csv").Find(r => DungeonHandlers.Int(r, "ID") == id);
+        }
+
+        private static PtcG2CNtf_OnlineRewardInfo OnlineInfo(PlayerState p)
+        {
+            uint minutes = (uint)(DateTime.Now - p.OnlineSince).TotalMinutes;
+            Dictionary<string, string> row = OnlineRow(p.OnlineRewardId);
+            return new PtcG2CNtf_OnlineRewardInfo { m_dwCanGetRewardID = p.OnlineRewardId, m_dwCurOnlineTime = minutes, m_bCanGetReward = row != null && minutes >= DungeonHandlers.Int(row, "TimeTarget") };
+        }
+
         private static void OnOnlineReward(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_GetOnlineReward req = (PtcC2GReq_GetOnlineReward)m;
-            uint minutes = (uint)(DateTime.Now - p.OnlineSince).TotalMinutes;
+            PtcG2CNtf_OnlineRewardInfo info = OnlineInfo(p);
+            Dictionary<string, string> row = OnlineRow(p.OnlineRewardId);
             PtcG2CRes_GetOnlineReward res = new PtcG2CRes_GetOnlineReward();
-            if (req.m_dwRewardID != p.OnlineRewardId || minutes < p.OnlineRewardId * OnlineRewardMinutes)
-            {
-                res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
-            }
+            if (req.m_dwRewardID < p.OnlineRewardId) res.m_nResult = EMsgResult.WM_ONLINEREWARD_ALREADY_GET;
+            else if (req.m_dwRewardID != p.OnlineRewardId || !info.m_bCanGetReward) res.m_nResult = EMsgResult.WM_ONLINEREWARD_NOT_AVALIABLE;
             else
             {
                 p.OnlineRewardId++;
-                p.Money += RewardMoney;
-                JobHandlers.SendMoney(c, p);
+                List<ClientItemBrief> items = new List<ClientItemBrief>();
+                string[] ids = row["ItemID"].Split(';'), nums = row["ItemNum"].Split(';');
+                for (int i = 0; i < ids.Length && i < nums.Length; i++)
+                {
+                    if (ids[i] != "") items.Add(new ClientItemBrief { m_dwItemID = uint.Parse(ids[i]), m_dwItemNum = uint.Parse(nums[i]) });
+                }
+                p.Gold += (uint)DungeonHandlers.Int(row, "GoldAward");
+                DungeonHandlers.Give(c, p, (uint)DungeonHandlers.Int(row, "MoneyAward"), (uint)DungeonHandlers.Int(row, "ExpAward"), 0, items);
             }
             res.m_dwCanGetRewardID = p.OnlineRewardId;
-            res.m_dwCurOnlineTime = minutes;
+            res.m_dwCurOnlineTime = info.m_dwCurOnlineTime;
             c.Send(res);
         }
 
@@ -136,35 +234,6 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // Daily task 1 is done on entering the world; task 2 needs a dungeon run this stand-in never records.
-        private static void OnDailyTaskList(Connection c, PlayerState p, Protocol m)
-        {
-            PtcG2CRes_DailyTaskList res = new PtcG2CRes_DailyTaskList();
-            foreach (var t in p.DailyTasks)
-            {
-                res.m_oVecDailyTaskList.Add(new DailyTaskNode { m_wID = t.Key, m_btTValue = (byte)(t.Key == 1 ? 1 : 0), m_btAlderGet = (byte)(t.Value ? 1 : 0) });
-            }
-            c.Send(res);
-        }
-
-        private static void OnDailyTaskGetItem(Connection c, PlayerState p, Protocol m)
-        {
-            PtcC2GReq_DailyTaskGetItem req = (PtcC2GReq_DailyTaskGetItem)m;
-            bool got;
-            PtcG2CRes_DailyTaskGetItem res = new PtcG2CRes_DailyTaskGetItem { m_wID = req.m_wID, m_btIsGetPointItem = req.m_btIsGetPointItem };
-            if (!p.DailyTasks.TryGetValue(req.m_wID, out got) || req.m_wID != 1)
-                res.m_nResult = EMsgResult.WM_DAILYTASK_NO_NUMBER;
-            else if (got)
-                res.m_nResult = EMsgResult.WM_DAILYTASK_ALDER_GET;
-            else
-            {
-                p.DailyTasks[req.m_wID] = true;
-                p.Money += RewardMoney;
-                JobHandlers.SendMoney(c, p);
-            }
-            c.Send(res);
-        }
-
         private static void OnBuyGrowPlan(Connection c, PlayerState p, Protocol m)
         {
             PtcG2CRes_BuyMyGrowPlan res = new PtcG2CRes_BuyMyGrowPlan();
@@ -180,32 +249,82 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // An invite code is the inviting role's id: it must name another existing role, once per player.
+        private static List<PlayerState> AllRoles(World w)
+        {
+            List<PlayerState> all = new List<PlayerState>();
+            foreach (Account a in w.Accounts.Values) all.AddRange(a.Roles.FindAll(r => !r.Deleted));
+            return all;
+        }
+
+        // The player's own code is the role id; it tells whether the player was invited, how many players this code
+        // invited, and which count rewards (invitecode/inviteaward.csv) were taken.
+        private static PtcG2CRes_SelfInviteCardInfo InviteInfo(World w, PlayerState p)
+        {
+            PtcG2CRes_SelfInviteCardInfo res = new PtcG2CRes_SelfInviteCardInfo
+            {
+                m_dwInviteCard = p.RoleId, m_bIsInvited = p.InvitedBy != 0, m_dwCurInviteNum = (uint)AllRoles(w).FindAll(r => r.InvitedBy == p.RoleId).Count,
+            };
+            foreach (Dictionary<string, string> row in DungeonHandlers.Table(Path.Combine("invitecode", "inviteaward.csv")))
+            {
+                uint id = (uint)DungeonHandlers.Int(row, "ID");
+                res.m_oVecAchieveList.Add(new InviteAchievement { m_dwID = id, m_bAchieved = p.InviteRewardsGot.Contains(id) });
+            }
+            return res;
+        }
+
+        // An invite code is the inviting role's id: it must name another existing role, once per player; the invited
+        // player gets the reward of invitecode/invitecode.csv, and the inviter's count grows.
         private static void OnUseInviteCard(World w, Connection c, PlayerState p, PtcC2GReq_UseInviteCard req)
         {
             PtcG2CRes_UseInviteCard res = new PtcG2CRes_UseInviteCard();
-            bool found = false;
-            foreach (Account a in w.Accounts.Values)
-            {
-                found |= a.Roles.Exists(r => r.RoleId == req.m_dwInviteCard && !r.Deleted);
-            }
+            PlayerState inviter = AllRoles(w).Find(r => r.RoleId == req.m_dwInviteCard);
             if (req.m_dwInviteCard == p.RoleId) res.m_nResult = EMsgResult.WM_INVITE_SELF_ERROR;
-            else if (!found) res.m_nResult = EMsgResult.WM_INVITECARD_NOT_FOUND;
+            else if (inviter == null) res.m_nResult = EMsgResult.WM_INVITECARD_NOT_FOUND;
             else if (p.InvitedBy != 0) res.m_nResult = EMsgResult.WM_INVITECARD_USED;
-            else p.InvitedBy = req.m_dwInviteCard;
+            else
+            {
+                p.InvitedBy = req.m_dwInviteCard;
+                foreach (Dictionary<string, string> row in DungeonHandlers.Table(Path.Combine("invitecode", "invitecode.csv")))
+                {
+                    p.Gold += (uint)DungeonHandlers.Int(row, "Gold");
+                    List<ClientItemBrief> items = new List<ClientItemBrief>();
+                    if (DungeonHandlers.Int(row, "ItemID") != 0) items.Add(new ClientItemBrief { m_dwItemID = (uint)DungeonHandlers.Int(row, "ItemID"), m_dwItemNum = (uint)DungeonHandlers.Int(row, "ItemNum") });
+                    DungeonHandlers.Give(c, p, (uint)DungeonHandlers.Int(row, "Money"), 0, 0, items);
+                }
+                if (inviter.Online != null) inviter.Online.Send(InviteInfo(w, inviter));
+            }
             c.Send(res);
+            c.Send(InviteInfo(w, p));
         }
 
-        // A card is valid only if this server issued it to the player and it is unused; none is issued by default.
+        // A count reward is taken once, when as many players as its PeopleTarget used the player's code.
+        private static void OnInviteNumReward(World w, Connection c, PlayerState p, PtcC2GReq_GetInviteNumReward req)
+        {
+            Dictionary<string, string> row = DungeonHandlers.Table(Path.Combine("invitecode", "inviteaward.csv")).Find(r => DungeonHandlers.Int(r, "ID") == req.m_dwID);
+            PtcG2CRes_GetInviteNumReward res = new PtcG2CRes_GetInviteNumReward();
+            if (row == null || InviteInfo(w, p).m_dwCurInviteNum < DungeonHandlers.Int(row, "PeopleTarget")) res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
+            else if (!p.InviteRewardsGot.Add(req.m_dwID)) res.m_nResult = EMsgResult.WM_INVITECARD_USED;
+            else
+            {
+                p.Money += RewardMoney;
+                JobHandlers.SendMoney(c, p);
+            }
+            c.Send(res);
+            c.Send(InviteInfo(w, p));
+        }
+
+        // A gift code is valid if the server issued it (data/giftcode.csv) and the player has not used it: its items are
+        // granted; any other code gets 361.
         private static void OnCheckCard(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_CheckCard req = (PtcC2GReq_CheckCard)m;
-            string code = Encoding.UTF8.GetString(req.m_strCardNum.getBytes());
+            string code = Encoding.UTF8.GetString(req.m_strCardNum.getBytes()).TrimEnd('\0');
             PtcG2CRes_CheckCard res = new PtcG2CRes_CheckCard { m_strCardNum = JobHandlers.Utf8(code), m_wResult = 361 };
-            if (p.IssuedCards.Remove(code))
+            string[] card = ServerData("giftcode.csv").Find(r => r.Length >= 3 && r[0] == code);
+            if (card != null && p.UsedCards.Add(code))
             {
                 res.m_wResult = 0;
-                JobHandlers.SendItems(c, JobHandlers.AddItems(p, 23015, 1));
+                JobHandlers.SendItems(c, JobHandlers.AddItems(p, uint.Parse(card[1]), uint.Parse(card[2])));
             }
             c.Send(res);
         }

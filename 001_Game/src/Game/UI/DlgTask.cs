@@ -68,6 +68,12 @@ namespace Game.UI
             Refresh();
         }
 
+        public override void Init()
+        {
+            // A panel without its layout (development mode) has no tab rows; it gets the two that ListTypes names.
+            for (int i = ShowDpad().m_Task_Title_Hori.Count; i < ListTypes.Length; i++) ShowDpad().m_Task_Title_Hori.AddListItem();
+        }
+
         public override void Reset()
         {
         }
@@ -324,6 +330,29 @@ namespace Game.UI
                     }
                 }
             }
+            // The day's tasks of RoleTask follow on the accepted tab (the HUD's daily button asks for them and opens this
+            // window): each row shows its progress and points; its go button enters the task's dungeon, or takes the reward
+            // of a done one.
+            if (listType == App.Tiles.ItemManager.TaskListType.Accepted)
+            {
+                foreach (client.protocol.DailyTaskNode daily in Game.Logic.RoleTask.Instance.DailyTasks)
+                {
+                    Game.DataDaily row = Game.DataDailyManager.Instance.GetDataById(daily.m_wID);
+                    IXUIListItem listItem = ShowDpad().m_List_Task.AddListItem();
+                    if (row == null || listItem == null)
+                    {
+                        continue;
+                    }
+                    listItem.Data = daily;
+                    listItem.SetText("Label_Demand", string.Format("{0}/{1}", daily.m_btTValue, row.MaxNeedNum));
+                    listItem.SetText("Label_Award", row.TaskPoint.ToString());
+                    IXUIButton seek = listItem.GetUIObject("Button_Seek") as IXUIButton;
+                    if (seek != null)
+                    {
+                        seek.RegisterClickEventHandler(_OnDailyClick);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -390,6 +419,27 @@ namespace Game.UI
                 SetVisible(false);
             }
             PlayerContext.Instance().SeekTask(dlgTaskListItemParam.Info().Id());
+            return true;
+        }
+
+        private bool _OnDailyClick(IXUIButton btn)
+        {
+            IXUIListItem item = btn.parent as IXUIListItem;
+            client.protocol.DailyTaskNode daily = item == null ? null : item.Data as client.protocol.DailyTaskNode;
+            Game.DataDaily row = daily == null ? null : Game.DataDailyManager.Instance.GetDataById(daily.m_wID);
+            if (row == null)
+            {
+                return true;
+            }
+            if (daily.m_btTValue >= row.MaxNeedNum)
+            {
+                Game.Logic.RoleTask.Instance.SendReqForGetDailyAward(daily.m_wID);
+            }
+            else
+            {
+                SetVisible(false);
+                Game.Logic.RoleTask.Instance.ReqEnterDailyTask(daily.m_wID);
+            }
             return true;
         }
 
