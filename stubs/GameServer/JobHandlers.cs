@@ -49,6 +49,11 @@ namespace GameServer
             h[1187] = InWorld(OnCharge);
             h[3029] = (w2, c, m) => c.Send(new PtcG2CAck_ConfirmCharge { m_btResult = 1, m_qwOrderID = ((PtcC2GReq_ConfirmCharge)m).m_qwOrderID });
             h[3009] = InWorld((c, p, m) => c.Send(new PtcG2CAck_ChargeInfo { m_bFirstCharge = p.ChargedIndexes.Count == 0 }));
+            // The first-recharge state (Game.Msg family): recharged once a charge was credited (never here), bonus not taken.
+            w.MsgHandlers[Game.Msg.MsgClientReqFirstRechargeInfo.Type] = (c, p, body) =>
+            {
+                if (p != null) c.Send(new Game.Msg.MsgServerNotifyFirstRechargeInfo { m_bHaveRecharge = p.ChargedIndexes.Count > 0, m_bHaveGotBonus = false });
+            };
             // Per diamond row: 0 while the row's first-charge bonus is still due, else 1.
             h[1189] = InWorld((c, p, m) =>
             {

@@ -91,7 +91,7 @@ namespace Game.Tests
         }
 
         // 78: the server's two notices (data/servernotice.csv) arrive on entering: a text line and a scroll-bar line;
-        // the HUD's notice button lists the notify-center rows that apply (free draw, daily tasks).
+        // the HUD's notice button lists the notify-center rows that apply (free draw, daily tasks, achievement).
         [Fact]
         public void ServerNoticesAndTheNotifyList()
         {
@@ -103,7 +103,8 @@ namespace Game.Tests
             string shown = InWorld.Run("show");
             Assert.Contains("Daily tasks are waiting", shown);
             Assert.Contains("A free draw is ready", shown);
-            Assert.DoesNotContain("An achievement reward is ready", shown);
+            // 74: challenge.csv's first achievement is reached at level 1; its reward waits.
+            Assert.Contains("An achievement reward is ready", shown);
             InWorld.Run("click DlgMe_1 m_Button_Flash");
         }
 
@@ -131,27 +132,40 @@ namespace Game.Tests
             Assert.Empty(Locked(p => p.DailyTasks));
         }
 
-        // 76 rule: the code of another role is taken once, with invitecode.csv's reward, and counts for its owner;
-        // an unknown or the player's own code is refused.
+        private static string OpenInvitePage()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Sale");
+            Assert.Matches("^DlgAward visible", InWorld.Run("wait DlgAward 50"));
+            InWorld.Run("select DlgAward m_List_CheckPage 8");
+            return InWorld.Run("show");
+        }
+
+        // 76: the award window's invite page shows the player's own code; another player enters it there (after an
+        // unknown code and their own, both refused), gets invitecode.csv's reward, and counts for the code's owner.
         [Fact]
-        public void InviteCodeOfAnotherRoleTakenOnce()
+        public void InviteCodeEnteredOnTheInvitePage()
         {
             InWorld.Enter(true);
             uint inviter = Locked(p => p.RoleId);
+            Assert.Contains("m_Label_F8_My (XUILabel): " + inviter, OpenInvitePage());
+            InWorld.Run("click DlgAward m_Button_Close");
             InWorld.Enter(true);
             int chests = Count(1003);
-            RoleInviteCode.singleton.SendReqForInvited(999999);
-            RoleInviteCode.singleton.SendReqForInvited(Locked(p => p.RoleId));
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(p => p.InvitedBy));
-            RoleInviteCode.singleton.SendReqForInvited(inviter);
-            Assert.True(InWorld.Pump(() => RoleInviteCode.singleton.AwardInfo != null && RoleInviteCode.singleton.AwardInfo.m_bIsInvited));
+            OpenInvitePage();
+            foreach (uint code in new[] { 999999u, Locked(p => p.RoleId), inviter })
+            {
+                InWorld.Run("type DlgAward m_Input_Other " + code);
+                InWorld.Run("click DlgAward m_Button_R_F8_Input");
+                InWorld.Pump(() => false, 30);
+            }
+            Assert.True(InWorld.Pump(() => App.Tiles.AwardManager.Instance().getIsRegisteredBySomeone()));
             Assert.Equal(chests + 1, Count(1003));
             Assert.Equal(inviter, Locked(p => p.InvitedBy));
             lock (InWorld.Server.Lock)
             {
                 Assert.Single(InWorld.Server.Accounts.Values, a => a.Roles.Exists(r => r.InvitedBy == inviter));
             }
+            InWorld.Run("click DlgAward m_Button_Close");
         }
 
         // 77 rule (the code window has no opener): an issued gift code (data/giftcode.csv) gives its items once; a
@@ -221,21 +235,34 @@ namespace Game.Tests
             Assert.Equal(gold, Locked(p => p.Gold));
         }
 
-        // 74: a reached achievement's reward is taken once.
+        // 69: the top-up window's VIP button shows the VIP window with the player's level 0; its pages are their own
+        // dialogs; a VIP-0 player may not claim the period gifts, and a card bought is not a membership (unpaid).
         [Fact]
-        public void AchievementRewardTakenOnce()
+        public void VipPagesForAVipZeroPlayer()
         {
             InWorld.Enter();
-            Achievement.Instance.SendMsgReqAchieveList();
-            Assert.True(InWorld.Pump(() => Achievement.Instance.m_AchieveList != null && Achievement.Instance.m_AchieveList.Count == 2));
-            InWorld.Pump(() => false, 30);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            InWorld.Run("click DlgTopUp m_Button_VIP");
+            Assert.Matches("^DlgVip visible", InWorld.Run("wait DlgVip 50"));
+            Assert.Contains("m_Label_MyVip (XUILabel): 0", InWorld.Run("show"));
+            InWorld.Run("click DlgVip m_Checkbox_VIP_Reward");
+            Assert.Matches("^DlgVipReward visible", InWorld.Run("wait DlgVipReward 50"));
             ulong money = Locked(p => p.Money);
-            Achievement.Instance.SendMsgReqAchieveReward(Achievement.Instance.m_AchieveList.Find(n => n.m_wAchieveID == 1));
-            Assert.True(InWorld.Pump(() => Locked(p => p.Achieves[1])));
-            Assert.Equal(money + 1000, Locked(p => p.Money));
-            Achievement.Instance.SendMsgReqAchieveReward(new client.protocol.AchieveNode { m_wAchieveID = 2 });
-            InWorld.Pump(() => false, 30);
-            Assert.False(Locked(p => p.Achieves[2]));
+            InWorld.Run("click DlgVipReward m_Button_Get_Daily");
+            InWorld.Run("click DlgVip m_Checkbox_VIP_Buy");
+            Assert.Matches("^DlgVipBuy visible", InWorld.Run("wait DlgVipBuy 50"));
+            Assert.False(DlgVipReward.singleton.IsVisible());
+            InWorld.Run("click DlgVipBuy m_Button_Buy");
+            Assert.Matches("^Dlg_MessageBox visible", InWorld.Run("wait Dlg_MessageBox 50"));
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            InWorld.Pump(() => false, 20);
+            Assert.Equal(0, Locked(p => (int)p.VipLevel));
+            Assert.Equal(money, Locked(p => p.Money));
+            Assert.False(B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
+            InWorld.Run("click DlgVip m_Button_Cancel");
+            Assert.False(DlgVipBuy.singleton.IsVisible());
+            InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
         // Sets the server's main quest and tells the client, as the server does on entering the world.

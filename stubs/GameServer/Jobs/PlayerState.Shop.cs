@@ -17,7 +17,7 @@ namespace GameServer
         public uint MonthLogin;
         public uint OnlineRewardId = 1;
         public DateTime OnlineSince = DateTime.Now;
-        public readonly Dictionary<ushort, bool> Achieves = new Dictionary<ushort, bool> { { 1, false }, { 2, false } };
+        public readonly HashSet<ushort> Achieves = new HashSet<ushort>();
         public readonly HashSet<ushort> DailyTasks = new HashSet<ushort>();
         public bool GrowPlanBought;
         public uint InvitedBy;

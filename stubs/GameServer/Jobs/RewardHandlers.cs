@@ -203,15 +203,14 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // Achievement 1 is reached at level 1, achievement 2 at level 10.
-        private static ushort AchieveNeed(ushort id) { return (ushort)(id == 1 ? 1 : 10); }
-
+        // The achievements of challenge.csv, each reached at the level its NeedNum names.
         private static void OnAchieveList(Connection c, PlayerState p, Protocol m)
         {
             PtcG2CRes_AchieveList res = new PtcG2CRes_AchieveList();
-            foreach (var a in p.Achieves)
+            foreach (Dictionary<string, string> row in DungeonHandlers.Table("challenge.csv"))
             {
-                res.m_oVecRList.Add(new AchieveNode { m_wAchieveID = a.Key, m_wAchieveNum = (ushort)Math.Min(p.Level, AchieveNeed(a.Key)), m_btAlderGet = (byte)(a.Value ? 1 : 0) });
+                ushort id = (ushort)DungeonHandlers.Int(row, "Id");
+                res.m_oVecRList.Add(new AchieveNode { m_wAchieveID = id, m_wAchieveNum = (ushort)Math.Min(p.Level, DungeonHandlers.Int(row, "NeedNum")), m_btAlderGet = (byte)(p.Achieves.Contains(id) ? 1 : 0) });
             }
             c.Send(res);
         }
@@ -219,15 +218,14 @@ namespace GameServer.Jobs
         private static void OnAchieveReward(Connection c, PlayerState p, Protocol m)
         {
             ushort id = ((PtcC2GReq_GetAchieveReward)m).m_wAchieveID;
-            bool got;
+            Dictionary<string, string> row = DungeonHandlers.Table("challenge.csv").Find(r => DungeonHandlers.Int(r, "Id") == id);
             PtcG2CRes_GetAchieveReward res = new PtcG2CRes_GetAchieveReward { m_wAchieveID = id };
-            if (!p.Achieves.TryGetValue(id, out got) || p.Level < AchieveNeed(id))
+            if (row == null || p.Level < DungeonHandlers.Int(row, "NeedNum"))
                 res.m_nResult = EAchieveErrorType.EACHIEVEERRORTYPE_CANNOTGET;
-            else if (got)
+            else if (!p.Achieves.Add(id))
                 res.m_nResult = EAchieveErrorType.EACHIEVEERRORTYPE_ALDERGET;
             else
             {
-                p.Achieves[id] = true;
                 p.Money += RewardMoney;
                 JobHandlers.SendMoney(c, p);
             }
@@ -294,7 +292,6 @@ namespace GameServer.Jobs
                 if (inviter.Online != null) inviter.Online.Send(InviteInfo(w, inviter));
             }
             c.Send(res);
-            c.Send(InviteInfo(w, p));
         }
 
         // A count reward is taken once, when as many players as its PeopleTarget used the player's code.
@@ -302,8 +299,8 @@ namespace GameServer.Jobs
         {
             Dictionary<string, string> row = DungeonHandlers.Table(Path.Combine("invitecode", "inviteaward.csv")).Find(r => DungeonHandlers.Int(r, "ID") == req.m_dwID);
             PtcG2CRes_GetInviteNumReward res = new PtcG2CRes_GetInviteNumReward();
-            if (row == null || InviteInfo(w, p).m_dwCurInviteNum < DungeonHandlers.Int(row, "PeopleTarget")) res.m_nResult = EMsgResult.WM_MSG_RESULT_FAIL;
-            else if (!p.InviteRewardsGot.Add(req.m_dwID)) res.m_nResult = EMsgResult.WM_INVITECARD_USED;
+            if (row == null || InviteInfo(w, p).m_dwCurInviteNum < DungeonHandlers.Int(row, "PeopleTarget")) res.m_nResult = EMsgResult.WM_INVITE_NUM_NOT_ENOUGH;
+            else if (!p.InviteRewardsGot.Add(req.m_dwID)) res.m_nResult = EMsgResult.WM_INVITE_ACHIEVEMENT_ALREADY_GET;
             else
             {
                 p.Money += RewardMoney;

@@ -9,6 +9,7 @@ using Game.Data;
 using Game.UI.UICommon;
 using client.protocol;
 using UnityEngine;
+using System.Collections.Generic;
 
 namespace Game.UI
 {
@@ -35,6 +36,36 @@ namespace Game.UI
             uiBehaviour.m_Button_Close.RegisterClickEventHandler(OnCloseClick);
             uiBehaviour.m_List_CheckPage.RegisterListOnSelectEventHandler(OnPageSelect);
             uiBehaviour.m_List_CheckPage.RegisterListOnClickEventHandler(OnPageSelect);
+            uiBehaviour.m_Button_R_F8_Input.RegisterClickEventHandler(OnInviteInputClick);
+            uiBehaviour.m_Button_R_F8_Copy.RegisterClickEventHandler(OnInviteCopyClick);
+        }
+
+        // The invite page (Function8): a code typed in is checked by the server; the player's own code is copied.
+        private bool OnInviteInputClick(IXUIButton button)
+        {
+            App.Tiles.AwardManager.Instance().checkIfVaild(uiBehaviour.m_Input_Other.GetText());
+            return true;
+        }
+
+        private bool OnInviteCopyClick(IXUIButton button)
+        {
+            if (Game.Platform.Interface.Instance.CopyToClipBoard(App.Tiles.AwardManager.Instance().getInviteCode()))
+            {
+                RoleInviteCode.singleton.OnCopyClipBoardSuccess();
+            }
+            return true;
+        }
+
+        // A count reward row's button asks for its reward (the row carries the inviteaward row).
+        private bool OnInviteAwardClick(IXUIButton button)
+        {
+            IXUIListItem item = button.parent as IXUIListItem;
+            DataInviteaward row = item == null ? null : item.Data as DataInviteaward;
+            if (row != null)
+            {
+                RoleInviteCode.singleton.SendReqForGetAccAward((uint)row.ID);
+            }
+            return true;
         }
 
         public void ShowAward(int page)
@@ -134,6 +165,22 @@ namespace Game.UI
             }
             RoleInviteCode code = RoleInviteCode.singleton;
             uiBehaviour.m_Group_Man.SetVisible(code.HasAward());
+            uiBehaviour.m_Label_F8_My.SetText(App.Tiles.AwardManager.Instance().getInviteCode());
+            uiBehaviour.m_Label_F8_SuccessNum.SetText(App.Tiles.AwardManager.Instance().getInviteSuccessNum().ToString());
+            uiBehaviour.m_Button_R_F8_Input.SetVisible(!App.Tiles.AwardManager.Instance().getIsRegisteredBySomeone());
+            IXUIList rows = uiBehaviour.m_Function8_List;
+            List<DataInviteaward> awards = DataInviteawardManager.Instance.DataList;
+            for (int i = 0; i < awards.Count; ++i)
+            {
+                IXUIListItem item = rows.GetItemByIndex(i) ?? rows.AddListItem();
+                item.Data = awards[i];
+                item.SetText("Label_Num", awards[i].PeopleTarget.ToString());
+                IXUIButton get = item.GetUIObject("Button_Get") as IXUIButton;
+                if (get != null)
+                {
+                    get.RegisterClickEventHandler(OnInviteAwardClick);
+                }
+            }
         }
 
         public void SetGrowPlanBuyInfo()

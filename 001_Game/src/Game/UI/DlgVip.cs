@@ -1,6 +1,6 @@
 /*
  * The VIP dialog: the player's VIP level and four pages (activity, blue diamond, reward, buy),
- * one check box each. The callers open it on a page by DlgVipShowType.
+ * one check box each, each page a dialog of its own. The callers open it on a page by DlgVipShowType.
  */
 using Game.UI.UICommon;
 
@@ -60,6 +60,10 @@ namespace Game.UI
             {
                 pages[i].bChecked = i == (int)m_eShowType;
             }
+            // Each page is a dialog of its own (the blue-diamond page has a panel but no dialog): the checked one shows.
+            DlgVipActivity.singleton.SetVisible(m_eShowType == DlgVipShowType.Activity);
+            DlgVipReward.singleton.SetVisible(m_eShowType == DlgVipShowType.Reward);
+            DlgVipBuy.singleton.SetVisible(m_eShowType == DlgVipShowType.Buy);
             UpdateVipInfo();
         }
 
@@ -101,9 +105,10 @@ namespace Game.UI
 
         private bool OnPageCheck(IXUICheckBox checkBox)
         {
-            if (checkBox.bChecked)
+            if (checkBox.bChecked && m_eShowType != (DlgVipShowType)System.Array.IndexOf(Pages(), checkBox))
             {
                 m_eShowType = (DlgVipShowType)System.Array.IndexOf(Pages(), checkBox);
+                Refresh();
             }
             return true;
         }
@@ -111,6 +116,9 @@ namespace Game.UI
         private bool OnCancelClick(IXUIButton button)
         {
             SetVisible(false);
+            DlgVipActivity.singleton.SetVisible(false);
+            DlgVipReward.singleton.SetVisible(false);
+            DlgVipBuy.singleton.SetVisible(false);
             return true;
         }
     }
