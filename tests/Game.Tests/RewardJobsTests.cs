@@ -223,6 +223,42 @@ namespace Game.Tests
             InWorld.Run("click DlgFirstTopup m_Button_Close");
         }
 
+        // Enters the first stage of the top chapter (its dungeon HUD shows) and back to the city afterwards.
+        private static void InFirstStage(Action play)
+        {
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
+            InWorld.Run("wait DlgEctypeEntry 100");
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
+            try
+            {
+                play();
+            }
+            finally
+            {
+                Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
+                Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
+            }
+        }
+
+        // 68: in a dungeon, the HUD's first-recharge button asks the first-recharge state (older message family): nothing
+        // recharged, the bonus not taken, so the first-recharge offer opens; its recharge button leads to the recharge window.
+        [Fact]
+        public void FirstRechargeOfferFromTheDungeonHud()
+        {
+            InWorld.Enter(true);
+            InFirstStage(() =>
+            {
+                InWorld.Run("click DlgMe m_ImageButton_FirstBlood");
+                Assert.Matches("^DlgRechargeFirstBlood visible", InWorld.Run("wait DlgRechargeFirstBlood 100"));
+                Assert.False(Reward.Instance.HaveRecharge);
+                InWorld.Run("click DlgRechargeFirstBlood m_Button_Recharge");
+                Assert.Matches("^DlgRecharge visible", InWorld.Run("wait DlgRecharge 50"));
+            });
+        }
+
         // 70 rule: the growth plan stays closed below its VIP level.
         [Fact]
         public void GrowPlanNeedsVipLevel()

@@ -14,7 +14,8 @@ namespace App.Tiles
 
 		public void Reset() { Game.Logic.Award.Instance.Reset(); }
 		public void RefreshAwardState() { Game.Logic.Award.Instance.SetNeedCheckAward(); }
-		public bool IsComplete() { return Game.Logic.Award.Instance.CanGetAward(); }
+		// The first top-up is complete (its award may be drawn): the first-recharge state's recharge.
+		public bool IsComplete() { return Game.Logic.Reward.Instance.HaveRecharge; }
 
 		// Friend rewards (DlgFriendReward), kept by Game.Logic.Reward; values follow its enumFriendRewardType.
 		public enum RewardCategory { TIMES = 0, VALUE = 1, LEVEL = 2, COUNT = 3, COMHEROWAR = 4 }
