@@ -108,17 +108,42 @@ namespace Game.Tests
             InWorld.Run("click DlgMe_1 m_Button_Flash");
         }
 
-        // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress (no dungeon run yet).
-        [Fact]
-        public void DailyTasksListed()
+        // A click on the go button of row n of the task window (as NGUI sends it).
+        private static void ClickTaskRow(int n)
         {
-            InWorld.Enter();
+            Game.UI.UICommon.IXUIListItem row = DlgTask.singleton.ShowDpad().m_List_Task.GetItemByIndex(n);
+            ((UnityEngine.Component)row.GetUIObject("Button_Seek")).gameObject.SendMessage("OnClick");
+        }
+
+        // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress; the first one's go button
+        // leads to its dungeon, and once the stage is cleared the task is done and its button takes the reward.
+        [Fact]
+        public void DailyTaskDoneAndItsRewardTaken()
+        {
+            InWorld.Enter(true);
             InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
             Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("0/3 20")));
-            Assert.Contains("0/1 10", InWorld.Run("show"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] 0/3 20")));
+            Assert.Contains("[0] 0/1 10", InWorld.Run("show"));
+            ClickTaskRow(0);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
+            InWorld.Run("wait DlgEctypeEntry 100");
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1000"));
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && DlgJoyStick3.singleton.IsVisible()));
+            ulong money = Locked(p => p.Money);
+            InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[0] 1/1 10")));
+            ClickTaskRow(0);
+            Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks.Contains(1))));
+            Assert.Equal(money + QuestHandlersReward, Locked(p => p.Money));
             InWorld.Run("click DlgTask m_Button_Close");
         }
+
+        private const ulong QuestHandlersReward = GameServer.Jobs.QuestHandlers.DailyRewardMoney;
 
         // 75 rule: a task not done is refused its reward.
         [Fact]
