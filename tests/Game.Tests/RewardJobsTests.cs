@@ -108,13 +108,6 @@ namespace Game.Tests
             InWorld.Run("click DlgMe_1 m_Button_Flash");
         }
 
-        // A click on the go button of row n of the task window (as NGUI sends it).
-        private static void ClickTaskRow(int n)
-        {
-            Game.UI.UICommon.IXUIListItem row = DlgTask.singleton.ShowDpad().m_List_Task.GetItemByIndex(n);
-            ((UnityEngine.Component)row.GetUIObject("Button_Seek")).gameObject.SendMessage("OnClick");
-        }
-
         // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress; the first one's go button
         // leads to its dungeon, and once the stage is cleared the task is done and its button takes the reward.
         [Fact]
@@ -125,19 +118,17 @@ namespace Game.Tests
             Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] 0/3 20")));
             Assert.Contains("[0] 0/1 10", InWorld.Run("show"));
-            ClickTaskRow(0);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTask m_List_Task[0]/Button_Seek"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
-            InWorld.Run("wait DlgEctypeEntry 100");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeEntry 100"));
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1000"));
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
-            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && DlgJoyStick3.singleton.IsVisible()));
+            FinishTheStage();
             ulong money = Locked(p => p.Money);
             InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
             Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[0] 1/1 10")));
-            ClickTaskRow(0);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTask m_List_Task[0]/Button_Seek"));
             Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks.Contains(1))));
             Assert.Equal(money + QuestHandlersReward, Locked(p => p.Money));
             InWorld.Run("click DlgTask m_Button_Close");
@@ -248,24 +239,24 @@ namespace Game.Tests
             InWorld.Run("click DlgFirstTopup m_Button_Close");
         }
 
-        // Enters the first stage of the top chapter (its dungeon HUD shows) and back to the city afterwards.
-        private static void InFirstStage(Action play)
+        // Into the first stage from the city (its dungeon HUD shows), play() there, then the stage's result, a reward card
+        // and back to the city.
+        public static void InFirstStage(Action play)
         {
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            ((UnityEngine.Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
-            InWorld.Run("wait DlgEctypeEntry 100");
+            DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
-            try
-            {
-                play();
-            }
-            finally
-            {
-                Client.Instance.Network.Send(new client.protocol.PtcC2GReq_LeaveEctype());
-                Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
-            }
+            play();
+            FinishTheStage();
+        }
+
+        public static void FinishTheStage()
+        {
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            InWorld.Run("click DlgAwardCard m_CardList[2]");
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
         }
 
         // 68: in a dungeon, the HUD's first-recharge button asks the first-recharge state (older message family): nothing

@@ -40,26 +40,20 @@ namespace Game.Tests
         public void FaqOpensFromTheDungeonHudOnItsCategories()
         {
             InWorld.Enter(true);
-            // As the sign-in hotkey (F5) does: the chapter map, whose first stage is entered.
-            Client.Instance.Network.Send(new PtcC2GReq_EnterEctypeWorld { m_wChapterID = (ushort)PlayerRole.Instance.TopChapterID });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
-            ((Component)DlgEctypeWorld.singleton.uiBehaviour.m_List_Pass01.GetItemByIndex(0)).gameObject.SendMessage("OnClick");
-            InWorld.Run("wait DlgEctypeEntry 100");
-            InWorld.Run("click DlgEctypeEntry m_Button_Into");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
-            InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFAQ 50"));
-            DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
-            Assert.Equal(9, faq.m_List_Function.Count);
-            ((Component)faq.m_List_Function.GetItemByIndex(2)).gameObject.SendMessage("OnClick");
-            Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
-            // Category 3 of config/faq.csv at level 1: the level 30 entry is left out, the most stars come first.
-            Assert.Equal(2, faq.m_List_Activity.Count);
-            Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
-            InWorld.Run("click DlgFAQ m_Button_Close");
-            Assert.False(DlgFAQ.singleton.IsVisible());
-            Client.Instance.Network.Send(new PtcC2GReq_LeaveEctype());
-            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity()));
+            RewardJobsTests.InFirstStage(() =>
+            {
+                InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFAQ 50"));
+                DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
+                Assert.Equal(9, faq.m_List_Function.Count);
+                Assert.StartsWith("clicked", InWorld.Run("click DlgFAQ m_List_Function[2]"));
+                Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
+                // Category 3 of config/faq.csv at level 1: the level 30 entry is left out, the most stars come first.
+                Assert.Equal(2, faq.m_List_Activity.Count);
+                Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
+                InWorld.Run("click DlgFAQ m_Button_Close");
+                Assert.False(DlgFAQ.singleton.IsVisible());
+            });
         }
 
         // 79: the title page's information button shows the help page of its key (config/help.csv).
@@ -76,8 +70,9 @@ namespace Game.Tests
             InWorld.Run("click DlgTitle m_Button_Information");
             Assert.Matches("^DlgHelpInfo visible", InWorld.Run("wait DlgHelpInfo 50"));
             Assert.Equal("Titles", DlgHelpInfo.singleton.uiBehaviour.m_Label_Title.GetText());
-            DlgHelpInfo.singleton.SetVisible(false);
-            DlgMain.singleton.SetVisible(false);
+            InWorld.Run("click DlgHelpInfo m_Button_Close");
+            Assert.False(DlgHelpInfo.singleton.IsVisible());
+            InWorld.Run("click DlgMain m_Button_Close");
         }
 
         // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and
