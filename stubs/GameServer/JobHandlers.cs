@@ -76,6 +76,7 @@ namespace GameServer
             {
                 p.Orders.Add(s_NextUniq);
                 res.m_qwOrderID = s_NextUniq++;
+                World.Log("charge order " + res.m_qwOrderID + " for diamond row " + index + " by " + p.Name + " (unpaid: no payment is ever taken)");
             }
             c.Send(res);
         }

@@ -45,38 +45,65 @@ namespace Game.Tests
             InWorld.Run("click DlgSignInWeek m_Button_Close");
         }
 
-        // 72 rule: an earlier day of the month is a make-up that costs diamonds: refused without them; a later day is refused.
+        // Yesterday's make-up button on the month calendar (the page before when today opens its page), then the prompt's OK.
+        private static void MakeUpYesterday()
+        {
+            int row = (DateTime.Now.Day - 1) % 5 - 1;
+            if (row < 0)
+            {
+                InWorld.Run("click DlgSignInMonth m_Button_Left");
+                row = 4;
+            }
+            Assert.StartsWith("clicked", InWorld.Run("click DlgSignInMonth m_Group_Day[" + row + "]/Button_1"));
+            Assert.Matches("^Dlg_MessageBox visible", InWorld.Run("wait Dlg_MessageBox 50"));
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            InWorld.Pump(() => false, 30);
+        }
+
+        // 72-73: yesterday's make-up on the month calendar is refused without diamonds; the HUD's online reward (the first
+        // row of onlineaward.csv: 20 diamonds, due at once) pays for it, and the make-up then signs yesterday.
         [Fact]
-        public void MonthMakeUpNeedsDiamondsAndNoLaterDay()
+        public void MonthMakeUpPaidWithTheOnlineRewardsDiamonds()
         {
             InWorld.Enter(true);
-            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null && RoleSignIn.Instance.MyLoginInfo.m_dwSTime != 0));
-            int today = DateTime.Now.Day - 1;
-            if (today > 0)
+            uint yesterday = 1u << (DateTime.Now.Day - 2);
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 300"));
+            if (DateTime.Now.Day == 1)
             {
-                RoleSignIn.Instance.SendReqForMonthSignIn(0);
+                return;
             }
+            MakeUpYesterday();
+            Assert.Equal(0u, Locked(p => p.MonthLogin) & yesterday);
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.Opened));
+            InWorld.Run("click DlgJoyStick3 m_Button_OnlineAward");
+            Assert.Matches("^DlgOnlineAward visible", InWorld.Run("wait DlgOnlineAward 50"));
+            Assert.Contains("m_Label_0Num (XUILabel): 20", InWorld.Run("show"));
+            InWorld.Run("click DlgOnlineAward m_Button_Ok");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Gold == 20));
+            Assert.Equal(2u, Locked(p => p.OnlineRewardId));
+            InWorld.Run("click DlgJoyStick3 m_Button_SignIn");
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 50"));
+            MakeUpYesterday();
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.IsSigned(DateTime.Now.Day - 1)));
+            Assert.NotEqual(0u, Locked(p => p.MonthLogin) & yesterday);
+            Assert.Equal(20u - (uint)GameConfig.Instance.ResignDiamondCost, Locked(p => p.Gold));
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+        }
+
+        // 72 rule: a later day of the month is refused.
+        [Fact]
+        public void MonthSignOfALaterDayRefused()
+        {
+            InWorld.Enter();
+            int today = DateTime.Now.Day - 1;
+            uint signed = Locked(p => p.MonthLogin);
             if (today < 30)
             {
                 RoleSignIn.Instance.SendReqForMonthSignIn((byte)(today + 1));
             }
             InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(p => p.MonthLogin));
-        }
-
-        // 73: the HUD's online-reward button shows the first reward of onlineaward.csv, due at once; its OK takes it.
-        [Fact]
-        public void OnlineRewardTaken()
-        {
-            InWorld.Enter(true);
-            ulong money = Locked(p => p.Money);
-            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.Opened));
-            InWorld.Run("click DlgJoyStick3 m_Button_OnlineAward");
-            Assert.Matches("^DlgOnlineAward visible", InWorld.Run("wait DlgOnlineAward 50"));
-            Assert.Contains("m_Label_0Num (XUILabel): 1000", InWorld.Run("show"));
-            InWorld.Run("click DlgOnlineAward m_Button_Ok");
-            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.AwardInfo.m_dwCanGetRewardID == 2));
-            Assert.Equal(money + 1000, Locked(p => p.Money));
+            Assert.Equal(signed, Locked(p => p.MonthLogin));
         }
 
         // 73 rule: the next reward asked for before its time online is refused.
@@ -205,32 +232,53 @@ namespace Game.Tests
             Assert.Equal(potions + 5, Count(1001));
         }
 
-        // 67 rule: a charge of a diamond row opens an order and makes the platform's pay call, which pays nothing: no
-        // diamond is credited; an index no row has is refused without an order.
+        // 67: the HUD's top-up window lists diamond.csv's rows (month card first); a row clicked asks the server for an order,
+        // which the platform's pay call takes; nothing is paid, so no diamond arrives and the balance shows 0.
         [Fact]
-        public void RechargeOrderStaysUnpaid()
+        public void RechargeOrderedFromTheTopUpWindowStaysUnpaid()
         {
             InWorld.Enter();
             uint gold = Locked(p => p.Gold);
             int orders = Locked(p => p.Orders.Count);
-            Payment.Instance.Charge(9);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] 60 diamonds 6 yuan First time: 60 diamonds more")));
+            // The client sends a charge at most once a second (Payment's own guard).
             InWorld.Pump(() => false, 60);
-            Assert.Equal(orders, Locked(p => p.Orders.Count));
-            Payment.Instance.Charge(2);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTopUp m_List_Recharge[1]"));
             Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) == orders + 1));
-            InWorld.Pump(() => false, 30);
+            InWorld.Pump(() => false, 60);
             Assert.Equal(gold, Locked(p => p.Gold));
             Assert.Equal(gold, RoleBag.Instance.Gold);
+            Assert.Contains("m_Label_Gold (XUILabel): " + gold, InWorld.Run("show"));
+            InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
-        // 68: the HUD's first-charge button shows the offer; the server's first-charge list has each diamond row's bonus
-        // still due (nothing was ever paid); the offer's top-up button leads to the top-up window.
+        // 67 rule: a charge of an index that no diamond row has is refused without an order.
+        [Fact]
+        public void RechargeOfAnUnknownRowRefused()
+        {
+            InWorld.Enter();
+            int orders = Locked(p => p.Orders.Count);
+            // The client sends a charge at most once a second (Payment's own guard).
+            InWorld.Pump(() => false, 60);
+            Payment.Instance.Charge(9);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Payment_Failed")));
+            Assert.Equal(orders, Locked(p => p.Orders.Count));
+        }
+
+        // 68: the HUD's first-charge button shows the offer of firstpayaward.csv; the server's first-charge list has each
+        // diamond row's bonus still due (nothing was ever paid); the offer's top-up button leads to the top-up window.
         [Fact]
         public void FirstChargeOfferWithNothingCharged()
         {
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_First");
             Assert.Matches("^DlgFirstTopup visible", InWorld.Run("wait DlgFirstTopup 50"));
+            // firstpayaward.csv's four items and the profession's own (profession 1: the iron sword).
+            string offer = InWorld.Run("show");
+            Assert.Contains("[0] 10 Small Potion", offer);
+            Assert.Contains("[4] 1 Iron Sword", offer);
             InWorld.Run("click DlgFirstTopup m_Button_TopUp");
             Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
             Assert.True(InWorld.Pump(() => Payment.Instance.FirstChargeInfo != null));

@@ -108,16 +108,9 @@ namespace GameServer.Jobs
             DungeonHandlers.Give(c, p, n * (uint)DungeonHandlers.Int(row, "Money"), n * (uint)DungeonHandlers.Int(row, "Exp"), n * (uint)DungeonHandlers.Int(row, "BandGold"), items);
         }
 
-        private static int SignedDays(uint month)
-        {
-            int n = 0;
-            for (int i = 0; i < 31; i++) if ((month & (1u << i)) != 0) n++;
-            return n;
-        }
-
         // Week: one sign a day, the next day of signin/signin7day.csv once the player has logged in that many days and has
         // its level. Month: today's day is free, an earlier day of the month a make-up for ResignDiamondCost diamonds, a
-        // later one refused; a VIP-double row doubles the day's reward, and a cumulative row pays on its count of days.
+        // later one refused; a VIP-double row doubles the day's reward.
         private static void OnDailyLogin(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_DailyLogin req = (PtcC2GReq_DailyLogin)m;
@@ -154,8 +147,6 @@ namespace GameServer.Jobs
                     Dictionary<string, string> day = rows.Find(r => DungeonHandlers.Int(r, "Type") == 1 && DungeonHandlers.Int(r, "SignDays") == idx + 1);
                     bool twice = rows.Exists(r => DungeonHandlers.Int(r, "Type") == 3 && DungeonHandlers.Int(r, "SignDays") == idx + 1 && p.VipLevel >= DungeonHandlers.Int(r, "VipLv"));
                     if (day != null) GiveMonthRow(c, p, day, twice ? 2u : 1u);
-                    Dictionary<string, string> acc = rows.Find(r => DungeonHandlers.Int(r, "Type") == 2 && DungeonHandlers.Int(r, "SignDays") == SignedDays(p.MonthLogin));
-                    if (acc != null) GiveMonthRow(c, p, acc, 1u);
                     JobHandlers.SendMoney(c, p);
                 }
             }

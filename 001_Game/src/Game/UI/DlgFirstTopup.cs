@@ -17,7 +17,8 @@ namespace Game.UI
         }
         public override void Init()
         {
-
+            // A panel without its layout (development mode) has no fixed item slots; it gets the five OnShow fills.
+            for (int i = uiBehaviour.m_Group_Item.Count; i < 5; i++) uiBehaviour.m_Group_Item.AddListItem();
         }
 
         public override void Reset()

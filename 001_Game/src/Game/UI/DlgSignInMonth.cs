@@ -76,11 +76,13 @@ namespace Game.UI
         public override void Init()
         {
             // A panel without its layout (development mode) has no fixed day slots; it gets a page of them, each with the
-            // count label and the award and make-up buttons RegisterEvent and RefreshDayAward reach.
+            // count, tip and day labels and the award and make-up buttons RegisterEvent and RefreshDayAward reach.
             for (int i = uiBehaviour.m_Group_Day.Count; i < MonthAwardPerPage; i++)
             {
                 IXUIListItem row = uiBehaviour.m_Group_Day.AddListItem();
                 row.SetText(0, string.Empty);
+                row.SetText(1, string.Empty);
+                row.SetText(2, string.Empty);
                 row.GetUIObject("Button_0");
                 row.GetUIObject("Button_1");
             }
