@@ -132,7 +132,15 @@ namespace Game.Tests
             Assert.Contains("A free draw is ready", shown);
             // 74: challenge.csv's first achievement is reached at level 1; its reward waits.
             Assert.Contains("An achievement reward is ready", shown);
-            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            // The daily tasks' row leads to the task window.
+            System.Text.RegularExpressions.Match row = System.Text.RegularExpressions.Regex.Match(shown, @"\[(\d+)\] Daily tasks are waiting");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]"));
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            InWorld.Run("click DlgTask m_Button_Close");
+            if (DlgInform.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgMe_1 m_Button_Flash");
+            }
         }
 
         // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress; the first one's go button
@@ -175,6 +183,18 @@ namespace Game.Tests
             Assert.Empty(Locked(p => p.DailyTasks));
         }
 
+        // The invitation tab of the social page (the HUD's strengthen button opens the main window).
+        private static string OpenInvitation()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            Assert.Matches("^DlgMain visible", InWorld.Run("wait DlgMain 50"));
+            InWorld.Run("click DlgMain m_Checkbox_Social");
+            Assert.Matches("^DlgFunctionSocial visible", InWorld.Run("wait DlgFunctionSocial 50"));
+            InWorld.Run("click DlgFunctionSocial m_Checkbox_Invitation");
+            Assert.Matches("^DlgInvitation visible", InWorld.Run("wait DlgInvitation 50"));
+            return InWorld.Run("show");
+        }
+
         private static string OpenInvitePage()
         {
             InWorld.Run("click DlgJoyStick3 m_Button_Sale");
@@ -183,18 +203,19 @@ namespace Game.Tests
             return InWorld.Run("show");
         }
 
-        // 76: the award window's invite page shows the player's own code; another player enters it there (after an
-        // unknown code and their own, both refused), gets invitecode.csv's reward, and counts for the code's owner.
+        // 76: the invitation tab of the social page shows the player's own code; another player enters it on the award
+        // window's invite page (after an unknown code and their own, both refused), gets invitecode.csv's reward and
+        // counts for the code's owner; the page then takes no other code.
         [Fact]
         public void InviteCodeEnteredOnTheInvitePage()
         {
             InWorld.Enter(true);
             uint inviter = Locked(p => p.RoleId);
-            Assert.Contains("m_Label_F8_My (XUILabel): " + inviter, OpenInvitePage());
-            InWorld.Run("click DlgAward m_Button_Close");
+            Assert.Contains("m_Label_InvitationID (XUILabel): " + inviter, OpenInvitation());
+            InWorld.Run("click DlgMain m_Button_Close");
             InWorld.Enter(true);
             int chests = Count(1003);
-            OpenInvitePage();
+            Assert.Contains("m_Label_F8_My (XUILabel): " + Locked(p => p.RoleId), OpenInvitePage());
             foreach (uint code in new[] { 999999u, Locked(p => p.RoleId), inviter })
             {
                 InWorld.Run("type DlgAward m_Input_Other " + code);
@@ -208,6 +229,7 @@ namespace Game.Tests
             {
                 Assert.Single(InWorld.Server.Accounts.Values, a => a.Roles.Exists(r => r.InvitedBy == inviter));
             }
+            Assert.False(DlgAward.singleton.uiBehaviour.m_Button_R_F8_Input.IsVisible());
             InWorld.Run("click DlgAward m_Button_Close");
         }
 
