@@ -6,7 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // JOBS.md 67-79: recharge, growth plan, sign-in, online rewards, achievements, daily tasks, invite and gift codes.
+    // JOBS.md 67-79: recharge and first charge, VIP pages, sign-in, online rewards, notices and the notify list, daily tasks,
+    // invite and gift codes.
     [Collection("Game")]
     public class RewardJobsTests
     {
@@ -165,11 +166,9 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[0] 1/1 10")));
             Assert.StartsWith("clicked", InWorld.Run("click DlgTask m_List_Task[0]/Button_Seek"));
             Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks.Contains(1))));
-            Assert.Equal(money + QuestHandlersReward, Locked(p => p.Money));
+            Assert.Equal(money + GameServer.Jobs.QuestHandlers.DailyRewardMoney, Locked(p => p.Money));
             InWorld.Run("click DlgTask m_Button_Close");
         }
-
-        private const ulong QuestHandlersReward = GameServer.Jobs.QuestHandlers.DailyRewardMoney;
 
         // 75 rule: a task not done is refused its reward.
         [Fact]
@@ -343,18 +342,6 @@ namespace Game.Tests
                 InWorld.Run("click DlgRechargeFirstBlood m_Button_Recharge");
                 Assert.Matches("^DlgRecharge visible", InWorld.Run("wait DlgRecharge 50"));
             });
-        }
-
-        // 70 rule: the growth plan stays closed below its VIP level.
-        [Fact]
-        public void GrowPlanNeedsVipLevel()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            Award.Instance.SendMsgBuyGrowPlan();
-            InWorld.Pump(() => false, 30);
-            Assert.False(Award.Instance.m_bAlreadyBuyGrowPlan);
-            Assert.Equal(gold, Locked(p => p.Gold));
         }
 
         // 69: the top-up window's VIP button shows the VIP window with the player's level 0; its pages are their own

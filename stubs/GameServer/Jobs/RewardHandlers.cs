@@ -9,7 +9,7 @@ namespace GameServer.Jobs
 {
     public static class RewardHandlers
     {
-        public const uint MakeUpSignGold = 10, GrowPlanGold = 1000, OnlineRewardMinutes = 10, RewardMoney = 1000;
+        public const uint GrowPlanGold = 1000, RewardMoney = 1000;
         public const byte GrowPlanVip = 2;
 
         public static void Register(World w)
@@ -49,7 +49,7 @@ namespace GameServer.Jobs
             string rel = Path.Combine("stubs", "GameServer", "data", name);
             foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
             {
-                for (DirectoryInfo d = new DirectoryInfo(start); d != null && rows.Count == 0; d = d.Parent)
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
                 {
                     string file = Path.Combine(d.FullName, rel);
                     if (File.Exists(file))
