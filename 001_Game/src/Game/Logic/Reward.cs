@@ -47,10 +47,7 @@ namespace Game.Logic
 
         private static readonly Reward m_Instance = new Reward();
         private Reward()
-        {
-            MsgManager.Instance.Register(Game.Msg.MsgServerNotifyFirstRechargeInfo.Type, OnMsgServerNotifyFirstRechargeInfo);
-            MsgManager.Instance.Register(Game.Msg.MsgServerAckFirstRechargeAward.Type, OnMsgServerAckFirstRechargeAward);
-        }
+        { }
         public static Reward Instance
         {
             get { return m_Instance; }
