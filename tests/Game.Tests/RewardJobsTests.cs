@@ -390,8 +390,6 @@ namespace Game.Tests
         private static void WalkToQuestNpc(string npc)
         {
             DlgNpcTalk talk = DlgNpcTalk.singleton;
-            talk.SetVisible(false);
-            PlayerRole.Instance.CanTriggerNpcDialog = true;
             InWorld.Run("click DlgMe_1 m_Button_Task");
             Assert.True(InWorld.Pump(() => talk.IsVisible() && talk.Prepared && talk.TalkType == DlgNpcTalk.DialogType.Task && talk.uiBehaviour.m_Label_NpcName.GetText() == npc, 1500));
             InWorld.Run("wait DlgNpcTalk");
@@ -402,7 +400,7 @@ namespace Game.Tests
         public void MainQuestAcceptedTurnedInAndNextOffered()
         {
             InWorld.Enter(true);
-            SetMainQuest(1, client.protocol.ECurTaskStatus.TASKMSGSTATUS_CANACCEPT, RoleTask.TaskAcceptState.Acceptable);
+            Assert.True(InWorld.Pump(() => RoleTask.Instance.MainTaskId == 1 && RoleTask.Instance.MainTaskStatus == RoleTask.TaskAcceptState.Acceptable));
             ulong money = Locked(p => p.Money);
             WalkToQuestNpc("Old Guide");
             InWorld.Run("click DlgNpcTalk m_Button_Next");
