@@ -74,6 +74,8 @@ namespace Host
                         return Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true), a.Length > 2 ? int.Parse(a[2]) : 1);
                     case "select":
                         return Select(Control(a[1], a[2]), int.Parse(a[3]), a[1] + "." + a[2]);
+                    case "platform":
+                        return Platform(a.Length > 1 ? commandLine.Trim().Substring(a[0].Length).Trim() : string.Empty);
                     case "show":
                         return Show();
                     case "log":
@@ -94,6 +96,14 @@ namespace Host
                 Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
                 return "error: " + inner.GetType().Name + ": " + inner.Message;
             }
+        }
+
+        // The platform SDK's message to the game (UnitySendMessage("GamePortal", "OnMessage", text)), then one frame.
+        public string Platform(string message)
+        {
+            GameObject.Find("GamePortal").SendMessage("OnMessage", message);
+            Frames(1);
+            return "platform " + message;
         }
 
         public string Frames(int count)
