@@ -31,6 +31,7 @@ namespace GameServer
             h[3016] = (world, c, m) => { LeaveWorld(c); if (c.Account != null) c.Send(RoleList(c.Account)); };
             h[1230] = OnAccountList;
             h[1010] = OnEnterWorld;
+            h[90240] = (world, c, m) => { if (c.Role != null) c.Send(EctypeState(c.Role)); };
 
             h[1160] = (world, c, m) => { if (c.Role != null) c.Send(new PtcG2CRes_MaxCharterID { m_btMaxChapterID = c.Role.MaxChapter }); };
             h[6045] = (world, c, m) => c.Send(new PtcG2CRes_ServerTime { m_dwSTime = (uint)World.Now() });
@@ -113,6 +114,18 @@ namespace GameServer
             c.Role = p;
             c.InWorld = true;
             World.Log("resume " + p.RoleId + " " + p.Name);
+            // In a room of a dungeon run the session resumes there, else in the hall.
+            if (p.RunEctype != 0 && !p.RunSingle && p.RunRoom >= 0)
+            {
+                int map = Jobs.DungeonHandlers.RoomMap(p.RunRooms[p.RunRoom]);
+                c.Send(new PtcG2CNtf_RoomReconnectInfo
+                {
+                    m_wEctypeID = (ushort)p.RunEctype, m_wTemplateID = (ushort)map, m_dwID = (uint)map, m_dwHP = p.HP,
+                    m_dwFuncFlag = p.OpenSystems, m_btIsOpenDevil = (byte)(p.DevilUnlocked ? 1 : 0),
+                    m_qwServerTime64 = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                });
+                return;
+            }
             bool placed = p.PosX != 0 || p.PosY != 0;
             PtcG2CNtf_HallReconnectInfo info = new PtcG2CNtf_HallReconnectInfo
             {
@@ -126,6 +139,23 @@ namespace GameServer
             };
             info.m_oVecNpcInfo.AddRange(MapNpcs(CityMapId));
             c.Send(info);
+        }
+
+        // The dungeon run the role is in: gone once it ended (or never began), else its room and the role's HP.
+        public static PtcG2CRes_EctypeState EctypeState(PlayerState p)
+        {
+            bool running = p.RunEctype != 0 && !p.RunSingle && p.RunRoom >= 0;
+            PtcG2CRes_EctypeState res = new PtcG2CRes_EctypeState { m_bIsDestroyed = !running, m_bIsFinished = !running };
+            if (running)
+            {
+                int map = Jobs.DungeonHandlers.RoomMap(p.RunRooms[p.RunRoom]);
+                res.m_wEctypeID = (ushort)p.RunEctype;
+                res.m_wTemplateID = (ushort)map;
+                res.m_dwID = (uint)map;
+                res.m_dwHP = p.HP;
+                res.m_qwServerTime64 = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            }
+            return res;
         }
 
         private static void OnLogin(World w, Connection c, Protocol m)

@@ -42,7 +42,24 @@ namespace GameServer
         public Team Team;
         public Connection Online;
 
-        public uint FightPower { get { return Attack + Defense + MaxHP / 10; } }
+        // Each attribute by its growthup/powerratio.csv ratio (AttrType 1..8), as the client's FightPowerCalculator sums them.
+        public uint FightPower
+        {
+            get
+            {
+                uint[] attrs = { Attack, Defense, MaxHP, Break, Hit, Dodge, Crit, CritSub };
+                float power = 0;
+                foreach (Dictionary<string, string> row in Jobs.DungeonHandlers.Table(System.IO.Path.Combine("growthup", "powerratio.csv")))
+                {
+                    int type = Jobs.DungeonHandlers.Int(row, "AttrType");
+                    if (type >= 1 && type <= attrs.Length)
+                    {
+                        power += attrs[type - 1] * float.Parse(row["AttrRatio"], System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                }
+                return (uint)(int)power;
+            }
+        }
 
         public ClientRoleInfo ToRoleInfo()
         {

@@ -255,6 +255,8 @@ namespace Game.Tests
         {
             InWorld.Enter();
             Assert.NotNull(ServerConfig.Instance.GetServerData("Local"));
+            // The local test switch is read under the lower-cased name the platform's path gives it.
+            Assert.True(File.Exists(ResourceManager.GetPath("config/Local.xml")));
             Assert.False(Local.singleton.IsLocal);
             UserHistory history = UserHistory.Instance;
             string user = history.UserName;
@@ -337,13 +339,13 @@ namespace Game.Tests
             }
         }
 
-        // 86: a gamepad's d-pad (the SDK's "nibiru_" messages to Client.OnMessage) steers the player through InputManager.
+        // 86: a gamepad's d-pad (the SDK's "nibiru_" messages, delivered by the Host's platform command) steers the player through InputManager.
         [Fact]
         public void GamepadMessagesMoveThePlayer()
         {
             InWorld.Enter();
             Vector3 start = PlayerRole.Instance.Pos;
-            Client.Instance.OnMessage("nibiru_U");
+            InWorld.Run("platform nibiru_U");
             try
             {
                 Assert.Equal(Vector2.up, InputManager.Instance.GetJoyStickDir());
@@ -353,7 +355,7 @@ namespace Game.Tests
             finally
             {
                 // The d-pad let go.
-                Client.Instance.OnMessage("nibiru_DirUp");
+                InWorld.Run("platform nibiru_DirUp");
             }
         }
 
@@ -407,6 +409,38 @@ namespace Game.Tests
             // The auto-walk to an NPC runs in the main-quest route test (RewardJobsTests).
         }
 
+        // 88: the role's attribute page shows the fight power the server sent, and it is the client's own sum of the
+        // attributes shown there by the shipped power ratios; a level gained by play changes both alike.
+        [Fact]
+        public void AttributePageShowsTheFightPowerOfItsAttributes()
+        {
+            InWorld.Enter();
+            InWorld.PlayToLevel(2);
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            InWorld.Run("click DlgMain m_Checkbox_Role");
+            InWorld.Run("wait DlgFunctionRole 50");
+            InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
+            Assert.Matches("^DlgAttribute visible", InWorld.Run("wait DlgAttribute 50"));
+            DlgAttributeBehaviour page = DlgAttribute.singleton.uiBehaviour;
+            FightPowerCalculator calc = FightPowerCalculator.Instance;
+            calc.Reset();
+            calc.AddAttack(int.Parse(page.m_Label_Attack.GetText()));
+            calc.AddDefence(int.Parse(page.m_Label_Defense.GetText()));
+            calc.AddMaxHp(int.Parse(page.m_Label_MaxHP.GetText()));
+            calc.AddBreak(int.Parse(page.m_Label_Destroy.GetText()));
+            calc.AddHit(int.Parse(page.m_Label_Hit.GetText()));
+            calc.AddDodge(int.Parse(page.m_Label_Dodge.GetText()));
+            calc.AddCrit(int.Parse(page.m_Label_Crit.GetText()));
+            calc.AddCritSub(int.Parse(page.m_Label_CritSub.GetText()));
+            Assert.Equal(calc.GetFightPower().ToString(), page.m_Label_FightPower.GetText());
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(InWorld.Role.FightPower.ToString(), page.m_Label_FightPower.GetText());
+            }
+            DlgMain.singleton.SetVisible(false);
+        }
+
         // 88: fight power from attributes, weighted by the shipped power ratios; names it does not know add nothing.
         [Fact]
         public void FightPowerWeighsAttributesByTheShippedRatios()
@@ -423,16 +457,24 @@ namespace Game.Tests
             Assert.Equal(0, calc.GetFightPower());
         }
 
-        // 90: a GM slash command typed as chat toggles the action list instead of being sent.
+        // 90: a GM slash command typed into the chat window toggles the action list instead of being sent (the command
+        // word is a hidden string: its token is typed).
         [Fact]
         public void GmCommandInChatTogglesTheActionList()
         {
             InWorld.Enter();
             string command = "/" + StringTable.GetString790();
-            Chat.Instance.SendMsgUserChat(1, command);
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            Assert.StartsWith("DlgChat visible", InWorld.Run("wait DlgChat 50"));
+            InWorld.Run("frames 200");
+            InWorld.Run("type DlgChat m_Input_Other " + command);
+            InWorld.Run("click DlgChat m_Send");
             Assert.True(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
-            Chat.Instance.SendMsgUserChat(1, command);
+            InWorld.Run("frames 200");
+            InWorld.Run("type DlgChat m_Input_Other " + command);
+            InWorld.Run("click DlgChat m_Send");
             Assert.False(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
+            DlgChat.singleton.SetVisible(false);
             Assert.False(Game.Common.Singleton<App.Tiles.GmCommandProcessor>.singleton.ProcessCommand("no slash"));
         }
     }

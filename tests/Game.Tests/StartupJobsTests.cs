@@ -77,18 +77,19 @@ namespace Game.Tests
             Assert.True(DlgBase<DlgInstall, DlgInstallBehaviour>.singleton.Progress >= 80f);
         }
 
-        // 3: the native bridge's strings reach their handlers: exitGame opens the exit prompt, login results set the platform login.
+        // 3 and 7: the native bridge's strings (the Host's platform command) reach their handlers: exitGame opens the exit
+        // prompt, login results set the platform login.
         [Fact]
         public void PlatformMessagesReachTheirHandlers()
         {
             Enter();
-            Client.Instance.OnMessage("exitGame");
+            InWorld.Run("platform exitGame");
             Wait("DlgLogout", 30);
             InWorld.Run("click DlgLogout m_Button_No");
             Assert.False(DlgLogout.singleton.IsVisible());
-            Client.Instance.OnMessage("loginSuccess");
+            InWorld.Run("platform loginSuccess");
             Assert.True(Login.Instance.LoggedInPlatform);
-            Client.Instance.OnMessage("loginFail");
+            InWorld.Run("platform loginFail");
             Assert.False(Login.Instance.LoggedInPlatform);
         }
 
@@ -116,8 +117,7 @@ namespace Game.Tests
         public void ActivationGateOpensAndNoCodeIsAccepted()
         {
             ToLoginDialog();
-            string account = NewAccount();
-            LoginHandlers.NeedActivation.Add(account);
+            string account = "gate";
             LoginAs(account);
             Wait("DlgActivationCode", 300);
             InWorld.Run("type DlgActivationCode m_Input_Code ABCD-1234");
@@ -200,6 +200,34 @@ namespace Game.Tests
             Assert.Equal(2, DlgChangeLine.singleton.ShowDpad().m_List_ChangeLine.Count);
             InWorld.Run("click DlgChangeLine m_Button_Close");
             Assert.False(DlgChangeLine.singleton.IsVisible());
+        }
+
+        // 9: the server stops in the middle of a dungeon run: the reconnect dialog opens; it starts again: Retry resumes
+        // the session in the dungeon's room (the room's reconnect info), not in the hall; the run then ends as usual.
+        [Fact]
+        public void ServerStopInADungeonResumesInItsRoom()
+        {
+            Enter();
+            PlayerState role = InWorld.Role;
+            DungeonJobsTests.OpenTheFirstStage();
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Wait("DlgEctypeWin", 1500);
+            int port = InWorld.Server.Port;
+            InWorld.Server.Stop();
+            Assert.True(InWorld.Pump(() => DlgReconnect.singleton.IsVisible(), 1500));
+            InWorld.Server.Start(port);
+            InWorld.Run("click DlgReconnect m_Button_Retry");
+            Assert.True(InWorld.Pump(() => role.Online != null && !DlgReconnect.singleton.IsVisible()));
+            InWorld.Run("frames 30");
+            Assert.True(Singleton<UIManager>.singleton.IsInEctype());
+            lock (InWorld.Server.Lock)
+            {
+                Assert.NotEqual(0, role.RunEctype);
+            }
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Wait("DlgAwardCard", 300);
+            InWorld.Run("click DlgAwardCard m_CardList[0]");
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity(), 1500));
         }
 
         // 9: the server stops: after the automatic retries the reconnect dialog opens; it starts again: Retry
