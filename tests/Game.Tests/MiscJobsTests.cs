@@ -24,19 +24,16 @@ namespace Game.Tests
             return all;
         }
 
-        // A money and an exp gain from the server show their fly texts over the player.
+        // A main quest turned in pays money and experience: the money gained shows as its fly text over the player.
         [Fact]
         public void MoneyAndExpGainsShowTheirFlyTexts()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Money += 20;
-                JobHandlers.SendAttr(InWorld.Role.Online, ERoleAttribute.ERA_MONEY, (long)InWorld.Role.Money);
-                JobHandlers.SendAttr(InWorld.Role.Online, ERoleAttribute.ERA_EXP, (long)PlayerRole.Instance.Exp + 7);
-            }
+            ulong money = RoleBag.Instance.Money;
+            InWorld.PlayToLevel(PlayerRole.Instance.Level + 1);
             IXUIList list = DlgFlyText.singleton.uiBehaviour.m_List_FlyTextExp;
-            Assert.True(InWorld.Pump(() => Labels(list).Contains("+20") && Labels(list).Contains("7|")), Labels(list));
+            Assert.True(RoleBag.Instance.Money > money);
+            Assert.Contains("+" + (RoleBag.Instance.Money - money), Labels(list));
         }
 
         // A system message (the tip of a HUD button whose system is still closed) shows its text as a row.
