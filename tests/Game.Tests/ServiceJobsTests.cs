@@ -288,6 +288,12 @@ namespace Game.Tests
             InWorld.Enter();
             Assert.Equal("Monday", Function.GetWeekString(1));
             Assert.Equal("Unpacking resources...", LauncherString.Instance.Get("DlgInstall_Unzip"));
+            // Each launcher stage's text that Client.RefreshLauncherInfo shows has its key in launcher.txt.
+            foreach (string stage in new[] { "Prepared", "Unzip", "UnzipFinish", "DownloadUpdate", "DownloadUpdateFinish", "DownloadUpdateFailed",
+                "DownloadPatch", "DownloadPatchFinish", "DownloadPatchFailed", "DownloadServerList", "DownloadServerListFinish", "DownloadServerListFailed" })
+            {
+                Assert.NotEqual("DlgInstall_" + stage, LauncherString.Instance.Get("DlgInstall_" + stage));
+            }
             Assert.Equal("NoSuchKey", LocalString.Instance.Get("NoSuchKey"));
             GameObject panel = new GameObject("DlgSystem");
             GameObject label = new GameObject("Label");

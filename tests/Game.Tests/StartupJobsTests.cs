@@ -185,7 +185,8 @@ namespace Game.Tests
             }
         }
 
-        // 8: the line list marks the line the world was entered on; picking a line closes it.
+        // 8 (stops short: nothing shown in the city opens the line list, the protocol has no line message): the dialog's
+        // own rule, given a list, marks the line the world was entered on; its close button closes it.
         [Fact]
         public void ChangeLineListMarksTheCurrentLine()
         {
