@@ -417,12 +417,15 @@ namespace Game.Tests
         {
             InWorld.Enter();
             InWorld.PlayToLevel(2);
-            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
-            InWorld.Run("wait DlgMain 50");
-            InWorld.Run("click DlgMain m_Checkbox_Role");
-            InWorld.Run("wait DlgFunctionRole 50");
-            InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
-            Assert.Matches("^DlgAttribute visible", InWorld.Run("wait DlgAttribute 50"));
+            string trail = InWorld.Run("click DlgJoyStick3 m_Button_Strength") + "\n" + InWorld.Run("wait DlgMain 50") + "\n"
+                + InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 5") + "\n";
+            // The role tab left checked when the window was last closed: the first touch unchecks it, the second picks it.
+            if (!DlgFunctionRole.singleton.IsVisible())
+            {
+                trail += InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 50") + "\n";
+            }
+            trail += InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
+            Assert.True(InWorld.Run("wait DlgAttribute 50").StartsWith("DlgAttribute visible"), trail);
             DlgAttributeBehaviour page = DlgAttribute.singleton.uiBehaviour;
             FightPowerCalculator calc = FightPowerCalculator.Instance;
             calc.Reset();
