@@ -3,7 +3,7 @@ using Game;
 namespace Session
 {
 	// Finds a skill at a level in the main tables: the study table (Game.DataLearnskillManager) for the study
-	// screens, the skill table (Game.DataSkillManager) for combat.
+	// screens, the skill table (Game.DataSkillManager) for combat; a study row's combat skill is its StartSkill_Normal.
 	internal class CoordinateFactory
 	{
 		private static readonly CoordinateFactory instance = new CoordinateFactory();
@@ -31,7 +31,7 @@ namespace Session
 		public GridCoordinates GetEntry(int skillId, int level)
 		{
 			DataLearnskill study = FindStudy(skillId, level);
-			return study != null ? new GridCoordinates(study, FindSkill(skillId, level)) : null;
+			return study != null ? new GridCoordinates(study, FindSkill(study.StartSkill_Normal, level)) : null;
 		}
 
 		// A skill as combat uses it; null when the skill table has no such level.
@@ -41,7 +41,8 @@ namespace Session
 			return skill != null ? new GridCoordinates(FindStudy(skillId, level), skill) : null;
 		}
 
-		public GridCoordinates GetSkillInfo(int skillId, int level) { return Get(skillId, level); }
+		// A combat skill id or a skill group id (the bar's skills, Game.EquippedSkillRegistry), as TimedTile.Coordinates reads them.
+		public GridCoordinates GetSkillInfo(int skillId, int level) { return Get(skillId, level) ?? GetEntry(skillId, level); }
 
 		public GridCoordinates A(int skillId, int level) { return Get(skillId, level); }
 
