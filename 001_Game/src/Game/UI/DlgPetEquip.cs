@@ -52,6 +52,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the four piece slots of a
+            // synthesis row (petsynthesis Item1-Item4) that OnShow measures and fills.
+            for (int i = uiBehaviour.m_Group_PetEquip02.Count; i < 4; i++) uiBehaviour.m_Group_PetEquip02.AddListItem();
         }
 
         public override void Reset()

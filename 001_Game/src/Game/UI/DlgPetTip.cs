@@ -57,6 +57,9 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the two equipment slots of a
+            // quality row (petquality NeedItem) that RefreshPetQualityInfo fills.
+            for (int i = uiBehaviour.m_List_PetEquip.Count; i < 2; i++) uiBehaviour.m_List_PetEquip.AddListItem();
         }
 
         public override void Reset()
