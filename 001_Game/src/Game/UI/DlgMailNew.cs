@@ -23,7 +23,9 @@ namespace Game.UI
 
         public override void Init()
         {
-
+            // A panel without its layout (development mode) has no fixed slot; it gets the one attachment slot
+            // (Group_Item row 0) that the attach, clear and close paths fill and empty.
+            if (uiBehaviour.m_Group_Item.Count == 0) uiBehaviour.m_Group_Item.AddListItem();
         }
         public override void Reset()
         {
