@@ -77,6 +77,24 @@ namespace Game.Tests
             DlgMain.singleton.SetVisible(false);
         }
 
+        // The battle helper draws its skill slots when shown: a skill group of the role's profession by the name of the
+        // combat skill its learn row starts (the bar's group ids joined to the skill table).
+        [Fact]
+        public void BattleHelperShowsItsSkillNamesWhenOpened()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
+            InWorld.Run("wait DlgFunctionSystem 50");
+            Tab("DlgFunctionSystem m_Checkbox_BattleHelper", DlgBattleHelper.singleton);
+            Assert.StartsWith("DlgBattleHelper visible", InWorld.Run("wait DlgBattleHelper 50"));
+            DataLearnskill first = DataLearnskillManager.Instance.DataList.Find(r => r.Profession == InWorld.Role.Profession && r.StartSkill_Normal != 0);
+            string name = DataSkillManager.Instance.DataList.Find(r => r.SkillID == first.StartSkill_Normal).SkillName;
+            Assert.Equal(name, DlgBattleHelper.singleton.uiBehaviour.m_Label_Skill1.GetText());
+            DlgMain.singleton.SetVisible(false);
+        }
+
         // The chat window's channel tabs (fixed rows of its layout) pick what its text list shows, and both the
         // window's and the HUD's text lists keep the lines said.
         [Fact]
