@@ -18,21 +18,28 @@ namespace Game.Tests
             m_Out = output;
         }
 
-        // The city's gatekeeper (the dungeon-entry NPC of npc.csv, at x 20) stands right of the spawn: the stick walks the
-        // role to it, and coming near it opens the chapter map.
+        // The city's gatekeeper (the dungeon-entry NPC of npc.csv, at x 20, z 0) stands right of the spawn: the stick walks
+        // the role to it, and coming near it opens the chapter map.
         public static void WalkToTheGatekeeper()
         {
+            UnityEngine.Vector3 gate = new UnityEngine.Vector3(20f, 0f, 0f);
             // Still beside it after an earlier visit: a few steps away first, so that coming back is coming near.
-            for (int i = 0; i < 6 && PlayerRole.Instance.Pos.x > 14f; i++)
+            for (int i = 0; i < 6 && UnityEngine.Vector3.Distance(Flat(PlayerRole.Instance.Pos), gate) < 6f; i++)
             {
                 InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask -100 0 30");
             }
-            for (int i = 0; i < 6 && !DlgEctypeWorld.singleton.IsVisible(); i++)
+            for (int i = 0; i < 30 && !DlgEctypeWorld.singleton.IsVisible(); i++)
             {
-                InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask 100 0 30");
-                InWorld.Run("wait DlgEctypeWorld 30");
+                UnityEngine.Vector3 way = (gate - Flat(PlayerRole.Instance.Pos)).normalized * 100f;
+                InWorld.Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "drag DlgJoyStick1 m_Sprite_Mask {0:0} {1:0} 20", way.x, way.z));
+                InWorld.Run("wait DlgEctypeWorld 20");
             }
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 10"));
+        }
+
+        private static UnityEngine.Vector3 Flat(UnityEngine.Vector3 v)
+        {
+            return new UnityEngine.Vector3(v.x, 0f, v.z);
         }
 
         // The chapter map's first stage row, then its entry dialog.
@@ -50,12 +57,12 @@ namespace Game.Tests
 
         // 18-19: from the city into the first stage, through its rooms to the result; one of the ten cards is flipped and
         // its reward arrives as the player is taken back to the city.
-        private void ClearTheFirstStage()
+        public static void ClearFirstStage(ITestOutputHelper output)
         {
             OpenTheFirstStage();
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
-            m_Out.WriteLine(InWorld.Run("show"));
+            output.WriteLine(InWorld.Run("show"));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(DlgEctypeWin.singleton.EctypeStar, (uint)InWorld.Role.EctypeStars[FirstStage]);
@@ -78,7 +85,7 @@ namespace Game.Tests
         public void StoryDungeonFromTheCityClearedFlippedAndSwept()
         {
             InWorld.Enter(true);
-            ClearTheFirstStage();
+            ClearFirstStage(m_Out);
 
             OpenTheFirstStage();
             // The cleared normal stage opens on its next difficulty (the elite one): back to normal, then sweep.
@@ -99,16 +106,9 @@ namespace Game.Tests
         [Fact]
         public void StageAboveThePlayersLevelShowsTheGuide()
         {
-            InWorld.Enter();
-            bool cleared;
-            lock (InWorld.Server.Lock)
-            {
-                cleared = InWorld.Role.EctypeStars.ContainsKey(FirstStage);
-            }
-            if (!cleared)
-            {
-                ClearTheFirstStage();
-            }
+            // A new role: the first stage's experience raises it, yet not to the next stage's level 10.
+            InWorld.Enter(true);
+            ClearFirstStage(m_Out);
             WalkToTheGatekeeper();
             InWorld.Run("click DlgEctypeWorld m_List_Pass01[1]");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeLevel 100"));
