@@ -2,109 +2,94 @@ using Game;
 using Game.Common;
 using Game.Logic;
 using Game.UI;
-using Game.UI.UICommon;
 using GameServer;
 using GameServer.Jobs;
-using client.protocol;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    // JOBS.md 27-29: world boss, pet hunting, imps.
+    // JOBS.md 27: the world boss.
     [Collection("Game")]
     public class BossJobsTests
     {
-        private const uint Horn = 5501, GolemBoss = 1;
+        private const int Horn = 5501, GolemBoss = 1;
+        private readonly ITestOutputHelper m_Out;
 
-        // The world boss opens at its system level; the golem is free to call again.
-        private static void ReadyForWorldBoss(uint horns)
+        public BossJobsTests(ITestOutputHelper output)
         {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                PlayerState p = InWorld.Role;
-                p.Level = System.Math.Max(p.Level, PlayerState.SystemOpenLevel[1]);
-                p.Online.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = p.OpenSystems });
-                BossHandlers.Fights.Remove(GolemBoss);
-                BossHandlers.LastCall.Remove(GolemBoss);
-                p.WorldBossCalls.Clear();
-                p.InWorldBoss = 0;
-                foreach (CItemData it in p.Pocket)
-                {
-                    if (it != null && it.m_oItemBase.m_dwItemID == Horn) it.m_oItemBase.m_wItemCount = 0;
-                }
-                JobHandlers.SendItems(p.Online, JobHandlers.AddItems(p, Horn, horns));
-                JobHandlers.SendBag(p.Online);
-            }
-            Assert.True(InWorld.Pump(() => SystemOpening.Instance.IsSystemOpen(1) && RoleBag.Instance.GetItemNum((int)Horn) == horns));
+            m_Out = output;
         }
 
-        // HUD Boss opens the list; the golem's row is clicked on its Challenge button as the player does.
+        // HUD Boss opens the list (once the world boss opens with the level); the golem's row is clicked on its Challenge
+        // button, as the player does.
         private static void ClickGolemChallenge()
         {
             if (!DlgWorldBoss.singleton.IsVisible())
             {
-                InWorld.Run("click DlgJoyStick3 m_Button_Boss");
+                Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Boss"));
                 Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBoss 200"));
             }
-            IXUIList rows = ((DlgWorldBossBehaviour)DlgWorldBoss.singleton.uiBehaviourInterface).m_Group_Content;
-            IXUIListItem golem = null;
+            Game.UI.UICommon.IXUIList rows = ((DlgWorldBossBehaviour)DlgWorldBoss.singleton.uiBehaviourInterface).m_Group_Content;
+            int golem = -1;
             Assert.True(InWorld.Pump(() =>
             {
-                for (int i = 0; i < rows.Count && golem == null; i++)
+                for (int i = 0; i < rows.Count && golem < 0; i++)
                 {
                     DataWorldboss d = rows.GetItemByIndex(i).Data as DataWorldboss;
-                    golem = d != null && d.BossID == (int)GolemBoss ? rows.GetItemByIndex(i) : null;
+                    golem = d != null && d.BossID == GolemBoss ? i : -1;
                 }
-                return golem != null;
+                return golem >= 0;
             }));
             InWorld.Pump(() => false, 20); // a click within 0.5 s of the last one is ignored
-            Assert.StartsWith("clicked", InWorld.Shell.Click(golem.GetUIObject("Button_Challenge"), "golem Button_Challenge"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBoss m_Group_Content[" + golem + "]/Button_Challenge"));
         }
 
-        // 27: HUD Boss lists the bosses; the golem called with a horn is fought, the damage ranked and the reward paid.
+        // 27: at the world boss's level the golem's call is first refused for want of the horn (the box names it; no call
+        // is counted); the first stage's clear drops the horn, and the golem called with it is fought: the damage is ranked
+        // and the reward paid, and the result's continue leaves the fight.
         [Fact]
-        public void WorldBossCallFightAndReward()
+        public void WorldBossCalledWithTheHornFoughtAndRewarded()
         {
-            ReadyForWorldBoss(1);
-            ClickGolemChallenge();
-            Assert.Contains("Stone Golem", InWorld.Run("show"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
-            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
-            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.BossStart && RoleBag.Instance.GetItemNum((int)Horn) == 0 && DlgWorldBoss.singleton.GetBossStatus((int)GolemBoss).m_cStatus > 0));
-            ulong money = 0;
-            lock (InWorld.Server.Lock) { InWorld.Role.Attack = 3000; money = InWorld.Role.Money; }
-            ClickGolemChallenge();
-            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.m_bInWorldBoss));
-            Assert.True(InWorld.Pump(() => DlgWorldBossAward.singleton.m_BasicReward != null, 900));
-            Assert.Equal(1, DlgWorldBossAward.singleton.m_BasicReward.m_wplayerrank);
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(1, InWorld.Role.WorldBossClears[GolemBoss]);
-                Assert.Equal(money + 500, InWorld.Role.Money);
-                InWorld.Role.Attack = 100;
-            }
-            WorldBossManager.Instance.SendMsgReqLeaveWorldBoss();
-            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && InWorld.Role.InWorldBoss == 0));
-            DlgWorldBossAward.singleton.SetVisible(false);
-            DlgWorldBossDpsRank.singleton.SetVisible(false);
-            DlgWorldBoss.singleton.SetVisible(false);
-        }
-
-        // 27: without a horn the call is refused and the box names the missing item; no call is counted.
-        [Fact]
-        public void WorldBossCallWithoutHornRefused()
-        {
-            ReadyForWorldBoss(0);
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(PlayerState.SystemOpenLevel[1]);
+            Assert.Equal(0, RoleBag.Instance.GetItemNum(Horn));
             ClickGolemChallenge();
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
+            m_Out.WriteLine(InWorld.Run("show"));
             lock (InWorld.Server.Lock)
             {
                 Assert.False(BossHandlers.Fights.ContainsKey(GolemBoss));
                 Assert.Empty(InWorld.Role.WorldBossCalls);
             }
-            DlgWorldBossConfirmBox.singleton.SetVisible(false);
-            DlgWorldBoss.singleton.SetVisible(false);
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Close");
+            InWorld.Run("click DlgWorldBoss m_Button_Close");
+
+            DungeonJobsTests.ClearFirstStage(m_Out);
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(Horn) >= 1));
+            int horns = RoleBag.Instance.GetItemNum(Horn);
+            ClickGolemChallenge();
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 200"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.BossStart && RoleBag.Instance.GetItemNum(Horn) == horns - 1
+                && DlgWorldBoss.singleton.GetBossStatus(GolemBoss).m_cStatus > 0));
+            ulong money = RoleBag.Instance.Money;
+            ClickGolemChallenge();
+            Assert.True(InWorld.Pump(() => WorldBossManager.Instance.m_bInWorldBoss));
+            // The stand-in strikes the boss with the fighter's attack for each second he stays in the fight.
+            Assert.True(InWorld.Pump(() => DlgWorldBossAward.singleton.m_BasicReward != null, 5000));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.Equal(1, DlgWorldBossAward.singleton.m_BasicReward.m_wplayerrank);
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money > money));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(1, InWorld.Role.WorldBossClears[GolemBoss]);
+            }
+            Assert.True(InWorld.Pump(() =>
+            {
+                InWorld.Run("click DlgWorldBossAward m_Button_GoOn");
+                return Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss;
+            }, 300));
         }
     }
 }

@@ -35,7 +35,8 @@ namespace Game.Tests
         [Fact]
         public void SingleStageFromTheActivityOfARefusedStage()
         {
-            InWorld.Enter();
+            // A new role: its coins fall short of the elite stage's price.
+            InWorld.Enter(true);
             DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Checkbox_Elite");
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
@@ -91,36 +92,49 @@ namespace Game.Tests
             }
         }
 
-        // 23: the cleft stage is challenged and cleared, and its first achievement is taken.
+        // 23: at the holy equipment's level the HUD's holy button opens its window, whose rift button opens the cleft; its
+        // stage is challenged and cleared, the clear's award taken, and the first achievement (one clear) is then taken
+        // while the second (more clears) stays closed.
         [Fact]
-        public void CleftIsClearedAndItsAchievementTaken()
+        public void CleftFromTheHolyWindowClearedAndItsAchievementTaken()
         {
-            InWorld.Enter();
-            Cleft.Instance.OpenCleft();
-            Assert.True(InWorld.Pump(() => DlgCleft.singleton.IsVisibleAndPrepared()));
-            m_Out.WriteLine(InWorld.Run("click DlgCleft m_Button_Challenge"));
-            Assert.True(InWorld.Pump(() => DlgCleftResult.singleton.IsVisibleAndPrepared(), 1500));
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[18]);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgHolyMain m_Button_GoRift"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleft 300"));
             m_Out.WriteLine(InWorld.Run("show"));
-            m_Out.WriteLine(InWorld.Run("click DlgCleftResult m_Button_Award"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgCleft m_Button_Challenge"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleftResult 1500"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgCleftResult m_Button_Award");
             Assert.True(BackInCity());
-            DlgCleft.singleton.SetVisible(false);
-            DlgCleftResult.singleton.SetVisible(false);
-
-            Cleft.Instance.RefreshCleftInfo();
-            Assert.True(InWorld.Pump(() => Cleft.Instance.m_CleftInfo.m_dwEctypeHasFinish == 1));
-            Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_CAN_GET, Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState);
-            Cleft.Instance.SendMsgReqCleftAchieveReward(1);
-            Assert.True(InWorld.Pump(() => Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState == (byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_GET));
-
-            // 23 (rule): an achievement asking more clears than made is refused.
-            Cleft.Instance.SendMsgReqCleftAchieveReward(2);
-            InWorld.Run("frames 60");
-            Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_NONE, Cleft.Instance.GetInfoByAchieveID(2).m_btAwardState);
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(1u, InWorld.Role.CleftFinished);
+            }
+
+            InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
+            InWorld.Run("click DlgHolyMain m_Button_GoRift");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleft 300"));
+            Assert.True(InWorld.Pump(() => Cleft.Instance.GetInfoByAchieveID(1) != null
+                && Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState == (byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_CAN_GET));
+            Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_NONE, Cleft.Instance.GetInfoByAchieveID(2).m_btAwardState);
+            InWorld.Run("click DlgCleft m_Button_History");
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgCleft m_List_Content[0]/Button_Award"));
+            Assert.True(InWorld.Pump(() => Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState == (byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_GET));
+            InWorld.Run("click DlgCleft m_List_Content[1]/Button_Award");
+            InWorld.Run("frames 30");
+            Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_NONE, Cleft.Instance.GetInfoByAchieveID(2).m_btAwardState);
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Contains(1, InWorld.Role.CleftAchievesGot);
                 Assert.DoesNotContain(2, InWorld.Role.CleftAchievesGot);
             }
+            InWorld.Run("click DlgCleft m_Button_Close");
         }
     }
 }
