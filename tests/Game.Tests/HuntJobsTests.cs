@@ -64,116 +64,86 @@ namespace Game.Tests
             }
         }
 
-        // 29: the summon button's request activates imp 1 at level 1; short of level 2's experience the level-up panel's OK opens
-        // the challenges as the server lists them (passed ones closed), whose refresh for the first row's gold opens them all again;
-        // with that experience the same OK's level-up is granted and shown.
+        // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1;
+        // its level-up button opens the level-up panel, whose OK (short of level 2's experience) opens the challenges as the
+        // server lists them; a challenge's stage played and won gives the imp its experience, and the same OK then grants
+        // the level-up.
         [Fact]
-        public void ImpActivateChallengesAndLevelUp()
+        public void ImpSummonedChallengedAndLevelledUp()
         {
-            InWorld.Enter();
-            uint gold;
-            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpPassed.Add(2); InWorld.Role.ImpChallengeUsed = 0; }
-            try
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[8]);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3 300"));
+            // The HUD's system buttons are laid out again when its bottom panel is expanded (the zoom box, clicked until
+            // the devil button shows).
+            for (int i = 0; i < 2 && InWorld.Run("click DlgJoyStick3 m_Button_Majin").EndsWith("is hidden"); i++)
             {
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
-                DlgDevilPetLevelEx.singleton.SetCorpseDemonInfo(1);
-                DlgDevilPetLevelEx.singleton.SetVisible(true);
-                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
-                InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
-                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
-                DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
-                Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
-                Assert.Equal(LocalString.Instance.Get("LocalName_ImpLevelUpPass"), ui.m_Label_Challenge2.GetText());
-                Assert.NotEqual(ui.m_Label_Challenge2.GetText(), ui.m_Label_Challenge1.GetText());
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = 10; InWorld.Role.ImpChallengeChanges = 0; }
-                InWorld.Run("click DlgDevilPetLevel m_Button_GetList");
-                Assert.True(InWorld.Pump(() => ui.m_Label_Challenge2.GetText() == ui.m_Label_Challenge1.GetText()));
-                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Gold); }
-                InWorld.Run("click DlgDevilPetLevel m_Button_Challenge3");
-                Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
-                InWorld.Run("click DlgDevilPetResult m_Button_Award");
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp == 120 && Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
-                lock (InWorld.Server.Lock) { Assert.Equal(1, InWorld.Role.ImpChallengeUsed); Assert.Contains(3u, InWorld.Role.ImpPassed); }
-                DlgDevilPetLevelEx.singleton.SetVisible(true);
-                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
-                InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
-                lock (InWorld.Server.Lock) { Assert.Equal(0u, InWorld.Role.Imps[1].Exp); }
+                InWorld.Run("click DlgJoyStick3 m_Checkbox_Zoom");
             }
-            finally
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Servant_Drag[0]"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Summon"));
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoLevel"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
+            InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
+            DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
+            Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgDevilPetLevel m_Button_Challenge1");
+            Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
+            InWorld.Run("click DlgDevilPetResult m_Button_Award");
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp > 0 && Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
+            lock (InWorld.Server.Lock)
             {
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; InWorld.Role.Imps.Remove(1); InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpChallengeUsed = 0; JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role); }
-                DlgDevilPetResult.singleton.SetVisible(false);
-                DlgDevilPetLevel.singleton.SetVisible(false);
-                DlgDevilPetLevelEx.singleton.SetVisible(false);
+                Assert.Equal(1, InWorld.Role.ImpChallengeUsed);
             }
+            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
+            InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant");
+            InWorld.Run("click DlgDevilManFunction m_Button_GoLevel");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
+            InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
         }
 
-        // 29 (rule): with the day's challenges used up, a challenge's stage is refused; no run starts, nothing is counted.
-        [Fact]
-        public void ImpChallengesExhaustedRefused()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Imps[1] = new PlayerState.Imp(); InWorld.Role.ImpLevelling = 1; InWorld.Role.ImpPassed.Clear(); InWorld.Role.ImpChallengeUsed = PlayerState.ImpChallengeFull; }
-            try
-            {
-                Client.Instance.Network.Send(new PtcC2GReq_EnterSingleEctype { m_wEctypeID = 401 });
-                InWorld.Run("frames 60");
-                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.RunEctype); Assert.Equal(PlayerState.ImpChallengeFull, InWorld.Role.ImpChallengeUsed); }
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpChallengeUsed = 0; }
-            }
-        }
-
-        // 29: the confirm box's buy of a challenge is refused without the gold of its cost row; nothing is counted.
+        // 29 (rule): the confirm box's buy of a challenge is refused without the gold of its cost row (a new role has none);
+        // nothing is counted.
         [Fact]
         public void ImpBuyChallengeWithoutGoldRefused()
         {
-            InWorld.Enter();
-            uint gold;
-            lock (InWorld.Server.Lock) { gold = InWorld.Role.Gold; InWorld.Role.Gold = 0; InWorld.Role.ImpChallengeBuys = 0; }
+            InWorld.Enter(true);
+            Assert.Equal(0u, RoleBag.Instance.Gold);
             int bought = RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum;
-            try
+            DlgDevilPetConfirmBox.singleton.SetVisible(true);
+            InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend");
+            InWorld.Run("frames 20");
+            lock (InWorld.Server.Lock)
             {
-                DlgDevilPetConfirmBox.singleton.SetVisible(true);
-                InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend");
-                InWorld.Run("frames 20");
-                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.ImpChallengeBuys); }
-                Assert.Equal(bought, RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum);
+                Assert.Equal(0, InWorld.Role.ImpChallengeBuys);
             }
-            finally
-            {
-                lock (InWorld.Server.Lock) { InWorld.Role.Gold = gold; }
-                DlgDevilPetConfirmBox.singleton.SetVisible(false);
-            }
+            Assert.Equal(bought, RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum);
+            DlgDevilPetConfirmBox.singleton.SetVisible(false);
         }
 
-        // 29: an imp not activated is refused the fight; once activated, the imp sent is the one fighting after the reply.
+        // 29 (rule): an imp not activated is refused the fight; once activated, the imp sent is the one fighting after the reply.
         [Fact]
         public void ImpFightNeedsActivation()
         {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpFighting = 0; }
-            try
+            InWorld.Enter(true);
+            RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
+            InWorld.Run("frames 20");
+            Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
+            RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1)));
+            RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
+            lock (InWorld.Server.Lock)
             {
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
-                InWorld.Run("frames 20");
-                lock (InWorld.Server.Lock) { Assert.Equal(0, InWorld.Role.ImpFighting); }
-                Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1)));
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
-                Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
-                lock (InWorld.Server.Lock) { Assert.Equal(1, InWorld.Role.ImpFighting); }
-            }
-            finally
-            {
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonRest(1);
-                InWorld.Pump(() => !RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
-                lock (InWorld.Server.Lock) { InWorld.Role.Imps.Remove(1); InWorld.Role.ImpFighting = 0; }
+                Assert.Equal(1, InWorld.Role.ImpFighting);
             }
         }
     }

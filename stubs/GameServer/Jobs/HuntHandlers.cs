@@ -30,8 +30,8 @@ namespace GameServer.Jobs
             w.Handlers[90132] = JobHandlers.InWorld(OnBuy);
         }
 
-        // Pet hunting opens with the pet system, the imps' page with the devil form.
-        private static PtcG2CNtf_PageOpenList Pages(PlayerState p)
+        // Pet hunting opens with the pet system, the imps' page with the devil form (sent again as the level rises).
+        public static PtcG2CNtf_PageOpenList Pages(PlayerState p)
         {
             PtcG2CNtf_PageOpenList res = new PtcG2CNtf_PageOpenList();
             res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)Game.Logic.PageName.PetHunting, m_bIsOpen = p.Level >= PlayerState.SystemOpenLevel[5] });

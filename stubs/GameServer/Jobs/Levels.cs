@@ -66,6 +66,7 @@ namespace GameServer.Jobs
             {
                 JobHandlers.SendAttr(c, ERoleAttribute.ERA_DEVIL_UNLOCK, 1);
             }
+            c.Send(HuntHandlers.Pages(p));
             World.Log(p.Name + " reaches level " + p.Level);
         }
     }
