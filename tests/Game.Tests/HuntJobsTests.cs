@@ -74,12 +74,7 @@ namespace Game.Tests
             InWorld.Enter(true);
             InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[8]);
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3 300"));
-            // The HUD's system buttons are laid out again when its bottom panel is expanded (the zoom box, clicked until
-            // the devil button shows).
-            for (int i = 0; i < 2 && InWorld.Run("click DlgJoyStick3 m_Button_Majin").EndsWith("is hidden"); i++)
-            {
-                InWorld.Run("click DlgJoyStick3 m_Checkbox_Zoom");
-            }
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
             m_Out.WriteLine(InWorld.Run("show"));
