@@ -61,7 +61,14 @@ namespace Game.Tests
         {
             OpenTheFirstStage();
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            // The rooms' monsters are fought with the dungeon HUD's attack button until the result shows.
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));
+            for (int i = 0; i < 300 && !DlgEctypeWin.singleton.IsVisible(); i++)
+            {
+                InWorld.Run("click DlgJoyStick2 m_Sprite_attack");
+                InWorld.Run("wait DlgEctypeWin 5");
+            }
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 10"));
             output.WriteLine(InWorld.Run("show"));
             lock (InWorld.Server.Lock)
             {
