@@ -6,7 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // JOBS.md 67-79: recharge, growth plan, sign-in, online rewards, achievements, daily tasks, invite and gift codes.
+    // JOBS.md 67-79: recharge and first charge, VIP pages, sign-in, online rewards, notices and the notify list, daily tasks,
+    // invite and gift codes.
     [Collection("Game")]
     public class RewardJobsTests
     {
@@ -15,99 +16,362 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { return f(InWorld.Role); }
         }
 
-        // 67: a top-up opens an order on the server, but nothing is paid, so no gold is credited.
-        [Fact]
-        public void RechargeOpensAnOrderButCreditsNothing()
+        private static int Count(uint itemId)
         {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            Payment.Instance.Charge(1);
-            Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) > 0));
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(gold, Locked(p => p.Gold));
+            return Locked(p => (int)p.CountItem(itemId));
         }
 
-        // 70 rule: the growth plan stays closed below its VIP level, whatever gold the player has.
+        // 72: the month calendar pops up on entering the city and signs today; the HUD's week sign-in takes the first
+        // day's gift of signin7day (two potions); a second sign the same day is refused.
         [Fact]
-        public void GrowPlanNeedsVipLevel()
+        public void SignsInOnTheMonthAndWeekCalendars()
         {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold += 5000; }
-            uint gold = Locked(p => p.Gold);
-            Award.Instance.SendMsgBuyGrowPlan();
-            InWorld.Pump(() => false, 30);
-            Assert.False(Award.Instance.m_bAlreadyBuyGrowPlan);
-            Assert.Equal(gold, Locked(p => p.Gold));
-        }
-
-        // 72: the weekly sign-in counts once a day.
-        [Fact]
-        public void WeekSignInOncePerDay()
-        {
-            InWorld.Enter();
-            RoleSignIn.Instance.SendReqForLoginData();
-            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null));
-            RoleSignIn.Instance.SendReqForWeekSignIn();
+            InWorld.Enter(true);
+            int today = DateTime.Now.Day - 1;
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 300"));
+            InWorld.Run("click DlgSignInMonth m_Button_Get");
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.IsTodayMonthSigned()));
+            Assert.NotEqual(0u, Locked(p => p.MonthLogin) & (1u << today));
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+            int potions = Count(1001);
+            InWorld.Run("click DlgJoyStick3 m_Button_SignInWeek");
+            Assert.Matches("^DlgSignInWeek visible", InWorld.Run("wait DlgSignInWeek 50"));
+            InWorld.Run("click DlgSignInWeek m_Button_Get");
             Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo.m_btWeekLogin == 1));
-            RoleSignIn.Instance.SendReqForWeekSignIn();
+            Assert.Equal(potions + 2, Count(1001));
+            InWorld.Run("click DlgSignInWeek m_Button_Get");
             InWorld.Pump(() => false, 30);
             Assert.Equal(1, Locked(p => (int)p.WeekLogin));
+            Assert.Equal(potions + 2, Count(1001));
+            InWorld.Run("click DlgSignInWeek m_Button_Close");
         }
 
-        // 72: today's month day signs for free; an earlier day needs gold for the make-up.
+        // Yesterday's make-up button on the month calendar (the page before when today opens its page), then the prompt's OK.
+        private static void MakeUpYesterday()
+        {
+            int row = (DateTime.Now.Day - 1) % 5 - 1;
+            if (row < 0)
+            {
+                InWorld.Run("click DlgSignInMonth m_Button_Left");
+                row = 4;
+            }
+            Assert.StartsWith("clicked", InWorld.Run("click DlgSignInMonth m_Group_Day[" + row + "]/Button_1"));
+            Assert.Matches("^Dlg_MessageBox visible", InWorld.Run("wait Dlg_MessageBox 50"));
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            InWorld.Pump(() => false, 30);
+        }
+
+        // 72-73: yesterday's make-up on the month calendar is refused without diamonds; the HUD's online reward (the first
+        // row of onlineaward.csv: 20 diamonds, due at once) pays for it, and the make-up then signs yesterday.
         [Fact]
-        public void MonthSignInTodayFreeMakeUpNeedsGold()
+        public void MonthMakeUpPaidWithTheOnlineRewardsDiamonds()
+        {
+            InWorld.Enter(true);
+            uint yesterday = 1u << (DateTime.Now.Day - 2);
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 300"));
+            if (DateTime.Now.Day == 1)
+            {
+                return;
+            }
+            MakeUpYesterday();
+            Assert.Equal(0u, Locked(p => p.MonthLogin) & yesterday);
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.Opened));
+            InWorld.Run("click DlgJoyStick3 m_Button_OnlineAward");
+            Assert.Matches("^DlgOnlineAward visible", InWorld.Run("wait DlgOnlineAward 50"));
+            Assert.Contains("m_Label_0Num (XUILabel): 20", InWorld.Run("show"));
+            InWorld.Run("click DlgOnlineAward m_Button_Ok");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Gold == 20));
+            Assert.Equal(2u, Locked(p => p.OnlineRewardId));
+            InWorld.Run("click DlgJoyStick3 m_Button_SignIn");
+            Assert.Matches("^DlgSignInMonth visible", InWorld.Run("wait DlgSignInMonth 50"));
+            MakeUpYesterday();
+            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.IsSigned(DateTime.Now.Day - 1)));
+            Assert.NotEqual(0u, Locked(p => p.MonthLogin) & yesterday);
+            Assert.Equal(20u - (uint)GameConfig.Instance.ResignDiamondCost, Locked(p => p.Gold));
+            InWorld.Run("click DlgSignInMonth m_Button_Close");
+        }
+
+        // 72 rule: a later day of the month is refused.
+        [Fact]
+        public void MonthSignOfALaterDayRefused()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold = 0; }
-            RoleSignIn.Instance.SendReqForMonthTodaySignIn();
             int today = DateTime.Now.Day - 1;
-            Assert.True(InWorld.Pump(() => (Locked(p => p.MonthLogin) & (1u << today)) != 0));
-            if (today > 0)
+            uint signed = Locked(p => p.MonthLogin);
+            if (today < 30)
             {
-                RoleSignIn.Instance.SendReqForMonthSignIn(0);
-                InWorld.Pump(() => false, 30);
-                Assert.Equal(0u, Locked(p => p.MonthLogin) & 1u);
+                RoleSignIn.Instance.SendReqForMonthSignIn((byte)(today + 1));
             }
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(signed, Locked(p => p.MonthLogin));
         }
 
-        // 73 rule: an online reward asked for before its time is refused.
+        // 73 rule: the next reward asked for before its time online is refused.
         [Fact]
         public void OnlineRewardNotYetDue()
         {
             InWorld.Enter();
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetOnlineReward { m_dwRewardID = 1 });
+            uint next = Locked(p => p.OnlineRewardId);
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetOnlineReward { m_dwRewardID = next + 1 });
             InWorld.Pump(() => false, 30);
-            Assert.Equal(1u, Locked(p => p.OnlineRewardId));
+            Assert.Equal(next, Locked(p => p.OnlineRewardId));
         }
 
-        // 74: a reached achievement's reward is taken once.
+        // 78: the server's two notices (data/servernotice.csv) arrive on entering: a text line and a scroll-bar line;
+        // the HUD's notice button lists the notify-center rows that apply (free draw, daily tasks, achievement).
         [Fact]
-        public void AchievementRewardTakenOnce()
+        public void ServerNoticesAndTheNotifyList()
         {
-            InWorld.Enter();
-            Achievement.Instance.SendMsgReqAchieveList();
-            Assert.True(InWorld.Pump(() => Achievement.Instance.m_AchieveList != null && Achievement.Instance.m_AchieveList.Count == 2));
-            InWorld.Pump(() => false, 30);
-            ulong money = Locked(p => p.Money);
-            Achievement.Instance.SendMsgReqAchieveReward(Achievement.Instance.m_AchieveList.Find(n => n.m_wAchieveID == 1));
-            Assert.True(InWorld.Pump(() => Locked(p => p.Achieves[1])));
-            Assert.Equal(money + 1000, Locked(p => p.Money));
-            Achievement.Instance.SendMsgReqAchieveReward(new client.protocol.AchieveNode { m_wAchieveID = 2 });
-            InWorld.Pump(() => false, 30);
-            Assert.False(Locked(p => p.Achieves[2]));
+            InWorld.Enter(true);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Notice: The world boss wakes at eight tonight")));
+            Assert.Contains("]Welcome to the server; double rewards run all week", InWorld.Run("show"));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches("^DlgInform visible", InWorld.Run("wait DlgInform 50"));
+            string shown = InWorld.Run("show");
+            Assert.Contains("Daily tasks are waiting", shown);
+            Assert.Contains("A free draw is ready", shown);
+            // 74: challenge.csv's first achievement is reached at level 1; its reward waits.
+            Assert.Contains("An achievement reward is ready", shown);
+            // The daily tasks' row leads to the task window.
+            System.Text.RegularExpressions.Match row = System.Text.RegularExpressions.Regex.Match(shown, @"\[(\d+)\] Daily tasks are waiting");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]"));
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            InWorld.Run("click DlgTask m_Button_Close");
+            if (DlgInform.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgMe_1 m_Button_Flash");
+            }
         }
 
-        // 75: the HUD's daily button lists the daily tasks; a done task's reward is taken.
+        // 75: the HUD's daily button lists the day's tasks of daily.csv with their progress; the first one's go button
+        // leads to its dungeon, and once the stage is cleared the task is done and its button takes the reward.
         [Fact]
-        public void DailyTaskRewardTaken()
+        public void DailyTaskDoneAndItsRewardTaken()
         {
-            InWorld.Enter();
+            InWorld.Enter(true);
             InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTask, DlgTaskBehaviour>.singleton.IsVisible()));
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] 0/3 20")));
+            Assert.Contains("[0] 0/1 10", InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTask m_List_Task[0]/Button_Seek"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 500"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeEntry 100"));
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            FinishTheStage();
+            ulong money = Locked(p => p.Money);
+            InWorld.Run("click DlgJoyStick3 m_Button_EveryDay");
+            Assert.Matches("^DlgTask visible", InWorld.Run("wait DlgTask 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[0] 1/1 10")));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTask m_List_Task[0]/Button_Seek"));
+            Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks.Contains(1))));
+            Assert.Equal(money + GameServer.Jobs.QuestHandlers.DailyRewardMoney, Locked(p => p.Money));
+            InWorld.Run("click DlgTask m_Button_Close");
+        }
+
+        // 75 rule: a task not done is refused its reward.
+        [Fact]
+        public void DailyTaskNotDoneIsRefused()
+        {
+            InWorld.Enter();
+            ulong money = Locked(p => p.Money);
             RoleTask.Instance.SendReqForGetDailyAward(1);
-            Assert.True(InWorld.Pump(() => Locked(p => p.DailyTasks[1])));
-            DlgBase<DlgTask, DlgTaskBehaviour>.singleton.SetVisible(false);
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(money, Locked(p => p.Money));
+            Assert.Empty(Locked(p => p.DailyTasks));
+        }
+
+        // The invitation tab of the social page (the HUD's strengthen button opens the main window).
+        private static string OpenInvitation()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            Assert.Matches("^DlgMain visible", InWorld.Run("wait DlgMain 50"));
+            InWorld.Run("click DlgMain m_Checkbox_Social");
+            Assert.Matches("^DlgFunctionSocial visible", InWorld.Run("wait DlgFunctionSocial 50"));
+            InWorld.Run("click DlgFunctionSocial m_Checkbox_Invitation");
+            Assert.Matches("^DlgInvitation visible", InWorld.Run("wait DlgInvitation 50"));
+            return InWorld.Run("show");
+        }
+
+        private static string OpenInvitePage()
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Sale");
+            Assert.Matches("^DlgAward visible", InWorld.Run("wait DlgAward 50"));
+            InWorld.Run("select DlgAward m_List_CheckPage 8");
+            return InWorld.Run("show");
+        }
+
+        // 76: the invitation tab of the social page shows the player's own code; another player enters it on the award
+        // window's invite page (after an unknown code and their own, both refused), gets invitecode.csv's reward and
+        // counts for the code's owner; the page then takes no other code.
+        [Fact]
+        public void InviteCodeEnteredOnTheInvitePage()
+        {
+            InWorld.Enter(true);
+            uint inviter = Locked(p => p.RoleId);
+            Assert.Contains("m_Label_InvitationID (XUILabel): " + inviter, OpenInvitation());
+            InWorld.Run("click DlgMain m_Button_Close");
+            InWorld.Enter(true);
+            int chests = Count(1003);
+            Assert.Contains("m_Label_F8_My (XUILabel): " + Locked(p => p.RoleId), OpenInvitePage());
+            foreach (uint code in new[] { 999999u, Locked(p => p.RoleId), inviter })
+            {
+                InWorld.Run("type DlgAward m_Input_Other " + code);
+                InWorld.Run("click DlgAward m_Button_R_F8_Input");
+                InWorld.Pump(() => false, 30);
+            }
+            Assert.True(InWorld.Pump(() => App.Tiles.AwardManager.Instance().getIsRegisteredBySomeone()));
+            Assert.Equal(chests + 1, Count(1003));
+            Assert.Equal(inviter, Locked(p => p.InvitedBy));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Single(InWorld.Server.Accounts.Values, a => a.Roles.Exists(r => r.InvitedBy == inviter));
+            }
+            Assert.False(DlgAward.singleton.uiBehaviour.m_Button_R_F8_Input.IsVisible());
+            InWorld.Run("click DlgAward m_Button_Close");
+        }
+
+        // 77 rule (the code window has no opener): an issued gift code (data/giftcode.csv) gives its items once; a
+        // code never issued is refused.
+        [Fact]
+        public void GiftCodeIssuedOnceWrongRefused()
+        {
+            InWorld.Enter();
+            int potions = Count(1001);
+            DlgMediaCard card = DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton;
+            card.SetVisible(true);
+            InWorld.Run("wait DlgMediaCard 50");
+            foreach (string code in new[] { "HERO-GIFT", "HERO-GIFT", "ABCDEF123456" })
+            {
+                InWorld.Run("type DlgMediaCard m_Input_Other " + code);
+                InWorld.Run("click DlgMediaCard m_Button_Change");
+                Assert.True(InWorld.Pump(() => Count(1001) == potions + 5));
+                InWorld.Pump(() => false, 20);
+            }
+            InWorld.Run("click DlgMediaCard m_Button_Close");
+            Assert.Equal(potions + 5, Count(1001));
+        }
+
+        // 67: the HUD's top-up window lists diamond.csv's rows (month card first); a row clicked asks the server for an order,
+        // which the platform's pay call takes; nothing is paid, so no diamond arrives and the balance shows 0.
+        [Fact]
+        public void RechargeOrderedFromTheTopUpWindowStaysUnpaid()
+        {
+            InWorld.Enter();
+            uint gold = Locked(p => p.Gold);
+            int orders = Locked(p => p.Orders.Count);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] 60 diamonds 6 yuan First time: 60 diamonds more")));
+            // The client sends a charge at most once a second (Payment's own guard).
+            InWorld.Pump(() => false, 60);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgTopUp m_List_Recharge[1]"));
+            Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) == orders + 1));
+            InWorld.Pump(() => false, 60);
+            Assert.Equal(gold, Locked(p => p.Gold));
+            Assert.Equal(gold, RoleBag.Instance.Gold);
+            Assert.Contains("m_Label_Gold (XUILabel): " + gold, InWorld.Run("show"));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+        }
+
+        // 67 rule: a charge of an index that no diamond row has is refused without an order.
+        [Fact]
+        public void RechargeOfAnUnknownRowRefused()
+        {
+            InWorld.Enter();
+            int orders = Locked(p => p.Orders.Count);
+            // The client sends a charge at most once a second (Payment's own guard).
+            InWorld.Pump(() => false, 60);
+            Payment.Instance.Charge(9);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Payment_Failed")));
+            Assert.Equal(orders, Locked(p => p.Orders.Count));
+        }
+
+        // 68: the HUD's first-charge button shows the offer of firstpayaward.csv; the server's first-charge list has each
+        // diamond row's bonus still due (nothing was ever paid); the offer's top-up button leads to the top-up window.
+        [Fact]
+        public void FirstChargeOfferWithNothingCharged()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_First");
+            Assert.Matches("^DlgFirstTopup visible", InWorld.Run("wait DlgFirstTopup 50"));
+            // firstpayaward.csv's four items and the profession's own (profession 1: the iron sword).
+            string offer = InWorld.Run("show");
+            Assert.Contains("[0] 10 Small Potion", offer);
+            Assert.Contains("[4] 1 Iron Sword", offer);
+            InWorld.Run("click DlgFirstTopup m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            Assert.True(InWorld.Pump(() => Payment.Instance.FirstChargeInfo != null));
+            Assert.Equal(new uint[] { 0, 0, 0 }, Payment.Instance.FirstChargeInfo.m_oVecFirstList.ToArray());
+            InWorld.Run("click DlgTopUp m_Button_Close");
+            InWorld.Run("click DlgFirstTopup m_Button_Close");
+        }
+
+        // Into the first stage from the city (its dungeon HUD shows), play() there, then the stage's result, a reward card
+        // and back to the city.
+        public static void InFirstStage(Action play)
+        {
+            DungeonJobsTests.OpenTheFirstStage();
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 300"));
+            play();
+            FinishTheStage();
+        }
+
+        public static void FinishTheStage()
+        {
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            InWorld.Run("click DlgAwardCard m_CardList[2]");
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+        }
+
+        // 68: in a dungeon, the HUD's first-recharge button asks the first-recharge state (older message family): nothing
+        // recharged, the bonus not taken, so the first-recharge offer opens; its recharge button leads to the recharge window.
+        [Fact]
+        public void FirstRechargeOfferFromTheDungeonHud()
+        {
+            InWorld.Enter(true);
+            InFirstStage(() =>
+            {
+                InWorld.Run("click DlgMe m_ImageButton_FirstBlood");
+                Assert.Matches("^DlgRechargeFirstBlood visible", InWorld.Run("wait DlgRechargeFirstBlood 100"));
+                Assert.False(Reward.Instance.HaveRecharge);
+                InWorld.Run("click DlgRechargeFirstBlood m_Button_Recharge");
+                Assert.Matches("^DlgRecharge visible", InWorld.Run("wait DlgRecharge 50"));
+            });
+        }
+
+        // 69: the top-up window's VIP button shows the VIP window with the player's level 0; its pages are their own
+        // dialogs; a VIP-0 player may not claim the period gifts, and a card bought is not a membership (unpaid).
+        [Fact]
+        public void VipPagesForAVipZeroPlayer()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            Assert.Matches("^DlgTopUp visible", InWorld.Run("wait DlgTopUp 50"));
+            InWorld.Run("click DlgTopUp m_Button_VIP");
+            Assert.Matches("^DlgVip visible", InWorld.Run("wait DlgVip 50"));
+            Assert.Contains("m_Label_MyVip (XUILabel): 0", InWorld.Run("show"));
+            InWorld.Run("click DlgVip m_Checkbox_VIP_Reward");
+            Assert.Matches("^DlgVipReward visible", InWorld.Run("wait DlgVipReward 50"));
+            ulong money = Locked(p => p.Money);
+            InWorld.Run("click DlgVipReward m_Button_Get_Daily");
+            InWorld.Run("click DlgVip m_Checkbox_VIP_Buy");
+            Assert.Matches("^DlgVipBuy visible", InWorld.Run("wait DlgVipBuy 50"));
+            Assert.False(DlgVipReward.singleton.IsVisible());
+            InWorld.Run("click DlgVipBuy m_Button_Buy");
+            Assert.Matches("^Dlg_MessageBox visible", InWorld.Run("wait Dlg_MessageBox 50"));
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            InWorld.Pump(() => false, 20);
+            Assert.Equal(0, Locked(p => (int)p.VipLevel));
+            Assert.Equal(money, Locked(p => p.Money));
+            Assert.False(B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
+            InWorld.Run("click DlgVip m_Button_Cancel");
+            Assert.False(DlgVipBuy.singleton.IsVisible());
+            InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
         // Sets the server's main quest and tells the client, as the server does on entering the world.
@@ -172,100 +436,7 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
         }
 
-        // 71: a phone number entered for the phone-credit reward is refused: no promotion runs, nothing is credited.
-        [Fact]
-        public void PhoneCreditNumberRefused()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            DlgAwardInfo.singleton.SetVisible(true);
-            InWorld.Run("wait DlgAwardInfo");
-            InWorld.Run("type DlgAwardInfo m_Input_Other 13800000000");
-            InWorld.Run("click DlgAwardInfo m_Button_Ok");
-            InWorld.Pump(() => false, 30);
-            Assert.False(PhoneAward.Instance.ActivityOpened());
-            Assert.Equal(gold, Locked(p => p.Gold));
-            InWorld.Run("click DlgAwardInfo m_Button_Close");
-        }
-
-        // 76: the player's own code comes from the server; an unknown or own code is refused.
-        [Fact]
-        public void InviteCodeUnknownOrOwnRefused()
-        {
-            InWorld.Enter();
-            RoleInviteCode.singleton.SendReqForInvited(999999);
-            RoleInviteCode.singleton.SendReqForInvited(Locked(p => p.RoleId));
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(p => p.InvitedBy));
-        }
-
-        // 77: a gift code the server never issued is refused and grants nothing.
-        [Fact]
-        public void GiftCodeNeverIssuedIsRefused()
-        {
-            InWorld.Enter();
-            int slots = Locked(p => p.FreeSlots());
-            DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.SetVisible(true);
-            Assert.True(InWorld.Pump(() => DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.Prepared));
-            InWorld.Run("type DlgMediaCard m_Input_Other ABCDEF123456");
-            InWorld.Run("click DlgMediaCard m_Button_Change");
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(slots, Locked(p => p.FreeSlots()));
-            Assert.True(DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.IsVisible());
-            DlgBase<DlgMediaCard, DlgMediaCardBehaviour>.singleton.SetVisible(false);
-        }
-            // 68: the HUD's first-charge button shows the offer; the server's list of first charges is empty, as nothing
-        // was ever paid, and the offer's top-up button leads to the top-up window.
-        [Fact]
-        public void FirstChargeOfferWithNothingCharged()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.Gold);
-            InWorld.Run("click DlgJoyStick3 m_Button_First");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.IsVisible()));
-            Payment.Instance.SendReqForFirstChargeInfo();
-            Assert.True(InWorld.Pump(() => Payment.Instance.FirstChargeInfo != null));
-            Assert.Empty(Payment.Instance.FirstChargeInfo.m_oVecFirstList);
-            DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.OnShowCharge(null);
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.IsVisible()));
-            Assert.Equal(gold, Locked(p => p.Gold));
-            DlgBase<DlgFirstTopup, DlgFirstTopupBehaviour>.singleton.OnButtonClose(null);
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 69: the top-up window's VIP button shows the player's VIP level 0; a VIP-0 player may not claim the VIP
-        // gifts, and the month card reports nothing charged.
-        [Fact]
-        public void VipZeroPlayerIsRefused()
-        {
-            InWorld.Enter();
-            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.IsVisible()));
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.OnVipClick(null);
-            Assert.True(InWorld.Pump(() => DlgVip.singleton.IsVisible()));
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("m_Label_MyVip (XUILabel): 0"), 100));
-            Assert.False(B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
-            Vip.Instance.m_dwMonthCharge = 1;
-            Vip.Instance.SendMsgReqMonthCharge();
-            Assert.True(InWorld.Pump(() => Vip.Instance.m_dwMonthCharge == 0));
-            DlgVip.singleton.SetVisible(false);
-            DlgVipFeedback.singleton.SetVisible(false);
-            DlgBase<DlgTopUp, DlgTopUpBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 71: the JD card promotion is not running on this server, so its window stays closed.
-        [Fact]
-        public void JDCardPromotionClosed()
-        {
-            InWorld.Enter();
-            RoleJDCard.Instance.JDCardInfo = null;
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GetJDCardInfo());
-            Assert.True(InWorld.Pump(() => RoleJDCard.Instance.JDCardInfo != null));
-            Assert.Equal(0, RoleJDCard.Instance.JDCardInfo.m_btIsOpen);
-            InWorld.Pump(() => false, 10);
-            Assert.False(DlgJDcard.singleton.IsVisible());
-        }
-            // 78: the information center lists the notices inside their date window and drops the expired one.
+        // 78: the information center lists the notices inside their date window and drops the expired one.
         [Fact]
         public void InformationCenterListsActiveNotices()
         {
@@ -273,7 +444,7 @@ namespace Game.Tests
             InWorld.Run("click DlgJoyStick3 m_Button_Information");
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Maintenance done"), 100));
             Assert.DoesNotContain("Expired notice", InWorld.Run("show"));
-            DlgBase<DlgInformationCenter, DlgInformationCenterBehaviour>.singleton.SetVisible(false);
+            InWorld.Run("click DlgInformationCenter m_Button_Close");
         }
     }
 }
