@@ -64,45 +64,60 @@ namespace Game.Tests
             }
         }
 
-        // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1;
-        // its level-up button opens the level-up panel, whose OK (short of level 2's experience) opens the challenges as the
-        // server lists them; a challenge's stage played and won gives the imp its experience, and the same OK then grants
-        // the level-up.
+        // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1.
+        // Its level-up button opens the level-up panel, whose OK (short of level 2's experience) opens the challenges as the
+        // server lists them; each challenge's stage played and won gives the imp its experience (two are needed), and the
+        // same OK then grants the level-up.
         [Fact]
         public void ImpSummonedChallengedAndLevelledUp()
         {
             InWorld.Enter(true);
             InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[8]);
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3 300"));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
+            OpenServants();
             m_Out.WriteLine(InWorld.Run("show"));
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Servant_Drag[0]"));
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Summon"));
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoLevel"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
-            InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
-            DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
-            Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
-            m_Out.WriteLine(InWorld.Run("show"));
-            InWorld.Run("click DlgDevilPetLevel m_Button_Challenge1");
-            Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
-            InWorld.Run("click DlgDevilPetResult m_Button_Award");
-            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp > 0 && Game.Common.Singleton<UIManager>.singleton.IsInMainCity(), 1500));
+            for (int challenge = 1; challenge <= 2; challenge++)
+            {
+                if (challenge > 1)
+                {
+                    OpenServants();
+                }
+                Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoLevel"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
+                InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevel 200"));
+                DlgDevilPetLevelBehaviour ui = DlgDevilPetLevel.singleton.uiBehaviour;
+                Assert.True(InWorld.Pump(() => ui.m_Label_MonsterName1.GetText() == "Ogre"));
+                m_Out.WriteLine(InWorld.Run("show"));
+                InWorld.Run("click DlgDevilPetLevel m_Button_Challenge" + challenge);
+                Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
+                InWorld.Run("click DlgDevilPetResult m_Button_Award");
+                Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            }
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwExp == 140));
             lock (InWorld.Server.Lock)
             {
-                Assert.Equal(1, InWorld.Role.ImpChallengeUsed);
+                Assert.Equal(2, InWorld.Role.ImpChallengeUsed);
             }
-            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
-            InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant");
+            OpenServants();
             InWorld.Run("click DlgDevilManFunction m_Button_GoLevel");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
             InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
+        }
+
+        // The HUD's devil button, then the devil window's servant tab.
+        private static void OpenServants()
+        {
+            if (!DlgDevilManFunction.singleton.IsVisible())
+            {
+                Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
+            }
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
         }
 
         // 29 (rule): the confirm box's buy of a challenge is refused without the gold of its cost row (a new role has none);

@@ -81,6 +81,14 @@ namespace Game.UI
             // Saves the label's default color so RefreshDevilManIntensify can restore it after
             // marking a shortfall in red.
             m_StuffNumberColor = uiBehaviour.m_Label_StuffNumber_G.Color;
+            // A panel without its layout (development mode) has no fixed servant slots; it gets one for each servant model,
+            // with the marks RefreshServantInfo reads.
+            for (int i = uiBehaviour.m_Servant_Drag.Count; i < m_CorpseDemonCharacter.Length; i++)
+            {
+                IXUIListItem row = uiBehaviour.m_Servant_Drag.AddListItem();
+                row.GetUIObject("Sprite_New");
+                row.GetUIObject("Checkmark");
+            }
         }
         public override void Reset()
         {
