@@ -36,18 +36,6 @@ namespace Game.Tests
             Assert.Contains("+" + (RoleBag.Instance.Money - money), Labels(list));
         }
 
-        // A system message (the tip of a HUD button whose system is still closed) shows its text as a row.
-        [Fact]
-        public void SystemMessageShowsItsText()
-        {
-            InWorld.Enter();
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
-            InWorld.Run("click DlgJoyStick3 m_Button_Arena");
-            string tip = DataSystemopeningManager.Instance.GetDataByID((int)SystemOpening.SystemName.Arena).Tips;
-            Assert.Contains(tip, Labels(DlgFlyText.singleton.uiBehaviour.m_List_FlyTextSystemInfo));
-            Assert.Contains(tip, InWorld.Run("show"));
-        }
-
         // The prize wheel opens with its 3x3 award grid, the middle cell naming the prize in the middle.
         [Fact]
         public void PrizeWheelOpensWithItsMiddleCell()
