@@ -13,6 +13,8 @@ namespace GameServer
         public const uint CityMapId = 1;
         public const float CitySpawnX = 10f, CitySpawnY = 0f;
         public const uint ZoneId = 1;
+        // The novice stage that DlgStoryline enters (its ectype 99); the tutorial is done once it is cleared.
+        public const int NoviceEctypeId = 99;
         private static readonly uint StartTime = (uint)World.Now();
 
         public static void Register(World w)
@@ -280,7 +282,7 @@ namespace GameServer
                 m_dwCrit = p.Crit,
                 m_dwCritsub = p.CritSub,
                 m_dwFightPower = p.FightPower,
-                m_btNoviceHelp = 0,
+                m_btNoviceHelp = (byte)(p.EctypeStars.ContainsKey(NoviceEctypeId) ? 0 : 1),
                 m_qwSessionKey = p.SessionKey = ((ulong)p.RoleId << 32) | (uint)Environment.TickCount,
                 m_dwServerID = ZoneId,
                 m_bIsFirstEnter = p.LogoutTime == p.Birthday,

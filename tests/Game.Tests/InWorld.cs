@@ -109,6 +109,39 @@ namespace Game.Tests
                 && Login.Instance.m_RoleId == role.RoleId && Client.Instance.Network.IsConnected();
         }
 
+        // What the last new role saw of the novice stage, in order: "storyline", "story <id>", "help <id>".
+        public static readonly System.Collections.Generic.List<string> NoviceSeen = new System.Collections.Generic.List<string>();
+
+        // A new role starts with the opening story (DlgStoryline), whose skip button enters the novice stage; there the
+        // story's talk is read to its end with Next and the guide's steps are closed, and the cleared stage returns to
+        // the city. Played through the Host's commands, as a player does.
+        private static void PlayNoviceStage()
+        {
+            NoviceSeen.Clear();
+            if (!Run("wait DlgStoryline 300").Contains("visible after"))
+            {
+                return;
+            }
+            NoviceSeen.Add("storyline");
+            Run("frames 30");
+            Run("click DlgStoryline m_Button_Skip");
+            Game.UI.DlgNpcTalk talk = Game.UI.DlgNpcTalk.singleton;
+            Game.UI.DlgNoviceHelp help = Game.UI.DlgNoviceHelp.singleton;
+            Pump(() => talk.IsVisible() && talk.Prepared, 1000);
+            NoviceSeen.Add("story " + StoryManager.Instance.CurrentStoryId);
+            for (int i = 0; i < 10 && talk.IsVisible(); i++)
+            {
+                Run("click DlgNpcTalk m_Button_Next");
+                Pump(() => false, 5);
+            }
+            for (int i = 0; i < 10 && Pump(() => help.IsVisible() && help.Prepared, i == 0 ? 100 : 30); i++)
+            {
+                NoviceSeen.Add("help " + NoviceHelpManager.singleton.CurrentHelpData.ID);
+                Run("click DlgNoviceHelp m_Button_Close");
+                Pump(() => false, 2);
+            }
+        }
+
         // Logs a new account in, creates its role and enters the main city (once for each test class, whose tests then
         // share the role; again if the session was lost, or for a test that needs a role no other test has used).
         public static Host.Shell Enter(bool fresh = false)
@@ -151,6 +184,7 @@ namespace Game.Tests
             System.Reflection.FieldInfo lastCreate = typeof(Login).GetField("m_LastSendCreateMsgTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Pump(() => Time.realtimeSinceStartup > (float)lastCreate.GetValue(Login.Instance) + 5f, 300);
             Login.Instance.SendMsgCreateChar("Hero" + s_Account.Substring(5), 1);
+            PlayNoviceStage();
             if (!Pump(InCity, 1000))
             {
                 throw new InvalidOperationException("the created role did not reach the main city");

@@ -270,49 +270,30 @@ namespace Game.Tests
             Assert.Contains(string.Format(LocalString.Instance.Get("Ectype_AutoFight_VipLimit"), DataVipManager.Instance.GetDataByAntoBattle(true).Level), FlyTexts());
         }
 
-        // 16: a story the server begins in a dungeon shows its steps in the talk dialog; Next past the last step ends it
-        // with the server. (In the city the NPC-talk logic closes the talk dialog: stories run in dungeons.)
+        // 16: a new role's opening story (DlgStoryline) enters the novice stage, whose first step plays story 1 in the talk
+        // dialog; Next past its last step ends it, and the stage goes on (InWorld.Enter plays it with Host commands).
         [Fact]
         public void StoryPlaysToItsEnd()
         {
-            EnterCity();
-            CloseSignIn();
-            uint ends = InWorld.Role.StoryEnds;
-            Singleton<UIManager>.singleton.SetUIState(UIManager.UIState.Ectype);
-            try
-            {
-                ServerSends(new PtcG2CNtf_BeginStory { m_dwID = 1 });
-                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNpcTalk 100"));
-                Assert.Equal(1u, StoryManager.Instance.CurrentStoryId);
-                InWorld.Run("click DlgNpcTalk m_Button_Next");
-                Assert.False(StoryManager.Instance.IsStoryEnd());
-                InWorld.Run("click DlgNpcTalk m_Button_Next");
-                Assert.True(InWorld.Pump(() => StoryManager.Instance.IsStoryEnd()));
-                Assert.Equal(ends + 1, InWorld.Role.StoryEnds);
-                Assert.False(DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible());
-            }
-            finally
-            {
-                Singleton<UIManager>.singleton.SetUIState(UIManager.UIState.Main);
-            }
+            InWorld.Enter(true);
+            Assert.Equal("storyline", InWorld.NoviceSeen[0]);
+            Assert.Equal("story 1", InWorld.NoviceSeen[1]);
+            Assert.True(StoryManager.Instance.IsStoryEnd());
+            Assert.False(DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible());
         }
 
-        // 17: a novice task from the server shows its guide steps one after another, then reports it finished.
+        // 17: after the story the novice stage shows the guide's steps one after another (closing one shows the next),
+        // reports the guide finished; the cleared stage takes the role back to the city and the server keeps it (the
+        // tutorial is done: the enter-world reply reads that clear).
         [Fact]
         public void NoviceGuideStepsAndFinishes()
         {
-            InWorld.Enter(true); // a role that no quest has left beside an npc, whose talk would hold the guide back
-            EnterCity();
-            CloseSignIn();
-            ServerSends(new PtcG2CNtf_NewNovice { m_wNoviceID = 201 });
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNoviceHelp 100"));
-            Assert.Equal(201, NoviceHelpManager.singleton.CurrentHelpData.ID);
-            InWorld.Run("click DlgNoviceHelp m_Button_Close");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgNoviceHelp 100"));
-            Assert.Equal(202, NoviceHelpManager.singleton.CurrentHelpData.ID);
-            InWorld.Run("click DlgNoviceHelp m_Button_Close");
+            InWorld.Enter(true);
+            Assert.Equal(new[] { "help 201", "help 202" }, InWorld.NoviceSeen.GetRange(2, InWorld.NoviceSeen.Count - 2).ToArray());
             Assert.True(InWorld.Pump(() => InWorld.Role.FinishedNovice.Contains(201)));
             Assert.False(DlgBase<DlgNoviceHelp, DlgNoviceHelpBehaviour>.singleton.IsVisible());
+            Assert.True(InWorld.InCity());
+            Assert.True(InWorld.Role.EctypeStars.ContainsKey(GameServer.LoginHandlers.NoviceEctypeId));
         }
     }
 }

@@ -271,8 +271,7 @@ namespace GameServer.Jobs
         {
             Dictionary<string, string> row = EctypeRow(p.RunEctype);
             uint used = (uint)Math.Max(0, World.Now() - p.RunStart);
-            int s3 = Int(row, "Star3_Time"), s2 = (int)float.Parse(row["Star2_Time"] == "" ? "0" : row["Star2_Time"]);
-            byte star = (byte)(s3 == 0 || used <= s3 ? 3 : s2 == 0 || used <= s2 ? 2 : 1);
+            byte star = Star(row, used);
             byte old;
             bool first = !p.EctypeStars.TryGetValue(p.RunEctype, out old);
             PtcG2CNtf_EctypeEnd end = new PtcG2CNtf_EctypeEnd { m_btResult = 0, m_btStartNum = star, m_dwTime = used, m_bFirstPass = first, m_bFirstThreeStarPass = star == 3 && old < 3 };
@@ -285,6 +284,13 @@ namespace GameServer.Jobs
             p.RunCardsLeft = 1;
             World.Log("ectype " + p.RunEctype + " cleared by " + p.Name + " with " + star + " stars");
             return end;
+        }
+
+        // The stars of a clear in `used` seconds, by the stage's star times.
+        public static byte Star(Dictionary<string, string> row, uint used)
+        {
+            int s3 = Int(row, "Star3_Time"), s2 = (int)float.Parse(row["Star2_Time"] == "" ? "0" : row["Star2_Time"]);
+            return (byte)(s3 == 0 || used <= s3 ? 3 : s2 == 0 || used <= s2 ? 2 : 1);
         }
 
         // ---- combat: the monsters of the run's room (its csv/map/roomstep.csv rows, their stats from csv/monster.csv) ----

@@ -88,7 +88,13 @@ namespace GameServer.Jobs
         {
             PtcC2GReq_SingleNextRoom req = (PtcC2GReq_SingleNextRoom)m;
             bool ok = p.RunEctype != 0 && p.RunSingle && (req.m_dwNextID == 0 || p.RunRooms.IndexOf((int)req.m_dwNextID) == p.RunRoom + 1);
-            if (ok && req.m_dwNextID != 0)
+            if (ok && req.m_dwNextID == 0)
+            {
+                // No next room: the client reports the end of a normal stage it ran; its reward and the way back to the city.
+                OnEndSingle(c, p, new PtcC2GReq_EndSingleEctype { m_wEctypeID = (ushort)p.RunEctype, m_btStar = DungeonHandlers.Star(DungeonHandlers.EctypeRow(p.RunEctype), req.m_dwEctypeTime) });
+                return;
+            }
+            if (ok)
             {
                 p.RunRoom++;
             }
