@@ -95,6 +95,7 @@ namespace Game.UI
                 }
                 item.Id = (int)itemData.m_oItemBase.m_dwItemID;
                 item.SetText("Label_Num", itemData.m_oItemBase.m_wItemCount.ToString());
+                item.DataType = (int)enumDataType.CITEMDATA;
                 item.Data = itemData;
             }
             uiBehaviour.m_Label_Page.SetText(string.Format("{0} / {1}", bag.CurPageIdxOfBag + 1, bag.MaxPageCount[bag.CurrentPackType]));

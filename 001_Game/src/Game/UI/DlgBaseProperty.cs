@@ -99,6 +99,7 @@ namespace Game.UI
                 }
                 item.SetQuality(itemInfo.Base.Quality);
                 item.Id = (int)equip.m_oItemBase.m_dwItemID;
+                item.DataType = (int)enumDataType.BAG;
                 item.Data = equip;
             }
         }

@@ -360,7 +360,7 @@ namespace Game.UI
 
         public void ShowFightPower(Game.Item item) { SetTitle(_CsvFightPower(item).ToString()); }
 
-        public void ShowFightPower(client.protocol.CItemData data) { SetTitle(Game.Common.Singleton<Game.TipManager>.singleton.GetEquipFightPower(data).ToString()); }
+        public void ShowFightPower(client.protocol.CItemData data) { if (data.m_oItemDetail is client.protocol.ItemDetail_Equip) { SetTitle(Game.Common.Singleton<Game.TipManager>.singleton.GetEquipFightPower(data).ToString()); } else { ShowFightPower(_RowOf(data)); } }
 
         public void ShowCompareFightPower(client.protocol.CItemData data) { SetBody(Game.Common.Singleton<Game.TipManager>.singleton.GetEquipFightPower(data).ToString()); }
 
@@ -470,6 +470,12 @@ namespace Game.UI
         public void AddFunctionButton(TipEntry a_ItemData)
         {
             IXUIListItem listItem = this.ShowDpad().m_List_Button_Function.AddListItem();
+            if (listItem != null && listItem.Buttons.Count == 0)
+            {
+                // A row made without its layout (development mode) gets the button the entry is put on, and its caption.
+                listItem.GetUIObject("Button_Function");
+                listItem.SetText("Button_Function/Label", a_ItemData.Name);
+            }
             if (listItem != null && listItem.Buttons != null && listItem.Buttons.Count > 0)
             {
                 listItem.Buttons[0].RegisterClickEventHandler(a_ItemData.ClickHandle);
