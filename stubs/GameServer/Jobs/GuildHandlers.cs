@@ -25,10 +25,10 @@ namespace GameServer.Jobs
         // The rules of the shipped guild tables (guildlevel, guilddonate, guildbuilding, guildskill, guildshop).
         private static readonly uint[] LevelCost = { 0, 1000, 3000, 6000, 10000 };       // fund to leave level n
         private static readonly byte[] LevelMaxMembers = { 0, 20, 25, 30, 35, 40 };
-        private static readonly uint[][] Donates = { new uint[] { 1, 1000, 10, 10, 100, 3, 0 }, new uint[] { 2, 0, 30, 30, 300, 2, 20 } };
+        private static readonly uint[][] Donates = { new uint[] { 1, 1000, 10, 10, 100, 3, 0 }, new uint[] { 0, 0, 30, 30, 300, 2, 20 } };
         private static readonly uint[] BuildCost = { 0, 500, 1500 };
         private static readonly uint[][] Skills = { new uint[] { 1, 1, 10 }, new uint[] { 2, 1, 10 } }; // skill id, building, medal per level
-        private static readonly uint[][] ShopItems = { new uint[] { 23015, 5, 5 }, new uint[] { 23018, 2, 15 } }; // item, day limit, medal
+        private static readonly uint[][] ShopItems = { new uint[] { 1, 23015, 5, 5 }, new uint[] { 2, 23018, 2, 15 } }; // commodity index, item, day limit, medal
 
         public static void Register(World w)
         {
@@ -68,7 +68,7 @@ namespace GameServer.Jobs
             h[3202] = JobHandlers.InWorld(OnShopLimit);
             h[3204] = JobHandlers.InWorld(OnShopBuy);
             h[6383] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GuildWageInfo { m_dwActivePoint = p.GuildContribution, m_btGuildLevel = p.Guild == null ? (byte)0 : p.Guild.Level, m_btPost = p.GuildPost }));
-            h[6379] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GuildWelfareInfo { m_btLastWeekLevel = p.Guild == null ? (byte)0 : p.Guild.Level, m_btTeag = (byte)(p.Guild == null ? 0 : p.WelfareTaken ? 2 : 1) }));
+            h[6379] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GuildWelfareInfo { m_btLastWeekLevel = p.Guild == null ? (byte)0 : p.Guild.Level, m_btTeag = (byte)(p.Guild == null ? 5 : p.WelfareTaken ? 1 : 0) }));   // 0 can take, 1 taken, 5 other error
             h[6381] = JobHandlers.InWorld(OnGetWelfare);
             h[3206] = JobHandlers.InWorld(OnBonfire);
             h[3173] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GuildActivity { m_oBonfire = Bonfire(p.Guild) }));
@@ -587,9 +587,9 @@ namespace GameServer.Jobs
 
         private static void OnLearnSkill(Connection c, PlayerState p, Protocol m)
         {
-            byte index = ((PtcC2GReq_GuildLearnSkill)m).m_btskillIndex;
+            int index = ((PtcC2GReq_GuildLearnSkill)m).m_btskillIndex - 1;   // 1-based, as guildskill.csv's GuildSkillIndex
             if (p.Guild == null) { Result(c, EMsgResult.WM_GUILD_YOU_NO_GUILD); return; }
-            if (index >= Skills.Length) { Result(c, EMsgResult.WM_GUILD_NOT_NORMAL); return; }
+            if (index < 0 || index >= Skills.Length) { Result(c, EMsgResult.WM_GUILD_NOT_NORMAL); return; }
             ushort id = (ushort)Skills[index][0];
             byte lvl;
             p.GuildSkills.TryGetValue(id, out lvl);
@@ -617,19 +617,19 @@ namespace GameServer.Jobs
         private static void OnShopBuy(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_GuildShopBuy req = (PtcC2GReq_GuildShopBuy)m;
-            uint[] row = Array.Find(ShopItems, r => r[0] == req.m_dwItemID);
+            uint[] row = Array.Find(ShopItems, r => r[0] == req.m_dwItemID);   // the commodity's index (guildshop.csv Index)
             uint bought;
             p.GuildShopBought.TryGetValue(req.m_dwItemID, out bought);
             uint count = Math.Max(1u, req.m_wCount);
             if (p.Guild == null) Result(c, EMsgResult.WM_GUILD_YOU_NO_GUILD);
             else if (row == null) Result(c, EMsgResult.WM_GUILD_NOT_NORMAL);
-            else if (bought + count > row[1]) Result(c, EMsgResult.WM_GUILD_TIME_LIMIT_FINISH);
-            else if (p.GuildMedal < row[2] * count) Result(c, EMsgResult.WM_GUILD_NO_ENOUGH_MEDAL);
+            else if (bought + count > row[2]) Result(c, EMsgResult.WM_GUILD_TIME_LIMIT_FINISH);
+            else if (p.GuildMedal < row[3] * count) Result(c, EMsgResult.WM_GUILD_NO_ENOUGH_MEDAL);
             else
             {
-                p.GuildMedal -= row[2] * count;
+                p.GuildMedal -= row[3] * count;
                 p.GuildShopBought[row[0]] = bought + count;
-                JobHandlers.SendItems(c, JobHandlers.AddItems(p, row[0], count));
+                JobHandlers.SendItems(c, JobHandlers.AddItems(p, row[1], count));
                 Attr(c, EGuildAttrType.EGUILDATTR_MEDAL, p.GuildMedal);
                 c.Send(new PtcG2CRes_GuildShopBuy { m_dwItemID = row[0], m_wDayCount = (ushort)(bought + count) });
             }
@@ -891,6 +891,7 @@ namespace GameServer.Jobs
             if (r == EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
                 p.InBattleFight = true;
+                p.BattleFightCounted = false;
                 res.m_oVecFighter.Add(new OnlineArenaFighter
                 {
                     m_strName = JobHandlers.Utf8(p.Name), m_btProfession = p.Profession, m_btLevel = (byte)p.Level, m_dwFightPower = p.FightPower, m_dwHP = p.MaxHP, m_dwAttack = p.Attack, m_dwDef = p.Defense,
@@ -902,10 +903,11 @@ namespace GameServer.Jobs
 
         private static void OnBattleNpcResult(Connection c, PlayerState p, Protocol m)
         {
-            if (!p.InBattleFight || p.Guild == null)
+            if (!p.InBattleFight || p.BattleFightCounted || p.Guild == null)
             {
                 return;
             }
+            p.BattleFightCounted = true;
             bool win = ((PtcC2GReq_GuildBattleFightNPCResult)m).m_bIsWin;
             uint score = win ? NpcWinScore : NpcLoseScore;
             p.BattleScore += score;

@@ -22,6 +22,7 @@ namespace GameServer
         public uint BattleScore;
         public byte BattleFights;
         public bool InBattleFight;
+        public bool BattleFightCounted;   // the current fight's result is counted (a re-sent result is not)
 
         public PlayerGuildInfo ToPlayerGuildInfo()
         {

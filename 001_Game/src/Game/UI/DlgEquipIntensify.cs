@@ -71,6 +71,12 @@ namespace Game.UI
             // A panel without its layout (development mode) has no fixed icon rows; each gets the row OnRefresh fills.
             for (int i = base.ShowDpad().m_List_Material.Count; i < 1; i++) base.ShowDpad().m_List_Material.AddListItem();
             for (int i = base.ShowDpad().m_List_EquipOld.Count; i < 1; i++) base.ShowDpad().m_List_EquipOld.AddListItem();
+            // The attack and defence rows, each a list of the six part cells _GetEquipIndex selects from.
+            for (int i = base.ShowDpad().m_EquipList.Count; i < 2; i++)
+            {
+                IXUIList parts = base.ShowDpad().m_EquipList.AddListItem().GetUIObject("List_Part") as IXUIList;
+                for (int j = 0; null != parts && j < ConstOnce; j++) parts.AddListItem();
+            }
         }
 
         public override void RegisterEvent()
