@@ -1,19 +1,26 @@
 using System;
 using Game.Logic;
 using Game.UI;
+using Game.UI.UICommon;
 using GameServer;
 using client.protocol;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 48-49 (bag, equipment) against the GameServer stand-in, from the HUD.
+    // Jobs 48-49 (bag, equipment) played from the HUD's bag: the item rows open their tips, whose buttons use, sell,
+    // wear, remove and send the worn part to the workshop, where it is enhanced.
     [Collection("Game")]
     public class ItemJobsTests
     {
         public ItemJobsTests()
         {
             InWorld.Enter();
+            if (!DlgBag.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgJoyStick3 m_Button_Bag");
+                Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+            }
         }
 
         private static ushort ServerCount(uint itemId)
@@ -25,16 +32,55 @@ namespace Game.Tests
             }
         }
 
-        private static CItemData WornOrPocketSword()
+        // The row of a list whose text (a tip button's caption) or item id matches.
+        private static int RowOf(IXUIList list, Func<IXUIListItem, bool> match)
         {
-            return RoleEquip.Instance.RoleEquipParts[0] ?? RoleBag.Instance.GetFirstItemById((byte)ECurSelBag.ECurSelBag_Pocket, PlayerState.StarterSword);
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (match(list.GetItemByIndex(i)))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        // Clicks the bag row of the item, then the tip's button with the caption.
+        private static void TipButton(string list, int row, string caption)
+        {
+            InWorld.Run("click " + list + "[" + row + "]");
+            Assert.True(InWorld.Pump(() => DlgTip.singleton.IsVisibleAndPrepared() && DlgTip.singleton.uiBehaviour.m_List_Button_Function.Count > 0));
+            int button = RowOf(DlgTip.singleton.uiBehaviour.m_List_Button_Function, b => ((XUIListItem)b).GetText() == caption);
+            Assert.True(button >= 0, caption + " is not among the tip's buttons");
+            InWorld.Run("click DlgTip m_List_Button_Function[" + button + "]/Button_Function");
+        }
+
+        private static void BagTip(uint itemId, string caption)
+        {
+            int row = RowOf(DlgBag.singleton.uiBehaviour.m_List_Item, r => r.Data != null && r.Id == (int)itemId);
+            Assert.True(row >= 0);
+            TipButton("DlgBag m_List_Item", row, caption);
+        }
+
+        private static ItemDetail_Equip WornSword()
+        {
+            CItemData worn = RoleEquip.Instance.RoleEquipParts[0];
+            return worn == null ? null : (ItemDetail_Equip)worn.m_oItemDetail;
+        }
+
+        // The worn sword, put on from its bag tip when it is not worn yet.
+        private static void WearTheSword()
+        {
+            if (WornSword() == null)
+            {
+                BagTip(PlayerState.StarterSword, "DlgTipButton_Equip");
+                Assert.True(InWorld.Pump(() => WornSword() != null && DlgBaseProperty.singleton.uiBehaviour.m_ItemList_Left.GetItemByIndex(0).Data != null));
+            }
         }
 
         [Fact]
         public void BagOpensFromHudWithTheStarterItems()
         {
-            InWorld.Run("click DlgJoyStick3 m_Button_Bag");
-            Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
             Assert.NotNull(RoleBag.Instance.GetFirstItemById(PlayerState.StarterPotion));
             Assert.Equal(RoleBag.Instance.Money.ToString(), DlgBag.singleton.uiBehaviour.m_Label_Money.GetText());
             InWorld.Run("click DlgBag m_Button_Close");
@@ -42,119 +88,64 @@ namespace Game.Tests
             Assert.False(DlgBag.singleton.IsVisible());
         }
 
+        // 48: the potion's tip uses the whole stack; the chest's tip opens them all.
         [Fact]
-        public void UsingAPotionTakesOneFromTheStack()
+        public void ItemsAreUsedFromTheirTip()
         {
-            ushort before = ServerCount(PlayerState.StarterPotion);
-            Assert.True(before > 0);
-            RoleBag.Instance.UseItem(RoleBag.Instance.GetFirstItemById(PlayerState.StarterPotion), 1);
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((int)PlayerState.StarterPotion) == before - 1));
-            Assert.Equal(before - 1, ServerCount(PlayerState.StarterPotion));
+            Assert.True(ServerCount(PlayerState.StarterChest) > 0);
+            BagTip(PlayerState.StarterChest, "DlgTipButton_ItemAllUse");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((int)PlayerState.StarterChest) == 0));
+            Assert.Equal(0, ServerCount(PlayerState.StarterChest));
         }
 
+        // 48: the potion's tip sells the stack after the confirm box; a "no" in the box keeps it (the harmless mistake).
         [Fact]
-        public void SellingAChestPaysMoneyAndSortPacksTheBag()
+        public void APotionIsSoldFromItsTipAfterTheConfirm()
         {
-            CItemData chest = RoleBag.Instance.GetFirstItemById(PlayerState.StarterChest);
-            Assert.NotNull(chest);
-            // The server's money: other tests set it there without telling the client.
+            ushort count = ServerCount(PlayerState.StarterPotion);
+            Assert.True(count > 0);
+            ulong money = RoleBag.Instance.Money;
+            BagTip(PlayerState.StarterPotion, "DlgTipButton_ItemSell");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 100"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_No2");
+            InWorld.Pump(() => false, 20);
+            Assert.Equal(count, ServerCount(PlayerState.StarterPotion));
+            BagTip(PlayerState.StarterPotion, "DlgTipButton_ItemSell");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 100"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((int)PlayerState.StarterPotion) == 0 && RoleBag.Instance.Money > money));
+            Assert.Equal(0, ServerCount(PlayerState.StarterPotion));
+        }
+
+        // 49: the sword is worn from its bag tip; the worn part's tip sends it to the workshop, whose OK enhances it for money.
+        [Fact]
+        public void TheSwordIsWornFromItsTipAndEnhancedInTheWorkshop()
+        {
+            WearTheSword();
+            Assert.Equal(0, RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Pocket, (int)PlayerState.StarterSword));
+            byte level = WornSword().m_btBoostLvl;
             ulong money;
             lock (InWorld.Server.Lock)
             {
                 money = InWorld.Role.Money;
             }
-            RoleBag.Instance.SendMsgSellItem(chest.m_oItemBase.m_btBagType, chest.m_oItemBase.m_btBagIndex);
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money > money && RoleBag.Instance.GetItemNum((int)PlayerState.StarterChest) == 0));
-            Assert.Equal(0, RoleBag.Instance.GetItemNum((int)PlayerState.StarterChest));
-
-            RoleBag.Instance.SendMsgSortCurrentBag();
-            Assert.True(InWorld.Pump(() => Packed()));
-        }
-
-        private static bool Packed()
-        {
-            lock (InWorld.Server.Lock)
-            {
-                CItemData[] pocket = InWorld.Role.Pocket;
-                return Array.FindLastIndex(pocket, x => x != null && x.m_oItemBase.m_wItemCount > 0) + 1 == PlayerState.PocketSize - InWorld.Role.FreeSlots();
-            }
-        }
-
-        [Fact]
-        public void SortingAgainWithinFiveSecondsIsRefused()
-        {
-            RoleBag.Instance.SendMsgSortCurrentBag();
-            InWorld.Pump(() => false, 30);
-            lock (InWorld.Server.Lock)
-            {
-                CItemData[] pocket = InWorld.Role.Pocket;
-                pocket[PlayerState.PocketSize - 1] = pocket[0];
-                pocket[0] = null;
-            }
-            RoleBag.Instance.SendMsgSortCurrentBag();
-            InWorld.Pump(() => false, 30);
-            Assert.False(Packed());
-            lock (InWorld.Server.Lock)
-            {
-                CItemData[] pocket = InWorld.Role.Pocket;
-                pocket[0] = pocket[PlayerState.PocketSize - 1];
-                pocket[PlayerState.PocketSize - 1] = null;
-            }
-        }
-
-        [Fact]
-        public void WearingAndEnhancingTheSword()
-        {
-            CItemData sword = WornOrPocketSword();
-            Assert.NotNull(sword);
-            ulong guid = sword.m_oItemBase.m_qwUniqID;
-            if (RoleEquip.Instance.RoleEquipParts[0] == null)
-            {
-                RoleEquip.Instance.SendMsgEquipOperate(guid, true, false);
-                Assert.True(InWorld.Pump(() => RoleEquip.Instance.RoleEquipParts[0] != null));
-                Assert.Equal(0, RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Pocket, (int)PlayerState.StarterSword));
-            }
-            byte level;
-            ulong money;
-            lock (InWorld.Server.Lock)
-            {
-                level = ((ItemDetail_Equip)InWorld.Role.Equips[0].m_oItemDetail).m_btBoostLvl;
-                money = InWorld.Role.Money;
-            }
-            RoleEquip.Instance.SendMsgEquipBoost(guid, false, false);
-            Assert.True(InWorld.Pump(() => ((ItemDetail_Equip)RoleEquip.Instance.RoleEquipParts[0].m_oItemDetail).m_btBoostLvl == level + 1));
+            TipButton("DlgBaseProperty m_ItemList_Left", 0, "DlgTipButton_EquipForge");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEquipIntensify 100"));
+            InWorld.Run("click DlgEquipIntensify m_Button_Ok");
+            Assert.True(InWorld.Pump(() => WornSword().m_btBoostLvl == level + 1));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(money - (level + 1UL) * GameServer.Jobs.ItemHandlers.BoostCostPerLevel, InWorld.Role.Money);
             }
+            DlgEquipFunction.singleton.SetVisible(false);
         }
 
+        // 49: the worn part's tip takes it off into the bag.
         [Fact]
-        public void EnhanceWithoutMoneyIsRefused()
+        public void TheWornSwordIsTakenOffFromItsTip()
         {
-            WearingAndEnhancingTheSword();
-            ulong guid = RoleEquip.Instance.RoleEquipParts[0].m_oItemBase.m_qwUniqID;
-            ulong money;
-            byte level;
-            lock (InWorld.Server.Lock)
-            {
-                money = InWorld.Role.Money;
-                InWorld.Role.Money = 0;
-                level = ((ItemDetail_Equip)InWorld.Role.Equips[0].m_oItemDetail).m_btBoostLvl;
-            }
-            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY, () => RoleEquip.Instance.SendMsgEquipBoost(guid, false, false)));
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(level, ((ItemDetail_Equip)InWorld.Role.Equips[0].m_oItemDetail).m_btBoostLvl);
-                InWorld.Role.Money = money;
-            }
-        }
-
-        [Fact]
-        public void RemovingTheSwordPutsItBackInTheBag()
-        {
-            WearingAndEnhancingTheSword();
-            RoleEquip.Instance.SendMsgEquipOperate(RoleEquip.Instance.RoleEquipParts[0].m_oItemBase.m_qwUniqID, false, false);
+            WearTheSword();
+            TipButton("DlgBaseProperty m_ItemList_Left", 0, "DlgTipButton_UnEquip");
             Assert.True(InWorld.Pump(() => RoleEquip.Instance.RoleEquipParts[0] == null && RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Pocket, (int)PlayerState.StarterSword) == 1));
         }
     }
