@@ -39,6 +39,8 @@ namespace Game.UI
         /// </summary>
         public override void Init()
         {
+            // A panel without its layout (development mode) has no boss slots; it gets a page of them, one a boss.
+            for (int i = this.m_pUI.m_List_Boss.Count; i < Mathf.Min(ShowNumInPage, BossManager.Instance().ConfigInfo().Count); i++) this.m_pUI.m_List_Boss.AddListItem();
             this.m_pUI.m_List_Boss.SetSelectedIndex(0);
             IXUIListItem item = this.m_pUI.m_List_Boss.GetItemByIndex(0);
             this.OnSelectBoss(item);

@@ -52,6 +52,15 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets a page of six, each with the three
+            // labels DispShop writes and the buy and tip buttons RegisterEvent hooks.
+            for (int i = uiBehaviour.m_Group_List_Item.Count; i < 6; i++)
+            {
+                IXUIListItem slot = uiBehaviour.m_Group_List_Item.AddListItem();
+                slot.SetText(2, string.Empty);
+                slot.GetUIObject("Button_Buy");
+                slot.GetUIObject("Button_Tip");
+            }
             itemPerPage = uiBehaviour.m_Group_List_Item.Count;
             // Ceiling division: with 14 catalog entries and 6 slots, (14 + 5) / 6 = 3 pages, and
             // the last page shows two entries.
