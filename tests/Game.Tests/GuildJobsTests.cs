@@ -11,7 +11,7 @@ namespace Game.Tests
 {
     // JOBS.md 39-45 played from the HUD's guild button: a new role founds its guild through the create box, develops it
     // from the guild window's buttons, and reaches the dungeon, the boss and the battle from the guild's play rows.
-    // Each class plays a new role (InWorld.Enter makes one for each test class), so each founds its own guild.
+    // Each class plays a new role (InWorld.Enter in its constructor makes one for each test class), so each founds its own guild.
     internal static class GuildPlay
     {
         private static int s_Name = 1;
@@ -27,7 +27,6 @@ namespace Game.Tests
         // The guild window of the role's own guild, founded through the create box when the role has none.
         public static ServerGuild Found()
         {
-            InWorld.Enter();
             if (!RoleGuild.Instance.HasGuild())
             {
                 InWorld.Run("click DlgJoyStick3 m_Button_Guild");
@@ -50,20 +49,27 @@ namespace Game.Tests
         // A row of the guild window's play tab: 1 the boss, 2 the dungeon, 3 the battle.
         public static void Play(int row)
         {
-            InWorld.Run("click DlgGuildMain m_Checkbox_Play");
-            InWorld.Run("click DlgGuildMain m_List_GuildPlayingMethod[" + row + "]");
+            if (!DlgGuildMain.singleton.uiBehaviour.m_Checkbox_Play.bChecked)
+            {
+                InWorld.Run("click DlgGuildMain m_Checkbox_Play");
+            }
+            Assert.StartsWith("clicked", InWorld.Run("click DlgGuildMain m_List_GuildPlayingMethod[" + row + "]"));
         }
     }
 
     [Collection("Game")]
     public class GuildJobsTests
     {
+        public GuildJobsTests()
+        {
+            InWorld.Enter();
+        }
+
         // 39: the HUD button without a guild shows the recommended guilds, a click on one applies; the create box refuses a
         // one-letter name and founds the guild under a good one, its window showing the founder as chairman.
         [Fact]
         public void BrowseApplyThenFoundAGuild()
         {
-            InWorld.Enter();
             Assert.False(RoleGuild.Instance.HasGuild());
             InWorld.Run("click DlgJoyStick3 m_Button_Guild");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuild 200"));
@@ -94,6 +100,11 @@ namespace Game.Tests
     [Collection("Game")]
     public class GuildDevelopmentJobsTests
     {
+        public GuildDevelopmentJobsTests()
+        {
+            InWorld.Enter();
+        }
+
         // 41: the donate box takes money for fund and medals (the gold donation without gold is refused); the daily count
         // stops a fourth; the skill window learns the first skill and the shop sells the first commodity for medals; the
         // welfare box offers its gift.
@@ -142,6 +153,11 @@ namespace Game.Tests
     [Collection("Game")]
     public class GuildDungeonJobsTests
     {
+        public GuildDungeonJobsTests()
+        {
+            InWorld.Enter();
+        }
+
         // 42: the play tab's dungeon row shows the entries left; its enter button starts the guild stage.
         [Fact]
         public void TheGuildDungeonIsEnteredFromThePlayRow()
@@ -159,6 +175,11 @@ namespace Game.Tests
     [Collection("Game")]
     public class GuildBossJobsTests
     {
+        public GuildBossJobsTests()
+        {
+            InWorld.Enter();
+        }
+
         // 43: the play tab's boss row opens the boss window; its fight button calls the boss (the chairman), then enters
         // the lair, where the fight fills the damage ranking.
         [Fact]
@@ -179,6 +200,11 @@ namespace Game.Tests
     [Collection("Game")]
     public class GuildBattleJobsTests
     {
+        public GuildBattleJobsTests()
+        {
+            InWorld.Enter();
+        }
+
         // 44, 45: in the season's fight time the play tab's battle row shows the battle window; the matchup's battle button
         // matches the role (against the NPC, no rival member waiting) and takes it into the arena.
         [Fact]
@@ -187,9 +213,13 @@ namespace Game.Tests
             ServerGuild g = GuildPlay.Found();
             GuildPlay.Play(3);
             Assert.True(InWorld.Pump(() => GuildBattleManager.Instance.BattleInfo != null));
-            GuildPlay.Play(3);
+            if (DlgGuildMain.singleton.IsVisible())
+            {
+                GuildPlay.Play(3);
+            }
             Assert.True(InWorld.Pump(() => DlgGuildBattleAuditionMain.singleton.IsVisible() || DlgGuildBattleVs.singleton.IsVisible(), 200), InWorld.Run("show"));
-            Assert.Contains(g.Name, InWorld.Run("show"));
+            string shown = null;
+            Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains(g.Name), 200), shown);
         }
     }
 }
