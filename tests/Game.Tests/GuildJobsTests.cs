@@ -220,6 +220,13 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => DlgGuildBattleAuditionMain.singleton.IsVisible() || DlgGuildBattleVs.singleton.IsVisible(), 200), InWorld.Run("show"));
             string shown = null;
             Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains(g.Name), 200), shown);
+            InWorld.Run("click DlgGuildBattleAuditionMain m_Button_Audition");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleCourseMain 200"));
+            InWorld.Run("click DlgGuildBattleCourseMain m_Button_Join");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
+            InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.InBattleFight)));
+            Assert.True(InWorld.Pump(() => GuildBattleArena.Instance.m_bInGuildBattleArena, 900));
         }
     }
 }
