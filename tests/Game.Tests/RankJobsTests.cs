@@ -14,21 +14,11 @@ namespace Game.Tests
             InWorld.Enter();
         }
 
+        // 47: the HUD's top button shows the level ranking, a row a role with its place, name and level, and the
+        // player's own place in it.
         [Fact]
         public void TopButtonShowsTheLevelRankingAndTheOwnRank()
         {
-            // Roles made by earlier tests may outrank the player: put it above them, so its place is on the first page.
-            ushort own;
-            lock (InWorld.Server.Lock)
-            {
-                own = InWorld.Role.Level;
-                ushort top = 0;
-                foreach (GameServer.Account a in InWorld.Server.Accounts.Values)
-                {
-                    a.Roles.ForEach(r => top = System.Math.Max(top, r.Level));
-                }
-                InWorld.Role.Level = (ushort)(top + 1);
-            }
             try
             {
                 InWorld.Run("click DlgJoyStick3 m_Button_Top");
@@ -39,14 +29,12 @@ namespace Game.Tests
                 Assert.True(rank > 0);
                 Assert.Equal(Login.Instance.m_RoleId, level.EntriesByMode[0][rank - 1].PlayerId);
                 Assert.Equal(level.EntriesByMode[0].Count, DlgRankingList.singleton.uiBehaviour.m_List_Personal.Count);
+                string shown = InWorld.Run("show");
+                Assert.Contains("[0] 1 " + level.EntriesByMode[0][0].szChaName + " ", shown);
             }
             finally
             {
                 DlgRankingList.singleton.SetVisible(false);
-                lock (InWorld.Server.Lock)
-                {
-                    InWorld.Role.Level = own;
-                }
             }
         }
 
