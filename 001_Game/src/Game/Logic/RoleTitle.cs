@@ -166,6 +166,9 @@ namespace Game.Logic
                     {
                         DlgBase<DlgTitlePossess, DlgTitlePossessBehaviour>.singleton.RefreshSetTitleButton(msg.m_btTitleID);
                     }
+                    // The role screen's title tab (the other lineage's DlgTitle) draws the worn title and its buttons anew.
+                    DlgBase<DlgTitle, DlgTitleBehaviour>.singleton.RefreshCurrentTitle();
+                    if (msg.m_btTitleID != 0) DlgBase<DlgTitle, DlgTitleBehaviour>.singleton.OnTitleEquipChanged(global::B.TitleManager.GetInstance().GetTitle(msg.m_btTitleID)); else DlgBase<DlgTitle, DlgTitleBehaviour>.singleton.OnTitleUnequipped();
                     DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("TITLE_SET_SUCCESS"));
                     break;
 
