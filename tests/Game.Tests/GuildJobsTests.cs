@@ -139,7 +139,7 @@ namespace Game.Tests
 
             InWorld.Run("click DlgGuildMain m_Button3_GShop");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildShop 100"));
-            InWorld.Run("click DlgGuildShop m_Group_List_Item[0]/Button_Buy");
+            InWorld.Run("click DlgGuildShop m_Group_List_Item[0]/Button_0");
             InWorld.Run("click DlgGuildShop m_Button_Buy");
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(23015) == 1 && RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 15));
             InWorld.Run("click DlgGuildShop m_Button_Close");
