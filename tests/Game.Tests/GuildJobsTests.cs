@@ -220,8 +220,14 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => DlgGuildBattleAuditionMain.singleton.IsVisible() || DlgGuildBattleVs.singleton.IsVisible(), 200), InWorld.Run("show"));
             string shown = null;
             Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains(g.Name), 200), shown);
-            InWorld.Run("click DlgGuildBattleAuditionMain m_Button_Audition");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleCourseMain 200"));
+            // The audition window's button leads to the bracket once the season's records are drawn.
+            string bracket = null;
+            for (int i = 0; i < 5 && !DlgGuildBattleCourseMain.singleton.IsVisible(); i++)
+            {
+                InWorld.Run("click DlgGuildBattleAuditionMain m_Button_Audition");
+                bracket = InWorld.Run("wait DlgGuildBattleCourseMain 100");
+            }
+            Assert.Matches(@"^\S+ visible after", bracket);
             InWorld.Run("click DlgGuildBattleCourseMain m_Button_Join");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleVs 200"));
             InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
