@@ -27,7 +27,8 @@ namespace Game.Tests
                 PlayerManager.RankingCategory level = pm.Categories[RankingType.RANKING_CHARACTER_LEVEL];
                 int rank = level.rankNum;
                 Assert.True(rank > 0);
-                Assert.Equal(Login.Instance.m_RoleId, level.EntriesByMode[0][rank - 1].PlayerId);
+                // Roles made by earlier tests may outrank the player beyond the first page.
+                Assert.True(rank > level.EntriesByMode[0].Count || Login.Instance.m_RoleId == level.EntriesByMode[0][rank - 1].PlayerId);
                 Assert.Equal(level.EntriesByMode[0].Count, DlgRankingList.singleton.uiBehaviour.m_List_Personal.Count);
                 string shown = InWorld.Run("show");
                 Assert.Contains("[0] 1 " + level.EntriesByMode[0][0].szChaName + " ", shown);

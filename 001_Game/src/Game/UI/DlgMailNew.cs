@@ -23,7 +23,8 @@ namespace Game.UI
 
         public override void Init()
         {
-
+            // A panel without its layout (development mode) has no attachment slot; it gets the one the item is shown in.
+            if (uiBehaviour.m_Group_Item.Count == 0) uiBehaviour.m_Group_Item.AddListItem();
         }
         public override void Reset()
         {
