@@ -235,4 +235,19 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => GuildBattleArena.Instance.m_bInGuildBattleArena, 900));
         }
     }
+
+    [Collection("Game")]
+    public class GuildRulesTests
+    {
+        // 41: the donate box sends GuildDonateType's values and the skill window 1-based skill indexes; each must name its
+        // row of the guild tables (the gold donation costs gold, the money one money; index 1 is the first skill).
+        [Fact]
+        public void DonateTypesAndSkillIndexesNameTheirTableRows()
+        {
+            InWorld.Enter();
+            Assert.True(DataGuilddonateManager.Instance.GetDataByDonateType((int)GuildDonateType.GUILD_DONATETYPE_GOLD).CostGold > 0);
+            Assert.True(DataGuilddonateManager.Instance.GetDataByDonateType((int)GuildDonateType.GUILD_DONATETYPE_MONEY).CostMoney > 0);
+            Assert.Equal(1, DataGuildskillManager.Instance.GetDataListByGuildSkillIndex(1)[0].SkillID);
+        }
+    }
 }
