@@ -250,6 +250,8 @@ namespace Game.Tests
         {
             InWorld.Enter();
             Assert.NotNull(ServerConfig.Instance.GetServerData("Local"));
+            // The local test switch is read under the lower-cased name the platform's path gives it.
+            Assert.True(File.Exists(ResourceManager.GetPath("config/Local.xml")));
             Assert.False(Local.singleton.IsLocal);
             UserHistory history = UserHistory.Instance;
             string user = history.UserName;
@@ -281,6 +283,12 @@ namespace Game.Tests
             InWorld.Enter();
             Assert.Equal("Monday", Function.GetWeekString(1));
             Assert.Equal("Unpacking resources...", LauncherString.Instance.Get("DlgInstall_Unzip"));
+            // Each launcher stage's text that Client.RefreshLauncherInfo shows has its key in launcher.txt.
+            foreach (string stage in new[] { "Prepared", "Unzip", "UnzipFinish", "DownloadUpdate", "DownloadUpdateFinish", "DownloadUpdateFailed",
+                "DownloadPatch", "DownloadPatchFinish", "DownloadPatchFailed", "DownloadServerList", "DownloadServerListFinish", "DownloadServerListFailed" })
+            {
+                Assert.NotEqual("DlgInstall_" + stage, LauncherString.Instance.Get("DlgInstall_" + stage));
+            }
             Assert.Equal("NoSuchKey", LocalString.Instance.Get("NoSuchKey"));
             GameObject panel = new GameObject("DlgSystem");
             GameObject label = new GameObject("Label");
@@ -332,13 +340,13 @@ namespace Game.Tests
             }
         }
 
-        // 86: a gamepad's d-pad (the SDK's "nibiru_" messages to Client.OnMessage) steers the player through InputManager.
+        // 86: a gamepad's d-pad (the SDK's "nibiru_" messages, delivered by the Host's platform command) steers the player through InputManager.
         [Fact]
         public void GamepadMessagesMoveThePlayer()
         {
             InWorld.Enter();
             Vector3 start = PlayerRole.Instance.Pos;
-            Client.Instance.OnMessage("nibiru_U");
+            InWorld.Run("platform nibiru_U");
             try
             {
                 Assert.Equal(Vector2.up, InputManager.Instance.GetJoyStickDir());
@@ -348,7 +356,7 @@ namespace Game.Tests
             finally
             {
                 // The d-pad let go.
-                Client.Instance.OnMessage("nibiru_DirUp");
+                InWorld.Run("platform nibiru_DirUp");
             }
         }
 
@@ -402,6 +410,41 @@ namespace Game.Tests
             // The auto-walk to an NPC runs in the main-quest route test (RewardJobsTests).
         }
 
+        // 88: the role's attribute page shows the fight power the server sent, and it is the client's own sum of the
+        // attributes shown there by the shipped power ratios; a level gained by play changes both alike.
+        [Fact]
+        public void AttributePageShowsTheFightPowerOfItsAttributes()
+        {
+            InWorld.Enter();
+            InWorld.PlayToLevel(2);
+            string trail = InWorld.Run("click DlgJoyStick3 m_Button_Strength") + "\n" + InWorld.Run("wait DlgMain 50") + "\n"
+                + InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 5") + "\n";
+            // The role tab left checked when the window was last closed: the first touch unchecks it, the second picks it.
+            if (!DlgFunctionRole.singleton.IsVisible())
+            {
+                trail += InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 50") + "\n";
+            }
+            trail += InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
+            Assert.True(InWorld.Run("wait DlgAttribute 50").StartsWith("DlgAttribute visible"), trail);
+            DlgAttributeBehaviour page = DlgAttribute.singleton.uiBehaviour;
+            FightPowerCalculator calc = FightPowerCalculator.Instance;
+            calc.Reset();
+            calc.AddAttack(int.Parse(page.m_Label_Attack.GetText()));
+            calc.AddDefence(int.Parse(page.m_Label_Defense.GetText()));
+            calc.AddMaxHp(int.Parse(page.m_Label_MaxHP.GetText()));
+            calc.AddBreak(int.Parse(page.m_Label_Destroy.GetText()));
+            calc.AddHit(int.Parse(page.m_Label_Hit.GetText()));
+            calc.AddDodge(int.Parse(page.m_Label_Dodge.GetText()));
+            calc.AddCrit(int.Parse(page.m_Label_Crit.GetText()));
+            calc.AddCritSub(int.Parse(page.m_Label_CritSub.GetText()));
+            Assert.Equal(calc.GetFightPower().ToString(), page.m_Label_FightPower.GetText());
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(InWorld.Role.FightPower.ToString(), page.m_Label_FightPower.GetText());
+            }
+            DlgMain.singleton.SetVisible(false);
+        }
+
         // 88: fight power from attributes, weighted by the shipped power ratios; names it does not know add nothing.
         [Fact]
         public void FightPowerWeighsAttributesByTheShippedRatios()
@@ -418,16 +461,24 @@ namespace Game.Tests
             Assert.Equal(0, calc.GetFightPower());
         }
 
-        // 90: a GM slash command typed as chat toggles the action list instead of being sent.
+        // 90: a GM slash command typed into the chat window toggles the action list instead of being sent (the command
+        // word is a hidden string: its token is typed).
         [Fact]
         public void GmCommandInChatTogglesTheActionList()
         {
             InWorld.Enter();
             string command = "/" + StringTable.GetString790();
-            Chat.Instance.SendMsgUserChat(1, command);
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            Assert.StartsWith("DlgChat visible", InWorld.Run("wait DlgChat 50"));
+            InWorld.Run("frames 200");
+            InWorld.Run("type DlgChat m_Input_Other " + command);
+            InWorld.Run("click DlgChat m_Send");
             Assert.True(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
-            Chat.Instance.SendMsgUserChat(1, command);
+            InWorld.Run("frames 200");
+            InWorld.Run("type DlgChat m_Input_Other " + command);
+            InWorld.Run("click DlgChat m_Send");
             Assert.False(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
+            DlgChat.singleton.SetVisible(false);
             Assert.False(Game.Common.Singleton<App.Tiles.GmCommandProcessor>.singleton.ProcessCommand("no slash"));
         }
     }
