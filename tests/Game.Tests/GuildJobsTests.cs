@@ -237,6 +237,45 @@ namespace Game.Tests
     }
 
     [Collection("Game")]
+    public class GuildAdministrationJobsTests
+    {
+        public GuildAdministrationJobsTests()
+        {
+            InWorld.Enter();
+        }
+
+        // 40: the chairman edits the guild notice in the window's edit panel; the log button lists the guild's records
+        // (the founding and a donation), the rank button the guilds by rank.
+        [Fact]
+        public void TheChairmanEditsTheNoticeAndReadsTheLogAndTheRanking()
+        {
+            ServerGuild g = GuildPlay.Found();
+            InWorld.Run("click DlgGuildMain m_Button1_GDonate");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildDonate 100"));
+            InWorld.Run("click DlgGuildDonate m_Button_Money");
+            Assert.True(InWorld.Pump(() => RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 10));
+            InWorld.Run("click DlgGuildDonate m_Button_Close");
+
+            InWorld.Run("click DlgGuildMain m_Checkbox_Info");
+            InWorld.Run("click DlgGuildMain m_Button_Modify1");
+            InWorld.Run("type DlgGuildMain m_Input_Other_Sp Raid at eight");
+            InWorld.Run("click DlgGuildMain m_Button_SetUp_Sp");
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => g.Notice == "Raid at eight" || g.NewNotice == "Raid at eight")));
+
+            InWorld.Run("click DlgGuildMain m_Button4_Log");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildLog 100"));
+            Assert.True(InWorld.Pump(() => RoleGuild.Instance.m_GuildRecordList != null && RoleGuild.Instance.m_GuildRecordList.m_oVecRecordList.Count > 0));
+            Assert.True(InWorld.Pump(() => ((XUIListItem)DlgGuildLog.singleton.uiBehaviour.m_List_GuildLog.GetItemByIndex(0)).GetText() != string.Empty));
+            InWorld.Run("click DlgGuildLog m_Button_Close");
+
+            InWorld.Run("click DlgGuildMain m_Button3_Rank");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildRank 100"));
+            string shown = null;
+            Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains("Ironwolves") && shown.Contains(g.Name), 200), shown);
+        }
+    }
+
+    [Collection("Game")]
     public class GuildRulesTests
     {
         // 41: the donate box sends GuildDonateType's values and the skill window 1-based skill indexes; each must name its
