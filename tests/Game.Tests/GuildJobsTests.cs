@@ -65,7 +65,8 @@ namespace Game.Tests
             InWorld.Enter();
         }
 
-        // 39: the HUD button without a guild shows the recommended guilds, a click on one applies; the create box refuses a
+        // 39: the HUD button without a guild shows the recommended guilds, a click on one applies, the search box finds one
+        // by its number; the create box refuses a
         // one-letter name and founds the guild under a good one, its window showing the founder as chairman.
         [Fact]
         public void BrowseApplyThenFoundAGuild()
@@ -79,6 +80,11 @@ namespace Game.Tests
             uint first = RoleGuild.Instance.GetRecommendGuildList()[0].m_dwGuildID;
             Assert.True(InWorld.Pump(() => RoleGuild.Instance.PlayerGuildInfo.m_oVecGuildApply.Contains(first)));
             Assert.Contains(InWorld.Role, GuildPlay.Locked(() => GuildHandlers.Find(first).Applies.ToList()));
+            // The search box finds a guild by its number when Enter submits it.
+            InWorld.Run("type DlgGuild m_Input 2");
+            InWorld.Run("submit DlgGuild m_Input");
+            Assert.True(InWorld.Pump(() => ((XUIListItem)DlgGuild.singleton.uiBehaviour.m_List.GetItemByIndex(0)).GetText().Contains("SilverOak")
+                && (DlgGuild.singleton.uiBehaviour.m_List.Count == 1 || ((XUIListItem)DlgGuild.singleton.uiBehaviour.m_List.GetItemByIndex(1)).GetText() == string.Empty)), InWorld.Run("show"));
 
             InWorld.Run("click DlgGuild m_ImageButton_Message");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildMessageBox 100"));
