@@ -67,6 +67,7 @@ namespace GameServer.Jobs
                     c.Send(new PtcG2CNtf_OpenSystem { m_btSysID = (byte)i });
                 }
             }
+            c.Send(HuntHandlers.Pages(p));
             World.Log(p.Name + " reaches level " + p.Level);
         }
     }
