@@ -38,7 +38,7 @@ namespace Session
 		public GridCoordinates Get(int skillId, int level)
 		{
 			DataSkill skill = FindSkill(skillId, level);
-			return skill != null ? new GridCoordinates(FindStudy(skillId, level), skill) : null;
+			return skill != null ? new GridCoordinates(DataLearnskillManager.Instance.DataList.Find(row => row.StartSkill_Normal == skillId && row.SkillGroupLv == level), skill) : null;
 		}
 
 		// A combat skill id or a skill group id (the bar's skills, Game.EquippedSkillRegistry), as TimedTile.Coordinates reads them.
