@@ -14,13 +14,6 @@ namespace GameServer
         public const int MaxRelations = 50;
         private static ulong s_NextUniq = 1;
 
-        // The shop's goods: id, item id, price, bound (lock) gold or gold, daily limit (0: none).
-        private static readonly uint[][] Commodities =
-        {
-            new uint[] { 1, 23015, 10, 1, 10 },
-            new uint[] { 2, 23018, 20, 1, 0 },
-            new uint[] { 3, 23015, 5, 0, 0 },
-        };
 
         public static void Register(World w)
         {
@@ -438,21 +431,29 @@ namespace GameServer
         }
 
         // ---- shop ----
-        private static CommodityInfo Commodity(PlayerState p, uint[] row)
+        // The shop's goods are the rows of shopcommodity.csv: id, item, price, bound (lock) gold (1) or gold, daily
+        // limit (0: none), goods type (eShopType, the shop tab that lists it).
+        private static List<Dictionary<string, string>> Commodities()
         {
-            uint bought;
-            p.DayBought.TryGetValue(row[0], out bought);
+            return Jobs.DungeonHandlers.Table("shopcommodity.csv");
+        }
+
+        private static CommodityInfo Commodity(PlayerState p, Dictionary<string, string> row)
+        {
+            uint bought, id = (uint)Jobs.DungeonHandlers.Int(row, "ID");
+            p.DayBought.TryGetValue(id, out bought);
             return new CommodityInfo
             {
-                m_dwID = row[0], m_dwItemId = row[1], m_dwPrice = row[2], m_dwRebate = 100,
-                m_btBindGold = (byte)row[3], m_dwDayLimit = row[4], m_dwDayCount = bought,
+                m_dwID = id, m_dwItemId = (uint)Jobs.DungeonHandlers.Int(row, "ItemId"), m_dwPrice = (uint)Jobs.DungeonHandlers.Int(row, "Price"), m_dwRebate = 100,
+                m_btBindGold = (byte)Jobs.DungeonHandlers.Int(row, "BindGold"), m_dwDayLimit = (uint)Jobs.DungeonHandlers.Int(row, "DayLimit"), m_dwDayCount = bought,
+                m_dwGoodsType = (uint)Jobs.DungeonHandlers.Int(row, "GoodsType"),
             };
         }
 
         private static void OnCommodityList(Connection c, PlayerState p, Protocol m)
         {
             PtcG2CRes_CommodityList res = new PtcG2CRes_CommodityList();
-            foreach (uint[] row in Commodities)
+            foreach (Dictionary<string, string> row in Commodities())
             {
                 res.m_oVecCommodityList.Add(Commodity(p, row));
             }
@@ -462,11 +463,11 @@ namespace GameServer
         private static void OnShopBuy(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_ShopBuyItem req = (PtcC2GReq_ShopBuyItem)m;
-            uint[] row = Array.Find(Commodities, r => r[0] == req.m_dwCommodityID);
+            Dictionary<string, string> row = Commodities().Find(r => Jobs.DungeonHandlers.Int(r, "ID") == req.m_dwCommodityID);
             PtcG2CRes_ShopBuyItem res = new PtcG2CRes_ShopBuyItem { m_dwCommodityID = req.m_dwCommodityID };
             if (row == null || req.m_dwCount == 0)
             {
-                res.m_wResult = 1;
+                res.m_wResult = 196;
                 c.Send(res);
                 return;
             }
@@ -475,7 +476,7 @@ namespace GameServer
             bool bound = info.m_btBindGold == 1;
             if (info.m_dwDayLimit > 0 && info.m_dwDayCount + req.m_dwCount > info.m_dwDayLimit)
             {
-                res.m_wResult = 1;
+                res.m_wResult = 197;
             }
             else if (cost > (bound ? p.LockGold : p.Gold))
             {
@@ -483,7 +484,7 @@ namespace GameServer
             }
             else if (p.FreeSlots() == 0 && Array.Find(p.Pocket, it => it != null && it.m_oItemBase.m_dwItemID == info.m_dwItemId) == null)
             {
-                res.m_wResult = 1;
+                res.m_wResult = 9;
             }
             else
             {

@@ -14,27 +14,37 @@ namespace Game.Tests
             lock (InWorld.Server.Lock) { return f(InWorld.Role); }
         }
 
-        // 60: the shop's list arrives and a buy with bound gold adds the item to the bag and takes the gold.
+        // 60: the HUD's top-up button opens the shop; on the sale tab two goods are bought with bound gold, each from its
+        // row through the buy box; on the strengthen tab a good priced in gold is refused to a player without gold.
         [Fact]
-        public void ShopBuyTakesBoundGoldAndGivesItem()
+        public void ShopBuysTwoGoodsWithBoundGold()
         {
             InWorld.Enter();
-            ShopCommodityManager.Instance.SendRequestShopCommodityList();
-            uint gold = Locked(p => p.LockGold), had = Locked(p => p.CountItem(23018));
-            ShopCommodityManager.Instance.SendMsgBuyCommodity(2, 2);
-            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(23018)) == had + 2));
-            Assert.Equal(gold - 40, Locked(p => p.LockGold));
-        }
-
-        // 60 rule: a buy beyond the commodity's daily limit is refused and costs nothing.
-        [Fact]
-        public void ShopDailyLimitRefusesTheBuy()
-        {
-            InWorld.Enter();
-            uint gold = Locked(p => p.LockGold);
-            ShopCommodityManager.Instance.SendMsgBuyCommodity(1, 11);
+            uint bound = Locked(p => p.LockGold), potions = Locked(p => p.CountItem(1001)), scraps = Locked(p => p.CountItem(1103));
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            InWorld.Run("frames 5");
+            foreach (int row in new[] { 0, 1 })
+            {
+                InWorld.Run("click DlgTopUp m_Group_List[" + row + "]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
+            }
+            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(1103)) == scraps + 1));
+            Assert.Equal(potions + 1, Locked(p => p.CountItem(1001)));
+            Assert.Equal(bound - 30, Locked(p => p.LockGold));
+            uint gold = Locked(p => p.Gold);
+            InWorld.Run("click DlgTopUp m_Checkbox_Strengthen");
+            InWorld.Run("frames 5");
+            InWorld.Run("click DlgTopUp m_Group_List[0]");
+            InWorld.Run("wait DlgShopBuy");
+            InWorld.Run("click DlgShopBuy m_Button_Buy");
             InWorld.Pump(() => false, 30);
-            Assert.Equal(gold, Locked(p => p.LockGold));
+            Assert.Equal(potions + 1, Locked(p => p.CountItem(1001)));
+            Assert.Equal(gold, Locked(p => p.Gold));
+            InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
         // 61: tokens in the bag are exchanged for goods; without tokens the exchange is refused.
