@@ -263,6 +263,7 @@ namespace GameServer
                 m_qwMoney = p.Money,
                 m_dwGold = p.Gold,
                 m_dwLockGold = p.LockGold,
+                m_dwPrayGoldOption = Jobs.ShopHandlers.PrayTotal() > 0 ? 1u : 0u,
                 m_dwPkPoint = p.PkPoint,
                 m_dwMapID = CityMapId,
                 m_fPosX = CitySpawnX,

@@ -10,6 +10,7 @@ namespace GameServer
         public byte VipLevel;
         public byte FreeLotteryLeft = 1;
         public byte FreeRouletteLeft = 1;
+        public DateTime PayFreeAt = DateTime.Now.AddDays(1);
         public uint PrayCount;
         public byte HitGoldCount;
         public byte WeekLogin;

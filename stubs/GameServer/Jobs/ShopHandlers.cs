@@ -10,9 +10,8 @@ namespace GameServer.Jobs
         // Draw costs by ELotteryType: money for the money draws, gold for the paid ones; draws per type.
         private static readonly uint[] LotteryCost = { 0, 10000, 90000, 100, 900 };
         private static readonly uint[] LotteryDraws = { 1, 1, 10, 1, 10 };
-        private static readonly uint[] Pool = { 23015, 23018 };
-        public const uint PrayTotal = 5, PrayGoldStep = 20, PrayMoney = 5000;
-        public const uint HitGoldCost = 10, HitGoldMoney = 2000;
+        // The paid single draw is free once a day (its countdown m_dwPayFreeCD).
+        private static readonly TimeSpan PayFreeCD = TimeSpan.FromDays(1);
         // Exchange goods: id, token item, tokens needed, item given.
         private static readonly uint[][] Goods = { new uint[] { 1, 23018, 2, 23015 }, new uint[] { 2, 23015, 5, 23018 } };
         private static readonly Random s_Rand = new Random();
@@ -23,7 +22,7 @@ namespace GameServer.Jobs
             w.Handlers[90041] = JobHandlers.InWorld(OnLottery);
             w.Handlers[6047] = JobHandlers.InWorld(OnRouletteList);
             w.Handlers[3151] = JobHandlers.InWorld(OnRoulette);
-            w.Handlers[1292] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PrayGoldInfo { m_dwCurrentCount = p.PrayCount, m_dwTotalCount = PrayTotal, m_dwNextNeedGold = (p.PrayCount + 1) * PrayGoldStep }));
+            w.Handlers[1292] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PrayGoldInfo { m_dwCurrentCount = p.PrayCount, m_dwTotalCount = PrayTotal(), m_dwNextNeedGold = PrayNeed(p) }));
             w.Handlers[1290] = JobHandlers.InWorld(OnPrayGold);
             w.Handlers[6361] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_HitGoldInfo { m_btCostNum = p.HitGoldCount }));
             w.Handlers[6359] = JobHandlers.InWorld(OnHitGold);
@@ -32,7 +31,37 @@ namespace GameServer.Jobs
 
         private static PtcG2CRes_LotteryInfo LotteryInfo(PlayerState p)
         {
-            return new PtcG2CRes_LotteryInfo { m_btFreeCountLeft = p.FreeLotteryLeft, m_btPayCountLeft = 10, m_btSinglePayCount = 1 };
+            uint cd = (uint)Math.Max(0, Math.Ceiling((p.PayFreeAt - DateTime.Now).TotalSeconds));
+            return new PtcG2CRes_LotteryInfo { m_btFreeCountLeft = p.FreeLotteryLeft, m_btPayCountLeft = 10, m_btSinglePayCount = 1, m_dwPayFreeCD = cd };
+        }
+
+        // The draw pool of cardlibrary.csv (IsShow, IsCharge, RewardId: the item drawn): the paid draws' rows or the others.
+        private static List<uint> Pool(bool paid)
+        {
+            List<uint> pool = new List<uint>();
+            foreach (Dictionary<string, string> r in DungeonHandlers.Table("cardlibrary.csv"))
+            {
+                if ((DungeonHandlers.Int(r, "IsCharge") != 0) == paid) pool.Add((uint)DungeonHandlers.Int(r, "RewardId"));
+            }
+            return pool;
+        }
+
+        // The gold prayers and golden-hand uses of a day, one row each in goldhand.csv (Count, the use's number; PrayGold
+        // and PrayMoney, its prayer's cost and gold; HitGoldCost and HitGoldMoney, its golden hand's cost and money).
+        private static Dictionary<string, string> GoldHand(uint count, string column)
+        {
+            return DungeonHandlers.Table("goldhand.csv").Find(r => DungeonHandlers.Int(r, "Count") == count && DungeonHandlers.Int(r, column) > 0);
+        }
+
+        public static uint PrayTotal()
+        {
+            return (uint)DungeonHandlers.Table("goldhand.csv").FindAll(r => DungeonHandlers.Int(r, "PrayGold") > 0).Count;
+        }
+
+        private static uint PrayNeed(PlayerState p)
+        {
+            Dictionary<string, string> row = GoldHand(p.PrayCount + 1, "PrayGold");
+            return row == null ? 0 : (uint)DungeonHandlers.Int(row, "PrayGold");
         }
 
         private static void OnLottery(Connection c, PlayerState p, Protocol m)
@@ -41,7 +70,9 @@ namespace GameServer.Jobs
             PtcG2CRes_Lottery res = new PtcG2CRes_Lottery { m_nType = type };
             int t = (int)type;
             bool gold = type == ELotteryType.ELOTTERYTYPE_PAYONE || type == ELotteryType.ELOTTERYTYPE_PAYTEN;
-            if (t < 0 || t >= LotteryCost.Length)
+            bool payFree = type == ELotteryType.ELOTTERYTYPE_PAYONE && DateTime.Now >= p.PayFreeAt;
+            List<uint> pool = Pool(gold);
+            if (t < 0 || t >= LotteryCost.Length || pool.Count == 0)
             {
                 res.m_wResult = (ushort)EMsgResult.WM_MSG_RESULT_FAIL;
             }
@@ -49,7 +80,7 @@ namespace GameServer.Jobs
             {
                 res.m_wResult = (ushort)EMsgResult.WM_FREELOTTERY_CD;
             }
-            else if (gold ? p.Gold < LotteryCost[t] : p.Money < LotteryCost[t])
+            else if (!payFree && (gold ? p.Gold < LotteryCost[t] : p.Money < LotteryCost[t]))
             {
                 res.m_wResult = (ushort)(gold ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD : EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY);
             }
@@ -60,12 +91,13 @@ namespace GameServer.Jobs
             else
             {
                 if (type == ELotteryType.ELOTTERYTYPE_FREE) p.FreeLotteryLeft--;
+                else if (payFree) p.PayFreeAt = DateTime.Now + PayFreeCD;
                 else if (gold) p.Gold -= LotteryCost[t];
                 else p.Money -= LotteryCost[t];
                 List<CItemData> changed = new List<CItemData>();
                 for (int i = 0; i < LotteryDraws[t]; i++)
                 {
-                    uint item = Pool[s_Rand.Next(Pool.Length)];
+                    uint item = pool[s_Rand.Next(pool.Count)];
                     res.m_oVecItem.Add(new ClientItemBrief { m_dwItemID = item, m_dwItemNum = 1 });
                     changed.AddRange(JobHandlers.AddItems(p, item, 1));
                 }
@@ -95,9 +127,10 @@ namespace GameServer.Jobs
             else
             {
                 p.FreeRouletteLeft--;
-                int slot = s_Rand.Next(Pool.Length);
+                List<uint> pool = Pool(false);
+                int slot = s_Rand.Next(pool.Count);
                 res.m_btindex = (byte)(slot + 1);
-                res.m_dwitemID = Pool[slot];
+                res.m_dwitemID = pool[slot];
                 res.m_wnum = 1;
                 JobHandlers.SendItems(c, JobHandlers.AddItems(p, res.m_dwitemID, 1));
             }
@@ -106,9 +139,10 @@ namespace GameServer.Jobs
 
         private static void OnPrayGold(Connection c, PlayerState p, Protocol m)
         {
-            uint need = (p.PrayCount + 1) * PrayGoldStep;
-            PtcG2CRes_PrayGold res = new PtcG2CRes_PrayGold { m_dwTotalCount = PrayTotal };
-            if (p.PrayCount >= PrayTotal)
+            uint need = PrayNeed(p);
+            Dictionary<string, string> row = GoldHand(p.PrayCount + 1, "PrayGold");
+            PtcG2CRes_PrayGold res = new PtcG2CRes_PrayGold { m_dwTotalCount = PrayTotal() };
+            if (row == null)
             {
                 res.m_wResult = (ushort)EMsgResult.WM_PRAY_NUM_LIMIT;
             }
@@ -120,27 +154,29 @@ namespace GameServer.Jobs
             {
                 p.Gold -= need;
                 p.PrayCount++;
-                p.Money += PrayMoney;
-                res.m_dwGold = PrayMoney;
+                p.Money += (uint)DungeonHandlers.Int(row, "PrayMoney");
+                res.m_dwGold = (uint)DungeonHandlers.Int(row, "PrayMoney");
                 res.m_dwRatio = 1;
                 JobHandlers.SendMoney(c, p);
             }
             res.m_dwCurrentCount = p.PrayCount;
-            res.m_dwNextNeedGold = (p.PrayCount + 1) * PrayGoldStep;
+            res.m_dwNextNeedGold = PrayNeed(p);
             c.Send(res);
         }
 
-        // The golden hand: a use costs gold and gives money; the uses a day grow with the VIP level.
+        // The golden hand: a use costs gold and gives money; the uses a day are the VIP level's (vip.csv HitGold).
         public static uint HitGoldLimit(PlayerState p)
         {
-            return 3u + 2u * p.VipLevel;
+            Dictionary<string, string> vip = DungeonHandlers.Table("vip.csv").Find(r => DungeonHandlers.Int(r, "Level") == p.VipLevel);
+            return vip == null ? 0 : (uint)DungeonHandlers.Int(vip, "HitGold");
         }
 
         private static void OnHitGold(Connection c, PlayerState p, Protocol m)
         {
-            uint cost = HitGoldCost * (p.HitGoldCount + 1u);
+            Dictionary<string, string> row = GoldHand(p.HitGoldCount + 1u, "HitGoldCost");
+            uint cost = row == null ? 0 : (uint)DungeonHandlers.Int(row, "HitGoldCost");
             PtcG2CRes_HitGold res = new PtcG2CRes_HitGold { m_dwCostMoney = cost };
-            if (p.HitGoldCount >= HitGoldLimit(p))
+            if (p.HitGoldCount >= HitGoldLimit(p) || row == null)
             {
                 res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL;
             }
@@ -153,8 +189,9 @@ namespace GameServer.Jobs
                 byte crit = (byte)(s_Rand.Next(5) == 0 ? 2 : 1);
                 p.Gold -= cost;
                 p.HitGoldCount++;
-                p.Money += HitGoldMoney * crit;
-                res.m_dwGetMoney = HitGoldMoney * crit;
+                uint money = (uint)DungeonHandlers.Int(row, "HitGoldMoney") * crit;
+                p.Money += money;
+                res.m_dwGetMoney = money;
                 res.m_btCrit = crit;
                 JobHandlers.SendMoney(c, p);
             }
