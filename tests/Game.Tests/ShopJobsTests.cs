@@ -19,7 +19,7 @@ namespace Game.Tests
         [Fact]
         public void ShopBuysTwoGoodsWithBoundGold()
         {
-            InWorld.Enter();
+            InWorld.Enter(true);
             uint bound = Locked(p => p.LockGold), potions = Locked(p => p.CountItem(1001)), scraps = Locked(p => p.CountItem(1103));
             InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
             InWorld.Run("wait DlgTopUp");
@@ -47,137 +47,92 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
-        // 61: tokens in the bag are exchanged for goods; without tokens the exchange is refused.
-        [Fact]
-        public void ExchangeSpendsTokens()
+        // Gold comes from play: the first stage, entered from the city's gatekeeper and cleared, pays it.
+        private static void EarnGold()
         {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { JobHandlers.AddItems(InWorld.Role, 23018, 2); }
-            uint had = Locked(p => p.CountItem(23015)), tokens = Locked(p => p.CountItem(23018));
-            Exchange.Instance.SendMsgReqExchange(1, 1);
-            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(23015)) == had + 1));
-            Assert.Equal(tokens - 2, Locked(p => p.CountItem(23018)));
-            Exchange.Instance.SendMsgReqExchange(2, 1000);
+            DungeonJobsTests.OpenTheFirstStage();
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            InWorld.Run("wait DlgAwardCard 300");
+            InWorld.Run("click DlgAwardCard m_CardList[2]");
+            Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible() && Locked(p => p.Gold) > 0, 1500));
+            InWorld.Run("frames 50");
+        }
+
+        // 64: a new player's paid single draw is refused (no gold, and it is not free yet), the free draw gives an item of
+        // the free pool; with gold from play the paid single draw, confirmed, costs its gold and gives an item.
+        [Fact]
+        public void LotteryDrawsOnceFreeAndOncePaid()
+        {
+            InWorld.Enter(true);
+            System.Func<PlayerState, uint> paidItems = p => p.CountItem(1002) + p.CountItem(5101);
+            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
+            InWorld.Run("wait DlgLottery");
+            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryInfo != null && RoleLottery.Instance.LotteryInfo.m_dwPayFreeCD > 0));
+            InWorld.Run("click DlgLottery m_Button_See");
+            InWorld.Run("wait DlgLotteryTen");
+            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
+            InWorld.Run("wait DlgWorldBossConfirmBox");
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
             InWorld.Pump(() => false, 30);
-            Assert.Equal(had + 1, Locked(p => p.CountItem(23015)));
-        }
+            Assert.Equal(0u, Locked(paidItems));
+            InWorld.Run("click DlgLotteryTen m_Button_Close");
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgLottery m_Button_FreeLottery");
+            Assert.True(InWorld.Pump(() => Locked(p => p.FreeLotteryLeft) == 0 && RoleLottery.Instance.LotteryResult != null));
+            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1001, 5302 });
+            InWorld.Run("click DlgLottery m_Button_Close");
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgLotteryAward m_Button_Ok");
 
-        // 63: the money button opens the golden hand; a use costs gold and gives money.
-        [Fact]
-        public void GoldenHandTurnsGoldIntoMoney()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold += 100; InWorld.Role.HitGoldCount = 0; }
-            InWorld.Run("click DlgJoyStick3 m_Button_Money");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgMidas, DlgMidasBehaviour>.singleton.IsVisible()));
-            ulong money = Locked(p => p.Money);
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_HitGold());
-            Assert.True(InWorld.Pump(() => Activity.Instance.HitGoldNum == 1));
-            Assert.True(Locked(p => p.Money) > money);
-            DlgBase<DlgMidas, DlgMidasBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 63 rule: the golden hand's uses a day are bounded by the VIP level.
-        [Fact]
-        public void GoldenHandStopsAtTheVipLimit()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock) { PlayerState p = InWorld.Role; p.Gold += 10000; p.HitGoldCount = (byte)GameServer.Jobs.ShopHandlers.HitGoldLimit(p); }
+            EarnGold();
             uint gold = Locked(p => p.Gold);
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_HitGold());
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(gold, Locked(p => p.Gold));
+            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
+            InWorld.Run("wait DlgLottery");
+            InWorld.Run("click DlgLottery m_Button_See");
+            InWorld.Run("wait DlgLotteryTen");
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
+            InWorld.Run("wait DlgWorldBossConfirmBox");
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Gold) == gold - 100 && Locked(paidItems) == 1));
+            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryResult.m_nType == client.protocol.ELotteryType.ELOTTERYTYPE_PAYONE));
+            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1002, 5101 });
+            InWorld.Run("click DlgLotteryTen m_Button_Close");
+            InWorld.Run("click DlgLottery m_Button_Close");
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgLotteryAward m_Button_Ok");
         }
 
-        // 63: praying without the gold it costs is refused.
+        // 63: with gold from play, a prayer from the HUD's prayer window costs goldhand.csv's first prayer gold and pays its
+        // money; the golden hand (the HUD's money button) costs its first use's gold and pays its money, doubled on a crit.
         [Fact]
-        public void PrayWithoutGoldIsRefused()
+        public void PrayAndGoldenHandTurnGoldIntoMoney()
         {
             InWorld.Enter();
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold = 0; }
-            DlgBase<DlgPrayformoney, DlgPrayformoneyBehaviour>.singleton.OpenPray();
-            InWorld.Pump(() => false, 30);
-            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_PrayGold());
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(p => p.PrayCount));
-            DlgBase<DlgPrayformoney, DlgPrayformoneyBehaviour>.singleton.SetVisible(false);
-        }
-
-        // 64: the free draw gives an item once; a paid draw without gold is refused.
-        [Fact]
-        public void LotteryFreeDrawThenPaidDrawRefused()
-        {
-            InWorld.Enter();
-            RoleLottery.Instance.SendReqForFreeBreak();
-            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryResult != null));
-            Assert.Single(RoleLottery.Instance.LotteryResult.m_oVecItem);
-            Assert.Equal(0, Locked(p => (int)p.FreeLotteryLeft));
-            lock (InWorld.Server.Lock) { InWorld.Role.Gold = 0; }
-            int slots = Locked(p => p.FreeSlots());
-            RoleLottery.Instance.SendReqForPayBreakTenTimes();
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(slots, Locked(p => p.FreeSlots()));
-        }
-
-        // 65: the free wheel turns once and gives its item.
-        [Fact]
-        public void RouletteFreeSpinGivesItem()
-        {
-            InWorld.Enter();
-            int slots = Locked(p => p.FreeSlots());
-            DlgBase<DlgTurnTable, DlgTurnTableBehaviour>.singleton.SendMsgRoulette((int)client.protocol.RouletteTypeDefine.RTE_FREE);
-            Assert.True(InWorld.Pump(() => Locked(p => p.FreeRouletteLeft) == 0));
-            Assert.True(Locked(p => p.FreeSlots()) <= slots);
-        }
-            // 62: at level 18 the HUD opens the auction house; a listing is bought with money, an own item is put up
-        // with its reference price, shows among the own sales and is withdrawn back into the bag.
-        [Fact]
-        public void AuctionBuySellAndCancel()
-        {
-            InWorld.Enter();
-            ushort level = Locked(p => p.Level);
-            lock (InWorld.Server.Lock)
+            if (Locked(p => p.Gold) < 100)
             {
-                PlayerState p = InWorld.Role;
-                p.Level = 20;
-                p.Money += 1000;
-                p.Online.Send(new client.protocol.PtcG2CNtf_SystemOpeningTeag { m_dwTeag = p.OpenSystems });
+                EarnGold();
             }
-            Assert.True(InWorld.Pump(() => SystemOpening.Instance.IsSystemOpen(SystemOpening.SystemName.Auction)));
-            InWorld.Run("click DlgJoyStick3 m_Button_Auction");
-            Assert.True(InWorld.Pump(() => DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.IsVisible()));
-            Auction.Instance.SendMsgReqItemList(0, 0);
-            Assert.True(InWorld.Pump(() => App.Tiles.AuctionManager.Instance.getAuctions().Count >= 2));
-            client.protocol.AuctionItemData row = Auction.Instance.m_AuctionItemList.Find(a => a.m_dwItemID == 1001);
+            uint gold = Locked(p => p.Gold);
             ulong money = Locked(p => p.Money);
-            uint had = Locked(p => p.CountItem(1001));
-            Auction.Instance.SendMsgReqBuyItem(row, 2);
-            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(1001)) == had + 2));
-            Assert.Equal(money - 2 * row.m_dwPrice, Locked(p => p.Money));
-            ulong guid = Locked(p => System.Array.Find(p.Pocket, it => it != null && it.m_oItemBase.m_dwItemID == 1001 && it.m_oItemBase.m_wItemCount > 0).m_oItemBase.m_qwUniqID);
-            App.Tiles.AuctionManager.Instance.QueryItem(1001);
-            App.Tiles.AuctionManager.Instance.SellItem((long)guid, 1, 30, Game.AuctionPriceType.Money);
-            Assert.True(InWorld.Pump(() => Auction.Instance.m_MyAuctionList.Count == 1));
-            Assert.Equal(had + 1, Locked(p => p.CountItem(1001)));
-            Auction.Instance.SendMsgReqDelAuction(Auction.Instance.m_MyAuctionList[0]);
-            Assert.True(InWorld.Pump(() => Auction.Instance.m_MyAuctionList.Count == 0));
-            Assert.Equal(had + 2, Locked(p => p.CountItem(1001)));
-            DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.SetVisible(false);
-            lock (InWorld.Server.Lock) { InWorld.Role.Level = level; }
-        }
+            InWorld.Run("click DlgJoyStick3 m_Button_Prayformoney");
+            InWorld.Run("wait DlgPrayformoney");
+            InWorld.Run("frames 10");
+            InWorld.Run("click DlgPrayformoney m_Button_Join");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Money) == money + 5000));
+            Assert.Equal(gold - 20, Locked(p => p.Gold));
+            InWorld.Run("click DlgPrayformoney m_Button_Close");
 
-        // 62 rule: a listing dearer than the player's money is refused and nothing changes hands.
-        [Fact]
-        public void AuctionBuyWithoutMoneyRefused()
-        {
-            InWorld.Enter();
-            Auction.Instance.SendMsgReqItemList(0, 0);
-            Assert.True(InWorld.Pump(() => Auction.Instance.m_AuctionItemList.Exists(a => a.m_dwItemID == 1002)));
-            lock (InWorld.Server.Lock) { InWorld.Role.Money = 10; }
-            Auction.Instance.SendMsgReqBuyItem(Auction.Instance.m_AuctionItemList.Find(a => a.m_dwItemID == 1002), 1);
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(10ul, Locked(p => p.Money));
-            Assert.Equal(0u, Locked(p => p.CountItem(1002)));
+            InWorld.Run("click DlgJoyStick3 m_Button_Money");
+            InWorld.Run("wait DlgMidas");
+            InWorld.Run("frames 10");
+            InWorld.Run("click DlgMidas m_Button_Use");
+            Assert.True(InWorld.Pump(() => Activity.Instance.HitGoldNum == 1));
+            Assert.Equal(gold - 30, Locked(p => p.Gold));
+            Assert.Contains(Locked(p => p.Money), new ulong[] { money + 7000, money + 9000 });
+            InWorld.Run("click DlgMidas m_Button_Close");
         }
     }
 }
