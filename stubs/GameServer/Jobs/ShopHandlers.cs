@@ -12,8 +12,6 @@ namespace GameServer.Jobs
         private static readonly uint[] LotteryDraws = { 1, 1, 10, 1, 10 };
         // The paid single draw is free once a day (its countdown m_dwPayFreeCD).
         private static readonly TimeSpan PayFreeCD = TimeSpan.FromDays(1);
-        // Exchange goods: id, token item, tokens needed, item given.
-        private static readonly uint[][] Goods = { new uint[] { 1, 23018, 2, 23015 }, new uint[] { 2, 23015, 5, 23018 } };
         private static readonly Random s_Rand = new Random();
 
         public static void Register(World w)
@@ -202,13 +200,15 @@ namespace GameServer.Jobs
         private static void OnExchange(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_Exchange req = (PtcC2GReq_Exchange)m;
-            uint[] g = Array.Find(Goods, r => r[0] == req.m_dwGoodsId);
+            // The goods asked for by item id, among an exchange.csv row's GoodsId; its TokenNum of TokenId each.
+            Dictionary<string, string> g = DungeonHandlers.Table("exchange.csv").Find(r => Array.IndexOf(r["GoodsId"].Split(';'), req.m_dwGoodsId.ToString()) >= 0);
+            uint token = g == null ? 0 : (uint)DungeonHandlers.Int(g, "TokenId"), need = g == null ? 0 : (uint)DungeonHandlers.Int(g, "TokenNum") * req.m_dwNum;
             PtcG2CRes_Exchange res = new PtcG2CRes_Exchange { m_dwGoodsId = req.m_dwGoodsId, m_dwNum = req.m_dwNum };
             if (g == null || req.m_dwNum == 0)
             {
                 res.m_nResult = EMsgResult.WM_EXCHANGE_NO_ALLOW;
             }
-            else if (p.CountItem(g[1]) < g[2] * req.m_dwNum)
+            else if (p.CountItem(token) < need)
             {
                 res.m_nResult = EMsgResult.WM_EXCHANGE_NO_ITEM;
             }
@@ -218,10 +218,10 @@ namespace GameServer.Jobs
             }
             else
             {
-                List<CItemData> changed = p.TakeItem(g[1], g[2] * req.m_dwNum);
-                changed.AddRange(JobHandlers.AddItems(p, g[3], req.m_dwNum));
+                List<CItemData> changed = p.TakeItem(token, need);
+                changed.AddRange(JobHandlers.AddItems(p, req.m_dwGoodsId, req.m_dwNum));
                 JobHandlers.SendItems(c, changed);
-                res.m_dwObjGoodsId = g[3];
+                res.m_dwObjGoodsId = req.m_dwGoodsId;
             }
             c.Send(res);
         }
