@@ -122,28 +122,30 @@ namespace Game.Tests
         [Fact]
         public void PetsAreListedLeveledAndSentToFight()
         {
+            // A new role (level 1): a pet is not leveled above its role's level; the role's levels and money come from
+            // its main quests, then the pet levels up.
+            InWorld.Enter(true);
             InWorld.Run("click DlgJoyStick3 m_Button_Pet");
             Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
             Assert.Equal(2, DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.Count);
-
             InWorld.Run("select DlgPetMainUi m_Group_PetList_Get 1");
             Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
             NewClientPetInfo pet = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.GetItemByIndex(1).Data as NewClientPetInfo;
             byte level = pet.m_btLevel;
             InWorld.Run("click DlgPetTip m_Button_Upgrade");
             InWorld.Pump(() => false, 60);
-            Assert.Equal(level, pet.m_btLevel);  // not above the role's level
-            EnoughMoney();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 10;
-            }
+            Assert.Equal(level, pet.m_btLevel);
+            InWorld.Run("click DlgPetTip m_Button_Close");
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
+
+            InWorld.PlayToLevel(12);
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("select DlgPetMainUi m_Group_PetList_Get 1");
+            Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
+            pet = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.GetItemByIndex(1).Data as NewClientPetInfo;
             InWorld.Run("click DlgPetTip m_Button_Upgrade");
             Assert.True(InWorld.Pump(() => pet.m_btLevel == level + 1));
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 1;
-            }
             InWorld.Run("click DlgPetTip m_Button_Close");
 
             InWorld.Run("click DlgPetMainUi m_Button_Fight");

@@ -8,7 +8,7 @@ namespace GameServer.Jobs
 {
     public static class AuctionHandlers
     {
-        public const uint SellerId = 900001, ListingSeconds = 86400, RefItemPrice = 100, RefMoneyGoldPer100k = 10;
+        public const uint SellerId = 900001, ListingSeconds = 86400, RefMoneyGoldPer100k = 10;
         public const byte MoneyMainType = 7;
         // Amounts of the money listings by sub type 1..5 (the client's Auction.m_MoneyArray).
         private static readonly uint[] MoneyAmounts = { 100000, 500000, 2000000, 5000000, 10000000 };
@@ -26,10 +26,10 @@ namespace GameServer.Jobs
                 AddItem(SellerId, PlayerState.NewItem(0, 0, 1002, 1), 1, 300);
                 s_Money.Add(new AuctionMoneyData { m_dwAuctionID = s_NextId++, m_dwRoleID = SellerId, m_dwStartTime = (uint)World.Now(), m_dwPrice = 12, m_btMainType = MoneyMainType, m_btSubType = 1, m_dwLeftTime = ListingSeconds });
             }
-            w.Handlers[1088] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionItemList { m_btMainType = ((PtcC2GReq_AuctionItemList)m).m_btMainType, m_btSubType = ((PtcC2GReq_AuctionItemList)m).m_btSubType, m_oVecAuctionList = new List<AuctionItemData>(s_Items) }));
+            w.Handlers[1088] = JobHandlers.InWorld(OnItemList);
             w.Handlers[1094] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionMoneyList { m_btMainType = MoneyMainType, m_btSubType = ((PtcC2GReq_AuctionMoneyList)m).m_btSubType, m_oVecAuctionList = new List<AuctionMoneyData>(s_Money) }));
             w.Handlers[1096] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionMyList { m_oVecAuctionItemList = s_Items.FindAll(a => a.m_dwRoleID == p.RoleId), m_oVecAuctionMoneyList = s_Money.FindAll(a => a.m_dwRoleID == p.RoleId) }));
-            w.Handlers[1086] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionRefItemPrice { m_dwItemID = ((PtcC2GReq_AuctionRefItemPrice)m).m_dwItemID, m_dwRefPrice = RefItemPrice }));
+            w.Handlers[1086] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionRefItemPrice { m_dwItemID = ((PtcC2GReq_AuctionRefItemPrice)m).m_dwItemID, m_dwRefPrice = (uint)ItemInt(((PtcC2GReq_AuctionRefItemPrice)m).m_dwItemID, "Value") }));
             w.Handlers[1084] = JobHandlers.InWorld(OnRefMoneyPrice);
             w.Handlers[1102] = JobHandlers.InWorld(OnItemDetail);
             w.Handlers[1106] = JobHandlers.InWorld(OnSearch);
@@ -46,6 +46,22 @@ namespace GameServer.Jobs
             s_Items.Add(a);
             s_Goods[a.m_dwAuctionID] = goods;
             return a;
+        }
+
+        // A column of the item's row in the shipped item table (TradeType1/TradeType2: its auction main and sub type;
+        // Value: its reference price).
+        private static int ItemInt(uint itemId, string column)
+        {
+            Dictionary<string, string> row = DungeonHandlers.Table("item.csv").Find(r => DungeonHandlers.Int(r, "ID") == itemId);
+            return row == null ? 0 : DungeonHandlers.Int(row, column);
+        }
+
+        // The listings of the asked main type, and of its sub type unless that is 0 (all of the main type).
+        private static void OnItemList(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_AuctionItemList req = (PtcC2GReq_AuctionItemList)m;
+            List<AuctionItemData> rows = s_Items.FindAll(a => ItemInt(a.m_dwItemID, "TradeType1") == req.m_btMainType && (req.m_btSubType == 0 || ItemInt(a.m_dwItemID, "TradeType2") == req.m_btSubType));
+            c.Send(new PtcG2CRes_AuctionItemList { m_btMainType = req.m_btMainType, m_btSubType = req.m_btSubType, m_oVecAuctionList = rows });
         }
 
         private static uint MoneyAmount(byte subType)
