@@ -176,20 +176,42 @@ namespace Game.Tests
             return -1;
         }
 
+        // A pet is starred up from its tip (the star button, then the confirm box): a pet short of petstar.csv's souls is
+        // refused by the tip itself, one with the souls takes its star and pays the row's money.
         [Fact]
-        public void PetStarUpWithoutSoulsIsRefused()
+        public void PetIsStarredUpFromItsTip()
         {
-            NewClientPetInfo pet = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum < 20);
-            Assert.NotNull(pet);
-            byte star = pet.m_btStar;
-            RolePetNew.Instance.SendMsgReqPetStarUp(pet.m_dwPetID);
-            InWorld.Pump(() => false, 60);
-            Assert.Equal(star, pet.m_btStar);
-            EnoughMoney();
-            NewClientPetInfo rich = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum >= 20);
-            byte richStar = rich.m_btStar;
-            RolePetNew.Instance.SendMsgReqPetStarUp(rich.m_dwPetID);
-            Assert.True(InWorld.Pump(() => rich.m_btStar == richStar + 1));
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            foreach (bool rich in new[] { false, true })
+            {
+                IXUIList list = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get;
+                int at = -1;
+                for (int i = 0; i < list.Count && at < 0; i++)
+                {
+                    NewClientPetInfo info = list.GetItemByIndex(i).Data as NewClientPetInfo;
+                    if (info != null && (info.m_dwSoulNum >= 20) == rich && info.m_btStar == 1) at = i;
+                }
+                Assert.True(at >= 0);
+                InWorld.Run("select DlgPetMainUi m_Group_PetList_Get " + at);
+                Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
+                NewClientPetInfo pet = list.GetItemByIndex(at).Data as NewClientPetInfo;
+                InWorld.Run("click DlgPetTip m_Button_Star");
+                if (rich)
+                {
+                    Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
+                    InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+                    Assert.True(InWorld.Pump(() => pet.m_btStar == 2));
+                }
+                else
+                {
+                    InWorld.Pump(() => false, 30);
+                    Assert.False(DlgWorldBossConfirmBox.singleton.IsVisible());
+                    Assert.Equal(1, pet.m_btStar);
+                }
+                InWorld.Run("click DlgPetTip m_Button_Close");
+            }
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
 
         [Fact]
