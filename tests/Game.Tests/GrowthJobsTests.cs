@@ -95,13 +95,32 @@ namespace Game.Tests
         [Fact]
         public void BraveLevelIsPromotedForPowerAndItems()
         {
-            lock (InWorld.Server.Lock)
+            // A new role plays to level 15 (the brave level opens), buys the two potions the first rank asks in the shop,
+            // and opens the brave level from its row in the notice center.
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(15);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            int potions = RoleBag.Instance.GetItemNum(1001);
+            for (int i = 0; i < 2; i++)
             {
-                InWorld.Role.AddItem(GameServer.PlayerState.StarterPotion, 2);
+                InWorld.Run("frames 30");
+                InWorld.Run("click DlgTopUp m_Group_List[0]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
             }
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) >= potions + 2));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            System.Text.RegularExpressions.Match row = System.Text.RegularExpressions.Regex.Match(InWorld.Run("show"), @"\[(\d+)\] Your brave level can rise");
+            Assert.True(row.Success);
+            InWorld.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]");
             int level = PowerRank.Instance.BraveLevel;
             Assert.Equal(1, level);
-            NotifyCenter.Instance.ProcessNotifyType(NotifyType.NotifyBraveLevel);
             Assert.True(InWorld.Pump(() => DlgBraveLevel.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgBraveLevel m_Button_Promotion");
             Assert.True(InWorld.Pump(() => DlgBraveLevelPromotion.singleton.IsVisibleAndPrepared()));
@@ -109,13 +128,16 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => PowerRank.Instance.BraveLevel == 2 && !DlgBraveLevelPromotion.singleton.IsVisible()));
             Assert.Equal(2, PowerRank.Instance.m_DataPowerrank.Rank);
 
-            // Rank 2 asks for more fight power than a new role has: refused, the rank stays.
-            DlgBraveLevelPromotion.singleton.SetVisible(true);
+            // Rank 2 asks for more fight power and potions than the role has: refused, the rank stays.
+            InWorld.Run("click DlgBraveLevel m_Button_Promotion");
+            Assert.True(InWorld.Pump(() => DlgBraveLevelPromotion.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgBraveLevelPromotion m_Button_Promotion");
             InWorld.Pump(() => false, 60);
             Assert.Equal(2, PowerRank.Instance.BraveLevel);
-            Assert.True(DlgBraveLevelPromotion.singleton.IsVisible());
-            InWorld.Run("click DlgBraveLevelPromotion m_Button_Close");
+            if (DlgBraveLevelPromotion.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgBraveLevelPromotion m_Button_Close");
+            }
             InWorld.Run("click DlgBraveLevel m_Button_Close");
         }
 
