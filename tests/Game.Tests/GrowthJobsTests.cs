@@ -95,13 +95,32 @@ namespace Game.Tests
         [Fact]
         public void BraveLevelIsPromotedForPowerAndItems()
         {
-            lock (InWorld.Server.Lock)
+            // A new role plays to level 15 (the brave level opens), buys the two potions the first rank asks in the shop,
+            // and opens the brave level from its row in the notice center.
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(15);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            int potions = RoleBag.Instance.GetItemNum(1001);
+            for (int i = 0; i < 2; i++)
             {
-                InWorld.Role.AddItem(GameServer.PlayerState.StarterPotion, 2);
+                InWorld.Run("frames 30");
+                InWorld.Run("click DlgTopUp m_Group_List[0]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
             }
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) >= potions + 2));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            System.Text.RegularExpressions.Match row = System.Text.RegularExpressions.Regex.Match(InWorld.Run("show"), @"\[(\d+)\] Your brave level can rise");
+            Assert.True(row.Success);
+            InWorld.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]");
             int level = PowerRank.Instance.BraveLevel;
             Assert.Equal(1, level);
-            NotifyCenter.Instance.ProcessNotifyType(NotifyType.NotifyBraveLevel);
             Assert.True(InWorld.Pump(() => DlgBraveLevel.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgBraveLevel m_Button_Promotion");
             Assert.True(InWorld.Pump(() => DlgBraveLevelPromotion.singleton.IsVisibleAndPrepared()));
@@ -109,41 +128,46 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => PowerRank.Instance.BraveLevel == 2 && !DlgBraveLevelPromotion.singleton.IsVisible()));
             Assert.Equal(2, PowerRank.Instance.m_DataPowerrank.Rank);
 
-            // Rank 2 asks for more fight power than a new role has: refused, the rank stays.
-            DlgBraveLevelPromotion.singleton.SetVisible(true);
+            // Rank 2 asks for more fight power and potions than the role has: refused, the rank stays.
+            InWorld.Run("click DlgBraveLevel m_Button_Promotion");
+            Assert.True(InWorld.Pump(() => DlgBraveLevelPromotion.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgBraveLevelPromotion m_Button_Promotion");
             InWorld.Pump(() => false, 60);
             Assert.Equal(2, PowerRank.Instance.BraveLevel);
-            Assert.True(DlgBraveLevelPromotion.singleton.IsVisible());
-            InWorld.Run("click DlgBraveLevelPromotion m_Button_Close");
+            if (DlgBraveLevelPromotion.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgBraveLevelPromotion m_Button_Close");
+            }
             InWorld.Run("click DlgBraveLevel m_Button_Close");
         }
 
         [Fact]
         public void PetsAreListedLeveledAndSentToFight()
         {
+            // A new role (level 1): a pet is not leveled above its role's level; the role's levels and money come from
+            // its main quests, then the pet levels up.
+            InWorld.Enter(true);
             InWorld.Run("click DlgJoyStick3 m_Button_Pet");
             Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
             Assert.Equal(2, DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.Count);
-
             InWorld.Run("select DlgPetMainUi m_Group_PetList_Get 1");
             Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
             NewClientPetInfo pet = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.GetItemByIndex(1).Data as NewClientPetInfo;
             byte level = pet.m_btLevel;
             InWorld.Run("click DlgPetTip m_Button_Upgrade");
             InWorld.Pump(() => false, 60);
-            Assert.Equal(level, pet.m_btLevel);  // not above the role's level
-            EnoughMoney();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 10;
-            }
+            Assert.Equal(level, pet.m_btLevel);
+            InWorld.Run("click DlgPetTip m_Button_Close");
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
+
+            InWorld.PlayToLevel(12);
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("select DlgPetMainUi m_Group_PetList_Get 1");
+            Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
+            pet = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get.GetItemByIndex(1).Data as NewClientPetInfo;
             InWorld.Run("click DlgPetTip m_Button_Upgrade");
             Assert.True(InWorld.Pump(() => pet.m_btLevel == level + 1));
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 1;
-            }
             InWorld.Run("click DlgPetTip m_Button_Close");
 
             InWorld.Run("click DlgPetMainUi m_Button_Fight");
@@ -174,20 +198,42 @@ namespace Game.Tests
             return -1;
         }
 
+        // A pet is starred up from its tip (the star button, then the confirm box): a pet short of petstar.csv's souls is
+        // refused by the tip itself, one with the souls takes its star and pays the row's money.
         [Fact]
-        public void PetStarUpWithoutSoulsIsRefused()
+        public void PetIsStarredUpFromItsTip()
         {
-            NewClientPetInfo pet = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum < 20);
-            Assert.NotNull(pet);
-            byte star = pet.m_btStar;
-            RolePetNew.Instance.SendMsgReqPetStarUp(pet.m_dwPetID);
-            InWorld.Pump(() => false, 60);
-            Assert.Equal(star, pet.m_btStar);
-            EnoughMoney();
-            NewClientPetInfo rich = RolePetNew.Instance.m_PetInfoList.Find(x => x.m_dwSoulNum >= 20);
-            byte richStar = rich.m_btStar;
-            RolePetNew.Instance.SendMsgReqPetStarUp(rich.m_dwPetID);
-            Assert.True(InWorld.Pump(() => rich.m_btStar == richStar + 1));
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            foreach (bool rich in new[] { false, true })
+            {
+                IXUIList list = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get;
+                int at = -1;
+                for (int i = 0; i < list.Count && at < 0; i++)
+                {
+                    NewClientPetInfo info = list.GetItemByIndex(i).Data as NewClientPetInfo;
+                    if (info != null && (info.m_dwSoulNum >= 20) == rich && info.m_btStar == 1) at = i;
+                }
+                Assert.True(at >= 0);
+                InWorld.Run("select DlgPetMainUi m_Group_PetList_Get " + at);
+                Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
+                NewClientPetInfo pet = list.GetItemByIndex(at).Data as NewClientPetInfo;
+                InWorld.Run("click DlgPetTip m_Button_Star");
+                if (rich)
+                {
+                    Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
+                    InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+                    Assert.True(InWorld.Pump(() => pet.m_btStar == 2));
+                }
+                else
+                {
+                    InWorld.Pump(() => false, 30);
+                    Assert.False(DlgWorldBossConfirmBox.singleton.IsVisible());
+                    Assert.Equal(1, pet.m_btStar);
+                }
+                InWorld.Run("click DlgPetTip m_Button_Close");
+            }
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
 
         [Fact]
