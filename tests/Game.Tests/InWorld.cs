@@ -115,7 +115,7 @@ namespace Game.Tests
         // A new role starts with the opening story (DlgStoryline), whose skip button enters the novice stage; there the
         // story's talk is read to its end with Next and the guide's steps are closed, and the cleared stage returns to
         // the city. Played through the Host's commands, as a player does.
-        private static void PlayNoviceStage()
+        public static void PlayNoviceStage()
         {
             NoviceSeen.Clear();
             if (!Run("wait DlgStoryline 300").Contains("visible after"))

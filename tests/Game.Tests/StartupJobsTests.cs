@@ -154,6 +154,7 @@ namespace Game.Tests
             string name = DlgPlayerCreate.singleton.ShowDpad().m_Input_Name.GetText();
             Assert.Contains(DataLastnameManager.Instance.DataList, n => name.StartsWith(n.Name));
             InWorld.Run("click DlgPlayerCreate m_Button_Create");
+            InWorld.PlayNoviceStage();
             Assert.True(InWorld.Pump(() => ServerRole(account) != null && Login.Instance.m_RoleId == ServerRole(account).RoleId
                 && Singleton<UIManager>.singleton.IsInMainCity(), 1000));
             PlayerState role = ServerRole(account);
