@@ -417,6 +417,11 @@ namespace GameServer
             {
                 res.m_nResult = ERelationErrorType.ERELATIONERRORTYPE_MAXNUM;
             }
+            else if (req.m_wMkaeType == (ushort)ERelationType.ERELATIONTYPE_FRIEND)
+            {
+                Jobs.SocialHandlers.AskFriend(c, p, other);
+                return;
+            }
             else
             {
                 p.Relations.Remove(old);

@@ -248,6 +248,7 @@ namespace GameServer
             p.Online = c;
             c.Role = p;
             c.InWorld = true;
+            Jobs.SocialHandlers.TellOnline(w, p, true);
             p.Day = DateTime.Now.Date;
             PtcG2CRes_EnterWorld res = new PtcG2CRes_EnterWorld
             {

@@ -140,6 +140,7 @@ namespace GameServer
                 {
                     conn.Role.Online = null;
                     conn.Role.LogoutTime = (uint)Now();
+                    Jobs.SocialHandlers.TellOnline(this, conn.Role, false);
                 }
             }
         }

@@ -1,4 +1,5 @@
-// Stand-in of the game server: friends' search, nearby and power lists, mood, tags, declaration, profiles and the team browser.
+// Stand-in of the game server: friends' search, requests and online notices, nearby and power lists, mood, tags,
+// declaration, profiles and the team browser, applications and invitations.
 using System.Collections.Generic;
 using client.protocol;
 
@@ -11,6 +12,7 @@ namespace GameServer.Jobs
         public static void Register(World w)
         {
             w.Handlers[6104] = JobHandlers.InWorld(OnSearch);
+            w.Handlers[6109] = JobHandlers.InWorld(OnAnswerFriend);
             w.Handlers[6102] = JobHandlers.InWorld(OnAroundList);
             w.Handlers[6134] = JobHandlers.InWorld(OnPowerList);
             w.Handlers[6111] = JobHandlers.InWorld(OnChangeMood);
@@ -21,6 +23,7 @@ namespace GameServer.Jobs
             w.Handlers[2103] = JobHandlers.InWorld(OnSearchTeam);
             w.Handlers[2107] = JobHandlers.InWorld(OnApplyTeam);
             w.Handlers[2108] = JobHandlers.InWorld(OnInviteTeam);
+            w.Handlers[2118] = JobHandlers.InWorld(OnRefuseInvite);
             w.Handlers[2110] = JobHandlers.InWorld(OnKickTeam);
             w.Handlers[2105] = JobHandlers.InWorld(OnChangeLeader);
             w.Handlers[2116] = JobHandlers.InWorld(OnTeamRecommend);
@@ -67,6 +70,60 @@ namespace GameServer.Jobs
                 }
             }
             c.Send(res);
+        }
+
+        // A friend request goes to the other player, online, who answers it (6109); offline, the request is refused.
+        public static void AskFriend(Connection c, PlayerState p, PlayerState other)
+        {
+            if (other.Online == null)
+            {
+                c.Send(new PtcG2CRes_MakeRelation { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_OFFLINE, m_dwPlayerID = other.RoleId });
+                return;
+            }
+            if (!other.FriendRequests.Contains(p.RoleId))
+            {
+                other.FriendRequests.Add(p.RoleId);
+            }
+            other.Online.Send(new PtcG2CNtf_RecMakeFriend { m_dwPlayerID = p.RoleId, m_wProfession = p.Profession, m_strPlayerName = JobHandlers.Utf8(p.Name), m_btlevel = (byte)p.Level });
+            c.Send(new PtcG2CRes_MakeRelation { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS, m_dwPlayerID = other.RoleId });
+        }
+
+        // The answer to a request the player holds: accepted, both become friends of each other; refused, the asker is told.
+        private static void OnAnswerFriend(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GAck_MakeRelation ack = (PtcC2GAck_MakeRelation)m;
+            PlayerState asker = c.World.FindRole(ack.m_dwPlayerID);
+            if (!p.FriendRequests.Remove(ack.m_dwPlayerID) || asker == null)
+            {
+                return;
+            }
+            if (ack.m_btbOK == 0)
+            {
+                if (asker.Online != null)
+                    asker.Online.Send(new PtcG2CNtf_Refusal { m_dwPlayerID = p.RoleId, m_strPlayerName = JobHandlers.Utf8(p.Name) });
+                return;
+            }
+            foreach (PlayerState[] pair in new[] { new[] { p, asker }, new[] { asker, p } })
+            {
+                pair[0].Relations.RemoveAll(r => r.m_dwPlayerID == pair[1].RoleId);
+                RelationInfo info = Info(pair[1]);
+                info.m_wRelation = (ushort)ERelationType.ERELATIONTYPE_FRIEND;
+                pair[0].Relations.Add(info);
+                if (pair[0].Online != null)
+                    pair[0].Online.Send(new PtcG2CNtf_UpdateRelation { m_oRInfo = info });
+            }
+        }
+
+        // A player entering or leaving the world: every online role that lists them is told.
+        public static void TellOnline(World w, PlayerState p, bool online)
+        {
+            foreach (PlayerState r in Roles(w))
+            {
+                if (r != p && r.Online != null && r.Relations.Exists(x => x.m_dwPlayerID == p.RoleId))
+                {
+                    r.Online.Send(new PtcG2CNtf_UpdateOnLine { m_dwPlayerID = p.RoleId, m_btOnLine = (byte)(online ? 1 : 0) });
+                }
+            }
         }
 
         private static void OnAroundList(Connection c, PlayerState p, Protocol m)
@@ -260,6 +317,18 @@ namespace GameServer.Jobs
                 m_wTeamID = TeamId(t), m_btChapterIndex = t.Chapter, m_btStageIndex = t.Stage, m_btDiffIndex = t.Diff,
                 m_btProfession = p.Profession, m_btlevel = (byte)p.Level, m_strname = JobHandlers.Utf8(p.Name),
             });
+        }
+
+        // A refused invitation is told to the team's leader.
+        private static void OnRefuseInvite(Connection c, PlayerState p, Protocol m)
+        {
+            uint id = ((PtcC2GReq_RefuseTeamInvite)m).m_dwteamID;
+            Team t = Teams(c.World).Find(x => TeamId(x) == id);
+            PlayerState leader = t == null ? null : t.Members.Find(x => x.RoleId == t.LeaderId);
+            if (leader != null && leader.Online != null)
+            {
+                leader.Online.Send(new PtcG2CNtf_RefuseTeamInvite { m_dwPlayerID = p.RoleId, m_strPlayerName = JobHandlers.Utf8(p.Name) });
+            }
         }
 
         private static void OnKickTeam(Connection c, PlayerState p, Protocol m)
