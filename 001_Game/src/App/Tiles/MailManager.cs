@@ -1,5 +1,6 @@
 /*
- * Keeps the client's copy of the mailbox as a singleton. Packet handlers decode server messages
+ * Keeps the client's copy of the mailbox as a singleton: RoleMail's mails as ItemAttribute records (Sync); the
+ * requests go out through RoleMail. The other version's packet handlers decode server messages
  * into ItemAttribute mail records, keep the list ordered newest first, and drive the mail list and
  * reading dialogs. User actions (read, delete, take attachments, bulk delete) read SelectedMail or
  * BatchMails and send a request carrying mail ids. The server's answers come back through the
@@ -82,7 +83,43 @@ namespace App.Tiles
         {
             get
             {
+                Sync();
                 return mMailDataMng;
+            }
+        }
+
+        /// <summary>
+        /// The mailbox is RoleMail's: its mails as records (the same record for a mail while it stays), newest first;
+        /// a selected or ticked mail that is gone is let go, and the reading dialog with it.
+        /// </summary>
+        private void Sync()
+        {
+            List<ItemAttribute> mails = new List<ItemAttribute>();
+            foreach (client.protocol.ClientMail cm in Game.Logic.RoleMail.Instance.MailList)
+            {
+                ItemAttribute md = mMailDataMng.Find(m => m.FId == cm.m_dwMailID) ?? new ItemAttribute { FId = cm.m_dwMailID };
+                client.protocol.Mail mail = cm.m_oMail;
+                md.u8_mail_type = (byte)MailType.Normal;
+                md.title = System.Text.Encoding.UTF8.GetString(mail.m_strTitle.array(), 0, mail.m_strTitle.size());
+                md.sender_name = System.Text.Encoding.UTF8.GetString(mail.m_strSenderName.array(), 0, mail.m_strSenderName.size());
+                md.QueryTime = mail.m_dwCreatedTime;
+                md.IsNewMail = mail.m_btMailState == 0;
+                md.attachments.Clear();
+                if (mail.m_oItem.m_oItemBase.m_wItemCount > 0)
+                {
+                    md.attachments.Add(new client.protocol.ClientItemBrief { m_dwItemID = mail.m_oItem.m_oItemBase.m_dwItemID, m_dwItemNum = mail.m_oItem.m_oItemBase.m_wItemCount });
+                }
+                md.money = mail.m_dwMoney;
+                md.token = mail.m_dwGold;
+                mails.Add(md);
+            }
+            mMailDataMng = mails;
+            mMailDataMng.Sort(SortMail);
+            mAttachMailData.RemoveAll(m => !mails.Contains(m));
+            if (mCurMailData != null && !mails.Contains(mCurMailData))
+            {
+                mCurMailData = null;
+                DlgBase<DlgMailReceive, DlgMailReceiveBehaviour>.singleton.SetVisible(false);
             }
         }
 
@@ -278,9 +315,7 @@ namespace App.Tiles
                 SelectedMail.IsNewMail = false;
                 DlgBase<DlgMailList, DlgMailListBehaviour>.singleton.SelectMailType(DlgMailList.enumDlgType.Attachment);
                 DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.Activate();
-                MailReadRequest cs = new MailReadRequest();
-                cs.mail_id = SelectedMail.FId;
-                NetworkManager.GetInstance().GetConnection().Send(cs);
+                Game.Logic.RoleMail.Instance.SendReadMail(SelectedMail.FId);
             }
 
             if (DlgBase<DlgMailReceive, DlgMailReceiveBehaviour>.singleton.IsVisible() == false)
@@ -318,9 +353,7 @@ namespace App.Tiles
                 return;
             }
 
-            MailDeleteRequest cs = new MailDeleteRequest();
-            cs.mail_id = SelectedMail.FId;
-            NetworkManager.GetInstance().GetConnection().Send(cs);
+            Game.Logic.RoleMail.Instance.SendDelMail(SelectedMail.FId);
         }
 
         /// <summary>
@@ -374,18 +407,14 @@ namespace App.Tiles
                 return;
             }
 
-            MailTakeRequest cs = new MailTakeRequest();
-            cs.mail_id = SelectedMail.FId;
-            NetworkManager.GetInstance().GetConnection().Send(cs);
+            Game.Logic.RoleMail.Instance.SendGetMailAccessory(SelectedMail.FId);
         }
 
         void ReceiveCallBack(Dlg_MessageBox.MessageBoxReturn ret, object param)
         {
             if (ret == Dlg_MessageBox.MessageBoxReturn.Yes)
             {
-                MailTakeRequest cs = new MailTakeRequest();
-                cs.mail_id = (uint)param;
-                NetworkManager.GetInstance().GetConnection().Send(cs);
+                Game.Logic.RoleMail.Instance.SendGetMailAccessory((uint)param);
             }
         }
 
@@ -438,9 +467,7 @@ namespace App.Tiles
         {
             if (ret == Dlg_MessageBox.MessageBoxReturn.Yes)
             {
-                MailDeleteRequest cs = new MailDeleteRequest();
-                cs.mail_id = (uint)param;
-                NetworkManager.GetInstance().GetConnection().Send(cs);
+                Game.Logic.RoleMail.Instance.SendDelMail((uint)param);
             }
         }
 
@@ -479,9 +506,7 @@ namespace App.Tiles
 
             if (mail_ids.Count > 0)
             {
-                MailBulkRequest cs = new MailBulkRequest();
-                cs.mail_ids = mail_ids;
-                NetworkManager.GetInstance().GetConnection().Send(cs);
+                mail_ids.ForEach(Game.Logic.RoleMail.Instance.SendDelMail);
             }
         }
 

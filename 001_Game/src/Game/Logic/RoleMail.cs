@@ -66,6 +66,10 @@ namespace Game.Logic
             {
                 DlgMailInbox.singleton.RefreshMailList();
             }
+            if (DlgMailReceive.singleton.IsVisible())
+            {
+                DlgMailReceive.singleton.Refresh();
+            }
             NotifyCenter.Instance.CheckNotifyItems();
         }
 

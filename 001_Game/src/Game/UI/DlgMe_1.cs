@@ -35,6 +35,7 @@ namespace Game.UI
         {
             uiBehaviour.m_Button_Flash.RegisterClickEventHandler(OnFlashClick);
             uiBehaviour.m_Button_Task.RegisterClickEventHandler(OnTaskClick);
+            uiBehaviour.m_Button_Mail.RegisterClickEventHandler(OnMailClick);
         }
 
         protected override void OnShow()
@@ -171,6 +172,16 @@ namespace Game.UI
         private bool OnTaskClick(IXUIButton button)
         {
             return RoleTask.Instance.TaskHelp();
+        }
+
+        // The mail button opens the mail tab of the main window, as the dungeon HUD's does.
+        private bool OnMailClick(IXUIButton button)
+        {
+            if (!DlgMailList.singleton.IsVisible())
+            {
+                DlgMain.singleton.ShowTab(DlgMain.enumDlgType.Mail);
+            }
+            return true;
         }
 
         private bool OnFlashClick(IXUIButton button)
