@@ -977,6 +977,10 @@ using System;
              }
              if (m_SearchList.Count > 0)
              {
+                 DlgFriendSearch.singleton.SetFriendInfos(m_SearchList.ConvertAll(w => new B.PlayerInfo
+                 {
+                     m_roleid = w.info.m_dwPlayerID, m_rolename = w.info.m_strname.getBytes(), m_career = (byte)w.info.m_wProfession, m_level = w.info.m_btlevel, m_fightvalue = w.info.m_dwFightPower,
+                 }).ToArray());
                  DlgFriendSearch.singleton.SetVisible(true);
                  DlgFriendSearch.singleton.Refresh();
              }

@@ -103,7 +103,7 @@ namespace Game.UI
 
         /// <summary>
         /// The request comes from the Data that RefreshImplement bound to the button's parent row.
-        /// The answer is passed as an OK message-box result.
+        /// The answer is passed as a Yes message-box result.
         /// </summary>
         public bool OnAgree(IXUIButton iButton)
         {
@@ -113,7 +113,7 @@ namespace Game.UI
                 if (item != null)
                 {
                     ReqInfo request = item.Data as ReqInfo;
-                    RoleRelation.Instance.OnAnswerFriendRequest(Dlg_MessageBox.MessageBoxReturn.OK, request);
+                    RoleRelation.Instance.OnAnswerFriendRequest(Dlg_MessageBox.MessageBoxReturn.Yes, request);
                     Adjust();
                 }
             }

@@ -3,7 +3,7 @@
  * tick from PlayerRecordCache blocks it, and SetFriendInfos supplies the players to show.
  * OnRefresh draws up to three slots from FriendInfos, hiding entries that are missing or whose bib
  * is 0. A slot tap goes through _OnReqAddFriend, which checks that slot's tick in LastRequestTicks
- * before opening a confirmation box that holds a FriendMessage. ShowDpad, run from Init, clears
+ * before opening a confirmation box that holds the friend request (RoleRelation's MakeRelation). ShowDpad, run from Init, clears
  * those ticks.
  */
 using System;
@@ -110,8 +110,7 @@ namespace Game.UI
             // check, and later taps must be more than ClickInterval apart.
             if (LastRequestTicks[_index] == 0)
             {
-                App.Messages.FriendMessage req = new App.Messages.FriendMessage();
-                req.htc = FriendInfos[_index].bic;
+                client.protocol.PtcC2GReq_MakeRelation req = new client.protocol.PtcC2GReq_MakeRelation { m_dwPlayerID = FriendInfos[_index].bib, m_wMkaeType = (ushort)client.protocol.ERelationType.ERELATIONTYPE_FRIEND };
                 DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.A().A(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.A().A(Localization.StringTable.CachedString2467()), req);
             }
             else
@@ -123,8 +122,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    App.Messages.FriendMessage req = new App.Messages.FriendMessage();
-                    req.htc = FriendInfos[_index].bic;
+                    client.protocol.PtcC2GReq_MakeRelation req = new client.protocol.PtcC2GReq_MakeRelation { m_dwPlayerID = FriendInfos[_index].bib, m_wMkaeType = (ushort)client.protocol.ERelationType.ERELATIONTYPE_FRIEND };
                     DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.A().A(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.A().A(Localization.StringTable.CachedString2467()), req);
                 }
             }
