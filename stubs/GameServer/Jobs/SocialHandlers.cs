@@ -22,7 +22,9 @@ namespace GameServer.Jobs
             w.Handlers[6131] = JobHandlers.InWorld(OnFindPlayer);
             w.Handlers[2103] = JobHandlers.InWorld(OnSearchTeam);
             w.Handlers[2107] = JobHandlers.InWorld(OnApplyTeam);
-            w.Handlers[2108] = JobHandlers.InWorld(OnInviteTeam);
+            w.Handlers[2108] = JobHandlers.InWorld((c, p, m) => Invite(c, p, ((PtcC2GReq_InviteAddTeam)m).m_dwInviteID));
+            w.Handlers[6053] = JobHandlers.InWorld((c, p, m) => Invite(c, p, ((PtcC2GReq_ChatMakeTeam)m).m_dwObjectPlayerID));
+            w.Handlers[0x1601a] = JobHandlers.InWorld(OnOtherPets);
             w.Handlers[2118] = JobHandlers.InWorld(OnRefuseInvite);
             w.Handlers[2110] = JobHandlers.InWorld(OnKickTeam);
             w.Handlers[2105] = JobHandlers.InWorld(OnChangeLeader);
@@ -201,6 +203,19 @@ namespace GameServer.Jobs
             Tell(c, p, new PtcG2CNtf_UpdateDecl { m_dwPlayerID = p.RoleId, m_strDecl = JobHandlers.Utf8(p.Decl) });
         }
 
+        // Another player's pets, as that player keeps them.
+        private static void OnOtherPets(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState other = c.World.FindRole(((PtcC2GReq_NewPetOtherPetInfo)m).m_dwPlayerID);
+            PtcG2CRes_NewPetOtherPetInfo res = new PtcG2CRes_NewPetOtherPetInfo { m_nResult = other == null ? EMsgResult.WM_MSG_RESULT_FAIL : EMsgResult.WM_MSG_RESULT_SUCCESS };
+            if (other != null)
+            {
+                res.m_dwPlayerID = other.RoleId;
+                res.m_oVecPetList.AddRange(other.Pets);
+            }
+            c.Send(res);
+        }
+
         private static void OnObserve(Connection c, PlayerState p, Protocol m)
         {
             PlayerState other = c.World.FindRole(((PtcC2GReq_ObserveFriend)m).m_dwPlayerID);
@@ -298,9 +313,11 @@ namespace GameServer.Jobs
             }
         }
 
-        private static void OnInviteTeam(Connection c, PlayerState p, Protocol m)
+        // An invitation (from the team window, or a team made from the chat menu) makes the player a one-member team's
+        // leader when not in a team, and goes to the other player, online and in no team.
+        private static void Invite(Connection c, PlayerState p, uint otherId)
         {
-            PlayerState other = c.World.FindRole(((PtcC2GReq_InviteAddTeam)m).m_dwInviteID);
+            PlayerState other = c.World.FindRole(otherId);
             if (other == null || other.Online == null || other.Team != null || other == p)
             {
                 return;
