@@ -52,6 +52,7 @@ namespace Host
             {
                 return string.Empty;
             }
+            string[] all = commandLine.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             try
             {
                 switch (a[0])
@@ -61,9 +62,16 @@ namespace Host
                     case "wait":
                         return Wait(a[1], a.Length > 2 ? int.Parse(a[2]) : 1000);
                     case "click":
-                        return Click(Control(a[1], a[2]), a[1] + "." + a[2]);
+                        return Click(Target(a[1], a[2]), a[1] + "." + a[2]);
+                    case "drag":
+                        return Drag(Target(all[1], all[2]), new Vector2(float.Parse(all[3]), float.Parse(all[4])),
+                            all.Length > 5 ? int.Parse(all[5]) : 30, all[1] + "." + all[2]);
                     case "type":
                         return TypeText(Control(a[1], a[2]), a.Length > 3 ? a[3] : string.Empty, a[1] + "." + a[2]);
+                    case "submit":
+                        return Submit(Target(a[1], a[2]), a[1] + "." + a[2]);
+                    case "key":
+                        return Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true), a.Length > 2 ? int.Parse(a[2]) : 1);
                     case "select":
                         return Select(Control(a[1], a[2]), int.Parse(a[3]), a[1] + "." + a[2]);
                     case "show":
@@ -149,26 +157,105 @@ namespace Host
             return Get(panel, field) ?? throw new ArgumentException(dialog + "." + field + " not found or null");
         }
 
-        // As NGUI's events would: UIButtonMessage sends OnButtonClick, UICamera sends OnClick.
-        public string Click(object control, string what)
+        // The object a player touches at `path` in the dialog: a control (m_Button_X), a list row (m_List_X[2]) or a control
+        // inside a row, by its path below the row (m_List_X[2]/Button_Y; a list in a row takes an index too).
+        public GameObject Target(string dialog, string path)
         {
-            if (Call(control, "OnButtonClick") || Call(control, "OnClick") || CallDelegate(control, "click", control))
+            object dlg = Dialog(dialog);
+            if (!(Invoke(dlg, "IsVisible") is bool visible && visible))
             {
-                return "clicked " + what;
+                throw new InvalidOperationException(dialog + " is not visible");
             }
-            return "no click handler on " + what;
+            GameObject go = null;
+            string[] parts = path.Split('/');
+            for (int p = 0; p < parts.Length; p++)
+            {
+                string name = parts[p];
+                int index = -1;
+                int open = name.IndexOf('[');
+                if (open > 0 && name.EndsWith("]"))
+                {
+                    index = int.Parse(name.Substring(open + 1, name.Length - open - 2));
+                    name = name.Substring(0, open);
+                }
+                object control = p == 0 ? Control(dialog, name) : null;
+                if (p > 0)
+                {
+                    Transform child = go.transform.Find(name) ?? throw new ArgumentException(dialog + "." + string.Join("/", parts, 0, p + 1) + " not found");
+                    control = child.GetComponent(m_Game.GetType("XUIObjectBase", true)) ?? (object)child.gameObject;
+                }
+                if (index >= 0)
+                {
+                    control = Invoke(control, "GetItemByIndex", index) ?? throw new ArgumentException(dialog + "." + string.Join("/", parts, 0, p) + (p > 0 ? "/" : "") + name + " has no row " + index);
+                }
+                go = control as GameObject ?? ((Component)control).gameObject;
+            }
+            if (!go.activeInHierarchy)
+            {
+                throw new InvalidOperationException(dialog + "." + path + " is hidden");
+            }
+            return go;
         }
 
-        // Typing sets the text and fires the change event; submit is left to the input's own use.
-        public string TypeText(object control, string text, string what)
+        // A press and release on the object, as NGUI's UICamera sends them: OnHover, OnPress(true), OnSelect (a list row
+        // selects itself), OnPress(false), OnClick (UIButtonMessage turns it into OnButtonClick; a row passes it to its
+        // list's click handler), each copied to the generic handler (XUITool).
+        public string Click(object control, string what)
         {
-            // A placeholder input has no NGUI UIInput (no prefab gave it one): add it as the prefab would, then re-init.
-            Type uiInput = AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType("UIInput")).FirstOrDefault(x => x != null);
-            if (control is Component c && uiInput != null && c.GetComponent(uiInput) == null)
+            GameObject go = control as GameObject ?? ((Component)control).gameObject;
+            UICamera.ProcessTouch(go, true, false);
+            UICamera.ProcessTouch(go, false, true);
+            return "clicked " + what;
+        }
+
+        // Press on the object, a drag of delta spread over the frames (OnDrag each frame, the frames run), release.
+        public string Drag(GameObject go, Vector2 delta, int frames, string what)
+        {
+            UICamera.ProcessTouch(go, true, false);
+            for (int i = 0; i < frames && !HostLoop.QuitRequested; i++)
             {
-                c.gameObject.AddComponent(uiInput);
+                UICamera.ProcessDrag(delta / frames);
+                HostLoop.Frame(FrameTime);
+            }
+            UICamera.ProcessTouch(go, false, true);
+            return "dragged " + what + " by " + delta + " over " + frames + " frames";
+        }
+
+        // A key held for `frames` frames, then let go on the next: Input.GetKeyDown on the first, GetKey while held,
+        // GetKeyUp on the frame after; the character it types is Input.inputString on the first.
+        public string Key(KeyCode key, int frames)
+        {
+            HostLoop.Key(key, true);
+            Frames(frames);
+            HostLoop.Key(key, false);
+            Frames(1);
+            return "key " + key + " held " + frames + " frames";
+        }
+
+        // Submit as NGUI: the input is touched (selected), then Enter goes to it through UICamera and UIInput submits.
+        public string Submit(GameObject go, string what)
+        {
+            Component input = go.GetComponent(m_Game.GetType("XUIInput", true)) ?? throw new ArgumentException(what + " is no input");
+            AddUIInput(input);
+            Click(go, what);
+            Key(KeyCode.Return, 1);
+            return "submitted " + what;
+        }
+
+        // A placeholder input has no NGUI UIInput (no prefab gave it one): add it as the prefab would, then re-init.
+        private static void AddUIInput(object control)
+        {
+            if (control is Component c && c.GetComponent<UIInput>() == null)
+            {
+                c.gameObject.AddComponent<UIInput>();
                 Call(control, "Init");
             }
+        }
+
+        // Typing sets the text and fires the change event; `submit` submits it.
+        public string TypeText(object control, string text, string what)
+        {
+            AddUIInput(control);
             if (!Call(control, "SetText", text))
             {
                 return "no text on " + what;
@@ -196,6 +283,12 @@ namespace Host
         public string Show()
         {
             StringBuilder sb = new StringBuilder();
+            // Where the role stands in the map it is in (what the world view shows around the dialogs).
+            object map = Get(Static("Game.SceneManager", "Instance"), "MapId");
+            if (map is int && (int)map != 0)
+            {
+                sb.Append("role at ").Append(Get(Static("Game.PlayerRole", "Instance"), "Pos")).Append(" on map ").AppendLine(map.ToString());
+            }
             foreach (object dlg in VisibleDialogs())
             {
                 sb.AppendLine(dlg.GetType().Name);
@@ -220,12 +313,7 @@ namespace Host
                             sb.Append(": ").Append(text);
                         }
                         sb.AppendLine();
-                        object count = Get(c, "Count");
-                        for (int i = 0; count is int && i < (int)count; i++)
-                        {
-                            object item = Invoke(c, "GetItemByIndex", i);
-                            sb.Append("    [").Append(i).Append("] ").AppendLine(item == null ? "" : Invoke(item, "GetText") as string ?? "");
-                        }
+                        Rows(sb, c, "    ");
                     }
                     catch (Exception e)
                     {
@@ -236,6 +324,51 @@ namespace Host
             return sb.Length == 0 ? "(no visible dialog)" : sb.ToString().TrimEnd();
         }
 
+        // A list's rows with their texts, each followed by the controls inside it.
+        private void Rows(StringBuilder sb, object list, string indent)
+        {
+            object count = Get(list, "Count");
+            for (int i = 0; count is int && i < (int)count; i++)
+            {
+                object item = Invoke(list, "GetItemByIndex", i);
+                sb.Append(indent).Append('[').Append(i).Append("] ").AppendLine(item == null ? "" : Invoke(item, "GetText") as string ?? "");
+                Transform row = (item as Component)?.transform ?? (item as GameObject)?.transform;
+                if (row != null)
+                {
+                    RowChildren(sb, row, row, indent + "  ");
+                }
+            }
+        }
+
+        // The controls below t inside a row, each by its path below the row (as `click Dlg m_List[i]/path` names it), its
+        // kind and text; a list inside the row shows its rows.
+        private void RowChildren(StringBuilder sb, Transform row, Transform t, string indent)
+        {
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Transform child = t.GetChild(i);
+                Component c = child.GetComponent(m_Game.GetType("XUIObjectBase", true));
+                if (c != null)
+                {
+                    string path = child.name;
+                    for (Transform up = child.parent; up != row; up = up.parent)
+                    {
+                        path = up.name + "/" + path;
+                    }
+                    sb.Append(indent).Append(path).Append(" (").Append(c.GetType().Name).Append(')');
+                    sb.Append(child.gameObject.activeInHierarchy ? "" : " hidden");
+                    object text = Invoke(c, "GetText");
+                    sb.AppendLine(text is string && ((string)text).Length > 0 ? ": " + text : "");
+                    if (Get(c, "Count") is int)
+                    {
+                        Rows(sb, c, indent + "  ");
+                        continue;
+                    }
+                }
+                RowChildren(sb, row, child, indent);
+            }
+        }
+
         // The dialogs UIManager knows (its m_dicDlgs) that are visible.
         public object[] VisibleDialogs()
         {
@@ -244,6 +377,11 @@ namespace Host
             object manager = singleton.GetProperty("singleton", BindingFlags.Static | BindingFlags.Public).GetValue(null);
             IDictionary dlgs = Get(manager, "m_dicDlgs") as IDictionary;
             return dlgs == null ? new object[0] : dlgs.Values.Cast<object>().Where(d => Invoke(d, "IsVisible") is bool v && v).ToArray();
+        }
+
+        private object Static(string type, string name)
+        {
+            return m_Game.GetType(type, true).GetProperty(name, BindingFlags.Static | BindingFlags.Public).GetValue(null);
         }
 
         private static object Get(object o, string name)

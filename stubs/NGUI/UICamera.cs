@@ -1,5 +1,6 @@
 // Stand-in of NGUI: UICamera, the UI event sender. There is no raycast: the Host names the object under the
-// pointer (ProcessTouch) and the events go out in NGUI's order as Unity messages, each copied to genericEventHandler.
+// pointer (ProcessTouch, ProcessDrag) and the events go out in NGUI's order as Unity messages, each copied to
+// genericEventHandler; each frame the characters typed go to the selected object as OnInput.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -47,9 +48,20 @@ public class UICamera : MonoBehaviour
         get { return mSel != null && mSel.activeInHierarchy && mSel.GetComponent<UIInput>() != null; }
     }
 
+    // A release further than this (pixels) from the press is a drag, not a click.
+    const float mouseClickThreshold = 10f;
+
     void Awake()
     {
         if (currentCamera == null) currentCamera = GetComponent<Camera>();
+    }
+
+    // The typed characters go to the selected object (UIInput takes them; Enter submits).
+    void Update()
+    {
+        if (mSel == null) return;
+        string input = Input.inputString;
+        if (input.Length > 0) Notify(mSel, "OnInput", input);
     }
 
     // Hit of the UI camera's ray through a screen position (the physics stand-in decides what it hits).
@@ -67,15 +79,16 @@ public class UICamera : MonoBehaviour
             genericEventHandler.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 
-    // One step of the mouse pointer over go (fallThrough when null): press sends OnPress(true) and selects;
-    // release sends OnPress(false), then OnClick (and OnDoubleClick within 0.25 s) when still over the pressed object.
+    // One step of the mouse pointer over go (fallThrough when null): moving onto an object sends OnHover; press sends
+    // OnPress(true) and selects; release sends OnPress(false), then OnClick (and OnDoubleClick within 0.25 s) when still
+    // over the pressed object and not dragged away, and the pointer leaves (lifted, as a finger is).
     public static void ProcessTouch(GameObject go, bool pressed, bool unpressed)
     {
         MouseOrTouch touch = mMouse[0];
         currentTouch = touch;
         currentTouchID = -1;
         touch.current = go != null ? go : fallThrough;
-        hoveredObject = touch.current;
+        Hover(touch.current);
         if (pressed)
         {
             bEventProcessed = false;
@@ -88,7 +101,7 @@ public class UICamera : MonoBehaviour
         if (unpressed && touch.pressed != null)
         {
             Notify(touch.pressed, "OnPress", false);
-            if (touch.pressed == touch.current)
+            if (touch.pressed == touch.current && touch.totalDelta.magnitude < mouseClickThreshold)
             {
                 float time = Time.realtimeSinceStartup;
                 Notify(touch.pressed, "OnClick", null);
@@ -96,8 +109,18 @@ public class UICamera : MonoBehaviour
                 touch.clickTime = time;
             }
             touch.pressed = null;
+            touch.current = null;
+            Hover(null);
         }
         currentTouch = null;
+    }
+
+    static void Hover(GameObject go)
+    {
+        if (hoveredObject == go) return;
+        if (hoveredObject != null) Notify(hoveredObject, "OnHover", false);
+        hoveredObject = go;
+        if (hoveredObject != null) Notify(hoveredObject, "OnHover", true);
     }
 
     // The pressed object is dragged by delta (screen pixels).

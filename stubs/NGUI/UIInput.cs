@@ -1,5 +1,6 @@
 // Stand-in of NGUI: UIInput, a text field. It keeps its text (shown on its label), takes typed characters through the
-// OnInput message while selected, and on Enter calls onSubmit; a typed change sends the OnInputChanged message.
+// OnInput message while selected, and on Enter calls onSubmit and lets the selection go; a typed change sends the
+// OnInputChanged message.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -64,5 +65,6 @@ public class UIInput : MonoBehaviour
         current = this;
         if (onSubmit != null) onSubmit(mText);
         current = null;
+        if (UICamera.selectedObject == gameObject) UICamera.selectedObject = null;
     }
 }

@@ -14,6 +14,8 @@ namespace UnityEngine
         }
 
         public static void Frame(float deltaTime) { EngineLoop.Frame(deltaTime); }
+        // A key pressed (down) or let go, seen by Input from the next frame on.
+        public static void Key(KeyCode key, bool down) { Input.SetKey(key, down); }
         public static string DrainLog() { return Debug.Drain(); }
         public static bool QuitRequested { get { return Application.s_Quit; } }
         public static IEnumerable<GameObject> AllObjects() { return EngineLoop.s_Objects.Where(o => !o.m_Destroyed).ToArray(); }

@@ -1,15 +1,57 @@
-// Stand-in of the Unity engine: Input (nothing is pressed or touched), Touch, TouchPhase and KeyCode.
+// Stand-in of the Unity engine: Input (the keys the Host holds, by frame; no touch or pointer of its own), Touch, TouchPhase
+// and KeyCode. A key goes down on the next frame the Host runs and up on the frame after the Host lets it go, as Unity reports them.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public static class Input
     {
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        private static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
+        private static readonly Dictionary<KeyCode, int> s_DownFrame = new Dictionary<KeyCode, int>();
+        private static readonly Dictionary<KeyCode, int> s_UpFrame = new Dictionary<KeyCode, int>();
+        private static string s_String = string.Empty;
+        private static int s_StringFrame = -1;
+
+        public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return s_DownFrame.TryGetValue(key, out int f) && f == Time.frameCount; }
+        public static bool GetKeyUp(KeyCode key) { return s_UpFrame.TryGetValue(key, out int f) && f == Time.frameCount; }
+        // The characters typed this frame: those of the keys that went down on it.
+        public static string inputString { get { return s_StringFrame == Time.frameCount ? s_String : string.Empty; } }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static Touch[] touches { get { return new Touch[0]; } }
+
+        // The Host presses (down) or lets go of a key before the next frame.
+        internal static void SetKey(KeyCode key, bool down)
+        {
+            int next = Time.frameCount + 1;
+            if (down && s_Held.Add(key))
+            {
+                s_DownFrame[key] = next;
+                string c = Character(key);
+                if (c.Length > 0)
+                {
+                    s_String = s_StringFrame == next ? s_String + c : c;
+                    s_StringFrame = next;
+                }
+            }
+            else if (!down && s_Held.Remove(key))
+            {
+                s_UpFrame[key] = next;
+            }
+        }
+
+        // The character a key types (none for keys that type nothing).
+        private static string Character(KeyCode key)
+        {
+            if (key >= KeyCode.A && key <= KeyCode.Z || key >= KeyCode.Alpha0 && key <= KeyCode.Alpha9 || key == KeyCode.Space)
+                return ((char)key).ToString();
+            if (key >= KeyCode.Keypad0 && key <= KeyCode.Keypad9) return ((char)('0' + (key - KeyCode.Keypad0))).ToString();
+            if (key == KeyCode.Return || key == KeyCode.KeypadEnter) return "\n";
+            if (key == KeyCode.Backspace) return "\b";
+            return string.Empty;
+        }
     }
 
     public struct Touch

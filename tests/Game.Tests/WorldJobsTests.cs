@@ -144,16 +144,15 @@ namespace Game.Tests
             }
         }
 
-        // 14: below the devil level the HUD's devil button shows the lock message and the server refuses activation;
+        // 14: below the devil level the HUD hides its devil button (a player cannot touch it) and the server refuses activation;
         // at that level a force is activated, then boosted.
         [Fact]
         public void DevilOpensWithLevel()
         {
             EnterCity();
             Assert.False(PlayerRole.Instance.DevilUnLock);
-            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
+            Assert.EndsWith("is hidden", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.False(DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.IsVisible());
-            Assert.Contains(LocalString.Instance.Get("LocalName_DevilLock"), FlyTexts());
             Client.Instance.Network.Send(new PtcC2GReq_DevilActive { m_btForce = 1 });
             InWorld.Pump(() => false, 20);
             Assert.False(Devil.Instance.IsDevilForceActive(0));
