@@ -203,6 +203,7 @@ namespace Host
         public string Click(object control, string what)
         {
             GameObject go = control as GameObject ?? ((Component)control).gameObject;
+            AddUIInput(go.GetComponent(m_Game.GetType("XUIInput", true)));
             UICamera.ProcessTouch(go, true, false);
             UICamera.ProcessTouch(go, false, true);
             return "clicked " + what;
@@ -235,8 +236,10 @@ namespace Host
         // Submit as NGUI: the input is touched (selected), then Enter goes to it through UICamera and UIInput submits.
         public string Submit(GameObject go, string what)
         {
-            Component input = go.GetComponent(m_Game.GetType("XUIInput", true)) ?? throw new ArgumentException(what + " is no input");
-            AddUIInput(input);
+            if (go.GetComponent(m_Game.GetType("XUIInput", true)) == null)
+            {
+                throw new ArgumentException(what + " is no input");
+            }
             Click(go, what);
             Key(KeyCode.Return, 1);
             return "submitted " + what;
