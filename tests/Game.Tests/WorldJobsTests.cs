@@ -154,13 +154,8 @@ namespace Game.Tests
             }
         }
 
-<<<<<<< HEAD
-        // 14: below the devil level the HUD hides its devil button (a player cannot touch it) and the server refuses activation;
-        // at that level a force is activated, then boosted.
-=======
         // 14: below the devil level the HUD's devil button shows the lock message; played up to that level, the button
         // opens the devil window, whose buttons activate a force and then boost it.
->>>>>>> h32
         [Fact]
         public void DevilOpensWithLevel()
         {
@@ -169,29 +164,6 @@ namespace Game.Tests
             Assert.False(PlayerRole.Instance.DevilUnLock);
             Assert.EndsWith("is hidden", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.False(DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.IsVisible());
-<<<<<<< HEAD
-            Client.Instance.Network.Send(new PtcC2GReq_DevilActive { m_btForce = 1 });
-            InWorld.Pump(() => false, 20);
-            Assert.False(Devil.Instance.IsDevilForceActive(0));
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = 20;
-            }
-            try
-            {
-                Client.Instance.Network.Send(new PtcC2GReq_DevilActive { m_btForce = 1 });
-                Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
-                Client.Instance.Network.Send(new PtcC2GReq_DevilBoost { m_btForce = 1 });
-                Assert.True(InWorld.Pump(() => InWorld.Role.Devils[1].m_btStar == 1));
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock)
-                {
-                    InWorld.Role.Level = 1;
-                }
-            }
-=======
             Assert.Contains(LocalString.Instance.Get("LocalName_DevilLock"), FlyTexts());
 
             Assert.Equal(20, InWorld.PlayToLevel(20));
@@ -204,7 +176,6 @@ namespace Game.Tests
             InWorld.Run("click DlgDevilManFunction m_Button_Dev");
             Assert.True(InWorld.Pump(() => InWorld.Role.Devils[1].m_btStar == 1));
             DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
->>>>>>> h32
         }
 
         // 15: auto-fight keeps its VIP gate: a VIP 0 player cannot start it and is told the VIP level it needs.
