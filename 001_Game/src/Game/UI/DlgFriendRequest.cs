@@ -36,6 +36,15 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets five, each with the three labels
+            // and the refuse and agree buttons RefreshImplement fills.
+            for (int i = uiBehaviour.m_List_Friend.Count; i < 5; i++)
+            {
+                IXUIListItem row = uiBehaviour.m_List_Friend.AddListItem();
+                row.SetText(2, string.Empty);
+                row.GetUIObject("Button_Refuse");
+                row.GetUIObject("Button_Agree");
+            }
         }
 
         public override void Reset()
