@@ -22,6 +22,8 @@ namespace Game.UI
 		
 		public override void Init()
 		{
+            // A panel without its layout (development mode) has no fixed rows; it gets five record rows.
+            for (int i = uiBehaviour.m_List_GuildLog.Count; i < 5; i++) uiBehaviour.m_List_GuildLog.AddListItem();
 		}
 		
 		public override void Reset()
