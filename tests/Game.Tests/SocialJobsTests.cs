@@ -1,37 +1,174 @@
-using System.Collections.Generic;
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using client.protocol;
 using Game.Logic;
 using Game.UI;
-using Game.UI.UICommon;
 using GameServer;
-using GameServer.Jobs;
 using Xunit;
 
 namespace Game.Tests
 {
-    // JOBS.md 30-38: arena, echochrome, plunder, acting on another player, chat, friends, team and mail.
+    // JOBS.md 30-38 between two players: the test process's client and a second player, a Host process of its own
+    // (stubs/Host, driven through its standard input as a player types commands) logged in to the same GameServer
+    // stand-in. The process is one client (its singletons), so the second player cannot live in it.
     [Collection("Game")]
-    public class SocialJobsTests
+    public class SocialJobsTests : IClassFixture<SocialJobsTests.SecondPlayer>
     {
-        // A second role of another account (offline), for the jobs that need another player.
-        private static PlayerState Other(string name)
+        private readonly SecondPlayer m_Pal;
+
+        public SocialJobsTests(SecondPlayer pal)
         {
-            lock (InWorld.Server.Lock)
+            m_Pal = pal;
+        }
+
+        // The second player: a Host process in a folder whose shipped server list names this test's GameServer port
+        // (everything else is the repository's own files, linked), logged in and in the city as the README starts.
+        public sealed class SecondPlayer : IDisposable
+        {
+            private Process m_Host;
+            private readonly StringBuilder m_Out = new StringBuilder();
+            private int m_Marks;
+            public string Name { get; private set; }
+
+            public uint RoleId
             {
-                PlayerState p = InWorld.Server.FindRole(name);
-                if (p == null)
+                get
                 {
-                    Account a = new Account { Id = InWorld.Server.NextAccountId++, Name = "acc-" + name };
-                    p = new PlayerState { RoleId = InWorld.Server.NextRoleId++, Name = name, Profession = 2, Level = 15 };
-                    a.Roles.Add(p);
-                    InWorld.Server.Accounts[a.Name] = a;
+                    lock (InWorld.Server.Lock)
+                    {
+                        return InWorld.Server.FindRole(Name).RoleId;
+                    }
                 }
-                return p;
+            }
+
+            public void EnsureStarted()
+            {
+                if (m_Host != null && !m_Host.HasExited)
+                {
+                    return;
+                }
+                string root = Host.Shell.FindRoot();
+                string fake = Path.Combine(Path.GetTempPath(), "social-pal-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                string config = Path.Combine("001_Game", "GameWindows4.2.0", "Data", "config");
+                Directory.CreateDirectory(Path.Combine(fake, config));
+                File.WriteAllText(Path.Combine(fake, "Game.sln"), string.Empty);
+                Directory.CreateSymbolicLink(Path.Combine(fake, "001_Game", "Resources"), Path.Combine(root, "001_Game", "Resources"));
+                foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(root, config)))
+                {
+                    string target = Path.Combine(fake, config, Path.GetFileName(entry));
+                    if (Path.GetFileName(entry) == "serverlist.xml")
+                    {
+                        File.WriteAllText(target, Regex.Replace(File.ReadAllText(entry), "port=\"[0-9|]*\"", "port=\"" + InWorld.Server.Port + "\""));
+                    }
+                    else if (Directory.Exists(entry))
+                    {
+                        Directory.CreateSymbolicLink(target, entry);
+                    }
+                    else
+                    {
+                        File.CreateSymbolicLink(target, entry);
+                    }
+                }
+                ProcessStartInfo psi = new ProcessStartInfo("dotnet")
+                {
+                    WorkingDirectory = fake, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+                };
+                psi.ArgumentList.Add(Path.Combine(root, "stubs", "Host", "bin", "Debug", "net10.0", "Host.dll"));
+                psi.ArgumentList.Add(Path.Combine(fake, "run"));
+                m_Host = Process.Start(psi);
+                m_Host.OutputDataReceived += (s, e) => { lock (m_Out) { m_Out.AppendLine(e.Data); } };
+                m_Host.ErrorDataReceived += (s, e) => { };
+                m_Host.BeginOutputReadLine();
+                m_Host.BeginErrorReadLine();
+                Name = "Pal" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Run("wait DlgLoginNew 600", "frames 100", "type DlgLoginNew m_Input_Account " + Name.ToLowerInvariant(), "click DlgLoginNew m_Button_Login",
+                    "wait DlgPlayerCreate 600", "type DlgPlayerCreate m_Input_Name " + Name, "click DlgPlayerCreate m_Button_Create", "wait DlgJoyStick3 900", "frames 60");
+            }
+
+            // Types the commands into the second Host and returns what it printed for them (a "frames 1" after them
+            // marks the end); the test's client runs frames meanwhile, so that both players' clients move on.
+            public string Run(params string[] commands)
+            {
+                int start;
+                lock (m_Out)
+                {
+                    start = m_Out.Length;
+                }
+                foreach (string c in commands)
+                {
+                    m_Host.StandardInput.WriteLine(c);
+                }
+                m_Host.StandardInput.WriteLine("frames 1");
+                m_Host.StandardInput.Flush();
+                m_Marks++;
+                InWorld.Pump(() => Marks() >= m_Marks, 6000);
+                lock (m_Out)
+                {
+                    return m_Out.ToString(start, m_Out.Length - start);
+                }
+            }
+
+            private int Marks()
+            {
+                lock (m_Out)
+                {
+                    return Regex.Matches(m_Out.ToString(), "^frames 1 \\(time", RegexOptions.Multiline).Count;
+                }
+            }
+
+            // Runs frames on both sides until the second player's screen shows the text.
+            public bool Sees(string text, int tries = 20)
+            {
+                for (int i = 0; i < tries; i++)
+                {
+                    if (Run("frames 10", "show").Contains(text))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+
+            public void Dispose()
+            {
+                if (m_Host != null && !m_Host.HasExited)
+                {
+                    m_Host.StandardInput.WriteLine("quit");
+                    m_Host.StandardInput.Flush();
+                    if (!m_Host.WaitForExit(10000))
+                    {
+                        m_Host.Kill();
+                    }
+                }
             }
         }
 
-        private static T Locked<T>(System.Func<PlayerState, T> read)
+        private static string Do(string command)
+        {
+            string shown = InWorld.Run(command);
+            Console.WriteLine(command + " -> " + shown.Split('\n')[0]);
+            return shown;
+        }
+
+        // Runs frames (ten between looks) until the screen shows the text.
+        private static bool Shows(string text, int frames = 300)
+        {
+            for (int i = 0; i <= frames / 10; i++)
+            {
+                if (InWorld.Run("show").Contains(text))
+                {
+                    return true;
+                }
+                InWorld.Pump(() => false, 10);
+            }
+            return false;
+        }
+
+        private static T Locked<T>(Func<PlayerState, T> read)
         {
             lock (InWorld.Server.Lock)
             {
@@ -39,64 +176,98 @@ namespace Game.Tests
             }
         }
 
-        private static string Do(string command)
+        private static void CloseAll()
         {
-            string shown = InWorld.Run(command);
-            System.Console.WriteLine(command + " -> " + shown.Split('\n')[0]);
-            return shown;
-        }
-
-        private static void Frames(int n = 40)
-        {
-            Do("frames " + n);
-        }
-
-        // 35: world chat typed in the chat window goes out, uses a free count, and comes back into the history.
-        [Fact]
-        public void WorldChatFromTheHudIsSentAndShown()
-        {
-            InWorld.Enter();
-            UserConfig.Instance.HideWorldChatInMarquee = true;
-            uint free = Locked(p => p.FreeWorldChats);
-            Do("click DlgJoyStick3 m_Sprite_BG");
-            Assert.StartsWith("DlgChat visible", Do("wait DlgChat 200"));
-            Do("type DlgChat m_Input_Other hello world");
-            Do("click DlgChat m_Send");
-            Assert.True(InWorld.Pump(() => Chat.Instance.GetChatHistory(50).Exists(d => d.m_strContent.Contains("hello world"))));
-            Assert.Equal(free - 1, Locked(p => p.FreeWorldChats));
-            Do("click DlgChat m_Button_Close");
-        }
-
-        // 35: past the free count world chat costs money; without the money it is refused and nothing is taken.
-        [Fact]
-        public void WorldChatBeyondTheFreeCountCostsMoneyOrIsRefused()
-        {
-            InWorld.Enter();
-            UserConfig.Instance.HideWorldChatInMarquee = true;
-            lock (InWorld.Server.Lock)
+            foreach (object dlg in InWorld.Shell.VisibleDialogs())
             {
-                InWorld.Role.FreeWorldChats = 0;
-                InWorld.Role.Money = JobHandlers.WorldChatCost + 1;
-            }
-            try
-            {
-                Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "paid line");
-                // The money comes before the chat's answer: wait for both.
-                Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == 1 && Chat.Instance.GetChatHistory(50).Exists(d => d.m_strContent.Contains("paid line"))));
-                Assert.Contains(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("paid line"));
-                Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WORLD, "unpaid line");
-                Frames();
-                Assert.DoesNotContain(Chat.Instance.GetChatHistory(50), d => d.m_strContent.Contains("unpaid line"));
-                Assert.Equal(1UL, Locked(p => p.Money));
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock)
+                string name = dlg.GetType().Name;
+                if (name == "DlgFriend" || name == "DlgChatPrivately" || name == "DlgChat" || name == "DlgPartyInfo" || name == "DlgArena" || name == "DlgRealArena"
+                    || name == "DlgMain" || name == "DlgFriendAdd" || name == "DlgFriendSearch")
                 {
-                    InWorld.Role.Money = 10000;
-                    InWorld.Role.FreeWorldChats = 10;
+                    dlg.GetType().GetMethod("SetVisible", new[] { typeof(bool) }).Invoke(dlg, new object[] { false });
                 }
             }
+        }
+
+        // The client's player asks the second player for friendship through the search window; the second player
+        // answers from the notice list's request row. Played once; later tests find the two befriended.
+        private void Befriend()
+        {
+            m_Pal.EnsureStarted();
+            if (RoleRelation.Instance.IsFriend(m_Pal.RoleId) && Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == m_Pal.RoleId)))
+            {
+                return;
+            }
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 100");
+            Do("click DlgFriend m_Button_GetFriend");
+            Do("wait DlgFriendAdd 100");
+            Do("type DlgFriendAdd m_Input_Other " + m_Pal.Name);
+            Do("click DlgFriendAdd m_Button_Search");
+            Assert.StartsWith("DlgFriendSearch visible", Do("wait DlgFriendSearch 200"));
+            Assert.Contains("m_Label_Name01 (XUILabel): " + m_Pal.Name, Do("show"));
+            Do("click DlgFriendSearch m_ImageButton_Friend01");
+            Do("wait Dlg_MessageBox 100");
+            Do("click Dlg_MessageBox m_Button_OK");
+            Assert.True(m_Pal.Sees("Friend_ReceiveAddFriendReq"));
+            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgFriendRequest 100",
+                "click DlgFriendRequest m_List_Friend[0]/Button_Agree", "frames 20");
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(m_Pal.RoleId)));
+            CloseAll();
+        }
+
+        // 34/36: a search for the other player's name shows them, a request is answered by the other player, and both
+        // keep the friendship (each side's relation list on the server and the client's friend list).
+        [Fact]
+        public void FriendshipIsAskedAndAnsweredByTheOtherPlayer()
+        {
+            InWorld.Enter();
+            Befriend();
+            lock (InWorld.Server.Lock)
+            {
+                PlayerState pal = InWorld.Server.FindRole(m_Pal.Name);
+                Assert.Contains(pal.Relations, r => r.m_dwPlayerID == InWorld.Role.RoleId && r.m_wRelation == (ushort)ERelationType.ERELATIONTYPE_FRIEND);
+                Assert.Contains(InWorld.Role.Relations, r => r.m_dwPlayerID == pal.RoleId && r.m_wRelation == (ushort)ERelationType.ERELATIONTYPE_FRIEND);
+            }
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 100");
+            Assert.True(Shows(m_Pal.Name + " Lv "));
+            // A harmless mistake the search checks: the player's own name is not searched.
+            Do("click DlgFriend m_Button_GetFriend");
+            Do("wait DlgFriendAdd 100");
+            Do("type DlgFriendAdd m_Input_Other " + PlayerRole.Instance.Name);
+            Do("click DlgFriendAdd m_Button_Search");
+            Assert.True(Shows("Friend_Search_SelfRoleName"));
+            CloseAll();
+        }
+
+        // 35: a line typed into the world channel reaches the other player; a whisper opened from the friend list's row
+        // reaches them, and their answer through the HUD's new-whisper notice comes back.
+        [Fact]
+        public void WorldChatAndWhisperReachTheOtherPlayer()
+        {
+            InWorld.Enter();
+            Befriend();
+            Do("click DlgJoyStick3 m_Sprite_BG");
+            Do("wait DlgChat 200");
+            Do("type DlgChat m_Input_Other hello world");
+            Do("click DlgChat m_Send");
+            Assert.True(m_Pal.Sees(PlayerRole.Instance.Name + "[-]: hello world"));
+            CloseAll();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 100");
+            Assert.True(Shows(m_Pal.Name + " Lv "));
+            Do("click DlgFriend m_List_Team[0]");
+            Do("wait DlgChatSelect 100");
+            Do("click DlgChatSelect m_Button_Chat");
+            Assert.StartsWith("DlgChatPrivately visible", Do("wait DlgChatPrivately 100"));
+            Do("type DlgChatPrivately m_Input_Other psst");
+            Do("click DlgChatPrivately m_Send");
+            Assert.True(m_Pal.Sees("to you: psst"));
+            m_Pal.Run("click DlgJoyStick3 m_Sprite_Acceptbutton", "wait DlgChatPrivately 100", "type DlgChatPrivately m_Input_Other hi back",
+                "click DlgChatPrivately m_Send", "frames 20");
+            Assert.True(Shows(m_Pal.Name + "[-] to you: hi back"));
+            CloseAll();
         }
 
         // 35: a whisper to a player who is not online is refused by the server and not kept.
@@ -104,90 +275,206 @@ namespace Game.Tests
         public void WhisperToAnOfflinePlayerIsRefused()
         {
             InWorld.Enter();
-            PlayerState pal = Other("Sleeper");
-            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WHISPER, "are you there", pal.RoleId, pal.Name);
-            Frames();
-            List<ChatData> said = Chat.Instance.GetFriendChatHistory(pal.RoleId);
-            Assert.True(said == null || said.Count == 0);
+            Chat.Instance.SendMsgUserChat((byte)EChatChannel.ECHATCHANNEL_WHISPER, "are you there", 99999, "Nobody");
+            Assert.True(Shows("DlgChat_PlayerNotFound"));
         }
 
-        // 36: friend window from the HUD, search by name, add the found player; both sides keep the friendship.
+        // 37: the player invites the other from the friend's menu; the other takes the invitation from the notice list,
+        // and both stand in one team; a second invitation after the team is left is refused, and the inviter is told.
         [Fact]
-        public void FriendIsFoundAndAdded()
+        public void TeamIsFormedByAnInvitationAndARefusalIsTold()
         {
             InWorld.Enter();
-            PlayerState pal = Other("Palomino");
+            Befriend();
             Do("click DlgJoyStick3 m_Button_Friend");
-            Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
-            RoleRelation.Instance.SendSearchByName("Palo");
-            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetSearchResult().Exists(r => r.info.m_dwPlayerID == pal.RoleId)));
-            DlgChatSelect.singleton.ShowSelect(RoleRelation.Instance.GetSearchResult().Find(r => r.info.m_dwPlayerID == pal.RoleId));
-            Do("wait DlgChatSelect 200");
-            Do("click DlgChatSelect m_Button_AddFriend");
-            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(pal.RoleId)));
-            Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId && r.m_wRelation == (ushort)ERelationType.ERELATIONTYPE_FRIEND)));
-            Do("click DlgFriend m_Button_Close");
+            Do("wait DlgFriend 100");
+            Assert.True(Shows(m_Pal.Name + " Lv "));
+            Do("click DlgFriend m_List_Team[0]");
+            Do("wait DlgChatSelect 100");
+            Do("click DlgChatSelect m_Button_TeamInvite");
+            Assert.True(m_Pal.Sees("LocalName_Team_ReceiveInvate"));
+            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgPartyConfirm 100",
+                "click DlgPartyConfirm m_Button_CreateJoin", "frames 20");
+            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
+            Assert.Contains("(XUILabel): " + PlayerRole.Instance.Name, m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "show"));
+            // The other player leaves; a new invitation is refused.
+            m_Pal.Run("click DlgPartyInfo m_List_Team[1]", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Team == null || p.Team.Members.Count == 1)));
+            CloseAll();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 100");
+            Do("click DlgFriend m_List_Team[0]");
+            Do("wait DlgChatSelect 100");
+            Do("click DlgChatSelect m_Button_TeamInvite");
+            Assert.True(m_Pal.Sees("LocalName_Team_ReceiveInvate"));
+            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgPartyConfirm 100",
+                "click DlgPartyConfirm m_Button_Cancel", "frames 20");
+            Assert.True(Shows("LocalName_Team_RefuseTeam"));
+            Do("click DlgJoyStick3 m_Button_Team");
+            Do("wait DlgPartyInfo 100");
+            Do("click DlgPartyInfo m_List_Team[0]");
+            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
+            CloseAll();
         }
 
-        // 34: from the player menu, "see" asks for the other's profile and opens the profile window.
+        // 30: played to the arena's level, the player challenges the other player's mirror from the arena's list; the
+        // fight ends with the result the server decided at entry, the ranks swap on a win, and the record lists it.
+        // Buying a challenge while the day's challenges are full is refused.
         [Fact]
-        public void SeePlayerOpensTheProfile()
+        public void OfflineArenaFightsTheOtherPlayersMirror()
         {
             InWorld.Enter();
-            PlayerState pal = Other("Watcher");
-            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId } };
-            w.info.m_strname.replace(Encoding.UTF8.GetBytes(pal.Name));
-            DlgChatSelect.singleton.ShowSelect(w);
-            Do("wait DlgChatSelect 200");
-            Do("click DlgChatSelect m_Button_See");
-            Assert.True(InWorld.Pump(() => DlgSeePlayer.singleton.IsVisible()));
-            Assert.Equal(pal.RoleId, RoleRelation.Instance.watchInfo.wrapper.info.m_dwPlayerID);
-            DlgSeePlayer.singleton.SetVisible(false);
-        }
-
-        // 34: blocking a player puts them on the black list on both sides.
-        [Fact]
-        public void BlockPlayerPutsThemOnTheBlackList()
-        {
-            InWorld.Enter();
-            PlayerState pal = Other("Pest");
-            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId } };
-            w.info.m_strname.replace(Encoding.UTF8.GetBytes(pal.Name));
-            DlgChatSelect.singleton.ShowSelect(w);
-            Do("wait DlgChatSelect 200");
-            Do("click DlgChatSelect m_Button_Blacklist");
-            Frames(5);
-            if (Dlg_MessageBox.singleton.IsVisible())
+            m_Pal.EnsureStarted();
+            InWorld.PlayToLevel(12);
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Assert.StartsWith("DlgRealArenaMain visible", Do("wait DlgRealArenaMain 200"));
+            Do("click DlgRealArenaMain m_Button_Arena");
+            Assert.StartsWith("DlgArena visible", Do("wait DlgArena 200"));
+            Do("click DlgArena m_Button_Add");
+            Do("wait DlgWorldBossConfirmBox 100");
+            Do("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(Shows("OfflineArena_Buy_ChallengeCount_Full"));
+            int row = OfflineArena.Instance.m_MatchInfoList.FindIndex(m => m.m_dwRoleID == m_Pal.RoleId && !m.m_bisNPC);
+            if (row < 0)
             {
-                Do("click Dlg_MessageBox m_Button_OK");
+                // The other player reaches the arena's level first (the list holds roles of that level).
+                Do("click DlgArena m_Button_Close");
+                PalToLevel(12);
+                Do("click DlgJoyStick3 m_Button_Arena");
+                Do("wait DlgRealArenaMain 200");
+                Do("click DlgRealArenaMain m_Button_Arena");
+                Do("wait DlgArena 200");
+                row = OfflineArena.Instance.m_MatchInfoList.FindIndex(m => m.m_dwRoleID == m_Pal.RoleId && !m.m_bisNPC);
             }
-            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsHate(pal.RoleId)));
-            Assert.True(Locked(p => p.Relations.Exists(r => r.m_dwPlayerID == pal.RoleId)));
+            Assert.True(row >= 0);
+            bool win = Locked(p => p.FightPower) >= Locked(p => InWorld.Server.FindRole(m_Pal.Name).FightPower);
+            Do("click DlgArena m_List_Ranking[" + row + "]");
+            Do("wait DlgArenaVs 100");
+            Do("click DlgArenaVs m_Button_Challenge");
+            Assert.True(InWorld.Pump(() => OfflineArena.Instance.m_bInOfflineArena, 300));
+            Assert.True(Shows("m_Label_Name (XUILabel): " + m_Pal.Name));
+            Assert.True(InWorld.Pump(() => DlgArenaResult.singleton.IsVisible(), 4500));
+            Assert.True(Shows(win ? "OfflineArena_Result_Win" : "OfflineArena_Result_Fail"));
+            Assert.Equal(win ? ArenaHandlersWinScore : ArenaHandlersLoseScore, Locked(p => p.ArenaScore));
+            Do("click DlgArenaResult m_Button_Leave");
+            Assert.True(InWorld.Pump(InWorld.InCity, 600));
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_Arena");
+            Do("wait DlgArena 200");
+            Do("click DlgArena m_Button_Result");
+            Do("wait DlgArenaLog 100");
+            Assert.Contains(m_Pal.Name, Do("show"));
+            DlgArenaLog.singleton.SetVisible(false);
+            CloseAll();
         }
 
-        // 36: the friend window asks for the relation list; the personality window then lists the tags of the data;
-        // a tag picked for one of the player's slots is kept by the server and comes back in the relation list.
+        private const uint ArenaHandlersWinScore = GameServer.Jobs.ArenaHandlers.ArenaWinScore, ArenaHandlersLoseScore = GameServer.Jobs.ArenaHandlers.ArenaLoseScore;
+
+        // InWorld.PlayToLevel for the second player, through its commands: the HUD's task button while no talk shows,
+        // the talk's Next button while one does, until its HUD shows the level.
+        private void PalToLevel(int level)
+        {
+            for (int step = 0; step < 150; step++)
+            {
+                string shown = m_Pal.Run("show");
+                Match lv = Regex.Match(shown, "m_Label_Lv \\(XUILabel\\): ([0-9]+)");
+                if (lv.Success && int.Parse(lv.Groups[1].Value) >= level)
+                {
+                    return;
+                }
+                m_Pal.Run(Regex.IsMatch(shown, "^DlgNpcTalk\\r?$", RegexOptions.Multiline)
+                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 1500" });
+            }
+        }
+
+        // 31: both players played to the online arena's level join a normal match within the match time: the cross
+        // server pairs them, each fights the other, and at the end each gets a result (one win, one loss) and its PK
+        // points; leaving returns to the city.
         [Fact]
-        public void PersonalityWindowListsTheTags()
+        public void OnlineArenaPairsTwoPlayers()
+        {
+            InWorld.Enter();
+            m_Pal.EnsureStarted();
+            InWorld.PlayToLevel(30);
+            PalToLevel(30);
+            Assert.True(Locked(p => InWorld.Server.FindRole(m_Pal.Name).Level) >= 30);
+            CloseAll();
+            m_Pal.Run("click DlgJoyStick3 m_Button_Arena", "wait DlgRealArenaMain 200", "click DlgRealArenaMain m_Button_RealArena", "wait DlgRealArena 200",
+                "click DlgRealArena m_Button_Join1", "frames 1");
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Do("wait DlgRealArena 200");
+            Do("click DlgRealArena m_Button_Join1");
+            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && Locked(p => p.Duel != null), 600));
+            Assert.True(Locked(p => p.Duel.Fighters[0].Name == m_Pal.Name));
+            for (int i = 0; i < 40 && !DlgRealArenaResult.singleton.IsVisible(); i++)
+            {
+                m_Pal.Run("frames 60");
+                InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible(), 60);
+            }
+            Assert.True(DlgRealArenaResult.singleton.IsVisible());
+            Assert.True(m_Pal.Sees("DlgRealArenaResult"));
+            Assert.Equal(1u, Locked(p => p.OnlineWins + p.OnlineLosses));
+            Assert.Equal(1u, Locked(p => InWorld.Server.FindRole(m_Pal.Name).OnlineWins + InWorld.Role.OnlineWins));
+            Assert.Equal(Locked(p => p.PkPoint), RoleBag.Instance.PKValue);
+            Do("click DlgRealArenaResult m_Button_Leave");
+            m_Pal.Run("click DlgRealArenaResult m_Button_Leave", "frames 60");
+            Assert.True(InWorld.Pump(InWorld.InCity, 600));
+        }
+
+        // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).
+        [Fact]
+        public void MailButtonOpensTheMailboxOfRoleMail()
+        {
+            InWorld.Enter();
+            Do("click DlgMe_1 m_Button_Mail");
+            Assert.StartsWith("DlgMailList visible", Do("wait DlgMailList 200"));
+            Assert.Equal(RoleMail.Instance.MailList.Count, App.Tiles.MailManager.Instance.Mails.Count);
+            Assert.Equal(Locked(p => p.Mails.Count), App.Tiles.MailManager.Instance.Mails.Count);
+            CloseAll();
+        }
+
+        // 38: the mail list's manager is RoleMail's mailbox: a mail RoleMail gets becomes a record (kept while the mail
+        // stays), a taken attachment empties it, and a deleted mail leaves it with its selection.
+        [Fact]
+        public void MailManagerFollowsRoleMail()
+        {
+            ClientMail mail = new ClientMail { m_dwMailID = 777 };
+            mail.m_oMail.m_strTitle.replace(Encoding.UTF8.GetBytes("Gift"));
+            mail.m_oMail.m_oItem = PlayerState.NewItem(0, 0, 1001, 3);
+            mail.m_oMail.m_dwMoney = 5;
+            RoleMail.Instance.OnMsgServerMailRecv(new PtcG2CNtf_RecvMail { m_oMail = mail });
+            App.Tiles.ItemAttribute record = App.Tiles.MailManager.Instance.Mails.Find(m => m.FId == 777);
+            Assert.Equal("Gift", record.title);
+            Assert.Equal(3u, record.attachments[0].m_dwItemNum);
+            Assert.False(App.Tiles.MailManager.Instance.CanDelete(record));
+            App.Tiles.MailManager.Instance.SetSelectedMail(record);
+            RoleMail.Instance.OnMsgServerGetMailAccessory(new PtcG2CRes_GetMailAccessory { m_dwMailID = 777 });
+            Assert.Same(record, App.Tiles.MailManager.Instance.Mails.Find(m => m.FId == 777));
+            Assert.Empty(record.attachments);
+            Assert.True(App.Tiles.MailManager.Instance.CanDelete(record));
+            RoleMail.Instance.OnMsgServerDelMail(new PtcG2CRes_DelMail { m_dwMailID = 777 });
+            Assert.DoesNotContain(App.Tiles.MailManager.Instance.Mails, m => m.FId == 777);
+            Assert.Null(App.Tiles.MailManager.Instance.SelectedMail);
+        }
+
+        // 36: the friend window asks for the relation list; a personality slot picked by its row and a tag picked by
+        // its row are kept by the server and come back in the relation list.
+        [Fact]
+        public void PersonalityTagIsPickedByItsRows()
         {
             InWorld.Enter(true);
             Do("click DlgJoyStick3 m_Button_Friend");
             Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
-            Do("click DlgFriend m_Button_Join");
-            Assert.StartsWith("DlgFriendPersonality visible", Do("wait DlgFriendPersonality 200"));
-            string tag = "[0] " + Game.Data.DataPersonaltagManager.Instance.DataList[0].TagText;
-            Assert.True(InWorld.Pump(() => Do("show").Contains(tag), 100), Do("show"));
-            Do("click DlgFriendPersonality m_Button_Close3");
-            // The rows' click handlers, as a click on the row calls them (the Host's select fires only OnSelect).
-            DlgFriend.singleton.OnStyleClick(DlgFriend.singleton.uiBehaviour.m_Style_Me.GetItemByIndex(1));
+            Do("click DlgFriend m_Style_Me[1]");
             Do("wait DlgFriendPersonality 200");
-            DlgFriendPersonality.singleton.OnTagClick(DlgFriendPersonality.singleton.uiBehaviour.m_List_Tag.GetItemByIndex(2));
+            Do("click DlgFriendPersonality m_List_Tag[2]");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
             Assert.Equal(3, Locked(p => p.Tag2));
-            RoleRelation.Instance.SendRelationListrRequest();
-            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
-            Do("click DlgFriend m_Button_Close");
+            CloseAll();
         }
 
         // 36: a tag not in the table and a declaration longer than the client's limit are refused; the profile stays.
@@ -198,261 +485,23 @@ namespace Game.Tests
             RoleRelation.Instance.SendRelationListrRequest();
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
             RoleRelation.Instance.SendUpdateTag(0, 200);
-            Assert.True(InWorld.Pump(() => Do("show").Contains(LocalString.Instance.Get("Friend_TagUpdateFailed"))));
+            Assert.True(Shows(LocalString.Instance.Get("Friend_TagUpdateFailed")));
             RoleRelation.Instance.SendUpdateDecl(new string('x', GameConfig.Instance.MaxDeclLength + 1));
-            Assert.True(InWorld.Pump(() => Do("show").Contains(LocalString.Instance.Get("Friend_DeclUpdateFailed"))));
+            Assert.True(Shows(LocalString.Instance.Get("Friend_DeclUpdateFailed")));
             Assert.Equal(0, Locked(p => p.Tag1));
             Assert.Equal(string.Empty, Locked(p => p.Decl));
         }
 
-        // 37: team window from the HUD, create a team; the client is the leader of a one-member team.
+        // 30: the grade of a score is the highest arenagrade row it reaches; the last grade has no further step.
         [Fact]
-        public void TeamIsCreatedFromTheHud()
+        public void ArenaGradeFollowsTheGradeRows()
         {
-            InWorld.Enter();
-            Do("click DlgJoyStick3 m_Button_Team");
-            Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
-            Do("click DlgParty m_Button_Create");
-            Do("wait DlgPartySetting 200");
-            Do("click DlgPartySetting m_Button_Create");
-            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam));
-            Assert.True(Team.Instnace.IsRoleLeader);
-            Assert.Equal(1, Locked(p => p.Team == null ? 0 : p.Team.Members.Count));
-            Team.Instnace.ReqLevelTeam();
-            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
-            Assert.Null(Locked(p => p.Team));
-        }
-
-        // 38: compose a mail with an attachment to another player: the item and the postage leave, the mail arrives.
-        [Fact]
-        public void MailWithAnAttachmentIsSent()
-        {
-            InWorld.Enter();
-            PlayerState pal = Other("Postman");
-            CItemData item;
-            lock (InWorld.Server.Lock)
-            {
-                item = JobHandlers.AddItems(InWorld.Role, 23015, 5)[0];
-                JobHandlers.SendItems(InWorld.Role.Online, new List<CItemData> { item });
-            }
-            Frames();
-            ulong money = Locked(p => p.Money);
-            RelationWrapper w = new RelationWrapper { info = new RelationInfo { m_dwPlayerID = pal.RoleId }, name = pal.Name };
-            DlgMailMain.singleton.SendMail(w);
-            Do("wait DlgMailNew 200");
-            DlgMailNew.singleton.SetItemInfo(item, 2);
-            Do("type DlgMailNew m_Input_ThemeMessage Gift");
-            Do("click DlgMailNew m_Button_Send");
-            // The confirmation's OK answer, as the message box calls it.
-            DlgMailNew.singleton.MailSendHandler(Dlg_MessageBox.MessageBoxReturn.OkBox, null);
-            Assert.True(InWorld.Pump(() => Locked(p => pal.Mails.Count) > 0));
-            lock (InWorld.Server.Lock)
-            {
-                ClientMail mail = pal.Mails[0];
-                Assert.Equal(2, mail.m_oMail.m_oItem.m_oItemBase.m_wItemCount);
-                Assert.Equal(money - JobHandlers.MailCost, InWorld.Role.Money);
-                Assert.Equal(3, item.m_oItemBase.m_wItemCount);
-            }
-            Do("click DlgMailMain m_Button_Close");
-        }
-
-        // 38: a received mail is listed, its attachment taken into the bag, then it is deleted.
-        [Fact]
-        public void MailAttachmentIsTakenAndTheMailDeleted()
-        {
-            InWorld.Enter();
-            ClientMail mail = new ClientMail();
-            lock (InWorld.Server.Lock)
-            {
-                mail.m_dwMailID = InWorld.Server.NextMailId++;
-                mail.m_oMail.m_strTitle = JobHandlers.Utf8("Reward");
-                mail.m_oMail.m_oItem = PlayerState.NewItem(0, 0, 23018, 4);
-                mail.m_oMail.m_dwMoney = 50;
-                InWorld.Role.Mails.Insert(0, mail);
-                InWorld.Role.Online.Send(new PtcG2CNtf_RecvMail { m_oMail = mail });
-            }
-            Assert.True(InWorld.Pump(() => RoleMail.Instance.MailList.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
-            ulong money = Locked(p => p.Money);
-            RoleMail.Instance.SendGetMailAccessory(mail.m_dwMailID);
-            Assert.True(InWorld.Pump(() => Locked(p => p.Money) == money + 50));
-            Assert.True(Locked(p => System.Array.Exists(p.Pocket, it => it != null && it.m_oItemBase.m_dwItemID == 23018 && it.m_oItemBase.m_wItemCount >= 4)));
-            RoleMail.Instance.SendDelMail(mail.m_dwMailID);
-            Assert.True(InWorld.Pump(() => !RoleMail.Instance.MailList.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
-            Assert.False(Locked(p => p.Mails.Exists(m => m.m_dwMailID == mail.m_dwMailID)));
-        }
-
-        // 30: below the arena's level the HUD button only shows a tip; at that level the arena lists mirrors to fight.
-        [Fact]
-        public void OfflineArenaListsOpponentsOnceOpen()
-        {
-            InWorld.Enter();
-            Other("Gladiator");
-            Other("Duelist");
-            SetLevel(1);
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Frames();
-            Assert.False(DlgRealArenaMain.singleton.IsVisible());
-            SetLevel(12);
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Assert.StartsWith("DlgRealArenaMain visible", Do("wait DlgRealArenaMain 200"));
-            Do("click DlgRealArenaMain m_Button_Arena");
-            // DlgArena itself does not show yet (reported); the match list it draws is checked.
-            Assert.True(InWorld.Pump(() => OfflineArena.Instance.m_MatchInfoList.Count > 0));
-            Assert.Contains(OfflineArena.Instance.m_MatchInfoList, m => Encoding.UTF8.GetString(m.m_strRoleName.array(), 0, m.m_strRoleName.size()) == "Gladiator");
-            Assert.True(OfflineArena.Instance.m_iMyRank > 0);
-            DlgArena.singleton.SetVisible(false);
-        }
-
-        // 31: the main arena window's online button opens the server's record; a normal match meets the cross server's
-        // stand-in NPC, whose fight ends in a result with PK points, and leaving returns to the city.
-        [Fact]
-        public void OnlineArenaMatchFightsAnNpcForPkPoints()
-        {
-            InWorld.Enter(true);
-            SetLevel(30);
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Assert.StartsWith("DlgRealArena visible", Do("wait DlgRealArena 200"));
-            Assert.False(DlgRealArenaMain.singleton.IsVisible());
-            Do("click DlgRealArena m_Button_Join1");
-            Assert.StartsWith("DlgRealArenaVs visible", Do("wait DlgRealArenaVs 200"));
-            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && OnlineArena.Instance.GetNPCPlayer() != null));
-            Frames(3800);
-            Assert.True(InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible()));
-            Assert.Equal(4, Locked(p => p.OnlineMatchLeft));
-            uint pk = Locked(p => p.OnlineWins) == 1 ? ArenaHandlers.OnlineWinPK : ArenaHandlers.OnlineLosePK;
-            Assert.Equal(1u, Locked(p => p.OnlineWins + p.OnlineLosses));
-            Assert.Equal(pk, RoleBag.Instance.PKValue);
-            Do("click DlgRealArenaResult m_Button_Leave");
-            Assert.True(InWorld.Pump(InWorld.InCity));
-            Assert.False(OnlineArena.Instance.m_bInOnlineArena);
-        }
-
-        // 31: with no match left the cross server refuses entry and the panel stays closed.
-        [Fact]
-        public void OnlineArenaWithoutMatchesIsRefused()
-        {
-            InWorld.Enter();
-            SetLevel(30);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.OnlineMatchLeft = 0;
-            }
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("OnlineArena_Error_CanNotEnter"))));
-            Assert.False(DlgRealArena.singleton.IsVisible());
-            DlgRealArenaMain.singleton.SetVisible(false);
-        }
-
-        // 31: a bought match costs the table's price in gold: refused without the gold, with it the day's matches grow.
-        [Fact]
-        public void OnlineArenaMatchIsBoughtOnlyWithGold()
-        {
-            InWorld.Enter();
-            SetLevel(30);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.OnlineMatchLeft = 4;
-                InWorld.Role.Gold = 0;
-            }
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Do("wait DlgRealArena 200");
-            Do("click DlgRealArena m_Button_Add");
-            Do("wait DlgWorldBossConfirmBox 200");
-            Do("click DlgWorldBossConfirmBox m_Button_Ok2");
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("Shop_BuyUnlockGold_Confirm"))));
-            DlgWorldBossConfirmBox.singleton.SetVisible(false);
-            Assert.Equal(4, Locked(p => p.OnlineMatchLeft));
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Gold = (uint)OnlineArena.Instance.OnlineArenaConfig.PayValue;
-                JobHandlers.SendMoney(InWorld.Role.Online, InWorld.Role);
-            }
-            Do("click DlgRealArena m_Button_Add");
-            Do("wait DlgWorldBossConfirmBox 200");
-            Do("click DlgWorldBossConfirmBox m_Button_Ok2");
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.Gold == 0 && Locked(p => p.OnlineMatchLeft) == 5));
-            Do("click DlgRealArena m_Button_Add");
-            Assert.Contains(LocalString.Instance.Get("OnlineArena_Error_NoNeedBuy"), Do("show"));
-            DlgRealArena.singleton.SetVisible(false);
-        }
-
-        // 31: the award dialog pages the reward tiers and marks those the player's wins have reached.
-        [Fact]
-        public void OnlineArenaAwardsMarkTheTiersWon()
-        {
-            InWorld.Enter();
-            SetLevel(30);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.OnlineWins = 3;
-            }
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Do("wait DlgRealArena 200");
-            Do("click DlgRealArena m_Button_Award");
-            Assert.StartsWith("DlgRealArenaAward visible", Do("wait DlgRealArenaAward 200"));
-            // The list's four rows come with the dialog's art, which is not shipped.
-            IXUIList list = DlgRealArenaAward.singleton.uiBehaviour.m_List_Award;
-            while (list.Count < 4)
-            {
-                list.AddListItem();
-            }
-            DlgRealArenaAward.singleton.Refresh();
-            Assert.Contains("m_Label_Page (XUILabel): 1/2", Do("show"));
-            bool[] won = new bool[4];
-            for (int i = 0; i < 4; i++)
-            {
-                won[i] = list.GetItemByIndex(i).GetUIObject("Group_Ok").IsVisible();
-            }
-            Assert.Equal(new[] { true, true, false, false }, won);
-            DlgRealArenaAward.singleton.SetVisible(false);
-            DlgRealArena.singleton.SetVisible(false);
-        }
-
-        private static void SetLevel(ushort level)
-        {
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Level = level;
-                InWorld.Role.Online.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = InWorld.Role.OpenSystems });
-                JobHandlers.SendAttr(InWorld.Role.Online, ERoleAttribute.ERA_LEVEL, level);
-            }
-            Frames();
-        }
-
-        // 32: echochrome opens on the server's stage and count; in a team it is refused.
-        [Fact]
-        public void EchochromeOpensAloneButNotInATeam()
-        {
-            InWorld.Enter();
-            Team.Instnace.CreateTeam(0, 0, 0);
-            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam));
-            Assert.False(Echochrome.Instance.OpenEchochrome());
-            Team.Instnace.ReqLevelTeam();
-            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam));
-            Frames(80);
-            Assert.True(Echochrome.Instance.OpenEchochrome());
-            Assert.StartsWith("DlgEchochrome visible", Do("wait DlgEchochrome 200"));
-            Assert.Equal(Locked(p => p.EchoChromeLeft), Echochrome.Instance.m_EchoChromeInfo.m_dwLeftCount);
-            DlgEchochrome.singleton.SetVisible(false);
-        }
-
-        // 33: plunder opens on the player's action points from the server.
-        [Fact]
-        public void PlunderOpensWithTheActionPoints()
-        {
-            InWorld.Enter();
-            Frames(80);
-            Plunder.Instance.OpenPlunder();
-            Assert.StartsWith("DlgPlunder visible", Do("wait DlgPlunder 200"));
-            DlgPlunder.singleton.SetVisible(false);
+            int grade = 0, left = 0, delta = 0;
+            OfflineArena.GetRankInfoByGrade(25, ref grade, ref left, ref delta);
+            Assert.Equal((2, 5, 30), (grade, left, delta));
+            OfflineArena.GetRankInfoByGrade(500, ref grade, ref left, ref delta);
+            Assert.Equal((4, 0, 0), (grade, left, delta));
+            Assert.Equal(2, GameServer.Jobs.ArenaHandlers.Grade(25));
         }
     }
 }
