@@ -189,6 +189,29 @@ namespace Game.Tests
             }
         }
 
+        // The second player sees the notice, opens it from the HUD's notice list and presses the button of what opens.
+        private void PalAnswers(string notice, string dialog, string button)
+        {
+            Assert.True(m_Pal.Sees(notice));
+            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait " + dialog + " 100",
+                "click " + dialog + " " + button, "frames 20");
+        }
+
+        // The friend list's first row (the other player) opens the player menu.
+        private void FriendMenu()
+        {
+            FriendMenu();
+        }
+
+        // The HUD's arena button, then the offline arena's.
+        private static void OpenArena()
+        {
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Assert.StartsWith("DlgRealArenaMain visible", Do("wait DlgRealArenaMain 200"));
+            Do("click DlgRealArenaMain m_Button_Arena");
+            Assert.StartsWith("DlgArena visible", Do("wait DlgArena 200"));
+        }
+
         // The client's player asks the second player for friendship through the search window; the second player
         // answers from the notice list's request row. Played once; later tests find the two befriended.
         private void Befriend()
@@ -209,9 +232,7 @@ namespace Game.Tests
             Do("click DlgFriendSearch m_ImageButton_Friend01");
             Do("wait Dlg_MessageBox 100");
             Do("click Dlg_MessageBox m_Button_OK");
-            Assert.True(m_Pal.Sees("Friend_ReceiveAddFriendReq"));
-            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgFriendRequest 100",
-                "click DlgFriendRequest m_List_Friend[0]/Button_Agree", "frames 20");
+            PalAnswers("Friend_ReceiveAddFriendReq", "DlgFriendRequest", "m_List_Friend[0]/Button_Agree");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(m_Pal.RoleId)));
             CloseAll();
         }
@@ -254,11 +275,7 @@ namespace Game.Tests
             Do("click DlgChat m_Send");
             Assert.True(m_Pal.Sees(PlayerRole.Instance.Name + "[-]: hello world"));
             CloseAll();
-            Do("click DlgJoyStick3 m_Button_Friend");
-            Do("wait DlgFriend 100");
-            Assert.True(Shows(m_Pal.Name + " Lv "));
-            Do("click DlgFriend m_List_Team[0]");
-            Do("wait DlgChatSelect 100");
+            FriendMenu();
             Do("click DlgChatSelect m_Button_Chat");
             Assert.StartsWith("DlgChatPrivately visible", Do("wait DlgChatPrivately 100"));
             Do("type DlgChatPrivately m_Input_Other psst");
@@ -286,29 +303,18 @@ namespace Game.Tests
         {
             InWorld.Enter();
             Befriend();
-            Do("click DlgJoyStick3 m_Button_Friend");
-            Do("wait DlgFriend 100");
-            Assert.True(Shows(m_Pal.Name + " Lv "));
-            Do("click DlgFriend m_List_Team[0]");
-            Do("wait DlgChatSelect 100");
+            FriendMenu();
             Do("click DlgChatSelect m_Button_TeamInvite");
-            Assert.True(m_Pal.Sees("LocalName_Team_ReceiveInvate"));
-            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgPartyConfirm 100",
-                "click DlgPartyConfirm m_Button_CreateJoin", "frames 20");
+            PalAnswers("LocalName_Team_ReceiveInvate", "DlgPartyConfirm", "m_Button_CreateJoin");
             Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
             Assert.Contains("(XUILabel): " + PlayerRole.Instance.Name, m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "show"));
             // The other player leaves; a new invitation is refused.
             m_Pal.Run("click DlgPartyInfo m_List_Team[1]", "frames 20");
             Assert.True(InWorld.Pump(() => Locked(p => p.Team == null || p.Team.Members.Count == 1)));
             CloseAll();
-            Do("click DlgJoyStick3 m_Button_Friend");
-            Do("wait DlgFriend 100");
-            Do("click DlgFriend m_List_Team[0]");
-            Do("wait DlgChatSelect 100");
+            FriendMenu();
             Do("click DlgChatSelect m_Button_TeamInvite");
-            Assert.True(m_Pal.Sees("LocalName_Team_ReceiveInvate"));
-            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait DlgPartyConfirm 100",
-                "click DlgPartyConfirm m_Button_Cancel", "frames 20");
+            PalAnswers("LocalName_Team_ReceiveInvate", "DlgPartyConfirm", "m_Button_Cancel");
             Assert.True(Shows("LocalName_Team_RefuseTeam"));
             Do("click DlgJoyStick3 m_Button_Team");
             Do("wait DlgPartyInfo 100");
@@ -326,10 +332,7 @@ namespace Game.Tests
             InWorld.Enter();
             m_Pal.EnsureStarted();
             InWorld.PlayToLevel(12);
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Assert.StartsWith("DlgRealArenaMain visible", Do("wait DlgRealArenaMain 200"));
-            Do("click DlgRealArenaMain m_Button_Arena");
-            Assert.StartsWith("DlgArena visible", Do("wait DlgArena 200"));
+            OpenArena();
             Do("click DlgArena m_Button_Add");
             Do("wait DlgWorldBossConfirmBox 100");
             Do("click DlgWorldBossConfirmBox m_Button_Ok2");
@@ -340,10 +343,7 @@ namespace Game.Tests
                 // The other player reaches the arena's level first (the list holds roles of that level).
                 Do("click DlgArena m_Button_Close");
                 PalToLevel(12);
-                Do("click DlgJoyStick3 m_Button_Arena");
-                Do("wait DlgRealArenaMain 200");
-                Do("click DlgRealArenaMain m_Button_Arena");
-                Do("wait DlgArena 200");
+                OpenArena();
                 row = OfflineArena.Instance.m_MatchInfoList.FindIndex(m => m.m_dwRoleID == m_Pal.RoleId && !m.m_bisNPC);
             }
             Assert.True(row >= 0);
@@ -358,10 +358,7 @@ namespace Game.Tests
             Assert.Equal(win ? ArenaHandlersWinScore : ArenaHandlersLoseScore, Locked(p => p.ArenaScore));
             Do("click DlgArenaResult m_Button_Leave");
             Assert.True(InWorld.Pump(InWorld.InCity, 600));
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_Arena");
-            Do("wait DlgArena 200");
+            OpenArena();
             Do("click DlgArena m_Button_Result");
             Do("wait DlgArenaLog 100");
             Assert.Contains(m_Pal.Name, Do("show"));
