@@ -323,6 +323,31 @@ namespace Game.Tests
             CloseAll();
         }
 
+        // 37: the other player makes a team from the team window; the player finds it in the team browser and joins it
+        // by the row's join button; both then stand in one team, and the player leaves it.
+        [Fact]
+        public void TeamIsJoinedFromTheBrowser()
+        {
+            InWorld.Enter();
+            m_Pal.EnsureStarted();
+            m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100",
+                "click DlgPartySetting m_Button_Create", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team != null)));
+            m_Pal.Run("frames 5");
+            Do("click DlgJoyStick3 m_Button_Team");
+            Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
+            Assert.True(Shows(m_Pal.Name));
+            Do("click DlgParty m_List_Team[0]/Button_Join");
+            Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
+            CloseAll();
+            Do("click DlgJoyStick3 m_Button_Team");
+            Do("wait DlgPartyInfo 100");
+            Do("click DlgPartyInfo m_List_Team[1]");
+            Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam && Locked(p => p.Team == null)));
+            m_Pal.Run("click DlgPartyInfo m_Button_Close", "click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "click DlgPartyInfo m_List_Team[0]", "frames 10");
+            CloseAll();
+        }
+
         // 30: played to the arena's level, the player challenges the other player's mirror from the arena's list; the
         // fight ends with the result the server decided at entry, the ranks swap on a win, and the record lists it.
         // Buying a challenge while the day's challenges are full is refused.
@@ -357,7 +382,7 @@ namespace Game.Tests
             Assert.True(Shows(win ? "OfflineArena_Result_Win" : "OfflineArena_Result_Fail"));
             Assert.Equal(win ? ArenaHandlersWinScore : ArenaHandlersLoseScore, Locked(p => p.ArenaScore));
             Do("click DlgArenaResult m_Button_Leave");
-            Assert.True(InWorld.Pump(InWorld.InCity, 600));
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
             OpenArena();
             Do("click DlgArena m_Button_Result");
             Do("wait DlgArenaLog 100");
@@ -372,17 +397,19 @@ namespace Game.Tests
         // the talk's Next button while one does, until its HUD shows the level.
         private void PalToLevel(int level)
         {
+            string shown = string.Empty;
             for (int step = 0; step < 150; step++)
             {
-                string shown = m_Pal.Run("show");
+                shown = m_Pal.Run("show");
                 Match lv = Regex.Match(shown, "m_Label_Lv \\(XUILabel\\): ([0-9]+)");
                 if (lv.Success && int.Parse(lv.Groups[1].Value) >= level)
                 {
                     return;
                 }
                 m_Pal.Run(Regex.IsMatch(shown, "^DlgNpcTalk\\r?$", RegexOptions.Multiline)
-                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 1500" });
+                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 900" });
             }
+            Assert.Fail("the second player's quests stop short of level " + level + ":\n" + shown);
         }
 
         // 31: both players played to the online arena's level join a normal match within the match time: the cross
@@ -418,7 +445,7 @@ namespace Game.Tests
             Assert.Equal(Locked(p => p.PkPoint), RoleBag.Instance.PKValue);
             Do("click DlgRealArenaResult m_Button_Leave");
             m_Pal.Run("click DlgRealArenaResult m_Button_Leave", "frames 60");
-            Assert.True(InWorld.Pump(InWorld.InCity, 600));
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
         }
 
         // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).

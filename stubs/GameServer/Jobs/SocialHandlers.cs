@@ -116,9 +116,22 @@ namespace GameServer.Jobs
             }
         }
 
-        // A player entering or leaving the world: every online role that lists them is told.
+        // A player entering or leaving the world: every online role that lists them is told; one entering is
+        // recommended the online players they have no relation with.
         public static void TellOnline(World w, PlayerState p, bool online)
         {
+            if (online)
+            {
+                PtcG2CNtf_PostFriend post = new PtcG2CNtf_PostFriend();
+                foreach (PlayerState r in Roles(w))
+                {
+                    if (r != p && r.Online != null && !p.Relations.Exists(x => x.m_dwPlayerID == r.RoleId))
+                    {
+                        post.m_oVecRList.Add(Info(r));
+                    }
+                }
+                p.Online.Send(post);
+            }
             foreach (PlayerState r in Roles(w))
             {
                 if (r != p && r.Online != null && r.Relations.Exists(x => x.m_dwPlayerID == p.RoleId))

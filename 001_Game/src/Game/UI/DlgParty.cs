@@ -49,8 +49,9 @@ namespace Game.UI
 
         public override void Init()
         {
-            // A panel without its layout (development mode) has no fixed rows; it gets the four the join buttons serve.
-            for (int i = uiBehaviour.m_List_Team.Count; i < 4; i++) uiBehaviour.m_List_Team.AddListItem();
+            // A panel without its layout (development mode) has no fixed rows; it gets the four the join buttons serve,
+            // each with its join button.
+            for (int i = uiBehaviour.m_List_Team.Count; i < 4; i++) uiBehaviour.m_List_Team.AddListItem().GetUIObject("Button_Join");
         }
 
         public override void Reset()
