@@ -82,22 +82,43 @@ namespace Game.Tests
             Assert.Equal("12", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
             Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
             Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.Bravelevel));
-            InWorld.Run("click DlgJoyStick3 m_Button_Arena");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Arena"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRealArenaMain 100"));
             DlgRealArenaMain.singleton.SetVisible(false);
         }
 
-        // 12: the stick moves the role in the city; the position it reports is what the server keeps.
+        // 12: the stick, pressed and dragged up, walks the role in the city while held; it stops after the release.
         [Fact]
         public void StickMovesTheRole()
         {
             EnterCity();
             Vector3 start = PlayerRole.Instance.Pos;
-            InWorld.Pump(() => { InputManager.Instance.MoveByJoyStick(Vector2.right); return false; }, 30);
+            Assert.StartsWith("dragged", InWorld.Run("drag DlgJoyStick1 m_Sprite_Mask 0 100 15"));
+            Assert.True(PlayerRole.Instance.Pos.z > start.z + 1f, "role did not move: " + start + " -> " + PlayerRole.Instance.Pos);
+            InWorld.Run("frames 30");
             Vector3 now = PlayerRole.Instance.Pos;
-            Assert.True(now.x > start.x, "role did not move: " + start + " -> " + now);
-            Client.Instance.Network.Send(new PtcC2GReq_PlayerPos { m_fposX = now.x, m_fposY = now.z });
-            Assert.True(InWorld.Pump(() => InWorld.Role.PosX == now.x));
+            InWorld.Run("frames 15");
+            Assert.Equal(now, PlayerRole.Instance.Pos);
+        }
+
+        // A key a player presses reaches the running code: NGUI hands the typed character to the touched input and Enter
+        // submits it (the guild search lists the guild of that number alone).
+        [Fact]
+        public void KeysTypeIntoAnInputAndEnterSubmitsIt()
+        {
+            EnterCity();
+            InWorld.Run("click DlgJoyStick3 m_Button_Guild");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuild 100"));
+            IXUIList guilds = DlgGuild.singleton.uiBehaviour.m_List;
+            Assert.True(InWorld.Pump(() => guilds.Count > 1));
+            InWorld.Run("click DlgGuild m_Input");
+            InWorld.Run("key Alpha2");
+            Assert.Contains("m_Input (XUIInput): 2", InWorld.Run("show"));
+            Assert.True(guilds.Count > 1);
+            InWorld.Run("key Return");
+            Assert.True(InWorld.Pump(() => guilds.Count == 1));
+            Assert.StartsWith("2 ", ((XUIListItem)guilds.GetItemByIndex(0)).GetText());
+            DlgGuild.singleton.SetVisible(false);
         }
 
         // 12: another player the server puts in sight appears in the city with a head label, and leaves again.
@@ -154,8 +175,8 @@ namespace Game.Tests
             }
         }
 
-        // 14: below the devil level the HUD's devil button shows the lock message; played up to that level, the button
-        // opens the devil window, whose buttons activate a force and then boost it.
+        // 14: below the devil level the HUD hides its devil button (a player cannot touch it); played up to that level,
+        // the button opens the devil window, whose buttons activate a force and then boost it.
         [Fact]
         public void DevilOpensWithLevel()
         {
@@ -164,12 +185,11 @@ namespace Game.Tests
             Assert.False(PlayerRole.Instance.DevilUnLock);
             Assert.EndsWith("is hidden", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.False(DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.IsVisible());
-            Assert.Contains(LocalString.Instance.Get("LocalName_DevilLock"), FlyTexts());
 
             Assert.Equal(20, InWorld.PlayToLevel(20));
             Assert.Equal("20", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
             Assert.True(PlayerRole.Instance.DevilUnLock);
-            InWorld.Run("click DlgJoyStick3 m_Button_Majin");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
             InWorld.Run("click DlgDevilManFunction m_Button_Dev_N");
             Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
