@@ -190,17 +190,33 @@ namespace Game.Tests
         }
 
         // The second player sees the notice, opens it from the HUD's notice list and presses the button of what opens.
-        private void PalAnswers(string notice, string dialog, string button)
+        // The notice's row is found by its text (config/csv/notifycenter.csv's Tip), as the player reads it.
+        private void PalAnswers(string notice, string tip, string dialog, string button)
         {
             Assert.True(m_Pal.Sees(notice));
-            m_Pal.Run("frames 40", "click DlgMe_1 m_Button_Flash", "wait DlgInform 100", "click DlgInform m_List_Inform[0]", "wait " + dialog + " 100",
-                "click " + dialog + " " + button, "frames 20");
+            Match row = Match.Empty;
+            for (int i = 0; i < 10 && !row.Success; i++)
+            {
+                // The HUD's notice button shows once the notice center has counted the notice (about a second).
+                string shown = m_Pal.Run("frames 30", "show");
+                row = Regex.Match(shown, "\\[([0-9]+)\\] " + tip);
+                if (!row.Success && !Regex.IsMatch(shown, "^DlgInform\\r?$", RegexOptions.Multiline))
+                {
+                    m_Pal.Run("click DlgMe_1 m_Button_Flash", "wait DlgInform 100");
+                }
+            }
+            Assert.True(row.Success);
+            m_Pal.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]", "wait " + dialog + " 100", "click " + dialog + " " + button, "frames 20");
         }
 
         // The friend list's first row (the other player) opens the player menu.
         private void FriendMenu()
         {
-            FriendMenu();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 100");
+            Assert.True(Shows(m_Pal.Name + " Lv "));
+            Do("click DlgFriend m_List_Team[0]");
+            Do("wait DlgChatSelect 100");
         }
 
         // The HUD's arena button, then the offline arena's.
@@ -232,7 +248,7 @@ namespace Game.Tests
             Do("click DlgFriendSearch m_ImageButton_Friend01");
             Do("wait Dlg_MessageBox 100");
             Do("click Dlg_MessageBox m_Button_OK");
-            PalAnswers("Friend_ReceiveAddFriendReq", "DlgFriendRequest", "m_List_Friend[0]/Button_Agree");
+            PalAnswers("Friend_ReceiveAddFriendReq", "A player asks to be your friend", "DlgFriendRequest", "m_List_Friend[0]/Button_Agree");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(m_Pal.RoleId)));
             CloseAll();
         }
@@ -305,7 +321,7 @@ namespace Game.Tests
             Befriend();
             FriendMenu();
             Do("click DlgChatSelect m_Button_TeamInvite");
-            PalAnswers("LocalName_Team_ReceiveInvate", "DlgPartyConfirm", "m_Button_CreateJoin");
+            PalAnswers("LocalName_Team_ReceiveInvate", "A team invites you", "DlgPartyConfirm", "m_Button_CreateJoin");
             Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
             Assert.Contains("(XUILabel): " + PlayerRole.Instance.Name, m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "show"));
             // The other player leaves; a new invitation is refused.
@@ -314,7 +330,7 @@ namespace Game.Tests
             CloseAll();
             FriendMenu();
             Do("click DlgChatSelect m_Button_TeamInvite");
-            PalAnswers("LocalName_Team_ReceiveInvate", "DlgPartyConfirm", "m_Button_Cancel");
+            PalAnswers("LocalName_Team_ReceiveInvate", "A team invites you", "DlgPartyConfirm", "m_Button_Cancel");
             Assert.True(Shows("LocalName_Team_RefuseTeam"));
             Do("click DlgJoyStick3 m_Button_Team");
             Do("wait DlgPartyInfo 100");

@@ -1,4 +1,5 @@
-// Stand-in of the game server: offline arena (ranks, mirrors, challenge), online arena, echochrome and plunder info.
+// Stand-in of the game server: offline arena (ranks, mirrors, challenges, results, records, grades, buys), online arena
+// (matches paired between players or against the client's NPC, the duel relayed, results and rewards), echochrome and plunder info.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,7 +136,7 @@ namespace GameServer.Jobs
             }
             else if (!req.m_bIsNpc && (target == null || target == p))
             {
-                res.m_wResult = 6;
+                res.m_wResult = ushort.MaxValue; // no such rival: no code of its own, the client's unknown error
             }
             else
             {
