@@ -414,7 +414,7 @@ namespace Game.Tests
         private void PalToLevel(int level)
         {
             string shown = string.Empty;
-            for (int step = 0; step < 150; step++)
+            for (int step = 0; step < 60; step++)
             {
                 shown = m_Pal.Run("show");
                 Match lv = Regex.Match(shown, "m_Label_Lv \\(XUILabel\\): ([0-9]+)");
@@ -423,7 +423,7 @@ namespace Game.Tests
                     return;
                 }
                 m_Pal.Run(Regex.IsMatch(shown, "^DlgNpcTalk\\r?$", RegexOptions.Multiline)
-                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 900" });
+                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 600" });
             }
             Assert.Fail("the second player's quests stop short of level " + level + ":\n" + shown);
         }
@@ -436,8 +436,8 @@ namespace Game.Tests
         {
             InWorld.Enter();
             m_Pal.EnsureStarted();
-            InWorld.PlayToLevel(30);
             PalToLevel(30);
+            InWorld.PlayToLevel(30);
             Assert.True(Locked(p => InWorld.Server.FindRole(m_Pal.Name).Level) >= 30);
             CloseAll();
             m_Pal.Run("click DlgJoyStick3 m_Button_Arena", "wait DlgRealArenaMain 200", "click DlgRealArenaMain m_Button_RealArena", "wait DlgRealArena 200",

@@ -121,22 +121,46 @@ namespace Game.Tests
             DlgGuild.singleton.SetVisible(false);
         }
 
-        // 12: another player the server puts in sight appears in the city with a head label, and leaves again.
+        // 12: another player (a second client on the program's own connection class, as another game would be) enters
+        // the world: the player sees him come into the city with his name; he leaves, and the player sees him go.
         [Fact]
         public void OthersComeIntoSightAndLeave()
         {
             EnterCity();
-            PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
-            SnapShotPlayerData other = new SnapShotPlayerData { m_dwID = 99001, m_fPosX = 20, m_fPosY = 0, m_btProf = 1, m_dwHP = 500, m_dwHPMax = 500 };
-            other.m_strName.replace(System.Text.Encoding.UTF8.GetBytes("Passer"));
-            sight.m_oVecPlayerInfo.Add(other);
-            ServerSends(sight);
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(99001) != null));
-            Assert.Contains("Passer", InWorld.Run("show"));
-            PtcG2CNtf_LeaveSight leave = new PtcG2CNtf_LeaveSight();
-            leave.m_oVecID.Add(99001);
-            ServerSends(leave);
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(99001) == null));
+            string name = "Passer" + InWorld.Role.RoleId;
+            client.network.Link other = new client.network.Link("127.0.0.1", InWorld.Server.Port);
+            Assert.True(other.Connect());
+            Assert.True(InWorld.Pump(other.IsConnected));
+            PtcC2GReq_Login login = new PtcC2GReq_Login();
+            login.m_strPlatAccName.replace(System.Text.Encoding.UTF8.GetBytes(name));
+            other.SendMsg(login);
+            PtcC2GReq_CreateRole create = new PtcC2GReq_CreateRole();
+            create.m_oCreateInfo.m_strName.replace(System.Text.Encoding.UTF8.GetBytes(name));
+            create.m_oCreateInfo.m_btProfession = 1;
+            other.SendMsg(create);
+            Assert.True(InWorld.Pump(() => { lock (InWorld.Server.Lock) { return InWorld.Server.FindRole(name) != null; } }));
+            uint id;
+            lock (InWorld.Server.Lock)
+            {
+                id = InWorld.Server.FindRole(name).RoleId;
+            }
+            other.SendMsg(new PtcC2GReq_EnterWorld { m_dwRoleID = id });
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
+            // His head label shows his name; once he is gone its row stays in the pool, hidden.
+            Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
+            other.CloseSocket();
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
+            Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
+        }
+
+        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar.
+        [Fact]
+        public void DungeonHudShowsTheRadar()
+        {
+            EnterTheFirstStage();
+            Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
+            Assert.True(InWorld.Pump(() => DlgMinimapRadarDynamic.A().IsVisible(), 30));
         }
 
         // 13: the server reports the role dead; the revive request brings it back at full HP.
@@ -198,16 +222,52 @@ namespace Game.Tests
             DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
         }
 
-        // 15: auto-fight keeps its VIP gate: a VIP 0 player cannot start it and is told the VIP level it needs.
+        // In the first stage from the city (the gatekeeper's chapter map), with the dungeon HUD loaded; a new role (as the
+        // dungeon tests have), whose walk to the gatekeeper starts at the spawn.
+        private static void EnterTheFirstStage(bool fresh = true)
+        {
+            InWorld.Enter(fresh);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
+            CloseSignIn();
+            DungeonJobsTests.OpenTheFirstStage();
+            // Once the stage is cleared the entry opens on its next difficulty: back to the common one.
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Common");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));
+        }
+
+        // 13: the dungeon HUD's attack sprite casts the role's first bar skill through the skill logic: its attack
+        // action runs and the skill's cooldown starts.
+        [Fact]
+        public void AttackSpriteCastsTheBarSkill()
+        {
+            EnterTheFirstStage();
+            PassiveSkillData slash = RoleSkill.Instance.GetRoleSkillByIndex(0);
+            Assert.Equal(0f, slash.LeftCD);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Sprite_attack"));
+            Assert.True(slash.LeftCD > 0f);
+            Assert.NotEqual(AttackActionFSM.FSMState.None, PlayerRole.Instance.m_AttackActionFSM.m_currentState);
+        }
+
+        // 15: the first stage allows auto-fight, so the HUD offers it; a VIP 0 player who ticks the box is told the VIP
+        // level it needs and does not fight on his own.
+        // (The box shows from level 3: the first stage is cleared once for the experience.)
         [Fact]
         public void AutoFightNeedsVip()
         {
-            EnterCity();
+            EnterTheFirstStage();
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgAwardCard m_CardList[2]"));
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            Assert.True(PlayerRole.Instance.Level >= 3, "level " + PlayerRole.Instance.Level);
+            EnterTheFirstStage(false);
             Assert.Equal(0, (int)PlayerRole.Instance.VipLv);
-            EctypeFightAssistant.Instance.CanShowAutoFight = true;
-            EctypeFightAssistant.Instance.Start();
+            Assert.True(EctypeFightAssistant.Instance.CanShowAutoFight);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_Auto"));
             Assert.False(EctypeFightAssistant.Instance.m_bStart);
-            EctypeFightAssistant.Instance.CanShowAutoFight = false;
+            Assert.Contains(string.Format(LocalString.Instance.Get("Ectype_AutoFight_VipLimit"), DataVipManager.Instance.GetDataByAntoBattle(true).Level), FlyTexts());
         }
 
         // 16: a story the server begins in a dungeon shows its steps in the talk dialog; Next past the last step ends it
@@ -241,6 +301,7 @@ namespace Game.Tests
         [Fact]
         public void NoviceGuideStepsAndFinishes()
         {
+            InWorld.Enter(true); // a role that no quest has left beside an npc, whose talk would hold the guide back
             EnterCity();
             CloseSignIn();
             ServerSends(new PtcG2CNtf_NewNovice { m_wNoviceID = 201 });

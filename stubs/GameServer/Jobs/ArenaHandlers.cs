@@ -320,7 +320,7 @@ namespace GameServer.Jobs
             {
                 long since = p.OnlineWaitSince = World.Now();
                 World w = c.World;
-                new System.Threading.Timer(_ =>
+                System.Threading.Tasks.Task.Delay((int)(double.Parse(OnlineConfig()["MatchTime"], System.Globalization.CultureInfo.InvariantCulture) * 1000)).ContinueWith(_ =>
                 {
                     lock (w.Lock)
                     {
@@ -330,7 +330,7 @@ namespace GameServer.Jobs
                             SendNoRival(c, p, false);
                         }
                     }
-                }, null, (int)(double.Parse(OnlineConfig()["MatchTime"], System.Globalization.CultureInfo.InvariantCulture) * 1000), System.Threading.Timeout.Infinite);
+                });
                 return;
             }
             if (result == 1)
