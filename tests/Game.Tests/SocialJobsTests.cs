@@ -195,17 +195,18 @@ namespace Game.Tests
         {
             Assert.True(m_Pal.Sees(notice));
             Match row = Match.Empty;
+            string shown = string.Empty;
             for (int i = 0; i < 10 && !row.Success; i++)
             {
                 // The HUD's notice button shows once the notice center has counted the notice (about a second).
-                string shown = m_Pal.Run("frames 30", "show");
+                shown = m_Pal.Run("frames 30", "show");
                 row = Regex.Match(shown, "\\[([0-9]+)\\] " + tip);
                 if (!row.Success && !Regex.IsMatch(shown, "^DlgInform\\r?$", RegexOptions.Multiline))
                 {
                     m_Pal.Run("click DlgMe_1 m_Button_Flash", "wait DlgInform 100");
                 }
             }
-            Assert.True(row.Success);
+            Assert.True(row.Success, shown);
             m_Pal.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]", "wait " + dialog + " 100", "click " + dialog + " " + button, "frames 20");
         }
 
@@ -325,7 +326,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
             Assert.Contains("(XUILabel): " + PlayerRole.Instance.Name, m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "show"));
             // The other player leaves; a new invitation is refused.
-            m_Pal.Run("click DlgPartyInfo m_List_Team[1]", "frames 20");
+            PalLeavesTeam();
             Assert.True(InWorld.Pump(() => Locked(p => p.Team == null || p.Team.Members.Count == 1)));
             CloseAll();
             FriendMenu();
@@ -360,8 +361,27 @@ namespace Game.Tests
             Do("wait DlgPartyInfo 100");
             Do("click DlgPartyInfo m_List_Team[1]");
             Assert.True(InWorld.Pump(() => !Team.Instnace.InTeam && Locked(p => p.Team == null)));
-            m_Pal.Run("click DlgPartyInfo m_Button_Close", "click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "click DlgPartyInfo m_List_Team[0]", "frames 10");
+            PalLeavesTeam();
             CloseAll();
+        }
+
+        // The second player leaves its team (disbands it as the leader) from the team window's row, as a player does.
+        private void PalLeavesTeam()
+        {
+            for (int i = 0; i < 5 && Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team != null); i++)
+            {
+                string shown = m_Pal.Run("show");
+                if (!Regex.IsMatch(shown, "^DlgPartyInfo\\r?$", RegexOptions.Multiline))
+                {
+                    shown = m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgPartyInfo 100", "show");
+                }
+                Match row = Regex.Match(shown, "\\[([0-9]+)\\] LocalName_TeamUI_(DisbandTeam|LeaveTeam)");
+                if (row.Success)
+                {
+                    m_Pal.Run("click DlgPartyInfo m_List_Team[" + row.Groups[1].Value + "]", "frames 10");
+                }
+            }
+            Assert.Null(Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team));
         }
 
         // 30: played to the arena's level, the player challenges the other player's mirror from the arena's list; the
@@ -413,6 +433,7 @@ namespace Game.Tests
         // the talk's Next button while one does, until its HUD shows the level.
         private void PalToLevel(int level)
         {
+            PalLeavesTeam();
             string shown = string.Empty;
             for (int step = 0; step < 60; step++)
             {
@@ -461,6 +482,7 @@ namespace Game.Tests
             Assert.Equal(Locked(p => p.PkPoint), RoleBag.Instance.PKValue);
             Do("click DlgRealArenaResult m_Button_Leave");
             m_Pal.Run("click DlgRealArenaResult m_Button_Leave", "frames 60");
+            Assert.True(m_Pal.Sees("on map " + LoginHandlers.CityMapId + "\n") && m_Pal.Sees("\nDlgMe_1"));
             Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
         }
 
