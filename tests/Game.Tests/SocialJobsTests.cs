@@ -89,8 +89,8 @@ namespace Game.Tests
                     "wait DlgPlayerCreate 600", "type DlgPlayerCreate m_Input_Name " + Name, "click DlgPlayerCreate m_Button_Create", "wait DlgJoyStick3 900", "frames 60");
             }
 
-            // Types the commands into the second Host and returns what it printed for them (a "frames 1" after them
-            // marks the end); the test's client runs frames meanwhile, so that both players' clients move on.
+            // Types the commands into the second Host and returns what it printed for them (a wait for a dialog named
+            // after this call marks the end); the test's client runs frames meanwhile, so that both players' clients move on.
             public string Run(params string[] commands)
             {
                 int start;
@@ -98,25 +98,26 @@ namespace Game.Tests
                 {
                     start = m_Out.Length;
                 }
+                string mark = "Mark" + (++m_Marks);
                 foreach (string c in commands)
                 {
                     m_Host.StandardInput.WriteLine(c);
                 }
-                m_Host.StandardInput.WriteLine("frames 1");
+                m_Host.StandardInput.WriteLine("wait " + mark + " 0");
                 m_Host.StandardInput.Flush();
-                m_Marks++;
-                InWorld.Pump(() => Marks() >= m_Marks, 6000);
+                InWorld.Pump(() => Printed(start, mark + " not visible") >= 0, 9000);
                 lock (m_Out)
                 {
-                    return m_Out.ToString(start, m_Out.Length - start);
+                    int end = Printed(start, mark + " not visible");
+                    return m_Out.ToString(start, (end < 0 ? m_Out.Length : end) - start);
                 }
             }
 
-            private int Marks()
+            private int Printed(int start, string text)
             {
                 lock (m_Out)
                 {
-                    return Regex.Matches(m_Out.ToString(), "^frames 1 \\(time", RegexOptions.Multiline).Count;
+                    return m_Out.ToString().IndexOf(text, start, StringComparison.Ordinal);
                 }
             }
 
