@@ -86,7 +86,19 @@ namespace Game.Tests
                 m_Host.BeginErrorReadLine();
                 Name = "Pal" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 Run("wait DlgLoginNew 600", "frames 100", "type DlgLoginNew m_Input_Account " + Name.ToLowerInvariant(), "click DlgLoginNew m_Button_Login",
-                    "wait DlgPlayerCreate 600", "type DlgPlayerCreate m_Input_Name " + Name, "click DlgPlayerCreate m_Button_Create", "wait DlgJoyStick3 900", "frames 60");
+                    "wait DlgPlayerCreate 600", "type DlgPlayerCreate m_Input_Name " + Name, "click DlgPlayerCreate m_Button_Create");
+                // The new role's novice stage, played as InWorld plays it: the opening story skipped, the talk read with
+                // Next, the guide's steps closed; the cleared stage returns to the city.
+                Run("wait DlgStoryline 300", "frames 30", "click DlgStoryline m_Button_Skip", "wait DlgNpcTalk 1000");
+                for (int i = 0; i < 10; i++)
+                {
+                    Run("click DlgNpcTalk m_Button_Next", "frames 5");
+                }
+                for (int i = 0; i < 10; i++)
+                {
+                    Run("wait DlgNoviceHelp 30", "click DlgNoviceHelp m_Button_Close", "frames 2");
+                }
+                Assert.True(Sees("on map " + LoginHandlers.CityMapId + "\n") && Sees("\nDlgMe_1"));
             }
 
             // Types the commands into the second Host and returns what it printed for them (a wait for a dialog named
