@@ -1,4 +1,5 @@
-// Stand-in of the game server: friends' search, nearby and power lists, mood, tags, declaration, profiles and the team browser.
+// Stand-in of the game server: friends' search, requests and online notices, nearby and power lists, mood, tags,
+// declaration, profiles and the team browser, applications and invitations.
 using System.Collections.Generic;
 using client.protocol;
 
@@ -11,6 +12,7 @@ namespace GameServer.Jobs
         public static void Register(World w)
         {
             w.Handlers[6104] = JobHandlers.InWorld(OnSearch);
+            w.Handlers[6109] = JobHandlers.InWorld(OnAnswerFriend);
             w.Handlers[6102] = JobHandlers.InWorld(OnAroundList);
             w.Handlers[6134] = JobHandlers.InWorld(OnPowerList);
             w.Handlers[6111] = JobHandlers.InWorld(OnChangeMood);
@@ -20,7 +22,10 @@ namespace GameServer.Jobs
             w.Handlers[6131] = JobHandlers.InWorld(OnFindPlayer);
             w.Handlers[2103] = JobHandlers.InWorld(OnSearchTeam);
             w.Handlers[2107] = JobHandlers.InWorld(OnApplyTeam);
-            w.Handlers[2108] = JobHandlers.InWorld(OnInviteTeam);
+            w.Handlers[2108] = JobHandlers.InWorld((c, p, m) => Invite(c, p, ((PtcC2GReq_InviteAddTeam)m).m_dwInviteID));
+            w.Handlers[6053] = JobHandlers.InWorld((c, p, m) => Invite(c, p, ((PtcC2GReq_ChatMakeTeam)m).m_dwObjectPlayerID));
+            w.Handlers[0x1601a] = JobHandlers.InWorld(OnOtherPets);
+            w.Handlers[2118] = JobHandlers.InWorld(OnRefuseInvite);
             w.Handlers[2110] = JobHandlers.InWorld(OnKickTeam);
             w.Handlers[2105] = JobHandlers.InWorld(OnChangeLeader);
             w.Handlers[2116] = JobHandlers.InWorld(OnTeamRecommend);
@@ -67,6 +72,73 @@ namespace GameServer.Jobs
                 }
             }
             c.Send(res);
+        }
+
+        // A friend request goes to the other player, online, who answers it (6109); offline, the request is refused.
+        public static void AskFriend(Connection c, PlayerState p, PlayerState other)
+        {
+            if (other.Online == null)
+            {
+                c.Send(new PtcG2CRes_MakeRelation { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_OFFLINE, m_dwPlayerID = other.RoleId });
+                return;
+            }
+            if (!other.FriendRequests.Contains(p.RoleId))
+            {
+                other.FriendRequests.Add(p.RoleId);
+            }
+            other.Online.Send(new PtcG2CNtf_RecMakeFriend { m_dwPlayerID = p.RoleId, m_wProfession = p.Profession, m_strPlayerName = JobHandlers.Utf8(p.Name), m_btlevel = (byte)p.Level });
+            c.Send(new PtcG2CRes_MakeRelation { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS, m_dwPlayerID = other.RoleId });
+        }
+
+        // The answer to a request the player holds: accepted, both become friends of each other; refused, the asker is told.
+        private static void OnAnswerFriend(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GAck_MakeRelation ack = (PtcC2GAck_MakeRelation)m;
+            PlayerState asker = c.World.FindRole(ack.m_dwPlayerID);
+            if (!p.FriendRequests.Remove(ack.m_dwPlayerID) || asker == null)
+            {
+                return;
+            }
+            if (ack.m_btbOK == 0)
+            {
+                if (asker.Online != null)
+                    asker.Online.Send(new PtcG2CNtf_Refusal { m_dwPlayerID = p.RoleId, m_strPlayerName = JobHandlers.Utf8(p.Name) });
+                return;
+            }
+            foreach (PlayerState[] pair in new[] { new[] { p, asker }, new[] { asker, p } })
+            {
+                pair[0].Relations.RemoveAll(r => r.m_dwPlayerID == pair[1].RoleId);
+                RelationInfo info = Info(pair[1]);
+                info.m_wRelation = (ushort)ERelationType.ERELATIONTYPE_FRIEND;
+                pair[0].Relations.Add(info);
+                if (pair[0].Online != null)
+                    pair[0].Online.Send(new PtcG2CNtf_UpdateRelation { m_oRInfo = info });
+            }
+        }
+
+        // A player entering or leaving the world: every online role that lists them is told; one entering is
+        // recommended the online players they have no relation with.
+        public static void TellOnline(World w, PlayerState p, bool online)
+        {
+            if (online)
+            {
+                PtcG2CNtf_PostFriend post = new PtcG2CNtf_PostFriend();
+                foreach (PlayerState r in Roles(w))
+                {
+                    if (r != p && r.Online != null && !p.Relations.Exists(x => x.m_dwPlayerID == r.RoleId))
+                    {
+                        post.m_oVecRList.Add(Info(r));
+                    }
+                }
+                p.Online.Send(post);
+            }
+            foreach (PlayerState r in Roles(w))
+            {
+                if (r != p && r.Online != null && r.Relations.Exists(x => x.m_dwPlayerID == p.RoleId))
+                {
+                    r.Online.Send(new PtcG2CNtf_UpdateOnLine { m_dwPlayerID = p.RoleId, m_btOnLine = (byte)(online ? 1 : 0) });
+                }
+            }
         }
 
         private static void OnAroundList(Connection c, PlayerState p, Protocol m)
@@ -142,6 +214,19 @@ namespace GameServer.Jobs
             p.Decl = decl;
             c.Send(new PtcG2CRes_ChangeDecl { m_nResult = ERelationErrorType.ERELATIONERRORTYPE_SUCCESS });
             Tell(c, p, new PtcG2CNtf_UpdateDecl { m_dwPlayerID = p.RoleId, m_strDecl = JobHandlers.Utf8(p.Decl) });
+        }
+
+        // Another player's pets, as that player keeps them.
+        private static void OnOtherPets(Connection c, PlayerState p, Protocol m)
+        {
+            PlayerState other = c.World.FindRole(((PtcC2GReq_NewPetOtherPetInfo)m).m_dwPlayerID);
+            PtcG2CRes_NewPetOtherPetInfo res = new PtcG2CRes_NewPetOtherPetInfo { m_nResult = other == null ? EMsgResult.WM_MSG_RESULT_FAIL : EMsgResult.WM_MSG_RESULT_SUCCESS };
+            if (other != null)
+            {
+                res.m_dwPlayerID = other.RoleId;
+                res.m_oVecPetList.AddRange(other.Pets);
+            }
+            c.Send(res);
         }
 
         private static void OnObserve(Connection c, PlayerState p, Protocol m)
@@ -241,9 +326,11 @@ namespace GameServer.Jobs
             }
         }
 
-        private static void OnInviteTeam(Connection c, PlayerState p, Protocol m)
+        // An invitation (from the team window, or a team made from the chat menu) makes the player a one-member team's
+        // leader when not in a team, and goes to the other player, online and in no team.
+        private static void Invite(Connection c, PlayerState p, uint otherId)
         {
-            PlayerState other = c.World.FindRole(((PtcC2GReq_InviteAddTeam)m).m_dwInviteID);
+            PlayerState other = c.World.FindRole(otherId);
             if (other == null || other.Online == null || other.Team != null || other == p)
             {
                 return;
@@ -260,6 +347,18 @@ namespace GameServer.Jobs
                 m_wTeamID = TeamId(t), m_btChapterIndex = t.Chapter, m_btStageIndex = t.Stage, m_btDiffIndex = t.Diff,
                 m_btProfession = p.Profession, m_btlevel = (byte)p.Level, m_strname = JobHandlers.Utf8(p.Name),
             });
+        }
+
+        // A refused invitation is told to the team's leader.
+        private static void OnRefuseInvite(Connection c, PlayerState p, Protocol m)
+        {
+            uint id = ((PtcC2GReq_RefuseTeamInvite)m).m_dwteamID;
+            Team t = Teams(c.World).Find(x => TeamId(x) == id);
+            PlayerState leader = t == null ? null : t.Members.Find(x => x.RoleId == t.LeaderId);
+            if (leader != null && leader.Online != null)
+            {
+                leader.Online.Send(new PtcG2CNtf_RefuseTeamInvite { m_dwPlayerID = p.RoleId, m_strPlayerName = JobHandlers.Utf8(p.Name) });
+            }
         }
 
         private static void OnKickTeam(Connection c, PlayerState p, Protocol m)

@@ -36,6 +36,15 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets five, each with the three labels
+            // and the refuse and agree buttons RefreshImplement fills.
+            for (int i = uiBehaviour.m_List_Friend.Count; i < 5; i++)
+            {
+                IXUIListItem row = uiBehaviour.m_List_Friend.AddListItem();
+                row.SetText(2, string.Empty);
+                row.GetUIObject("Button_Refuse");
+                row.GetUIObject("Button_Agree");
+            }
         }
 
         public override void Reset()
@@ -103,7 +112,7 @@ namespace Game.UI
 
         /// <summary>
         /// The request comes from the Data that RefreshImplement bound to the button's parent row.
-        /// The answer is passed as an OK message-box result.
+        /// The answer is passed as a Yes message-box result.
         /// </summary>
         public bool OnAgree(IXUIButton iButton)
         {
@@ -113,7 +122,7 @@ namespace Game.UI
                 if (item != null)
                 {
                     ReqInfo request = item.Data as ReqInfo;
-                    RoleRelation.Instance.OnAnswerFriendRequest(Dlg_MessageBox.MessageBoxReturn.OK, request);
+                    RoleRelation.Instance.OnAnswerFriendRequest(Dlg_MessageBox.MessageBoxReturn.Yes, request);
                     Adjust();
                 }
             }
