@@ -121,34 +121,23 @@ namespace Game.Tests
             DlgGuild.singleton.SetVisible(false);
         }
 
-        // 12: another player (a second client on the program's own connection class, as another game would be) enters
-        // the world: the player sees him come into the city with his name; he leaves, and the player sees him go.
+        // 12: another player (a second Host on the same server, played as a player does) enters the world: the player
+        // sees him come into the city with his name; he quits, and the player sees him go.
         [Fact]
         public void OthersComeIntoSightAndLeave()
         {
             EnterCity();
-            string name = "Passer" + InWorld.Role.RoleId;
-            client.network.Link other = new client.network.Link("127.0.0.1", InWorld.Server.Port);
-            Assert.True(other.Connect());
-            Assert.True(InWorld.Pump(other.IsConnected));
-            PtcC2GReq_Login login = new PtcC2GReq_Login();
-            login.m_strPlatAccName.replace(System.Text.Encoding.UTF8.GetBytes(name));
-            other.SendMsg(login);
-            PtcC2GReq_CreateRole create = new PtcC2GReq_CreateRole();
-            create.m_oCreateInfo.m_strName.replace(System.Text.Encoding.UTF8.GetBytes(name));
-            create.m_oCreateInfo.m_btProfession = 1;
-            other.SendMsg(create);
-            Assert.True(InWorld.Pump(() => { lock (InWorld.Server.Lock) { return InWorld.Server.FindRole(name) != null; } }));
             uint id;
-            lock (InWorld.Server.Lock)
+            string name;
+            using (SocialJobsTests.SecondPlayer other = new SocialJobsTests.SecondPlayer())
             {
-                id = InWorld.Server.FindRole(name).RoleId;
+                other.EnsureStarted();
+                id = other.RoleId;
+                name = other.Name;
+                Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
+                // His head label shows his name; once he is gone its row stays in the pool, hidden.
+                Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
             }
-            other.SendMsg(new PtcC2GReq_EnterWorld { m_dwRoleID = id });
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
-            // His head label shows his name; once he is gone its row stays in the pool, hidden.
-            Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
-            other.CloseSocket();
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
         }
