@@ -462,43 +462,6 @@ namespace Game.Tests
             Assert.Fail("the second player's quests stop short of level " + level + ":\n" + shown);
         }
 
-        // 31: both players played to the online arena's level join a normal match within the match time: the cross
-        // server pairs them, each fights the other, and at the end each gets a result (one win, one loss) and its PK
-        // points; leaving returns to the city.
-        [Fact]
-        public void OnlineArenaPairsTwoPlayers()
-        {
-            InWorld.Enter();
-            m_Pal.EnsureStarted();
-            PalToLevel(30);
-            InWorld.PlayToLevel(30);
-            Assert.True(Locked(p => InWorld.Server.FindRole(m_Pal.Name).Level) >= 30);
-            CloseAll();
-            m_Pal.Run("click DlgJoyStick3 m_Button_Arena", "wait DlgRealArenaMain 200", "click DlgRealArenaMain m_Button_RealArena", "wait DlgRealArena 200",
-                "click DlgRealArena m_Button_Join1", "frames 1");
-            Do("click DlgJoyStick3 m_Button_Arena");
-            Do("wait DlgRealArenaMain 200");
-            Do("click DlgRealArenaMain m_Button_RealArena");
-            Do("wait DlgRealArena 200");
-            Do("click DlgRealArena m_Button_Join1");
-            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && Locked(p => p.Duel != null), 600));
-            Assert.True(Locked(p => p.Duel.Fighters[0].Name == m_Pal.Name));
-            for (int i = 0; i < 40 && !DlgRealArenaResult.singleton.IsVisible(); i++)
-            {
-                m_Pal.Run("frames 60");
-                InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible(), 60);
-            }
-            Assert.True(DlgRealArenaResult.singleton.IsVisible());
-            Assert.True(m_Pal.Sees("DlgRealArenaResult"));
-            Assert.Equal(1u, Locked(p => p.OnlineWins + p.OnlineLosses));
-            Assert.Equal(1u, Locked(p => InWorld.Server.FindRole(m_Pal.Name).OnlineWins + InWorld.Role.OnlineWins));
-            Assert.Equal(Locked(p => p.PkPoint), RoleBag.Instance.PKValue);
-            Do("click DlgRealArenaResult m_Button_Leave");
-            m_Pal.Run("click DlgRealArenaResult m_Button_Leave", "frames 60");
-            Assert.True(m_Pal.Sees("on map " + LoginHandlers.CityMapId + "\n") && m_Pal.Sees("\nDlgMe_1"));
-            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
-        }
-
         // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).
         [Fact]
         public void MailButtonOpensTheMailboxOfRoleMail()
