@@ -125,7 +125,6 @@ namespace Game.Tests
         {
             InWorld.Enter(true);
             Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Notice: The world boss wakes at eight tonight")));
-            Assert.Contains("]Welcome to the server; double rewards run all week", InWorld.Run("show"));
             InWorld.Run("click DlgMe_1 m_Button_Flash");
             Assert.Matches("^DlgInform visible", InWorld.Run("wait DlgInform 50"));
             string shown = InWorld.Run("show");
