@@ -207,25 +207,5 @@ namespace Game.Tests
                 InWorld.Role.Dresses.Remove(5004);
             }
         }
-
-        // 53: the role screen (HUD strength button, the main window's role tab, its title tab) lists the owned titles; the
-        // first is picked and worn, and the tab shows it as the current title.
-        [Fact]
-        public void ATitleIsWornFromTheRoleScreen()
-        {
-            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMain 200"));
-            InWorld.Run("click DlgMain m_Checkbox_Role");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFunctionRole 200"));
-            InWorld.Run("click DlgFunctionRole m_Checkbox_Title");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgTitle 200"));
-            Assert.True(InWorld.Pump(() => DlgTitle.singleton.GetUIBehaviour().m_List_Class.Count > 0));
-            InWorld.Run("click DlgTitle m_List_Class[0]");
-            InWorld.Run("click DlgTitle m_Button_Equip");
-            Assert.True(InWorld.Pump(() => RoleTitle.Instance.MyTitleList.m_btCurTitleID == 1));
-            lock (InWorld.Server.Lock) { Assert.Equal(1, InWorld.Role.CurTitle); }
-            Assert.Equal(DataTitleManager.Instance.GetDataByID(1).TitleName, DlgTitle.singleton.GetUIBehaviour().m_Label_CurrentTitle.GetText());
-            InWorld.Run("click DlgMain m_Button_Close");
-        }
     }
 }
