@@ -142,14 +142,36 @@ namespace Game.Tests
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
         }
 
-        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar.
+        // The dungeon HUD's map box swaps the PK list for the radar, whose map is touched: what the world map then does.
+        private static string TouchTheRadarMap(int frames)
+        {
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMinimapRadar 30"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgMinimapRadar m_Sprite_Radar"));
+            return InWorld.Run("wait DlgWorldMap " + frames);
+        }
+
+        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar, whose map opens the world map from
+        // level 10: below it a touch opens nothing; played up to it, the world map lists the maps of the world.
         [Fact]
-        public void DungeonHudShowsTheRadar()
+        public void DungeonRadarOpensTheWorldMap()
         {
             EnterTheFirstStage();
             Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
-            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
-            Assert.True(InWorld.Pump(() => DlgMinimapRadarDynamic.A().IsVisible(), 30));
+            Assert.StartsWith("DlgWorldMap not visible", TouchTheRadarMap(20));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            InWorld.Run("click DlgAwardCard m_CardList[2]");
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            Assert.True(InWorld.PlayToLevel(10) >= 10);
+            EnterTheFirstStage(false);
+            Assert.Matches(@"^\S+ visible after", TouchTheRadarMap(100));
+            string shown = InWorld.Run("show");
+            foreach (DataWorldmap map in DataWorldmapManager.Instance.DataList)
+            {
+                Assert.Contains(map.MapName, shown);
+            }
         }
 
         // 13: the server reports the role dead; the revive request brings it back at full HP.

@@ -370,9 +370,10 @@ namespace Game.UI
 
         public void OpenAtCurrentLocation ()
         {
-            var curMap = global::Session.GameContext.D ().imy ();
+            var curMap = SceneManager.Instance.MapId;
             MapInfo data = MapInfoManager.a ().A (curMap);
-            // Opens on the world map entry that the current map belongs to.
+            // Opens on the world map entry that the current map belongs to (the map is SceneManager's,
+            // where it is set).
             OpenToWorldPoint ((uint) data.O ());
         }
 
