@@ -6,14 +6,17 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The Game.Msg family's transport: its frame inside the protocol frame, and a server push through the socket to
-    // the handler registered for its type.
+    // The Game.Msg family's transport: its frame inside the protocol frame, and the frame received reaching the handler
+    // registered for its type (a rule test: the ship expedition plays the family through the socket).
     [Collection("Game")]
     public class GameMsgTests
     {
+        // The open-UI message for ride strength opens the mount window on its strength tab (job 57 opens only there, and
+        // no request of the program makes the server ask).
         [Fact]
-        public void FrameCountsItsHeaderAndCarriesTypeAndBodyInAProtocolFrameOfItsOwn()
+        public void FrameCountsItsHeaderAndCarriesTypeAndBodyToTheHandlerOfItsType()
         {
+            InWorld.Enter();
             MsgServerOpenUI msg = new MsgServerOpenUI { m_ebtUIIndex = (byte)EServerUIIndex.eServerUIIndex_RideStrength };
             SendMsgPacket packet = new SendMsgPacket(msg);
             byte[] frame = packet.ToArray();
@@ -33,18 +36,8 @@ namespace Game.Tests
             Assert.Equal(MsgServerOpenUI.Type, received.GetMsgType());
             Assert.Equal(frame.Length, received.GetLength());
             Assert.Equal((byte)EServerUIIndex.eServerUIIndex_RideStrength, received.Buffer[0]);
-        }
 
-        // 57: the mount window opens only where the server asks for it (open-UI, ride strength); no request of the
-        // program makes the server ask, so the push is sent from the server here.
-        [Fact]
-        public void ServerOpenUiShowsTheMountWindowOnItsStrengthTab()
-        {
-            InWorld.Enter();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Online.Send(new MsgServerOpenUI { m_ebtUIIndex = (byte)EServerUIIndex.eServerUIIndex_RideStrength });
-            }
+            got.Proccess();
             Assert.True(InWorld.Pump(() => DlgFunctionRide.singleton.IsVisibleAndPrepared() && DlgRideStrength.singleton.IsVisible()));
             Assert.False(DlgRideList.singleton.IsVisible());
             InWorld.Run("click DlgFunctionRide m_Button_Close");

@@ -67,7 +67,7 @@ namespace Game.Tests
         // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1.
         // Its level-up button opens the level-up panel, whose OK (short of level 2's experience) opens the challenges as the
         // server lists them; each challenge's stage played and won gives the imp its experience (two are needed), and the
-        // same OK then grants the level-up.
+        // same OK then grants the level-up; its battle button sends it to fight.
         [Fact]
         public void ImpSummonedChallengedAndLevelledUp()
         {
@@ -107,6 +107,9 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetLevelEx 200"));
             InWorld.Run("click DlgDevilPetLevelEx m_Button_Ok");
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 2));
+            OpenServants();
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoBattle"));
+            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
         }
 
         // The HUD's devil button, then the devil window's servant tab.
@@ -139,7 +142,7 @@ namespace Game.Tests
             DlgDevilPetConfirmBox.singleton.SetVisible(false);
         }
 
-        // 29 (rule): an imp not activated is refused the fight; once activated, the imp sent is the one fighting after the reply.
+        // 29 (rule): an imp not activated is refused the fight (a new role has none); nothing fights.
         [Fact]
         public void ImpFightNeedsActivation()
         {
@@ -147,13 +150,9 @@ namespace Game.Tests
             RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
             InWorld.Run("frames 20");
             Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
-            RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(1);
-            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1)));
-            RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
-            Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
             lock (InWorld.Server.Lock)
             {
-                Assert.Equal(1, InWorld.Role.ImpFighting);
+                Assert.Equal(0, InWorld.Role.ImpFighting);
             }
         }
     }

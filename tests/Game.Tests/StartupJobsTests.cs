@@ -250,7 +250,9 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => !DlgReconnect.singleton.IsVisible()));
         }
 
-        // 10: the clock comes from the server (ms since 1970), and a day change pushes NewDay: one more login day.
+        // 10: the clock comes from the server (ms since 1970). The server pushes NewDay at its midnight, which no test waits
+        // for (rule test of the client's handler): one more login day at the new day's time and today's month sign-in open
+        // again; a new week clears the week's sign-ins, a new month the month's.
         [Fact]
         public void ServerClockAndNewDayReset()
         {
@@ -259,20 +261,20 @@ namespace Game.Tests
             Assert.InRange((long)Synchronization.Instance.GetServerTimeInSeconds(), now - 60, now + 60);
             Assert.InRange((long)(LogicManager.Instance.SyncSystemTime / 1000), now - 60, now + 60);
             Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo != null));
-            int days = RoleSignIn.Instance.MyLoginInfo.m_btAllLoginDay;
-            PlayerState role = InWorld.Role;
-            uint before;
-            lock (InWorld.Server.Lock)
-            {
-                before = role.LoginDays;
-                role.Day = role.Day.AddDays(-1);
-            }
-            Assert.True(InWorld.Pump(() => RoleSignIn.Instance.MyLoginInfo.m_btAllLoginDay == days + 1));
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(DateTime.Now.Date, role.Day);
-                Assert.Equal(before + 1, role.LoginDays);
-            }
+            client.protocol.PtcG2CRes_MyDailyLoginData info = RoleSignIn.Instance.MyLoginInfo;
+            int days = info.m_btAllLoginDay;
+            info.m_btWeekLogin = 2;
+            info.m_dwMonthLogin = 0x80000003;
+            new client.protocol.PtcG2CNtf_NewDay { m_btNewType = 0, m_dwSTime = (uint)now }.Proccess();
+            Assert.Equal(days + 1, info.m_btAllLoginDay);
+            Assert.Equal((uint)now, info.m_dwSTime);
+            Assert.Equal(2, info.m_btWeekLogin);
+            Assert.Equal(3u, info.m_dwMonthLogin);
+            new client.protocol.PtcG2CNtf_NewDay { m_btNewType = 1, m_dwSTime = (uint)now }.Proccess();
+            Assert.Equal(0, info.m_btWeekLogin);
+            Assert.Equal(3u, info.m_dwMonthLogin);
+            new client.protocol.PtcG2CNtf_NewDay { m_btNewType = 2, m_dwSTime = (uint)now }.Proccess();
+            Assert.Equal(0u, info.m_dwMonthLogin);
         }
     }
 }
