@@ -77,8 +77,9 @@ namespace Game.UI
 
         protected override void RefreshMapInfo()
         {
-            // A null map info leaves both the name label and the texture as they were.
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.D().imy());
+            // A null map info leaves both the name label and the texture as they were. The map is
+            // SceneManager's, where it is set.
+            MapInfo mapInfo = MapInfoManager.a().A(SceneManager.Instance.MapId);
             if (mapInfo == null)
             {
                 return;
