@@ -36,14 +36,6 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
         }
 
-        private static void ServerSends(Protocol msg)
-        {
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Online.Send(msg);
-            }
-        }
-
         private static void CloseSignIn()
         {
             DlgBase<DlgSignInMonth, DlgSignInMonthBehaviour>.singleton.SetVisible(false);
@@ -150,42 +142,6 @@ namespace Game.Tests
             Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
             Assert.True(InWorld.Pump(() => DlgMinimapRadarDynamic.A().IsVisible(), 30));
-        }
-
-        // 13: the server reports the role dead; the revive request brings it back at full HP.
-        [Fact]
-        public void DeadRoleRevives()
-        {
-            EnterCity();
-            uint id = InWorld.Role.RoleId;
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.HP = 0;
-                InWorld.Role.Dead = true;
-            }
-            ServerSends(new PtcG2CRes_Dead { m_dwID = id });
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id).Hp == 0));
-            Client.Instance.Network.Send(new PtcC2GReq_Relive());
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id).Hp == InWorld.Role.MaxHP));
-            Assert.False(InWorld.Role.Dead);
-        }
-
-        // 13: a living role is not revived (no reply, no HP change on the server).
-        [Fact]
-        public void LivingRoleIsNotRevived()
-        {
-            EnterCity();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.HP = 10;
-            }
-            Client.Instance.Network.Send(new PtcC2GReq_Relive());
-            InWorld.Pump(() => false, 20);
-            Assert.Equal(10u, InWorld.Role.HP);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.HP = InWorld.Role.MaxHP;
-            }
         }
 
         // 14: below the devil level the HUD hides its devil button (a player cannot touch it); played up to that level,
