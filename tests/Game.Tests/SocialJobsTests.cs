@@ -456,10 +456,55 @@ namespace Game.Tests
                 {
                     return;
                 }
-                m_Pal.Run(Regex.IsMatch(shown, "^DlgNpcTalk\\r?$", RegexOptions.Multiline)
-                    ? new[] { "click DlgNpcTalk m_Button_Next", "frames 5" } : new[] { "click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 600" });
+                Match talk = Regex.Match(shown, "^DlgNpcTalk\\r?\\n(  .*\\n)*", RegexOptions.Multiline);
+                if (!talk.Success)
+                {
+                    m_Pal.Run("click DlgMe_1 m_Button_Task", "wait DlgNpcTalk 600");
+                    continue;
+                }
+                // Next sends the accept or the turn-in, and the talk changes when the reply comes: a second Next before
+                // it turns in again, and the refusal (the next quest not yet accepted) leaves that quest unfinishable.
+                m_Pal.Run("click DlgNpcTalk m_Button_Next");
+                for (int i = 0; i < 30 && m_Pal.Run("frames 5", "show").Contains(talk.Value); i++)
+                {
+                }
             }
             Assert.Fail("the second player's quests stop short of level " + level + ":\n" + shown);
+        }
+
+        // 31: both players, played to the online arena's level, open it from the HUD and join a normal match one after
+        // the other: the cross server pairs them, the duel runs its time, and each sees its result with its PK points
+        // (one win, one loss); leaving returns to the city.
+        [Fact]
+        public void OnlineArenaPairsTwoPlayers()
+        {
+            InWorld.Enter();
+            m_Pal.EnsureStarted();
+            PalToLevel(30);
+            InWorld.PlayToLevel(30);
+            CloseAll();
+            m_Pal.Run("click DlgJoyStick3 m_Button_Arena", "wait DlgRealArenaMain 200", "click DlgRealArenaMain m_Button_RealArena", "wait DlgRealArena 200");
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Assert.StartsWith("DlgRealArena visible", Do("wait DlgRealArena 200"));
+            Do("click DlgRealArena m_Button_Join1");
+            Assert.StartsWith("DlgRealArenaVs visible", Do("wait DlgRealArenaVs 200"));
+            m_Pal.Run("click DlgRealArena m_Button_Join1");
+            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && OnlineArena.Instance.GetNPCPlayer() == null, 600));
+            for (int i = 0; i < 40 && !DlgRealArenaResult.singleton.IsVisible(); i++)
+            {
+                m_Pal.Run("frames 60");
+                InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible(), 60);
+            }
+            bool win = Do("show").Contains("OnlineArena_Result_Win");
+            Assert.True(Shows("m_Label_PkNum (XUILabel): +" + (win ? GameServer.Jobs.ArenaHandlers.OnlineWinPK : GameServer.Jobs.ArenaHandlers.OnlineLosePK)));
+            Assert.True(m_Pal.Sees("m_Label_PkNum (XUILabel): +" + (win ? GameServer.Jobs.ArenaHandlers.OnlineLosePK : GameServer.Jobs.ArenaHandlers.OnlineWinPK)));
+            Assert.Equal(Locked(p => p.PkPoint), RoleBag.Instance.PKValue);
+            Do("click DlgRealArenaResult m_Button_Leave");
+            m_Pal.Run("click DlgRealArenaResult m_Button_Leave", "frames 60");
+            Assert.True(m_Pal.Sees("on map " + LoginHandlers.CityMapId + "\n") && m_Pal.Sees("\nDlgMe_1"));
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
         }
 
         // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).
