@@ -72,8 +72,11 @@ namespace Game.Tests
                 }
                 if (talk.IsVisible() && talk.Prepared)
                 {
+                    // Next turns a page or sends the accept or turn-in: a second Next before the reply turns in again.
+                    Func<string> seen = () => (talk.IsVisible() ? talk.TalkType + "/" + talk.uiBehaviour.m_Label_NpcTalk.GetText() : "") + "/" + RoleTask.Instance.MainTaskStatus;
+                    string before = seen();
                     Run("click DlgNpcTalk m_Button_Next");
-                    Pump(() => false, 5);
+                    Pump(() => seen() != before, 100);
                 }
                 else
                 {
