@@ -47,6 +47,30 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
+        // 61: at its level the HUD's black-market button opens the black market; on the tokens tab each good's exchange box
+        // takes its row's potions for the good (a new role plays to the level with 7 potions), and the pet scrap asked a
+        // second time, for more potions than are left, is refused.
+        [Fact]
+        public void BlackMarketExchangesPotionsForGoods()
+        {
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(PlayerState.SystemOpenLevel[11]);
+            uint potions = Locked(p => p.CountItem(1001));
+            InWorld.Run("click DlgJoyStick3 m_Button_BackMarket");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgBlackMarket"));
+            InWorld.Run("click DlgBlackMarket m_Checkbox2");
+            foreach (int row in new[] { 0, 1, 1 })
+            {
+                InWorld.Run("click DlgBlackMarket m_Group_ShopItem[" + row + "]/Button_Buy");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgBlackMarketBuy"));
+                InWorld.Run("click DlgBlackMarketBuy m_Button_Buy");
+                InWorld.Pump(() => false, 30);
+            }
+            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(5302)) == 1 && Locked(p => p.CountItem(1103)) == 1));
+            Assert.Equal(potions - 5, Locked(p => p.CountItem(1001)));
+            InWorld.Run("click DlgBlackMarket m_Button_Close");
+        }
+
         // Gold comes from play: the first stage, entered from the city's gatekeeper and cleared, pays it.
         private static void EarnGold()
         {

@@ -24,7 +24,27 @@ namespace Game.UI
 
         #region 初始化
 
-        public override void Init() { }
+        public override void Init()
+        {
+            // A panel without its layout (development mode) has no group template; it gets one holding the inner list whose
+            // first row is the group's header (ShowMainCheckPage adds the groups from it), the token's icon row and the goods.
+            XUIList groups = uiBehaviour.m_List_CheckPage as XUIList;
+            if (null != groups && null == groups.m_prefabListItem)
+            {
+                groups.m_prefabListItem = new GameObject("Group", typeof(XUIListItem));
+                groups.m_prefabListItem.transform.parent = groups.transform;
+                groups.m_prefabListItem.SetActive(false);
+                XUIList pages = new GameObject("List_Page", typeof(XUIList)).GetComponent<XUIList>();
+                pages.transform.parent = groups.m_prefabListItem.transform;
+                pages.AddListItem();
+            }
+            for (int i = uiBehaviour.m_List_ShowItem.Count; i < 1; i++) uiBehaviour.m_List_ShowItem.AddListItem();
+            // The goods grid lays out two goods a line and holds the rows from which ListShowItemReposition measures the
+            // pitch (the first and the third); OnShow adds the rest of its pool.
+            XUIList goods = uiBehaviour.m_Group_ShopItem as XUIList;
+            if (null != goods && null == goods.GetComponent<UIGrid>()) goods.gameObject.AddComponent<UIGrid>().maxPerLine = 2;
+            for (int i = uiBehaviour.m_Group_ShopItem.Count; i < 4; i++) uiBehaviour.m_Group_ShopItem.AddListItem();
+        }
 
         public override void Reset() { }
 
