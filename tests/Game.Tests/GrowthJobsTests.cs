@@ -141,6 +141,26 @@ namespace Game.Tests
             InWorld.Run("click DlgBraveLevel m_Button_Close");
         }
 
+        // 55: the second stage (open once the first is cleared) recommends more fight power (ectype.csv) than a new role has
+        // at its level: its entry opens the power notice instead of the stage, and the notice's power button opens the brave level.
+        [Fact]
+        public void LowPowerStageOpensThePowerNoticeAndTheBraveLevel()
+        {
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(12);
+            ShopJobsTests.EarnGold();
+            DungeonJobsTests.WalkToTheGatekeeper();
+            InWorld.Run("click DlgEctypeWorld m_List_Pass01[1]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeEntry 100"));
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePower 100"));
+            Assert.Equal("5000", DlgEctypePower.singleton.uiBehaviour.m_Label_RecommdenPower.GetText());
+            Assert.True(Game.Common.Singleton<UIManager>.singleton.IsInMainCity());
+            InWorld.Run("click DlgEctypePower m_Button_Power");
+            Assert.True(InWorld.Pump(() => DlgBraveLevel.singleton.IsVisibleAndPrepared() && !DlgEctypePower.singleton.IsVisible()));
+            InWorld.Run("click DlgBraveLevel m_Button_Close");
+        }
+
         [Fact]
         public void PetsAreListedLeveledAndSentToFight()
         {
@@ -257,35 +277,50 @@ namespace Game.Tests
             InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
 
-        // Scraps compose into the two pieces of equipment, worn from the equip dialog they raise the quality.
+        // 56: pet scraps bought in the shop compose, from the pet tip's equipment rows, into the two pieces its quality row
+        // asks, each worn from its window; the tip's quality button, refused while nothing is worn, then raises the quality.
         [Fact]
         public void PetEquipmentIsComposedWornAndRaisesTheQuality()
         {
+            InWorld.Enter(true);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            for (int i = 0; i < 10; i++)
+            {
+                InWorld.Run("frames 10");
+                InWorld.Run("click DlgTopUp m_Group_List[1]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
+            }
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1103) == 10));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+
+            InWorld.Run("click DlgJoyStick3 m_Button_Pet");
+            Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
+            IXUIList list = DlgPetMainUi.singleton.uiBehaviour.m_Group_PetList_Get;
+            int at = 0;
+            while (((NewClientPetInfo)list.GetItemByIndex(at).Data).m_dwPetID != 6001) at++;
+            InWorld.Run("select DlgPetMainUi m_Group_PetList_Get " + at);
+            Assert.True(InWorld.Pump(() => DlgPetTip.singleton.IsVisibleAndPrepared()));
             NewClientPetInfo pet = RolePetNew.Instance.GetPetInfoById(6001);
             byte quality = pet.m_btQuality;
-            RolePetNew.Instance.SendMsgReqPetUpgradeQuality(pet.m_dwPetID);
+            InWorld.Run("click DlgPetTip m_Button_Quality");
             InWorld.Pump(() => false, 60);
-            Assert.Equal(quality, pet.m_btQuality);  // nothing worn yet
-
-            lock (InWorld.Server.Lock)
+            Assert.Equal(quality, pet.m_btQuality);
+            for (int slot = 0; slot < 2; slot++)
             {
-                GameServer.JobHandlers.AddItems(InWorld.Role, 1103, 10);
-            }
-            EnoughMoney();
-            RolePetNew.Instance.SendMsgReqPetEquipCompose(1101);
-            RolePetNew.Instance.SendMsgReqPetEquipCompose(1102);
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1101) == 1 && RoleBag.Instance.GetItemNum(1102) == 1));
-            for (int pos = 1; pos <= 2; pos++)
-            {
-                DlgPetEquip.singleton.ShowInfo(ItemManager.Instance.GetPetEquip(1100 + pos), (int)pet.m_dwPetID, pos);
-                Assert.True(InWorld.Pump(() => DlgPetEquip.singleton.IsVisibleAndPrepared()));
+                InWorld.Run("click DlgPetTip m_List_PetEquip[" + slot + "]");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetEquip"));
+                InWorld.Run("click DlgPetEquip m_Button_Compound");
+                Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1103) == 5 - 5 * slot));
                 InWorld.Run("click DlgPetEquip m_Button_PetEquip");
+                Assert.True(InWorld.Pump(() => pet.m_btEquipInfo == (2 << slot) - 1));
             }
-            Assert.True(InWorld.Pump(() => pet.m_btEquipInfo == 3));
-            Assert.Equal(0, RoleBag.Instance.GetItemNum(1101));
-            RolePetNew.Instance.SendMsgReqPetUpgradeQuality(pet.m_dwPetID);
+            InWorld.Run("click DlgPetTip m_Button_Quality");
             Assert.True(InWorld.Pump(() => pet.m_btQuality == quality + 1 && pet.m_btEquipInfo == 0));
-            DlgPetQuality.singleton.SetVisible(false);
+            System.Console.WriteLine(InWorld.Run("show"));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Game.Tests
         }
 
         // Gold comes from play: the first stage, entered from the city's gatekeeper and cleared, pays it.
-        private static void EarnGold()
+        internal static void EarnGold()
         {
             DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
