@@ -320,7 +320,12 @@ namespace Game.Tests
             }
             InWorld.Run("click DlgPetTip m_Button_Quality");
             Assert.True(InWorld.Pump(() => pet.m_btQuality == quality + 1 && pet.m_btEquipInfo == 0));
-            System.Console.WriteLine(InWorld.Run("show"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetQuality"));
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgPetQuality m_Button_Close");
+            InWorld.Run("click DlgPetTip m_Button_Close");
+            InWorld.Run("click DlgPetMainUi m_Button_Close");
+            Assert.False(DlgPetQuality.singleton.IsVisible());
         }
     }
 }

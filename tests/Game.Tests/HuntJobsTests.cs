@@ -50,18 +50,28 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
         }
 
-        // 28 (rule): an attempt is not sold without the gold of its price row (a new role has none); nothing is counted.
+        // 28: pet training's add button asks to buy an attempt for its price row's gold; confirmed by a new role (no gold),
+        // it is refused and nothing is counted.
         [Fact]
         public void PetHuntBuyAttemptNeedsGold()
         {
             InWorld.Enter(true);
             Assert.Equal(0u, RoleBag.Instance.Gold);
-            DlgPetTrain.singleton.BuyChallengeCountHandler(true);
+            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            InWorld.Run("click DlgInform m_List_Inform[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
+            InWorld.Run("click DlgPetTrain m_Button_Add");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
             InWorld.Run("frames 20");
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.PetHuntBuys);
             }
+            InWorld.Run("click DlgPetTrain m_Button_Close");
         }
 
         // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1.
