@@ -16,30 +16,9 @@ namespace Game.Tests
             InWorld.Enter();
         }
 
-        // Other jobs' tests spend the shared role's money: give it enough for the costs asserted here.
-        private static void EnoughMoney()
-        {
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Money = Math.Max(InWorld.Role.Money, 5000UL);
-            }
-        }
-
         private static GroupData Group(byte id)
         {
             return Array.Find(RoleSkill.Instance.m_GroupDataArray, g => g.m_btGroupID == id);
-        }
-
-        // The skill list's rows come with the dialog's art, which is not shipped: give it one row per group.
-        private static void OpenSkills()
-        {
-            InWorld.Run("click DlgJoyStick3 m_Button_Skill");
-            Assert.True(InWorld.Pump(() => DlgLearnSkill.singleton.IsVisibleAndPrepared()));
-            while (DlgLearnSkill.singleton.uiBehaviour.m_HoleList.Count < RoleSkill.Instance.m_GroupDataArray.Length)
-            {
-                DlgLearnSkill.singleton.uiBehaviour.m_HoleList.AddListItem();
-            }
-            DlgLearnSkill.singleton.RefreshSkillInfo();
         }
 
         private static void Learn(int row)
@@ -48,47 +27,29 @@ namespace Game.Tests
             InWorld.Run("click DlgLearnSkill m_Button_Learn");
         }
 
+        // 54: a new role's skill dialog (the HUD's skill button) learns Whirl and raises it to rank 2 for learnskill.csv's 500
+        // money; rank 3 costs 50000, more than the role has: refused, the rank stays.
         [Fact]
         public void SkillIsLearnedAndUpgradedFromTheSkillDialog()
         {
-            OpenSkills();
+            InWorld.Enter(true);
+            InWorld.Run("click DlgJoyStick3 m_Button_Skill");
+            Assert.True(InWorld.Pump(() => DlgLearnSkill.singleton.IsVisibleAndPrepared()));
             int row = Array.IndexOf(RoleSkill.Instance.m_GroupDataArray, Group(2));
-            byte lv = Group(2).m_btlevel;
-            EnoughMoney();
             Learn(row);
-            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == lv + 1));
-            Assert.Equal((lv + 1).ToString(), DlgLearnSkill.singleton.uiBehaviour.m_Label_NowSkill.GetText());
+            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == 1));
+            Assert.Equal("1", DlgLearnSkill.singleton.uiBehaviour.m_Label_NowSkill.GetText());
             ulong money = RoleBag.Instance.Money;
             Learn(row);
-            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == lv + 2));
+            Assert.True(InWorld.Pump(() => Group(2).m_btlevel == 2));
             Assert.Equal(money - 500, RoleBag.Instance.Money);
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(lv + 2, InWorld.Role.SkillGroups[2]);
-            }
-            InWorld.Run("click DlgLearnSkill m_Button_Close");
-        }
-
-        [Fact]
-        public void SkillUpgradeWithoutMoneyIsRefused()
-        {
-            OpenSkills();
-            int row = Array.IndexOf(RoleSkill.Instance.m_GroupDataArray, Group(1));
-            byte lv = Group(1).m_btlevel;
-            ulong money;
-            lock (InWorld.Server.Lock)
-            {
-                money = InWorld.Role.Money;
-                InWorld.Role.Money = 10;
-            }
             Learn(row);
             InWorld.Pump(() => false, 60);
+            Assert.Equal(2, Group(2).m_btlevel);
             lock (InWorld.Server.Lock)
             {
-                Assert.Equal(lv, InWorld.Role.SkillGroups[1]);
-                InWorld.Role.Money = money;
+                Assert.Equal(2, InWorld.Role.SkillGroups[2]);
             }
-            Assert.Equal(lv, Group(1).m_btlevel);
             InWorld.Run("click DlgLearnSkill m_Button_Close");
         }
 
@@ -259,6 +220,7 @@ namespace Game.Tests
         [Fact]
         public void PetSlotUnlockWithoutGoldIsRefused()
         {
+            InWorld.Enter(true);
             InWorld.Run("click DlgJoyStick3 m_Button_Pet");
             Assert.True(InWorld.Pump(() => DlgPetMainUi.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgPetMainUi m_Button_Fight");
