@@ -8,7 +8,7 @@ namespace GameServer.Jobs
 {
     public static class AuctionHandlers
     {
-        public const uint SellerId = 900001, ListingSeconds = 86400, RefMoneyGoldPer100k = 10;
+        public const uint SellerId = 900001, ListingSeconds = 86400;
         public const byte MoneyMainType = 7;
         // Amounts of the money listings by sub type 1..5 (the client's Auction.m_MoneyArray).
         private static readonly uint[] MoneyAmounts = { 100000, 500000, 2000000, 5000000, 10000000 };
@@ -24,7 +24,7 @@ namespace GameServer.Jobs
                 // Another player's listings, so the house is not empty.
                 AddItem(SellerId, PlayerState.NewItem(0, 0, 1001, 5), 5, 20);
                 AddItem(SellerId, PlayerState.NewItem(0, 0, 1002, 1), 1, 300);
-                s_Money.Add(new AuctionMoneyData { m_dwAuctionID = s_NextId++, m_dwRoleID = SellerId, m_dwStartTime = (uint)World.Now(), m_dwPrice = 12, m_btMainType = MoneyMainType, m_btSubType = 1, m_dwLeftTime = ListingSeconds });
+                s_Money.Add(new AuctionMoneyData { m_dwAuctionID = s_NextId++, m_dwRoleID = SellerId, m_dwStartTime = (uint)World.Now(), m_dwPrice = RefMoneyPrice(1), m_btMainType = MoneyMainType, m_btSubType = 1, m_dwLeftTime = ListingSeconds });
             }
             w.Handlers[1088] = JobHandlers.InWorld(OnItemList);
             w.Handlers[1094] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_AuctionMoneyList { m_btMainType = MoneyMainType, m_btSubType = ((PtcC2GReq_AuctionMoneyList)m).m_btSubType, m_oVecAuctionList = new List<AuctionMoneyData>(s_Money) }));
@@ -69,10 +69,18 @@ namespace GameServer.Jobs
             return subType >= 1 && subType <= MoneyAmounts.Length ? MoneyAmounts[subType - 1] : 0;
         }
 
+        // The reference price in gold of a money listing: the amount at the rate of the first gold prayer (goldhand.csv's
+        // PrayGold for PrayMoney).
+        private static uint RefMoneyPrice(byte subType)
+        {
+            Dictionary<string, string> row = DungeonHandlers.Table("goldhand.csv").Find(r => DungeonHandlers.Int(r, "PrayMoney") > 0);
+            return row == null ? 0 : (uint)((ulong)MoneyAmount(subType) * (uint)DungeonHandlers.Int(row, "PrayGold") / (uint)DungeonHandlers.Int(row, "PrayMoney"));
+        }
+
         private static void OnRefMoneyPrice(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_AuctionRefMoneyPrice req = (PtcC2GReq_AuctionRefMoneyPrice)m;
-            c.Send(new PtcG2CRes_AuctionRefMoneyPrice { m_btMainType = req.m_btMainType, m_btSubType = req.m_btSubType, m_dwRefPrice = MoneyAmount(req.m_btSubType) / 100000 * RefMoneyGoldPer100k });
+            c.Send(new PtcG2CRes_AuctionRefMoneyPrice { m_btMainType = req.m_btMainType, m_btSubType = req.m_btSubType, m_dwRefPrice = RefMoneyPrice(req.m_btSubType) });
         }
 
         private static void OnItemDetail(Connection c, PlayerState p, Protocol m)

@@ -11,8 +11,8 @@ namespace App.Tiles
 	{
 		private static readonly AuctionManager instance = new AuctionManager();
 
-		// One unit of the currency auction (DlgAuctionMoneySell: UI_SILVER_SCALE).
-		public const uint UnitScale = 10u;
+		// One unit of the currency auction: the step of Auction.m_MoneyArray's preset amounts, so that a count of units names a preset.
+		public const uint UnitScale = 100000u;
 
 		public enum SortField
 		{

@@ -59,8 +59,8 @@ namespace Game.UI
             c().m_Checkbox_Buy.bChecked = true;
             c().m_Group_Buy.SetVisible(true);
             c().m_Group_Sell.SetVisible(false);
-            c().m_Label_Gold.SetText(PlayerData2.D().b().ToString());
-            c().m_Label_Money.SetText(PlayerData2.D().a().ToString());
+            c().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
+            c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
             iCurPage = 0;
             Reset();
             AuctionManager.A().d();
@@ -151,8 +151,8 @@ namespace Game.UI
             {
                 return;
             }
-            c().m_Label_Gold.SetText(PlayerData2.D().b().ToString());
-            c().m_Label_Money.SetText(PlayerData2.D().a().ToString());
+            c().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
+            c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
         }
 
         public override void RegisterEvent()

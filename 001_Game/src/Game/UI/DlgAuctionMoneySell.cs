@@ -67,9 +67,8 @@ namespace Game.UI
 
 		private bool OnClick_Input_Number(IXUIButton btn)
 		{
-			// Caps the quantity at a tenth of TierC, and never above 1000. For example, TierC 2500
-			// gives 250, 50000 gives 1000, and anything below 10 gives 0.
-			uint maxCount = Math.Min(PlayerData2.Instance().TierC() / 10u, 1000u);
+			// Caps the quantity at the units of money the role holds, and never above 1000.
+			uint maxCount = (uint)Math.Min(Game.Logic.RoleBag.Instance.Money / AuctionManager.UnitScale, 1000u);
 			DlgBase<DlgInputNumber, DlgInputNumberBehaviour>.singleton.ShowWithRange(new Action<uint>(this.OnNumberInput), 0u, maxCount);
 			return true;
 		}

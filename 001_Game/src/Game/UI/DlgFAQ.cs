@@ -599,6 +599,8 @@ namespace Game.UI
                     }
 
                     listItem.SetIconTexture(item.d());
+                    // A row made without its layout (development mode) gets its jump button here.
+                    listItem.GetUIObject("Button_Jump");
 
                     if (listItem.Buttons.Count > 0)
                     {
