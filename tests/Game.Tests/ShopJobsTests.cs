@@ -71,6 +71,53 @@ namespace Game.Tests
             InWorld.Run("click DlgBlackMarket m_Button_Close");
         }
 
+        // 62: in a dungeon the HUD's FAQ opens the currency auction (faq.csv's Dialog22 row); another seller's 100000 money,
+        // priced at goldhand.csv's first prayer rate (400 gold), is bought with the stage's gold and put up again at 450;
+        // a second sale, the money spent, is refused.
+        [Fact]
+        public void CurrencyAuctionBuysAndSellsMoney()
+        {
+            InWorld.Enter(true);
+            RewardJobsTests.InFirstStage(() =>
+            {
+                InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
+                InWorld.Run("wait DlgFAQ 50");
+                InWorld.Run("click DlgFAQ m_List_Function[1]");
+                InWorld.Run("click DlgFAQ m_List_Activity[1]/Button_Jump");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAuctionMoney 50"));
+                Assert.True(InWorld.Pump(() => DlgAuctionMoney.singleton.uiBehaviour.m_List.Count == 1 && Locked(p => p.Gold) >= 400, 30));
+                ulong money = Locked(p => p.Money);
+                uint gold = Locked(p => p.Gold);
+                InWorld.Run("click DlgAuctionMoney m_List[0]");
+                InWorld.Run("wait DlgAuctionMoneyBuy 20");
+                InWorld.Run("click DlgAuctionMoneyBuy m_ImageButton_Buy");
+                Assert.True(InWorld.Pump(() => Locked(p => p.Money) == money + 100000, 30));
+                Assert.Equal(gold - 400, Locked(p => p.Gold));
+                InWorld.Run("click DlgAuctionMoney m_Checkbox_Sell");
+                foreach (string price in new[] { "450", "" })
+                {
+                    InWorld.Run("click DlgAuctionMoney m_Button_Ok1");
+                    InWorld.Run("wait DlgAuctionMoneySell 20");
+                    if (price.Length > 0)
+                    {
+                        InWorld.Run("click DlgAuctionMoneySell m_Input_Price");
+                        InWorld.Run("wait DlgInputNumber 20");
+                        foreach (char key in price)
+                        {
+                            InWorld.Run("click DlgInputNumber m_ImageButton_" + key);
+                        }
+                        InWorld.Run("click DlgInputNumber m_ImageButton_Enter");
+                    }
+                    InWorld.Run("click DlgAuctionMoneySell m_ImageButton_Sell");
+                    Assert.False(DlgAuctionMoneySell.singleton.IsVisible());
+                    InWorld.Pump(() => false, 10);
+                }
+                Assert.Equal(money, Locked(p => p.Money));
+                Assert.Equal(1, DlgAuctionMoney.singleton.uiBehaviour.m_List_Sell.Count);
+                Assert.Equal(450u, ((App.Tiles.AuctionListing)DlgAuctionMoney.singleton.uiBehaviour.m_List_Sell.GetItemByIndex(0).Data).Source.m_dwPrice);
+            });
+        }
+
         // Gold comes from play: the first stage, entered from the city's gatekeeper and cleared, pays it.
         internal static void EarnGold()
         {
