@@ -1,8 +1,8 @@
 /*
  * A check box or, with a radio root, one radio button of the boxes under that root. The checked
  * state is kept on the control; setting it calls the check handler, and a click (NGUI's OnClick
- * message) toggles it, then calls the click handler. A checked radio button stays checked when
- * clicked, and checking one unchecks the others under the same root.
+ * message) toggles it, then calls the click handler. As NGUI's check box, a checked radio button
+ * stays checked when clicked or set unchecked, and checking one unchecks the others under the same root.
  */
 using UnityEngine;
 using Game.UI.UICommon;
@@ -23,25 +23,33 @@ public class XUICheckBox : XUIObject, IXUICheckBox
         get { return m_bChecked; }
         set
         {
-            if (m_bChecked == value)
+            if (null == m_radioButtonRoot || value)
             {
-                return;
+                Set(value);
             }
-            m_bChecked = value;
-            if (value && null != m_radioButtonRoot)
+        }
+    }
+
+    private void Set(bool value)
+    {
+        if (m_bChecked == value)
+        {
+            return;
+        }
+        m_bChecked = value;
+        if (value && null != m_radioButtonRoot)
+        {
+            foreach (XUICheckBox other in m_radioButtonRoot.GetComponentsInChildren<XUICheckBox>(true))
             {
-                foreach (XUICheckBox other in m_radioButtonRoot.GetComponentsInChildren<XUICheckBox>(true))
+                if (other != this && other.m_radioButtonRoot == m_radioButtonRoot)
                 {
-                    if (other != this && other.m_radioButtonRoot == m_radioButtonRoot)
-                    {
-                        other.bChecked = false;
-                    }
+                    other.Set(false);
                 }
             }
-            if (null != m_checkBoxOnCheckEventHandler && m_checkBoxOnCheckEventHandler(this))
-            {
-                XUITool.IsEventProcessed = true;
-            }
+        }
+        if (null != m_checkBoxOnCheckEventHandler && m_checkBoxOnCheckEventHandler(this))
+        {
+            XUITool.IsEventProcessed = true;
         }
     }
 

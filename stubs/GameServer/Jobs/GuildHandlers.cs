@@ -14,7 +14,9 @@ namespace GameServer.Jobs
         public const int GuildEctypeId = 688, GuildBossEctypeId = 690;
         public const uint BossHpPerId = 1000;
         public const byte BattleFightMax = 3;
-        public const uint NpcWinScore = 30, NpcLoseScore = 10;
+        public const uint NpcWinScore = 30, NpcLoseScore = 10, PlayerWinScore = 60, PlayerLoseScore = 20;
+        public const long BattlePrepare = 8;   // seconds of a fight against a player before it starts (the client's match and arena count-downs)
+        private static readonly uint[] GagHours = { 0, 1, 3, 24 };   // the mute box's 1-hour, 3-hour and 24-hour buttons send 1, 2, 3
         public static uint BattleSeason = 1;
         public static EGuildBattleState BattleState = EGuildBattleState.EGUILDBATTLESTATE_FIGHT;
         public static EGuildBattleProcess BattleProcess = EGuildBattleProcess.EGUILDBATTLEPROCESS_SELECT;
@@ -90,6 +92,8 @@ namespace GameServer.Jobs
             h[90227] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GuildBattlePlayerInfo { m_dwCountLeft = p.Guild == null ? 0u : (uint)(BattleFightMax - p.BattleFights) }));
             h[90219] = JobHandlers.InWorld(OnBattleMatch);
             h[90221] = JobHandlers.InWorld(OnBattleNpcResult);
+            h[90223] = JobHandlers.InWorld(OnBattleSyncPos);
+            h[90229] = JobHandlers.InWorld(OnBattleReconnect);
             h[90231] = JobHandlers.InWorld(OnEndBattle);
         }
 
@@ -474,7 +478,7 @@ namespace GameServer.Jobs
             PtcG2CRes_GuildGag res = new PtcG2CRes_GuildGag { m_nResult = EMsgResult.WM_MSG_RESULT_SUCCESS, m_dwPlayerID = req.m_dwPlayerID };
             if (who == null) res.m_nResult = EMsgResult.WM_GUILD_NOT_HAVE_PLAYER;
             else if (who == p || p.GuildPost > 3 || who.GuildPost <= p.GuildPost) res.m_nResult = EMsgResult.WM_GUILD_YOU_NO_RIGHT;
-            else { who.GagUntil = (uint)World.Now() + req.m_dwtimeS; res.m_dwtimeS = who.GagUntil; }
+            else { who.GagUntil = (uint)World.Now() + (req.m_dwtimeS < GagHours.Length ? GagHours[req.m_dwtimeS] : 0) * 3600; res.m_dwtimeS = who.GagUntil; }
             c.Send(res);
         }
 
@@ -842,6 +846,7 @@ namespace GameServer.Jobs
 
         private static void OnBattleProcess(Connection c, PlayerState p, Protocol m)
         {
+            World.Log("guild battle bracket of group " + ((PtcC2GReq_GuildBattleProcessInfo)m).m_nGroup + " asked by " + p.Name);
             PtcG2CRes_GuildBattleProcessInfo res = new PtcG2CRes_GuildBattleProcessInfo { m_nGroup = ((PtcC2GReq_GuildBattleProcessInfo)m).m_nGroup, m_nBattleProcess = BattleProcess, m_dwBattleStartTime = s_BattleStart, m_dwBattleEndTime = s_BattleStart + 7200 };
             List<ServerGuild> list = ByScore();
             for (int i = 0; i < list.Count && res.m_nGroup == EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD; i += 2)
@@ -883,37 +888,157 @@ namespace GameServer.Jobs
             return EMsgResult.WM_MSG_RESULT_SUCCESS;
         }
 
-        // No rival member waits in the queue on the stand-in, so a match answers FAIL: the client fights its own NPC.
+        private static Dictionary<string, string> BattleConfig()
+        {
+            return DungeonHandlers.Table(System.IO.Path.Combine("guildwar", "battleconfig.csv"))[0];
+        }
+
+        private static float ConfigFloat(string value, int i = 0)
+        {
+            return float.Parse(value.Split(';')[i], System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static OnlineArenaFighter BattleFighter(PlayerState x, byte num)
+        {
+            return new OnlineArenaFighter
+            {
+                m_strName = JobHandlers.Utf8(x.Name), m_btProfession = x.Profession, m_btLevel = (byte)x.Level, m_dwFightPower = x.FightPower, m_dwHP = x.MaxHP, m_dwAttack = x.Attack, m_dwDef = x.Defense,
+                m_dwBreak = x.Break, m_dwHitOdds = x.Hit, m_dwDodge = x.Dodge, m_dwCrit = x.Crit, m_dwCritSub = x.CritSub, m_dwRoleID = x.RoleId, m_btPlayerNum = num, m_dwServerID = 1,
+            };
+        }
+
+        // A match pairs the player with a member of the rival guild who asked and still waits (he is player 1); without
+        // one the player waits the battle table's MatchTime, and a match still unpaired then answers FAIL: the client
+        // fights its NPC.
         private static void OnBattleMatch(Connection c, PlayerState p, Protocol m)
         {
             EMsgResult r = CanFight(p);
-            PtcG2CRes_GuildBattleMatch res = new PtcG2CRes_GuildBattleMatch { m_nResult = r == EMsgResult.WM_MSG_RESULT_SUCCESS ? EMsgResult.WM_MSG_RESULT_FAIL : r };
-            if (r == EMsgResult.WM_MSG_RESULT_SUCCESS)
+            if (r != EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
-                p.InBattleFight = true;
-                p.BattleFightCounted = false;
-                res.m_oVecFighter.Add(new OnlineArenaFighter
-                {
-                    m_strName = JobHandlers.Utf8(p.Name), m_btProfession = p.Profession, m_btLevel = (byte)p.Level, m_dwFightPower = p.FightPower, m_dwHP = p.MaxHP, m_dwAttack = p.Attack, m_dwDef = p.Defense,
-                    m_dwBreak = p.Break, m_dwHitOdds = p.Hit, m_dwDodge = p.Dodge, m_dwCrit = p.Crit, m_dwCritSub = p.CritSub, m_dwRoleID = p.RoleId, m_btPlayerNum = 1, m_dwServerID = 1,
-                });
+                c.Send(new PtcG2CRes_GuildBattleMatch { m_nResult = r });
+                return;
             }
-            c.Send(res);
+            p.InBattleFight = true;
+            p.BattleFightCounted = false;
+            Dictionary<string, string> cfg = BattleConfig();
+            PlayerState rival = Rival(p.Guild).Members.Find(x => x.BattleWaitSince > 0 && x.BattleDuel == null && x.Online != null && x.Online.InWorld);
+            if (rival != null)
+            {
+                OnlineDuel duel = new OnlineDuel { EndTime = World.Now() + (long)ConfigFloat(cfg["BattleTime"]) + BattlePrepare };
+                duel.Fighters[0] = rival;
+                duel.Fighters[1] = p;
+                PtcG2CRes_GuildBattleMatch both = new PtcG2CRes_GuildBattleMatch { m_nResult = EMsgResult.WM_MSG_RESULT_SUCCESS };
+                for (int i = 0; i < 2; i++)
+                {
+                    duel.PosX[i] = ConfigFloat(cfg[i == 0 ? "Pos_1p" : "Pos_2p"]);
+                    duel.PosY[i] = ConfigFloat(cfg[i == 0 ? "Pos_1p" : "Pos_2p"], 1);
+                    duel.HP[i] = duel.Fighters[i].MaxHP;
+                    duel.Fighters[i].BattleDuel = duel;
+                    duel.Fighters[i].BattleWaitSince = 0;
+                    both.m_oVecFighter.Add(BattleFighter(duel.Fighters[i], (byte)(i + 1)));
+                }
+                rival.Online.Send(both);
+                c.Send(both);
+                return;
+            }
+            long since = p.BattleWaitSince = World.Now();
+            World w = c.World;
+            System.Threading.Tasks.Task.Delay((int)(ConfigFloat(cfg["MatchTime"]) * 1000)).ContinueWith(_ =>
+            {
+                lock (w.Lock)
+                {
+                    if (p.BattleWaitSince == since && p.BattleDuel == null && p.Online == c)
+                    {
+                        p.BattleWaitSince = 0;
+                        PtcG2CRes_GuildBattleMatch npc = new PtcG2CRes_GuildBattleMatch { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL };
+                        npc.m_oVecFighter.Add(BattleFighter(p, 1));
+                        c.Send(npc);
+                    }
+                }
+            });
         }
 
+        // Counts a fight's score once for the fighter and his guild, and tells him.
+        private static void CountFight(PlayerState x, bool win, uint score, uint seconds, uint hp)
+        {
+            x.BattleFightCounted = true;
+            x.BattleScore += score;
+            x.BattleFights++;
+            if (x.Guild != null) x.Guild.BattleScore += score;
+            if (x.Online != null) x.Online.Send(new PtcG2CNtf_GuildBattleFightResult { m_bIsWin = win, m_dwBaseScore = score, m_dwTime = seconds, m_dwHP = hp });
+        }
+
+        // The client's NPC fight ends once; a result re-sent (the client sends it again while no answer came) gets the
+        // answer again and is not counted again.
         private static void OnBattleNpcResult(Connection c, PlayerState p, Protocol m)
         {
-            if (!p.InBattleFight || p.BattleFightCounted || p.Guild == null)
+            if (!p.InBattleFight || p.BattleDuel != null || p.Guild == null)
             {
                 return;
             }
-            p.BattleFightCounted = true;
             bool win = ((PtcC2GReq_GuildBattleFightNPCResult)m).m_bIsWin;
-            uint score = win ? NpcWinScore : NpcLoseScore;
-            p.BattleScore += score;
-            p.BattleFights++;
-            p.Guild.BattleScore += score;
-            c.Send(new PtcG2CNtf_GuildBattleFightResult { m_bIsWin = win, m_dwBaseScore = score });
+            if (p.BattleFightCounted)
+            {
+                c.Send(new PtcG2CNtf_GuildBattleFightResult { m_bIsWin = win, m_dwBaseScore = win ? NpcWinScore : NpcLoseScore });
+                return;
+            }
+            CountFight(p, win, win ? NpcWinScore : NpcLoseScore, 0, 0);
+        }
+
+        // Each side of a fight against a player reports its position; both get the HPs, the rival's position and the time
+        // left. No hit reaches the stand-in, so a fight runs out of time: the side with less HP left loses, a tie is
+        // lost by both.
+        private static void OnBattleSyncPos(Connection c, PlayerState p, Protocol m)
+        {
+            OnlineDuel d = p.BattleDuel;
+            if (d == null || d.Over)
+            {
+                return;
+            }
+            PtcC2GReq_GuildBattleSyncPos req = (PtcC2GReq_GuildBattleSyncPos)m;
+            int me = d.Side(p);
+            d.PosX[me] = req.m_fPosX;
+            d.PosY[me] = req.m_fPosY;
+            long left = Math.Max(0L, d.EndTime - World.Now());
+            for (int i = 0; i < 2; i++)
+            {
+                if (d.Fighters[i].Online != null)
+                {
+                    d.Fighters[i].Online.Send(new PtcG2CNtf_GuildBattleSyncPosHP { m_dwHP = d.HP[i], m_dwTargetHP = d.HP[1 - i], m_fTargetPosX = d.PosX[1 - i], m_fTargetPosY = d.PosY[1 - i], m_dwLeftTime = (uint)left });
+                }
+            }
+            if (d.HP[0] > 0 && d.HP[1] > 0 && left > 0)
+            {
+                return;
+            }
+            d.Over = true;
+            uint seconds = (uint)ConfigFloat(BattleConfig()["BattleTime"]) - (uint)left;
+            for (int i = 0; i < 2; i++)
+            {
+                bool win = d.HP[i] > d.HP[1 - i];
+                d.Fighters[i].BattleDuel = null;
+                CountFight(d.Fighters[i], win, win ? PlayerWinScore : PlayerLoseScore, seconds, d.HP[i]);
+            }
+        }
+
+        // In a fight against a player: 0 with both fighters, positions, HPs and the time left; waiting for a rival: no
+        // answer yet (the match answers); else 1 (no fight to return to).
+        private static void OnBattleReconnect(Connection c, PlayerState p, Protocol m)
+        {
+            OnlineDuel d = p.BattleDuel;
+            if (d == null || d.Over)
+            {
+                if (p.BattleWaitSince == 0) c.Send(new PtcG2CRes_ReconnectGuildBattle { m_wResult = 1 });
+                return;
+            }
+            int me = d.Side(p);
+            PtcG2CRes_ReconnectGuildBattle res = new PtcG2CRes_ReconnectGuildBattle
+            {
+                m_fSelfPosX = d.PosX[me], m_fSelfPosY = d.PosY[me], m_dwSelfHP = d.HP[me], m_fOtherPosX = d.PosX[1 - me], m_fOtherPosY = d.PosY[1 - me],
+                m_dwOtherHP = d.HP[1 - me], m_dwLeftTime = (uint)Math.Max(0L, d.EndTime - World.Now()),
+            };
+            for (int i = 0; i < 2; i++) res.m_oVecFighter.Add(BattleFighter(d.Fighters[i], (byte)(i + 1)));
+            c.Send(res);
         }
 
         private static void OnEndBattle(Connection c, PlayerState p, Protocol m)

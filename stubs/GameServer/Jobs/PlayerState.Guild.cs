@@ -23,6 +23,8 @@ namespace GameServer
         public byte BattleFights;
         public bool InBattleFight;
         public bool BattleFightCounted;   // the current fight's result is counted (a re-sent result is not)
+        public long BattleWaitSince;      // asked for a fight and waits for a rival guild's member (0: not waiting)
+        public OnlineDuel BattleDuel;     // the fight against a rival guild's member
 
         public PlayerGuildInfo ToPlayerGuildInfo()
         {

@@ -45,6 +45,8 @@ namespace Game.UI
 
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed rows; it gets a row for each post of PostList.
+            for (int i = uiBehaviour.m_List_CheckPage.Count; i < PostList.Length; i++) uiBehaviour.m_List_CheckPage.AddListItem();
         }
 
         public override void Reset()
