@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Game;
 using Game.Logic;
 using Game.UI;
@@ -278,6 +279,103 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildRank 100"));
             string shown = null;
             Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains("Ironwolves") && shown.Contains(g.Name), 200), shown);
+        }
+    }
+
+    [Collection("Game")]
+    public class GuildMembershipJobsTests : IClassFixture<SocialJobsTests.SecondPlayer>
+    {
+        private readonly SocialJobsTests.SecondPlayer m_Pal;
+
+        public GuildMembershipJobsTests(SocialJobsTests.SecondPlayer pal)
+        {
+            m_Pal = pal;
+            InWorld.Enter();
+        }
+
+        // Runs frames until the screen shows the pattern; returns its first group.
+        private static string Shown(string pattern)
+        {
+            Match row = Match.Empty;
+            for (int i = 0; i < 30 && !(row = Regex.Match(InWorld.Run("show"), pattern)).Success; i++)
+            {
+                InWorld.Pump(() => false, 10);
+            }
+            Assert.True(row.Success, pattern);
+            return row.Groups[1].Value;
+        }
+
+        // The second player opens the notice list from the HUD and the row of the notice (its notifycenter.csv Tip).
+        private void PalOpensNotice(string tip)
+        {
+            Match row = Match.Empty;
+            string shown = string.Empty;
+            for (int i = 0; i < 20 && !row.Success; i++)
+            {
+                shown = m_Pal.Run("frames 30", "show");
+                row = Regex.Match(shown, "\\[([0-9]+)\\] " + tip);
+                if (!row.Success && !Regex.IsMatch(shown, "^DlgInform\\r?$", RegexOptions.Multiline))
+                {
+                    m_Pal.Run("click DlgMe_1 m_Button_Flash", "wait DlgInform 100");
+                }
+            }
+            Assert.True(row.Success, shown);
+            m_Pal.Run("click DlgInform m_List_Inform[" + row.Groups[1].Value + "]");
+        }
+
+        // 39, 40: the chairman befriends the other player, invites him from the friend's menu; he answers the invite
+        // from his notice list and joins; a second invite is refused (he is in a guild). The chairman appoints him elder
+        // from his member row.
+        [Fact]
+        public void AnInvitedPlayerJoinsAndIsAppointed()
+        {
+            m_Pal.EnsureStarted();
+            ServerGuild g = GuildPlay.Found();
+            InWorld.Run("click DlgGuildMain m_Button_Close");
+            InWorld.Run("click DlgJoyStick3 m_Button_Friend");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFriend 100"));
+            InWorld.Run("click DlgFriend m_Button_GetFriend");
+            InWorld.Run("wait DlgFriendAdd 100");
+            InWorld.Run("type DlgFriendAdd m_Input_Other " + m_Pal.Name);
+            InWorld.Run("click DlgFriendAdd m_Button_Search");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFriendSearch 200"));
+            InWorld.Run("click DlgFriendSearch m_ImageButton_Friend01");
+            InWorld.Run("wait Dlg_MessageBox 100");
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            PalOpensNotice("A player asks to be your friend");
+            m_Pal.Run("wait DlgFriendRequest 100", "click DlgFriendRequest m_List_Friend[0]/Button_Agree", "frames 20");
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.IsFriend(m_Pal.RoleId), 1000));
+
+            PlayerState pal = GuildPlay.Locked(() => InWorld.Server.FindRole(m_Pal.Name));
+            for (int i = 0; i < 2; i++)
+            {
+                InWorld.Run("click DlgFriend m_Button_Close");
+                InWorld.Run("click DlgJoyStick3 m_Button_Friend");
+                string row = Shown("\\[([0-9]+)\\] " + m_Pal.Name + " Lv ");
+                InWorld.Run("click DlgFriend m_List_Team[" + row + "]");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgChatSelect 100"));
+                InWorld.Run("click DlgChatSelect m_Button_GuildInvite");
+                if (i == 0)
+                {
+                    PalOpensNotice("A guild invites you");
+                    m_Pal.Run("wait Dlg_MessageBox 100", "click Dlg_MessageBox m_Button_OK", "frames 20");
+                    Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => pal.Guild == g), 1000));
+                }
+            }
+            Shown("(GUILD_PLAYER_IN_GUILD)");
+            InWorld.Run("click DlgFriend m_Button_Close");
+
+            GuildPlay.Found();
+            InWorld.Run("click DlgGuildMain m_Checkbox_Member");
+            string member = Shown("\\[([0-9]+)\\] " + m_Pal.Name + " ");
+            InWorld.Run("click DlgGuildMain m_List_GuildMember[" + member + "]");
+            InWorld.Run("wait DlgChatSelect 100");
+            InWorld.Run("click DlgChatSelect m_Button_Official");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildSetOfficial 100"));
+            InWorld.Run("click DlgGuildSetOfficial m_List_CheckPage[1]");
+            InWorld.Run("click DlgGuildSetOfficial m_Button_Appoint");
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => pal.GuildPost) == 3, 500));
+            Shown("(" + m_Pal.Name + " 1 \\S+ Elder)");
         }
     }
 

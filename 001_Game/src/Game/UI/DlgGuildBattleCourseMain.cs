@@ -62,16 +62,8 @@ namespace Game.UI
                     row.GetUIObject("Sprite_1");
                 }
             }
-            // Nor has it the tier tab (Subtab) whose three boxes are one radio group: the placeholder boxes get a group of their own.
-            if (uiBehaviour.m_Checkbox_GoldTeam.gameObject.name == XUIObjectBase.UIProtectionName)
-            {
-                IXUIObject subtab = Common.Singleton<UIManager>.singleton.GetComponent("XUIGroup");
-                foreach (IXUICheckBox tier in new IXUICheckBox[] { uiBehaviour.m_Checkbox_GoldTeam, uiBehaviour.m_Checkbox_PlatinumTeam, uiBehaviour.m_Checkbox_CopperTeam })
-                {
-                    tier.gameObject.transform.parent = subtab.gameObject.transform;
-                    tier.SetRadioButtonRoot(subtab);
-                }
-            }
+            // Nor has it the tier tab (Subtab), whose three boxes are one radio group.
+            DlgGuildMain.GroupPlaceholderTabs(uiBehaviour.m_Checkbox_GoldTeam, uiBehaviour.m_Checkbox_PlatinumTeam, uiBehaviour.m_Checkbox_CopperTeam);
         }
 
         public override void Reset()

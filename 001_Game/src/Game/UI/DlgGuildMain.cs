@@ -99,7 +99,23 @@ namespace Game.UI
                 while (uiBehaviour.m_List_GuildFunction.Count < data.BuildingID) uiBehaviour.m_List_GuildFunction.AddListItem().SetText(0, string.Empty);
             }
             for (int i = uiBehaviour.m_List_GuildPlayingMethod.Count; i < 4; i++) uiBehaviour.m_List_GuildPlayingMethod.AddListItem();
+            GroupPlaceholderTabs(uiBehaviour.m_Checkbox_Info, uiBehaviour.m_Checkbox_Member, uiBehaviour.m_Checkbox_Function, uiBehaviour.m_Checkbox_Play);
 		}
+
+        // Nor has such a panel the tab group whose check boxes are one radio group: the placeholder boxes get a group of their own.
+        internal static void GroupPlaceholderTabs(params IXUICheckBox[] tabs)
+        {
+            if (tabs[0].gameObject.name != XUIObjectBase.UIProtectionName)
+            {
+                return;
+            }
+            IXUIObject group = Common.Singleton<UIManager>.singleton.GetComponent("XUIGroup");
+            foreach (IXUICheckBox tab in tabs)
+            {
+                tab.gameObject.transform.parent = group.gameObject.transform;
+                tab.SetRadioButtonRoot(group);
+            }
+        }
 		
 		/// <summary>
 		/// Only the tab is restored here. Paging indexes and sort settings live in RoleGuild and
