@@ -213,7 +213,7 @@ namespace Game.Tests
         }
 
         // 44, 45: in the season's fight time the play tab's battle row shows the battle window; the matchup's battle button
-        // matches the role (against the NPC, no rival member waiting) and takes it into the arena.
+        // matches the role (against the NPC, no rival guild's member asking) and takes it into the arena.
         [Fact]
         public void TheGuildBattleIsEnteredFromThePlayRow()
         {
@@ -240,6 +240,14 @@ namespace Game.Tests
             InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
             Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.InBattleFight)));
             Assert.True(InWorld.Pump(() => GuildBattleArena.Instance.m_bInGuildBattleArena, 900));
+            // The fight runs out its time (battleconfig.csv) and the client sends its result, counted once; a result sent
+            // again (as the client does while no answer comes) is not counted again.
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.BattleFights) == 1, 1500));
+            uint score = GuildPlay.Locked(() => g.BattleScore);
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GuildBattleFightNPCResult { m_bIsWin = true });
+            InWorld.Pump(() => false, 20);
+            Assert.Equal(1, GuildPlay.Locked(() => InWorld.Role.BattleFights));
+            Assert.Equal(score, GuildPlay.Locked(() => g.BattleScore));
         }
     }
 

@@ -415,9 +415,15 @@ namespace GameServer.Jobs
             Record(p.Guild, req.m_bIsAppoint ? EGuildRecordType.EGUILDRECORD_APPOINT : EGuildRecordType.EGUILDRECORD_UNAPPOINT, who.Name, p.Name, post);
             Result(c, req.m_bIsAppoint ? EMsgResult.WM_GUILD_APPOINT : EMsgResult.WM_GUILD_NO_APPOINT, who.Name, p.Name, post);
             Attr(who.Online, EGuildAttrType.EGUILDATTR_POST, post);
-            foreach (PlayerState x in p.Guild.Members.FindAll(x => x.Online != null))
+            PostChanged(p.Guild, who, old);
+        }
+
+        // Tells the guild's members online of a member's new post.
+        private static void PostChanged(ServerGuild g, PlayerState who, byte old)
+        {
+            foreach (PlayerState x in g.Members.FindAll(x => x.Online != null))
             {
-                x.Online.Send(new PtcG2CNtf_GuildMemberPostChange { m_strName = JobHandlers.Utf8(who.Name), m_dwPlayerID = who.RoleId, m_btNewPost = post, m_btOldPost = old });
+                x.Online.Send(new PtcG2CNtf_GuildMemberPostChange { m_strName = JobHandlers.Utf8(who.Name), m_dwPlayerID = who.RoleId, m_btNewPost = who.GuildPost, m_btOldPost = old });
             }
         }
 
@@ -435,8 +441,11 @@ namespace GameServer.Jobs
             if (who == null || who == p) { Result(c, EMsgResult.WM_GUILD_NOT_HAVE_PLAYER); return; }
             if (p.Guild.ChairmanId != p.RoleId) { Result(c, EMsgResult.WM_GUILD_YOU_NO_RIGHT); return; }
             p.Guild.ChairmanId = who.RoleId;
+            byte old = who.GuildPost;
             who.GuildPost = ChairmanPost;
             p.GuildPost = MemberPost;
+            PostChanged(p.Guild, who, old);
+            PostChanged(p.Guild, p, ChairmanPost);
             Record(p.Guild, EGuildRecordType.EGUILDRECORD_CHANGECHAIRMAN, p.Name, who.Name);
             Attr(c, EGuildAttrType.EGUILDATTR_POST, p.GuildPost);
             Attr(who.Online, EGuildAttrType.EGUILDATTR_POST, who.GuildPost);
