@@ -102,7 +102,8 @@ namespace Game.UI
             GroupPlaceholderTabs(uiBehaviour.m_Checkbox_Info, uiBehaviour.m_Checkbox_Member, uiBehaviour.m_Checkbox_Function, uiBehaviour.m_Checkbox_Play);
 		}
 
-        // Nor has such a panel the tab group whose check boxes are one radio group: the placeholder boxes get a group of their own.
+        // A panel without its layout (development mode) lacks the tab group whose check boxes are one radio group: the
+        // placeholder boxes get a group of their own.
         internal static void GroupPlaceholderTabs(params IXUICheckBox[] tabs)
         {
             if (tabs[0].gameObject.name != XUIObjectBase.UIProtectionName)
