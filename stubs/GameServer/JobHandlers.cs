@@ -259,7 +259,18 @@ namespace GameServer
                     to.Add(target.Online);
                     break;
                 case EChatChannel.ECHATCHANNEL_GUILD:
-                    res.m_nResult = EChatErrorType.ECHATERRORTYPE_NOINGUILD;
+                    if (p.Guild == null)
+                    {
+                        res.m_nResult = EChatErrorType.ECHATERRORTYPE_NOINGUILD;
+                        break;
+                    }
+                    if (p.GagUntil > World.Now())
+                    {
+                        // A member muted by the guild's officers (the member list's speak time) may not speak there.
+                        res.m_nResult = EChatErrorType.ECHATERRORTYPE_GMFORBID;
+                        break;
+                    }
+                    to = p.Guild.Members.FindAll(x => x != p && x.Online != null && x.Online.InWorld).ConvertAll(x => x.Online);
                     break;
                 default:
                     res.m_nResult = EChatErrorType.ECHATERRORTYPE_GMFORBID;

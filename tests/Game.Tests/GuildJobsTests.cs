@@ -384,6 +384,15 @@ namespace Game.Tests
             InWorld.Run("click DlgGuildSetOfficial m_Button_Appoint");
             Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => pal.GuildPost) == 3, 500));
             Shown("(" + m_Pal.Name + " 1 \\S+ Elder)");
+            // 35: a line on the chat's guild channel reaches the member.
+            InWorld.Run("click DlgGuildMain m_Button_Close");
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            InWorld.Run("wait DlgChat 200");
+            InWorld.Run("select DlgChat m_ChatTypes 1");
+            InWorld.Run("type DlgChat m_Input_Other to the guild");
+            InWorld.Run("click DlgChat m_Send");
+            Assert.True(m_Pal.Sees(PlayerRole.Instance.Name + "[-]: to the guild"));
+            InWorld.Run("click DlgChat m_Button_Close");
         }
     }
 
