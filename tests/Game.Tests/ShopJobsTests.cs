@@ -110,8 +110,10 @@ namespace Game.Tests
                     }
                     InWorld.Run("click DlgAuctionMoneySell m_ImageButton_Sell");
                     Assert.False(DlgAuctionMoneySell.singleton.IsVisible());
-                    InWorld.Pump(() => false, 10);
+                    Assert.True(InWorld.Pump(() => price.Length > 0 ? DlgAuctionMoney.singleton.uiBehaviour.m_List_Sell.Count == 1
+                        : InWorld.Run("show").Contains(LocalString.Instance.Get("Fail_No_Enough_Money")), 30));
                 }
+                Assert.True(DlgAuctionMoney.singleton.IsVisible());
                 Assert.Equal(money, Locked(p => p.Money));
                 Assert.Equal(1, DlgAuctionMoney.singleton.uiBehaviour.m_List_Sell.Count);
                 Assert.Equal(450u, ((App.Tiles.AuctionListing)DlgAuctionMoney.singleton.uiBehaviour.m_List_Sell.GetItemByIndex(0).Data).Source.m_dwPrice);
