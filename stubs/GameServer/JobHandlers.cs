@@ -104,6 +104,14 @@ namespace GameServer
             }
         }
 
+        // The items got since the last call, each told as new (the city HUD's shortcut offers those the client picks);
+        // items got in a stage wait for the return to the city, whose HUD drops what it is told while hidden.
+        public static void SendNewItems(Connection c, PlayerState p)
+        {
+            p.NewItems.ForEach(it => c.Send(new PtcG2CNtf_GetNewItem { m_oitem = it }));
+            p.NewItems.Clear();
+        }
+
         public static void SendAttr(Connection c, ERoleAttribute attr, long value)
         {
             PtcG2CNtf_EAttrChange ntf = new PtcG2CNtf_EAttrChange();

@@ -106,9 +106,14 @@ namespace GameServer.Jobs
             List<CItemData> changed = new List<CItemData>();
             foreach (ClientItemBrief it in items)
             {
-                changed.AddRange(JobHandlers.AddItems(p, it.m_dwItemID, it.m_dwItemNum));
+                changed.AddRange(GearHandlers.Give(p, it.m_dwItemID, it.m_dwItemNum));
             }
             JobHandlers.SendItems(c, changed);
+            p.NewItems.AddRange(changed);
+            if (p.RunEctype == 0)
+            {
+                JobHandlers.SendNewItems(c, p);
+            }
             JobHandlers.SendMoney(c, p);
             Levels.AddExp(c, p, exp);
         }
@@ -361,6 +366,7 @@ namespace GameServer.Jobs
             p.RunCardsLeft = 0;
             ChangeMap(c, (int)LoginHandlers.CityMapId, LoginHandlers.CitySpawnX, LoginHandlers.CitySpawnY);
             c.Send(reply);
+            JobHandlers.SendNewItems(c, p);
         }
 
         // One draw after a cleared run: a card not drawn yet, at random, and its reward.

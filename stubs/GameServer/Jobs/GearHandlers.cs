@@ -8,8 +8,8 @@ namespace GameServer.Jobs
 {
     public static class GearHandlers
     {
-        public const ulong StarCostPerLevel = 200, HolyBoostCostPerLevel = 300, RecastCost = 500;
-        public const byte StarMax = 10, HolyBoostMax = 20;
+        public const ulong HolyBoostCostPerLevel = 300, RecastCost = 500;
+        public const byte HolyBoostMax = 20;
         private static readonly Dictionary<string, Dictionary<string, Dictionary<string, string>>> s_Tables = new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
         private static readonly Random s_Rand = new Random();
 
@@ -118,7 +118,7 @@ namespace GameServer.Jobs
             return true;
         }
 
-        // Puts items in the pocket as the player gets them (a holy equipment item gets its own detail).
+        // Puts items in the pocket as the player gets them (an equipment or holy equipment item gets its own detail).
         public static List<CItemData> Give(PlayerState p, uint itemId, uint count)
         {
             List<CItemData> got = JobHandlers.AddItems(p, itemId, count);
@@ -129,6 +129,11 @@ namespace GameServer.Jobs
                 {
                     it.m_oItemBase.m_wItemType = (ushort)EItemType.WM_ITEM_TYPE_HOLYEQUIP;
                     it.m_oItemDetail = new ItemDetail_HolyEquip { m_oVecRandAttrs = RollAttrs(row) };
+                }
+                else if (ItemHandlers.PartOf(itemId) >= 0 && !(it.m_oItemDetail is ItemDetail_Equip))
+                {
+                    it.m_oItemBase.m_wItemType = (ushort)EItemType.WM_ITEM_TYPE_EQUIP;
+                    it.m_oItemDetail = new ItemDetail_Equip();
                 }
             }
             return got;
@@ -146,7 +151,8 @@ namespace GameServer.Jobs
             return attrs;
         }
 
-        // One star (ten with m_bIsStarUp10) for money: (star + 1) * StarCostPerLevel each.
+        // One star (ten with m_bIsStarUp10) for the money and star stones of the star level's equip/starup.csv row, up to
+        // the MaxStarupLv of the role's level (growthup/level.csv).
         private static void OnStarUp(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_StarUpEquip req = (PtcC2GReq_StarUpEquip)m;
@@ -159,10 +165,15 @@ namespace GameServer.Jobs
             }
             PtcG2CRes_EquipUpgradeResult res = new PtcG2CRes_EquipUpgradeResult();
             EMsgResult stop = EMsgResult.WM_MSG_RESULT_SUCCESS;
+            int max = Int(Row("growthup/level.csv", "Level", p.Level), "MaxStarupLv");
             for (int i = 0; i < (req.m_bIsStarUp10 ? 10 : 1); i++)
             {
-                ulong cost = (d.m_btStarlvl + 1UL) * StarCostPerLevel;
-                stop = d.m_btStarlvl >= StarMax ? EMsgResult.WM_MSG_RESULT_STARUP_MAX : p.Money < cost ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY : EMsgResult.WM_MSG_RESULT_SUCCESS;
+                Dictionary<string, string> row = Row("equip/starup.csv", "StarLv", d.m_btStarlvl);
+                ulong cost = (ulong)Int(row, "StarUpMoney");
+                uint stone = (uint)Int(row, "StarItemId");
+                int stones = Int(row, "StarItemNums");
+                stop = row == null || d.m_btStarlvl >= max ? EMsgResult.WM_MSG_RESULT_STARUP_MAX : p.Money < cost ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY
+                    : stones > 0 && !Take(c, p, stone, stones) ? EMsgResult.WM_MSG_RESULT_NO_ITEM : EMsgResult.WM_MSG_RESULT_SUCCESS;
                 if (stop != EMsgResult.WM_MSG_RESULT_SUCCESS)
                 {
                     break;
@@ -183,22 +194,41 @@ namespace GameServer.Jobs
             }
         }
 
-        // Return: boost and stars back to 0, the money they cost paid back.
+        // Return takes the equipment for what the tip's confirm counts: the ReturnMoney and ReturnItem of its equip row,
+        // of its boost level (equip/boost.csv) and of its star level (equip/starup.csv).
         private static void OnReturn(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GRes_EquipReturn req = (PtcC2GRes_EquipReturn)m;
             CItemData item = FindEquip(p, req.m_qwequipGUID, req.m_bIsBag);
             ItemDetail_Equip d = item == null ? null : item.m_oItemDetail as ItemDetail_Equip;
-            if (d == null || d.m_btBoostLvl + d.m_btStarlvl == 0)
+            if (d == null)
             {
                 Fail(c, EMsgResult.WM_ITEM_NO_RETURN);
                 return;
             }
-            ulong back = (ulong)(d.m_btBoostLvl * (d.m_btBoostLvl + 1) / 2) * ItemHandlers.BoostCostPerLevel + (ulong)(d.m_btStarlvl * (d.m_btStarlvl + 1) / 2) * StarCostPerLevel;
-            d.m_btBoostLvl = 0;
-            d.m_btStarlvl = 0;
-            p.Money += back;
-            SendEquip(c, item, req.m_bIsBag);
+            Dictionary<string, string>[] rows = { Row("equip/equip.csv", "ItemID", item.m_oItemBase.m_dwItemID), Row("equip/boost.csv", "BoostLv", d.m_btBoostLvl), Row("equip/starup.csv", "StarLv", d.m_btStarlvl) };
+            string[] nums = { "ReturnItemNum", "ReturnItemNums", "ReturnItemNums" };
+            List<CItemData> changed = new List<CItemData>();
+            if (req.m_bIsBag)
+            {
+                item.m_oItemBase.m_wItemCount = 0;
+                changed.Add(p.SlotView(item.m_oItemBase.m_btBagIndex));
+            }
+            else
+            {
+                int part = Array.IndexOf(p.Equips, item);
+                p.Equips[part] = null;
+                c.Send(new PtcG2CRes_PickOffEquip { m_oVecpart = new List<byte> { (byte)part } });
+            }
+            for (int i = 0; i < rows.Length; i++)
+            {
+                p.Money += (ulong)Int(rows[i], "ReturnMoney");
+                if (Int(rows[i], "ReturnItem") > 0 && Int(rows[i], nums[i]) > 0)
+                {
+                    changed.AddRange(Give(p, (uint)Int(rows[i], "ReturnItem"), (uint)Int(rows[i], nums[i])));
+                }
+            }
+            JobHandlers.SendItems(c, changed);
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_MONEY, (long)p.Money);
             Fail(c, EMsgResult.WM_MSG_RESULT_SUCCESS);
         }

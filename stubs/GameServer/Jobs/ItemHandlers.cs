@@ -17,6 +17,7 @@ namespace GameServer.Jobs
         {
             w.Handlers[2005] = JobHandlers.InWorld(OnOperateEquip);
             w.Handlers[2001] = JobHandlers.InWorld(OnBoostEquip);
+            w.Handlers[2142] = JobHandlers.InWorld(OnOtherItemReturn);
             w.Handlers[6300] = JobHandlers.InWorld(OnRankList);
             w.Handlers[6302] = JobHandlers.InWorld(OnPlayerRank);
         }
@@ -143,6 +144,25 @@ namespace GameServer.Jobs
             {
                 c.Send(new PtcG2CReq_Result { m_wresult = (ushort)stop });
             }
+        }
+
+        // An item whose item.csv row has OtherCanReturn gives OtherReturnItemNum of OtherReturnItemID for each one returned.
+        private static void OnOtherItemReturn(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_OtherItemReturn req = (PtcC2GReq_OtherItemReturn)m;
+            CItemData item = p.FindPocketItem(req.m_qwItemGUID);
+            Dictionary<string, string> row = item == null ? null : GearHandlers.Row("item.csv", "ID", item.m_oItemBase.m_dwItemID);
+            uint back = (uint)DungeonHandlers.Int(row, "OtherReturnItemID"), count = Math.Max(1u, req.m_dwCount);
+            EErrorCode r = row == null || DungeonHandlers.Int(row, "OtherCanReturn") == 0 || back == 0 || item.m_oItemBase.m_wItemCount < count ? EErrorCode.ERROR_ITEMOTHER_RETURN_NOTSUPPORT
+                : item.m_oItemBase.m_wItemCount > count && p.FreeSlots() == 0 && Array.TrueForAll(p.Pocket, it => it == null || it.m_oItemBase.m_dwItemID != back) ? EErrorCode.ERROR_BAGFULL : EErrorCode.ERROR_SUCCESS;
+            if (r == EErrorCode.ERROR_SUCCESS)
+            {
+                item.m_oItemBase.m_wItemCount -= (ushort)count;
+                List<CItemData> changed = new List<CItemData> { p.SlotView(item.m_oItemBase.m_btBagIndex) };
+                changed.AddRange(GearHandlers.Give(p, back, count * (uint)DungeonHandlers.Int(row, "OtherReturnItemNum")));
+                JobHandlers.SendItems(c, changed);
+            }
+            c.Send(new PtcG2CRes_OtherItemReturn { m_wResult = (ushort)r });
         }
 
         // All roles ranked by level or fight power (other lists: by fight power too).

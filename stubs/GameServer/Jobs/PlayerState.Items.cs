@@ -9,6 +9,8 @@ namespace GameServer
 
         // Worn equipment by part (client ClientConstant.EquipTypeName order).
         public CItemData[] Equips = new CItemData[9];
+        // Items got and not yet told as new (JobHandlers.SendNewItems).
+        public readonly System.Collections.Generic.List<CItemData> NewItems = new System.Collections.Generic.List<CItemData>();
 
         public PlayerState()
         {

@@ -14,15 +14,16 @@ namespace Game.Msg
 		ITEMTYPE_BOOK =		9,	// - 技能书
 		ITEMTYPE_PET =		10,	// - 宠物栏类型
 		ITEMTYPE_MAX,			// - 未使用（类型总数）
-		// Item kinds the tip code names; those it shares with the ones above take their value.
-		CommonItemType = ITEMTYPE_OTHER,
+		// Item kinds the tip code names; the common, gem and holy ones are the item table's type numbers that
+		// Item.ItemType holds (ClientConstant.ItemTypeName).
+		CommonItemType = 3,
 		EquipItemType = ITEMTYPE_EQUIP,
-		GemItemType = ITEMTYPE_GEM,
+		GemItemType = 2,
 		PetEquipItemType = 12,
 		PetLotteryTicket = 13,
 		VoucherItemType = 14,
 		FashionType = 15,
-		HolyEquipType = 16,
+		HolyEquipType = 10,
 	} ;
 
 }

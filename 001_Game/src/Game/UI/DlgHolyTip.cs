@@ -21,6 +21,10 @@ namespace Game.UI
         }
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the icon slot of the tip and of
+            // the compared item that SetGroupTipInfo and SetGroupCompareTipInfo fill.
+            for (int i = uiBehaviour.m_Equip_Icon.Count; i < 1; i++) uiBehaviour.m_Equip_Icon.AddListItem();
+            for (int i = uiBehaviour.m_Equip_Icon_Compare.Count; i < 1; i++) uiBehaviour.m_Equip_Icon_Compare.AddListItem();
         }
         public override void Reset()
         {

@@ -27,21 +27,23 @@ namespace client.protocol
         EGUILDBATTLEPROCESS_FINAL = 3
     }
 
+    // The item table's type numbers (the position of its name in ClientConstant.ItemTypeName, as RoleBag.GetItemByType
+    // reads them); EIT_Holyequip is the holy equipment type under the name RoleHolyEquip.IsHolyEquip uses.
     public enum EItemType
     {
         WM_ITEM_TYPE_INVALID = 0,
-        WM_ITEM_TYPE_GEM = 1,
-        WM_ITEM_TYPE_EQUIP = 2,
-        WM_ITEM_TYPE_HOLYEQUIP = 3,
-        WM_ITEM_TYPE_PETEQUIP = 4,
-        WM_ITEM_TYPE_PETITEM = 5,
-        EIT_Holyequip = 6,
-        WM_ITEM_TYPE_HOLYSKILLBOOK = 7,
-        WM_ITEM_TYPE_OTHER = 8,
-        WM_ITEM_TYPE_RESTORE = 9,
-        WM_ITEM_TYPE_TASK = 10,
-        WM_ITEM_TYPE_PET = 11,
-        WM_ITEM_TYPE_MATERIAL = 12
+        WM_ITEM_TYPE_EQUIP = 1,
+        WM_ITEM_TYPE_GEM = 2,
+        WM_ITEM_TYPE_OTHER = 3,
+        WM_ITEM_TYPE_RESTORE = 4,
+        WM_ITEM_TYPE_TASK = 5,
+        WM_ITEM_TYPE_PET = 6,
+        WM_ITEM_TYPE_MATERIAL = 7,
+        WM_ITEM_TYPE_PETEQUIP = 8,
+        WM_ITEM_TYPE_PETITEM = 9,
+        WM_ITEM_TYPE_HOLYEQUIP = 10,
+        EIT_Holyequip = WM_ITEM_TYPE_HOLYEQUIP,
+        WM_ITEM_TYPE_HOLYSKILLBOOK = 11
     }
 
     public enum ERoleAttribute
