@@ -60,6 +60,8 @@ namespace Game.Tests
         public static void ClearFirstStage(ITestOutputHelper output)
         {
             OpenTheFirstStage();
+            // A cleared stage opens on its next difficulty: the normal one is played again.
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Common");
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
             // The rooms' monsters are fought with the dungeon HUD's attack button until the result shows.
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));

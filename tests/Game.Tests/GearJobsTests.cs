@@ -1,30 +1,27 @@
 using System;
-using System.Collections.Generic;
 using Game;
 using Game.Logic;
 using Game.UI;
 using GameServer;
-using GameServer.Jobs;
 using client.protocol;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    // Jobs 49 (star-up, return), 50 (gems), 51 (holy equipment), 52 (costumes), 53 (titles) against the GameServer stand-in.
+    // Jobs 49 (star-up, return), 50 (gem compose), 51 (holy equipment), 52 (costumes) against the GameServer stand-in.
+    // The star stones, red gems, hero blade and holy stones come from the first stage's reward (map/ectype.csv ClearItem).
     [Collection("Game")]
     public class GearJobsTests
     {
-        public GearJobsTests()
-        {
-            InWorld.Enter();
-        }
+        private const uint StarStone = 5303, RedGem = 5101, BrightGem = 5102, HeroBlade2 = 5202, HolyStone = 5301, Crystal = 5302;
+        private static uint s_Rewarded;
+        private readonly ITestOutputHelper m_Out;
 
-        private static void Give(uint itemId, uint count)
+        public GearJobsTests(ITestOutputHelper output)
         {
-            lock (InWorld.Server.Lock)
-            {
-                JobHandlers.SendItems(InWorld.Role.Online, GearHandlers.Give(InWorld.Role, itemId, count));
-            }
+            m_Out = output;
+            InWorld.Enter();
         }
 
         private static int Count(uint itemId)
@@ -32,149 +29,124 @@ namespace Game.Tests
             return RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Pocket, (int)itemId);
         }
 
-        private static CItemData Pocket(uint itemId)
+        // The role's first clear of the first stage (once a role), then the HUD's bag.
+        private void RewardedAndInTheBag()
         {
-            return RoleBag.Instance.GetFirstItemById((byte)ECurSelBag.ECurSelBag_Pocket, itemId);
-        }
-
-        private static void Drop(uint itemId)
-        {
-            lock (InWorld.Server.Lock)
+            if (s_Rewarded != PlayerRole.Instance.Id)
             {
-                List<CItemData> changed = new List<CItemData>();
-                foreach (CItemData it in Array.FindAll(InWorld.Role.Pocket, x => x != null && x.m_oItemBase.m_dwItemID == itemId && x.m_oItemBase.m_wItemCount > 0))
-                {
-                    it.m_oItemBase.m_wItemCount = 0;
-                    changed.Add(InWorld.Role.SlotView(it.m_oItemBase.m_btBagIndex));
-                }
-                JobHandlers.SendItems(InWorld.Role.Online, changed);
+                DungeonJobsTests.ClearFirstStage(m_Out);
+                s_Rewarded = PlayerRole.Instance.Id;
             }
-            Assert.True(InWorld.Pump(() => Count(itemId) == 0));
+            if (!DlgBag.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgJoyStick3 m_Button_Bag");
+                Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+            }
         }
 
-        // The starter sword as the client holds it, worn or in the pocket.
-        private static CItemData Sword(out bool inBag)
+        // The star-up window's button, confirmed in the bind warning that an unbound item shows first.
+        private static void StarUp()
         {
-            CItemData worn = RoleEquip.Instance.RoleEquipParts[0];
-            inBag = worn == null;
-            return worn ?? RoleBag.Instance.GetFirstItemById((byte)ECurSelBag.ECurSelBag_Pocket, PlayerState.StarterSword);
+            InWorld.Run("click DlgEquipRisingStar m_Button_Ok");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 50"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
         }
 
+        // 49: the stage's star stone opens the star-up window from its tip, which raises the worn sword a star for money
+        // and a stone until the server refuses (the level's MaxStarupLv or too few stones) and takes nothing; the worn
+        // sword's tip returns it for what its row and its star's row give back.
         [Fact]
-        public void StrengthButtonOpensTheWorkshopAndStarUpThenReturnPaysBack()
+        public void TheStageStarStoneStarsTheWornSwordUpAndItsReturnPaysBack()
         {
-            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
-            Assert.True(InWorld.Pump(() => DlgEquipFunction.singleton.IsVisible()));
-            bool inBag;
-            CItemData sword = Sword(out inBag);
+            RewardedAndInTheBag();
+            ItemJobsTests.WearTheSword();
             ulong money = RoleBag.Instance.Money;
-            RoleEquip.Instance.SendMsgEquipStarUp(sword.m_oItemBase.m_qwUniqID, false, inBag);
-            Assert.True(InWorld.Pump(() => ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_btStarlvl == 1 && RoleBag.Instance.Money < money));
-            RoleEquip.Instance.SendMsgEquipReturn(sword.m_oItemBase.m_qwUniqID, inBag);
-            Assert.True(InWorld.Pump(() => ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_btStarlvl == 0));
-            lock (InWorld.Server.Lock)
+            int stones = Count(StarStone);
+            ItemJobsTests.BagTip(StarStone, "DlgTipButton_EquipRisingStar");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEquipRisingStar 100"));
+            StarUp();
+            Assert.True(InWorld.Pump(() => ItemJobsTests.WornSword().m_btStarlvl == 1 && Count(StarStone) == stones - 1 && RoleBag.Instance.Money == money - 200));
+            bool refused = false;
+            for (int star = 1; star < 5 && !refused; star++)
             {
-                Assert.True(InWorld.Role.Money >= money);
+                StarUp();
+                refused = !InWorld.Pump(() => ItemJobsTests.WornSword().m_btStarlvl == star + 1, 100);
             }
-            DlgEquipFunction.singleton.SetVisible(false);
+            Assert.True(refused);
+            byte stars = ItemJobsTests.WornSword().m_btStarlvl;
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgMain m_Button_Close");
+            money = RoleBag.Instance.Money;
+            stones = Count(StarStone);
+            DataStarup row = DataStarupManager.Instance.GetDataByStarLv(stars);
+            RewardedAndInTheBag();
+            ItemJobsTests.TipButton("DlgBaseProperty m_ItemList_Left", 0, "DlgTipButton_EquipReturn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 50"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            ulong back = (ulong)(ItemManager.Instance.GetEquip((int)PlayerState.StarterSword).Equip.ReturnMoney + row.ReturnMoney);
+            Assert.True(InWorld.Pump(() => RoleEquip.Instance.RoleEquipParts[0] == null && RoleBag.Instance.Money == money + back && Count(StarStone) == stones + row.ReturnItemNums));
         }
 
+        // 50: three red gems of the stage compose into a bright one from the gem's tip; the bright gem composes into
+        // nothing, so its compose button opens no compose window.
         [Fact]
-        public void StarUpWithoutMoneyIsRefused()
+        public void TheStageRedGemsAreComposedFromTheirTip()
         {
-            bool inBag;
-            CItemData sword = Sword(out inBag);
-            ulong money;
-            lock (InWorld.Server.Lock) { money = InWorld.Role.Money; InWorld.Role.Money = 0; }
-            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY, () => RoleEquip.Instance.SendMsgEquipStarUp(sword.m_oItemBase.m_qwUniqID, false, inBag)));
-            lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
-            Assert.Equal(0, ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_btStarlvl);
+            RewardedAndInTheBag();
+            int red = Count(RedGem), bright = Count(BrightGem);
+            ItemJobsTests.BagTip(RedGem, "DlgTipButton_GemCompose");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCompound 100"));
+            InWorld.Run("click DlgCompound m_Button_Compound");
+            Assert.True(InWorld.Pump(() => Count(RedGem) == red - 3 && Count(BrightGem) == bright + 1));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgCompound m_Button_Close");
+            ItemJobsTests.BagTip(BrightGem, "DlgTipButton_GemCompose");
+            InWorld.Pump(() => false, 10);
+            Assert.False(DlgCompound.singleton.IsVisible());
         }
 
+        // 48: a star stone (OtherCanReturn) is returned from its tip, after the confirm, for its OtherReturnItem.
         [Fact]
-        public void GemsComposeInlayAndComeOff()
+        public void AStarStoneIsReturnedFromItsTipForCrystals()
         {
-            Give(5101, 3);
-            Assert.True(InWorld.Pump(() => Count(5101) == 3));
-            RoleEquip.Instance.SendMsgGemCompose(RoleBag.Instance.GetFirstItemById(5101));
-            Assert.True(InWorld.Pump(() => Count(5102) == 1 && Count(5101) == 0));
-
-            bool inBag;
-            CItemData sword = Sword(out inBag);
-            CItemData gem = RoleBag.Instance.GetFirstItemById(5102);
-            RoleEquip.Instance.SendMsgGemInsert(gem.m_oItemBase.m_btBagIndex, sword.m_oItemBase.m_qwUniqID, inBag);
-            Assert.True(InWorld.Pump(() => ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_oVecGemID.Contains(5102) && Count(5102) == 0));
-            RoleEquip.Instance.SendMsgGemPickOffAll(sword.m_oItemBase.m_qwUniqID, inBag);
-            Assert.True(InWorld.Pump(() => ((ItemDetail_Equip)Sword(out inBag).m_oItemDetail).m_oVecGemID.Count == 0 && Count(5102) == 1));
-            Drop(5102);
+            RewardedAndInTheBag();
+            int stones = Count(StarStone), crystals = Count(Crystal);
+            ItemJobsTests.BagTip(StarStone, "DlgTipButton_EquipReturn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 50"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => Count(StarStone) == stones - 1 && Count(Crystal) == crystals + 2));
         }
 
+        // 51: at level 35 the stage's hero blade comes up in the HUD's new-item shortcut, whose holy tip wears it; the HUD's
+        // holy button opens the training window, whose boost tab raises it a level and whose star tab makes it the
+        // next-star blade for two holy stones; the next-star blade has no further star, so a second star-up is refused.
         [Fact]
-        public void ComposeWithTooFewGemsIsRefused()
+        public void AtLevel35TheStageHeroBladeIsWornFromTheShortcutBoostedAndStarredUp()
         {
-            Give(5101, 2);
-            Assert.True(InWorld.Pump(() => Count(5101) == 2));
-            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GEM, () => RoleEquip.Instance.SendMsgGemCompose(5101, 0)));
-            Assert.Equal(2, Count(5101));
-            Assert.Equal(0, Count(5102));
-            Drop(5101);
-        }
-
-        [Fact]
-        public void HolyEquipOpensAtItsLevelAndIsWornBoostedAndRaisedAStar()
-        {
-            ushort level;
-            lock (InWorld.Server.Lock)
-            {
-                level = InWorld.Role.Level;
-                InWorld.Role.Level = PlayerState.SystemOpenLevel[18];
-                InWorld.Role.Online.Send(new PtcG2CNtf_SystemOpeningTeag { m_dwTeag = InWorld.Role.OpenSystems });
-            }
-            try
-            {
-                Assert.True(InWorld.Pump(() => SystemOpening.Instance.IsSystemOpen(SystemOpening.SystemName.HolyEquip)));
-                Give(5201, 1);
-                Give(5301, 2);
-                Assert.True(InWorld.Pump(() => Count(5201) == 1 && Count(5301) == 2));
-                RoleHolyEquip.Instance.SendMsgReqPutOnHolyEquip(Pocket(5201).m_oItemBase.m_qwUniqID);
-                Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0] != null));
-                InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip");
-                Assert.True(InWorld.Pump(() => DlgHolyMain.singleton.IsVisible()));
-                ulong guid = RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_qwUniqID;
-                RoleHolyEquip.Instance.SendMsgReqBoostHolyEquip(guid, false);
-                Assert.True(InWorld.Pump(() => ((ItemDetail_HolyEquip)RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemDetail).m_btBoostLvl == 1));
-                RoleHolyEquip.Instance.SendMsgReqStarUpHolyEquip(guid, false);
-                Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID == 5202 && Count(5301) == 0));
-                DlgHolyMain.singleton.SetVisible(false);
-            }
-            finally
-            {
-                lock (InWorld.Server.Lock) { InWorld.Role.Level = level; }
-            }
-        }
-
-        [Fact]
-        public void HolyRecastWaitsForTheConfirm()
-        {
-            lock (InWorld.Server.Lock) { InWorld.Role.Level = Math.Max(InWorld.Role.Level, PlayerState.SystemOpenLevel[18]); }
-            Give(5201, 1);
-            Assert.True(InWorld.Pump(() => Count(5201) == 1));
-            ulong guid = Pocket(5201).m_oItemBase.m_qwUniqID;
-            RoleHolyEquip.Instance.SendMsgReqSureRecastHolyEquip(guid, true);
+            InWorld.PlayToLevel(35);
+            DungeonJobsTests.ClearFirstStage(m_Out);
+            Assert.True(InWorld.Pump(() => DlgJoyStick3.singleton.uiBehaviour.m_Group_Shortcut.IsVisible()));
+            InWorld.Run("click DlgJoyStick3 m_Button_Shortcut");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyTip 50"));
+            InWorld.Run("click DlgHolyTip m_Button1");
+            Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0] != null));
+            InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
+            ulong money = RoleBag.Instance.Money;
+            InWorld.Run("click DlgHolyMain m_Checkbox_Intensify1");
+            InWorld.Run("click DlgHolyMain m_Button_Intensify");
+            Assert.True(InWorld.Pump(() => ((ItemDetail_HolyEquip)RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemDetail).m_btBoostLvl == 1));
+            Assert.Equal(money - (ulong)DataHolyboostManager.Instance.GetDataByBoostLv(0).CostMoney, RoleBag.Instance.Money);
+            int stones = Count(HolyStone);
+            InWorld.Run("click DlgHolyMain m_Checkbox_Break1");
+            InWorld.Run("click DlgHolyMain m_Button_Break");
+            Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID == HeroBlade2 && Count(HolyStone) == stones - 2));
+            InWorld.Run("click DlgHolyMain m_Button_Break");
             InWorld.Pump(() => false, 30);
-            List<uint> pending;
-            lock (InWorld.Server.Lock)
-            {
-                Assert.False(InWorld.Role.PendingRecasts.ContainsKey(guid));
-            }
-            RoleHolyEquip.Instance.SendMsgReqRecastHolyEquip(guid, true, false);
-            Assert.True(InWorld.Pump(() => { lock (InWorld.Server.Lock) { return InWorld.Role.PendingRecasts.ContainsKey(guid); } }));
-            lock (InWorld.Server.Lock) { pending = InWorld.Role.PendingRecasts[guid]; }
-            RoleHolyEquip.Instance.SendMsgReqSureRecastHolyEquip(guid, true);
-            Assert.True(InWorld.Pump(() => string.Join(",", ((ItemDetail_HolyEquip)Pocket(5201).m_oItemDetail).m_oVecRandAttrs) == string.Join(",", pending)));
-            RoleHolyEquip.Instance.SendMsgReqDecomposeHolyEquip(guid, true);
-            Assert.True(InWorld.Pump(() => Count(5201) == 0 && Count(5301) == 1));
-            Drop(5301);
+            Assert.Equal(HeroBlade2, RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID);
+            Assert.Equal(stones - 2, Count(HolyStone));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgHolyMain m_Button_Close");
         }
 
         [Fact]

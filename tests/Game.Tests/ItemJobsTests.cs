@@ -46,7 +46,7 @@ namespace Game.Tests
         }
 
         // Clicks the bag row of the item, then the tip's button with the caption.
-        private static void TipButton(string list, int row, string caption)
+        internal static void TipButton(string list, int row, string caption)
         {
             InWorld.Run("click " + list + "[" + row + "]");
             Assert.True(InWorld.Pump(() => DlgTip.singleton.IsVisibleAndPrepared() && DlgTip.singleton.uiBehaviour.m_List_Button_Function.Count > 0));
@@ -55,21 +55,21 @@ namespace Game.Tests
             InWorld.Run("click DlgTip m_List_Button_Function[" + button + "]/Button_Function");
         }
 
-        private static void BagTip(uint itemId, string caption)
+        internal static void BagTip(uint itemId, string caption)
         {
             int row = RowOf(DlgBag.singleton.uiBehaviour.m_List_Item, r => r.Data != null && r.Id == (int)itemId);
             Assert.True(row >= 0);
             TipButton("DlgBag m_List_Item", row, caption);
         }
 
-        private static ItemDetail_Equip WornSword()
+        internal static ItemDetail_Equip WornSword()
         {
             CItemData worn = RoleEquip.Instance.RoleEquipParts[0];
             return worn == null ? null : (ItemDetail_Equip)worn.m_oItemDetail;
         }
 
         // The worn sword, put on from its bag tip when it is not worn yet.
-        private static void WearTheSword()
+        internal static void WearTheSword()
         {
             if (WornSword() == null)
             {

@@ -8,8 +8,6 @@ namespace GameServer.Jobs
 {
     public static class GearHandlers
     {
-        public const ulong HolyBoostCostPerLevel = 300, RecastCost = 500;
-        public const byte HolyBoostMax = 20;
         private static readonly Dictionary<string, Dictionary<string, Dictionary<string, string>>> s_Tables = new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
         private static readonly Random s_Rand = new Random();
 
@@ -378,21 +376,40 @@ namespace GameServer.Jobs
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_MONEY, (long)p.Money);
         }
 
-        // One boost level for money: (level + 1) * HolyBoostCostPerLevel.
+        // One boost level for the CostMoney and CostItem1/2 (id;count) of the level's holyequip/holyboost.csv row, while the
+        // table has a row for the next level.
         private static void OnBoostHoly(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_BoostHolyEquip req = (PtcC2GReq_BoostHolyEquip)m;
             CItemData item = FindHoly(p, req.m_qwGuid, req.m_bInBag);
             ItemDetail_HolyEquip d = item == null ? null : (ItemDetail_HolyEquip)item.m_oItemDetail;
-            ulong cost = d == null ? 0 : (d.m_btBoostLvl + 1UL) * HolyBoostCostPerLevel;
-            EMsgResult r = d == null ? EMsgResult.WM_MSG_RESULT_NO_ITEM : d.m_btBoostLvl >= HolyBoostMax ? EMsgResult.WM_HOLYEQUIP_BOOSTLV_MAX : p.Money < cost ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY : EMsgResult.WM_MSG_RESULT_SUCCESS;
+            Dictionary<string, string> row = d == null ? null : Row("holyequip/holyboost.csv", "BoostLv", d.m_btBoostLvl);
+            ulong cost = (ulong)Int(row, "CostMoney");
+            int[] item1 = Ints(row, "CostItem1"), item2 = Ints(row, "CostItem2");
+            EMsgResult r = d == null ? EMsgResult.WM_MSG_RESULT_NO_ITEM : row == null || Row("holyequip/holyboost.csv", "BoostLv", d.m_btBoostLvl + 1) == null ? EMsgResult.WM_HOLYEQUIP_BOOSTLV_MAX
+                : p.Money < cost ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY : !Has(p, item1) || !Has(p, item2) ? EMsgResult.WM_MSG_RESULT_NO_ITEM : EMsgResult.WM_MSG_RESULT_SUCCESS;
             if (r == EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
                 p.Money -= cost;
+                foreach (int[] cost2 in new[] { item1, item2 })
+                {
+                    if (cost2.Length >= 2)
+                    {
+                        Take(c, p, (uint)cost2[0], cost2[1]);
+                    }
+                }
                 d.m_btBoostLvl++;
                 Changed(c, p, item, req.m_bInBag);
             }
             c.Send(new PtcG2CRes_BoostHolyEquip { m_nResult = r, m_bInBag = req.m_bInBag, m_oHolyEquip = item });
+        }
+
+        // Whether the pocket holds the count of an item (id;count); an empty cost is held.
+        private static bool Has(PlayerState p, int[] cost)
+        {
+            int total = 0;
+            Array.ForEach(p.Pocket, it => total += it != null && cost.Length >= 2 && it.m_oItemBase.m_dwItemID == cost[0] ? it.m_oItemBase.m_wItemCount : 0);
+            return cost.Length < 2 || total >= cost[1];
         }
 
         // Star-up turns the item into its NextStarItemID for the StarUpCostItem (id;count) of its row.
@@ -438,17 +455,18 @@ namespace GameServer.Jobs
             c.Send(new PtcG2CRes_EnchantHolyEquip { m_nResult = r, m_bInBag = req.m_bInBag, m_oHolyEquip = item });
         }
 
-        // Recast rolls new attribute values (within the row's growth range) for RecastCost money; they wait for the confirm.
+        // Recast rolls new attribute values (within the row's growth range) for the row's RecastCostMoney; they wait for the
+        // confirm.
         private static void OnRecastHoly(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_RecastHolyEquip req = (PtcC2GReq_RecastHolyEquip)m;
             CItemData item = FindHoly(p, req.m_qwGuid, req.m_bInBag);
             Dictionary<string, string> row = item == null ? null : Row("holyequip/holyequip.csv", "ID", item.m_oItemBase.m_dwItemID);
             PtcG2CRes_RecastHolyEquip res = new PtcG2CRes_RecastHolyEquip { m_bInBag = req.m_bInBag, m_qwGuid = req.m_qwGuid };
-            res.m_nResult = row == null ? EMsgResult.WM_MSG_RESULT_NO_ITEM : p.Money < RecastCost ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY : EMsgResult.WM_MSG_RESULT_SUCCESS;
+            res.m_nResult = row == null ? EMsgResult.WM_MSG_RESULT_NO_ITEM : p.Money < (ulong)Int(row, "RecastCostMoney") ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY : EMsgResult.WM_MSG_RESULT_SUCCESS;
             if (res.m_nResult == EMsgResult.WM_MSG_RESULT_SUCCESS)
             {
-                p.Money -= RecastCost;
+                p.Money -= (ulong)Int(row, "RecastCostMoney");
                 res.m_oVecRandomAttrs = RollAttrs(row);
                 res.m_dwBornSkillID = ((ItemDetail_HolyEquip)item.m_oItemDetail).m_dwBornSkillID;
                 p.PendingRecasts[req.m_qwGuid] = res.m_oVecRandomAttrs;
