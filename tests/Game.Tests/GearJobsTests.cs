@@ -145,6 +145,15 @@ namespace Game.Tests
             InWorld.Pump(() => false, 30);
             Assert.Equal(HeroBlade2, RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID);
             Assert.Equal(stones - 2, Count(HolyStone));
+            // The recast tab rolls new values for the row's money; its OK keeps them.
+            money = RoleBag.Instance.Money;
+            CItemData before = RoleHolyEquip.Instance.HolyEquipParts[0];
+            InWorld.Run("click DlgHolyMain m_Checkbox_Deft1");
+            InWorld.Run("click DlgHolyMain m_Button_Deft");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money - (ulong)ItemManager.Instance.GetHolyEquip((int)HeroBlade2).Holyequip.RecastCostMoney));
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgHolyMain m_Button_Ok_G1");
+            Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0] != before));
             m_Out.WriteLine(InWorld.Run("show"));
             InWorld.Run("click DlgHolyMain m_Button_Close");
         }
