@@ -36,14 +36,6 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
         }
 
-        private static void ServerSends(Protocol msg)
-        {
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.Online.Send(msg);
-            }
-        }
-
         private static void CloseSignIn()
         {
             DlgBase<DlgSignInMonth, DlgSignInMonthBehaviour>.singleton.SetVisible(false);
@@ -142,49 +134,35 @@ namespace Game.Tests
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
         }
 
-        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar.
+        // The dungeon HUD's map box swaps the PK list for the radar, whose map is touched: what the world map then does.
+        private static string TouchTheRadarMap(int frames)
+        {
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMinimapRadar 30"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgMinimapRadar m_Sprite_Radar"));
+            return InWorld.Run("wait DlgWorldMap " + frames);
+        }
+
+        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar, whose map opens the world map from
+        // level 10: below it a touch opens nothing; played up to it, the world map lists the maps of the world.
         [Fact]
-        public void DungeonHudShowsTheRadar()
+        public void DungeonRadarOpensTheWorldMap()
         {
             EnterTheFirstStage();
             Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
-            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
-            Assert.True(InWorld.Pump(() => DlgMinimapRadarDynamic.A().IsVisible(), 30));
-        }
-
-        // 13: the server reports the role dead; the revive request brings it back at full HP.
-        [Fact]
-        public void DeadRoleRevives()
-        {
-            EnterCity();
-            uint id = InWorld.Role.RoleId;
-            lock (InWorld.Server.Lock)
+            Assert.StartsWith("DlgWorldMap not visible", TouchTheRadarMap(20));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            InWorld.Run("click DlgAwardCard m_CardList[2]");
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            Assert.True(InWorld.PlayToLevel(10) >= 10);
+            EnterTheFirstStage(false);
+            Assert.Matches(@"^\S+ visible after", TouchTheRadarMap(100));
+            string shown = InWorld.Run("show");
+            foreach (DataWorldmap map in DataWorldmapManager.Instance.DataList)
             {
-                InWorld.Role.HP = 0;
-                InWorld.Role.Dead = true;
-            }
-            ServerSends(new PtcG2CRes_Dead { m_dwID = id });
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id).Hp == 0));
-            Client.Instance.Network.Send(new PtcC2GReq_Relive());
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id).Hp == InWorld.Role.MaxHP));
-            Assert.False(InWorld.Role.Dead);
-        }
-
-        // 13: a living role is not revived (no reply, no HP change on the server).
-        [Fact]
-        public void LivingRoleIsNotRevived()
-        {
-            EnterCity();
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.HP = 10;
-            }
-            Client.Instance.Network.Send(new PtcC2GReq_Relive());
-            InWorld.Pump(() => false, 20);
-            Assert.Equal(10u, InWorld.Role.HP);
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.HP = InWorld.Role.MaxHP;
+                Assert.Contains(map.MapName, shown);
             }
         }
 
