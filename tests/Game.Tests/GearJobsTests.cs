@@ -64,6 +64,8 @@ namespace Game.Tests
             int stones = Count(StarStone);
             ItemJobsTests.BagTip(StarStone, "DlgTipButton_EquipRisingStar");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEquipRisingStar 100"));
+            // The window keeps the equipment picked last (another role's in this process): the worn sword's row is picked.
+            InWorld.Run("click DlgEquipRisingStar m_Item_Drag[0]");
             StarUp();
             Assert.True(InWorld.Pump(() => ItemJobsTests.WornSword().m_btStarlvl == 1 && Count(StarStone) == stones - 1 && RoleBag.Instance.Money == money - 200));
             bool refused = false;
