@@ -10,11 +10,11 @@ using Xunit.Abstractions;
 namespace Game.Tests
 {
     // Jobs 49 (star-up, return), 50 (gem compose), 51 (holy equipment), 52 (costumes) against the GameServer stand-in.
-    // The star stones, red gems, hero blade and holy stones come from the first stage's reward (map/ectype.csv ClearItem).
+    // The star stones, blue gems, hero blade and holy stones come from the first stage's reward (map/ectype.csv ClearItem).
     [Collection("Game")]
     public class GearJobsTests
     {
-        private const uint StarStone = 5303, RedGem = 5101, BrightGem = 5102, HeroBlade2 = 5202, HolyStone = 5301, Crystal = 5302;
+        private const uint StarStone = 5303, BlueGem = 5103, BrightGem = 5104, HeroBlade2 = 5202, HolyStone = 5301, Crystal = 5302;
         private static uint s_Rewarded;
         private readonly ITestOutputHelper m_Out;
 
@@ -89,17 +89,17 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => RoleEquip.Instance.RoleEquipParts[0] == null && RoleBag.Instance.Money == money + back && Count(StarStone) == stones + row.ReturnItemNums));
         }
 
-        // 50: three red gems of the stage compose into a bright one from the gem's tip; the bright gem composes into
+        // 50: three blue gems of the stage compose into a bright one from the gem's tip; the bright gem composes into
         // nothing, so its compose button opens no compose window.
         [Fact]
-        public void TheStageRedGemsAreComposedFromTheirTip()
+        public void TheStageBlueGemsAreComposedFromTheirTip()
         {
             RewardedAndInTheBag();
-            int red = Count(RedGem), bright = Count(BrightGem);
-            ItemJobsTests.BagTip(RedGem, "DlgTipButton_GemCompose");
+            int red = Count(BlueGem), bright = Count(BrightGem);
+            ItemJobsTests.BagTip(BlueGem, "DlgTipButton_GemCompose");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCompound 100"));
             InWorld.Run("click DlgCompound m_Button_Compound");
-            Assert.True(InWorld.Pump(() => Count(RedGem) == red - 3 && Count(BrightGem) == bright + 1));
+            Assert.True(InWorld.Pump(() => Count(BlueGem) == red - 3 && Count(BrightGem) == bright + 1));
             m_Out.WriteLine(InWorld.Run("show"));
             InWorld.Run("click DlgCompound m_Button_Close");
             ItemJobsTests.BagTip(BrightGem, "DlgTipButton_GemCompose");

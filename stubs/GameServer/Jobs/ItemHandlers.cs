@@ -153,8 +153,11 @@ namespace GameServer.Jobs
             CItemData item = p.FindPocketItem(req.m_qwItemGUID);
             Dictionary<string, string> row = item == null ? null : GearHandlers.Row("item.csv", "ID", item.m_oItemBase.m_dwItemID);
             uint back = (uint)DungeonHandlers.Int(row, "OtherReturnItemID"), count = Math.Max(1u, req.m_dwCount);
-            EErrorCode r = row == null || DungeonHandlers.Int(row, "OtherCanReturn") == 0 || back == 0 || item.m_oItemBase.m_wItemCount < count ? EErrorCode.ERROR_ITEMOTHER_RETURN_NOTSUPPORT
-                : item.m_oItemBase.m_wItemCount > count && p.FreeSlots() == 0 && Array.TrueForAll(p.Pocket, it => it == null || it.m_oItemBase.m_dwItemID != back) ? EErrorCode.ERROR_BAGFULL : EErrorCode.ERROR_SUCCESS;
+            // What comes back needs a place: a stack of it, a free slot, or the slot that the whole stack returned frees.
+            bool room = item == null || item.m_oItemBase.m_wItemCount == count || p.FreeSlots() > 0
+                || Array.Exists(p.Pocket, it => it != null && it.m_oItemBase.m_wItemCount > 0 && it.m_oItemBase.m_dwItemID == back);
+            EErrorCode r = row == null || DungeonHandlers.Int(row, "OtherCanReturn") == 0 || back == 0 || item.m_oItemBase.m_wItemCount < count
+                ? EErrorCode.ERROR_ITEMOTHER_RETURN_NOTSUPPORT : room ? EErrorCode.ERROR_SUCCESS : EErrorCode.ERROR_BAGFULL;
             if (r == EErrorCode.ERROR_SUCCESS)
             {
                 item.m_oItemBase.m_wItemCount -= (ushort)count;
