@@ -62,6 +62,8 @@ namespace Game.UI
                     row.GetUIObject("Sprite_1");
                 }
             }
+            // Nor has it the tier tab (Subtab), whose three boxes are one radio group.
+            DlgGuildMain.GroupPlaceholderTabs(uiBehaviour.m_Checkbox_GoldTeam, uiBehaviour.m_Checkbox_PlatinumTeam, uiBehaviour.m_Checkbox_CopperTeam);
         }
 
         public override void Reset()
