@@ -14,7 +14,7 @@ namespace Game.Tests
     [Collection("Game")]
     public class GearJobsTests
     {
-        private const uint StarStone = 5303, BlueGem = 5103, BrightGem = 5104, HeroBlade2 = 5202, HolyStone = 5301, Crystal = 5302;
+        private const uint StarStone = 5303, BlueGem = 5103, BrightGem = 5104, HeroBlade2 = 5202, HolyStone = 5301, Crystal = 5302, HeroBlade = 5201, FlameBook = 5401;
         private static uint s_Rewarded;
         private readonly ITestOutputHelper m_Out;
 
@@ -121,7 +121,8 @@ namespace Game.Tests
 
         // 51: at level 35 the stage's hero blade comes up in the HUD's new-item shortcut, whose holy tip wears it; the HUD's
         // holy button opens the training window, whose boost tab raises it a level and whose star tab makes it the
-        // next-star blade for two holy stones; the next-star blade has no further star, so a second star-up is refused.
+        // next-star blade for two holy stones; the next-star blade has no further star, so a second star-up is refused. It is
+        // then recast and enchanted; a second clear's blade is destroyed from the shortcut's tip.
         [Fact]
         public void AtLevel35TheStageHeroBladeIsWornFromTheShortcutBoostedAndStarredUp()
         {
@@ -156,8 +157,26 @@ namespace Game.Tests
             InWorld.Run("frames 60");
             InWorld.Run("click DlgHolyMain m_Button_Ok_G1");
             Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0] != before));
+            // The enchant tab puts the stage's skill book into the first slot (open from boost level 1).
+            int books = Count(FlameBook);
+            InWorld.Run("click DlgHolyMain m_Checkbox_Imbue1");
+            InWorld.Run("select DlgHolyMain m_List_Equip_ImbueHole 0");
+            InWorld.Run("select DlgHolyMain m_List_Equip_Bag 0");
+            InWorld.Run("click DlgHolyMain m_Button_Imbue");
+            InWorld.Run("click DlgHolyMain m_Button_NoSend");
+            Assert.True(InWorld.Pump(() => ((ItemDetail_HolyEquip)RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemDetail).m_oVecHolySkillBooks[0] == FlameBook && Count(FlameBook) == books - 1));
             m_Out.WriteLine(InWorld.Run("show"));
             InWorld.Run("click DlgHolyMain m_Button_Close");
+            // A second clear brings another blade to the shortcut, whose tip destroys it, after the confirm, for a holy stone.
+            DungeonJobsTests.ClearFirstStage(m_Out);
+            Assert.True(InWorld.Pump(() => DlgJoyStick3.singleton.uiBehaviour.m_Group_Shortcut.IsVisible()));
+            stones = Count(HolyStone);
+            InWorld.Run("click DlgJoyStick3 m_Button_Shortcut");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyTip 50"));
+            InWorld.Run("click DlgHolyTip m_Button4");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 50"));
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Equip, (int)HeroBlade) == 0 && Count(HolyStone) == stones + 1));
         }
 
         [Fact]

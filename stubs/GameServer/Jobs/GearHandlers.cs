@@ -116,7 +116,8 @@ namespace GameServer.Jobs
             return true;
         }
 
-        // Puts items in the pocket as the player gets them (an equipment or holy equipment item gets its own detail).
+        // Puts items in the pocket as the player gets them (an equipment or holy equipment item gets its own detail; a holy one
+        // has its SlotNum empty enchant slots).
         public static List<CItemData> Give(PlayerState p, uint itemId, uint count)
         {
             List<CItemData> got = JobHandlers.AddItems(p, itemId, count);
@@ -126,7 +127,7 @@ namespace GameServer.Jobs
                 if (row != null && !(it.m_oItemDetail is ItemDetail_HolyEquip))
                 {
                     it.m_oItemBase.m_wItemType = (ushort)EItemType.WM_ITEM_TYPE_HOLYEQUIP;
-                    it.m_oItemDetail = new ItemDetail_HolyEquip { m_oVecRandAttrs = RollAttrs(row) };
+                    it.m_oItemDetail = new ItemDetail_HolyEquip { m_oVecRandAttrs = RollAttrs(row), m_oVecHolySkillBooks = new List<uint>(new uint[Int(row, "SlotNum")]) };
                 }
                 else if (ItemHandlers.PartOf(itemId) >= 0 && !(it.m_oItemDetail is ItemDetail_Equip))
                 {
