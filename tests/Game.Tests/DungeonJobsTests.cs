@@ -63,7 +63,7 @@ namespace Game.Tests
             // A cleared stage opens on its next difficulty: the normal one is played again.
             InWorld.Run("click DlgEctypeEntry m_Checkbox_Common");
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
-            // The rooms' monsters are fought with the dungeon HUD's attack button until the result shows.
+            // The attack button is pressed until the result shows (the rooms clear on entry: no hit lands, README job 13).
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));
             for (int i = 0; i < 300 && !DlgEctypeWin.singleton.IsVisible(); i++)
             {
