@@ -46,6 +46,7 @@ namespace Game.Tests
                 Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
                 Assert.Contains(1, InWorld.Role.PetHuntBeaten);
             }
+            InWorld.Run("frames 120");
             InWorld.Run("click DlgPetHunting m_Button_GoOn");
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
         }
@@ -104,6 +105,7 @@ namespace Game.Tests
                 m_Out.WriteLine(InWorld.Run("show"));
                 InWorld.Run("click DlgDevilPetLevel m_Button_Challenge" + challenge);
                 Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
+                InWorld.Run("frames 120");
                 InWorld.Run("click DlgDevilPetResult m_Button_Award");
                 Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
             }

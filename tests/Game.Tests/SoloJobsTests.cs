@@ -108,6 +108,7 @@ namespace Game.Tests
             Assert.StartsWith("clicked", InWorld.Run("click DlgCleft m_Button_Challenge"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleftResult 1500"));
             m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("frames 120");
             InWorld.Run("click DlgCleftResult m_Button_Award");
             Assert.True(BackInCity());
             lock (InWorld.Server.Lock)

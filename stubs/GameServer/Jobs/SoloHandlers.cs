@@ -62,9 +62,15 @@ namespace GameServer.Jobs
             {
                 res.m_btFirstPass = (byte)(p.EctypeStars.ContainsKey(id) ? 0 : 1);
                 res.m_oVecDrawCards.AddRange(p.RunCards);
+                // A listed room without monsters tells the client the run is already passed (it goes straight to the result,
+                // while the map still loads); such a room is left out, so that the client plays it by its roomstep rows.
                 foreach (int room in p.RunRooms)
                 {
-                    res.m_oVecRoomMonsterList.Add(RoomMonsters(room));
+                    RoomMonsterList list = RoomMonsters(room);
+                    if (list.m_oVecMonsterList.Count > 0)
+                    {
+                        res.m_oVecRoomMonsterList.Add(list);
+                    }
                 }
                 res.m_oPlayerKeyData = new PlayerKeyData { m_dwHPMax = 1000, m_dwAttack = 10 };
                 World.Log("single ectype " + id + " entered by " + p.Name);
