@@ -36,9 +36,13 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
         }
 
+        // The month's sign-in shows on a new role's first entry; its close button closes it.
         private static void CloseSignIn()
         {
-            DlgBase<DlgSignInMonth, DlgSignInMonthBehaviour>.singleton.SetVisible(false);
+            if (InWorld.Run("wait DlgSignInMonth 100").Contains("visible after"))
+            {
+                InWorld.Run("click DlgSignInMonth m_Button_Close");
+            }
         }
 
         // 11: in the main city the HUD (DlgJoyStick3) and the player's head panel are shown, and a HUD button
