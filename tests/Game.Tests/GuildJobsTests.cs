@@ -56,6 +56,20 @@ namespace Game.Tests
             }
             Assert.StartsWith("clicked", InWorld.Run("click DlgGuildMain m_List_GuildPlayingMethod[" + row + "]"));
         }
+
+        // From the guild window to the battle's matchup window through the Host's commands typed by `run` (either player's):
+        // the play tab's battle row (again once the season's state has come), the audition window's button (again until the
+        // season's records are drawn) to the bracket, and the bracket's join button.
+        public static void ToMatchup(Func<string[], string> run)
+        {
+            string shown = run(new[] { "click DlgGuildMain m_Checkbox_Play" });
+            for (int i = 0; i < 5 && !shown.Contains("DlgGuildBattleCourseMain visible"); i++)
+            {
+                shown = run(new[] { "click DlgGuildMain m_List_GuildPlayingMethod[3]", "wait DlgGuildBattleAuditionMain 100",
+                    "click DlgGuildBattleAuditionMain m_Button_Audition", "wait DlgGuildBattleCourseMain 100" });
+            }
+            Assert.Contains("DlgGuildBattleVs visible", run(new[] { "click DlgGuildBattleCourseMain m_Button_Join", "wait DlgGuildBattleVs 200" }));
+        }
     }
 
     [Collection("Game")]
@@ -248,6 +262,54 @@ namespace Game.Tests
             InWorld.Pump(() => false, 20);
             Assert.Equal(1, GuildPlay.Locked(() => InWorld.Role.BattleFights));
             Assert.Equal(score, GuildPlay.Locked(() => g.BattleScore));
+        }
+    }
+
+    [Collection("Game")]
+    public class GuildBattleFightJobsTests : IClassFixture<SocialJobsTests.SecondPlayer>
+    {
+        private readonly SocialJobsTests.SecondPlayer m_Pal;
+
+        public GuildBattleFightJobsTests(SocialJobsTests.SecondPlayer pal)
+        {
+            m_Pal = pal;
+            InWorld.Enter();
+        }
+
+        // 45: the other player founds his guild, then the role: new guilds score 0 and rank by number, so these two are the
+        // last of the battle ranking, and the later one's rival is the earlier one whatever the number of guilds (pairs from
+        // the top; a last odd guild meets the one above). Both reach the matchup from the play row; the earlier guild's
+        // player presses battle and waits, the role's press matches the two, and they fight in the arena until its time runs
+        // out (no hit lands, README 13: a tie, lost by both); the fight counts once for each player and his guild.
+        [Fact]
+        public void MembersOfRivalGuildsFightEachOther()
+        {
+            m_Pal.EnsureStarted();
+            Assert.Contains("DlgGuildMain visible", m_Pal.Run("click DlgJoyStick3 m_Button_Guild", "wait DlgGuild 200", "click DlgGuild m_ImageButton_Message", "wait DlgGuildMessageBox 100",
+                "type DlgGuildMessageBox m_Input_Other T" + m_Pal.Name.Substring(3), "click DlgGuildMessageBox m_Button_SetUp", "wait DlgGuildMain 200"));
+            PlayerState pal = GuildPlay.Locked(() => InWorld.Server.FindRole(m_Pal.Name));
+            ServerGuild mine = GuildPlay.Found(), theirs = GuildPlay.Locked(() => pal.Guild);
+            Assert.Equal(theirs.Id + 1, mine.Id);
+            GuildPlay.ToMatchup(m_Pal.Run);
+            GuildPlay.ToMatchup(commands => string.Join("\n", commands.Select(InWorld.Run)));
+            string shown = null;
+            Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains("m_Label_GuildName_Right (XUILabel): " + theirs.Name), 200), shown);
+
+            Assert.Contains("DlgGuildBattleMatching visible", m_Pal.Run("click DlgGuildBattleVs m_Button_Battle", "wait DlgGuildBattleMatching 200"));
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => pal.BattleWaitSince > 0)));
+            InWorld.Run("click DlgGuildBattleVs m_Button_Battle");
+            Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.BattleDuel != null && InWorld.Role.BattleDuel == pal.BattleDuel)));
+            for (int i = 0; i < 90 && !(DlgGuildBattleResult.singleton.IsVisible() && shown.Contains("\nDlgGuildBattleResult")); i++)
+            {
+                shown = m_Pal.Run("frames 30", "show");
+                InWorld.Pump(() => false, 30);
+            }
+            Assert.True(GuildBattleArena.Instance.m_bInGuildBattleArena && GuildBattleArena.Instance.GetNPCPlayer() == null);
+            Assert.True(DlgGuildBattleResult.singleton.IsVisible() && shown.Contains("\nDlgGuildBattleResult"), shown);
+            Assert.Equal(new[] { 1, 1 }, GuildPlay.Locked(() => new[] { (int)InWorld.Role.BattleFights, (int)pal.BattleFights }));
+            Assert.Equal(new[] { GuildHandlers.PlayerLoseScore, GuildHandlers.PlayerLoseScore }, GuildPlay.Locked(() => new[] { mine.BattleScore, theirs.BattleScore }));
+            InWorld.Run("click DlgGuildBattleResult m_Button_Leave");
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !GuildPlay.Locked(() => InWorld.Role.InBattleFight), 900));
         }
     }
 
