@@ -113,8 +113,8 @@ namespace Game.Tests
         }
 
         // 41: the donate box takes money for fund and medals (the gold donation without gold is refused); the daily count
-        // stops a fourth; the skill window learns the first skill and the shop sells the first commodity for medals; the
-        // welfare box offers its gift.
+        // stops a fourth; the skill window learns the first skill (its row then shows the time left) and the shop sells the
+        // first commodity for medals; the welfare box offers its gift.
         [Fact]
         public void DonateThenBuyInTheShopAndLearnASkill()
         {
@@ -140,15 +140,23 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildSkill 100"));
             Assert.True(InWorld.Pump(() => DlgGuildSkill.singleton.uiBehaviour.m_List_GuildSkill.GetItemByIndex(0).GetUIObject("Texture_Icon") != null));
             InWorld.Run("click DlgGuildSkill m_List_GuildSkill[0]");
-            Assert.True(InWorld.Pump(() => RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 20));
-            Assert.Equal((byte)1, GuildPlay.Locked(() => InWorld.Role.GuildSkills[1]));
+            // The row the window shows at the skill hall's level 1 (SkillLv 2, 20 medals) is learned and shows its time left,
+            // also in the list the server sends when the window is opened again.
+            Func<string> state = () => ((XUIListItem)DlgGuildSkill.singleton.uiBehaviour.m_List_GuildSkill.GetItemByIndex(0)).Labels[3].GetText();
+            Assert.True(InWorld.Pump(() => RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 10 && state() == "GUILD_SKILL_LEFTTIME"), InWorld.Run("show"));
+            client.protocol.PtcG2CRes_GuildSkill list = RoleGuild.Instance.m_GuildSkill;
+            InWorld.Run("click DlgGuildSkill m_Button_Close");
+            InWorld.Run("click DlgGuildMain m_Button2_GSkill");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildSkill 100"));
+            Assert.True(InWorld.Pump(() => RoleGuild.Instance.m_GuildSkill != list));
+            Assert.Equal("GUILD_SKILL_LEFTTIME", state());
             InWorld.Run("click DlgGuildSkill m_Button_Close");
 
             InWorld.Run("click DlgGuildMain m_Button3_GShop");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildShop 100"));
             InWorld.Run("click DlgGuildShop m_Group_List_Item[0]/Button_0");
             InWorld.Run("click DlgGuildShop m_Button_Buy");
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(23015) == 1 && RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 15));
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(23015) == 1 && RoleGuild.Instance.PlayerGuildInfo.m_dwMedal == 5));
             InWorld.Run("click DlgGuildShop m_Button_Close");
 
             InWorld.Run("click DlgGuildMain m_Button4_GWelfare");

@@ -24,12 +24,12 @@ namespace GameServer.Jobs
         public static readonly List<ServerGuild> Guilds = new List<ServerGuild>();
         private static uint s_NextGuildId = 1;
 
-        // The rules of the shipped guild tables (guildlevel, guilddonate, guildbuilding, guildskill, guildshop).
+        // The rules of the shipped guild tables (guildlevel, guilddonate, guildbuilding, guildshop).
         private static readonly uint[] LevelCost = { 0, 1000, 3000, 6000, 10000 };       // fund to leave level n
         private static readonly byte[] LevelMaxMembers = { 0, 20, 25, 30, 35, 40 };
         private static readonly uint[][] Donates = { new uint[] { 1, 1000, 10, 10, 100, 3, 0 }, new uint[] { 0, 0, 30, 30, 300, 2, 20 } };
         private static readonly uint[] BuildCost = { 0, 500, 1500 };
-        private static readonly uint[][] Skills = { new uint[] { 1, 1, 10 }, new uint[] { 2, 1, 10 } }; // skill id, building, medal per level
+        private const uint SkillSeconds = 86400;   // how long a learned guild skill lasts (no table holds it): a day
         private static readonly uint[][] ShopItems = { new uint[] { 1, 23015, 5, 5 }, new uint[] { 2, 23018, 2, 15 } }; // commodity index, item, day limit, medal
 
         public static void Register(World w)
@@ -594,28 +594,29 @@ namespace GameServer.Jobs
         private static PtcG2CRes_GuildSkill SkillList(PlayerState p)
         {
             PtcG2CRes_GuildSkill res = new PtcG2CRes_GuildSkill();
-            foreach (KeyValuePair<ushort, byte> s in p.GuildSkills) res.m_oVecSkill.Add(new GuildSkill { m_wSkillID = s.Key, m_btLvl = s.Value });
+            res.m_oVecSkill.AddRange(p.GuildSkills.Values);
             return res;
         }
 
+        // The index's guildskill.csv row at the position of its building's level, the row the skill window shows and prices (DlgGuildSkill.GetNotLearnedSkillInfo).
         private static void OnLearnSkill(Connection c, PlayerState p, Protocol m)
         {
-            int index = ((PtcC2GReq_GuildLearnSkill)m).m_btskillIndex - 1;   // 1-based, as guildskill.csv's GuildSkillIndex
+            int index = ((PtcC2GReq_GuildLearnSkill)m).m_btskillIndex;   // 1-based, as guildskill.csv's GuildSkillIndex
             if (p.Guild == null) { Result(c, EMsgResult.WM_GUILD_YOU_NO_GUILD); return; }
-            if (index < 0 || index >= Skills.Length) { Result(c, EMsgResult.WM_GUILD_NOT_NORMAL); return; }
-            ushort id = (ushort)Skills[index][0];
-            byte lvl;
-            p.GuildSkills.TryGetValue(id, out lvl);
-            uint cost = Skills[index][2] * (uint)(lvl + 1);
-            if (lvl >= p.Guild.Builds[Skills[index][1] - 1]) Result(c, lvl >= BuildCost.Length - 1 ? EMsgResult.WM_GUILD_MAX_SKILL : EMsgResult.WM_GUILD_NO_ENOUGH_BUILD_LEVEL);
-            else if (p.GuildMedal < cost) Result(c, EMsgResult.WM_GUILD_NO_ENOUGH_MEDAL);
+            List<Dictionary<string, string>> rows = DungeonHandlers.Table(System.IO.Path.Combine("guild", "guildskill.csv")).FindAll(r => DungeonHandlers.Int(r, "GuildSkillIndex") == index);
+            int build = rows.Count == 0 ? 0 : DungeonHandlers.Int(rows[0], "BuildingID");
+            int lvl = build >= 1 && build <= p.Guild.Builds.Length ? p.Guild.Builds[build - 1] : 0;
+            if (lvl >= rows.Count) { Result(c, rows.Count == 0 ? EMsgResult.WM_GUILD_NOT_NORMAL : EMsgResult.WM_GUILD_MAX_SKILL); return; }
+            uint cost = (uint)DungeonHandlers.Int(rows[lvl], "CostMedal");
+            if (p.GuildMedal < cost) Result(c, EMsgResult.WM_GUILD_NO_ENOUGH_MEDAL);
             else
             {
                 p.GuildMedal -= cost;
-                p.GuildSkills[id] = (byte)(lvl + 1);
+                ushort id = (ushort)DungeonHandlers.Int(rows[lvl], "SkillID");
+                p.GuildSkills[id] = new GuildSkill { m_wSkillID = id, m_btLvl = (byte)DungeonHandlers.Int(rows[lvl], "SkillLv"), m_dwTime = (uint)World.Now() + SkillSeconds };
                 Attr(c, EGuildAttrType.EGUILDATTR_MEDAL, p.GuildMedal);
-                PtcG2CRes_GuildSkillChange res = new PtcG2CRes_GuildSkillChange { m_btType = 1 };
-                res.m_oVecSkillData.Add(new GuildSkill { m_wSkillID = id, m_btLvl = (byte)(lvl + 1), m_dwTime = (uint)World.Now() });
+                PtcG2CRes_GuildSkillChange res = new PtcG2CRes_GuildSkillChange { m_btType = 0 };   // 0 adds or replaces the skill (RoleGuild.OnMsgServerGuildLearnSkill; 1 removes it)
+                res.m_oVecSkillData.Add(p.GuildSkills[id]);
                 c.Send(res);
             }
         }

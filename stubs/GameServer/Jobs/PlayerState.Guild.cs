@@ -16,7 +16,7 @@ namespace GameServer
         public bool WelfareTaken;
         public bool BonfireSigned;
         public List<uint> GuildApplies = new List<uint>();
-        public Dictionary<ushort, byte> GuildSkills = new Dictionary<ushort, byte>();
+        public Dictionary<ushort, GuildSkill> GuildSkills = new Dictionary<ushort, GuildSkill>();   // by skill id, with its level and end time
         public Dictionary<uint, uint> GuildShopBought = new Dictionary<uint, uint>();
         public bool InGuildBoss, GuildBossAttended;
         public uint BattleScore;
