@@ -268,7 +268,8 @@ namespace Game.Tests
         }
 
         // 34/36: a search for the other player's name shows them, a request is answered by the other player, and both
-        // keep the friendship (each side's relation list on the server and the client's friend list).
+        // keep the friendship (each side's relation list on the server and the client's friend list); the friend's
+        // menu then shows the other player's profile (the observe reply opens it, its detail reply fills it).
         [Fact]
         public void FriendshipIsAskedAndAnsweredByTheOtherPlayer()
         {
@@ -289,6 +290,16 @@ namespace Game.Tests
             Do("type DlgFriendAdd m_Input_Other " + PlayerRole.Instance.Name);
             Do("click DlgFriendAdd m_Button_Search");
             Assert.True(Shows("Friend_Search_SelfRoleName"));
+            CloseAll();
+            FriendMenu();
+            Do("click DlgChatSelect m_Button_See");
+            Assert.StartsWith("DlgSeePlayer visible", Do("wait DlgSeePlayer 100"));
+            Assert.True(Shows("m_Label_Name (XUILabel): " + m_Pal.Name + "\n"));
+            string profile = Regex.Match(Do("show"), "\nDlgSeePlayer\n(  .*\n)*").Value;
+            Assert.Contains("m_Label_Name (XUILabel): " + m_Pal.Name + "\n", profile);
+            Assert.Contains("m_Label_LV (XUILabel): " + Locked(p => InWorld.Server.FindRole(m_Pal.Name).Level) + "\n", profile);
+            Assert.Contains("m_Label_PlayerID (XUILabel): " + m_Pal.RoleId + "\n", profile);
+            Do("click DlgSeePlayer m_Button_Close");
             CloseAll();
         }
 

@@ -7,5 +7,12 @@ namespace Flags
 {
     public class EquipSoulData : global::Catalog.ItemInfo
     {
+        public EquipSoulData()
+        {
+        }
+
+        public EquipSoulData(byte[] bytes) : base(bytes)
+        {
+        }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in of the game server: the Game.Msg family's requests (ship expedition, magic box, board game), answered
-// from the role's state and the shipped tables (csv/expedition/...).
+// Stand-in of the game server: the Game.Msg family's requests (ship expedition, magic box, board game, another
+// player's profile), answered from the role's state and the shipped tables (csv/expedition/...).
 using System.Collections.Generic;
 using System.IO;
 using Game.Msg;
@@ -26,6 +26,84 @@ namespace GameServer.Jobs
             w.MsgHandlers[MsgClientReqDice.Type] = OnDice;
             w.MsgHandlers[MsgClientReqRichManRecharge.Type] = OnRichRecharge;
             w.MsgHandlers[MsgClientReqRichManAutoBuy.Type] = (c, p, b) => { MsgClientReqRichManAutoBuy r = new MsgClientReqRichManAutoBuy(); r.Deserialize(b); p.RichAutoBuy = r.m_bSet; c.Send(new MsgServerAckRichManAutoBuy { m_bSet = r.m_bSet }); };
+            w.MsgHandlers[Core.PlayerDetailRequest.TypeId] = OnPlayerDetail;
+        }
+
+        // A message of the other version's classes (Core.PlayerInfoReply, ...): its fields in their Catalog.ItemInfo
+        // stream are the body.
+        private sealed class ItemInfoMsg : MsgBase
+        {
+            private readonly byte[] m_Body;
+
+            public ItemInfoMsg(ushort type, Catalog.ItemInfo body)
+            {
+                SetMsgType(type);
+                m_Body = body.a();
+            }
+
+            public override void Serialize(Game.DynamicPacket packet)
+            {
+                packet.Write(m_Body, m_Body.Length);
+            }
+        }
+
+        // The profile of the player last observed (the request's own body is empty: the client sends the other
+        // version's message without its fields), in the order Core.PlayerInfoReply reads it: name, profession, level,
+        // guild, appearance, the worn equipment (part, item, guid, count), each worn part's boost level and gem tier
+        // (the inlaid gems' item.csv ItemLevel summed), and no ship summary.
+        private static void OnPlayerDetail(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            PlayerState other = c.World.FindRole(p.Watched);
+            if (other == null)
+            {
+                return;
+            }
+            List<byte> parts = new List<byte>();
+            for (byte i = 0; i < other.Equips.Length; i++)
+            {
+                if (other.Equips[i] != null)
+                {
+                    parts.Add(i);
+                }
+            }
+            Catalog.ItemInfo aa = new Catalog.ItemInfo();
+            aa.A(other.Name);
+            aa.A((uint)other.Profession);
+            aa.A((uint)other.Level);
+            aa.A(other.Guild == null ? 0u : other.Guild.Id);
+            aa.A(0);
+            aa.A(0);
+            aa.A((ushort)parts.Count);
+            foreach (byte part in parts)
+            {
+                client.protocol.ItemBase item = other.Equips[part].m_oItemBase;
+                aa.A(part);
+                aa.A(item.m_dwItemID);
+                aa.A((long)item.m_qwUniqID);
+                aa.A((uint)item.m_wItemCount);
+            }
+            aa.A((ushort)parts.Count);
+            foreach (byte part in parts)
+            {
+                client.protocol.ItemDetail_Equip detail = other.Equips[part].m_oItemDetail as client.protocol.ItemDetail_Equip;
+                int gemTier = 0;
+                foreach (uint gem in detail == null ? new List<uint>() : detail.m_oVecGemID)
+                {
+                    Dictionary<string, string> row = gem == 0 ? null : GearHandlers.Row("item.csv", "ID", gem);
+                    gemTier += row == null ? 0 : DungeonHandlers.Int(row, "ItemLevel");
+                }
+                aa.A(part);
+                aa.A(other.Equips[part].m_oItemBase.m_dwItemID);
+                aa.A(detail == null ? 0 : (int)detail.m_btBoostLvl);
+                aa.A(gemTier);
+            }
+            aa.A(false);
+            aa.A(false);
+            aa.A(0u);
+            aa.A(0u);
+            aa.A(0u);
+            aa.A((ushort)0);
+            c.Send(new ItemInfoMsg(Core.PlayerInfoReply.TypeId, aa));
         }
 
         // On entering the world: the expedition opens at its level.

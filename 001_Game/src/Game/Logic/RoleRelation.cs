@@ -353,7 +353,7 @@ using System;
              DlgSeePlayer.singleton.SetDressID(msg.m_wFashion);
              DlgSeePlayer.singleton.m_wArenaRank = msg.m_wArenaRank;
              DlgSeePlayer.singleton.m_btBraveLevel = msg.m_btBraveLevel;
-             DlgSeePlayer.singleton.SetVisible(true);
+             DlgSeePlayer.singleton.OpenForPlayer(msg.m_oFriendInfo.m_dwPlayerID);
              DlgSeePlayer.singleton.Refresh();
  
          }

@@ -291,14 +291,15 @@ namespace Game.UI
         protected override void OnRefresh()
         {
             ShowDpad().m_Label_PlayerID.SetText(m_dwSee_playerID.ToString());
-            ShowDpad().m_Label_Name.SetText(m_kCharData.strName);
-            ShowDpad().m_Label_Pro.SetText(AttributeFormatter.GetPro((ushort)m_kCharData.typeId));
-            ShowDpad().m_Label_LV.SetText(m_kCharData.level.ToString());
             UpdateModel();
             EquipDataInit(ShowDpad().m_ItemList_Left, DlgBaseProperty.LeftPart);
             EquipDataInit(ShowDpad().m_ItemList_Right, DlgBaseProperty.RightPart);
+            // Before the reply (the show's own draw) only the id is drawn; the reply draws the rest.
             if (null != m_kCharData)
             {
+                ShowDpad().m_Label_Name.SetText(m_kCharData.strName);
+                ShowDpad().m_Label_Pro.SetText(AttributeFormatter.GetPro((ushort)m_kCharData.typeId));
+                ShowDpad().m_Label_LV.SetText(m_kCharData.level.ToString());
                 ShowDpad().m_Button_InviteGuild.SetVisible(m_kCharData.guildId == 0);
             }
             
