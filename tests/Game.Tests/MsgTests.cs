@@ -18,7 +18,7 @@ namespace Game.Tests
             pet.m_oVecSkill = new List<uint> { 5, 6 };
             sent.m_oVecBagPet.Add(pet);
 
-            WrittenPacket written = new WrittenPacket();
+            DynamicPacket written = new DynamicPacket();
             sent.Serialize(written);
             // A fresh packet over the same bytes, read from the start as a received one is.
             DynamicPacket received = new DynamicPacket(written.ToArray());
@@ -33,14 +33,6 @@ namespace Game.Tests
             Assert.Equal("Pet", got.m_oVecBagPet[0].m_strName);
             Assert.Equal(new List<uint> { 5, 6 }, got.m_oVecBagPet[0].m_oVecSkill);
             Assert.Empty(got.m_oVecStoragePet);
-        }
-
-        private class WrittenPacket : DynamicPacket
-        {
-            public byte[] ToArray()
-            {
-                return memStream.ToArray();
-            }
         }
     }
 }

@@ -291,6 +291,13 @@ namespace Game.Tests
             Do("click DlgFriendAdd m_Button_Search");
             Assert.True(Shows("Friend_Search_SelfRoleName"));
             CloseAll();
+            // The other player wears the wooden sword from his bag (its row's tip) if he does not yet.
+            if (Locked(p => InWorld.Server.FindRole(m_Pal.Name).Equips[0] == null))
+            {
+                Assert.Contains("Wooden Sword", m_Pal.Run("click DlgJoyStick3 m_Button_Bag", "wait DlgBag 100", "click DlgBag m_List_Item[2]", "wait DlgTip 100", "show"));
+                m_Pal.Run("click DlgTip m_List_Button_Function[0]/Button_Function", "frames 20", "click DlgBag m_Button_Close");
+            }
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Equips[0]?.m_oItemBase.m_dwItemID) == PlayerState.StarterSword));
             FriendMenu();
             Do("click DlgChatSelect m_Button_See");
             Assert.StartsWith("DlgSeePlayer visible", Do("wait DlgSeePlayer 100"));
@@ -299,6 +306,8 @@ namespace Game.Tests
             Assert.Contains("m_Label_Name (XUILabel): " + m_Pal.Name + "\n", profile);
             Assert.Contains("m_Label_LV (XUILabel): " + Locked(p => InWorld.Server.FindRole(m_Pal.Name).Level) + "\n", profile);
             Assert.Contains("m_Label_PlayerID (XUILabel): " + m_Pal.RoleId + "\n", profile);
+            // The worn sword's row (the weapon, the left list's first) shows its icon; the empty parts show none.
+            Assert.Contains("m_ItemList_Left (XUIList)\n    [0] \n      Texture_Icon (XUIPicture)\n      Sprite_Quality (XUISprite)\n    [1] \n    [2] \n", profile);
             Do("click DlgSeePlayer m_Button_Close");
             CloseAll();
         }

@@ -47,13 +47,14 @@ namespace GameServer.Jobs
             }
         }
 
-        // The profile of the player last observed (the request's own body is empty: the client sends the other
-        // version's message without its fields), in the order Core.PlayerInfoReply reads it: name, profession, level,
-        // guild, appearance, the worn equipment (part, item, guid, count), each worn part's boost level and gem tier
-        // (the inlaid gems' item.csv ItemLevel summed), and no ship summary.
+        // The profile of the player the request names, in the order Core.PlayerInfoReply reads it: name, profession,
+        // level, guild, appearance, the worn equipment (part, item, guid, count), each worn part's boost level and gem
+        // tier (the inlaid gems' item.csv ItemLevel summed), and no ship summary.
         private static void OnPlayerDetail(Connection c, PlayerState p, Game.DynamicPacket b)
         {
-            PlayerState other = c.World.FindRole(p.Watched);
+            Core.PlayerDetailRequest r = new Core.PlayerDetailRequest();
+            r.Deserialize(b);
+            PlayerState other = c.World.FindRole(r.player);
             if (other == null)
             {
                 return;

@@ -34,8 +34,6 @@ namespace GameServer
         public uint EchoChromeId = 1;
         public uint EchoChromeLeft = 3;
         public uint PlunderActionPoint = 10;
-        // The role last observed (the observe request), whose profile the Game.Msg detail request (4101) asks for.
-        public uint Watched;
     }
 
     // A live online arena duel of two roles: player 1 and 2, their positions and HP, and when the fight ends.

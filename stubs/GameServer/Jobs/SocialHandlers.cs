@@ -241,7 +241,6 @@ namespace GameServer.Jobs
             {
                 res.m_oFriendInfo = Info(other);
                 res.m_wArenaRank = other.ArenaRank;
-                p.Watched = other.RoleId;
             }
             c.Send(res);
         }

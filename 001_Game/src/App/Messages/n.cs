@@ -1,6 +1,6 @@
 /*
  * Base of the App.Messages messages: a network message whose fields (none by default) go through
- * the Catalog.ItemInfo stream.
+ * the Catalog.ItemInfo stream, whose bytes are the Game.Msg body it is sent and read as.
  */
 namespace App.Messages
 {
@@ -12,6 +12,18 @@ namespace App.Messages
 
         public virtual void Deserialize(global::Catalog.ItemInfo aa)
         {
+        }
+
+        public override void Serialize(global::Game.DynamicPacket packet)
+        {
+            global::Catalog.ItemInfo aa = new global::Catalog.ItemInfo();
+            Serialize(aa);
+            packet.Write(aa.a(), aa.B());
+        }
+
+        public override void Deserialize(global::Game.DynamicPacket packet)
+        {
+            Deserialize(new global::Catalog.ItemInfo(packet.ToArray()));
         }
     }
 }

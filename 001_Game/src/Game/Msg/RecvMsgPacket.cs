@@ -22,11 +22,5 @@ namespace Game.Msg
             memStream.Write(msg.Buffer, 0, msg.GetDataLength());
             memStream.Seek(0, SeekOrigin.Begin);
         }
-
-        // The body's bytes (a reply of the App/Flags-era classes is read from them as its Catalog.ItemInfo stream).
-        public byte[] ToArray()
-        {
-            return memStream.ToArray();
-        }
     }
 }

@@ -20,10 +20,5 @@ namespace Game.Msg
         {
             return (int)memStream.Length;
         }
-
-        public byte[] ToArray()
-        {
-            return memStream.ToArray();
-        }
     }
 }

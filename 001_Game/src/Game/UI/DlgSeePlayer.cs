@@ -33,6 +33,10 @@ namespace Game.UI
 		/// </summary>
 		public override void Init()
 		{
+			// A panel without its layout (development mode) has no fixed rows; it gets the equipment slots
+			// (DlgBaseProperty's left and right parts) that EquipDataInit fills.
+			for (int i = ShowDpad().m_ItemList_Left.Count; i < DlgBaseProperty.LeftPart.Length; i++) ShowDpad().m_ItemList_Left.AddListItem();
+			for (int i = ShowDpad().m_ItemList_Right.Count; i < DlgBaseProperty.RightPart.Length; i++) ShowDpad().m_ItemList_Right.AddListItem();
 			UpdateModel();
 		}
 

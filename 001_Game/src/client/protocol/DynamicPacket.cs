@@ -45,6 +45,9 @@ namespace Game
         // A byte array as Write(byte[]) puts it: count, then the bytes.
         public byte[] ReadBytes() { return (byte[])ReadValue(typeof(byte[])); }
 
+        // All the bytes held (a message of the App/Flags-era classes is read from them as its Catalog.ItemInfo stream).
+        public byte[] ToArray() { return memStream.ToArray(); }
+
         public List<float> ReadListFloat() { return (List<float>)ReadValue(typeof(List<float>)); }
         public List<int> ReadListInt32() { return (List<int>)ReadValue(typeof(List<int>)); }
         public int[] ReadInts() { return (int[])ReadValue(typeof(int[])); }
