@@ -85,11 +85,11 @@ namespace Game.Tests
             {
                 Assert.Equal(1, InWorld.Role.WorldBossClears[GolemBoss]);
             }
-            Assert.True(InWorld.Pump(() =>
-            {
-                InWorld.Run("click DlgWorldBossAward m_Button_GoOn");
-                return Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss;
-            }, 300));
+            // The result waits for its continue (the reveal's last stage shows at 4 s; the press ends it, the click leaves).
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossAward 300"));
+            InWorld.Run("frames 120");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBossAward m_Button_GoOn"));
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss, 1500));
         }
     }
 }
