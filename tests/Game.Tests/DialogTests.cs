@@ -103,6 +103,7 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
             Assert.StartsWith("DlgChat visible", InWorld.Run("wait DlgChat 50"));
+            InWorld.Run("select DlgChat m_ChatTypes 0");   // the window keeps the channel last picked (another test's guild line)
             InWorld.Run("type DlgChat m_Input_Other hello all");
             InWorld.Run("click DlgChat m_Send");
             Assert.True(InWorld.Pump(() => Lines(DlgJoyStick3.singleton.uiBehaviour.m_TextList_Chat).Contains("hello all")));

@@ -321,6 +321,7 @@ namespace Game.Tests
             Befriend();
             Do("click DlgJoyStick3 m_Sprite_BG");
             Do("wait DlgChat 200");
+            Do("select DlgChat m_ChatTypes 0");
             Do("type DlgChat m_Input_Other hello world");
             Do("click DlgChat m_Send");
             Assert.True(m_Pal.Sees(PlayerRole.Instance.Name + "[-]: hello world"));
