@@ -21,7 +21,7 @@ namespace Game.Tests
 
         // 28: the notice center (DlgMe_1's notice button) lists the waiting pet hunts; its row opens pet training, whose
         // first boss is fought from its row: the stage won costs an attempt and pays its drop, and the result's continue
-        // goes back to the city.
+        // goes back to the city; the beaten boss is then swept from its row, and the sweep window shows the run.
         [Fact]
         public void PetHuntFromTheNoticeCenter()
         {
@@ -49,6 +49,23 @@ namespace Game.Tests
             InWorld.Run("frames 120");
             InWorld.Run("click DlgPetHunting m_Button_GoOn");
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+
+            // The beaten boss is swept: the sweep window that the sweep button set up shows the run's stage and its drop.
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            InWorld.Run("click DlgInform m_List_Inform[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
+            InWorld.Run("click DlgPetTrain m_List_Boss[0]");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgPetTrain m_Button_Sweep"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgSweepProcess 300"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.Equal(9101u, DlgSweepProcess.singleton.m_EctypeID);
+            Assert.Equal(1001u, DlgSweepProcess.singleton.m_RaidAwardList[0].m_oVecItem[0].m_dwItemID);
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) == potions + 2));
+            Assert.True(InWorld.Pump(() => DlgSweepProcess.singleton.uiBehaviour.m_Button_Over.IsVisible(), 300));
+            InWorld.Run("click DlgSweepProcess m_Button_Over");
+            InWorld.Run("click DlgPetTrain m_Button_Close");
         }
 
         // 28: pet training's add button asks to buy an attempt for its price row's gold; confirmed by a new role (no gold),

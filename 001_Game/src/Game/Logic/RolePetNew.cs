@@ -773,6 +773,13 @@ namespace Game.Logic
                 m_LeftHuntCount = msg.m_btLeftHuntingTimes;
                 DlgPetTrain.singleton.RefreshHuntNum(msg.m_btLeftHuntingTimes);
                 NotifyCenter.Instance.CheckNotifyItems();
+                // The run's stage and rewards in the sweep window that OnClickButtonSweep set up for one run.
+                DlgSweepProcess.singleton.m_EctypeID = msg.m_wEctypeID;
+                DlgSweepProcess.singleton.m_RaidAwardList = new List<RaidAwardInfo> { new RaidAwardInfo { m_oVecItem = msg.m_oVecRewardList } };
+                if (DlgSweepProcess.singleton.IsVisible())
+                    DlgSweepProcess.singleton.Refresh();
+                else
+                    DlgSweepProcess.singleton.SetVisible(true);
             }
         }
         #endregion
