@@ -35,7 +35,8 @@ namespace Core
 					info.Description = data.IntroText ?? string.Empty;
 					info.TeamEnabled = data.CanTeam != 0;
 					info.MapId = data.EctypeID;
-					info.Target = data.EctypeID.ToString();
+					// An event row (kind B) opens its feature by the key DlgActivity compares: the festival's.
+					info.Target = info.Kind == (int)App.Tiles.ActivityKind.B ? Localization.StringTable.CachedString2184() : data.EctypeID.ToString();
 					info.MaxLevel = int.MaxValue;
 					info.OpenDays.Add(7);
 					rows.Add(info);

@@ -8,7 +8,6 @@ namespace GameServer.Jobs
 {
     public static class ActivityHandlers
     {
-        public const uint FestivalBoxCost = 50;
         public const uint FestivalBoxLimit = 2;
         public const int RelicDayTimes = 3;
 
@@ -107,12 +106,13 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // A box of the reward table costs points and may be taken a limited number of times.
+        // A box of the reward table costs its points and may be taken a limited number of times.
         private static void OnExchangeBox(Connection c, PlayerState p, Protocol m)
         {
             uint id = ((PtcC2GReq_ExchangeFestivalBox)m).m_dwRewardID, bought;
             PtcG2CRes_ExchangeFestivalBox res = new PtcG2CRes_ExchangeFestivalBox();
-            bool known = FestivalGates(p).Count > 0 && Table(Path.Combine("activity", "luagenericreward.csv")).Exists(r => Int(r, "RewardItem") == id);
+            Dictionary<string, string> box = Table(Path.Combine("activity", "luagenericreward.csv")).Find(r => Int(r, "RewardItem") == id);
+            bool known = FestivalGates(p).Count > 0 && box != null;
             p.FestivalBoxes.TryGetValue(id, out bought);
             if (!known)
             {
@@ -122,13 +122,13 @@ namespace GameServer.Jobs
             {
                 res.m_nResult = EMsgResult.WM_FESTIVALGATE_REWARD_BUYLIMIT;
             }
-            else if (p.FestivalScore < FestivalBoxCost)
+            else if (p.FestivalScore < Int(box, "NeedIntegral"))
             {
                 res.m_nResult = EMsgResult.WM_FESTIVAL_SCORE_NOT_ENOUGH;
             }
             else
             {
-                p.FestivalScore -= FestivalBoxCost;
+                p.FestivalScore -= (uint)Int(box, "NeedIntegral");
                 p.FestivalBoxes[id] = bought + 1;
                 JobHandlers.SendItems(c, JobHandlers.AddItems(p, id, 1));
             }

@@ -11,8 +11,8 @@ namespace App.Tiles
 		// Asks for the activity list; its reply opens the activity dialog.
 		public void OpenEventSystem() { Game.Logic.Activity.Instance.OpenActivity(Game.Logic.ActivityType.Default); }
 
-		// Opens the feature of an activity named by a hidden key; its meaning is unread, so neutral: the main activity list.
-		public void j() { OpenEventSystem(); }
+		// The event row's feature (its key CachedString2184): asks for the festival, whose reply shows its window.
+		public void j() { Game.Client.Instance.Network.Send(new client.protocol.PtcC2GReq_FestivalActivityInfo()); }
 
 		// The demon-fall button (reqQueue on the phone): the protocol has no queue request for it, so neutral: the main activity list.
 		public void OpenDemonFall() { OpenEventSystem(); }

@@ -6,17 +6,20 @@ namespace Game
     {
         public bool ShowReward { get; private set; }
         public int RewardItem { get; private set; }
+        public int NeedIntegral { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
             packet.Write(ShowReward);
             packet.Write(RewardItem);
+            packet.Write(NeedIntegral);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
             ShowReward = packet.ReadBoolean();
             RewardItem = packet.ReadInt32();
+            NeedIntegral = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -99,6 +99,7 @@ namespace Game.Logic
             {
                 m_iIntegralCount += data.ClearIntegral;
             }
+            DlgActivityFestivalsFinishAward.singleton.ShowAward(data == null ? 0 : data.ClearIntegral);
         }
 
         public void OnMsgServerResFestivalActivityInfo(PtcG2CRes_FestivalActivityInfo msg)
