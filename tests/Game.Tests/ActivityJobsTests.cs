@@ -5,7 +5,7 @@ using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    // JOBS.md 24: the activity hub (its confirm box and a solo activity are played in SoloJobsTests).
+    // JOBS.md 24-25: the activity hub (its confirm box and a solo activity are played in SoloJobsTests), the festival.
     [Collection("Game")]
     public class ActivityJobsTests
     {
@@ -33,6 +33,47 @@ namespace Game.Tests
             Assert.Equal(1, DlgActivity.singleton.uiBehaviour.m_List_Activity.Count);
             InWorld.Run("click DlgActivity m_Button_Close");
             Assert.False(DlgActivity.singleton.IsVisible());
+        }
+
+        // 24 and 25: the hub's event row takes the player to the festival, whose reply shows its window; its gate is
+        // played and counted (the finish award's button returns to the city, where the window opens again with the
+        // points); the award window lists the boxes, one is exchanged for the points and a second refused without them.
+        [Fact]
+        public void FestivalFromTheHubGatePlayedAndABoxExchanged()
+        {
+            InWorld.Enter();
+            // The HUD's buttons take one click in half a second (the other test may just have clicked).
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgJoyStick3 m_Button_Activity");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivity 300"));
+            InWorld.Run("click DlgActivity m_Checkbox_3Activity");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgActivity m_ImageButton_Take"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityFestivals 300"));
+            Assert.False(DlgActivity.singleton.IsVisible());
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgActivityFestivals m_Achievement_List[0]/Button_Challenge"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityFestivalsFinishAward 2000"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgActivityFestivalsFinishAward m_Button_Award");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityFestivals 2000"));
+            Assert.True(InWorld.Pump(() => FestivalActivity.Instance.m_iIntegralCount == 30));
+            InWorld.Run("click DlgActivityFestivals m_Button_Award");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityFestivalsAward 100"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            Assert.Equal(2, DlgActivityFestivalsAward.singleton.uiBehaviour.m_Achievement_List.Count);
+            int potions = RoleBag.Instance.GetItemNum(1001);
+            InWorld.Run("click DlgActivityFestivalsAward m_Achievement_List[0]/Button_Exchange");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) == potions + 1 && FestivalActivity.Instance.m_iIntegralCount == 0));
+            InWorld.Run("click DlgActivityFestivalsAward m_Achievement_List[0]/Button_Exchange");
+            InWorld.Run("frames 30");
+            Assert.Equal(potions + 1, RoleBag.Instance.GetItemNum(1001));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(1u, InWorld.Role.FestivalBoxes[1001]);
+                Assert.Equal(0u, InWorld.Role.FestivalScore);
+            }
+            InWorld.Run("click DlgActivityFestivalsAward m_Button_Close");
+            InWorld.Run("click DlgActivityFestivals m_Button_Close");
         }
     }
 }
