@@ -51,11 +51,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
 
             // The beaten boss is swept: the sweep window that the sweep button set up shows the run's stage and its drop.
-            InWorld.Run("click DlgMe_1 m_Button_Flash");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
-            InWorld.Run("click DlgInform m_List_Inform[0]");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
-            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
+            OpenPetTraining();
             InWorld.Run("click DlgPetTrain m_List_Boss[0]");
             Assert.StartsWith("clicked", InWorld.Run("click DlgPetTrain m_Button_Sweep"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgSweepProcess 300"));
@@ -75,12 +71,7 @@ namespace Game.Tests
         {
             InWorld.Enter(true);
             Assert.Equal(0u, RoleBag.Instance.Gold);
-            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
-            InWorld.Run("click DlgMe_1 m_Button_Flash");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
-            InWorld.Run("click DlgInform m_List_Inform[0]");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
-            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
+            OpenPetTraining();
             InWorld.Run("click DlgPetTrain m_Button_Add");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
             InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
@@ -139,6 +130,17 @@ namespace Game.Tests
             OpenServants();
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoBattle"));
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
+        }
+
+        // The notice center's pet hunt row opens pet training with its bosses.
+        private static void OpenPetTraining()
+        {
+            Assert.True(InWorld.Pump(() => ((UnityEngine.Component)DlgMe_1.singleton.uiBehaviour.m_Button_Flash).gameObject.activeInHierarchy, 300));
+            InWorld.Run("click DlgMe_1 m_Button_Flash");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInform 100"));
+            InWorld.Run("click DlgInform m_List_Inform[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetTrain 200"));
+            Assert.True(InWorld.Pump(() => DlgPetTrain.singleton.uiBehaviour.m_List_Boss.Count == 2));
         }
 
         // The HUD's devil button, then the devil window's servant tab.
