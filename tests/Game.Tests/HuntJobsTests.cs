@@ -58,6 +58,7 @@ namespace Game.Tests
             m_Out.WriteLine(InWorld.Run("show"));
             Assert.Equal(9101u, DlgSweepProcess.singleton.m_EctypeID);
             Assert.Equal(1001u, DlgSweepProcess.singleton.m_RaidAwardList[0].m_oVecItem[0].m_dwItemID);
+            Assert.True(DlgSweepProcess.singleton.uiBehaviour.m_Group_Item1.GetItemByIndex(0).IsVisible());
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1001) == potions + 2));
             Assert.True(InWorld.Pump(() => DlgSweepProcess.singleton.uiBehaviour.m_Button_Over.IsVisible(), 300));
             InWorld.Run("click DlgSweepProcess m_Button_Over");

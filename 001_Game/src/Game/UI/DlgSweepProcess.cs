@@ -32,6 +32,8 @@ namespace Game.UI
             uiBehaviour.m_Button_Over.SetVisible(false);
             uiBehaviour.m_Panel_Award.SetVisible(true);
             uiBehaviour.m_saodangliuguang.SetVisible(false);
+            // A panel without its layout (development mode) has no fixed rows; it gets the five item slots a run fills.
+            for (int i = uiBehaviour.m_Group_Item1.Count; i < 5; i++) uiBehaviour.m_Group_Item1.AddListItem();
             Reset();
         }
 
