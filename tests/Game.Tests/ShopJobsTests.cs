@@ -201,10 +201,17 @@ namespace Game.Tests
             InWorld.Run("click DlgJoyStick3 m_Button_Money");
             InWorld.Run("wait DlgMidas");
             InWorld.Run("frames 10");
+            DlgMidasBehaviour ui = DlgMidas.singleton.uiBehaviour;
+            Assert.Equal(new[] { "10", "2000" }, new[] { ui.m_Label_GoldNum.GetText(), ui.m_Label_MoneyNum.GetText() });
             InWorld.Run("click DlgMidas m_Button_Use");
             Assert.True(InWorld.Pump(() => Activity.Instance.HitGoldNum == 1));
             Assert.Equal(gold - 30, Locked(p => p.Gold));
             Assert.Contains(Locked(p => p.Money), new ulong[] { money + 7000, money + 9000 });
+            // The last use's cost, money and crit; the next use's cost and money (goldhand.csv's second row).
+            string crit = ui.m_Label_Crit.GetText();
+            Assert.Equal(new[] { "10", (2000 * int.Parse(crit)).ToString(), "20", "2000" },
+                new[] { ui.m_Label_GoldNum1.GetText(), ui.m_Label_MoneyNum1.GetText(), ui.m_Label_GoldNum.GetText(), ui.m_Label_MoneyNum.GetText() });
+            Assert.Contains("Label_Crit", InWorld.Run("show"));
             InWorld.Run("click DlgMidas m_Button_Close");
         }
     }

@@ -4,13 +4,28 @@ namespace Game
 {
     public class DataGoldhand : IDynamicData
     {
+        public int Count { get; private set; }
+        public int PrayGold { get; private set; }
+        public int PrayMoney { get; private set; }
+        public int HitGoldCost { get; private set; }
+        public int HitGoldMoney { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(Count);
+            packet.Write(PrayGold);
+            packet.Write(PrayMoney);
+            packet.Write(HitGoldCost);
+            packet.Write(HitGoldMoney);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            Count = packet.ReadInt32();
+            PrayGold = packet.ReadInt32();
+            PrayMoney = packet.ReadInt32();
+            HitGoldCost = packet.ReadInt32();
+            HitGoldMoney = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -20,6 +20,10 @@ namespace Game.Logic
         private List<int> m_ShowRequests = new List<int>();
 
         public int HitGoldNum;
+        // 上次点金：花费的金币、得到的金钱、暴击倍数（0：尚未点金）
+        public uint HitGoldCost;
+        public uint HitGoldMoney;
+        public byte HitGoldCrit;
 
         public List<ClientActivityInfo> ActivityList { get { return m_ActivityList; } }
 
@@ -38,6 +42,7 @@ namespace Game.Logic
             m_StateCallbacks.Clear();
             m_ShowRequests.Clear();
             HitGoldNum = 0;
+            HitGoldCrit = 0;
         }
 
         public DataActivitylist GetActivity(int category, int id)
@@ -162,6 +167,9 @@ namespace Game.Logic
                 return;
             }
             HitGoldNum = msg.m_btCostNum;
+            HitGoldCost = msg.m_dwCostMoney;
+            HitGoldMoney = msg.m_dwGetMoney;
+            HitGoldCrit = msg.m_btCrit;
             DlgBase<DlgMidas, DlgMidasBehaviour>.singleton.UpdateGoldInfo();
         }
         #endregion
