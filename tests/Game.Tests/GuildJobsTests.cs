@@ -177,6 +177,31 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildWelfare 100"));
             Assert.True(InWorld.Pump(() => RoleGuild.Instance.WelfareInfo != null && RoleGuild.Instance.WelfareInfo.m_btTeag == 0));
         }
+
+        // 41: the wage window shows the chairman's wage at guild level 1 (guildwage.csv: 5000 money, 20 gold for 100
+        // activity points, paid in the share of the points the role has); the play tab's fire row opens the bonfire,
+        // whose button signs in: the fire gains its level's experience (guildbonfire.csv) and the guild a sign-in.
+        [Fact]
+        public void TheWageIsShownAndTheBonfireLit()
+        {
+            ServerGuild g = GuildPlay.Found();
+            InWorld.Run("click DlgGuildMain m_Button_GWage");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildWage 100"));
+            DlgGuildWageBehaviour wage = DlgGuildWage.singleton.uiBehaviour;
+            uint points = GuildPlay.Locked(() => InWorld.Role.GuildContribution);
+            Assert.Equal(new[] { "Chairman", "5000", "20", points.ToString(), (5000 * Math.Min(points, 100) / 100).ToString() },
+                new[] { wage.m_Label_Official.GetText(), wage.m_Label_MoneyMaxValue.GetText(), wage.m_Label_GoldMaxValue.GetText(), wage.m_Label_InfoValue.GetText(), wage.m_Label_MoneyValue.GetText() });
+            InWorld.Run("click DlgGuildWage m_Button_Close");
+
+            GuildPlay.Play(0);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildFire 100"));
+            Assert.True(InWorld.Pump(() => DlgGuildFire.singleton.uiBehaviour.m_Label_Info1.GetText() == "0/100"), InWorld.Run("show"));
+            InWorld.Run("click DlgGuildFire m_Button_GuildFire");
+            Assert.True(InWorld.Pump(() => DlgGuildFire.singleton.uiBehaviour.m_Label_Info1.GetText() == "10/100"), InWorld.Run("show"));
+            Assert.Equal("1", DlgGuildFire.singleton.uiBehaviour.m_Label_Info2.GetText());
+            Assert.Equal(1, GuildPlay.Locked(() => (int)g.FireNum));
+            InWorld.Run("click DlgGuildFire m_Button_Close");
+        }
     }
 
     [Collection("Game")]

@@ -674,7 +674,8 @@ namespace GameServer.Jobs
             if (p.BonfireSigned) { Result(c, EMsgResult.WM_GUILD_ALREADY_SIGNIN); return; }
             p.BonfireSigned = true;
             p.Guild.FireNum++;
-            p.Guild.FireExp += 10;
+            Dictionary<string, string> fire = DungeonHandlers.Table(System.IO.Path.Combine("guild", "guildbonfire.csv")).Find(r => DungeonHandlers.Int(r, "Level") == p.Guild.FireLevel);
+            p.Guild.FireExp += fire == null ? 0u : (uint)DungeonHandlers.Int(fire, "SigninExp");   // the fire level's sign-in experience
             Record(p.Guild, EGuildRecordType.EGUILDRECORD_BONFIRE, p.Name);
             c.Send(new PtcG2CRes_GuildBonfireSignin { m_oBonfire = Bonfire(p.Guild) });
         }

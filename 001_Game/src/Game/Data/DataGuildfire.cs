@@ -4,13 +4,22 @@ namespace Game
 {
     public class DataGuildfire : IDynamicData
     {
+        public int Level { get; private set; }
+        public int NeedExp { get; private set; }
+        public int SigninExp { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(Level);
+            packet.Write(NeedExp);
+            packet.Write(SigninExp);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            Level = packet.ReadInt32();
+            NeedExp = packet.ReadInt32();
+            SigninExp = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -4,13 +4,28 @@ namespace Game
 {
     public class DataGuildwage : IDynamicData
     {
+        public int GuildLevel { get; private set; }
+        public int Post { get; private set; }
+        public int Money { get; private set; }
+        public int Gold { get; private set; }
+        public int NeedActive { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
+            packet.Write(GuildLevel);
+            packet.Write(Post);
+            packet.Write(Money);
+            packet.Write(Gold);
+            packet.Write(NeedActive);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
+            GuildLevel = packet.ReadInt32();
+            Post = packet.ReadInt32();
+            Money = packet.ReadInt32();
+            Gold = packet.ReadInt32();
+            NeedActive = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)
