@@ -169,6 +169,10 @@ namespace GameServer
                 World.Log("use item: slot " + req.m_btitemIndex + " holds too few");
                 return;
             }
+            if (!Jobs.GrowthHandlers.UsePetStar(c, p, item.m_oItemBase.m_dwItemID, count))
+            {
+                return;
+            }
             item.m_oItemBase.m_wItemCount -= count;
             SendItems(c, new List<CItemData> { p.SlotView(req.m_btitemIndex) });
             c.Send(new PtcG2CNtf_UseItemOver { m_dwItemID = item.m_oItemBase.m_dwItemID });

@@ -217,6 +217,32 @@ namespace Game.Tests
             InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
 
+        // 56: two pet star stones bought in the shop's sale tab are used from their bag tip (all at once): the first pet
+        // below its star limit takes two stars, and the star dialog opens with its star before the stones.
+        [Fact]
+        public void PetStarStonesRaiseAPetAndOpenTheStarDialog()
+        {
+            InWorld.Enter(true);
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            for (int i = 0; i < 2; i++)
+            {
+                InWorld.Run("frames 10");
+                InWorld.Run("click DlgTopUp m_Group_List[3]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
+            }
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1104) == 2));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+            InWorld.Run("click DlgJoyStick3 m_Button_Bag");
+            Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+            ItemJobsTests.BagTip(1104, "DlgTipButton_ItemAllUse");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetStar 200"));
+            Assert.Equal(new[] { 6001, 3, 1 }, new[] { (int)DlgPetStar.singleton.StarUpPet.m_dwPetID, DlgPetStar.singleton.StarUpPet.m_btStar, DlgPetStar.singleton.PrevStar });
+        }
+
         [Fact]
         public void PetSlotUnlockWithoutGoldIsRefused()
         {

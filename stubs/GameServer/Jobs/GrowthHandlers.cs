@@ -220,6 +220,18 @@ namespace GameServer.Jobs
             c.Send(new PtcG2CRes_NewPetStarUp { m_nResult = r, m_dwPetID = pet == null ? 0 : pet.m_dwPetID, m_btStarLevel = pet == null ? (byte)0 : pet.m_btStar, m_dwSoulNum = pet == null ? 0 : pet.m_dwSoulNum });
         }
 
+        // A pet star stone (item.csv ItemSubType petstar) raises the stars of the role's first pet that the stones keep
+        // within its pet.csv StarMax, a star a stone, told by the star notice; false (nothing used) when no pet can take them.
+        public static bool UsePetStar(Connection c, PlayerState p, uint itemId, ushort count)
+        {
+            if (DungeonHandlers.Table("item.csv").Find(r => Int(r, "ID") == itemId && r["ItemSubType"] == "petstar") == null) return true;
+            NewClientPetInfo pet = p.Pets.Find(x => x.m_btStar + count <= Int(Row("pet", "pet.csv", r => Int(r, "ID") == x.m_dwPetID), "StarMax"));
+            if (pet == null) return false;
+            pet.m_btStar += (byte)count;
+            c.Send(new PtcG2CNty_NewPetStar { m_dwPetID = pet.m_dwPetID, m_btStarLevel = pet.m_btStar, m_dwSoulNum = pet.m_dwSoulNum });
+            return true;
+        }
+
         // The petquality row of the pet's quality names the equipment of each slot; all worn -> next quality.
         private static void OnPetQuality(Connection c, PlayerState p, Protocol m)
         {

@@ -618,6 +618,14 @@ namespace Game.Logic
             {
                 return;
             }
+            // 使用升星道具前 TipManager 清空 m_PetStarUpInfo：记下第一次通知前的星级和精魄，用完后弹升星界面
+            if (m_PetStarUpInfo == null)
+            {
+                m_PetStarUpInfo = new PetStarUpInfo();
+                m_PetStarUpInfo.m_PetInfo = info;
+                m_PetStarUpInfo.m_iPrevStar = info.m_btStar;
+                m_PetStarUpInfo.m_iPrevSoul = (int)info.m_dwSoulNum;
+            }
             info.m_btStar = msg.m_btStarLevel;
             info.m_dwSoulNum = msg.m_dwSoulNum;
             RefreshPetUI(info);
