@@ -130,11 +130,11 @@ namespace GameServer
         public static void SendBag(Connection c)
         {
             PtcG2CRes_PlayerBag bag = new PtcG2CRes_PlayerBag();
-            bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.PocketSize);
+            bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)c.Role.Pocket.Length);
             bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.EquipSize);
             bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.PetBagSize);
             bag.m_oPlayerBag.m_oVecPackItems.AddRange(c.Role.PetBagItems());
-            for (byte i = 0; i < PlayerState.PocketSize; ++i)
+            for (byte i = 0; i < c.Role.Pocket.Length; ++i)
             {
                 CItemData item = c.Role.GetPocketItem(i);
                 if (item != null)
@@ -196,7 +196,7 @@ namespace GameServer
         private static void OnSortBag(Connection c, PlayerState p, Protocol m)
         {
             List<CItemData> items = new List<CItemData>();
-            for (byte i = 0; i < PlayerState.PocketSize; ++i)
+            for (byte i = 0; i < p.Pocket.Length; ++i)
             {
                 CItemData it = p.GetPocketItem(i);
                 CItemData same = it == null ? null : items.Find(x => x.m_oItemBase.m_dwItemID == it.m_oItemBase.m_dwItemID

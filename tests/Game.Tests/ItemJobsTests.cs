@@ -98,6 +98,35 @@ namespace Game.Tests
             Assert.Equal(0, ServerCount(PlayerState.StarterChest));
         }
 
+        // 48: the bag's fifth page holds the slots past the pocket's 40: a click on the first shows its buybag.csv price (10
+        // gold) in the confirm box, whose OK is refused without gold; with gold from the first stage it opens the slot.
+        [Fact]
+        public void ALockedBagSlotIsRefusedWithoutGoldAndBoughtWithIt()
+        {
+            Action unlock = () =>
+            {
+                while (RoleBag.Instance.CurPageIdxOfBag < 4) InWorld.Run("click DlgBag m_Button_NextPage");
+                InWorld.Run("click DlgBag m_List_Item[4]");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 100"));
+                Assert.Contains("for 10 gold", DlgWorldBossConfirmBox.singleton.uiBehaviour.m_LabelInfo1.GetText());
+                InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            };
+            Func<uint> gold = () => { lock (InWorld.Server.Lock) { return InWorld.Role.Gold; } };
+            Assert.True(gold() < 10);
+            unlock();
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(40, RoleBag.Instance.GetBagCapacity(0));
+            InWorld.Run("click DlgBag m_Button_Close");
+            InWorld.Run("click DlgBaseProperty m_Button_Close");
+            ShopJobsTests.EarnGold();
+            uint had = gold();
+            InWorld.Run("click DlgJoyStick3 m_Button_Bag");
+            Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+            unlock();
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetBagCapacity(0) == 41));
+            Assert.Equal(had - 10, gold());
+        }
+
         // 48: the potion's tip sells the stack after the confirm box; a "no" in the box keeps it (the harmless mistake).
         [Fact]
         public void APotionIsSoldFromItsTipAfterTheConfirm()

@@ -20,6 +20,28 @@ namespace GameServer.Jobs
             w.Handlers[2142] = JobHandlers.InWorld(OnOtherItemReturn);
             w.Handlers[6300] = JobHandlers.InWorld(OnRankList);
             w.Handlers[6302] = JobHandlers.InWorld(OnPlayerRank);
+            w.Handlers[2022] = JobHandlers.InWorld(OnBuyBag);
+        }
+
+        // The pocket's slots bought up to the one asked, each at its buybag.csv row's gold (Kind 1, the pocket; Index, the
+        // slot; the shipped rows are all Type 2, gold); refused when a slot has no row or the gold falls short.
+        private static void OnBuyBag(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_BuyBag req = (PtcC2GReq_BuyBag)m;
+            int from = p.Pocket.Length;
+            List<Dictionary<string, string>> rows = DungeonHandlers.Table("buybag.csv").FindAll(r => DungeonHandlers.Int(r, "Kind") == req.m_btbagType + 1
+                && DungeonHandlers.Int(r, "Index") >= from && DungeonHandlers.Int(r, "Index") <= req.m_btbagIndex);
+            uint price = 0;
+            rows.ForEach(r => price += (uint)DungeonHandlers.Int(r, "Price"));
+            if (req.m_btbagType != 0 || req.m_btbagIndex < from || rows.Count != req.m_btbagIndex + 1 - from || p.Gold < price)
+            {
+                c.Send(new PtcG2CReq_Result { m_wresult = (ushort)(p.Gold < price ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD : EMsgResult.WM_MSG_RESULT_FAIL) });
+                return;
+            }
+            p.Gold -= price;
+            Array.Resize(ref p.Pocket, req.m_btbagIndex + 1);
+            JobHandlers.SendMoney(c, p);
+            c.Send(new PtcG2CRes_BagSizeChange { m_btbagType = req.m_btbagType, m_wbagSize = (ushort)p.Pocket.Length });
         }
 
         // The part of an equipment item, from the shipped equip table (csv/equip/equip.csv: ItemID, EquipType, ...).

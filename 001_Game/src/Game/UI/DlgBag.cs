@@ -1,7 +1,7 @@
 /*
  * The bag: one page of the current pack (RoleBag.CurrentPackType) in the item list, the pack tabs,
  * page buttons, sorting, and the money, gold, action point and PK value labels. A click on an item
- * shows its tip.
+ * shows its tip; a click on a slot past the pack's capacity offers the slots up to it for their price.
  */
 using Game.Common;
 using Game.Logic;
@@ -143,7 +143,25 @@ namespace Game.UI
             {
                 Singleton<TipManager>.singleton.OnListClickShowTips(item);
             }
+            else if (null != item && RoleBag.Instance.SetUnLockItemIdx(RoleBag.Instance.CurPageIdxOfBag * RoleBag.Instance.ItemPerPage + item.Index) > 0)
+            {
+                int gold = 0, red = 0, blue = 0;
+                RoleBag.Instance.GetUnLockMoney(ref gold, ref red, ref blue);
+                DlgWorldBossConfirmBox.singleton.ShowInfo(string.Format(LocalString.Instance.Get("Bag_UnLock_Confirm"), gold, red, blue), OnUnLockConfirm);
+            }
             return true;
+        }
+
+        private void OnUnLockConfirm(bool bOK)
+        {
+            if (bOK)
+            {
+                RoleBag.Instance.SendUnLockReq();
+            }
+            else
+            {
+                RoleBag.Instance.CancelUnLock();
+            }
         }
 
         private bool OnPackTypeSelect(IXUIListItem item)
