@@ -324,6 +324,7 @@ namespace GameServer
             c.Send(res);
             SendSight(c, CityMapId);
             JobHandlers.SendBag(c);
+            Jobs.GearHandlers.SendDresses(c, p);
             JobHandlers.SendMailList(c);
             Jobs.GrowthHandlers.SendOnEnter(c, p);
             Jobs.MsgFamilyHandlers.SendOnEnter(c, p);

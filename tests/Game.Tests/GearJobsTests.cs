@@ -179,14 +179,27 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((byte)ECurSelBag.ECurSelBag_Equip, (int)HeroBlade) == 0 && Count(HolyStone) == stones + 1));
         }
 
+        // 52: the role screen's fashion tab shows the role and the costume every role starts with (dress.csv's Spring Coat,
+        // for a week); its row wears it (then marked), the show box takes it off and puts it on again.
         [Fact]
-        public void WearingACostumeChangesTheRoleDress()
+        public void TheFashionTabWearsAndHidesTheOwnedCostume()
         {
-            DlgDress.singleton.SetVisible(true);
-            Assert.True(InWorld.Pump(() => DlgDress.singleton.IsVisible()));
-            Client.Instance.Network.Send(new PtcC2GReq_PutOnDress { m_wDressID = 5002 });
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5002));
-            DlgDress.singleton.SetVisible(false);
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            InWorld.Run("wait DlgMain 50");
+            InWorld.Run("click DlgMain m_Checkbox_Role");
+            InWorld.Run("wait DlgFunctionRole 50");
+            InWorld.Run("click DlgFunctionRole m_Checkbox_Fashion");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFashion 50"));
+            DlgFashionBehaviour ui = DlgFashion.singleton.uiBehaviour;
+            Assert.Equal(PlayerRole.Instance.Name, ui.m_Label_Name.GetText());
+            Assert.Equal(5005, ui.m_ItemList_Left.GetItemByIndex(0).Id);
+            InWorld.Run("click DlgFashion m_ItemList_Left[0]");
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_ItemList_Left.GetSelectedIndex() == 0 && ui.m_Checkbox_Show.bChecked));
+            InWorld.Run("click DlgFashion m_Checkbox_Show");
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 0 && !ui.m_Checkbox_Show.bChecked));
+            InWorld.Run("click DlgFashion m_Checkbox_Show");
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_Checkbox_Show.bChecked));
+            InWorld.Run("click DlgMain m_Button_Close");
         }
 
         [Fact]

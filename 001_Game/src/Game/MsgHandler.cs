@@ -139,6 +139,10 @@ namespace Game
                 {
                     DlgBase<DlgBaseProperty, DlgBasePropertyBehaviour>.singleton.Refresh();
                 }
+                if (playerroleselect.IsRole() && DlgBase<DlgFashion, DlgFashionBehaviour>.singleton.IsVisible())
+                {
+                    DlgBase<DlgFashion, DlgFashionBehaviour>.singleton.Refresh();
+                }
                 if (playerroleselect.IsRole() && DlgBase<DlgDress, DlgDressBehaviour>.singleton.IsVisible())
                 {
                     DlgBase<DlgDress, DlgDressBehaviour>.singleton.Refresh();

@@ -511,6 +511,17 @@ namespace GameServer.Jobs
             c.Send(new PtcG2CRes_DecomposeHolyEquip { m_nResult = r });
         }
 
+        // The role's time-limited costumes with their end times, told on entering the world.
+        public static void SendDresses(Connection c, PlayerState p)
+        {
+            PtcG2CRes_PlayerDress res = new PtcG2CRes_PlayerDress();
+            foreach (KeyValuePair<ushort, uint> d in p.Dresses)
+            {
+                res.m_oVecDressData.Add(new DressData { m_wDressID = d.Key, m_dwUseTime = d.Value, m_dwServerTime = (uint)World.Now() });
+            }
+            c.Send(res);
+        }
+
         // Wears a costume the VIP level allows or a time-limited one still owned; dress 0 takes the costume off.
         private static void OnPutOnDress(Connection c, PlayerState p, Protocol m)
         {
