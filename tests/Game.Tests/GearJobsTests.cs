@@ -194,9 +194,10 @@ namespace Game.Tests
             Assert.Equal(PlayerRole.Instance.Name, ui.m_Label_Name.GetText());
             Assert.Equal(5005, ui.m_ItemList_Left.GetItemByIndex(0).Id);
             InWorld.Run("click DlgFashion m_ItemList_Left[0]");
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_ItemList_Left.GetSelectedIndex() == 0 && ui.m_Checkbox_Show.bChecked));
+            Func<bool> marked = () => ui.m_ItemList_Left.GetItemByIndex(0).GetUIObject("Sprite_0").IsVisible();
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && marked() && ui.m_Checkbox_Show.bChecked));
             InWorld.Run("click DlgFashion m_Checkbox_Show");
-            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 0 && !ui.m_Checkbox_Show.bChecked));
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 0 && !marked() && !ui.m_Checkbox_Show.bChecked));
             InWorld.Run("click DlgFashion m_Checkbox_Show");
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_Checkbox_Show.bChecked));
             InWorld.Run("click DlgMain m_Button_Close");

@@ -217,23 +217,29 @@ namespace Game.Tests
             InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
 
+        // The HUD's shop: the sale tab's row bought the times given, each through the buy box.
+        private static void BuyOnTheSaleTab(int row, int times)
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            for (int i = 0; i < times; i++)
+            {
+                InWorld.Run("frames 10");
+                InWorld.Run("click DlgTopUp m_Group_List[" + row + "]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
+            }
+        }
+
         // 56: two pet star stones bought in the shop's sale tab are used from their bag tip (all at once): the first pet
         // below its star limit takes two stars, and the star dialog opens with its star before the stones.
         [Fact]
         public void PetStarStonesRaiseAPetAndOpenTheStarDialog()
         {
             InWorld.Enter(true);
-            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
-            InWorld.Run("wait DlgTopUp");
-            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
-            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
-            for (int i = 0; i < 2; i++)
-            {
-                InWorld.Run("frames 10");
-                InWorld.Run("click DlgTopUp m_Group_List[3]");
-                InWorld.Run("wait DlgShopBuy");
-                InWorld.Run("click DlgShopBuy m_Button_Buy");
-            }
+            BuyOnTheSaleTab(3, 2);
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1104) == 2));
             InWorld.Run("click DlgTopUp m_Button_Close");
             InWorld.Run("click DlgJoyStick3 m_Button_Bag");
@@ -271,17 +277,7 @@ namespace Game.Tests
         public void PetEquipmentIsComposedWornAndRaisesTheQuality()
         {
             InWorld.Enter(true);
-            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
-            InWorld.Run("wait DlgTopUp");
-            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
-            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
-            for (int i = 0; i < 10; i++)
-            {
-                InWorld.Run("frames 10");
-                InWorld.Run("click DlgTopUp m_Group_List[1]");
-                InWorld.Run("wait DlgShopBuy");
-                InWorld.Run("click DlgShopBuy m_Button_Buy");
-            }
+            BuyOnTheSaleTab(1, 10);
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(1103) == 10));
             InWorld.Run("click DlgTopUp m_Button_Close");
 

@@ -1,7 +1,7 @@
 /*
  * The role screen's fashion tab, shown and hidden by DlgFunctionRole beside the bag: the role's name, level,
  * profession and picture, as DlgBaseProperty draws them, and the costumes the role owns (PlayerRole.m_PlayerRoleDress)
- * in the left list, the worn one selected. A row wears its costume; Checkbox_Show shows the worn costume or takes it
+ * in the left list, the worn one marked (its Sprite_0, as DlgDress marks it). A row wears its costume; Checkbox_Show shows the worn costume or takes it
  * off, through the request DlgDress sends (costume 0 takes it off).
  */
 using Game.Data;
@@ -50,7 +50,6 @@ namespace Game.UI
             while (list.Count < role.m_PlayerRoleDress.Count && null != list.AddListItem())
             {
             }
-            list.SetSelectedIndex(-1);
             for (int i = 0; i < list.Count; ++i)
             {
                 IXUIListItem item = list.GetItemByIndex(i);
@@ -64,10 +63,7 @@ namespace Game.UI
                 item.SetIconTexture(dress.Icon);
                 item.SetText("Label_Name", dress.Name);
                 item.Id = dress.DressID;
-                if (dress.DressID == role.DressCSVID)
-                {
-                    list.SetSelectedIndex(i);
-                }
+                item.GetUIObject("Sprite_0").SetVisible(role.ShowDress && role.DressCSVID == dress.DressID);
             }
             uiBehaviour.m_Checkbox_Show.bChecked = role.DressCSVID != 0;
         }
