@@ -209,7 +209,10 @@ namespace Game.Tests
         {
             InWorld.Enter(true);
             uint inviter = Locked(p => p.RoleId);
-            Assert.Contains("m_Label_InvitationID (XUILabel): " + inviter, OpenInvitation());
+            string invitation = OpenInvitation();
+            Assert.Contains("m_Label_InvitationID (XUILabel): " + inviter, invitation);
+            // The count rewards of inviteaward.csv as the tab's reward rows: five potions, one chest.
+            Assert.Matches(@"m_List_Award \(XUIList\)\s+\[0\]\s+S\d+ \(XUIList\)\s+\[0\] 5\s[^\[]+\[1\]\s+S\d+ \(XUIList\)\s+\[0\] 1\s", invitation);
             InWorld.Run("click DlgMain m_Button_Close");
             InWorld.Enter(true);
             int chests = Count(1003);
@@ -340,6 +343,14 @@ namespace Game.Tests
                 Assert.False(Reward.Instance.HaveRecharge);
                 InWorld.Run("click DlgRechargeFirstBlood m_Button_Recharge");
                 Assert.Matches("^DlgRecharge visible", InWorld.Run("wait DlgRecharge 50"));
+                // 67: it lists diamond.csv's products; a row clicked orders its charge, which stays unpaid.
+                Assert.Contains("[1] 60 diamonds 6 yuan", InWorld.Run("show"));
+                int orders = Locked(p => p.Orders.Count);
+                uint gold = Locked(p => p.Gold);
+                Assert.Equal("clicked DlgRecharge.m_List_Recharge[1]", InWorld.Run("click DlgRecharge m_List_Recharge[1]"));
+                Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) == orders + 1));
+                Assert.Equal(gold, Locked(p => p.Gold));
+                InWorld.Run("click DlgRecharge m_Button_Close");
             });
         }
 
@@ -431,6 +442,97 @@ namespace Game.Tests
             Assert.Equal(2, Locked(p => (int)p.MainTaskId));
             Assert.Equal(1000ul, Locked(p => p.Money));
             lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
+        }
+
+        private static string OpenAwardPage(int page)
+        {
+            InWorld.Run("click DlgJoyStick3 m_Button_Sale");
+            Assert.Matches("^DlgAward visible", InWorld.Run("wait DlgAward 50"));
+            InWorld.Run("select DlgAward m_List_CheckPage " + page);
+            return InWorld.Run("show");
+        }
+
+        // 70: the HUD's sale button opens the award window, whose pages list the growth plan, level-up, new-server and
+        // activity rewards; the plan's buy is refused without its diamonds; the level-up award of level 12, reached by
+        // the main quests, is taken and shows as taken.
+        [Fact]
+        public void AwardWindowListsItsPagesAndALevelUpAwardIsTaken()
+        {
+            InWorld.Enter(true);
+            OpenAwardPage(1);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[1] Evening Meal")));
+            string shown = InWorld.Run("show");
+            Assert.Matches(@"m_Function1_List \(XUIList\)\s+\[0\] 1\s", shown);
+            Assert.Matches(@"m_Function4_List \(XUIList\)\s+\[0\] 12\s+Label_Num \(XUILabel\): 12\s+Button_Get \(XUIButton\)\s+\[1\] 30", shown);
+            Assert.Matches(@"m_Function5_List \(XUIList\)\s+\[0\] 1/1\s", shown);
+            InWorld.Run("click DlgAward m_Function1_List[0]/Button_Get");
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("GrowPlan_BuyResult_NoEnoughGold")));
+            Assert.False(Locked(p => p.GrowPlanBought));
+            InWorld.Run("click DlgAward m_Button_Close");
+            InWorld.PlayToLevel(12);
+            ulong money = Locked(p => p.Money);
+            OpenAwardPage(4);
+            Assert.True(InWorld.Pump(() => Award.Instance.CanGetLevelupAward()));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgAward m_Function4_List[0]/Button_Get"));
+            Assert.True(InWorld.Pump(() => Locked(p => p.ServerAwardsGot.Contains(1 << 16 | 1))));
+            Assert.True(InWorld.Pump(() => !Award.Instance.CanGetLevelupAward()));
+            Assert.Matches(@"m_Function4_List \(XUIList\)\s+\[0\] 12\s+Label_Num \(XUILabel\): 12\s+Button_Get \(XUIButton\) hidden", InWorld.Run("show"));
+            Assert.Equal(money + GameServer.Jobs.RewardHandlers.RewardMoney, Locked(p => p.Money));
+            InWorld.Run("click DlgAward m_Button_Close");
+        }
+
+        // 71: the award window's phone-credit page draws the first day's award (phone credit), asks for the number, which
+        // is sent for the credit; the draw button is gone for the day.
+        [Fact]
+        public void PhoneCreditDrawnAndTheNumberSent()
+        {
+            InWorld.Enter(true);
+            Assert.Contains("m_Label_F0 (XUILabel): 10", OpenAwardPage(0));
+            InWorld.Run("click DlgAward m_Button_R_F0_Award");
+            Assert.Matches("^DlgAwardInfo visible", InWorld.Run("wait DlgAwardInfo 100"));
+            InWorld.Run("type DlgAwardInfo m_Input_Other 13800000000");
+            InWorld.Run("click DlgAwardInfo m_Button_Ok");
+            Assert.True(InWorld.Pump(() => !DlgAwardInfo.singleton.IsVisible()));
+            Assert.Equal(new[] { "13800000000:10" }, Locked(p => p.PhoneCredits.ToArray()));
+            Assert.False(DlgAward.singleton.uiBehaviour.m_Button_R_F0_Award.IsVisible());
+            InWorld.Run("click DlgAward m_Button_Close");
+        }
+
+        // 74: the award window's achievement page lists challenge.csv's first achievement (reached at level 1); its take
+        // button takes it, and the next one (level 10) follows in its row.
+        [Fact]
+        public void AchievementRewardTaken()
+        {
+            InWorld.Enter();
+            OpenAwardPage(6);
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("[0] 1/1")));
+            ulong money = Locked(p => p.Money);
+            InWorld.Run("click DlgAward m_Function6_List[0]/Button_Get");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Achieves.Contains(1))));
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Achieve_Award_Success")));
+            Assert.Matches(@"m_Function6_List \(XUIList\)\s+\[0\] \d+/10\s", InWorld.Run("show"));
+            Assert.Equal(money + GameServer.Jobs.RewardHandlers.RewardMoney, Locked(p => p.Money));
+            InWorld.Run("click DlgAward m_Button_Close");
+        }
+
+        // 70, 71, 74 rules: an award is taken once and only when reached; the phone credit is drawn once a day.
+        [Fact]
+        public void AwardsTakenOnceAndOnlyWhenReached()
+        {
+            InWorld.Enter(true);
+            ulong money = Locked(p => p.Money);
+            Award.Instance.SendMsgReqGetAward(0, 1);
+            Award.Instance.SendMsgReqGetAward(0, 1);
+            Award.Instance.SendMsgReqGetAward(1, 1);
+            Achievement.Instance.SendMsgReqAchieveReward(new client.protocol.AchieveNode { m_wAchieveID = 2 });
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_DrawPhoneCharge());
+            Client.Instance.Network.Send(new client.protocol.PtcC2GReq_DrawPhoneCharge());
+            Assert.True(InWorld.Pump(() => PhoneAward.Instance.TodayDrawn()));
+            InWorld.Pump(() => false, 30);
+            Assert.Equal(new[] { 1 }, Locked(p => System.Linq.Enumerable.ToArray(p.ServerAwardsGot)));
+            Assert.Equal(money + GameServer.Jobs.RewardHandlers.RewardMoney, Locked(p => p.Money));
+            Assert.Empty(Locked(p => p.Achieves));
+            Assert.Equal(1, Locked(p => p.PhoneDays));
         }
 
         // 78: the information center lists the notices inside their date window and drops the expired one.

@@ -1,7 +1,9 @@
-// Stand-in of the game server: sign-in, online-time rewards, server notices, achievements, growth plan, invite and gift codes.
+// Stand-in of the game server: sign-in, online-time rewards, server notices, achievements, the award window's awards
+// (activity, level-up and new-server awards, growth plan, phone credit), invite and gift codes.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using client.protocol;
 
@@ -10,7 +12,8 @@ namespace GameServer.Jobs
     public static class RewardHandlers
     {
         public const uint GrowPlanGold = 1000, RewardMoney = 1000;
-        public const byte GrowPlanVip = 2;
+        // The server's opening time, from which the new-server awards count.
+        private static readonly uint s_Opened = (uint)World.Now();
 
         public static void Register(World w)
         {
@@ -21,6 +24,7 @@ namespace GameServer.Jobs
                 if (c.InWorld && c.Role != null)
                 {
                     c.Send(OnlineInfo(c.Role));
+                    c.Send(PhoneInfo(c.Role));
                     SendNotices(c);
                 }
             };
@@ -29,17 +33,127 @@ namespace GameServer.Jobs
             w.Handlers[90250] = JobHandlers.InWorld(OnOnlineReward);
             w.Handlers[6330] = JobHandlers.InWorld(OnAchieveList);
             w.Handlers[6334] = JobHandlers.InWorld(OnAchieveReward);
-            w.Handlers[6780] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_MyGrowPlanInfo { m_btIsBuyGrowPlan = (byte)(p.GrowPlanBought ? 1 : 0) }));
+            w.Handlers[6780] = JobHandlers.InWorld(OnGrowPlanInfo);
             w.Handlers[6782] = JobHandlers.InWorld(OnBuyGrowPlan);
+            w.Handlers[6784] = JobHandlers.InWorld(OnGrowPlanAward);
+            w.Handlers[6343] = JobHandlers.InWorld(OnActivityRewardList);
+            w.Handlers[6345] = JobHandlers.InWorld(OnActivityReward);
+            w.Handlers[6770] = JobHandlers.InWorld(OnServerAwardList);
+            w.Handlers[6772] = JobHandlers.InWorld(OnServerAward);
             w.Handlers[90257] = (world, c, m) => { if (c.Role != null) c.Send(InviteInfo(world, c.Role)); };
             w.Handlers[90255] = (world, c, m) => { if (c.InWorld && c.Role != null) OnUseInviteCard(world, c, c.Role, (PtcC2GReq_UseInviteCard)m); };
             w.Handlers[90259] = (world, c, m) => { if (c.InWorld && c.Role != null) OnInviteNumReward(world, c, c.Role, (PtcC2GReq_GetInviteNumReward)m); };
             w.Handlers[1215] = JobHandlers.InWorld(OnCheckCard);
             // No JD card promotion runs on this server, and nothing the player paid was ever credited.
             w.Handlers[6786] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_GetJDCardInfo { m_btIsOpen = 0, m_dwMyAddGold = 0 }));
-            // Nor a phone-credit promotion: nothing to draw, and no phone number is ever topped up.
-            w.Handlers[90150] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_DrawPhoneCharge { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
-            w.Handlers[90152] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_PhoneChargeResult { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL }));
+            w.Handlers[90150] = JobHandlers.InWorld(OnDrawPhoneCharge);
+            w.Handlers[90152] = JobHandlers.InWorld(OnPhoneNumber);
+        }
+
+        // The phone-credit promotion (data/phonecharge.csv): one draw a day, day n of the player's draws giving row n's
+        // phone credit (for which the player then names a number) or bind gold; open while a row is left.
+        private static string[] PhoneRow(int day)
+        {
+            return ServerData("phonecharge.csv").Find(r => r.Length >= 3 && int.Parse(r[0]) == day);
+        }
+
+        private static PtcG2CNty_PhoneChargeInfo PhoneInfo(PlayerState p)
+        {
+            bool drawn = p.PhoneDrawDay == DateTime.Now.Date;
+            string[] row = PhoneRow(drawn ? p.PhoneDays : p.PhoneDays + 1);
+            return new PtcG2CNty_PhoneChargeInfo
+            {
+                m_bIsOpen = row != null, m_bIsAccept = drawn, m_btPhoneChargeDays = (byte)p.PhoneDays,
+                m_dwPhoneCharge = row == null ? 0 : uint.Parse(row[1]), m_dwBindGold = row == null ? 0 : uint.Parse(row[2]),
+            };
+        }
+
+        private static void OnDrawPhoneCharge(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CNty_PhoneChargeInfo info = PhoneInfo(p);
+            PtcG2CRes_DrawPhoneCharge res = new PtcG2CRes_DrawPhoneCharge();
+            if (info.m_bIsAccept) res.m_nResult = EMsgResult.WM_PHONECHARGE_ALREADYDRAWED;
+            else if (!info.m_bIsOpen) res.m_nResult = EMsgResult.WM_PHONECHARGE_OUTOFTIME;
+            else
+            {
+                p.PhoneDrawDay = DateTime.Now.Date;
+                p.PhoneDays++;
+                p.PhoneChargeOwed += info.m_dwPhoneCharge;
+                res.m_dwPhoneCharge = info.m_dwPhoneCharge;
+                res.m_dwBindGold = info.m_dwBindGold;
+                DungeonHandlers.Give(c, p, 0, 0, info.m_dwBindGold, new List<ClientItemBrief>());
+            }
+            c.Send(res);
+        }
+
+        // The number for the credit drawn: all digits, and the credit the player is owed; it is recorded for the credit.
+        private static void OnPhoneNumber(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_PhoneNumber req = (PtcC2GReq_PhoneNumber)m;
+            string number = Encoding.UTF8.GetString(req.m_strPhoneNumber.getBytes()).TrimEnd('\0');
+            PtcG2CRes_PhoneChargeResult res = new PtcG2CRes_PhoneChargeResult { m_nResult = EMsgResult.WM_MSG_RESULT_FAIL };
+            if (p.PhoneChargeOwed > 0 && req.m_dwPhoneCharge == p.PhoneChargeOwed && number.Length > 0 && number.All(char.IsDigit))
+            {
+                res.m_nResult = EMsgResult.WM_MSG_RESULT_SUCCESS;
+                p.PhoneCredits.Add(number + ":" + p.PhoneChargeOwed);
+                p.PhoneChargeOwed = 0;
+            }
+            c.Send(res);
+        }
+
+        // The activity rewards (activity/activityreward.csv, by row number), each taken once.
+        private static void OnActivityRewardList(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_ActivityRewardList res = new PtcG2CRes_ActivityRewardList();
+            for (int id = 1; id <= DungeonHandlers.Table(Path.Combine("activity", "activityreward.csv")).Count; id++)
+            {
+                res.m_oVecList.Add(new ActivityRewardNode { m_btID = (byte)id, m_nState = p.ActivityRewardsGot.Contains(id) ? EActivityRewardGetType.EARGT_ALDER_GET : EActivityRewardGetType.EARGT_CAN_GET });
+            }
+            c.Send(res);
+        }
+
+        private static void OnActivityReward(Connection c, PlayerState p, Protocol m)
+        {
+            byte id = ((PtcC2GReq_GetActivityReward)m).m_btID;
+            PtcG2CRes_GetActivityReward res = new PtcG2CRes_GetActivityReward { m_btID = id };
+            if (id < 1 || id > DungeonHandlers.Table(Path.Combine("activity", "activityreward.csv")).Count) res.m_nResult = EMsgResult.WM_ACTIVITYREWARD_NOT_OPEN;
+            else if (!p.ActivityRewardsGot.Add(id)) res.m_nResult = EMsgResult.WM_ACTIVITYREWARD_ALDER_GET;
+            else DungeonHandlers.Give(c, p, RewardMoney, 0, 0, new List<ClientItemBrief>());
+            c.Send(res);
+        }
+
+        // The new-server (0) and level-up (1) awards: a new-server row is reached on its login day at its level, a
+        // level-up row at its level; each is taken once.
+        private static List<Dictionary<string, string>> ServerAwards(byte type)
+        {
+            return DungeonHandlers.Table(Path.Combine("rewardintegration", type == 0 ? "newserverreward.csv" : "levelupreward.csv"));
+        }
+
+        private static void OnServerAwardList(Connection c, PlayerState p, Protocol m)
+        {
+            byte type = ((PtcC2GReq_ServerActivityList)m).m_btActivityType;
+            PtcG2CRes_ServerAchieveList res = new PtcG2CRes_ServerAchieveList { m_btActivityType = type, m_dwStartServerTime = s_Opened, m_dwServerCurTime = (uint)World.Now() };
+            foreach (Dictionary<string, string> row in ServerAwards(type))
+            {
+                ushort id = (ushort)DungeonHandlers.Int(row, "ID");
+                res.m_oVecRList.Add(new ServerActivityNode { m_wActivityInTableID = id, m_dwAchieveNum = type == 0 ? p.LoginDays : p.Level, m_btAlderGet = (byte)(p.ServerAwardsGot.Contains(type << 16 | id) ? 1 : 0) });
+            }
+            c.Send(res);
+        }
+
+        private static void OnServerAward(Connection c, PlayerState p, Protocol m)
+        {
+            PtcC2GReq_GetServerAchieveReward req = (PtcC2GReq_GetServerAchieveReward)m;
+            PtcG2CRes_GetServerAchieveReward res = new PtcG2CRes_GetServerAchieveReward { m_btActivityType = req.m_btActivityType, m_wActivityInTableID = req.m_wActivityInTableID };
+            Dictionary<string, string> row = ServerAwards(req.m_btActivityType).Find(r => DungeonHandlers.Int(r, "ID") == req.m_wActivityInTableID);
+            bool reached = row != null && (req.m_btActivityType == 0
+                ? p.LoginDays >= DungeonHandlers.Int(row, "LoginDay") && p.Level >= DungeonHandlers.Int(row, "NeedLv") && p.LoginDays >= DungeonHandlers.Int(row, "Charge")
+                : p.Level >= DungeonHandlers.Int(row, "Lv"));
+            if (row == null) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ACTIVE;
+            else if (!reached) res.m_nResult = EMsgResult.WM_MSG_RESULT_CANNOT_GET_ACTIVE_AWARD;
+            else if (!p.ServerAwardsGot.Add(req.m_btActivityType << 16 | req.m_wActivityInTableID)) res.m_nResult = EMsgResult.WM_MSG_RESULT_ACTIVE_AWARD_ALDER_GET;
+            else DungeonHandlers.Give(c, p, RewardMoney, 0, 0, new List<ClientItemBrief>());
+            c.Send(res);
         }
 
         // A file of the stand-in's own data (stubs/GameServer/data: what a server keeps and a client never ships).
@@ -223,11 +337,39 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
+        // The growth plan (rewardintegration/growplan.csv): bought for GrowPlanGold diamonds at the first row's level and VIP
+        // level; then each row's award is taken once at its level.
+        private static List<Dictionary<string, string>> GrowPlan()
+        {
+            return DungeonHandlers.Table(Path.Combine("rewardintegration", "growplan.csv"));
+        }
+
+        private static void OnGrowPlanInfo(Connection c, PlayerState p, Protocol m)
+        {
+            PtcG2CRes_MyGrowPlanInfo res = new PtcG2CRes_MyGrowPlanInfo { m_btIsBuyGrowPlan = (byte)(p.GrowPlanBought ? 1 : 0) };
+            for (int i = 1; i <= GrowPlan().Count; i++) res.m_oVecGetAwardTeag.Add((byte)(p.GrowPlanTaken.Contains(i) ? 1 : 0));
+            c.Send(res);
+        }
+
+        private static void OnGrowPlanAward(Connection c, PlayerState p, Protocol m)
+        {
+            byte index = ((PtcC2GReq_GetGrowPlanAward)m).m_btIndex;
+            List<Dictionary<string, string>> plan = GrowPlan();
+            PtcG2CRes_GetGrowPlanAward res = new PtcG2CRes_GetGrowPlanAward { m_btIndex = index };
+            if (!p.GrowPlanBought) res.m_nResult = EMsgResult.WM_GROWPLAN_NOT_BUY_GROW_PLAN;
+            else if (index < 1 || index > plan.Count || p.Level < DungeonHandlers.Int(plan[index - 1], "NeedLevel")) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_LEVEL;
+            else if (!p.GrowPlanTaken.Add(index)) res.m_nResult = EMsgResult.WM_GROWPLAN_ALDER_GET_GROW_PLAN;
+            else DungeonHandlers.Give(c, p, RewardMoney, 0, 0, new List<ClientItemBrief>());
+            c.Send(res);
+        }
+
         private static void OnBuyGrowPlan(Connection c, PlayerState p, Protocol m)
         {
             PtcG2CRes_BuyMyGrowPlan res = new PtcG2CRes_BuyMyGrowPlan();
+            Dictionary<string, string> first = GrowPlan().Count > 0 ? GrowPlan()[0] : null;
             if (p.GrowPlanBought) res.m_nResult = EMsgResult.WM_GROWPLAN_ALDER_BUY_GROW_PLAN;
-            else if (p.VipLevel < GrowPlanVip) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL;
+            else if (first == null || p.Level < DungeonHandlers.Int(first, "NeedLevel")) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_LEVEL;
+            else if (p.VipLevel < DungeonHandlers.Int(first, "NeedVipLv")) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_VIPLEVEL;
             else if (p.Gold < GrowPlanGold) res.m_nResult = EMsgResult.WM_MSG_RESULT_NO_ENOUGH_GOLD;
             else
             {
@@ -285,7 +427,7 @@ namespace GameServer.Jobs
             c.Send(res);
         }
 
-        // A count reward is taken once, when as many players as its PeopleTarget used the player's code.
+        // A count reward (its row's item) is taken once, when as many players as its PeopleTarget used the player's code.
         private static void OnInviteNumReward(World w, Connection c, PlayerState p, PtcC2GReq_GetInviteNumReward req)
         {
             Dictionary<string, string> row = DungeonHandlers.Table(Path.Combine("invitecode", "inviteaward.csv")).Find(r => DungeonHandlers.Int(r, "ID") == req.m_dwID);
@@ -294,8 +436,9 @@ namespace GameServer.Jobs
             else if (!p.InviteRewardsGot.Add(req.m_dwID)) res.m_nResult = EMsgResult.WM_INVITE_ACHIEVEMENT_ALREADY_GET;
             else
             {
-                p.Money += RewardMoney;
-                JobHandlers.SendMoney(c, p);
+                List<ClientItemBrief> items = new List<ClientItemBrief>();
+                if (DungeonHandlers.Int(row, "ItemID") != 0) items.Add(new ClientItemBrief { m_dwItemID = (uint)DungeonHandlers.Int(row, "ItemID"), m_dwItemNum = (uint)DungeonHandlers.Int(row, "ItemNum") });
+                DungeonHandlers.Give(c, p, 0, 0, 0, items);
             }
             c.Send(res);
             c.Send(InviteInfo(w, p));

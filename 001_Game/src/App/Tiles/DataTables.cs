@@ -13,11 +13,20 @@ namespace App.Tiles
 
 		public static DataTables Instance() { return instance; }
 
-		// The reward tiers of an activity state (Game.Logic.Reward.enumAwardType). The main tables keep no
-		// item lists for these states, so the answer is none and the caller hides its rows.
+		// The reward tiers of an activity state (Game.Logic.Reward.enumAwardType): the invitation's (6) are the invite
+		// count rewards (invitecode\inviteaward.csv, the award window's invite page), one item each; the main tables keep
+		// no item lists for the other states, so their callers hide their rows.
 		public List<AwardGroup> getActStateData(int state)
 		{
-			return new List<AwardGroup>();
+			List<AwardGroup> tiers = new List<AwardGroup>();
+			if (state == (int)Game.Logic.Reward.enumAwardType.Invite)
+			{
+				foreach (Game.DataInviteaward row in Game.DataInviteawardManager.Instance.DataList)
+				{
+					tiers.Add(new AwardGroup(new int[] { row.ItemID }, new int[] { row.ItemNum }));
+				}
+			}
+			return tiers;
 		}
 
 		// The gift of an activity; first recharge (8) reads the first-pay table as DlgFirstTopup does.

@@ -6,17 +6,23 @@ namespace Game
     {
         public int ID { get; private set; }
         public int PeopleTarget { get; private set; }
+        public int ItemID { get; private set; }
+        public int ItemNum { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
             packet.Write(ID);
             packet.Write(PeopleTarget);
+            packet.Write(ItemID);
+            packet.Write(ItemNum);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
             ID = packet.ReadInt32();
             PeopleTarget = packet.ReadInt32();
+            ItemID = packet.ReadInt32();
+            ItemNum = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

@@ -92,6 +92,7 @@ namespace Game.Logic
             {
                 DlgAwardInfo.singleton.SetVisible(true);
             }
+            DlgAward.singleton.Refresh();
             Award.Instance.SetNeedCheckAward();
             NotifyCenter.Instance.CheckNotifyItems();
         }

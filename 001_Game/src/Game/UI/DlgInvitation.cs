@@ -32,6 +32,20 @@ namespace Game.UI
             }
         }
 
+        // A panel without its layout (development mode) has no fixed rows; it gets a tier row for each reward tier, with the
+        // item list (under the name OnRefresh looks it up by) and a slot for each item.
+        public override void Init()
+        {
+            foreach (AwardGroup tier in DataTables.Instance().getActStateData(6))
+            {
+                UnityEngine.GameObject slots = new UnityEngine.GameObject(StringTable.CachedString2191());
+                slots.transform.parent = base.ShowDpad().m_List_Award.AddListItem().gameObject.transform;
+                IXUIList list = slots.AddComponent<XUIList>();
+                list.Init();
+                foreach (int id in tier.getUinum()) list.AddListItem();
+            }
+        }
+
         protected override void OnShow()
         {
             // All three share buttons need account type 501; the message button also needs
