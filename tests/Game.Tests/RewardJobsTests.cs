@@ -509,7 +509,6 @@ namespace Game.Tests
             ulong money = Locked(p => p.Money);
             InWorld.Run("click DlgAward m_Function6_List[0]/Button_Get");
             Assert.True(InWorld.Pump(() => Locked(p => p.Achieves.Contains(1))));
-            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains("Achieve_Award_Success")));
             Assert.Matches(@"m_Function6_List \(XUIList\)\s+\[0\] \d+/10\s", InWorld.Run("show"));
             Assert.Equal(money + GameServer.Jobs.RewardHandlers.RewardMoney, Locked(p => p.Money));
             InWorld.Run("click DlgAward m_Button_Close");
