@@ -495,6 +495,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => !DlgAwardInfo.singleton.IsVisible()));
             Assert.Equal(new[] { "13800000000:10" }, Locked(p => p.PhoneCredits.ToArray()));
             Assert.False(DlgAward.singleton.uiBehaviour.m_Button_R_F0_Award.IsVisible());
+            Assert.Contains("m_Label_F0_Already_Time (XUILabel): 1", InWorld.Run("show"));
             InWorld.Run("click DlgAward m_Button_Close");
         }
 
@@ -509,7 +510,7 @@ namespace Game.Tests
             ulong money = Locked(p => p.Money);
             InWorld.Run("click DlgAward m_Function6_List[0]/Button_Get");
             Assert.True(InWorld.Pump(() => Locked(p => p.Achieves.Contains(1))));
-            Assert.Matches(@"m_Function6_List \(XUIList\)\s+\[0\] \d+/10\s", InWorld.Run("show"));
+            Assert.True(InWorld.Pump(() => System.Text.RegularExpressions.Regex.IsMatch(InWorld.Run("show"), @"m_Function6_List \(XUIList\)\s+\[0\] \d+/10\s")));
             Assert.Equal(money + GameServer.Jobs.RewardHandlers.RewardMoney, Locked(p => p.Money));
             InWorld.Run("click DlgAward m_Button_Close");
         }

@@ -84,6 +84,7 @@ namespace GameServer.Jobs
                 DungeonHandlers.Give(c, p, 0, 0, info.m_dwBindGold, new List<ClientItemBrief>());
             }
             c.Send(res);
+            c.Send(PhoneInfo(p));
         }
 
         // The number for the credit drawn: all digits, and the credit the player is owed; it is recorded for the credit.

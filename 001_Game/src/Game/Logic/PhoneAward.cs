@@ -70,6 +70,7 @@ namespace Game.Logic
         public void OnNtfForPhoneAwardInfo(PtcG2CNty_PhoneChargeInfo msg)
         {
             PhoneActiviytInfo = msg;
+            DlgAward.singleton.Refresh();
             Award.Instance.SetNeedCheckAward();
             NotifyCenter.Instance.CheckNotifyItems();
         }

@@ -36,8 +36,9 @@ namespace Game.UI
 			{
 				IXUIListItem item = uiBehaviour.m_List_Recharge.GetItemByIndex(i);
 				item.Data = products[i];
-				item.SetText(0, string.Format(LocalString.Instance.Get("Charge_RechargeDesc"), products[i].Recharge));
-				item.SetText(1, string.Format(LocalString.Instance.Get("Charge_MoneyDesc"), products[i].NeedRmb));
+				bool month = products[i].Type == DataDiamond.DataDiamondType.DataDiamondType_MonthCard;
+				item.SetText(0, string.Format(LocalString.Instance.Get(month ? "Charge_MonthCardDesc" : "Charge_RechargeDesc"), products[i].Recharge));
+				item.SetText(1, string.Format(LocalString.Instance.Get(month ? "Charge_MonthCardMoney" : "Charge_MoneyDesc"), products[i].NeedRmb));
 			}
 			DataVip vip = DataVipManager.Instance.GetDataByLevel(PlayerRole.Instance.VipLv);
 			uiBehaviour.m_Label_Infor2_1.SetText(string.Format(LocalString.Instance.Get("Charge_NowVip"), PlayerRole.Instance.VipLv));
