@@ -329,11 +329,16 @@ namespace GameServer
             Jobs.MsgFamilyHandlers.SendOnEnter(c, p);
         }
 
-        // The NPCs of the map stand in the shipped npc table (csv/npc.csv: NpcId, ..., NpcMapX, NpcMapY, NpcMapId, ...).
+        // The NPCs of the map stand in the shipped npc table (csv/npc.csv: NpcId, ..., NpcMapX, NpcMapY, NpcMapId, ...);
+        // the players of the map are the others in world outside a dungeon (as on entering).
         public static void SendSight(Connection c, uint mapId)
         {
             PtcG2CNtf_EnterSight sight = new PtcG2CNtf_EnterSight();
             sight.m_oVecNpcInfo.AddRange(MapNpcs(mapId));
+            foreach (Connection o in Jobs.WorldHandlers.Others(c.World, c).FindAll(o => o.Role.RunEctype == 0))
+            {
+                sight.m_oVecPlayerInfo.Add(Jobs.WorldHandlers.Snapshot(o.Role));
+            }
             c.Send(sight);
         }
 

@@ -76,6 +76,8 @@ namespace Host
                         return Select(Control(a[1], a[2]), int.Parse(a[3]), a[1] + "." + a[2]);
                     case "platform":
                         return Platform(a.Length > 1 ? commandLine.Trim().Substring(a[0].Length).Trim() : string.Empty);
+                    case "pause":
+                        return Pause(bool.Parse(a[1]));
                     case "show":
                         return Show();
                     case "log":
@@ -104,6 +106,18 @@ namespace Host
             GameObject.Find("GamePortal").SendMessage("OnMessage", message);
             Frames(1);
             return "platform " + message;
+        }
+
+        // The app goes to the background (true) or comes back (false): the engine's OnApplicationPause to every object,
+        // then one frame.
+        public string Pause(bool pause)
+        {
+            foreach (GameObject go in HostLoop.AllObjects())
+            {
+                go.SendMessage("OnApplicationPause", pause, SendMessageOptions.DontRequireReceiver);
+            }
+            Frames(1);
+            return "pause " + pause;
         }
 
         public string Frames(int count)

@@ -30,12 +30,14 @@ namespace GameServer.Jobs
             w.Handlers[90132] = JobHandlers.InWorld(OnBuy);
         }
 
-        // Pet hunting opens with the pet system, the imps' page with the devil form (sent again as the level rises).
+        // Each page of pageopen.csv opens at its level (sent again as the level rises).
         public static PtcG2CNtf_PageOpenList Pages(PlayerState p)
         {
             PtcG2CNtf_PageOpenList res = new PtcG2CNtf_PageOpenList();
-            res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)Game.Logic.PageName.PetHunting, m_bIsOpen = p.Level >= PlayerState.SystemOpenLevel[5] });
-            res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)Game.Logic.PageName.CorpseDemon, m_bIsOpen = p.DevilUnlocked });
+            foreach (Dictionary<string, string> row in DungeonHandlers.Table("pageopen.csv"))
+            {
+                res.m_oVecPageOpenList.Add(new PageOpenInfo { m_btPageID = (byte)DungeonHandlers.Int(row, "PageId"), m_bIsOpen = p.Level >= DungeonHandlers.Int(row, "OpenLevel") });
+            }
             return res;
         }
 

@@ -15,7 +15,6 @@ namespace GameServer
         public bool IsDevil;
         public readonly HashSet<ushort> FinishedNovice = new HashSet<ushort>();
         public uint StoryEnds;
-        public const byte DevilMaxRank = 5, DevilStarsPerRank = 5;
         public readonly Dictionary<byte, DevilData> Devils = new Dictionary<byte, DevilData>();
         // The monsters alive in the room of the dungeon run, by their id in sight.
         public readonly Dictionary<uint, Foe> RunMonsters = new Dictionary<uint, Foe>();

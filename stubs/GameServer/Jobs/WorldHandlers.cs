@@ -11,7 +11,7 @@ namespace GameServer.Jobs
     {
         public static void Register(World w)
         {
-            // After the login area's enter-world reply: the systems opened for the level, and the others in sight.
+            // After the login area's enter-world reply: the systems opened for the level; the others see the player come.
             Handler enter = w.Handlers[1010];
             w.Handlers[1010] = (w2, c, m) =>
             {
@@ -50,17 +50,12 @@ namespace GameServer.Jobs
                 devils.m_oVecImpList.Add(new ImpInfo { m_btID = imp.Key, m_btLevel = imp.Value.Level, m_dwOnlyID = imp.Value.OnlyId, m_dwExp = imp.Value.Exp });
             }
             c.Send(devils);
-            PtcG2CNtf_EnterSight others = new PtcG2CNtf_EnterSight();
+            // The others in sight came with the city's sight (LoginHandlers.SendSight); they see the player come.
             PtcG2CNtf_EnterSight me = new PtcG2CNtf_EnterSight();
             me.m_oVecPlayerInfo.Add(Snapshot(p));
             foreach (Connection o in Others(w, c))
             {
-                others.m_oVecPlayerInfo.Add(Snapshot(o.Role));
                 o.Send(me);
-            }
-            if (others.m_oVecPlayerInfo.Count > 0)
-            {
-                c.Send(others);
             }
         }
 
@@ -72,7 +67,7 @@ namespace GameServer.Jobs
             Broadcast(c, leave);
         }
 
-        private static SnapShotPlayerData Snapshot(PlayerState p)
+        public static SnapShotPlayerData Snapshot(PlayerState p)
         {
             SnapShotPlayerData s = new SnapShotPlayerData { m_dwID = p.RoleId, m_fPosX = p.PosX, m_fPosY = p.PosY, m_btProf = p.Profession, m_bIsDevil = p.IsDevil, m_dwHP = p.HP, m_dwHPMax = p.MaxHP };
             s.m_strName.replace(Encoding.UTF8.GetBytes(p.Name));
@@ -80,7 +75,7 @@ namespace GameServer.Jobs
         }
 
         // The other players in the world (the stand-in has one city).
-        private static List<Connection> Others(World w, Connection c)
+        public static List<Connection> Others(World w, Connection c)
         {
             return w.Connections.FindAll(o => o != c && o.InWorld && o.Role != null && o.Role.Online == o);
         }
@@ -226,27 +221,30 @@ namespace GameServer.Jobs
             c.Send(new PtcG2CRes_DevilResult { m_wresult = (ushort)r });
         }
 
-        // A boost adds a star; five stars make the next rank, up to the top rank.
+        // A boost pays the devilgrowth.csv row of the force's rank and star (its level, money and items) and moves to
+        // the next row: the rank's next star, else the next rank's first; past the last row the force is at its top.
         private static void OnDevilBoost(Connection c, PlayerState p, Protocol m)
         {
             DevilData d;
-            EMsgResult r;
-            if (!p.Devils.TryGetValue(((PtcC2GReq_DevilBoost)m).m_btForce, out d))
+            p.Devils.TryGetValue(((PtcC2GReq_DevilBoost)m).m_btForce, out d);
+            List<Dictionary<string, string>> rows = DungeonHandlers.Table(System.IO.Path.Combine("devil", "devilgrowth.csv"))
+                .FindAll(x => d != null && DungeonHandlers.Int(x, "ForceID") == d.m_btForceID);
+            Func<int, int, Dictionary<string, string>> at = (rank, star) => rows.Find(x => DungeonHandlers.Int(x, "Rank") == rank && DungeonHandlers.Int(x, "Star") == star);
+            Dictionary<string, string> row = d == null ? null : at(d.m_btRank, d.m_btStar);
+            Dictionary<string, string> next = d == null ? null : at(d.m_btRank, d.m_btStar + 1) ?? at(d.m_btRank + 1, 0);
+            int itemId = DungeonHandlers.Int(row, "CostItemID"), itemNum = DungeonHandlers.Int(row, "CostItemNum");
+            EMsgResult r = d == null ? EMsgResult.WM_DEVIL_ACTIVE_FAIL
+                : row == null || next == null ? EMsgResult.WM_DEVIL_BOOST_MAX
+                : p.Level < DungeonHandlers.Int(row, "NeedLv") ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_LEVEL
+                : p.Money < (ulong)DungeonHandlers.Int(row, "CostMoney") ? EMsgResult.WM_MSG_RESULT_NO_ENOUGH_MONEY
+                : p.CountItem((uint)itemId) < itemNum ? EMsgResult.WM_MSG_RESULT_NO_ITEM : EMsgResult.WM_DEVIL_BOOST_SUCCESS;
+            if (r == EMsgResult.WM_DEVIL_BOOST_SUCCESS)
             {
-                r = EMsgResult.WM_DEVIL_ACTIVE_FAIL;
-            }
-            else if (d.m_btRank >= PlayerState.DevilMaxRank)
-            {
-                r = EMsgResult.WM_DEVIL_BOOST_MAX;
-            }
-            else
-            {
-                if (++d.m_btStar >= PlayerState.DevilStarsPerRank)
-                {
-                    d.m_btStar = 0;
-                    d.m_btRank++;
-                }
-                r = EMsgResult.WM_DEVIL_BOOST_SUCCESS;
+                p.Money -= (ulong)DungeonHandlers.Int(row, "CostMoney");
+                JobHandlers.SendItems(c, p.TakeItem((uint)itemId, (uint)itemNum));
+                JobHandlers.SendMoney(c, p);
+                d.m_btRank = (byte)DungeonHandlers.Int(next, "Rank");
+                d.m_btStar = (byte)DungeonHandlers.Int(next, "Star");
                 c.Send(new PtcG2CRes_DevilInfo { m_oDevil = d });
             }
             c.Send(new PtcG2CRes_DevilResult { m_wresult = (ushort)r });

@@ -6,17 +6,20 @@ namespace Game
     {
         public int PageId { get; private set; }
         public string Tips { get; private set; }
+        public int OpenLevel { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
             packet.Write(PageId);
             packet.Write(Tips);
+            packet.Write(OpenLevel);
         }
 
         public void Deserialize(DynamicPacket packet)
         {
             PageId = packet.ReadInt32();
             Tips = packet.ReadString();
+            OpenLevel = packet.ReadInt32();
         }
 
         public void CorrectString(StringFileReader reader)

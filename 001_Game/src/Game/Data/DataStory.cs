@@ -13,6 +13,8 @@ namespace Game
         public int PlayerDead { get; private set; }
         public List<int> NPCID { get; private set; }
         public List<string> Action { get; private set; }
+        public int Speaker { get; private set; }
+        public string Text { get; private set; }
 
         public void Serialize(DynamicPacket packet)
         {
@@ -25,6 +27,8 @@ namespace Game
             packet.Write(PlayerDead);
             packet.Write(NPCID);
             packet.Write(Action);
+            packet.Write(Speaker);
+            packet.Write(Text);
         }
 
         public void Deserialize(DynamicPacket packet)
@@ -40,10 +44,13 @@ namespace Game
             List<string> action;
             packet.Read(out action);
             Action = action;
+            Speaker = packet.ReadInt32();
+            Text = packet.ReadString();
         }
 
         public void CorrectString(StringFileReader reader)
         {
+            Text = reader.GetString(Text);
         }
     }
 

@@ -89,6 +89,11 @@ namespace Game.UI
                 row.GetUIObject("Sprite_New");
                 row.GetUIObject("Checkmark");
             }
+            // And the strengthen page's ten star slots (RefreshDevilManIntensify).
+            for (int i = uiBehaviour.m_List_Star.Count; i < 10; i++)
+            {
+                uiBehaviour.m_List_Star.AddListItem();
+            }
         }
         public override void Reset()
         {

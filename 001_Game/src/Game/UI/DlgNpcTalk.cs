@@ -107,8 +107,12 @@ namespace Game.UI
                     RefreshTaskDialog();
                     break;
                 case DialogType.Story:
-                    SetTalk(string.Empty, string.Empty);
-                    StoryManager.Instance.ShowNpcAnimAndEffect();
+                    // The story step's speaker (an npc.csv row) and text.
+                    StoryManager story = StoryManager.Instance;
+                    DataStory step = null == story.m_StoryInfos ? null : story.GetCurrentStory();
+                    DataNpc speaker = null == step ? null : DataNpcManager.Instance.GetDataByNpcId(step.Speaker);
+                    SetTalk(null == speaker ? null : speaker.NpcName, null == step ? null : step.Text);
+                    story.ShowNpcAnimAndEffect();
                     break;
                 default:
                     SetTalk(string.Empty, string.Empty);

@@ -33,6 +33,35 @@ namespace Game.UI
             }
         }
 
+        /// <summary>
+        /// A panel without its layout (development mode) has no rows; it gets the layout's five, each with the parts
+        /// that OnRefresh and RegisterEvent find by name: the role's group (name, level, portrait), the deletion mark
+        /// and the create button.
+        /// </summary>
+        public override void Init()
+        {
+            GameObject row = new GameObject("Item");
+            Transform have = RowPart(row.transform, StringTable.CachedString2890(), "XUIGroup");
+            RowPart(have, StringTable.CachedString2159(), "XUILabel");
+            RowPart(have, StringTable.CachedString2158(), "XUILabel");
+            RowPart(have, StringTable.CachedString2245(), "XUIPicture");
+            RowPart(row.transform, StringTable.CachedString2891(), "XUIGroup");
+            RowPart(row.transform, StringTable.CachedString2892(), "XUIButton");
+            for (int i = ShowDpad().m_List_Player.Count; i < 5; i++)
+            {
+                ShowDpad().m_List_Player.AddListItem(row);
+            }
+            UnityEngine.Object.Destroy(row);
+        }
+
+        static Transform RowPart(Transform parent, string name, string kind)
+        {
+            GameObject part = new GameObject(name);
+            part.transform.parent = parent;
+            part.AddComponent(kind);
+            return part.transform;
+        }
+
         public override bool HideStick()
         {
             return true;
@@ -100,9 +129,6 @@ namespace Game.UI
                 OnBackClick(null);
                 return;
             }
-            // Without a prefab the list brings no rows of its own: one per role plus the create slot, at most five.
-            while (ShowDpad().m_List_Player.Count < Math.Min(5, m.m_oVecRoles.Count + 1) && ShowDpad().m_List_Player.AddListItem() != null) { }
-
             // Rows are capped at five and at the list's item count. Row i below the role count shows
             // that character, the row at exactly the role count becomes the create slot, and later
             // rows are hidden. With three characters and five rows, rows 0–2 show characters, row
