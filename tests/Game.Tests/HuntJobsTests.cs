@@ -75,7 +75,8 @@ namespace Game.Tests
             InWorld.Run("click DlgPetTrain m_Button_Close");
         }
 
-        // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab's summon activates imp 1.
+        // 29: at the devil's level the HUD's devil button opens the devil window; its servant tab lists the six imps
+        // (devil/imp.csv) and its summon activates imp 1.
         // Its level-up button opens the level-up panel, whose OK (short of level 2's experience) opens the challenges as the
         // server lists them; each challenge's stage played and won gives the imp its experience (two are needed), and the
         // same OK then grants the level-up; its battle button sends it to fight.
@@ -86,7 +87,12 @@ namespace Game.Tests
             InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[8]);
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3 300"));
             OpenServants();
-            m_Out.WriteLine(InWorld.Run("show"));
+            string shown = InWorld.Run("show");
+            m_Out.WriteLine(shown);
+            for (int id = 1; id <= 6; id++)
+            {
+                Assert.Contains(" Label_ServantS (XUILabel): " + Game.DataImpManager.Instance.GetDataByID(id).Name + "\n", shown.Replace("\r", ""));
+            }
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Servant_Drag[0]"));
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Summon"));
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonActive(1) && RoleCorpseDemon.Instance.GetCorpseDemonInfoByID(1).m_dwLevel == 1));

@@ -112,7 +112,8 @@ namespace Game.Tests
                 && Login.Instance.m_RoleId == role.RoleId && Client.Instance.Network.IsConnected();
         }
 
-        // What the last new role saw of the novice stage, in order: "storyline", "story <id>", "help <id>".
+        // What the last new role saw of the novice stage, in order: "storyline <its text>", "story <id>", "talk <speaker>:
+        // <text>" for each step, "help <id>".
         public static readonly System.Collections.Generic.List<string> NoviceSeen = new System.Collections.Generic.List<string>();
 
         // A new role starts with the opening story (DlgStoryline), whose skip button enters the novice stage; there the
@@ -125,7 +126,7 @@ namespace Game.Tests
             {
                 return;
             }
-            NoviceSeen.Add("storyline");
+            NoviceSeen.Add("storyline " + Game.UI.DlgStoryline.singleton.uiBehaviour.m_Label_Storyline.GetText());
             Run("frames 30");
             Run("click DlgStoryline m_Button_Skip");
             Game.UI.DlgNpcTalk talk = Game.UI.DlgNpcTalk.singleton;
@@ -134,6 +135,7 @@ namespace Game.Tests
             NoviceSeen.Add("story " + StoryManager.Instance.CurrentStoryId);
             for (int i = 0; i < 10 && talk.IsVisible(); i++)
             {
+                NoviceSeen.Add("talk " + talk.uiBehaviour.m_Label_NpcName.GetText() + ": " + talk.uiBehaviour.m_Label_NpcTalk.GetText());
                 Run("click DlgNpcTalk m_Button_Next");
                 Pump(() => false, 5);
             }

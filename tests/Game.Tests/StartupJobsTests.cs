@@ -132,7 +132,8 @@ namespace Game.Tests
         }
 
         // 6: a taken name is refused; a random name from the name tables creates and enters; then switch
-        // character, delete it, log in again, restore it and enter from the select dialog.
+        // character, delete it, log in again, restore it and enter from the select dialog; then a second character is
+        // created from the select dialog's create slot (the row after the role's) and enters.
         [Fact]
         public void CreateDeleteRestoreAndEnterACharacter()
         {
@@ -184,6 +185,24 @@ namespace Game.Tests
             {
                 Assert.False(role.Deleted);
             }
+
+            InWorld.Run("click DlgJoyStick3 m_Button_Set");
+            Wait("DlgSystem");
+            InWorld.Run("click DlgSystem m_Button_ChangeRole");
+            Wait("DlgPlayerSelect");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgPlayerSelect m_List_Player[1]/" + Localization.StringTable.CachedString2892()));
+            Wait("DlgPlayerCreate");
+            InWorld.Run("type DlgPlayerCreate m_Input_Name Two" + account.Substring(2, 6));
+            InWorld.Run("click DlgPlayerCreate m_Button_Create");
+            InWorld.PlayNoviceStage();
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && Login.Instance.CharList.m_oVecRoles.Count == 2, 1000));
+            lock (InWorld.Server.Lock)
+            {
+                PlayerState second = InWorld.Server.Accounts[account].Roles[1];
+                Assert.Equal("Two" + account.Substring(2, 6), second.Name);
+                Assert.Equal(second.RoleId, Login.Instance.m_RoleId);
+                Assert.NotNull(second.Online);
+            }
         }
 
         // 8 (stops short: nothing shown in the city opens the line list, the protocol has no line message): the dialog's
@@ -230,6 +249,38 @@ namespace Game.Tests
             Wait("DlgAwardCard", 300);
             InWorld.Run("click DlgAwardCard m_CardList[0]");
             Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity(), 1500));
+        }
+
+        // 9: the leader of a full team (made in the team window; the other player, a second Host, joins it from his team
+        // browser) pauses the app in a dungeon and resumes it: the client asks the dungeon's state and the answer arrives.
+        [Fact]
+        public void ResumeInATeamDungeonAsksItsState()
+        {
+            Enter();
+            using (SocialJobsTests.SecondPlayer other = new SocialJobsTests.SecondPlayer())
+            {
+                other.EnsureStarted();
+                InWorld.Run("click DlgJoyStick3 m_Button_Team");
+                Wait("DlgParty", 200);
+                InWorld.Run("click DlgParty m_Button_Create");
+                Wait("DlgPartySetting", 100);
+                InWorld.Run("click DlgPartySetting m_Button_Create");
+                Assert.True(InWorld.Pump(() => Team.Instnace.InTeam));
+                other.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "frames 20", "click DlgParty m_List_Team[0]/Button_Join", "frames 20");
+                Assert.True(InWorld.Pump(() => Team.Instnace.Full));
+                InWorld.Run("frames 30");
+                DungeonJobsTests.OpenTheFirstStage();
+                InWorld.Run("click DlgEctypeEntry m_Button_Into");
+                Wait("DlgJoyStick2", 500);
+                InWorld.Run("log");
+                InWorld.Run("pause true");
+                InWorld.Run("pause false");
+                string log = "";
+                Assert.True(InWorld.Pump(() => (log += InWorld.Run("log")).Contains("OnMsgServerResEctypeState")));
+                Assert.Contains("SendMsgReqEctypeState", log);
+                // The run goes on (a destroyed or finished one would open the confirm box that leads back to the login).
+                Assert.False(DlgWorldBossConfirmBox.singleton.IsVisible());
+            }
         }
 
         // 9: the server stops: after the automatic retries the reconnect dialog opens; it starts again: Retry

@@ -118,7 +118,8 @@ namespace Game.Tests
         }
 
         // 12: another player (a second Host on the same server, played as a player does) enters the world: the player
-        // sees him come into the city with his name; he quits, and the player sees him go.
+        // sees him come into the city with his name; a new role of the player, back from the novice stage, sees him
+        // already there; he quits, and the player sees him go.
         [Fact]
         public void OthersComeIntoSightAndLeave()
         {
@@ -133,6 +134,8 @@ namespace Game.Tests
                 Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
                 // His head label shows his name; once he is gone its row stays in the pool, hidden.
                 Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
+                InWorld.Enter(true);
+                Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
             }
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
@@ -171,7 +174,9 @@ namespace Game.Tests
         }
 
         // 14: below the devil level the HUD hides its devil button (a player cannot touch it); played up to that level,
-        // the button opens the devil window, whose buttons activate a force and then boost it.
+        // the button opens the devil window with a finite devil time (vip.csv's magic cost); its strengthen tab (opened at
+        // the level by pageopen.csv) activates a force and strengthens it, paying the money of its devilgrowth.csv row;
+        // the next star costs more money than the player has and is refused.
         [Fact]
         public void DevilOpensWithLevel()
         {
@@ -186,10 +191,23 @@ namespace Game.Tests
             Assert.True(PlayerRole.Instance.DevilUnLock);
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
-            InWorld.Run("click DlgDevilManFunction m_Button_Dev_N");
+            Assert.Contains("m_Label_DevilMan_Time (XUILabel): 167s", InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Strengthen"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Dev_N"));
             Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(0)));
+            ulong money = InWorld.Role.Money;
+            InWorld.Run("click DlgDevilManFunction m_Checkbox_Strengthen");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Dev"));
+            Assert.True(InWorld.Pump(() => Devil.Instance.GetDevilGrowthData(1).Star == 1));
+            Assert.Equal(money - 100, InWorld.Role.Money);
+            InWorld.Run("log");
+            InWorld.Run("click DlgDevilManFunction m_Checkbox_Strengthen");
+            string shown = InWorld.Run("show");
+            Assert.Contains("m_Label_MoneyDes_G (XUILabel): 10000000", shown);
             InWorld.Run("click DlgDevilManFunction m_Button_Dev");
-            Assert.True(InWorld.Pump(() => InWorld.Role.Devils[1].m_btStar == 1));
+            string log = "";
+            Assert.True(InWorld.Pump(() => (log += InWorld.Run("log")).Contains("WM_MSG_RESULT_NO_ENOUGH_MONEY")));
+            Assert.Equal(1, InWorld.Role.Devils[1].m_btStar);
             DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
         }
 
@@ -241,14 +259,17 @@ namespace Game.Tests
             Assert.Contains(string.Format(LocalString.Instance.Get("Ectype_AutoFight_VipLimit"), DataVipManager.Instance.GetDataByAntoBattle(true).Level), FlyTexts());
         }
 
-        // 16: a new role's opening story (DlgStoryline) enters the novice stage, whose first step plays story 1 in the talk
-        // dialog; Next past its last step ends it, and the stage goes on (InWorld.Enter plays it with Host commands).
+        // 16: a new role's opening story (DlgStoryline) shows openshow.csv's text and enters the novice stage, whose first
+        // step plays story 1 in the talk dialog, each step with its speaker and text (story.csv); Next past its last step
+        // ends it, and the stage goes on (InWorld.Enter plays it with Host commands).
         [Fact]
         public void StoryPlaysToItsEnd()
         {
             InWorld.Enter(true);
-            Assert.Equal("storyline", InWorld.NoviceSeen[0]);
+            Assert.Equal("storyline " + string.Concat(DataOpenshowManager.Instance.DataList.ConvertAll(d => d.Text + "\n")), InWorld.NoviceSeen[0]);
             Assert.Equal("story 1", InWorld.NoviceSeen[1]);
+            Assert.Equal(DataStoryManager.Instance.GetDataListByStoryID(1).ConvertAll(d => "talk " + DataNpcManager.Instance.GetDataByNpcId(d.Speaker).NpcName + ": " + d.Text),
+                InWorld.NoviceSeen.FindAll(s => s.StartsWith("talk ")));
             Assert.True(StoryManager.Instance.IsStoryEnd());
             Assert.False(DlgBase<DlgNpcTalk, DlgNpcTalkBehaviour>.singleton.IsVisible());
         }
@@ -260,7 +281,7 @@ namespace Game.Tests
         public void NoviceGuideStepsAndFinishes()
         {
             InWorld.Enter(true);
-            Assert.Equal(new[] { "help 201", "help 202" }, InWorld.NoviceSeen.GetRange(2, InWorld.NoviceSeen.Count - 2).ToArray());
+            Assert.Equal(new[] { "help 201", "help 202" }, InWorld.NoviceSeen.FindAll(s => s.StartsWith("help ")).ToArray());
             Assert.True(InWorld.Pump(() => InWorld.Role.FinishedNovice.Contains(201)));
             Assert.False(DlgBase<DlgNoviceHelp, DlgNoviceHelpBehaviour>.singleton.IsVisible());
             Assert.True(InWorld.InCity());
