@@ -23,6 +23,8 @@ public class DlgMailInboxBehaviour : Game.UI.UICommon.XUIPanel
 	public Game.UI.UICommon.IXUIButton m_Button_DeleteAll;
 	public Game.UI.UICommon.IXUIButton m_Button_ExtractAll;
 	public Game.UI.UICommon.IXUIButton m_Button_Extract;
+	// Answers the mail being read.
+	public Game.UI.UICommon.IXUIButton m_Button_Reply;
 	public Game.UI.UICommon.IXUIButton m_Button_Right;
 	public Game.UI.UICommon.IXUIButton m_Button_Left;
 	/// <summary>
@@ -77,6 +79,11 @@ public class DlgMailInboxBehaviour : Game.UI.UICommon.XUIPanel
 			Debug.Log("Button_Extract is null!");
 		}
 	
+		m_Button_Reply = FindUIObject("Group_Extract/Button_Reply") as Game.UI.UICommon.IXUIButton;
+		if(m_Button_Reply == null)
+		{
+			Debug.Log("Button_Reply is null!");
+		}
 		m_Button_Right = FindUIObject("Group_Inbox/Group_Page/Button_Right") as Game.UI.UICommon.IXUIButton;
 		if(m_Button_Right == null)
 		{
@@ -172,6 +179,11 @@ public class DlgMailInboxBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMailInbox : Button_Extract------ is null. ");
 			m_Button_Extract = Game.Common.Singleton<Game.UIManager>.singleton.GetComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+		}
+		if (m_Button_Reply == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgMailInbox : Button_Reply------ is null. ");
+			m_Button_Reply = Game.Common.Singleton<Game.UIManager>.singleton.GetComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
 		}
 		if (m_Button_Right == null)
 		{

@@ -1,5 +1,5 @@
 /*
- * Binds the mail list: the inbox tab, the mail list, paging and the check-all and delete buttons.
+ * Binds the mail list: the inbox tab, the mail list, paging, the check-all and delete buttons and the new-mail button.
  * In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
@@ -17,6 +17,7 @@ public class DlgMailListBehaviour : Game.UI.UICommon.XUIPanel
 	public IXUIButton m_ImageButton_DeleteChecked;
 	public IXUILabel m_Label_Page;
 	public IXUIList m_List_Mail;
+	public IXUIButton m_Button_NewMail;
 
 	public override void Init()
 	{
@@ -45,6 +46,9 @@ public class DlgMailListBehaviour : Game.UI.UICommon.XUIPanel
 
 		m_List_Mail = FindUIObject("List_Mail") as IXUIList;
 		if (m_List_Mail == null) { Debug.Log("List_Mail is null!"); }
+
+		m_Button_NewMail = FindUIObject("Button_NewMail") as IXUIButton;
+		if (m_Button_NewMail == null) { Debug.Log("Button_NewMail is null!"); }
 
 		if (ServiceLocator<UIFactory>.Get().IsDevelopmentMode())
 		{
@@ -93,6 +97,11 @@ public class DlgMailListBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMailList : List_Mail------ is null. ");
 			m_List_Mail = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIList") as IXUIList;
+		}
+		if (m_Button_NewMail == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgMailList : Button_NewMail------ is null. ");
+			m_Button_NewMail = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
 		}
 	}
 }

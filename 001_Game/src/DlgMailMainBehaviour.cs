@@ -8,6 +8,9 @@
  {
         public Game.UI.UICommon.IXUIButton m_Button_Close;
         public Game.UI.UICommon.IXUILabel m_Label_Inbox;
+        // The window's two tabs: the inbox and a new mail.
+        public Game.UI.UICommon.IXUICheckBox m_Checkbox_Inbox;
+        public Game.UI.UICommon.IXUICheckBox m_Checkbox_NewMail;
         public override void Init()
         {
             base.Init();
@@ -23,6 +26,17 @@
             if (null == m_Label_Inbox)
             {
                 UnityEngine.Debug.Log("Label_Inbox is null!");
+            }
+
+            m_Checkbox_Inbox = FindUIObject("Checkbox/Checkbox_Inbox") as Game.UI.UICommon.IXUICheckBox;
+            if (null == m_Checkbox_Inbox)
+            {
+                UnityEngine.Debug.Log("Checkbox_Inbox is null!");
+            }
+            m_Checkbox_NewMail = FindUIObject("Checkbox/Checkbox_NewMail") as Game.UI.UICommon.IXUICheckBox;
+            if (null == m_Checkbox_NewMail)
+            {
+                UnityEngine.Debug.Log("Checkbox_NewMail is null!");
             }
 
             // Runs only after both lookups, so HandleNullException sees their final results.
@@ -44,6 +58,16 @@
             {
                 UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgMailMain : Label_Inbox------ is null. ");
                 m_Label_Inbox = Game.Common.Singleton<Game.UIManager>.singleton.GetComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            }
+            if (null == m_Checkbox_Inbox)
+            {
+                UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgMailMain : Checkbox_Inbox------ is null. ");
+                m_Checkbox_Inbox = Game.Common.Singleton<Game.UIManager>.singleton.GetComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            }
+            if (null == m_Checkbox_NewMail)
+            {
+                UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgMailMain : Checkbox_NewMail------ is null. ");
+                m_Checkbox_NewMail = Game.Common.Singleton<Game.UIManager>.singleton.GetComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
             }
         }
  }

@@ -115,6 +115,26 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_Button_Close");
         }
 
+        // 35: an emote picked from the chat's emote list and an item link picked from the item picker (the show button,
+        // the worn sword) go out with the line, and the world channel shows both.
+        [Fact]
+        public void EmoteAndItemLinkAreSentInChat()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            InWorld.Run("wait DlgChat 50");
+            InWorld.Run("select DlgChat m_ChatTypes 0");
+            InWorld.Run("click DlgChat m_Expression");
+            InWorld.Run("click DlgChat m_List_Emotion[0]");
+            InWorld.Run("click DlgChat m_Show");
+            Assert.StartsWith("DlgItemSelect visible", InWorld.Run("wait DlgItemSelect 50"));
+            InWorld.Run("click DlgItemSelect m_List_Item[0]");
+            InWorld.Run("click DlgChat m_Send");
+            Assert.True(InWorld.Pump(() => Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("emo_smile")), Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            Assert.Contains("Wooden Sword", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            InWorld.Run("click DlgChat m_Button_Close");
+        }
+
         // What the player typed and did not send is written back into the chat input when the window opens again.
         [Fact]
         public void UnsentChatTextStaysWhenTheChatOpensAgain()

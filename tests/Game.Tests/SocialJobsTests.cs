@@ -374,16 +374,16 @@ namespace Game.Tests
             CloseAll();
         }
 
-        // 37: the other player makes a team from the team window; the player finds it in the team browser and joins it
-        // by the row's join button; both then stand in one team, and the player leaves it.
+        // 37: the other player makes a team with a dungeon target (the first chapter) from the team window; the player
+        // finds it in the team browser and joins it by the row's join button; both then stand in one team, and the player leaves it.
         [Fact]
         public void TeamIsJoinedFromTheBrowser()
         {
             InWorld.Enter();
             m_Pal.EnsureStarted();
             m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100",
-                "click DlgPartySetting m_Button_Create", "frames 20");
-            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team != null)));
+                "click DlgPartySetting m_Button_Chapter", "wait DlgPartySetting_1 100", "click DlgPartySetting_1 m_List_Target[0]", "click DlgPartySetting m_Button_Create", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team?.Chapter == 1)));
             m_Pal.Run("frames 5");
             Do("click DlgJoyStick3 m_Button_Team");
             Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
@@ -528,6 +528,26 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
         }
 
+        // 31: alone in a normal match, the player waits out the match time on the matching screen; the client then asks
+        // to reconnect, the cross server has found no rival, and the duel with an NPC starts and runs to its result.
+        [Fact]
+        public void OnlineArenaWithoutRivalFightsAnNpc()
+        {
+            InWorld.Enter();
+            InWorld.PlayToLevel(30);
+            CloseAll();
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Do("wait DlgRealArena 200");
+            Do("click DlgRealArena m_Button_Join1");
+            Assert.StartsWith("DlgRealArenaVs visible", Do("wait DlgRealArenaVs 200"));
+            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && OnlineArena.Instance.GetNPCPlayer() != null, 1500));
+            Assert.True(InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible(), 3000));
+            Do("click DlgRealArenaResult m_Button_Leave");
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
+        }
+
         // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).
         [Fact]
         public void MailButtonOpensTheMailboxOfRoleMail()
@@ -578,6 +598,20 @@ namespace Game.Tests
             Do("click DlgFriendPersonality m_List_Tag[2]");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
             Assert.Equal(3, Locked(p => p.Tag2));
+            CloseAll();
+        }
+
+        // 36: the friend window's mood button opens the mood list; a mood picked by its row (the emotion table's second) is
+        // kept by the server.
+        [Fact]
+        public void MoodIsPickedFromTheMoodList()
+        {
+            InWorld.Enter();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 200");
+            Do("click DlgFriend m_My_Emotion");
+            Do("click DlgFriend m_List_Emotion[1]");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Mood) == 2));
             CloseAll();
         }
 

@@ -282,8 +282,8 @@ namespace GameServer.Jobs
         }
 
         // A normal match pairs the player with a role already waiting for one (player 1, the player 2); without one
-        // the player waits the table's MatchTime, and a match still unpaired then answers 1 (not found): the client
-        // fights its NPC. A bet match finds no rival on the stand-in's cross server.
+        // the player waits: the client counts the table's MatchTime and then asks to reconnect, which a match still
+        // unpaired answers with 1 (not found): the client fights its NPC. A bet match finds no rival on the stand-in's cross server.
         private static void OnOnlineMatch(Connection c, PlayerState p, Protocol m)
         {
             bool bet = ((PtcC2GReq_OnlineArenaMatch)m).m_nType == EOnlineArenaType.EONLINEARENATYPE_BET;
@@ -318,19 +318,7 @@ namespace GameServer.Jobs
             }
             if (result == 1 && !bet)
             {
-                long since = p.OnlineWaitSince = World.Now();
-                World w = c.World;
-                System.Threading.Tasks.Task.Delay((int)(double.Parse(OnlineConfig()["MatchTime"], System.Globalization.CultureInfo.InvariantCulture) * 1000)).ContinueWith(_ =>
-                {
-                    lock (w.Lock)
-                    {
-                        if (p.OnlineWaitSince == since && p.Duel == null && p.Online == c)
-                        {
-                            p.OnlineWaitSince = 0;
-                            SendNoRival(c, p, false);
-                        }
-                    }
-                });
+                p.OnlineWaitSince = World.Now();
                 return;
             }
             if (result == 1)
@@ -430,10 +418,17 @@ namespace GameServer.Jobs
             }
         }
 
-        // In a duel: 0 with both fighters, positions, HPs and the time left; else 1 (no match to return to).
+        // In a duel: 0 with both fighters, positions, HPs and the time left; still waiting for a rival: the match's
+        // answer 1 (none found); else 1 (no match to return to).
         private static void OnOnlineReconnect(Connection c, PlayerState p, Protocol m)
         {
             OnlineDuel d = p.Duel;
+            if (d == null && p.OnlineWaitSince > 0)
+            {
+                p.OnlineWaitSince = 0;
+                SendNoRival(c, p, false);
+                return;
+            }
             if (d == null || d.Over)
             {
                 c.Send(new PtcXG2CRes_ReconnectOnlineArena { m_wResult = 1 });

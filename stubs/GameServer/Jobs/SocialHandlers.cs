@@ -287,9 +287,8 @@ namespace GameServer.Jobs
             PtcG2CRes_SearchTeam res = new PtcG2CRes_SearchTeam();
             foreach (Team t in Teams(c.World))
             {
-                // 0xFF (-1 as a byte) matches any chapter, stage or difficulty.
-                if ((req.m_btChapterIndex == 0xFF || req.m_btChapterIndex == t.Chapter) && (req.m_btStageIndex == 0xFF || req.m_btStageIndex == t.Stage)
-                    && (req.m_btDiffIndex == 0xFF || req.m_btDiffIndex == t.Diff))
+                // 0 (the browser's unfiltered search) or 0xFF (-1 as a byte, a field left unset) matches any chapter, stage or difficulty.
+                if (Any(req.m_btChapterIndex, t.Chapter) && Any(req.m_btStageIndex, t.Stage) && Any(req.m_btDiffIndex, t.Diff))
                 {
                     PlayerState leader = t.Members.Find(x => x.RoleId == t.LeaderId);
                     TeamInfo info = new TeamInfo { m_wTeamID = TeamId(t), m_btChapterIndex = t.Chapter, m_btStageIndex = t.Stage, m_btDiffIndex = t.Diff };
@@ -302,6 +301,11 @@ namespace GameServer.Jobs
                 }
             }
             c.Send(res);
+        }
+
+        private static bool Any(byte asked, byte value)
+        {
+            return asked == 0 || asked == 0xFF || asked == value;
         }
 
         public const int MaxTeamMembers = 3;

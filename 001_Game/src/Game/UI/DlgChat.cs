@@ -70,6 +70,8 @@ public class DlgChat : DlgBase<DlgChat, DlgChatBehaviour>
     this.uiBehaviour.m_List_Emotion.SetVisible(false);
     // A panel without its layout (development mode) has no fixed channel tabs; it gets one for each channel of chanelArr.
     for (int i = this.uiBehaviour.m_ChatTypes.Count; i < this.chanelArr.Length; i++) this.uiBehaviour.m_ChatTypes.AddListItem();
+    // Nor emote rows: it gets one per row of the emotion table, showing its sprite.
+    for (int i = this.uiBehaviour.m_List_Emotion.Count; i < DataEmotionManager.Instance.DataList.Count; i++) this.uiBehaviour.m_List_Emotion.AddListItem().SetIconSprite(DataEmotionManager.Instance.DataList[i].Expression);
   }
 
   public override void Reset()

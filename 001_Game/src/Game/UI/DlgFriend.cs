@@ -126,6 +126,8 @@ namespace Game.UI
             for (int i = uiBehaviour.m_Style_Me.Count; i < 3; i++) uiBehaviour.m_Style_Me.AddListItem().SetText(0, string.Empty);
             // Nor fixed relation rows: it gets a page of them, each with the five labels ShowRelationListInfo writes.
             for (int i = uiBehaviour.m_List_Team.Count; i < nItemPerPage; i++) uiBehaviour.m_List_Team.AddListItem().SetText(4, string.Empty);
+            // Nor mood rows: it gets one per row of the emotion table, showing its sprite.
+            for (int i = uiBehaviour.m_List_Emotion.Count; i < DataEmotionManager.Instance.DataList.Count; i++) uiBehaviour.m_List_Emotion.AddListItem().SetIconSprite(DataEmotionManager.Instance.DataList[i].Expression);
         }
         
 

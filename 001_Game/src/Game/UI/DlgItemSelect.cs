@@ -71,6 +71,8 @@ namespace Game.UI
         #region implement abstract
         public override void Init()
         {
+            // A panel without its layout (development mode) has no item slots; it gets a page of them, as many as the bag's.
+            for (int i = uiBehaviour.m_List_Item.Count; i < Game.Logic.RoleBag.Instance.ItemPerPage; i++) uiBehaviour.m_List_Item.AddListItem();
         }
 
         public override void Reset() { }

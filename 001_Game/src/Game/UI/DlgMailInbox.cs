@@ -1,6 +1,7 @@
 /*
  * Inbox page of the mail window: the mails of RoleMail a page at a time, the selected mail's
- * sender, theme, text and attachment, and the read, take and delete requests through RoleMail.
+ * sender, theme, text and attachment, the read, take and delete requests through RoleMail, and
+ * the reply to the selected mail.
  */
 using System.Collections.Generic;
 using Game.Logic;
@@ -21,8 +22,15 @@ namespace Game.UI
             get { return "DlgMailInbox.UI"; }
         }
 
+        public override void Init()
+        {
+            // A panel without its layout (development mode) has no attachment slot; it gets the one ShowMail fills.
+            if (uiBehaviour.m_Group_Item.Count == 0) uiBehaviour.m_Group_Item.AddListItem();
+        }
+
         public override void RegisterEvent()
         {
+            uiBehaviour.m_Button_Reply.RegisterClickEventHandler(OnClickReply);
             uiBehaviour.m_Button_Delete.RegisterClickEventHandler(OnClickDelete);
             uiBehaviour.m_Button_DeleteAll.RegisterClickEventHandler(OnClickDeleteAll);
             uiBehaviour.m_Button_Extract.RegisterClickEventHandler(OnClickExtract);
@@ -98,6 +106,16 @@ namespace Game.UI
             if (mail != null)
             {
                 RoleMail.Instance.SendReadMail(mail.m_dwMailID);
+            }
+            return true;
+        }
+
+        public bool OnClickReply(IXUIButton button)
+        {
+            ClientMail mail = RoleMail.Instance.MailList.Find(m => m.m_dwMailID == m_SelectedMailID);
+            if (mail != null)
+            {
+                DlgMailMain.singleton.ReplyMail(mail);
             }
             return true;
         }

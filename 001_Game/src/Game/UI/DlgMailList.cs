@@ -140,6 +140,8 @@ namespace Game.UI
             my.m_List_Mail.RegisterListOnClickEventHandler(new ListOnClickEventHandler(OnListDoubleClickItem));
             my.m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickLeft));
             my.m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickRight));
+            // A new mail is written in the mail window's composer.
+            my.m_Button_NewMail.RegisterClickEventHandler(button => DlgMailMain.singleton.ShowPage(DlgMailMain.ShowType.ShowNewMail));
         }
 
         /// <summary>
