@@ -1252,7 +1252,8 @@ public class XUIRichTextList : XUIObject, IXUIObject, IXUITextList
 		}
 		else
 		{
-			Vector2 size = new Vector2(mFont.size, mFont.size);
+			// Without a font (a development-mode placeholder) an image measures zero, as its text does.
+			Vector2 size = null != mFont ? new Vector2(mFont.size, mFont.size) : Vector2.zero;
 			int width = (int)size.x;
 			int height = (int)size.y;
 			if(m_nX + width > GetWidth() - m_nSpaceX)

@@ -131,6 +131,8 @@ public class XUISprite : XUIObject, IXUISprite
     /// </summary>
     public bool SetSprite(string strSpriteName)
     {
+        // A sprite without a UISprite (a development-mode placeholder) keeps the name, as a label keeps its text.
+        m_spriteNameCached = strSpriteName;
         if (null == m_uiSprite)
         {
             return false;
@@ -280,7 +282,7 @@ public class XUISprite : XUIObject, IXUISprite
     }
 
     /// <summary>
-    /// Null when there is no UISprite.
+    /// Without a UISprite, the name last set.
     /// </summary>
     public string spriteName
     {
@@ -291,7 +293,7 @@ public class XUISprite : XUIObject, IXUISprite
                 return m_uiSprite.spriteName;
             }
 
-            return null;
+            return m_spriteNameCached;
         }
     }
 

@@ -116,7 +116,7 @@ namespace Game.Tests
         }
 
         // 35: an emote picked from the chat's emote list and an item link picked from the item picker (the show button,
-        // the worn sword) go out with the line, and the world channel shows both.
+        // the bag's potion) go out with the line, and the world channel shows both.
         [Fact]
         public void EmoteAndItemLinkAreSentInChat()
         {
@@ -128,10 +128,17 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_List_Emotion[0]");
             InWorld.Run("click DlgChat m_Show");
             Assert.StartsWith("DlgItemSelect visible", InWorld.Run("wait DlgItemSelect 50"));
+            InWorld.Run("click DlgItemSelect m_Checkbox_Item");
             InWorld.Run("click DlgItemSelect m_List_Item[0]");
-            InWorld.Run("click DlgChat m_Send");
-            Assert.True(InWorld.Pump(() => Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("emo_smile")), Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
-            Assert.Contains("Wooden Sword", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            // Within the chat's send interval (another test's line) the send is refused; the player sends again.
+            for (int i = 0; i < 3 && !Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("Small Potion"); i++)
+            {
+                InWorld.Run("click DlgChat m_Send");
+                InWorld.Pump(() => Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("Small Potion"), 40);
+            }
+            Assert.Contains("Small Potion", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            // The line drawn keeps the emote as an image; the chat's history keeps its text.
+            Assert.Contains(Game.Logic.Chat.Instance.ChatHistory.Values, c => c.m_strContent.Contains("<image=emo_smile><url=3"));
             InWorld.Run("click DlgChat m_Button_Close");
         }
 

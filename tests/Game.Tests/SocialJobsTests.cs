@@ -194,7 +194,12 @@ namespace Game.Tests
             foreach (object dlg in InWorld.Shell.VisibleDialogs())
             {
                 string name = dlg.GetType().Name;
-                if (name == "DlgFriend" || name == "DlgChatPrivately" || name == "DlgChat" || name == "DlgPartyInfo" || name == "DlgArena" || name == "DlgRealArena"
+                if (name == "DlgArena")
+                {
+                    // Closed by its button: hidden otherwise, the offline arena reopens it in the city (OfflineArena.m_bShowArena).
+                    InWorld.Run("click DlgArena m_Button_Close");
+                }
+                else if (name == "DlgFriend" || name == "DlgChatPrivately" || name == "DlgChat" || name == "DlgPartyInfo" || name == "DlgRealArena"
                     || name == "DlgMain" || name == "DlgFriendAdd" || name == "DlgFriendSearch")
                 {
                     dlg.GetType().GetMethod("SetVisible", new[] { typeof(bool) }).Invoke(dlg, new object[] { false });
@@ -535,6 +540,8 @@ namespace Game.Tests
         {
             InWorld.Enter();
             InWorld.PlayToLevel(30);
+            // After an offline fight the offline arena's window reopens in the city; it is let open, then closed.
+            Assert.True(InWorld.Pump(() => !OfflineArena.Instance.m_bShowArena || DlgArena.singleton.IsVisible()));
             CloseAll();
             Do("click DlgJoyStick3 m_Button_Arena");
             Do("wait DlgRealArenaMain 200");
@@ -558,6 +565,46 @@ namespace Game.Tests
             Assert.Equal(RoleMail.Instance.MailList.Count, App.Tiles.MailManager.Instance.Mails.Count);
             Assert.Equal(Locked(p => p.Mails.Count), App.Tiles.MailManager.Instance.Mails.Count);
             CloseAll();
+        }
+
+        // 38: from the mailbox's new-mail button the player writes a mail: without a recipient it is refused; addressed
+        // to the friend from the composer's friend list, with two potions of the bag attached, it is sent; the friend
+        // reads it from the mailbox, takes the potions and deletes it.
+        [Fact]
+        public void MailWithAnItemIsSentToAFriend()
+        {
+            InWorld.Enter();
+            Befriend();
+            Do("click DlgMe_1 m_Button_Mail");
+            Do("wait DlgMailList 200");
+            Do("click DlgMailList m_Button_NewMail");
+            Assert.StartsWith("DlgMailNew visible", Do("wait DlgMailNew 200"));
+            Do("click DlgMailNew m_Button_Send");
+            Assert.True(Shows("Mail_Send_Choose_Target_First"));
+            Do("click DlgMailNew m_Button_ConsigneeList");
+            Do("wait DlgMailConsigneeList 100");
+            Do("click DlgMailConsigneeList m_List_Friend[0]");
+            Do("click DlgMailNew m_Button_Add");
+            Do("wait DlgItemSelect 100");
+            Do("click DlgItemSelect m_Checkbox_Item");
+            Assert.Contains("Small Potion", Do("click DlgItemSelect m_List_Item[0]") + Do("wait DlgTip 100") + Do("show"));
+            Do("click DlgTip m_List_Button_Function[0]/Button_Function");
+            Do("wait DlgInputNumber 100");
+            Do("click DlgInputNumber m_ImageButton_2");
+            Do("click DlgInputNumber m_ImageButton_Enter");
+            Do("type DlgMailNew m_Input_ThemeMessage Potions");
+            Do("click DlgMailNew m_Button_Send");
+            Do("wait Dlg_MessageBox 100");
+            Do("click Dlg_MessageBox m_Button_OK");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Mails.Exists(m => m.m_oMail.m_oItem.m_oItemBase.m_wItemCount == 2))));
+            Do("click DlgMailMain m_Button_Close");
+            CloseAll();
+            uint potions = Locked(p => Array.Find(InWorld.Server.FindRole(m_Pal.Name).Pocket, it => it?.m_oItemBase.m_dwItemID == PlayerState.StarterPotion).m_oItemBase.m_wItemCount);
+            Assert.Contains("m_Label_Title (XUILabel): Potions", m_Pal.Run("click DlgMe_1 m_Button_Mail", "wait DlgMailList 200", "click DlgMailList m_List_Mail[0]", "wait DlgMailReceive 100", "show"));
+            m_Pal.Run("click DlgMailReceive m_Button_Take", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => Array.Find(InWorld.Server.FindRole(m_Pal.Name).Pocket, it => it?.m_oItemBase.m_dwItemID == PlayerState.StarterPotion).m_oItemBase.m_wItemCount) == potions + 2));
+            m_Pal.Run("click DlgMailReceive m_Button_Delete", "frames 20", "click DlgMain m_Button_Close");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Mails.Count) == 0));
         }
 
         // 38: the mail list's manager is RoleMail's mailbox: a mail RoleMail gets becomes a record (kept while the mail
