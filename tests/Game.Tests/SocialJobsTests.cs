@@ -386,8 +386,14 @@ namespace Game.Tests
         {
             InWorld.Enter();
             m_Pal.EnsureStarted();
-            m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100",
-                "click DlgPartySetting m_Button_Chapter", "wait DlgPartySetting_1 100", "click DlgPartySetting_1 m_List_Target[0]", "click DlgPartySetting m_Button_Create", "frames 20");
+            m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100");
+            // The chapter picker lists the targets of the server's entry check, whose answer may come after the setting opens.
+            string picker = string.Empty;
+            for (int i = 0; i < 5 && !picker.Contains("[0] Chapter 1"); i++)
+            {
+                picker = m_Pal.Run("click DlgPartySetting m_Button_Chapter", "wait DlgPartySetting_1 100", "show");
+            }
+            m_Pal.Run("click DlgPartySetting_1 m_List_Target[0]", "click DlgPartySetting m_Button_Create", "frames 20");
             Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team?.Chapter == 1)));
             m_Pal.Run("frames 5");
             Do("click DlgJoyStick3 m_Button_Team");
