@@ -115,6 +115,33 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_Button_Close");
         }
 
+        // 35: an emote picked from the chat's emote list and an item link picked from the item picker (the show button,
+        // the bag's potion) go out with the line, and the world channel shows both.
+        [Fact]
+        public void EmoteAndItemLinkAreSentInChat()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+            InWorld.Run("wait DlgChat 50");
+            InWorld.Run("select DlgChat m_ChatTypes 0");
+            InWorld.Run("click DlgChat m_Expression");
+            InWorld.Run("click DlgChat m_List_Emotion[0]");
+            InWorld.Run("click DlgChat m_Show");
+            Assert.StartsWith("DlgItemSelect visible", InWorld.Run("wait DlgItemSelect 50"));
+            InWorld.Run("click DlgItemSelect m_Checkbox_Item");
+            InWorld.Run("click DlgItemSelect m_List_Item[0]");
+            // Within the chat's send interval (another test's line) the send is refused; the player sends again.
+            for (int i = 0; i < 3 && !Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("Small Potion"); i++)
+            {
+                InWorld.Run("click DlgChat m_Send");
+                InWorld.Pump(() => Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info).Contains("Small Potion"), 40);
+            }
+            Assert.Contains("Small Potion", Lines(DlgChat.singleton.uiBehaviour.m_TextList_Info));
+            // The line drawn keeps the emote as an image; the chat's history keeps its text.
+            Assert.Contains(Game.Logic.Chat.Instance.ChatHistory.Values, c => c.m_strContent.Contains("<image=emo_smile><url=3"));
+            InWorld.Run("click DlgChat m_Button_Close");
+        }
+
         // What the player typed and did not send is written back into the chat input when the window opens again.
         [Fact]
         public void UnsentChatTextStaysWhenTheChatOpensAgain()

@@ -194,7 +194,12 @@ namespace Game.Tests
             foreach (object dlg in InWorld.Shell.VisibleDialogs())
             {
                 string name = dlg.GetType().Name;
-                if (name == "DlgFriend" || name == "DlgChatPrivately" || name == "DlgChat" || name == "DlgPartyInfo" || name == "DlgArena" || name == "DlgRealArena"
+                if (name == "DlgArena")
+                {
+                    // Closed by its button: hidden otherwise, the offline arena reopens it in the city (OfflineArena.m_bShowArena).
+                    InWorld.Run("click DlgArena m_Button_Close");
+                }
+                else if (name == "DlgFriend" || name == "DlgChatPrivately" || name == "DlgChat" || name == "DlgPartyInfo" || name == "DlgRealArena"
                     || name == "DlgMain" || name == "DlgFriendAdd" || name == "DlgFriendSearch")
                 {
                     dlg.GetType().GetMethod("SetVisible", new[] { typeof(bool) }).Invoke(dlg, new object[] { false });
@@ -374,16 +379,22 @@ namespace Game.Tests
             CloseAll();
         }
 
-        // 37: the other player makes a team from the team window; the player finds it in the team browser and joins it
-        // by the row's join button; both then stand in one team, and the player leaves it.
+        // 37: the other player makes a team with a dungeon target (the first chapter) from the team window; the player
+        // finds it in the team browser and joins it by the row's join button; both then stand in one team, and the player leaves it.
         [Fact]
         public void TeamIsJoinedFromTheBrowser()
         {
             InWorld.Enter();
             m_Pal.EnsureStarted();
-            m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100",
-                "click DlgPartySetting m_Button_Create", "frames 20");
-            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team != null)));
+            m_Pal.Run("click DlgJoyStick3 m_Button_Team", "wait DlgParty 100", "click DlgParty m_Button_Create", "wait DlgPartySetting 100");
+            // The chapter picker lists the targets of the server's entry check, whose answer may come after the setting opens.
+            string picker = string.Empty;
+            for (int i = 0; i < 5 && !picker.Contains("[0] Chapter 1"); i++)
+            {
+                picker = m_Pal.Run("click DlgPartySetting m_Button_Chapter", "wait DlgPartySetting_1 100", "show");
+            }
+            m_Pal.Run("click DlgPartySetting_1 m_List_Target[0]", "click DlgPartySetting m_Button_Create", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Team?.Chapter == 1)));
             m_Pal.Run("frames 5");
             Do("click DlgJoyStick3 m_Button_Team");
             Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
@@ -528,6 +539,28 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
         }
 
+        // 31: alone in a normal match, the player waits out the match time on the matching screen; the client then asks
+        // to reconnect, the cross server has found no rival, and the duel with an NPC starts and runs to its result.
+        [Fact]
+        public void OnlineArenaWithoutRivalFightsAnNpc()
+        {
+            InWorld.Enter();
+            InWorld.PlayToLevel(30);
+            // After an offline fight the offline arena's window reopens in the city; it is let open, then closed.
+            Assert.True(InWorld.Pump(() => !OfflineArena.Instance.m_bShowArena || DlgArena.singleton.IsVisible()));
+            CloseAll();
+            Do("click DlgJoyStick3 m_Button_Arena");
+            Do("wait DlgRealArenaMain 200");
+            Do("click DlgRealArenaMain m_Button_RealArena");
+            Do("wait DlgRealArena 200");
+            Do("click DlgRealArena m_Button_Join1");
+            Assert.StartsWith("DlgRealArenaVs visible", Do("wait DlgRealArenaVs 200"));
+            Assert.True(InWorld.Pump(() => OnlineArena.Instance.m_bInOnlineArena && OnlineArena.Instance.GetNPCPlayer() != null, 1500));
+            Assert.True(InWorld.Pump(() => DlgRealArenaResult.singleton.IsVisible(), 3000));
+            Do("click DlgRealArenaResult m_Button_Leave");
+            Assert.True(InWorld.Pump(() => InWorld.InCity() && !DlgMapLoading.singleton.IsVisible() && DlgJoyStick3.singleton.IsVisible(), 900));
+        }
+
         // 38: the HUD's mail button opens the mail tab, whose list is RoleMail's mailbox (what the server listed at login).
         [Fact]
         public void MailButtonOpensTheMailboxOfRoleMail()
@@ -538,6 +571,46 @@ namespace Game.Tests
             Assert.Equal(RoleMail.Instance.MailList.Count, App.Tiles.MailManager.Instance.Mails.Count);
             Assert.Equal(Locked(p => p.Mails.Count), App.Tiles.MailManager.Instance.Mails.Count);
             CloseAll();
+        }
+
+        // 38: from the mailbox's new-mail button the player writes a mail: without a recipient it is refused; addressed
+        // to the friend from the composer's friend list, with two potions of the bag attached, it is sent; the friend
+        // reads it from the mailbox, takes the potions and deletes it.
+        [Fact]
+        public void MailWithAnItemIsSentToAFriend()
+        {
+            InWorld.Enter();
+            Befriend();
+            Do("click DlgMe_1 m_Button_Mail");
+            Do("wait DlgMailList 200");
+            Do("click DlgMailList m_Button_NewMail");
+            Assert.StartsWith("DlgMailNew visible", Do("wait DlgMailNew 200"));
+            Do("click DlgMailNew m_Button_Send");
+            Assert.True(Shows("Mail_Send_Choose_Target_First"));
+            Do("click DlgMailNew m_Button_ConsigneeList");
+            Do("wait DlgMailConsigneeList 100");
+            Do("click DlgMailConsigneeList m_List_Friend[0]");
+            Do("click DlgMailNew m_Button_Add");
+            Do("wait DlgItemSelect 100");
+            Do("click DlgItemSelect m_Checkbox_Item");
+            Assert.Contains("Small Potion", Do("click DlgItemSelect m_List_Item[0]") + Do("wait DlgTip 100") + Do("show"));
+            Do("click DlgTip m_List_Button_Function[0]/Button_Function");
+            Do("wait DlgInputNumber 100");
+            Do("click DlgInputNumber m_ImageButton_2");
+            Do("click DlgInputNumber m_ImageButton_Enter");
+            Do("type DlgMailNew m_Input_ThemeMessage Potions");
+            Do("click DlgMailNew m_Button_Send");
+            Do("wait Dlg_MessageBox 100");
+            Do("click Dlg_MessageBox m_Button_OK");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Mails.Exists(m => m.m_oMail.m_oItem.m_oItemBase.m_wItemCount == 2))));
+            Do("click DlgMailMain m_Button_Close");
+            CloseAll();
+            uint potions = Locked(p => Array.Find(InWorld.Server.FindRole(m_Pal.Name).Pocket, it => it?.m_oItemBase.m_dwItemID == PlayerState.StarterPotion).m_oItemBase.m_wItemCount);
+            Assert.Contains("m_Label_Title (XUILabel): Potions", m_Pal.Run("click DlgMe_1 m_Button_Mail", "wait DlgMailList 200", "click DlgMailList m_List_Mail[0]", "wait DlgMailReceive 100", "show"));
+            m_Pal.Run("click DlgMailReceive m_Button_Take", "frames 20");
+            Assert.True(InWorld.Pump(() => Locked(p => Array.Find(InWorld.Server.FindRole(m_Pal.Name).Pocket, it => it?.m_oItemBase.m_dwItemID == PlayerState.StarterPotion).m_oItemBase.m_wItemCount) == potions + 2));
+            m_Pal.Run("click DlgMailReceive m_Button_Delete", "frames 20", "click DlgMain m_Button_Close");
+            Assert.True(InWorld.Pump(() => Locked(p => InWorld.Server.FindRole(m_Pal.Name).Mails.Count) == 0));
         }
 
         // 38: the mail list's manager is RoleMail's mailbox: a mail RoleMail gets becomes a record (kept while the mail
@@ -578,6 +651,20 @@ namespace Game.Tests
             Do("click DlgFriendPersonality m_List_Tag[2]");
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo().info.m_btTeag2 == 3));
             Assert.Equal(3, Locked(p => p.Tag2));
+            CloseAll();
+        }
+
+        // 36: the friend window's mood button opens the mood list; a mood picked by its row (the emotion table's second) is
+        // kept by the server.
+        [Fact]
+        public void MoodIsPickedFromTheMoodList()
+        {
+            InWorld.Enter();
+            Do("click DlgJoyStick3 m_Button_Friend");
+            Do("wait DlgFriend 200");
+            Do("click DlgFriend m_My_Emotion");
+            Do("click DlgFriend m_List_Emotion[1]");
+            Assert.True(InWorld.Pump(() => Locked(p => p.Mood) == 2));
             CloseAll();
         }
 
