@@ -1,7 +1,7 @@
 /*
  * A mixed request service of the App/Flags-era code: PK, auto mode, statistics, grail crafting,
- * power award, CD-key and shop-sale requests go to the server through the connection (the server
- * decides each); the magic box requests are SimpleLogics' Game.Msg compose requests. Payment: ProcessTransaction only tracks the platform transactions
+ * CD-key and shop-sale requests go to the server through the connection (the server decides each);
+ * the magic box requests and the power award are SimpleLogics' Game.Msg ones. Payment: ProcessTransaction only tracks the platform transactions
  * that are open; nothing is granted here.
  */
 using System.Collections.Generic;
@@ -43,11 +43,6 @@ public sealed class GrailNetwork
 
     // True until the daily sale has been looked at (the sale marker shows while it is set).
     public bool isNewIn = true;
-
-    private bool powerGain;
-    private int awardIndex;
-    private int targetLevel;
-    private uint power;
 
     private GrailNetwork()
     {
@@ -131,7 +126,7 @@ public sealed class GrailNetwork
         return r;
     }
 
-    public void RequestPowerAward() { Send(new Request(Kind.PowerAward)); }
+    public void RequestPowerAward() { Game.SimpleLogics.Instance.ReqPowerAward(); }
     public void OpenServerActivity() { Send(new Request(Kind.ServerActivity)); }
     public void RequestTime() { Send(new Request(Kind.Time)); }
     public void Flush() { Send(new Request(Kind.Flush)); }
@@ -150,11 +145,12 @@ public sealed class GrailNetwork
 
     public void DeleteShopExpireAndSale() { ResetNewIn(); }
 
-    public bool HasMainPowerGain() { return powerGain; }
-    public bool C() { return powerGain; }
-    public int GetAwardIndex() { return awardIndex; }
-    public int GetCurrentTargetLevel() { return targetLevel; }
-    public uint GetSwapValue() { return power; }
+    // The power award of SimpleLogics: the award to take (0: none), the highest reached and the highest power.
+    public bool HasMainPowerGain() { return Game.SimpleLogics.Instance.AnyPowerAward(); }
+    public bool C() { return HasMainPowerGain(); }
+    public int GetAwardIndex() { return Game.SimpleLogics.Instance.GetCurAwardId(); }
+    public int GetCurrentTargetLevel() { return Game.SimpleLogics.Instance.MaxAwardId; }
+    public uint GetSwapValue() { return (uint)Game.SimpleLogics.Instance.HighestPower; }
 
     // A platform store transaction: false opens it (the purchase waits for the server), true
     // finishes it. Nothing is credited here.

@@ -43,7 +43,12 @@ namespace Flags
 
         public void A(global::B.NetMessage msg)
         {
-            if (msg != null)
+            // The auction window's search is Auction's item-list request (AuctionManager.Search).
+            if (msg is global::Network.Messages.AuctionSearchRequest)
+            {
+                global::App.Tiles.AuctionManager.Instance.Search((global::Network.Messages.AuctionSearchRequest)msg);
+            }
+            else if (msg != null)
             {
                 Game.Session.Instance.Send(msg);
             }

@@ -81,6 +81,7 @@ namespace Game
             SimpleLogics.Instance.RegisterHandlers();
             App.Tiles.PlayerData.Instance().RegisterHandlers();
             App.Tiles.ShipManager.Instance().RegisterHandlers();
+            B.VipService.Instance().RegisterHandlers();
             MsgManager.Instance.Register(Game.Msg.MsgServerNotifyFirstRechargeInfo.Type, Reward.Instance.OnMsgServerNotifyFirstRechargeInfo);
             MsgManager.Instance.Register(Core.PlayerInfoReply.TypeId, p => Game.UI.DlgSeePlayer.singleton.OnPlayerInfoReply(new Flags.EquipSoulData(p.ToArray())));
         }

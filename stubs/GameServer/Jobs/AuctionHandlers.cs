@@ -23,7 +23,7 @@ namespace GameServer.Jobs
             {
                 // Another player's listings, so the house is not empty.
                 AddItem(SellerId, PlayerState.NewItem(0, 0, 1001, 5), 5, 20);
-                AddItem(SellerId, PlayerState.NewItem(0, 0, 1002, 1), 1, 300);
+                AddItem(SellerId, PlayerState.NewItem(0, 0, 1002, 1), 1, 1000000);
                 s_Money.Add(new AuctionMoneyData { m_dwAuctionID = s_NextId++, m_dwRoleID = SellerId, m_dwStartTime = (uint)World.Now(), m_dwPrice = RefMoneyPrice(1), m_btMainType = MoneyMainType, m_btSubType = 1, m_dwLeftTime = ListingSeconds });
             }
             w.Handlers[1088] = JobHandlers.InWorld(OnItemList);
@@ -56,11 +56,11 @@ namespace GameServer.Jobs
             return row == null ? 0 : DungeonHandlers.Int(row, column);
         }
 
-        // The listings of the asked main type, and of its sub type unless that is 0 (all of the main type).
+        // The listings of the asked main type (0: of every main type), and of its sub type unless that is 0 (all of the main type).
         private static void OnItemList(Connection c, PlayerState p, Protocol m)
         {
             PtcC2GReq_AuctionItemList req = (PtcC2GReq_AuctionItemList)m;
-            List<AuctionItemData> rows = s_Items.FindAll(a => ItemInt(a.m_dwItemID, "TradeType1") == req.m_btMainType && (req.m_btSubType == 0 || ItemInt(a.m_dwItemID, "TradeType2") == req.m_btSubType));
+            List<AuctionItemData> rows = s_Items.FindAll(a => (req.m_btMainType == 0 || ItemInt(a.m_dwItemID, "TradeType1") == req.m_btMainType) && (req.m_btSubType == 0 || ItemInt(a.m_dwItemID, "TradeType2") == req.m_btSubType));
             c.Send(new PtcG2CRes_AuctionItemList { m_btMainType = req.m_btMainType, m_btSubType = req.m_btSubType, m_oVecAuctionList = rows });
         }
 

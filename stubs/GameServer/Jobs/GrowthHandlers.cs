@@ -12,6 +12,7 @@ namespace GameServer.Jobs
         {
             w.Handlers[2060] = JobHandlers.InWorld(OnSkillLevel);
             w.Handlers[6339] = JobHandlers.InWorld(OnBraveLevelUp);
+            w.MsgHandlers[Game.Msg.MsgClientReqFighterPowerAward.Type] = OnPowerAward;
             w.Handlers[90107] = JobHandlers.InWorld((c, p, m) => c.Send(new PtcG2CRes_NewPetTeamPosInfo { m_btPosInfo = p.PetPosInfo }));
             w.Handlers[90111] = JobHandlers.InWorld(OnPetFight);
             w.Handlers[90122] = JobHandlers.InWorld(OnPetRest);
@@ -60,6 +61,41 @@ namespace GameServer.Jobs
             c.Send(skills);
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_BRAVE, p.BraveLevel);
             c.Send(new PtcG2CNtf_NewAllPetList { m_oVecPetList = p.Pets, m_oVecFightPetList = new List<uint>(p.FightPets), m_oVecUnlockRelationList = p.PetRelations });
+            SendPowerAward(c, p);
+        }
+
+        // The power award's notice (on entering and when the power rises): the highest power, the awards of the
+        // power-award table (powerrank.csv, by Rank) whose LvUpPower it reaches, and those taken.
+        public static void SendPowerAward(Connection c, PlayerState p)
+        {
+            p.HighestPower = Math.Max(p.HighestPower, p.FightPower);
+            int reached = 0;
+            foreach (Dictionary<string, string> row in DungeonHandlers.Table(Path.Combine("powerrank", "powerrank.csv")))
+            {
+                if (Int(row, "LvUpPower") <= p.HighestPower) reached = Math.Max(reached, Int(row, "Rank"));
+            }
+            c.Send(new Game.Msg.MsgServerNotifyFighterPowerAward { m_usPowerAwardID = (ushort)reached, m_ulAwardBit = p.PowerAwards, m_uiHighestPower = p.HighestPower });
+        }
+
+        // Taking a reached award gives its items once.
+        private static void OnPowerAward(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            Game.Msg.MsgClientReqFighterPowerAward req = new Game.Msg.MsgClientReqFighterPowerAward();
+            req.Deserialize(b);
+            Dictionary<string, string> row = Row("powerrank", "powerrank.csv", r => Int(r, "Rank") == req.m_usAwardID);
+            Game.Msg.EGetFighterPowerAwardResult res = row == null || req.m_usAwardID >= 64 || Int(row, "LvUpPower") > p.HighestPower ? Game.Msg.EGetFighterPowerAwardResult.eGetFighterPowerAwardResult_AwardInvalid
+                : (p.PowerAwards >> req.m_usAwardID & 1) != 0 ? Game.Msg.EGetFighterPowerAwardResult.eGetFighterPowerAwardResult_HaveGot : Game.Msg.EGetFighterPowerAwardResult.eGetFighterPowerAwardResult_Success;
+            if (res == Game.Msg.EGetFighterPowerAwardResult.eGetFighterPowerAwardResult_Success)
+            {
+                p.PowerAwards |= 1UL << req.m_usAwardID;
+                int[] ids = Ints(row, "LvUpItemID"), nums = Ints(row, "LvUpItemNum");
+                for (int i = 0; i < ids.Length && i < nums.Length; i++)
+                {
+                    JobHandlers.SendItems(c, JobHandlers.AddItems(p, (uint)ids[i], (uint)nums[i]));
+                }
+            }
+            c.Send(new Game.Msg.MsgServerAckFighterPowerAward { m_ebtResult = (byte)res });
+            SendPowerAward(c, p);
         }
 
         private static void Refuse(Connection c, EMsgResult r)

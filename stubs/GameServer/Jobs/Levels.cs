@@ -55,6 +55,7 @@ namespace GameServer.Jobs
                 m_dwDodge = p.Dodge, m_dwCrit = p.Crit, m_dwCritSub = p.CritSub, m_dwFightPower = p.FightPower,
             });
             JobHandlers.SendAttr(c, ERoleAttribute.ERA_LEVEL, p.Level);
+            GrowthHandlers.SendPowerAward(c, p);
             // The devil form first: the HUD's refresh on the systems' opening shows the devil button by it.
             if (p.DevilUnlocked && (opened & (1u << (8 - 1))) == 0)
             {

@@ -27,6 +27,9 @@ namespace GameServer.Jobs
             w.MsgHandlers[MsgClientReqRichManRecharge.Type] = OnRichRecharge;
             w.MsgHandlers[MsgClientReqRichManAutoBuy.Type] = (c, p, b) => { MsgClientReqRichManAutoBuy r = new MsgClientReqRichManAutoBuy(); r.Deserialize(b); p.RichAutoBuy = r.m_bSet; c.Send(new MsgServerAckRichManAutoBuy { m_bSet = r.m_bSet }); };
             w.MsgHandlers[Core.PlayerDetailRequest.TypeId] = OnPlayerDetail;
+            w.MsgHandlers[MsgClientReqPtVIPInfo.Type] = (c, p, b) => c.Send(VipInfo(p));
+            w.MsgHandlers[MsgClientReqPtVIPAward.Type] = OnVipAward;
+            w.MsgHandlers[MsgClientReqExtendPtVIPTime.Type] = OnVipCard;
         }
 
         // A message of the other version's classes (Core.PlayerInfoReply, ...): its fields in their Catalog.ItemInfo
@@ -105,6 +108,35 @@ namespace GameServer.Jobs
             aa.A(0u);
             aa.A((ushort)0);
             c.Send(new ItemInfoMsg(Core.PlayerInfoReply.TypeId, aa));
+        }
+
+        private static MsgServerAckPtVIPInfo VipInfo(PlayerState p)
+        {
+            return new MsgServerAckPtVIPInfo { m_uiAwardInfo = p.PtVipAwards, m_uiExpireTime = p.PtVipExpire };
+        }
+
+        // A period gift is given to a member once; a non-member's claim is refused (result 1).
+        private static void OnVipAward(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqPtVIPAward r = new MsgClientReqPtVIPAward();
+            r.Deserialize(b);
+            bool given = p.PtVipExpire > World.Now() && (p.PtVipAwards & (1u << r.m_ebtPeriod)) == 0;
+            if (given)
+            {
+                p.PtVipAwards |= 1u << r.m_ebtPeriod;
+            }
+            c.Send(new MsgServerAckPtVIPAward { m_ebtPeriod = r.m_ebtPeriod, m_ebtResult = (byte)(given ? 0 : 1) });
+        }
+
+        // A VIP card is a payment: an order is opened as for a recharge, never paid, so nothing is credited and the info
+        // answered still tells no membership.
+        private static void OnVipCard(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqExtendPtVIPTime r = new MsgClientReqExtendPtVIPTime();
+            r.Deserialize(b);
+            p.Orders.Add((ulong)p.Orders.Count + 1);
+            World.Log("VIP card " + r.m_ebtLevel + " asked by " + p.Name + " (unpaid: no payment is ever taken)");
+            c.Send(VipInfo(p));
         }
 
         // On entering the world: the expedition opens at its level.

@@ -11,6 +11,9 @@ namespace GameServer
         // Skill group id -> learned level (0 = not learned).
         public SortedDictionary<byte, byte> SkillGroups = new SortedDictionary<byte, byte> { { 1, 1 }, { 2, 0 } };
         public int BraveLevel = 1;
+        // Power award: the highest fight power reached and the awards taken (bit = powerrank.csv Rank).
+        public uint HighestPower;
+        public ulong PowerAwards;
         public List<NewClientPetInfo> Pets = new List<NewClientPetInfo>
         {
             new NewClientPetInfo { m_dwPetID = 6001, m_dwID = 1, m_btLevel = 1, m_btStar = 1, m_btQuality = 1 },

@@ -16,5 +16,8 @@ namespace GameServer
         public byte RichStep;
         public byte RichEnterTimes;
         public bool RichAutoBuy;
+        // Platform VIP card: its expiry (0: never paid, so no membership) and the period gifts taken (a bit per period).
+        public uint PtVipExpire;
+        public uint PtVipAwards;
     }
 }

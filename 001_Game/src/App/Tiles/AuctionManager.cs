@@ -125,6 +125,25 @@ namespace App.Tiles
 			myStamp = stamp;
 		}
 
+		// The auction window's search as Auction's item-list request: sortingId 255 (the opening search) asks every
+		// listing, a main type's kind comes as (main type + 1) * 10 with the kind chosen under it in subSortingId, a kind
+		// without main type as its sub type alone.
+		public void Search(Network.Messages.AuctionSearchRequest req)
+		{
+			if (req.sortingId == 255)
+			{
+				Auction.Instance.SendMsgReqItemList(0, 0);
+			}
+			else if (req.sortingId >= 10)
+			{
+				Auction.Instance.SendMsgReqItemList(req.sortingId / 10 - 1, req.subSortingId);
+			}
+			else
+			{
+				Auction.Instance.SendMsgReqItemList(0, req.sortingId);
+			}
+		}
+
 		// Asks the currency listings.
 		public void d()
 		{

@@ -50,6 +50,7 @@ namespace Game.UI
 
         protected override void OnShow()
         {
+            global::B.VipService.Instance().RequestInfo();
             Refresh();
         }
 
