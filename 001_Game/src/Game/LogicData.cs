@@ -443,6 +443,14 @@ namespace Game
                         DataPethuntingpriceManager.Instance.Deserialize( p );
                         DataPethuntingpriceManager.Instance.CorrectString( reader );
                         break;
+                    case "expedition\\expeditionarea.csv":
+                        DataExpeditionAreaManager.Instance.Deserialize( p );
+                        DataExpeditionAreaManager.Instance.CorrectString( reader );
+                        break;
+                    case "expedition\\expeditiontask.csv":
+                        DataExpeditionTaskManager.Instance.Deserialize( p );
+                        DataExpeditionTaskManager.Instance.CorrectString( reader );
+                        break;
                     case "pet\\petsynthesis.csv":
                         DataPetsynthesisManager.Instance.Deserialize( p );
                         DataPetsynthesisManager.Instance.CorrectString( reader );

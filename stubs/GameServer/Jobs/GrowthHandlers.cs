@@ -45,7 +45,7 @@ namespace GameServer.Jobs
             return row != null && row.ContainsKey(col) && int.TryParse(row[col], out v) ? v : 0;
         }
 
-        private static int[] Ints(Dictionary<string, string> row, string col)
+        public static int[] Ints(Dictionary<string, string> row, string col)
         {
             return row == null || !row.ContainsKey(col) ? new int[0] : Array.ConvertAll(row[col].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries), int.Parse);
         }

@@ -22,6 +22,7 @@ namespace GameServer.Jobs
             w.MsgHandlers[MsgClientReqExpeditionInfo.Type] = (c, p, b) => c.Send(new MsgServerAckExpeditionInfo { m_stExpeditionData = Expedition(p), m_uiCurTime = (uint)World.Now() });
             w.MsgHandlers[MsgClientReqExpeditionRecruitInfo.Type] = (c, p, b) => { MsgClientReqExpeditionRecruitInfo r = new MsgClientReqExpeditionRecruitInfo(); r.Deserialize(b); c.Send(RecruitInfo(p, r.m_ebtType)); };
             w.MsgHandlers[MsgClientReqExpeditionRecruit.Type] = OnRecruit;
+            w.MsgHandlers[MsgClientReqExpeditionTaskBegin.Type] = OnTaskBegin;
             w.MsgHandlers[MsgClientReqRichManInfo.Type] = (c, p, b) => c.Send(RichInfo(p));
             w.MsgHandlers[MsgClientReqDice.Type] = OnDice;
             w.MsgHandlers[MsgClientReqRichManRecharge.Type] = OnRichRecharge;
@@ -139,9 +140,11 @@ namespace GameServer.Jobs
             c.Send(VipInfo(p));
         }
 
-        // On entering the world: the expedition opens at its level.
+        // On entering the world: the board game's state (the rolls left count among the awards waiting, Reward), and the
+        // expedition opens at its level.
         public static void SendOnEnter(Connection c, PlayerState p)
         {
+            c.Send(RichInfo(p));
             if (p.Level >= ExpeditionOpenLevel)
             {
                 c.Send(new MsgServerNotifyExpeditionOpen { m_ebtOpenType = (byte)EExpeditionOpenType.eExpeditionOpenType_StepOne });
@@ -156,6 +159,10 @@ namespace GameServer.Jobs
                 for (int i = 0; i < ShipCount; i++)
                 {
                     p.Expedition.m_oVecShip.Add(new ExpeditionShipData { m_usID = (ushort)i, m_btCurCabinNum = 1 });
+                }
+                foreach (Dictionary<string, string> row in DungeonHandlers.Table(Path.Combine("expedition", "expeditiontask.csv")))
+                {
+                    p.Expedition.m_oVecTaskList.Add((uint)DungeonHandlers.Int(row, "TaskID"));
                 }
             }
             byte free = 0;
@@ -178,6 +185,39 @@ namespace GameServer.Jobs
                 info.m_oVecRecuritList.Add(new ExpeditionRecruitData { m_btQuality = q.Key, m_btFreeTimes = q.Value });
             }
             return info;
+        }
+
+        // A ship not at work goes exploring an area of csv/expedition/expeditionarea.csv for the hours asked, or takes a
+        // task of the player's list (csv/expedition/expeditiontask.csv) whose combat, explore and wisdom it meets.
+        private static void OnTaskBegin(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqExpeditionTaskBegin req = new MsgClientReqExpeditionTaskBegin();
+            req.Deserialize(b);
+            ExpeditionData data = Expedition(p);
+            ExpeditionShipData ship = req.m_btShipId < data.m_oVecShip.Count ? data.m_oVecShip[req.m_btShipId] : null;
+            bool explore = req.m_ebtTaskType == (byte)EExpeditionTaskType.eExpeditionTaskType_Explore;
+            Dictionary<string, string> task = DungeonHandlers.Table(Path.Combine("expedition", "expeditiontask.csv")).Find(r => DungeonHandlers.Int(r, "TaskID") == req.m_usTaskId);
+            int[] need = task == null ? new int[0] : GrowthHandlers.Ints(task, "RequirementParameter");
+            bool ok = ship != null && !ship.m_bIsTaskDoing && ship.m_btDefiniteTime == 0 && (explore
+                ? req.m_btDefiniteTime > 0 && DungeonHandlers.Table(Path.Combine("expedition", "expeditionarea.csv")).Exists(r => DungeonHandlers.Int(r, "AreaID") == req.m_btAreaId && DungeonHandlers.Int(r, "BlockID") == req.m_btBlockId)
+                : need.Length >= 3 && data.m_oVecTaskList.Contains(req.m_usTaskId) && ship.m_usCombat >= need[0] && ship.m_usExplore >= need[1] && ship.m_usWisdom >= need[2]);
+            MsgServerAckExpeditionTaskBegin ack = new MsgServerAckExpeditionTaskBegin { m_ebtResult = (byte)(ok ? 0 : 1), m_btShipId = req.m_btShipId, m_usTaskId = explore ? (ushort)0 : req.m_usTaskId };
+            if (ok)
+            {
+                ack.m_uiWorkStartTime = ship.m_uiWorkStartTime = (uint)World.Now();
+                if (explore)
+                {
+                    ack.m_btAreaId = ship.m_btAreaId = req.m_btAreaId;
+                    ack.m_btBlockId = ship.m_btBlockId = req.m_btBlockId;
+                    ship.m_btDefiniteTime = req.m_btDefiniteTime;
+                }
+                else
+                {
+                    ship.m_bIsTaskDoing = true;
+                    ship.m_usTaskId = req.m_usTaskId;
+                }
+            }
+            c.Send(ack);
         }
 
         // One recruit (free while the quality has free ones left) or ten paid ones, of the asked quality, from the

@@ -28,6 +28,8 @@ namespace Game.UI
 			uiBehaviour.m_Button_RefreshTask.RegisterClickEventHandler(OnRefreshTaskClick);
 			uiBehaviour.m_List_Ship.RegisterListOnSelectEventHandler(OnShipSelect);
 			uiBehaviour.m_List_Depositary.RegisterListOnSelectEventHandler(OnMonsterSelect);
+			uiBehaviour.m_List_World.RegisterListOnClickEventHandler(OnAreaClick);
+			uiBehaviour.m_List_Task.RegisterListOnClickEventHandler(OnTaskClick);
 		}
 
 		protected override void OnShow()
@@ -52,6 +54,19 @@ namespace Game.UI
 			m_SelectedShip = uiBehaviour.m_List_Ship.GetSelectedIndex();
 			RefreshShipInfo((byte)m_SelectedShip);
 			RefreshReturnHomeButtonState();
+			return true;
+		}
+
+		// An area row sends the chosen ship out to an area of that row's group; a task row delegates the task to it.
+		private bool OnAreaClick(IXUIListItem item)
+		{
+			if (item != null) DlgShipExplorationArea.singleton.OpenForArea(m_SelectedShip, item.Id);
+			return true;
+		}
+
+		private bool OnTaskClick(IXUIListItem item)
+		{
+			if (item != null) Expedition.Instance.ExecuteDelegateTask(m_SelectedShip, item.Id);
 			return true;
 		}
 
