@@ -102,6 +102,36 @@ namespace Game.Tests
             InWorld.Run("click DlgBraveLevel m_Button_Close");
         }
 
+        // 55: in a dungeon the head's power button opens the power award on the player's highest power and the award it
+        // reached (powerrank.csv's rank 1, at 200 power); the award is taken for its two potions, a second take refused.
+        [Fact]
+        public void PowerAwardIsTakenOnce()
+        {
+            InWorld.Enter(true);
+            RewardJobsTests.InFirstStage(() =>
+            {
+                InWorld.Run("click DlgMe m_Button_MainPower");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPowerAward 50"));
+                InWorld.Run("click DlgPowerAward m_Checkbox_Award");
+                DlgPowerAwardBehaviour ui = DlgPowerAward.singleton.uiBehaviour;
+                uint potions;
+                lock (InWorld.Server.Lock)
+                {
+                    Assert.Equal(InWorld.Role.HighestPower.ToString(), ui.m_Label_Power.GetText());
+                    potions = InWorld.Role.CountItem(1001);
+                }
+                Assert.Equal("200", ui.m_Label_PowerTarget.GetText());
+                InWorld.Run("click DlgPowerAward m_Button_Award");
+                InWorld.Run("click DlgPowerAward m_Button_Award");
+                Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get(Game.Msg.EnumName.EGetFighterPowerAwardResultName[3])) && !ui.m_Button_Award.IsVisible()));
+                lock (InWorld.Server.Lock)
+                {
+                    Assert.Equal(potions + 2, InWorld.Role.CountItem(1001));
+                }
+                InWorld.Run("click DlgPowerAward m_Button_Close");
+            });
+        }
+
         // 55: the second stage (open once the first is cleared) recommends more fight power (ectype.csv) than a new role has
         // at its level: its entry opens the power notice instead of the stage, and the notice's power button opens the brave level.
         [Fact]

@@ -39,7 +39,8 @@ namespace Game.Tests
             }
         }
 
-        // 58: in a dungeon the stick HUD's ship button opens the ship window; a free recruit of quality 3 is drawn.
+        // 58: in a dungeon the stick HUD's ship button opens the ship window; a free recruit of quality 3 is drawn, a ship is
+        // sent to explore an area and another given a task.
         [Fact]
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
@@ -63,6 +64,24 @@ namespace Game.Tests
                 Assert.Equal(1, InWorld.Role.RecruitFree[3]);
             }
             InWorld.Run("click DlgShipExplorationGacha m_Button_Close");
+            // The areas and tasks of csv/expedition: the first ship explores the first area; the second takes the first task.
+            DlgShipExplorationBehaviour ships = DlgShipExploration.singleton.uiBehaviour;
+            Assert.Equal(3, ships.m_List_World.Count);
+            Assert.Equal(2, ships.m_List_Task.Count);
+            InWorld.Run("click DlgShipExploration m_List_World[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgShipExplorationArea 50"));
+            InWorld.Run("click DlgShipExplorationArea m_Button_OK");
+            Assert.True(InWorld.Pump(() => Expedition.Instance.CurExpeditionData.m_oVecShip[0].m_btAreaId == 1));
+            InWorld.Run("click DlgShipExploration m_List_Ship[1]");
+            InWorld.Run("click DlgShipExploration m_List_Task[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait Dlg_MessageBox 50"));
+            InWorld.Run("click Dlg_MessageBox m_Button_OK");
+            Assert.True(InWorld.Pump(() => Expedition.Instance.CurExpeditionData.m_oVecShip[1].m_usTaskId == 1));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(24, InWorld.Role.Expedition.m_oVecShip[0].m_btDefiniteTime);
+                Assert.True(InWorld.Role.Expedition.m_oVecShip[1].m_bIsTaskDoing);
+            }
             InWorld.Run("click DlgShipExploration m_Button_Close");
         }
 

@@ -344,7 +344,8 @@ namespace Game.Tests
         }
 
         // 69: the top-up window's VIP button shows the VIP window with the player's level 0; its pages are their own
-        // dialogs; a VIP-0 player may not claim the period gifts, and a card bought is not a membership (unpaid).
+        // dialogs; the platform-VIP info says no membership, so the period gifts may not be claimed, and a card bought is an
+        // unpaid order, not a membership.
         [Fact]
         public void VipPagesForAVipZeroPlayer()
         {
@@ -354,6 +355,9 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_VIP");
             Assert.Matches("^DlgVip visible", InWorld.Run("wait DlgVip 50"));
             Assert.Contains("m_Label_MyVip (XUILabel): 0", InWorld.Run("show"));
+            // The window asks the platform-VIP info: no card, no membership.
+            Assert.True(InWorld.Pump(() => B.VipService.Instance().Info != null));
+            Assert.Equal(0u, B.VipService.Instance().Info.m_uiExpireTime);
             InWorld.Run("click DlgVip m_Checkbox_VIP_Reward");
             Assert.Matches("^DlgVipReward visible", InWorld.Run("wait DlgVipReward 50"));
             ulong money = Locked(p => p.Money);
@@ -363,8 +367,10 @@ namespace Game.Tests
             Assert.False(DlgVipReward.singleton.IsVisible());
             InWorld.Run("click DlgVipBuy m_Button_Buy");
             Assert.Matches("^Dlg_MessageBox visible", InWorld.Run("wait Dlg_MessageBox 50"));
+            int orders = Locked(p => p.Orders.Count);
             InWorld.Run("click Dlg_MessageBox m_Button_OK");
-            InWorld.Pump(() => false, 20);
+            Assert.True(InWorld.Pump(() => Locked(p => p.Orders.Count) == orders + 1));
+            Assert.Equal(0u, Locked(p => p.PtVipExpire | p.PtVipAwards));
             Assert.Equal(0, Locked(p => (int)p.VipLevel));
             Assert.Equal(money, Locked(p => p.Money));
             Assert.False(B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));

@@ -120,6 +120,66 @@ namespace Game.Tests
             });
         }
 
+        // 62: at the auction's level the HUD's auction button opens the item auction on another seller's potions and sword;
+        // the potion's kind narrows the list to them; a potion is bought with money, the sword (dearer than all the
+        // player's money) is refused.
+        [Fact]
+        public void ItemAuctionListsFiltersAndBuys()
+        {
+            InWorld.Enter(true);
+            InWorld.PlayToLevel(PlayerState.SystemOpenLevel[12]);
+            InWorld.Run("click DlgJoyStick3 m_Button_Auction");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAuction 50"));
+            Game.UI.UICommon.IXUIList list = DlgAuction.singleton.uiBehaviour.m_List;
+            Assert.True(InWorld.Pump(() => list.Count == 2));
+            InWorld.Run("click DlgAuction m_Button_Type");
+            InWorld.Run("click DlgAuction m_List_Type[0]");
+            InWorld.Run("click DlgAuction m_Button_Ok");
+            Assert.True(InWorld.Pump(() => list.Count == 1 && ((App.Tiles.AuctionBuyEntry)list.GetItemByIndex(0).Data).itemId == 1001));
+            uint potions = Locked(p => p.CountItem(1001));
+            ulong money = Locked(p => p.Money);
+            Buy("m_List[0]");
+            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(1001)) == potions + 1));
+            Assert.Equal(money - 20, Locked(p => p.Money));
+            InWorld.Run("click DlgAuction m_Button_Type");
+            InWorld.Run("click DlgAuction m_List_Type[1]");
+            InWorld.Run("click DlgAuction m_Button_Ok");
+            Assert.True(InWorld.Pump(() => list.Count == 1 && ((App.Tiles.AuctionBuyEntry)list.GetItemByIndex(0).Data).itemId == 1002));
+            Buy("m_List[0]");
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("Fail_No_Enough_Money")), 60));
+            Assert.Equal(0u, Locked(p => p.CountItem(1002)));
+            Assert.Equal(money - 20, Locked(p => p.Money));
+            InWorld.Run("click DlgAuction m_Button_Close");
+        }
+
+        private static void Buy(string row)
+        {
+            InWorld.Run("click DlgAuction " + row);
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyTip 50"));
+            InWorld.Run("click DlgHolyTip m_Button4");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAuctionBuy 20"));
+            InWorld.Run("click DlgAuctionBuy m_ImageButton_Buy");
+        }
+
+        // 66: in a dungeon the HUD's FAQ opens the board game from its row (faq.csv's Dialog15); a roll moves the piece.
+        [Fact]
+        public void BoardGameOpensFromTheFaqAndARollMovesThePiece()
+        {
+            InWorld.Enter(true);
+            RewardJobsTests.InFirstStage(() =>
+            {
+                InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
+                InWorld.Run("wait DlgFAQ 50");
+                InWorld.Run("click DlgFAQ m_List_Function[3]");
+                InWorld.Run("click DlgFAQ m_List_Activity[0]/Button_Jump");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRich 50"));
+                Assert.True(RichMan.Instance.Point > 0);
+                InWorld.Run("click DlgRich m_Button_Dice");
+                Assert.True(InWorld.Pump(() => RichMan.Instance.Step > 0 && Locked(p => p.RichStep) == RichMan.Instance.Step));
+                InWorld.Run("click DlgRich m_Button_Close");
+            });
+        }
+
         // Gold comes from play: the first stage, entered from the city's gatekeeper and cleared, pays it.
         internal static void EarnGold()
         {
