@@ -1,5 +1,5 @@
-// Stand-in of the game server: the Game.Msg family's requests (ship expedition, magic box, board game, another
-// player's profile), answered from the role's state and the shipped tables (csv/expedition/...).
+// Stand-in of the game server: the Game.Msg family's requests (ship expedition, magic box, board game, platform VIP,
+// another player's profile), answered from the role's state and the shipped tables (csv/expedition/...).
 using System.Collections.Generic;
 using System.IO;
 using Game.Msg;
