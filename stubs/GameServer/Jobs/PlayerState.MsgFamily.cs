@@ -1,4 +1,4 @@
-// Stand-in of the game server: the role's state of the Game.Msg family's jobs (ship expedition, magic box, board game).
+// Stand-in of the game server: the role's state of the Game.Msg family's jobs (ship expedition, magic box, board game, platform VIP).
 using System.Collections.Generic;
 using Game.Msg;
 
