@@ -1,4 +1,4 @@
-// Stand-in of the game server: the role's state of the Game.Msg family's jobs (ship expedition, magic box, board game).
+// Stand-in of the game server: the role's state of the Game.Msg family's jobs (ship expedition, magic box, board game, platform VIP).
 using System.Collections.Generic;
 using Game.Msg;
 
@@ -16,5 +16,8 @@ namespace GameServer
         public byte RichStep;
         public byte RichEnterTimes;
         public bool RichAutoBuy;
+        // Platform VIP card: its expiry (0: never paid, so no membership) and the period gifts taken (a bit per period).
+        public uint PtVipExpire;
+        public uint PtVipAwards;
     }
 }
