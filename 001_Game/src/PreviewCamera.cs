@@ -63,17 +63,9 @@ public class PreviewCamera
 		{
 			return null;
 		}
-		Game.EquipItem item = new Game.EquipItem();
-		item.Entry.ItemId = data.m_oItemBase.m_dwItemID;
-		item.Entry.Count = data.m_oItemBase.m_wItemCount;
-		item.Entry.Guid = (long)data.m_oItemBase.m_qwUniqID;
-		item.Entry.BagType = data.m_oItemBase.m_btBagType;
-		item.Entry.Slot = data.m_oItemBase.m_btBagIndex;
-		item.Entry.LastUseTime = data.m_oItemBase.m_dwUseTime;
-		item.Extra.Payload = data.m_oItemDetail;
 		App.Tiles.EquipItemInfo info = new App.Tiles.EquipItemInfo();
 		info.part = part;
-		info.exa = item;
+		info.exa = Game.EquipItem.Of(data);
 		return info;
 	}
 

@@ -131,7 +131,8 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_Button_Close");
         }
 
-        // Wearing the owned title from the title page shows it as the current title, and taking it off shows none again.
+        // Wearing the owned title from the title page shows it as the current title with its bonus (title.csv's attributes),
+        // and taking it off shows none again.
         [Fact]
         public void TitleWornFromTheTitlePageShowsAsCurrent()
         {
@@ -146,6 +147,7 @@ namespace Game.Tests
             string none = current.GetText();
             InWorld.Run("click DlgTitle m_Button_Equip");
             Assert.True(InWorld.Pump(() => current.GetText() == "Newcomer"));
+            Assert.Equal(" " + Game.Data.Define.GetAttrLocalName("Attack") + ":+10", DlgTitle.singleton.GetUIBehaviour().m_Label_TitlePro.GetText());
             InWorld.Run("click DlgTitle m_Button_UnEquip");
             Assert.True(InWorld.Pump(() => current.GetText() == none));
             DlgMain.singleton.SetVisible(false);

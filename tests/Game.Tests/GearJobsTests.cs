@@ -107,6 +107,42 @@ namespace Game.Tests
             Assert.False(DlgCompound.singleton.IsVisible());
         }
 
+        // 50: the blue gem's tip opens the inlay window on the worn sword, whose gem list holds the bag's blue gems; a gem's
+        // inlay button stages it in the open hole and OK inlays it; the hole's remove button takes it out into the bag.
+        [Fact]
+        public void AGemIsInlaidIntoTheWornSwordAndRemoved()
+        {
+            RewardedAndInTheBag();
+            if (Count(BlueGem) == 0)
+            {
+                DungeonJobsTests.ClearFirstStage(m_Out);
+                RewardedAndInTheBag();
+            }
+            ItemJobsTests.WearTheSword();
+            int gems = Count(BlueGem);
+            ItemJobsTests.BagTip(BlueGem, "DlgTipButton_GemInlay");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGemInlay 100"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            ItemJobsTests.TipButton("DlgGemInlay m_MaterialList[0]/List_0", 0, App.Configuration.TextLocalizer.GetInstance().GetString(Localization.StringTable.CachedString2502()));
+            InWorld.Run("click DlgGemInlay m_Button_Ok");
+            Assert.True(InWorld.Pump(() => ItemJobsTests.WornSword().m_oVecGemID.Contains(BlueGem) && Count(BlueGem) == gems - 1));
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgGemInlay m_List_Gem[0]/Button_0");
+            Assert.True(InWorld.Pump(() => ItemJobsTests.WornSword().m_oVecGemID.Count == 0 && Count(BlueGem) == gems));
+            DlgEquipFunction.singleton.SetVisible(false);
+        }
+
+        // 50 (rule): an inlay naming a bag slot that holds no gem is refused and inlays nothing.
+        [Fact]
+        public void AnInlayWithoutAGemIsRefused()
+        {
+            RewardedAndInTheBag();
+            ItemJobsTests.WearTheSword();
+            CItemData potion = RoleBag.Instance.GetFirstItemById(PlayerState.StarterPotion);
+            Assert.True(InWorld.EquipResult(EMsgResult.WM_MSG_RESULT_NO_GEM, () => RoleEquip.Instance.SendMsgGemInsert(potion.m_oItemBase.m_btBagIndex, RoleEquip.Instance.RoleEquipParts[0].m_oItemBase.m_qwUniqID, false)));
+            Assert.Empty(ItemJobsTests.WornSword().m_oVecGemID);
+        }
+
         // 48: a star stone (OtherCanReturn) is returned from its tip, after the confirm, for its OtherReturnItem.
         [Fact]
         public void AStarStoneIsReturnedFromItsTipForCrystals()

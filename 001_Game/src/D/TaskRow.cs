@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace D
 {
 	// One row of TaskTable: the id of the item it belongs to, its level, and the twelve equipment slots
@@ -8,9 +10,11 @@ namespace D
 		private int itemLevelValue;
 		private readonly bool[] slots = new bool[12];
 
-		public TaskRow(int attrId)
+		public TaskRow(int attrId, int level, List<int> parts)
 		{
 			this.attrId = attrId;
+			itemLevelValue = level;
+			parts.ForEach(part => { if (part >= 0 && part < slots.Length) slots[part] = true; });
 		}
 
 		public int GetAttrId() { return attrId; }

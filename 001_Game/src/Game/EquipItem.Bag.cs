@@ -32,6 +32,20 @@ namespace Game
         public ShopEntry baseInfo { get { return m_Entry; } }
         public ShopEntry body { get { return m_Entry; } }
 
+        // The other-version view of an item of the program's bag (RoleBag) or equipment (RoleEquip).
+        public static EquipItem Of(client.protocol.CItemData data)
+        {
+            EquipItem item = new EquipItem();
+            item.Entry.ItemId = data.m_oItemBase.m_dwItemID;
+            item.Entry.Count = data.m_oItemBase.m_wItemCount;
+            item.Entry.Guid = (long)data.m_oItemBase.m_qwUniqID;
+            item.Entry.BagType = data.m_oItemBase.m_btBagType;
+            item.Entry.Slot = data.m_oItemBase.m_btBagIndex;
+            item.Entry.LastUseTime = data.m_oItemBase.m_dwUseTime;
+            item.Extra.Payload = data.m_oItemDetail;
+            return item;
+        }
+
         public ExtraInfo Extra { get { return m_Extra; } set { m_Extra = value; } }
         public ExtraInfo epf { get { return m_Extra; } set { m_Extra = value; } }
         public ExtraInfo mDetailData { get { return m_Extra; } }

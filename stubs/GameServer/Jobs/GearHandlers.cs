@@ -252,8 +252,9 @@ namespace GameServer.Jobs
             gem.m_oItemBase.m_wItemCount--;
             d.m_oVecGemID.Add(gem.m_oItemBase.m_dwItemID);
             d.m_btGemNums = (byte)d.m_oVecGemID.Count;
-            JobHandlers.SendItems(c, new List<CItemData> { p.SlotView(req.m_btGemIndex) });
+            // The equipment first: the bag's change then redraws the inlay window over the new gems.
             SendEquip(c, item, req.m_bIsBag);
+            JobHandlers.SendItems(c, new List<CItemData> { p.SlotView(req.m_btGemIndex) });
         }
 
         // Takes one gem (gemId) or all (gemId 0) out of the equipment back into the pocket.
@@ -274,8 +275,8 @@ namespace GameServer.Jobs
                 changed.AddRange(Give(p, g, 1));
             }
             d.m_btGemNums = (byte)d.m_oVecGemID.Count;
-            JobHandlers.SendItems(c, changed);
             SendEquip(c, item, inBag);
+            JobHandlers.SendItems(c, changed);
         }
 
         // GemComposeNum gems of one kind make one GemComposeTarget (oneKey: as many as the pocket allows).

@@ -1,11 +1,9 @@
 /*
- * Holds the client's copy of the player's four slot arrays in one shared instance, fills and
- * patches them from server messages, and turns UI actions into requests. Bag types 0 to 3 index
- * two parallel arrays, one of slot capacities and one of item arrays; lookups scan these by item
- * id, server id or slot, and counts add up stack sizes. Using an item runs a chain of checks and a
- * cooldown table before a request is sent, and sort requests are limited by a time window.
- * Handlers must be registered before updates arrive. The bag list must come first, because slot
- * updates aimed at a still-empty array are dropped.
+ * Reads the player's four slot arrays, views over the program's bag (Game.Logic.RoleBag), in one
+ * shared instance, and turns UI actions into requests. Bag types 0 to 3 index two parallel arrays,
+ * one of slot capacities and one of item arrays; lookups scan these by item id, server id or slot,
+ * and counts add up stack sizes. Using an item runs a chain of checks and a cooldown table before a
+ * request is sent, and sort requests are limited by a time window.
  */
 using System;
 using System.Collections.Generic;
@@ -55,7 +53,8 @@ namespace App.Tiles
         public byte ActiveBagType() { return this.activeBagType; }
         public void ActiveBagType(byte value) { this.activeBagType = value; }
         private byte activeBagType;
-        public uint TierA() { return this.tierA; }
+        // The bag money is the program's (Game.Logic.RoleBag).
+        public uint TierA() { return (uint)System.Math.Min(uint.MaxValue, Game.Logic.RoleBag.Instance.Money); }
         public void TierA(uint value) { this.tierA = value; }
         private uint tierA;
         public uint TierB() { return this.tierB; }
@@ -76,15 +75,43 @@ namespace App.Tiles
         private List<BuyBackSlot> pendingEntries;
         public static PlayerData2 Instance() { return PlayerData2.instance; }
         /// <summary>
-        /// Capacity per bag type as last reported by the server; it can differ from the array
-        /// length after ResetBags, which is why CountEmptySlots bounds its loop by both.
+        /// Capacity per bag type. The bags are the program's (Game.Logic.RoleBag, whose pack types are these bag
+        /// types; type 3 is empty): these are views over them, as App.Tiles.AuctionManager's lists are over Auction's,
+        /// and what the handlers below write into them is dropped.
         /// </summary>
-        private int[] bagSizes = new int[4];
+        private int[] bagSizes
+        {
+            get
+            {
+                int[] sizes = new int[BagCount];
+                for (byte i = 0; i < BagCount; i++)
+                {
+                    sizes[i] = Game.Logic.RoleBag.Instance.GetBagCapacity(i);
+                }
+                return sizes;
+            }
+        }
         /// <summary>
-        /// One item array per bag type, indexed by slot; a null entry is an empty slot. Each array
-        /// starts with length 0 until OnBagList or OnBagCapacity sizes it.
+        /// One item array per bag type, indexed by slot; a null entry is an empty slot.
         /// </summary>
-        private EquipItem[][] bags = new EquipItem[4][];
+        private EquipItem[][] bags
+        {
+            get
+            {
+                EquipItem[][] views = new EquipItem[BagCount][];
+                for (byte i = 0; i < BagCount; i++)
+                {
+                    views[i] = new EquipItem[Game.Logic.RoleBag.Instance.GetBagCapacity(i)];
+                    for (int slot = 0; slot < views[i].Length; slot++)
+                    {
+                        client.protocol.CItemData data = Game.Logic.RoleBag.Instance.GetItemByIndex(i, (byte)slot);
+                        views[i][slot] = data == null || data.m_oItemBase.m_wItemCount == 0 ? null : EquipItem.Of(data);
+                    }
+                }
+                return views;
+            }
+            set { }
+        }
         /// <summary>
         /// Last use time, from Time.time, keyed by the catalog value Source().g() rather than by
         /// item id, so all items with the same key share one cooldown.

@@ -5,8 +5,8 @@
  * m_IndexMap; every refresh, request and compatibility check uses that mapped value. Handlers only
  * change staged state (m_EquipNewIndex and the Data of the hole items) and then call Refresh,
  * whose OnRefresh redraws the holes, gem pages, cost and slot labels. Hole states come from
- * PreviewCamera, and inlay or removal goes to the server as a request without touching local
- * state.
+ * PreviewCamera, and inlay or removal goes to the server as RoleEquip's request without touching
+ * local state.
  */
 using UnityEngine;
 using Localization;
@@ -62,6 +62,13 @@ namespace Game.UI
 				slots.transform.parent = pages.m_prefabListItem.transform;
 				for (int i = 0; i < m_MaxItemPerList; i++) slots.AddListItem().SetText(0, string.Empty);
 			}
+			// Likewise the four gem holes, each with its three labels and its remove button.
+			for (int i = behaviour.m_List_Gem.Count; i < 4; i++)
+			{
+				UICommon.IXUIListItem hole = behaviour.m_List_Gem.AddListItem();
+				hole.SetText(2, string.Empty);
+				hole.GetUIObject("Button_0");
+			}
 		}
 		
 		public override void Reset()
@@ -115,16 +122,15 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Builds one request for the current equipment index from every hole that PreviewCamera
-		/// reports as open and that carries a staged bag gem (DataType 2), keyed by hole number and
-		/// bag object id.
+		/// Sends the program's inlay request (RoleEquip's) for every hole that PreviewCamera reports
+		/// as open and that carries a staged bag gem (DataType 2): the gem's bag slot and the worn
+		/// equipment of the current index.
 		/// </summary>
 		private bool OnOk(UICommon.IXUIButton button)
 		{
 			byte equipNewIndex = this.GetNewEquipIndex();
-			InlayRequest protocol = new InlayRequest();
-			protocol.uEquipNewIndex = equipNewIndex;
-			for (int i = 0; i < 4; i++)
+			client.protocol.CItemData equip = Game.Logic.RoleEquip.Instance.GetEquip(equipNewIndex);
+			for (int i = 0; i < 4 && equip != null; i++)
 			{
 				if (PreviewCamera.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)i))
 				{
@@ -133,21 +139,13 @@ namespace Game.UI
 					{
 						EquipItem pkt = item.Data as EquipItem;
 
+						// Nothing is sent when no gem is staged, so pressing OK with empty holes does nothing.
 						if (pkt != null)
 						{
-							InlayEntry info = new InlayEntry();
-							info.bGemIndex = (byte)i;
-							info.nGemID = (ulong)pkt.bag_obj.id;
-							protocol.vInlayInfo.Add(info);
+							Game.Logic.RoleEquip.Instance.SendMsgGemInsert(pkt.bag_obj.B, equip.m_oItemBase.m_qwUniqID, false);
 						}
 					}
 				}
-			}
-
-			// Nothing is sent when no gem is staged, so pressing OK with empty holes does nothing.
-			if (protocol.vInlayInfo.Count > 0)
-			{
-				NetworkManager.GetInstance().GetSession().Send(protocol);
 			}
 
 			return true;
@@ -319,8 +317,9 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Sends the removal for the hole index of the button's parent item; nothing local changes
-		/// here, and the hole is drawn again from PreviewCamera status on the next refresh.
+		/// Sends the program's removal (RoleEquip's) of the gem in the hole of the button's parent
+		/// item; nothing local changes here, and the hole is drawn again from PreviewCamera status on
+		/// the next refresh.
 		/// </summary>
 		private bool OnUnInlay(UICommon.IXUIButton button)
 		{
@@ -328,10 +327,11 @@ namespace Game.UI
 			if (item != null)
 			{
 				byte equipNewIndex = this.GetNewEquipIndex();
-				InlayRemoveRequest remove = new InlayRemoveRequest();
-				remove.uEquipNewIndex = equipNewIndex;
-				remove.bGemIndex = (byte)item.Index;
-				NetworkManager.GetInstance().GetSession().Send(remove);
+				InlaySlot hole = PreviewCamera.GetInstance().GetGemInlayStatus(equipNewIndex, (byte)item.Index);
+				if (hole != null && hole.subtype == 2)
+				{
+					Game.Logic.RoleEquip.Instance.SendMsgGemPickOff(hole.itemtype, Game.Logic.RoleEquip.Instance.GetEquip(equipNewIndex).m_oItemBase.m_qwUniqID, false);
+				}
 			}
 			return true;
 		}

@@ -63,6 +63,11 @@ namespace Game.UI
 
 		private void Fill(List<ClientBossDamage> damages)
 		{
+			// A list without its layout's rows gets one for each fighter ranked.
+			while (uiBehaviour.m_Label_List.Count < damages.Count)
+			{
+				uiBehaviour.m_Label_List.AddListItem();
+			}
 			for (int i = 0; i < uiBehaviour.m_Label_List.Count; i++)
 			{
 				IXUIListItem item = uiBehaviour.m_Label_List.GetItemByIndex(i);
