@@ -170,8 +170,18 @@ namespace GameServer
                 return;
             }
             item.m_oItemBase.m_wItemCount -= count;
-            SendItems(c, new List<CItemData> { p.SlotView(req.m_btitemIndex) });
-            c.Send(new PtcG2CNtf_UseItemOver { m_dwItemID = item.m_oItemBase.m_dwItemID });
+            List<CItemData> changed = new List<CItemData> { p.SlotView(req.m_btitemIndex) };
+            // A chest (item.csv's subtype) gives, each one opened, its rows of the stand-in's loot table (data/chestloot.csv).
+            Dictionary<string, string> row = GameServer.Jobs.GearHandlers.Row("item.csv", "ID", item.m_oItemBase.m_dwItemID);
+            PtcG2CNtf_UseChestResult chest = row != null && row["ItemSubType"] == "chest" ? new PtcG2CNtf_UseChestResult() : null;
+            foreach (string[] loot in chest == null ? new List<string[]>() : GameServer.Jobs.RewardHandlers.ServerData("chestloot.csv").FindAll(r => r[0] == row["ID"]))
+            {
+                uint id = uint.Parse(loot[1]), num = uint.Parse(loot[2]) * count;
+                changed.AddRange(AddItems(p, id, num));
+                chest.m_oVecReceiveItems.Add(new ClientItemBrief { m_dwItemID = id, m_dwItemNum = num });
+            }
+            SendItems(c, changed);
+            c.Send((Protocol)chest ?? new PtcG2CNtf_UseItemOver { m_dwItemID = item.m_oItemBase.m_dwItemID });
         }
 
         private static void OnSellItem(Connection c, PlayerState p, Protocol m)

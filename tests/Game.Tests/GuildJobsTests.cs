@@ -223,6 +223,10 @@ namespace Game.Tests
             InWorld.Run("click DlgGuildBoss m_ImageButton_Fight");
             Assert.True(InWorld.Pump(() => GuildBossManager.Instance.m_bInGuildBoss));
             Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => g.BossDamage.ContainsKey(InWorld.Role.RoleId)), 900));
+            // The lair's ranking lists the fighters, each with his damage, while the boss falls.
+            Assert.True(InWorld.Pump(() => DlgWorldBossDpsRank.singleton.IsVisibleAndPrepared()), InWorld.Run("show"));
+            Game.UI.UICommon.IXUIList rank = DlgWorldBossDpsRank.singleton.uiBehaviour.m_Label_List;
+            Assert.True(InWorld.Pump(() => rank.Count > 0 && ((XUIListItem)rank.GetItemByIndex(0)).GetText().Contains("1." + PlayerRole.Instance.Name)), InWorld.Run("show"));
         }
     }
 
@@ -249,6 +253,12 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => DlgGuildBattleAuditionMain.singleton.IsVisible() || DlgGuildBattleVs.singleton.IsVisible(), 200), InWorld.Run("show"));
             string shown = null;
             Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains(g.Name), 200), shown);
+            // 44: the first guild's award button shows the season's rewards for its group and rank (guildwar/reward.csv).
+            Assert.StartsWith("clicked", InWorld.Run("click DlgGuildBattleAuditionMain m_Group_Ranking[0]/Button_0"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleRankAward 100"));
+            Assert.Equal(Game.Data.Define.MoneyItemID, ((DataItem)DlgGuildBattleRankAward.singleton.uiBehaviour.m_List_AwardItem_01.GetItemByIndex(0).Data).ID);
+            Assert.NotNull(DlgGuildBattleRankAward.singleton.uiBehaviour.m_List_AwardItem_02.GetItemByIndex(1).Data);
+            InWorld.Run("click DlgGuildBattleRankAward m_Button_Close");
             // The audition window's button leads to the bracket once the season's records are drawn.
             string bracket = null;
             for (int i = 0; i < 5 && !DlgGuildBattleCourseMain.singleton.IsVisible(); i++)

@@ -88,14 +88,25 @@ namespace Game.Tests
             Assert.False(DlgBag.singleton.IsVisible());
         }
 
-        // 48: the potion's tip uses the whole stack; the chest's tip opens them all.
+        // 48: the chest's tip opens the chest window, whose single opening opens one chest; the award window shows what it
+        // gave (the stand-in's loot table: a red gem and two crystals), which is in the bag.
         [Fact]
-        public void ItemsAreUsedFromTheirTip()
+        public void AChestIsOpenedFromItsTipAndShowsWhatItGave()
         {
-            Assert.True(ServerCount(PlayerState.StarterChest) > 0);
-            BagTip(PlayerState.StarterChest, "DlgTipButton_ItemAllUse");
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum((int)PlayerState.StarterChest) == 0));
-            Assert.Equal(0, ServerCount(PlayerState.StarterChest));
+            ushort chests = ServerCount(PlayerState.StarterChest);
+            int gems = RoleBag.Instance.GetItemNum(5101);
+            Assert.True(chests > 0);
+            BagTip(PlayerState.StarterChest, "DlgTipButton_ItemUse");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
+            InWorld.Run("click DlgItemBoxMain m_Button_OneOpen");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
+            IXUIList got = DlgItemBoxAward.singleton.uiBehaviour.m_Group_ItemTen;
+            Assert.Equal(5101, ((Game.Item)got.GetItemByIndex(0).Data).Base.ID);
+            Assert.Equal("2", ((XUIListItem)got.GetItemByIndex(1)).GetText());
+            Assert.Equal(gems + 1, RoleBag.Instance.GetItemNum(5101));
+            Assert.Equal(chests - 1, ServerCount(PlayerState.StarterChest));
+            InWorld.Run("click DlgItemBoxAward m_Button_Ok");
+            InWorld.Run("click DlgItemBoxMain m_Button_Close");
         }
 
         // 48: the potion's tip sells the stack after the confirm box; a "no" in the box keeps it (the harmless mistake).

@@ -92,7 +92,10 @@ namespace Game.UI
 
         public override void Init()
         {
-           
+            // A panel without its layout (development mode) has no fixed slots; each list gets the nine a reward fills at
+            // most (money, gold, points, six items), each with the count label.
+            for (int i = uiBehaviour.m_List_AwardItem_01.Count; i < 9; i++) uiBehaviour.m_List_AwardItem_01.AddListItem().SetText(0, string.Empty);
+            for (int i = uiBehaviour.m_List_AwardItem_02.Count; i < 9; i++) uiBehaviour.m_List_AwardItem_02.AddListItem().SetText(0, string.Empty);
         }
 
         public override void Reset()

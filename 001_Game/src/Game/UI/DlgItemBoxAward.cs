@@ -15,6 +15,10 @@ namespace Game.UI
         public override string fileName { get { return "DlgItemBoxAward.UI"; } }
         public override void Init()
         {
+            // A panel without its layout (development mode) has no fixed slots; it gets the single opening's slot and the
+            // batch's ten, each with the count label a slot is written through.
+            for (int i = uiBehaviour.m_Group_ItemOne.Count; i < 1; i++) uiBehaviour.m_Group_ItemOne.AddListItem().SetText("Label_0Num", string.Empty);
+            for (int i = uiBehaviour.m_Group_ItemTen.Count; i < 10; i++) uiBehaviour.m_Group_ItemTen.AddListItem().SetText("Label_0Num", string.Empty);
         }
 
         public override void Reset()
