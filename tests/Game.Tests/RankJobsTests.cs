@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 47 (leaderboards), 58 (ship exploration), 59 (magic box window), played as a user.
+    // Jobs 47 (leaderboards), 58 (ship exploration), 59 (magic box), played as a user.
     [Collection("Game")]
     public class RankJobsTests
     {
@@ -64,6 +64,40 @@ namespace Game.Tests
             }
             InWorld.Run("click DlgShipExplorationGacha m_Button_Close");
             InWorld.Run("click DlgShipExploration m_Button_Close");
+        }
+
+        // 59 (rule: the program's item tip has no magic-box button, README, so a recipe is picked here as that button's
+        // AddItemToSlot would pick it): a recipe whose materials the bag lacks fills no slot and its start is refused; the
+        // red gem recipe (config/magicrecipe.csv) fills its slots from the bag's gems (the starter chests' loot), and its
+        // start makes the bright gem for their worth (item.csv Value: two gems and a crystal).
+        [Fact]
+        public void MagicBoxComposesFromTheBagAndRefusesMissingMaterials()
+        {
+            const int RedGem = 5101, BrightGem = 5102, Collar = 1101;
+            InWorld.Run("click DlgJoyStick3 m_Button_Bag");
+            Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+            ItemJobsTests.BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
+            InWorld.Run("click DlgItemBoxMain m_Button_TenOpen");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
+            InWorld.Run("click DlgItemBoxAward m_Button_Ok");
+            int gems = RoleBag.Instance.GetItemNum(RedGem);
+            Assert.True(gems >= 2);
+            InWorld.Run("click DlgBag m_Button_Close");
+            InWorld.Run("click DlgBaseProperty m_Button_Close");
+            InWorld.Run("click DlgJoyStick3 m_Button_Strength");
+            Assert.True(InWorld.Pump(() => DlgEquipFunction.singleton.IsVisibleAndPrepared()));
+            InWorld.Run("click DlgEquipFunction m_Checkbox_MagicCase");
+            Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.IsVisibleAndPrepared()));
+            DlgMagicBox.singleton.SelectRecipe(2);
+            InWorld.Run("click DlgMagicBox m_ImageButton_Start");
+            ulong money = RoleBag.Instance.Money;
+            DlgMagicBox.singleton.SelectRecipe(1);
+            InWorld.Run("click DlgMagicBox m_ImageButton_Start");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(BrightGem) == 1 && RoleBag.Instance.GetItemNum(RedGem) == gems - 2 && RoleBag.Instance.Money == money - 50));
+            Assert.Equal(0, RoleBag.Instance.GetItemNum(Collar));
+            Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.uiBehaviour.m_List_Result.GetItemByIndex(0).Data != null));
+            DlgEquipFunction.singleton.SetVisible(false);
         }
 
         [Fact]

@@ -27,6 +27,56 @@ namespace GameServer.Jobs
             w.MsgHandlers[MsgClientReqRichManRecharge.Type] = OnRichRecharge;
             w.MsgHandlers[MsgClientReqRichManAutoBuy.Type] = (c, p, b) => { MsgClientReqRichManAutoBuy r = new MsgClientReqRichManAutoBuy(); r.Deserialize(b); p.RichAutoBuy = r.m_bSet; c.Send(new MsgServerAckRichManAutoBuy { m_bSet = r.m_bSet }); };
             w.MsgHandlers[Core.PlayerDetailRequest.TypeId] = OnPlayerDetail;
+            w.MsgHandlers[MsgClientReqMagicBox.Type] = OnMagicBox;
+        }
+
+        // The magic box's recipe (config/magicrecipe.csv: id, name, slot items, slots, runes, runes needed, buy item, item
+        // made): the main items name bag stacks of its slot items (a stack once for each unit), one for each slot, and the
+        // rune a stack of one of its runes holding enough; for the items' worth (item.csv Value) they are taken and the item
+        // made. A recipe whose items are missing is refused and takes nothing.
+        private static void OnMagicBox(Connection c, PlayerState p, Game.DynamicPacket b)
+        {
+            MsgClientReqMagicBox r = new MsgClientReqMagicBox();
+            r.Deserialize(b);
+            string[] f = System.Array.Find(File.ReadAllLines(Program.ConfigFile("magicrecipe.csv")), l => l.Split(',')[0] == r.m_uiFormulaID.ToString())?.Split(',');
+            MsgServerMagicBoxResult res = new MsgServerMagicBoxResult { m_ebtResult = (byte)eMagicBoxResult.eMagic_Box_No_Formula };
+            if (f == null)
+            {
+                c.Send(res);
+                return;
+            }
+            List<ulong> main = new List<ulong>(r.m_aulMainUID).FindAll(u => u != 0);
+            List<string> slotItems = new List<string>(f[2].Split(';')), runes = new List<string>(f[4].Split(';'));
+            client.protocol.CItemData rune = p.FindPocketItem(r.m_ulSubUID);
+            ulong cost = 0;
+            main.ForEach(u => cost += Worth(p.FindPocketItem(u)));
+            if (main.Count != int.Parse(f[3]) || !main.TrueForAll(u => { client.protocol.CItemData it = p.FindPocketItem(u); return it != null && slotItems.Contains(it.m_oItemBase.m_dwItemID.ToString()) && it.m_oItemBase.m_wItemCount >= main.FindAll(x => x == u).Count; }))
+                res.m_ebtResult = (byte)eMagicBoxResult.eMagic_Box_Not_Enough_Main;
+            else if (rune == null || !runes.Contains(rune.m_oItemBase.m_dwItemID.ToString()) || rune.m_oItemBase.m_wItemCount < int.Parse(f[5]))
+                res.m_ebtResult = (byte)eMagicBoxResult.eMagic_Box_Not_Enough_Sub;
+            else if (p.Money < (cost += Worth(rune)))
+                res.m_ebtResult = (byte)eMagicBoxResult.eMagic_Box_Not_Enough_Money;
+            else
+            {
+                List<client.protocol.CItemData> changed = new List<client.protocol.CItemData>();
+                main.ForEach(u => { client.protocol.CItemData it = p.FindPocketItem(u); it.m_oItemBase.m_wItemCount--; changed.Add(p.SlotView(it.m_oItemBase.m_btBagIndex)); });
+                rune.m_oItemBase.m_wItemCount -= ushort.Parse(f[5]);
+                changed.Add(p.SlotView(rune.m_oItemBase.m_btBagIndex));
+                List<client.protocol.CItemData> made = GearHandlers.Give(p, uint.Parse(f[7]), 1);
+                changed.AddRange(made);
+                p.Money -= cost;
+                GameServer.JobHandlers.SendItems(c, changed);
+                GameServer.JobHandlers.SendMoney(c, p);
+                res.m_ebtResult = (byte)eMagicBoxResult.eMagic_Box_Success;
+                res.m_ulOutComeUID = made[0].m_oItemBase.m_qwUniqID;
+            }
+            c.Send(res);
+        }
+
+        private static ulong Worth(client.protocol.CItemData it)
+        {
+            Dictionary<string, string> row = it == null ? null : GearHandlers.Row("item.csv", "ID", it.m_oItemBase.m_dwItemID);
+            return row == null ? 0 : ulong.Parse(row["Value"]);
         }
 
         // A message of the other version's classes (Core.PlayerInfoReply, ...): its fields in their Catalog.ItemInfo

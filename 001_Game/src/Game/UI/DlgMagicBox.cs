@@ -48,6 +48,27 @@ namespace Game.UI
             }
         }
 
+        public override void Init()
+        {
+            // A panel without its layout (development mode) has no fixed slots: it gets the six slots (five items and the
+            // rune), the made item's slot, and the effect objects that its two success groups play.
+            for (int i = base.c().m_List_Item.Count; i < SlotCount; i++)
+            {
+                base.c().m_List_Item.AddListItem();
+            }
+            if (base.c().m_List_Result.Count == 0)
+            {
+                base.c().m_List_Result.AddListItem();
+            }
+            foreach (Game.UI.UICommon.IXUIGroup group in new[] { base.c().m_Group_Success, base.c().m_Group_SoulJadeSuccess })
+            {
+                if (group.gameObject.transform.FindChild(StringTable.xH()) == null)
+                {
+                    new UnityEngine.GameObject(StringTable.xH()).transform.parent = group.gameObject.transform;
+                }
+            }
+        }
+
         protected override void RefreshLayout()
         {
             base.c().m_Checkbox_One.bChecked = !this.useAll;
