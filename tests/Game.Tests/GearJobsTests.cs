@@ -122,7 +122,6 @@ namespace Game.Tests
             int gems = Count(BlueGem);
             ItemJobsTests.BagTip(BlueGem, "DlgTipButton_GemInlay");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGemInlay 100"));
-            m_Out.WriteLine(InWorld.Run("show"));
             ItemJobsTests.TipButton("DlgGemInlay m_MaterialList[0]/List_0", 0, App.Configuration.TextLocalizer.GetInstance().GetString(Localization.StringTable.CachedString2502()));
             InWorld.Run("click DlgGemInlay m_Button_Ok");
             Assert.True(InWorld.Pump(() => ItemJobsTests.WornSword().m_oVecGemID.Contains(BlueGem) && Count(BlueGem) == gems - 1));

@@ -96,6 +96,7 @@ namespace Game.Tests
             InWorld.Run("click DlgMagicBox m_ImageButton_Start");
             Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(BrightGem) == 1 && RoleBag.Instance.GetItemNum(RedGem) == gems - 2 && RoleBag.Instance.Money == money - 50));
             Assert.Equal(0, RoleBag.Instance.GetItemNum(Collar));
+            Assert.Contains(LocalString.Instance.Get(Game.Msg.eMagicBoxResult.eMagic_Box_Not_Enough_Main.ToString()), WorldJobsTests.FlyTexts());
             Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.uiBehaviour.m_List_Result.GetItemByIndex(0).Data != null));
             DlgEquipFunction.singleton.SetVisible(false);
         }

@@ -15,7 +15,7 @@ namespace Game.Tests
     public class WorldJobsTests
     {
         // The system messages the fly-text dialog shows.
-        private static string FlyTexts()
+        internal static string FlyTexts()
         {
             IXUIList list = DlgFlyText.singleton.uiBehaviour.m_List_FlyTextSystemInfo;
             string all = "";
