@@ -152,8 +152,8 @@ namespace App.Tiles
         {
         }
         /// <summary>
-        /// Replaces the arrays and the buy-back list but leaves bagSizes, lastUseTimes and the Tier
-        /// values unchanged.
+        /// Drops the buy-back list (the arrays are views over RoleBag, so they stay) and leaves
+        /// lastUseTimes and the Tier values unchanged.
         /// </summary>
         public void ResetBags()
         {
