@@ -85,39 +85,40 @@ namespace Game.Tests
             InWorld.Run("click DlgShipExploration m_Button_Close");
         }
 
-        // 59 (rule: the program's item tip has no magic-box button, README, so a recipe is picked here as that button's
-        // AddItemToSlot would pick it): a recipe whose materials the bag lacks fills no slot and its start is refused; the
-        // red gem recipe (config/magicrecipe.csv) fills its slots from the bag's gems (the starter chests' loot), and its
-        // start makes the bright gem for their worth (item.csv Value: two gems and a crystal).
+        // 59: beside the bag, a red gem's tip puts it into the magic box and the red gem recipe (config/magicrecipe.csv)
+        // is picked; with one gem of its two its start is refused, and with a second chest's gem the match button fills
+        // the slot and the start makes the bright gem for their worth (item.csv Value: two gems and a crystal).
         [Fact]
         public void MagicBoxComposesFromTheBagAndRefusesMissingMaterials()
         {
-            const int RedGem = 5101, BrightGem = 5102, Collar = 1101;
-            InWorld.Run("click DlgJoyStick3 m_Button_Bag");
-            Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
-            ItemJobsTests.BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
-            InWorld.Run("click DlgItemBoxMain m_Button_TenOpen");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
-            InWorld.Run("click DlgItemBoxAward m_Button_Ok");
-            int gems = RoleBag.Instance.GetItemNum(RedGem);
-            Assert.True(gems >= 2);
-            InWorld.Run("click DlgBag m_Button_Close");
-            InWorld.Run("click DlgBaseProperty m_Button_Close");
+            const int RedGem = 5101, BrightGem = 5102;
+            string magicBox = LocalString.Instance.Get(Localization.StringTable.CachedString3355());
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             Assert.True(InWorld.Pump(() => DlgEquipFunction.singleton.IsVisibleAndPrepared()));
             InWorld.Run("click DlgEquipFunction m_Checkbox_MagicCase");
-            Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.IsVisibleAndPrepared()));
-            DlgMagicBox.singleton.SelectRecipe(2);
+            Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.IsVisibleAndPrepared() && DlgBag.singleton.IsVisibleAndPrepared()));
+            OpenAChest();
+            Assert.Equal(1, RoleBag.Instance.GetItemNum(RedGem));
+            ItemJobsTests.BagTip(RedGem, magicBox);
             InWorld.Run("click DlgMagicBox m_ImageButton_Start");
+            Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get(Game.Msg.eMagicBoxResult.eMagic_Box_Not_Enough_Main.ToString()))));
+            OpenAChest();
             ulong money = RoleBag.Instance.Money;
-            DlgMagicBox.singleton.SelectRecipe(1);
+            InWorld.Run("click DlgMagicBox m_ImageButton_Quick");
             InWorld.Run("click DlgMagicBox m_ImageButton_Start");
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(BrightGem) == 1 && RoleBag.Instance.GetItemNum(RedGem) == gems - 2 && RoleBag.Instance.Money == money - 50));
-            Assert.Equal(0, RoleBag.Instance.GetItemNum(Collar));
-            Assert.Contains(LocalString.Instance.Get(Game.Msg.eMagicBoxResult.eMagic_Box_Not_Enough_Main.ToString()), WorldJobsTests.FlyTexts());
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.GetItemNum(BrightGem) == 1 && RoleBag.Instance.GetItemNum(RedGem) == 0 && RoleBag.Instance.Money == money - 50));
             Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.uiBehaviour.m_List_Result.GetItemByIndex(0).Data != null));
             DlgEquipFunction.singleton.SetVisible(false);
+        }
+
+        private static void OpenAChest()
+        {
+            ItemJobsTests.BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
+            InWorld.Run("click DlgItemBoxMain m_Button_OneOpen");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
+            InWorld.Run("click DlgItemBoxAward m_Button_Ok");
+            InWorld.Run("click DlgItemBoxMain m_Button_Close");
         }
 
         [Fact]

@@ -1899,6 +1899,7 @@ namespace Game
                         {
                             action.Invoke(new TipButtonData("DlgTipButton_GemCompose", ButtonClickGemCompose));
                             action.Invoke(new TipButtonData("DlgTipButton_GemInlay", ButtonClickGemInlay));
+                            action.Invoke(new TipButtonData(Localization.StringTable.CachedString3355(), ButtonClickMagicBox));
                             bool canDeal = ((itemData.m_oItemBase.m_btStatus & (uint)EnumItemBindStatus.EITEMBIND_ONLY_BINDROLE) == 0);
                             if (false == canDeal && gemCsv.Gem.UnbandGold != 0)
                             {
@@ -2492,6 +2493,20 @@ namespace Game
                 DlgGemInlay.singleton.m_iInitGemGUID = itemData.m_oItemBase.m_qwUniqID;
             }
             DlgEquipFunction.singleton.ShowDlg(DlgEquipFunction.ShowTag.ShowGemInlay);
+            ShowTip(false);
+            return true;
+        }
+
+        // The magic box's button: the magic case page opens with the tip's item in its slot.
+        private bool ButtonClickMagicBox(IXUIButton button)
+        {
+            CItemData itemData = m_Data as CItemData;
+            if (null == itemData)
+            {
+                return false;
+            }
+            DlgEquipFunction.singleton.ShowWithType(DlgEquipFunction.enumDlgType.MagicCase);
+            DlgMagicBox.singleton.AddItemToSlot(itemData.m_oItemBase.m_qwUniqID);
             ShowTip(false);
             return true;
         }
