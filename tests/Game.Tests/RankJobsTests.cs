@@ -118,7 +118,10 @@ namespace Game.Tests
             InWorld.Run("click DlgItemBoxMain m_Button_OneOpen");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
             InWorld.Run("click DlgItemBoxAward m_Button_Ok");
-            InWorld.Run("click DlgItemBoxMain m_Button_Close");
+            if (DlgItemBoxMain.singleton.IsVisible())
+            {
+                InWorld.Run("click DlgItemBoxMain m_Button_Close");
+            }
         }
 
         [Fact]
