@@ -5,7 +5,8 @@ using Xunit.Abstractions;
 
 namespace Game.Tests
 {
-    // JOBS.md 24-25: the activity hub (its confirm box and a solo activity are played in SoloJobsTests), the festival.
+    // JOBS.md 24-25: the activity hub (a daily row to the survival trial; the bargain trial from a refused stage is played
+    // in SoloJobsTests), the festival.
     [Collection("Game")]
     public class ActivityJobsTests
     {
@@ -33,6 +34,46 @@ namespace Game.Tests
             Assert.Equal(1, DlgActivity.singleton.uiBehaviour.m_List_Activity.Count);
             InWorld.Run("click DlgActivity m_Button_Close");
             Assert.False(DlgActivity.singleton.IsVisible());
+        }
+
+        // 24: a daily row's take walks the role to the dungeon gate (the gatekeeper npc), whose nearness opens the chapter
+        // map; the first stage's master tier, paid in diamonds the new role lacks, is refused, and the refusal's way (the
+        // criteria dialog) opens the diamond trial's confirm box, whose solo challenge plays the survival trial (202) until
+        // its clock ends; its result shows the time held out and its reward is paid on the way back to the city.
+        [Fact]
+        public void DailyRowLeadsToTheGateWhereTheSurvivalTrialIsPlayed()
+        {
+            InWorld.Enter();
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgJoyStick3 m_Button_Activity");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivity 300"));
+            if (!DlgActivity.singleton.uiBehaviour.m_Checkbox_1Activeness.bChecked)
+            {
+                InWorld.Run("click DlgActivity m_Checkbox_1Activeness");
+            }
+            InWorld.Run("click DlgActivity m_List_Activity3[2]");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgActivity m_ImageButton_Take3"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 1000"));
+            m_Out.WriteLine(InWorld.Run("show").Split('\n')[0]);
+            InWorld.Run("click DlgEctypeWorld m_List_Pass01[0]");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeEntry 100"));
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Master");
+            InWorld.Run("click DlgEctypeEntry m_Button_Into");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeCriteria 300"));
+            InWorld.Run("click DlgEctypeCriteria m_Button_Go");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityConfirmBox 300"));
+            Assert.Equal("Diamond Trial", DlgActivityConfirmBox.singleton.uiBehaviour.m_Label_Title.GetText());
+            ulong money = RoleBag.Instance.Money;
+            InWorld.Run("click DlgActivityConfirmBox m_Button_Solo");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePattern 2000"));
+            Assert.Equal(EctypeType.OneLifeSurvival, SingleEctype.Instance.m_EctypeType);
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgEctypePattern m_Button_GoOn");
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money + 120, 1000));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(1, InWorld.Role.EctypeStars[202]);
+            }
         }
 
         // 24 and 25: the hub's event row takes the player to the festival, whose reply shows its window; its gate is

@@ -35,14 +35,24 @@ namespace Core
 					info.Description = data.IntroText ?? string.Empty;
 					info.TeamEnabled = data.CanTeam != 0;
 					info.MapId = data.EctypeID;
-					// An event row (kind B) opens its feature by the key DlgActivity compares: the festival's.
-					info.Target = info.Kind == (int)App.Tiles.ActivityKind.B ? Localization.StringTable.CachedString2184() : data.EctypeID.ToString();
+					// An event row (kind B) opens its feature by the key DlgActivity compares: the festival's; a trial (kind A, a
+					// building) is entered at the dungeon gate, so its row walks to the gate's npc.
+					info.Target = info.Kind == (int)App.Tiles.ActivityKind.B ? Localization.StringTable.CachedString2184()
+						: info.Kind == (int)App.Tiles.ActivityKind.A ? GateNpc() : data.EctypeID.ToString();
 					info.MaxLevel = int.MaxValue;
 					info.OpenDays.Add(7);
 					rows.Add(info);
 				}
 			}
 			return rows;
+		}
+
+		// The npc whose coming near opens the dungeon world (type 1, PlayerRole.UpdateNpcForTask), where a refused stage
+		// entry leads to the trials' confirm box (DlgEctypeCriteria).
+		private static string GateNpc()
+		{
+			DataNpc gate = DataNpcManager.Instance.DataList.Find(npc => npc.NpcType != null && npc.NpcType.Count > 0 && npc.NpcType[0] == 1);
+			return gate != null ? gate.NpcId.ToString() : string.Empty;
 		}
 
 		public EctypeInfo A(int id)

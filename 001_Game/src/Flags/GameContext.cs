@@ -1,11 +1,12 @@
 /*
  * Drives the local player's own movement through one shared instance, and Tick runs four steps in
  * a fixed order: follow-target chasing, waypoint stepping, position sync and transfer-area checks.
- * MoveTo, NavigateToPoint, NavigateToTarget and SetTarget reset the shared target fields. They
- * then either ask the map service for an asynchronous path, which OnPathFound stores, or, for
- * another map, walk to an exit area or start a world-map transfer. UpdatePath consumes the path
- * one waypoint at a time and interacts with a building or NPC target once it is reached. Arrive
- * resumes a stored cross-map destination.
+ * MoveTo, NavigateToPoint, NavigateToTarget and SetTarget reset the shared target fields. MoveTo
+ * and Arrive then either ask the map service for an asynchronous path, which OnPathFound stores, or,
+ * for another map, walk to an exit area or start a world-map transfer; NavigateToPoint and
+ * NavigateToTarget hand the walk on to the program's role (PlayerRole.FindPath), whose frames step
+ * it. UpdatePath consumes the path one waypoint at a time and interacts with a building or NPC
+ * target once it is reached. Arrive resumes a stored cross-map destination.
  */
 namespace Flags
 {
@@ -402,7 +403,7 @@ namespace Flags
 					// H() degrees around Y. For example, a building at (10, 0, 20) with angle 90
 					// gives (11, 0, 20).
 					Vector3 ao = new Vector3((float)an.F(), 0f, (float)an.f()) + Quaternion.Euler(0f, (float)an.H(), 0f) * Vector3.forward;
-					this.GoToMapPoint(an.e(), ao.x, ao.z);
+					Game.PlayerRole.Instance.FindPath(an.e(), ao.x, ao.z);
 				}
 			}
 			else if (this.navigationMode == GameContext.NavigationMode.Character)
@@ -410,7 +411,7 @@ namespace Flags
 				NpcTemplate ap = DataManager.a().A(this.targetId);
 				if (ap != null)
 				{
-					this.GoToMapPoint(ap.d(), (float)ap.E(), (float)ap.e());
+					Game.PlayerRole.Instance.FindPath(ap.d(), (float)ap.E(), (float)ap.e());
 				}
 			}
 		}
@@ -420,12 +421,11 @@ namespace Flags
 			this.IsManual = false;
 			this.targetId = 0;
 			this.navigationMode = GameContext.NavigationMode.None;
-			// Set before GoToMapPoint, which stores it again only on the world-map routes.
 			this.targetMapId = ak;
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
 			this.path.Clear();
-			this.GoToMapPoint(ak, al, am);
+			Game.PlayerRole.Instance.FindPath(ak, al, am);
 		}
 
 		/// <summary>

@@ -10,6 +10,7 @@ namespace GameServer.Jobs
     {
         public const int CardCount = 10;
         public const int CoinItem = 101;
+        public const int DiamondItem = 102;
         private static readonly Random s_Rand = new Random();
 
         public static void Register(World w)
@@ -177,6 +178,11 @@ namespace GameServer.Jobs
             {
                 return EMsgResult.WM_ECTYPE_GOLD_LIMIT;
             }
+            // One paid in diamonds (the player's gold).
+            if (Int(row, "CostItemID") == DiamondItem && p.Gold < (uint)Int(row, "CostItemNum"))
+            {
+                return EMsgResult.WM_ECTYPE_MONEY_LIMIT;
+            }
             return 0;
         }
 
@@ -210,6 +216,11 @@ namespace GameServer.Jobs
             if (Int(row, "CostItemID") == CoinItem)
             {
                 p.Money -= (ulong)Int(row, "CostItemNum");
+                JobHandlers.SendMoney(c, p);
+            }
+            else if (Int(row, "CostItemID") == DiamondItem)
+            {
+                p.Gold -= (uint)Int(row, "CostItemNum");
                 JobHandlers.SendMoney(c, p);
             }
             p.RunEctype = id;
