@@ -52,7 +52,7 @@ namespace Core
 		private static string GateNpc()
 		{
 			DataNpc gate = DataNpcManager.Instance.DataList.Find(npc => npc.NpcType != null && npc.NpcType.Count > 0 && npc.NpcType[0] == 1);
-			return gate != null ? gate.NpcId.ToString() : string.Empty;
+			return (gate != null ? gate.NpcId : 0).ToString();
 		}
 
 		public EctypeInfo A(int id)
