@@ -61,14 +61,25 @@ public class XUIListItem : XUIObject, IXUIListItem
         }
     }
 
-    public List<IXUILabel> Labels { get { return m_listLabels; } }
-    public List<IXUIButton> Buttons { get { return m_listButtons; } }
-    public List<IXUISprite> Sprites { get { return m_listSprites; } }
-    public List<IXUIPicture> Pictures { get { return m_listPictures; } }
-    public List<IXUIProgress> Progresss { get { return m_listProgresss; } }
-    public List<IXUICheckBox> CheckBox { get { return m_listCheckBox; } }
-    public List<IXUIList> Lists { get { return m_listLists; } }
-    public List<IXUIGroup> Groups { get { return m_listGroups; } }
+    // A row made without a template answers the code's reads by index (up to Labels[6], Buttons[2], Groups[2],
+    // Sprites[1], [0] of the others) with controls made when the list is first read.
+    public List<IXUILabel> Labels { get { return Filled(m_listLabels, 7, "Label", "XUILabel"); } }
+    public List<IXUIButton> Buttons { get { return Filled(m_listButtons, 3, "Button", "XUIButton"); } }
+    public List<IXUISprite> Sprites { get { return Filled(m_listSprites, 2, "Sprite", "XUISprite"); } }
+    public List<IXUIPicture> Pictures { get { return Filled(m_listPictures, 1, "Texture", "XUIPicture"); } }
+    public List<IXUIProgress> Progresss { get { return Filled(m_listProgresss, 1, "Progress", "XUIProgress"); } }
+    public List<IXUICheckBox> CheckBox { get { return Filled(m_listCheckBox, 1, "CheckBox", "XUICheckBox"); } }
+    public List<IXUIList> Lists { get { return Filled(m_listLists, 1, "List", "XUIList"); } }
+    public List<IXUIGroup> Groups { get { return Filled(m_listGroups, 3, "Group", "XUIGroup"); } }
+
+    private List<T> Filled<T>(List<T> list, int nCount, string strPrefix, string strClassName)
+    {
+        for (int i = list.Count; IsPlaceholder && i < nCount; ++i)
+        {
+            CreateChild(strPrefix + "_" + i, strClassName);
+        }
+        return list;
+    }
 
     public string Tip
     {
