@@ -1,5 +1,6 @@
 /*
- * Binds the system page's music, sound, effect and head info switches and the change role and change account buttons.
+ * Binds the system page's music, sound, effect and head info switches, the display settings button and the change role
+ * and change account buttons.
  * In development mode each part the UI file lacks becomes a fresh placeholder control.
  */
 using UnityEngine;
@@ -15,6 +16,7 @@ public class DlgSystemBehaviour : Game.UI.UICommon.XUIPanel
 	public IXUICheckBox m_CheckBox_HeadInfo;
 	public IXUIButton m_Button_ChangeRole;
 	public IXUIButton m_Button_ChangeAccount;
+	public IXUIButton m_Button_Effect;
 
 	public override void Init()
 	{
@@ -37,6 +39,9 @@ public class DlgSystemBehaviour : Game.UI.UICommon.XUIPanel
 
 		m_Button_ChangeAccount = FindUIObject("Button_ChangeAccount") as IXUIButton;
 		if (m_Button_ChangeAccount == null) { Debug.Log("Button_ChangeAccount is null!"); }
+
+		m_Button_Effect = FindUIObject("Button_Effect") as IXUIButton;
+		if (m_Button_Effect == null) { Debug.Log("Button_Effect is null!"); }
 
 		if (ServiceLocator<UIFactory>.Get().IsDevelopmentMode())
 		{
@@ -75,6 +80,11 @@ public class DlgSystemBehaviour : Game.UI.UICommon.XUIPanel
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgSystem : Button_ChangeAccount------ is null. ");
 			m_Button_ChangeAccount = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
+		}
+		if (m_Button_Effect == null)
+		{
+			Debug.LogWarning("UI Resources and Code don't match! ------DlgSystem : Button_Effect------ is null. ");
+			m_Button_Effect = ServiceLocator<UIFactory>.Get().CreateUXUIByClsObj("XUIButton") as IXUIButton;
 		}
 	}
 }

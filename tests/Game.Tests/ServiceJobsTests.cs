@@ -76,7 +76,9 @@ namespace Game.Tests
         }
 
         // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and
-        // the load that the next start runs (Client: UserConfig.LoadUserConfig) brings it back into the page.
+        // the load that the next start runs (Client: UserConfig.LoadUserConfig) brings it back into the page; so do the
+        // HUD's quick-chat switch, the chat's marquee switch and the information center's opened entry. The settings
+        // page opens the display page, whose minimal and default buttons change and restore the switches.
         [Fact]
         public void SettingsChangedInTheDialogAreKeptAcrossARestart()
         {
@@ -87,12 +89,33 @@ namespace Game.Tests
             Assert.Equal(!config.MuteMusic, music);
             string file = Flags.ResourceLoader.B(StringTable.GetString1026());
             bool existed = File.Exists(file);
+            bool quick = config.HideQuickChat, marquee = config.HideWorldChatInMarquee;
             try
             {
                 Click("m_CheckBox_Music");
                 Click("m_CheckBox_Sound");
                 string saved = File.ReadAllText(file);
                 Assert.Contains(StringTable.GetString1027(), saved); // keys stay tokens
+                InWorld.Run("click DlgJoyStick3 m_Checkbox_Hide");
+                InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+                InWorld.Run("wait DlgChat 50");
+                InWorld.Run("select DlgChat m_ChatTypes 0");
+                InWorld.Run("click DlgChat m_Checkbox_Marquee");
+                InWorld.Run("click DlgChat m_Button_Close");
+                InWorld.Run("click DlgJoyStick3 m_Button_Information");
+                InWorld.Run("wait DlgInformationCenter 50");
+                InWorld.Run("click DlgInformationCenter m_Button_Close");
+                Assert.True(config.HideQuickChat != quick && config.HideWorldChatInMarquee != marquee && config.Info1Clicked);
+
+                // The program started again: a new UserConfig, and the start's load reads the file.
+                UserConfig next = (UserConfig)Activator.CreateInstance(typeof(UserConfig), true);
+                next.LoadUserConfig();
+                Assert.Equal((!quick, !marquee, true, 1), (next.HideQuickChat, next.HideWorldChatInMarquee, next.Info1Clicked, next.InfoCenterVer));
+                InWorld.Run("click DlgJoyStick3 m_Checkbox_Hide");
+                InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
+                InWorld.Run("wait DlgChat 50");
+                InWorld.Run("click DlgChat m_Checkbox_Marquee");
+                InWorld.Run("click DlgChat m_Button_Close");
 
                 // Restart: the process' values are lost, the start's load reads the file.
                 config.MuteMusic = !config.MuteMusic;
@@ -115,6 +138,17 @@ namespace Game.Tests
                 }
             }
             Assert.Equal(!music, config.MuteMusic);
+            OpenSettings();
+            Click("m_Button_Effect");
+            Assert.Matches("^DlgSystemEffect visible", InWorld.Run("wait DlgSystemEffect 50"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgSystemEffect m_Button_Minimal"));
+            Assert.True(config.IsMinimalSettings() && DlgSystemEffect.singleton.uiBehaviour.m_CheckBox_MuteMusic.bChecked);
+            Assert.DoesNotContain("DlgHeadInfo", InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgSystemEffect m_Button_Default"));
+            Assert.True(config.IsDefaultSettings() && !DlgSystemEffect.singleton.uiBehaviour.m_CheckBox_MuteMusic.bChecked);
+            Assert.Contains("DlgHeadInfo", InWorld.Run("show"));
+            InWorld.Run("click DlgSystemEffect m_Button_Close");
+            DlgBase<DlgSystem, DlgSystemBehaviour>.singleton.SetVisible(false);
         }
 
         // A setting file with a bad value: the load stops there, keeping what it read before it.
@@ -410,39 +444,45 @@ namespace Game.Tests
             // The auto-walk to an NPC runs in the main-quest route test (RewardJobsTests).
         }
 
-        // 88: the role's attribute page shows the fight power the server sent, and it is the client's own sum of the
-        // attributes shown there by the shipped power ratios; a level gained by play changes both alike.
+        // 88: after the novice stage (whose entry sends the role's own attributes) the role's attribute page shows the
+        // fight power the server sent, and it is the client's own sum of the attributes shown there by the shipped power
+        // ratios; a level gained by play changes both alike.
         [Fact]
         public void AttributePageShowsTheFightPowerOfItsAttributes()
         {
             InWorld.Enter();
+            Action check = () =>
+            {
+                string trail = InWorld.Run("click DlgJoyStick3 m_Button_Strength") + "\n" + InWorld.Run("wait DlgMain 50") + "\n"
+                    + InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 5") + "\n";
+                // The role tab left checked when the window was last closed: the first touch unchecks it, the second picks it.
+                if (!DlgFunctionRole.singleton.IsVisible())
+                {
+                    trail += InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 50") + "\n";
+                }
+                trail += InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
+                Assert.True(InWorld.Run("wait DlgAttribute 50").StartsWith("DlgAttribute visible"), trail);
+                DlgAttributeBehaviour page = DlgAttribute.singleton.uiBehaviour;
+                FightPowerCalculator calc = FightPowerCalculator.Instance;
+                calc.Reset();
+                calc.AddAttack(int.Parse(page.m_Label_Attack.GetText()));
+                calc.AddDefence(int.Parse(page.m_Label_Defense.GetText()));
+                calc.AddMaxHp(int.Parse(page.m_Label_MaxHP.GetText()));
+                calc.AddBreak(int.Parse(page.m_Label_Destroy.GetText()));
+                calc.AddHit(int.Parse(page.m_Label_Hit.GetText()));
+                calc.AddDodge(int.Parse(page.m_Label_Dodge.GetText()));
+                calc.AddCrit(int.Parse(page.m_Label_Crit.GetText()));
+                calc.AddCritSub(int.Parse(page.m_Label_CritSub.GetText()));
+                Assert.Equal(calc.GetFightPower().ToString(), page.m_Label_FightPower.GetText());
+                lock (InWorld.Server.Lock)
+                {
+                    Assert.Equal(InWorld.Role.FightPower.ToString(), page.m_Label_FightPower.GetText());
+                }
+                InWorld.Run("click DlgMain m_Button_Close");
+            };
+            check();
             InWorld.PlayToLevel(2);
-            string trail = InWorld.Run("click DlgJoyStick3 m_Button_Strength") + "\n" + InWorld.Run("wait DlgMain 50") + "\n"
-                + InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 5") + "\n";
-            // The role tab left checked when the window was last closed: the first touch unchecks it, the second picks it.
-            if (!DlgFunctionRole.singleton.IsVisible())
-            {
-                trail += InWorld.Run("click DlgMain m_Checkbox_Role") + "\n" + InWorld.Run("wait DlgFunctionRole 50") + "\n";
-            }
-            trail += InWorld.Run("click DlgFunctionRole m_Checkbox_Attribute");
-            Assert.True(InWorld.Run("wait DlgAttribute 50").StartsWith("DlgAttribute visible"), trail);
-            DlgAttributeBehaviour page = DlgAttribute.singleton.uiBehaviour;
-            FightPowerCalculator calc = FightPowerCalculator.Instance;
-            calc.Reset();
-            calc.AddAttack(int.Parse(page.m_Label_Attack.GetText()));
-            calc.AddDefence(int.Parse(page.m_Label_Defense.GetText()));
-            calc.AddMaxHp(int.Parse(page.m_Label_MaxHP.GetText()));
-            calc.AddBreak(int.Parse(page.m_Label_Destroy.GetText()));
-            calc.AddHit(int.Parse(page.m_Label_Hit.GetText()));
-            calc.AddDodge(int.Parse(page.m_Label_Dodge.GetText()));
-            calc.AddCrit(int.Parse(page.m_Label_Crit.GetText()));
-            calc.AddCritSub(int.Parse(page.m_Label_CritSub.GetText()));
-            Assert.Equal(calc.GetFightPower().ToString(), page.m_Label_FightPower.GetText());
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(InWorld.Role.FightPower.ToString(), page.m_Label_FightPower.GetText());
-            }
-            DlgMain.singleton.SetVisible(false);
+            check();
         }
 
         // 88: fight power from attributes, weighted by the shipped power ratios; names it does not know add nothing.

@@ -104,6 +104,9 @@ namespace Game
 		public bool Info3Clicked { get; set; }
 		public bool Info4Clicked { get; set; }
 		public bool Info5Clicked { get; set; }
+		// Saved and loaded under their own names, after the settings of the hidden keys.
+		private static readonly string[] namedSettings = { "HideWorldChatInMarquee", "HideQuickChat", "AutoPlayVoice", "InfoCenterVer",
+			"Info1Clicked", "Info2Clicked", "Info3Clicked", "Info4Clicked", "Info5Clicked" };
 		private int visiblePlayerCount;
 		public int VisiblePlayerCount
 		{
@@ -357,6 +360,13 @@ namespace Game
 				xmlWriter.WriteAttributeString( StringTable.ResourceString63(), this.gotFare.ToString() );
 				xmlWriter.WriteEndElement();
 
+				foreach( string name in namedSettings )
+				{
+					xmlWriter.WriteStartElement( StringTable.CachedText608() );
+					xmlWriter.WriteAttributeString( StringTable.ResourceString287(), name );
+					xmlWriter.WriteAttributeString( StringTable.ResourceString63(), typeof( UserConfig ).GetProperty( name ).GetValue( this, null ).ToString() );
+					xmlWriter.WriteEndElement();
+				}
 
 				// Phrase keys are formatted with their index; Load finds them by the GetString1041
 				// prefix and parses the rest of the key as that index.
@@ -493,6 +503,11 @@ namespace Game
 										this.gotFare = Convert.ToBoolean( attribute2 );
 										break;
 									}
+								}
+								else if( Array.IndexOf( namedSettings, a ) >= 0 )
+								{
+									System.Reflection.PropertyInfo property = typeof( UserConfig ).GetProperty( a );
+									property.SetValue( this, Convert.ChangeType( attribute2, property.PropertyType ), null );
 								}
 							}
 						}

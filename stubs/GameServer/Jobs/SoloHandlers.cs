@@ -72,10 +72,20 @@ namespace GameServer.Jobs
                         res.m_oVecRoomMonsterList.Add(list);
                     }
                 }
-                res.m_oPlayerKeyData = new PlayerKeyData { m_dwHPMax = 1000, m_dwAttack = 10 };
+                res.m_oPlayerKeyData = KeyData(p);
                 World.Log("single ectype " + id + " entered by " + p.Name);
             }
             c.Send(res);
+        }
+
+        // The player's own attributes, which the client takes as its role's in the stage.
+        private static PlayerKeyData KeyData(PlayerState p)
+        {
+            return new PlayerKeyData
+            {
+                m_dwAttack = p.Attack, m_dwDefense = p.Defense, m_dwHPMax = p.MaxHP, m_dwBreak = p.Break,
+                m_dwHitOdds = p.Hit, m_dwDodge = p.Dodge, m_dwCrit = p.Crit, m_dwCritSub = p.CritSub,
+            };
         }
 
         // A single stage's refusal in the codes its entry reply is read with.
@@ -199,7 +209,7 @@ namespace GameServer.Jobs
                 res.m_btDayFirst = (byte)(next > p.TowerDayMax ? 1 : 0);
                 res.m_btWeekFirst = (byte)(next > p.TowerWeekMax ? 1 : 0);
                 res.m_oVecRoomMonsterList.Add(RoomMonsters(DungeonHandlers.Int(floor, "RoomID")));
-                res.m_oPlayerKeyData = new PlayerKeyData { m_dwHPMax = 1000, m_dwAttack = 10 };
+                res.m_oPlayerKeyData = KeyData(p);
             }
             c.Send(res);
         }

@@ -1,6 +1,7 @@
 /*
  * The system settings page: music, sound, effects and head info switches, kept in UserConfig and
- * saved on each change, and the buttons that change role or account through Login.
+ * saved on each change, the button that opens the display settings page, and the buttons that change role or account
+ * through Login.
  */
 using Game.Logic;
 using Game.UI.UICommon;
@@ -27,6 +28,7 @@ namespace Game.UI
             uiBehaviour.m_CheckBox_HeadInfo.RegisterOnCheckEventHandler(OnSettingCheck);
             uiBehaviour.m_Button_ChangeRole.RegisterClickEventHandler(OnChangeRoleClick);
             uiBehaviour.m_Button_ChangeAccount.RegisterClickEventHandler(OnChangeAccountClick);
+            uiBehaviour.m_Button_Effect.RegisterClickEventHandler(b => { DlgSystemEffect.singleton.SetVisible(true); return true; });
         }
 
         // A checked box means the thing is on.

@@ -31,14 +31,16 @@ namespace Game.UI
 			uiBehaviour.m_CheckBox_MuteSound.bChecked = config.MuteSound;
 		}
 
+		// Only the switch that changed: OnRefresh checks the boxes one by one, each calling this.
 		private bool OnCheck(IXUICheckBox checkBox)
 		{
 			UserConfig config = UserConfig.Instance;
-			config.HideHeadInfo = uiBehaviour.m_CheckBox_HideHeadInfo.bChecked;
-			config.UnvisiblePlayer = uiBehaviour.m_CheckBox_UnvisiblePlayer.bChecked;
-			config.NoEffect = uiBehaviour.m_CheckBox_NoEffect.bChecked;
-			config.MuteMusic = uiBehaviour.m_CheckBox_MuteMusic.bChecked;
-			config.MuteSound = uiBehaviour.m_CheckBox_MuteSound.bChecked;
+			bool b = checkBox.bChecked;
+			if (checkBox == uiBehaviour.m_CheckBox_HideHeadInfo) config.HideHeadInfo = b;
+			else if (checkBox == uiBehaviour.m_CheckBox_UnvisiblePlayer) config.UnvisiblePlayer = b;
+			else if (checkBox == uiBehaviour.m_CheckBox_NoEffect) config.NoEffect = b;
+			else if (checkBox == uiBehaviour.m_CheckBox_MuteMusic) config.MuteMusic = b;
+			else if (checkBox == uiBehaviour.m_CheckBox_MuteSound) config.MuteSound = b;
 			return true;
 		}
 
