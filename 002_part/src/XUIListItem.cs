@@ -62,14 +62,15 @@ public class XUIListItem : XUIObject, IXUIListItem
     }
 
     // A row made without a template answers the code's reads by index (up to Labels[6], Buttons[2], Groups[2],
-    // Sprites[1], [0] of the others) with controls made when the list is first read.
+    // Sprites[1], Lists[1] (a ship's slot list by its rank), [0] of the others) with controls made when the list is
+    // first read.
     public List<IXUILabel> Labels { get { return Filled(m_listLabels, 7, "Label", "XUILabel"); } }
     public List<IXUIButton> Buttons { get { return Filled(m_listButtons, 3, "Button", "XUIButton"); } }
     public List<IXUISprite> Sprites { get { return Filled(m_listSprites, 2, "Sprite", "XUISprite"); } }
     public List<IXUIPicture> Pictures { get { return Filled(m_listPictures, 1, "Texture", "XUIPicture"); } }
     public List<IXUIProgress> Progresss { get { return Filled(m_listProgresss, 1, "Progress", "XUIProgress"); } }
     public List<IXUICheckBox> CheckBox { get { return Filled(m_listCheckBox, 1, "CheckBox", "XUICheckBox"); } }
-    public List<IXUIList> Lists { get { return Filled(m_listLists, 1, "List", "XUIList"); } }
+    public List<IXUIList> Lists { get { return Filled(m_listLists, 2, "List", "XUIList"); } }
     public List<IXUIGroup> Groups { get { return Filled(m_listGroups, 3, "Group", "XUIGroup"); } }
 
     private List<T> Filled<T>(List<T> list, int nCount, string strPrefix, string strClassName)

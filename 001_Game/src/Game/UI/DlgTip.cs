@@ -470,9 +470,10 @@ namespace Game.UI
         public void AddFunctionButton(TipEntry a_ItemData)
         {
             IXUIListItem listItem = this.ShowDpad().m_List_Button_Function.AddListItem();
-            if (listItem != null && listItem.Buttons.Count == 0)
+            if (listItem != null)
             {
-                // A row made without its layout (development mode) gets the button the entry is put on, and its caption.
+                // A row made without its layout (development mode) gets the button the entry is put on, and its caption,
+                // before its Buttons are read (which makes index buttons after it).
                 listItem.GetUIObject("Button_Function");
                 listItem.SetText("Button_Function/Label", a_ItemData.Name);
             }
