@@ -34,7 +34,7 @@ namespace Game.Tests
             DataWorldmap town = DataWorldmapManager.Instance.GetDataByMapId(1);
             Assert.Equal("Green Town", town.MapName);
             Assert.True(town.IsCity);
-            Assert.Equal(3, DataEctypeManager.Instance.GetDataListByChapter(1).Count);
+            Assert.Equal(4, DataEctypeManager.Instance.GetDataListByChapter(1).Count);
         }
     }
 }
