@@ -351,7 +351,7 @@ namespace Game.UI
         /// </summary>
         public bool OnClickAddItem(IXUIButton iXUIButton)
         {
-            DlgTip.singleton.SetVisible(false);
+            Game.Common.Singleton<TipManager>.singleton.ShowTip(false); // through the tip service, which drops this window's add-item button with the tip
             DlgInputNumber.singleton.Show(OnSetItemCount, 1, (uint)m_SelectedItemData.m_oItemBase.m_wItemCount);
             return true;
         }
