@@ -279,6 +279,7 @@ namespace Game.Tests
             string shown = null;
             Assert.True(InWorld.Pump(() => (shown = InWorld.Run("show")).Contains(g.Name), 200), shown);
             // 44: the first guild's award button shows the season's rewards for its group and rank (guildwar/reward.csv).
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleAuditionMain 200"));
             Assert.StartsWith("clicked", InWorld.Run("click DlgGuildBattleAuditionMain m_Group_Ranking[0]/Button_0"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildBattleRankAward 100"));
             Assert.Equal(Game.Data.Define.MoneyItemID, ((DataItem)DlgGuildBattleRankAward.singleton.uiBehaviour.m_List_AwardItem_01.GetItemByIndex(0).Data).ID);
