@@ -16,10 +16,11 @@ namespace Game.Tests
         public ItemJobsTests()
         {
             InWorld.Enter();
-            if (!DlgBag.singleton.IsVisible())
+            // The role screen's bag beside the role's equipment (a bag left open by another window lacks it).
+            if (!DlgBag.singleton.IsVisible() || !DlgBaseProperty.singleton.IsVisible())
             {
                 InWorld.Run("click DlgJoyStick3 m_Button_Bag");
-                Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
+                Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared() && DlgBaseProperty.singleton.IsVisibleAndPrepared()));
             }
         }
 
