@@ -399,7 +399,18 @@ namespace Game.Tests
             Do("click DlgJoyStick3 m_Button_Team");
             Assert.StartsWith("DlgParty visible", Do("wait DlgParty 200"));
             Assert.True(Shows(m_Pal.Name));
-            Do("click DlgParty m_List_Team[0]/Button_Join");
+            // The browser lists every team on the server (an earlier class's may stand first): the row whose leader is the other player.
+            string row = null;
+            foreach (string line in Do("show").Split('\n'))
+            {
+                Match index = Regex.Match(line, "^\\s+\\[([0-9]+)\\] ");
+                row = index.Success ? index.Groups[1].Value : row;
+                if (line.TrimEnd().EndsWith("Label_ledear_T (XUILabel): " + m_Pal.Name))
+                {
+                    break;
+                }
+            }
+            Do("click DlgParty m_List_Team[" + row + "]/Button_Join");
             Assert.True(InWorld.Pump(() => Team.Instnace.InTeam && Locked(p => p.Team != null && p.Team.Members.Count == 2)));
             CloseAll();
             Do("click DlgJoyStick3 m_Button_Team");
