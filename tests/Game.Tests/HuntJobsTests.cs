@@ -65,18 +65,19 @@ namespace Game.Tests
             InWorld.Run("click DlgPetTrain m_Button_Close");
         }
 
-        // 28: pet training's add button asks to buy an attempt for its price row's gold; confirmed by a new role (no gold),
-        // it is refused and nothing is counted.
+        // 28: pet training's add button asks to buy an attempt for its price row's gold; confirmed by a role without gold
+        // (no test of this class earns any), it is refused and nothing is counted.
         [Fact]
         public void PetHuntBuyAttemptNeedsGold()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             Assert.Equal(0u, RoleBag.Instance.Gold);
             OpenPetTraining();
             InWorld.Run("click DlgPetTrain m_Button_Add");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
+            InWorld.Run("log");
             InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
-            InWorld.Run("frames 20");
+            Assert.True(Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.PetHuntBuys);
@@ -92,7 +93,7 @@ namespace Game.Tests
         [Fact]
         public void ImpSummonedChallengedAndLevelledUp()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[8]);
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3 300"));
             OpenServants();
@@ -137,6 +138,7 @@ namespace Game.Tests
             OpenServants();
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_GoBattle"));
             Assert.True(InWorld.Pump(() => RoleCorpseDemon.Instance.IsCorpseDemonFight(1)));
+            InWorld.Run("click DlgDevilManFunction m_Button_Close");
         }
 
         // The notice center's pet hunt row opens pet training with its bosses.
@@ -161,17 +163,26 @@ namespace Game.Tests
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
         }
 
-        // 29 (rule): the confirm box's buy of a challenge is refused without the gold of its cost row (a new role has none);
-        // nothing is counted.
+        // The client logs the server's refusal code when the reply arrives (the Host's log since the last "log").
+        private static bool Refused(string code)
+        {
+            string log = "";
+            return InWorld.Pump(() => (log += InWorld.Run("log")).Contains("Message Result error : " + code));
+        }
+
+        // 29 (rule): the confirm box's buy of a challenge is refused without the gold of its cost row (the class's role has
+        // none); nothing is counted.
         [Fact]
         public void ImpBuyChallengeWithoutGoldRefused()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             Assert.Equal(0u, RoleBag.Instance.Gold);
             int bought = RoleCorpseDemon.Instance.CorpseDemonLevelUpChallengeBuyNum;
             DlgDevilPetConfirmBox.singleton.SetVisible(true);
-            InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend");
-            InWorld.Run("frames 20");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetConfirmBox"));
+            InWorld.Run("log");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend"));
+            Assert.True(Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.ImpChallengeBuys);
@@ -180,17 +191,24 @@ namespace Game.Tests
             DlgDevilPetConfirmBox.singleton.SetVisible(false);
         }
 
-        // 29 (rule): an imp not activated is refused the fight (a new role has none); nothing fights.
+        // 29 (rule): an imp not activated (imp 2: the imp test activates imp 1 alone) is refused the fight; the fighting imp
+        // stays as it was.
         [Fact]
         public void ImpFightNeedsActivation()
         {
-            InWorld.Enter(true);
-            RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(1);
-            InWorld.Run("frames 20");
-            Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(1));
+            InWorld.Enter();
+            byte fighting;
             lock (InWorld.Server.Lock)
             {
-                Assert.Equal(0, InWorld.Role.ImpFighting);
+                fighting = InWorld.Role.ImpFighting;
+            }
+            InWorld.Run("log");
+            RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(2);
+            Assert.True(Refused("WM_MSG_RESULT_FAIL"));
+            Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(2));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(fighting, InWorld.Role.ImpFighting);
             }
         }
     }

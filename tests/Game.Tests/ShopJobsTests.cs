@@ -9,65 +9,47 @@ namespace Game.Tests
     [Collection("Game")]
     public class ShopJobsTests
     {
-        private static T Locked<T>(System.Func<PlayerState, T> f)
+        internal static T Locked<T>(System.Func<PlayerState, T> f)
         {
             lock (InWorld.Server.Lock) { return f(InWorld.Role); }
         }
 
-        // 60: the HUD's top-up button opens the shop; on the sale tab two goods are bought with bound gold, each from its
-        // row through the buy box; on the strengthen tab a good priced in gold is refused to a player without gold.
-        [Fact]
-        public void ShopBuysTwoGoodsWithBoundGold()
-        {
-            InWorld.Enter(true);
-            uint bound = Locked(p => p.LockGold), potions = Locked(p => p.CountItem(1001)), scraps = Locked(p => p.CountItem(1103));
-            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
-            InWorld.Run("wait DlgTopUp");
-            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
-            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
-            InWorld.Run("frames 5");
-            foreach (int row in new[] { 0, 1 })
-            {
-                InWorld.Run("click DlgTopUp m_Group_List[" + row + "]");
-                InWorld.Run("wait DlgShopBuy");
-                InWorld.Run("click DlgShopBuy m_Button_Buy");
-            }
-            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(1103)) == scraps + 1));
-            Assert.Equal(potions + 1, Locked(p => p.CountItem(1001)));
-            Assert.Equal(bound - 30, Locked(p => p.LockGold));
-            uint gold = Locked(p => p.Gold);
-            InWorld.Run("click DlgTopUp m_Checkbox_Strengthen");
-            InWorld.Run("frames 5");
-            InWorld.Run("click DlgTopUp m_Group_List[0]");
-            InWorld.Run("wait DlgShopBuy");
-            InWorld.Run("click DlgShopBuy m_Button_Buy");
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(potions + 1, Locked(p => p.CountItem(1001)));
-            Assert.Equal(gold, Locked(p => p.Gold));
-            InWorld.Run("click DlgTopUp m_Button_Close");
-        }
-
         // 61: at its level the HUD's black-market button opens the black market; on the tokens tab each good's exchange box
-        // takes its row's potions for the good (a new role plays to the level with 7 potions), and the pet scrap asked a
-        // second time, for more potions than are left, is refused.
+        // takes its row's potions for the good (the role plays to the level with at least 7 potions): a pet for 2, then as
+        // many pet scraps (3 each) as the exchange box's max allows; the pet scrap asked once more, for more potions than
+        // are left, is refused.
         [Fact]
         public void BlackMarketExchangesPotionsForGoods()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             InWorld.PlayToLevel(PlayerState.SystemOpenLevel[11]);
-            uint potions = Locked(p => p.CountItem(1001));
+            uint potions = Locked(p => p.CountItem(1001)), pets = Locked(p => p.CountItem(5302)), scraps = Locked(p => p.CountItem(1103));
+            Assert.True(potions >= 7);
+            uint more = (potions - 2) / 3;
             InWorld.Run("click DlgJoyStick3 m_Button_BackMarket");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgBlackMarket"));
             InWorld.Run("click DlgBlackMarket m_Checkbox2");
-            foreach (int row in new[] { 0, 1, 1 })
+            int[] rows = { 0, 1, 1 };
+            for (int i = 0; i < rows.Length; i++)
             {
-                InWorld.Run("click DlgBlackMarket m_Group_ShopItem[" + row + "]/Button_Buy");
+                InWorld.Run("click DlgBlackMarket m_Group_ShopItem[" + rows[i] + "]/Button_Buy");
                 Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgBlackMarketBuy"));
+                if (i == 1)
+                {
+                    InWorld.Run("click DlgBlackMarketBuy m_Input");
+                    Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgInputNumber 20"));
+                    InWorld.Run("click DlgInputNumber m_ImageButton_Max");
+                    InWorld.Run("click DlgInputNumber m_ImageButton_Enter");
+                }
+                uint left = Locked(p => p.CountItem(1001));
                 InWorld.Run("click DlgBlackMarketBuy m_Button_Buy");
-                InWorld.Pump(() => false, 30);
+                // The potions leave the bag that the next exchange box counts them from; the last exchange is refused.
+                Assert.True(InWorld.Pump(() => i < 2 ? Locked(p => p.CountItem(1001)) < left && RoleBag.Instance.GetItemNum(1001) == (int)Locked(p => p.CountItem(1001))
+                    : InWorld.Run("show").Contains(LocalString.Instance.Get("Exchange_Result_NoEnoughToken"))));
             }
-            Assert.True(InWorld.Pump(() => Locked(p => p.CountItem(5302)) == 1 && Locked(p => p.CountItem(1103)) == 1));
-            Assert.Equal(potions - 5, Locked(p => p.CountItem(1001)));
+            Assert.Equal(pets + 1, Locked(p => p.CountItem(5302)));
+            Assert.Equal(scraps + more, Locked(p => p.CountItem(1103)));
+            Assert.Equal(potions - 2 - 3 * more, Locked(p => p.CountItem(1001)));
             InWorld.Run("click DlgBlackMarket m_Button_Close");
         }
 
@@ -77,7 +59,7 @@ namespace Game.Tests
         [Fact]
         public void CurrencyAuctionBuysAndSellsMoney()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             RewardJobsTests.InFirstStage(() =>
             {
                 InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
@@ -126,7 +108,7 @@ namespace Game.Tests
         [Fact]
         public void ItemAuctionListsFiltersAndBuys()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             InWorld.PlayToLevel(PlayerState.SystemOpenLevel[12]);
             InWorld.Run("click DlgJoyStick3 m_Button_Auction");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAuction 50"));
@@ -165,7 +147,7 @@ namespace Game.Tests
         [Fact]
         public void BoardGameOpensFromTheFaqAndARollMovesThePiece()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             RewardJobsTests.InFirstStage(() =>
             {
                 InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
@@ -191,51 +173,6 @@ namespace Game.Tests
             InWorld.Run("click DlgAwardCard m_CardList[2]");
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible() && Locked(p => p.Gold) > 0, 1500));
             InWorld.Run("frames 50");
-        }
-
-        // 64: a new player's paid single draw is refused (no gold, and it is not free yet), the free draw gives an item of
-        // the free pool; with gold from play the paid single draw, confirmed, costs its gold and gives an item.
-        [Fact]
-        public void LotteryDrawsOnceFreeAndOncePaid()
-        {
-            InWorld.Enter(true);
-            System.Func<PlayerState, uint> paidItems = p => p.CountItem(1002) + p.CountItem(5101);
-            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
-            InWorld.Run("wait DlgLottery");
-            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryInfo != null && RoleLottery.Instance.LotteryInfo.m_dwPayFreeCD > 0));
-            InWorld.Run("click DlgLottery m_Button_See");
-            InWorld.Run("wait DlgLotteryTen");
-            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
-            InWorld.Run("wait DlgWorldBossConfirmBox");
-            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
-            InWorld.Pump(() => false, 30);
-            Assert.Equal(0u, Locked(paidItems));
-            InWorld.Run("click DlgLotteryTen m_Button_Close");
-            InWorld.Run("frames 60");
-            InWorld.Run("click DlgLottery m_Button_FreeLottery");
-            Assert.True(InWorld.Pump(() => Locked(p => p.FreeLotteryLeft) == 0 && RoleLottery.Instance.LotteryResult != null));
-            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1001, 5302 });
-            InWorld.Run("click DlgLottery m_Button_Close");
-            InWorld.Run("frames 30");
-            InWorld.Run("click DlgLotteryAward m_Button_Ok");
-
-            EarnGold();
-            uint gold = Locked(p => p.Gold);
-            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
-            InWorld.Run("wait DlgLottery");
-            InWorld.Run("click DlgLottery m_Button_See");
-            InWorld.Run("wait DlgLotteryTen");
-            InWorld.Run("frames 60");
-            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
-            InWorld.Run("wait DlgWorldBossConfirmBox");
-            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
-            Assert.True(InWorld.Pump(() => Locked(p => p.Gold) == gold - 100 && Locked(paidItems) == 1));
-            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryResult.m_nType == client.protocol.ELotteryType.ELOTTERYTYPE_PAYONE));
-            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1002, 5101 });
-            InWorld.Run("click DlgLotteryTen m_Button_Close");
-            InWorld.Run("click DlgLottery m_Button_Close");
-            InWorld.Run("frames 30");
-            InWorld.Run("click DlgLotteryAward m_Button_Ok");
         }
 
         // 63: with gold from play, a prayer from the HUD's prayer window costs goldhand.csv's first prayer gold and pays its
@@ -273,6 +210,95 @@ namespace Game.Tests
                 new[] { ui.m_Label_GoldNum1.GetText(), ui.m_Label_MoneyNum1.GetText(), ui.m_Label_GoldNum.GetText(), ui.m_Label_MoneyNum.GetText() });
             Assert.Contains("Label_Crit", InWorld.Run("show"));
             InWorld.Run("click DlgMidas m_Button_Close");
+        }
+    }
+
+    // The shop's refusal of a good priced in gold needs a role without gold, which the shared role above earns.
+    [Collection("Game")]
+    public class ShopWithoutGoldJobsTests
+    {
+        // 60: the HUD's top-up button opens the shop; on the sale tab two goods are bought with bound gold, each from its
+        // row through the buy box; on the strengthen tab a good priced in gold is refused to a player without gold.
+        [Fact]
+        public void ShopBuysTwoGoodsWithBoundGold()
+        {
+            InWorld.Enter();
+            uint bound = ShopJobsTests.Locked(p => p.LockGold), potions = ShopJobsTests.Locked(p => p.CountItem(1001)), scraps = ShopJobsTests.Locked(p => p.CountItem(1103));
+            InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
+            InWorld.Run("wait DlgTopUp");
+            InWorld.Run("click DlgTopUp m_Checkbox_Sale");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
+            InWorld.Run("frames 5");
+            foreach (int row in new[] { 0, 1 })
+            {
+                InWorld.Run("click DlgTopUp m_Group_List[" + row + "]");
+                InWorld.Run("wait DlgShopBuy");
+                InWorld.Run("click DlgShopBuy m_Button_Buy");
+            }
+            Assert.True(InWorld.Pump(() => ShopJobsTests.Locked(p => p.CountItem(1103)) == scraps + 1));
+            Assert.Equal(potions + 1, ShopJobsTests.Locked(p => p.CountItem(1001)));
+            Assert.Equal(bound - 30, ShopJobsTests.Locked(p => p.LockGold));
+            uint gold = ShopJobsTests.Locked(p => p.Gold);
+            InWorld.Run("click DlgTopUp m_Checkbox_Strengthen");
+            InWorld.Run("frames 5");
+            InWorld.Run("click DlgTopUp m_Group_List[0]");
+            InWorld.Run("wait DlgShopBuy");
+            InWorld.Run("click DlgShopBuy m_Button_Buy");
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("Fail_No_Enough_Gold"))));
+            Assert.Equal(potions + 1, ShopJobsTests.Locked(p => p.CountItem(1001)));
+            Assert.Equal(gold, ShopJobsTests.Locked(p => p.Gold));
+            InWorld.Run("click DlgTopUp m_Button_Close");
+        }
+    }
+
+    // The lottery's first draws (refused paid draw, free draw) need a role that has neither gold nor drawn yet.
+    [Collection("Game")]
+    public class ShopLotteryJobsTests
+    {
+        // 64: a new player's paid single draw is refused (no gold, and it is not free yet), the free draw gives an item of
+        // the free pool; with gold from play the paid single draw, confirmed, costs its gold and gives an item.
+        [Fact]
+        public void LotteryDrawsOnceFreeAndOncePaid()
+        {
+            InWorld.Enter();
+            System.Func<PlayerState, uint> paidItems = p => p.CountItem(1002) + p.CountItem(5101);
+            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
+            InWorld.Run("wait DlgLottery");
+            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryInfo != null && RoleLottery.Instance.LotteryInfo.m_dwPayFreeCD > 0));
+            InWorld.Run("click DlgLottery m_Button_See");
+            InWorld.Run("wait DlgLotteryTen");
+            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
+            InWorld.Run("wait DlgWorldBossConfirmBox");
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            // Refused for want of gold: the confirm box offers to buy bound gold.
+            Assert.True(InWorld.Pump(() => InWorld.Run("show").Contains(LocalString.Instance.Get("Shop_BuyUnlockGold_Confirm"))));
+            Assert.Equal(0u, ShopJobsTests.Locked(paidItems));
+            InWorld.Run("click DlgLotteryTen m_Button_Close");
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgLottery m_Button_FreeLottery");
+            Assert.True(InWorld.Pump(() => ShopJobsTests.Locked(p => p.FreeLotteryLeft) == 0 && RoleLottery.Instance.LotteryResult != null));
+            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1001, 5302 });
+            InWorld.Run("click DlgLottery m_Button_Close");
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgLotteryAward m_Button_Ok");
+
+            ShopJobsTests.EarnGold();
+            uint gold = ShopJobsTests.Locked(p => p.Gold);
+            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
+            InWorld.Run("wait DlgLottery");
+            InWorld.Run("click DlgLottery m_Button_See");
+            InWorld.Run("wait DlgLotteryTen");
+            InWorld.Run("frames 60");
+            InWorld.Run("click DlgLotteryTen m_Button_OneLottery");
+            InWorld.Run("wait DlgWorldBossConfirmBox");
+            InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
+            Assert.True(InWorld.Pump(() => ShopJobsTests.Locked(p => p.Gold) == gold - 100 && ShopJobsTests.Locked(paidItems) == 1));
+            Assert.True(InWorld.Pump(() => RoleLottery.Instance.LotteryResult.m_nType == client.protocol.ELotteryType.ELOTTERYTYPE_PAYONE));
+            Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1002, 5101 });
+            InWorld.Run("click DlgLotteryTen m_Button_Close");
+            InWorld.Run("click DlgLottery m_Button_Close");
+            InWorld.Run("frames 30");
+            InWorld.Run("click DlgLotteryAward m_Button_Ok");
         }
     }
 }
