@@ -46,7 +46,7 @@ namespace Game.Tests
                 Assert.Equal(PlayerState.PetHuntFull - 1, InWorld.Role.PetHuntLeft);
                 Assert.Contains(1, InWorld.Role.PetHuntBeaten);
             }
-            InWorld.Run("frames 120");
+            Assert.True(ResultAfterTheMap(() => DlgPetHunting.singleton.IsVisible()));
             InWorld.Run("click DlgPetHunting m_Button_GoOn");
             Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
 
@@ -121,7 +121,7 @@ namespace Game.Tests
                 m_Out.WriteLine(InWorld.Run("show"));
                 InWorld.Run("click DlgDevilPetLevel m_Button_Challenge" + challenge);
                 Assert.True(InWorld.Pump(() => DlgDevilPetResult.singleton.IsVisibleAndPrepared(), 1500));
-                InWorld.Run("frames 120");
+                Assert.True(ResultAfterTheMap(() => DlgDevilPetResult.singleton.IsVisible()));
                 InWorld.Run("click DlgDevilPetResult m_Button_Award");
                 Assert.True(InWorld.Pump(() => Game.Common.Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
             }
@@ -161,6 +161,12 @@ namespace Game.Tests
                 Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilManFunction 100"));
             }
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Servant"));
+        }
+
+        // A single stage's result is clicked once the stage's map has loaded (the load's end hides what showed before it).
+        private static bool ResultAfterTheMap(System.Func<bool> shown)
+        {
+            return InWorld.Pump(() => !SceneManager.Instance.NeedLoadMap && !DlgMapLoading.singleton.IsVisible() && shown(), 300);
         }
 
         // The client logs the server's refusal code when the reply arrives (the Host's log since the last "log").

@@ -197,9 +197,8 @@ namespace Game.Tests
 
             InWorld.Run("click DlgJoyStick3 m_Button_Money");
             InWorld.Run("wait DlgMidas");
-            InWorld.Run("frames 10");
             DlgMidasBehaviour ui = DlgMidas.singleton.uiBehaviour;
-            Assert.Equal(new[] { "10", "2000" }, new[] { ui.m_Label_GoldNum.GetText(), ui.m_Label_MoneyNum.GetText() });
+            Assert.True(InWorld.Pump(() => ui.m_Label_GoldNum.GetText() == "10" && ui.m_Label_MoneyNum.GetText() == "2000"));
             InWorld.Run("click DlgMidas m_Button_Use");
             Assert.True(InWorld.Pump(() => Activity.Instance.HitGoldNum == 1));
             Assert.Equal(gold - 30, Locked(p => p.Gold));
@@ -227,8 +226,7 @@ namespace Game.Tests
             InWorld.Run("click DlgJoyStick3 m_Button_TopUp");
             InWorld.Run("wait DlgTopUp");
             InWorld.Run("click DlgTopUp m_Checkbox_Sale");
-            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0));
-            InWorld.Run("frames 5");
+            Assert.True(InWorld.Pump(() => ShopCommodityManager.Instance.m_ShopCommodityList.Count > 0 && Listed(1)));
             foreach (int row in new[] { 0, 1 })
             {
                 InWorld.Run("click DlgTopUp m_Group_List[" + row + "]");
@@ -240,7 +238,7 @@ namespace Game.Tests
             Assert.Equal(bound - 30, ShopJobsTests.Locked(p => p.LockGold));
             uint gold = ShopJobsTests.Locked(p => p.Gold);
             InWorld.Run("click DlgTopUp m_Checkbox_Strengthen");
-            InWorld.Run("frames 5");
+            Assert.True(InWorld.Pump(() => Listed(0)));
             InWorld.Run("click DlgTopUp m_Group_List[0]");
             InWorld.Run("wait DlgShopBuy");
             InWorld.Run("click DlgShopBuy m_Button_Buy");
@@ -248,6 +246,13 @@ namespace Game.Tests
             Assert.Equal(potions + 1, ShopJobsTests.Locked(p => p.CountItem(1001)));
             Assert.Equal(gold, ShopJobsTests.Locked(p => p.Gold));
             InWorld.Run("click DlgTopUp m_Button_Close");
+        }
+
+        // The tab's rows are filled: its first row sells a good priced in bound gold (1) or in gold (0).
+        private static bool Listed(byte bindGold)
+        {
+            Game.UI.UICommon.IXUIListItem row = DlgTopUp.singleton.uiBehaviour.m_Group_List.GetItemByIndex(0);
+            return row != null && row.Data is client.protocol.CommodityInfo && ((client.protocol.CommodityInfo)row.Data).m_btBindGold == bindGold;
         }
     }
 
@@ -279,7 +284,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => ShopJobsTests.Locked(p => p.FreeLotteryLeft) == 0 && RoleLottery.Instance.LotteryResult != null));
             Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1001, 5302 });
             InWorld.Run("click DlgLottery m_Button_Close");
-            InWorld.Run("frames 30");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgLotteryAward 100"));
             InWorld.Run("click DlgLotteryAward m_Button_Ok");
 
             ShopJobsTests.EarnGold();
@@ -297,7 +302,7 @@ namespace Game.Tests
             Assert.Contains(RoleLottery.Instance.LotteryResult.m_oVecItem[0].m_dwItemID, new uint[] { 1002, 5101 });
             InWorld.Run("click DlgLotteryTen m_Button_Close");
             InWorld.Run("click DlgLottery m_Button_Close");
-            InWorld.Run("frames 30");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgLotteryAward 100"));
             InWorld.Run("click DlgLotteryAward m_Button_Ok");
         }
     }
