@@ -2,6 +2,7 @@ using System;
 using Game;
 using Game.Logic;
 using Game.UI;
+using Game.UI.UICommon;
 using GameServer;
 using client.protocol;
 using Xunit;
@@ -103,7 +104,7 @@ namespace Game.Tests
             m_Out.WriteLine(InWorld.Run("show"));
             InWorld.Run("click DlgCompound m_Button_Close");
             ItemJobsTests.BagTip(BrightGem, "DlgTipButton_GemCompose");
-            InWorld.Pump(() => false, 10);
+            Assert.True(InWorld.Pump(() => !DlgTip.singleton.IsVisible() && WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get("Error_GemCompose_NoComposeTarget"))));
             Assert.False(DlgCompound.singleton.IsVisible());
         }
 
@@ -180,7 +181,7 @@ namespace Game.Tests
             InWorld.Run("click DlgHolyMain m_Button_Break");
             Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID == HeroBlade2 && Count(HolyStone) == stones - 2));
             InWorld.Run("click DlgHolyMain m_Button_Break");
-            InWorld.Pump(() => false, 30);
+            Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get("HolyEquip_MaxStarLevel"))));
             Assert.Equal(HeroBlade2, RoleHolyEquip.Instance.HolyEquipParts[0].m_oItemBase.m_dwItemID);
             Assert.Equal(stones - 2, Count(HolyStone));
             // The recast tab rolls new values for the row's money; its OK keeps them.
@@ -189,7 +190,9 @@ namespace Game.Tests
             InWorld.Run("click DlgHolyMain m_Checkbox_Deft1");
             InWorld.Run("click DlgHolyMain m_Button_Deft");
             Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money - (ulong)ItemManager.Instance.GetHolyEquip((int)HeroBlade2).Holyequip.RecastCostMoney));
-            InWorld.Run("frames 60");
+            // The new values roll in for a second (DlgHolyMain's m_StartChangeTime), during which OK does nothing.
+            System.Reflection.FieldInfo rolling = typeof(DlgHolyMain).GetField("m_StartChangeTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True(InWorld.Pump(() => DlgHolyMain.singleton.uiBehaviour.m_Group_Right_Action2.IsVisible() && (float)rolling.GetValue(DlgHolyMain.singleton) == 0f));
             InWorld.Run("click DlgHolyMain m_Button_Ok_G1");
             Assert.True(InWorld.Pump(() => RoleHolyEquip.Instance.HolyEquipParts[0] != before));
             // The enchant tab puts the stage's skill book into the first slot (open from boost level 1).
@@ -220,11 +223,9 @@ namespace Game.Tests
         public void TheFashionTabWearsAndHidesTheOwnedCostume()
         {
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
-            InWorld.Run("wait DlgMain 50");
-            InWorld.Run("click DlgMain m_Checkbox_Role");
-            InWorld.Run("wait DlgFunctionRole 50");
-            InWorld.Run("click DlgFunctionRole m_Checkbox_Fashion");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFashion 50"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMain 50"));
+            Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
+            Tab("DlgFunctionRole m_Checkbox_Fashion", DlgFashion.singleton);
             DlgFashionBehaviour ui = DlgFashion.singleton.uiBehaviour;
             Assert.Equal(PlayerRole.Instance.Name, ui.m_Label_Name.GetText());
             Assert.Equal(5005, ui.m_ItemList_Left.GetItemByIndex(0).Id);
@@ -236,6 +237,17 @@ namespace Game.Tests
             InWorld.Run("click DlgFashion m_Checkbox_Show");
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_Checkbox_Show.bChecked));
             InWorld.Run("click DlgMain m_Button_Close");
+        }
+
+        // A menu's tab, clicked until its page shows: without their layout's radio group the tabs toggle, so a tab left
+        // checked by an earlier visit (another class's, in the same process) unchecks at the first click and opens nothing.
+        private static void Tab(string tab, IXUIDlg page)
+        {
+            for (int i = 0; i < 2 && !page.IsVisible(); i++)
+            {
+                InWorld.Run("click " + tab);
+            }
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait " + page.GetType().Name + " 50"));
         }
 
         [Fact]
