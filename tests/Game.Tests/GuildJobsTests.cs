@@ -105,7 +105,7 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgGuildMessageBox 100"));
             InWorld.Run("type DlgGuildMessageBox m_Input_Other L");
             InWorld.Run("click DlgGuildMessageBox m_Button_SetUp");
-            InWorld.Pump(() => false, 20);
+            Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get("GUILD_GUILD_INVALID_NAME_LENGTH"))));
             Assert.Null(GuildPlay.Locked(() => InWorld.Role.Guild));
 
             ServerGuild g = GuildPlay.Found();
@@ -146,7 +146,7 @@ namespace Game.Tests
             Assert.Equal(fund + 300, GuildPlay.Locked(() => g.Fund));
             Assert.Equal("30", DlgGuildDonate.singleton.uiBehaviour.m_Label_Medal.GetText());
             InWorld.Run("click DlgGuildDonate m_Button_Money");
-            InWorld.Pump(() => false, 20);
+            Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get("GUILD_MONEY_DONATE_NUMBER"))));
             Assert.Equal(fund + 300, GuildPlay.Locked(() => g.Fund));
             InWorld.Run("click DlgGuildDonate m_Button_Close");
 
@@ -303,7 +303,8 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.BattleFights) == 1, 1500));
             uint score = GuildPlay.Locked(() => g.BattleScore);
             Client.Instance.Network.Send(new client.protocol.PtcC2GReq_GuildBattleFightNPCResult { m_bIsWin = true });
-            InWorld.Pump(() => false, 20);
+            // Its answer changes nothing that the client shows: a count would land within these frames.
+            InWorld.Pump(() => GuildPlay.Locked(() => InWorld.Role.BattleFights != 1 || g.BattleScore != score), 20);
             Assert.Equal(1, GuildPlay.Locked(() => InWorld.Role.BattleFights));
             Assert.Equal(score, GuildPlay.Locked(() => g.BattleScore));
         }
@@ -346,7 +347,7 @@ namespace Game.Tests
             for (int i = 0; i < 90 && !(DlgGuildBattleResult.singleton.IsVisible() && shown.Contains("\nDlgGuildBattleResult")); i++)
             {
                 shown = m_Pal.Run("frames 30", "show");
-                InWorld.Pump(() => false, 30);
+                InWorld.Pump(() => DlgGuildBattleResult.singleton.IsVisible(), 30);
             }
             Assert.True(GuildBattleArena.Instance.m_bInGuildBattleArena && GuildBattleArena.Instance.GetNPCPlayer() == null);
             Assert.True(DlgGuildBattleResult.singleton.IsVisible() && shown.Contains("\nDlgGuildBattleResult"), shown);
@@ -411,11 +412,7 @@ namespace Game.Tests
         private static string Shown(string pattern)
         {
             Match row = Match.Empty;
-            for (int i = 0; i < 30 && !(row = Regex.Match(InWorld.Run("show"), pattern)).Success; i++)
-            {
-                InWorld.Pump(() => false, 10);
-            }
-            Assert.True(row.Success, pattern);
+            Assert.True(InWorld.Pump(() => (row = Regex.Match(InWorld.Run("show"), pattern)).Success, 300), pattern);
             return row.Groups[1].Value;
         }
 

@@ -126,7 +126,8 @@ namespace Game.Tests
             Func<uint> gold = () => { lock (InWorld.Server.Lock) { return InWorld.Role.Gold; } };
             Assert.True(gold() < 10);
             unlock();
-            InWorld.Pump(() => false, 30);
+            // The server's refusal offers gold instead.
+            Assert.True(InWorld.Pump(() => DlgWorldBossConfirmBox.singleton.IsVisibleAndPrepared() && DlgWorldBossConfirmBox.singleton.uiBehaviour.m_LabelInfo1.GetText() == LocalString.Instance.Get("Shop_BuyUnlockGold_Confirm")));
             Assert.Equal(40, RoleBag.Instance.GetBagCapacity(0));
             InWorld.Run("click DlgBag m_Button_Close");
             InWorld.Run("click DlgBaseProperty m_Button_Close");
@@ -149,7 +150,8 @@ namespace Game.Tests
             BagTip(PlayerState.StarterPotion, "DlgTipButton_ItemSell");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 100"));
             InWorld.Run("click DlgWorldBossConfirmBox m_Button_No2");
-            InWorld.Pump(() => false, 20);
+            // Nothing answers a "no": a sale sent by it would reach the server within these frames.
+            InWorld.Pump(() => ServerCount(PlayerState.StarterPotion) != count, 20);
             Assert.Equal(count, ServerCount(PlayerState.StarterPotion));
             BagTip(PlayerState.StarterPotion, "DlgTipButton_ItemSell");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox 100"));
