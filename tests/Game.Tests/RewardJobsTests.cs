@@ -250,18 +250,6 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
-        // Sets the server's main quest and tells the client, as the server does on entering the world.
-        private static void SetMainQuest(ushort id, client.protocol.ECurTaskStatus status, RoleTask.TaskAcceptState seen)
-        {
-            lock (InWorld.Server.Lock)
-            {
-                InWorld.Role.MainTaskId = id;
-                InWorld.Role.MainTaskStatus = status;
-                InWorld.Role.Online.Send(new client.protocol.PtcG2CNtf_PowerAccept { m_wTaskID = id, m_ntaskstatus = status });
-            }
-            Assert.True(InWorld.Pump(() => RoleTask.Instance.MainTaskId == id && RoleTask.Instance.MainTaskStatus == seen));
-        }
-
         // The NPC that took a quest in gives the next one too: its talk opens again by the player (the quest that
         // follows); the player closes it.
         internal static void CloseTheNextQuestsTalk()
@@ -279,23 +267,6 @@ namespace Game.Tests
             InWorld.Run("click DlgMe_1 m_Button_Task");
             Assert.True(InWorld.Pump(() => talk.IsVisible() && talk.Prepared && talk.TalkType == DlgNpcTalk.DialogType.Task && talk.uiBehaviour.m_Label_NpcName.GetText() == npc, 1500));
             InWorld.Run("wait DlgNpcTalk");
-        }
-
-        // 75 rule: a quest whose condition (money) is not met is not taken in; it stays accepted and pays nothing.
-        [Fact]
-        public void MainQuestNotMetIsNotTakenIn()
-        {
-            InWorld.Enter();
-            SetMainQuest(2, client.protocol.ECurTaskStatus.TASKMSGSTATUS_ACCEPTED, RoleTask.TaskAcceptState.Accepted);
-            ulong money = Locked(p => p.Money);
-            lock (InWorld.Server.Lock) { InWorld.Role.Money = 1000; }
-            WalkToQuestNpc("Old Guide");
-            InWorld.Run("click DlgNpcTalk m_Button_Next");
-            Assert.True(InWorld.Pump(() => !DlgNpcTalk.singleton.IsVisible()));
-            Assert.Equal(RoleTask.TaskAcceptState.Accepted, RoleTask.Instance.MainTaskStatus);
-            Assert.Equal(2, Locked(p => (int)p.MainTaskId));
-            Assert.Equal(1000ul, Locked(p => p.Money));
-            lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
         }
 
         internal static string OpenAwardPage(int page)
@@ -638,6 +609,41 @@ namespace Game.Tests
             }
             Assert.False(DlgAward.singleton.uiBehaviour.m_Button_R_F8_Input.IsVisible());
             InWorld.Run("click DlgAward m_Button_Close");
+        }
+    }
+
+    // The main quest's rule, on its own role: it sets the role's quest and money on the server, and its talk walks the
+    // role to the guide, too far from the gatekeeper for the dungeon walk of the tests that share a role.
+    [Collection("Game")]
+    public class RewardMainQuestRuleJobsTests
+    {
+        // Sets the server's main quest and tells the client, as the server does on entering the world.
+        private static void SetMainQuest(ushort id, client.protocol.ECurTaskStatus status, RoleTask.TaskAcceptState seen)
+        {
+            lock (InWorld.Server.Lock)
+            {
+                InWorld.Role.MainTaskId = id;
+                InWorld.Role.MainTaskStatus = status;
+                InWorld.Role.Online.Send(new client.protocol.PtcG2CNtf_PowerAccept { m_wTaskID = id, m_ntaskstatus = status });
+            }
+            Assert.True(InWorld.Pump(() => RoleTask.Instance.MainTaskId == id && RoleTask.Instance.MainTaskStatus == seen));
+        }
+
+        // 75 rule: a quest whose condition (money) is not met is not taken in; it stays accepted and pays nothing.
+        [Fact]
+        public void MainQuestNotMetIsNotTakenIn()
+        {
+            InWorld.Enter();
+            SetMainQuest(2, client.protocol.ECurTaskStatus.TASKMSGSTATUS_ACCEPTED, RoleTask.TaskAcceptState.Accepted);
+            ulong money = Locked(p => p.Money);
+            lock (InWorld.Server.Lock) { InWorld.Role.Money = 1000; }
+            WalkToQuestNpc("Old Guide");
+            InWorld.Run("click DlgNpcTalk m_Button_Next");
+            Assert.True(InWorld.Pump(() => !DlgNpcTalk.singleton.IsVisible()));
+            Assert.Equal(RoleTask.TaskAcceptState.Accepted, RoleTask.Instance.MainTaskStatus);
+            Assert.Equal(2, Locked(p => (int)p.MainTaskId));
+            Assert.Equal(1000ul, Locked(p => p.Money));
+            lock (InWorld.Server.Lock) { InWorld.Role.Money = money; }
         }
     }
 }
