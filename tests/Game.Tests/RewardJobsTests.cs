@@ -250,8 +250,8 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_Close");
         }
 
-        // The NPC that took a quest in gives the next one too: its talk opens again by the player (the quest that
-        // follows); the player closes it.
+        // The NPC that took a quest in gives the next one too: the player, still beside it, gets its talk again (the quest
+        // that follows) and closes it.
         internal static void CloseTheNextQuestsTalk()
         {
             DlgNpcTalk talk = DlgNpcTalk.singleton;
