@@ -41,7 +41,9 @@ namespace Game.Tests
                 }
                 return golem >= 0;
             }));
-            InWorld.Pump(() => false, 20); // a click within 0.5 s of the last one is ignored
+            // A click within 0.5 s of the last one is ignored.
+            System.Reflection.FieldInfo lastClick = typeof(DlgWorldBoss).GetField("m_fLastClickTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True(InWorld.Pump(() => UnityEngine.Time.time - (float)lastClick.GetValue(DlgWorldBoss.singleton) >= 0.5f));
             Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBoss m_Group_Content[" + golem + "]/Button_Challenge"));
         }
 
@@ -51,7 +53,7 @@ namespace Game.Tests
         [Fact]
         public void WorldBossCalledWithTheHornFoughtAndRewarded()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             InWorld.PlayToLevel(PlayerState.SystemOpenLevel[1]);
             Assert.Equal(0, RoleBag.Instance.GetItemNum(Horn));
             ClickGolemChallenge();
@@ -87,7 +89,8 @@ namespace Game.Tests
             }
             // The result waits for its continue (the reveal's last stage shows at 4 s; the press ends it, the click leaves).
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossAward 300"));
-            InWorld.Run("frames 120");
+            System.Reflection.FieldInfo stage = typeof(DlgWorldBossAward).GetField("m_ShowStage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True(InWorld.Pump(() => (DlgWorldBossAward.ShowStage)stage.GetValue(DlgWorldBossAward.singleton) is DlgWorldBossAward.ShowStage.ShowItem or DlgWorldBossAward.ShowStage.None));
             Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBossAward m_Button_GoOn"));
             Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss, 1500));
         }

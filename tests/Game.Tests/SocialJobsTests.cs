@@ -167,18 +167,10 @@ namespace Game.Tests
             return shown;
         }
 
-        // Runs frames (ten between looks) until the screen shows the text.
+        // Runs frames until the screen shows the text.
         private static bool Shows(string text, int frames = 300)
         {
-            for (int i = 0; i <= frames / 10; i++)
-            {
-                if (InWorld.Run("show").Contains(text))
-                {
-                    return true;
-                }
-                InWorld.Pump(() => false, 10);
-            }
-            return false;
+            return InWorld.Pump(() => InWorld.Run("show").Contains(text), frames);
         }
 
         private static T Locked<T>(Func<PlayerState, T> read)
@@ -653,10 +645,12 @@ namespace Game.Tests
         [Fact]
         public void PersonalityTagIsPickedByItsRows()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
+            // Each relation list that comes is a new record (an earlier test's window may have asked for one already).
+            RelationWrapper before = RoleRelation.Instance.GetRoleRelationInfo();
             Do("click DlgJoyStick3 m_Button_Friend");
             Assert.StartsWith("DlgFriend visible", Do("wait DlgFriend 200"));
-            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
+            Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null && RoleRelation.Instance.GetRoleRelationInfo() != before));
             Do("click DlgFriend m_Style_Me[1]");
             Do("wait DlgFriendPersonality 200");
             Do("click DlgFriendPersonality m_List_Tag[2]");
@@ -683,15 +677,17 @@ namespace Game.Tests
         [Fact]
         public void ProfileRefusesUnknownTagAndLongDeclaration()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             RoleRelation.Instance.SendRelationListrRequest();
             Assert.True(InWorld.Pump(() => RoleRelation.Instance.GetRoleRelationInfo() != null));
+            byte tag1 = Locked(p => p.Tag1);
+            string decl = Locked(p => p.Decl);
             RoleRelation.Instance.SendUpdateTag(0, 200);
             Assert.True(Shows(LocalString.Instance.Get("Friend_TagUpdateFailed")));
             RoleRelation.Instance.SendUpdateDecl(new string('x', GameConfig.Instance.MaxDeclLength + 1));
             Assert.True(Shows(LocalString.Instance.Get("Friend_DeclUpdateFailed")));
-            Assert.Equal(0, Locked(p => p.Tag1));
-            Assert.Equal(string.Empty, Locked(p => p.Decl));
+            Assert.Equal(tag1, Locked(p => p.Tag1));
+            Assert.Equal(decl, Locked(p => p.Decl));
         }
 
         // 30: the grade of a score is the highest arenagrade row it reaches; the last grade has no further step.

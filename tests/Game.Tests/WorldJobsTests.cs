@@ -60,24 +60,28 @@ namespace Game.Tests
         }
 
         // 11: the server sends the systems opened for the player's level; a closed one shows its tip and no dialog.
-        // Played up to its level by quests, the level shows on the head panel and the system opens with it.
+        // Played up to its level by quests, the level shows on the head panel and the system opens with it; those above
+        // it stay closed. (The class's role may stand above level 1; the black market opens at 25, above every level the
+        // class plays to.)
         [Fact]
         public void SystemsOpenByLevel()
         {
-            InWorld.Enter(true);
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
+            EnterCity();
             Assert.True(InWorld.Pump(() => SystemOpening.Instance.SystemOpeningTag != null));
             Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
             Assert.True(SystemOpening.Instance.IsSystemOpen(SystemName.Skill));
-            Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.Arena));
-            InWorld.Run("click DlgJoyStick3 m_Button_Arena");
-            Assert.False(DlgRealArenaMain.singleton.IsVisible());
-            Assert.Contains(DataSystemopeningManager.Instance.GetDataByID((int)SystemName.Arena).Tips, FlyTexts());
+            Assert.Equal(PlayerRole.Instance.Level >= 12, SystemOpening.Instance.IsSystemOpen(SystemName.Arena));
+            Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.BlackMarket));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_BackMarket"));
+            Assert.False(DlgBase<DlgBlackMarket, DlgBlackMarketBehaviour>.singleton.IsVisible());
+            Assert.Contains(DataSystemopeningManager.Instance.GetDataByID((int)SystemName.BlackMarket).Tips, FlyTexts());
 
-            Assert.Equal(12, InWorld.PlayToLevel(12));
-            Assert.Equal("12", DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
+            int level = InWorld.PlayToLevel(12);
+            Assert.True(level >= 12, "level " + level);
+            Assert.Equal(level.ToString(), DlgMe_1.singleton.uiBehaviour.m_Label_Lv.GetText());
             Assert.Equal(InWorld.Role.OpenSystems, SystemOpening.Instance.SystemStatus);
-            Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.Bravelevel));
+            Assert.Equal(level >= 15, SystemOpening.Instance.IsSystemOpen(SystemName.Bravelevel));
+            Assert.False(SystemOpening.Instance.IsSystemOpen(SystemName.BlackMarket));
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_Arena"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgRealArenaMain 100"));
             DlgRealArenaMain.singleton.SetVisible(false);
@@ -118,8 +122,8 @@ namespace Game.Tests
         }
 
         // 12: another player (a second Host on the same server, played as a player does) enters the world: the player
-        // sees him come into the city with his name; a new role of the player, back from the novice stage, sees him
-        // already there; he quits, and the player sees him go.
+        // sees him come into the city with his name; the player, gone into a stage (out of his sight) and back in the city
+        // (as a new role comes back from its novice stage), sees him already there; he quits, and the player sees him go.
         [Fact]
         public void OthersComeIntoSightAndLeave()
         {
@@ -134,43 +138,13 @@ namespace Game.Tests
                 Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
                 // His head label shows his name; once he is gone its row stays in the pool, hidden.
                 Assert.Contains("Label_Name (XUILabel): " + name, InWorld.Run("show"));
-                InWorld.Enter(true);
+                EnterTheFirstStage();
+                Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
+                LeaveTheStage();
                 Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) != null));
             }
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.FindCharacter(id) == null));
             Assert.DoesNotContain("Label_Name (XUILabel): " + name, InWorld.Run("show"));
-        }
-
-        // The dungeon HUD's map box swaps the PK list for the radar, whose map is touched: what the world map then does.
-        private static string TouchTheRadarMap(int frames)
-        {
-            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMinimapRadar 30"));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgMinimapRadar m_Sprite_Radar"));
-            return InWorld.Run("wait DlgWorldMap " + frames);
-        }
-
-        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar, whose map opens the world map from
-        // level 10: below it a touch opens nothing; played up to it, the world map lists the maps of the world.
-        [Fact]
-        public void DungeonRadarOpensTheWorldMap()
-        {
-            EnterTheFirstStage();
-            Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
-            Assert.StartsWith("DlgWorldMap not visible", TouchTheRadarMap(20));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
-            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
-            InWorld.Run("click DlgAwardCard m_CardList[2]");
-            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
-            Assert.True(InWorld.PlayToLevel(10) >= 10);
-            EnterTheFirstStage(false);
-            Assert.Matches(@"^\S+ visible after", TouchTheRadarMap(100));
-            string shown = InWorld.Run("show");
-            foreach (DataWorldmap map in DataWorldmapManager.Instance.DataList)
-            {
-                Assert.Contains(map.MapName, shown);
-            }
         }
 
         // 14: below the devil level the HUD hides its devil button (a player cannot touch it); played up to that level,
@@ -180,8 +154,7 @@ namespace Game.Tests
         [Fact]
         public void DevilOpensWithLevel()
         {
-            InWorld.Enter(true);
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
+            EnterCity();
             Assert.False(PlayerRole.Instance.DevilUnLock);
             Assert.EndsWith("is hidden", InWorld.Run("click DlgJoyStick3 m_Button_Majin"));
             Assert.False(DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.IsVisible());
@@ -211,11 +184,9 @@ namespace Game.Tests
             DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
         }
 
-        // In the first stage from the city (the gatekeeper's chapter map), with the dungeon HUD loaded; a new role (as the
-        // dungeon tests have), whose walk to the gatekeeper starts at the spawn.
-        private static void EnterTheFirstStage(bool fresh = true)
+        // From the city into the first stage (the gatekeeper's chapter map), with the dungeon HUD loaded.
+        internal static void EnterTheFirstStage()
         {
-            InWorld.Enter(fresh);
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick3"));
             CloseSignIn();
             DungeonJobsTests.OpenTheFirstStage();
@@ -225,47 +196,61 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgJoyStick2 500"));
         }
 
+        // The first stage clears on entry (README job 13): the result's continue and a flipped card take the role back to
+        // the city.
+        internal static void LeaveTheStage()
+        {
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
+            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgAwardCard m_CardList[2]"));
+            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+        }
+
         // 13: the dungeon HUD's attack sprite casts the role's first bar skill through the skill logic: its attack
         // action runs and the skill's cooldown starts.
         [Fact]
         public void AttackSpriteCastsTheBarSkill()
         {
+            EnterCity();
             EnterTheFirstStage();
             PassiveSkillData slash = RoleSkill.Instance.GetRoleSkillByIndex(0);
             Assert.Equal(0f, slash.LeftCD);
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Sprite_attack"));
             Assert.True(slash.LeftCD > 0f);
             Assert.NotEqual(AttackActionFSM.FSMState.None, PlayerRole.Instance.m_AttackActionFSM.m_currentState);
+            LeaveTheStage();
         }
 
         // 15: the first stage allows auto-fight, so the HUD offers it; a VIP 0 player who ticks the box is told the VIP
         // level it needs and does not fight on his own.
-        // (The box shows from level 3: the first stage is cleared once for the experience.)
+        // (The box shows from level 3: below it the first stage is cleared once for the experience.)
         [Fact]
         public void AutoFightNeedsVip()
         {
-            EnterTheFirstStage();
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWin 1500"));
-            InWorld.Run("click DlgEctypeWin m_Button_GoOn");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgAwardCard 300"));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgAwardCard m_CardList[2]"));
-            Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !DlgMapLoading.singleton.IsVisible(), 1500));
+            EnterCity();
+            if (PlayerRole.Instance.Level < 3)
+            {
+                EnterTheFirstStage();
+                LeaveTheStage();
+            }
             Assert.True(PlayerRole.Instance.Level >= 3, "level " + PlayerRole.Instance.Level);
-            EnterTheFirstStage(false);
+            EnterTheFirstStage();
             Assert.Equal(0, (int)PlayerRole.Instance.VipLv);
             Assert.True(EctypeFightAssistant.Instance.CanShowAutoFight);
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_Auto"));
             Assert.False(EctypeFightAssistant.Instance.m_bStart);
             Assert.Contains(string.Format(LocalString.Instance.Get("Ectype_AutoFight_VipLimit"), DataVipManager.Instance.GetDataByAntoBattle(true).Level), FlyTexts());
+            LeaveTheStage();
         }
 
         // 16: a new role's opening story (DlgStoryline) shows openshow.csv's text and enters the novice stage, whose first
         // step plays story 1 in the talk dialog, each step with its speaker and text (story.csv); Next past its last step
-        // ends it, and the stage goes on (InWorld.Enter plays it with Host commands).
+        // ends it, and the stage goes on (InWorld.Enter plays it with Host commands for the class's new role).
         [Fact]
         public void StoryPlaysToItsEnd()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             Assert.Equal("storyline " + string.Concat(DataOpenshowManager.Instance.DataList.ConvertAll(d => d.Text + "\n")), InWorld.NoviceSeen[0]);
             Assert.Equal("story 1", InWorld.NoviceSeen[1]);
             Assert.Equal(DataStoryManager.Instance.GetDataListByStoryID(1).ConvertAll(d => "talk " + DataNpcManager.Instance.GetDataByNpcId(d.Speaker).NpcName + ": " + d.Text),
@@ -280,12 +265,46 @@ namespace Game.Tests
         [Fact]
         public void NoviceGuideStepsAndFinishes()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             Assert.Equal(new[] { "help 201", "help 202" }, InWorld.NoviceSeen.FindAll(s => s.StartsWith("help ")).ToArray());
             Assert.True(InWorld.Pump(() => InWorld.Role.FinishedNovice.Contains(201)));
             Assert.False(DlgBase<DlgNoviceHelp, DlgNoviceHelpBehaviour>.singleton.IsVisible());
             Assert.True(InWorld.InCity());
             Assert.True(InWorld.Role.EctypeStars.ContainsKey(GameServer.LoginHandlers.NoviceEctypeId));
+        }
+    }
+
+    // The radar's map is refused below level 10: a role of its own, as every other world test may play its role past it.
+    [Collection("Game")]
+    public class WorldRadarJobsTests
+    {
+        // The dungeon HUD's map box swaps the PK list for the radar, whose map is touched: what the world map then does.
+        private static string TouchTheRadarMap(int frames)
+        {
+            Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMinimapRadar 30"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgMinimapRadar m_Sprite_Radar"));
+            return InWorld.Run("wait DlgWorldMap " + frames);
+        }
+
+        // 12: in a dungeon the HUD's map box swaps the PK list for the minimap radar, whose map opens the world map from
+        // level 10: below it a touch opens nothing; played up to it, the world map lists the maps of the world.
+        [Fact]
+        public void DungeonRadarOpensTheWorldMap()
+        {
+            InWorld.Enter();
+            WorldJobsTests.EnterTheFirstStage();
+            Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
+            Assert.StartsWith("DlgWorldMap not visible", TouchTheRadarMap(20));
+            WorldJobsTests.LeaveTheStage();
+            Assert.True(InWorld.PlayToLevel(10) >= 10);
+            WorldJobsTests.EnterTheFirstStage();
+            Assert.Matches(@"^\S+ visible after", TouchTheRadarMap(100));
+            string shown = InWorld.Run("show");
+            foreach (DataWorldmap map in DataWorldmapManager.Instance.DataList)
+            {
+                Assert.Contains(map.MapName, shown);
+            }
         }
     }
 }
