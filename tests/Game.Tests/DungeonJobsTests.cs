@@ -93,7 +93,7 @@ namespace Game.Tests
         [Fact]
         public void StoryDungeonFromTheCityClearedFlippedAndSwept()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             ClearFirstStage(m_Out);
 
             OpenTheFirstStage();
@@ -109,22 +109,35 @@ namespace Game.Tests
             InWorld.Run("click DlgEctypeEntry m_Button_Return");
             InWorld.Run("click DlgEctypeWorld m_Button_Close");
         }
+    }
+
+    // A role below the next stage's level 10: a class of its own, as the clear and sweep of the class above take its role
+    // to that level.
+    [Collection("Game")]
+    public class DungeonLevelJobsTests
+    {
+        private readonly ITestOutputHelper m_Out;
+
+        public DungeonLevelJobsTests(ITestOutputHelper output)
+        {
+            m_Out = output;
+        }
 
         // 18 (rule): the next stage above the player's level opens the level notice instead of its entry, and the notice
         // offers the sweep of the cleared stage as the server suggests it.
         [Fact]
         public void StageAboveThePlayersLevelShowsTheGuide()
         {
-            // A new role: the first stage's experience raises it, yet not to the next stage's level 10.
-            InWorld.Enter(true);
-            ClearFirstStage(m_Out);
-            WalkToTheGatekeeper();
+            // The class's new role: the first stage's clear raises it, yet not to the next stage's level 10.
+            InWorld.Enter();
+            DungeonJobsTests.ClearFirstStage(m_Out);
+            DungeonJobsTests.WalkToTheGatekeeper();
             InWorld.Run("click DlgEctypeWorld m_List_Pass01[1]");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeLevel 100"));
             Assert.False(DlgEctypeEntry.singleton.IsVisible());
-            InWorld.Pump(() => false, 30);
+            // The sweep is offered once the server's suggestion comes.
+            Assert.True(InWorld.Pump(() => ((XUIButton)DlgEctypeLevel.singleton.uiBehaviour.m_Level05).IsEnable()));
             m_Out.WriteLine(InWorld.Run("show"));
-            Assert.True(((XUIButton)DlgEctypeLevel.singleton.uiBehaviour.m_Level05).IsEnable());
             Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeLevel m_Level05"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeWorld 100"));
             InWorld.Run("click DlgEctypeWorld m_Button_Close");
