@@ -67,12 +67,10 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
+            InWorld.Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
             Assert.StartsWith("DlgSystem visible", InWorld.Run("wait DlgSystem 50"));
-            Tab("DlgMain m_Checkbox_Social", DlgFunctionSocial.singleton);
-            InWorld.Run("wait DlgFunctionSocial 50");
-            Tab("DlgFunctionSocial m_Checkbox_Invitation", DlgInvitation.singleton);
-            Assert.StartsWith("DlgInvitation visible", InWorld.Run("wait DlgInvitation 50"));
+            InWorld.Tab("DlgMain m_Checkbox_Social", DlgFunctionSocial.singleton);
+            Assert.StartsWith("DlgInvitation visible", InWorld.Tab("DlgFunctionSocial m_Checkbox_Invitation", DlgInvitation.singleton));
             Assert.False(DlgFriendList.singleton.IsVisible());
             DlgMain.singleton.SetVisible(false);
         }
@@ -85,10 +83,8 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
-            InWorld.Run("wait DlgFunctionSystem 50");
-            Tab("DlgFunctionSystem m_Checkbox_BattleHelper", DlgBattleHelper.singleton);
-            Assert.StartsWith("DlgBattleHelper visible", InWorld.Run("wait DlgBattleHelper 50"));
+            InWorld.Tab("DlgMain m_Checkbox_System", DlgFunctionSystem.singleton);
+            Assert.StartsWith("DlgBattleHelper visible", InWorld.Tab("DlgFunctionSystem m_Checkbox_BattleHelper", DlgBattleHelper.singleton));
             DataLearnskill first = DataLearnskillManager.Instance.DataList.Find(r => r.Profession == InWorld.Role.Profession && r.StartSkill_Normal != 0);
             string name = DataSkillManager.Instance.DataList.Find(r => r.SkillID == first.StartSkill_Normal).SkillName;
             Assert.Equal(name, DlgBattleHelper.singleton.uiBehaviour.m_Label_Skill1.GetText());
@@ -166,10 +162,8 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
-            InWorld.Run("wait DlgFunctionRole 50");
-            Tab("DlgFunctionRole m_Checkbox_Title", DlgTitle.singleton);
-            Assert.StartsWith("DlgTitle visible", InWorld.Run("wait DlgTitle 50"));
+            InWorld.Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
+            Assert.StartsWith("DlgTitle visible", InWorld.Tab("DlgFunctionRole m_Checkbox_Title", DlgTitle.singleton));
             IXUILabel current = DlgTitle.singleton.GetUIBehaviour().m_Label_CurrentTitle;
             string none = current.GetText();
             InWorld.Run("click DlgTitle m_Button_Equip");
@@ -178,15 +172,6 @@ namespace Game.Tests
             InWorld.Run("click DlgTitle m_Button_UnEquip");
             Assert.True(InWorld.Pump(() => current.GetText() == none));
             DlgMain.singleton.SetVisible(false);
-        }
-
-        // Without their layout's radio group the menus' tabs toggle: one left checked by an earlier visit takes a second click.
-        private static void Tab(string tab, IXUIDlg page)
-        {
-            for (int i = 0; i < 2 && !page.IsVisible(); i++)
-            {
-                InWorld.Run("click " + tab);
-            }
         }
 
         private static string Lines(IXUITextList list)

@@ -224,8 +224,8 @@ namespace Game.Tests
         {
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMain 50"));
-            Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
-            Tab("DlgFunctionRole m_Checkbox_Fashion", DlgFashion.singleton);
+            Assert.Matches(@"^\S+ visible after", InWorld.Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton));
+            Assert.Matches(@"^\S+ visible after", InWorld.Tab("DlgFunctionRole m_Checkbox_Fashion", DlgFashion.singleton));
             DlgFashionBehaviour ui = DlgFashion.singleton.uiBehaviour;
             Assert.Equal(PlayerRole.Instance.Name, ui.m_Label_Name.GetText());
             Assert.Equal(5005, ui.m_ItemList_Left.GetItemByIndex(0).Id);
@@ -237,17 +237,6 @@ namespace Game.Tests
             InWorld.Run("click DlgFashion m_Checkbox_Show");
             Assert.True(InWorld.Pump(() => CharacterManager.Instance.PlayerRoleDressCsvId == 5005 && ui.m_Checkbox_Show.bChecked));
             InWorld.Run("click DlgMain m_Button_Close");
-        }
-
-        // A menu's tab, clicked until its page shows: without their layout's radio group the tabs toggle, so a tab left
-        // checked by an earlier visit (another class's, in the same process) unchecks at the first click and opens nothing.
-        private static void Tab(string tab, IXUIDlg page)
-        {
-            for (int i = 0; i < 2 && !page.IsVisible(); i++)
-            {
-                InWorld.Run("click " + tab);
-            }
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait " + page.GetType().Name + " 50"));
         }
 
         [Fact]

@@ -50,6 +50,18 @@ namespace Game.Tests
             return Shell.Run(command);
         }
 
+        // A menu's tab, clicked until its page shows (at most twice), then the wait for the page: without their layout's
+        // radio group the tabs toggle, so a tab left checked by an earlier visit (another class's, in the same process)
+        // unchecks at the first click and opens nothing.
+        public static string Tab(string tab, Game.UI.UICommon.IXUIDlg page)
+        {
+            for (int i = 0; i < 2 && !page.IsVisible(); i++)
+            {
+                Run("click " + tab);
+            }
+            return Run("wait " + page.GetType().Name + " 50");
+        }
+
         // Plays the role in world up to at least `level` as a player does, through the Host's commands alone: the HUD's
         // task button (DlgMe_1 m_Button_Task) walks to the main quest's NPC, the talk's Next button accepts the quest,
         // turns it in and closes the reward; each quest's experience (config/task) raises the level on the server.

@@ -63,10 +63,8 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Strength");
             InWorld.Run("wait DlgMain 50");
-            InWorld.Run("click DlgMain m_Checkbox_Role");
-            InWorld.Run("wait DlgFunctionRole 50");
-            InWorld.Run("click DlgFunctionRole m_Checkbox_Title");
-            InWorld.Run("wait DlgTitle 50");
+            InWorld.Tab("DlgMain m_Checkbox_Role", DlgFunctionRole.singleton);
+            InWorld.Tab("DlgFunctionRole m_Checkbox_Title", DlgTitle.singleton);
             InWorld.Run("click DlgTitle m_Button_Information");
             Assert.Matches("^DlgHelpInfo visible", InWorld.Run("wait DlgHelpInfo 50"));
             Assert.Equal("Titles", DlgHelpInfo.singleton.uiBehaviour.m_Label_Title.GetText());
