@@ -251,7 +251,7 @@ namespace Game.Tests
             // The lair's ranking lists the fighters, each with his damage, while the boss falls.
             Assert.True(InWorld.Pump(() => DlgWorldBossDpsRank.singleton.IsVisibleAndPrepared()), InWorld.Run("show"));
             Game.UI.UICommon.IXUIList rank = DlgWorldBossDpsRank.singleton.uiBehaviour.m_Label_List;
-            Assert.True(InWorld.Pump(() => rank.Count > 0 && ((XUIListItem)rank.GetItemByIndex(0)).GetText().Contains("1." + PlayerRole.Instance.Name)), InWorld.Run("show"));
+            Assert.True(InWorld.Pump(() => rank.Count > 0 && ((XUIListItem)rank.GetItemByIndex(0)).GetText() == "1." + PlayerRole.Instance.Name + " " + GuildPlay.Locked(() => g.BossDamage[InWorld.Role.RoleId])), InWorld.Run("show"));
         }
     }
 
