@@ -440,9 +440,11 @@ namespace Game.Tests
             InWorld.Run("click DlgOnlineAward m_Button_Ok");
             Assert.True(InWorld.Pump(() => RoleBag.Instance.Gold == 20));
             Assert.Equal(2u, Locked(p => p.OnlineRewardId));
-            // While the next one is not yet due, the window lists every reward, the taken one marked.
+            // While the next one is not yet due (the server's notice of it may come after the gold), the window lists
+            // every reward, the taken one marked.
+            Assert.True(InWorld.Pump(() => RoleOnlineAward.singleton.AwardInfo.m_dwCanGetRewardID == 2));
             InWorld.Run("click DlgJoyStick3 m_Button_OnlineAward");
-            InWorld.Run("wait DlgOnlineAward 50");
+            Assert.Matches("^DlgOnlineAward visible", InWorld.Run("wait DlgOnlineAward 50"));
             Assert.Matches(@"\[0\] 20 OnlineAward_Accepted(.|\n)*\[1\] 3 OnlineAward_NotAccepted(.|\n)*\[2\] 2000 ", InWorld.Run("show"));
             InWorld.Run("click DlgOnlineAward m_Button_Close");
             InWorld.Run("click DlgJoyStick3 m_Button_SignIn");
