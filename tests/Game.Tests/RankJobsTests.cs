@@ -1,6 +1,9 @@
+using System;
+using System.Linq;
 using App.Tiles;
 using Game.Logic;
 using Game.UI;
+using Game.UI.UICommon;
 using Xunit;
 
 namespace Game.Tests
@@ -44,7 +47,6 @@ namespace Game.Tests
         [Fact]
         public void ShipButtonOpensTheShipsAndRecruitsAMonster()
         {
-            InWorld.Enter(true);
             // The city's gatekeeper opens the chapter map; its first stage is entered.
             DungeonJobsTests.OpenTheFirstStage();
             InWorld.Run("click DlgEctypeEntry m_Button_Into");
@@ -83,6 +85,8 @@ namespace Game.Tests
                 Assert.True(InWorld.Role.Expedition.m_oVecShip[1].m_bIsTaskDoing);
             }
             InWorld.Run("click DlgShipExploration m_Button_Close");
+            // The stage is played to its end: the class's next test starts in the city.
+            RewardJobsTests.FinishTheStage();
         }
 
         // 59: beside the bag, a red gem's tip puts it into the magic box and the red gem recipe (config/magicrecipe.csv)
@@ -99,7 +103,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.IsVisibleAndPrepared() && DlgBag.singleton.IsVisibleAndPrepared()));
             OpenAChest();
             Assert.Equal(1, RoleBag.Instance.GetItemNum(RedGem));
-            ItemJobsTests.BagTip(RedGem, magicBox);
+            BagTip(RedGem, magicBox);
             InWorld.Run("click DlgMagicBox m_ImageButton_Start");
             Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get(Game.Msg.eMagicBoxResult.eMagic_Box_Not_Enough_Main.ToString()))));
             OpenAChest();
@@ -111,9 +115,25 @@ namespace Game.Tests
             DlgEquipFunction.singleton.SetVisible(false);
         }
 
+        // The item's tip from the bag page that shows it: a role that cleared a stage holds more than a page of items.
+        private static void BagTip(uint itemId, string caption)
+        {
+            IXUIList rows = DlgBag.singleton.uiBehaviour.m_List_Item;
+            Func<bool> shown = () => Enumerable.Range(0, rows.Count).Any(i => rows.GetItemByIndex(i).Data != null && rows.GetItemByIndex(i).Id == (int)itemId);
+            for (int i = 0; i < 50 && RoleBag.Instance.CurPageIdxOfBag > 0; i++)
+            {
+                InWorld.Run("click DlgBag m_Button_PrePage");
+            }
+            for (int i = 0; i < 50 && !shown(); i++)
+            {
+                InWorld.Run("click DlgBag m_Button_NextPage");
+            }
+            ItemJobsTests.BagTip(itemId, caption);
+        }
+
         private static void OpenAChest()
         {
-            ItemJobsTests.BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
+            BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
             InWorld.Run("click DlgItemBoxMain m_Button_OneOpen");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));

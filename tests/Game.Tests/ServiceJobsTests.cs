@@ -39,7 +39,7 @@ namespace Game.Tests
         [Fact]
         public void FaqOpensFromTheDungeonHudOnItsCategories()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             RewardJobsTests.InFirstStage(() =>
             {
                 InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
@@ -48,7 +48,8 @@ namespace Game.Tests
                 Assert.Equal(9, faq.m_List_Function.Count);
                 Assert.StartsWith("clicked", InWorld.Run("click DlgFAQ m_List_Function[2]"));
                 Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
-                // Category 3 of config/faq.csv at level 1: the level 30 entry is left out, the most stars come first.
+                // Category 3 of config/faq.csv below level 30 (the class's role plays to level 2): the level 30 entry is left
+                // out, the most stars come first.
                 Assert.Equal(2, faq.m_List_Activity.Count);
                 Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
                 InWorld.Run("click DlgFAQ m_Button_Close");
@@ -508,11 +509,14 @@ namespace Game.Tests
             string command = "/" + StringTable.GetString790();
             InWorld.Run("click DlgJoyStick3 m_Sprite_BG");
             Assert.StartsWith("DlgChat visible", InWorld.Run("wait DlgChat 50"));
-            InWorld.Run("frames 200");
+            // The chat sends at most once in its interval (GameConfig ChatSendTimeLimit, from its last send, also an earlier test's).
+            FieldInfo sent = typeof(DlgChat).GetField("m_fTimeLastSendMsg", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool> canSend = () => Time.time - (float)sent.GetValue(DlgChat.singleton) >= GameConfig.Instance.ChatSendTimeLimit;
+            Assert.True(InWorld.Pump(canSend, 200));
             InWorld.Run("type DlgChat m_Input_Other " + command);
             InWorld.Run("click DlgChat m_Send");
             Assert.True(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
-            InWorld.Run("frames 200");
+            Assert.True(InWorld.Pump(canSend, 200));
             InWorld.Run("type DlgChat m_Input_Other " + command);
             InWorld.Run("click DlgChat m_Send");
             Assert.False(DlgBase<DlgListAct, DlgListActBehaviour>.singleton.IsVisible());
