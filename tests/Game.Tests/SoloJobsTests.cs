@@ -24,42 +24,9 @@ namespace Game.Tests
             Client.Instance.Network.Send(p);
         }
 
-        private static bool BackInCity()
+        internal static bool BackInCity()
         {
             return InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && Singleton<Local>.singleton.EctypeId == 0, 1000);
-        }
-
-        // 21 and 24: the elite first stage is paid in coins the new role lacks; its refusal names the way (the criteria
-        // dialog), whose Go opens the bargain activity's confirm box; its solo challenge plays the time-challenge stage
-        // until its clock ends, shows the reward tier and pays it on the way back to the city.
-        [Fact]
-        public void SingleStageFromTheActivityOfARefusedStage()
-        {
-            // A new role: its coins fall short of the elite stage's price.
-            InWorld.Enter(true);
-            DungeonJobsTests.OpenTheFirstStage();
-            InWorld.Run("click DlgEctypeEntry m_Checkbox_Elite");
-            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeCriteria 300"));
-            m_Out.WriteLine(InWorld.Run("show"));
-            ulong money = RoleBag.Instance.Money;
-            InWorld.Run("click DlgEctypeCriteria m_Button_Go");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityConfirmBox 300"));
-            Assert.False(DlgEctypeEntry.singleton.IsVisible());
-            m_Out.WriteLine(InWorld.Run("show"));
-            InWorld.Run("click DlgActivityConfirmBox m_Button_Solo");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePattern 2000"));
-            Assert.Equal(EctypeType.TimeLimit, SingleEctype.Instance.m_EctypeType);
-            m_Out.WriteLine(InWorld.Run("show"));
-            InWorld.Run("click DlgEctypePattern m_Button_GoOn");
-            Assert.True(BackInCity());
-            Assert.False(DlgAwardCard.singleton.IsVisible());
-            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money + 120));
-            lock (InWorld.Server.Lock)
-            {
-                Assert.Equal(1, InWorld.Role.EctypeStars[201]);
-                Assert.False(InWorld.Role.EctypeStars.ContainsKey(111));
-            }
         }
 
         // 22 (rule): a day's try cannot be bought without gold; the gold offer is shown instead.
@@ -98,7 +65,7 @@ namespace Game.Tests
         [Fact]
         public void CleftFromTheHolyWindowClearedAndItsAchievementTaken()
         {
-            InWorld.Enter(true);
+            InWorld.Enter();
             InWorld.PlayToLevel(GameServer.PlayerState.SystemOpenLevel[18]);
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
@@ -108,7 +75,6 @@ namespace Game.Tests
             Assert.StartsWith("clicked", InWorld.Run("click DlgCleft m_Button_Challenge"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleftResult 1500"));
             m_Out.WriteLine(InWorld.Run("show"));
-            InWorld.Run("frames 120");
             InWorld.Run("click DlgCleftResult m_Button_Award");
             Assert.True(BackInCity());
             lock (InWorld.Server.Lock)
@@ -116,10 +82,17 @@ namespace Game.Tests
                 Assert.Equal(1u, InWorld.Role.CleftFinished);
             }
 
-            InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
-            InWorld.Run("click DlgHolyMain m_Button_GoRift");
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleft 300"));
+            // The holy window's rift button asks the server for the cleft's state afresh.
+            System.Action reopen = () =>
+            {
+                InWorld.Run("click DlgJoyStick3 m_Button_HolyEquip");
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgHolyMain 100"));
+                float asked = Cleft.Instance.m_CleftInfoTime;
+                InWorld.Run("click DlgHolyMain m_Button_GoRift");
+                Assert.True(InWorld.Pump(() => Cleft.Instance.m_CleftInfoTime != asked, 300));
+                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgCleft 300"));
+            };
+            reopen();
             Assert.True(InWorld.Pump(() => Cleft.Instance.GetInfoByAchieveID(1) != null
                 && Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState == (byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_CAN_GET));
             Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_NONE, Cleft.Instance.GetInfoByAchieveID(2).m_btAwardState);
@@ -128,7 +101,9 @@ namespace Game.Tests
             Assert.StartsWith("clicked", InWorld.Run("click DlgCleft m_List_Content[0]/Button_Award"));
             Assert.True(InWorld.Pump(() => Cleft.Instance.GetInfoByAchieveID(1).m_btAwardState == (byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_GET));
             InWorld.Run("click DlgCleft m_List_Content[1]/Button_Award");
-            InWorld.Run("frames 30");
+            // The refusal changes nothing the client shows: the state asked after it (same link, in order) keeps it closed.
+            InWorld.Run("click DlgCleft m_Button_Close");
+            reopen();
             Assert.Equal((byte)Define.ECLEFT_ACHIEVE_STATE.ECAS_NONE, Cleft.Instance.GetInfoByAchieveID(2).m_btAwardState);
             lock (InWorld.Server.Lock)
             {
@@ -136,6 +111,51 @@ namespace Game.Tests
                 Assert.DoesNotContain(2, InWorld.Role.CleftAchievesGot);
             }
             InWorld.Run("click DlgCleft m_Button_Close");
+        }
+    }
+
+    // 21 and 24 on a role of its own: its coins must fall short of the elite stage's price, and the cleft test's main
+    // quests pay more than that.
+    [Collection("Game")]
+    public class SoloSingleStageJobsTests
+    {
+        private readonly ITestOutputHelper m_Out;
+
+        public SoloSingleStageJobsTests(ITestOutputHelper output)
+        {
+            m_Out = output;
+        }
+
+        // 21 and 24: the elite first stage is paid in coins the new role lacks; its refusal names the way (the criteria
+        // dialog), whose Go opens the bargain activity's confirm box; its solo challenge plays the time-challenge stage
+        // until its clock ends, shows the reward tier and pays it on the way back to the city.
+        [Fact]
+        public void SingleStageFromTheActivityOfARefusedStage()
+        {
+            InWorld.Enter();
+            DungeonJobsTests.OpenTheFirstStage();
+            InWorld.Run("click DlgEctypeEntry m_Checkbox_Elite");
+            Assert.StartsWith("clicked", InWorld.Run("click DlgEctypeEntry m_Button_Into"));
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypeCriteria 300"));
+            m_Out.WriteLine(InWorld.Run("show"));
+            ulong money = RoleBag.Instance.Money;
+            InWorld.Run("click DlgEctypeCriteria m_Button_Go");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgActivityConfirmBox 300"));
+            Assert.False(DlgEctypeEntry.singleton.IsVisible());
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgActivityConfirmBox m_Button_Solo");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePattern 2000"));
+            Assert.Equal(EctypeType.TimeLimit, SingleEctype.Instance.m_EctypeType);
+            m_Out.WriteLine(InWorld.Run("show"));
+            InWorld.Run("click DlgEctypePattern m_Button_GoOn");
+            Assert.True(SoloJobsTests.BackInCity());
+            Assert.False(DlgAwardCard.singleton.IsVisible());
+            Assert.True(InWorld.Pump(() => RoleBag.Instance.Money == money + 120));
+            lock (InWorld.Server.Lock)
+            {
+                Assert.Equal(1, InWorld.Role.EctypeStars[201]);
+                Assert.False(InWorld.Role.EctypeStars.ContainsKey(111));
+            }
         }
     }
 }
