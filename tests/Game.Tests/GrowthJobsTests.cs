@@ -236,17 +236,6 @@ namespace Game.Tests
             InWorld.Run("click DlgTopUp m_Button_Close");
             InWorld.Run("click DlgJoyStick3 m_Button_Bag");
             Assert.True(InWorld.Pump(() => DlgBag.singleton.IsVisibleAndPrepared()));
-            // The stones' page of the bag (a cleared stage's items may fill the first).
-            IXUIList bag = DlgBag.singleton.uiBehaviour.m_List_Item;
-            Func<bool> shown = () =>
-            {
-                for (int i = 0; i < bag.Count; i++) if (bag.GetItemByIndex(i).Data != null && bag.GetItemByIndex(i).Id == 1104) return true;
-                return false;
-            };
-            for (int page = 0; page < RoleBag.Instance.MaxPageCount[RoleBag.Instance.CurrentPackType] && !shown(); page++)
-            {
-                InWorld.Run("click DlgBag m_Button_NextPage");
-            }
             ItemJobsTests.BagTip(1104, "DlgTipButton_ItemAllUse");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgPetStar 200"));
             Assert.Equal(new[] { 6001, 3, 1 }, new[] { (int)DlgPetStar.singleton.StarUpPet.m_dwPetID, DlgPetStar.singleton.StarUpPet.m_btStar, DlgPetStar.singleton.PrevStar });

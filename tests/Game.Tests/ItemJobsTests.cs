@@ -56,9 +56,19 @@ namespace Game.Tests
             InWorld.Run("click DlgTip m_List_Button_Function[" + button + "]/Button_Function");
         }
 
+        // The item's tip from the bag page that shows it (a role that cleared a stage holds more than a page of items).
         internal static void BagTip(uint itemId, string caption)
         {
-            int row = RowOf(DlgBag.singleton.uiBehaviour.m_List_Item, r => r.Data != null && r.Id == (int)itemId);
+            IXUIList rows = DlgBag.singleton.uiBehaviour.m_List_Item;
+            for (int i = 0; i < 50 && RoleBag.Instance.CurPageIdxOfBag > 0; i++)
+            {
+                InWorld.Run("click DlgBag m_Button_PrePage");
+            }
+            for (int page = 0; page < RoleBag.Instance.MaxPageCount[RoleBag.Instance.CurrentPackType] && RowOf(rows, r => r.Data != null && r.Id == (int)itemId) < 0; page++)
+            {
+                InWorld.Run("click DlgBag m_Button_NextPage");
+            }
+            int row = RowOf(rows, r => r.Data != null && r.Id == (int)itemId);
             Assert.True(row >= 0);
             TipButton("DlgBag m_List_Item", row, caption);
         }

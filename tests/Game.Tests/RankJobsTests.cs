@@ -103,7 +103,7 @@ namespace Game.Tests
             Assert.True(InWorld.Pump(() => DlgMagicBox.singleton.IsVisibleAndPrepared() && DlgBag.singleton.IsVisibleAndPrepared()));
             OpenAChest();
             Assert.Equal(1, RoleBag.Instance.GetItemNum(RedGem));
-            BagTip(RedGem, magicBox);
+            ItemJobsTests.BagTip(RedGem, magicBox);
             InWorld.Run("click DlgMagicBox m_ImageButton_Start");
             Assert.True(InWorld.Pump(() => WorldJobsTests.FlyTexts().Contains(LocalString.Instance.Get(Game.Msg.eMagicBoxResult.eMagic_Box_Not_Enough_Main.ToString()))));
             OpenAChest();
@@ -115,25 +115,9 @@ namespace Game.Tests
             DlgEquipFunction.singleton.SetVisible(false);
         }
 
-        // The item's tip from the bag page that shows it: a role that cleared a stage holds more than a page of items.
-        private static void BagTip(uint itemId, string caption)
-        {
-            IXUIList rows = DlgBag.singleton.uiBehaviour.m_List_Item;
-            Func<bool> shown = () => Enumerable.Range(0, rows.Count).Any(i => rows.GetItemByIndex(i).Data != null && rows.GetItemByIndex(i).Id == (int)itemId);
-            for (int i = 0; i < 50 && RoleBag.Instance.CurPageIdxOfBag > 0; i++)
-            {
-                InWorld.Run("click DlgBag m_Button_PrePage");
-            }
-            for (int i = 0; i < 50 && !shown(); i++)
-            {
-                InWorld.Run("click DlgBag m_Button_NextPage");
-            }
-            ItemJobsTests.BagTip(itemId, caption);
-        }
-
         private static void OpenAChest()
         {
-            BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
+            ItemJobsTests.BagTip(GameServer.PlayerState.StarterChest, "DlgTipButton_ItemUse");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxMain 100"));
             InWorld.Run("click DlgItemBoxMain m_Button_OneOpen");
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgItemBoxAward 300"));
