@@ -88,10 +88,15 @@ namespace Game.Tests
                 Assert.Equal(1, InWorld.Role.WorldBossClears[GolemBoss]);
             }
             // The result waits for its continue (the reveal's last stage shows at 4 s; the press ends it, the click leaves).
-            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossAward 300"));
+            // The stand-in places no boss monster, so the client asks every 4 s whether the fight goes on; an answer
+            // sent as the boss fell ends the fight on the client, which leaves by itself 2 s later (seen in CI).
             System.Reflection.FieldInfo stage = typeof(DlgWorldBossAward).GetField("m_ShowStage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            Assert.True(InWorld.Pump(() => (DlgWorldBossAward.ShowStage)stage.GetValue(DlgWorldBossAward.singleton) is DlgWorldBossAward.ShowStage.ShowItem or DlgWorldBossAward.ShowStage.None));
-            Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBossAward m_Button_GoOn"));
+            Assert.True(InWorld.Pump(() => DlgWorldBossAward.singleton.IsVisibleAndPrepared() && (DlgWorldBossAward.ShowStage)stage.GetValue(DlgWorldBossAward.singleton) is DlgWorldBossAward.ShowStage.ShowItem or DlgWorldBossAward.ShowStage.None
+                || Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss, 800));
+            if (WorldBossManager.Instance.m_bInWorldBoss)
+            {
+                Assert.StartsWith("clicked", InWorld.Run("click DlgWorldBossAward m_Button_GoOn"));
+            }
             Assert.True(InWorld.Pump(() => Singleton<UIManager>.singleton.IsInMainCity() && !WorldBossManager.Instance.m_bInWorldBoss, 1500));
         }
     }
