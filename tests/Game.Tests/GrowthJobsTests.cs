@@ -35,8 +35,7 @@ namespace Game.Tests
         {
             InWorld.Run("log");
             InWorld.Run("click " + target);
-            string log = "";
-            Assert.True(InWorld.Pump(() => (log += InWorld.Run("log")).Contains("Message Result error : " + result)));
+            Assert.True(InWorld.Refused(result));
         }
 
         // The first stage played from the city as RewardJobsTests.InFirstStage plays it, on its normal difficulty (a

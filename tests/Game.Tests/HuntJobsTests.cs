@@ -77,7 +77,7 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgWorldBossConfirmBox"));
             InWorld.Run("log");
             InWorld.Run("click DlgWorldBossConfirmBox m_Button_Ok2");
-            Assert.True(Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
+            Assert.True(InWorld.Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.PetHuntBuys);
@@ -169,13 +169,6 @@ namespace Game.Tests
             return InWorld.Pump(() => !SceneManager.Instance.NeedLoadMap && !DlgMapLoading.singleton.IsVisible() && shown(), 300);
         }
 
-        // The client logs the server's refusal code when the reply arrives (the Host's log since the last "log").
-        private static bool Refused(string code)
-        {
-            string log = "";
-            return InWorld.Pump(() => (log += InWorld.Run("log")).Contains("Message Result error : " + code));
-        }
-
         // 29 (rule): the confirm box's buy of a challenge is refused without the gold of its cost row (the class's role has
         // none); nothing is counted.
         [Fact]
@@ -188,7 +181,7 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgDevilPetConfirmBox"));
             InWorld.Run("log");
             Assert.StartsWith("clicked", InWorld.Run("click DlgDevilPetConfirmBox m_Button_NoSend"));
-            Assert.True(Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
+            Assert.True(InWorld.Refused("WM_MSG_RESULT_NO_ENOUGH_GOLD"));
             lock (InWorld.Server.Lock)
             {
                 Assert.Equal(0, InWorld.Role.ImpChallengeBuys);
@@ -210,7 +203,7 @@ namespace Game.Tests
             }
             InWorld.Run("log");
             RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(2);
-            Assert.True(Refused("WM_MSG_RESULT_FAIL"));
+            Assert.True(InWorld.Refused("WM_MSG_RESULT_FAIL"));
             Assert.False(RoleCorpseDemon.Instance.IsCorpseDemonFight(2));
             lock (InWorld.Server.Lock)
             {

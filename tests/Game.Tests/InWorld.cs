@@ -50,6 +50,13 @@ namespace Game.Tests
             return Shell.Run(command);
         }
 
+        // The client logs the server's refusal code when the reply arrives (the Host's log since the last "log").
+        public static bool Refused(string code)
+        {
+            string log = "";
+            return Pump(() => (log += Run("log")).Contains("Message Result error : " + code));
+        }
+
         // A menu's tab, clicked until its page shows (at most twice), then the wait for the page: without their layout's
         // radio group the tabs toggle, so a tab left checked by an earlier visit (another class's, in the same process)
         // unchecks at the first click and opens nothing.
