@@ -67,7 +67,8 @@ namespace Host
                         return Drag(Target(all[1], all[2]), new Vector2(float.Parse(all[3]), float.Parse(all[4])),
                             all.Length > 5 ? int.Parse(all[5]) : 30, all[1] + "." + all[2]);
                     case "type":
-                        return TypeText(Control(a[1], a[2]), a.Length > 3 ? a[3] : string.Empty, a[1] + "." + a[2]);
+                        return TypeText(a[2].Contains('[') ? Target(a[1], a[2]).GetComponent(m_Game.GetType("XUIInput", true)) : Control(a[1], a[2]),
+                            a.Length > 3 ? a[3] : string.Empty, a[1] + "." + a[2]);
                     case "submit":
                         return Submit(Target(a[1], a[2]), a[1] + "." + a[2]);
                     case "key":
@@ -139,7 +140,7 @@ namespace Host
         {
             for (int i = 0; i < maxFrames && !HostLoop.QuitRequested; i++)
             {
-                if (VisibleDialogs().Any(d => d.GetType().Name == dialog && Panel(d) != null))
+                if (VisibleDialogs().Any(d => Named(d.GetType(), dialog) && Panel(d) != null))
                 {
                     return dialog + " visible after " + i + " frames";
                 }
@@ -149,10 +150,16 @@ namespace Host
             return dialog + " not visible after " + maxFrames + " frames";
         }
 
-        // DlgBase<Dialog, Behaviour>.singleton of the dialog type named `dialog`.
+        // DlgBase<Dialog, Behaviour>.singleton of the dialog type named `dialog` (or by its full name): where several
+        // types bear the name (Game.UI.DlgChat, Game.UI.Hide.DlgChat), the one that is shown.
         public object Dialog(string dialog)
         {
-            Type t = m_Game.GetTypes().FirstOrDefault(x => x.Name == dialog && !x.IsGenericTypeDefinition)
+            object shown = VisibleDialogs().FirstOrDefault(d => Named(d.GetType(), dialog));
+            if (shown != null)
+            {
+                return shown;
+            }
+            Type t = m_Game.GetTypes().FirstOrDefault(x => Named(x, dialog) && !x.IsGenericTypeDefinition)
                 ?? throw new ArgumentException("no dialog type " + dialog);
             for (Type b = t; b != null; b = b.BaseType)
             {
@@ -168,6 +175,11 @@ namespace Host
                 }
             }
             throw new ArgumentException(dialog + " has no singleton");
+        }
+
+        private static bool Named(Type t, string dialog)
+        {
+            return t.Name == dialog || t.FullName == dialog;
         }
 
         public object Panel(object dlg)
