@@ -94,6 +94,11 @@ namespace Game.UI
             {
                 uiBehaviour.m_List_Star.AddListItem();
             }
+            // And its force rows, one for each force of the growth table (OnForceSelected).
+            for (int i = uiBehaviour.m_Task_Drag.Count; i < Devil.Instance.DevilGrowthData.Length; i++)
+            {
+                uiBehaviour.m_Task_Drag.AddListItem();
+            }
         }
         public override void Reset()
         {
