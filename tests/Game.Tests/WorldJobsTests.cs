@@ -150,7 +150,8 @@ namespace Game.Tests
         // 14: below the devil level the HUD hides its devil button (a player cannot touch it); played up to that level,
         // the button opens the devil window with a finite devil time (vip.csv's magic cost); its strengthen tab (opened at
         // the level by pageopen.csv) activates a force and strengthens it, paying the money of its devilgrowth.csv row;
-        // the next star costs more money than the player has and is refused.
+        // the next star costs more money than the player has and is refused; the second force likewise, and the overview
+        // sums both.
         [Fact]
         public void DevilOpensWithLevel()
         {
@@ -183,7 +184,30 @@ namespace Game.Tests
             string log = "";
             Assert.True(InWorld.Pump(() => (log += InWorld.Run("log")).Contains("WM_MSG_RESULT_NO_ENOUGH_MONEY")));
             Assert.Equal(1, InWorld.Role.Devils[1].m_btStar);
-            DlgBase<DlgDevilManFunction, DlgDevilManFunctionBehaviour>.singleton.SetVisible(false);
+
+            // The second row is the force of ice (ForceID 2): picked, activated and boosted with the money from play; the
+            // overview then shows the sums of both forces' rows.
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Task_Drag[1]"));
+            DataDevilgrowth ice = Devil.Instance.GetDevilGrowthData(2);
+            Assert.Contains("m_Label_Content (XUILabel): " + ice.UnActiveText, InWorld.Run("show"));
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Dev_N"));
+            Assert.True(InWorld.Pump(() => Devil.Instance.IsDevilForceActive(1)));
+            money = InWorld.Role.Money;
+            Assert.True(money >= (ulong)ice.CostMoney);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Dev"));
+            Assert.True(InWorld.Pump(() => Devil.Instance.GetDevilGrowthData(2).Star == 1));
+            Assert.Equal(money - (ulong)ice.CostMoney, InWorld.Role.Money);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Checkbox_Pandect"));
+            shown = InWorld.Run("show").Replace("\r", "");
+            DataDevilgrowth fire = Devil.Instance.GetDevilGrowthData(1);
+            ice = Devil.Instance.GetDevilGrowthData(2);
+            Assert.Contains(" m_Label_HP (XUILabel): " + (fire.AddMaxHP + ice.AddMaxHP) + "\n", shown);
+            Assert.Contains(" m_Label_Attack (XUILabel): " + (fire.AddAttack + ice.AddAttack) + "\n", shown);
+            Assert.Contains(" m_Label_Defence (XUILabel): " + (fire.AddDenfense + ice.AddDenfense) + "\n", shown);
+            Assert.Contains(" m_Label_SunderArmor (XUILabel): " + (fire.AddDestroy + ice.AddDestroy) + "\n", shown);
+            Assert.Contains(" m_Label_Hit (XUILabel): " + (fire.AddHit + ice.AddHit) + "\n", shown);
+            Assert.Contains(" m_Label_Avoid (XUILabel): " + (fire.AddDodge + ice.AddDodge) + "\n", shown);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgDevilManFunction m_Button_Close"));
         }
 
         // From the city into the first stage (the gatekeeper's chapter map), with the dungeon HUD loaded.
