@@ -19,6 +19,23 @@ namespace Game.UI
 			}
 		}
 
+		/// <summary>
+		/// A panel without its layout (development mode) has no rows; it gets one for each stored phrase, each with the
+		/// input that OnRefresh, RegisterEvent and the row's click find by name.
+		/// </summary>
+		public override void Init()
+		{
+			UnityEngine.GameObject row = new UnityEngine.GameObject("Item");
+			UnityEngine.GameObject input = new UnityEngine.GameObject(Localization.StringTable.CachedString2368());
+			input.transform.parent = row.transform;
+			input.AddComponent<XUIInput>();
+			for (int i = ShowDpad().m_List_Custom.Count; i < UserConfig.Instance.CustomStrings.Length; i++)
+			{
+				ShowDpad().m_List_Custom.AddListItem(row);
+			}
+			UnityEngine.Object.Destroy(row);
+		}
+
         protected override void OnShow()
         {
 			this.Refresh();
