@@ -77,7 +77,8 @@ namespace Game.Tests
         // 80: the HUD Set button opens the settings page; a switch turned there is saved (under the hidden keys) and
         // the load that the next start runs (Client: UserConfig.LoadUserConfig) brings it back into the page; so do the
         // HUD's quick-chat switch, the chat's marquee switch and the information center's opened entry. The settings
-        // page opens the display page, whose minimal and default buttons change and restore the switches.
+        // page opens the display page, whose minimal and default buttons change and restore the switches. A quick phrase
+        // typed in the chat that the world map's Call opens is saved too, and a row's click puts it into that chat's line.
         [Fact]
         public void SettingsChangedInTheDialogAreKeptAcrossARestart()
         {
@@ -148,6 +149,55 @@ namespace Game.Tests
             Assert.Contains("DlgHeadInfo", InWorld.Run("show"));
             InWorld.Run("click DlgSystemEffect m_Button_Close");
             DlgBase<DlgSystem, DlgSystemBehaviour>.singleton.SetVisible(false);
+
+            // The quick phrases, in the chat that the world map's Call opens (the map from a stage's radar, level 10 up): a
+            // phrase typed into a row and submitted is saved at once; the row's click puts it into the chat's line, which
+            // the send button sends to the world. (The next start does not read it back: Save keys the phrases by
+            // GetString1039's format, Load by GetString1041's prefix, and their tokens differ.)
+            InWorld.PlayToLevel(12);
+            WorldJobsTests.EnterTheFirstStage();
+            InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap");
+            InWorld.Run("wait DlgMinimapRadar 30");
+            InWorld.Run("click DlgMinimapRadar m_Sprite_Radar");
+            Assert.Matches("^DlgWorldMap visible", InWorld.Run("wait DlgWorldMap 100"));
+            InWorld.Run("click DlgWorldMap m_Button_Call");
+            Assert.Matches("^Game.UI.Hide.DlgChat visible", InWorld.Run("wait Game.UI.Hide.DlgChat 50"));
+            InWorld.Run("click DlgChat m_Button_Quick");
+            Assert.Matches("^DlgChatQuick visible", InWorld.Run("wait DlgChatQuick 50"));
+            Assert.Equal(config.CustomStrings.Length, DlgChatQuick.singleton.ShowDpad().m_List_Custom.Count);
+            string row = "m_List_Custom[0]/" + StringTable.CachedString2368(), phrase = "Meet at the gate", kept = config.CustomStrings[0];
+            try
+            {
+                InWorld.Run("type DlgChatQuick " + row + " " + phrase);
+                Assert.StartsWith("submitted", InWorld.Run("submit DlgChatQuick " + row));
+                Assert.Equal(phrase, config.CustomStrings[0]);
+                Assert.Contains("\"" + string.Format(StringTable.GetString1039(), 0) + "\" " + StringTable.ResourceString63() + "=\"" + phrase + "\"", File.ReadAllText(file));
+                Assert.StartsWith("clicked", InWorld.Run("click DlgChatQuick m_List_Custom[0]"));
+                Assert.False(DlgChatQuick.singleton.IsVisible());
+                Assert.Equal(phrase, Game.UI.Hide.DlgChat.singleton.ShowDpad().m_Input_Other.GetText());
+            }
+            finally
+            {
+                if (!DlgChatQuick.singleton.IsVisible())
+                {
+                    InWorld.Run("click DlgChat m_Button_Quick");
+                    InWorld.Run("wait DlgChatQuick 50");
+                }
+                InWorld.Run("type DlgChatQuick " + row + " " + kept);
+                InWorld.Run("submit DlgChatQuick " + row);
+                InWorld.Run("click DlgChatQuick m_Button_Close");
+                if (!existed)
+                {
+                    File.Delete(file);
+                }
+            }
+            Assert.Equal(kept, config.CustomStrings[0]);
+            // The server takes the line from the role's free world chats; its success reply adds it to the chat's history.
+            uint free = RewardJobsTests.Locked(p => p.FreeWorldChats);
+            InWorld.Run("click DlgChat m_Send");
+            Assert.True(InWorld.Pump(() => RewardJobsTests.Locked(p => p.FreeWorldChats) == free - 1
+                && new List<ChatData>(Game.Logic.Chat.Instance.ChatHistory.Values).Exists(c => c.m_strContent == phrase)));
+            WorldJobsTests.LeaveTheStage();
         }
 
         // A setting file with a bad value: the load stops there, keeping what it read before it.
