@@ -40,21 +40,21 @@ namespace Game.Tests
         public void FaqOpensFromTheDungeonHudOnItsCategories()
         {
             InWorld.Enter();
-            RewardJobsTests.InFirstStage(() =>
-            {
-                InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
-                Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFAQ 50"));
-                DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
-                Assert.Equal(9, faq.m_List_Function.Count);
-                Assert.StartsWith("clicked", InWorld.Run("click DlgFAQ m_List_Function[2]"));
-                Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
-                // Category 3 of config/faq.csv below level 30 (the class's role plays to level 2): the level 30 entry is left
-                // out, the most stars come first.
-                Assert.Equal(2, faq.m_List_Activity.Count);
-                Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
-                InWorld.Run("click DlgFAQ m_Button_Close");
-                Assert.False(DlgFAQ.singleton.IsVisible());
-            });
+            // The class's role may have cleared the stage (the settings test): it is entered on its normal difficulty.
+            WorldJobsTests.EnterTheFirstStage();
+            InWorld.Run("click DlgJoyStick2 m_Button_FAQ");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgFAQ 50"));
+            DlgFAQBehaviour faq = DlgFAQ.singleton.uiBehaviour;
+            Assert.Equal(9, faq.m_List_Function.Count);
+            Assert.StartsWith("clicked", InWorld.Run("click DlgFAQ m_List_Function[2]"));
+            Assert.True(faq.m_Group_FAQSecond.IsVisible() && !faq.m_Group_FAQFirst.IsVisible());
+            // Category 3 of config/faq.csv below level 30 (the class's role plays to level 12): the level 30 entry is left
+            // out, the most stars come first.
+            Assert.Equal(2, faq.m_List_Activity.Count);
+            Assert.Equal("Strengthen equipment", ((Records.MethodItemData)faq.m_List_Activity.GetItemByIndex(0).Data).GetName());
+            InWorld.Run("click DlgFAQ m_Button_Close");
+            Assert.False(DlgFAQ.singleton.IsVisible());
+            WorldJobsTests.LeaveTheStage();
         }
 
         // 79: the title page's information button shows the help page of its key (config/help.csv).
@@ -197,6 +197,7 @@ namespace Game.Tests
             InWorld.Run("click DlgChat m_Send");
             Assert.True(InWorld.Pump(() => RewardJobsTests.Locked(p => p.FreeWorldChats) == free - 1
                 && new List<ChatData>(Game.Logic.Chat.Instance.ChatHistory.Values).Exists(c => c.m_strContent == phrase)));
+            InWorld.Run("click Game.UI.Hide.DlgChat m_Button_CloseAll");
             WorldJobsTests.LeaveTheStage();
         }
 
