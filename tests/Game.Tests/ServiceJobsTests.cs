@@ -152,8 +152,7 @@ namespace Game.Tests
 
             // The quick phrases, in the chat that the world map's Call opens (the map from a stage's radar, level 10 up): a
             // phrase typed into a row and submitted is saved at once; the row's click puts it into the chat's line, which
-            // the send button sends to the world. (The next start does not read it back: Save keys the phrases by
-            // GetString1039's format, Load by GetString1041's prefix, and their tokens differ.)
+            // the send button sends to the world; the next start's load brings the phrase back.
             InWorld.PlayToLevel(12);
             WorldJobsTests.EnterTheFirstStage();
             InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap");
@@ -171,7 +170,9 @@ namespace Game.Tests
                 InWorld.Run("type DlgChatQuick " + row + " " + phrase);
                 Assert.StartsWith("submitted", InWorld.Run("submit DlgChatQuick " + row));
                 Assert.Equal(phrase, config.CustomStrings[0]);
-                Assert.Contains("\"" + string.Format(StringTable.GetString1039(), 0) + "\" " + StringTable.ResourceString63() + "=\"" + phrase + "\"", File.ReadAllText(file));
+                UserConfig next = (UserConfig)Activator.CreateInstance(typeof(UserConfig), true);
+                next.LoadUserConfig();
+                Assert.Equal(phrase, next.CustomStrings[0]);
                 Assert.StartsWith("clicked", InWorld.Run("click DlgChatQuick m_List_Custom[0]"));
                 Assert.False(DlgChatQuick.singleton.IsVisible());
                 Assert.Equal(phrase, Game.UI.Hide.DlgChat.singleton.ShowDpad().m_Input_Other.GetText());

@@ -368,12 +368,11 @@ namespace Game
 					xmlWriter.WriteEndElement();
 				}
 
-				// Phrase keys are formatted with their index; Load finds them by the GetString1041
-				// prefix and parses the rest of the key as that index.
+				// Phrase keys are the GetString1041 prefix and their index, which Load parses back.
 				for( int i = 0; i < this.customStrings.Length; ++i )
 				{
 					xmlWriter.WriteStartElement( StringTable.CachedText608() );
-					xmlWriter.WriteAttributeString( StringTable.ResourceString287(), string.Format( StringTable.GetString1039(), i ) );
+					xmlWriter.WriteAttributeString( StringTable.ResourceString287(), StringTable.GetString1041() + i );
 					xmlWriter.WriteAttributeString( StringTable.ResourceString63(), this.customStrings[ i ] );
 					xmlWriter.WriteEndElement();
 				}
