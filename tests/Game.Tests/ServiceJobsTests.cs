@@ -155,10 +155,7 @@ namespace Game.Tests
             // the send button sends to the world; the next start's load brings the phrase back.
             InWorld.PlayToLevel(12);
             WorldJobsTests.EnterTheFirstStage();
-            InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap");
-            InWorld.Run("wait DlgMinimapRadar 30");
-            InWorld.Run("click DlgMinimapRadar m_Sprite_Radar");
-            Assert.Matches("^DlgWorldMap visible", InWorld.Run("wait DlgWorldMap 100"));
+            Assert.Matches("^DlgWorldMap visible", WorldRadarJobsTests.TouchTheRadarMap(100));
             InWorld.Run("click DlgWorldMap m_Button_Call");
             Assert.Matches("^Game.UI.Hide.DlgChat visible", InWorld.Run("wait Game.UI.Hide.DlgChat 50"));
             InWorld.Run("click DlgChat m_Button_Quick");

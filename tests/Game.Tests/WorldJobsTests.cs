@@ -305,7 +305,7 @@ namespace Game.Tests
     public class WorldRadarJobsTests
     {
         // The dungeon HUD's map box swaps the PK list for the radar, whose map is touched: what the world map then does.
-        private static string TouchTheRadarMap(int frames)
+        internal static string TouchTheRadarMap(int frames)
         {
             Assert.StartsWith("clicked", InWorld.Run("click DlgJoyStick2 m_Checkbox_PKMap"));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgMinimapRadar 30"));
