@@ -181,8 +181,7 @@ namespace Game.Tests
             string shown = InWorld.Run("show");
             Assert.Contains("m_Label_MoneyDes_G (XUILabel): 10000000", shown);
             InWorld.Run("click DlgDevilManFunction m_Button_Dev");
-            string log = "";
-            Assert.True(InWorld.Pump(() => (log += InWorld.Run("log")).Contains("WM_MSG_RESULT_NO_ENOUGH_MONEY")));
+            Assert.True(InWorld.Refused("WM_MSG_RESULT_NO_ENOUGH_MONEY"));
             Assert.Equal(1, InWorld.Role.Devils[1].m_btStar);
 
             // The second row is the force of ice (ForceID 2): picked, activated and boosted with the money from play; the
