@@ -20,22 +20,29 @@ namespace App.Configuration
 				return false;
 			}
 			FileStream input = new FileStream(path, FileMode.Open, FileAccess.Read);
-			BinaryReader binaryReader = new BinaryReader(input);
-			int num = binaryReader.ReadInt32();
-			int count = binaryReader.ReadInt32();
-			// ReadBytes returns fewer bytes if the file ends early, and a negative count throws.
-			byte[] buffer = binaryReader.ReadBytes(count);
-			ItemInfo reader = new ItemInfo(buffer);
-			int num2 = num;
-			// Any other type number still returns true but keeps the earlier Profile.
-			if (num2 == 1)
+			try
 			{
-				this.SetProfile(new q());
-				this.Profile().a(reader);
+				BinaryReader binaryReader = new BinaryReader(input);
+				int num = binaryReader.ReadInt32();
+				int count = binaryReader.ReadInt32();
+				// ReadBytes returns fewer bytes if the file ends early, and a negative count throws.
+				byte[] buffer = binaryReader.ReadBytes(count);
+				ItemInfo reader = new ItemInfo(buffer);
+				int num2 = num;
+				// Any other type number still returns true but keeps the earlier Profile.
+				if (num2 == 1)
+				{
+					this.SetProfile(new q());
+					this.Profile().a(reader);
+				}
+				binaryReader.Close();
+				input.Close();
+				return true;
 			}
-			binaryReader.Close();
-			input.Close();
-			return true;
+			finally
+			{
+				input.Close();
+			}
 		}
 
 		/// <summary>
