@@ -792,7 +792,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString812()) == 1)
             {
-                DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.SetVisible(!DlgBase<DlgGuild, DlgGuildBehaviour>.singleton.IsVisible());
+                DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.SetVisible(!DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.IsVisible());
                 return false;
             }
             if (command.IndexOf(StringTable.GetString813()) == 1)
@@ -804,7 +804,7 @@ namespace App.Tiles
             {
                 // The bare keyword opens the map at the player's location. With a suffix, the
                 // number after it is cast to uint and used as a map id.
-                if (command.Length <= StringTable.GetString814().Length)
+                if (command.Length <= StringTable.GetString814().Length + 1)
                 {
                     DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenAtCurrentLocation();
                     return false;
