@@ -559,8 +559,8 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// A mail is deletable only when it is not null and has no attachments, money or tokens.
-        /// Items and bindMoney are not part of this check.
+        /// A mail is deletable only when it is not null and has no items, attachments, money,
+        /// bindMoney or tokens.
         /// </summary>
         public bool CanDelete(ItemAttribute md)
         {
@@ -569,7 +569,7 @@ namespace App.Tiles
                 return false;
             }
 
-            if (md.attachments.Count > 0 || md.money > 0 || md.token > 0)
+            if (md.items.Count > 0 || md.attachments.Count > 0 || md.money > 0 || md.bindMoney > 0 || md.token > 0)
             {
                 return false;
             }
