@@ -623,14 +623,14 @@ namespace App.Tiles
 				{
 					target.PushCommand(report);
 					// Move types 3 and 4 push hit targets to the per-hit XZ at the caster's
-					// height; a zero XZ means no move.
+					// height (the target's own when the caster is unknown); a zero XZ means no move.
 					if (jskill.GetConfig().GetMoveType() == 3 || jskill.GetConfig().GetMoveType() == 4)
 					{
 						if (hit.MoveX != 0f || hit.MoveZ != 0f)
 						{
 							MoveCommand move = new MoveCommand();
 							move.SetMoveState(EffectType.Knockback);
-							move.SetPosition(new Vector3(hit.MoveX, caster.GetPosition().y, hit.MoveZ));
+							move.SetPosition(new Vector3(hit.MoveX, (caster != null ? caster : target).GetPosition().y, hit.MoveZ));
 							move.SetSpeed(jskill.GetConfig().GetMoveSpeed());
 							move.SetTarget(jskill);
 							target.PushCommand(move);
