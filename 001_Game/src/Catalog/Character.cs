@@ -130,10 +130,15 @@ namespace Catalog
 
         /// <summary>
         /// Formats the role string at the stored index into a cached pattern, then passes the
-        /// result to GetLanguage for the localized text.
+        /// result to GetLanguage for the localized text. A role that matched nothing (255) has no
+        /// name and gives an empty string.
         /// </summary>
         public string DisplayName()
         {
+            if (Value() >= ElementTypes.RoleAttrs.Length)
+            {
+                return string.Empty;
+            }
             return NetworkManager.GetInstance().GetLanguage(string.Format(StringTable.CachedText443(), ElementTypes.RoleAttrs[Value()]));
         }
     }
@@ -728,11 +733,11 @@ namespace Catalog
 
             // Boost, summed from bonus and affix attributes, scales only the five base stats read
             // above. Bonus amounts already added to these fields are not scaled.
-            score.Power += power * (1 + score.Boost * 0.01f);
-            score.Defense += defense * (1 + score.Boost * 0.01f);
-            score.Resistance += resistance * (1 + score.Boost * 0.01f);
-            score.Evasion += evasion * (1 + score.Boost * 0.01f);
-            score.Critical += critical * (1 + score.Boost * 0.01f);
+            score.Power += power * (1 + score.Boost);
+            score.Defense += defense * (1 + score.Boost);
+            score.Resistance += resistance * (1 + score.Boost);
+            score.Evasion += evasion * (1 + score.Boost);
+            score.Critical += critical * (1 + score.Boost);
 
             // With Power 100, Harvest 2 and Fortune 0, damage is (100 + 30) × 2 = 260. Harvest and
             // Fortune also count toward toughness on the next line.
