@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using App.Configuration;
 using App.Tiles;
 using Core;
@@ -957,7 +958,7 @@ namespace Catalog
             {
                 // y is negated: a remainder "0.5,0.25" gives (0.5, -0.25). A conversion error is
                 // logged and the zero result is returned.
-                result = new Vector2(Convert.ToSingle(xText), -Convert.ToSingle(yText));
+                result = new Vector2(Convert.ToSingle(xText, CultureInfo.InvariantCulture), -Convert.ToSingle(yText, CultureInfo.InvariantCulture));
             }
             catch (Exception err)
             {
