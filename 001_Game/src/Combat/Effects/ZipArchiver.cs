@@ -120,9 +120,9 @@ namespace Combat.Effects
                 {
                     byte[] b = new byte[fs.Length];
                     fs.Read(b, 0, b.Length);
-                    // Every occurrence of the base directory is replaced, not just the prefix. A
-                    // leading separator is then stripped so entries are relative.
-                    string fileName = fName.Replace(baseDir, Localization.StringTable.ResourceString8());
+                    // Only a leading base directory is removed. A leading separator is then
+                    // stripped so entries are relative.
+                    string fileName = (baseDir.Length > 0 && fName.StartsWith(baseDir, StringComparison.Ordinal)) ? fName.Substring(baseDir.Length) : fName;
 
                     if (fileName.StartsWith(Localization.StringTable.ResourceString124()))
                     {
