@@ -127,7 +127,10 @@ public class DlgMonsterBehaviour : XUIPanel
         }
         for (int i = 0; i < RowNum; i++)
         {
-            m_LabelsKey[i].SetText(ViewWrapper.EmptyContent);
+            if (m_LabelsKey[i] != null)
+            {
+                m_LabelsKey[i].SetText(ViewWrapper.EmptyContent);
+            }
         }
     }
     public void HandleNullException()
