@@ -94,7 +94,8 @@ public class DlgSkillTuneBehavior :  Game.UI.UICommon.XUIPanel
             }
         }
         for (int k = 0; k < RowNum; ++k)
-            m_LabelsKey[k].SetText(ViewWrapper.EmptyContent);
+            if (m_LabelsKey[k] != null)
+                m_LabelsKey[k].SetText(ViewWrapper.EmptyContent);
     }
     
     public void HandleNullException()
