@@ -398,6 +398,12 @@ namespace Flags
 				{
 					selectedPet.LoadModel();
 				}
+				if (selectedPet.GetGameObject() != null && !selectedPet.GetGameObject().active)
+				{
+					selectedPet.GetGameObject().SetActive(true);
+				}
+				selectedPet.SetHidden(false);
+				global::Catalog.SoundManager.GetInstance().SetEntityVisible(selectedPet.GetId(), true);
 				visibleCount++;
 			}
 			// Pets only get slots left after the player loop, so with a full budget every other
@@ -1004,11 +1010,14 @@ namespace Flags
 			}
 			for (int k = 0; k < this.pkTargets.Count; k++)
 			{
-				candidates.Add(this.pkTargets[k]);
+				if (!candidates.Contains(this.pkTargets[k]))
+				{
+					candidates.Add(this.pkTargets[k]);
+				}
 			}
 			foreach (Player player in nearbyPlayers)
 			{
-				if (player != null)
+				if (player != null && !candidates.Contains(player.GetId()))
 				{
 					candidates.Add(player.GetId());
 				}
