@@ -43,9 +43,9 @@ namespace Flags
 
 		public void Tick()
 		{
-			// deltaTime is scaled by timeScale, so this ratio gives frames per real second; for
-			// example, timeScale 1 and deltaTime 0.02 add 50.
-			this.fpsAccumulator += Time.timeScale / Time.deltaTime;
+			// unscaledDeltaTime ignores timeScale, so this gives frames per real second; for
+			// example, unscaledDeltaTime 0.02 adds 50.
+			this.fpsAccumulator += 1f / Time.unscaledDeltaTime;
 			this.frameCount += 1u;
 			// Real time ignores timeScale, so reports keep coming at the same pace when the game
 			// is slowed.
