@@ -43,7 +43,7 @@ namespace Flags
         /// </summary>
         public void RegisterIdMapping(ushort requestId, ushort responseId)
         {
-            if (m_RegPacketList.ContainsKey(requestId))
+            if (m_RegPacketList.ContainsKey(responseId))
             {
                 logger.DebugFormat(StringTable.GetString1698(), new object[0]);
             }
@@ -119,6 +119,11 @@ namespace Flags
             {
                 // EndConnect throws if the attempt failed, and the catch then sets iDis to 1 so
                 // that Update shows the connect-failure notice.
+                // A result from a socket that a later attempt has replaced is ignored.
+                if (ar.AsyncState != clientSocket)
+                {
+                    return;
+                }
                 clientSocket.EndConnect(ar);
                 if (clientSocket.Connected == false)
                 {
@@ -320,9 +325,12 @@ namespace Flags
                 }
                 else
                 {
-                    // A read of zero bytes is only logged together with its SocketError, and the
-                    // receive chain then continues below.
+                    // A read of zero bytes is logged together with its SocketError; the server has
+                    // closed the connection, so the socket is closed and a reconnect is requested.
                     logger.InfoFormat(StringTable.GetString1713(), readCount, errCode);
+                    Disconnect();
+                    OnNetDisConnect();
+                    return;
                 }
 
                 // Every successful callback starts the next receive; this keeps the chain going.
@@ -353,7 +361,14 @@ namespace Flags
             }
             else
             {
-                clientSocket.EndSend(ar);
+                try
+                {
+                    clientSocket.EndSend(ar);
+                }
+                catch (Exception ex)
+                {
+                    logger.WarnFormat(StringTable.GetString1717(), ex.ToString(), ex.Message);
+                }
             }
         }
 
@@ -455,6 +470,7 @@ namespace Flags
 
             if (clientSocket.Connected == false)
             {
+                clientSocket.Close();
                 return;
             }
             else
