@@ -155,6 +155,7 @@ namespace Game
             }
             
             bActionFinished = false;
+            bFreezed = false;
         }
         protected override void Initialize()
         {
