@@ -79,9 +79,19 @@ namespace Game
                 {
                     foreach (var var in this.m_PlayingAudioDict)
                     {
-                        if (var.Value.Source.isPlaying)
+                        if (null != var.Value.Source && var.Value.Source.isPlaying)
                         {
                             var.Value.Source.volume = GameConfig.Instance.MaxSoundVolume * 1.0f / count;
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (var var in this.m_PlayingAudioDict)
+                    {
+                        if (null != var.Value.Source && var.Value.Source.isPlaying)
+                        {
+                            var.Value.Source.volume = var.Value.OrigVolume;
                         }
                     }
                 }
