@@ -310,7 +310,7 @@ namespace Game
             }
 
             int MassNum  = m_MonsterData == null ? 1 : m_MonsterData.Mass;
-            if (Random.Range(0, 100) <= RateNum && m_AttackSkill.Data.CurveType != 0 && MassNum != 0)
+            if (Random.Range(0, 100) < RateNum && m_AttackSkill.Data.CurveType != 0 && MassNum != 0)
             {
                 MassNum   = (int)(MassNum * m_AttackSkill.Data.CurveModify);
                 MassNum   = (int)Mathf.Clamp(MassNum, 1, 3);                
@@ -635,6 +635,7 @@ namespace Game
                 m_BeAttacker.Object.transform.position = new Vector3(m_BeAttacker.Object.transform.position.x, SceneManager.Instance.m_currSurfaceHeight, m_BeAttacker.Object.transform.position.z);
                 m_BeAttacker.Pos = m_BeAttacker.Object.transform.position;
                 m_currentState = FSMState.ReturnToReady;
+                ResetElapsedTime();
             }
             else if (DriftTime > 0 && m_elapsedTime <= DriftTime)
             {
