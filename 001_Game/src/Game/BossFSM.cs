@@ -480,7 +480,7 @@ namespace Game
                 
 
             DataAiaction dataAction = null;
-            int chance = UnityEngine.Random.RandomRange(1, 100);
+            int chance = UnityEngine.Random.RandomRange(1, 101);
             if (chance <= aiTemplate.ChanceOfAction1)
             {
                 if (aiTemplate.Action1 != 0)
@@ -513,6 +513,11 @@ namespace Game
                 {
                     m_curSkill = SkillManager.Instance.GetSkill(dataAction.Param1, dataAction.Param2);
                     if (m_curSkill == null)
+                    {
+                        return false;
+                    }
+
+                    if (dataAction.Param4 == 1 && !GetBossTargetPos())
                     {
                         return false;
                     }
@@ -657,7 +662,10 @@ namespace Game
                     m_curSkill.Data.NextSkillID != 0)
                 {
                     PlaySkill(m_curSkill.Data.NextSkillID, m_curSkill.Data.Level);
-                    m_fSkillPlayedTime = Time.time + m_Boss.AnimationMgr.GetAnimationTime(m_curSkill.Data.Action);
+                    if (m_curSkill != null)
+                    {
+                        m_fSkillPlayedTime = Time.time + m_Boss.AnimationMgr.GetAnimationTime(m_curSkill.Data.Action);
+                    }
                 }
             }
         }
