@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Game.Common;
 using JaldeLio;
@@ -344,7 +345,7 @@ namespace Game
                 {
                     string lower = settings.ToLower();
                     string[] tokens = lower.Split(';');
-                    float distance = 0f;
+                    float distance = Distance;
                     foreach (string item in tokens)
                     {
                         string param = item.Trim();
@@ -420,7 +421,7 @@ namespace Game
                     }
                     if (PlayerSetDistance < DistanceMin || PlayerSetDistance > DistanceMax)
                     {
-                        Distance = distance;
+                        Distance = Mathf.Clamp(distance, DistanceMin, DistanceMax);
                     }
                     else
                     {
@@ -445,7 +446,7 @@ namespace Game
                 int index = src.IndexOf(trim);
                 if (index >= 0)
                 {
-                    value = float.Parse(src.Substring(index + trim.Length));
+                    value = float.Parse(src.Substring(index + trim.Length), CultureInfo.InvariantCulture);
                     return true;
                 }
             }
