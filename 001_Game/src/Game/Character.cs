@@ -799,6 +799,12 @@ namespace Game
             AnimationMgr.Reset();
             m_AnimAudioManger.Reset();
 
+            foreach (Material mat in m_MeshMaterials)
+            {
+                UnityEngine.Object.Destroy(mat);
+            }
+            m_MeshMaterials.Clear();
+
             if (null != m_Object)
             {
                 UnityEngine.Object.Destroy(m_Object);
@@ -1114,8 +1120,9 @@ namespace Game
             }
 
             float diffTime = Time.time - m_ScaleBeginTime;
-            if ((diffTime <= ScaleTime) && (m_Object.transform.localScale != Vector3.one * Scale))
+            if ((diffTime <= ScaleTime + Time.deltaTime) && (m_Object.transform.localScale != Vector3.one * Scale))
             {
+                diffTime = Mathf.Min(diffTime, ScaleTime);
                 m_Object.transform.localScale = Vector3.one * m_OldScale + Vector3.one * (m_Scale - m_OldScale) * diffTime / ScaleTime;
             }
         }
@@ -1377,7 +1384,7 @@ namespace Game
         {
             if (null != m_Object)
         {
-                if (null != m_Object.animation)
+                if (null != m_Object.animation && !(IsPlayer() || IsPlayerMonster() || IsPlayerMirror()))
         {
                     m_Object.animation.cullingType = AnimationCullingType.BasedOnRenderers;
                 }
