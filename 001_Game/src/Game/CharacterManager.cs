@@ -300,6 +300,7 @@ namespace Game
 
                         m_DelayMonsterDataList.RemoveAt(i);
                         m_DelayMonsterTimeList.RemoveAt(i);
+                        i--;
                     }
                 }
 
@@ -1129,7 +1130,7 @@ namespace Game
 
             if (playerList.Count > 0)
             {
-                int removeCount = pList.Count + playerList.Count - 5;
+                int removeCount = Math.Min(pList.Count, pList.Count + playerList.Count - 5);
                 for (int i = 0; i < removeCount; i++)
                 {
                     uint id = pList[0].Id;
