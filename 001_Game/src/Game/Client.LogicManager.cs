@@ -23,6 +23,11 @@ namespace Game
         /// </summary>
         private ulong m_SyncSystemTime = 0;
 
+        /// <summary>
+        /// 最近一次同步得到的服务器时间
+        /// </summary>
+        private ulong m_SyncBaseTime = 0;
+
 
         public ulong SyncSystemTime
         {
@@ -30,6 +35,7 @@ namespace Game
             set
             {
                 m_SyncSystemTime = value;
+                m_SyncBaseTime = value;
 
                 m_SyncServerDateUTC = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 				m_SyncServerDateUTC = m_SyncServerDateUTC.AddMilliseconds(m_SyncSystemTime);
@@ -195,7 +201,7 @@ namespace Game
             m_UpdateSystemTime = Time.realtimeSinceStartup;
 
             //服务器时间
-            m_SyncSystemTime += (ulong)(Time.deltaTime *1000.0f);
+            m_SyncSystemTime = m_SyncBaseTime + (ulong)(((double)Time.realtimeSinceStartup - m_SyncGameStart) * 1000.0);
         }
 
         public void SetSystemTime(uint time)
