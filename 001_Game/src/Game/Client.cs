@@ -274,7 +274,7 @@ namespace Game
                             {
                                 if (nDelayStartFrameCot == 0)
                                 {
-                                    m_fUpdateBeginTime = Time.time;
+                                    m_fUpdateBeginTime = Time.realtimeSinceStartup;
                                     DlgBase<DlgInstall, DlgInstallBehaviour>.singleton.Text = LauncherString.Instance.Get("DlgInstall_InitProgram");
                                     DlgBase<DlgInstall, DlgInstallBehaviour>.singleton.Progress = 0;
                                     DlgBase<DlgInstall, DlgInstallBehaviour>.singleton.bUpdateGameSprite = false;
