@@ -113,7 +113,7 @@ namespace Game.Data
                     }
                     else if (node.Tag == "UIScale")
                     {
-                        UIScale = Convert.ToSingle(node.Attribute("value"));
+                        UIScale = Convert.ToSingle(node.Attribute("value"), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (node.Tag == "newplayer")
                     {
