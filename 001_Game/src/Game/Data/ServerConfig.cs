@@ -403,7 +403,7 @@ namespace Game.Data
 			// 游戏服务器地址
 			foreach (SecurityElement gamesBlock in content.Children)
 			{
-				if (gamesBlock.Tag == "area")
+				if (gamesBlock.Tag == "area" && gamesBlock.Children != null)
 				{
 					string areaName = gamesBlock.Attribute("name");
 					Dictionary<string, ServerInfoData> serverData = new Dictionary<string, ServerInfoData>();
@@ -469,7 +469,7 @@ namespace Game.Data
 
 			// 公告信息
 			SecurityElement node = content.SearchForChildByTag("announcements");
-			if (node != null)
+			if (node != null && node.Children != null)
 			{
 				// Announcements are appended, not replaced; Release is what empties the list.
 				foreach (SecurityElement announcement in node.Children)
