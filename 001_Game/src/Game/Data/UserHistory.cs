@@ -143,8 +143,8 @@ namespace Game.Data
                 xmlstring = "";
                 xmlstring += "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
                 xmlstring += "<root>";
-                xmlstring += "<username value=\"" + UserName + "\" />";
-                xmlstring += "<servername value=\"" + ServerName + "\" />";
+                xmlstring += "<username value=\"" + SecurityElement.Escape(UserName) + "\" />";
+                xmlstring += "<servername value=\"" + SecurityElement.Escape(ServerName) + "\" />";
                 xmlstring += "<announcement value=\"" + AnnouncementVersion.ToString() + "\" />";
                 xmlstring += "<cutscene value=\"" + HasPlayedCutScene.ToString() + "\" />";
                 xmlstring += "<platformid value=\"" + PlatformId.ToString() + "\" />";
