@@ -13,6 +13,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Security;
 using System.Security.Cryptography;
+using System.Globalization;
 
 namespace Game
 {
@@ -195,7 +196,7 @@ namespace Game
                         // Convert.ToSingle throws on non-numeric text and nothing here catches it,
                         // so one bad number aborts this Load and the EffectData.Load that called
                         // it.
-                        Life = Convert.ToSingle(child.Text);
+                        Life = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "Path":
                         Path = child.Text;
@@ -215,10 +216,10 @@ namespace Game
                         // the minimum at or below the maximum.
                         try
                         {
-                            MinSoundVoluem = (float)Convert.ToDouble(splitArr[0]);
+                            MinSoundVoluem = (float)Convert.ToDouble(splitArr[0], CultureInfo.InvariantCulture);
                             MinSoundVoluem = Mathf.Clamp01(MinSoundVoluem);
 
-                            MaxSoundVoluem = (float)Convert.ToDouble(splitArr[1]);
+                            MaxSoundVoluem = (float)Convert.ToDouble(splitArr[1], CultureInfo.InvariantCulture);
                             MaxSoundVoluem = Mathf.Clamp01(MaxSoundVoluem);
                         }
                         catch (Exception)
@@ -231,12 +232,12 @@ namespace Game
                             break;
                         try
                         {
-                            MinSoundPitch = (float)Convert.ToDouble(splitArr[0]);
+                            MinSoundPitch = (float)Convert.ToDouble(splitArr[0], CultureInfo.InvariantCulture);
                             // Pitch is clamped to 0..1 just like volume, so "0.8:1.5" yields a
                             // minimum of 0.8 and a maximum of 1.
                             MinSoundPitch = Mathf.Clamp01(MinSoundPitch);
 
-                            MaxSoundPitch = (float)Convert.ToDouble(splitArr[1]);
+                            MaxSoundPitch = (float)Convert.ToDouble(splitArr[1], CultureInfo.InvariantCulture);
                             MaxSoundPitch = Mathf.Clamp01(MaxSoundPitch);
                         }
                         catch (Exception)
@@ -244,13 +245,13 @@ namespace Game
                         }
                         break;
                     case "Scale":
-                        Scale = Convert.ToSingle(child.Text);
+                        Scale = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "StartDelay":
-                        StartDelay = Convert.ToSingle(child.Text);
+                        StartDelay = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "FadeOutTime":
-                        FadeOutTime = Convert.ToSingle(child.Text);
+                        FadeOutTime = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "FollowDirection":
                         // Reads an integer, so "1" or "2" gives true and "0" gives false. Text
@@ -261,13 +262,13 @@ namespace Game
                         FollowBeAttackedDirection = Convert.ToInt32(child.Text) != 0;
                         break;
                     case "TraceTime":
-                        TraceTime = Convert.ToSingle(child.Text);
+                        TraceTime = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "TraceSpeed":
-                        TraceSpeed = Convert.ToSingle(child.Text);
+                        TraceSpeed = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "YMax":
-                        MaxYConv = Convert.ToSingle(child.Text);
+                        MaxYConv = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                         break;
                     case "TraceType":
                         // Only Line and Bezier are recognised. Any other text leaves the trace
@@ -410,7 +411,7 @@ namespace Game
                 }
                 else if (child.Tag == "Life")
                 {
-                    Life = Convert.ToSingle(child.Text);
+                    Life = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture);
                 }
                 else if (child.Tag == "Instance")
                 {
