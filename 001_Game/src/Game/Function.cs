@@ -274,14 +274,14 @@ namespace Game
                 {
                     return string.Format(
                         "{0} {1}%",
-                        info,
+                        Define.GetAttrLocalName(info),
                         (value * 0.01f).ToString("0.##"));
                 }
                 else
                 {
                     return string.Format(
                         "{0} {1}",
-                        info,
+                        Define.GetAttrLocalName(info),
                         value);
                 }
             }
