@@ -896,7 +896,7 @@ namespace Game
                     MaxSoundVolume = (float)Convert.ToDouble(value);
                     break;
                 case "SoundWeight":
-                    SoundWeight = (int)Convert.ToDouble(value);
+                    SoundWeight = (float)Convert.ToDouble(value);
                     break;
                 case "MonsterDeadSoundRandom":
                     MonsterDeadSoundRandom = (float)Convert.ToDouble(value);
