@@ -13,6 +13,7 @@ namespace UnityEngine
         public bool useLightProbes { get; set; }
         public Material material { get { return m_Materials.Length > 0 ? m_Materials[0] : null; } set { m_Materials = new[] { value }; } }
         public Material[] materials { get { return m_Materials; } set { m_Materials = value; } }
+        public Material[] sharedMaterials { get { return m_Materials; } set { m_Materials = value; } }
     }
 
     public class SkinnedMeshRenderer : Renderer

@@ -26,6 +26,7 @@ namespace Game
         private int m_DevilEffectUpId;
         private int m_DevilEffectDownId;
         private bool m_NeedGenerateModel;
+        private Mesh m_CombinedMesh;
         public bool IsLoading
         {
             get
@@ -151,8 +152,12 @@ namespace Game
                 }
                 else
                 {
+                    RefreshDevilEffectUp(false);
+                    if (m_ShowDress && m_DressId != 0)
+                        ChangeDressImpl(m_DressId);
+                    else if (m_AmourId != 0)
+                        ChangeArmourImpl(m_AmourId);
                     RefreshDevilEffectDown(m_Character.ShowDevilEffect);
-                    m_DevilId = 0;
                 }
             }
         }
@@ -167,6 +172,12 @@ namespace Game
                 {
                     ChangeDressImpl(m_DressId);
                     return;
+                }
+                if (!bShow)
+                {
+                    RefreshDressEffect(false);
+                    if (!(m_ShowDevil && m_DevilId != 0) && m_AmourId != 0)
+                        ChangeArmourImpl(m_AmourId);
                 }
             }
         }
@@ -410,7 +421,7 @@ namespace Game
                     ci.subMeshIndex = j;
                     combineInstances.Add(ci);
                 }
-                materials.AddRange(smr.materials);
+                materials.AddRange(smr.sharedMaterials);
                
                 foreach (Transform bone in smr.bones)
                 {
@@ -429,7 +440,10 @@ namespace Game
                 SkinnedMeshRenderer smr = m_Character.Object.GetComponent<SkinnedMeshRenderer>();
                 smr.useLightProbes = true;
                 smr.updateWhenOffscreen = true;
-                smr.sharedMesh = new Mesh();
+                if (m_CombinedMesh != null)
+                    UnityEngine.Object.Destroy(m_CombinedMesh);
+                m_CombinedMesh = new Mesh();
+                smr.sharedMesh = m_CombinedMesh;
                 smr.sharedMesh.CombineMeshes(combineInstances.ToArray(), false, false);
                 smr.bones = tempBones.ToArray();
                 smr.materials = materials.ToArray();
