@@ -564,7 +564,7 @@ namespace Game
 
             try
             {
-                point = new Vector2(System.Convert.ToSingle(strX), -System.Convert.ToSingle(strY));
+                point = new Vector2(System.Convert.ToSingle(strX, System.Globalization.CultureInfo.InvariantCulture), -System.Convert.ToSingle(strY, System.Globalization.CultureInfo.InvariantCulture));
             }
             catch (System.Exception e)
             {
