@@ -132,7 +132,7 @@ namespace Game.Logic
             if (MaxCot < 0)
                 return m_privateResult;
             int currentCount = 0;
-            for (int i = 0; i <= chatHistoryId; i++)
+            for (int i = chatHistoryId; i >= 0; i--)
             {
                 if (currentCount >= MaxCot)
                     break;
@@ -148,6 +148,7 @@ namespace Game.Logic
                     }
                 }
             }
+            m_privateResult.Reverse();
             return m_privateResult;
         }
 
