@@ -347,7 +347,6 @@ namespace Game.Logic
                     return;
             }
 
-            msg.m_oEchoChromeProperty.m_oFightProperty.m_dwFightPower += 21;
             DlgEchochrome.singleton.m_fClickMatchTime = 0.0f;
             DlgEchochrome.singleton.ShowEchochromeVs(msg.m_oEchoChromeProperty);
         }
