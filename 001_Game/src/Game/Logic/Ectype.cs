@@ -1796,7 +1796,7 @@ namespace Game.Logic
                 }
                 else
                 {
-                    m_EctypeSucceed = true;
+                    m_EctypeSucceed = false;
                     m_EctypeFail = true;
                 }
                 m_btKillMonsterNum = msg.m_btKillMonsterNum;
