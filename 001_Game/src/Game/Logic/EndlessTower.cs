@@ -1430,7 +1430,7 @@ namespace Game.Logic
                 // nothing is charged.
                 if (nRelifeCot >= m_cTowerStatics.nMaxRelifeCot.val)
                 {
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo("Tower_Not_Enough_RelifeCount");
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_Not_Enough_RelifeCount"));
                     return;
                 }
 
