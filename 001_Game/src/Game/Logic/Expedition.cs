@@ -1220,7 +1220,7 @@ namespace Game.Logic
             msg.Deserialize(packet);
 
             if (m_expeditionData == null || msg.m_btShipId >= m_expeditionData.m_oVecShip.Count ||
-                msg.m_btCarbinId >= m_expeditionData.m_oVecShip[msg.m_btShipId].m_oVecShipMonster.Count)
+                msg.m_btCarbinId >= Expedition.MaxCabin)
             {
                 return;
             }
