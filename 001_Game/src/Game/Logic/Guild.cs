@@ -162,6 +162,11 @@ namespace Game.Logic
                         Guild.Instance.ReqTerritoryData();
                         break;
                     }
+                default:
+                    {
+                        DlgFlyText.singleton.AddSystemInfo(Client.Instance.GetString(EnumName.EFamilyBattleReturnValueName[msg.m_ebtResult]));
+                        break;
+                    }
             }
         }
 
