@@ -200,6 +200,7 @@ namespace Game.Logic
                 case EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
                         m_BattleRecord = msg;
+                        nNextRecordidx = 0;
                         if (m_BattleRecord != null)
                         {
                             //如果是第一届 那么直接展示
