@@ -145,6 +145,10 @@ namespace Game.Logic
                             if (!bDelayShow)
                                 DlgLotteryAward.singleton.ShowTenPayAward();
                         }
+                        if (msg.m_nType == ELotteryType.ELOTTERYTYPE_MONEYONE && !bDelayShow)
+                            DlgLotteryAward.singleton.ShowMoneyOneAward();
+                        if (msg.m_nType == ELotteryType.ELOTTERYTYPE_MONEYTEN && !bDelayShow)
+                            DlgLotteryAward.singleton.ShowMoneyTenAward();
 
                         SendReqForLotteryInfo();
                         if (DlgLotteryTen.singleton.IsVisible())
@@ -357,7 +361,7 @@ namespace Game.Logic
 
     public class RoleInviteCode
     {
-        private static readonly log4net.ILog m_Log = log4net.LogManager.GetLogger(typeof(RoleOnlineAward));
+        private static readonly log4net.ILog m_Log = log4net.LogManager.GetLogger(typeof(RoleInviteCode));
 
         private static RoleInviteCode ins = new RoleInviteCode();
 
