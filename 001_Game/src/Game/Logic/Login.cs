@@ -758,7 +758,7 @@ namespace Game.Logic
                     send.m_oRoleInfo.m_dwRoleID = 0;
                     send.m_oRoleInfo.m_dwLeftTime = 0;
                     send.m_oRoleInfo.m_wLevel = 1;
-                    send.m_oRoleInfo.m_oCreateInfo.m_strName.replace(Encoding.Unicode.GetBytes("test"));
+                    send.m_oRoleInfo.m_oCreateInfo.m_strName.replace(Encoding.UTF8.GetBytes("test"));
                     OnMsgServerCreateChar(send);
                 }
             }
