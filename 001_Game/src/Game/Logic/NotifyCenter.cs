@@ -764,6 +764,7 @@ namespace Game.Logic
 
         public void SendMsgReqServerTime()
         {
+            m_CheckTimeType = default(CheckTimeType);
             PtcC2GReq_ServerTime ptcC2S = new PtcC2GReq_ServerTime();
             Client.Instance.Network.Send(ptcC2S);
         }
@@ -793,7 +794,7 @@ namespace Game.Logic
         {
             if (!m_bInitialized)
             {
-                return (UInt32)((float)LogicManager.Instance.SyncSystemTime * 0.001f);
+                return (UInt32)((double)LogicManager.Instance.SyncSystemTime * 0.001);
             }            
             return ((UInt32)(Time.realtimeSinceStartup - m_fLocalTimeWhenSync) + m_dwServerTime);
 
