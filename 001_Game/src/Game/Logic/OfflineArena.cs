@@ -66,8 +66,9 @@ namespace Game.Logic
 
             if (Time.time - m_fOpenArenaTime < 0.5f)
             {
-                m_fOpenArenaTime = Time.time;
+                return;
             }
+            m_fOpenArenaTime = Time.time;
 
             Function.CheckIfNeedReconnect();
             SendMsgReqSelfInfo();
@@ -153,7 +154,7 @@ namespace Game.Logic
                 ClientMatchInfo info = m_MatchInfoList[i];
                 if (info.m_bisNPC)
                 {
-                    if (info.m_dwFightPower > minFightPower)
+                    if (info.m_dwFightPower < minFightPower)
                     {
                         minFightPower = info.m_dwFightPower;
                         target = i;
@@ -251,7 +252,7 @@ namespace Game.Logic
                     PlayerRole.Instance.VerifyPos(arenaConfig.MePosX, arenaConfig.MePosY);
                     m_PlayerMirror.VerifyPos(arenaConfig.OtherPosX, arenaConfig.OtherPosY);
                     PlayerRole.Instance.SetFaceDirection(arenaConfig.OtherPosX, arenaConfig.MePosX);
-                    m_PlayerMirror.SetFaceDirection(arenaConfig.OtherPosX, arenaConfig.MePosX);
+                    m_PlayerMirror.SetFaceDirection(arenaConfig.MePosX, arenaConfig.OtherPosX);
                 }
 
                 CountLeft = msg.m_wCountLeft;
