@@ -441,6 +441,7 @@ namespace Game.Logic
             if (awardCsv != null)
             {
                 TimeSpan timeSpan;
+                OnlineAwardNum = GetUnReceivedOnlineAwardNum();
                 if (IsTheLastOnlineAward(awardCsv) && GetOnlineAwardState(awardCsv.SaveIndex))
                 {
                     timeSpan = new TimeSpan(0);
