@@ -18,7 +18,7 @@ namespace Game.Logic
 		public bool bUserCanceled;
 		public bool bAutoShowd;
 
-		private static readonly ILog m_Log = LogManager.GetLogger(typeof(RoleLottery));
+		private static readonly ILog m_Log = LogManager.GetLogger(typeof(RoleJDCard));
 
 		static RoleJDCard m_Instance = new RoleJDCard();
 		public static RoleJDCard Instance
