@@ -49,8 +49,13 @@ namespace Game.Logic
                 float now = Time.time;
                 if(now - itemSignControl.fStartTime > itemSignControl.fDuration)
                 {
-                    UseItem(itemSignControl.singItemData, itemSignControl.Count);                    
+                    CItemData item = itemSignControl.singItemData;
+                    PtcC2GReq_UseItem p = new PtcC2GReq_UseItem();
+                    p.m_btbagtype = item.m_oItemBase.m_btBagType;
+                    p.m_btitemIndex = item.m_oItemBase.m_btBagIndex;
+                    p.m_wusecount = (ushort)itemSignControl.Count;
                     itemSignControl = null;
+                    Client.Instance.Network.Send(p);
                     return true;
                 }
             }
@@ -176,7 +181,7 @@ namespace Game.Logic
         #region BAG
         public int EmptySlots()
         {
-            return EmptySlots((byte)EPACKTYPE.PACKTYPE_MAXTYPE);
+            return EmptySlots((byte)EPACKTYPE.PACKTYPE_CONSUMEABLE);
         }
         public int EmptySlots(byte packType)
         {
@@ -1041,8 +1046,8 @@ namespace Game.Logic
         private Int64 m_lnKey = TowerStatics.GetRandmL();
         public FloatVal()
         {
-            val = 0;
             m_lnKey += 560012;
+            val = 0;
         }
         public float val
         {
