@@ -1023,8 +1023,8 @@ namespace Game.Logic
                     FightPowerCalculator.Instance.AddAttr(equip2.Equip.Attr[i], equip2.Equip.AttrValue[i]);
                 }
             }
-            int btStarlvl = oItemDetail.m_btStarlvl;
-            List<DataStarupattr> starUpAttr = StarUpAttrManager.Instance.GetStarUpAttr(equip.Equip.StarUpAttr);
+            int btStarlvl = (oItemDetail != null) ? oItemDetail.m_btStarlvl : 0;
+            List<DataStarupattr> starUpAttr = (equip != null) ? StarUpAttrManager.Instance.GetStarUpAttr(equip.Equip.StarUpAttr) : null;
             if (starUpAttr != null)
             {
                 foreach (DataStarupattr attr2 in starUpAttr)
@@ -1039,6 +1039,7 @@ namespace Game.Logic
                     }
                 }
             }
+            if (oItemDetail != null)
             foreach (uint num5 in oItemDetail.m_oVecGemID)
             {
                 GemItem gem = ItemManager.Instance.GetGem((int) num5);
@@ -1122,12 +1123,12 @@ namespace Game.Logic
                     FightPowerCalculator.Instance.AddAttr(equip2.Equip.Attr[i], equip2.Equip.AttrValue[i]);
                 }
             }
-            int btStarlvl = oItemDetail.m_btStarlvl;
+            int btStarlvl = (oItemDetail != null) ? oItemDetail.m_btStarlvl : 0;
             if (bStarUpAdd)
             {
                 btStarlvl++;
             }
-            List<DataStarupattr> starUpAttr = StarUpAttrManager.Instance.GetStarUpAttr(equip.Equip.StarUpAttr);
+            List<DataStarupattr> starUpAttr = (equip != null) ? StarUpAttrManager.Instance.GetStarUpAttr(equip.Equip.StarUpAttr) : null;
             if (starUpAttr != null)
             {
                 foreach (DataStarupattr attr2 in starUpAttr)
@@ -1142,6 +1143,7 @@ namespace Game.Logic
                     }
                 }
             }
+            if (oItemDetail != null)
             foreach (uint num6 in oItemDetail.m_oVecGemID)
             {
                 GemItem gem = ItemManager.Instance.GetGem((int) num6);
