@@ -136,7 +136,7 @@ namespace Game.Logic
 
             switch (nOfficial)
             {
-                case 0: lPriority = 1;
+                case 0: lPriority = 0;
                     break;
                 case 1: lPriority = 6;
                     break;
@@ -825,7 +825,10 @@ namespace Game.Logic
                 {
                     case client.protocol.EGuildAttrType.EGUILDATTR_GUILDLEVEL:
                         {
-                            m_PlayerGuildCommonInfo.m_oGuildInfo.m_btGuildLevel = (byte)info.m_nAttrValue;
+                            if (m_PlayerGuildCommonInfo != null)
+                            {
+                                m_PlayerGuildCommonInfo.m_oGuildInfo.m_btGuildLevel = (byte)info.m_nAttrValue;
+                            }
                             if (DlgBase<DlgGuildMain, DlgGuildMainBehaviour>.singleton.IsVisible())
                             {
                                 DlgBase<DlgGuildMain, DlgGuildMainBehaviour>.singleton.Refresh();
@@ -834,7 +837,10 @@ namespace Game.Logic
                         break;
                     case client.protocol.EGuildAttrType.EGUILDATTR_FIRELEVEL:
                         {
-                            mActivityList.m_oBonfire.m_btlvl = (byte)info.m_nAttrValue;
+                            if (mActivityList != null)
+                            {
+                                mActivityList.m_oBonfire.m_btlvl = (byte)info.m_nAttrValue;
+                            }
                             if (DlgBase<DlgGuildFire, DlgGuildFireBehaviour>.singleton.IsVisible())
                             {
                                 DlgBase<DlgGuildFire, DlgGuildFireBehaviour>.singleton.Refresh();
@@ -843,7 +849,10 @@ namespace Game.Logic
                         break;
                     case client.protocol.EGuildAttrType.EGUILDATTR_GUILDFUND:
                         {
-                            m_PlayerGuildCommonInfo.m_oGuildInfo.m_dwGuildFund = (uint)info.m_nAttrValue;
+                            if (m_PlayerGuildCommonInfo != null)
+                            {
+                                m_PlayerGuildCommonInfo.m_oGuildInfo.m_dwGuildFund = (uint)info.m_nAttrValue;
+                            }
                             if (DlgBase<DlgGuildMain, DlgGuildMainBehaviour>.singleton.IsVisible())
                             {
                                 DlgBase<DlgGuildMain, DlgGuildMainBehaviour>.singleton.Refresh();
@@ -1051,7 +1060,7 @@ namespace Game.Logic
             m_iGuildApplyPageNumber = (msg.m_wSunNum == 0) ? 1 : (msg.m_wSunNum + m_iGuildApplyNumberPerPage - 1) / m_iGuildApplyNumberPerPage;
 
             //在上一页有后面的帮会删除时，向前调整
-            int nFirstOne = (m_iGuildApplyPageIdx * m_iGuildMemNumPerItem);
+            int nFirstOne = (m_iGuildApplyPageIdx * m_iGuildApplyNumberPerPage);
             if (nFirstOne >= msg.m_wSunNum)
             {
                 m_iGuildApplyPageIdx = m_iGuildApplyPageNumber - 1;
@@ -1497,6 +1506,10 @@ namespace Game.Logic
         public void OnMsgServerGuildLearnSkill(client.protocol.PtcG2CRes_GuildSkillChange msg)
         {
             m_Log.DebugFormat("[GUILD]OnMsgServerGuildLearnSkill");
+            if (m_GuildSkill == null)
+            {
+                return;
+            }
             if (msg.m_btType == 1)
             {
                 for (int i = m_GuildSkill.m_oVecSkill.Count - 1; i >= 0; --i)
