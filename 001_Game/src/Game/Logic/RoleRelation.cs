@@ -601,6 +601,7 @@ using System;
                      if (IsTeamFriend(msg.m_oRInfo.m_wRelation))
                      {
                          AddToList(ref m_TeamFriendList, msg.m_oRInfo, this.nMaxTeamFriendNum);
+                         bNeedSendSucceedMessage = true;
                      }
  
                      break;
@@ -623,6 +624,7 @@ using System;
                      {
  
                          AddToList(ref m_BlackList, msg.m_oRInfo, this.nMaxBlackListFriendNumn);
+                         bNeedSendSucceedMessage = true;
                      }
                      else
                      {
@@ -652,7 +654,7 @@ using System;
                  if (m_NearAroundList[i].info.m_dwPlayerID == msg.m_oRInfo.m_dwPlayerID)
                  {
                      m_Log.DebugFormat("[Friend] Update Near Relation for {0}", msg.m_oRInfo.m_dwPlayerID);
-                     if (IsFriend(m_NearAroundList[i].info.m_wRelation))
+                     if (IsFriend(msg.m_oRInfo.m_wRelation))
                      {
                          m_NearAroundList.RemoveAt(i);
                      }
