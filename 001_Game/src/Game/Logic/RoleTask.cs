@@ -796,7 +796,7 @@ namespace Game.Logic
              
             if (data != null)
             {
-                if(node.m_btTValue == data.MaxNeedNum)
+                if(node.m_btTValue >= data.MaxNeedNum)
                 {
                     m_DialyFinishedTaskList.Add(node);
                 }
