@@ -25,6 +25,7 @@ namespace Game.Logic
 		{
 			ChargeFlag = false;
 			m_ShopCommodityList.Clear();
+			NeedRefresh = true;
         }
         public void RefreshShopCommodityList()//刷新商店列表
         {
