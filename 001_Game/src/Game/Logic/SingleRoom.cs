@@ -31,6 +31,7 @@ namespace Game.Logic
 
         private float m_StandingTime = 0;
         private float m_BeforeLogicStepTime = 0;
+        private bool m_BeforeLogicStepPending = false;
 
         private float m_LastStepTime = 0;
         private int m_killedMonsterCsvID = 0;
@@ -142,6 +143,7 @@ namespace Game.Logic
             m_CurrentLogicStepIndex = -1;
             m_LastStepTime = 0;
             m_BeforeLogicStepTime = 0;
+            m_BeforeLogicStepPending = false;
             m_killedMonsterCsvID = 0;
             m_killedMonsterCount = 0;
             m_EctypeSuccessTime = 0;
@@ -917,6 +919,7 @@ namespace Game.Logic
         {
             m_CurrentLogicStepIndex = 0;
             m_BeforeLogicStepTime = (float)m_SingleRoomLogicStep[m_CurrentLogicStepIndex].stepdata.DelayTime * 0.001f;
+            m_BeforeLogicStepPending = true;
             m_LastStepTime = UnityEngine.Time.time;
 
             if (Math.Abs(PlayerRole.Instance.Pos.x - Data.StartPosX) > 0.1f
@@ -1263,6 +1266,7 @@ namespace Game.Logic
                 return;
             }
             m_LastStepTime = 0;
+            m_BeforeLogicStepPending = false;
             m_killedMonsterCsvID = 0;
             m_killedMonsterCount = 0;
 
@@ -1508,7 +1512,7 @@ namespace Game.Logic
                 return;
             }
 
-            if (m_BeforeLogicStepTime != 0f)
+            if (m_BeforeLogicStepTime != 0f || m_BeforeLogicStepPending)
             {
 				if (!DlgMapLoading.singleton.GetVisible)
 				{
