@@ -157,7 +157,7 @@ namespace Game.Logic
 
             Singleton<UIManager>.singleton.SetUIState(UIManager.UIState.Story);
 
-            if (m_StoryInfos[m_iStep].CameraMove == 1)
+            if (m_StoryInfos[m_iStep] != null && m_StoryInfos[m_iStep].CameraMove == 1)
             {
                 float fCameraX = CameraManager.Instance.CameraX;
                 var data = m_StoryInfos[m_iStep];
@@ -204,7 +204,7 @@ namespace Game.Logic
             {
                 if (storyDatas.Count == 0)
                 {
-                    m_Log.WarnFormat("Invalid Story{0}", m_uStoryId);
+                    m_Log.WarnFormat("Invalid Story{0}", msg.m_dwID);
                 }
 
                 if (m_StoryInfos != null)
@@ -239,11 +239,13 @@ namespace Game.Logic
         {
             JoyStickManager.singleton.SetActive(true);
             CameraManager.Instance.Mode = 0;
-            m_iStep = -1;
-            m_StoryInfos = null;
+            if (m_StoryInfos == null)
+            {
+                m_iStep = -1;
 
-            OnStoryEnd((int)m_uStoryId);
-            m_uStoryId = 0;
+                OnStoryEnd((int)m_uStoryId);
+                m_uStoryId = 0;
+            }
         }
 
         public void OnCameraMoveToRole(DataStory storyInf)
