@@ -41,16 +41,18 @@ namespace Game.Logic
         public int m_nRelifeCost = 0;
         public int nMaxRelifeTime = 0;
 
+        private static readonly System.Random s_rd = new System.Random();
+
         public static int GetRandm()
         {
-            System.Random rd = new System.Random();
+            System.Random rd = s_rd;
 
             return rd.Next(1, 2147483647);
         }
 
         public static UInt32 GetRandmUint()
         {
-            System.Random rd = new System.Random();
+            System.Random rd = s_rd;
 
             return (UInt32)rd.Next(1, 2147483647);
         }
@@ -58,7 +60,7 @@ namespace Game.Logic
 
         public static Int64 GetRandmL()
         {
-            System.Random rd = new System.Random();
+            System.Random rd = s_rd;
 
             return BitConverter.DoubleToInt64Bits(rd.NextDouble());
         }
