@@ -374,7 +374,7 @@ namespace Game.Logic
         {
             if (m_bInWorldBoss == true)
             {
-                if (PlayerRole.Instance.Hp > msg.m_dwRoleHP)
+                if (PlayerRole.Instance.Hp > msg.m_dwRoleHP || PlayerRole.Instance.IsDead())
                 {
                     PlayerRole.Instance.Hp = msg.m_dwRoleHP;
                 }
@@ -560,7 +560,7 @@ namespace Game.Logic
                 m_fReconnectLeaveTime = Time.time;
             }
             //重连判定
-            if (Time.time - m_WorldBossStartTime > DlgWorldBoss.singleton.m_SelectedDataWorldboss.CountdownTime + 10f
+            if (Time.time - m_WorldBossStartTime > (DlgWorldBoss.singleton.m_SelectedDataWorldboss != null ? DlgWorldBoss.singleton.m_SelectedDataWorldboss.CountdownTime : 0) + 10f
                  && !HasBoss && !DlgMapLoading.singleton.GetVisible && Time.time - m_LastSendReconnectTime > 4f)
             {
                 m_LastSendReconnectTime = Time.time;
