@@ -29,6 +29,8 @@ namespace Game
 
             FileStream stream = new FileStream(dataFilePath, FileMode.Open, FileAccess.Read);
             BinaryReader binReader = new BinaryReader(stream);
+            try
+            {
             if( binReader.ReadString( ) != "csv ver" )
             {
                 binReader.Close( );
@@ -746,8 +748,12 @@ namespace Game
                 }
             }
 
-            binReader.Close( ); 
-            stream.Close();
+            }
+            finally
+            {
+                binReader.Close( ); 
+                stream.Close();
+            }
 
             if (!LoadData())
             {
