@@ -24,6 +24,8 @@ namespace Game
 
             FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             BinaryReader reader = new BinaryReader(fs);
+            try
+            {
 
             int version = reader.ReadInt32();
             int length = reader.ReadInt32();
@@ -36,12 +38,17 @@ namespace Game
                      Mask = new MaskData();
                      Mask.Deserialize(packet);
                     break;
+                default:
+                    return false;
             } 
 
-            reader.Close();
-            fs.Close();
-
             return true;
+            }
+            finally
+            {
+                reader.Close();
+                fs.Close();
+            }
         }
     }
 }
