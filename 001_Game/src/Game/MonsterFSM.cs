@@ -507,7 +507,7 @@ namespace Game
 
             DataAiaction csvAction = null;
 
-            int roll = UnityEngine.Random.RandomRange(1, 100);
+            int roll = UnityEngine.Random.RandomRange(1, 101);
 
             if (roll <= csvAITemplate.ChanceOfAction1)
             {
