@@ -423,7 +423,7 @@ namespace Game
                 }
             }
 
-            if (tempdata.SpecialType == 0 || tempdata.SpecialType == 2)
+            if (tempdata.SpecialType == 0)
             {
                 if (null == ixUINew) return false;
 
