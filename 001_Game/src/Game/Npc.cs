@@ -30,6 +30,7 @@ namespace Game
             m_bShowHp = false;
             m_colorName = Color.green;
             m_colorTitle = Color.white;
+            m_fRotation = 180;
         }
 
         /// <summary>
