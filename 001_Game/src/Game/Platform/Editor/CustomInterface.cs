@@ -90,7 +90,7 @@ namespace Game.Platform.Editor
 			{
 				num = Convert.ToInt32(array[0]);
 				num2 = Convert.ToInt32(array[1]);
-				if (num >= 4 && num2 >= 2)
+				if (num > 4 || (num == 4 && num2 >= 2))
 				{
 					this.m_DataPath = "GameWindows4.2.0";
 				}
