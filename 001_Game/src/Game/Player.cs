@@ -38,7 +38,10 @@ namespace Game
             get { return (VipLv > 0); }
             set 
             {
-                VipLv = 0;
+                if (!value)
+                {
+                    VipLv = 0;
+                }
                 RefreshNameColor();
             }
         }
