@@ -578,7 +578,7 @@ namespace Game
                 return true;
             }
 
-            return true;
+            return false;
         }
 
         private void UpdateFollowCharacter()
