@@ -26,6 +26,7 @@ namespace Game
 		float m_CleanupCachedBundleLastTime = 0.0f;
 
         Dictionary<string, UnityEngine.Object> m_PersistantBundles = new Dictionary<string, UnityEngine.Object>();
+		Dictionary<string, AssetBundle> m_PersistantAssetBundles = new Dictionary<string, AssetBundle>();
 		Dictionary<string, ResourceCachedTask> m_GeneralCachedBundles = new Dictionary<string, ResourceCachedTask>();
 
 		Dictionary<string, ResourceLoadTask> m_LoadingFiles = new Dictionary<string, ResourceLoadTask>();
@@ -382,6 +383,14 @@ namespace Game
 					}
 				}
 			}
+			foreach (KeyValuePair<string, AssetBundle> pair in m_PersistantAssetBundles)
+			{
+				if (null != pair.Value)
+				{
+					pair.Value.Unload(false);
+				}
+			}
+			m_PersistantAssetBundles.Clear();
 			m_PersistantBundles.Clear();
 		}
 
@@ -721,6 +730,10 @@ namespace Game
                         {
                             www.assetBundle.Unload(false);
                             www.Dispose();
+                        }
+                        else if (www.assetBundle != null)
+                        {
+                            m_PersistantAssetBundles[task.m_File] = www.assetBundle;
                         }
                     }
 					else
