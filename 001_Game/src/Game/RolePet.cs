@@ -329,7 +329,7 @@ namespace Game
                 {
                     if ((this.m_BagPets[i] != null) && (this.m_BagPets[i].m_ulDBID == msg.m_ulDBID))
                     {
-                        if ((i == (this.m_BagPets.Count - 1)) && (this.m_BagPets.Count > 1))
+                        if ((i < this.CurSelectPetIndex) || ((i == this.CurSelectPetIndex) && (i == (this.m_BagPets.Count - 1)) && (this.m_BagPets.Count > 1)))
                         {
                             this.CurSelectPetIndex -= 1;
                         }
@@ -398,6 +398,10 @@ namespace Game
             if ((data != null) && (data.Money > Game.Logic.RoleBag.Instance.Money))
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(LocalString.Instance.Get("Not_EnoughMoney"));
+                return;
+            }
+            if (data == null)
+            {
                 return;
             }
             if (type == Game.Msg.ePetBoostType.ePetCommonBoost)
@@ -483,7 +487,7 @@ namespace Game
             msg.Deserialize(packet);
             if (msg.m_ebtResult == 0)
             {
-                Game.Msg.PetData pet = this.m_BagPets[this.GetIndex(msg.m_ulDBID, Game.Msg.EPetPosition.ePetPos_Bag)];
+                Game.Msg.PetData pet = this.GetPetDataById(msg.m_ulDBID, Game.Msg.EPetPosition.ePetPos_Bag);
                 if ((pet != null) && (msg.m_btIndex > 0) && (msg.m_btIndex < pet.m_oVecSkillHole.Count))
                 {
                     pet.m_oVecSkillHole[msg.m_btIndex] = msg.m_ebtType;
@@ -536,7 +540,7 @@ namespace Game
             msg.Deserialize(packet);
             if (msg.m_ebtResult == 0)
             {
-                Game.Msg.PetData pet = this.m_BagPets[this.GetIndex(msg.m_ulDBID, Game.Msg.EPetPosition.ePetPos_Bag)];
+                Game.Msg.PetData pet = this.GetPetDataById(msg.m_ulDBID, Game.Msg.EPetPosition.ePetPos_Bag);
                 if (pet == null)
                 {
                     return;
@@ -918,7 +922,7 @@ namespace Game
                     pet.m_btStarLevel = msg.m_btCurStar;
                     pet.m_btFeedFatigue = msg.m_btCurFatigue;
                 }
-                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && (this.CurSelectPet.m_ulDBID == msg.m_ulDBID))
+                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && (this.CurSelectPet != null) && (this.CurSelectPet.m_ulDBID == msg.m_ulDBID))
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }
