@@ -381,6 +381,7 @@ namespace Game
             {
                 audioSource.Stop();
                 audioSource.clip = null;
+                this.m_strPlayingBGAduio = Define.LoginBackGroundMusic;
                 this.m_MusicLoadTask = ResourceManager.Instance.AddTask(Define.LoginBackGroundMusic, new Action<UnityEngine.Object>(this.LoadedBgMusicHandler));
             }
         }
