@@ -188,7 +188,7 @@ namespace Game
 			if (m_Object != null)
 			{
 				// 超时判断
-				if (m_TimeLimit <= 0.0f)
+				if (!Touched && m_TimeLimit <= 0.0f)
 				{
 					if (m_AddMoney > 0)
 					{
