@@ -345,6 +345,8 @@ namespace Game
 
 			System.IO.FileStream fs = new System.IO.FileStream(strPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 			System.IO.BinaryReader map = new System.IO.BinaryReader(fs);
+			try
+			{
 
 			if (map.ReadInt32() != Version )
 			{
@@ -366,6 +368,10 @@ namespace Game
 						m_Tasks.Add(t.Base.Id, t);
 					}
 				}
+				else
+				{
+					return false;
+				}
 
                 // Links a prerequisite to its follow-up. If tasks 5 and 6 both name 3 as
                 // prerequisite, 3 maps to 5 and task 6 is only logged.
@@ -383,6 +389,16 @@ namespace Game
 			fs.Close();
 
 			return true;
+			}
+			catch (EndOfStreamException)
+			{
+				return false;
+			}
+			finally
+			{
+				map.Close();
+				fs.Close();
+			}
 		}
 
 
