@@ -86,6 +86,10 @@ namespace Game{
         public void Release()
         {
             m_WorldTeamList = new TeamInfo[MaxTeamMsgNum];
+            for (int i = 0; i < m_WorldTeamList.Length; i++)
+            {
+                m_WorldTeamList[i] = new TeamInfo();
+            }
         }
         public void Reset()
         {
