@@ -79,7 +79,7 @@ namespace Game.Tools
             if (m_PropertyIdxDict.ContainsKey(PropertyName))
             {
                 int viewPropertyId = m_PropertyIdxDict[PropertyName];
-                m_container.SetValue(viewRecordId, viewPropertyId, value);
+                return m_container.SetValue(viewRecordId, viewPropertyId, value);
             }
             return true;
         }
