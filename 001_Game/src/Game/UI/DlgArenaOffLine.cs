@@ -129,6 +129,7 @@ namespace Game.UI
 
                     // UId and Id are stored on the row so the challenge and detail handlers can
                     // read them back from the selected item.
+                    item.SetVisible(true);
                     item.UId = playerInfo.uid;
                     item.Id = playerInfo.forcesId;
                     item.SetText(StringTable.CachedString2159(), playerInfo.name);
@@ -159,9 +160,9 @@ namespace Game.UI
                         // 设置预览数据
                         property.SetFashionId((ushort)playerInfo.fashionId);
                         property.SetFaction(playerInfo.faction);
-                        property.Refresh();
                         property.SetGender(playerInfo.appearance.gender);
                         property.SetHeadId(playerInfo.appearance.headId);
+                        property.Refresh();
                     }
                 }
             }
