@@ -86,6 +86,7 @@ namespace Game.UI
         public void ShowInfo(Player player)
         {
             m_Player = player;
+            m_BKRatio = 1f;
             SetVisible(true);
         }
 
