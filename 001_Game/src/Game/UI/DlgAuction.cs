@@ -198,6 +198,8 @@ namespace Game.UI
             List<AuctionBuyEntry> vList = new List<AuctionBuyEntry>();
             if (AuctionManager.Instance.getAuctions().Count > 0)
             {
+                ShowDpad().m_Button_Left.SetVisible(true);
+                ShowDpad().m_Button_Right.SetVisible(true);
                 // Pages before the last are always full, so GetRange(index * 20, 20) stays in
                 // bounds; with 45 listings, page 1 takes items 20 to 39.
                 if (curPageIndex < PageNum - 1)
@@ -340,9 +342,9 @@ namespace Game.UI
                         // 3.
                         DateTime _datetime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Unspecified).AddSeconds(_Sellitem.endTime).ToLocalTime();
                         TimeSpan _ts = _datetime - ServerClock.Instance().GetServerTimeFast();
-                        // Only the Hours, Minutes and Seconds components of the span are
-                        // formatted.
-                        string _date = string.Format(StringTable.CachedString2177(), _ts.Hours, _ts.Minutes, _ts.Seconds); 
+                        // The whole hours of the span, full days included, then its Minutes and
+                        // Seconds components are formatted.
+                        string _date = string.Format(StringTable.CachedString2177(), (int)_ts.TotalHours, _ts.Minutes, _ts.Seconds); 
                         _listitem.SetText("Label_Time", _date);
                         if (_Sellitem.moneyType == 1)
                         {
@@ -820,6 +822,7 @@ namespace Game.UI
                     if (m_AucitonShowType.Count == 1)
                     {
                         m_tempSelectKind2Level1 = m_AucitonShowType[0];
+                        SetAuctionColorType();
                         break;
                     }
                     if (m_AucitonShowType.Count > 1)
