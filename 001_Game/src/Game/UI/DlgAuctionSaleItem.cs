@@ -359,13 +359,16 @@ namespace Game.UI
 
             // The quantity and price text and the reference, fee and net labels are cleared for
             // the new item.
+            m_AuctionNum = 0;
+            m_AuctionPrice = 0;
             uiBehaviour.m_Input_Num.SetCaption("");
             uiBehaviour.m_Input_Cost.SetCaption("");
             uiBehaviour.m_Label3.SetText("");
             uiBehaviour.m_Label4.SetText("");
             uiBehaviour.m_Label6.SetText(string.Empty);
 
-            uiBehaviour.m_Label_EquipName.SetText(Singleton<TipManager>.singleton.GetNameByItemData(m_ItemData));
+            if (!RoleHolyEquip.Instance.IsHolyEquip(m_ItemData))
+                uiBehaviour.m_Label_EquipName.SetText(Singleton<TipManager>.singleton.GetNameByItemData(m_ItemData));
 
         }
 
@@ -443,12 +446,12 @@ namespace Game.UI
 
         /// <summary>
         /// The fee label shows the flat AuctionPoundage. The net amount is the total minus the tax
-        /// share, truncated to uint. For example, 3 × 100 = 300 with a ratio of 0.05 gives 300 - 15
+        /// share, truncated to a whole number. For example, 3 × 100 = 300 with a ratio of 0.05 gives 300 - 15
         /// = 285.
         /// </summary>
         private void SetHandleCost()
         {
-            uint totalAuctionCost = m_AuctionNum * m_AuctionPrice;
+            ulong totalAuctionCost = (ulong)m_AuctionNum * m_AuctionPrice;
 
             if (totalAuctionCost != 0)
             {
@@ -457,7 +460,7 @@ namespace Game.UI
 
             if (totalAuctionCost != 0)
             {
-                uint remainCost = totalAuctionCost - (uint)(GameConfig.Instance.AuctionTaxRatio * totalAuctionCost);
+                ulong remainCost = totalAuctionCost - (ulong)(GameConfig.Instance.AuctionTaxRatio * totalAuctionCost);
                 uiBehaviour.m_Label6.SetText(remainCost.ToString());
             }
         }
