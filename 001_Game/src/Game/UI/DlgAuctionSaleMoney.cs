@@ -189,7 +189,7 @@ namespace Game.UI {
         /// <summary>
         /// The fee label shows the configured AuctionPoundage as it is, not an amount worked out
         /// from the price. Net proceeds are the price times BlueRedGoldRatio minus the tax share,
-        /// with the float product cut down to a whole uint: a price of 10 at ratio 100 gives 1000,
+        /// with the product cut down to a whole number: a price of 10 at ratio 100 gives 1000,
         /// and a tax ratio of 0.05 takes 50, leaving 950.
         /// </summary>
         public void SetHandleCost()
@@ -199,8 +199,8 @@ namespace Game.UI {
 
             uiBehaviour.m_Label4.SetText(GameConfig.Instance.AuctionPoundage.ToString());
 
-            uint iMoney = m_iSaleGold * (uint)GameConfig.Instance.BlueRedGoldRatio;
-            uint iTrueMoney = iMoney - (uint)(GameConfig.Instance.AuctionTaxRatio * (float)iMoney);
+            ulong iMoney = (ulong)m_iSaleGold * (uint)GameConfig.Instance.BlueRedGoldRatio;
+            ulong iTrueMoney = iMoney - (ulong)(GameConfig.Instance.AuctionTaxRatio * (double)iMoney);
             uiBehaviour.m_Label6.SetText(iTrueMoney.ToString());
         }
 
