@@ -279,7 +279,7 @@ namespace Game.UI
                     if (this.AwardInfo != null)
                     {
                         List<RewardEntry> itemList = this.GetRandItems();
-                        for (int k = 0; k < base.ShowDpad().m_CardList.Count; k++)
+                        for (int k = 0; ((itemList != null) && (k < base.ShowDpad().m_CardList.Count)) && (k < itemList.Count); k++)
                         {
                             RewardEntry item2 = itemList[k];
                             // A null entry ends the refresh early, so cards from that index on
@@ -454,7 +454,7 @@ namespace Game.UI
             // Each pass picks a random remaining element of res and removes it, giving a random
             // order without repeats; choiceIndex keeps the last position where the awarded entry
             // landed.
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; (i < 10) && (res.Count > 0); i++)
             {
                 int select = UnityEngine.Random.Range(0, res.Count);
                 RewardEntry tempItem = res[select];
