@@ -539,7 +539,7 @@ namespace Game.UI
                 string findName = String.Empty;
                 // IndexOf and LastIndexOf only count matches past position 0. Example:
                 // "ui/dlg/Bag.unity3d" becomes "ui/dlg/Bag", then the last "/" at index 6 leaves
-                // "ui/dlg".
+                // "Bag".
                 int fileExtentionPos = fileName.IndexOf(".unity3d");
                 if (fileExtentionPos > 0)
                 {
@@ -552,7 +552,7 @@ namespace Game.UI
                 int pathStart = findName.LastIndexOf("/");
                 if (pathStart > 0)
                 {
-                    findName = findName.Substring(0, pathStart);
+                    findName = findName.Substring(pathStart + 1);
                 }
                 perfab.name = findName;
                 perfab.transform.parent = global::Core.ServiceLocator<global::Platform.UIFactory>.A().a();
