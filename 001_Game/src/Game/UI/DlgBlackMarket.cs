@@ -224,8 +224,8 @@ namespace Game.UI
             if (!m_bInited)
             {
                 m_InitY = uiBehaviour.m_Group_ShopItem.GetItemByIndex(0).gameObject.transform.position.y;
-                // Row pitch is the world-space height from item 0 down to item 2.
-                m_ItemHeight = uiBehaviour.m_Group_ShopItem.GetItemByIndex(0).gameObject.transform.position.y - uiBehaviour.m_Group_ShopItem.GetItemByIndex(2).gameObject.transform.position.y;
+                // Row pitch is the world-space height from item 0 down to the first item of the next row.
+                m_ItemHeight = uiBehaviour.m_Group_ShopItem.GetItemByIndex(0).gameObject.transform.position.y - uiBehaviour.m_Group_ShopItem.GetItemByIndex(m_ColCount).gameObject.transform.position.y;
 
                 m_bInited = true;
             }
@@ -250,10 +250,10 @@ namespace Game.UI
             }
 
             int count = m_ExchangeList.Count;
-            // Rounds a partial last row up by one; e.g. 11 entries in 2 columns give count 12.
-            if(count % (int)uiBehaviour.m_Group_ShopItem.MaxPerLine != 0)
+            // Rounds a partial last row up to a full row; e.g. 11 entries in 2 columns give count 12.
+            if(count % m_ColCount != 0)
             {
-                count++;
+                count += m_ColCount - count % m_ColCount;
             }
 
             int preIndex = 0;
@@ -321,8 +321,8 @@ namespace Game.UI
                         int preIndex2 = preIndex * m_ColCount + col;
                         IXUIListItem preListItem = uiBehaviour.m_Group_ShopItem.GetItemByIndex(preIndex2);
 
-                        // Upward recycling stops once the neighbour's index is 1 or less.
-                        if (preListItem.DataType > 1)
+                        // Upward recycling stops once the neighbour's index is in the first row.
+                        if (preListItem.DataType >= m_ColCount)
                         {
                             // E.g. a neighbour showing 4 with 2 columns gives this row index 2,
                             // placed one pitch above it.
