@@ -77,7 +77,7 @@ namespace Game.UI
             RefreshGetAwardInfo();
 
             // Runs after RefreshGetAwardInfo, so the claimed flag has the final say: an unclaimed
-            // chapter gets an enabled button even when no tier was reached.
+            // chapter gets an enabled button only when a tier was reached.
             if (m_ChapterAwardGot[m_Chapter])
             {
                 uiBehaviour.m_Label_Get.SetText(LocalString.Instance.Get("LocalName_Ectype_AwardGot"));
@@ -86,7 +86,7 @@ namespace Game.UI
             else
             {
                 uiBehaviour.m_Label_Get.SetText(LocalString.Instance.Get("LocalName_Ectype_AwardToGot"));
-                uiBehaviour.m_Button_Get.SetEnable(true);
+                uiBehaviour.m_Button_Get.SetEnable(m_CurrentReward != null && m_StarNum >= m_CurrentReward.StarNum);
             }
 
         }
@@ -113,7 +113,7 @@ namespace Game.UI
         {
             // Nothing is sent when no tier is selected. The request carries the chapter id cast to
             // ushort, not the selected tier.
-            if (m_CurrentReward != null)
+            if (m_CurrentReward != null && m_StarNum >= m_CurrentReward.StarNum)
             {
                 client.protocol.PtcC2GReq_GetChapterAward req = new client.protocol.PtcC2GReq_GetChapterAward();
                 req.m_wChapterID = (ushort)m_Chapter;
