@@ -115,8 +115,8 @@ namespace Game.UI
                 byte post = playerinfo.m_btPost;
 
                 guildauthority = DataGuildauthorityManager.Instance.GetDataByPostID(post);
-                if (guildauthority.CanCommissionPost2 == 1 || guildauthority.CanCommissionPost3 == 1 ||
-                    guildauthority.CanCommissionPost4 == 1 || guildauthority.CanCommissionPost5 == 1 || guildauthority.CanCommissionPost6 == 1)
+                if (guildauthority != null && (guildauthority.CanCommissionPost2 == 1 || guildauthority.CanCommissionPost3 == 1 ||
+                    guildauthority.CanCommissionPost4 == 1 || guildauthority.CanCommissionPost5 == 1 || guildauthority.CanCommissionPost6 == 1))
                 {
                     // Hands the target ID, name and current post to the appointment dialog before
                     // it is shown, so that dialog opens with the values filled in.
@@ -165,7 +165,7 @@ namespace Game.UI
                 DataGuildauthority guildauthority = DataGuildauthorityManager.Instance.GetDataByPostID(post);
                 if (m_info.GuildMemeber)
                 {
-                    if (guildauthority.CanKickout == 1)
+                    if (guildauthority != null && guildauthority.CanKickout == 1)
                     {
                         // A kick is only proposed through the confirmation box, while an invite
                         // goes straight to the server.
@@ -179,7 +179,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    if (guildauthority.CanInvite == 1)
+                    if (guildauthority != null && guildauthority.CanInvite == 1)
                     {
                         RoleGuild.Instance.SendReqForGuildInvitePlayer(m_info.info.m_dwPlayerID);
                         SetVisible(false);
@@ -487,6 +487,7 @@ namespace Game.UI
                 uiBehaviour.m_Button_AddFriend.SetCaption(LocalString.Instance.Get("Friend_RemoveFrienship"));
                 uiBehaviour.m_Button_AddFriend.SetEnable(true);
                 uiBehaviour.m_Button_Blacklist.SetEnable(true);
+                uiBehaviour.m_Button_Blacklist.SetCaption(LocalString.Instance.Get("Friend_AddHateFriend"));
                 uiBehaviour.m_Button_Chat.SetEnable(true);
                 uiBehaviour.m_Button_See.SetEnable(true);
                 uiBehaviour.m_Button_TeamInvite.SetEnable(true);
