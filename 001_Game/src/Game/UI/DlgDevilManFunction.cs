@@ -295,6 +295,8 @@ namespace Game.UI
             uiBehaviour.m_Checkbox_Strengthen.gameObject.SetActive(PageOpen.Instance.IsPageOpened(PageName.DevilIntensify));
             uiBehaviour.m_Checkbox_Servant.gameObject.SetActive(PageOpen.Instance.IsPageOpened(PageName.CorpseDemon));
             uiBehaviour.m_Checkbox_Pandect.bChecked = true;
+            uiBehaviour.m_Checkbox_Strengthen.bChecked = false;
+            uiBehaviour.m_Checkbox_Servant.bChecked = false;
             if (m_ShowTag == ShowTag.ShowDevilIntensify)
             {
                 uiBehaviour.m_Checkbox_Pandect.bChecked = false;
