@@ -419,6 +419,13 @@ namespace Game.UI
 
             m_CurrentSelectIdx = kpstoreidx;      
             Refresh();
+            if (kpstoreidx != -1)
+            {
+                m_CurrentSelectIdx = kpstoreidx;
+                uiBehaviour.m_List_Dress.SetSelectedIndex(-1);
+                RefreshDressInfo();
+                RefreshDressAttribute();
+            }
         }
 
         /// <summary>
@@ -519,7 +526,11 @@ namespace Game.UI
             // A level-1 costume or an unlocked costume shows the best unlocked costume's bonuses.
             // A VIP-locked costume shows its own bonuses as a preview.
             string[] StrAttributes = null;
-            if (curdressdata.DressLv == 1)
+            if (curdressdata == null)
+            {
+                StrAttributes = new string[] { Attack, Defense, MaxHP, Destroy, Hit, Dodge };
+            }
+            else if (curdressdata.DressLv == 1)
             {
                 StrAttributes = new string[] { m_TopAttributeString_Attack, m_TopAttributeString_Defense, m_TopAttributeString_MaxHP, m_TopAttributeString_Destroy, m_TopAttributeString_Hit, m_TopAttributeString_Dodge };               
             }
@@ -571,7 +582,7 @@ namespace Game.UI
 
            // The power label shows a locked costume's own power; otherwise the best unlocked power
            // when it is non-zero; otherwise it is blank.
-           if(curdressdata.NeedVipLv > PlayerRole.Instance.VipLv)
+           if(curdressdata != null && curdressdata.NeedVipLv > PlayerRole.Instance.VipLv)
                 uiBehaviour.m_Label_Power.SetText(string.Format(LocalString.Instance.Get("LocalName_Dress_FightPower"), fight_power.ToString()));
            else if(m_TopFightPower != 0)
                uiBehaviour.m_Label_Power.SetText(string.Format(LocalString.Instance.Get("LocalName_Dress_FightPower"), m_TopFightPower.ToString()));
@@ -710,7 +721,11 @@ namespace Game.UI
             // Uses the same display rules as RefreshDressAttribute: locked VIP costumes preview
             // their own bonuses, and others show the best unlocked costume's.
             string[] StrAttributes = null;
-            if (curdressdata.DressLv == 1)
+            if (curdressdata == null)
+            {
+                StrAttributes = new string[] { Attack, Defense, MaxHP, Destroy, Hit, Dodge };
+            }
+            else if (curdressdata.DressLv == 1)
             {
                 StrAttributes = new string[] { m_TopAttributeString_Attack, m_TopAttributeString_Defense, m_TopAttributeString_MaxHP, m_TopAttributeString_Destroy, m_TopAttributeString_Hit, m_TopAttributeString_Dodge };               
             }
@@ -754,7 +769,7 @@ namespace Game.UI
                 }
             }
 
-            if (curdressdata.NeedVipLv > PlayerRole.Instance.VipLv)
+            if (curdressdata != null && curdressdata.NeedVipLv > PlayerRole.Instance.VipLv)
                 uiBehaviour.m_Label_Power.SetText(string.Format(LocalString.Instance.Get("LocalName_Dress_FightPower"), fight_power.ToString()));
             else if (m_TopFightPower != 0)
                 uiBehaviour.m_Label_Power.SetText(string.Format(LocalString.Instance.Get("LocalName_Dress_FightPower"), m_TopFightPower.ToString()));
@@ -911,7 +926,7 @@ namespace Game.UI
                     if (dress_index < PlayerRole.Instance.m_PlayerRoleDress.Count)
                     {
                         TimeSpan timespan = PlayerRole.Instance.m_PlayerRoleDress[dress_index].DeadLineTime - System.DateTime.Now;
-                        uiBehaviour.m_List_Dress.GetItemByIndex(m_DressListItemIdx[i]).SetText("Label_Time", string.Format(LocalString.Instance.Get("LocalName_Dress_TimeLimit"), timespan.Days.ToString(), timespan.Hours.ToString(), timespan.Minutes.ToString()));
+                        uiBehaviour.m_List_Dress.GetItemByIndex(m_DressListItemIdx[i]).SetText("Label_Time", string.Format(LocalString.Instance.Get("LocalName_Dress_TimeLimit"), Math.Max(0, timespan.Days).ToString(), Math.Max(0, timespan.Hours).ToString(), Math.Max(0, timespan.Minutes).ToString()));
                     }
                     else
                     {
