@@ -1146,7 +1146,7 @@ namespace Game.UI
                 Define.GetStringFromOctets(m_EchoProperty.m_strRoleName, ref strNameTemp);
                 uiBehaviour.m_Label_Name1.SetText(strNameTemp);
                 uiBehaviour.m_Text_Head1.SetTexture(Define.PlayerHead[m_EchoProperty.m_oFightProperty.m_btProfession]);
-                uiBehaviour.m_Label_Power1.SetText((m_EchoProperty.m_oFightProperty.m_dwFightPower - 21u).ToString());
+                uiBehaviour.m_Label_Power1.SetText(m_EchoProperty.m_oFightProperty.m_dwFightPower.ToString());
             }
         }
 
