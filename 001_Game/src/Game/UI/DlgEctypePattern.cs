@@ -164,7 +164,7 @@ namespace Game.UI
             uiBehaviour.m_Exp.gameObject.SetActive(iExp>0);
             uiBehaviour.m_Money.gameObject.SetActive(iMoney>0);
             //奖励道具
-            string[] astrAward = strItem.Split(';');
+            string[] astrAward = string.IsNullOrEmpty(strItem) ? new string[0] : strItem.Split(';');
             // The item string is a ';'-separated list of id=count pairs, and each pair fills the
             // list slot at the same index. Slots beyond the number of pairs are hidden. For
             // "101=2;205=1", slot 0 shows item 101 with count 2 and slot 1 shows item 205 with
