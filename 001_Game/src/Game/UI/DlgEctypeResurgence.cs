@@ -279,10 +279,12 @@ namespace Game.UI
                 if (m_NeedMoney != 0 && RoleBag.Instance.Money < (ulong)m_NeedMoney)
                 {
                     RoleEquip.Instance.ShowMsgResult(3, string.Empty);
+                    return true;
                 }
                 else if (m_NeedGold != 0 && RoleBag.Instance.LockedGold < m_NeedGold)
                 {
                     RoleEquip.Instance.ShowMsgResult(4, string.Empty);
+                    return true;
                 }
                 else
                 {
