@@ -45,6 +45,12 @@ namespace Game.UI
         /// </summary>
         Vector3 InitialLabel1Pos = new Vector3();
         /// <summary>
+        /// Original colours of the two goal labels, recorded by Init so RefreshReason can restore
+        /// them before marking a failed goal red.
+        /// </summary>
+        Color InitialLabel02Color;
+        Color InitialLabel03Color;
+        /// <summary>
         /// -1 means no dress effect is tracked; otherwise it holds the id returned by
         /// EffectManager.PlayEffect, kept so the effect can be stopped later.
         /// </summary>
@@ -120,6 +126,8 @@ namespace Game.UI
             InitialSPosition = uiBehaviour.m_Sprite_2.gameObject.transform.position;
             InitialLabel0Pos = uiBehaviour.m_Label_FirstAward.gameObject.transform.position;
             InitialLabel1Pos = uiBehaviour.m_Label_SSSAward.gameObject.transform.position;
+            InitialLabel02Color = uiBehaviour.m_Label_02.Color;
+            InitialLabel03Color = uiBehaviour.m_Label_03.Color;
 
             Reset();
         }
@@ -641,6 +649,8 @@ namespace Game.UI
             // shown as 2 and 0.
             int passTime = Ectype.Instance.GetFailTime() - Ectype.Instance.GetSSSPassTime();
             uiBehaviour.m_Label_03.SetText(string.Format(LocalString.Instance.Get("LocalName_Ectype_Star3Time"), passTime/60, passTime-passTime/60*60));
+            uiBehaviour.m_Label_02.Color = InitialLabel02Color;
+            uiBehaviour.m_Label_03.Color = InitialLabel03Color;
             if (EctypeStar == 3)
             {
                 uiBehaviour.m_Sprite_Ok02.SetVisible(true);
