@@ -262,7 +262,7 @@ namespace Game.UI
         /// </summary>
         private bool OnButtonLeftClick(UICommon.IXUIButton uiButton)
         {
-            if (m_EctypeChapter == 1)
+            if (m_EctypeChapter <= 1)
             {
                 return true;
             }
