@@ -250,7 +250,8 @@ namespace Game.UI
 
         /// <summary>
         /// Chooses how to enter from the day's tries. Below FreeTowerTime it enters at once. At or
-        /// above FreeTowerTime + PayTowerTime it only shows the daily limit hint. In between it may
+        /// above FreeTowerTime + PayTowerTime plus earlier bought tries it only shows the daily
+        /// limit hint. In between it may
         /// ask the player to pay.
         /// </summary>
         public bool OnRush(IXUIButton iButton)
@@ -267,7 +268,7 @@ namespace Game.UI
             }
             else
             {
-                if (towerInfo.m_dwDayTowerTimes >= GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime)
+                if (towerInfo.m_dwDayTowerTimes >= GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime + towerInfo.m_dwHistoryBuyCount)
                 {
                     DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_DAYTIMES_LIMIT"));
                     return true;
@@ -342,9 +343,9 @@ namespace Game.UI
                 {
                     string str = string.Format(LocalString.Instance.Get("Tower_CostOneChance"), GameConfig.Instance.EnterTowerCost);
                     str += "\n\n";
-                    // Shown count is FreeTowerTime + PayTowerTime minus the tries used today; for
-                    // example, 1 + 2 - 2 = 1.
-                    int leftTime = GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime - (int)towerInfo.m_dwDayTowerTimes;
+                    // Shown count is FreeTowerTime + PayTowerTime plus earlier bought tries minus
+                    // the tries used today; for example, 1 + 2 + 1 - 2 = 2.
+                    int leftTime = GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime + (int)towerInfo.m_dwHistoryBuyCount - (int)towerInfo.m_dwDayTowerTimes;
                     str += string.Format(LocalString.Instance.Get("Tower_LeftBuyChance"), leftTime);
                     DlgWorldBossConfirmBox.singleton.ShowInfo(str, Buy);
                 }
