@@ -56,6 +56,7 @@ namespace Game.UI
         float m_fInitY = 0f;
         float m_fDestY = 0f;
         float m_fOrignY = 0f;
+        float m_fBaseY = 0f;
 
         /// <summary>
         /// 显示新纪录，即最高分提示的动画
@@ -130,6 +131,7 @@ namespace Game.UI
             m_fInitY = uiBehaviour.m_Message3.gameObject.transform.localPosition.y;
             m_fDestY = uiBehaviour.m_Message3_2.gameObject.transform.localPosition.y;
             m_fOrignY = (m_fInitY + m_fDestY) / 2f;
+            m_fBaseY = m_fOrignY;
 
             // Kept hidden until UpdateForNewRecord reveals it.
             uiBehaviour.m_Group_New.SetVisible(false);
@@ -235,9 +237,10 @@ namespace Game.UI
                 return true;
             }
 
-            // Daily entries are capped at free plus paid runs. For example, 2 free and 3 paid
-            // refuse the next entry once m_dwDayTowerTimes reaches 5.
-            if (ptc.m_dwDayTowerTimes >= (GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime))
+            // Daily entries are capped at free plus paid runs plus earlier bought tries. For
+            // example, 2 free, 3 paid and 1 bought earlier refuse the next entry once
+            // m_dwDayTowerTimes reaches 6.
+            if (ptc.m_dwDayTowerTimes >= (GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime + ptc.m_dwHistoryBuyCount))
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_DAYTIMES_LIMIT"));
                 return true;
@@ -300,7 +303,7 @@ namespace Game.UI
                 return true;
             }
 
-            if (ptc.m_dwDayTowerTimes >= (GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime))
+            if (ptc.m_dwDayTowerTimes >= (GameConfig.Instance.FreeTowerTime + GameConfig.Instance.PayTowerTime + ptc.m_dwHistoryBuyCount))
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Tower_DAYTIMES_LIMIT"));
                 return true;
@@ -730,11 +733,11 @@ namespace Game.UI
                 m_fFirstAwardShowTime = m_fFirstAwardTime;
                 m_fFirstMoveShowTime = m_fFirstAwardMoveTime;
 
-                // Rows are offset from the old start row by AlingScale and half of each
+                // Rows are offset from Init's start row by AlingScale and half of each
                 // background's scaled height. For example, start 0, AlingScale 10, BG2 height 40
                 // and BG1 height 60 at parent scale 1 give dest 10 and init -20.
-                m_fDestY = m_fOrignY - GameConfig.Instance.AlingScale + uiBehaviour.m_SlicedSprite_BG2.RelativeSize.y * uiBehaviour.m_SlicedSprite_BG2.gameObject.transform.parent.localScale.y / 2;
-                m_fInitY = m_fOrignY + GameConfig.Instance.AlingScale - uiBehaviour.m_SlicedSprite_BG1.RelativeSize.y * uiBehaviour.m_SlicedSprite_BG1.gameObject.transform.parent.localScale.y / 2;
+                m_fDestY = m_fBaseY - GameConfig.Instance.AlingScale + uiBehaviour.m_SlicedSprite_BG2.RelativeSize.y * uiBehaviour.m_SlicedSprite_BG2.gameObject.transform.parent.localScale.y / 2;
+                m_fInitY = m_fBaseY + GameConfig.Instance.AlingScale - uiBehaviour.m_SlicedSprite_BG1.RelativeSize.y * uiBehaviour.m_SlicedSprite_BG1.gameObject.transform.parent.localScale.y / 2;
 
                 // The first group therefore starts at init, where the second group will rest, and
                 // slides to dest. m_fOrignY keeps this value afterwards.
@@ -746,6 +749,7 @@ namespace Game.UI
                 // the group appears in place without sliding.
                 m_fFirstAwardShowTime = 0;
                 m_fFirstMoveShowTime = 0;
+                m_fOrignY = m_fBaseY;
                 m_fDestY = m_fOrignY;
             }
 
@@ -920,11 +924,11 @@ namespace Game.UI
                     float tmp = deltaTime - (m_fShowBasicAwardTime + m_fShowNewScoreTime + m_fFirstAwardShowTime);
 
                     //02 求出消耗的时间占比
-                    float f = tmp / m_fFirstAwardShowTime;
+                    float f = tmp / m_fFirstMoveShowTime;
 
                     //03 设置移动的位置
                     Vector3 pos = m_FirstAward.gameObject.transform.localPosition;
-                    // The fraction divides by m_fFirstAwardShowTime. At 4.25 in the example above,
+                    // The fraction divides by m_fFirstMoveShowTime. At 4.25 in the example above,
                     // tmp is 0.25 and f is 0.5, so the group sits halfway from start to dest.
                     pos.y = m_fOrignY + (m_fDestY - m_fOrignY) * f;
                     m_FirstAward.gameObject.transform.localPosition = pos;
