@@ -51,7 +51,7 @@ namespace Game.UI
         public int     m_iMatItemID = 0;            //当前升星材料物品ID
         public int     m_iMatItemCount = 0;
         /// <summary>
-        /// Set by GetEquipStarAttr to the number of lines in its last non-empty result;
+        /// Set by GetEquipStarAttr to the number of lines in its last result (0 when none);
         /// RefreshEquipInfo makes the attribute panel draggable when it exceeds 3.
         /// </summary>
         private int    m_iAttrCount = 0;            //属性个数
@@ -382,6 +382,7 @@ namespace Game.UI
                 }
 
                 uiBehaviour.m_Label_Stone.SetText("--");
+                m_iMatItemID = 0;
                 uiBehaviour.m_Label_Money.SetText("--");
                 uiBehaviour.m_LabelInfoEx.SetText(string.Empty);
 
@@ -560,6 +561,7 @@ namespace Game.UI
         //获取升星属性加成
         public string GetEquipStarAttr(EquipItem equipItem, int starLvl)
         {
+            m_iAttrCount = 0;
             if (equipItem == null || starLvl == 0)
                 return LocalString.Instance.Get("Equip_NoAddAttr");
 
@@ -828,11 +830,11 @@ namespace Game.UI
 
         /// <summary>
         /// Redraws only the material label, using the id and count cached by RefreshEquipInfo; it
-        /// does nothing while a delayed result is pending.
+        /// does nothing while a delayed result is pending or when no material is cached.
         /// </summary>
         public void RefreshMaterialInfo()
         {
-            if (IsVisible() && Prepared && RoleEquip.Instance.m_bDelayShow == false)
+            if (IsVisible() && Prepared && RoleEquip.Instance.m_bDelayShow == false && m_iMatItemID != 0)
             {
                 int iItemHave = RoleBag.Instance.GetItemNum(m_iMatItemID);
                 string itemNeed = m_iMatItemCount.ToString();
