@@ -284,6 +284,7 @@ namespace Game.UI
 					if (pendingItem != null)
 					{
 						itemByIndex.Data = pendingItem;
+						itemByIndex.DataType = 2;
 					}
 					else
 					{
@@ -297,6 +298,7 @@ namespace Game.UI
 				itemByIndex2.Clear();
 			}
 			this.B();
+			this.SetSelectedItem(itemByIndex);
 		}
 		protected override void RefreshView()
 		{
