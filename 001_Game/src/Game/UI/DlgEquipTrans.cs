@@ -236,6 +236,14 @@ namespace Game.UI
 									itemByIndex2.SetText(0u, this.GetEffectText(effectId));
 								}
 							}
+							for (int i = equipmentData.eos.Length; i < 5; i++)
+							{
+								UICommon.IXUIListItem itemByIndex2 = base.c().m_Group_PropertyText1.GetItemByIndex(i);
+								if (itemByIndex2 != null)
+								{
+									itemByIndex2.Clear();
+								}
+							}
 						}
 					}
 				}
@@ -277,6 +285,14 @@ namespace Game.UI
 								if (itemByIndex5 != null)
 								{
 									itemByIndex5.SetText(0u, this.GetEffectText(effectId));
+								}
+							}
+							for (int k = equipmentData2.eos.Length; k < 5; k++)
+							{
+								UICommon.IXUIListItem itemByIndex5 = base.c().m_Group_PropetyText2.GetItemByIndex(k);
+								if (itemByIndex5 != null)
+								{
+									itemByIndex5.Clear();
 								}
 							}
 						}
