@@ -169,6 +169,7 @@ namespace Game.UI
 
                     item.Data = infoList[i];
                     item.SetVisible(true);
+                    item.Buttons[item.Buttons.Count - 1].SetEnable(true);
 
                     item.Data = infoList[i];
                     SetItemTag(item, infoList[i].info);
