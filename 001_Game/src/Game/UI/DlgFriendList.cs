@@ -188,6 +188,8 @@ namespace Game.UI
                 mMaxPage = (uint)((mFriendList.Count - 1) / cNum + 1);
             }
 
+            if (mPageIndex >= mMaxPage) mPageIndex = mMaxPage - 1;
+
             // Index of the first record on the current page. On the second page (mPageIndex 1) the
             // rows show records 3, 4 and 5, and rows past the end of the list are hidden.
             uint index = mPageIndex * cNum;
