@@ -158,6 +158,11 @@ namespace Game.UI
             {
                 SetVisible(false);
             }
+            int pageCount = (requests.Count + nPageItemNum - 1) / nPageItemNum;
+            if (nPageId > 0 && nPageId >= pageCount)
+            {
+                nPageId = pageCount > 0 ? pageCount - 1 : 0;
+            }
             Refresh();
         }
 
