@@ -121,6 +121,7 @@ namespace Game.UI
             }
             if (this.IsVisible())
             {
+                this.InitCheckboxState();
                 this.Refresh();
             }
             else
