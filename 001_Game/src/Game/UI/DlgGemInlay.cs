@@ -352,6 +352,14 @@ namespace Game.UI
 			{
 				m_EquipNewIndex = 0;
 			}
+			for (int i = 0; i < 4; i++)
+			{
+				UICommon.IXUIListItem gemItem = behaviour.m_List_Gem.GetItemByIndex(i);
+				if (gemItem != null)
+				{
+					gemItem.Clear();
+				}
+			}
 			Refresh();
 			return true;
 		}
@@ -371,6 +379,14 @@ namespace Game.UI
 			else
 			{
 				m_EquipNewIndex = m_MaxPerList;
+			}
+			for (int i = 0; i < 4; i++)
+			{
+				UICommon.IXUIListItem gemItem = behaviour.m_List_Gem.GetItemByIndex(i);
+				if (gemItem != null)
+				{
+					gemItem.Clear();
+				}
 			}
 			Refresh();
 			return true;
