@@ -317,6 +317,12 @@ namespace Game.UI
 
                 int nListBegin = 0;
 
+                if (!object.ReferenceEquals(battleRecord, m_FightingRecordSource))
+                {
+                    m_FightingRecords.Clear();
+                    m_FightingRecordSource = battleRecord;
+                }
+
                 //第一部分：显示有实际数据的展示
                 for (int j = 0; j < battleRecord.m_oVecGuildBattleRecords.Count; ++j)
                 {
@@ -326,9 +332,10 @@ namespace Game.UI
 
 
                     bool bFightting = false;
-                    if (nListIndex == -1)
+                    if (nListIndex == -1 || m_FightingRecords.Contains(rankRecord))
                     {
                         bFightting = true;
+                        m_FightingRecords.Add(rankRecord);
                         nListIndex = nListBegin;
                         rankRecord.m_dwRank = (uint)(nListBegin + 1);
                         nRank = nListBegin + 1;
@@ -531,6 +538,7 @@ namespace Game.UI
                         this.uiBehaviour.m_Label_Text.SetText(szText);
 
                         this.uiBehaviour.m_Button_Audition.SetCaption(LocalString.Instance.Get("GuildBattle_SeeAudition"));
+                        this.uiBehaviour.m_Button_Audition.SetEnable(true);
 
                     }
 
@@ -802,6 +810,16 @@ namespace Game.UI
         /// Time of the last page turn, read by the 1 s throttle on both page buttons.
         /// </summary>
         private float m_fPageQueryTime = 0.0f;
+
+        /// <summary>
+        /// Records of the shown reply that arrived with rank 0, kept so later refreshes still show them as fighting.
+        /// </summary>
+        private HashSet<GuildBattleRecord> m_FightingRecords = new HashSet<GuildBattleRecord>();
+
+        /// <summary>
+        /// The record reply that m_FightingRecords belongs to.
+        /// </summary>
+        private PtcG2CRes_GuildBattleRecord m_FightingRecordSource = null;
 
 
         #endregion
