@@ -72,6 +72,7 @@ namespace Game.UI
         }
         protected override void OnShow()
         {
+            uiBehaviour.m_Label_Matching.SetText(LocalString.Instance.Get("GuildBattleArena_Matching"));
             Refresh();
         }
         protected override void RefreshImplement()
