@@ -38,12 +38,13 @@ namespace Game.UI
         /// </summary>
         protected void QueryPersonalRank(client.protocol.EGuildBattleGroup eGroup, client.protocol.EGuildBattleProcess eFightType)
         {
+            nPageIdx = 0;
             Logic.GuildBattleManager.Instance.SendReqForPersonalRank(m_eGroup, eFightType);
         }
 
         /// <summary>
-        /// Zero-based page index. Only the arrow buttons change it, and only the own-guild checkbox
-        /// sets it back to 0.
+        /// Zero-based page index. The arrow buttons move it, and the own-guild checkbox, each rank
+        /// request and hiding the dialog set it back to 0.
         /// </summary>
         int nPageIdx;
 
@@ -68,6 +69,7 @@ namespace Game.UI
             if (!bIsVisible)
             {
                 m_eGroup = client.protocol.EGuildBattleGroup.EGUILDBATTLEGROUP_GOLD;
+                nPageIdx = 0;
                 m_eFightType = client.protocol.EGuildBattleProcess.EGUILDBATTLEPROCESS_TOPEIGHT;
             }
         }
