@@ -260,8 +260,21 @@ namespace Game.UI
                 // Global boss index for slot i on the current page, using the same layout as
                 // OnSelectBoss and OnFight.
                 int index = i + this.m_pUI.m_List_Boss.Count * this.currentPageIndex;
-                BossInfo bossInfo = BossManager.Instance().ConfigInfo()[index];
                 IXUIListItem item = this.m_pUI.m_List_Boss.GetItemByIndex(i);
+                // A slot past the end of the config list on the last page is hidden and loses its
+                // preview model, so it shows nothing left over from the page before.
+                if (index >= BossManager.Instance().ConfigInfo().Count)
+                {
+                    item.SetVisible(false);
+                    if (i < bossModel.Length && bossModel[i] != null)
+                    {
+                        ActorRegistry.Instance.RemoveSpawned(bossModel[i].GlobalId());
+                        bossModel[i] = null;
+                    }
+                    continue;
+                }
+                item.SetVisible(true);
+                BossInfo bossInfo = BossManager.Instance().ConfigInfo()[index];
                 IXUILabel label = item.GetUIObject("Label_Name") as IXUILabel;
                 if (label != null)
                 {
