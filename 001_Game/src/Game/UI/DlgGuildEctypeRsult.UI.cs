@@ -147,11 +147,9 @@ namespace Game.UI
                 }
             }
 
-            EffectManager.Instance.PlayFightSucceedVoiceEffect();
-
 
             //弹出物品
-            string[] itemArry = item.Split(';');
+            string[] itemArry = string.IsNullOrEmpty(item) ? new string[0] : item.Split(';');
             IXUIListItem listItem;
             for (int i = 0; i < uiBehaviour.m_List_ShowItem.Count; ++i)
             {
