@@ -70,7 +70,7 @@ namespace Game.UI
 
         public bool OnRightClick(IXUIButton iXUIButton)
         {
-            if (this.CheckOperation(QueryMode.QueryInfo))
+            if (Game.Logic.RoleGuild.Instance.m_iGuildEventIdx + 1 < Game.Logic.RoleGuild.Instance.m_iGuildEventNumberPageNumber && this.CheckOperation(QueryMode.QueryInfo))
             {
                 Game.Logic.RoleGuild.Instance.m_iGuildEventIdx++;
                 Game.Logic.RoleGuild.Instance.SendReqForGuildRecord();
