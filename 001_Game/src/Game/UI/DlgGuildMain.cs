@@ -386,7 +386,7 @@ namespace Game.UI
         /// Time.time of the last guild battle info request, used only by the row 3 branch of
         /// OnPlay.
         /// </summary>
-        private float m_fQueryGuildBattleInfoTime;
+        private float m_fQueryGuildBattleInfoTime = -3600f;
 
         /// <summary>
         /// Shop limits are requested and the shop dialog opens at once, with no throttle slot.
@@ -553,7 +553,7 @@ namespace Game.UI
                 {
                     byte btPost = pginfo.m_btPost;
                     DataGuildauthority data = DataGuildauthorityManager.Instance.GetDataByPostID(btPost);
-                    if (data.CanApproval == 1)
+                    if (data != null && data.CanApproval == 1)
                     {
                         RoleGuild.Instance.m_iGuildApplyPageIdx = 0;
                         RoleGuild.Instance.SendReqForGuildApplyRecord();
@@ -695,12 +695,13 @@ namespace Game.UI
             {
                 int iPost = RoleGuild.Instance.PlayerGuildInfo.m_btPost;
                 DataGuildauthority data = DataGuildauthorityManager.Instance.GetDataByPostID(iPost);
-                if (data.CanModifyInternal == 1 && CheckOperation(QueryMode.ModifyNotice))
+                if (data != null && data.CanModifyInternal == 1 && CheckOperation(QueryMode.ModifyNotice))
                 {
                     RoleGuild.Instance.bEditingNew = false;
                     uiBehaviour.m_Group_Panel.SetVisible(true);
                     string strNotice = string.Empty;
-                    Define.GetStringFromOctets(RoleGuild.Instance.MyGuildInfo.m_oGuildInfo.m_strGuildNotice, ref strNotice);
+                    if (RoleGuild.Instance.MyGuildInfo != null)
+                        Define.GetStringFromOctets(RoleGuild.Instance.MyGuildInfo.m_oGuildInfo.m_strGuildNotice, ref strNotice);
                     uiBehaviour.m_Input_Other_Sp.SetText(strNotice);
                 }
                 else
@@ -721,12 +722,13 @@ namespace Game.UI
             {
                 int iPost = RoleGuild.Instance.PlayerGuildInfo.m_btPost;
                 DataGuildauthority data = DataGuildauthorityManager.Instance.GetDataByPostID(iPost);
-                if (data.CanModifyNew == 1 && CheckOperation(QueryMode.ModifyHireNotice))
+                if (data != null && data.CanModifyNew == 1 && CheckOperation(QueryMode.ModifyHireNotice))
                 {
                     RoleGuild.Instance.bEditingNew = true;
                     uiBehaviour.m_Group_Panel.SetVisible(true);
                     string strHireNotice = string.Empty;
-                    Define.GetStringFromOctets(RoleGuild.Instance.MyGuildInfo.m_oGuildInfo.m_strNewNotice, ref strHireNotice);
+                    if (RoleGuild.Instance.MyGuildInfo != null)
+                        Define.GetStringFromOctets(RoleGuild.Instance.MyGuildInfo.m_oGuildInfo.m_strNewNotice, ref strHireNotice);
                     uiBehaviour.m_Input_Other_Sp.SetText(strHireNotice);
                 }
                 else
@@ -805,7 +807,7 @@ namespace Game.UI
                     {
                         byte btPost = pginfo.m_btPost;
                         DataGuildauthority data = DataGuildauthorityManager.Instance.GetDataByPostID(btPost);
-                        if (data.CanApproval == 1)
+                        if (data != null && data.CanApproval == 1)
                         {
                             RoleGuild.Instance.SendReqForGuildApplyRecord();
                         }
