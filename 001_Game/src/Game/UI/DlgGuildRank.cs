@@ -50,7 +50,7 @@ namespace Game.UI
         {
             // The shared page index changes before the request is sent, and the time stamp only
             // moves when a request actually goes out.
-            if ((Time.time - fLastQueryTime) > fSeg)
+            if ((Time.time - fLastQueryTime) > fSeg && Game.Logic.RoleGuild.Instance.m_iGuildRankPageIdx + 1 < Game.Logic.RoleGuild.Instance.m_iGuildRankPageNumber)
             {
                 
                 
