@@ -125,7 +125,8 @@ namespace Game.UI
         /// <summary>
         /// Clears any earlier selection first, then opens the purchase group only if the entry's
         /// bought count is below TimesLimit; the count comes from m_ShopLimitDict and is 0 when the
-        /// entry has no key there. Otherwise it only shows the limit message.
+        /// entry has no key there. Otherwise it clears the selection, closes the purchase group and shows the
+        /// limit message.
         /// </summary>
         public bool OnBuyButton(IXUIButton iButton)
         {   
@@ -158,6 +159,8 @@ namespace Game.UI
                     }
                     else
                     {
+                        info = null;
+                        uiBehaviour.m_Group_ShopBuy.SetVisible(false);
                         DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("GuildShop_BuyCount_Limit"));
                     }                   
                 }
