@@ -343,7 +343,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Fills the slot from config using that row's own level and leaves Data untouched. If no
+        /// Fills the slot from config using that row's own level and clears Data. If no
         /// row is found, the slot keeps its previous text and icon.
         /// </summary>
         public void showNotLearnedSkill(IXUIListItem item)
@@ -352,6 +352,7 @@ namespace Game.UI
             client.protocol.PtcG2CRes_GuildInfo guildInfo = Game.Logic.RoleGuild.Instance.MyGuildInfo;
 
             int skillIdx = item.Index;
+            item.Data = null;
 
             DataGuildskill skill = GetNotLearnedSkillInfo(skillIdx);
             if (skill != null)
