@@ -350,7 +350,7 @@ namespace Game.UI
                 }
                 else if (holyEquipPower < m_CompareFightPower)
                 {
-                    strPower += Function.GetColoredString(string.Format("  {0}{1}", LocalString.Instance.Get("DlgTip_DownArrow"), holyEquipPower - m_CompareFightPower), "ff6363");
+                    strPower += Function.GetColoredString(string.Format("  {0}{1}", LocalString.Instance.Get("DlgTip_DownArrow"), m_CompareFightPower - holyEquipPower), "ff6363");
                 }
             }
             uiBehaviour.m_Label_EquipPower.SetText(string.Format(LocalString.Instance.Get("HolyEquip_FightPower"), strPower));
