@@ -175,6 +175,8 @@ namespace Game.UI
         {
             _iNumber = _iNumberMax;
             CachedObject.m_Label_NumberSave.SetText(_iNumber.ToString());
+            if (enumDlgType.Storage == _eDlgType)
+                CachedObject.m_Label_Number.SetText((_iNumberMax - _iNumber).ToString());
 
             return true;
         }
@@ -183,15 +185,17 @@ namespace Game.UI
         {
             _iNumber = _iNumberMin;
             CachedObject.m_Label_NumberSave.SetText(_iNumber.ToString());
+            if (enumDlgType.Storage == _eDlgType)
+                CachedObject.m_Label_Number.SetText((_iNumberMax - _iNumber).ToString());
             return true;
         }
 
         /// <summary>
-        /// Passes whatever value is current, possibly still the minimum if nothing was typed, then
-        /// hides.
+        /// Passes the current value, raised to the minimum, then hides.
         /// </summary>
         private bool OnButtonClick_Enter(IXUIButton btn)
         {
+            _iNumber = Math.Max(_iNumber, _iNumberMin);
             if (_onChangeNumber != null)
             {
                 _onChangeNumber(_iNumber);
@@ -348,7 +352,8 @@ namespace Game.UI
             else
                 _iNumber = Convert.ToUInt32(strSave.Remove(strSave.Length - 1));
 
-            // Only the maximum is applied here; the lower bound used is 0, not _iNumberMin.
+            // Only the maximum is applied here; the lower bound used is 0, not _iNumberMin, so a
+            // new number can be typed. Enter raises the value to _iNumberMin.
             _iNumber = Math.Min(_iNumber, _iNumberMax);
             _iNumber = Math.Max(_iNumber, 0u);
             CachedObject.m_Label_NumberSave.SetText(_iNumber.ToString());
