@@ -57,7 +57,7 @@ namespace Game.UI
 
 	    bool OnItemDoubleClick(IXUIListItem sender)
 	    {
-	        if (sender != null)
+	        if (sender != null && ((LocalPlayer)GameContext.GetPlayer()).GetCurrentPlayer() != null)
 	        {
 	            // Only one preview effect exists at a time.
 	            if (iSfxID != SoundManager.kInvalidVisualEffectId)
