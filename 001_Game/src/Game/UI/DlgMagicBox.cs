@@ -293,6 +293,7 @@ namespace Game.UI
                 // zero.
                 this.soulJadeCodes = new ulong[3];
                 this.soulJadeCounts = new uint[3];
+                this.upgradeTimes = 0;
                 DlgBase<DlgBag, DlgBagBehaviour>.singleton.c();
                 base.c().m_Label_CostMoney.SetText(string.Empty);
                 if (this.soulJadeItem != null)
@@ -521,6 +522,7 @@ namespace Game.UI
         public void AddItemToSlot(ulong code)
         {
             this.soulJadeCode = code;
+            this.showingSoulJadeResult = false;
             EquipItem item = PlayerData2.D().A((long) code);
             if (item != null)
             {
