@@ -107,8 +107,12 @@ namespace Game.UI
                     m_DlgType = enumDlgType.Propose;
                 }
             }
-            // The award tab can be hidden while still selected, because only the divorce tab's
-            // selection is reset above.
+            // The award tab is hidden when the award cannot be claimed now, so its selection is
+            // reset to the propose tab as well.
+            if (m_DlgType == enumDlgType.Award && !MarriageManager.GetInstance().CanGetMarryAwardNow())
+            {
+                m_DlgType = enumDlgType.Propose;
+            }
             GetBehaviour().m_Checkbox_Award.SetVisible(MarriageManager.GetInstance().CanGetMarryAwardNow());
             GetBehaviour().m_Checkbox_Divorce.SetVisible(MarriageManager.GetInstance().IsMarried());
 
