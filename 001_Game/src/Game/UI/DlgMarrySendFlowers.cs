@@ -160,8 +160,8 @@ public class DlgMarrySendFlowers : DlgBase<DlgMarrySendFlowers,DlgMarrySendFlowe
     }
 
     /// <summary>
-    /// Name and target are stored before showing so OnShow displays the new name; if already open,
-    /// the name label is not updated until the next show.
+    /// Name and target are stored before showing so OnShow displays the new name; if already open and
+    /// loaded, the name label is updated directly.
     /// </summary>
     public void OpenForTarget(uint uRoleid,string Name)
     {
@@ -170,6 +170,10 @@ public class DlgMarrySendFlowers : DlgBase<DlgMarrySendFlowers,DlgMarrySendFlowe
         if(!IsVisible())
         {
             SetVisible(true);
+        }
+        else if (Prepared)
+        {
+            GetBehaviour().m_Label_Name.SetText(m_strName);
         }
     }
 
