@@ -594,10 +594,10 @@ namespace Game.UI
 					listBuffState.SetText(StringTable.CachedString2158(), iniBuffState.GetTimes().ToString());
 				}
 				
-				// The count rises after an item is added and is compared with greater-than, so
-				// counts 1 to 6 pass and the loop stops only once a seventh shown effect has been
+				// The count rises after an item is added and is compared with greater-or-equal, so
+				// counts 1 to 5 pass and the loop stops once a sixth shown effect has been
 				// added.
-				if ((++nCount) > m_iBuffItemLimit)
+				if ((++nCount) >= m_iBuffItemLimit)
 					break;
 			}
         }
