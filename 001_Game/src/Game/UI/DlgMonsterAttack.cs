@@ -393,6 +393,10 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
     /// </summary>
     private AnimationConfig m_AnimConfig;
     /// <summary>
+    /// The monster whose components were last read into m_AnimationParam and m_AnimConfig.
+    /// </summary>
+    private Character m_ReadMonster;
+    /// <summary>
     /// Display copies of the config values, refreshed by RefreshValues.
     /// </summary>
     float HurtFreezePoint;
@@ -413,7 +417,7 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
     private string[] m_ActionNames = new string[5];
     /// <summary>
     /// Number of pages needed for m_AnimationParam, computed in SetVisible. CurrentPageNumber
-    /// starts at 0 and is not reset when the dialog is reopened.
+    /// starts at 0 and goes back to 0 when another kind of monster is read.
     /// </summary>
     private int TotalPageNumber;
     private int CurrentPageNumber;
@@ -446,23 +450,30 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
     }
 
     /// <summary>
-    /// After the base visibility change, showing the dialog picks the first monster in the scene's
-    /// monster list, so at least one monster must exist or the list indexer throws. The components
-    /// are read only while m_AnimConfig is null or the parameter array is empty. Later openings
-    /// update m_Monster but keep the arrays read earlier. If the monster has no Object, nothing is
-    /// read and any earlier arrays stay.
+    /// Before the base visibility change, so that OnShow shows this monster, showing the dialog picks
+    /// the first monster in the scene's monster list, and hides the dialog when that list is empty.
+    /// The components are read while m_AnimConfig is null, the parameter array is empty or the
+    /// monster's CsvId differs from the one last read. Later openings for the same kind keep the
+    /// arrays read earlier. If the monster has no Object, nothing is read, and the dialog hides
+    /// unless arrays of that kind stay.
     /// </summary>
     public override void SetVisible(bool bIsVisible)
     {
-        base.SetVisible(bIsVisible);
-
         if (bIsVisible)
         {
-            m_Monster = CharacterManager.Instance.GetCharacters(ECharType.eMonster)[0];
+            List<Character> monsters = CharacterManager.Instance.GetCharacters(ECharType.eMonster);
+            if (monsters.Count == 0)
+            {
+                base.SetVisible(false);
+                return;
+            }
+            m_Monster = monsters[0];
             if (m_Monster.Object != null)
             {
-                if (m_AnimConfig == null || m_AnimationParam.Length == 0)
+                if (m_AnimConfig == null || m_AnimationParam.Length == 0 || m_ReadMonster.CsvId != m_Monster.CsvId)
                 {
+                    m_ReadMonster = m_Monster;
+                    CurrentPageNumber = 0;
                     m_AnimationParam = m_Monster.Object.GetComponents<AttackAnimationParam>();
                     // Only the first AnimationConfig is used, and indexing with [0] requires the
                     // monster to have at least one.
@@ -473,7 +484,14 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
                     TotalPageNumber = m_AnimationParam.Length / 5 + ((m_AnimationParam.Length % 5) > 0 ? 1 : 0);
                 }
             }
+            else if (m_AnimConfig == null || m_ReadMonster.CsvId != m_Monster.CsvId)
+            {
+                base.SetVisible(false);
+                return;
+            }
         }
+
+        base.SetVisible(bIsVisible);
     }
 
     /// <summary>
@@ -545,10 +563,12 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
         AttackAnimationParam[] animAttacks;
         string input;
 
+        try
+        {
         foreach (Character character in characters)
         {
             // The match also includes the shown monster itself.
-            if (character.CsvId == m_Monster.CsvId)
+            if (character.CsvId == m_Monster.CsvId && character.Object != null)
             {
                 // The row indices below come from the shown monster's page layout and are applied
                 // to this monster's own array.
@@ -689,6 +709,11 @@ public class DlgMonsterAttack : DlgBase<DlgMonsterAttack, DlgMonsterAttackBehavi
                     animAttacks[CurrentPageNumber * 5 + 4].endAttack = (float)(Convert.ToDouble(input));
                 }
             }
+        }
+        }
+        catch (FormatException)
+        {
+            return true;
         }
         return true;
     }
