@@ -225,6 +225,7 @@ namespace Game.UI
                                 ShowAward(db, iXUIItem);
                                 iXUIItem.Labels[2].SetText(string.Format(LocalString.Instance.Get("OnlineAward_Trank"), i + 1));
                                 iXUIItem.Labels[3].SetText(string.Format(LocalString.Instance.Get("OnlineAward_WaitTime"), db.TimeTarget));
+                                iXUIItem.Labels[1].gameObject.active = true;
                                 if (RoleOnlineAward.singleton.IsAwarded(i + 1))
                                 {
                                     iXUIItem.Labels[1].SetText(LocalString.Instance.Get("OnlineAward_Accepted"));
