@@ -174,7 +174,7 @@ namespace Game.UI
             {
                 m_nTotalPageCount = 1;
             }
-            if (m_nCurrentPage > m_nTotalPageCount)
+            if (m_nCurrentPage >= m_nTotalPageCount)
             {
                 m_nCurrentPage = 0;
             }
@@ -192,7 +192,7 @@ namespace Game.UI
                         xListItem.SetVisible(true);
                     }
 
-                    TeamInfo teamInfo = Team.Instnace.m_WorldTeamList[nTeamIndex];
+                    TeamInfo teamInfo = GetValidTeam(nTeamIndex);
                     string leaderName = string.Empty;
                     Define.GetStringFromOctets(teamInfo.m_strname, ref leaderName);
                     // 设置列表项属性  
@@ -307,6 +307,23 @@ namespace Game.UI
                 }
             }
             return count;
+        }
+
+        private TeamInfo GetValidTeam(int nValidIndex)
+        {
+            int count = 0;
+            foreach (TeamInfo info in Team.Instnace.m_WorldTeamList)
+            {
+                if (info != null && info.m_wTeamID != 0)
+                {
+                    if (count == nValidIndex)
+                    {
+                        return info;
+                    }
+                    count++;
+                }
+            }
+            return null;
         }
 
         /// <summary>
