@@ -54,6 +54,8 @@ namespace Game.UI
 
             Team.StrInvateJoinTeam teaminfo = Team.Instnace.m_InvateTeamInfo[0];
 			uiBehaviour.m_Label_LevelName.SetText(string.Format("LV {0}     {1}",teaminfo.level,teaminfo.strname));
+            uiBehaviour.m_Label_Room.SetVisible(true);
+            uiBehaviour.m_Label_Difficulty.SetVisible(true);
 
             // StageIndex 0 marks an invitation with no chosen stage, so room and difficulty both
             // show the same localized text.
