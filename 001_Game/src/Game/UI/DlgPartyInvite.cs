@@ -158,8 +158,8 @@ namespace Game.UI
             {
                 DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("LocalName_TeamError_RecommendRefreshCD"));
             }
-            RefreshTeamList(true);
             showMode = ShowMode.Recommand;
+            RefreshTeamList(true);
             return true;
         }
 
@@ -218,7 +218,7 @@ namespace Game.UI
                     m_iTotalPage = 1;
                 }
 
-                if (m_iCurrentPage > m_iTotalPage)
+                if (m_iCurrentPage >= m_iTotalPage)
                 {
                     m_iCurrentPage = 0;
                 }
@@ -270,7 +270,7 @@ namespace Game.UI
                     m_iTotalPage = 1;
                 }
 
-                if (m_iCurrentPage > m_iTotalPage)
+                if (m_iCurrentPage >= m_iTotalPage)
                 {
                     m_iCurrentPage = 0;
                 }
@@ -350,9 +350,15 @@ namespace Game.UI
                 }
                 else
                 {
-                    // With no guild data the page count is 1, and the list slots keep whatever
-                    // they showed before.
+                    // With no guild data the page count is 1, and the list slots are hidden and
+                    // cleared.
                     m_iTotalPage = 1;
+                    for (int iListIndex = 0; iListIndex < uiBehaviour.m_List_Team.Count; ++iListIndex)
+                    {
+                        IXUIListItem iXUIListItem = uiBehaviour.m_List_Team.GetItemByIndex(iListIndex);
+                        iXUIListItem.SetVisible(false);
+                        iXUIListItem.Clear();
+                    }
                 }
             }
             // Shows a one-based current page over the total, for example "2/3" on page index 1 of
