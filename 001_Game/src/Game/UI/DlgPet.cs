@@ -19,6 +19,7 @@ namespace Game.UI
         private uint m_uModelLoadId = 0;
         private string m_strTempMeshName = string.Empty;
         private GameObject m_goModel = null;
+        private PetData m_AbandonPet;
         public override string fileName
         {
             get
@@ -56,6 +57,7 @@ namespace Game.UI
             m_pkBehaviour.m_Label_Lv.SetText(string.Empty);
             m_pkBehaviour.m_Label_IntensifyLev.SetText(string.Empty);
             m_pkBehaviour.m_ProgressBar_EXP.value = 0;
+            m_pkBehaviour.m_Label_EXP.SetText(string.Empty);
             m_pkBehaviour.m_Label_Nature.SetText(string.Empty);
             m_pkBehaviour.m_Label_Quality.SetText(string.Empty);
             m_pkBehaviour.m_Label_Growth.SetText(string.Empty);
@@ -332,6 +334,7 @@ namespace Game.UI
             PetData petData = PetManager.Instance().PetGetCur();
             if (null != petData)
             {
+                m_AbandonPet = petData;
                 var kStr = string.Format(TextLocalizer.Instance().Localize(StringTable.AbandonPetFormat()), petData.petDisplayName, petData.petLevel, petData.petIntensifyLevel, petData.petKnackLevel);
                 DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.
 
@@ -342,11 +345,13 @@ namespace Game.UI
 
         void _OnAbandonPetConfirm(Dlg_MessageBox.MessageBoxReturn ret, System.Object param)
         {
-            if (ret == Dlg_MessageBox.MessageBoxReturn.RetOk)
+            PetData petData = m_AbandonPet;
+            m_AbandonPet = null;
+            if (ret == Dlg_MessageBox.MessageBoxReturn.RetOk && null != petData)
             {
-                // The current pet is read again when the dialog is confirmed, so the release goes
-                // to whichever pet is current at that moment.
-                PetManager.Instance().PetSendAbandon(PetManager.Instance().PetGetCur().petDBID);
+                // The pet named in the prompt is kept from the click, so the release targets
+                // that pet even if the current pet changes meanwhile.
+                PetManager.Instance().PetSendAbandon(petData.petDBID);
             }
         }
 
