@@ -16,6 +16,8 @@ namespace Game.UI
         private const int AptitudeScale = 200;
         private const int AptitudeThreshold = 6000;
 
+        private PetData m_AbandonPet;
+
         public override string fileName
         {
             get
@@ -169,6 +171,7 @@ namespace Game.UI
             PetData petData = PetManager.Instance().PetGetCur();
             if (null != petData)
             {
+                m_AbandonPet = petData;
                 var kStr = string.Format(TextLocalizer.Instance().Localize(StringTable.AbandonPetFormat()), petData.petDisplayName, petData.petLevel, petData.petIntensifyLevel, petData.petKnackLevel);
                 DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.
 
@@ -179,11 +182,13 @@ namespace Game.UI
 
         void _OnAbandonPetConfirm(Dlg_MessageBox.MessageBoxReturn ret, System.Object param)
         {
-            if (ret == Dlg_MessageBox.MessageBoxReturn.RetOk)
+            PetData petData = m_AbandonPet;
+            m_AbandonPet = null;
+            if (ret == Dlg_MessageBox.MessageBoxReturn.RetOk && null != petData)
             {
-                // The current pet is read again at confirmation time, so the release targets
-                // whichever pet is current then.
-                PetManager.Instance().PetSendAbandon(PetManager.Instance().PetGetCur().petDBID);
+                // The pet named in the prompt is kept from the click, so the release targets
+                // that pet even if the current pet changes meanwhile.
+                PetManager.Instance().PetSendAbandon(petData.petDBID);
             }
         }
     }
