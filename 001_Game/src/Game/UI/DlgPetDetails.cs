@@ -54,6 +54,10 @@ namespace Game.UI
             {
                 uiBehaviour.m_Label_GetTip.SetText(DataCollection.Desc);
             }
+            else
+            {
+                uiBehaviour.m_Label_GetTip.SetText(string.Empty);
+            }
 
             string relationship = string.Empty;
             // Relations are joined with a blank line between them, so two relations give "A\n\nB";
