@@ -496,8 +496,8 @@ namespace Game.UI
         /// <summary>
         /// Opens the source panel for the equipment itself. The info panel goes left, the source
         /// panel right, and the Equip button replaces the source button. The dungeons come from
-        /// Item1Produce in the equipment's synthesis row. Without a row, the list keeps its
-        /// previous contents.
+        /// Item1Produce in the equipment's synthesis row. Without a row, the list is shown
+        /// empty.
         /// </summary>
         public bool OnClickButtonWay(IXUIButton iXUIButton)
         {
@@ -511,10 +511,7 @@ namespace Game.UI
             uiBehaviour.m_Button_PetEquip.gameObject.SetActive(true);
             uiBehaviour.m_Button_Way.gameObject.SetActive(false);
             var data = DataPetsynthesisManager.Instance.GetDataByID(m_EquipItem.Base.ID);
-            if (data != null)
-            {
-                SetEquipWayInfo(m_EquipItem.Base.ID, data.Item1Produce);
-            }
+            SetEquipWayInfo(m_EquipItem.Base.ID, data != null ? data.Item1Produce : new List<int>());
             return true;
         }
         
