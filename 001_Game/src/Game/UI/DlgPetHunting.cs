@@ -68,6 +68,10 @@ namespace Game.UI
                         listItem.SetIconTexture(itemdata.Base.IconFile);
                         listItem.SetText("Label_Num1", LootData.m_dwItemNum.ToString());
                     }
+                    else
+                    {
+                        listItem.gameObject.SetActive(false);
+                    }
                 }
                 else
                 {
