@@ -310,6 +310,12 @@ namespace Game.UI
                     // next step.
                     ixuilistItem.Data = upgradeInfo.GetRequiredLevel();
                 }
+                else
+                {
+                    ixuilistItem.SetText(StringTable.Soul1CostLabel(), StringTable.ResourceString8());
+                    ixuilistItem.SetText(StringTable.Soul1RequireLabel(), StringTable.ResourceString8());
+                    ixuilistItem.Data = null;
+                }
             }
             ixuilistItem = list.GetItemByIndex(1);
             if (ixuilistItem != null)
@@ -356,6 +362,12 @@ namespace Game.UI
                     }
                     ixuilistItem.Data = upgradeInfo.GetRequiredLevel();
                 }
+                else
+                {
+                    ixuilistItem.SetText(StringTable.Soul2CostLabel(), StringTable.ResourceString8());
+                    ixuilistItem.SetText(StringTable.Soul2RequireLabel(), StringTable.ResourceString8());
+                    ixuilistItem.Data = null;
+                }
             }
             ixuilistItem = list.GetItemByIndex(2);
             if (ixuilistItem != null)
@@ -399,6 +411,12 @@ namespace Game.UI
                         ixuilistItem.SetText(StringTable.Soul3RequireLabel(), StringTable.ResourceString8());
                     }
                     ixuilistItem.Data = upgradeInfo.GetRequiredLevel();
+                }
+                else
+                {
+                    ixuilistItem.SetText(StringTable.Soul3CostLabel(), StringTable.ResourceString8());
+                    ixuilistItem.SetText(StringTable.Soul3RequireLabel(), StringTable.ResourceString8());
+                    ixuilistItem.Data = null;
                 }
             }
             ixuilistItem = list.GetItemByIndex(3);
@@ -444,6 +462,12 @@ namespace Game.UI
                     }
                     ixuilistItem.Data = upgradeInfo.GetRequiredLevel();
                 }
+                else
+                {
+                    ixuilistItem.SetText(StringTable.Soul4CostLabel(), StringTable.ResourceString8());
+                    ixuilistItem.SetText(StringTable.Soul4RequireLabel(), StringTable.ResourceString8());
+                    ixuilistItem.Data = null;
+                }
             }
         }
 
@@ -457,6 +481,7 @@ namespace Game.UI
             base.GetBehaviour().m_Label_Power.SetText(StringTable.ResourceString8());
             base.GetBehaviour().m_Button_IntegrateTrans.SetVisible(false);
             base.GetBehaviour().m_Button_Integrate.SetVisible(false);
+            base.GetBehaviour().m_Button_IntegrateCancel.SetVisible(false);
             IXUIListItem ixuilistItem = null;
             ixuilistItem = base.GetBehaviour().m_List_Soul.GetItemByIndex(0);
             if (ixuilistItem != null)
