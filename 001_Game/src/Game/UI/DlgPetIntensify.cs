@@ -83,6 +83,7 @@ namespace Game.UI
             base.c().m_Label_FloorNum.SetText(StringTable.ResourceString8());
             base.c().m_Label_FloorCost_Material.SetText(StringTable.ResourceString8());
             base.c().m_Label_Failure.SetText(StringTable.ResourceString8());
+            base.c().m_Label_Strength.SetText(StringTable.ResourceString8());
             base.c().m_Checkbox_Seal5.SetVisible(false);
             base.c().m_Checkbox_Seal10.SetVisible(false);
             base.c().m_Checkbox_Seal15.SetVisible(false);
