@@ -59,6 +59,7 @@ namespace Game.UI
                 name = item.Base.ItemName;
             }
             uiBehaviour.m_Label_Free.SetText(string.Format(LocalString.Instance.Get("PetNew_FreeRecycle_Info"), data.ReturnMoney, data.ReturnGold, data.ReturnItemNum ,name));
+            name = string.Empty;
             item = ItemManager.Instance.GetItem(data.PayReturnId);
             if (null != item)
             {
