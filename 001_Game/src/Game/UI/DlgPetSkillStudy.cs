@@ -29,8 +29,9 @@ namespace Game.UI
         /// </summary>
         private const int MaxNumPerPage = 8;
         /// <summary>
-        /// Zero-based page being shown. Only the arrow handlers change it, and OnShow does not
-        /// reset it, so reopening the dialog shows the same page.
+        /// Zero-based page being shown. The arrow handlers change it and OnRefresh pulls it back to
+        /// the last page when the books shrink; OnShow does not reset it, so reopening the dialog
+        /// shows the same page.
         /// </summary>
         private int m_curPage = 0;
         /// <summary>
@@ -64,6 +65,14 @@ namespace Game.UI
             {
                 Reset();
                 return;
+            }
+
+            // Ceiling of count over eight: 17 books give 16 / 8 + 1 = 3 pages, and 0 books give 0
+            // + 1 = 1, because integer division truncates toward zero.
+            m_sumPage = (items.Count - 1) / MaxNumPerPage + 1;
+            if (m_curPage > m_sumPage - 1)
+            {
+                m_curPage = m_sumPage - 1;
             }
 
             int index = m_curPage * MaxNumPerPage;
@@ -118,9 +127,6 @@ namespace Game.UI
                 }
             }
 
-            // Ceiling of count over eight: 17 books give 16 / 8 + 1 = 3 pages, and 0 books give 0
-            // + 1 = 1, because integer division truncates toward zero.
-            m_sumPage = (items.Count - 1) / MaxNumPerPage + 1;
             ShowDpad().m_Label_Page.SetText(string.Format(TextLocalizer.Instance().GetString(StringTable.CachedString2252()), m_curPage + 1, m_sumPage));
 
             // The arrows hide at the ends: page 0 has no left arrow and the last page has no right
