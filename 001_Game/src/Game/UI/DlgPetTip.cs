@@ -47,8 +47,8 @@ namespace Game.UI
         private int m_Index = 0;
 
         /// <summary>
-        /// Skill name and tip shown by the skill button; they are filled in by RefreshPetAttrInfo
-        /// only when a skill is found.
+        /// Skill name and tip shown by the skill button; RefreshPetAttrInfo fills them in when a
+        /// skill is found and clears them otherwise.
         /// </summary>
         private string m_SkillName = string.Empty;
         private string m_SkillTip = string.Empty;
@@ -210,6 +210,11 @@ namespace Game.UI
                 uiBehaviour.m_Label_SkillLevel.SetText(string.Format("Lv {0}", dataPetQuality.SkillLevel));
                 m_SkillName = skill.Data.SkillName;
                 m_SkillTip = data.SkillTip;
+            }
+            else
+            {
+                m_SkillName = string.Empty;
+                m_SkillTip = string.Empty;
             }
 
             // 战力等级
