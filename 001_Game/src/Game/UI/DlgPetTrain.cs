@@ -105,9 +105,8 @@ namespace Game.UI
                 if (DMGoal != null)
                 {
                     string lockTips = DMGoal.MonsterName;
-                    // The lock check looks up the entry whose boss index equals i + 1, so position
-                    // 0 is checked against boss index 1, position 1 against index 2, and so on.
-                    if (!IsHuntBossUnLock(i + 1))
+                    // The lock check looks up the entry by the boss index of the row at position i.
+                    if (!IsHuntBossUnLock(m_PetHuntInfo.m_oVecPetBossList[i].m_btBossIndex))
                     {
                         lockTips += "\n" + LocalString.Instance.Get("PetNew_Hunting_Locked");
                     };
