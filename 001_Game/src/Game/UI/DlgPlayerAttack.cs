@@ -116,6 +116,10 @@ namespace Game.UI
         //-应用按钮
         private bool OnButtonApplyClick(IXUIButton uiButton)
         {
+            if (!AllInputsParse())
+            {
+                return true;
+            }
             string input = uiBehaviour.m_Input_04.GetText();
             if (string.IsNullOrEmpty(input) || input == "")
             {
@@ -239,6 +243,29 @@ namespace Game.UI
                     return true;
                 }
                 this.m_AnimationParam[CurrentPageNumber * 5 + 4].endAttack = (float)System.Convert.ToDouble(input);
+            }
+            return true;
+        }
+
+        private bool AllInputsParse()
+        {
+            return IsNumberOrEmpty(uiBehaviour.m_Input_04.GetText(), uiBehaviour.m_Input_05.GetText())
+                && (m_ActionNames[0] == "" || IsNumberOrEmpty(uiBehaviour.m_Input_01.GetText(), uiBehaviour.m_Input_02.GetText(), uiBehaviour.m_Input_03.GetText()))
+                && (m_ActionNames[1] == "" || IsNumberOrEmpty(uiBehaviour.m_Input_06.GetText(), uiBehaviour.m_Input_07.GetText(), uiBehaviour.m_Input_08.GetText()))
+                && (m_ActionNames[2] == "" || IsNumberOrEmpty(uiBehaviour.m_Input_11.GetText(), uiBehaviour.m_Input_12.GetText(), uiBehaviour.m_Input_13.GetText()))
+                && (m_ActionNames[3] == "" || IsNumberOrEmpty(uiBehaviour.m_Input_16.GetText(), uiBehaviour.m_Input_17.GetText(), uiBehaviour.m_Input_18.GetText()))
+                && (m_ActionNames[4] == "" || IsNumberOrEmpty(uiBehaviour.m_Input_21.GetText(), uiBehaviour.m_Input_22.GetText(), uiBehaviour.m_Input_23.GetText()));
+        }
+
+        private static bool IsNumberOrEmpty(params string[] texts)
+        {
+            double value;
+            foreach (string text in texts)
+            {
+                if (!string.IsNullOrEmpty(text) && !double.TryParse(text, out value))
+                {
+                    return false;
+                }
             }
             return true;
         }
