@@ -172,8 +172,14 @@ namespace Game.UI
             // Spacing is the x distance between the first two list items and the centre is the
             // midpoint of items 2 and 3, so the list must hold at least four items; only this step
             // measures these values, and SetListTypeInfo reuses them.
-            m_fWidth = uiBehaviour.m_List_Type.GetItemByIndex(1).gameObject.transform.localPosition.x - uiBehaviour.m_List_Type.GetItemByIndex(0).gameObject.transform.localPosition.x;
-            m_fCenterX = (uiBehaviour.m_List_Type.GetItemByIndex(2).gameObject.transform.localPosition.x + uiBehaviour.m_List_Type.GetItemByIndex(3).gameObject.transform.localPosition.x) * 0.5f;
+            if (m_fWidth == 0)
+            {
+                m_fWidth = uiBehaviour.m_List_Type.GetItemByIndex(1).gameObject.transform.localPosition.x - uiBehaviour.m_List_Type.GetItemByIndex(0).gameObject.transform.localPosition.x;
+                m_fCenterX = (uiBehaviour.m_List_Type.GetItemByIndex(2).gameObject.transform.localPosition.x + uiBehaviour.m_List_Type.GetItemByIndex(3).gameObject.transform.localPosition.x) * 0.5f;
+            }
+            uiBehaviour.m_List_Type.gameObject.SetActive(true);
+            uiBehaviour.m_Button_Unite.gameObject.SetActive(true);
+            uiBehaviour.m_Button_Defensive.gameObject.SetActive(true);
 
             m_bPlunderOpened = true;
             m_fShowSearchTime = 0;
