@@ -133,6 +133,8 @@ namespace Game.UI
             m_bRecieveResult = false;
             m_AwardList.Clear();
             uiBehaviour.m_Group_Award.gameObject.SetActive(false);
+            uiBehaviour.m_Group_Plunder.gameObject.SetActive(true);
+            uiBehaviour.m_List_AwardItem.gameObject.SetActive(false);
             uiBehaviour.m_Button_Open.gameObject.SetActive(true);
             uiBehaviour.m_Open_Effect.gameObject.SetActive(true);
         }
@@ -213,8 +215,7 @@ namespace Game.UI
                     {
                         item.gameObject.SetActive(true);
                         Item tmpItem = ItemManager.Instance.GetItem(msg.m_oVecItemID[i]);
-                        // When the item ID is unknown, the slot keeps its earlier icon, quality
-                        // and data, and only the count is updated.
+                        // When the item ID is unknown, the slot is hidden.
                         if (tmpItem != null)
                         {
                             item.SetIconTexture(tmpItem.Base.IconFile);
@@ -224,6 +225,10 @@ namespace Game.UI
                             // manager, which shows the tip for the stored item.
                             item.DataType = 1;
                             item.Data = tmpItem;
+                        }
+                        else
+                        {
+                            item.gameObject.SetActive(false);
                         }
 
                         item.SetText("Label_Num", msg.m_oVecItemNum[i].ToString());
