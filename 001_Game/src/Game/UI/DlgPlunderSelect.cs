@@ -100,10 +100,11 @@ namespace Game.UI
         {
             string zonename = ServerConfig.Instance.GetServerNameFromZoneID((int)MsgHandler.Instance.m_iServerID);
             ClientTreasureDefenser defenser = Plunder.Instance.GetTreasureDefenserByIndex(m_PlunderData.m_oVecDefenser, 0);
+            uiBehaviour.m_Button_Plunder.gameObject.SetActive(false);
+            uiBehaviour.m_Group_Remove.gameObject.SetActive(true);
             if (defenser != null)
             {
-                uiBehaviour.m_Button_Plunder.gameObject.SetActive(false);
-                uiBehaviour.m_Group_Remove.gameObject.SetActive(true);
+                uiBehaviour.m_Group_Select01.gameObject.SetActive(true);
                 uiBehaviour.m_Button_Remove01.gameObject.SetActive(false);
                 uiBehaviour.m_Label_Name01.SetText(Define.GetStringFromOctets(defenser.m_strName));
                 uiBehaviour.m_Label_Level01.SetText(string.Format("Lv {0}", defenser.m_dwLevel));
@@ -112,6 +113,10 @@ namespace Game.UI
                 uiBehaviour.m_Text_Head01.SetTexture(Define.PlayerHead[defenser.m_dwProfession]);
                 uiBehaviour.m_Label_Power01.SetText(defenser.m_dwPower.ToString());
                 uiBehaviour.m_Label_Server01.SetText(zonename);
+            }
+            else
+            {
+                uiBehaviour.m_Group_Select01.gameObject.SetActive(false);
             }
 
             defenser = Plunder.Instance.GetTreasureDefenserByIndex(m_PlunderData.m_oVecDefenser, 1);
