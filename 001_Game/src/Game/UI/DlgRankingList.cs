@@ -191,6 +191,7 @@ namespace Game.UI
             base.ShowDpad().m_List_Profession.Clear();
             base.ShowDpad().m_List_Ciyuan.Clear();
             base.ShowDpad().m_List_Ship.Clear();
+            select = null;
         }
         #endregion
 
