@@ -83,7 +83,7 @@ namespace Game.UI
 						// hidden. Each filled slot stores DataType 1 with the Item as its Data.
 						IXUIListItem list_item0 = item.Lists[0].GetItemByIndex(0);
 						Item item1 = ItemManager.Instance.GetItem(data.ItemID1);
-						if(item1 != null && list_item0 != null)
+						if(item1 != null && list_item0 != null && !string.IsNullOrEmpty(item1.Base.IconFile))
 						{
 							if(!string.IsNullOrEmpty(item1.Base.IconFile))
 							{
@@ -103,7 +103,7 @@ namespace Game.UI
 						IXUIListItem list_item1 = item.Lists[0].GetItemByIndex(1);
 						Item item2 = ItemManager.Instance.GetItem(data.ItemID2);
 						
-						if(item2 != null && list_item1 != null)
+						if(item2 != null && list_item1 != null && !string.IsNullOrEmpty(item2.Base.IconFile))
 						{
 							if(!string.IsNullOrEmpty(item2.Base.IconFile))
 							{
@@ -122,7 +122,7 @@ namespace Game.UI
 						
 						IXUIListItem list_item2 = item.Lists[0].GetItemByIndex(2);
 						Item item3 = ItemManager.Instance.GetItem(data.ItemID3);
-						if(item3 != null && list_item2 != null)
+						if(item3 != null && list_item2 != null && !string.IsNullOrEmpty(item3.Base.IconFile))
 						{
 							if(!string.IsNullOrEmpty(item3.Base.IconFile))
 							{
@@ -141,7 +141,7 @@ namespace Game.UI
 						
 						IXUIListItem list_item3 = item.Lists[0].GetItemByIndex(3);
 						Item item4 = ItemManager.Instance.GetItem(data.ItemID4);
-						if(item4 != null && list_item3 != null)
+						if(item4 != null && list_item3 != null && !string.IsNullOrEmpty(item4.Base.IconFile))
 						{
 							if(!string.IsNullOrEmpty(item4.Base.IconFile))
 							{
