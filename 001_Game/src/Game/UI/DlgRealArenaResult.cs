@@ -94,7 +94,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    // A bet gain of zero leaves the bet widgets as they were, so only a positive
+                    // A bet gain of zero hides the bet widgets, so only a positive
                     // gain is shown with a plus sign.
                     if (m_BetCount != 0)
                     {
@@ -103,6 +103,12 @@ namespace Game.UI
                         uiBehaviour.m_Label_GetMoney.SetText("+" + m_BetCount.ToString());
                         uiBehaviour.m_Label_GetMoney1.SetVisible(true);
                         uiBehaviour.m_Label_GetMoney1.SetText(LocalString.Instance.Get("OnlineArena_Result_GetBet"));
+                    }
+                    else
+                    {
+                        uiBehaviour.m_Label_GetMoney.SetVisible(false);
+                        uiBehaviour.m_Label_GetMoney1.SetVisible(false);
+                        uiBehaviour.m_Sprite.SetVisible(false);
                     }
                 }
 
