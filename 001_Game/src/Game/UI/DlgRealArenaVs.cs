@@ -90,6 +90,7 @@ namespace Game.UI
 
         protected override void OnShow()
         {
+            uiBehaviour.m_Label_Matching.SetText(LocalString.Instance.Get("OnlineArena_Matching"));
             Refresh();
         }
         protected override void RefreshImplement()
