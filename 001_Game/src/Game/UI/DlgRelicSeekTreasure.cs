@@ -368,6 +368,7 @@ namespace Game.UI
                 if (dataGate.ClearMoney != 0)
                 {
                     itemData = uiBehaviour.m_List_AwardItem.GetItemByIndex(iIndex);
+                    itemData.gameObject.SetActive(true);
 
                     item = ItemManager.Instance.GetItem(Define.MoneyItemID);
                     if (item != null)
@@ -385,6 +386,7 @@ namespace Game.UI
                 if (dataGate.ClearGold != 0)
                 {
                     itemData = uiBehaviour.m_List_AwardItem.GetItemByIndex(iIndex);
+                    itemData.gameObject.SetActive(true);
 
                     item = ItemManager.Instance.GetItem(Define.DiamondItemID);
                     if (item != null)
@@ -402,6 +404,7 @@ namespace Game.UI
                 if (dataGate.ClearExp != 0)
                 {
                     itemData = uiBehaviour.m_List_AwardItem.GetItemByIndex(iIndex);
+                    itemData.gameObject.SetActive(true);
 
                     item = ItemManager.Instance.GetItem(Define.ExpItemID);
                     if (item != null)
@@ -431,6 +434,7 @@ namespace Game.UI
                             if (item != null && iIndex < uiBehaviour.m_List_AwardItem.Count)
                             {
                                 itemData = uiBehaviour.m_List_AwardItem.GetItemByIndex(iIndex);
+                                itemData.gameObject.SetActive(true);
 
                                 itemData.SetIconTexture(item.Base.IconFile);
                                 itemData.SetQuality(item.Base.Quality);
@@ -719,6 +723,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
+            // In the shared confirm-box layout Button_NoSend is the confirm button and Button_Send the
+            // cancel one, as in DlgHolyMain, DlgEquipConfirmBox and DlgDevilPetConfirmBox.
             uiBehaviour.m_Button_NoSend.RegisterClickEventHandler(OnClickButtonOK);
             uiBehaviour.m_Button_Send.RegisterClickEventHandler(OnClickButtonCancel);
         }
