@@ -28,6 +28,9 @@ namespace Game.UI
         /// </summary>
         private float m_fLeftTime;
         private float m_fUpSpeed = 1f;
+        private bool m_bMessage1PosSaved;
+        private Vector3 m_Message1StartPos;
+        private Vector3 m_Message2StartPos;
         private bool m_bGuildTeam;
         private bool m_bSuccess;
         private int m_EctypeID;
@@ -137,13 +140,20 @@ namespace Game.UI
                 // For guild teams, the guild message takes the basic message's starting spot,
                 // because the basic one slides up out of the way. Otherwise the basic message
                 // moves to the guild message's position.
+                if (!this.m_bMessage1PosSaved)
+                {
+                    this.m_Message1StartPos = base.uiBehaviour.m_Message1.gameObject.transform.localPosition;
+                    this.m_Message2StartPos = base.uiBehaviour.m_Message2.gameObject.transform.localPosition;
+                    this.m_bMessage1PosSaved = true;
+                }
                 if (this.m_bGuildTeam)
                 {
+                    base.uiBehaviour.m_Message1.gameObject.transform.localPosition = this.m_Message1StartPos;
                     base.uiBehaviour.m_Message2.gameObject.transform.localPosition = base.uiBehaviour.m_Message1.gameObject.transform.localPosition;
                 }
                 else
                 {
-                    base.uiBehaviour.m_Message1.gameObject.transform.localPosition = base.uiBehaviour.m_Message2.gameObject.transform.localPosition;
+                    base.uiBehaviour.m_Message1.gameObject.transform.localPosition = this.m_Message2StartPos;
                 }
                 // Example: if both scales come to 10, the speed is (10 + 10) * 1.2 + 30 = 54 units
                 // per second. Update slides the message only while the timer is between 4 and 3,
