@@ -75,7 +75,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            behaviour.m_ImageButton_Perfect.RegisterClickEventHandler(OnBtnNormalClick);
+            behaviour.m_ImageButton_Perfect.RegisterClickEventHandler(OnBtnPerfectClick);
         }
 
         bool OnBtnPerfectClick(IXUIButton button)
