@@ -79,7 +79,10 @@ namespace Game.UI
         protected override void InitializeRound()
         {
             m_bRefresh = true;
-            m_State = RichState.Idle;
+            if (m_State != RichState.Rolling && m_State != RichState.Moving)
+            {
+                m_State = RichState.Idle;
+            }
             Show();
         }
 
