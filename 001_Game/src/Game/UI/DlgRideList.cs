@@ -60,6 +60,8 @@ namespace Game.UI
         
         private List<RideEntity> m_RideEntityList = new List<RideEntity>();
 
+        private Dictionary<int, Vector3> m_PicBaseScale = new Dictionary<int, Vector3>();
+
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
@@ -96,8 +98,13 @@ namespace Game.UI
 				return;
 			}
 
+            // A refresh while shown (the ride frame shows its list tab again) starts from an empty
+            // list, so slot offsets index this refresh's entities and earlier models are destroyed.
+            ReleaseRideObject();
             for (int i = 0; i < RidePageSize; ++i)
             {
+                RideEntity entity = new RideEntity();
+                m_RideEntityList.Add(entity);
                 IXUIListItem item = base.ShowDpad().m_List_Ride.GetItemByIndex(i);
 
                 if (item != null)
@@ -129,8 +136,6 @@ namespace Game.UI
                     if (pData != null)
                     {
                         item.Data = pData;
-                        RideEntity entity = new RideEntity();
-                        m_RideEntityList.Add(entity);
                         entity.Ride = pData;
                         // The callback is kept on the entity so that the same delegate instance
                         // can be handed to ReleasePreload later.
@@ -241,6 +246,7 @@ namespace Game.UI
             {
                 return;
             }
+            m_RideEntityList[offset].Model = goOwnerRideRef;
 
             IXUIPicture handle = UpdateRideObject(offset);
             if (handle != null)
@@ -261,7 +267,12 @@ namespace Game.UI
                 handle.gameObject.transform.localEulerAngles = scaleAngle;
 
                 float fratio = (m_RideEntityList[offset].Ride.GetDisplayScale() > 0f ? m_RideEntityList[offset].Ride.GetDisplayScale() : 1f);
-                Vector3 vOldScale = handle.gameObject.transform.localScale;
+                Vector3 vOldScale;
+                if (!m_PicBaseScale.TryGetValue(offset, out vOldScale))
+                {
+                    vOldScale = handle.gameObject.transform.localScale;
+                    m_PicBaseScale[offset] = vOldScale;
+                }
                 handle.gameObject.transform.localScale = new Vector3(vOldScale.x * fratio, vOldScale.y * fratio, 1f);
             }
             LocalPlayer.ActiveLayer(goOwnerRideRef);
