@@ -142,8 +142,9 @@ namespace Game.UI
                     }
                 }
             }
-            // This is skipped when the repository returns no areas, so mAreaId and the detail
-            // panel keep their previous values.
+            // This is skipped when the repository returns no areas, so mAreaId stays unset and the
+            // detail panel keeps its previous values.
+            this.mAreaId = -1;
             if (base.behaviour.m_List_Map.Count > 0 && list.Count > 0)
             {
                 if (selectedItem != null && selectedItem.Data is ExplorationArea)
@@ -190,14 +191,15 @@ namespace Game.UI
             this.UpdateSubMapAttrState();
         }
         /// <summary>
-        /// The award table needs at least five ids. With fewer, the list keeps the previous area's
-        /// awards. Each cost shows the fixed leading id, then one of entries 0 to 2, then the
+        /// The award table needs at least five ids. With fewer, the list is left empty. Each cost
+        /// shows the fixed leading id, then one of entries 0 to 2, then the
         /// shared entries 3 and 4. Margin.First shows all five area ids.
         /// </summary>
         private void InitAwardList()
         {
             if (this.mAreaCoordinateData == null || this.mAreaCoordinateData.GetAwardIds().Length < 5)
             {
+                base.behaviour.m_List_Award.Clear();
                 return;
             }
             int[] awardIds = new int[0];
@@ -263,11 +265,14 @@ namespace Game.UI
         /// <summary>
         /// Each requirement counts only for the cost that matches it (or the default cost).
         /// Otherwise it is shown and stored as 0, which lets UpdateSubMapAttrState pass that stat.
-        /// Keys other than 1 to 3 are ignored and leave their _needAttr field at its old value.
+        /// Keys other than 1 to 3 are ignored. A stat the area does not list is stored as 0.
         /// </summary>
         private void UpdateSubMapNeedAttr()
         {
             base.behaviour.m_List_Label_Request.Clear();
+            this._needAttr1 = 0;
+            this._needAttr2 = 0;
+            this._needAttr3 = 0;
             int[] keys = this.mAreaCoordinateData.GetAttrKeys();
             int[] values = this.mAreaCoordinateData.GetAttrValues();
             // Assumes GetAttrValues is at least as long as GetAttrKeys. If it is shorter, indexing
