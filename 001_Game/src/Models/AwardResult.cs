@@ -32,6 +32,6 @@ namespace Models
     public class AwardItem
     {
         public uint dockShipId;
-        public byte exp;
+        public int exp;
     }
 }
