@@ -57,7 +57,7 @@ namespace Game.UI
                 entry.times = reward.m_btEventTimes;
                 AwardItem ship = new AwardItem();
                 ship.dockShipId = reward.m_btShipId;
-                ship.exp = (byte)reward.m_uiExp;
+                ship.exp = (int)reward.m_uiExp;
                 entry.presents.Add(ship);
                 result.m_proc.Add(entry);
             }
@@ -399,9 +399,8 @@ namespace Game.UI
             }
 
             // Experience is summed per ship across all three entries so that each ship shows one
-            // row. The values are bytes, so a sum above 255 wraps. For example, 200 + 100 shows
-            // 44.
-            Dictionary<uint, byte> tempDict = new Dictionary<uint, byte>();
+            // row.
+            Dictionary<uint, int> tempDict = new Dictionary<uint, int>();
             foreach (AwardItem itor in findAward.presents)
             {
                 if (tempDict.ContainsKey(itor.dockShipId))
@@ -444,7 +443,7 @@ namespace Game.UI
                 }
             }
 
-            foreach (KeyValuePair<uint, byte> itor in tempDict)
+            foreach (KeyValuePair<uint, int> itor in tempDict)
             {
                 ItemData tempGameShip = Catalog.ItemManager.Instance().Find(itor.Key);
                 if (tempGameShip != null)
