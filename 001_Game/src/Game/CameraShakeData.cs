@@ -1,5 +1,6 @@
 using System;
 using System.Security;
+using System.Globalization;
 
 namespace Game
 {
@@ -39,16 +40,16 @@ namespace Game
                         if (Enum.TryParse(child.Text, true, out type))
                             Type = type;
                         break;
-                    case "Life": Life = Convert.ToSingle(child.Text); break;
-                    case "StartDelay": StartDelay = Convert.ToSingle(child.Text); break;
-                    case "Frequency": Frequency = Convert.ToSingle(child.Text); break;
-                    case "FrequencyKeepDuration": FrequencyKeepDuration = Convert.ToSingle(child.Text); break;
-                    case "FrequencyAttenuation": FrequencyAttenuation = Convert.ToSingle(child.Text); break;
-                    case "MinAmplitude": MinAmplitude = Convert.ToSingle(child.Text); break;
-                    case "MaxAmplitude": MaxAmplitude = Convert.ToSingle(child.Text); break;
-                    case "AmplitudeAttenuation": AmplitudeAttenuation = Convert.ToSingle(child.Text); break;
-                    case "MinRange": MinRange = Convert.ToSingle(child.Text); break;
-                    case "MaxRange": MaxRange = Convert.ToSingle(child.Text); break;
+                    case "Life": Life = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "StartDelay": StartDelay = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "Frequency": Frequency = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "FrequencyKeepDuration": FrequencyKeepDuration = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "FrequencyAttenuation": FrequencyAttenuation = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "MinAmplitude": MinAmplitude = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "MaxAmplitude": MaxAmplitude = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "AmplitudeAttenuation": AmplitudeAttenuation = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "MinRange": MinRange = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
+                    case "MaxRange": MaxRange = Convert.ToSingle(child.Text, CultureInfo.InvariantCulture); break;
                 }
             }
             return Type != CameraShakeType.None && Life > 0;
