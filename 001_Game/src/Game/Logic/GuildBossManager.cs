@@ -313,7 +313,7 @@ namespace Game.Logic
             // 以服务器返回为准，服务器保存的玩家状态和血量
             // 有掉血的情况，客户端先更新了血量
             // 需要以服务器为准需要重置
-            if (PlayerRole.Instance.Hp > msg.m_dwRoleHP)
+            if (PlayerRole.Instance.Hp > msg.m_dwRoleHP || PlayerRole.Instance.IsDead())
             {
                 PlayerRole.Instance.Hp = msg.m_dwRoleHP;
             }
