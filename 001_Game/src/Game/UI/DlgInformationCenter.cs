@@ -720,7 +720,7 @@ namespace Game.UI
                         {
                             byte bPost = gi.m_btPost;
                             DataGuildauthority dga = DataGuildauthorityManager.Instance.GetDataByPostID(bPost);
-                            if (dga.CanApproval == 1)
+                            if (dga != null && dga.CanApproval == 1)
                             {
                                 Game.Logic.RoleGuild.Instance.SendReqForGuildApplyRecord();
                             }
