@@ -144,6 +144,8 @@ namespace Game.Tests
             Assert.False(DlgEctypeEntry.singleton.IsVisible());
             m_Out.WriteLine(InWorld.Run("show"));
             InWorld.Run("click DlgActivityConfirmBox m_Button_Solo");
+            // The trial's room (2011) spawns its first step's two monsters (roomstep.csv) while its clock runs.
+            Assert.True(InWorld.Pump(() => CharacterManager.Instance.GetActiveMonsterCountByCsvId(2001) == 2, 2000));
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgEctypePattern 2000"));
             Assert.Equal(EctypeType.TimeLimit, SingleEctype.Instance.m_EctypeType);
             m_Out.WriteLine(InWorld.Run("show"));
