@@ -152,9 +152,9 @@ namespace Game.UI
             // All derived lists must be emptied because BuildDetails only appends.
             ClearList();
 
-            // The caller's list is kept by reference, not copied. ClearList on the next open or on
-            // close empties the caller's list as well.
-            m_ShipExplorationInfo = ShipExplorationInfo;
+            // The caller's list is copied, so ClearList on the next open or on close empties only
+            // the dialog's own copy.
+            m_ShipExplorationInfo = new List<ExplorationEntry>(ShipExplorationInfo);
 
             m_OpenType = eType;
             //移动速度，电子罗盘，探测强度
@@ -432,8 +432,7 @@ namespace Game.UI
                     }
                 case eOpenType.Confirm:
                     {
-                        // The OK button is shown only in this trade state. Otherwise it keeps
-                        // whatever visibility an earlier open left it with.
+                        // The OK button is shown only in this trade state. Otherwise it is hidden.
                         if (ShipManager.Instance().GetTradeState() == Rating.Second)
                         {
                             uiBehaviour.m_Button_OK.SetVisible(true);
@@ -441,6 +440,10 @@ namespace Game.UI
                             // Handlers are re-registered on every refresh, so each open type
                             // points the button at its own action.
                             uiBehaviour.m_Button_OK.RegisterClickEventHandler(OnOKButtonClick);
+                        }
+                        else
+                        {
+                            uiBehaviour.m_Button_OK.SetVisible(false);
                         }
                         break;
                     }
@@ -495,12 +498,12 @@ namespace Game.UI
         /// <returns></returns>
         private bool OnCheckBoxCheck(IXUICheckBox iChecked)
         {
-            // The page index is not reset when the view is toggled. Switching to a shorter list
-            // can leave m_page past its last page, and GetCurPageAttribute then returns an empty
-            // page.
+            // The page index is reset when the view is toggled, so it never points past the last
+            // page of the shorter list.
             m_IsDetailOn = iChecked.bChecked;
+            m_page = 0;
 
-            iChecked.SetCaption(NetworkManager.Instance().GetText(StringTable.ShowBasicAttributeKey()));
+            iChecked.SetCaption(NetworkManager.Instance().GetText(m_IsDetailOn ? StringTable.ShowDetailAttributeKey() : StringTable.ShowBasicAttributeKey()));
 
             _Update();
 
