@@ -107,6 +107,10 @@ namespace Game.UI
 			}
 			this.masterShip = ship;
 			this.masterSpace = space;
+			if (this.currentPage > this.PageCount - 1)
+			{
+				this.currentPage = this.PageCount - 1;
+			}
 			base.SetVisible(true);
 		}
 
@@ -826,6 +830,10 @@ namespace Game.UI
 			{
 				if (base.cachedBehaviour.m_Checkbox_Mode.bChecked)
 				{
+					if (this.materialShip == null)
+					{
+						return;
+					}
 					ShipManager.GetInstance().RequestMergeSpaceShipExploration(this.masterShip, this.materialShip, this.currentMenu);
 					return;
 				}
