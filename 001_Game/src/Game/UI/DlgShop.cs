@@ -232,9 +232,9 @@ namespace Game.UI
 				bool noObject = model == null || model.F() == null;
 				if (!noObject)
 				{
-					// The model follows the dialog's visibility, in case the dialog was hidden
-					// while the model was loading.
-					model.F().SetActive(IsVisible());
+					// The model shows only while the dialog is visible on the preview tab (5), in
+					// case the dialog was hidden or the tab changed while the model was loading.
+					model.F().SetActive(IsVisible() && 5 == this.m_selectedType);
 					bool hasAnimation = model.e() != null;
 					if (hasAnimation)
 					{
@@ -527,7 +527,7 @@ namespace Game.UI
 					item.SetVisible(false);
 				}
 			}
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial.Refresh();
+			list.Refresh();
 		}
 		private void RefreshPage()
 		{
