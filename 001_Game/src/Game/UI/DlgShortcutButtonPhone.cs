@@ -65,11 +65,20 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
         }
 
         /// <summary>
-        /// Only records the ID. The 0.5 s Update timer picks it up on the next refresh.
+        /// Records the ID and shows the dialog, or redraws it when it is already shown.
         /// </summary>
         public void SetSlot(uint skillID)
         {
             m_Skill_Prompt_SkillID = skillID;
+
+            if (!this.IsVisible())
+            {
+                this.SetVisible(true);
+            }
+            else
+            {
+                Refresh();
+            }
         }
 
 
