@@ -322,6 +322,7 @@ namespace Game.UI
                 // GetNumKString.
                 listItem.Labels[0].SetText(string.Format(LocalString.Instance.Get("SIGNIN_WEEK_MONEY_AWARD"), money));
                 itemData = DataItemManager.Instance.GetDataByID(Game.Data.Define.MoneyItemID);
+                listItem.SetQuality(itemData.Quality);
                 listItem.SetIconTexture(itemData.IconFile);
                 listItem.Data = itemData;
                 index++;
