@@ -387,8 +387,8 @@ namespace Game.UI
             else if (exp != 0)
             {
 
-                listitem.Buttons[0].SetCaption(string.Format(LocalString.Instance.Get("SIGNIN_WEEK_MONEY_AWARD"), exp));
-                dataitem = DataItemManager.Instance.GetDataByID(Define.MoneyItemID);
+                listitem.Buttons[0].SetCaption(string.Format(LocalString.Instance.Get("SIGNIN_WEEK_EXP_AWARD"), exp));
+                dataitem = DataItemManager.Instance.GetDataByID(Define.ExpItemID);
             }
             else if (bandgold != 0)
             {
@@ -640,6 +640,7 @@ namespace Game.UI
                             if (null != wrapper)
                             {
                                 IXUIListItem item = GetAccAwardItem(accCount);
+                                item.gameObject.active = true;
                                 int signType = 0;
                                 int iDay2 = 0;
                                 long lexp = 0;
