@@ -1,8 +1,8 @@
 /*
  * Shows a one-line sweep message in one of two modes. In award mode the box can be closed once a
  * fixed delay has passed. In countdown mode Update hides the box by itself when the countdown runs
- * out. Both Show methods make the panel visible and store the text, and OnShow passes the text to
- * the label through Refresh. m_CountDownSeconds selects the mode: above zero means countdown, and
+ * out. Both Show methods make the panel visible, store the text and pass it to the label through
+ * Refresh. m_CountDownSeconds selects the mode: above zero means countdown, and
  * -1 means award mode.
  */
 using Game.UI.UICommon;
@@ -56,6 +56,7 @@ namespace Game.UI
             }
             m_CountDownSeconds = -1;
             MessageString = MessageString0;
+            Refresh();
             // m_fShowTime is an absolute game-time deadline: shown at time 10 with an interval of
             // 3, CanClose starts returning true after 13.
             m_fShowTime = UnityEngine.Time.time + fIntervalTime;
@@ -68,6 +69,7 @@ namespace Game.UI
                 SetVisible(true);
             }
             MessageString = MessageString0;
+            Refresh();
             // A count of zero or less leaves the box out of countdown mode, so Update never hides
             // it by itself.
             m_CountDownSeconds = CountDownSeconds;
