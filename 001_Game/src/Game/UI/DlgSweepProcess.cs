@@ -157,6 +157,11 @@ namespace Game.UI
                 uiBehaviour.m_Label_Present.SetText(gift.ToString());
             }            
 
+            if (m_RaidAwardList.Count == 0)
+            {
+                return;
+            }
+
             // The extra from the run is the server total minus the table base, e.g. m_dwMoney 1500
             // with basicMoney 1000 gives 500. It can be negative, and it is replaced below when
             // the item list carries a matching currency entry.
