@@ -145,7 +145,7 @@ namespace Game.UI
             // acceptable lists.
             TaskGroup group = TaskGroups[0];
             App.Tiles.ItemManager.TaskListType listType = ListTypes[ShowDpad().m_Task_Title_Hori.GetSelectedIndex()];
-            taskList = App.Tiles.ItemManager.Instance().GetTasks(group, listType);
+            taskList = App.Tiles.ItemManager.Instance().GetTasks(group, listType).FindAll(t => t != null);
             // For the loop group, the LoopExtra group's tasks of the same list type are appended,
             // skipping null entries, before sorting.
             if (group == TaskGroup.Loop)
