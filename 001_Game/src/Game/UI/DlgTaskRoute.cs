@@ -18,8 +18,8 @@ namespace Game.UI
     public class DlgTaskRoute : DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>
     {
         /// <summary>
-        /// True while the panel is expanded or expanding; OnEndAni reads it to decide whether the
-        /// spread button should reappear.
+        /// True at start and after a collapse, false after an expand; OnEndAni reads it to decide
+        /// whether the spread button should reappear.
         /// </summary>
         private bool m_bSpread = true;
 
@@ -130,15 +130,13 @@ namespace Game.UI
         public bool CollapsePanel(IXUIButton btn)
         {
             this.uiBehaviour.m_ImageButton_Spread.SetVisible(false);
+            // Clearing m_bSpread stops a pending OnEndAni of an earlier collapse, whether its
+            // animation is still running or has already stopped, from showing the spread button
+            // over the expanding panel.
+            m_bSpread = false;
 
             if (this.uiBehaviour.m_Group_Spread.gameObject.animation != null)
             {
-                // If the collapse animation is still running, clearing m_bSpread stops its pending
-                // OnEndAni from showing the spread button over the expanding panel.
-                if (this.uiBehaviour.m_Group_Spread.gameObject.animation.IsPlaying(StringTable.SpreadInAnimationName()))
-                {
-                    m_bSpread = false;
-                }
                 this.uiBehaviour.m_Group_Spread.gameObject.animation.Play(StringTable.SpreadOutAnimationName(), UnityEngine.AnimationPlayMode.Stop);
             }
             this.SetSpreadStatus();
