@@ -204,7 +204,8 @@ namespace Game.UI
                             vPlayerGameObject.transform.localPosition = Vector3.zero;
                             vPlayerGameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
                             Vector3 vTempVec3 = Vector3.one;
-                            // Only the z scale is changed; x and y stay at 1.
+                            // Only the z scale is changed; x and y stay at 1, because the picture
+                            // slot's own scale (its size) already scales them, as in DlgRideList.
                             vTempVec3.z = 460;
                             vPlayerGameObject.transform.localScale = vTempVec3;
                             // Gravity and the collider are turned off so the copy stays where it
@@ -305,14 +306,14 @@ namespace Game.UI
             ShowDpad().m_ImageButton_Create.RegisterClickEventHandler(OnButtonClick_Create);
             ShowDpad().m_ImageButton_Disband.RegisterClickEventHandler(OnButtonClick_Disband);
             ShowDpad().m_ImageButton_Near.RegisterClickEventHandler(OnButtonClick_NearMember);
-            ShowDpad().m_List_TeamMember.RegisterListOnClickEventHandler(OnListClick_TeamMember);
+            ShowDpad().m_List_TeamMember.RegisterListOnClickEventHandler(OnListClick_Player);
 
             // Hooks only the menus Init added, skipping null slots.
             for (int i = 0; i < m_List_Player.Count; i++ )
             {
                 if (m_List_Player[i] != null)
                 {
-                    m_List_Player[i].RegisterListOnClickEventHandler(OnListClick_Player);
+                    m_List_Player[i].RegisterListOnClickEventHandler(OnListClick_TeamMember);
                 }
             }
         }
@@ -409,7 +410,7 @@ namespace Game.UI
             {
                 return true;
             }
-            // The clicked row's Index is cast to PlayerListIndex to pick the action, so index 2,
+            // The clicked menu item's Index is cast to PlayerListIndex to pick the action, so index 2,
             // for example, promotes, and any other index does nothing. Each action then works on
             // the list's selected item, not on the item passed in.
             switch ((PlayerListIndex)(item.Index))
