@@ -976,8 +976,8 @@ namespace Game.UI
                 {
                     bgCompareTextureHeight = ServiceLocator<UIFactory>.Instance().GetScreenHeight();
                     this.ShowDpad().m_Panel_CompareTip.EnableDraggablePanel(true);
-                    this.ShowDpad().m_Panel_CompareTip.SetPanelClipRange(bgTextureWidth * 0.5f,
-                        -0.5f * (ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100), bgTextureWidth, ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100);
+                    this.ShowDpad().m_Panel_CompareTip.SetPanelClipRange((bottomPointCompare.x - topPointCompare.x) * 0.5f,
+                        -0.5f * (ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100), bgCompareTextureWidth, ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100);
                     this.ShowDpad().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
                     mComparePanelIsLocked = false;
                 }
