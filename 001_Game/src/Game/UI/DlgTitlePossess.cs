@@ -420,6 +420,12 @@ namespace Game.UI
                 }
             }
 
+            for (int idx = uiBehaviour.m_List_CheckPage.Count - 1; idx >= index; --idx)
+            {
+                IXUIListItem item = uiBehaviour.m_List_CheckPage.GetItemByIndex(idx);
+                uiBehaviour.m_List_CheckPage.DelListItem(item);
+            }
+
             // Totals are computed only once bestAttrDict is complete; the clip range and position
             // are recaptured so later repositions restore the rebuilt layout.
             ShowBestAttribute();
