@@ -506,13 +506,18 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Opens the top-up window and hides this dialog.
+		/// Opens the top-up window. This dialog then stops its result effect and hides, except
+		/// while the wheel spins: closing is blocked then, so it stays open and shows the result.
 		/// </summary>
 		public bool OnClickTopup(IXUIButton iXUIButton)
 		{
             //Open recharge window
             DlgTopUp.singleton.ShowCharge();
-			SetVisible(false);
+			if (!StartRotate)
+			{
+				StopEffect();
+				SetVisible(false);
+			}
 			return true;
 		}
 
