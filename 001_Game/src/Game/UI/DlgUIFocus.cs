@@ -271,6 +271,10 @@ namespace Game.UI
 								}
 							}
 						}
+						if (this._mUIObjCur != null)
+						{
+							this.SetFocusTarget(this._mUIObjCur);
+						}
 					}
 				}
 				else if (IsUIFocused)
