@@ -320,6 +320,7 @@ namespace Game.UI
             // Sorting a new list leaves the order of DataWorldbossManager's DataList untouched.
             List<DataWorldboss> dataBossList = new List<DataWorldboss>(DataWorldbossManager.Instance.DataList.ToArray());
             dataBossList.Sort(SortBossByType);
+            int nItemIndex = 0;
 
             for (int i = 0; i < dataBossList.Count; i++)
             {
@@ -328,9 +329,9 @@ namespace Game.UI
                 bossStatus = GetBossStatus(dataBoss.BossID);
                 if (bossStatus != null)
                 {
-                    // Rows are addressed by sorted index, reusing an existing list item or
-                    // appending one when the list is shorter.
-                    IXUIListItem UIItem = uiBehaviour.m_Group_Content.GetItemByIndex(i);
+                    // Rows are addressed by the count of rows built so far, reusing an existing
+                    // list item or appending one when the list is shorter.
+                    IXUIListItem UIItem = uiBehaviour.m_Group_Content.GetItemByIndex(nItemIndex++);
                     if (UIItem  == null)
                     {
                         UIItem = uiBehaviour.m_Group_Content.AddListItem();
@@ -513,8 +514,8 @@ namespace Game.UI
                 }
             }
 
-            // Items past the boss count, left from earlier builds, are hidden.
-            for (int i = dataBossList.Count; i < uiBehaviour.m_Group_Content.Count; i++)
+            // Items past the rows built now, left from earlier builds, are hidden.
+            for (int i = nItemIndex; i < uiBehaviour.m_Group_Content.Count; i++)
             {
                 IXUIListItem up = uiBehaviour.m_Group_Content.GetItemByIndex(i);
                 up.gameObject.SetActive(false);
