@@ -181,8 +181,8 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// No and Close behave the same way: they report false to m_Handler and m_Handler2, then
-		/// hide the box.
+		/// No and Close behave the same way: they report false to m_Handler, m_Handler2 and
+		/// m_Handler3, then hide the box.
 		/// </summary>
 		public bool OnClickButtonNo2(IXUIButton iXUIButton)
 		{
@@ -193,6 +193,10 @@ namespace Game.UI
 			if (m_Handler2 != null)
 			{
 				m_Handler2(false, m_AttachedObj);
+			}
+			if (m_Handler3 != null)
+			{
+				m_Handler3(false, m_AttVal);
 			}
 			SetVisible(false);
 			return true;
@@ -207,6 +211,10 @@ namespace Game.UI
 			if (m_Handler2 != null)
 			{
 				m_Handler2(false, m_AttachedObj);
+			}
+			if (m_Handler3 != null)
+			{
+				m_Handler3(false, m_AttVal);
 			}
 			SetVisible(false);
 			return true;
