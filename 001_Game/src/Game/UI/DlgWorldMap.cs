@@ -485,14 +485,13 @@ namespace Game.UI
                 }
 
                 base.c ().m_Group_Player.gameObject.transform.localScale = playerScale;
+            }
 
-                // The chat notice timeout is only checked while the avatar is moving, so a notice
-                // can stay visible longer than 10 seconds while the avatar is idle.
-                if (!isChatHidden) {
-                    float duration = Time.time - chatShowTime;
-                    if (duration > 10f) {
-                        _hideNtfMessage ();
-                    }
+            // The chat notice timeout is checked every frame, whether or not the avatar is moving.
+            if (!isChatHidden) {
+                float duration = Time.time - chatShowTime;
+                if (duration > 10f) {
+                    _hideNtfMessage ();
                 }
             }
 
@@ -698,10 +697,9 @@ namespace Game.UI
 
                 var mapData = WorldMapRegistry.a ().A ((int) selectedMapId);
                 if (mapData != null) {
-                    var enterMode = selectedModeIndex;
-                    // Indexes the map's entry list with the same position used in modeOptions.
-                    // This only matches while no earlier mode was filtered out in _SetMapMode,
-                    // because filtered modes shift the positions in modeOptions.
+                    var enterMode = modeOptions [selectedModeIndex].Number () - 1;
+                    // Indexes the map's entry list with the table position of the chosen mode,
+                    // which stays correct when earlier modes were filtered out in _SetMapMode.
                     if (selectedModeIndex >= 0 && enterMode < mapData.I ().Length) {
                         var enterMap = MapInfoManager.a ().A (mapData.I () [enterMode]);
                         if (enterMap != null) {
@@ -881,12 +879,12 @@ namespace Game.UI
             }
 
             MapInfo sourceMap = MapInfoManager.a ().A ((int) sourceMapId);
-            // Both MapInfo lookups are dereferenced before the null checks below.
-            IXUIListItem sourceItem = base.c ().m_List_World.GetItemById ((uint) (sourceMap.dby ()));
+            // A missing MapInfo lookup leaves its world item null.
+            IXUIListItem sourceItem = sourceMap != null ? base.c ().m_List_World.GetItemById ((uint) (sourceMap.dby ())) : null;
             MapInfo destinationMap = MapInfoManager.a ().A ((int) destinationMapId);
-            IXUIListItem destinationItem =
-                base.c ().m_List_World.GetItemById ((uint) (destinationMap.dby ()));
-            if (sourceMap != null && destinationItem != null) {
+            IXUIListItem destinationItem = destinationMap != null ?
+                base.c ().m_List_World.GetItemById ((uint) (destinationMap.dby ())) : null;
+            if (sourceItem != null && destinationItem != null) {
                 targetPosition = base.c ().transform.InverseTransformPoint (destinationItem.gameObject.transform.position);
                 base.c ().m_Group_Player.gameObject.transform.localPosition =
                     base.c ().transform.InverseTransformPoint (sourceItem.gameObject.transform.position);
