@@ -36,7 +36,7 @@ namespace Game.UI
         /// </summary>
         public void LoadTexture(string path)   //获取贴图
         {
-            if (tex == null)
+            if (tex == null && taskId == 0)
             {
                 taskId = ResourceManager.Instance.AddTaskUI(path, OnLoadTextureFinished);//当前
                 texturePath = path;                                       //存储当前请求的path
