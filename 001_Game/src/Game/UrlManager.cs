@@ -366,6 +366,7 @@ namespace Game
 
                             nCurParseIndex += urlData.strUrlText.Length;
                             bParsed = true;
+                            break;
                         }
                     }
 
