@@ -209,7 +209,10 @@ namespace Platform
                     }
                 case Phase.Value3:
                     {
-                        MyUnit.Animation.Stop(View.MsgSing.GetSing());
+                        if (MyUnit.Animation != null)
+                        {
+                            MyUnit.Animation.Stop(View.MsgSing.GetSing());
+                        }
                         SoundManager.Instance.Stop(mSoundID);
                         mSoundID = SoundManager.InvalidID;
                         SetBreak(true);
