@@ -245,8 +245,8 @@ namespace Platform {
             this._o_Data1 = null;
             this.IsDirty = false;
             this.Target = go_tm;
-            this.Position = tm_Sca;
-            this.Size = tm_Pos;
+            this.Position = tm_Pos;
+            this.Size = tm_Sca;
             this.ShowTip((0 != _dt_Type) ? true : false);
         }
 
