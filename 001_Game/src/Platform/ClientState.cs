@@ -773,7 +773,7 @@ namespace Platform
             }
             if (key == StringTable.CachedString2098())
             {
-                this.SetGravity((float) Convert.ToInt32(value));
+                this.SetGravity((float) Convert.ToDouble(value));
                 return;
             }
             if (key == StringTable.CachedString2099())
