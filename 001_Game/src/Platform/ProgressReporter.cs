@@ -89,9 +89,9 @@ namespace Platform
 
                 if (item.C() == 2)
                 {
-                    // The multiplication is done in uint, so a value above about 42.9 million
-                    // wraps before widening to long. The division is integral as well.
-                    num = (long)(GameContext.i().I() * 100U) / item.c();
+                    // The value is widened to double before scaling, so large counts do not wrap
+                    // and fractions are kept.
+                    num = (double)GameContext.i().I() * 100.0 / item.c();
                     this.RecordProgress(num, item);
                 }
             }
