@@ -132,6 +132,7 @@ public class XUIDynamicLabel : XUIObject, UICommon.IXUIObject, UICommon.IXUILabe
                 {
                     Debug.LogError(ex.ToString());
                     // convert error, try set text.
+                    m_bNeedUpdate = false;
                     m_uiLabel.text = text;
                 }
             }            
@@ -161,7 +162,7 @@ public class XUIDynamicLabel : XUIObject, UICommon.IXUIObject, UICommon.IXUILabe
             float fPassTime = Time.time - m_fStartTime;
             // Once the delay has passed, the count jumps to its target and stops. For example, a
             // count from 0 to 100 over 2 seconds shows 25 after 0.5 seconds.
-            if (fPassTime > m_fDelayTime)
+            if (fPassTime >= m_fDelayTime)
             {
                 m_bNeedUpdate = false;
                 fValue = m_fTargetVaue;
@@ -177,7 +178,7 @@ public class XUIDynamicLabel : XUIObject, UICommon.IXUIObject, UICommon.IXUILabe
         }
 
         // update the show value.
-        if (m_fStartShowTime != 0 && m_fShowDelayTime != 0)
+        if (m_fStartShowTime != 0)
         {
             // This keeps running one second past the delay with the fraction held at 1, so the
             // last value is written again for a while. For example, SetValue(0, 100, 2) at time 10
@@ -185,7 +186,7 @@ public class XUIDynamicLabel : XUIObject, UICommon.IXUIObject, UICommon.IXUILabe
             // frame where both run, this value is what stays on screen.
             if (Time.time >= m_fStartShowTime && Time.time <= (m_fShowDelayTime + m_fStartShowTime+1))
             {
-                float percent = (Time.time - m_fStartShowTime) / m_fShowDelayTime;
+                float percent = m_fShowDelayTime != 0 ? (Time.time - m_fStartShowTime) / m_fShowDelayTime : 1.0f;
                 if (percent > 1.0f)
                 {
                     percent = 1.0f;
