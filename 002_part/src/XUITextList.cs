@@ -57,6 +57,10 @@ public class XUITextList : XUIObject, IXUITextList
     //接口实现注意事项：控件有效宽度(非scrollbar占用宽度和边框宽度)
     public float GetShowWidth()
     {
+        if (null == m_uiTextList)
+        {
+            return 0f;
+        }
         return m_uiTextList.maxWidth;
     }
 
