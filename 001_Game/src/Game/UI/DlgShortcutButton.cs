@@ -67,12 +67,20 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
         }
 
         /// <summary>
-        /// This only stores the skill ID. Nothing is shown until the next refresh, which the
-        /// half-second Update timer provides.
+        /// Stores the skill ID and shows the dialog, or redraws it when it is already open.
         /// </summary>
         public void SetSlot(uint skillID)
         {
             m_Skill_Prompt_SkillID = skillID;
+
+            if (!this.IsVisible())
+            {
+                this.SetVisible(true);
+            }
+            else
+            {
+                Refresh();
+            }
         }
 
 
