@@ -204,20 +204,7 @@ namespace Game.UI
 
 		public bool OnClickButtonClose(IXUIButton iXUIButton)
 		{
-			if (m_Handler != null)
-			{
-				m_Handler(false);
-			}
-			if (m_Handler2 != null)
-			{
-				m_Handler2(false, m_AttachedObj);
-			}
-			if (m_Handler3 != null)
-			{
-				m_Handler3(false, m_AttVal);
-			}
-			SetVisible(false);
-			return true;
+			return OnClickButtonNo2(iXUIButton);
 		}
 	}
 }
