@@ -383,7 +383,7 @@ namespace Game.Tests
             Assert.Matches("^S[0-9]+$", StringTable.GetString1027());
         }
 
-        // 85: the project's SharpZipLib streams and its zip writer: a folder of our own packed, read back entry by entry.
+        // 85: SharpZipLib's streams and the project's zip writer: a folder of our own packed, read back entry by entry.
         [Fact]
         public void ZipPacksAndUnpacksAFolder()
         {
@@ -396,14 +396,14 @@ namespace Game.Tests
                 string zip = Path.Combine(root, "box.zip");
                 new Combat.Effects.ZipArchiver().WriteArchive(zip, Path.Combine(root, "box"), 9, Path.Combine(root, "box"), Path.Combine(root, "missing"));
                 Dictionary<string, int> sizes = new Dictionary<string, int>();
-                using (global::Platform.M input = new global::Platform.M(File.OpenRead(zip)))
+                using (ICSharpCode.SharpZipLib.Zip.ZipInputStream input = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(zip)))
                 {
-                    global::o.s entry;
-                    while ((entry = input.b()) != null)
+                    ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+                    while ((entry = input.GetNextEntry()) != null)
                     {
                         MemoryStream content = new MemoryStream();
                         input.CopyTo(content);
-                        sizes[Path.GetFileName(entry.j())] = (int)content.Length;
+                        sizes[Path.GetFileName(entry.Name)] = (int)content.Length;
                     }
                 }
                 Assert.Equal(new Dictionary<string, int> { { "a.txt", 17 }, { "b.bin", 5 } }, sizes);

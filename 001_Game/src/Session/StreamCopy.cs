@@ -6,6 +6,8 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 
 namespace Session
 {
@@ -19,9 +21,9 @@ namespace Session
 			}
 			try
 			{
-				using (DecompressorInputStream input = new DecompressorInputStream(source))
+				using (InflaterInputStream input = new InflaterInputStream(source))
 				{
-					input.SetIsStreamOwner(isStreamOwner);
+					input.IsStreamOwner = isStreamOwner;
 					StreamUtils.Copy(input, destination, new byte[4096]);
 				}
 			}
@@ -44,9 +46,9 @@ namespace Session
 			}
 			try
 			{
-				using (CompressorOutputStream output = new CompressorOutputStream(destination, level))
+				using (DeflaterOutputStream output = new DeflaterOutputStream(destination, new Deflater(level)))
 				{
-					output.SetIsStreamOwner(isStreamOwner);
+					output.IsStreamOwner = isStreamOwner;
 					StreamUtils.Copy(source, output, new byte[4096]);
 				}
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 
 namespace Combat.Effects
@@ -96,8 +97,8 @@ namespace Combat.Effects
                 return;
             }
 
-            Platform.n s = new Platform.n(File.Create(zipFile));
-            s.A(compressLevel);
+            ZipOutputStream s = new ZipOutputStream(File.Create(zipFile));
+            s.SetLevel(compressLevel);
 
             for (int i = 0; i < destFile.Count; ++i)
             {
@@ -129,10 +130,10 @@ namespace Combat.Effects
                         fileName = fileName.Substring(1);
                     }
 
-                    o.s entry = new o.s(fileName);
-                    entry.A(System.DateTime.Now);
+                    ZipEntry entry = new ZipEntry(fileName);
+                    entry.DateTime = System.DateTime.Now;
                     fs.Close();
-                    s.A(entry);
+                    s.PutNextEntry(entry);
                     s.Write(b, 0, b.Length);
                 }
                 catch
@@ -147,7 +148,7 @@ namespace Combat.Effects
                 }
             }
 
-            s.A();
+            s.Finish();
             s.Close();
         }
 
@@ -233,12 +234,12 @@ namespace Combat.Effects
                 : strDIR_OUT + Localization.StringTable.ResourceString124();
             string strFullDirOut = Path.GetFullPath(strDirOutRoot);
 
-            using (Platform.M objZIPInputStream = new Platform.M(File.OpenRead(pathZipInfo)))
+            using (ZipInputStream objZIPInputStream = new ZipInputStream(File.OpenRead(pathZipInfo)))
             {
-                o.s objZipEntry;
-                while ((objZipEntry = objZIPInputStream.b()) != null)
+                ZipEntry objZipEntry;
+                while ((objZipEntry = objZIPInputStream.GetNextEntry()) != null)
                 {
-                    string strFile_name = objZipEntry.j();
+                    string strFile_name = objZipEntry.Name;
 
                     if (!string.IsNullOrEmpty(strFile_name))
                     {
@@ -254,7 +255,7 @@ namespace Combat.Effects
                         // Rooted entry names, and names whose full path falls outside the output
                         // root, are skipped. This stops an entry from writing outside the target
                         // folder.
-                        if (Path.IsPathRooted(objZipEntry.j()) ||
+                        if (Path.IsPathRooted(objZipEntry.Name) ||
                             !Path.GetFullPath(strFile_name).StartsWith(strFullDirOut, StringComparison.Ordinal))
                         {
                             continue;
