@@ -24,7 +24,7 @@ public sealed class GrailNetwork
     }
 
     // A request: its kind, then its fields in the order they were added.
-    private sealed class Request : global::App.Messages.n
+    private sealed class Request : global::App.Messages.StreamMessage
     {
         public readonly global::Catalog.ItemInfo Body = new global::Catalog.ItemInfo();
 

@@ -1,4 +1,4 @@
-// Soul values of one side of a pet integration (App.Messages.j): soul 1 a single value, souls 2 to 4 a range.
+// Soul values of one side of a pet integration (App.Messages.PetIntegrateInfo): soul 1 a single value, souls 2 to 4 a range.
 namespace B
 {
     public class SoulData

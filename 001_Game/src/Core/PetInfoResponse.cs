@@ -1,7 +1,7 @@
 // Reply to PetSeeRequest (message 6662): an error code and, when it is 0, the pet.
 namespace Core
 {
-    public class PetInfoResponse : global::App.Messages.n
+    public class PetInfoResponse : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 6662;
         public uint uiError;

@@ -1,7 +1,7 @@
 // Look-up of another player's pet (DlgSeePet): the pet's slot id, its uid and the look-up mode (Gameplay2.Weather).
 namespace Core
 {
-    public class PetSeeRequest : global::App.Messages.n
+    public class PetSeeRequest : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 6661;
         public uint uiPetID;

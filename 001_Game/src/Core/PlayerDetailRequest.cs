@@ -1,7 +1,7 @@
 // Look-up of another player's profile and equipment (DlgSeePlayer); the reply is message 4102.
 namespace Core
 {
-    public class PlayerDetailRequest : global::App.Messages.n
+    public class PlayerDetailRequest : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4101;
         public uint player;

@@ -36,7 +36,7 @@ namespace Core
         }
     }
 
-    public class PlayerInfoReply : global::App.Messages.n
+    public class PlayerInfoReply : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4102;
         public string strName = string.Empty;

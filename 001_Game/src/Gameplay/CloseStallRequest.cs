@@ -3,7 +3,7 @@
  */
 namespace Gameplay
 {
-    public class CloseStallRequest : global::App.Gameplay.K
+    public class CloseStallRequest : global::App.Gameplay.GameplayMessage
     {
     }
 }

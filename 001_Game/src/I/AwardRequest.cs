@@ -3,7 +3,7 @@
  */
 namespace I
 {
-    public class AwardRequest : global::App.Gameplay.K
+    public class AwardRequest : global::App.Gameplay.GameplayMessage
     {
     }
 }

@@ -3,7 +3,7 @@
  */
 namespace I
 {
-    public class FriendRewardRequest : global::App.Gameplay.K
+    public class FriendRewardRequest : global::App.Gameplay.GameplayMessage
     {
         public uint nRewardID;
 

@@ -4,7 +4,7 @@
  */
 namespace J
 {
-    public class EquipTransRequest : global::App.Gameplay.K
+    public class EquipTransRequest : global::App.Gameplay.GameplayMessage
     {
         public ulong SourceItemGUID;
         public ulong DestItemGUID;

@@ -24,7 +24,7 @@ namespace J
         }
     }
 
-    public class IntegrateInfoReply : global::App.Messages.n
+    public class IntegrateInfoReply : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 8710;
         public uint retCode;

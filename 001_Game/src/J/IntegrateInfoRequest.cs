@@ -1,7 +1,7 @@
 // Look-up of another player's fused pet (DlgSeeIntegrate); the reply is message 8710.
 namespace J
 {
-    public class IntegrateInfoRequest : global::App.Messages.n
+    public class IntegrateInfoRequest : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 8709;
         public uint playerId;

@@ -4,7 +4,7 @@
  */
 namespace J
 {
-    public class SoulEquipRequest : global::App.Gameplay.K
+    public class SoulEquipRequest : global::App.Gameplay.GameplayMessage
     {
         public ulong SourceItemGUID;
         public ulong DestItemGUID;

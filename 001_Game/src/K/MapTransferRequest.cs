@@ -3,7 +3,7 @@
  */
 namespace K
 {
-    public class MapTransferRequest : global::App.Gameplay.K
+    public class MapTransferRequest : global::App.Gameplay.GameplayMessage
     {
         public ushort glh;
         public byte gli;

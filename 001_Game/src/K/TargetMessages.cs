@@ -4,7 +4,7 @@
  */
 namespace K
 {
-    public class SelectTargetRequest : global::App.Gameplay.K
+    public class SelectTargetRequest : global::App.Gameplay.GameplayMessage
     {
         public uint TargetId;
 
@@ -14,7 +14,7 @@ namespace K
         }
     }
 
-    public class TargetChangedNotify : global::App.Gameplay.K
+    public class TargetChangedNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 4098;
         public uint TargetId;
@@ -32,7 +32,7 @@ namespace K
         }
     }
 
-    public class ShowAttackNotify : global::App.Gameplay.K
+    public class ShowAttackNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 8450;
         public uint EntityId;
@@ -47,7 +47,7 @@ namespace K
         }
     }
 
-    public class PkInviteNotify : global::App.Gameplay.K
+    public class PkInviteNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 8706;
         public uint InviterId;
@@ -62,7 +62,7 @@ namespace K
         }
     }
 
-    public class HpChangeNotify : global::App.Gameplay.K
+    public class HpChangeNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 9218;
         public uint EntityId;

@@ -56,7 +56,7 @@ namespace M
     }
 
     // Release request for a pet.
-    public class Q : global::App.Messages.n
+    public class Q : global::App.Messages.StreamMessage
     {
         public ulong hlx;
 
@@ -67,12 +67,12 @@ namespace M
     }
 
     // Dismiss request for the fighting pet (no fields).
-    public class r : global::App.Messages.n
+    public class r : global::App.Messages.StreamMessage
     {
     }
 
     // Remove (abandon) request for a pet.
-    public class X : global::App.Messages.n
+    public class X : global::App.Messages.StreamMessage
     {
         public ulong hoc;
 
@@ -83,7 +83,7 @@ namespace M
     }
 
     // Upgrade request: the pet id and the upgrade type.
-    public class V : global::App.Messages.n
+    public class V : global::App.Messages.StreamMessage
     {
         public ulong hnm;
         public byte hnn;
@@ -96,7 +96,7 @@ namespace M
     }
 
     // Skill slot change request: the pet id and the slot.
-    public class Y : global::App.Messages.n
+    public class Y : global::App.Messages.StreamMessage
     {
         public ulong hoj;
         public byte hok;
@@ -109,7 +109,7 @@ namespace M
     }
 
     // Skill equip request: the slot, the pet id and the skill item id.
-    public class U : global::App.Messages.n
+    public class U : global::App.Messages.StreamMessage
     {
         public byte hne;
         public ulong hnc;
@@ -124,7 +124,7 @@ namespace M
     }
 
     // Evolve request: the pet id, the material item id, the material count and the trigger.
-    public class Z : global::App.Messages.n
+    public class Z : global::App.Messages.StreamMessage
     {
         public ulong hor;
         public ulong hos;
@@ -141,7 +141,7 @@ namespace M
     }
 
     // Fighting pet set: the spawned entity id and the pet id.
-    public class q : global::App.Messages.n
+    public class q : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 523;
         public uint hma;
@@ -159,7 +159,7 @@ namespace M
     }
 
     // A pet was added.
-    public class R : global::App.Messages.n
+    public class R : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 779;
         public global::f.PetData hme;
@@ -175,7 +175,7 @@ namespace M
     }
 
     // A pet was updated as a whole.
-    public class s : global::App.Messages.n
+    public class s : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1547;
         public global::f.PetData hmo;
@@ -191,7 +191,7 @@ namespace M
     }
 
     // The fighting pet left battle: the reason code.
-    public class T : global::App.Messages.n
+    public class T : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1803;
         public uint hmr;
@@ -207,7 +207,7 @@ namespace M
     }
 
     // Whole pet list: the five pet counters and the main and reserve lists.
-    public class t : global::App.Messages.n
+    public class t : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2059;
         public uint hmu;
@@ -235,7 +235,7 @@ namespace M
     }
 
     // Upgrade (skill learn) result code.
-    public class v : global::App.Messages.n
+    public class v : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 3083;
         public uint hnr;
@@ -251,7 +251,7 @@ namespace M
     }
 
     // Skill slot result: code, pet id, slot and the new skill.
-    public class y : global::App.Messages.n
+    public class y : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4619;
         public uint b;
@@ -273,7 +273,7 @@ namespace M
     }
 
     // Skill update: code, pet id, slot and the new value of the slot's source.
-    public class u : global::App.Messages.n
+    public class u : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2571;
         public uint B;
@@ -295,7 +295,7 @@ namespace M
     }
 
     // Pet experience update: pet id and the new value.
-    public class S : global::App.Messages.n
+    public class S : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1291;
         public ulong hmj;
@@ -313,7 +313,7 @@ namespace M
     }
 
     // Pet removed: pet id and code.
-    public class x : global::App.Messages.n
+    public class x : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4107;
         public ulong hof;
@@ -331,7 +331,7 @@ namespace M
     }
 
     // Evolve result: code, pet id and the pet's new star fields.
-    public class z : global::App.Messages.n
+    public class z : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 5131;
         public uint b;

@@ -7,7 +7,7 @@ using App.Tiles;
 
 namespace M
 {
-    public class RankingQueryMessage : global::App.Gameplay.K
+    public class RankingQueryMessage : global::App.Gameplay.GameplayMessage
     {
         public ushort RankType;
         public byte Mode;
@@ -19,7 +19,7 @@ namespace M
         }
     }
 
-    public class RankingResultMessage : global::App.Gameplay.K
+    public class RankingResultMessage : global::App.Gameplay.GameplayMessage
     {
         public ushort RankType;
         public byte Mode;
@@ -44,7 +44,7 @@ namespace M
         }
     }
 
-    public class RankingSubscribeMessage : global::App.Gameplay.K
+    public class RankingSubscribeMessage : global::App.Gameplay.GameplayMessage
     {
         public ushort RankType;
         public byte Mode;
@@ -63,7 +63,7 @@ namespace M
     }
 
     // The player's own place in a ranking (0: not ranked).
-    public class RankingDetailMessage : global::App.Gameplay.K
+    public class RankingDetailMessage : global::App.Gameplay.GameplayMessage
     {
         public ushort RankType;
         public byte Mode;
@@ -77,7 +77,7 @@ namespace M
         }
     }
 
-    public class RankingEntryRequestMessage : global::App.Gameplay.K
+    public class RankingEntryRequestMessage : global::App.Gameplay.GameplayMessage
     {
         public uint PlayerId;
 

@@ -4,11 +4,11 @@
  */
 namespace i
 {
-    public class SuccessEvent : global::App.Gameplay.K
+    public class SuccessEvent : global::App.Gameplay.GameplayMessage
     {
     }
 
-    public class ItemSuccessCalc : global::App.Gameplay.K
+    public class ItemSuccessCalc : global::App.Gameplay.GameplayMessage
     {
         public uint fpq;
 

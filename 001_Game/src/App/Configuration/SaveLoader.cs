@@ -1,6 +1,6 @@
 /*
- * Loads a saved record from disk and, when its type number is 1, replaces Profile with a new q fed
- * from it. The file holds an int type, an int byte count, then that many bytes, which reach q.a
+ * Loads a saved record from disk and, when its type number is 1, replaces Profile with a new SavedProfile fed
+ * from it. The file holds an int type, an int byte count, then that many bytes, which reach SavedProfile.a
  * through an ItemInfo.
  */
 using Catalog;
@@ -32,7 +32,7 @@ namespace App.Configuration
 				// Any other type number still returns true but keeps the earlier Profile.
 				if (num2 == 1)
 				{
-					this.SetProfile(new q());
+					this.SetProfile(new SavedProfile());
 					this.Profile().a(reader);
 				}
 				binaryReader.Close();
@@ -48,16 +48,16 @@ namespace App.Configuration
 		/// <summary>
 		/// Stays null until a file with type 1 has been loaded.
 		/// </summary>
-		public q Profile()
+		public SavedProfile Profile()
 		{
 			return this.profile;
 		}
 
-		private void SetProfile(q y)
+		private void SetProfile(SavedProfile y)
 		{
 			this.profile = y;
 		}
 
-		private q profile;
+		private SavedProfile profile;
 	}
 }

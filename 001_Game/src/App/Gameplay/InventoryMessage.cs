@@ -2,7 +2,7 @@ using System;
 
 namespace App.Gameplay
 {
-    public class InventoryMessage : K
+    public class InventoryMessage : GameplayMessage
     {
         protected const byte Category = 10;
         /// <summary>

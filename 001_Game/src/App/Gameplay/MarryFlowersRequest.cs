@@ -2,7 +2,7 @@
  * The send-flowers request: roleid is the receiver, flower_num the number of flowers.
  */
 namespace App.Gameplay {
-	public class MarryFlowersRequest : K {
+	public class MarryFlowersRequest : GameplayMessage {
 		public uint roleid;
 		public byte flower_num;
 

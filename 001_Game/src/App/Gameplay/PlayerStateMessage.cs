@@ -1,6 +1,6 @@
 namespace App.Gameplay
 {
-    public class PlayerStateMessage : K
+    public class PlayerStateMessage : GameplayMessage
     {
         protected const byte Category = 9;
         /// <summary>

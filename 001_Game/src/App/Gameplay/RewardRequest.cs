@@ -2,7 +2,7 @@
  * The reward request: type picks the reward, skill the skill it is taken for.
  */
 namespace App.Gameplay {
-	public class RewardRequest : K {
+	public class RewardRequest : GameplayMessage {
 		public byte type;
 		public byte skill;
 

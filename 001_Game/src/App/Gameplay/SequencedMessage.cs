@@ -1,6 +1,6 @@
 using System;
 namespace App.Gameplay {
-	public class SequencedMessage : K {
+	public class SequencedMessage : GameplayMessage {
 		//内部序号 只取一个字节
 		protected const byte TypeCode = 17;
 		public const ushort MessageId = 4360;

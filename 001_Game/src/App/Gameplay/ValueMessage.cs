@@ -1,6 +1,6 @@
 using System;
 namespace App.Gameplay {
-	public class ValueMessage : K {
+	public class ValueMessage : GameplayMessage {
 		//内部序号 只取一个字节
 		protected const byte TypeCode = 18;
 		public const ushort MessageId = 4616;

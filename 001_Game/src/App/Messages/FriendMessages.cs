@@ -4,7 +4,7 @@
  */
 namespace App.Messages
 {
-    public class FriendMessage : n
+    public class FriendMessage : StreamMessage
     {
         public byte[] htc;
 
@@ -26,12 +26,12 @@ namespace App.Messages
         }
     }
 
-    public class s : n
+    public class FriendSearchRequest : StreamMessage
     {
     }
 
     // The new name of an entity (registered under 7435), as UTF-8 bytes.
-    public class NameChangeNotify : n
+    public class NameChangeNotify : StreamMessage
     {
         public const ushort TypeId = 7435;
         public uint EntityId;

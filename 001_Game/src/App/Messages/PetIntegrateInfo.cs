@@ -5,7 +5,7 @@
 namespace App.Messages
 {
     // Integration snapshot: pet id, integration id and the two materials.
-    public class j : n
+    public class PetIntegrateInfo : StreamMessage
     {
         public const ushort TypeId = 10251;
         public ulong hrv;
@@ -13,7 +13,7 @@ namespace App.Messages
         public global::B.SoulData hrx;
         public global::B.SoulData hry;
 
-        public j()
+        public PetIntegrateInfo()
         {
             A(TypeId);
         }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace App.Messages
 {
     // Feed request for a pet: the pet id and the channel.
-    public class ais : n
+    public class PetFeedRequest : StreamMessage
     {
         public ulong hpb;
         public byte hpc;
@@ -20,7 +20,7 @@ namespace App.Messages
     }
 
     // Training-mode request: the pet id and the mode.
-    public class B : n
+    public class PetTrainingModeRequest : StreamMessage
     {
         public ulong hpj;
         public byte hpk;
@@ -33,7 +33,7 @@ namespace App.Messages
     }
 
     // Integration request for a pet.
-    public class C : n
+    public class PetIntegrateRequest : StreamMessage
     {
         public ulong hps;
 
@@ -44,7 +44,7 @@ namespace App.Messages
     }
 
     // Fight toggle request for the reborn pet: 1 on, 0 off.
-    public class h : n
+    public class PetFightToggleRequest : StreamMessage
     {
         public ulong hri;
         public byte hrj;
@@ -57,7 +57,7 @@ namespace App.Messages
     }
 
     // Rename request: the pet id and the new name as UTF-8 bytes.
-    public class D : n
+    public class PetRenameRequest : StreamMessage
     {
         public ulong hqd;
         public byte[] hqe;
@@ -70,7 +70,7 @@ namespace App.Messages
     }
 
     // Details request for a pet.
-    public class e : n
+    public class PetDetailsRequest : StreamMessage
     {
         public ulong hqp;
 
@@ -81,7 +81,7 @@ namespace App.Messages
     }
 
     // Star upgrade request: the pet id and, when chosen, the material pet ids.
-    public class f : n
+    public class PetStarUpgradeRequest : StreamMessage
     {
         public ulong hqv;
         public List<ulong> hqw;
@@ -95,12 +95,12 @@ namespace App.Messages
     }
 
     // Release confirmation request (no fields).
-    public class g : n
+    public class PetReleaseRequest : StreamMessage
     {
     }
 
     // Soul upgrade request for a pet.
-    public class i : n
+    public class i : StreamMessage
     {
         public ulong hro;
 
@@ -111,24 +111,24 @@ namespace App.Messages
     }
 
     // Integration cancel request (no fields).
-    public class K : n
+    public class PetIntegrateCancelRequest : StreamMessage
     {
     }
 
     // Integration info request (no fields).
-    public class N : n
+    public class PetIntegrateInfoRequest : StreamMessage
     {
     }
 
     // Training update: pet id, result code (0 = done) and the new value.
-    public class ait : n
+    public class PetTrainingUpdate : StreamMessage
     {
         public const ushort TypeId = 5643;
         public ulong hpf;
         public uint hpg;
         public uint B;
 
-        public ait()
+        public PetTrainingUpdate()
         {
             A(TypeId);
         }
@@ -147,7 +147,7 @@ namespace App.Messages
     }
 
     // Skill train update: pet id, slot, outcome and the new skill value.
-    public class b : n
+    public class PetSkillTrainUpdate : StreamMessage
     {
         public const ushort TypeId = 6155;
         public ulong hpn;
@@ -155,7 +155,7 @@ namespace App.Messages
         public byte hpp;
         public uint B;
 
-        public b()
+        public PetSkillTrainUpdate()
         {
             A(TypeId);
         }
@@ -175,7 +175,7 @@ namespace App.Messages
     }
 
     // Reborn start: result code, the second pet id and six counters.
-    public class c : n
+    public class PetRebornStart : StreamMessage
     {
         public const ushort TypeId = 6667;
         public uint hpw;
@@ -187,7 +187,7 @@ namespace App.Messages
         public uint hpz;
         public uint hqa;
 
-        public c()
+        public PetRebornStart()
         {
             A(TypeId);
         }
@@ -211,13 +211,13 @@ namespace App.Messages
     }
 
     // Pet name update: pet id and the name as UTF-8 bytes.
-    public class d : n
+    public class PetNameUpdate : StreamMessage
     {
         public const ushort TypeId = 7179;
         public ulong hqh;
         public byte[] hqi;
 
-        public d()
+        public PetNameUpdate()
         {
             A(TypeId);
         }
@@ -235,12 +235,12 @@ namespace App.Messages
     }
 
     // Pet error notice: the code of its text.
-    public class F : n
+    public class PetErrorNotice : StreamMessage
     {
         public const ushort TypeId = 7947;
         public uint hqs;
 
-        public F()
+        public PetErrorNotice()
         {
             A(TypeId);
         }
@@ -257,7 +257,7 @@ namespace App.Messages
     }
 
     // Star upgrade result: code, pet id and the pet's new star fields.
-    public class G : n
+    public class PetStarUpgradeResult : StreamMessage
     {
         public const ushort TypeId = 8459;
         public uint b;
@@ -266,7 +266,7 @@ namespace App.Messages
         public uint hrb;
         public uint B;
 
-        public G()
+        public PetStarUpgradeResult()
         {
             A(TypeId);
         }
@@ -287,14 +287,14 @@ namespace App.Messages
     }
 
     // Pet select result: code and the two counters.
-    public class H : n
+    public class PetSelectResult : StreamMessage
     {
         public const ushort TypeId = 8971;
         public int hrf;
         public uint B;
         public uint b;
 
-        public H()
+        public PetSelectResult()
         {
             A(TypeId);
         }
@@ -313,13 +313,13 @@ namespace App.Messages
     }
 
     // Integration result: pet id and code.
-    public class J : n
+    public class PetIntegrateResult : StreamMessage
     {
         public const ushort TypeId = 9995;
         public ulong hrr;
         public uint hrs;
 
-        public J()
+        public PetIntegrateResult()
         {
             A(TypeId);
         }
@@ -337,11 +337,11 @@ namespace App.Messages
     }
 
     // Integration cancelled (no fields).
-    public class k : n
+    public class PetIntegrateCancelled : StreamMessage
     {
         public const ushort TypeId = 10763;
 
-        public k()
+        public PetIntegrateCancelled()
         {
             A(TypeId);
         }
@@ -353,7 +353,7 @@ namespace App.Messages
     }
 
     // Soul upgrade result: code, pet id, soul kind, new level and second value.
-    public class l : n
+    public class PetSoulUpgradeResult : StreamMessage
     {
         public const ushort TypeId = 11275;
         public uint hsn;
@@ -362,7 +362,7 @@ namespace App.Messages
         public int hsl;
         public uint hsm;
 
-        public l()
+        public PetSoulUpgradeResult()
         {
             A(TypeId);
         }
@@ -383,12 +383,12 @@ namespace App.Messages
     }
 
     // Transfer result: the code.
-    public class m : n
+    public class PetTransferResult : StreamMessage
     {
         public const ushort TypeId = 11787;
         public uint hsu;
 
-        public m()
+        public PetTransferResult()
         {
             A(TypeId);
         }

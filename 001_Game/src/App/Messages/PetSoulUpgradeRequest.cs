@@ -1,8 +1,8 @@
 // Soul upgrade request of DlgPetSoulUpgrade: soul kind (1 to 4), pet id and the chosen count of each soul-item group.
-// The reply is l (11275).
+// The reply is PetSoulUpgradeResult (11275).
 namespace App.Messages
 {
-    public class PetSoulUpgradeRequest : n
+    public class PetSoulUpgradeRequest : StreamMessage
     {
         public const ushort TypeId = 11274;
         public byte tour;

@@ -1,6 +1,6 @@
 namespace App.Messages
 {
-    public class PingMessage : n
+    public class PingMessage : StreamMessage
     {
         protected const byte Category = 13;
         /// <summary>

@@ -1,6 +1,6 @@
 namespace App.Messages
 {
-    public class StatusMessage : n
+    public class StatusMessage : StreamMessage
     {
         protected const byte Category = 14;
         /// <summary>

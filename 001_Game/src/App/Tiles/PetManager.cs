@@ -85,7 +85,7 @@ namespace App.Tiles
         /// Last integration snapshot from the server. RequestIntegrateInfo compares its hrv with
         /// the integrating pet's id so it can skip a request when the cache already matches.
         /// </summary>
-        private global::App.Messages.j integrateInfo;
+        private global::App.Messages.PetIntegrateInfo integrateInfo;
         /// <summary>
         /// Kept apart from selectedIndex. It holds an id, which still points at the right pet after
         /// the list is re-sorted or replaced. It is set whenever a pet leaves battle.
@@ -1065,7 +1065,7 @@ namespace App.Tiles
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString939()));
                 return;
             }
-            global::App.Messages.ais message = new global::App.Messages.ais();
+            global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
             message.hpb = SelectedPet2().eve;
             message.hpc = (byte)channel;
             global::Flags.NetworkManager.a().A().A(message);
@@ -1081,7 +1081,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.ait message = new global::App.Messages.ait();
+            global::App.Messages.PetTrainingUpdate message = new global::App.Messages.PetTrainingUpdate();
             message.a(data);
             if (message.hpg == 0)
             {
@@ -1119,7 +1119,7 @@ namespace App.Tiles
         {
             if (SelectedPet2() != null)
             {
-                global::App.Messages.B message = new global::App.Messages.B();
+                global::App.Messages.PetTrainingModeRequest message = new global::App.Messages.PetTrainingModeRequest();
                 message.hpj = SelectedPet2().eve;
                 message.hpk = (byte)mode;
                 global::Flags.NetworkManager.a().A().A(message);
@@ -1137,7 +1137,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.b message = new global::App.Messages.b();
+            global::App.Messages.PetSkillTrainUpdate message = new global::App.Messages.PetSkillTrainUpdate();
             message.a(data);
             global::f.PetData pet = GetPetById(message.hpn, global::f.X.A);
             if (pet != null)
@@ -1198,7 +1198,7 @@ namespace App.Tiles
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString947()));
                 return;
             }
-            global::App.Messages.C message = new global::App.Messages.C();
+            global::App.Messages.PetIntegrateRequest message = new global::App.Messages.PetIntegrateRequest();
             message.hps = pet.eve;
             global::Flags.NetworkManager.a().A().A(message);
         }
@@ -1213,7 +1213,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.c message = new global::App.Messages.c();
+            global::App.Messages.PetRebornStart message = new global::App.Messages.PetRebornStart();
             message.a(data);
             if (message.hpw == 0 || message.hpw == 4)
             {
@@ -1243,7 +1243,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.h message = new global::App.Messages.h();
+            global::App.Messages.PetFightToggleRequest message = new global::App.Messages.PetFightToggleRequest();
             message.hri = SecondaryPetId();
             if (enable)
             {
@@ -1281,7 +1281,7 @@ namespace App.Tiles
         {
             if (SelectedPet2() != null)
             {
-                global::App.Messages.D message = new global::App.Messages.D();
+                global::App.Messages.PetRenameRequest message = new global::App.Messages.PetRenameRequest();
                 message.hqd = SelectedPet2().eve;
                 message.hqe = System.Text.Encoding.UTF8.GetBytes(name);
                 global::Flags.NetworkManager.a().A().A(message);
@@ -1298,7 +1298,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.d message = new global::App.Messages.d();
+            global::App.Messages.PetNameUpdate message = new global::App.Messages.PetNameUpdate();
             message.a(data);
             global::f.PetData pet = GetPetById(message.hqh, global::f.X.A);
             if (pet != null)
@@ -1311,7 +1311,7 @@ namespace App.Tiles
         {
             if (SelectedPet2() != null)
             {
-                global::App.Messages.e message = new global::App.Messages.e();
+                global::App.Messages.PetDetailsRequest message = new global::App.Messages.PetDetailsRequest();
                 message.hqp = SelectedPet2().eve;
                 global::Flags.NetworkManager.a().A().A(message);
             }
@@ -1324,7 +1324,7 @@ namespace App.Tiles
         {
             if (data != null)
             {
-                global::App.Messages.F message = new global::App.Messages.F();
+                global::App.Messages.PetErrorNotice message = new global::App.Messages.PetErrorNotice();
                 message.a(data);
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.P[(int)message.hqs]));
             }
@@ -1352,7 +1352,7 @@ namespace App.Tiles
                                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString948()));
                                 return;
                             }
-                            global::App.Messages.f message = new global::App.Messages.f();
+                            global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
                             message.hqv = SelectedPet2().eve;
                             global::Flags.NetworkManager.a().A().A(message);
                         }
@@ -1363,7 +1363,7 @@ namespace App.Tiles
                     }
                     else
                     {
-                        global::App.Messages.f message2 = new global::App.Messages.f();
+                        global::App.Messages.PetStarUpgradeRequest message2 = new global::App.Messages.PetStarUpgradeRequest();
                         message2.hqv = SelectedPet2().eve;
                         message2.hqw = materialIds;
                         global::Flags.NetworkManager.a().A().A(message2);
@@ -1383,7 +1383,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.G message = new global::App.Messages.G();
+            global::App.Messages.PetStarUpgradeResult message = new global::App.Messages.PetStarUpgradeResult();
             message.a(data);
             if (message.b == 0)
             {
@@ -1405,7 +1405,7 @@ namespace App.Tiles
 
         /// <summary>
         /// The release cost entry is looked up with the current Wisdom counter. If found, a message
-        /// box is opened with text formatted from info.a() and an empty request message g. Nothing
+        /// box is opened with text formatted from info.a() and an empty request message PetReleaseRequest. Nothing
         /// is sent from here.
         /// </summary>
         public void ConfirmPetRelease()
@@ -1413,7 +1413,7 @@ namespace App.Tiles
             global::D.V info = global::D.v.a().A(Wisdom());
             if (info != null)
             {
-                global::App.Messages.g message = new global::App.Messages.g();
+                global::App.Messages.PetReleaseRequest message = new global::App.Messages.PetReleaseRequest();
                 Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString949()), info.a()), global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
             }
         }
@@ -1428,7 +1428,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.H message = new global::App.Messages.H();
+            global::App.Messages.PetSelectResult message = new global::App.Messages.PetSelectResult();
             message.a(data);
             if (message.hrf == 0)
             {
@@ -1536,7 +1536,7 @@ namespace App.Tiles
         {
             if (IntegratingPet() != null)
             {
-                global::App.Messages.K message = new global::App.Messages.K();
+                global::App.Messages.PetIntegrateCancelRequest message = new global::App.Messages.PetIntegrateCancelRequest();
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -1551,7 +1551,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.J message = new global::App.Messages.J();
+            global::App.Messages.PetIntegrateResult message = new global::App.Messages.PetIntegrateResult();
             message.a(data);
             if (message.hrs < global::Codes.PetConfig.e.Length)
             {
@@ -1587,7 +1587,7 @@ namespace App.Tiles
         {
             if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().eve != integrateInfo.hrv))
             {
-                global::App.Messages.N message = new global::App.Messages.N();
+                global::App.Messages.PetIntegrateInfoRequest message = new global::App.Messages.PetIntegrateInfoRequest();
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -1600,7 +1600,7 @@ namespace App.Tiles
         {
             if (data != null)
             {
-                global::App.Messages.j message = new global::App.Messages.j();
+                global::App.Messages.PetIntegrateInfo message = new global::App.Messages.PetIntegrateInfo();
                 message.a(data);
                 integrateInfo = message;
                 if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
@@ -1620,7 +1620,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.k message = new global::App.Messages.k();
+            global::App.Messages.PetIntegrateCancelled message = new global::App.Messages.PetIntegrateCancelled();
             message.a(data);
             if (IntegratingPet() != null)
             {
@@ -1678,7 +1678,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.l message = new global::App.Messages.l();
+            global::App.Messages.PetSoulUpgradeResult message = new global::App.Messages.PetSoulUpgradeResult();
             message.a(data);
             if (message.hsn < global::Codes.PetConfig.F.Length)
             {
@@ -1738,7 +1738,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::App.Messages.m message = new global::App.Messages.m();
+            global::App.Messages.PetTransferResult message = new global::App.Messages.PetTransferResult();
             message.a(data);
             if (message.hsu < global::Codes.PetConfig.f.Length)
             {

@@ -78,7 +78,7 @@ namespace Game.UI
                 return true;
             }
 
-            App.Messages.s sgFriendSearchReq = new App.Messages.s();
+            App.Messages.FriendSearchRequest sgFriendSearchReq = new App.Messages.FriendSearchRequest();
             Flags.NetworkManager.a().A().A(sgFriendSearchReq);
             return true;
         }

@@ -1,7 +1,7 @@
 namespace App.Configuration
 {
 	// The saved profile that SaveLoader loads: a(reader) takes the record's bytes as they are.
-	public class q
+	public class SavedProfile
 	{
 		private byte[] data = new byte[0];
 

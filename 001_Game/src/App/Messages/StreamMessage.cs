@@ -4,7 +4,7 @@
  */
 namespace App.Messages
 {
-    public class n : global::B.NetMessage
+    public class StreamMessage : global::B.NetMessage
     {
         public virtual void Serialize(global::Catalog.ItemInfo aa)
         {

@@ -4,7 +4,7 @@
  * the latter pair when not overridden.
  */
 namespace App.Gameplay {
-	public class K : global::B.NetMessage {
+	public class GameplayMessage : global::B.NetMessage {
 		public virtual void Write(global::Catalog.ItemInfo aa) {
 			Serialize(aa);
 		}
