@@ -14,10 +14,10 @@ namespace App.Tiles
 
 		private static readonly ActivityManager instance = new ActivityManager();
 
-		public List<int> dta = new List<int>();
-		public List<int> dtb = new List<int>();
-		public List<int> dtc = new List<int>();
-		public List<int> dtd = new List<int>();
+		public List<int> newActivedEctypeMarks = new List<int>();
+		public List<int> newActivedActivityMarks = new List<int>();
+		public List<int> newUnactivedEctypeMarks = new List<int>();
+		public List<int> newUnactivedActivityMarks = new List<int>();
 		private readonly List<int> dailyMarks = new List<int>();
 		private readonly Dictionary<int, long> bossTimes = new Dictionary<int, long>();
 		private readonly Dictionary<uint, CostRecord> counts = new Dictionary<uint, CostRecord>();
@@ -68,12 +68,12 @@ namespace App.Tiles
 				daily.Add(row);
 				if (!first && !before.Remove(info.m_dwID))
 				{
-					Mark(info.m_dwCatergory, (int)info.m_dwID, dta, dtb, dailyMarks);
+					Mark(info.m_dwCatergory, (int)info.m_dwID, newActivedEctypeMarks, newActivedActivityMarks, dailyMarks);
 				}
 			}
 			foreach (KeyValuePair<uint, uint> gone in before)
 			{
-				Mark(gone.Value, (int)gone.Key, dtc, dtd, null);
+				Mark(gone.Value, (int)gone.Key, newUnactivedEctypeMarks, newUnactivedActivityMarks, null);
 			}
 		}
 
@@ -87,16 +87,16 @@ namespace App.Tiles
 		}
 
 		// Run counts by activity id.
-		public Dictionary<uint, CostRecord> a() { Sync(); return counts; }
+		public Dictionary<uint, CostRecord> GetRunCounts() { Sync(); return counts; }
 
 		// Daily activeness rows.
-		public List<global::Gameplay.TeamActivity> b() { Sync(); return daily; }
+		public List<global::Gameplay.TeamActivity> GetActivenessRows() { Sync(); return daily; }
 
 		// Activeness: the runs done over all daily rows.
-		public int C()
+		public int GetActiveness()
 		{
 			int sum = 0;
-			foreach (global::Gameplay.TeamActivity row in b())
+			foreach (global::Gameplay.TeamActivity row in GetActivenessRows())
 			{
 				sum += (int)row.ely;
 			}
@@ -104,19 +104,19 @@ namespace App.Tiles
 		}
 
 		// New marks of the dungeon tab and of the event tab.
-		public int E() { Sync(); return dta.Count + dtc.Count; }
-		public int d() { Sync(); return dtb.Count + dtd.Count; }
+		public int GetEctypeMarkCount() { Sync(); return newActivedEctypeMarks.Count + newUnactivedEctypeMarks.Count; }
+		public int GetActivityMarkCount() { Sync(); return newActivedActivityMarks.Count + newUnactivedActivityMarks.Count; }
 
 		// Boss waits in milliseconds by boss id.
-		public Dictionary<int, long> dtf() { return bossTimes; }
+		public Dictionary<int, long> GetBossTimes() { return bossTimes; }
 
-		public List<Core.EctypeInfo> A(int kind)
+		public List<Core.EctypeInfo> GetEctypes(int kind)
 		{
 			return Core.EctypeRegistry.a().B().FindAll(info => info.b() == kind);
 		}
 
 		// Runs allowed: the server's total, else the table's count.
-		public int A(Core.EctypeInfo info)
+		public int GetRunLimit(Core.EctypeInfo info)
 		{
 			Sync();
 			uint total;
@@ -130,24 +130,24 @@ namespace App.Tiles
 		public int GetActivityNum()
 		{
 			Sync();
-			return dta.Count + dtb.Count + dtc.Count + dtd.Count + dailyMarks.Count;
+			return newActivedEctypeMarks.Count + newActivedActivityMarks.Count + newUnactivedEctypeMarks.Count + newUnactivedActivityMarks.Count + dailyMarks.Count;
 		}
 
-		public void J() { dailyMarks.Clear(); }
+		public void ClearActivenessMarks() { dailyMarks.Clear(); }
 
-		public void I()
+		public void ClearTabMarks()
 		{
-			dta.Clear();
-			dtb.Clear();
-			dtc.Clear();
-			dtd.Clear();
+			newActivedEctypeMarks.Clear();
+			newActivedActivityMarks.Clear();
+			newUnactivedEctypeMarks.Clear();
+			newUnactivedActivityMarks.Clear();
 		}
 
 		// Boss rows come from D.BossConfigManager; no boss marks are kept here.
-		public void j() { }
+		public void ClearBossMarks() { }
 
 		// Asks the server for the current list; Activity takes the reply.
-		public void i()
+		public void SendActivityListRequest()
 		{
 			Client.Instance.Network.Send(new PtcC2GReq_ActivityList());
 		}
@@ -155,7 +155,7 @@ namespace App.Tiles
 		public void Reset()
 		{
 			source = null;
-			I();
+			ClearTabMarks();
 			dailyMarks.Clear();
 			bossTimes.Clear();
 			counts.Clear();

@@ -106,36 +106,36 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Returns the ActivityManager list of actived-mark ids for the current tab: dtb for
-        /// events, dta for dungeons. Other tabs get a new empty list, so Contains on it is false
+        /// Returns the ActivityManager list of actived-mark ids for the current tab: newActivedActivityMarks for
+        /// events, newActivedEctypeMarks for dungeons. Other tabs get a new empty list, so Contains on it is false
         /// and Remove on it changes nothing stored.
         /// </summary>
         private List<int> GetNewActivedActivityMarkIdList()
         {
             if (this._currentType == eDlgActivityType.Activity)
             {
-                return App.Tiles.ActivityManager.A().dtb;
+                return App.Tiles.ActivityManager.A().newActivedActivityMarks;
             }
             if (this._currentType == eDlgActivityType.Ectype)
             {
-                return App.Tiles.ActivityManager.A().dta;
+                return App.Tiles.ActivityManager.A().newActivedEctypeMarks;
             }
             return new List<int>();
         }
 
         /// <summary>
-        /// Same pattern as the actived list, with dtd for events and dtc for dungeons. UpdateData
+        /// Same pattern as the actived list, with newUnactivedActivityMarks for events and newUnactivedEctypeMarks for dungeons. UpdateData
         /// and OnActivity_Click use it to decide when to show the unactived text.
         /// </summary>
         private List<int> GetNewUnactivedActivityMarkIdList()
         {
             if (this._currentType == eDlgActivityType.Activity)
             {
-                return App.Tiles.ActivityManager.A().dtd;
+                return App.Tiles.ActivityManager.A().newUnactivedActivityMarks;
             }
             if (this._currentType == eDlgActivityType.Ectype)
             {
-                return App.Tiles.ActivityManager.A().dtc;
+                return App.Tiles.ActivityManager.A().newUnactivedEctypeMarks;
             }
             return new List<int>();
         }
@@ -216,19 +216,19 @@ namespace Game.UI
             bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
-                if (App.Tiles.ActivityManager.A().E() > 0)
+                if (App.Tiles.ActivityManager.A().GetEctypeMarkCount() > 0)
                 {
                     this._behaviour.m_Group_Num_2Ectype.SetVisible(true);
-                    this._behaviour.m_Label_Num_2Ectype.SetText(App.Tiles.ActivityManager.A().E().ToString());
+                    this._behaviour.m_Label_Num_2Ectype.SetText(App.Tiles.ActivityManager.A().GetEctypeMarkCount().ToString());
                 }
                 else
                 {
                     this._behaviour.m_Group_Num_2Ectype.SetVisible(false);
                 }
-                if (App.Tiles.ActivityManager.A().d() > 0)
+                if (App.Tiles.ActivityManager.A().GetActivityMarkCount() > 0)
                 {
                     this._behaviour.m_Group_Num_3Activity.SetVisible(true);
-                    this._behaviour.m_Label_Num_3Activity.SetText(App.Tiles.ActivityManager.A().d().ToString());
+                    this._behaviour.m_Label_Num_3Activity.SetText(App.Tiles.ActivityManager.A().GetActivityMarkCount().ToString());
                 }
                 else
                 {
@@ -333,9 +333,9 @@ namespace Game.UI
         /// </summary>
         private void UpdateDailyActiveData()
         {
-            // The label formats the localized CachedString2153 text with C() from ActivityManager,
+            // The label formats the localized CachedString2153 text with GetActiveness() from ActivityManager,
             // the same value that fills the progress bar below.
-            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().C()));
+            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().GetActiveness()));
             List<Core.AwardTier> list = new List<Core.AwardTier>();
             // Award tiers are sorted ascending by A() through CompareAwardTier, so index 0 is the
             // lowest tier and the last index is the highest.
@@ -367,16 +367,16 @@ namespace Game.UI
             // never a division by zero.
             if (list.Count > 0 && list[list.Count - 1].A() > 0)
             {
-                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().C() * 1f / list[list.Count - 1].A());
+                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().GetActiveness() * 1f / list[list.Count - 1].A());
             }
-            // Sorts ActivityManager's own b() list in place, by ely then elx, so any other reader
+            // Sorts ActivityManager's own GetActivenessRows() list in place, by ely then elx, so any other reader
             // of that list sees the new order.
-            if (App.Tiles.ActivityManager.A().b().Count > 1)
+            if (App.Tiles.ActivityManager.A().GetActivenessRows().Count > 1)
             {
-                App.Tiles.ActivityManager.A().b().Sort(new Comparison<Gameplay.TeamActivity>(CompareTeamActivity));
+                App.Tiles.ActivityManager.A().GetActivenessRows().Sort(new Comparison<Gameplay.TeamActivity>(CompareTeamActivity));
             }
             this._behaviour.m_List_Activity3.Clear();
-            using (List<Gameplay.TeamActivity>.Enumerator enumerator2 = App.Tiles.ActivityManager.A().b().GetEnumerator())
+            using (List<Gameplay.TeamActivity>.Enumerator enumerator2 = App.Tiles.ActivityManager.A().GetActivenessRows().GetEnumerator())
             {
                 while (enumerator2.MoveNext())
                 {
@@ -446,7 +446,7 @@ namespace Game.UI
             }
             // The first row is selected and drives the detail pane and buttons. With no rows, the
             // previous _selectedDailyActivie and detail pane stay as they were.
-            if (this._behaviour.m_List_Activity3.Count > 0 && App.Tiles.ActivityManager.A().b().Count > 0)
+            if (this._behaviour.m_List_Activity3.Count > 0 && App.Tiles.ActivityManager.A().GetActivenessRows().Count > 0)
             {
                 this._behaviour.m_List_Activity3.SetSelectedIndex(0);
                 IXUIListItem selectedItem = this._behaviour.m_List_Activity3.GetItemByIndex(0);
@@ -527,7 +527,7 @@ namespace Game.UI
         /// </summary>
         private void UpdateData(eDlgActivityType activityType)
         {
-            List<Core.EctypeInfo> onlineActivity = App.Tiles.ActivityManager.A().A((int)activityType);
+            List<Core.EctypeInfo> onlineActivity = App.Tiles.ActivityManager.A().GetEctypes((int)activityType);
             if (onlineActivity.Count > 1)
             {
                 onlineActivity.Sort(new Comparison<Core.EctypeInfo>(CompareEctype));
@@ -557,13 +557,13 @@ namespace Game.UI
                         if (current.g())
                         {
                             // With progress data, ema at or above the limit from
-                            // ActivityManager.A(current) shows the CachedString2156 text. Below
+                            // ActivityManager.GetRunLimit(current) shows the CachedString2156 text. Below
                             // the limit, ema and the limit go through the CachedString2166
                             // pattern, for example 1 and 3. Without progress data the same
                             // CachedString2156 text is shown, but flag2 stays false.
-                            if (App.Tiles.ActivityManager.A().a().ContainsKey((uint)current.A()))
+                            if (App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.A()))
                             {
-                                bool flag3 = App.Tiles.ActivityManager.A().a()[(uint)current.A()].ema >= App.Tiles.ActivityManager.A().A(current);
+                                bool flag3 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(current);
                                 if (flag3)
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -573,7 +573,7 @@ namespace Game.UI
                                 else
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().a()[(uint)current.A()].ema, App.Tiles.ActivityManager.A().A(current)));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].ema, App.Tiles.ActivityManager.A().GetRunLimit(current)));
                                 }
                             }
                             else
@@ -589,13 +589,13 @@ namespace Game.UI
                         }
                         // The bonus line needs an unfinished entry with progress data and a
                         // positive emb.
-                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().a().ContainsKey((uint)current.A()) && App.Tiles.ActivityManager.A().a()[(uint)current.A()].emb > 0f;
+                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.A()) && App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].emb > 0f;
                         if (flag4)
                         {
                             // emb is multiplied by 100 before formatting, so 0.25 is passed as 25
                             // into ResourceString191. That result is then inserted into the
                             // localized CachedString2167 text.
-                            float num = App.Tiles.ActivityManager.A().a()[(uint)current.A()].emb;
+                            float num = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].emb;
                             string text = string.Format(Localization.StringTable.ResourceString191(), num * 100f);
                             string text2 = string.Format(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2167()), text);
                             ixuilistItem.SetText(Localization.StringTable.CachedString2168(), text2);
@@ -762,10 +762,10 @@ namespace Game.UI
                             bool flag4 = t.g();
                             if (flag4)
                             {
-                                bool flag5 = App.Tiles.ActivityManager.A().a().ContainsKey((uint)t.A());
+                                bool flag5 = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)t.A());
                                 if (flag5)
                                 {
-                                    bool flag6 = App.Tiles.ActivityManager.A().a()[(uint)t.A()].ema >= App.Tiles.ActivityManager.A().A(t);
+                                    bool flag6 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(t);
                                     if (flag6)
                                     {
                                         itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -776,7 +776,7 @@ namespace Game.UI
                                         continue;
                                     }
                                     itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().a()[(uint)t.A()].ema, App.Tiles.ActivityManager.A().A(t)));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.A()].ema, App.Tiles.ActivityManager.A().GetRunLimit(t)));
                                     continue;
                                 }
                                 else
@@ -841,14 +841,14 @@ namespace Game.UI
                         ixuilistItem.SetText(Localization.StringTable.CachedString2171(), string.Format(Localization.StringTable.CachedText636(), text, current.cla()));
                         ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.D());
                         ixuilistItem.SetText(Localization.StringTable.CachedString2160(), current.d());
-                        // dtf holds a value per boss, keyed by A(). It is multiplied by 0.001 and
+                        // GetBossTimes() holds a value per boss, keyed by A(). It is multiplied by 0.001 and
                         // truncated to whole seconds by the uint cast. Adding that many seconds to
                         // the server time and subtracting the same time leaves just the duration
                         // as a TimeSpan.
-                        bool flag2 = App.Tiles.ActivityManager.A().dtf().ContainsKey(current.A());
+                        bool flag2 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(current.A());
                         if (flag2)
                         {
-                            uint num = (uint)((float)App.Tiles.ActivityManager.A().dtf()[current.A()] * 0.001f);
+                            uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[current.A()] * 0.001f);
                             TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
                             // Hours include whole days, so a long wait does not wrap back below
                             // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
@@ -867,7 +867,7 @@ namespace Game.UI
                         }
                         else
                         {
-                            // Bosses absent from dtf show the fixed CachedString2175 text.
+                            // Bosses absent from GetBossTimes() show the fixed CachedString2175 text.
                             ixuilistItem.SetText(Localization.StringTable.CachedString2172(), Localization.StringTable.CachedString2175());
                         }
                         // The star row is a child control found by name. If it is missing or is
@@ -943,7 +943,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Rewrites only the respawn slot of rows already in m_List_BOSS, using the same dtf
+        /// Rewrites only the respawn slot of rows already in m_List_BOSS, using the same GetBossTimes()
         /// conversion and the same 10-hour pattern switch as UpdateWorldBOSSData. Timers can thus
         /// change without rebuilding the page or losing the selected boss. Nothing happens while
         /// the dialog is hidden.
@@ -963,10 +963,10 @@ namespace Game.UI
                         bool flag3 = c != null;
                         if (flag3)
                         {
-                            bool flag4 = App.Tiles.ActivityManager.A().dtf().ContainsKey(c.A());
+                            bool flag4 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(c.A());
                             if (flag4)
                             {
-                                uint num = (uint)((float)App.Tiles.ActivityManager.A().dtf()[c.A()] * 0.001f);
+                                uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[c.A()] * 0.001f);
                                 TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
                                 int num2 = timeSpan.Days * 24 + timeSpan.Hours;
                                 bool flag5 = num2 < 10;
@@ -1270,8 +1270,8 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Clears one tab's marks in ActivityManager: J() for the daily tab, I() shared by dungeons
-        /// and events, and j() for bosses.
+        /// Clears one tab's marks in ActivityManager: ClearActivenessMarks() for the daily tab, ClearTabMarks() shared by dungeons
+        /// and events, and ClearBossMarks() for bosses.
         /// </summary>
         private void ResetMarkOfType(eDlgActivityType type)
         {
@@ -1279,14 +1279,14 @@ namespace Game.UI
             switch (eDlgActivityType)
             {
                 case eDlgActivityType.Activeness:
-                    App.Tiles.ActivityManager.A().J();
+                    App.Tiles.ActivityManager.A().ClearActivenessMarks();
                     break;
                 case eDlgActivityType.Ectype:
                 case eDlgActivityType.Activity:
-                    App.Tiles.ActivityManager.A().I();
+                    App.Tiles.ActivityManager.A().ClearTabMarks();
                     break;
                 case eDlgActivityType.Boss:
-                    App.Tiles.ActivityManager.A().j();
+                    App.Tiles.ActivityManager.A().ClearBossMarks();
                     break;
                 default:
                     break;
@@ -1658,12 +1658,12 @@ namespace Game.UI
 
         /// <summary>
         /// An entry is done when its progress ema has reached the limit from
-        /// ActivityManager.A(info). The map is indexed directly, so callers must confirm the key
+        /// ActivityManager.GetRunLimit(info). The map is indexed directly, so callers must confirm the key
         /// first, as CompareEctype does.
         /// </summary>
         private static bool IsEctypeDone(Core.EctypeInfo info)
         {
-            return App.Tiles.ActivityManager.A().a()[(uint)info.A()].ema >= App.Tiles.ActivityManager.A().A(info);
+            return App.Tiles.ActivityManager.A().GetRunCounts()[(uint)info.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(info);
         }
 
         /// <summary>
@@ -1687,8 +1687,8 @@ namespace Game.UI
         /// </summary>
         private static int CompareEctype(Core.EctypeInfo left, Core.EctypeInfo right)
         {
-            bool leftHasData = App.Tiles.ActivityManager.A().a().ContainsKey((uint)left.A());
-            bool rightHasData = App.Tiles.ActivityManager.A().a().ContainsKey((uint)right.A());
+            bool leftHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)left.A());
+            bool rightHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)right.A());
             if (leftHasData && rightHasData)
             {
                 bool leftDone = IsEctypeDone(left);

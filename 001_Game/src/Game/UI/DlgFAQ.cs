@@ -121,7 +121,7 @@ namespace Game.UI
                 }
                 _RefreshDetail();
             }
-            App.Tiles.ActivityManager.A().i();
+            App.Tiles.ActivityManager.A().SendActivityListRequest();
         }
 
         void _RefreshAllItem()
@@ -638,12 +638,12 @@ namespace Game.UI
                 return false;
             }
 
-            if (false == App.Tiles.ActivityManager.A().a().ContainsKey((uint)achieveid))
+            if (false == App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)achieveid))
             {
                 return false;
             }
 
-            if (((uint)App.Tiles.ActivityManager.A().a()[(uint)achieveid].ema) < config.L())
+            if (((uint)App.Tiles.ActivityManager.A().GetRunCounts()[(uint)achieveid].ema) < config.L())
             {
                 return false;
             }

@@ -158,24 +158,24 @@ namespace Game.UI
                             var activityData = EctypeRegistry.a ().O (map.i ());
                             if (activityData != null) {
                                 CostRecord count = null;
-                                ActivityManager.A ().a ().TryGetValue ((uint) activityData.A (), out count);
+                                ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.A (), out count);
                                 if (count != null) {
                                     // Once the used count reaches the allowed count, a "no runs
                                     // left" text is shown. Otherwise the text shows used and
                                     // allowed counts, and a missing record counts as 0 used.
-                                    if (count.ema >= ActivityManager.A ().A (activityData)) {
+                                    if (count.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
                                         lastTimes = TextLocalizer.A ().A (StringTable.uM ());
                                     }
                                     else {
                                         lastTimes = string.Format (StringTable.uR (),
                                             count.ema,
-                                            ActivityManager.A ().A (activityData));
+                                            ActivityManager.A ().GetRunLimit (activityData));
                                     }
                                 }
                                 else {
                                     lastTimes = string.Format (StringTable.uR (),
                                         0,
-                                        ActivityManager.A ().A (activityData));
+                                        ActivityManager.A ().GetRunLimit (activityData));
                                 }
 
                                 uilistItem.SetText (StringTable.uQ (),
@@ -291,7 +291,7 @@ namespace Game.UI
             }
 
             if (visible) {
-                ActivityManager.A ().i ();
+                ActivityManager.A ().SendActivityListRequest ();
             }
         }
 
@@ -327,20 +327,20 @@ namespace Game.UI
                 }
                 else {
                     CostRecord countData = null;
-                    ActivityManager.A ().a ().TryGetValue ((uint) activityData.A (), out countData);
+                    ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.A (), out countData);
                     if (countData != null) {
-                        if (countData.ema >= ActivityManager.A ().A (activityData)) {
+                        if (countData.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
                             lastTimes = TextLocalizer.A ().A (StringTable.uM ());
                         }
                         else {
                             lastTimes = string.Format (StringTable.uR (),
                                 countData.ema,
-                                ActivityManager.A ().A (activityData));
+                                ActivityManager.A ().GetRunLimit (activityData));
                         }
                     }
                     else {
                         lastTimes = string.Format (StringTable.uR (), 0,
-                            ActivityManager.A ().A (activityData));
+                            ActivityManager.A ().GetRunLimit (activityData));
                     }
                 }
 
