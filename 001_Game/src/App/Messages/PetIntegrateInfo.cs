@@ -8,27 +8,27 @@ namespace App.Messages
     public class PetIntegrateInfo : StreamMessage
     {
         public const ushort TypeId = 10251;
-        public ulong hrv;
-        public uint hrw;
-        public global::B.SoulData hrx;
-        public global::B.SoulData hry;
+        public ulong PetId;
+        public uint IntegrateId;
+        public global::B.SoulData MaterialB;
+        public global::B.SoulData MaterialA;
 
         public PetIntegrateInfo()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hrv);
-            aa.A(out hrw);
-            hrx = global::B.SoulData.Read(aa);
-            hry = global::B.SoulData.Read(aa);
+            aa.A(out PetId);
+            aa.A(out IntegrateId);
+            MaterialB = global::B.SoulData.Read(aa);
+            MaterialA = global::B.SoulData.Read(aa);
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * The pet messages of App.Tiles.PetManager: requests it builds and sends through the connection, and
- * replies (registered by code in Gameplay.ServerMessageHandler) that it decodes with a(data).
+ * replies (registered by code in Gameplay.ServerMessageHandler) that it decodes with Decode(data).
  */
 using System.Collections.Generic;
 
@@ -9,88 +9,88 @@ namespace App.Messages
     // Feed request for a pet: the pet id and the channel.
     public class PetFeedRequest : StreamMessage
     {
-        public ulong hpb;
-        public byte hpc;
+        public ulong PetId;
+        public byte Channel;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hpb);
-            aa.A(hpc);
+            aa.A(PetId);
+            aa.A(Channel);
         }
     }
 
     // Training-mode request: the pet id and the mode.
     public class PetTrainingModeRequest : StreamMessage
     {
-        public ulong hpj;
-        public byte hpk;
+        public ulong PetId;
+        public byte Mode;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hpj);
-            aa.A(hpk);
+            aa.A(PetId);
+            aa.A(Mode);
         }
     }
 
     // Integration request for a pet.
     public class PetIntegrateRequest : StreamMessage
     {
-        public ulong hps;
+        public ulong PetId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hps);
+            aa.A(PetId);
         }
     }
 
     // Fight toggle request for the reborn pet: 1 on, 0 off.
     public class PetFightToggleRequest : StreamMessage
     {
-        public ulong hri;
-        public byte hrj;
+        public ulong PetId;
+        public byte Enable;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hri);
-            aa.A(hrj);
+            aa.A(PetId);
+            aa.A(Enable);
         }
     }
 
     // Rename request: the pet id and the new name as UTF-8 bytes.
     public class PetRenameRequest : StreamMessage
     {
-        public ulong hqd;
-        public byte[] hqe;
+        public ulong PetId;
+        public byte[] Name;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hqd);
-            aa.A(hqe);
+            aa.A(PetId);
+            aa.A(Name);
         }
     }
 
     // Details request for a pet.
     public class PetDetailsRequest : StreamMessage
     {
-        public ulong hqp;
+        public ulong PetId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hqp);
+            aa.A(PetId);
         }
     }
 
     // Star upgrade request: the pet id and, when chosen, the material pet ids.
     public class PetStarUpgradeRequest : StreamMessage
     {
-        public ulong hqv;
-        public List<ulong> hqw;
+        public ulong PetId;
+        public List<ulong> MaterialIds;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hqv);
-            aa.A((ushort)(hqw == null ? 0 : hqw.Count));
-            if (hqw != null) foreach (ulong id in hqw) aa.A(id);
+            aa.A(PetId);
+            aa.A((ushort)(MaterialIds == null ? 0 : MaterialIds.Count));
+            if (MaterialIds != null) foreach (ulong id in MaterialIds) aa.A(id);
         }
     }
 
@@ -102,11 +102,11 @@ namespace App.Messages
     // Soul upgrade request for a pet.
     public class i : StreamMessage
     {
-        public ulong hro;
+        public ulong PetId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hro);
+            aa.A(PetId);
         }
     }
 
@@ -124,25 +124,25 @@ namespace App.Messages
     public class PetTrainingUpdate : StreamMessage
     {
         public const ushort TypeId = 5643;
-        public ulong hpf;
-        public uint hpg;
-        public uint B;
+        public ulong PetId;
+        public uint Result;
+        public uint NewValue;
 
         public PetTrainingUpdate()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hpf);
-            aa.A(out hpg);
-            aa.A(out B);
+            aa.A(out PetId);
+            aa.A(out Result);
+            aa.A(out NewValue);
         }
     }
 
@@ -150,27 +150,27 @@ namespace App.Messages
     public class PetSkillTrainUpdate : StreamMessage
     {
         public const ushort TypeId = 6155;
-        public ulong hpn;
-        public int hpo;
-        public byte hpp;
-        public uint B;
+        public ulong PetId;
+        public int Slot;
+        public byte Outcome;
+        public uint SkillValue;
 
         public PetSkillTrainUpdate()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hpn);
-            aa.A(out hpo);
-            aa.A(out hpp);
-            aa.A(out B);
+            aa.A(out PetId);
+            aa.A(out Slot);
+            aa.A(out Outcome);
+            aa.A(out SkillValue);
         }
     }
 
@@ -178,35 +178,35 @@ namespace App.Messages
     public class PetRebornStart : StreamMessage
     {
         public const ushort TypeId = 6667;
-        public uint hpw;
-        public ulong hpv;
-        public uint B;
-        public uint b;
-        public uint hpx;
-        public uint hpy;
-        public uint hpz;
-        public uint hqa;
+        public uint Result;
+        public ulong SecondPetId;
+        public uint Strength;
+        public uint Agility;
+        public uint Intellect;
+        public uint Vitality;
+        public uint Spirit;
+        public uint Growth;
 
         public PetRebornStart()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hpw);
-            aa.A(out hpv);
-            aa.A(out B);
-            aa.A(out b);
-            aa.A(out hpx);
-            aa.A(out hpy);
-            aa.A(out hpz);
-            aa.A(out hqa);
+            aa.A(out Result);
+            aa.A(out SecondPetId);
+            aa.A(out Strength);
+            aa.A(out Agility);
+            aa.A(out Intellect);
+            aa.A(out Vitality);
+            aa.A(out Spirit);
+            aa.A(out Growth);
         }
     }
 
@@ -214,23 +214,23 @@ namespace App.Messages
     public class PetNameUpdate : StreamMessage
     {
         public const ushort TypeId = 7179;
-        public ulong hqh;
-        public byte[] hqi;
+        public ulong PetId;
+        public byte[] Name;
 
         public PetNameUpdate()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hqh);
-            aa.A(out hqi);
+            aa.A(out PetId);
+            aa.A(out Name);
         }
     }
 
@@ -238,21 +238,21 @@ namespace App.Messages
     public class PetErrorNotice : StreamMessage
     {
         public const ushort TypeId = 7947;
-        public uint hqs;
+        public uint Code;
 
         public PetErrorNotice()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hqs);
+            aa.A(out Code);
         }
     }
 
@@ -260,8 +260,8 @@ namespace App.Messages
     public class PetStarUpgradeResult : StreamMessage
     {
         public const ushort TypeId = 8459;
-        public uint b;
-        public ulong hqz;
+        public uint Result;
+        public ulong PetId;
         public uint hra;
         public uint hrb;
         public uint B;
@@ -271,15 +271,15 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out b);
-            aa.A(out hqz);
+            aa.A(out Result);
+            aa.A(out PetId);
             aa.A(out hra);
             aa.A(out hrb);
             aa.A(out B);
@@ -290,25 +290,25 @@ namespace App.Messages
     public class PetSelectResult : StreamMessage
     {
         public const ushort TypeId = 8971;
-        public int hrf;
-        public uint B;
-        public uint b;
+        public int Result;
+        public uint Talent;
+        public uint Wisdom;
 
         public PetSelectResult()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hrf);
-            aa.A(out B);
-            aa.A(out b);
+            aa.A(out Result);
+            aa.A(out Talent);
+            aa.A(out Wisdom);
         }
     }
 
@@ -316,23 +316,23 @@ namespace App.Messages
     public class PetIntegrateResult : StreamMessage
     {
         public const ushort TypeId = 9995;
-        public ulong hrr;
-        public uint hrs;
+        public ulong PetId;
+        public uint Result;
 
         public PetIntegrateResult()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hrr);
-            aa.A(out hrs);
+            aa.A(out PetId);
+            aa.A(out Result);
         }
     }
 
@@ -346,7 +346,7 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
@@ -356,29 +356,29 @@ namespace App.Messages
     public class PetSoulUpgradeResult : StreamMessage
     {
         public const ushort TypeId = 11275;
-        public uint hsn;
-        public ulong hsj;
-        public byte hsk;
-        public int hsl;
-        public uint hsm;
+        public uint Result;
+        public ulong PetId;
+        public byte SoulKind;
+        public int Level;
+        public uint Value;
 
         public PetSoulUpgradeResult()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hsn);
-            aa.A(out hsj);
-            aa.A(out hsk);
-            aa.A(out hsl);
-            aa.A(out hsm);
+            aa.A(out Result);
+            aa.A(out PetId);
+            aa.A(out SoulKind);
+            aa.A(out Level);
+            aa.A(out Value);
         }
     }
 
@@ -386,21 +386,21 @@ namespace App.Messages
     public class PetTransferResult : StreamMessage
     {
         public const ushort TypeId = 11787;
-        public uint hsu;
+        public uint Result;
 
         public PetTransferResult()
         {
             A(TypeId);
         }
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Deserialize(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hsu);
+            aa.A(out Result);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace App.Tiles
         /// </summary>
         private uint fightingEntityId;
         /// <summary>
-        /// Last integration snapshot from the server. RequestIntegrateInfo compares its hrv with
+        /// Last integration snapshot from the server. RequestIntegrateInfo compares its PetId with
         /// the integrating pet's id so it can skip a request when the cache already matches.
         /// </summary>
         private global::App.Messages.PetIntegrateInfo integrateInfo;
@@ -1066,8 +1066,8 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
-            message.hpb = SelectedPet2().eve;
-            message.hpc = (byte)channel;
+            message.PetId = SelectedPet2().eve;
+            message.Channel = (byte)channel;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
@@ -1082,13 +1082,13 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetTrainingUpdate message = new global::App.Messages.PetTrainingUpdate();
-            message.a(data);
-            if (message.hpg == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.hpf, global::f.X.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
                 if (pet != null)
                 {
-                    pet.b = message.B;
+                    pet.b = message.NewValue;
                     if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible())
                     {
                         Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.Refresh();
@@ -1097,7 +1097,7 @@ namespace App.Tiles
             }
             else
             {
-                switch ((global::Gameplay2.Ability)message.hpg)
+                switch ((global::Gameplay2.Ability)message.Result)
                 {
                     case global::Gameplay2.Ability.Value3:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString940()));
@@ -1120,8 +1120,8 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetTrainingModeRequest message = new global::App.Messages.PetTrainingModeRequest();
-                message.hpj = SelectedPet2().eve;
-                message.hpk = (byte)mode;
+                message.PetId = SelectedPet2().eve;
+                message.Mode = (byte)mode;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -1138,18 +1138,18 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetSkillTrainUpdate message = new global::App.Messages.PetSkillTrainUpdate();
-            message.a(data);
-            global::f.PetData pet = GetPetById(message.hpn, global::f.X.A);
+            message.Decode(data);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
             if (pet != null)
             {
-                switch ((global::Gameplay2.V)message.hpp)
+                switch ((global::Gameplay2.V)message.Outcome)
                 {
                     case global::Gameplay2.V.A:
-                        if (message.hpo >= 0 && message.hpo < pet.ewm.Count && message.hpo < pet.ewl.Count)
+                        if (message.Slot >= 0 && message.Slot < pet.ewm.Count && message.Slot < pet.ewl.Count)
                         {
-                            pet.ewm[message.hpo] = message.B;
-                            pet.ewl[message.hpo] = 0u;
-                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().eve == message.hpn)
+                            pet.ewm[message.Slot] = message.SkillValue;
+                            pet.ewl[message.Slot] = 0u;
+                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().eve == message.PetId)
                             {
                                 Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                             }
@@ -1199,7 +1199,7 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetIntegrateRequest message = new global::App.Messages.PetIntegrateRequest();
-            message.hps = pet.eve;
+            message.PetId = pet.eve;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
@@ -1214,21 +1214,21 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetRebornStart message = new global::App.Messages.PetRebornStart();
-            message.a(data);
-            if (message.hpw == 0 || message.hpw == 4)
+            message.Decode(data);
+            if (message.Result == 0 || message.Result == 4)
             {
-                SetSecondaryPetId(message.hpv);
-                SetStrength((int)message.B);
-                SetAgility((int)message.b);
-                SetIntellect((int)message.hpx);
-                SetVitality((int)message.hpy);
-                SetSpirit((int)message.hpz);
-                SetGrowth((int)message.hqa);
+                SetSecondaryPetId(message.SecondPetId);
+                SetStrength((int)message.Strength);
+                SetAgility((int)message.Agility);
+                SetIntellect((int)message.Intellect);
+                SetVitality((int)message.Vitality);
+                SetSpirit((int)message.Spirit);
+                SetGrowth((int)message.Growth);
                 Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.SetVisible(true);
             }
-            if (message.hpw != 0 && message.hpw < global::Codes.PetConfig.l.Length)
+            if (message.Result != 0 && message.Result < global::Codes.PetConfig.l.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.l[(int)message.hpw]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.l[(int)message.Result]));
             }
         }
 
@@ -1244,14 +1244,14 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetFightToggleRequest message = new global::App.Messages.PetFightToggleRequest();
-            message.hri = SecondaryPetId();
+            message.PetId = SecondaryPetId();
             if (enable)
             {
-                message.hrj = 1;
+                message.Enable = 1;
             }
             else
             {
-                message.hrj = 0;
+                message.Enable = 0;
             }
             global::Flags.NetworkManager.a().A().A(message);
         }
@@ -1282,8 +1282,8 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetRenameRequest message = new global::App.Messages.PetRenameRequest();
-                message.hqd = SelectedPet2().eve;
-                message.hqe = System.Text.Encoding.UTF8.GetBytes(name);
+                message.PetId = SelectedPet2().eve;
+                message.Name = System.Text.Encoding.UTF8.GetBytes(name);
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -1299,11 +1299,11 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetNameUpdate message = new global::App.Messages.PetNameUpdate();
-            message.a(data);
-            global::f.PetData pet = GetPetById(message.hqh, global::f.X.A);
+            message.Decode(data);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
             if (pet != null)
             {
-                pet.evh = System.Text.Encoding.UTF8.GetString(message.hqi);
+                pet.evh = System.Text.Encoding.UTF8.GetString(message.Name);
             }
         }
 
@@ -1312,7 +1312,7 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetDetailsRequest message = new global::App.Messages.PetDetailsRequest();
-                message.hqp = SelectedPet2().eve;
+                message.PetId = SelectedPet2().eve;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -1325,8 +1325,8 @@ namespace App.Tiles
             if (data != null)
             {
                 global::App.Messages.PetErrorNotice message = new global::App.Messages.PetErrorNotice();
-                message.a(data);
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.P[(int)message.hqs]));
+                message.Decode(data);
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.P[(int)message.Code]));
             }
         }
 
@@ -1353,7 +1353,7 @@ namespace App.Tiles
                                 return;
                             }
                             global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
-                            message.hqv = SelectedPet2().eve;
+                            message.PetId = SelectedPet2().eve;
                             global::Flags.NetworkManager.a().A().A(message);
                         }
                         else
@@ -1364,8 +1364,8 @@ namespace App.Tiles
                     else
                     {
                         global::App.Messages.PetStarUpgradeRequest message2 = new global::App.Messages.PetStarUpgradeRequest();
-                        message2.hqv = SelectedPet2().eve;
-                        message2.hqw = materialIds;
+                        message2.PetId = SelectedPet2().eve;
+                        message2.MaterialIds = materialIds;
                         global::Flags.NetworkManager.a().A().A(message2);
                     }
                 }
@@ -1384,23 +1384,23 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetStarUpgradeResult message = new global::App.Messages.PetStarUpgradeResult();
-            message.a(data);
-            if (message.b == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.hqz, global::f.X.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
                 if (pet != null)
                 {
                     pet.evm = message.hra;
                     pet.B = message.hrb;
                     pet.b = message.B;
                 }
-                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().eve == message.hqz)
+                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().eve == message.PetId)
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }
                 Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(true);
             }
-            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.O[(int)message.b]));
+            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.O[(int)message.Result]));
         }
 
         /// <summary>
@@ -1429,16 +1429,16 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetSelectResult message = new global::App.Messages.PetSelectResult();
-            message.a(data);
-            if (message.hrf == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                SetTalent((int)message.B);
-                SetWisdom((int)message.b);
+                SetTalent((int)message.Talent);
+                SetWisdom((int)message.Wisdom);
                 Game.UI.DlgBase<Game.UI.DlgPetSelect, DlgPetSelectBehaviour>.singleton.Refresh();
             }
-            else if (message.hrf >= 0 && message.hrf < global::Codes.PetConfig.ab.Length)
+            else if (message.Result >= 0 && message.Result < global::Codes.PetConfig.ab.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.ab[(int)message.hrf]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.ab[(int)message.Result]));
             }
         }
 
@@ -1523,7 +1523,7 @@ namespace App.Tiles
                         RequestIntegrateCancel();
                     }
                     global::App.Messages.i message = new global::App.Messages.i();
-                    message.hro = pets[index].eve;
+                    message.PetId = pets[index].eve;
                     global::Flags.NetworkManager.a().A().A(message);
                 }
             }
@@ -1552,18 +1552,18 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetIntegrateResult message = new global::App.Messages.PetIntegrateResult();
-            message.a(data);
-            if (message.hrs < global::Codes.PetConfig.e.Length)
+            message.Decode(data);
+            if (message.Result < global::Codes.PetConfig.e.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.e[(int)message.hrs]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.e[(int)message.Result]));
             }
-            if (message.hrs != 0)
+            if (message.Result != 0)
             {
                 return;
             }
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].eve == message.hrr)
+                if (pets[i] != null && pets[i].eve == message.PetId)
                 {
                     pets[i].d = 4;
                     break;
@@ -1585,7 +1585,7 @@ namespace App.Tiles
         /// </summary>
         public void RequestIntegrateInfo()
         {
-            if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().eve != integrateInfo.hrv))
+            if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().eve != integrateInfo.PetId))
             {
                 global::App.Messages.PetIntegrateInfoRequest message = new global::App.Messages.PetIntegrateInfoRequest();
                 global::Flags.NetworkManager.a().A().A(message);
@@ -1601,7 +1601,7 @@ namespace App.Tiles
             if (data != null)
             {
                 global::App.Messages.PetIntegrateInfo message = new global::App.Messages.PetIntegrateInfo();
-                message.a(data);
+                message.Decode(data);
                 integrateInfo = message;
                 if (Game.UI.DlgBase<Game.UI.DlgPetIntegrate, DlgPetIntegrateBehaviour>.singleton.IsVisible())
                 {
@@ -1621,7 +1621,7 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetIntegrateCancelled message = new global::App.Messages.PetIntegrateCancelled();
-            message.a(data);
+            message.Decode(data);
             if (IntegratingPet() != null)
             {
                 IntegratingPet().d = 0;
@@ -1644,7 +1644,7 @@ namespace App.Tiles
         {
             if (integrateInfo != null)
             {
-                return integrateInfo.hrw;
+                return integrateInfo.IntegrateId;
             }
             return 0u;
         }
@@ -1653,7 +1653,7 @@ namespace App.Tiles
         {
             if (integrateInfo != null)
             {
-                return integrateInfo.hry;
+                return integrateInfo.MaterialA;
             }
             return null;
         }
@@ -1662,7 +1662,7 @@ namespace App.Tiles
         {
             if (integrateInfo != null)
             {
-                return integrateInfo.hrx;
+                return integrateInfo.MaterialB;
             }
             return null;
         }
@@ -1679,38 +1679,38 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetSoulUpgradeResult message = new global::App.Messages.PetSoulUpgradeResult();
-            message.a(data);
-            if (message.hsn < global::Codes.PetConfig.F.Length)
+            message.Decode(data);
+            if (message.Result < global::Codes.PetConfig.F.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.F[(int)message.hsn]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.F[(int)message.Result]));
             }
-            if (message.hsn == 0 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
+            if (message.Result == 0 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
             {
                 for (int i = 0; i < pets.Count; i++)
                 {
                     global::f.PetData pet = pets[i];
-                    if (pet != null && pet.eve == message.hsj)
+                    if (pet != null && pet.eve == message.PetId)
                     {
-                        // The kind Y chooses which pair of fields receives the new level (hsl) and
-                        // the second value (hsm). Kind B writes ewn and ewr, and kind A writes ewp
+                        // The kind Y chooses which pair of fields receives the new level (Level) and
+                        // the second value (Value). Kind B writes ewn and ewr, and kind A writes ewp
                         // and f.
-                        switch ((global::f.Y)message.hsk)
+                        switch ((global::f.Y)message.SoulKind)
                         {
                             case global::f.Y.B:
-                                pet.ewn = message.hsl;
-                                pet.ewr = message.hsm;
+                                pet.ewn = message.Level;
+                                pet.ewr = message.Value;
                                 break;
                             case global::f.Y.a:
-                                pet.ewo = message.hsl;
-                                pet.ews = message.hsm;
+                                pet.ewo = message.Level;
+                                pet.ews = message.Value;
                                 break;
                             case global::f.Y.b:
-                                pet.ewq = message.hsl;
-                                pet.G = message.hsm;
+                                pet.ewq = message.Level;
+                                pet.G = message.Value;
                                 break;
                             case global::f.Y.A:
-                                pet.ewp = message.hsl;
-                                pet.f = message.hsm;
+                                pet.ewp = message.Level;
+                                pet.f = message.Value;
                                 break;
                         }
                         break;
@@ -1739,12 +1739,12 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetTransferResult message = new global::App.Messages.PetTransferResult();
-            message.a(data);
-            if (message.hsu < global::Codes.PetConfig.f.Length)
+            message.Decode(data);
+            if (message.Result < global::Codes.PetConfig.f.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.f[(int)message.hsu]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.f[(int)message.Result]));
             }
-            if (message.hsu == 0)
+            if (message.Result == 0)
             {
                 pendingIndex = -1;
                 if (Game.UI.DlgBase<Game.UI.DlgPetIntegrateTrans, DlgPetIntegrateTransBehaviour>.singleton.IsVisible())
