@@ -1,7 +1,7 @@
 // The instant-kill command (AttackRecordProcessor): the entity's hp drops to 0.
 namespace Catalog
 {
-    internal class m : EffectBase
+    internal class InstantKillCommand : EffectBase
     {
         public override void Execute()
         {

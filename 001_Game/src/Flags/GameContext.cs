@@ -574,7 +574,7 @@ namespace Flags
 			{
 				return false;
 			}
-			foreach (ahi al in Session.GameContext.D().B())
+			foreach (TransferArea al in Session.GameContext.D().B())
 			{
 				Vector3 am = new Vector3((al.a() + al.b()) * 0.5f, base.L().y, (al.B() + al.C()) * 0.5f);
 				if (al.c() == this.targetMapId)
@@ -594,7 +594,7 @@ namespace Flags
 			{
 				ap = false;
 			}
-			foreach (ahi aq in Session.GameContext.D().B())
+			foreach (TransferArea aq in Session.GameContext.D().B())
 			{
 				Vector3 ar = new Vector3((aq.a() + aq.b()) * 0.5f, base.L().y, (aq.B() + aq.C()) * 0.5f);
 				if (ap)
@@ -854,7 +854,7 @@ namespace Flags
 				if (!this.aB() && Session.GameContext.D().B() != null)
 				{
 					this.lastAreaCheckTime = Time.realtimeSinceStartup;
-					foreach (ahi al in Session.GameContext.D().B())
+					foreach (TransferArea al in Session.GameContext.D().B())
 					{
 						// Inside means x between a() and b() and z between C() and B(), bounds
 						// included; only the first matching area is handled.

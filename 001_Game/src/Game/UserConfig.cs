@@ -515,19 +515,19 @@ namespace Game
 			}
 		}
 		/// <summary>
-		/// Puts the current RestoreItemId into the fnd field of a new Payloads.h and sends it
+		/// Puts the current RestoreItemId into the fnd field of a new Payloads.RestoreItemRequest and sends it
 		/// through the network manager; the RestoreItemId setter calls this after each change.
 		/// </summary>
 		public void SendRestoreItemRequest()
 		{
-			Payloads.h request = new Payloads.h();
+			Payloads.RestoreItemRequest request = new Payloads.RestoreItemRequest();
 			request.fnd = this.RestoreItemId;
 
 			Flags.NetworkManager.a().A().A( (B.NetMessage)request );
 		}
 
 		/// <summary>
-		/// Null input is ignored. The item is read into a Payloads.I, and a nonzero fng replaces
+		/// Null input is ignored. The item is read into a Payloads.RestoreItemReply, and a nonzero fng replaces
 		/// RestoreItemId through its setter, which locks the joystick dialog and sends a new
 		/// request; a zero fng keeps the current id.
 		/// </summary>
@@ -538,7 +538,7 @@ namespace Game
 				return;
 			}
 
-			Payloads.I reply = new Payloads.I();
+			Payloads.RestoreItemReply reply = new Payloads.RestoreItemReply();
 			reply.a( (Catalog.ItemInfo)v );
 			if( reply.fng != 0u )
 			{

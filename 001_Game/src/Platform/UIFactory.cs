@@ -15,7 +15,7 @@ namespace Platform
     public partial class UIFactory
     {
         // The UI state that A(t) switches to.
-        public enum t
+        public enum UIState
         {
             B = (int)UIManager.UIState.Select,
         }
@@ -44,7 +44,7 @@ namespace Platform
         }
         public void A(GameObject uiGameObject, bool bVisible) { Manager.SetVisible(uiGameObject, bVisible); }
         public Transform a() { return Manager.uiRoot; }
-        public void A(t state) { Manager.SetUIState((UIManager.UIState)state); }
+        public void A(UIState state) { Manager.SetUIState((UIManager.UIState)state); }
         public void SwitchScreen(ScreenMode mode) { Manager.SetUIState((UIManager.UIState)mode); }
         public void ResetLayer(GameObject go, int layer) { Manager.SetLayer(go, layer); }
 

@@ -11,7 +11,7 @@ namespace Session
 		private uint followRoleId;
 		private bool debugMode;
 		private bool shadowsEnabled;
-		private readonly System.Collections.Generic.List<global::Flags.ahi> transferAreas = new System.Collections.Generic.List<global::Flags.ahi>();
+		private readonly System.Collections.Generic.List<global::Flags.TransferArea> transferAreas = new System.Collections.Generic.List<global::Flags.TransferArea>();
 
 		private GameContext()
 		{
@@ -28,7 +28,7 @@ namespace Session
 		public int imy() { return mapId; }
 		public void SetMapId(int id) { mapId = id; }
 		// The current map's transfer areas (Flags.GameContext walks to and checks them).
-		public System.Collections.Generic.List<global::Flags.ahi> B() { return transferAreas; }
+		public System.Collections.Generic.List<global::Flags.TransferArea> B() { return transferAreas; }
 
 		public int GetAfkExitNpcId() { return afkExitNpcId; }
 		public void SetAfkExitNpcId(int id) { afkExitNpcId = id; }

@@ -8,9 +8,9 @@ namespace Combat.Effects
     {
         List<PendingEffect> m_data = new List<PendingEffect>();
 
-        public override X GetStateKind()
+        public override CombatStateKind GetStateKind()
         {
-            return X.C;
+            return CombatStateKind.C;
         }
 
         public void Enqueue(PendingEffect data)
@@ -172,7 +172,7 @@ namespace Combat.Effects
                     // 瞬杀
                     if ((data.b() & 0x8) > 0 )
                     {
-                        global::Catalog.m stateKill = new global::Catalog.m();
+                        global::Catalog.InstantKillCommand stateKill = new global::Catalog.InstantKillCommand();
                         d().A(stateKill);
                         // When the killed unit is the one the registry currently holds, that
                         // reference is reset to 0.

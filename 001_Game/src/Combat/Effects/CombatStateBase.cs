@@ -8,17 +8,17 @@ namespace Combat.Effects
     // OnStart, OnEnd, OnUpdate.
     public abstract class CombatStateBase : Work
     {
-        public abstract X GetStateKind();
+        public abstract CombatStateKind GetStateKind();
 
         public override WorkType GetWorkType()
         {
             switch (GetStateKind())
             {
-                case X.a:
+                case CombatStateKind.a:
                     return WorkType.Move;
-                case X.C:
+                case CombatStateKind.C:
                     return WorkType.BeAttack;
-                case X.c:
+                case CombatStateKind.c:
                     return WorkType.Dead;
                 default:
                     return WorkType.Idle;

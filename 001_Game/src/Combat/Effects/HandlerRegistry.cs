@@ -6,15 +6,15 @@ namespace Combat.Effects
 {
 	public class HandlerRegistry
 	{
-		Dictionary<X, CombatStateBase> m_attrUpdater = new Dictionary<X, CombatStateBase>();
+		Dictionary<CombatStateKind, CombatStateBase> m_attrUpdater = new Dictionary<CombatStateKind, CombatStateBase>();
 
         /// <summary>
-        /// One handler is made for every value of X, so CreateHandler must cover each one. A null
+        /// One handler is made for every value of CombatStateKind, so CreateHandler must cover each one. A null
         /// return would fail at the next call.
         /// </summary>
         public HandlerRegistry( Gameplay.LocalPlayer belong )
         {
-            foreach(X enumAttr in Enum.GetValues(typeof(X)) )
+            foreach(CombatStateKind enumAttr in Enum.GetValues(typeof(CombatStateKind)) )
             {
                 CombatStateBase pAuttrUpdater = CreateHandler(enumAttr);
                 pAuttrUpdater.A(belong);
@@ -25,7 +25,7 @@ namespace Combat.Effects
             }
         }
 
-        public CombatStateBase this[X type]
+        public CombatStateBase this[CombatStateKind type]
         {
             get
             {
@@ -39,7 +39,7 @@ namespace Combat.Effects
 
         public void ExitAll()
         {
-            foreach(KeyValuePair<X, CombatStateBase> kvp in m_attrUpdater)
+            foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
                 if(kvp.Value != null)
                 {
@@ -48,7 +48,7 @@ namespace Combat.Effects
             }
         }
 
-        public void Activate(X updater)
+        public void Activate(CombatStateKind updater)
         {
             if(m_attrUpdater.ContainsKey(updater))
             {
@@ -59,26 +59,26 @@ namespace Combat.Effects
         /// <summary>
         /// This throws for a key that is not present, unlike the indexer, which returns null.
         /// </summary>
-        public bool IsIdle(X updater)
+        public bool IsIdle(CombatStateKind updater)
         {
             return !m_attrUpdater[updater].c();
         }
 
-        public CombatStateBase CreateHandler(X type)
+        public CombatStateBase CreateHandler(CombatStateKind type)
         {
             switch(type)
             {
-                case X.A:
+                case CombatStateKind.A:
                     return new Y();
-                case X.a:
+                case CombatStateKind.a:
                     return new y();
-                case X.B:
+                case CombatStateKind.B:
                     return new Z();
-                case X.b:
+                case CombatStateKind.b:
                     return new z();
-                case X.C:
+                case CombatStateKind.C:
                     return new AttackRecordProcessor();
-                case X.c:
+                case CombatStateKind.c:
 					return new ajn();
                 default:
                     break;
@@ -91,11 +91,11 @@ namespace Combat.Effects
         {
             // While handler c is idle, every handler except c and the attack processor is told to
             // exit. Queued hits keep running meanwhile.
-            if( IsIdle(X.c) )
+            if( IsIdle(CombatStateKind.c) )
             {
-                foreach(KeyValuePair<X, CombatStateBase> kvp in m_attrUpdater)
+                foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
                 {
-                    if(kvp.Value.GetStateKind() != X.c && kvp.Value.GetStateKind() != X.C)
+                    if(kvp.Value.GetStateKind() != CombatStateKind.c && kvp.Value.GetStateKind() != CombatStateKind.C)
                     {
                         kvp.Value.e();
                     }
@@ -104,9 +104,9 @@ namespace Combat.Effects
 
             // refresh round
             bool allFinish = true;
-            foreach(KeyValuePair<X, CombatStateBase> kvp in m_attrUpdater)
+            foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
-                if(kvp.Value.GetStateKind() == X.A)
+                if(kvp.Value.GetStateKind() == CombatStateKind.A)
                 {
                     continue;
                 }
@@ -116,17 +116,17 @@ namespace Combat.Effects
                 }
             }
 
-            if(allFinish && m_attrUpdater[X.A] != null && m_attrUpdater[X.A].c())
+            if(allFinish && m_attrUpdater[CombatStateKind.A] != null && m_attrUpdater[CombatStateKind.A].c())
             {
-                m_attrUpdater[X.A].E();
+                m_attrUpdater[CombatStateKind.A].E();
             }
-            if(!allFinish && m_attrUpdater[X.A] != null && !m_attrUpdater[X.A].c())
+            if(!allFinish && m_attrUpdater[CombatStateKind.A] != null && !m_attrUpdater[CombatStateKind.A].c())
             {
-                m_attrUpdater[X.A].e();
+                m_attrUpdater[CombatStateKind.A].e();
             }
 
             // The per-frame update runs after the state changes above, so it already sees them.
-            foreach(KeyValuePair<X, CombatStateBase> kvp in m_attrUpdater)
+            foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
                 kvp.Value.F();
             }
@@ -134,7 +134,7 @@ namespace Combat.Effects
 
         public void TickAll()
         {
-            foreach(KeyValuePair<X, CombatStateBase> kvp in m_attrUpdater)
+            foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
                 kvp.Value.f();
             }

@@ -1296,7 +1296,7 @@ namespace Game.UI
         /// <summary>
         /// Callback of the prompt opened by OnButton_SoonClick, which passes the entry as userData.
         /// The b return or a missing or non-EctypeInfo userData sends nothing. Any other return
-        /// sends message e, with fah true only for return A.
+        /// sends a DungeonInviteAnswer, with fah true only for return A.
         /// </summary>
         private void ListBtnClickCallBack(Dlg_MessageBox.MessageBoxReturn ret, object userData)
         {
@@ -1307,7 +1307,7 @@ namespace Game.UI
                 bool flag2 = t == null;
                 if (!flag2)
                 {
-                    Network.Messages.e message = new Network.Messages.e();
+                    Network.Messages.DungeonInviteAnswer message = new Network.Messages.DungeonInviteAnswer();
                     // The byte cast keeps only the low eight bits of A(), so an id of 300 would be
                     // sent as 44.
                     message.fag = (byte)t.A();

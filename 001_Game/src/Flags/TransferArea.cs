@@ -2,7 +2,7 @@
 // z from C() to B(), and c() the map it leads to (0: the map the route names).
 namespace Flags
 {
-	internal class ahi
+	internal class TransferArea
 	{
 		private float minX;
 		private float maxX;

@@ -2,13 +2,13 @@
  * The restore-item request: fnd is the item id UserConfig asks the server to use for restoring.
  */
 namespace Payloads {
-	public class h : global::Frames.Block {
-		/// ID of the message: the code its reply (Payloads.I) is registered under, 4359.
+	public class RestoreItemRequest : global::Frames.Block {
+		/// ID of the message: the code its reply (Payloads.RestoreItemReply) is registered under, 4359.
 		public const ushort TypeId = (17 << 8) + 7;
 
 		public uint fnd;
 
-		public h() {
+		public RestoreItemRequest() {
 			this.A(TypeId);
 		}
 

@@ -4,11 +4,11 @@ using Game;
 namespace Records
 {
 	// The other lineage's charm record: one row of the main charm table (Game.DataCharm).
-	public class C
+	public class CharmRecord
 	{
 		private readonly DataCharm row;
 
-		public C(DataCharm row)
+		public CharmRecord(DataCharm row)
 		{
 			this.row = row;
 		}
@@ -18,23 +18,23 @@ namespace Records
 	}
 
 	// The other lineage's charm table, joined to the main one: rows come from Game.DataCharmManager.
-	public class c
+	public class CharmTable
 	{
-		private static readonly c instance = new c();
+		private static readonly CharmTable instance = new CharmTable();
 
-		private c()
+		private CharmTable()
 		{
 		}
 
-		public static c a() { return instance; }
+		public static CharmTable a() { return instance; }
 
 		// Every charm of one charm type.
-		public List<C> byz(int charmType)
+		public List<CharmRecord> byz(int charmType)
 		{
-			List<C> list = new List<C>();
+			List<CharmRecord> list = new List<CharmRecord>();
 			foreach (DataCharm row in DataCharmManager.Instance.GetDataListByCharmType(charmType))
 			{
-				list.Add(new C(row));
+				list.Add(new CharmRecord(row));
 			}
 			return list;
 		}

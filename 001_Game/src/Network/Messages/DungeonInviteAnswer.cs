@@ -2,7 +2,7 @@
  * The answer to a dungeon invitation (DlgActivity): the dungeon id and whether it was accepted.
  */
 namespace Network.Messages {
-	public class e : MessageBase {
+	public class DungeonInviteAnswer : MessageBase {
 		public byte fag;
 
 		public bool fah;

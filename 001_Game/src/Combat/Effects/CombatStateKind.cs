@@ -1,7 +1,7 @@
 // Kinds of the combat states (CombatStateBase): A idle, a move, B and b two more, C hits taken, c dead.
 namespace Combat.Effects
 {
-    public enum X
+    public enum CombatStateKind
     {
         A = 0,
         a = 1,

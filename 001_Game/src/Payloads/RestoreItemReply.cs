@@ -2,13 +2,13 @@
  * The restore-item reply (code 4359): fng is the item id the server set, 0 for none.
  */
 namespace Payloads {
-	public class I : global::Frames.Block {
+	public class RestoreItemReply : global::Frames.Block {
 		/// ID of the message
 		public const ushort TypeId = (17 << 8) + 7;
 
 		public uint fng;
 
-		public I() {
+		public RestoreItemReply() {
 			this.A(TypeId);
 		}
 
