@@ -566,7 +566,7 @@ namespace Flags
 		private bool TryFindExitPoint(out Vector3 ak)
 		{
 			ak = Vector3.zero;
-			if (Session.GameContext.D().B() == null || Session.GameContext.D().B().Count <= 0)
+			if (Session.GameContext.D().GetTransferAreas() == null || Session.GameContext.D().GetTransferAreas().Count <= 0)
 			{
 				return false;
 			}
@@ -574,10 +574,10 @@ namespace Flags
 			{
 				return false;
 			}
-			foreach (TransferArea al in Session.GameContext.D().B())
+			foreach (TransferArea al in Session.GameContext.D().GetTransferAreas())
 			{
-				Vector3 am = new Vector3((al.a() + al.b()) * 0.5f, base.L().y, (al.B() + al.C()) * 0.5f);
-				if (al.c() == this.targetMapId)
+				Vector3 am = new Vector3((al.GetMinX() + al.GetMaxX()) * 0.5f, base.L().y, (al.GetMaxZ() + al.GetMinZ()) * 0.5f);
+				if (al.GetTargetMapId() == this.targetMapId)
 				{
 					ak = am;
 					return true;
@@ -594,12 +594,12 @@ namespace Flags
 			{
 				ap = false;
 			}
-			foreach (TransferArea aq in Session.GameContext.D().B())
+			foreach (TransferArea aq in Session.GameContext.D().GetTransferAreas())
 			{
-				Vector3 ar = new Vector3((aq.a() + aq.b()) * 0.5f, base.L().y, (aq.B() + aq.C()) * 0.5f);
+				Vector3 ar = new Vector3((aq.GetMinX() + aq.GetMaxX()) * 0.5f, base.L().y, (aq.GetMaxZ() + aq.GetMinZ()) * 0.5f);
 				if (ap)
 				{
-					if (aq.c() != ao.m())
+					if (aq.GetTargetMapId() != ao.m())
 					{
 						continue;
 					}
@@ -608,7 +608,7 @@ namespace Flags
 				}
 				else
 				{
-					if (aq.c() == 0)
+					if (aq.GetTargetMapId() == 0)
 					{
 						ak = ar;
 						return true;
@@ -851,20 +851,20 @@ namespace Flags
 			if (Time.realtimeSinceStartup > this.lastAreaCheckTime + 1f)
 			{
 				bool ak = false;
-				if (!this.aB() && Session.GameContext.D().B() != null)
+				if (!this.aB() && Session.GameContext.D().GetTransferAreas() != null)
 				{
 					this.lastAreaCheckTime = Time.realtimeSinceStartup;
-					foreach (TransferArea al in Session.GameContext.D().B())
+					foreach (TransferArea al in Session.GameContext.D().GetTransferAreas())
 					{
 						// Inside means x between a() and b() and z between C() and B(), bounds
 						// included; only the first matching area is handled.
-						if (al != null && base.L().x >= al.a() && base.L().x <= al.b() && base.L().z >= al.C() && base.L().z <= al.B())
+						if (al != null && base.L().x >= al.GetMinX() && base.L().x <= al.GetMaxX() && base.L().z >= al.GetMinZ() && base.L().z <= al.GetMaxZ())
 						{
 							ak = true;
 							ushort am = 0;
 							// A destination of 0 takes its value from the target map's m() when a
 							// cross-map destination exists.
-							if (al.c() == 0)
+							if (al.GetTargetMapId() == 0)
 							{
 								if (this.targetMapId != 0)
 								{
@@ -877,12 +877,12 @@ namespace Flags
 							}
 							else
 							{
-								am = (ushort)al.c();
+								am = (ushort)al.GetTargetMapId();
 							}
-							if (al.c() == 0)
+							if (al.GetTargetMapId() == 0)
 							{
 								// Acts only on entering, not while standing inside the same area.
-								if (al.c() != this.currentAreaId)
+								if (al.GetTargetMapId() != this.currentAreaId)
 								{
 									if (this.targetMapId != 0)
 									{
@@ -917,7 +917,7 @@ namespace Flags
 								// standing in the area resends roughly every two seconds.
 								this.lastAreaCheckTime += 1f;
 							}
-							this.currentAreaId = al.c();
+							this.currentAreaId = al.GetTargetMapId();
 							break;
 						}
 					}

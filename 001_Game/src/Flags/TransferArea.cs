@@ -1,5 +1,5 @@
-// A transfer area of the current map (Session.GameContext.B()): a rectangle, x from a() to b(),
-// z from C() to B(), and c() the map it leads to (0: the map the route names).
+// A transfer area of the current map (Session.GameContext.GetTransferAreas()): a rectangle, x from GetMinX() to GetMaxX(),
+// z from GetMinZ() to GetMaxZ(), and GetTargetMapId() the map it leads to (0: the map the route names).
 namespace Flags
 {
 	internal class TransferArea
@@ -10,10 +10,10 @@ namespace Flags
 		private float maxZ;
 		private int targetMapId;
 
-		public float a() { return minX; }
-		public float b() { return maxX; }
-		public float C() { return minZ; }
-		public float B() { return maxZ; }
-		public int c() { return targetMapId; }
+		public float GetMinX() { return minX; }
+		public float GetMaxX() { return maxX; }
+		public float GetMinZ() { return minZ; }
+		public float GetMaxZ() { return maxZ; }
+		public int GetTargetMapId() { return targetMapId; }
 	}
 }

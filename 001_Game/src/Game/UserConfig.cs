@@ -515,21 +515,21 @@ namespace Game
 			}
 		}
 		/// <summary>
-		/// Puts the current RestoreItemId into the fnd field of a new Payloads.RestoreItemRequest and sends it
+		/// Puts the current RestoreItemId into the itemId field of a new Payloads.RestoreItemRequest and sends it
 		/// through the network manager; the RestoreItemId setter calls this after each change.
 		/// </summary>
 		public void SendRestoreItemRequest()
 		{
 			Payloads.RestoreItemRequest request = new Payloads.RestoreItemRequest();
-			request.fnd = this.RestoreItemId;
+			request.itemId = this.RestoreItemId;
 
 			Flags.NetworkManager.a().A().A( (B.NetMessage)request );
 		}
 
 		/// <summary>
-		/// Null input is ignored. The item is read into a Payloads.RestoreItemReply, and a nonzero fng replaces
+		/// Null input is ignored. The item is read into a Payloads.RestoreItemReply, and a nonzero itemId replaces
 		/// RestoreItemId through its setter, which locks the joystick dialog and sends a new
-		/// request; a zero fng keeps the current id.
+		/// request; a zero itemId keeps the current id.
 		/// </summary>
 		public void ApplyRestoreItemReply( Flags.EquipSoulData v )
 		{
@@ -540,9 +540,9 @@ namespace Game
 
 			Payloads.RestoreItemReply reply = new Payloads.RestoreItemReply();
 			reply.a( (Catalog.ItemInfo)v );
-			if( reply.fng != 0u )
+			if( reply.itemId != 0u )
 			{
-				this.RestoreItemId = reply.fng;
+				this.RestoreItemId = reply.itemId;
 			}
 		}
 		/// <summary>

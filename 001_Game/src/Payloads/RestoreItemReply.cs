@@ -1,12 +1,12 @@
 /*
- * The restore-item reply (code 4359): fng is the item id the server set, 0 for none.
+ * The restore-item reply (code 4359): itemId is the item id the server set, 0 for none.
  */
 namespace Payloads {
 	public class RestoreItemReply : global::Frames.Block {
 		/// ID of the message
 		public const ushort TypeId = (17 << 8) + 7;
 
-		public uint fng;
+		public uint itemId;
 
 		public RestoreItemReply() {
 			this.A(TypeId);
@@ -18,11 +18,11 @@ namespace Payloads {
 		}
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(fng);
+			aa.A(itemId);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out fng);
+			aa.A(out itemId);
 		}
 	}
 }

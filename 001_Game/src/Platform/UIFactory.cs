@@ -14,10 +14,10 @@ namespace Platform
 {
     public partial class UIFactory
     {
-        // The UI state that A(t) switches to.
+        // The UI state that SetUIState switches to.
         public enum UIState
         {
-            B = (int)UIManager.UIState.Select,
+            Select = (int)UIManager.UIState.Select,
         }
 
         public enum ScreenMode
@@ -44,7 +44,7 @@ namespace Platform
         }
         public void A(GameObject uiGameObject, bool bVisible) { Manager.SetVisible(uiGameObject, bVisible); }
         public Transform a() { return Manager.uiRoot; }
-        public void A(UIState state) { Manager.SetUIState((UIManager.UIState)state); }
+        public void SetUIState(UIState state) { Manager.SetUIState((UIManager.UIState)state); }
         public void SwitchScreen(ScreenMode mode) { Manager.SetUIState((UIManager.UIState)mode); }
         public void ResetLayer(GameObject go, int layer) { Manager.SetLayer(go, layer); }
 

@@ -14,7 +14,7 @@ namespace Records
 		}
 
 		// Item definition id of the charm.
-		public int A() { return row.ID; }
+		public int GetItemId() { return row.ID; }
 	}
 
 	// The other lineage's charm table, joined to the main one: rows come from Game.DataCharmManager.
@@ -26,10 +26,10 @@ namespace Records
 		{
 		}
 
-		public static CharmTable a() { return instance; }
+		public static CharmTable Instance() { return instance; }
 
 		// Every charm of one charm type.
-		public List<CharmRecord> byz(int charmType)
+		public List<CharmRecord> GetCharmsByType(int charmType)
 		{
 			List<CharmRecord> list = new List<CharmRecord>();
 			foreach (DataCharm row in DataCharmManager.Instance.GetDataListByCharmType(charmType))

@@ -28,7 +28,7 @@ namespace Session
 		public int imy() { return mapId; }
 		public void SetMapId(int id) { mapId = id; }
 		// The current map's transfer areas (Flags.GameContext walks to and checks them).
-		public System.Collections.Generic.List<global::Flags.TransferArea> B() { return transferAreas; }
+		public System.Collections.Generic.List<global::Flags.TransferArea> GetTransferAreas() { return transferAreas; }
 
 		public int GetAfkExitNpcId() { return afkExitNpcId; }
 		public void SetAfkExitNpcId(int id) { afkExitNpcId = id; }

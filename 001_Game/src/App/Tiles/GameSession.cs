@@ -439,7 +439,7 @@ namespace App.Tiles
 				if (this.isRecovering)
 				{
 					NetworkManager.a().A().H();
-					ServiceLocator<UIFactory>.A().A(UIFactory.UIState.B);
+					ServiceLocator<UIFactory>.A().SetUIState(UIFactory.UIState.Select);
 					this.isRecovering = false;
 				}
 				else
@@ -466,7 +466,7 @@ namespace App.Tiles
 					}
 					else
 					{
-						ServiceLocator<UIFactory>.A().A(UIFactory.UIState.B);
+						ServiceLocator<UIFactory>.A().SetUIState(UIFactory.UIState.Select);
 					}
 				}
 			}

@@ -1170,7 +1170,7 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Needs at least one item, summed over every definition that Records.CharmTable.a().byz(15)
+        /// Needs at least one item, summed over every definition that Records.CharmTable.Instance().GetCharmsByType(15)
         /// returns. Null entries in that result are skipped. The request carries only the pet id.
         /// </summary>
         public void RequestPetIntegrate(ulong petId)
@@ -1184,13 +1184,13 @@ namespace App.Tiles
             {
                 return;
             }
-            List<global::Records.CharmRecord> items = global::Records.CharmTable.a().byz(15);
+            List<global::Records.CharmRecord> items = global::Records.CharmTable.Instance().GetCharmsByType(15);
             int count = 0;
             foreach (global::Records.CharmRecord item in items)
             {
                 if (item != null)
                 {
-                    count += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item.A());
+                    count += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item.GetItemId());
                 }
             }
             if (count < 1)

@@ -10,7 +10,7 @@ namespace Combat.Effects
 
         public override CombatStateKind GetStateKind()
         {
-            return CombatStateKind.C;
+            return CombatStateKind.BeAttack;
         }
 
         public void Enqueue(PendingEffect data)

@@ -14,11 +14,11 @@ namespace Combat.Effects
         {
             switch (GetStateKind())
             {
-                case CombatStateKind.a:
+                case CombatStateKind.Move:
                     return WorkType.Move;
-                case CombatStateKind.C:
+                case CombatStateKind.BeAttack:
                     return WorkType.BeAttack;
-                case CombatStateKind.c:
+                case CombatStateKind.Dead:
                     return WorkType.Dead;
                 default:
                     return WorkType.Idle;

@@ -1,13 +1,13 @@
-// Kinds of the combat states (CombatStateBase): A idle, a move, B and b two more, C hits taken, c dead.
+// Kinds of the combat states (CombatStateBase): Idle, Move, B and b two more, BeAttack (hits taken), Dead.
 namespace Combat.Effects
 {
     public enum CombatStateKind
     {
-        A = 0,
-        a = 1,
+        Idle = 0,
+        Move = 1,
         B = 2,
         b = 3,
-        C = 4,
-        c = 5
+        BeAttack = 4,
+        Dead = 5
     }
 }

@@ -68,17 +68,17 @@ namespace Combat.Effects
         {
             switch(type)
             {
-                case CombatStateKind.A:
+                case CombatStateKind.Idle:
                     return new Y();
-                case CombatStateKind.a:
+                case CombatStateKind.Move:
                     return new y();
                 case CombatStateKind.B:
                     return new Z();
                 case CombatStateKind.b:
                     return new z();
-                case CombatStateKind.C:
+                case CombatStateKind.BeAttack:
                     return new AttackRecordProcessor();
-                case CombatStateKind.c:
+                case CombatStateKind.Dead:
 					return new ajn();
                 default:
                     break;
@@ -91,11 +91,11 @@ namespace Combat.Effects
         {
             // While handler c is idle, every handler except c and the attack processor is told to
             // exit. Queued hits keep running meanwhile.
-            if( IsIdle(CombatStateKind.c) )
+            if( IsIdle(CombatStateKind.Dead) )
             {
                 foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
                 {
-                    if(kvp.Value.GetStateKind() != CombatStateKind.c && kvp.Value.GetStateKind() != CombatStateKind.C)
+                    if(kvp.Value.GetStateKind() != CombatStateKind.Dead && kvp.Value.GetStateKind() != CombatStateKind.BeAttack)
                     {
                         kvp.Value.e();
                     }
@@ -106,7 +106,7 @@ namespace Combat.Effects
             bool allFinish = true;
             foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
-                if(kvp.Value.GetStateKind() == CombatStateKind.A)
+                if(kvp.Value.GetStateKind() == CombatStateKind.Idle)
                 {
                     continue;
                 }
@@ -116,13 +116,13 @@ namespace Combat.Effects
                 }
             }
 
-            if(allFinish && m_attrUpdater[CombatStateKind.A] != null && m_attrUpdater[CombatStateKind.A].c())
+            if(allFinish && m_attrUpdater[CombatStateKind.Idle] != null && m_attrUpdater[CombatStateKind.Idle].c())
             {
-                m_attrUpdater[CombatStateKind.A].E();
+                m_attrUpdater[CombatStateKind.Idle].E();
             }
-            if(!allFinish && m_attrUpdater[CombatStateKind.A] != null && !m_attrUpdater[CombatStateKind.A].c())
+            if(!allFinish && m_attrUpdater[CombatStateKind.Idle] != null && !m_attrUpdater[CombatStateKind.Idle].c())
             {
-                m_attrUpdater[CombatStateKind.A].e();
+                m_attrUpdater[CombatStateKind.Idle].e();
             }
 
             // The per-frame update runs after the state changes above, so it already sees them.

@@ -1296,7 +1296,7 @@ namespace Game.UI
         /// <summary>
         /// Callback of the prompt opened by OnButton_SoonClick, which passes the entry as userData.
         /// The b return or a missing or non-EctypeInfo userData sends nothing. Any other return
-        /// sends a DungeonInviteAnswer, with fah true only for return A.
+        /// sends a DungeonInviteAnswer, with accepted true only for return A.
         /// </summary>
         private void ListBtnClickCallBack(Dlg_MessageBox.MessageBoxReturn ret, object userData)
         {
@@ -1310,8 +1310,8 @@ namespace Game.UI
                     Network.Messages.DungeonInviteAnswer message = new Network.Messages.DungeonInviteAnswer();
                     // The byte cast keeps only the low eight bits of A(), so an id of 300 would be
                     // sent as 44.
-                    message.fag = (byte)t.A();
-                    message.fah = (ret == Dlg_MessageBox.MessageBoxReturn.A);
+                    message.dungeonId = (byte)t.A();
+                    message.accepted = (ret == Dlg_MessageBox.MessageBoxReturn.A);
                     Flags.NetworkManager.a().A().A(message);
                 }
             }

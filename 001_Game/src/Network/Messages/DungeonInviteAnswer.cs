@@ -3,18 +3,18 @@
  */
 namespace Network.Messages {
 	public class DungeonInviteAnswer : MessageBase {
-		public byte fag;
+		public byte dungeonId;
 
-		public bool fah;
+		public bool accepted;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(fag);
-			aa.A(fah);
+			aa.A(dungeonId);
+			aa.A(accepted);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out fag);
-			aa.A(out fah);
+			aa.A(out dungeonId);
+			aa.A(out accepted);
 		}
 	}
 }
