@@ -799,7 +799,7 @@ namespace Flags
 			if (this.positionDirty && Time.realtimeSinceStartup > this.lastSyncTime + 0.5f)
 			{
 				this.lastSyncTime = Time.realtimeSinceStartup;
-				K.M al = new K.M();
+				K.PositionSyncRequest al = new K.PositionSyncRequest();
 				al.gje = base.L().x;
 				al.gjf = base.L().z;
 				NetworkManager.a().A().A(al);
@@ -816,7 +816,7 @@ namespace Flags
 			{
 				return;
 			}
-			K.u al = new K.u();
+			K.DestinationDroppedNotify al = new K.DestinationDroppedNotify();
 			al.a((ItemInfo)ak);
 			// Drops the cross-map destination only when glw is nonzero and glx names the current
 			// target map.
@@ -834,7 +834,7 @@ namespace Flags
 		/// </summary>
 		private void OnTransferFinished()
 		{
-			K.S ak = new K.S();
+			K.TransferFinishedRequest ak = new K.TransferFinishedRequest();
 			MapInfo al = MapInfoManager.a().A(this.targetMapId);
 			if (al == null)
 			{
@@ -910,7 +910,7 @@ namespace Flags
 							}
 							else
 							{
-								K.S ap = new K.S();
+								K.TransferFinishedRequest ap = new K.TransferFinishedRequest();
 								ap.gle = am;
 								NetworkManager.a().A().A(ap);
 								// With the timer just set to now, adding one second means a player

@@ -6,7 +6,7 @@
 namespace K
 {
     // Position sync: x and z of the local player.
-    public class M : global::App.Gameplay.GameplayMessage
+    public class PositionSyncRequest : global::App.Gameplay.GameplayMessage
     {
         public float gje;
         public float gjf;
@@ -19,13 +19,13 @@ namespace K
     }
 
     // Destination dropped: glw nonzero when it applies, glx the map it names.
-    public class u : global::App.Gameplay.GameplayMessage
+    public class DestinationDroppedNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 6914;
         public byte glw;
         public ushort glx;
 
-        public u() { A(TypeId); }
+        public DestinationDroppedNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Read(aa); }
 
@@ -37,7 +37,7 @@ namespace K
     }
 
     // Transfer finished: the map to enter.
-    public class S : global::App.Gameplay.GameplayMessage
+    public class TransferFinishedRequest : global::App.Gameplay.GameplayMessage
     {
         public ushort gle;
 

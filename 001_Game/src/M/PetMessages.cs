@@ -56,7 +56,7 @@ namespace M
     }
 
     // Release request for a pet.
-    public class Q : global::App.Messages.StreamMessage
+    public class PetReleaseRequest : global::App.Messages.StreamMessage
     {
         public ulong hlx;
 
@@ -67,12 +67,12 @@ namespace M
     }
 
     // Dismiss request for the fighting pet (no fields).
-    public class r : global::App.Messages.StreamMessage
+    public class PetDismissRequest : global::App.Messages.StreamMessage
     {
     }
 
     // Remove (abandon) request for a pet.
-    public class X : global::App.Messages.StreamMessage
+    public class PetRemoveRequest : global::App.Messages.StreamMessage
     {
         public ulong hoc;
 
@@ -83,7 +83,7 @@ namespace M
     }
 
     // Upgrade request: the pet id and the upgrade type.
-    public class V : global::App.Messages.StreamMessage
+    public class PetUpgradeRequest : global::App.Messages.StreamMessage
     {
         public ulong hnm;
         public byte hnn;
@@ -96,7 +96,7 @@ namespace M
     }
 
     // Skill slot change request: the pet id and the slot.
-    public class Y : global::App.Messages.StreamMessage
+    public class PetSkillSlotRequest : global::App.Messages.StreamMessage
     {
         public ulong hoj;
         public byte hok;
@@ -109,7 +109,7 @@ namespace M
     }
 
     // Skill equip request: the slot, the pet id and the skill item id.
-    public class U : global::App.Messages.StreamMessage
+    public class PetSkillEquipRequest : global::App.Messages.StreamMessage
     {
         public byte hne;
         public ulong hnc;
@@ -124,7 +124,7 @@ namespace M
     }
 
     // Evolve request: the pet id, the material item id, the material count and the trigger.
-    public class Z : global::App.Messages.StreamMessage
+    public class PetEvolveRequest : global::App.Messages.StreamMessage
     {
         public ulong hor;
         public ulong hos;
@@ -141,13 +141,13 @@ namespace M
     }
 
     // Fighting pet set: the spawned entity id and the pet id.
-    public class q : global::App.Messages.StreamMessage
+    public class PetFightingNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 523;
         public uint hma;
         public ulong hmb;
 
-        public q() { A(TypeId); }
+        public PetFightingNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -159,12 +159,12 @@ namespace M
     }
 
     // A pet was added.
-    public class R : global::App.Messages.StreamMessage
+    public class PetAddedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 779;
         public global::f.PetData hme;
 
-        public R() { A(TypeId); }
+        public PetAddedNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -175,12 +175,12 @@ namespace M
     }
 
     // A pet was updated as a whole.
-    public class s : global::App.Messages.StreamMessage
+    public class PetUpdatedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1547;
         public global::f.PetData hmo;
 
-        public s() { A(TypeId); }
+        public PetUpdatedNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -191,12 +191,12 @@ namespace M
     }
 
     // The fighting pet left battle: the reason code.
-    public class T : global::App.Messages.StreamMessage
+    public class PetLeftBattleNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1803;
         public uint hmr;
 
-        public T() { A(TypeId); }
+        public PetLeftBattleNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -207,7 +207,7 @@ namespace M
     }
 
     // Whole pet list: the five pet counters and the main and reserve lists.
-    public class t : global::App.Messages.StreamMessage
+    public class PetListNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2059;
         public uint hmu;
@@ -218,7 +218,7 @@ namespace M
         public List<global::f.PetData> hmy;
         public List<global::f.PetData> hmz;
 
-        public t() { A(TypeId); }
+        public PetListNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -235,12 +235,12 @@ namespace M
     }
 
     // Upgrade (skill learn) result code.
-    public class v : global::App.Messages.StreamMessage
+    public class PetUpgradeResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 3083;
         public uint hnr;
 
-        public v() { A(TypeId); }
+        public PetUpgradeResultNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -251,7 +251,7 @@ namespace M
     }
 
     // Skill slot result: code, pet id, slot and the new skill.
-    public class y : global::App.Messages.StreamMessage
+    public class PetSkillSlotResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4619;
         public uint b;
@@ -259,7 +259,7 @@ namespace M
         public int hoo;
         public uint B;
 
-        public y() { A(TypeId); }
+        public PetSkillSlotResultNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -273,7 +273,7 @@ namespace M
     }
 
     // Skill update: code, pet id, slot and the new value of the slot's source.
-    public class u : global::App.Messages.StreamMessage
+    public class PetSkillUpdateNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2571;
         public uint B;
@@ -281,7 +281,7 @@ namespace M
         public int hni;
         public uint hnj;
 
-        public u() { A(TypeId); }
+        public PetSkillUpdateNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -295,13 +295,13 @@ namespace M
     }
 
     // Pet experience update: pet id and the new value.
-    public class S : global::App.Messages.StreamMessage
+    public class PetExpNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1291;
         public ulong hmj;
         public int hml;
 
-        public S() { A(TypeId); }
+        public PetExpNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -313,13 +313,13 @@ namespace M
     }
 
     // Pet removed: pet id and code.
-    public class x : global::App.Messages.StreamMessage
+    public class PetRemovedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4107;
         public ulong hof;
         public uint hog;
 
-        public x() { A(TypeId); }
+        public PetRemovedNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
@@ -331,7 +331,7 @@ namespace M
     }
 
     // Evolve result: code, pet id and the pet's new star fields.
-    public class z : global::App.Messages.StreamMessage
+    public class PetEvolveResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 5131;
         public uint b;
@@ -340,7 +340,7 @@ namespace M
         public uint hoy;
         public uint B;
 
-        public z() { A(TypeId); }
+        public PetEvolveResultNotify() { A(TypeId); }
 
         public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 

@@ -1,7 +1,7 @@
 namespace f
 {
 	// Pet kind/state (f.PetData.d): A, B, b, C stay in the main list (B fighting, b resting, C integrating), a is a reserve pet.
-	public enum X
+	public enum PetState
 	{
 		A = 0,
 		a = 1,
@@ -11,7 +11,7 @@ namespace f
 	}
 
 	// Soul kind of a soul upgrade reply: A soul 1, a soul 2, B soul 3, b soul 4 (DlgPetSoulUpgrade's numbering).
-	public enum Y
+	public enum SoulKind
 	{
 		A = 1,
 		a = 2,

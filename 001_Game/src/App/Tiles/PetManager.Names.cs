@@ -24,7 +24,7 @@ namespace App.Tiles
         public void b(ulong petId) { SelectPetById(petId); }
         public global::f.PetData l() { return SelectedPet2(); }
         public void A(global::Gameplay2.Visibility type) { RequestPetUpgrade(type); }
-        public global::f.PetData GetPetById(ulong petId, global::Game.UI.PetListType kind) { return GetPetById(petId, (global::f.X)kind); }
+        public global::f.PetData GetPetById(ulong petId, global::Game.UI.PetListType kind) { return GetPetById(petId, (global::f.PetState)kind); }
         public global::f.PetData PetGetIntro() { return IntegratingPet(); }
         public static int PetGetIntroLevel(global::f.PetData pet) { return CountSoulUpgradeSteps(pet); }
         public int PetGetBattleMax() { return FindFightingIndex(); }

@@ -128,7 +128,7 @@ namespace App.Tiles
         /// </summary>
         public global::f.PetData SelectedPet()
         {
-            return GetPetById(SelectedPetId(), global::f.X.A);
+            return GetPetById(SelectedPetId(), global::f.PetState.A);
         }
 
         public ulong SecondaryPetId()
@@ -146,7 +146,7 @@ namespace App.Tiles
         /// </summary>
         public global::f.PetData SecondaryPet()
         {
-            return GetPetById(SecondaryPetId(), global::f.X.A);
+            return GetPetById(SecondaryPetId(), global::f.PetState.A);
         }
 
         public int Strength()
@@ -493,7 +493,7 @@ namespace App.Tiles
         {
             if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].eve) > 0f))
             {
-                global::M.Q message = new global::M.Q();
+                global::M.PetReleaseRequest message = new global::M.PetReleaseRequest();
                 message.hlx = pets[index].eve;
                 global::Flags.NetworkManager.a().A().A(message);
             }
@@ -506,7 +506,7 @@ namespace App.Tiles
         /// </summary>
         public void SelectPetById(ulong petId)
         {
-            if (GetPetById(petId, global::f.X.A) == null)
+            if (GetPetById(petId, global::f.PetState.A) == null)
             {
                 return;
             }
@@ -528,7 +528,7 @@ namespace App.Tiles
         /// </summary>
         public void RequestDismissFighting()
         {
-            global::M.r message = new global::M.r();
+            global::M.PetDismissRequest message = new global::M.PetDismissRequest();
             global::Flags.NetworkManager.a().A().A(message);
             SetSelectedPetId(FightingPet().eve);
         }
@@ -544,7 +544,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.q message = new global::M.q();
+            global::M.PetFightingNotify message = new global::M.PetFightingNotify();
             message.a(data);
             fightingEntityId = message.hma;
             for (int i = 0; i < pets.Count; i++)
@@ -576,16 +576,16 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.R message = new global::M.R();
+            global::M.PetAddedNotify message = new global::M.PetAddedNotify();
             message.a(data);
-            switch ((global::f.X)message.hme.d)
+            switch ((global::f.PetState)message.hme.d)
             {
-                case global::f.X.A:
-                case global::f.X.B:
-                case global::f.X.b:
+                case global::f.PetState.A:
+                case global::f.PetState.B:
+                case global::f.PetState.b:
                     pets.Add(message.hme);
                     break;
-                case global::f.X.a:
+                case global::f.PetState.a:
                     reservePets.Add(message.hme);
                     break;
             }
@@ -605,10 +605,10 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.s message = new global::M.s();
+            global::M.PetUpdatedNotify message = new global::M.PetUpdatedNotify();
             message.a(data);
-            int index = IndexOfPet(message.hmo.eve, (global::f.X)message.hmo.d);
-            List<global::f.PetData> list = GetPetList((global::f.X)message.hmo.d);
+            int index = IndexOfPet(message.hmo.eve, (global::f.PetState)message.hmo.d);
+            List<global::f.PetData> list = GetPetList((global::f.PetState)message.hmo.d);
             if (index >= 0 && index < list.Count)
             {
                 // Replaces the whole entry, so any reference a caller held to the old PetData no
@@ -636,7 +636,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.T message = new global::M.T();
+            global::M.PetLeftBattleNotify message = new global::M.PetLeftBattleNotify();
             message.a(data);
             if (SelectedPetItem() != null)
             {
@@ -673,9 +673,9 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetRemove(ulong petId)
         {
-            if (GetPetById(petId, global::f.X.A) != null)
+            if (GetPetById(petId, global::f.PetState.A) != null)
             {
-                global::M.X message = new global::M.X();
+                global::M.PetRemoveRequest message = new global::M.PetRemoveRequest();
                 message.hoc = petId;
                 global::Flags.NetworkManager.a().A().A(message);
             }
@@ -687,7 +687,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.x message = new global::M.x();
+            global::M.PetRemovedNotify message = new global::M.PetRemovedNotify();
             message.a(data);
             // Codes 0 and 5 both remove the pet and its cooldown entry. Any code below
             // PetConfig.k.Length except 5 also shows the matching text, so code 0 removes the pet
@@ -736,7 +736,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.t message = new global::M.t();
+            global::M.PetListNotify message = new global::M.PetListNotify();
             message.a(data);
             SetTalent((int)message.hmu);
             SetWisdom((int)message.B);
@@ -824,7 +824,7 @@ namespace App.Tiles
             else
             {
                 lastUpgradeTime = UnityEngine.Time.time;
-                global::M.V message = new global::M.V();
+                global::M.PetUpgradeRequest message = new global::M.PetUpgradeRequest();
                 message.hnm = pet.eve;
                 // The enum value goes into one byte, so only values from 0 to 255 keep their
                 // meaning.
@@ -839,7 +839,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.v message = new global::M.v();
+            global::M.PetUpgradeResultNotify message = new global::M.PetUpgradeResultNotify();
             message.a(data);
             // Codes 0 and 1 both count as success. For other codes the text is shown when the code
             // indexes PetConfig.K, and the success dialog is set to failed only for 6 and 7.
@@ -869,7 +869,7 @@ namespace App.Tiles
         /// </summary>
         public void RequestSkillSlotChange(ulong petId, int slot)
         {
-            global::M.Y message = new global::M.Y();
+            global::M.PetSkillSlotRequest message = new global::M.PetSkillSlotRequest();
             message.hoj = petId;
             message.hok = (byte)slot;
             global::Flags.NetworkManager.a().A().A(message);
@@ -886,11 +886,11 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.y message = new global::M.y();
+            global::M.PetSkillSlotResultNotify message = new global::M.PetSkillSlotResultNotify();
             message.a(data);
             if (message.b == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.hon, global::f.X.A)];
+                global::f.PetData pet = pets[IndexOfPet(message.hon, global::f.PetState.A)];
                 if (pet != null && message.hoo > 0 && message.hoo < pet.ewm.Count)
                 {
                     pet.ewm[message.hoo] = message.B;
@@ -916,7 +916,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::f.PetData pet = GetPetById(petId, global::f.X.A);
+            global::f.PetData pet = GetPetById(petId, global::f.PetState.A);
             if (pet != null)
             {
                 if (pet.ewm[slot] == 0)
@@ -925,7 +925,7 @@ namespace App.Tiles
                 }
                 else
                 {
-                    global::M.U message = new global::M.U();
+                    global::M.PetSkillEquipRequest message = new global::M.PetSkillEquipRequest();
                     message.hne = (byte)slot;
                     message.hnc = petId;
                     message.hnd = skillItemId;
@@ -944,11 +944,11 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.u message = new global::M.u();
+            global::M.PetSkillUpdateNotify message = new global::M.PetSkillUpdateNotify();
             message.a(data);
             if (message.B == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.hnh, global::f.X.A)];
+                global::f.PetData pet = pets[IndexOfPet(message.hnh, global::f.PetState.A)];
                 if (pet != null && message.hni >= 0 && message.hni < pet.ewl.Count)
                 {
                     pet.ewl[message.hni] = message.hnj;
@@ -977,9 +977,9 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.S message = new global::M.S();
+            global::M.PetExpNotify message = new global::M.PetExpNotify();
             message.a(data);
-            global::f.PetData pet = GetPetById(message.hmj, global::f.X.A);
+            global::f.PetData pet = GetPetById(message.hmj, global::f.PetState.A);
             if (pet != null)
             {
                 pet.evl = (uint)message.hml;
@@ -1007,7 +1007,7 @@ namespace App.Tiles
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString938()));
                 return;
             }
-            global::M.Z message = new global::M.Z();
+            global::M.PetEvolveRequest message = new global::M.PetEvolveRequest();
             message.hor = SelectedPet2().eve;
             message.hos = materialId;
             message.hot = (byte)materialCount;
@@ -1025,11 +1025,11 @@ namespace App.Tiles
             {
                 return;
             }
-            global::M.z message = new global::M.z();
+            global::M.PetEvolveResultNotify message = new global::M.PetEvolveResultNotify();
             message.a(data);
             if (message.b == 0)
             {
-                global::f.PetData pet = GetPetById(message.how, global::f.X.A);
+                global::f.PetData pet = GetPetById(message.how, global::f.PetState.A);
                 if (pet != null)
                 {
                     pet.evm = message.hox;
@@ -1085,7 +1085,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
                 if (pet != null)
                 {
                     pet.b = message.NewValue;
@@ -1139,12 +1139,12 @@ namespace App.Tiles
             }
             global::App.Messages.PetSkillTrainUpdate message = new global::App.Messages.PetSkillTrainUpdate();
             message.Decode(data);
-            global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
             if (pet != null)
             {
-                switch ((global::Gameplay2.V)message.Outcome)
+                switch ((global::Gameplay2.PetSkillTrainResult)message.Outcome)
                 {
-                    case global::Gameplay2.V.A:
+                    case global::Gameplay2.PetSkillTrainResult.A:
                         if (message.Slot >= 0 && message.Slot < pet.ewm.Count && message.Slot < pet.ewl.Count)
                         {
                             pet.ewm[message.Slot] = message.SkillValue;
@@ -1156,13 +1156,13 @@ namespace App.Tiles
                         }
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString943()));
                         break;
-                    case global::Gameplay2.V.B:
+                    case global::Gameplay2.PetSkillTrainResult.B:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString946()));
                         break;
-                    case global::Gameplay2.V.b:
+                    case global::Gameplay2.PetSkillTrainResult.b:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString944()));
                         break;
-                    case global::Gameplay2.V.a:
+                    case global::Gameplay2.PetSkillTrainResult.a:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString945()));
                         break;
                 }
@@ -1179,7 +1179,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::f.PetData pet = GetPetById(petId, global::f.X.A);
+            global::f.PetData pet = GetPetById(petId, global::f.PetState.A);
             if (pet == null)
             {
                 return;
@@ -1300,7 +1300,7 @@ namespace App.Tiles
             }
             global::App.Messages.PetNameUpdate message = new global::App.Messages.PetNameUpdate();
             message.Decode(data);
-            global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
             if (pet != null)
             {
                 pet.evh = System.Text.Encoding.UTF8.GetString(message.Name);
@@ -1387,7 +1387,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.PetId, global::f.X.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
                 if (pet != null)
                 {
                     pet.evm = message.hra;
@@ -1410,7 +1410,7 @@ namespace App.Tiles
         /// </summary>
         public void ConfirmPetRelease()
         {
-            global::D.V info = global::D.v.a().A(Wisdom());
+            global::D.PetBagUnlockRow info = global::D.PetBagUnlockTable.a().A(Wisdom());
             if (info != null)
             {
                 global::App.Messages.PetReleaseRequest message = new global::App.Messages.PetReleaseRequest();
@@ -1446,7 +1446,7 @@ namespace App.Tiles
         /// Any index outside the chosen list, including -1, gives null. This is how GetPetById
         /// turns a missing id into null.
         /// </summary>
-        public global::f.PetData GetPetAt(int index, global::f.X kind)
+        public global::f.PetData GetPetAt(int index, global::f.PetState kind)
         {
             List<global::f.PetData> list = GetPetList(kind);
             if (index >= 0 && index < list.Count)
@@ -1456,7 +1456,7 @@ namespace App.Tiles
             return null;
         }
 
-        public global::f.PetData GetPetById(ulong petId, global::f.X kind)
+        public global::f.PetData GetPetById(ulong petId, global::f.PetState kind)
         {
             int index = IndexOfPet(petId, kind);
             return GetPetAt(index, kind);
@@ -1466,16 +1466,16 @@ namespace App.Tiles
         /// Kinds A, B, b and C share the main list and kind a maps to the reserve list. Any other
         /// kind gives null.
         /// </summary>
-        private List<global::f.PetData> GetPetList(global::f.X kind)
+        private List<global::f.PetData> GetPetList(global::f.PetState kind)
         {
             switch (kind)
             {
-                case global::f.X.A:
-                case global::f.X.B:
-                case global::f.X.b:
-                case global::f.X.C:
+                case global::f.PetState.A:
+                case global::f.PetState.B:
+                case global::f.PetState.b:
+                case global::f.PetState.C:
                     return pets;
-                case global::f.X.a:
+                case global::f.PetState.a:
                     return reservePets;
                 default:
                     return null;
@@ -1485,7 +1485,7 @@ namespace App.Tiles
         /// <summary>
         /// Linear search by eve that returns the first match or -1.
         /// </summary>
-        private int IndexOfPet(ulong petId, global::f.X kind)
+        private int IndexOfPet(ulong petId, global::f.PetState kind)
         {
             List<global::f.PetData> list = GetPetList(kind);
             for (int i = 0; i < list.Count; i++)
@@ -1694,21 +1694,21 @@ namespace App.Tiles
                         // The kind Y chooses which pair of fields receives the new level (Level) and
                         // the second value (Value). Kind B writes ewn and ewr, and kind A writes ewp
                         // and f.
-                        switch ((global::f.Y)message.SoulKind)
+                        switch ((global::f.SoulKind)message.SoulKind)
                         {
-                            case global::f.Y.B:
+                            case global::f.SoulKind.B:
                                 pet.ewn = message.Level;
                                 pet.ewr = message.Value;
                                 break;
-                            case global::f.Y.a:
+                            case global::f.SoulKind.a:
                                 pet.ewo = message.Level;
                                 pet.ews = message.Value;
                                 break;
-                            case global::f.Y.b:
+                            case global::f.SoulKind.b:
                                 pet.ewq = message.Level;
                                 pet.G = message.Value;
                                 break;
-                            case global::f.Y.A:
+                            case global::f.SoulKind.A:
                                 pet.ewp = message.Level;
                                 pet.f = message.Value;
                                 break;

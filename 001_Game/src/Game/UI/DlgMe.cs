@@ -372,7 +372,7 @@ namespace Game.UI
 
             // Experience needs the current level's record; when none is found, the experience
             // label and bar keep their previous values.
-            ExpRecord pkPLEI = ExpTable2.Instance().GetPlayerLevelExp((int) player.GetLevel());
+            ExpRecord pkPLEI = PlayerExpTable.Instance().GetPlayerLevelExp((int) player.GetLevel());
             if (null != pkPLEI)
             {
                 base.ShowDpad().m_Label_EXP.SetText(Flags.GameContext.GetInstance().GetHeadState().ToString());

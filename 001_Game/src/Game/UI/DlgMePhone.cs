@@ -336,7 +336,7 @@ namespace Game.UI
                 base.c().m_Label_Lv.SetText(((LocalPlayer) GameContext.i()).H().ToString());
             }
             base.c().m_Label_Name.SetText(((LocalPlayer) GameContext.i()).i());
-            global::D.ExpRecord r = global::D.ExpTable2.a().A((int) ((LocalPlayer) GameContext.i()).H());
+            global::D.ExpRecord r = global::D.PlayerExpTable.a().A((int) ((LocalPlayer) GameContext.i()).H());
             if (r != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,

@@ -3,11 +3,11 @@ using Game;
 namespace D
 {
 	// The other lineage's pet-bag unlock row: one row of the main table (Game.DataPetstorageUnlock).
-	public class V
+	public class PetBagUnlockRow
 	{
 		private readonly DataPetstorageUnlock row;
 
-		public V(DataPetstorageUnlock row)
+		public PetBagUnlockRow(DataPetstorageUnlock row)
 		{
 			this.row = row;
 		}
@@ -17,21 +17,21 @@ namespace D
 	}
 
 	// The other lineage's pet-bag unlock table, joined to Game.DataPetstorageUnlockManager.
-	public class v
+	public class PetBagUnlockTable
 	{
-		private static readonly v instance = new v();
+		private static readonly PetBagUnlockTable instance = new PetBagUnlockTable();
 
-		private v()
+		private PetBagUnlockTable()
 		{
 		}
 
-		public static v a() { return instance; }
+		public static PetBagUnlockTable a() { return instance; }
 
 		// Row for the count of bag slots bought so far, or null.
-		public V A(int count)
+		public PetBagUnlockRow A(int count)
 		{
 			DataPetstorageUnlock row = DataPetstorageUnlockManager.Instance.GetDataByCount(count);
-			return row != null ? new V(row) : null;
+			return row != null ? new PetBagUnlockRow(row) : null;
 		}
 	}
 }

@@ -3,12 +3,12 @@ using Game;
 namespace D
 {
 	// Player levels by number from the main level table (Game.DataLevelManager).
-	public class ExpTable2
+	public class PlayerExpTable
 	{
-		private static readonly ExpTable2 instance = new ExpTable2();
+		private static readonly PlayerExpTable instance = new PlayerExpTable();
 
-		public static ExpTable2 Instance() { return instance; }
-		public static ExpTable2 a() { return instance; }
+		public static PlayerExpTable Instance() { return instance; }
+		public static PlayerExpTable a() { return instance; }
 
 		public ExpRecord GetPlayerLevelExp(int level)
 		{

@@ -1,7 +1,7 @@
 // Outcome of a pet skill training reply: A learned (slot updated), the others are failure notices.
 namespace Gameplay2
 {
-    public enum V
+    public enum PetSkillTrainResult
     {
         A = 0,
         a = 1,
