@@ -206,7 +206,7 @@ namespace App.Tiles
 				{
 					if (string.IsNullOrEmpty(this.accountName))
 					{
-						this.accountName = DlgLoginNew.singleton.E();
+						this.accountName = DlgLoginNew.singleton.GetAccount();
 					}
 					this.TryLogin(this.accountName, this.password);
 				}

@@ -1267,7 +1267,7 @@ namespace App.Tiles
                 SetStrength(6);
                 SetAgility(5);
                 SetIntellect(0);
-                Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.A(true);
+                Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.SetRefreshByChoose(true);
                 Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.Refresh();
                 Game.UI.DlgBase<Game.UI.DlgPetReborn, DlgPetRebornBehaviour>.singleton.Refresh();
             }

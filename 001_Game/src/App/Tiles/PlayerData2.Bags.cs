@@ -847,7 +847,7 @@ namespace App.Tiles
 
                         if (source.j())
                         {
-                            DlgBase<DlgGetSeniorEquip, DlgGetSeniorEquipBehaviour>.singleton.A((uint)source.A());
+                            DlgBase<DlgGetSeniorEquip, DlgGetSeniorEquipBehaviour>.singleton.Show((uint)source.A());
                         }
 
                         // For IsTwo items it looks for a task entry that lists this item and whose

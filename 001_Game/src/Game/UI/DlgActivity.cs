@@ -1445,7 +1445,7 @@ namespace Game.UI
                 App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)_selectedOnlineActivie.b();
                 if (kind == App.Tiles.ActivityKind.a)
                 {
-                    DlgActivityTeamFind.singleton.A(_selectedOnlineActivie);
+                    DlgActivityTeamFind.singleton.Show(_selectedOnlineActivie);
                 }
             }
             return true;
@@ -1603,7 +1603,7 @@ namespace Game.UI
 				App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.b();
 				if (kind == App.Tiles.ActivityKind.a)
 				{
-					DlgActivityTeamFind.singleton.A(t);
+					DlgActivityTeamFind.singleton.Show(t);
 				}
 			}
 			return true;

@@ -15,7 +15,7 @@ namespace Game.UI
 
 		public Core.EctypeInfo Activity { get { return activity; } }
 
-		public void A(Core.EctypeInfo ectype)
+		public void Show(Core.EctypeInfo ectype)
 		{
 			activity = ectype;
 			SetVisible(true);

@@ -181,7 +181,7 @@ namespace Game.UI
                 return false;
             }
            
-            DlgAuctionMoneyBuy.singleton.A(data.Data as AuctionListing);
+            DlgAuctionMoneyBuy.singleton.Show(data.Data as AuctionListing);
             return true;
         }
         private bool OnListItemSellClicked(IXUIListItem data)
@@ -191,7 +191,7 @@ namespace Game.UI
                 return false;
             }
             
-            DlgAuctionMoneyCancel.singleton.A(data.Data as AuctionListing);
+            DlgAuctionMoneyCancel.singleton.Show(data.Data as AuctionListing);
             return true;
         }
         private bool OnSelectBuyType(IXUICheckBox box)

@@ -18,7 +18,7 @@ namespace Game.UI
 			get { return 0; }
 		}
 
-		public void A(AuctionListing listing)
+		public void Show(AuctionListing listing)
 		{
 			m_Listing = listing;
 			SetVisible(true);

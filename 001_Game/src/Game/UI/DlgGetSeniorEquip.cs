@@ -14,7 +14,7 @@ namespace Game.UI
             uiBehaviour.m_Button_Close.RegisterClickEventHandler(OnCloseClick);
         }
 
-        public void A(uint itemId)
+        public void Show(uint itemId)
         {
             ItemID = itemId;
             SetVisible(true);

@@ -45,7 +45,7 @@ namespace Game.UI
         }
 
         // The account typed in the dialog.
-        public string E()
+        public string GetAccount()
         {
             return uiBehaviour == null ? string.Empty : uiBehaviour.m_Input_Account.GetText();
         }
@@ -137,7 +137,7 @@ namespace Game.UI
             {
                 return true;
             }
-            string strAccount = E();
+            string strAccount = GetAccount();
             UserHistory.Instance.UserName = strAccount;
             UserHistory.Instance.ServerName = m_strServerName;
             UserHistory.Instance.Write();

@@ -8,7 +8,7 @@ namespace Game.UI
 		// Set by RolePet once the server took the choice: the next refresh closes the window.
 		public bool RefreshByChoose { get; set; }
 
-		public void A(bool value) { RefreshByChoose = value; }
+		public void SetRefreshByChoose(bool value) { RefreshByChoose = value; }
 
 		public override string fileName { get { return "DlgPetRebornSelect.UI"; } }
 

@@ -623,7 +623,7 @@ namespace Game.UI
 			{
 				// The slot Id holds the commodity id, set while refreshing the list, not the item
 				// id.
-				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.a(item.Id);
+				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.ShowCommodity(item.Id);
 				result = true;
 			}
 			return result;
@@ -659,7 +659,7 @@ namespace Game.UI
 			}
 			else
 			{
-				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.a(item.Id);
+				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.ShowCommodity(item.Id);
 				// Closes the tip after passing the commodity on, so the tip does not stay over the
 				// buy dialog.
 				Game.Common.Singleton<Game.TipManager>.singleton.ShowTip(false);

@@ -63,7 +63,7 @@ namespace Game.UI
 		}
 
 		// By commodity id.
-		public void a(int commodityId)
+		public void ShowCommodity(int commodityId)
 		{
 			List<CommodityInfo> list = ShopCommodityManager.Instance.m_ShopCommodityList;
 			ShowDlg(list.Find(c => c.m_dwID == (uint)commodityId));
