@@ -31,17 +31,17 @@ namespace Codes
         public static readonly string[] GetTextIndexArray = new string[0];
 
         // Result-code text keys of the pet replies, one table each as the main lineage keeps them (Game.Msg.EnumName).
-        public static readonly string[] k = Game.Msg.EnumName.ePetRemoveResultName;
-        public static readonly string[] K = Game.Msg.EnumName.ePetStrengthenName;
-        public static readonly string[] L = Game.Msg.EnumName.ePetOpenSkillSocketName;
-        public static readonly string[] j = Game.Msg.EnumName.ePetPatchSkillName;
-        public static readonly string[] n = Game.Msg.EnumName.eAddStarExpResultName;
-        public static readonly string[] l = Game.Msg.EnumName.ePetRebirthResultName;
-        public static readonly string[] P = Game.Msg.EnumName.ePetBackToEggResultName;
-        public static readonly string[] O = Game.Msg.EnumName.eAddStarResultName;
-        public static readonly string[] ab = Game.Msg.EnumName.ePetBagSizeChangeName;
-        public static readonly string[] e = Game.Msg.EnumName.EPetUniteResultName;
-        public static readonly string[] F = Game.Msg.EnumName.EAddUniteExpResultName;
-        public static readonly string[] f = Game.Msg.EnumName.ETransferUniteAttrResultName;
+        public static readonly string[] PetRemoveResultKeys = Game.Msg.EnumName.ePetRemoveResultName;
+        public static readonly string[] PetStrengthenResultKeys = Game.Msg.EnumName.ePetStrengthenName;
+        public static readonly string[] PetOpenSkillSocketResultKeys = Game.Msg.EnumName.ePetOpenSkillSocketName;
+        public static readonly string[] PetPatchSkillResultKeys = Game.Msg.EnumName.ePetPatchSkillName;
+        public static readonly string[] AddStarExpResultKeys = Game.Msg.EnumName.eAddStarExpResultName;
+        public static readonly string[] PetRebirthResultKeys = Game.Msg.EnumName.ePetRebirthResultName;
+        public static readonly string[] PetBackToEggResultKeys = Game.Msg.EnumName.ePetBackToEggResultName;
+        public static readonly string[] AddStarResultKeys = Game.Msg.EnumName.eAddStarResultName;
+        public static readonly string[] PetBagSizeChangeResultKeys = Game.Msg.EnumName.ePetBagSizeChangeName;
+        public static readonly string[] PetUniteResultKeys = Game.Msg.EnumName.EPetUniteResultName;
+        public static readonly string[] AddUniteExpResultKeys = Game.Msg.EnumName.EAddUniteExpResultName;
+        public static readonly string[] TransferUniteAttrResultKeys = Game.Msg.EnumName.ETransferUniteAttrResultName;
     }
 }

@@ -800,8 +800,8 @@ namespace Flags
 			{
 				this.lastSyncTime = Time.realtimeSinceStartup;
 				K.PositionSyncRequest al = new K.PositionSyncRequest();
-				al.gje = base.L().x;
-				al.gjf = base.L().z;
+				al.X = base.L().x;
+				al.Z = base.L().z;
 				NetworkManager.a().A().A(al);
 				if (!ak)
 				{
@@ -817,10 +817,10 @@ namespace Flags
 				return;
 			}
 			K.DestinationDroppedNotify al = new K.DestinationDroppedNotify();
-			al.a((ItemInfo)ak);
-			// Drops the cross-map destination only when glw is nonzero and glx names the current
+			al.Decode((ItemInfo)ak);
+			// Drops the cross-map destination only when Applies is nonzero and MapId names the current
 			// target map.
-			if (al.glw != 0 && this.targetMapId == al.glx)
+			if (al.Applies != 0 && this.targetMapId == al.MapId)
 			{
 				this.targetMapId = 0;
 				this.targetX = 0f;
@@ -840,7 +840,7 @@ namespace Flags
 			{
 				return;
 			}
-			ak.gle = (ushort)al.m();
+			ak.MapId = (ushort)al.m();
 			NetworkManager.a().A().A(ak);
 		}
 
@@ -911,7 +911,7 @@ namespace Flags
 							else
 							{
 								K.TransferFinishedRequest ap = new K.TransferFinishedRequest();
-								ap.gle = am;
+								ap.MapId = am;
 								NetworkManager.a().A().A(ap);
 								// With the timer just set to now, adding one second means a player
 								// standing in the area resends roughly every two seconds.

@@ -1,9 +1,9 @@
-// Outcome of a pet skill training reply: A learned (slot updated), the others are failure notices.
+// Outcome of a pet skill training reply: Learned (slot updated), the others are failure notices.
 namespace Gameplay2
 {
     public enum PetSkillTrainResult
     {
-        A = 0,
+        Learned = 0,
         a = 1,
         B = 2,
         b = 3

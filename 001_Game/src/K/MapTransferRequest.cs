@@ -5,13 +5,13 @@ namespace K
 {
     public class MapTransferRequest : global::App.Gameplay.GameplayMessage
     {
-        public ushort glh;
-        public byte gli;
+        public ushort MapId;
+        public byte EnterMode;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(glh);
-            aa.A(gli);
+            aa.A(MapId);
+            aa.A(EnterMode);
         }
     }
 }

@@ -8,13 +8,13 @@ namespace K
     // Position sync: x and z of the local player.
     public class PositionSyncRequest : global::App.Gameplay.GameplayMessage
     {
-        public float gje;
-        public float gjf;
+        public float X;
+        public float Z;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(gje);
-            aa.A(gjf);
+            aa.A(X);
+            aa.A(Z);
         }
     }
 
@@ -22,28 +22,28 @@ namespace K
     public class DestinationDroppedNotify : global::App.Gameplay.GameplayMessage
     {
         public const ushort TypeId = 6914;
-        public byte glw;
-        public ushort glx;
+        public byte Applies;
+        public ushort MapId;
 
         public DestinationDroppedNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out glw);
-            aa.A(out glx);
+            aa.A(out Applies);
+            aa.A(out MapId);
         }
     }
 
     // Transfer finished: the map to enter.
     public class TransferFinishedRequest : global::App.Gameplay.GameplayMessage
     {
-        public ushort gle;
+        public ushort MapId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(gle);
+            aa.A(MapId);
         }
     }
 }

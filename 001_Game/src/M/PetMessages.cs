@@ -1,6 +1,6 @@
 /*
  * The other pet messages of App.Tiles.PetManager: requests it sends through the network manager, and the replies
- * (registered in Gameplay.ServerMessageHandler) that it decodes with a(data). Pet records travel as PetRecord lays them.
+ * (registered in Gameplay.ServerMessageHandler) that it decodes with Decode(data). Pet records travel as PetRecord lays them.
  */
 using System.Collections.Generic;
 
@@ -12,17 +12,17 @@ namespace M
         public static global::f.PetData Read(global::Catalog.ItemInfo aa)
         {
             global::f.PetData p = new global::f.PetData();
-            aa.A(out p.eve);
-            aa.A(out p.d);
-            aa.A(out p.evg);
-            aa.A(out p.evh);
-            aa.A(out p.C);
-            aa.A(out p.evl);
-            aa.A(out p.evi);
-            aa.A(out p.evm);
-            aa.A(out p.B);
-            aa.A(out p.b);
-            aa.A(out p.ewk);
+            aa.A(out p.m_PetId);
+            aa.A(out p.m_State);
+            aa.A(out p.m_TemplateId);
+            aa.A(out p.m_Name);
+            aa.A(out p.m_Level);
+            aa.A(out p.m_Exp);
+            aa.A(out p.m_IntensifyLevel);
+            aa.A(out p.m_Star);
+            aa.A(out p.m_StarExp);
+            aa.A(out p.m_FeedFatigue);
+            aa.A(out p.m_Power);
             ushort n;
             aa.A(out n);
             for (int i = 0; i < n; i++)
@@ -30,15 +30,15 @@ namespace M
                 uint skill, from;
                 aa.A(out skill);
                 aa.A(out from);
-                p.ewm.Add(skill);
-                p.ewl.Add(from);
+                p.m_SkillIds.Add(skill);
+                p.m_SkillSources.Add(from);
             }
-            aa.A(out p.ewp); aa.A(out p.f);
-            aa.A(out p.ewo); aa.A(out p.ews);
-            aa.A(out p.ewn); aa.A(out p.ewr);
-            aa.A(out p.ewq); aa.A(out p.G);
-            aa.A(out p.evy); aa.A(out p.ewd); aa.A(out p.evz); aa.A(out p.ewe);
-            aa.A(out p.evw); aa.A(out p.evx); aa.A(out p.e); aa.A(out p.F);
+            aa.A(out p.m_Soul1Level); aa.A(out p.m_Soul1Exp);
+            aa.A(out p.m_Soul2Level); aa.A(out p.m_Soul2Exp);
+            aa.A(out p.m_Soul3Level); aa.A(out p.m_Soul3Exp);
+            aa.A(out p.m_Soul4Level); aa.A(out p.m_Soul4Exp);
+            aa.A(out p.m_Attack); aa.A(out p.m_Defence); aa.A(out p.m_MagicAttack); aa.A(out p.m_MagicDefence);
+            aa.A(out p.m_Hit); aa.A(out p.m_Dodge); aa.A(out p.m_DamageToAI); aa.A(out p.m_DamageFromAI);
             return p;
         }
 
@@ -58,11 +58,11 @@ namespace M
     // Release request for a pet.
     public class PetReleaseRequest : global::App.Messages.StreamMessage
     {
-        public ulong hlx;
+        public ulong PetId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hlx);
+            aa.A(PetId);
         }
     }
 
@@ -74,69 +74,69 @@ namespace M
     // Remove (abandon) request for a pet.
     public class PetRemoveRequest : global::App.Messages.StreamMessage
     {
-        public ulong hoc;
+        public ulong PetId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hoc);
+            aa.A(PetId);
         }
     }
 
     // Upgrade request: the pet id and the upgrade type.
     public class PetUpgradeRequest : global::App.Messages.StreamMessage
     {
-        public ulong hnm;
-        public byte hnn;
+        public ulong PetId;
+        public byte UpgradeType;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hnm);
-            aa.A(hnn);
+            aa.A(PetId);
+            aa.A(UpgradeType);
         }
     }
 
     // Skill slot change request: the pet id and the slot.
     public class PetSkillSlotRequest : global::App.Messages.StreamMessage
     {
-        public ulong hoj;
-        public byte hok;
+        public ulong PetId;
+        public byte Slot;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hoj);
-            aa.A(hok);
+            aa.A(PetId);
+            aa.A(Slot);
         }
     }
 
     // Skill equip request: the slot, the pet id and the skill item id.
     public class PetSkillEquipRequest : global::App.Messages.StreamMessage
     {
-        public byte hne;
-        public ulong hnc;
-        public ulong hnd;
+        public byte Slot;
+        public ulong PetId;
+        public ulong SkillItemId;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hne);
-            aa.A(hnc);
-            aa.A(hnd);
+            aa.A(Slot);
+            aa.A(PetId);
+            aa.A(SkillItemId);
         }
     }
 
     // Evolve request: the pet id, the material item id, the material count and the trigger.
     public class PetEvolveRequest : global::App.Messages.StreamMessage
     {
-        public ulong hor;
-        public ulong hos;
-        public byte hot;
-        public byte B;
+        public ulong PetId;
+        public ulong MaterialItemId;
+        public byte MaterialCount;
+        public byte Trigger;
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(hor);
-            aa.A(hos);
-            aa.A(hot);
-            aa.A(B);
+            aa.A(PetId);
+            aa.A(MaterialItemId);
+            aa.A(MaterialCount);
+            aa.A(Trigger);
         }
     }
 
@@ -144,17 +144,17 @@ namespace M
     public class PetFightingNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 523;
-        public uint hma;
-        public ulong hmb;
+        public uint EntityId;
+        public ulong PetId;
 
         public PetFightingNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hma);
-            aa.A(out hmb);
+            aa.A(out EntityId);
+            aa.A(out PetId);
         }
     }
 
@@ -162,15 +162,15 @@ namespace M
     public class PetAddedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 779;
-        public global::f.PetData hme;
+        public global::f.PetData Pet;
 
         public PetAddedNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            hme = PetRecord.Read(aa);
+            Pet = PetRecord.Read(aa);
         }
     }
 
@@ -178,15 +178,15 @@ namespace M
     public class PetUpdatedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1547;
-        public global::f.PetData hmo;
+        public global::f.PetData Pet;
 
         public PetUpdatedNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            hmo = PetRecord.Read(aa);
+            Pet = PetRecord.Read(aa);
         }
     }
 
@@ -194,15 +194,15 @@ namespace M
     public class PetLeftBattleNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1803;
-        public uint hmr;
+        public uint Reason;
 
         public PetLeftBattleNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hmr);
+            aa.A(out Reason);
         }
     }
 
@@ -210,27 +210,27 @@ namespace M
     public class PetListNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2059;
-        public uint hmu;
-        public uint B;
-        public uint hmv;
-        public uint hmw;
-        public uint hmx;
-        public List<global::f.PetData> hmy;
-        public List<global::f.PetData> hmz;
+        public uint Talent;
+        public uint Wisdom;
+        public uint Vitality;
+        public uint Spirit;
+        public uint Growth;
+        public List<global::f.PetData> Pets;
+        public List<global::f.PetData> ReservePets;
 
         public PetListNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hmu);
-            aa.A(out B);
-            aa.A(out hmv);
-            aa.A(out hmw);
-            aa.A(out hmx);
-            hmy = PetRecord.ReadList(aa);
-            hmz = PetRecord.ReadList(aa);
+            aa.A(out Talent);
+            aa.A(out Wisdom);
+            aa.A(out Vitality);
+            aa.A(out Spirit);
+            aa.A(out Growth);
+            Pets = PetRecord.ReadList(aa);
+            ReservePets = PetRecord.ReadList(aa);
         }
     }
 
@@ -238,15 +238,15 @@ namespace M
     public class PetUpgradeResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 3083;
-        public uint hnr;
+        public uint Result;
 
         public PetUpgradeResultNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hnr);
+            aa.A(out Result);
         }
     }
 
@@ -254,21 +254,21 @@ namespace M
     public class PetSkillSlotResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4619;
-        public uint b;
-        public ulong hon;
-        public int hoo;
-        public uint B;
+        public uint Result;
+        public ulong PetId;
+        public int Slot;
+        public uint SkillId;
 
         public PetSkillSlotResultNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out b);
-            aa.A(out hon);
-            aa.A(out hoo);
-            aa.A(out B);
+            aa.A(out Result);
+            aa.A(out PetId);
+            aa.A(out Slot);
+            aa.A(out SkillId);
         }
     }
 
@@ -276,21 +276,21 @@ namespace M
     public class PetSkillUpdateNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 2571;
-        public uint B;
-        public ulong hnh;
-        public int hni;
-        public uint hnj;
+        public uint Result;
+        public ulong PetId;
+        public int Slot;
+        public uint Source;
 
         public PetSkillUpdateNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out B);
-            aa.A(out hnh);
-            aa.A(out hni);
-            aa.A(out hnj);
+            aa.A(out Result);
+            aa.A(out PetId);
+            aa.A(out Slot);
+            aa.A(out Source);
         }
     }
 
@@ -298,17 +298,17 @@ namespace M
     public class PetExpNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 1291;
-        public ulong hmj;
-        public int hml;
+        public ulong PetId;
+        public int Exp;
 
         public PetExpNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hmj);
-            aa.A(out hml);
+            aa.A(out PetId);
+            aa.A(out Exp);
         }
     }
 
@@ -316,17 +316,17 @@ namespace M
     public class PetRemovedNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 4107;
-        public ulong hof;
-        public uint hog;
+        public ulong PetId;
+        public uint Result;
 
         public PetRemovedNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out hof);
-            aa.A(out hog);
+            aa.A(out PetId);
+            aa.A(out Result);
         }
     }
 
@@ -334,23 +334,23 @@ namespace M
     public class PetEvolveResultNotify : global::App.Messages.StreamMessage
     {
         public const ushort TypeId = 5131;
-        public uint b;
-        public ulong how;
-        public uint hox;
-        public uint hoy;
-        public uint B;
+        public uint Result;
+        public ulong PetId;
+        public uint Star;
+        public uint StarExp;
+        public uint FeedFatigue;
 
         public PetEvolveResultNotify() { A(TypeId); }
 
-        public void a(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out b);
-            aa.A(out how);
-            aa.A(out hox);
-            aa.A(out hoy);
-            aa.A(out B);
+            aa.A(out Result);
+            aa.A(out PetId);
+            aa.A(out Star);
+            aa.A(out StarExp);
+            aa.A(out FeedFatigue);
         }
     }
 }

@@ -1,21 +1,21 @@
 namespace f
 {
-	// Pet kind/state (f.PetData.d): A, B, b, C stay in the main list (B fighting, b resting, C integrating), a is a reserve pet.
+	// Pet kind/state (f.PetData.m_State): Owned, Fighting, Resting and Integrating stay in the main list, Reserve is a reserve pet.
 	public enum PetState
 	{
-		A = 0,
-		a = 1,
-		B = 2,
-		b = 3,
-		C = 4
+		Owned = 0,
+		Reserve = 1,
+		Fighting = 2,
+		Resting = 3,
+		Integrating = 4
 	}
 
-	// Soul kind of a soul upgrade reply: A soul 1, a soul 2, B soul 3, b soul 4 (DlgPetSoulUpgrade's numbering).
+	// Soul kind of a soul upgrade reply: Soul1 to Soul4 (DlgPetSoulUpgrade's numbering).
 	public enum SoulKind
 	{
-		A = 1,
-		a = 2,
-		B = 3,
-		b = 4
+		Soul1 = 1,
+		Soul2 = 2,
+		Soul3 = 3,
+		Soul4 = 4
 	}
 }

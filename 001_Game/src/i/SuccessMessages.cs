@@ -10,16 +10,16 @@ namespace i
 
     public class ItemSuccessCalc : global::App.Gameplay.GameplayMessage
     {
-        public uint fpq;
+        public uint StoneCount;
 
-        public void a(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo aa)
         {
             Read(aa);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out fpq);
+            aa.A(out StoneCount);
         }
     }
 }

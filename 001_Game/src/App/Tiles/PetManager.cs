@@ -59,7 +59,7 @@ namespace App.Tiles
         private List<global::f.PetData> pets = new List<global::f.PetData>();
         /// <summary>
         /// Holds pets whose kind routes them away from the main list. Both HandlePetAdded and
-        /// GetPetList send kind a here.
+        /// GetPetList send kind Reserve here.
         /// </summary>
         private List<global::f.PetData> reservePets = new List<global::f.PetData>();
         /// <summary>
@@ -128,7 +128,7 @@ namespace App.Tiles
         /// </summary>
         public global::f.PetData SelectedPet()
         {
-            return GetPetById(SelectedPetId(), global::f.PetState.A);
+            return GetPetById(SelectedPetId(), global::f.PetState.Owned);
         }
 
         public ulong SecondaryPetId()
@@ -146,7 +146,7 @@ namespace App.Tiles
         /// </summary>
         public global::f.PetData SecondaryPet()
         {
-            return GetPetById(SecondaryPetId(), global::f.PetState.A);
+            return GetPetById(SecondaryPetId(), global::f.PetState.Owned);
         }
 
         public int Strength()
@@ -251,14 +251,14 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Linear scan for the first pet whose d is 2. HandleFightPetSet writes that value and
+        /// Linear scan for the first pet whose m_State is 2. HandleFightPetSet writes that value and
         /// HandleFightingPetCleared clears it back to 0. Returns -1 if no pet has it.
         /// </summary>
         public int FindFightingIndex()
         {
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].d == 2)
+                if (pets[i] != null && pets[i].m_State == 2)
                 {
                     return i;
                 }
@@ -278,13 +278,13 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Same scan as FindFightingIndex, but matches d equal to 3.
+        /// Same scan as FindFightingIndex, but matches m_State equal to 3.
         /// </summary>
         public int FindRestingIndex()
         {
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].d == 3)
+                if (pets[i] != null && pets[i].m_State == 3)
                 {
                     return i;
                 }
@@ -302,14 +302,14 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Matches d equal to 4, the value that HandleIntegrateResult writes on success and
+        /// Matches m_State equal to 4, the value that HandleIntegrateResult writes on success and
         /// HandleIntegrateCancel resets to 0.
         /// </summary>
         public int FindIntegratingIndex()
         {
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].d == 4)
+                if (pets[i] != null && pets[i].m_State == 4)
                 {
                     return i;
                 }
@@ -409,7 +409,7 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Counts only skill slots where both ewm and ewl are positive. The loop stops at the
+        /// Counts only skill slots where both m_SkillIds and m_SkillSources are positive. The loop stops at the
         /// shorter list, so an extra entry in one list is ignored. A null pet gives 0.
         /// </summary>
         public int CountLearnedSkills(global::f.PetData pet)
@@ -419,9 +419,9 @@ namespace App.Tiles
                 return 0;
             }
             int count = 0;
-            for (int i = 0; i < pet.ewm.Count && i < pet.ewl.Count; i++)
+            for (int i = 0; i < pet.m_SkillIds.Count && i < pet.m_SkillSources.Count; i++)
             {
-                if (pet.ewm[i] > 0 && pet.ewl[i] > 0)
+                if (pet.m_SkillIds[i] > 0 && pet.m_SkillSources[i] > 0)
                 {
                     count++;
                 }
@@ -440,8 +440,8 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Sorts by ewk in descending order, with nulls before any pet. Example: ewk 3 and 7 gives
-        /// second.ewk.CompareTo(first.ewk) = 7.CompareTo(3) = 1, so the pet with 7 sorts first.
+        /// Sorts by m_Power in descending order, with nulls before any pet. Example: m_Power 3 and 7 gives
+        /// second.m_Power.CompareTo(first.m_Power) = 7.CompareTo(3) = 1, so the pet with 7 sorts first.
         /// </summary>
         private int ComparePets(global::f.PetData first, global::f.PetData second)
         {
@@ -457,7 +457,7 @@ namespace App.Tiles
             {
                 return 1;
             }
-            return second.ewk.CompareTo(first.ewk);
+            return second.m_Power.CompareTo(first.m_Power);
         }
 
         /// <summary>
@@ -471,11 +471,11 @@ namespace App.Tiles
             {
                 return;
             }
-            ulong petId = SelectedPet2().eve;
+            ulong petId = SelectedPet2().m_PetId;
             pets.Sort(ComparePets);
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].eve == petId)
+                if (pets[i] != null && pets[i].m_PetId == petId)
                 {
                     // If the pet ends up at its old index, SelectIndex sees no change and does not
                     // refresh the dialog.
@@ -491,10 +491,10 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetRelease(int index)
         {
-            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].eve) > 0f))
+            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].m_PetId) > 0f))
             {
                 global::M.PetReleaseRequest message = new global::M.PetReleaseRequest();
-                message.hlx = pets[index].eve;
+                message.PetId = pets[index].m_PetId;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -506,13 +506,13 @@ namespace App.Tiles
         /// </summary>
         public void SelectPetById(ulong petId)
         {
-            if (GetPetById(petId, global::f.PetState.A) == null)
+            if (GetPetById(petId, global::f.PetState.Owned) == null)
             {
                 return;
             }
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].eve == petId)
+                if (pets[i] != null && pets[i].m_PetId == petId)
                 {
                     SelectIndex(i);
                     break;
@@ -530,11 +530,11 @@ namespace App.Tiles
         {
             global::M.PetDismissRequest message = new global::M.PetDismissRequest();
             global::Flags.NetworkManager.a().A().A(message);
-            SetSelectedPetId(FightingPet().eve);
+            SetSelectedPetId(FightingPet().m_PetId);
         }
 
         /// <summary>
-        /// Records the spawned entity id and marks the named pet with d = 2, which
+        /// Records the spawned entity id and marks the named pet with m_State = 2, which
         /// FindFightingIndex then finds. The notice is shown only for a nonzero entity id. The pet
         /// dialog is refreshed either way.
         /// </summary>
@@ -545,17 +545,17 @@ namespace App.Tiles
                 return;
             }
             global::M.PetFightingNotify message = new global::M.PetFightingNotify();
-            message.a(data);
-            fightingEntityId = message.hma;
+            message.Decode(data);
+            fightingEntityId = message.EntityId;
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].eve == message.hmb)
+                if (pets[i] != null && pets[i].m_PetId == message.PetId)
                 {
-                    pets[i].d = 2;
+                    pets[i].m_State = 2;
                     break;
                 }
             }
-            if (message.hma != 0)
+            if (message.EntityId != 0)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString931()));
             }
@@ -566,8 +566,8 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// The pet's own d value, cast to kind X, chooses the list. Kinds A, B and b go to the main
-        /// list and kind a goes to the reserve list. Any other kind is not stored, but the dialog
+        /// The pet's own m_State value, cast to PetState, chooses the list. Owned, Fighting and Resting go to the main
+        /// list and Reserve goes to the reserve list. Any other kind is not stored, but the dialog
         /// still refreshes.
         /// </summary>
         public void HandlePetAdded(global::Flags.EquipSoulData data)
@@ -577,16 +577,16 @@ namespace App.Tiles
                 return;
             }
             global::M.PetAddedNotify message = new global::M.PetAddedNotify();
-            message.a(data);
-            switch ((global::f.PetState)message.hme.d)
+            message.Decode(data);
+            switch ((global::f.PetState)message.Pet.m_State)
             {
-                case global::f.PetState.A:
-                case global::f.PetState.B:
-                case global::f.PetState.b:
-                    pets.Add(message.hme);
+                case global::f.PetState.Owned:
+                case global::f.PetState.Fighting:
+                case global::f.PetState.Resting:
+                    pets.Add(message.Pet);
                     break;
-                case global::f.PetState.a:
-                    reservePets.Add(message.hme);
+                case global::f.PetState.Reserve:
+                    reservePets.Add(message.Pet);
                     break;
             }
             if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
@@ -606,19 +606,19 @@ namespace App.Tiles
                 return;
             }
             global::M.PetUpdatedNotify message = new global::M.PetUpdatedNotify();
-            message.a(data);
-            int index = IndexOfPet(message.hmo.eve, (global::f.PetState)message.hmo.d);
-            List<global::f.PetData> list = GetPetList((global::f.PetState)message.hmo.d);
+            message.Decode(data);
+            int index = IndexOfPet(message.Pet.m_PetId, (global::f.PetState)message.Pet.m_State);
+            List<global::f.PetData> list = GetPetList((global::f.PetState)message.Pet.m_State);
             if (index >= 0 && index < list.Count)
             {
                 // Replaces the whole entry, so any reference a caller held to the old PetData no
                 // longer reflects later updates.
-                list[index] = message.hmo;
+                list[index] = message.Pet;
                 if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }
-                if (message.hmo.d == 4 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
+                if (message.Pet.m_State == 4 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.Refresh();
                 }
@@ -626,7 +626,7 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Order matters. The selected id must be taken from FightingPet() before d is reset to 0,
+        /// Order matters. The selected id must be taken from FightingPet() before m_State is reset to 0,
         /// because after the reset FightingPet() no longer finds the pet. The cooldown recorded
         /// below then uses that stored id.
         /// </summary>
@@ -637,7 +637,7 @@ namespace App.Tiles
                 return;
             }
             global::M.PetLeftBattleNotify message = new global::M.PetLeftBattleNotify();
-            message.a(data);
+            message.Decode(data);
             if (SelectedPetItem() != null)
             {
                 // The registry entity is removed through the key returned by f() on the
@@ -648,18 +648,18 @@ namespace App.Tiles
             }
             if (FightingPet() != null)
             {
-                SetSelectedPetId(FightingPet().eve);
-                FightingPet().d = 0;
+                SetSelectedPetId(FightingPet().m_PetId);
+                FightingPet().m_State = 0;
             }
             if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
             {
                 Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.Refresh();
             }
-            if (message.hmr == 3)
+            if (message.Reason == 3)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString932()));
             }
-            else if (message.hmr == 1)
+            else if (message.Reason == 1)
             {
                 // Only result code 1 starts the release cooldown. Code 3 shows a notice instead,
                 // and other codes leave both the timers and messages alone.
@@ -673,10 +673,10 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetRemove(ulong petId)
         {
-            if (GetPetById(petId, global::f.PetState.A) != null)
+            if (GetPetById(petId, global::f.PetState.Owned) != null)
             {
                 global::M.PetRemoveRequest message = new global::M.PetRemoveRequest();
-                message.hoc = petId;
+                message.PetId = petId;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -688,15 +688,15 @@ namespace App.Tiles
                 return;
             }
             global::M.PetRemovedNotify message = new global::M.PetRemovedNotify();
-            message.a(data);
+            message.Decode(data);
             // Codes 0 and 5 both remove the pet and its cooldown entry. Any code below
-            // PetConfig.k.Length except 5 also shows the matching text, so code 0 removes the pet
+            // PetConfig.PetRemoveResultKeys.Length except 5 also shows the matching text, so code 0 removes the pet
             // and shows text, while 5 removes it silently.
-            if (message.hog == 0 || message.hog == 5)
+            if (message.Result == 0 || message.Result == 5)
             {
                 for (int i = 0; i < pets.Count; i++)
                 {
-                    if (pets[i] != null && pets[i].eve == message.hof)
+                    if (pets[i] != null && pets[i].m_PetId == message.PetId)
                     {
                         // Removing the last entry would leave the selection one past the end. So
                         // when more than one pet remains, the selection steps back first. Example:
@@ -710,18 +710,18 @@ namespace App.Tiles
                         break;
                     }
                 }
-                if (dismissTimes.ContainsKey(message.hof))
+                if (dismissTimes.ContainsKey(message.PetId))
                 {
-                    dismissTimes.Remove(message.hof);
+                    dismissTimes.Remove(message.PetId);
                 }
                 if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }
             }
-            if (message.hog < global::Codes.PetConfig.k.Length && message.hog != 5)
+            if (message.Result < global::Codes.PetConfig.PetRemoveResultKeys.Length && message.Result != 5)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.k[(int)message.hog]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetRemoveResultKeys[(int)message.Result]));
             }
         }
 
@@ -737,14 +737,14 @@ namespace App.Tiles
                 return;
             }
             global::M.PetListNotify message = new global::M.PetListNotify();
-            message.a(data);
-            SetTalent((int)message.hmu);
-            SetWisdom((int)message.B);
-            pets = message.hmy;
-            reservePets = message.hmz;
-            SetVitality((int)message.hmv);
-            SetSpirit((int)message.hmw);
-            SetGrowth((int)message.hmx);
+            message.Decode(data);
+            SetTalent((int)message.Talent);
+            SetWisdom((int)message.Wisdom);
+            pets = message.Pets;
+            reservePets = message.ReservePets;
+            SetVitality((int)message.Vitality);
+            SetSpirit((int)message.Spirit);
+            SetGrowth((int)message.Growth);
             if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
             {
                 Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
@@ -773,13 +773,13 @@ namespace App.Tiles
             {
                 return;
             }
-            // A pet whose evi has reached the A() value of the final level entry cannot go higher.
-            if (pet.evi >= maxLevel.A())
+            // A pet whose m_IntensifyLevel has reached the A() value of the final level entry cannot go higher.
+            if (pet.m_IntensifyLevel >= maxLevel.A())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString933()));
                 return;
             }
-            global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.evi);
+            global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.m_IntensifyLevel);
             if (levelData != null && levelData.b() > global::App.Tiles.PlayerData2.Instance().TierA())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString934()));
@@ -825,10 +825,10 @@ namespace App.Tiles
             {
                 lastUpgradeTime = UnityEngine.Time.time;
                 global::M.PetUpgradeRequest message = new global::M.PetUpgradeRequest();
-                message.hnm = pet.eve;
+                message.PetId = pet.m_PetId;
                 // The enum value goes into one byte, so only values from 0 to 255 keep their
                 // meaning.
-                message.hnn = (byte)type;
+                message.UpgradeType = (byte)type;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
@@ -840,10 +840,10 @@ namespace App.Tiles
                 return;
             }
             global::M.PetUpgradeResultNotify message = new global::M.PetUpgradeResultNotify();
-            message.a(data);
+            message.Decode(data);
             // Codes 0 and 1 both count as success. For other codes the text is shown when the code
-            // indexes PetConfig.K, and the success dialog is set to failed only for 6 and 7.
-            if (message.hnr == 0 || message.hnr == 1)
+            // indexes PetConfig.PetStrengthenResultKeys, and the success dialog is set to failed only for 6 and 7.
+            if (message.Result == 0 || message.Result == 1)
             {
                 if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
                 {
@@ -853,11 +853,11 @@ namespace App.Tiles
             }
             else
             {
-                if (message.hnr < global::Codes.PetConfig.K.Length)
+                if (message.Result < global::Codes.PetConfig.PetStrengthenResultKeys.Length)
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.K[(int)message.hnr]));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetStrengthenResultKeys[(int)message.Result]));
                 }
-                if (message.hnr == 6 || message.hnr == 7)
+                if (message.Result == 6 || message.Result == 7)
                 {
                     Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(false);
                 }
@@ -870,15 +870,15 @@ namespace App.Tiles
         public void RequestSkillSlotChange(ulong petId, int slot)
         {
             global::M.PetSkillSlotRequest message = new global::M.PetSkillSlotRequest();
-            message.hoj = petId;
-            message.hok = (byte)slot;
+            message.PetId = petId;
+            message.Slot = (byte)slot;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
         /// <summary>
-        /// On code 0, writes B into the ewm slot hoo of the pet in the main list. The pet is found
-        /// with IndexOfPet, and slot hoo has to be greater than 0 and less than ewm.Count. Nonzero
-        /// codes below PetConfig.L.Length show their text.
+        /// On code 0, writes SkillId into the m_SkillIds slot Slot of the pet in the main list. The pet is found
+        /// with IndexOfPet, and slot Slot has to be greater than 0 and less than m_SkillIds.Count. Nonzero
+        /// codes below PetConfig.PetOpenSkillSocketResultKeys.Length show their text.
         /// </summary>
         public void HandlePetExpUpdate(global::Flags.EquipSoulData data)
         {
@@ -887,27 +887,27 @@ namespace App.Tiles
                 return;
             }
             global::M.PetSkillSlotResultNotify message = new global::M.PetSkillSlotResultNotify();
-            message.a(data);
-            if (message.b == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.hon, global::f.PetState.A)];
-                if (pet != null && message.hoo > 0 && message.hoo < pet.ewm.Count)
+                global::f.PetData pet = pets[IndexOfPet(message.PetId, global::f.PetState.Owned)];
+                if (pet != null && message.Slot > 0 && message.Slot < pet.m_SkillIds.Count)
                 {
-                    pet.ewm[message.hoo] = message.B;
+                    pet.m_SkillIds[message.Slot] = message.SkillId;
                     if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
                     {
                         Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                     }
                 }
             }
-            else if (message.b < global::Codes.PetConfig.L.Length)
+            else if (message.Result < global::Codes.PetConfig.PetOpenSkillSocketResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.L[(int)message.b]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetOpenSkillSocketResultKeys[(int)message.Result]));
             }
         }
 
         /// <summary>
-        /// Slots 0 to 5 are accepted, and skill item id 0 means nothing chosen. A pet whose ewm is
+        /// Slots 0 to 5 are accepted, and skill item id 0 means nothing chosen. A pet whose m_SkillIds is
         /// 0 for the target slot gets a notice and no request is sent.
         /// </summary>
         public void RequestSkillEquip(ulong petId, ulong skillItemId, int slot)
@@ -916,26 +916,26 @@ namespace App.Tiles
             {
                 return;
             }
-            global::f.PetData pet = GetPetById(petId, global::f.PetState.A);
+            global::f.PetData pet = GetPetById(petId, global::f.PetState.Owned);
             if (pet != null)
             {
-                if (pet.ewm[slot] == 0)
+                if (pet.m_SkillIds[slot] == 0)
                 {
                     Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString937()));
                 }
                 else
                 {
                     global::M.PetSkillEquipRequest message = new global::M.PetSkillEquipRequest();
-                    message.hne = (byte)slot;
-                    message.hnc = petId;
-                    message.hnd = skillItemId;
+                    message.Slot = (byte)slot;
+                    message.PetId = petId;
+                    message.SkillItemId = skillItemId;
                     global::Flags.NetworkManager.a().A().A(message);
                 }
             }
         }
 
         /// <summary>
-        /// On code 0, writes hnj into the pet's ewl at slot hni. It refreshes the function dialog
+        /// On code 0, writes Source into the pet's m_SkillSources at slot Slot. It refreshes the function dialog
         /// and closes the skill study dialog, which only happens when the slot is in range.
         /// </summary>
         public void HandleSkillUpdate(global::Flags.EquipSoulData data)
@@ -945,13 +945,13 @@ namespace App.Tiles
                 return;
             }
             global::M.PetSkillUpdateNotify message = new global::M.PetSkillUpdateNotify();
-            message.a(data);
-            if (message.B == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.hnh, global::f.PetState.A)];
-                if (pet != null && message.hni >= 0 && message.hni < pet.ewl.Count)
+                global::f.PetData pet = pets[IndexOfPet(message.PetId, global::f.PetState.Owned)];
+                if (pet != null && message.Slot >= 0 && message.Slot < pet.m_SkillSources.Count)
                 {
-                    pet.ewl[message.hni] = message.hnj;
+                    pet.m_SkillSources[message.Slot] = message.Source;
                     if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible())
                     {
                         Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
@@ -962,14 +962,14 @@ namespace App.Tiles
                     }
                 }
             }
-            else if (message.B < global::Codes.PetConfig.j.Length)
+            else if (message.Result < global::Codes.PetConfig.PetPatchSkillResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.j[(int)message.B]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetPatchSkillResultKeys[(int)message.Result]));
             }
         }
 
         /// <summary>
-        /// Only the evl field is overwritten. No dialog refreshes here.
+        /// Only the m_Exp field is overwritten. No dialog refreshes here.
         /// </summary>
         public void HandlePetQualityUpdate(global::Flags.EquipSoulData data)
         {
@@ -978,17 +978,17 @@ namespace App.Tiles
                 return;
             }
             global::M.PetExpNotify message = new global::M.PetExpNotify();
-            message.a(data);
-            global::f.PetData pet = GetPetById(message.hmj, global::f.PetState.A);
+            message.Decode(data);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
             if (pet != null)
             {
-                pet.evl = (uint)message.hml;
+                pet.m_Exp = (uint)message.Exp;
             }
         }
 
         /// <summary>
-        /// Sends nothing once the pet's B reaches the D() limit of its PetTable template, which is
-        /// looked up from evg. The material count and trigger are each cast to one byte, so a count
+        /// Sends nothing once the pet's m_StarExp reaches the D() limit of its PetTable template, which is
+        /// looked up from m_TemplateId. The material count and trigger are each cast to one byte, so a count
         /// of 300 is sent as 44.
         /// </summary>
         public void RequestPetEvolve(ulong materialId, int materialCount, global::Gameplay2.Trigger trigger)
@@ -997,26 +997,26 @@ namespace App.Tiles
             {
                 return;
             }
-            global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().evg);
+            global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().m_TemplateId);
             if (template == null)
             {
                 return;
             }
-            if (SelectedPet2().B >= template.D())
+            if (SelectedPet2().m_StarExp >= template.D())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString938()));
                 return;
             }
             global::M.PetEvolveRequest message = new global::M.PetEvolveRequest();
-            message.hor = SelectedPet2().eve;
-            message.hos = materialId;
-            message.hot = (byte)materialCount;
-            message.B = (byte)trigger;
+            message.PetId = SelectedPet2().m_PetId;
+            message.MaterialItemId = materialId;
+            message.MaterialCount = (byte)materialCount;
+            message.Trigger = (byte)trigger;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
         /// <summary>
-        /// On code 0, copies evm, B and b into the pet and selects it. The loop does not break, so
+        /// On code 0, copies m_Star, m_StarExp and m_FeedFatigue into the pet and selects it. The loop does not break, so
         /// if an id appears twice, the last matching index ends up selected.
         /// </summary>
         public void HandleStarUpdate(global::Flags.EquipSoulData data)
@@ -1026,18 +1026,18 @@ namespace App.Tiles
                 return;
             }
             global::M.PetEvolveResultNotify message = new global::M.PetEvolveResultNotify();
-            message.a(data);
-            if (message.b == 0)
+            message.Decode(data);
+            if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.how, global::f.PetState.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
                 if (pet != null)
                 {
-                    pet.evm = message.hox;
-                    pet.B = message.hoy;
-                    pet.b = message.B;
+                    pet.m_Star = message.Star;
+                    pet.m_StarExp = message.StarExp;
+                    pet.m_FeedFatigue = message.FeedFatigue;
                     for (int j = 0; j < pets.Count; j++)
                     {
-                        if (pets[j] != null && pets[j].eve == message.how)
+                        if (pets[j] != null && pets[j].m_PetId == message.PetId)
                         {
                             SelectIndex(j);
                         }
@@ -1048,31 +1048,31 @@ namespace App.Tiles
                     }
                 }
             }
-            else if (message.b < global::Codes.PetConfig.n.Length)
+            else if (message.Result < global::Codes.PetConfig.AddStarExpResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.n[(int)message.b]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.AddStarExpResultKeys[(int)message.Result]));
             }
         }
 
         /// <summary>
-        /// A pet whose b is 0 gets a notice and no request. The channel is cast to one byte. This
+        /// A pet whose m_FeedFatigue is 0 gets a notice and no request. The channel is cast to one byte. This
         /// reads SelectedPet2() directly and expects a pet to be selected.
         /// </summary>
         public void RequestPetFeed(global::Gameplay2.Channel channel)
         {
-            if (SelectedPet2().b == 0)
+            if (SelectedPet2().m_FeedFatigue == 0)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString939()));
                 return;
             }
             global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
-            message.PetId = SelectedPet2().eve;
+            message.PetId = SelectedPet2().m_PetId;
             message.Channel = (byte)channel;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
         /// <summary>
-        /// Result code 0 writes the new b value and refreshes the star dialog. Nonzero codes map
+        /// Result code 0 writes the new m_FeedFatigue value and refreshes the star dialog. Nonzero codes map
         /// through Ability, and only Value1, Value2 and Value3 produce a message.
         /// </summary>
         public void HandleTrainingUpdate(global::Flags.EquipSoulData data)
@@ -1085,10 +1085,10 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
                 if (pet != null)
                 {
-                    pet.b = message.NewValue;
+                    pet.m_FeedFatigue = message.NewValue;
                     if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible())
                     {
                         Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.Refresh();
@@ -1120,15 +1120,15 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetTrainingModeRequest message = new global::App.Messages.PetTrainingModeRequest();
-                message.PetId = SelectedPet2().eve;
+                message.PetId = SelectedPet2().m_PetId;
                 message.Mode = (byte)mode;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
 
         /// <summary>
-        /// Results are shown only for pets found in the main list. Outcome A writes B into ewm and
-        /// resets ewl to 0 for that slot. The function dialog refreshes only when this pet is the
+        /// Results are shown only for pets found in the main list. Outcome Learned writes SkillId into m_SkillIds and
+        /// resets m_SkillSources to 0 for that slot. The function dialog refreshes only when this pet is the
         /// selected one, and the notice is shown even when the slot is out of range.
         /// </summary>
         public void HandleSkillTrainUpdate(global::Flags.EquipSoulData data)
@@ -1139,17 +1139,17 @@ namespace App.Tiles
             }
             global::App.Messages.PetSkillTrainUpdate message = new global::App.Messages.PetSkillTrainUpdate();
             message.Decode(data);
-            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
             if (pet != null)
             {
                 switch ((global::Gameplay2.PetSkillTrainResult)message.Outcome)
                 {
-                    case global::Gameplay2.PetSkillTrainResult.A:
-                        if (message.Slot >= 0 && message.Slot < pet.ewm.Count && message.Slot < pet.ewl.Count)
+                    case global::Gameplay2.PetSkillTrainResult.Learned:
+                        if (message.Slot >= 0 && message.Slot < pet.m_SkillIds.Count && message.Slot < pet.m_SkillSources.Count)
                         {
-                            pet.ewm[message.Slot] = message.SkillValue;
-                            pet.ewl[message.Slot] = 0u;
-                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().eve == message.PetId)
+                            pet.m_SkillIds[message.Slot] = message.SkillValue;
+                            pet.m_SkillSources[message.Slot] = 0u;
+                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().m_PetId == message.PetId)
                             {
                                 Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                             }
@@ -1179,7 +1179,7 @@ namespace App.Tiles
             {
                 return;
             }
-            global::f.PetData pet = GetPetById(petId, global::f.PetState.A);
+            global::f.PetData pet = GetPetById(petId, global::f.PetState.Owned);
             if (pet == null)
             {
                 return;
@@ -1199,13 +1199,13 @@ namespace App.Tiles
                 return;
             }
             global::App.Messages.PetIntegrateRequest message = new global::App.Messages.PetIntegrateRequest();
-            message.PetId = pet.eve;
+            message.PetId = pet.m_PetId;
             global::Flags.NetworkManager.a().A().A(message);
         }
 
         /// <summary>
         /// Codes 0 and 4 store the secondary pet id and six counters, then open the reborn
-        /// selection dialog. Any nonzero code below PetConfig.l.Length then shows its text.
+        /// selection dialog. Any nonzero code below PetConfig.PetRebirthResultKeys.Length then shows its text.
         /// </summary>
         public void HandleRebornStart(global::Flags.EquipSoulData data)
         {
@@ -1226,9 +1226,9 @@ namespace App.Tiles
                 SetGrowth((int)message.Growth);
                 Game.UI.DlgBase<Game.UI.DlgPetRebornSelect, DlgPetRebornSelectBehaviour>.singleton.SetVisible(true);
             }
-            if (message.Result != 0 && message.Result < global::Codes.PetConfig.l.Length)
+            if (message.Result != 0 && message.Result < global::Codes.PetConfig.PetRebirthResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.l[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetRebirthResultKeys[(int)message.Result]));
             }
         }
 
@@ -1282,7 +1282,7 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetRenameRequest message = new global::App.Messages.PetRenameRequest();
-                message.PetId = SelectedPet2().eve;
+                message.PetId = SelectedPet2().m_PetId;
                 message.Name = System.Text.Encoding.UTF8.GetBytes(name);
                 global::Flags.NetworkManager.a().A().A(message);
             }
@@ -1300,10 +1300,10 @@ namespace App.Tiles
             }
             global::App.Messages.PetNameUpdate message = new global::App.Messages.PetNameUpdate();
             message.Decode(data);
-            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
+            global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
             if (pet != null)
             {
-                pet.evh = System.Text.Encoding.UTF8.GetString(message.Name);
+                pet.m_Name = System.Text.Encoding.UTF8.GetString(message.Name);
             }
         }
 
@@ -1312,13 +1312,13 @@ namespace App.Tiles
             if (SelectedPet2() != null)
             {
                 global::App.Messages.PetDetailsRequest message = new global::App.Messages.PetDetailsRequest();
-                message.PetId = SelectedPet2().eve;
+                message.PetId = SelectedPet2().m_PetId;
                 global::Flags.NetworkManager.a().A().A(message);
             }
         }
 
         /// <summary>
-        /// The code indexes PetConfig.P directly, with no range check first.
+        /// The code indexes PetConfig.PetBackToEggResultKeys directly, with no range check first.
         /// </summary>
         public void HandleErrorMessage(global::Flags.EquipSoulData data)
         {
@@ -1326,12 +1326,12 @@ namespace App.Tiles
             {
                 global::App.Messages.PetErrorNotice message = new global::App.Messages.PetErrorNotice();
                 message.Decode(data);
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.P[(int)message.Code]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetBackToEggResultKeys[(int)message.Code]));
             }
         }
 
         /// <summary>
-        /// Requires the pet's evm to be at least the template's e() value. With no material list, a
+        /// Requires the pet's m_Star to be at least the template's e() value. With no material list, a
         /// template whose g() is 0 sends a plain request once TierA() meets H(), and any other
         /// template opens the star material selection dialog. A non-null list is sent as given,
         /// even an empty one.
@@ -1340,8 +1340,8 @@ namespace App.Tiles
         {
             if (SelectedPet2() != null)
             {
-                global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().evg);
-                if (template != null && SelectedPet2().evm >= template.e())
+                global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().m_TemplateId);
+                if (template != null && SelectedPet2().m_Star >= template.e())
                 {
                     if (materialIds == null)
                     {
@@ -1353,7 +1353,7 @@ namespace App.Tiles
                                 return;
                             }
                             global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
-                            message.PetId = SelectedPet2().eve;
+                            message.PetId = SelectedPet2().m_PetId;
                             global::Flags.NetworkManager.a().A().A(message);
                         }
                         else
@@ -1364,7 +1364,7 @@ namespace App.Tiles
                     else
                     {
                         global::App.Messages.PetStarUpgradeRequest message2 = new global::App.Messages.PetStarUpgradeRequest();
-                        message2.PetId = SelectedPet2().eve;
+                        message2.PetId = SelectedPet2().m_PetId;
                         message2.MaterialIds = materialIds;
                         global::Flags.NetworkManager.a().A().A(message2);
                     }
@@ -1387,20 +1387,20 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.A);
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
                 if (pet != null)
                 {
-                    pet.evm = message.hra;
-                    pet.B = message.hrb;
-                    pet.b = message.B;
+                    pet.m_Star = message.hra;
+                    pet.m_StarExp = message.hrb;
+                    pet.m_FeedFatigue = message.B;
                 }
-                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().eve == message.PetId)
+                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().m_PetId == message.PetId)
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }
                 Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(true);
             }
-            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.O[(int)message.Result]));
+            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.AddStarResultKeys[(int)message.Result]));
         }
 
         /// <summary>
@@ -1420,7 +1420,7 @@ namespace App.Tiles
 
         /// <summary>
         /// Code 0 stores the talent and wisdom counters and refreshes the pet select dialog.
-        /// Nonzero codes that index PetConfig.ab show their text.
+        /// Nonzero codes that index PetConfig.PetBagSizeChangeResultKeys show their text.
         /// </summary>
         public void HandlePetSelectResult(global::Flags.EquipSoulData data)
         {
@@ -1436,9 +1436,9 @@ namespace App.Tiles
                 SetWisdom((int)message.Wisdom);
                 Game.UI.DlgBase<Game.UI.DlgPetSelect, DlgPetSelectBehaviour>.singleton.Refresh();
             }
-            else if (message.Result >= 0 && message.Result < global::Codes.PetConfig.ab.Length)
+            else if (message.Result >= 0 && message.Result < global::Codes.PetConfig.PetBagSizeChangeResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.ab[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetBagSizeChangeResultKeys[(int)message.Result]));
             }
         }
 
@@ -1463,19 +1463,19 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Kinds A, B, b and C share the main list and kind a maps to the reserve list. Any other
+        /// Kinds Owned, Fighting, Resting and Integrating share the main list and Reserve maps to the reserve list. Any other
         /// kind gives null.
         /// </summary>
         private List<global::f.PetData> GetPetList(global::f.PetState kind)
         {
             switch (kind)
             {
-                case global::f.PetState.A:
-                case global::f.PetState.B:
-                case global::f.PetState.b:
-                case global::f.PetState.C:
+                case global::f.PetState.Owned:
+                case global::f.PetState.Fighting:
+                case global::f.PetState.Resting:
+                case global::f.PetState.Integrating:
                     return pets;
-                case global::f.PetState.a:
+                case global::f.PetState.Reserve:
                     return reservePets;
                 default:
                     return null;
@@ -1483,14 +1483,14 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Linear search by eve that returns the first match or -1.
+        /// Linear search by m_PetId that returns the first match or -1.
         /// </summary>
         private int IndexOfPet(ulong petId, global::f.PetState kind)
         {
             List<global::f.PetData> list = GetPetList(kind);
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].eve == petId)
+                if (list[i].m_PetId == petId)
                 {
                     return i;
                 }
@@ -1499,16 +1499,16 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Same index and cooldown gate as RequestPetRelease. The pet's C also has to reach the
+        /// Same index and cooldown gate as RequestPetRelease. The pet's m_Level also has to reach the
         /// value from ClientState.GetColumns(), otherwise a message with that value is shown.
         /// Before sending, it dismisses the pet if it is fighting and cancels integration if a
         /// different pet is integrating.
         /// </summary>
         public void RequestSoulUpgrade(int index)
         {
-            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].eve) > 0f))
+            if (index >= 0 && index < pets.Count && pets[index] != null && !(GetCooldownRemaining(pets[index].m_PetId) > 0f))
             {
-                if (pets[index].C < global::Platform.ClientState.GetInstance().GetColumns())
+                if (pets[index].m_Level < global::Platform.ClientState.GetInstance().GetColumns())
                 {
                     Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString951()), global::Platform.ClientState.GetInstance().GetColumns()));
                 }
@@ -1523,14 +1523,14 @@ namespace App.Tiles
                         RequestIntegrateCancel();
                     }
                     global::App.Messages.i message = new global::App.Messages.i();
-                    message.PetId = pets[index].eve;
+                    message.PetId = pets[index].m_PetId;
                     global::Flags.NetworkManager.a().A().A(message);
                 }
             }
         }
 
         /// <summary>
-        /// Sends a cancel only while some pet in the main list has d equal to 4.
+        /// Sends a cancel only while some pet in the main list has m_State equal to 4.
         /// </summary>
         public void RequestIntegrateCancel()
         {
@@ -1542,8 +1542,8 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// The text for the result code is shown first, whenever the code indexes PetConfig.e. Only
-        /// code 0 goes on to mark the pet with d = 4 and refresh the pet and integration dialogs.
+        /// The text for the result code is shown first, whenever the code indexes PetConfig.PetUniteResultKeys. Only
+        /// code 0 goes on to mark the pet with m_State = 4 and refresh the pet and integration dialogs.
         /// </summary>
         public void HandleIntegrateResult(global::Flags.EquipSoulData data)
         {
@@ -1553,9 +1553,9 @@ namespace App.Tiles
             }
             global::App.Messages.PetIntegrateResult message = new global::App.Messages.PetIntegrateResult();
             message.Decode(data);
-            if (message.Result < global::Codes.PetConfig.e.Length)
+            if (message.Result < global::Codes.PetConfig.PetUniteResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.e[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.PetUniteResultKeys[(int)message.Result]));
             }
             if (message.Result != 0)
             {
@@ -1563,9 +1563,9 @@ namespace App.Tiles
             }
             for (int i = 0; i < pets.Count; i++)
             {
-                if (pets[i] != null && pets[i].eve == message.PetId)
+                if (pets[i] != null && pets[i].m_PetId == message.PetId)
                 {
-                    pets[i].d = 4;
+                    pets[i].m_State = 4;
                     break;
                 }
             }
@@ -1585,7 +1585,7 @@ namespace App.Tiles
         /// </summary>
         public void RequestIntegrateInfo()
         {
-            if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().eve != integrateInfo.PetId))
+            if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().m_PetId != integrateInfo.PetId))
             {
                 global::App.Messages.PetIntegrateInfoRequest message = new global::App.Messages.PetIntegrateInfoRequest();
                 global::Flags.NetworkManager.a().A().A(message);
@@ -1624,7 +1624,7 @@ namespace App.Tiles
             message.Decode(data);
             if (IntegratingPet() != null)
             {
-                IntegratingPet().d = 0;
+                IntegratingPet().m_State = 0;
             }
             if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
             {
@@ -1680,37 +1680,37 @@ namespace App.Tiles
             }
             global::App.Messages.PetSoulUpgradeResult message = new global::App.Messages.PetSoulUpgradeResult();
             message.Decode(data);
-            if (message.Result < global::Codes.PetConfig.F.Length)
+            if (message.Result < global::Codes.PetConfig.AddUniteExpResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.F[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.AddUniteExpResultKeys[(int)message.Result]));
             }
             if (message.Result == 0 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
             {
                 for (int i = 0; i < pets.Count; i++)
                 {
                     global::f.PetData pet = pets[i];
-                    if (pet != null && pet.eve == message.PetId)
+                    if (pet != null && pet.m_PetId == message.PetId)
                     {
-                        // The kind Y chooses which pair of fields receives the new level (Level) and
-                        // the second value (Value). Kind B writes ewn and ewr, and kind A writes ewp
-                        // and f.
+                        // The SoulKind chooses which pair of fields receives the new level (Level) and
+                        // the second value (Value). Soul3 writes m_Soul3Level and m_Soul3Exp, and Soul1 writes m_Soul1Level
+                        // and m_Soul1Exp.
                         switch ((global::f.SoulKind)message.SoulKind)
                         {
-                            case global::f.SoulKind.B:
-                                pet.ewn = message.Level;
-                                pet.ewr = message.Value;
+                            case global::f.SoulKind.Soul3:
+                                pet.m_Soul3Level = message.Level;
+                                pet.m_Soul3Exp = message.Value;
                                 break;
-                            case global::f.SoulKind.a:
-                                pet.ewo = message.Level;
-                                pet.ews = message.Value;
+                            case global::f.SoulKind.Soul2:
+                                pet.m_Soul2Level = message.Level;
+                                pet.m_Soul2Exp = message.Value;
                                 break;
-                            case global::f.SoulKind.b:
-                                pet.ewq = message.Level;
-                                pet.G = message.Value;
+                            case global::f.SoulKind.Soul4:
+                                pet.m_Soul4Level = message.Level;
+                                pet.m_Soul4Exp = message.Value;
                                 break;
-                            case global::f.SoulKind.A:
-                                pet.ewp = message.Level;
-                                pet.f = message.Value;
+                            case global::f.SoulKind.Soul1:
+                                pet.m_Soul1Level = message.Level;
+                                pet.m_Soul1Exp = message.Value;
                                 break;
                         }
                         break;
@@ -1740,9 +1740,9 @@ namespace App.Tiles
             }
             global::App.Messages.PetTransferResult message = new global::App.Messages.PetTransferResult();
             message.Decode(data);
-            if (message.Result < global::Codes.PetConfig.f.Length)
+            if (message.Result < global::Codes.PetConfig.TransferUniteAttrResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.f[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Codes.PetConfig.TransferUniteAttrResultKeys[(int)message.Result]));
             }
             if (message.Result == 0)
             {
@@ -1762,7 +1762,7 @@ namespace App.Tiles
             for (int i = 0; i < pets.Count; i++)
             {
                 global::f.PetData pet = pets[i];
-                if (pet != null && (pet.ewn > 1 || pet.ewo > 1 || pet.ewq > 1 || pet.ewp > 1))
+                if (pet != null && (pet.m_Soul3Level > 1 || pet.m_Soul2Level > 1 || pet.m_Soul4Level > 1 || pet.m_Soul1Level > 1))
                 {
                     return true;
                 }
@@ -1772,7 +1772,7 @@ namespace App.Tiles
 
         /// <summary>
         /// Starts from the sum of the four soul fields minus 4, so four fields at 1 give 0. Each
-        /// field then adds 1 more when FindLevelConfig finds an entry for it and pet.C is at least
+        /// field then adds 1 more when FindLevelConfig finds an entry for it and pet.m_Level is at least
         /// that entry's c(). Example: fields 3, 1, 2, 1 give 7 - 4 = 3, and with two configs met
         /// the result is 5.
         /// </summary>
@@ -1782,24 +1782,24 @@ namespace App.Tiles
             {
                 return 0;
             }
-            int count = pet.ewn + pet.ewo + pet.ewq + pet.ewp - 4;
-            global::Dispatch.UpgradeInfo info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(3, pet.ewn);
-            if (info != null && pet.C >= info.GetRequiredLevel())
+            int count = pet.m_Soul3Level + pet.m_Soul2Level + pet.m_Soul4Level + pet.m_Soul1Level - 4;
+            global::Dispatch.UpgradeInfo info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(3, pet.m_Soul3Level);
+            if (info != null && pet.m_Level >= info.GetRequiredLevel())
             {
                 count++;
             }
-            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(2, pet.ewo);
-            if (info != null && pet.C >= info.GetRequiredLevel())
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(2, pet.m_Soul2Level);
+            if (info != null && pet.m_Level >= info.GetRequiredLevel())
             {
                 count++;
             }
-            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(4, pet.ewq);
-            if (info != null && pet.C >= info.GetRequiredLevel())
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(4, pet.m_Soul4Level);
+            if (info != null && pet.m_Level >= info.GetRequiredLevel())
             {
                 count++;
             }
-            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(1, pet.ewp);
-            if (info != null && pet.C >= info.GetRequiredLevel())
+            info = Game.UI.DlgPetSoulUpgrade.FindLevelConfig(1, pet.m_Soul1Level);
+            if (info != null && pet.m_Level >= info.GetRequiredLevel())
             {
                 count++;
             }

@@ -39,8 +39,8 @@ namespace Game.UI
         public void ApplySoulData(Flags.EquipSoulData q)
         {
             i.ItemSuccessCalc r = new i.ItemSuccessCalc();
-            r.a(q);
-            stoneCount = r.fpq;
+            r.Decode(q);
+            stoneCount = r.StoneCount;
             // Stops a division by zero; the max then keeps the MinRate value set in Open.
             if (UnitCost == 0)
             {

@@ -447,9 +447,9 @@ namespace Game.UI
                 base.c().m_Group_Pet.SetVisible(false);
                 base.c().m_Group_PetReady.SetVisible(true);
                 List<global::f.PetData> list = new List<global::f.PetData>();
-                // The pet from B() is placed first, then the rest of g() in order. Pets whose d
+                // The pet from B() is placed first, then the rest of g() in order. Pets whose m_State
                 // equals 4 and duplicates are skipped, so each pet appears at most once.
-                if ((PetManager.A().B() != null) && (PetManager.A().B().d != 4))
+                if ((PetManager.A().B() != null) && (PetManager.A().B().m_State != 4))
                 {
                     list.Add(PetManager.A().B());
                 }
@@ -458,7 +458,7 @@ namespace Game.UI
                 while (num < count)
                 {
                     global::f.PetData i = PetManager.A().g()[num];
-                    if ((i != null) && (!list.Contains(i) && (i.d != 4)))
+                    if ((i != null) && (!list.Contains(i) && (i.m_State != 4)))
                     {
                         list.Add(i);
                     }
@@ -477,19 +477,19 @@ namespace Game.UI
                     {
                         itemByIndex.SetVisible(true);
                         global::f.PetData i2 = list[j];
-                        itemByIndex.SetText(StringTable.vB(), i2.ewk.ToString());
-                        // The pet's eve ID is stored on the item so OnPetReadyItemClick can cast
+                        itemByIndex.SetText(StringTable.vB(), i2.m_Power.ToString());
+                        // The pet's m_PetId ID is stored on the item so OnPetReadyItemClick can cast
                         // it back to ulong.
-                        itemByIndex.Data = i2.eve;
+                        itemByIndex.Data = i2.m_PetId;
                         Game.UI.UICommon.IXUILabel uIObject = itemByIndex.GetUIObject(StringTable.aar()) as Game.UI.UICommon.IXUILabel;
                         if (uIObject != null)
                         {
-                            int num2 = (int) PetManager.A().B(i2.eve);
+                            int num2 = (int) PetManager.A().B(i2.m_PetId);
                             // The counter label is shown only when the value is positive.
                             uIObject.SetVisible(num2 > 0);
                             uIObject.SetText(num2.ToString());
                         }
-                        global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni((int) i2.evg);
+                        global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni((int) i2.m_TemplateId);
                         if (k != null)
                         {
                             itemByIndex.SetIconTexture(k.GetHeadTex());

@@ -106,20 +106,20 @@ namespace Game.UI
             {
                 return;
             }
-            // Exactly one of the two groups is visible only while evi is at most the top level; if
-            // evi were above it, both would be hidden.
-            base.c().m_Group_20Not.SetVisible((pet.evi < maxData.A()));
-            base.c().m_Group_20Success.SetVisible(pet.evi == maxData.A());
-            string designText = TextLocalizer.A().A(string.Format(StringTable.ox(), pet.evi));
+            // Exactly one of the two groups is visible only while m_IntensifyLevel is at most the top level; if
+            // m_IntensifyLevel were above it, both would be hidden.
+            base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.A()));
+            base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.A());
+            string designText = TextLocalizer.A().A(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
             base.c().m_Label_Design.SetText(designText);
-            base.c().m_Label_StrLevel.SetText(pet.evi.ToString());
+            base.c().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
             // At the top level the next level equals the current one, so nextData is the same
             // entry and every bonus and the second bar match the current values.
-            int nextLevel = (pet.evi >= maxData.A()) ? pet.evi : (pet.evi + 1);
+            int nextLevel = (pet.m_IntensifyLevel >= maxData.A()) ? pet.m_IntensifyLevel : (pet.m_IntensifyLevel + 1);
             base.c().m_Label_StrLevelNew.SetText(nextLevel.ToString());
             // A missing entry for either level leaves the level labels already set and every later
             // field as Reset left it.
-            IntensifyData curData = IntensifyDataManager.a().A(pet.evi);
+            IntensifyData curData = IntensifyDataManager.a().A(pet.m_IntensifyLevel);
             IntensifyData nextData = IntensifyDataManager.a().A(nextLevel);
             if (curData == null || nextData == null)
             {
@@ -128,9 +128,9 @@ namespace Game.UI
             base.c().m_Label_Failure.SetText(curData.c().ToString());
             // The seal ranges 5 to 9, 10 to 14 and 15 upward do not overlap, so at most one seal
             // checkbox is shown; below 5 none is shown.
-            base.c().m_Checkbox_Seal5.SetVisible(pet.evi >= 5 && pet.evi <= 9);
-            base.c().m_Checkbox_Seal10.SetVisible(pet.evi >= 10 && pet.evi <= 14);
-            base.c().m_Checkbox_Seal15.SetVisible((pet.evi >= 15));
+            base.c().m_Checkbox_Seal5.SetVisible(pet.m_IntensifyLevel >= 5 && pet.m_IntensifyLevel <= 9);
+            base.c().m_Checkbox_Seal10.SetVisible(pet.m_IntensifyLevel >= 10 && pet.m_IntensifyLevel <= 14);
+            base.c().m_Checkbox_Seal15.SetVisible((pet.m_IntensifyLevel >= 15));
             base.c().m_Label_Strength.SetText(((int)(curData.a() * 100f)).ToString());
             if (maxData != null)
             {
@@ -143,31 +143,31 @@ namespace Game.UI
             // next 0.5 give (1.5 / 1.2) - 1 = 0.25. The guard is written as (1f + a) > 0f, so a
             // multiplier at or below -1 yields 0 and no bonus is shown.
             float growthRate = 1f + curData.a() > 0f ? (1f + nextData.a()) / (1f + curData.a()) - 1f : 0f;
-            base.c().m_Label_ATN.SetText(pet.evy.ToString());
+            base.c().m_Label_ATN.SetText(pet.m_Attack.ToString());
             // The bonus is truncated toward zero, so a small stat times a small rate gives 0, and
             // a zero bonus shows the same text Reset uses instead of a formatted gain.
-            int bonus = (int)(pet.evy * growthRate);
+            int bonus = (int)(pet.m_Attack * growthRate);
             base.c().m_Label_ATN_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_DEF.SetText(pet.ewd.ToString());
-            bonus = (int)(pet.ewd * growthRate);
+            base.c().m_Label_DEF.SetText(pet.m_Defence.ToString());
+            bonus = (int)(pet.m_Defence * growthRate);
             base.c().m_Label_DEF_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Magic.SetText(pet.evz.ToString());
-            bonus = (int)(pet.evz * growthRate);
+            base.c().m_Label_Magic.SetText(pet.m_MagicAttack.ToString());
+            bonus = (int)(pet.m_MagicAttack * growthRate);
             base.c().m_Label_Magic_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_RES.SetText(pet.ewe.ToString());
-            bonus = (int)(pet.ewe * growthRate);
+            base.c().m_Label_RES.SetText(pet.m_MagicDefence.ToString());
+            bonus = (int)(pet.m_MagicDefence * growthRate);
             base.c().m_Label_RES_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_HurtToAI.SetText(pet.e.ToString());
-            bonus = (int)(pet.e * growthRate);
+            base.c().m_Label_HurtToAI.SetText(pet.m_DamageToAI.ToString());
+            bonus = (int)(pet.m_DamageToAI * growthRate);
             base.c().m_Label_HurtToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_DamageReductionToAI.SetText(pet.F.ToString());
-            bonus = (int)(pet.F * growthRate);
+            base.c().m_Label_DamageReductionToAI.SetText(pet.m_DamageFromAI.ToString());
+            bonus = (int)(pet.m_DamageFromAI * growthRate);
             base.c().m_Label_DamageReductionToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_HIT.SetText(pet.evw.ToString());
-            bonus = (int)(pet.evw * growthRate);
+            base.c().m_Label_HIT.SetText(pet.m_Hit.ToString());
+            bonus = (int)(pet.m_Hit * growthRate);
             base.c().m_Label_HIT_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Dodge.SetText(pet.evx.ToString());
-            bonus = (int)(pet.evx * growthRate);
+            base.c().m_Label_Dodge.SetText(pet.m_Dodge.ToString());
+            bonus = (int)(pet.m_Dodge * growthRate);
             base.c().m_Label_Dodge_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
             base.c().m_Label_Cost.SetText(curData.b().ToString());
             // Below 10 the numeric rate is replaced by a localized text and the name label is

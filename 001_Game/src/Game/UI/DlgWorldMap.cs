@@ -676,11 +676,11 @@ namespace Game.UI
                     MapTransferRequest req = new MapTransferRequest ();
                     // The ushort cast keeps only the low 16 bits of the map id, so an id above
                     // 65535 would go out as a different id.
-                    req.glh = (ushort) selectedMapId;
+                    req.MapId = (ushort) selectedMapId;
                     // The byte cast keeps only the low 8 bits of the mode number. Mode numbers are
                     // the 1-based index into the map's mode table (see _SetMapMode), so index 0 is
                     // sent as 1.
-                    req.gli = (byte) modeOptions [selectedModeIndex].Number ();
+                    req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
                     NetworkManager.a ().A ().A (req);
                 }
             }
@@ -690,8 +690,8 @@ namespace Game.UI
                 if (global::Session.GameContext.D ().imy () == 4 && Time.realtimeSinceStartup > lastRequestTime + 5f) {
                     lastRequestTime = Time.realtimeSinceStartup;
                     MapTransferRequest req = new MapTransferRequest ();
-                    req.glh = (ushort) selectedMapId;
-                    req.gli = (byte) modeOptions [selectedModeIndex].Number ();
+                    req.MapId = (ushort) selectedMapId;
+                    req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
                     NetworkManager.a ().A ().A (req);
                 }
 
@@ -730,8 +730,8 @@ namespace Game.UI
         private void _TransportToMap (uint destinationID)
         {
             MapTransferRequest req = new MapTransferRequest ();
-            req.glh = (ushort) destinationID;
-            req.gli = 0;
+            req.MapId = (ushort) destinationID;
+            req.EnterMode = 0;
             NetworkManager.a ().A ().A (req);
             // Mode 0 is sent with the request. The mode list for the selected map is then built so
             // the player can pick and confirm a mode.
