@@ -1,5 +1,5 @@
 /*
- * The getters that callers name and that StringTable.cs and StringTable.2.cs lack, in the same form,
+ * The getters that callers name and that StringTable.cs and StringTable.GetString.cs lack, in the same form,
  * numbered on from 3418 with offsets continuing from 71813 where entry 3417 ends. Cache holds one slot per
  * number. The packed data is not part of the project, so DecodeString decodes nothing: it keeps the stable
  * token "S" + number in the slot, so that what one place writes under a hidden key another reads back.
