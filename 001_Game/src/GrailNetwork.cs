@@ -30,12 +30,12 @@ public sealed class GrailNetwork
 
         public Request(Kind kind)
         {
-            Body.A((byte)kind);
+            Body.Write((byte)kind);
         }
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(Body.a(), Body.B());
+            aa.Write(Body.GetBytes(), Body.GetLength());
         }
     }
 
@@ -60,7 +60,7 @@ public sealed class GrailNetwork
     public void SendStatistics(string key)
     {
         Request r = new Request(Kind.Statistics);
-        r.Body.A(key ?? string.Empty);
+        r.Body.Write(key ?? string.Empty);
         Send(r);
     }
 
@@ -69,7 +69,7 @@ public sealed class GrailNetwork
     public void SetInChannelPk(bool on)
     {
         Request r = new Request(Kind.PkMode);
-        r.Body.A(on);
+        r.Body.Write(on);
         Send(r);
     }
 
@@ -78,7 +78,7 @@ public sealed class GrailNetwork
     public void SendPKReq(uint roleId)
     {
         Request r = new Request(Kind.PkRequest);
-        r.Body.A(roleId);
+        r.Body.Write(roleId);
         Send(r);
     }
 
@@ -87,7 +87,7 @@ public sealed class GrailNetwork
     public void SetAutoMode(bool on)
     {
         Request r = new Request(Kind.AutoMode);
-        r.Body.A(on);
+        r.Body.Write(on);
         Send(r);
     }
 
@@ -95,7 +95,7 @@ public sealed class GrailNetwork
     public void GetNetworkClient(string cdKey)
     {
         Request r = new Request(Kind.CdKey);
-        r.Body.A(cdKey ?? string.Empty);
+        r.Body.Write(cdKey ?? string.Empty);
         Send(r);
     }
 
@@ -119,10 +119,10 @@ public sealed class GrailNetwork
     private static Request ItemsRequest(Kind kind, uint id, ulong[] items, ulong extra)
     {
         Request r = new Request(kind);
-        r.Body.A(id);
-        r.Body.A((ushort)items.Length);
-        foreach (ulong item in items) r.Body.A(item);
-        r.Body.A(extra);
+        r.Body.Write(id);
+        r.Body.Write((ushort)items.Length);
+        foreach (ulong item in items) r.Body.Write(item);
+        r.Body.Write(extra);
         return r;
     }
 
@@ -175,7 +175,7 @@ public sealed class GrailNetwork
     // side, so they are only logged.
     private static void Received(int code, global::Flags.EquipSoulData data)
     {
-        Log.DebugFormat("Message {0}: {1} bytes", code, data == null ? 0 : data.B());
+        Log.DebugFormat("Message {0}: {1} bytes", code, data == null ? 0 : data.GetLength());
     }
 
     public void OnMessage529(global::Flags.EquipSoulData d) { Received(529, d); }

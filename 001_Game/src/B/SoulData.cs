@@ -11,13 +11,13 @@ namespace B
         public static SoulData Read(global::Catalog.ItemInfo aa)
         {
             SoulData s = new SoulData();
-            aa.A(out s.Soul1Value);
-            aa.A(out s.Soul2Min);
-            aa.A(out s.Soul2Max);
-            aa.A(out s.Soul3Min);
-            aa.A(out s.Soul3Max);
-            aa.A(out s.Soul4Min);
-            aa.A(out s.Soul4Max);
+            aa.Read(out s.Soul1Value);
+            aa.Read(out s.Soul2Min);
+            aa.Read(out s.Soul2Max);
+            aa.Read(out s.Soul3Min);
+            aa.Read(out s.Soul3Max);
+            aa.Read(out s.Soul4Min);
+            aa.Read(out s.Soul4Max);
             return s;
         }
     }

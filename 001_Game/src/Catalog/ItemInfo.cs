@@ -1,5 +1,5 @@
 /*
- * The byte stream of the App/Flags-era messages: A(x) appends a field, A(out x) reads the next
+ * The byte stream of the App/Flags-era messages: Write(x) appends a field, Read(out x) reads the next
  * one, in the order each message lists its fields. Fixed widths are big-endian; strings are
  * UTF-8 and byte arrays carry a ushort length before their bytes.
  */
@@ -27,13 +27,13 @@ namespace Catalog
         }
 
         // The number of bytes held.
-        public int B()
+        public int GetLength()
         {
             return length;
         }
 
         // The bytes held.
-        public byte[] a()
+        public byte[] GetBytes()
         {
             byte[] result = new byte[length];
             Buffer.BlockCopy(data, 0, result, 0, length);
@@ -76,22 +76,22 @@ namespace Catalog
             }
         }
 
-        public void A(bool value) { Put(value ? 1UL : 0UL, 1); }
-        public void A(byte value) { Put(value, 1); }
-        public void A(sbyte value) { Put((byte)value, 1); }
-        public void A(short value) { Put((ushort)value, 2); }
-        public void A(ushort value) { Put(value, 2); }
-        public void A(int value) { Put((uint)value, 4); }
-        public void A(uint value) { Put(value, 4); }
-        public void A(long value) { Put((ulong)value, 8); }
-        public void A(ulong value) { Put(value, 8); }
-        public void A(float value) { A(BitConverter.SingleToInt32Bits(value)); }
-        public void A(double value) { A(BitConverter.DoubleToInt64Bits(value)); }
+        public void Write(bool value) { Put(value ? 1UL : 0UL, 1); }
+        public void Write(byte value) { Put(value, 1); }
+        public void Write(sbyte value) { Put((byte)value, 1); }
+        public void Write(short value) { Put((ushort)value, 2); }
+        public void Write(ushort value) { Put(value, 2); }
+        public void Write(int value) { Put((uint)value, 4); }
+        public void Write(uint value) { Put(value, 4); }
+        public void Write(long value) { Put((ulong)value, 8); }
+        public void Write(ulong value) { Put(value, 8); }
+        public void Write(float value) { Write(BitConverter.SingleToInt32Bits(value)); }
+        public void Write(double value) { Write(BitConverter.DoubleToInt64Bits(value)); }
 
-        public void A(byte[] value)
+        public void Write(byte[] value)
         {
             int count = value == null ? 0 : value.Length;
-            A((ushort)count);
+            Write((ushort)count);
             Reserve(count);
             if (count > 0)
             {
@@ -101,7 +101,7 @@ namespace Catalog
         }
 
         // A fixed-size field: exactly count bytes, zero-padded or cut.
-        public void A(byte[] value, int count)
+        public void Write(byte[] value, int count)
         {
             Reserve(count);
             for (int i = 0; i < count; i++)
@@ -110,7 +110,7 @@ namespace Catalog
             }
         }
 
-        public void A(out byte[] value, int count)
+        public void Read(out byte[] value, int count)
         {
             Need(count);
             value = new byte[count];
@@ -118,74 +118,74 @@ namespace Catalog
             position += count;
         }
 
-        public void A(string value)
+        public void Write(string value)
         {
-            A(value == null ? null : Encoding.UTF8.GetBytes(value));
+            Write(value == null ? null : Encoding.UTF8.GetBytes(value));
         }
 
-        public void A(out bool value) { value = Take(1) != 0; }
-        public void A(out byte value) { value = (byte)Take(1); }
-        public void A(out sbyte value) { value = (sbyte)(byte)Take(1); }
-        public void A(out short value) { value = (short)(ushort)Take(2); }
-        public void A(out ushort value) { value = (ushort)Take(2); }
-        public void A(out int value) { value = (int)(uint)Take(4); }
-        public void A(out uint value) { value = (uint)Take(4); }
-        public void A(out long value) { value = (long)Take(8); }
-        public void A(out ulong value) { value = Take(8); }
+        public void Read(out bool value) { value = Take(1) != 0; }
+        public void Read(out byte value) { value = (byte)Take(1); }
+        public void Read(out sbyte value) { value = (sbyte)(byte)Take(1); }
+        public void Read(out short value) { value = (short)(ushort)Take(2); }
+        public void Read(out ushort value) { value = (ushort)Take(2); }
+        public void Read(out int value) { value = (int)(uint)Take(4); }
+        public void Read(out uint value) { value = (uint)Take(4); }
+        public void Read(out long value) { value = (long)Take(8); }
+        public void Read(out ulong value) { value = Take(8); }
 
-        public void A(out float value)
+        public void Read(out float value)
         {
             int bits;
-            A(out bits);
+            Read(out bits);
             value = BitConverter.Int32BitsToSingle(bits);
         }
 
-        public void A(out double value)
+        public void Read(out double value)
         {
             long bits;
-            A(out bits);
+            Read(out bits);
             value = BitConverter.Int64BitsToDouble(bits);
         }
 
-        public void A(out byte[] value)
+        public void Read(out byte[] value)
         {
             ushort count;
-            A(out count);
+            Read(out count);
             Need(count);
             value = new byte[count];
             Buffer.BlockCopy(data, position, value, 0, count);
             position += count;
         }
 
-        public void A(out string value)
+        public void Read(out string value)
         {
             byte[] bytes;
-            A(out bytes);
+            Read(out bytes);
             value = Encoding.UTF8.GetString(bytes);
         }
 
-        public void WriteInt(int value) { A(value); }
-        public void WriteFloat(float value) { A(value); }
-        public void WriteString(string value) { A(value); }
+        public void WriteInt(int value) { Write(value); }
+        public void WriteFloat(float value) { Write(value); }
+        public void WriteString(string value) { Write(value); }
 
         public int ReadInt()
         {
             int value;
-            A(out value);
+            Read(out value);
             return value;
         }
 
         public float ReadFloat()
         {
             float value;
-            A(out value);
+            Read(out value);
             return value;
         }
 
         public string ReadString()
         {
             string value;
-            A(out value);
+            Read(out value);
             return value;
         }
     }

@@ -16,36 +16,36 @@ namespace Core
 
         public void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(textureId);
-            aa.A(usLevel);
-            aa.A(iAptitude);
-            aa.A(character);
-            aa.A(nature);
-            aa.A(iLearnValue);
-            aa.A(starCount);
-            aa.A((ushort)skillIds.Count);
+            aa.Write(textureId);
+            aa.Write(usLevel);
+            aa.Write(iAptitude);
+            aa.Write(character);
+            aa.Write(nature);
+            aa.Write(iLearnValue);
+            aa.Write(starCount);
+            aa.Write((ushort)skillIds.Count);
             foreach (uint id in skillIds)
             {
-                aa.A(id);
+                aa.Write(id);
             }
         }
 
         public void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out textureId);
-            aa.A(out usLevel);
-            aa.A(out iAptitude);
-            aa.A(out character);
-            aa.A(out nature);
-            aa.A(out iLearnValue);
-            aa.A(out starCount);
+            aa.Read(out textureId);
+            aa.Read(out usLevel);
+            aa.Read(out iAptitude);
+            aa.Read(out character);
+            aa.Read(out nature);
+            aa.Read(out iLearnValue);
+            aa.Read(out starCount);
             ushort count;
-            aa.A(out count);
+            aa.Read(out count);
             skillIds.Clear();
             for (int i = 0; i < count; i++)
             {
                 uint id;
-                aa.A(out id);
+                aa.Read(out id);
                 skillIds.Add(id);
             }
         }

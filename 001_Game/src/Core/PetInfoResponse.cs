@@ -19,7 +19,7 @@ namespace Core
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(uiError);
+            aa.Write(uiError);
             if (uiError == 0)
             {
                 stData.Serialize(aa);
@@ -28,7 +28,7 @@ namespace Core
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out uiError);
+            aa.Read(out uiError);
             stData = null;
             if (uiError == 0)
             {

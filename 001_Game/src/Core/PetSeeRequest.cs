@@ -15,16 +15,16 @@ namespace Core
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(uiPetID);
-            aa.A(ullUid);
-            aa.A(reqType);
+            aa.Write(uiPetID);
+            aa.Write(ullUid);
+            aa.Write(reqType);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out uiPetID);
-            aa.A(out ullUid);
-            aa.A(out reqType);
+            aa.Read(out uiPetID);
+            aa.Read(out ullUid);
+            aa.Read(out reqType);
         }
     }
 }

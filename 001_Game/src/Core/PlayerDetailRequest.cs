@@ -13,12 +13,12 @@ namespace Core
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(player);
+            aa.Write(player);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out player);
+            aa.Read(out player);
         }
     }
 }

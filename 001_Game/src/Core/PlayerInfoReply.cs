@@ -17,18 +17,18 @@ namespace Core
         {
             PlayerShipSummary s = new PlayerShipSummary();
             ushort count;
-            aa.A(out s.hasShip);
-            aa.A(out s.isMinedLvValid);
-            aa.A(out s.minedLv);
-            aa.A(out s.minedLvAdv);
-            aa.A(out s.typeId);
-            aa.A(out count);
+            aa.Read(out s.hasShip);
+            aa.Read(out s.isMinedLvValid);
+            aa.Read(out s.minedLv);
+            aa.Read(out s.minedLvAdv);
+            aa.Read(out s.typeId);
+            aa.Read(out count);
             for (int i = 0; i < count; i++)
             {
                 global::App.Tiles.ExplorationEntry e = new global::App.Tiles.ExplorationEntry();
-                aa.A(out e.TypeBig);
-                aa.A(out e.TypeSmall);
-                aa.A(out e.level);
+                aa.Read(out e.TypeBig);
+                aa.Read(out e.TypeSmall);
+                aa.Read(out e.level);
                 e.skillId = e.TypeBig;
                 s.attrList.Add(e);
             }
@@ -57,35 +57,35 @@ namespace Core
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
             ushort count;
-            aa.A(out strName);
-            aa.A(out typeId);
-            aa.A(out level);
-            aa.A(out guildId);
-            aa.A(out appearance);
-            aa.A(out appearance2);
-            aa.A(out count);
+            aa.Read(out strName);
+            aa.Read(out typeId);
+            aa.Read(out level);
+            aa.Read(out guildId);
+            aa.Read(out appearance);
+            aa.Read(out appearance2);
+            aa.Read(out count);
             equips = new List<global::App.Tiles.EquipItemInfo>(count);
             for (int i = 0; i < count; i++)
             {
                 global::App.Tiles.EquipItemInfo info = new global::App.Tiles.EquipItemInfo();
                 global::Game.EquipItem item = new global::Game.EquipItem();
-                aa.A(out info.part);
-                aa.A(out item.Entry.ItemId);
-                aa.A(out item.Entry.Guid);
-                aa.A(out item.Entry.Count);
+                aa.Read(out info.part);
+                aa.Read(out item.Entry.ItemId);
+                aa.Read(out item.Entry.Guid);
+                aa.Read(out item.Entry.Count);
                 item.Entry.Slot = info.part;
                 info.cacheData = item;
                 equips.Add(info);
             }
-            aa.A(out count);
+            aa.Read(out count);
             eBaseInfo = new List<EquipSlot>(count);
             for (int i = 0; i < count; i++)
             {
                 EquipSlot slot = new EquipSlot();
-                aa.A(out slot.part);
-                aa.A(out slot.ItemId);
-                aa.A(out slot.IntensifyLevel);
-                aa.A(out slot.tabid);
+                aa.Read(out slot.part);
+                aa.Read(out slot.ItemId);
+                aa.Read(out slot.IntensifyLevel);
+                aa.Read(out slot.tabid);
                 eBaseInfo.Add(slot);
             }
             shipInfo = PlayerShipSummary.Read(aa);

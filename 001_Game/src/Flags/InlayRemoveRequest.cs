@@ -7,13 +7,13 @@ namespace Flags {
 		public byte bGemIndex;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(uEquipNewIndex);
-			aa.A(bGemIndex);
+			aa.Write(uEquipNewIndex);
+			aa.Write(bGemIndex);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out uEquipNewIndex);
-			aa.A(out bGemIndex);
+			aa.Read(out uEquipNewIndex);
+			aa.Read(out bGemIndex);
 		}
 	}
 }

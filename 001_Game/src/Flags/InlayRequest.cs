@@ -9,23 +9,23 @@ namespace Flags {
 		public List<InlayEntry> vInlayInfo = new List<InlayEntry>();
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(uEquipNewIndex);
-			aa.A((ushort)vInlayInfo.Count);
+			aa.Write(uEquipNewIndex);
+			aa.Write((ushort)vInlayInfo.Count);
 			foreach (InlayEntry entry in vInlayInfo) {
-				aa.A(entry.bGemIndex);
-				aa.A(entry.nGemID);
+				aa.Write(entry.bGemIndex);
+				aa.Write(entry.nGemID);
 			}
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out uEquipNewIndex);
+			aa.Read(out uEquipNewIndex);
 			ushort count;
-			aa.A(out count);
+			aa.Read(out count);
 			vInlayInfo = new List<InlayEntry>(count);
 			for (int i = 0; i < count; i++) {
 				InlayEntry entry = new InlayEntry();
-				aa.A(out entry.bGemIndex);
-				aa.A(out entry.nGemID);
+				aa.Read(out entry.bGemIndex);
+				aa.Read(out entry.nGemID);
 				vInlayInfo.Add(entry);
 			}
 		}

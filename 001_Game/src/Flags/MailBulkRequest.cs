@@ -8,19 +8,19 @@ namespace Flags {
 		public List<uint> mail_ids = new List<uint>();
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A((ushort)mail_ids.Count);
+			aa.Write((ushort)mail_ids.Count);
 			foreach (uint id in mail_ids) {
-				aa.A(id);
+				aa.Write(id);
 			}
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort count;
-			aa.A(out count);
+			aa.Read(out count);
 			mail_ids = new List<uint>(count);
 			for (int i = 0; i < count; i++) {
 				uint id;
-				aa.A(out id);
+				aa.Read(out id);
 				mail_ids.Add(id);
 			}
 		}

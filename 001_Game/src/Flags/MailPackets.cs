@@ -13,22 +13,22 @@ namespace Flags {
 			ItemAttribute m = new ItemAttribute();
 			byte unread;
 			ushort n;
-			aa.A(out m.FId);
-			aa.A(out m.u8_mail_type);
-			aa.A(out m.title);
-			aa.A(out m.sender_name);
-			aa.A(out m.QueryTime);
-			aa.A(out unread);
+			aa.Read(out m.FId);
+			aa.Read(out m.u8_mail_type);
+			aa.Read(out m.title);
+			aa.Read(out m.sender_name);
+			aa.Read(out m.QueryTime);
+			aa.Read(out unread);
 			m.IsNewMail = unread != 0;
-			aa.A(out n);
+			aa.Read(out n);
 			for (int i = 0; i < n; i++) {
 				ulong item;
-				aa.A(out item);
+				aa.Read(out item);
 				m.items.Add(item);
 			}
-			aa.A(out m.money);
-			aa.A(out m.bindMoney);
-			aa.A(out m.token);
+			aa.Read(out m.money);
+			aa.Read(out m.bindMoney);
+			aa.Read(out m.token);
 			return m;
 		}
 	}
@@ -44,8 +44,8 @@ namespace Flags {
 		public uint mail_id;
 
 		public void Read(global::Catalog.ItemInfo aa) {
-			aa.A(out result);
-			aa.A(out mail_id);
+			aa.Read(out result);
+			aa.Read(out mail_id);
 		}
 	}
 
@@ -59,7 +59,7 @@ namespace Flags {
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			mail_list = new List<ItemAttribute>(n);
 			for (int i = 0; i < n; i++) {
 				mail_list.Add(MailRecord.Read(aa));
@@ -86,11 +86,11 @@ namespace Flags {
 		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(succeed);
+			aa.Write(succeed);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out succeed);
+			aa.Read(out succeed);
 		}
 	}
 
@@ -116,13 +116,13 @@ namespace Flags {
 		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(result);
-			aa.A(mail_id);
+			aa.Write(result);
+			aa.Write(mail_id);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out result);
-			aa.A(out mail_id);
+			aa.Read(out result);
+			aa.Read(out mail_id);
 		}
 	}
 
@@ -136,7 +136,7 @@ namespace Flags {
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			attach_list = new List<MailAttachmentItem>(n);
 			for (int i = 0; i < n; i++) {
 				MailAttachmentItem item = new MailAttachmentItem();

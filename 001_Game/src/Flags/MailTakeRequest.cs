@@ -6,11 +6,11 @@ namespace Flags {
 		public uint mail_id;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(mail_id);
+			aa.Write(mail_id);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out mail_id);
+			aa.Read(out mail_id);
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace Flags
             {
                 if (data != null)
                 {
-                    received.Add(data.a());
+                    received.Add(data.GetBytes());
                 }
             }
 

@@ -10,13 +10,13 @@ namespace Flags {
 		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(order_id);
-			aa.A(product_id);
+			aa.Write(order_id);
+			aa.Write(product_id);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out order_id);
-			aa.A(out product_id);
+			aa.Read(out order_id);
+			aa.Read(out product_id);
 		}
 	}
 
@@ -29,17 +29,17 @@ namespace Flags {
 		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(user_id);
-			aa.A(title);
-			aa.A(message);
-			aa.A(error_code);
+			aa.Write(user_id);
+			aa.Write(title);
+			aa.Write(message);
+			aa.Write(error_code);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out user_id);
-			aa.A(out title);
-			aa.A(out message);
-			aa.A(out error_code);
+			aa.Read(out user_id);
+			aa.Read(out title);
+			aa.Read(out message);
+			aa.Read(out error_code);
 		}
 	}
 
@@ -50,17 +50,17 @@ namespace Flags {
 		public string title;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(level);
-			aa.A(user_id);
-			aa.A(receipt);
-			aa.A(title);
+			aa.Write(level);
+			aa.Write(user_id);
+			aa.Write(receipt);
+			aa.Write(title);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out level);
-			aa.A(out user_id);
-			aa.A(out receipt);
-			aa.A(out title);
+			aa.Read(out level);
+			aa.Read(out user_id);
+			aa.Read(out receipt);
+			aa.Read(out title);
 		}
 	}
 
@@ -68,11 +68,11 @@ namespace Flags {
 		public uint code;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(code);
+			aa.Write(code);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out code);
+			aa.Read(out code);
 		}
 	}
 }

@@ -447,9 +447,9 @@ namespace Flags
             I writer = I.B();
             msg.A((ItemInfo)writer);
 
-            // Sends writer.a() with the length from B(), then hands msg and writer to J.A().A
+            // Sends writer.a() with the length from GetLength(), then hands msg and writer to J.A().A
             // after the send has been started.
-            sendData(writer.a(), ((ItemInfo)writer).B());
+            sendData(writer.a(), ((ItemInfo)writer).GetLength());
             J.A().A(msg, writer);
 
             iFrameCount++;

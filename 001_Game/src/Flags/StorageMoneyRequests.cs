@@ -6,11 +6,11 @@ namespace Flags {
 		public uint money;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(money);
+			aa.Write(money);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out money);
+			aa.Read(out money);
 		}
 	}
 
@@ -18,11 +18,11 @@ namespace Flags {
 		public uint money;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(money);
+			aa.Write(money);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out money);
+			aa.Read(out money);
 		}
 	}
 }

@@ -9,17 +9,17 @@ namespace Flags {
 		public uint grx;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(ItemID);
-			aa.A(grw);
-			aa.A(B);
-			aa.A(grx);
+			aa.Write(ItemID);
+			aa.Write(grw);
+			aa.Write(B);
+			aa.Write(grx);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out ItemID);
-			aa.A(out grw);
-			aa.A(out B);
-			aa.A(out grx);
+			aa.Read(out ItemID);
+			aa.Read(out grw);
+			aa.Read(out B);
+			aa.Read(out grx);
 		}
 	}
 }

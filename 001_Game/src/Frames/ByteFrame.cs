@@ -1,6 +1,6 @@
 /*
  * ByteFrame is a one-byte message in the Frames namespace that derives from the Network.Messages
- * base; its lone Value field is written and read through single A calls on ItemInfo.
+ * base; its lone Value field is written and read through single Write and Read calls on ItemInfo.
  */
 using System;
 using Catalog;
@@ -28,7 +28,7 @@ namespace Frames {
 		/// Serializing method
 		/// </summary>
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-            aa.A(Value);
+            aa.Write(Value);
 		}
 
 
@@ -36,7 +36,7 @@ namespace Frames {
 		/// Deserializing method
 		/// </summary>
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-            aa.A(out Value);
+            aa.Read(out Value);
 		}
 	}
 }

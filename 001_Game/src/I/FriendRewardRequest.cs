@@ -9,7 +9,7 @@ namespace I
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(nRewardID);
+            aa.Write(nRewardID);
         }
     }
 }

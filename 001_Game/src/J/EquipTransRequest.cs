@@ -23,8 +23,8 @@ namespace J
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(SourceItemGUID);
-            aa.A(DestItemGUID);
+            aa.Write(SourceItemGUID);
+            aa.Write(DestItemGUID);
         }
     }
 }

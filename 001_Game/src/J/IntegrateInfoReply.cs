@@ -14,12 +14,12 @@ namespace J
         public static IntegrateInfo Read(global::Catalog.ItemInfo aa)
         {
             IntegrateInfo info = new IntegrateInfo();
-            aa.A(out info.frameId);
-            aa.A(out info.integrateValue);
-            aa.A(out info.extraAttrCountPoint);
-            aa.A(out info.curTypeId);
-            aa.A(out info.value);
-            aa.A(out info.resid);
+            aa.Read(out info.frameId);
+            aa.Read(out info.integrateValue);
+            aa.Read(out info.extraAttrCountPoint);
+            aa.Read(out info.curTypeId);
+            aa.Read(out info.value);
+            aa.Read(out info.resid);
             return info;
         }
     }
@@ -40,12 +40,12 @@ namespace J
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out retCode);
+            aa.Read(out retCode);
             joinsInfo = null;
             if (retCode == 0)
             {
                 joinsInfo = IntegrateInfo.Read(aa);
-                aa.A(out intergrateTotalValue);
+                aa.Read(out intergrateTotalValue);
                 quality = global::B.SoulData.Read(aa);
                 extraAttrMask = global::B.SoulData.Read(aa);
             }

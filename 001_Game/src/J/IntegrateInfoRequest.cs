@@ -13,12 +13,12 @@ namespace J
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(playerId);
+            aa.Write(playerId);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out playerId);
+            aa.Read(out playerId);
         }
     }
 }

@@ -26,11 +26,11 @@ namespace J
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(SourceItemGUID);
-            aa.A(DestItemGUID);
-            aa.A(SourceSlot);
-            aa.A(DestSlot);
-            aa.A(CostBGold);
+            aa.Write(SourceItemGUID);
+            aa.Write(DestItemGUID);
+            aa.Write(SourceSlot);
+            aa.Write(DestSlot);
+            aa.Write(CostBGold);
         }
     }
 }

@@ -10,8 +10,8 @@ namespace K
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(MapId);
-            aa.A(EnterMode);
+            aa.Write(MapId);
+            aa.Write(EnterMode);
         }
     }
 }

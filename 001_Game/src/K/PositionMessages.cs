@@ -13,8 +13,8 @@ namespace K
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(X);
-            aa.A(Z);
+            aa.Write(X);
+            aa.Write(Z);
         }
     }
 
@@ -31,8 +31,8 @@ namespace K
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Applies);
-            aa.A(out MapId);
+            aa.Read(out Applies);
+            aa.Read(out MapId);
         }
     }
 
@@ -43,7 +43,7 @@ namespace K
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(MapId);
+            aa.Write(MapId);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace K
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(TargetId);
+            aa.Write(TargetId);
         }
     }
 
@@ -27,8 +27,8 @@ namespace K
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out TargetId);
-            aa.A(out ShowEffect);
+            aa.Read(out TargetId);
+            aa.Read(out ShowEffect);
         }
     }
 
@@ -43,7 +43,7 @@ namespace K
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out EntityId);
+            aa.Read(out EntityId);
         }
     }
 
@@ -58,7 +58,7 @@ namespace K
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out InviterId);
+            aa.Read(out InviterId);
         }
     }
 
@@ -74,8 +74,8 @@ namespace K
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out EntityId);
-            aa.A(out OwnerId);
+            aa.Read(out EntityId);
+            aa.Read(out OwnerId);
         }
     }
 }

@@ -12,40 +12,40 @@ namespace M
         public static global::f.PetData Read(global::Catalog.ItemInfo aa)
         {
             global::f.PetData p = new global::f.PetData();
-            aa.A(out p.m_PetId);
-            aa.A(out p.m_State);
-            aa.A(out p.m_TemplateId);
-            aa.A(out p.m_Name);
-            aa.A(out p.m_Level);
-            aa.A(out p.m_Exp);
-            aa.A(out p.m_IntensifyLevel);
-            aa.A(out p.m_Star);
-            aa.A(out p.m_StarExp);
-            aa.A(out p.m_FeedFatigue);
-            aa.A(out p.m_Power);
+            aa.Read(out p.m_PetId);
+            aa.Read(out p.m_State);
+            aa.Read(out p.m_TemplateId);
+            aa.Read(out p.m_Name);
+            aa.Read(out p.m_Level);
+            aa.Read(out p.m_Exp);
+            aa.Read(out p.m_IntensifyLevel);
+            aa.Read(out p.m_Star);
+            aa.Read(out p.m_StarExp);
+            aa.Read(out p.m_FeedFatigue);
+            aa.Read(out p.m_Power);
             ushort n;
-            aa.A(out n);
+            aa.Read(out n);
             for (int i = 0; i < n; i++)
             {
                 uint skill, from;
-                aa.A(out skill);
-                aa.A(out from);
+                aa.Read(out skill);
+                aa.Read(out from);
                 p.m_SkillIds.Add(skill);
                 p.m_SkillSources.Add(from);
             }
-            aa.A(out p.m_Soul1Level); aa.A(out p.m_Soul1Exp);
-            aa.A(out p.m_Soul2Level); aa.A(out p.m_Soul2Exp);
-            aa.A(out p.m_Soul3Level); aa.A(out p.m_Soul3Exp);
-            aa.A(out p.m_Soul4Level); aa.A(out p.m_Soul4Exp);
-            aa.A(out p.m_Attack); aa.A(out p.m_Defence); aa.A(out p.m_MagicAttack); aa.A(out p.m_MagicDefence);
-            aa.A(out p.m_Hit); aa.A(out p.m_Dodge); aa.A(out p.m_DamageToAI); aa.A(out p.m_DamageFromAI);
+            aa.Read(out p.m_Soul1Level); aa.Read(out p.m_Soul1Exp);
+            aa.Read(out p.m_Soul2Level); aa.Read(out p.m_Soul2Exp);
+            aa.Read(out p.m_Soul3Level); aa.Read(out p.m_Soul3Exp);
+            aa.Read(out p.m_Soul4Level); aa.Read(out p.m_Soul4Exp);
+            aa.Read(out p.m_Attack); aa.Read(out p.m_Defence); aa.Read(out p.m_MagicAttack); aa.Read(out p.m_MagicDefence);
+            aa.Read(out p.m_Hit); aa.Read(out p.m_Dodge); aa.Read(out p.m_DamageToAI); aa.Read(out p.m_DamageFromAI);
             return p;
         }
 
         public static List<global::f.PetData> ReadList(global::Catalog.ItemInfo aa)
         {
             ushort n;
-            aa.A(out n);
+            aa.Read(out n);
             List<global::f.PetData> list = new List<global::f.PetData>();
             for (int i = 0; i < n; i++)
             {
@@ -62,7 +62,7 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
+            aa.Write(PetId);
         }
     }
 
@@ -78,7 +78,7 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
+            aa.Write(PetId);
         }
     }
 
@@ -90,8 +90,8 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(UpgradeType);
+            aa.Write(PetId);
+            aa.Write(UpgradeType);
         }
     }
 
@@ -103,8 +103,8 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(Slot);
+            aa.Write(PetId);
+            aa.Write(Slot);
         }
     }
 
@@ -117,9 +117,9 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(Slot);
-            aa.A(PetId);
-            aa.A(SkillItemId);
+            aa.Write(Slot);
+            aa.Write(PetId);
+            aa.Write(SkillItemId);
         }
     }
 
@@ -133,10 +133,10 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(MaterialItemId);
-            aa.A(MaterialCount);
-            aa.A(Trigger);
+            aa.Write(PetId);
+            aa.Write(MaterialItemId);
+            aa.Write(MaterialCount);
+            aa.Write(Trigger);
         }
     }
 
@@ -153,8 +153,8 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out EntityId);
-            aa.A(out PetId);
+            aa.Read(out EntityId);
+            aa.Read(out PetId);
         }
     }
 
@@ -202,7 +202,7 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Reason);
+            aa.Read(out Reason);
         }
     }
 
@@ -224,11 +224,11 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Talent);
-            aa.A(out Wisdom);
-            aa.A(out Vitality);
-            aa.A(out Spirit);
-            aa.A(out Growth);
+            aa.Read(out Talent);
+            aa.Read(out Wisdom);
+            aa.Read(out Vitality);
+            aa.Read(out Spirit);
+            aa.Read(out Growth);
             Pets = PetRecord.ReadList(aa);
             ReservePets = PetRecord.ReadList(aa);
         }
@@ -246,7 +246,7 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
+            aa.Read(out Result);
         }
     }
 
@@ -265,10 +265,10 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out PetId);
-            aa.A(out Slot);
-            aa.A(out SkillId);
+            aa.Read(out Result);
+            aa.Read(out PetId);
+            aa.Read(out Slot);
+            aa.Read(out SkillId);
         }
     }
 
@@ -287,10 +287,10 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out PetId);
-            aa.A(out Slot);
-            aa.A(out Source);
+            aa.Read(out Result);
+            aa.Read(out PetId);
+            aa.Read(out Slot);
+            aa.Read(out Source);
         }
     }
 
@@ -307,8 +307,8 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Exp);
+            aa.Read(out PetId);
+            aa.Read(out Exp);
         }
     }
 
@@ -325,8 +325,8 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Result);
+            aa.Read(out PetId);
+            aa.Read(out Result);
         }
     }
 
@@ -346,11 +346,11 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out PetId);
-            aa.A(out Star);
-            aa.A(out StarExp);
-            aa.A(out FeedFatigue);
+            aa.Read(out Result);
+            aa.Read(out PetId);
+            aa.Read(out Star);
+            aa.Read(out StarExp);
+            aa.Read(out FeedFatigue);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(RankType);
-            aa.A(Mode);
+            aa.Write(RankType);
+            aa.Write(Mode);
         }
     }
 
@@ -29,13 +29,13 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out RankType);
-            aa.A(out Mode);
-            aa.A(out Version);
+            aa.Read(out RankType);
+            aa.Read(out Mode);
+            aa.Read(out Version);
             ushort pages, n;
-            aa.A(out pages);
+            aa.Read(out pages);
             PageCount = pages;
-            aa.A(out n);
+            aa.Read(out n);
             Entries = new List<PlayerEntity>();
             for (int i = 0; i < n; i++)
             {
@@ -52,12 +52,12 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(RankType);
-            aa.A(Mode);
-            aa.A((ushort)PlayerIds.Count);
+            aa.Write(RankType);
+            aa.Write(Mode);
+            aa.Write((ushort)PlayerIds.Count);
             foreach (uint id in PlayerIds)
             {
-                aa.A(id);
+                aa.Write(id);
             }
         }
     }
@@ -71,9 +71,9 @@ namespace M
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out RankType);
-            aa.A(out Mode);
-            aa.A(out Detail);
+            aa.Read(out RankType);
+            aa.Read(out Mode);
+            aa.Read(out Detail);
         }
     }
 
@@ -83,7 +83,7 @@ namespace M
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PlayerId);
+            aa.Write(PlayerId);
         }
     }
 }

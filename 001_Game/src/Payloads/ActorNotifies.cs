@@ -8,8 +8,8 @@ namespace Payloads {
 		public uint EntityId;
 		public EntityRemovedNotify() { this.A(TypeId); }
 		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(EntityId); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); }
 	}
 
 	public class EntityHiddenNotify : global::Frames.Block {
@@ -17,8 +17,8 @@ namespace Payloads {
 		public uint EntityId;
 		public EntityHiddenNotify() { this.A(TypeId); }
 		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(EntityId); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); }
 	}
 
 	public class StateChangeNotify : global::Frames.Block {
@@ -28,8 +28,8 @@ namespace Payloads {
 		public uint Level;
 		public StateChangeNotify() { this.A(TypeId); }
 		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(EntityId); aa.A(State); aa.A(Level); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out State); aa.A(out Level); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(State); aa.Write(Level); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out State); aa.Read(out Level); }
 	}
 
 	// Value > 0 is damage, otherwise healing; Hp is the entity's hp after it.
@@ -40,8 +40,8 @@ namespace Payloads {
 		public uint Hp;
 		public FlyTextNotify() { this.A(TypeId); }
 		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(EntityId); aa.A(Value); aa.A(Hp); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Value); aa.A(out Hp); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(Value); aa.Write(Hp); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Value); aa.Read(out Hp); }
 	}
 
 	public class HeadInfoNotify : global::Frames.Block {
@@ -50,7 +50,7 @@ namespace Payloads {
 		public uint Hp;
 		public HeadInfoNotify() { this.A(TypeId); }
 		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(EntityId); aa.A(Hp); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Hp); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(Hp); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Hp); }
 	}
 }

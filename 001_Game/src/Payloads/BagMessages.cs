@@ -8,18 +8,18 @@ namespace Payloads {
 	public static class BagItemRecord {
 		public static EquipItem Read(global::Catalog.ItemInfo aa) {
 			EquipItem item = new EquipItem();
-			aa.A(out item.epe.Guid);
-			aa.A(out item.epe.ItemId);
-			aa.A(out item.epe.Count);
-			aa.A(out item.epe.BagType);
-			aa.A(out item.epe.Slot);
-			aa.A(out item.epe.BindFlags);
+			aa.Read(out item.epe.Guid);
+			aa.Read(out item.epe.ItemId);
+			aa.Read(out item.epe.Count);
+			aa.Read(out item.epe.BagType);
+			aa.Read(out item.epe.Slot);
+			aa.Read(out item.epe.BindFlags);
 			return item;
 		}
 
 		public static List<EquipItem> ReadList(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			List<EquipItem> list = new List<EquipItem>();
 			for (int i = 0; i < n; i++) {
 				list.Add(Read(aa));
@@ -34,9 +34,9 @@ namespace Payloads {
 		public ulong gtp;
 		public byte B;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(gto); aa.A(gtp); aa.A(B); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gto); aa.Write(gtp); aa.Write(B); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out gto); aa.A(out gtp); aa.A(out B); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gto); aa.Read(out gtp); aa.Read(out B); }
 	}
 
 	// Move request: source bag and slot, target bag, target slot (255 first free) and count.
@@ -47,9 +47,9 @@ namespace Payloads {
 		public byte C;
 		public byte c;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(gti); aa.A(B); aa.A(b); aa.A(C); aa.A(c); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gti); aa.Write(B); aa.Write(b); aa.Write(C); aa.Write(c); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out gti); aa.A(out B); aa.A(out b); aa.A(out C); aa.A(out c); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gti); aa.Read(out B); aa.Read(out b); aa.Read(out C); aa.Read(out c); }
 	}
 
 	// Slot swap request: bag type and slot.
@@ -57,9 +57,9 @@ namespace Payloads {
 		public byte gvy;
 		public byte B;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(gvy); aa.A(B); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gvy); aa.Write(B); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out gvy); aa.A(out B); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gvy); aa.Read(out B); }
 	}
 
 	// Base of the bag replies: a(packet) reads the fields.
@@ -77,7 +77,7 @@ namespace Payloads {
 
 		public BagListResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out grl); grm = BagItemRecord.ReadList(aa); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out grl); grm = BagItemRecord.ReadList(aa); }
 	}
 
 	// One slot's count changed: bag type, slot and the new count (0 empties it).
@@ -89,7 +89,7 @@ namespace Payloads {
 
 		public SlotUpdateResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out grp); aa.A(out B); aa.A(out grq); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out grp); aa.Read(out B); aa.Read(out grq); }
 	}
 
 	// Items placed into bags (count 0 empties the slot).
@@ -109,7 +109,7 @@ namespace Payloads {
 
 		public AuctionItemsResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out flw); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out flw); }
 	}
 
 	// Bound gold value.
@@ -119,7 +119,7 @@ namespace Payloads {
 
 		public ShopSellResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out fmf); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out fmf); }
 	}
 
 	// One gained item of an ItemObtainedNotice: item id, count and whether to announce it.
@@ -139,15 +139,15 @@ namespace Payloads {
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			for (int i = 0; i < n; i++) {
 				ItemGain g = new ItemGain();
-				aa.A(out g.exx);
-				aa.A(out g.exy);
-				aa.A(out g.exz);
+				aa.Read(out g.exx);
+				aa.Read(out g.exy);
+				aa.Read(out g.exz);
 				guf.Add(g);
 			}
-			aa.A(out gug);
+			aa.Read(out gug);
 		}
 	}
 
@@ -158,7 +158,7 @@ namespace Payloads {
 
 		public BagErrorResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out gts); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gts); }
 	}
 
 	// One sold item that can be bought back.
@@ -190,7 +190,7 @@ namespace Payloads {
 
 		public BagActionError() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out gtz); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gtz); }
 	}
 
 	// Bag capacity result: code, bag type and the new capacity.
@@ -202,6 +202,6 @@ namespace Payloads {
 
 		public BagCapacityResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out B); aa.A(out gvb); aa.A(out gvc); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out B); aa.Read(out gvb); aa.Read(out gvc); }
 	}
 }

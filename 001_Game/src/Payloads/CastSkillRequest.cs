@@ -9,17 +9,17 @@ namespace Payloads {
 		public float Z;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(Slot);
-			aa.A(TargetId);
-			aa.A(X);
-			aa.A(Z);
+			aa.Write(Slot);
+			aa.Write(TargetId);
+			aa.Write(X);
+			aa.Write(Z);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out Slot);
-			aa.A(out TargetId);
-			aa.A(out X);
-			aa.A(out Z);
+			aa.Read(out Slot);
+			aa.Read(out TargetId);
+			aa.Read(out X);
+			aa.Read(out Z);
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace Payloads {
 		/// Serializing method
 		/// </summary>
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(Counter);
+			aa.Write(Counter);
 		}
 
 
@@ -35,7 +35,7 @@ namespace Payloads {
 		/// Deserializing method
 		/// </summary>
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out Counter);
+			aa.Read(out Counter);
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace Payloads {
 		/// Serializing method
 		/// </summary>
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(Enabled);
+			aa.Write(Enabled);
 		}
 
 
@@ -35,7 +35,7 @@ namespace Payloads {
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			// Enabled is filled through an out argument, so every read overwrites whatever value
 			// it held before.
-			aa.A(out Enabled);
+			aa.Read(out Enabled);
 		}
 	}
 }

@@ -32,9 +32,9 @@ namespace Payloads {
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
 			// ReadFields pulls the fields in this same order, Counter, Tag, Total, so reordering
 			// either method alone would hand each value to the wrong field.
-			aa.A(Counter);
-			aa.A(Tag);
-			aa.A(Total);
+			aa.Write(Counter);
+			aa.Write(Tag);
+			aa.Write(Total);
 		}
 
 
@@ -42,9 +42,9 @@ namespace Payloads {
 		/// Deserializing method
 		/// </summary>
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out Counter);
-			aa.A(out Tag);
-			aa.A(out Total);
+			aa.Read(out Counter);
+			aa.Read(out Tag);
+			aa.Read(out Total);
 		}
 	}
 }

@@ -13,11 +13,11 @@ namespace Payloads {
 		}
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(itemId);
+			aa.Write(itemId);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out itemId);
+			aa.Read(out itemId);
 		}
 	}
 }

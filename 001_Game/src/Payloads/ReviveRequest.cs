@@ -6,11 +6,11 @@ namespace Payloads {
 		public byte reType;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(reType);
+			aa.Write(reType);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out reType);
+			aa.Read(out reType);
 		}
 	}
 }

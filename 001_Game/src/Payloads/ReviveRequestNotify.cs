@@ -18,13 +18,13 @@ namespace Payloads {
 		}
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(cost);
-			aa.A(lifeTime);
+			aa.Write(cost);
+			aa.Write(lifeTime);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out cost);
-			aa.A(out lifeTime);
+			aa.Read(out cost);
+			aa.Read(out lifeTime);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Payloads {
 		public uint SkillId;
 		public uint RemainingMs;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out SkillId); aa.A(out RemainingMs); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out SkillId); aa.Read(out RemainingMs); }
 	}
 
 	// One hit of a skill use: target, damage, hit flags and the XZ the target is pushed to.
@@ -37,14 +37,14 @@ namespace Payloads {
 		public SkillHit[] Targets = new SkillHit[0];
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel);
-			aa.A(out X); aa.A(out Z); aa.A(out MoveX); aa.A(out MoveZ);
+			aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel);
+			aa.Read(out X); aa.Read(out Z); aa.Read(out MoveX); aa.Read(out MoveZ);
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			Targets = new SkillHit[n];
 			for (int i = 0; i < n; i++) {
 				SkillHit h = new SkillHit();
-				aa.A(out h.TargetId); aa.A(out h.Damage); aa.A(out h.HitFlags); aa.A(out h.MoveX); aa.A(out h.MoveZ);
+				aa.Read(out h.TargetId); aa.Read(out h.Damage); aa.Read(out h.HitFlags); aa.Read(out h.MoveX); aa.Read(out h.MoveZ);
 				Targets[i] = h;
 			}
 		}
@@ -58,7 +58,7 @@ namespace Payloads {
 		public float X;
 		public float Z;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel); aa.A(out Tick); aa.A(out X); aa.A(out Z); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel); aa.Read(out Tick); aa.Read(out X); aa.Read(out Z); }
 	}
 
 	public class SkillIconNotify : SkillNotify {
@@ -67,7 +67,7 @@ namespace Payloads {
 		public uint SkillLevel;
 		public uint Tick;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out CasterId); aa.A(out SkillId); aa.A(out SkillLevel); aa.A(out Tick); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel); aa.Read(out Tick); }
 	}
 
 	public class SkillEffectStartNotify : SkillNotify {
@@ -75,7 +75,7 @@ namespace Payloads {
 		public uint SkillId;
 		public uint SkillLevel;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out SkillId); aa.A(out SkillLevel); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out SkillId); aa.Read(out SkillLevel); }
 	}
 
 	public class SkillEffectEndNotify : SkillEffectStartNotify {
@@ -84,7 +84,7 @@ namespace Payloads {
 	public class SkillFailureNotify : SkillNotify {
 		public uint ErrorCode;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out ErrorCode); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out ErrorCode); }
 	}
 
 	// Result 0 is success.
@@ -93,13 +93,13 @@ namespace Payloads {
 		public uint SkillId;
 		public uint Level;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out Result); aa.A(out SkillId); aa.A(out Level); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Result); aa.Read(out SkillId); aa.Read(out Level); }
 	}
 
 	public class SkillRemoveNotify : SkillNotify {
 		public uint SkillId;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out SkillId); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out SkillId); }
 	}
 
 	public class SkillRecord {
@@ -113,11 +113,11 @@ namespace Payloads {
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			Skills = new List<SkillRecord>(n);
 			for (int i = 0; i < n; i++) {
 				SkillRecord r = new SkillRecord();
-				aa.A(out r.SkillId); aa.A(out r.Level); aa.A(out r.RemainingMs);
+				aa.Read(out r.SkillId); aa.Read(out r.Level); aa.Read(out r.RemainingMs);
 				Skills.Add(r);
 			}
 		}
@@ -135,11 +135,11 @@ namespace Payloads {
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
 			ushort n;
-			aa.A(out n);
+			aa.Read(out n);
 			Entries = new List<SlotLayoutEntry>(n);
 			for (int i = 0; i < n; i++) {
 				SlotLayoutEntry e = new SlotLayoutEntry();
-				aa.A(out e.Index); aa.A(out e.SkillId); aa.A(out e.Kind); aa.A(out e.Level);
+				aa.Read(out e.Index); aa.Read(out e.SkillId); aa.Read(out e.Kind); aa.Read(out e.Level);
 				Entries.Add(e);
 			}
 		}
@@ -152,29 +152,29 @@ namespace Payloads {
 		public int Kind;
 		public int Level;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Index); aa.A(out SkillId); aa.A(out Kind); aa.A(out Level); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Index); aa.Read(out SkillId); aa.Read(out Kind); aa.Read(out Level); }
 	}
 
 	public class EntityFlagNotify : SkillNotify {
 		public uint EntityId;
 		public uint Flags;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out Flags); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Flags); }
 	}
 
 	public class EntityMoveNotify : SkillNotify {
 		public uint EntityId;
 		public uint State;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out EntityId); aa.A(out State); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out State); }
 	}
 
 	// Cancel request for the skill in a bar slot.
 	public class CancelSkillRequest : global::Frames.Block {
 		public ushort Slot;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.A(Slot); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(Slot); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.A(out Slot); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Slot); }
 	}
 }

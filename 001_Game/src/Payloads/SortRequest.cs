@@ -6,11 +6,11 @@ namespace Payloads {
 		public byte gtl;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(gtl);
+			aa.Write(gtl);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out gtl);
+			aa.Read(out gtl);
 		}
 	}
 }

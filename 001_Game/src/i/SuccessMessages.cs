@@ -19,7 +19,7 @@ namespace i
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out StoneCount);
+            aa.Read(out StoneCount);
         }
     }
 }

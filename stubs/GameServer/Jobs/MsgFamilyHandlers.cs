@@ -92,7 +92,7 @@ namespace GameServer.Jobs
             public ItemInfoMsg(ushort type, Catalog.ItemInfo body)
             {
                 SetMsgType(type);
-                m_Body = body.a();
+                m_Body = body.GetBytes();
             }
 
             public override void Serialize(Game.DynamicPacket packet)
@@ -122,22 +122,22 @@ namespace GameServer.Jobs
                 }
             }
             Catalog.ItemInfo aa = new Catalog.ItemInfo();
-            aa.A(other.Name);
-            aa.A((uint)other.Profession);
-            aa.A((uint)other.Level);
-            aa.A(other.Guild == null ? 0u : other.Guild.Id);
-            aa.A(0);
-            aa.A(0);
-            aa.A((ushort)parts.Count);
+            aa.Write(other.Name);
+            aa.Write((uint)other.Profession);
+            aa.Write((uint)other.Level);
+            aa.Write(other.Guild == null ? 0u : other.Guild.Id);
+            aa.Write(0);
+            aa.Write(0);
+            aa.Write((ushort)parts.Count);
             foreach (byte part in parts)
             {
                 client.protocol.ItemBase item = other.Equips[part].m_oItemBase;
-                aa.A(part);
-                aa.A(item.m_dwItemID);
-                aa.A((long)item.m_qwUniqID);
-                aa.A((uint)item.m_wItemCount);
+                aa.Write(part);
+                aa.Write(item.m_dwItemID);
+                aa.Write((long)item.m_qwUniqID);
+                aa.Write((uint)item.m_wItemCount);
             }
-            aa.A((ushort)parts.Count);
+            aa.Write((ushort)parts.Count);
             foreach (byte part in parts)
             {
                 client.protocol.ItemDetail_Equip detail = other.Equips[part].m_oItemDetail as client.protocol.ItemDetail_Equip;
@@ -147,17 +147,17 @@ namespace GameServer.Jobs
                     Dictionary<string, string> row = gem == 0 ? null : GearHandlers.Row("item.csv", "ID", gem);
                     gemTier += row == null ? 0 : DungeonHandlers.Int(row, "ItemLevel");
                 }
-                aa.A(part);
-                aa.A(other.Equips[part].m_oItemBase.m_dwItemID);
-                aa.A(detail == null ? 0 : (int)detail.m_btBoostLvl);
-                aa.A(gemTier);
+                aa.Write(part);
+                aa.Write(other.Equips[part].m_oItemBase.m_dwItemID);
+                aa.Write(detail == null ? 0 : (int)detail.m_btBoostLvl);
+                aa.Write(gemTier);
             }
-            aa.A(false);
-            aa.A(false);
-            aa.A(0u);
-            aa.A(0u);
-            aa.A(0u);
-            aa.A((ushort)0);
+            aa.Write(false);
+            aa.Write(false);
+            aa.Write(0u);
+            aa.Write(0u);
+            aa.Write(0u);
+            aa.Write((ushort)0);
             c.Send(new ItemInfoMsg(Core.PlayerInfoReply.TypeId, aa));
         }
 

@@ -7,7 +7,7 @@ namespace App.Configuration
 
 		public void a(global::Catalog.ItemInfo reader)
 		{
-			data = reader.a();
+			data = reader.GetBytes();
 		}
 	}
 }

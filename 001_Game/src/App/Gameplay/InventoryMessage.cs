@@ -26,22 +26,22 @@ namespace App.Gameplay
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(ItemCount);
-            aa.A(Timestamp);
-            aa.A(Checksum);
-            aa.A(Flags);
+            aa.Write(ItemCount);
+            aa.Write(Timestamp);
+            aa.Write(Checksum);
+            aa.Write(Flags);
             // Data is written last with 24, and Deserialize reads it with the same 24. Change both
             // together.
-            aa.A(Data, 24);
+            aa.Write(Data, 24);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out ItemCount);
-            aa.A(out Timestamp);
-            aa.A(out Checksum);
-            aa.A(out Flags);
-            aa.A(out Data, 24);
+            aa.Read(out ItemCount);
+            aa.Read(out Timestamp);
+            aa.Read(out Checksum);
+            aa.Read(out Flags);
+            aa.Read(out Data, 24);
         }
     }
 }

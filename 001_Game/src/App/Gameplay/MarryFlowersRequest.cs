@@ -7,13 +7,13 @@ namespace App.Gameplay {
 		public byte flower_num;
 
 		public override void Write(global::Catalog.ItemInfo aa) {
-			aa.A(roleid);
-			aa.A(flower_num);
+			aa.Write(roleid);
+			aa.Write(flower_num);
 		}
 
 		public override void Read(global::Catalog.ItemInfo aa) {
-			aa.A(out roleid);
-			aa.A(out flower_num);
+			aa.Read(out roleid);
+			aa.Read(out flower_num);
 		}
 	}
 }

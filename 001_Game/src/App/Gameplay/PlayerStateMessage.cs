@@ -19,12 +19,12 @@ namespace App.Gameplay
         /// </summary>
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(Health);
+            aa.Write(Health);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Health);
+            aa.Read(out Health);
         }
     }
 }

@@ -7,13 +7,13 @@ namespace App.Gameplay {
 		public byte skill;
 
 		public override void Write(global::Catalog.ItemInfo aa) {
-			aa.A(type);
-			aa.A(skill);
+			aa.Write(type);
+			aa.Write(skill);
 		}
 
 		public override void Read(global::Catalog.ItemInfo aa) {
-			aa.A(out type);
-			aa.A(out skill);
+			aa.Read(out type);
+			aa.Read(out skill);
 		}
 	}
 }

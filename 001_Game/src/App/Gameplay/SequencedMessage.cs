@@ -16,13 +16,13 @@ namespace App.Gameplay {
         /// shifted values.
         /// </summary>
         public override void Write(Catalog.ItemInfo bit) {
-			bit.A(Sequence);
-			bit.A(Flags);
+			bit.Write(Sequence);
+			bit.Write(Flags);
 		}
 
 		public override void Read(Catalog.ItemInfo bit) {
-			bit.A(out Sequence);
-			bit.A(out Flags);
+			bit.Read(out Sequence);
+			bit.Read(out Flags);
 		}
 	}
 }

@@ -16,13 +16,13 @@ namespace App.Gameplay {
         /// line up.
         /// </summary>
         public override void Write(Catalog.ItemInfo bit) {
-			bit.A(Sequence);
-			bit.A(Status);
+			bit.Write(Sequence);
+			bit.Write(Status);
 		}
 
 		public override void Read(Catalog.ItemInfo bit) {
-			bit.A(out Sequence);
-			bit.A(out Status);
+			bit.Read(out Sequence);
+			bit.Read(out Status);
 		}
 	}
 }

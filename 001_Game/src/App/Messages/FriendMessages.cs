@@ -22,7 +22,7 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(htc ?? new byte[0]);
+            aa.Write(htc ?? new byte[0]);
         }
     }
 
@@ -49,8 +49,8 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out EntityId);
-            aa.A(out Name);
+            aa.Read(out EntityId);
+            aa.Read(out Name);
         }
     }
 }

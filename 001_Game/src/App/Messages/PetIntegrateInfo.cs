@@ -25,8 +25,8 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out IntegrateId);
+            aa.Read(out PetId);
+            aa.Read(out IntegrateId);
             MaterialB = global::B.SoulData.Read(aa);
             MaterialA = global::B.SoulData.Read(aa);
         }

@@ -14,8 +14,8 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(Channel);
+            aa.Write(PetId);
+            aa.Write(Channel);
         }
     }
 
@@ -27,8 +27,8 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(Mode);
+            aa.Write(PetId);
+            aa.Write(Mode);
         }
     }
 
@@ -39,7 +39,7 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
+            aa.Write(PetId);
         }
     }
 
@@ -51,8 +51,8 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(Enable);
+            aa.Write(PetId);
+            aa.Write(Enable);
         }
     }
 
@@ -64,8 +64,8 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A(Name);
+            aa.Write(PetId);
+            aa.Write(Name);
         }
     }
 
@@ -76,7 +76,7 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
+            aa.Write(PetId);
         }
     }
 
@@ -88,9 +88,9 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
-            aa.A((ushort)(MaterialIds == null ? 0 : MaterialIds.Count));
-            if (MaterialIds != null) foreach (ulong id in MaterialIds) aa.A(id);
+            aa.Write(PetId);
+            aa.Write((ushort)(MaterialIds == null ? 0 : MaterialIds.Count));
+            if (MaterialIds != null) foreach (ulong id in MaterialIds) aa.Write(id);
         }
     }
 
@@ -106,7 +106,7 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(PetId);
+            aa.Write(PetId);
         }
     }
 
@@ -140,9 +140,9 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Result);
-            aa.A(out NewValue);
+            aa.Read(out PetId);
+            aa.Read(out Result);
+            aa.Read(out NewValue);
         }
     }
 
@@ -167,10 +167,10 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Slot);
-            aa.A(out Outcome);
-            aa.A(out SkillValue);
+            aa.Read(out PetId);
+            aa.Read(out Slot);
+            aa.Read(out Outcome);
+            aa.Read(out SkillValue);
         }
     }
 
@@ -199,14 +199,14 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out SecondPetId);
-            aa.A(out Strength);
-            aa.A(out Agility);
-            aa.A(out Intellect);
-            aa.A(out Vitality);
-            aa.A(out Spirit);
-            aa.A(out Growth);
+            aa.Read(out Result);
+            aa.Read(out SecondPetId);
+            aa.Read(out Strength);
+            aa.Read(out Agility);
+            aa.Read(out Intellect);
+            aa.Read(out Vitality);
+            aa.Read(out Spirit);
+            aa.Read(out Growth);
         }
     }
 
@@ -229,8 +229,8 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Name);
+            aa.Read(out PetId);
+            aa.Read(out Name);
         }
     }
 
@@ -252,7 +252,7 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Code);
+            aa.Read(out Code);
         }
     }
 
@@ -278,11 +278,11 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out PetId);
-            aa.A(out hra);
-            aa.A(out hrb);
-            aa.A(out B);
+            aa.Read(out Result);
+            aa.Read(out PetId);
+            aa.Read(out hra);
+            aa.Read(out hrb);
+            aa.Read(out B);
         }
     }
 
@@ -306,9 +306,9 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out Talent);
-            aa.A(out Wisdom);
+            aa.Read(out Result);
+            aa.Read(out Talent);
+            aa.Read(out Wisdom);
         }
     }
 
@@ -331,8 +331,8 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out PetId);
-            aa.A(out Result);
+            aa.Read(out PetId);
+            aa.Read(out Result);
         }
     }
 
@@ -374,11 +374,11 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
-            aa.A(out PetId);
-            aa.A(out SoulKind);
-            aa.A(out Level);
-            aa.A(out Value);
+            aa.Read(out Result);
+            aa.Read(out PetId);
+            aa.Read(out SoulKind);
+            aa.Read(out Level);
+            aa.Read(out Value);
         }
     }
 
@@ -400,7 +400,7 @@ namespace App.Messages
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Result);
+            aa.Read(out Result);
         }
     }
 }

@@ -18,11 +18,11 @@ namespace App.Messages
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(tour);
-            aa.A(petid);
-            aa.A(b1);
-            aa.A(b2);
-            aa.A(b3);
+            aa.Write(tour);
+            aa.Write(petid);
+            aa.Write(b1);
+            aa.Write(b2);
+            aa.Write(b3);
         }
     }
 }

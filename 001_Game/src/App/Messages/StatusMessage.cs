@@ -24,18 +24,18 @@ namespace App.Messages
         /// </summary>
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(Sequence);
-            aa.A(IsReliable);
-            aa.A(IsCompressed);
-            aa.A(Priority);
+            aa.Write(Sequence);
+            aa.Write(IsReliable);
+            aa.Write(IsCompressed);
+            aa.Write(Priority);
         }
 
         public override void Deserialize(global::Catalog.ItemInfo aa)
         {
-            aa.A(out Sequence);
-            aa.A(out IsReliable);
-            aa.A(out IsCompressed);
-            aa.A(out Priority);
+            aa.Read(out Sequence);
+            aa.Read(out IsReliable);
+            aa.Read(out IsCompressed);
+            aa.Read(out Priority);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace App.Messages
         {
             global::Catalog.ItemInfo aa = new global::Catalog.ItemInfo();
             Serialize(aa);
-            packet.Write(aa.a(), aa.B());
+            packet.Write(aa.GetBytes(), aa.GetLength());
         }
 
         public override void Deserialize(global::Game.DynamicPacket packet)

@@ -16,11 +16,11 @@ namespace App.Tiles
 		public static PlayerEntity Read(global::Catalog.ItemInfo aa)
 		{
 			PlayerEntity e = new PlayerEntity();
-			aa.A(out e.PlayerId);
-			aa.A(out e.szChaName);
-			aa.A(out e.oProfession);
-			aa.A(out e.oLevel);
-			aa.A(out e.u32Time);
+			aa.Read(out e.PlayerId);
+			aa.Read(out e.szChaName);
+			aa.Read(out e.oProfession);
+			aa.Read(out e.oLevel);
+			aa.Read(out e.u32Time);
 			return e;
 		}
 	}

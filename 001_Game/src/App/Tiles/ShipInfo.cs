@@ -16,22 +16,22 @@ namespace App.Tiles
 		public void Read(global::Catalog.ItemInfo aa)
 		{
 			ushort fleets, ships;
-			aa.A(out lv);
-			aa.A(out fleets);
+			aa.Read(out lv);
+			aa.Read(out fleets);
 			vArmyGroup = new List<FleetInfo>(fleets);
 			for (int i = 0; i < fleets; i++)
 			{
 				FleetInfo fleet = new FleetInfo();
-				aa.A(out fleet.eSpecies);
-				aa.A(out fleet.eAbilityValue);
-				aa.A(out fleet.eAbilityValue2);
-				aa.A(out fleet.eAbilityValue3);
-				aa.A(out ships);
+				aa.Read(out fleet.eSpecies);
+				aa.Read(out fleet.eAbilityValue);
+				aa.Read(out fleet.eAbilityValue2);
+				aa.Read(out fleet.eAbilityValue3);
+				aa.Read(out ships);
 				for (int j = 0; j < ships; j++)
 				{
 					ShipEntry ship = new ShipEntry();
-					aa.A(out ship.eShipType);
-					aa.A(out ship.eShipAmount);
+					aa.Read(out ship.eShipType);
+					aa.Read(out ship.eShipAmount);
 					fleet.vArmyGroup.Add(ship);
 				}
 				vArmyGroup.Add(fleet);

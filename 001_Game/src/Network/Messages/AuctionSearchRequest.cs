@@ -10,19 +10,19 @@ namespace Network.Messages {
 		public byte subSortingId;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(type);
-			aa.A(kindId);
-			aa.A(dangerId);
-			aa.A(sortingId);
-			aa.A(subSortingId);
+			aa.Write(type);
+			aa.Write(kindId);
+			aa.Write(dangerId);
+			aa.Write(sortingId);
+			aa.Write(subSortingId);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out type);
-			aa.A(out kindId);
-			aa.A(out dangerId);
-			aa.A(out sortingId);
-			aa.A(out subSortingId);
+			aa.Read(out type);
+			aa.Read(out kindId);
+			aa.Read(out dangerId);
+			aa.Read(out sortingId);
+			aa.Read(out subSortingId);
 		}
 	}
 }

@@ -8,13 +8,13 @@ namespace Network.Messages {
 		public bool accepted;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.A(dungeonId);
-			aa.A(accepted);
+			aa.Write(dungeonId);
+			aa.Write(accepted);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.A(out dungeonId);
-			aa.A(out accepted);
+			aa.Read(out dungeonId);
+			aa.Read(out accepted);
 		}
 	}
 }

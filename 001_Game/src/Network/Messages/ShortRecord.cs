@@ -28,7 +28,7 @@ namespace Network.Messages {
         /// Serializing method
         /// </summary>
         public override void WriteFields(global::Catalog.ItemInfo aa) {
-            aa.A(Value);
+            aa.Write(Value);
         }
 
 
@@ -36,7 +36,7 @@ namespace Network.Messages {
         /// Deserializing method
         /// </summary>
         public override void ReadFields(global::Catalog.ItemInfo aa) {
-            aa.A(out Value);
+            aa.Read(out Value);
         }
     }
 }
