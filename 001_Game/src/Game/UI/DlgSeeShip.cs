@@ -17,7 +17,7 @@ namespace Game.UI
     /// </summary>
     public class DlgSeeShip:DlgBase<DlgSeeShip,DlgSeeShipBehaviour>
     {
-        private ShipInfo kit;
+        private ShipInfo shipInfo;
         public override string fileName
         { 
             get { return "Dynamic/PVP/DlgSeeShip"; }
@@ -37,10 +37,10 @@ namespace Game.UI
         /// Keeps the given info even when null, but only a non-null info makes the window visible;
         /// a null info leaves it as it was.
         /// </summary>
-        public void ShowShip(ShipInfo kit)
+        public void ShowShip(ShipInfo shipInfo)
         {
-            this.kit = kit;
-            if (this.kit != null)
+            this.shipInfo = shipInfo;
+            if (this.shipInfo != null)
             {
                 this.SetVisible(true);
             }
@@ -51,14 +51,14 @@ namespace Game.UI
         /// </summary>
         protected override void OnRefresh()
         {
-            if (kit == null)
+            if (shipInfo == null)
                 return;
             this.UpdateDisplay();
         }
 
         protected override void UpdateDisplay()
         {
-            if (kit == null)
+            if (shipInfo == null)
                 return;
             this.RefreshData();
         }
@@ -69,15 +69,15 @@ namespace Game.UI
             // that is a multiple of ten belongs to the lower badge, so lv 20 gives idx 1, t 10 and
             // not idx 2, t 0; lv 23 gives idx 2, t 3. The badge sprite is numbered from 1, hence
             // idx + 1.
-            int idx = this.kit.lv / 10;
-            int t = this.kit.lv % 10;
+            int idx = this.shipInfo.lv / 10;
+            int t = this.shipInfo.lv % 10;
             if (t == 0) 
             {
                 idx--;
                 t = 10;
             }
             mBehaviour.m_Sprite_badeg.SetSprite(string.Format("0620029-{0}", idx + 1));
-            mBehaviour.m_Label_Level.SetText(ShipManager.Instance().getRankDescribe((int)this.kit.lv));
+            mBehaviour.m_Label_Level.SetText(ShipManager.Instance().getRankDescribe((int)this.shipInfo.lv));
             
             // Species 1 fills the battle list and the "1" labels.
             FleetInfo g = this.GetArmyGroupProto(1);
@@ -197,9 +197,9 @@ namespace Game.UI
         /// </summary>
         private FleetInfo GetArmyGroupProto(int species)
         {
-            if (kit == null)
+            if (shipInfo == null)
                 return null;
-            foreach (var e in kit.vArmyGroup)
+            foreach (var e in shipInfo.vArmyGroup)
             {
                 if (e.eSpecies == species)
                 {

@@ -76,7 +76,7 @@ namespace Game.UI
         private uint sourceMapId;
         private uint destinationMapId;
         private List<ItemOption> modeOptions = new List<ItemOption> ();
-        private static readonly log4net.ILog jkx = log4net.LogManager.GetLogger (typeof (DlgWorldMap));
+        private static readonly log4net.ILog logger = log4net.LogManager.GetLogger (typeof (DlgWorldMap));
 
         public override string fileName
         {
@@ -127,7 +127,7 @@ namespace Game.UI
                         var strErr =
                             string.Format (StringTable.afH (), e.ToString ());
                         Debug.LogError (strErr);
-                        jkx.Error (strErr);
+                        logger.Error (strErr);
                     }
 
                     item.Id = id;
@@ -784,7 +784,7 @@ namespace Game.UI
                 catch (Exception ex) {
                     var errStr = string.Format (StringTable.afj (), ex.ToString ());
                     Debug.LogError (errStr);
-                    jkx.Error (errStr);
+                    logger.Error (errStr);
                 }
 
                 if (avaliable) {
