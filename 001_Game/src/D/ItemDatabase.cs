@@ -24,7 +24,7 @@ namespace D
 		// A map's entry (its name), from the worldmap rows; null for an unknown map.
 		public ItemData FindOtherMapItem(int mapId)
 		{
-			App.Configuration.MapInfo map = App.Configuration.MapInfoManager.a().A(mapId);
+			App.Configuration.MapInfo map = App.Configuration.MapInfoManager.Instance().GetMapInfo(mapId);
 			return map != null ? new ItemData(map) : null;
 		}
 	}
@@ -41,7 +41,7 @@ namespace D
 
 		internal ItemData(App.Configuration.MapInfo map)
 		{
-			this.mapName = map.a();
+			this.mapName = map.GetMapName();
 		}
 
 		public string Name() { return row != null ? row.NpcName : mapName; }

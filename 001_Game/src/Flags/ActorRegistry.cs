@@ -909,7 +909,7 @@ namespace Flags
 				{
 					return false;
 				}
-				global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.a().A(global::Session.GameContext.GetInstance().GetMapId());
+				global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
 				if (mapInfo == null || mapInfo.GetPkMode() == 0)
 				{
 					return false;
@@ -964,7 +964,7 @@ namespace Flags
 		public List<uint> GetTargetCandidates()
 		{
 			List<uint> candidates = new List<uint>();
-			global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.a().A(global::Session.GameContext.GetInstance().GetMapId());
+			global::App.Configuration.MapInfo mapInfo = global::App.Configuration.MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
 			if (mapInfo == null || mapInfo.GetPkMode() == 0)
 			{
 				return candidates;

@@ -481,29 +481,29 @@ namespace Flags
 				this.RequestPath(new Vector3(al, 0f, am));
 				return;
 			}
-			MapInfo an = MapInfoManager.a().A(ak);
+			MapInfo an = MapInfoManager.Instance().GetMapInfo(ak);
 			if (an == null)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 				return;
 			}
-			MapInfo ao = MapInfoManager.a().A(Session.GameContext.D().imy());
+			MapInfo ao = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
 			if (ao == null)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 				return;
 			}
-			// When the target map's n() is set and its m() differs from the current map's, the
-			// route goes through one of its Q() buildings. One located on the current map is
+			// When the target map's IsBuildingOnly() is set and its GetRootMapId() differs from the current map's, the
+			// route goes through one of its GetBuildings() buildings. One located on the current map is
 			// preferred; otherwise the first is used.
-			if (an.n() && ao.m() != an.m())
+			if (an.IsBuildingOnly() && ao.GetRootMapId() != an.GetRootMapId())
 			{
-				if (an.Q().Count <= 0)
+				if (an.GetBuildings().Count <= 0)
 				{
 					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 					return;
 				}
-				foreach (int ap in an.Q())
+				foreach (int ap in an.GetBuildings())
 				{
 					D.ItemData aq = ItemDatabase.a().A(ap);
 					if (aq != null && aq.e() == Session.GameContext.D().imy())
@@ -512,7 +512,7 @@ namespace Flags
 						return;
 					}
 				}
-				this.NavigateToTarget(an.Q()[0], GameContext.NavigationMode.Building);
+				this.NavigateToTarget(an.GetBuildings()[0], GameContext.NavigationMode.Building);
 				return;
 			}
 			this.targetMapId = ak;
@@ -536,22 +536,22 @@ namespace Flags
 				return;
 			}
 			int @as = 0;
-			MapInfo at = MapInfoManager.a().A(this.targetMapId);
+			MapInfo at = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
 			if (at != null)
 			{
-				@as = (int)((ushort)at.m());
+				@as = (int)((ushort)at.GetRootMapId());
 			}
-			// A nonzero m() starts a world-map transfer whose completion sends the request through
-			// OnTransferFinished; otherwise the map's page is opened when O() is set.
+			// A nonzero GetRootMapId() starts a world-map transfer whose completion sends the request through
+			// OnTransferFinished; otherwise the map's page is opened when GetWorldMapPoint() is set.
 			if (@as != 0)
 			{
 				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)@as, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 				return;
 			}
-			MapInfo au = MapInfoManager.a().A(this.targetMapId);
-			if (au != null && au.O() != 0)
+			MapInfo au = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			if (au != null && au.GetWorldMapPoint() != 0)
 			{
-				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)au.O(), au.o());
+				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)au.GetWorldMapPoint(), au.GetWorldMapPage());
 				return;
 			}
 		}
@@ -559,9 +559,9 @@ namespace Flags
 		/// <summary>
 		/// Each area is a rectangle, and the walk target is its centre at the player's height. For
 		/// example, x bounds 2 and 8 with z bounds 4 and 10 give (5, y, 7). An area leading
-		/// straight to targetMapId wins. Otherwise, if the current map equals its own m() and the
-		/// target's m() differs, an area with destination 0 is chosen; in all other cases an area
-		/// leading to the current map's m() is chosen.
+		/// straight to targetMapId wins. Otherwise, if the current map equals its own GetRootMapId() and the
+		/// target's GetRootMapId() differs, an area with destination 0 is chosen; in all other cases an area
+		/// leading to the current map's GetRootMapId() is chosen.
 		/// </summary>
 		private bool TryFindExitPoint(out Vector3 ak)
 		{
@@ -583,14 +583,14 @@ namespace Flags
 					return true;
 				}
 			}
-			MapInfo an = MapInfoManager.a().A(this.targetMapId);
-			MapInfo ao = MapInfoManager.a().A(Session.GameContext.D().imy());
+			MapInfo an = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			MapInfo ao = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
 			if (an == null || ao == null)
 			{
 				return false;
 			}
 			bool ap = true;
-			if (Session.GameContext.D().imy() == ao.m() && an.m() != ao.m())
+			if (Session.GameContext.D().imy() == ao.GetRootMapId() && an.GetRootMapId() != ao.GetRootMapId())
 			{
 				ap = false;
 			}
@@ -599,7 +599,7 @@ namespace Flags
 				Vector3 ar = new Vector3((aq.GetMinX() + aq.GetMaxX()) * 0.5f, base.L().y, (aq.GetMaxZ() + aq.GetMinZ()) * 0.5f);
 				if (ap)
 				{
-					if (aq.GetTargetMapId() != ao.m())
+					if (aq.GetTargetMapId() != ao.GetRootMapId())
 					{
 						continue;
 					}
@@ -830,17 +830,17 @@ namespace Flags
 		}
 
 		/// <summary>
-		/// Sends the target map's m() value; nothing is sent when the map is unknown.
+		/// Sends the target map's GetRootMapId() value; nothing is sent when the map is unknown.
 		/// </summary>
 		private void OnTransferFinished()
 		{
 			K.TransferFinishedRequest ak = new K.TransferFinishedRequest();
-			MapInfo al = MapInfoManager.a().A(this.targetMapId);
+			MapInfo al = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
 			if (al == null)
 			{
 				return;
 			}
-			ak.MapId = (ushort)al.m();
+			ak.MapId = (ushort)al.GetRootMapId();
 			NetworkManager.a().A().A(ak);
 		}
 
@@ -862,16 +862,16 @@ namespace Flags
 						{
 							ak = true;
 							ushort am = 0;
-							// A destination of 0 takes its value from the target map's m() when a
+							// A destination of 0 takes its value from the target map's GetRootMapId() when a
 							// cross-map destination exists.
 							if (al.GetTargetMapId() == 0)
 							{
 								if (this.targetMapId != 0)
 								{
-									MapInfo an = MapInfoManager.a().A(this.targetMapId);
+									MapInfo an = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
 									if (an != null)
 									{
-										am = (ushort)an.m();
+										am = (ushort)an.GetRootMapId();
 									}
 								}
 							}
@@ -895,10 +895,10 @@ namespace Flags
 										}
 										else
 										{
-											MapInfo ao = MapInfoManager.a().A(this.targetMapId);
-											if (ao != null && ao.O() != 0)
+											MapInfo ao = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+											if (ao != null && ao.GetWorldMapPoint() != 0)
 											{
-												DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)ao.O(), ao.o());
+												DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)ao.GetWorldMapPoint(), ao.GetWorldMapPage());
 											}
 										}
 									}

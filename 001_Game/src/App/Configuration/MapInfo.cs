@@ -15,38 +15,38 @@ namespace App.Configuration
 			this.row = row;
 		}
 
-		public int A() { return this.row.MapId; }
+		public int GetMapId() { return this.row.MapId; }
 
-		public string a() { return this.row.MapName; }
-		public string strTitle() { return a(); }
+		public string GetMapName() { return this.row.MapName; }
+		public string strTitle() { return GetMapName(); }
 
 		// Map type: 0 city, 1 field.
-		public int c() { return this.row.IsCity ? 0 : 1; }
+		public int GetMapType() { return this.row.IsCity ? 0 : 1; }
 
 		// Riding allowed: the worldmap row has no ride column, so every map allows it.
-		public bool d() { return true; }
+		public bool CanRide() { return true; }
 
 		// Radar texture: named after the scene.
-		public string K() { return this.row.SceneName; }
+		public string GetRadarTexture() { return this.row.SceneName; }
 
 		// Root (region) map: the row has no region column, so each map is its own root.
-		public int m() { return this.row.MapId; }
+		public int GetRootMapId() { return this.row.MapId; }
 
 		// Reached only through buildings: no such column in the row.
-		public bool n() { return false; }
+		public bool IsBuildingOnly() { return false; }
 
-		public List<int> Q() { return this.buildings; }
+		public List<int> GetBuildings() { return this.buildings; }
 
 		// World-map point and page of the map: 0 when the row shows none.
-		public int O() { return 0; }
+		public int GetWorldMapPoint() { return 0; }
 
-		public int o() { return 0; }
+		public int GetWorldMapPage() { return 0; }
 
-		public int dby() { return this.O(); }
+		public int dby() { return this.GetWorldMapPoint(); }
 
-		public float P() { return this.row.WorldFlyInX; }
+		public float GetWorldFlyInX() { return this.row.WorldFlyInX; }
 
-		public float p() { return this.row.WorldFlyInY; }
+		public float GetWorldFlyInY() { return this.row.WorldFlyInY; }
 
 		public int GetPkMode() { return this.row.PKType; }
 

@@ -7,16 +7,16 @@ namespace App.Configuration
 	{
 		private static readonly MapInfoManager instance = new MapInfoManager();
 
-		public static MapInfoManager a()
+		public static MapInfoManager Instance()
 		{
 			return MapInfoManager.instance;
 		}
 
 		public static MapInfoManager GetSingleton() { return MapInfoManager.instance; }
 
-		public MapInfo GetTableItem(int mapId) { return A(mapId); }
+		public MapInfo GetTableItem(int mapId) { return GetMapInfo(mapId); }
 
-		public MapInfo A(int mapId)
+		public MapInfo GetMapInfo(int mapId)
 		{
 			DataWorldmap row = DataWorldmapManager.Instance.GetDataByMapId(mapId);
 			if (row == null)

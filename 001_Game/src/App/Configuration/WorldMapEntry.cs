@@ -13,42 +13,42 @@ namespace App.Configuration
 			this.row = row;
 		}
 
-		public int A() { return this.row.MapId; }
+		public int GetMapId() { return this.row.MapId; }
 
-		public string a() { return this.row.MapName; }
+		public string GetMapName() { return this.row.MapName; }
 
 		// 1 = map page, 2 = dungeon page; cities and fields are maps.
-		public int B() { return 1; }
+		public int GetPageType() { return 1; }
 
 		public int c() { return this.row.MapId; }
 
 		// Maps entered from this node, by enter mode.
-		public int[] I() { return new int[] { this.row.MapId }; }
+		public int[] GetEnterMapIds() { return new int[] { this.row.MapId }; }
 
 		// City icon; the dungeon icon never shows, as every node is a map page.
-		public bool b() { return this.row.IsCity; }
-		public bool C() { return this.B() == 2; }
+		public bool IsCity() { return this.row.IsCity; }
+		public bool IsDungeonPage() { return this.GetPageType() == 2; }
 
 		// Whether the node offers the activity dialog's Auto button; the row has no such column: neutral, none.
-		public bool j() { return false; }
+		public bool HasAutoButton() { return false; }
 
 		// Level range and the level above which no runs are counted: the row has no level columns.
-		public int D() { return 0; }
-		public int d() { return int.MaxValue; }
+		public int GetMinLevel() { return 0; }
+		public int GetMaxLevel() { return int.MaxValue; }
 		public int K() { return 0; }
 
 		// Dungeon id and its difficulty text: none on a map node.
-		public int i() { return 0; }
-		public string J() { return string.Empty; }
+		public int GetDungeonId() { return 0; }
+		public string GetDifficultyText() { return string.Empty; }
 
 		// Description: the row has none.
-		public string h() { return string.Empty; }
+		public string GetDescription() { return string.Empty; }
 
-		// Enter modes, parallel to I(): name, icon, level, open and close time (empty: always open).
-		public List<string> E() { return new List<string> { this.row.MapName }; }
-		public int[] H() { return new int[] { 0 }; }
-		public int[] e() { return new int[] { 0 }; }
-		public string[] G() { return new string[] { string.Empty }; }
-		public string[] g() { return new string[] { string.Empty }; }
+		// Enter modes, parallel to GetEnterMapIds(): name, icon, level, open and close time (empty: always open).
+		public List<string> GetEnterNames() { return new List<string> { this.row.MapName }; }
+		public int[] GetEnterIcons() { return new int[] { 0 }; }
+		public int[] GetEnterLevels() { return new int[] { 0 }; }
+		public string[] GetOpenTimes() { return new string[] { string.Empty }; }
+		public string[] GetCloseTimes() { return new string[] { string.Empty }; }
 	}
 }

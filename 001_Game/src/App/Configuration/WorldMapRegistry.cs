@@ -10,12 +10,12 @@ namespace App.Configuration
 		private readonly List<WorldMapEntry> entries = new List<WorldMapEntry>();
 		private List<DataWorldmap> source;
 
-		public static WorldMapRegistry a()
+		public static WorldMapRegistry Instance()
 		{
 			return WorldMapRegistry.instance;
 		}
 
-		public List<WorldMapEntry> B()
+		public List<WorldMapEntry> GetEntries()
 		{
 			List<DataWorldmap> rows = DataWorldmapManager.Instance.DataList;
 			if (this.source != rows || this.entries.Count != rows.Count)
@@ -30,9 +30,9 @@ namespace App.Configuration
 			return this.entries;
 		}
 
-		public WorldMapEntry A(int mapId)
+		public WorldMapEntry GetEntry(int mapId)
 		{
-			return this.B().Find(e => e.A() == mapId);
+			return this.GetEntries().Find(e => e.GetMapId() == mapId);
 		}
 	}
 }

@@ -206,8 +206,8 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Shows a count badge on the dungeon tab only when E() is positive, and on the event tab
-        /// only when d() is positive, writing the value into the badge label. It then hides the B
+        /// Shows a count badge on the dungeon tab only when GetEctypeMarkCount() is positive, and on the event tab
+        /// only when GetActivityMarkCount() is positive, writing the value into the badge label. It then hides the B
         /// button of the joystick dialog. Nothing happens while this dialog is unprepared or
         /// hidden.
         /// </summary>
@@ -1022,15 +1022,15 @@ namespace Game.UI
 				if (!flag2)
 				{
 					// Auto shows only when b() is 2 and WorldMapRegistry has an entry for p()
-					// whose j() is true.
+					// whose HasAutoButton() is true.
 					bool flag3 = ea.b() == 2;
 					if (flag3)
 					{
-						App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.a().A(ea.p());
+						App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(ea.p());
 						bool flag4 = mapEntry != null;
 						if (flag4)
 						{
-							this._behaviour.m_ImageButton_Auto.SetVisible(mapEntry.j());
+							this._behaviour.m_ImageButton_Auto.SetVisible(mapEntry.HasAutoButton());
 						}
 						else
 						{
@@ -1080,11 +1080,11 @@ namespace Game.UI
 						bool flag4 = t.b() == 2;
 						if (flag4)
 						{
-							App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.a().A(t.p());
+							App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(t.p());
 							bool flag5 = mapEntry != null;
 							if (flag5)
 							{
-								this._behaviour.m_ImageButton_Auto3.SetVisible(mapEntry.j());
+								this._behaviour.m_ImageButton_Auto3.SetVisible(mapEntry.HasAutoButton());
 							}
 							else
 							{

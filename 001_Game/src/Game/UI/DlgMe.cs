@@ -432,10 +432,10 @@ namespace Game.UI
                         }
                         else
                         {
-                            MapInfo _mapIni = MapInfoManager.a().A((int) member.uiMapInfoID);
+                            MapInfo _mapIni = MapInfoManager.Instance().GetMapInfo((int) member.uiMapInfoID);
                             if (null != _mapIni)
                             {
-                                m_akInfo[i].SetText(_mapIni.a());
+                                m_akInfo[i].SetText(_mapIni.GetMapName());
                             }
                             else
                             {
@@ -847,13 +847,13 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
             MapInfo _ini =
-                MapInfoManager.a().A(global::Session.GameContext.Instance().GetCurMapID());
+                MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetCurMapID());
             // Riding is allowed by default when the current map has no info. Ride-on and ride-off
             // exclude each other through HasRide, and both require ride kind 1 with no
             // guild-battle ride change.
             bool canRide = true;
             if (_ini != null)
-                canRide = _ini.d();
+                canRide = _ini.CanRide();
             base.ShowDpad().m_Button_RideOn.SetVisible(canRide && PathingService.Instance().GetRideKind() == 1 && !PathingService.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
             base.ShowDpad().m_Button_RideOff.SetVisible(canRide && PathingService.Instance().GetRideKind() == 1 && PathingService.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
             // Uses the same cooldown rule as the end of Update, so the bar is set as soon as this

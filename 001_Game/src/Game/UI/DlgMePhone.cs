@@ -116,11 +116,11 @@ namespace Game.UI
             }
             // Riding is allowed unless the current map says otherwise. If the map has no MapInfo
             // entry, flag stays true.
-            MapInfo m = MapInfoManager.a().A(global::Session.GameContext.D().imy());
+            MapInfo m = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
             bool flag = true;
             if (m != null)
             {
-                flag = m.d();
+                flag = m.CanRide();
             }
             // RideOn and RideOff are mutually exclusive, because they differ only in
             // HasRide(). Both are hidden off-map, when GetRideKind() is not 1, or while
@@ -390,10 +390,10 @@ namespace Game.UI
                         }
                         else
                         {
-                            MapInfo m = MapInfoManager.a().A((int) q.uiMapInfoID);
+                            MapInfo m = MapInfoManager.Instance().GetMapInfo((int) q.uiMapInfoID);
                             if (m != null)
                             {
-                                this.m_Labels_Info[index].SetText(m.a());
+                                this.m_Labels_Info[index].SetText(m.GetMapName());
                             }
                             else
                             {

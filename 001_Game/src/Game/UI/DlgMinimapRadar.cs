@@ -79,7 +79,7 @@ namespace Game.UI
         {
             // A null map info leaves both the name label and the texture as they were. The map is
             // SceneManager's, where it is set.
-            MapInfo mapInfo = MapInfoManager.a().A(SceneManager.Instance.MapId);
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(SceneManager.Instance.MapId);
             if (mapInfo == null)
             {
                 return;
@@ -87,24 +87,24 @@ namespace Game.UI
 
             // Map types 0, 1 and 2 put a prefix before the name; any other type shows the bare
             // name.
-            switch (mapInfo.c())
+            switch (mapInfo.GetMapType())
             {
                 case 0:
-                    this.c().m_Label_MapName.SetText(StringTable.aau() + mapInfo.a());
+                    this.c().m_Label_MapName.SetText(StringTable.aau() + mapInfo.GetMapName());
                     break;
                 case 1:
-                    this.c().m_Label_MapName.SetText(StringTable.aaV() + mapInfo.a());
+                    this.c().m_Label_MapName.SetText(StringTable.aaV() + mapInfo.GetMapName());
                     break;
                 case 2:
-                    this.c().m_Label_MapName.SetText(StringTable.aav() + mapInfo.a());
+                    this.c().m_Label_MapName.SetText(StringTable.aav() + mapInfo.GetMapName());
                     break;
                 default:
-                    this.c().m_Label_MapName.SetText(mapInfo.a());
+                    this.c().m_Label_MapName.SetText(mapInfo.GetMapName());
                     break;
 
             }
 
-            this.c().m_Texture_Radarmap.SetTexture(mapInfo.K());
+            this.c().m_Texture_Radarmap.SetTexture(mapInfo.GetRadarTexture());
         }
         
 
@@ -252,7 +252,7 @@ namespace Game.UI
             m_radarMolesMap.Clear();
             m_radarMolesMap = tmpRadarMolesMap;
 
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
             if (mapInfo == null)
             {
                 return;
@@ -283,7 +283,7 @@ namespace Game.UI
                             {
                                 // On map types 0 and 1 every such player gets the same sprite,
                                 // whatever TeamService.b returns.
-                                if(mapInfo.c()==0||mapInfo.c()==1)
+                                if(mapInfo.GetMapType()==0||mapInfo.GetMapType()==1)
                                 {
                                     item.Sprites[0].SetSprite(StringTable.aaX());
                                 }

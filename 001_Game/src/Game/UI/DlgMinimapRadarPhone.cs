@@ -83,30 +83,30 @@ namespace Game.UI
         protected override void RefreshMapInfo()
         {
             // A map id with no MapInfo leaves the name and radar texture unchanged.
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.Instance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 // Map types 0, 1 and 2 get their own name prefix; any other type shows the bare
                 // name.
-                switch (mapInfo.c())
+                switch (mapInfo.GetMapType())
                 {
                     case 0:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix0() + mapInfo.a());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix0() + mapInfo.GetMapName());
                         break;
 
                     case 1:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix1() + mapInfo.a());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix1() + mapInfo.GetMapName());
                         break;
 
                     case 2:
-                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix2() + mapInfo.a());
+                        base.GetBehaviour().m_Label_MapName.SetText(StringTable.GetMapTypePrefix2() + mapInfo.GetMapName());
                         break;
 
                     default:
-                        base.GetBehaviour().m_Label_MapName.SetText(mapInfo.a());
+                        base.GetBehaviour().m_Label_MapName.SetText(mapInfo.GetMapName());
                         break;
                 }
-                base.GetBehaviour().m_Texture_Radarmap.SetTexture(mapInfo.K());
+                base.GetBehaviour().m_Texture_Radarmap.SetTexture(mapInfo.GetRadarTexture());
             }
         }
 
@@ -228,7 +228,7 @@ namespace Game.UI
             }
             this.playerItems.Clear();
             this.playerItems = dictionary;
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.Instance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
                 foreach (KeyValuePair<uint, LocalPlayer> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())
@@ -254,7 +254,7 @@ namespace Game.UI
                             {
                                 // On map types 0 and 1 every shown player gets the teammate
                                 // marker.
-                                if ((mapInfo.c() == 0) || (mapInfo.c() == 1))
+                                if ((mapInfo.GetMapType() == 0) || (mapInfo.GetMapType() == 1))
                                 {
                                     item.Sprites[0].SetSprite(StringTable.GetTeammateMarkerSprite());
                                 }

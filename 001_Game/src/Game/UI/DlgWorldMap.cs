@@ -134,20 +134,20 @@ namespace Game.UI
                 }
             }
             //向列表插入数据
-            WorldMapRegistry.a ().B ().Sort (CompareByOrder);
+            WorldMapRegistry.Instance ().GetEntries ().Sort (CompareByOrder);
             base.c ().m_List_Map.Clear ();
             base.c ().m_List_Ectype.Clear ();
-            foreach (var map in WorldMapRegistry.a ().B ()) {
+            foreach (var map in WorldMapRegistry.Instance ().GetEntries ()) {
                 // Only maps whose minimum level the player has reached are listed. Dungeons are
                 // also capped by a maximum level.
-                if (((LocalPlayer) Flags.GameContext.i ()).H () >= map.D ()) {
+                if (((LocalPlayer) Flags.GameContext.i ()).H () >= map.GetMinLevel ()) {
                     IXUIListItem uilistItem = null;
-                    if (1 == map.B ()) {
+                    if (1 == map.GetPageType ()) {
                         uilistItem = base.c ().m_List_Map.AddListItem ();
                     }
-                    else if (2 == map.B () && ((LocalPlayer) Flags.GameContext.i ()).H () <= map.d ()) {
+                    else if (2 == map.GetPageType () && ((LocalPlayer) Flags.GameContext.i ()).H () <= map.GetMaxLevel ()) {
                         uilistItem = base.c ().m_List_Ectype.AddListItem ();
-                        uilistItem.SetText (StringTable.afh (), map.J ());
+                        uilistItem.SetText (StringTable.afh (), map.GetDifficultyText ());
                         var lastTimes = StringTable.ResourceString8 ();
                         // When a nonzero level limit is set and the player is above it, a fixed
                         // localized text replaces the run counter.
@@ -155,7 +155,7 @@ namespace Game.UI
                             lastTimes = TextLocalizer.A ().A (StringTable.afI ());
                         }
                         else {
-                            var activityData = EctypeRegistry.a ().O (map.i ());
+                            var activityData = EctypeRegistry.a ().O (map.GetDungeonId ());
                             if (activityData != null) {
                                 CostRecord count = null;
                                 ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.A (), out count);
@@ -187,22 +187,22 @@ namespace Game.UI
                         // even when no activity data exists.
                         uilistItem.SetText (StringTable.uQ (),
                             lastTimes);
-                        uilistItem.UId = (uint) map.i ();
+                        uilistItem.UId = (uint) map.GetDungeonId ();
                         uilistItem.Data = map;
                     }
 
 
                     if (uilistItem != null) {
-                        uilistItem.SetText (StringTable.Vj (), map.a ());
-                        uilistItem.Id = map.A ();
+                        uilistItem.SetText (StringTable.Vj (), map.GetMapName ());
+                        uilistItem.Id = map.GetMapId ();
                         IXUIObject iconObject = uilistItem.GetUIObject (StringTable.afi ());
                         if (iconObject != null) {
-                            iconObject.SetVisible (map.b ());
+                            iconObject.SetVisible (map.IsCity ());
                         }
 
                         IXUIObject ectypeIconObject = uilistItem.GetUIObject (StringTable.afJ ());
                         if (ectypeIconObject != null) {
-                            ectypeIconObject.SetVisible (map.C ());
+                            ectypeIconObject.SetVisible (map.IsDungeonPage ());
                         }
                     }
                 }
@@ -222,12 +222,12 @@ namespace Game.UI
             // replays the click. The click then sets a target and starts moving, which leads to a
             // transport request on arrival.
             if (selectedMapId != 0) {
-                var data = WorldMapRegistry.a ().A ((int) selectedMapId);
+                var data = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
                 if (data != null) {
                     var item = base.c ().m_List_World.GetItemById ((uint) data.c ());
                     base.c ().m_Group_Player.gameObject.transform.localPosition =
                         base.c ().transform.InverseTransformPoint (item.gameObject.transform.position);
-                    if (data.B () == 1) {
+                    if (data.GetPageType () == 1) {
                         base.c ().m_Group_Title.SetSelectedIndex (0);
                         base.c ().m_List_Map.SetVisible (true);
                         base.c ().m_List_Ectype.SetVisible (false);
@@ -238,7 +238,7 @@ namespace Game.UI
                             OnMapItemClicked (selecedItem);
                         }
                     }
-                    else if (data.B () == 2) {
+                    else if (data.GetPageType () == 2) {
                         base.c ().m_Group_Title.SetSelectedIndex (1);
                         base.c ().m_List_Map.SetVisible (false);
                         base.c ().m_List_Ectype.SetVisible (true);
@@ -371,10 +371,10 @@ namespace Game.UI
         public void OpenAtCurrentLocation ()
         {
             var curMap = SceneManager.Instance.MapId;
-            MapInfo data = MapInfoManager.a ().A (curMap);
+            MapInfo data = MapInfoManager.Instance ().GetMapInfo (curMap);
             // Opens on the world map entry that the current map belongs to (the map is SceneManager's,
             // where it is set).
-            OpenToWorldPoint ((uint) data.O ());
+            OpenToWorldPoint ((uint) data.GetWorldMapPoint ());
         }
 
         public void OpenForCall ()
@@ -551,14 +551,14 @@ namespace Game.UI
             // map.
             selectedMapId = (uint) item.Id;
             //设置地图信息
-            var data = WorldMapRegistry.a ().A ((int) selectedMapId);
+            var data = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
             if (data == null) {
                 return false;
             }
 
-            base.c ().m_Label_Name.SetText (data.a ());
-            base.c ().m_Label_Lv.SetText (data.D ().ToString ());
-            base.c ().m_Label_Des.SetText (data.h ());
+            base.c ().m_Label_Name.SetText (data.GetMapName ());
+            base.c ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
+            base.c ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
             var nextMapID = data.c ();
             var nextMapItem = base.c ().m_List_World.GetItemById ((uint) nextMapID);
@@ -582,14 +582,14 @@ namespace Game.UI
 
             selectedMapId = (uint) item.Id;
             //设置地图信息
-            var data = WorldMapRegistry.a ().A ((int) selectedMapId);
+            var data = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
             if (data == null) {
                 return false;
             }
 
-            base.c ().m_Label_Name.SetText (data.a ());
-            base.c ().m_Label_Lv.SetText (data.D ().ToString ());
-            base.c ().m_Label_Des.SetText (data.h ());
+            base.c ().m_Label_Name.SetText (data.GetMapName ());
+            base.c ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
+            base.c ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
             var nextMapID = data.c ();
             var nextMapItem = base.c ().m_List_World.GetItemById ((uint) nextMapID);
@@ -695,15 +695,15 @@ namespace Game.UI
                     NetworkManager.a ().A ().A (req);
                 }
 
-                var mapData = WorldMapRegistry.a ().A ((int) selectedMapId);
+                var mapData = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
                 if (mapData != null) {
                     var enterMode = modeOptions [selectedModeIndex].Number () - 1;
                     // Indexes the map's entry list with the table position of the chosen mode,
                     // which stays correct when earlier modes were filtered out in _SetMapMode.
-                    if (selectedModeIndex >= 0 && enterMode < mapData.I ().Length) {
-                        var enterMap = MapInfoManager.a ().A (mapData.I () [enterMode]);
+                    if (selectedModeIndex >= 0 && enterMode < mapData.GetEnterMapIds ().Length) {
+                        var enterMap = MapInfoManager.Instance ().GetMapInfo (mapData.GetEnterMapIds () [enterMode]);
                         if (enterMap != null) {
-                            Flags.GameContext.i ().NavigateToPoint (enterMap.A (), enterMap.P (), enterMap.p ());
+                            Flags.GameContext.i ().NavigateToPoint (enterMap.GetMapId (), enterMap.GetWorldFlyInX (), enterMap.GetWorldFlyInY ());
                             SetVisible (false);
                         }
                     }
@@ -745,39 +745,39 @@ namespace Game.UI
                 return;
             }
 
-            var mapData = WorldMapRegistry.a ().A ((int) mapId);
+            var mapData = WorldMapRegistry.Instance ().GetEntry ((int) mapId);
             if (mapData == null) {
                 return;
             }
 
             modeOptions.Clear ();
-            for (int i = 0; i < mapData.E ().Count; i++) {
+            for (int i = 0; i < mapData.GetEnterNames ().Count; i++) {
                 // An empty mode name marks an unused slot. Its index is still counted, so mode
                 // numbers stay tied to table positions.
-                if (mapData.E () [i].Length == 0) {
+                if (mapData.GetEnterNames () [i].Length == 0) {
                     continue;
                 }
 
                 bool avaliable = true;
                 try {
-                    if (mapData.G () [i].Length > 0) {
+                    if (mapData.GetOpenTimes () [i].Length > 0) {
                         // Start and end times are parsed with the local culture and compared with
                         // local time. A parse error is logged and the mode is still treated as
                         // available.
-                        DateTime timeBefore = DateTime.Parse (mapData.G () [i]);
+                        DateTime timeBefore = DateTime.Parse (mapData.GetOpenTimes () [i]);
                         if (DateTime.Now < timeBefore) {
                             avaliable = false;
                         }
                     }
 
-                    if (mapData.g () [i].Length > 0) {
-                        DateTime timeAfter = DateTime.Parse (mapData.g () [i]);
+                    if (mapData.GetCloseTimes () [i].Length > 0) {
+                        DateTime timeAfter = DateTime.Parse (mapData.GetCloseTimes () [i]);
                         if (DateTime.Now > timeAfter) {
                             avaliable = false;
                         }
                     }
 
-                    if (((LocalPlayer) Flags.GameContext.i ()).H () < mapData.e () [i]) {
+                    if (((LocalPlayer) Flags.GameContext.i ()).H () < mapData.GetEnterLevels () [i]) {
                         avaliable = false;
                     }
                 }
@@ -790,7 +790,7 @@ namespace Game.UI
                 if (avaliable) {
                     // The mode number is the table position plus one, and is the value sent to the
                     // server.
-                    ItemOption option = new ItemOption (i + 1, mapData.E () [i], mapData.H () [i], mapData.e () [i]);
+                    ItemOption option = new ItemOption (i + 1, mapData.GetEnterNames () [i], mapData.GetEnterIcons () [i], mapData.GetEnterLevels () [i]);
                     modeOptions.Add (option);
                 }
             }
@@ -803,12 +803,12 @@ namespace Game.UI
 
                 IXUIList modeList = null;
                 //模式List加载数据
-                if (mapData.B () == 1)
+                if (mapData.GetPageType () == 1)
                 //世界地图
                 {
                     modeList = base.c ().m_List_MapMode;
                 }
-                else if (mapData.B () == 2)
+                else if (mapData.GetPageType () == 2)
                 //副本
                 {
                     modeList = base.c ().m_List_Page;
@@ -878,10 +878,10 @@ namespace Game.UI
                 return;
             }
 
-            MapInfo sourceMap = MapInfoManager.a ().A ((int) sourceMapId);
+            MapInfo sourceMap = MapInfoManager.Instance ().GetMapInfo ((int) sourceMapId);
             // A missing MapInfo lookup leaves its world item null.
             IXUIListItem sourceItem = sourceMap != null ? base.c ().m_List_World.GetItemById ((uint) (sourceMap.dby ())) : null;
-            MapInfo destinationMap = MapInfoManager.a ().A ((int) destinationMapId);
+            MapInfo destinationMap = MapInfoManager.Instance ().GetMapInfo ((int) destinationMapId);
             IXUIListItem destinationItem = destinationMap != null ?
                 base.c ().m_List_World.GetItemById ((uint) (destinationMap.dby ())) : null;
             if (sourceItem != null && destinationItem != null) {
@@ -892,22 +892,22 @@ namespace Game.UI
 
             //为目的地选择正确的选项卡
             if (destinationMap != null) {
-                WorldMapEntry data = WorldMapRegistry.a ().A (destinationMap.O ());
+                WorldMapEntry data = WorldMapRegistry.Instance ().GetEntry (destinationMap.GetWorldMapPoint ());
                 if (data != null) {
-                    if (data.B () == 1) {
+                    if (data.GetPageType () == 1) {
                         base.c ().m_Group_Title.SetSelectedIndex (0);
                         base.c ().m_List_Map.SetVisible (true);
                         base.c ().m_List_Ectype.SetVisible (false);
-                        var item = base.c ().m_List_Map.GetItemById ((uint) data.A ());
+                        var item = base.c ().m_List_Map.GetItemById ((uint) data.GetMapId ());
                         if (item != null) {
                             base.c ().m_List_Map.SetSelectedIndex (item.Index);
                         }
                     }
-                    else if (data.B () == 2) {
+                    else if (data.GetPageType () == 2) {
                         base.c ().m_Group_Title.SetSelectedIndex (1);
                         base.c ().m_List_Map.SetVisible (false);
                         base.c ().m_List_Ectype.SetVisible (true);
-                        var item = base.c ().m_List_Ectype.GetItemById ((uint) (data.A ()));
+                        var item = base.c ().m_List_Ectype.GetItemById ((uint) (data.GetMapId ()));
                         if (item != null) {
                             base.c ().m_List_Ectype.SetSelectedIndex (item.Index);
                         }
@@ -929,11 +929,11 @@ namespace Game.UI
             }
 
             int ret = 0;
-            // Descending by A(), so higher values appear first in the lists.
-            if (x.A () < y.A ()) {
+            // Descending by GetMapId(), so higher values appear first in the lists.
+            if (x.GetMapId () < y.GetMapId ()) {
                 ret = 1;
             }
-            else if (x.A () > y.A ()) {
+            else if (x.GetMapId () > y.GetMapId ()) {
                 ret = -1;
             }
 

@@ -754,14 +754,14 @@ namespace Game.UI.Hide
         private bool OnClick_Button_MapPos(Game.UI.UICommon.IXUIButton btn)
         {
             // If the current map has no info, no position link is inserted.
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
             if (mapInfo == null)
             {
                 return true;
             }
             LocalPlayer player = (LocalPlayer)global::Flags.GameContext.i();
             // The link carries the map value and the player's x and z. Height is not included.
-            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(mapInfo.a(), player.L().x, player.L().z);
+            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(mapInfo.GetMapName(), player.L().x, player.L().z);
             SetMessage(s);
             return true;
         }

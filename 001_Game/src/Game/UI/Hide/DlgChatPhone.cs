@@ -573,12 +573,12 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnCoordinate_Click(IXUIButton button)
         {
-            MapInfo mapInfo = MapInfoManager.a().A(global::Session.GameContext.GetInstance().GetMapId());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.GetInstance().GetMapId());
             if (mapInfo == null)
             {
                 return true;
             }
-            string coordinate = ServiceLocator<LinkFormatter>.GetInstance().GetCoordinate(mapInfo.a(), ((LocalPlayer)GameContext.GetPlayer()).GetPosition().x, ((LocalPlayer)GameContext.GetPlayer()).GetPosition().z);
+            string coordinate = ServiceLocator<LinkFormatter>.GetInstance().GetCoordinate(mapInfo.GetMapName(), ((LocalPlayer)GameContext.GetPlayer()).GetPosition().x, ((LocalPlayer)GameContext.GetPlayer()).GetPosition().z);
             this.SetMessage(coordinate);
             return true;
         }
