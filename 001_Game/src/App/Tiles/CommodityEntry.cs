@@ -18,22 +18,22 @@ namespace App.Tiles
 		public CommodityInfo Info { get { return info; } }
 
 		// Commodity id.
-		public uint eyf { get { return info.m_dwID; } }
+		public uint Id { get { return info.m_dwID; } }
 
 		// Item the commodity sells.
-		public uint b { get { return info.m_dwItemId; } }
+		public uint ItemId { get { return info.m_dwItemId; } }
 
 		// Base price.
-		public uint eyi { get { return info.m_dwPrice; } }
+		public uint Price { get { return info.m_dwPrice; } }
 
 		// Discount percent of the base price.
-		public uint eyj { get { return info.m_dwRebate; } }
+		public uint Rebate { get { return info.m_dwRebate; } }
 
 		// Paid in bound gold.
-		public bool eym { get { return info.m_btBindGold == 1; } }
+		public bool IsBindGold { get { return info.m_btBindGold == 1; } }
 
 		// Tab mask: one bit per goods type (DlgShop.enumCommodityType).
-		public int eyg { get { return info.m_dwGoodsType < 31u ? 1 << (int)info.m_dwGoodsType : 0; } }
+		public int TabMask { get { return info.m_dwGoodsType < 31u ? 1 << (int)info.m_dwGoodsType : 0; } }
 
 		// The limit in force, in DlgTopUp's order: once in a lifetime, per day, per week.
 		public uint C
@@ -62,6 +62,6 @@ namespace App.Tiles
 		}
 
 		// Commodity note: CommodityInfo carries none.
-		public string eyn { get { return string.Empty; } }
+		public string Note { get { return string.Empty; } }
 	}
 }

@@ -10,7 +10,7 @@ namespace App.Tiles
 	{
 		private static readonly ShopManager instance = new ShopManager();
 
-		public static ShopManager c() { return instance; }
+		public static ShopManager Instance() { return instance; }
 
 		private List<CommodityInfo> Source()
 		{
@@ -23,21 +23,21 @@ namespace App.Tiles
 		}
 
 		// The commodity with this id, or null.
-		public CommodityEntry A(uint commodityId)
+		public CommodityEntry GetCommodity(uint commodityId)
 		{
 			CommodityInfo info = Source().Find(x => x.m_dwID == commodityId);
 			return info == null ? null : new CommodityEntry(info);
 		}
 
-		// The commodities of a tab (a bit of CommodityEntry.eyg). The sub-tab index has no field in
+		// The commodities of a tab (a bit of CommodityEntry.TabMask). The sub-tab index has no field in
 		// CommodityInfo to match, so it does not narrow the list.
-		public List<CommodityEntry> A(int typeMask, int subType)
+		public List<CommodityEntry> GetCommodities(int typeMask, int subType)
 		{
 			List<CommodityEntry> result = new List<CommodityEntry>();
 			foreach (CommodityInfo info in Source())
 			{
 				CommodityEntry entry = new CommodityEntry(info);
-				if ((entry.eyg & typeMask) != 0)
+				if ((entry.TabMask & typeMask) != 0)
 				{
 					result.Add(entry);
 				}
@@ -46,7 +46,7 @@ namespace App.Tiles
 		}
 
 		// Hot commodities (brand 2, as DlgTopUp marks them).
-		public List<CommodityEntry> C()
+		public List<CommodityEntry> GetHotCommodities()
 		{
 			List<CommodityEntry> result = new List<CommodityEntry>();
 			foreach (CommodityInfo info in Source())

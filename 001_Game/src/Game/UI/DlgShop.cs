@@ -211,13 +211,13 @@ namespace Game.UI
 			}
 			else
 			{
-				CommodityEntry commodity = ShopManager.c().A((uint)this.m_previewCommodityId);
+				CommodityEntry commodity = ShopManager.Instance().GetCommodity((uint)this.m_previewCommodityId);
 				bool hasCommodity = commodity != null;
 				if (hasCommodity)
 				{
 					// The preview model already exists, so this only applies the chosen commodity
 					// to it. Nothing changes if the commodity id no longer resolves.
-					this.m_previewModel.A(11, (int)commodity.b);
+					this.m_previewModel.A(11, (int)commodity.ItemId);
 					this.m_previewModel.G(true);
 				}
 			}
@@ -254,7 +254,7 @@ namespace Game.UI
 		}
 		private void RefreshHotList()
 		{
-			this.m_hotList = ShopManager.c().C();
+			this.m_hotList = ShopManager.Instance().GetHotCommodities();
 			// Hot commodities flow across all hot groups in order, with commodityIndex carried
 			// between groups. Leftover slots are hidden.
 			int commodityIndex = 0;
@@ -278,11 +278,11 @@ namespace Game.UI
 						{
 							CommodityEntry commodity = this.m_hotList[commodityIndex];
 							commodityIndex++;
-							ItemData itemData = ItemManager.A().A(commodity.b);
+							ItemData itemData = ItemManager.A().A(commodity.ItemId);
 							bool hasItemData = itemData != null;
 							if (hasItemData)
 							{
-								item.Id = (int)commodity.eyf;
+								item.Id = (int)commodity.Id;
 								item.SetIconTexture(itemData.a().d());
 								item.SetQuality(itemData.a().cmc());
 								bool hasButton = 0 < item.Buttons.Count;
@@ -295,12 +295,12 @@ namespace Game.UI
 								// division truncates. A base of 199 at 85 gives 199 * 85 / 100 =
 								// 169. The multiplication is done in uint before dividing, so it
 								// runs in 32-bit unsigned arithmetic.
-								uint price = commodity.eyi * (uint)commodity.eyj / 100u;
+								uint price = commodity.Price * (uint)commodity.Rebate / 100u;
 								IXUIGroup discountGroup = item.GetUIObject(StringTable.aEU()) as IXUIGroup;
 								bool hasDiscountGroup = discountGroup != null;
 								if (hasDiscountGroup)
 								{
-									bool discounted = commodity.eyj < 100;
+									bool discounted = commodity.Rebate < 100;
 									if (discounted)
 									{
 										discountGroup.SetVisible(true);
@@ -360,7 +360,7 @@ namespace Game.UI
 								bool hasCurrencyPicture = currencyPicture != null;
 								if (hasCurrencyPicture)
 								{
-									bool altCurrency = commodity.eym;
+									bool altCurrency = commodity.IsBindGold;
 									if (altCurrency)
 									{
 										currencyPicture.SetTexture(StringTable.ResourceString206());
@@ -386,7 +386,7 @@ namespace Game.UI
 		}
 		private void RefreshItemList()
 		{
-			this.m_commodityList = ShopManager.c().A(1 << this.m_selectedType, this.m_selectedSubType);
+			this.m_commodityList = ShopManager.Instance().GetCommodities(1 << this.m_selectedType, this.m_selectedSubType);
 			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial;
 			bool isNormal = this.m_selectedType != 0;
 			if (isNormal)
@@ -415,7 +415,7 @@ namespace Game.UI
 					// This increment has no effect, because index is recomputed at the top of each
 					// iteration.
 					index++;
-					ItemData itemData = ItemManager.A().A(commodity.b);
+					ItemData itemData = ItemManager.A().A(commodity.ItemId);
 					bool noItemData = itemData == null;
 					if (noItemData)
 					{
@@ -425,7 +425,7 @@ namespace Game.UI
 					}
 					else
 					{
-						item.Id = (int)commodity.eyf;
+						item.Id = (int)commodity.Id;
 						item.SetIconTexture(itemData.a().d());
 						item.SetQuality(itemData.a().cmc());
 						bool hasButton = 0 < item.Buttons.Count;
@@ -437,12 +437,12 @@ namespace Game.UI
 						// The discounted price here only feeds the discount label. The main price
 						// label below shows the undiscounted base, unlike the hot list, which
 						// shows the discounted price in both labels.
-						uint price = commodity.eyi * (uint)commodity.eyj / 100u;
+						uint price = commodity.Price * (uint)commodity.Rebate / 100u;
 						IXUIGroup discountGroup = item.GetUIObject(StringTable.aEU()) as IXUIGroup;
 						bool hasDiscountGroup = discountGroup != null;
 						if (hasDiscountGroup)
 						{
-							bool discounted = commodity.eyj < 100;
+							bool discounted = commodity.Rebate < 100;
 							if (discounted)
 							{
 								discountGroup.SetVisible(true);
@@ -462,7 +462,7 @@ namespace Game.UI
 						bool hasPriceLabel = priceLabel != null;
 						if (hasPriceLabel)
 						{
-							priceLabel.SetText(commodity.eyi.ToString());
+							priceLabel.SetText(commodity.Price.ToString());
 						}
 						IXUILabel nameLabel = item.GetUIObject(StringTable.un()) as IXUILabel;
 						bool hasNameLabel = nameLabel != null;
@@ -500,7 +500,7 @@ namespace Game.UI
 						bool hasCurrencyPicture = currencyPicture != null;
 						if (hasCurrencyPicture)
 						{
-							bool altCurrency = commodity.eym;
+							bool altCurrency = commodity.IsBindGold;
 							if (altCurrency)
 							{
 								currencyPicture.SetTexture(StringTable.ResourceString206());
@@ -516,7 +516,7 @@ namespace Game.UI
 						bool hasNoteLabel = noteLabel != null;
 						if (hasNoteLabel)
 						{
-							noteLabel.SetText(commodity.eyn);
+							noteLabel.SetText(commodity.Note);
 						}
 						item.DataType = 1;
 						item.Data = itemData;
@@ -564,7 +564,7 @@ namespace Game.UI
 			}
 			// The category is passed as a bit mask, one bit per enumCommodityType value. Type 3
 			// becomes 1 << 3 = 8.
-			this.m_commodityList = ShopManager.c().A(1 << this.m_selectedType, this.m_selectedSubType);
+			this.m_commodityList = ShopManager.Instance().GetCommodities(1 << this.m_selectedType, this.m_selectedSubType);
 			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial;
 			bool isNormal = this.m_selectedType != 0;
 			if (isNormal)
@@ -696,7 +696,7 @@ namespace Game.UI
 			}
 			else
 			{
-				CommodityEntry commodity = ShopManager.c().A((uint)item.Id);
+				CommodityEntry commodity = ShopManager.Instance().GetCommodity((uint)item.Id);
 				bool noCommodity = commodity == null;
 				if (noCommodity)
 				{
@@ -710,7 +710,7 @@ namespace Game.UI
 					buttons.Add(buyEntry);
 					// Bit 32 of the commodity flags allows the preview button. Buy is always
 					// offered first.
-					bool canPreview = 0 < (commodity.eyg & 32);
+					bool canPreview = 0 < (commodity.TabMask & 32);
 					if (canPreview)
 					{
 						TipEntry previewEntry = new TipEntry();
