@@ -14,7 +14,7 @@ namespace App.Tiles
 
 		public uint UID { get { return Source.m_dwAuctionID; } }
 		// Units on sale (one unit is UnitScale of the currency): the preset amount of its slot, Auction.m_MoneyArray[slot - 1].
-		public uint eng
+		public uint Units
 		{
 			get
 			{
@@ -24,8 +24,8 @@ namespace App.Tiles
 			}
 		}
 		// Price of one unit; the listing's whole price is m_dwPrice.
-		public uint B { get { return eng == 0 ? Source.m_dwPrice : Source.m_dwPrice / eng; } }
+		public uint UnitPrice { get { return Units == 0 ? Source.m_dwPrice : Source.m_dwPrice / Units; } }
 		// Seconds left until the listing ends.
-		public uint enf { get { return Source.m_dwLeftTime; } }
+		public uint LeftSeconds { get { return Source.m_dwLeftTime; } }
 	}
 }

@@ -75,7 +75,7 @@ namespace App.Tiles
 		}
 
 		// Listings of the currency auction.
-		public List<AuctionListing> C()
+		public List<AuctionListing> getMoneyAuctions()
 		{
 			List<AuctionMoneyData> rows = Auction.Instance.m_AuctionMoneyList;
 			if (moneySource != rows || moneyAuctions.Count != rows.Count)
@@ -91,7 +91,7 @@ namespace App.Tiles
 		}
 
 		// The player's own currency sales.
-		public List<AuctionListing> duk()
+		public List<AuctionListing> getMoneySells()
 		{
 			RefreshMyLists();
 			return moneySells;
@@ -145,19 +145,19 @@ namespace App.Tiles
 		}
 
 		// Asks the currency listings.
-		public void d()
+		public void SendMoneyListRequest()
 		{
 			Auction.Instance.SendMsgReqMoneyList(Auction.m_MoneyMainType, 0);
 		}
 
 		// Asks the player's own sales.
-		public void E()
+		public void SendMyAuctionListRequest()
 		{
 			Auction.Instance.SendMsgReqMyAuctionList();
 		}
 
 		// Withdraws one of the player's own sales.
-		public void B(uint auctionId)
+		public void SendWithdrawSale(uint auctionId)
 		{
 			foreach (object row in Auction.Instance.m_MyAuctionList)
 			{
@@ -288,13 +288,13 @@ namespace App.Tiles
 				switch (field)
 				{
 					case SortField.d:
-						return Order(increasing, x.B, y.B);
+						return Order(increasing, x.UnitPrice, y.UnitPrice);
 					case SortField.e:
-						return Order(increasing, x.eng, y.eng);
+						return Order(increasing, x.Units, y.Units);
 					case SortField.E:
-						return Order(increasing, x.enf, y.enf);
+						return Order(increasing, x.LeftSeconds, y.LeftSeconds);
 					case SortField.F:
-						return Order(increasing, (long)x.B * x.eng, (long)y.B * y.eng);
+						return Order(increasing, (long)x.UnitPrice * x.Units, (long)y.UnitPrice * y.Units);
 				}
 				return 0;
 			}

@@ -33,7 +33,7 @@ namespace App.Tiles
 			endTime = (long)(now - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds + source.m_dwLeftTime;
 		}
 
-		public uint emk { get { return Source.m_dwAuctionID; } }
+		public uint UID { get { return Source.m_dwAuctionID; } }
 		public ItemInfo eml { get { return itemInfo; } }
 		public uint price { get { return Source.m_dwPrice; } }
 		public int moneyType { get { return 0; } }

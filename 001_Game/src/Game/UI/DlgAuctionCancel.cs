@@ -95,7 +95,7 @@ namespace Game.UI
             {
                 return false;
             }
-            AuctionManager.A().B(m_consignInfo.emk);
+            AuctionManager.A().SendWithdrawSale(m_consignInfo.UID);
             SetVisible(false);
             return true;
         }

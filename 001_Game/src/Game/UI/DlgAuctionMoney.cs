@@ -63,7 +63,7 @@ namespace Game.UI
             c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
             iCurPage = 0;
             Reset();
-            AuctionManager.A().d();
+            AuctionManager.A().SendMoneyListRequest();
         }
 
         public void RefreshBuyList()
@@ -91,12 +91,12 @@ namespace Game.UI
                 {
                     data.Data = info;
                     // The first column shows the total, which is unit value times amount. For
-                    // example, B = 3 and eng = 200 gives 600. Both factors are multiplied
+                    // example, UnitPrice = 3 and Units = 200 gives 600. Both factors are multiplied
                     // directly, so large values can overflow the integer type.
-                    data.SetText(StringTable.Wg(), (info.B * info.eng).ToString());
-                    data.SetText(StringTable.WP(), info.eng.ToString());
+                    data.SetText(StringTable.Wg(), (info.UnitPrice * info.Units).ToString());
+                    data.SetText(StringTable.WP(), info.Units.ToString());
                     data.SetText(StringTable.Wp(), StringTable.GF());
-                    data.SetText(StringTable.WQ(), info.B.ToString());
+                    data.SetText(StringTable.WQ(), info.UnitPrice.ToString());
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace Game.UI
             }
             // The manager returns null for the player's own listings until they have been loaded,
             // and in that case the sell list is left as it was.
-            if (null == AuctionManager.A().duk())
+            if (null == AuctionManager.A().getMoneySells())
             {
                 return;
             }
@@ -122,23 +122,23 @@ namespace Game.UI
             {
                 maxCount = 5;
             }
-            c().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.A().duk().Count, maxCount));
+            c().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.A().getMoneySells().Count, maxCount));
             c().m_List_Sell.Clear();
-            foreach (var info in AuctionManager.A().duk())
+            foreach (var info in AuctionManager.A().getMoneySells())
             {
                 var data = c().m_List_Sell.AddListItem();
                 if (null != data)
                 {
                     data.Data = info;
-                    data.SetText(StringTable.Wg(), (info.B * info.eng).ToString());
-                    // The fee column is shown as amount times 10. For example, eng = 50 shows 500.
-                    data.SetText(StringTable.Wq(), (info.eng * 10).ToString());
+                    data.SetText(StringTable.Wg(), (info.UnitPrice * info.Units).ToString());
+                    // The fee column is shown as amount times 10. For example, Units = 50 shows 500.
+                    data.SetText(StringTable.Wq(), (info.Units * 10).ToString());
                     {
                         System.DateTime now = ServerClock.A().a();
-                        // Remaining time is taken from enf, read as seconds. Only the Hours,
+                        // Remaining time is taken from LeftSeconds, read as seconds. Only the Hours,
                         // Minutes and Seconds parts are printed, so whole days are not shown: a
                         // span of 26 hours displays as 2 hours.
-                        System.TimeSpan span = now.AddSeconds(info.enf).ToLocalTime() - ServerClock.A().a();
+                        System.TimeSpan span = now.AddSeconds(info.LeftSeconds).ToLocalTime() - ServerClock.A().a();
                         string strTime = string.Format(StringTable.uw(), span.Hours, span.Minutes, span.Seconds);
                         data.SetText(StringTable.uO(), strTime);              
                     } 
@@ -213,7 +213,7 @@ namespace Game.UI
                 // Switching to the sell tab requests the player's own listings, and
                 // RefreshSellList fills them in when the reply arrives. It does not draw them
                 // here.
-                AuctionManager.A().E();
+                AuctionManager.A().SendMyAuctionListRequest();
             }
             return true;
         }
@@ -225,7 +225,7 @@ namespace Game.UI
         {
             if (((global::Flags.Player)GameContext.i()).E())
             {
-                if (AuctionManager.A().duk().Count >= 10)
+                if (AuctionManager.A().getMoneySells().Count >= 10)
                 {
                     DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.WM()));
                     return false;
@@ -233,7 +233,7 @@ namespace Game.UI
             }
             else
             {
-                if (AuctionManager.A().duk().Count >= 5)
+                if (AuctionManager.A().getMoneySells().Count >= 5)
                 {
                     DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.WM()));
                     return false;
@@ -271,7 +271,7 @@ namespace Game.UI
         {
             // Sorting an empty list is skipped, so the arrow icons do not flip when there is
             // nothing to sort.
-            if (AuctionManager.A().C().Count > 0)
+            if (AuctionManager.A().getMoneyAuctions().Count > 0)
             {
                 // Each click toggles the direction. When the direction is descending, the up arrow
                 // is shown.
@@ -289,14 +289,14 @@ namespace Game.UI
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isIdSortDown, AuctionManager.SortField.d);
                 // This sorts the manager's shared buy list in place, so the order remains for
                 // later pages and refreshes until new data replaces the list.
-                AuctionManager.A().C().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
         }
         private bool OnTimeSort(IXUICheckBox box)
         {
-            if (AuctionManager.A().C().Count > 0)
+            if (AuctionManager.A().getMoneyAuctions().Count > 0)
             {
                 isTimeSortDown = !isTimeSortDown;
                 if (isTimeSortDown)
@@ -310,7 +310,7 @@ namespace Game.UI
                     c().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTimeSortDown, AuctionManager.SortField.E);
-                AuctionManager.A().C().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
@@ -318,7 +318,7 @@ namespace Game.UI
         
         private bool OnFreeSort(IXUICheckBox box)
         {
-            if (AuctionManager.A().C().Count > 0)
+            if (AuctionManager.A().getMoneyAuctions().Count > 0)
             {
                 isFreeSortDown = !isFreeSortDown;
                 if (isFreeSortDown)
@@ -332,7 +332,7 @@ namespace Game.UI
                     c().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isFreeSortDown, AuctionManager.SortField.F);
-                AuctionManager.A().C().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
@@ -343,7 +343,7 @@ namespace Game.UI
         /// </summary>
         private bool OnTitle1Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().duk().Count > 0)
+            if (AuctionManager.A().getMoneySells().Count > 0)
             {
                 isTitle1SortDown = !isTitle1SortDown;
                 if (isTitle1SortDown)
@@ -357,14 +357,14 @@ namespace Game.UI
                     c().m_Texture_Title1_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle1SortDown, AuctionManager.SortField.d);
-                AuctionManager.A().duk().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
         }
         private bool OnTitle2Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().duk().Count > 0)
+            if (AuctionManager.A().getMoneySells().Count > 0)
             {
                 isTitle2SortDown = !isTitle2SortDown;
                 if (isTitle2SortDown)
@@ -378,7 +378,7 @@ namespace Game.UI
                     c().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle2SortDown, AuctionManager.SortField.e);
-                AuctionManager.A().duk().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
@@ -386,7 +386,7 @@ namespace Game.UI
 
         private bool OnTitle3Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().duk().Count > 0)
+            if (AuctionManager.A().getMoneySells().Count > 0)
             {
                 isTitle3SortDown = !isTitle3SortDown;
                 if (isTitle2SortDown)
@@ -400,7 +400,7 @@ namespace Game.UI
                     c().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle3SortDown, AuctionManager.SortField.F);
-                AuctionManager.A().duk().Sort(consignInfoComparer);
+                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
@@ -429,13 +429,13 @@ namespace Game.UI
         /// </summary>
         private int getMaxPage()
         {
-            if (null == AuctionManager.A().C())
+            if (null == AuctionManager.A().getMoneyAuctions())
             {
                 return 1;
             }
             else
             {
-                int MaxPage = Mathf.CeilToInt((AuctionManager.A().C().Count * 1.0f) / PageCount);
+                int MaxPage = Mathf.CeilToInt((AuctionManager.A().getMoneyAuctions().Count * 1.0f) / PageCount);
                 return Math.Max(MaxPage, 1);
             }
 
@@ -448,15 +448,15 @@ namespace Game.UI
         private List<AuctionListing> gatCurConsignInfos()
         {
             List<AuctionListing> list = new List<AuctionListing>();
-            if (null != AuctionManager.A().C())
+            if (null != AuctionManager.A().getMoneyAuctions())
             {
                 if (iCurPage < getMaxPage() - 1)
                 {
-                    list = AuctionManager.A().C().GetRange(iCurPage * PageCount, PageCount);
+                    list = AuctionManager.A().getMoneyAuctions().GetRange(iCurPage * PageCount, PageCount);
                 }
                 else if (iCurPage == getMaxPage() - 1)
                 {
-                    list = AuctionManager.A().C().GetRange(iCurPage * PageCount, AuctionManager.A().C().Count - iCurPage * PageCount);
+                    list = AuctionManager.A().getMoneyAuctions().GetRange(iCurPage * PageCount, AuctionManager.A().getMoneyAuctions().Count - iCurPage * PageCount);
                 }
             }
             return list;

@@ -37,7 +37,7 @@ namespace Game.UI
 			{
 				return;
 			}
-			uiBehaviour.m_Label_Number.SetText((m_Listing.eng * AuctionManager.UnitScale).ToString());
+			uiBehaviour.m_Label_Number.SetText((m_Listing.Units * AuctionManager.UnitScale).ToString());
 			uiBehaviour.m_Label_Price.SetText(m_Listing.Source.m_dwPrice.ToString());
 		}
 
