@@ -438,8 +438,8 @@ namespace Flags
 			this.IsManual = false;
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
-			AutoFightManager.a().F();
-			AutoFightManager.a().f();
+			AutoFightManager.a().ResetForChangeMap();
+			AutoFightManager.a().RestartRoleAutoFight();
 			if (this.targetMapId == Session.GameContext.D().imy())
 			{
 				this.targetMapId = 0;
@@ -752,7 +752,7 @@ namespace Flags
 					Monster ak = ActorRegistry.Instance.FindSummonByKind(this.targetId);
 					if (ak != null)
 					{
-						App.Tiles.ItemManager.A().C(ak.f());
+						App.Tiles.ItemManager.A().TalkToNpc(ak.f());
 					}
 				}
 				else if (this.navigationMode == GameContext.NavigationMode.Character)

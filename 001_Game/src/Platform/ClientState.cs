@@ -719,10 +719,10 @@ namespace Platform
         /// </summary>
         public bool IsWithinActivePeriod()
         {
-            // The clock is read by ServerClock.A().a() once for each bound. DateTime comparison
+            // The clock is read by ServerClock.A().GetServerTime() once for each bound. DateTime comparison
             // uses ticks only and ignores Kind, so a local and a UTC value are compared as if in
             // the same zone.
-            if ((ServerClock.A().a() >= this.activeFrom) && (ServerClock.A().a() <= this.activeUntil))
+            if ((ServerClock.A().GetServerTime() >= this.activeFrom) && (ServerClock.A().GetServerTime() <= this.activeUntil))
             {
                 return true;
             }

@@ -12,7 +12,7 @@ namespace App.Tiles
 		public void OpenEventSystem() { Game.Logic.Activity.Instance.OpenActivity(Game.Logic.ActivityType.Default); }
 
 		// The event row's feature (its key CachedString2184): asks for the festival, whose reply shows its window.
-		public void j() { Game.Client.Instance.Network.Send(new client.protocol.PtcC2GReq_FestivalActivityInfo()); }
+		public void SendFestivalInfoRequest() { Game.Client.Instance.Network.Send(new client.protocol.PtcC2GReq_FestivalActivityInfo()); }
 
 		// The demon-fall button (reqQueue on the phone): the protocol has no queue request for it, so neutral: the main activity list.
 		public void OpenDemonFall() { OpenEventSystem(); }

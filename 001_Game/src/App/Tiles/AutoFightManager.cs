@@ -38,10 +38,10 @@ namespace App.Tiles
 				Assistant.m_currentState = Game.Logic.EctypeFightAssistant.FSMState.CheckActionMode;
 			}
 		}
-		// GameContext's arrival after a map change: F continues a running fight from its check step,
-		// f restarts the fight the role had on (as the main Update does after map loading).
-		public void F() { Assistant.ResetForChangeMap(); }
-		public void f()
+		// GameContext's arrival after a map change: ResetForChangeMap continues a running fight from its check step,
+		// RestartRoleAutoFight restarts the fight the role had on (as the main Update does after map loading).
+		public void ResetForChangeMap() { Assistant.ResetForChangeMap(); }
+		public void RestartRoleAutoFight()
 		{
 			if (!Assistant.m_bStart && Assistant.CanRoleAutoFight())
 			{

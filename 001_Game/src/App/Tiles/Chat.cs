@@ -508,7 +508,7 @@ namespace App.Tiles
         }
 
         // The chat dialogs' names for the members above.
-        public static ChatManager B() { return instance; }
+        public static ChatManager Instance() { return instance; }
         public List<ChatMessage> GetMessageList() { return this.GetMessages(); }
         public List<ChatMessage> GetAllChatRecords() { return this.GetMessages(); }
         public List<ChatMessage> A() { return this.GetMessages(); }

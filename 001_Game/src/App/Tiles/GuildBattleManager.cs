@@ -81,9 +81,9 @@ namespace App.Tiles
 		}
 
 		// Invites the named player into the own guild.
-		public void a(string name) { Game.Logic.Guild.Instance.SendMsgClientGuildInvite(name); }
-		public void InviteJoinGuild(string name) { a(name); }
-		public void ExcuteInvitationReq(string name) { a(name); }
+		public void SendGuildInvite(string name) { Game.Logic.Guild.Instance.SendMsgClientGuildInvite(name); }
+		public void InviteJoinGuild(string name) { SendGuildInvite(name); }
+		public void ExcuteInvitationReq(string name) { SendGuildInvite(name); }
 
 		public void ReqSetOffer(uint roleId, byte officeId) { Game.Logic.RoleGuild.Instance.SendReqForGuildAppoint(roleId, officeId, true); }
 

@@ -73,7 +73,7 @@ namespace App.Tiles
 		}
 
 		// Progress of every accepted quest.
-		public List<global::f.ItemData> a()
+		public List<global::f.ItemData> GetAcceptedTaskData()
 		{
 			List<global::f.ItemData> result = new List<global::f.ItemData>();
 			foreach (RedDotNode node in GetTasks(TaskGroup.Main, TaskListType.Accepted))
@@ -94,7 +94,7 @@ namespace App.Tiles
 		}
 
 		// Runs an action on every accepted quest node.
-		public void A(System.Action<RedDotNode> action)
+		public void ForEachAcceptedTask(System.Action<RedDotNode> action)
 		{
 			foreach (RedDotNode node in GetTasks(TaskGroup.Main, TaskListType.Accepted))
 			{
@@ -132,7 +132,7 @@ namespace App.Tiles
 		}
 
 		// The player walked up to an npc (by its unit id): its quest talk opens, else its own words.
-		public void C(uint unitId)
+		public void TalkToNpc(uint unitId)
 		{
 			global::Gameplay.LocalPlayer npc = global::Flags.ActorRegistry.Instance.b(unitId);
 			if (npc == null || RoleTask.Instance.ReqNpc(npc.GetConfigId()))

@@ -14,8 +14,8 @@ namespace App.Tiles
 
 		// The first bag's capacity, taken once from the bag list (PlayerData2).
 		private uint bagCapacity;
-		public uint a() { return bagCapacity; }
-		public void a(uint value) { bagCapacity = value; }
+		public uint GetBagCapacity() { return bagCapacity; }
+		public void SetBagCapacity(uint value) { bagCapacity = value; }
 
 		// The traced task's id, 0 while none is traced.
 		public uint GetInstanceId() { return ItemManager.Instance().TracedTaskId(); }

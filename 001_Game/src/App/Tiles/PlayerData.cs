@@ -68,7 +68,7 @@ namespace App.Tiles
 
 		public void Reload() { Rich.ReqRichManInfo(); }
 		// Opens the board (the activity list's entry): asks for the state and shows it.
-		public void I()
+		public void OpenBoard()
 		{
 			Rich.ReqRichManInfo();
 			Game.UI.DlgRich.singleton.SetVisible(true);

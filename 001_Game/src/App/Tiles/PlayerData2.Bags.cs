@@ -714,9 +714,9 @@ namespace App.Tiles
 
                 // The first bag's size is copied into PlayerContext only while that value is still
                 // 0, so later lists do not overwrite it.
-                if (i == 0 && PlayerContext.B().a() == 0u)
+                if (i == 0 && PlayerContext.B().GetBagCapacity() == 0u)
                 {
-                    PlayerContext.B().a(bagArray[i]);
+                    PlayerContext.B().SetBagCapacity(bagArray[i]);
                 }
             }
 
@@ -855,7 +855,7 @@ namespace App.Tiles
                         // shows progress as that count plus gain.exy.
                         if (data.IsTwo())
                         {
-                            foreach (f.ItemData task in ItemManager.A().a())
+                            foreach (f.ItemData task in ItemManager.A().GetAcceptedTaskData())
                             {
                                 if (task != null)
                                 {
@@ -1006,9 +1006,9 @@ namespace App.Tiles
                                 DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
                                 // As in OnBagList, PlayerContext takes the size only if its value
                                 // is still 0.
-                                if (PlayerContext.B().a() == 0u)
+                                if (PlayerContext.B().GetBagCapacity() == 0u)
                                 {
-                                    PlayerContext.B().a(response.gvc);
+                                    PlayerContext.B().SetBagCapacity(response.gvc);
                                 }
                                 break;
 

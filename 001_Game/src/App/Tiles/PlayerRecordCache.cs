@@ -56,7 +56,7 @@ namespace App.Tiles
 
 		// Tick of the last search sent, 0 before the first.
 		private int searchTick;
-		public int C() { return searchTick; }
+		public int GetLastSearchTick() { return searchTick; }
 
 		private static Game.Logic.RoleRelation Relation
 		{

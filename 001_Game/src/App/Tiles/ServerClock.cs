@@ -14,10 +14,10 @@ namespace App.Tiles
 		public static ServerClock Instance() { return instance; }
 		public static ServerClock A() { return instance; }
 
-		public DateTime a() { return Game.Logic.Synchronization.Instance.GetServerTime(); }
-		public DateTime GetServerTimeFast() { return a(); }
-		public DateTime Now { get { return a(); } }
-		public DateTime get_serversystemtime() { return a(); }
+		public DateTime GetServerTime() { return Game.Logic.Synchronization.Instance.GetServerTime(); }
+		public DateTime GetServerTimeFast() { return GetServerTime(); }
+		public DateTime Now { get { return GetServerTime(); } }
+		public DateTime get_serversystemtime() { return GetServerTime(); }
 
 		// Entering the world starts from a fresh server time.
 		public void Reset()

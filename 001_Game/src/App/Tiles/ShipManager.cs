@@ -26,7 +26,7 @@ namespace App.Tiles
 		public bool IsUsedLiveShip() { return usedLiveShip; }
 		public void SetUsedLiveShip(bool value) { usedLiveShip = value; }
 		public void SetActionMode(ActionMode mode) { actionMode = mode; }
-		public ActionMode D() { return actionMode; }
+		public ActionMode GetActionMode() { return actionMode; }
 
 		// The HUD ship button: asks for the expedition state, whose reply opens the ship window.
 		public void OpenShipWindow(ActionMode mode)

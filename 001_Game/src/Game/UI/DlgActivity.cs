@@ -202,7 +202,7 @@ namespace Game.UI
             }
             // Marks are cleared only for the tab being opened, after its group has been chosen.
             this.ResetMarkOfType(_currentType);
-            App.Tiles.ItemManager.A().A((Catalog.RedDotNode a) => a.b().O());
+            App.Tiles.ItemManager.A().ForEachAcceptedTask((Catalog.RedDotNode a) => a.b().O());
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Game.UI
                     }
                 }
             }
-            // Fill ratio is C() divided by the highest tier's A(): with C() = 60 and a top tier of
+            // Fill ratio is GetActiveness() divided by the highest tier's A(): with GetActiveness() = 60 and a top tier of
             // 100, the bar is set to 0.6. A missing or zero top tier skips the update, so there is
             // never a division by zero.
             if (list.Count > 0 && list[list.Count - 1].A() > 0)
@@ -389,7 +389,7 @@ namespace Game.UI
                     // The player's H() must lie within D()..d() inclusive: with H() = 30, a range
                     // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
                     // weekday.
-                    if (t != null && (t.E().Contains((int)App.Tiles.ServerClock.A().a().DayOfWeek) || t.E().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.D() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.d())
+                    if (t != null && (t.E().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.E().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.D() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.d())
                     {
                         IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
                         if (ixuilistItem != null)
@@ -849,7 +849,7 @@ namespace Game.UI
                         if (flag2)
                         {
                             uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[current.A()] * 0.001f);
-                            TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
+                            TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
                             // Hours include whole days, so a long wait does not wrap back below
                             // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
                             // CachedString2173 pattern. A duration of 36,000 seconds gives 10
@@ -967,7 +967,7 @@ namespace Game.UI
                             if (flag4)
                             {
                                 uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[c.A()] * 0.001f);
-                                TimeSpan timeSpan = App.Tiles.ServerClock.A().a().AddSeconds((double)num) - App.Tiles.ServerClock.A().a();
+                                TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
                                 int num2 = timeSpan.Days * 24 + timeSpan.Hours;
                                 bool flag5 = num2 < 10;
                                 if (flag5)
@@ -998,7 +998,7 @@ namespace Game.UI
             bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
-                this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.A().a().Hour, App.Tiles.ServerClock.A().a().Minute, App.Tiles.ServerClock.A().a().Second));
+                this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.A().GetServerTime().Hour, App.Tiles.ServerClock.A().GetServerTime().Minute, App.Tiles.ServerClock.A().GetServerTime().Second));
             }
         }
 
@@ -1378,11 +1378,11 @@ namespace Game.UI
                             {
                                 if (text == Localization.StringTable.CachedString2183())
                                 {
-                                    App.Tiles.PlayerData.A().I();
+                                    App.Tiles.PlayerData.A().OpenBoard();
                                 }
                                 else if (text == Localization.StringTable.CachedString2184())
                                 {
-                                    App.Tiles.ActivityService.g().j();
+                                    App.Tiles.ActivityService.g().SendFestivalInfoRequest();
                                 }
                                 else if (text == Localization.StringTable.CachedString2185())
                                 {
@@ -1535,11 +1535,11 @@ namespace Game.UI
                             {
                                 if (text2 == Localization.StringTable.CachedString2183())
                                 {
-                                    App.Tiles.PlayerData.A().I();
+                                    App.Tiles.PlayerData.A().OpenBoard();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2184())
                                 {
-                                    App.Tiles.ActivityService.g().j();
+                                    App.Tiles.ActivityService.g().SendFestivalInfoRequest();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2185())
                                 {

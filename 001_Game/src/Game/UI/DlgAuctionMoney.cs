@@ -134,11 +134,11 @@ namespace Game.UI
                     // The fee column is shown as amount times 10. For example, Units = 50 shows 500.
                     data.SetText(StringTable.Wq(), (info.Units * 10).ToString());
                     {
-                        System.DateTime now = ServerClock.A().a();
+                        System.DateTime now = ServerClock.A().GetServerTime();
                         // Remaining time is taken from LeftSeconds, read as seconds. Only the Hours,
                         // Minutes and Seconds parts are printed, so whole days are not shown: a
                         // span of 26 hours displays as 2 hours.
-                        System.TimeSpan span = now.AddSeconds(info.LeftSeconds).ToLocalTime() - ServerClock.A().a();
+                        System.TimeSpan span = now.AddSeconds(info.LeftSeconds).ToLocalTime() - ServerClock.A().GetServerTime();
                         string strTime = string.Format(StringTable.uw(), span.Hours, span.Minutes, span.Seconds);
                         data.SetText(StringTable.uO(), strTime);              
                     } 

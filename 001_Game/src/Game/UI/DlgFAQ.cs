@@ -573,7 +573,7 @@ namespace Game.UI
                 // page shows fewer than three items.
                 Records.MethodItemData item = mTempList[i];
                 /*自动战斗处于关闭状态，处于自动战斗需求的列表不显示*/
-                if (item.e() == (int)eFunType.RunItemAction && item.f() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.A().D() == 0)
+                if (item.e() == (int)eFunType.RunItemAction && item.f() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.A().GetActionMode() == 0)
                 {
                     continue;
                 }

@@ -68,7 +68,7 @@ namespace Game.UI
         {
             // The tick comes from PlayerRecordCache, not from this class, and this handler never
             // writes it; a value of 0 or less skips the throttle.
-            int last_click_time = App.Tiles.PlayerRecordCache.A().C();
+            int last_click_time = App.Tiles.PlayerRecordCache.A().GetLastSearchTick();
             // Example: a value of 50000 with now at 57000 gives 7000, within 10000, so only the
             // fly text shows; at 61000 the gap is 11000 and the request goes out.
             if (last_click_time > 0 && Environment.TickCount - last_click_time <= SearchInterval)

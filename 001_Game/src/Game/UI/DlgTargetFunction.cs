@@ -152,7 +152,7 @@ namespace Game.UI
 
         bool OnCilckGuildInvite(IXUIButton btn)
         {
-            GuildBattleManager.A().a(GetName());
+            GuildBattleManager.A().SendGuildInvite(GetName());
             SetVisible(false);
             return true;
         }
