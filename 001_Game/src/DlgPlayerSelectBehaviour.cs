@@ -2,7 +2,7 @@
  * Finds the character-selection panel's widgets by their paths in the loaded layout and keeps them
  * in public fields that DlgPlayerSelect reads through ShowDpad(). Init must run before any field
  * is used. It resolves every field with FindUIObject, logs each one that comes back null, and then
- * calls HandleNullException, but only when the UIFactory service's A() check returns true. That
+ * calls HandleNullException, but only when the UIFactory service's IsProtectionEnabled() check returns true. That
  * method replaces every still-null field with a newly made widget. Without it a missing widget
  * stays null, and the dialog's first call on that field throws a NullReferenceException.
  */
@@ -125,7 +125,7 @@ public class DlgPlayerSelectBehaviour : XUIPanel
 
         // The fallback depends on the factory check, so when that check returns false, any widget
         // missing after the lookups stays null.
-        if (ServiceLocator<UIFactory>.A().A())
+        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -134,7 +134,7 @@ public class DlgPlayerSelectBehaviour : XUIPanel
     /// <summary>
     /// Checks the fields in the same order Init assigns them and touches only the null ones, so
     /// widgets that were found are kept. A second call after all fields are filled only repeats the
-    /// checks. Each replacement comes from the factory's a() keyed by a type name, and the as cast
+    /// checks. Each replacement comes from the factory's CreateComponent() keyed by a type name, and the as cast
     /// leaves the field null if the returned object does not implement that interface.
     /// </summary>
     public void HandleNullException()
@@ -145,81 +145,81 @@ public class DlgPlayerSelectBehaviour : XUIPanel
             // Buttons get "XUIButton", labels "XUILabel", the role texture "XUIPicture" and the
             // list "XUIList", each matching the field's declared interface so the cast can
             // succeed.
-            m_Button_Close = ServiceLocator<UIFactory>.A().a("XUIButton") as IXUIButton;
+            m_Button_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Back == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Back------ is null. ");
-            m_ImageButton_Back = ServiceLocator<UIFactory>.A().a("XUIButton") as IXUIButton;
+            m_ImageButton_Back = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Delete == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Delete------ is null. ");
-            m_ImageButton_Delete = ServiceLocator<UIFactory>.A().a("XUIButton") as IXUIButton;
+            m_ImageButton_Delete = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Start == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Start------ is null. ");
-            m_ImageButton_Start = ServiceLocator<UIFactory>.A().a("XUIButton") as IXUIButton;
+            m_ImageButton_Start = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_CancelDelete == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_CancelDelete------ is null. ");
-            m_ImageButton_CancelDelete = ServiceLocator<UIFactory>.A().a("XUIButton") as IXUIButton;
+            m_ImageButton_CancelDelete = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Label_Name == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Name------ is null. ");
-            m_Label_Name = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_Name = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttHP == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttHP------ is null. ");
-            m_Label_AttHP = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_AttHP = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttDamage == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttDamage------ is null. ");
-            m_Label_AttDamage = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_AttDamage = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttPhyDefence == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttPhyDefence------ is null. ");
-            m_Label_AttPhyDefence = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_AttPhyDefence = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttMagicDefence == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttMagicDefence------ is null. ");
-            m_Label_AttMagicDefence = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_AttMagicDefence = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_DeleteTime == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_DeleteTime------ is null. ");
-            m_Label_DeleteTime = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_DeleteTime = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Lv == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Lv------ is null. ");
-            m_Label_Lv = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_Lv = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Profession == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Profession------ is null. ");
-            m_Label_Profession = ServiceLocator<UIFactory>.A().a("XUILabel") as IXUILabel;
+            m_Label_Profession = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
         }
         // A replacement m_Texture_Role still supplies the position and scale that
         // OnActiveRoleCameraCallback reads to place the preview model.
         if (m_Texture_Role == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Texture_Role------ is null. ");
-            m_Texture_Role = ServiceLocator<UIFactory>.A().a("XUIPicture") as IXUIPicture;
+            m_Texture_Role = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
         }
         // The list is checked last. Any warning above it does not stop the remaining fields from
         // being filled.
         if (m_List_Player == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : List_Player------ is null. ");
-            m_List_Player = ServiceLocator<UIFactory>.A().a("XUIList") as IXUIList;
+            m_List_Player = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
         }
     }
 }

@@ -151,8 +151,8 @@ namespace Game
 
 		private UserConfig.UIMode uiType;
 		/// <summary>
-		/// Normal leaves the UI factory unchanged; Simple calls a(true) only when C() returns
-		/// false, and Full calls a(false) only when it returns true. Load assigns uiType directly,
+		/// Normal leaves the UI factory unchanged; Simple calls SetPad(true) only when IsPad() returns
+		/// false, and Full calls SetPad(false) only when it returns true. Load assigns uiType directly,
 		/// so a loaded mode makes none of these calls.
 		/// </summary>
 		public UserConfig.UIMode UIType
@@ -160,14 +160,14 @@ namespace Game
 			set
 			{
 				uiType = value;
-				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<global::Platform.UIFactory>.A().C() )
+				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<global::Platform.UIFactory>.A().IsPad() )
 				{
-					global::Core.ServiceLocator<global::Platform.UIFactory>.A().a(true);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetPad(true);
 				}
 
-				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<global::Platform.UIFactory>.A().C() )
+				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<global::Platform.UIFactory>.A().IsPad() )
 				{
-					global::Core.ServiceLocator<global::Platform.UIFactory>.A().a(false);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetPad(false);
 				}
 			}
 			get { return this.uiType; }

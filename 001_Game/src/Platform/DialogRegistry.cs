@@ -7,7 +7,7 @@ namespace Platform
     {
         public void SetDialogVisible(IXUIDlg dlg, bool visible)
         {
-            A(dlg, visible);
+            SetVisible(dlg, visible);
         }
     }
 }

@@ -30,11 +30,11 @@ namespace Platform
 
         private static UIManager Manager { get { return UIManager.singleton; } }
 
-        public bool A(IXUIDlg dlg) { return Manager.AddDlg(dlg); }
-        public void A(IXUIDlg dlg, bool bVisible) { Manager.SetVisible(dlg, bVisible); }
-        public bool A(IXUIDlg dlg, int nLayerFrom, int nLayerTo) { return Manager.ChangeLayer(dlg, nLayerFrom, nLayerTo); }
-        public void a(IXUIDlg dlg) { Manager.Compositor(dlg); }
-        public void B(IXUIDlg dlg)
+        public bool AddDlg(IXUIDlg dlg) { return Manager.AddDlg(dlg); }
+        public void SetVisible(IXUIDlg dlg, bool bVisible) { Manager.SetVisible(dlg, bVisible); }
+        public bool ChangeLayer(IXUIDlg dlg, int nLayerFrom, int nLayerTo) { return Manager.ChangeLayer(dlg, nLayerFrom, nLayerTo); }
+        public void Compositor(IXUIDlg dlg) { Manager.Compositor(dlg); }
+        public void OnDlgShow(IXUIDlg dlg)
         {
             if (dlg.Focusable)
             {
@@ -42,13 +42,13 @@ namespace Platform
             }
             Manager.OnDlgShow(dlg);
         }
-        public void A(GameObject uiGameObject, bool bVisible) { Manager.SetVisible(uiGameObject, bVisible); }
-        public Transform a() { return Manager.uiRoot; }
+        public void SetVisible(GameObject uiGameObject, bool bVisible) { Manager.SetVisible(uiGameObject, bVisible); }
+        public Transform GetUIRoot() { return Manager.uiRoot; }
         public void SetUIState(UIState state) { Manager.SetUIState((UIManager.UIState)state); }
         public void SwitchScreen(ScreenMode mode) { Manager.SetUIState((UIManager.UIState)mode); }
         public void ResetLayer(GameObject go, int layer) { Manager.SetLayer(go, layer); }
 
-        public uint A(string strUIFile, Action<Object> eventHandler)
+        public uint AddTask(string strUIFile, Action<Object> eventHandler)
         {
             if (strUIFile.StartsWith(FullPathMark))
             {
@@ -57,11 +57,11 @@ namespace Platform
             return Manager.AddTask(strUIFile, eventHandler);
         }
 
-        public void A(uint taskId, Action<Object> eventHandler) { Manager.RemoveTask(taskId, eventHandler); }
+        public void RemoveTask(uint taskId, Action<Object> eventHandler) { Manager.RemoveTask(taskId, eventHandler); }
 
         // Pad layout (UIManager.IsPad) against the phone layouts.
-        public bool C() { return Manager.IsPad; }
-        public void a(bool bPad) { Manager.IsPad = bPad; }
+        public bool IsPad() { return Manager.IsPad; }
+        public void SetPad(bool bPad) { Manager.IsPad = bPad; }
         public bool UseDynamicLayout() { return Manager.IsPad; }
         public bool IsWideScreenUIKernel() { return Manager.IsPad; }
         public bool IsPcMode() { return Manager.IsPad; }
@@ -74,7 +74,7 @@ namespace Platform
         public int GetScreenHeight() { return Manager.ManualHeight; }
 
         // Development mode: the panels create placeholders for the controls their file lacks.
-        public bool A() { return Manager.ProtectionEnabled; }
+        public bool IsProtectionEnabled() { return Manager.ProtectionEnabled; }
         public bool DebugMode { get { return Manager.ProtectionEnabled; } }
         public bool isNeedHandle { get { return Manager.ProtectionEnabled; } }
         public bool UseNullExceptionHandler { get { return Manager.ProtectionEnabled; } }
@@ -199,7 +199,7 @@ namespace Platform
         public XUIObjectBase PrepareWidget(string strClassName) { return Manager.CreateComponent(strClassName); }
         public XUIObjectBase Produce(string strClassName) { return Manager.CreateComponent(strClassName); }
         public XUIObjectBase SetNullUIObject(string strClassName) { return Manager.CreateComponent(strClassName); }
-        public XUIObjectBase a(string strClassName) { return Manager.CreateComponent(strClassName); }
+        public XUIObjectBase CreateComponent(string strClassName) { return Manager.CreateComponent(strClassName); }
         public XUIObjectBase getIUIObj(string strClassName) { return Manager.CreateComponent(strClassName); }
         public XUIObjectBase loadWidget(string strClassName) { return Manager.CreateComponent(strClassName); }
     }

@@ -21,7 +21,7 @@ namespace Game.UI
 
         public DlgMinimap()
         {
-            ServiceLocator<DialogRegistry>.A().A(this);
+            ServiceLocator<DialogRegistry>.A().AddDlg(this);
         }
         
 
@@ -34,7 +34,7 @@ namespace Game.UI
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
-            ServiceLocator<DialogRegistry>.A().A(this, visible);
+            ServiceLocator<DialogRegistry>.A().SetVisible(this, visible);
         }
 
         

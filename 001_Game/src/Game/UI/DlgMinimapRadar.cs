@@ -46,7 +46,7 @@ namespace Game.UI
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
-            ServiceLocator<DialogRegistry>.A().A(this, visible);         
+            ServiceLocator<DialogRegistry>.A().SetVisible(this, visible);         
         }
 
         

@@ -33,12 +33,12 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Refreshes the radar or the phone layout, picked by the factory's C() flag and not by
+        /// Refreshes the radar or the phone layout, picked by the factory's IsPad() flag and not by
         /// ResolveDynamicInterface.
         /// </summary>
         public void ShowActiveRadar()
         {
-            if(ServiceLocator<UIFactory>.A().C())
+            if(ServiceLocator<UIFactory>.A().IsPad())
             {
                 DlgMinimapRadar.singleton.Refresh();
             }

@@ -1,7 +1,7 @@
 /*
  * Chooses between the desktop DlgTarget and the phone DlgTargetPhone singletons.
  * ResolveDynamicInterface decides by the desktop flag it is given. Instance decides by the UI
- * factory's C() check and refreshes the chosen layout.
+ * factory's IsPad() check and refreshes the chosen layout.
  */
 using Game;
 using Core;
@@ -40,7 +40,7 @@ public class DlgTargetDynamic : DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynam
     /// </summary>
     public void Instance()
     {
-        if (ServiceLocator<UIFactory>.A().C())
+        if (ServiceLocator<UIFactory>.A().IsPad())
         {
             DlgBase<DlgTarget, DlgTargetBehaviour>.singleton.Refresh();
         }
