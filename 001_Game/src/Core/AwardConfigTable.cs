@@ -8,8 +8,8 @@ namespace Core
 		private static readonly AwardConfigTable instance = new AwardConfigTable();
 		private readonly List<AwardTier> tiers = new List<AwardTier>();
 
-		public static AwardConfigTable a() { return instance; }
+		public static AwardConfigTable Instance() { return instance; }
 
-		public List<AwardTier> B() { return tiers; }
+		public List<AwardTier> GetTiers() { return tiers; }
 	}
 }

@@ -6,7 +6,7 @@ namespace Core
 		public int Activeness;
 		public int ItemId;
 
-		public int A() { return Activeness; }
-		public int a() { return ItemId; }
+		public int GetActiveness() { return Activeness; }
+		public int GetItemId() { return ItemId; }
 	}
 }

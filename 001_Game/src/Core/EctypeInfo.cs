@@ -30,28 +30,28 @@ namespace Core
         public int MapId;
         public int NeedCount;
 
-        public int A() { return Id; }
-        public string a() { return Name; }
-        public int b() { return Kind; }
-        public string c() { return Title; }
-        public int C() { return Priority; }
-        public int D() { return MinLevel; }
-        public int d() { return MaxLevel; }
-        public List<int> E() { return OpenDays; }
-        public float e() { return StartHour; }
-        public int F() { return DurationMinutes; }
-        public string f() { return Icon; }
-        public bool g() { return HasCount; }
-        public string G() { return Target; }
-        public bool H() { return TeamEnabled; }
-        public int I() { return ExpStars; }
-        public int i() { return GoldStars; }
-        public List<int> j() { return AwardItems; }
-        public List<int> K() { return ExtraAwardItems; }
-        public string k() { return Description; }
-        public bool n() { return SoonOpen; }
-        public string O() { return OpenTimeText; }
-        public int p() { return MapId; }
-        public int L() { return NeedCount; }
+        public int GetId() { return Id; }
+        public string GetName() { return Name; }
+        public int GetKind() { return Kind; }
+        public string GetTitle() { return Title; }
+        public int GetPriority() { return Priority; }
+        public int GetMinLevel() { return MinLevel; }
+        public int GetMaxLevel() { return MaxLevel; }
+        public List<int> GetOpenDays() { return OpenDays; }
+        public float GetStartHour() { return StartHour; }
+        public int GetDurationMinutes() { return DurationMinutes; }
+        public string GetIcon() { return Icon; }
+        public bool GetHasCount() { return HasCount; }
+        public string GetTarget() { return Target; }
+        public bool IsTeamEnabled() { return TeamEnabled; }
+        public int GetExpStars() { return ExpStars; }
+        public int GetGoldStars() { return GoldStars; }
+        public List<int> GetAwardItems() { return AwardItems; }
+        public List<int> GetExtraAwardItems() { return ExtraAwardItems; }
+        public string GetDescription() { return Description; }
+        public bool IsSoonOpen() { return SoonOpen; }
+        public string GetOpenTimeText() { return OpenTimeText; }
+        public int GetMapId() { return MapId; }
+        public int GetNeedCount() { return NeedCount; }
     }
 }

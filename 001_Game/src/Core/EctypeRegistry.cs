@@ -18,7 +18,7 @@ namespace Core
 		public static EctypeRegistry a() { return instance; }
 		public static EctypeRegistry Instance() { return instance; }
 
-		public List<EctypeInfo> B()
+		public List<EctypeInfo> GetEctypes()
 		{
 			List<DataActivitylist> list = DataActivitylistManager.Instance.DataList;
 			if (source != list || rows.Count != list.Count)
@@ -55,15 +55,15 @@ namespace Core
 			return (gate != null ? gate.NpcId : 0).ToString();
 		}
 
-		public EctypeInfo A(int id)
+		public EctypeInfo GetEctype(int id)
 		{
-			return B().Find(info => info.Id == id);
+			return GetEctypes().Find(info => info.Id == id);
 		}
 
 		// By the map (ectype) the activity takes place in.
-		public EctypeInfo O(int mapId)
+		public EctypeInfo GetEctypeByMap(int mapId)
 		{
-			return B().Find(info => info.MapId == mapId);
+			return GetEctypes().Find(info => info.MapId == mapId);
 		}
 	}
 }

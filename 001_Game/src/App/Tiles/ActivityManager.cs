@@ -112,7 +112,7 @@ namespace App.Tiles
 
 		public List<Core.EctypeInfo> GetEctypes(int kind)
 		{
-			return Core.EctypeRegistry.a().B().FindAll(info => info.b() == kind);
+			return Core.EctypeRegistry.a().GetEctypes().FindAll(info => info.GetKind() == kind);
 		}
 
 		// Runs allowed: the server's total, else the table's count.
@@ -120,11 +120,11 @@ namespace App.Tiles
 		{
 			Sync();
 			uint total;
-			if (totals.TryGetValue((uint)info.A(), out total))
+			if (totals.TryGetValue((uint)info.GetId(), out total))
 			{
 				return (int)total;
 			}
-			return info.L();
+			return info.GetNeedCount();
 		}
 
 		public int GetActivityNum()

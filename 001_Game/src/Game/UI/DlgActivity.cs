@@ -337,11 +337,11 @@ namespace Game.UI
             // the same value that fills the progress bar below.
             _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().GetActiveness()));
             List<Core.AwardTier> list = new List<Core.AwardTier>();
-            // Award tiers are sorted ascending by A() through CompareAwardTier, so index 0 is the
+            // Award tiers are sorted ascending by GetActiveness() through CompareAwardTier, so index 0 is the
             // lowest tier and the last index is the highest.
-            if (Core.AwardConfigTable.a().B() != null)
+            if (Core.AwardConfigTable.Instance().GetTiers() != null)
             {
-                list = Core.AwardConfigTable.a().B();
+                list = Core.AwardConfigTable.Instance().GetTiers();
                 if (list.Count > 1)
                 {
                     list.Sort(new Comparison<Core.AwardTier>(CompareAwardTier));
@@ -354,7 +354,7 @@ namespace Game.UI
                 IXUIListItem itemByIndex = this._behaviour.m_List_Button_Award.GetItemByIndex(i);
                 if (itemByIndex != null && list.Count > i)
                 {
-                    Catalog.ItemData o = Catalog.ItemManager.Instance().Find(list[i].a());
+                    Catalog.ItemData o = Catalog.ItemManager.Instance().Find(list[i].GetItemId());
                     if (o != null)
                     {
                         itemByIndex.Data = o;
@@ -362,12 +362,12 @@ namespace Game.UI
                     }
                 }
             }
-            // Fill ratio is GetActiveness() divided by the highest tier's A(): with GetActiveness() = 60 and a top tier of
+            // Fill ratio is GetActiveness() divided by the highest tier's GetActiveness(): with GetActiveness() = 60 and a top tier of
             // 100, the bar is set to 0.6. A missing or zero top tier skips the update, so there is
             // never a division by zero.
-            if (list.Count > 0 && list[list.Count - 1].A() > 0)
+            if (list.Count > 0 && list[list.Count - 1].GetActiveness() > 0)
             {
-                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().GetActiveness() * 1f / list[list.Count - 1].A());
+                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().GetActiveness() * 1f / list[list.Count - 1].GetActiveness());
             }
             // Sorts ActivityManager's own GetActivenessRows() list in place, by ely then elx, so any other reader
             // of that list sees the new order.
@@ -383,13 +383,13 @@ namespace Game.UI
                     Gameplay.TeamActivity current = enumerator2.Current;
                     // Each team activity is matched to its dungeon entry by elx. When no entry
                     // exists, the activity gets no row.
-                    Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)current.elx);
-                    // A row appears only when three conditions hold. The entry's day list E() must
+                    Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)current.elx);
+                    // A row appears only when three conditions hold. The entry's day list GetOpenDays() must
                     // contain today's server weekday (.NET DayOfWeek, Sunday = 0) or the value 7.
-                    // The player's H() must lie within D()..d() inclusive: with H() = 30, a range
+                    // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
                     // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
                     // weekday.
-                    if (t != null && (t.E().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.E().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.D() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.d())
+                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
                     {
                         IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
                         if (ixuilistItem != null)
@@ -408,20 +408,20 @@ namespace Game.UI
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2154(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2153()));
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2155(), current.ely.ToString());
                             }
-                            // The name, level and title slots take c(), D() and a() of the dungeon
+                            // The name, level and title slots take GetTitle(), GetMinLevel() and GetName() of the dungeon
                             // entry, the same slots UpdateData fills for dungeon and event rows.
-                            ixuilistItem.SetText(Localization.StringTable.CachedString2157(), t.c());
-                            ixuilistItem.SetText(Localization.StringTable.CachedString2158(), t.D().ToString());
-                            ixuilistItem.SetText(Localization.StringTable.CachedString2159(), t.a());
-                            if (!string.IsNullOrEmpty(t.f()))
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2157(), t.GetTitle());
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2158(), t.GetMinLevel().ToString());
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2159(), t.GetName());
+                            if (!string.IsNullOrEmpty(t.GetIcon()))
                             {
-                                ixuilistItem.SetIconTexture(t.f());
+                                ixuilistItem.SetIconTexture(t.GetIcon());
                             }
-                            // Start time is stored as fractional hours in e(). The whole part is
-                            // the hour, the fraction times 60 gives the minutes, and F() minutes
-                            // are added to get the end. With e() = 19.5 and F() = 90: start 19:30,
+                            // Start time is stored as fractional hours in GetStartHour(). The whole part is
+                            // the hour, the fraction times 60 gives the minutes, and GetDurationMinutes() minutes
+                            // are added to get the end. With GetStartHour() = 19.5 and GetDurationMinutes() = 90: start 19:30,
                             // end hour 19 + (30 + 90) / 60 = 21, end minute (30 + 90) % 60 = 0.
-                            int num = Mathf.FloorToInt(t.e());
+                            int num = Mathf.FloorToInt(t.GetStartHour());
                             // A floored value of exactly 25 replaces the time range with the fixed
                             // CachedString2161 text.
                             bool flag = num == 25;
@@ -431,14 +431,14 @@ namespace Game.UI
                             }
                             else
                             {
-                                int num2 = (int)((t.e() - num) * 60f);
-                                int num3 = num + ((num2 + t.F()) / 60);
-                                int num4 = (num2 + t.F()) % 60;
+                                int num2 = (int)((t.GetStartHour() - num) * 60f);
+                                int num3 = num + ((num2 + t.GetDurationMinutes()) / 60);
+                                int num4 = (num2 + t.GetDurationMinutes()) % 60;
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2160(), string.Format(Localization.StringTable.CachedString2162(), num, num2, num3, num4));
                             }
-                            if (!string.IsNullOrEmpty(t.f()))
+                            if (!string.IsNullOrEmpty(t.GetIcon()))
                             {
-                                ixuilistItem.SetIconTexture(t.f());
+                                ixuilistItem.SetIconTexture(t.GetIcon());
                             }
                         }
                     }
@@ -466,21 +466,21 @@ namespace Game.UI
         }
         /// <summary>
         /// Fills the detail pane for a daily row. It looks up the dungeon entry from elx, shows its
-        /// k() text, and fills two award lists from the id lists j() and K(). Ids with no item, or
+        /// GetDescription() text, and fills two award lists from the id lists GetAwardItems() and GetExtraAwardItems(). Ids with no item, or
         /// whose item has an empty icon path, are skipped. A null row changes nothing.
         /// </summary>
         private void UpdateOnlineActiveViewDaily(Gameplay.TeamActivity ea)
         {
             if (ea != null)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)ea.elx);
+                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.elx);
                 // The text list is cleared and its scroll reset, so a long description from the
                 // previous row does not stay scrolled down.
                 this._behaviour.m_TextList_Info3.Clear();
                 this._behaviour.m_TextList_Info3.ResetScroll();
-                this._behaviour.m_TextList_Info3.Add(t.k());
+                this._behaviour.m_TextList_Info3.Add(t.GetDescription());
                 this._behaviour.m_List_Award31.Clear();
-                using (IEnumerator<int> enumerator = t.j().GetEnumerator())
+                using (IEnumerator<int> enumerator = t.GetAwardItems().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
@@ -499,7 +499,7 @@ namespace Game.UI
                     }
                 }
                 this._behaviour.m_List_Award32.Clear();
-                using (IEnumerator<int> enumerator2 = t.K().GetEnumerator())
+                using (IEnumerator<int> enumerator2 = t.GetExtraAwardItems().GetEnumerator())
                 {
                     while (enumerator2.MoveNext())
                     {
@@ -546,24 +546,24 @@ namespace Game.UI
                         // The entry is stored as Data so that row clicks, RefreshActivityStates
                         // and the Soon button can read it back.
                         ixuilistItem.Data = current;
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.c());
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.D().ToString());
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.a());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.GetTitle());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.GetMinLevel().ToString());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.GetName());
                         // flag2 records that the entry is finished, which also suppresses the
                         // bonus line below.
                         bool flag2 = false;
-                        // Only entries with g() true show a completion status; for the others both
+                        // Only entries with GetHasCount() true show a completion status; for the others both
                         // status slots are blanked.
-                        if (current.g())
+                        if (current.GetHasCount())
                         {
                             // With progress data, ema at or above the limit from
                             // ActivityManager.GetRunLimit(current) shows the CachedString2156 text. Below
                             // the limit, ema and the limit go through the CachedString2166
                             // pattern, for example 1 and 3. Without progress data the same
                             // CachedString2156 text is shown, but flag2 stays false.
-                            if (App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.A()))
+                            if (App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.GetId()))
                             {
-                                bool flag3 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(current);
+                                bool flag3 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(current);
                                 if (flag3)
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -573,7 +573,7 @@ namespace Game.UI
                                 else
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].ema, App.Tiles.ActivityManager.A().GetRunLimit(current)));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(current)));
                                 }
                             }
                             else
@@ -589,13 +589,13 @@ namespace Game.UI
                         }
                         // The bonus line needs an unfinished entry with progress data and a
                         // positive emb.
-                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.A()) && App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].emb > 0f;
+                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.GetId()) && App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].emb > 0f;
                         if (flag4)
                         {
                             // emb is multiplied by 100 before formatting, so 0.25 is passed as 25
                             // into ResourceString191. That result is then inserted into the
                             // localized CachedString2167 text.
-                            float num = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.A()].emb;
+                            float num = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].emb;
                             string text = string.Format(Localization.StringTable.ResourceString191(), num * 100f);
                             string text2 = string.Format(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2167()), text);
                             ixuilistItem.SetText(Localization.StringTable.CachedString2168(), text2);
@@ -604,13 +604,13 @@ namespace Game.UI
                         {
                             ixuilistItem.SetText(Localization.StringTable.CachedString2168(), string.Empty);
                         }
-                        if (!string.IsNullOrEmpty(current.f()))
+                        if (!string.IsNullOrEmpty(current.GetIcon()))
                         {
-                            ixuilistItem.SetIconTexture(current.f());
+                            ixuilistItem.SetIconTexture(current.GetIcon());
                         }
                         // Same fractional-hour split as the daily rows, including the special
                         // value 25.
-                        int num2 = Mathf.FloorToInt(current.e());
+                        int num2 = Mathf.FloorToInt(current.GetStartHour());
                         bool flag5 = num2 == 25;
                         if (flag5)
                         {
@@ -618,9 +618,9 @@ namespace Game.UI
                         }
                         else
                         {
-                            int num3 = (int)((current.e() - num2) * 60f);
-                            int num4 = num2 + ((num3 + current.F()) / 60);
-                            int num5 = (num3 + current.F()) % 60;
+                            int num3 = (int)((current.GetStartHour() - num2) * 60f);
+                            int num4 = num2 + ((num3 + current.GetDurationMinutes()) / 60);
+                            int num5 = (num3 + current.GetDurationMinutes()) % 60;
                             ixuilistItem.SetText(Localization.StringTable.CachedString2160(), string.Format(Localization.StringTable.CachedString2162(), num2, num3, num4, num5));
                         }
                         // Marks: Groups[0] is shown for ids in the actived list. The unactived
@@ -630,7 +630,7 @@ namespace Game.UI
                         bool flag7 = ixuilistItem.Groups.Count > 0;
                         if (flag7)
                         {
-                            bool flag8 = this.GetNewActivedActivityMarkIdList().Contains(current.A());
+                            bool flag8 = this.GetNewActivedActivityMarkIdList().Contains(current.GetId());
                             if (flag8)
                             {
                                 ixuilistItem.Groups[0].SetVisible(true);
@@ -641,7 +641,7 @@ namespace Game.UI
                                 ixuilistItem.Groups[0].SetVisible(false);
                             }
                         }
-                        bool flag9 = !flag6 && this.GetNewUnactivedActivityMarkIdList().Contains(current.A());
+                        bool flag9 = !flag6 && this.GetNewUnactivedActivityMarkIdList().Contains(current.GetId());
                         if (flag9)
                         {
                             ixuilistItem.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
@@ -666,9 +666,9 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Fills the detail pane for a dungeon or event. It shows the description k(), fills award
-        /// lists from j() and K() (skipping ids with no item or icon path), adds the two star rows,
-        /// and shows the Soon button only when n() is true. A null entry changes nothing.
+        /// Fills the detail pane for a dungeon or event. It shows the description GetDescription(), fills award
+        /// lists from GetAwardItems() and GetExtraAwardItems() (skipping ids with no item or icon path), adds the two star rows,
+        /// and shows the Soon button only when IsSoonOpen() is true. A null entry changes nothing.
         /// </summary>
         private void UpdateOnlineActiveView(Core.EctypeInfo ea)
         {
@@ -677,9 +677,9 @@ namespace Game.UI
             {
                 this._behaviour.m_TextList_Info.Clear();
                 this._behaviour.m_TextList_Info.ResetScroll();
-                this._behaviour.m_TextList_Info.Add(ea.k());
+                this._behaviour.m_TextList_Info.Add(ea.GetDescription());
                 this._behaviour.m_List_Award1.Clear();
-                using (IEnumerator<int> enumerator = ea.j().GetEnumerator())
+                using (IEnumerator<int> enumerator = ea.GetAwardItems().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
@@ -700,7 +700,7 @@ namespace Game.UI
                     }
                 }
                 this._behaviour.m_List_Award2.Clear();
-                using (IEnumerator<int> enumerator2 = ea.K().GetEnumerator())
+                using (IEnumerator<int> enumerator2 = ea.GetExtraAwardItems().GetEnumerator())
                 {
                     while (enumerator2.MoveNext())
                     {
@@ -720,21 +720,21 @@ namespace Game.UI
                         }
                     }
                 }
-                // Star lists are rebuilt by count alone: I() items in one list and i() in the
+                // Star lists are rebuilt by count alone: GetExpStars() items in one list and GetGoldStars() in the
                 // other. A count of zero or less leaves a list empty.
                 this._behaviour.m_List_EXP_Star.Clear();
-                for (int i = 0; i < ea.I(); i++)
+                for (int i = 0; i < ea.GetExpStars(); i++)
                 {
                     this._behaviour.m_List_EXP_Star.AddListItem();
                 }
                 this._behaviour.m_List_Gold_Star.Clear();
-                for (int j = 0; j < ea.i(); j++)
+                for (int j = 0; j < ea.GetGoldStars(); j++)
                 {
                     this._behaviour.m_List_Gold_Star.AddListItem();
                 }
-                // OnButton_SoonClick checks n() again before opening its prompt, so the button and
+                // OnButton_SoonClick checks IsSoonOpen() again before opening its prompt, so the button and
                 // the handler agree.
-                this._behaviour.m_Button_Soon.SetVisible(ea.n());
+                this._behaviour.m_Button_Soon.SetVisible(ea.IsSoonOpen());
             }
         }
 
@@ -759,13 +759,13 @@ namespace Game.UI
                         bool flag3 = t != null;
                         if (flag3)
                         {
-                            bool flag4 = t.g();
+                            bool flag4 = t.GetHasCount();
                             if (flag4)
                             {
-                                bool flag5 = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)t.A());
+                                bool flag5 = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)t.GetId());
                                 if (flag5)
                                 {
-                                    bool flag6 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(t);
+                                    bool flag6 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(t);
                                     if (flag6)
                                     {
                                         itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -776,7 +776,7 @@ namespace Game.UI
                                         continue;
                                     }
                                     itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.A()].ema, App.Tiles.ActivityManager.A().GetRunLimit(t)));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(t)));
                                     continue;
                                 }
                                 else
@@ -1021,12 +1021,12 @@ namespace Game.UI
 				bool flag2 = ea == null;
 				if (!flag2)
 				{
-					// Auto shows only when b() is 2 and WorldMapRegistry has an entry for p()
+					// Auto shows only when GetKind() is 2 and WorldMapRegistry has an entry for GetMapId()
 					// whose HasAutoButton() is true.
-					bool flag3 = ea.b() == 2;
+					bool flag3 = ea.GetKind() == 2;
 					if (flag3)
 					{
-						App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(ea.p());
+						App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(ea.GetMapId());
 						bool flag4 = mapEntry != null;
 						if (flag4)
 						{
@@ -1041,12 +1041,12 @@ namespace Game.UI
 					{
 						this._behaviour.m_ImageButton_Auto.SetVisible(false);
 					}
-					// Team follows H(), and Friend shows only for the entry whose A() is 42.
-					this._behaviour.m_ImageButton_Team.SetVisible(ea.H());
-					this._behaviour.m_ImageButton_Friend.SetVisible(ea.A() == 42);
-					// Auto also depends on H(): even with a valid map entry, it is hidden when H()
+					// Team follows IsTeamEnabled(), and Friend shows only for the entry whose GetId() is 42.
+					this._behaviour.m_ImageButton_Team.SetVisible(ea.IsTeamEnabled());
+					this._behaviour.m_ImageButton_Friend.SetVisible(ea.GetId() == 42);
+					// Auto also depends on IsTeamEnabled(): even with a valid map entry, it is hidden when IsTeamEnabled()
 					// is false.
-					bool flag5 = this._behaviour.m_ImageButton_Auto.IsVisible() && !ea.H();
+					bool flag5 = this._behaviour.m_ImageButton_Auto.IsVisible() && !ea.IsTeamEnabled();
 					if (flag5)
 					{
 						this._behaviour.m_ImageButton_Auto.SetVisible(false);
@@ -1073,14 +1073,14 @@ namespace Game.UI
 				bool flag2 = ea == null;
 				if (!flag2)
 				{
-					Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)ea.elx);
+					Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.elx);
 					bool flag3 = t == null;
 					if (!flag3)
 					{
-						bool flag4 = t.b() == 2;
+						bool flag4 = t.GetKind() == 2;
 						if (flag4)
 						{
-							App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(t.p());
+							App.Configuration.WorldMapEntry mapEntry = App.Configuration.WorldMapRegistry.Instance().GetEntry(t.GetMapId());
 							bool flag5 = mapEntry != null;
 							if (flag5)
 							{
@@ -1095,9 +1095,9 @@ namespace Game.UI
 						{
 							this._behaviour.m_ImageButton_Auto3.SetVisible(false);
 						}
-						this._behaviour.m_ImageButton_Team3.SetVisible(t.H());
-						this._behaviour.m_ImageButton_Friend3.SetVisible(t.A() == 42);
-						bool flag6 = this._behaviour.m_ImageButton_Auto3.IsVisible() && !t.H();
+						this._behaviour.m_ImageButton_Team3.SetVisible(t.IsTeamEnabled());
+						this._behaviour.m_ImageButton_Friend3.SetVisible(t.GetId() == 42);
+						bool flag6 = this._behaviour.m_ImageButton_Auto3.IsVisible() && !t.IsTeamEnabled();
 						if (flag6)
 						{
 							this._behaviour.m_ImageButton_Auto3.SetVisible(false);
@@ -1126,10 +1126,10 @@ namespace Game.UI
                 this._selectedOnlineActivie = (sender.Data as Core.EctypeInfo);
                 // A row carrying the actived marker loses it on its first click: the id is removed
                 // from the list for the current tab and the marker group is hidden.
-                bool flag2 = this._selectedOnlineActivie != null && this.GetNewActivedActivityMarkIdList().Contains(this._selectedOnlineActivie.A());
+                bool flag2 = this._selectedOnlineActivie != null && this.GetNewActivedActivityMarkIdList().Contains(this._selectedOnlineActivie.GetId());
                 if (flag2)
                 {
-                    this.GetNewActivedActivityMarkIdList().Remove(this._selectedOnlineActivie.A());
+                    this.GetNewActivedActivityMarkIdList().Remove(this._selectedOnlineActivie.GetId());
                     bool flag3 = sender.Groups.Count > 0;
                     if (flag3)
                     {
@@ -1137,7 +1137,7 @@ namespace Game.UI
                     }
                     // The unactived text was blanked while the actived marker showed (see
                     // UpdateData), so it is restored here if the id is also in the unactived list.
-                    bool flag4 = this.GetNewUnactivedActivityMarkIdList().Contains(this._selectedOnlineActivie.A());
+                    bool flag4 = this.GetNewUnactivedActivityMarkIdList().Contains(this._selectedOnlineActivie.GetId());
                     if (flag4)
                     {
                         sender.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
@@ -1308,9 +1308,9 @@ namespace Game.UI
                 if (!flag2)
                 {
                     Network.Messages.DungeonInviteAnswer message = new Network.Messages.DungeonInviteAnswer();
-                    // The byte cast keeps only the low eight bits of A(), so an id of 300 would be
+                    // The byte cast keeps only the low eight bits of GetId(), so an id of 300 would be
                     // sent as 44.
-                    message.dungeonId = (byte)t.A();
+                    message.dungeonId = (byte)t.GetId();
                     message.accepted = (ret == Dlg_MessageBox.MessageBoxReturn.A);
                     Flags.NetworkManager.a().A().A(message);
                 }
@@ -1318,8 +1318,8 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Opens a confirmation prompt for the selected dungeon or event row when n() is true. O()
-        /// and the name a() are formatted into it, and the entry is passed as userData for
+        /// Opens a confirmation prompt for the selected dungeon or event row when IsSoonOpen() is true. GetOpenTimeText()
+        /// and the name GetName() are formatted into it, and the entry is passed as userData for
         /// ListBtnClickCallBack, with b as the default return. Always returns true, even when
         /// nothing is shown.
         /// </summary>
@@ -1331,18 +1331,18 @@ namespace Game.UI
                 return true;
             }
             Core.EctypeInfo t = selectedItem.Data as Core.EctypeInfo;
-            if (t == null || !t.n())
+            if (t == null || !t.IsSoonOpen())
             {
                 return true;
             }
-            string format = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2178()), t.O(), t.a());
+            string format = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
             Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
             return true;
         }
 
         /// <summary>
-        /// Travels to the selected dungeon or event according to its kind b(). Kind A parses G() as
-        /// a building target, kind a converts G() to a point id, and kind B compares G() with four
+        /// Travels to the selected dungeon or event according to its kind GetKind(). Kind A parses GetTarget() as
+        /// a building target, kind a converts GetTarget() to a point id, and kind B compares GetTarget() with four
         /// localized keys and calls the service that matches. The window closes after any kind once
         /// a selection exists.
         /// </summary>
@@ -1350,29 +1350,29 @@ namespace Game.UI
         {
             if (this._selectedOnlineActivie != null)
             {
-                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)this._selectedOnlineActivie.b();
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)this._selectedOnlineActivie.GetKind();
                 switch (kind)
                 {
                     case App.Tiles.ActivityKind.A:
-                        // int.Parse throws if G() is not an integer, so kind A entries must store
+                        // int.Parse throws if GetTarget() is not an integer, so kind A entries must store
                         // a number.
-                        int num = int.Parse(this._selectedOnlineActivie.G());
+                        int num = int.Parse(this._selectedOnlineActivie.GetTarget());
                         Flags.GameContext.GetInstance().NavigateToTarget(num, Flags.GameContext.NavigationMode.Building);
                         SetVisible(false);
                         break;
                     case App.Tiles.ActivityKind.a:
                         {
-                            // Convert.ToInt32 returns 0 for a null G(). The id is passed with 0f
+                            // Convert.ToInt32 returns 0 for a null GetTarget(). The id is passed with 0f
                             // and 0f as the other two arguments.
-                            int id = Convert.ToInt32(this._selectedOnlineActivie.G());
+                            int id = Convert.ToInt32(this._selectedOnlineActivie.GetTarget());
                             Flags.GameContext.GetInstance().NavigateToPoint(id, 0f, 0f);
                             this.SetVisible(false);
                         }
                         break;
                     case App.Tiles.ActivityKind.B:
                         {
-                            string text = this._selectedOnlineActivie.G();
-                            // A null or unmatched G() calls nothing, but the window still closes
+                            string text = this._selectedOnlineActivie.GetTarget();
+                            // A null or unmatched GetTarget() calls nothing, but the window still closes
                             // below.
                             if (text != null)
                             {
@@ -1405,7 +1405,7 @@ namespace Game.UI
         /// Posts a team call for the selected dungeon or event. It calls K() on TeamService when
         /// its a() is false, then builds a link from the local player's f(). It formats the team
         /// text with the current line (Login.LineId) and hands chat the combined text (team text,
-        /// player H(), entry name a(), link). Afterwards it shows a fly-text notice and closes the
+        /// player H(), entry name GetName(), link). Afterwards it shows a fly-text notice and closes the
         /// window.
         /// </summary>
         private bool OnImageButton_TeamButtonClick(IXUIButton sender)
@@ -1426,7 +1426,7 @@ namespace Game.UI
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.a(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1442,7 +1442,7 @@ namespace Game.UI
         {
             if (_selectedOnlineActivie != null)
             {
-                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)_selectedOnlineActivie.b();
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)_selectedOnlineActivie.GetKind();
                 if (kind == App.Tiles.ActivityKind.a)
                 {
                     DlgActivityTeamFind.singleton.Show(_selectedOnlineActivie);
@@ -1508,29 +1508,29 @@ namespace Game.UI
             bool flag = this._selectedDailyActivie != null;
             if (flag)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
                 if (t == null)
                 {
                     return false;
                 }
-                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.b();
+                App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.GetKind();
                 switch (kind)
                 {
                     case App.Tiles.ActivityKind.A:
-                        int num = int.Parse(t.G());
+                        int num = int.Parse(t.GetTarget());
                         Flags.GameContext.GetInstance().NavigateToTarget(num, Flags.GameContext.NavigationMode.Building);
                         SetVisible(false);
                         break;
                     case App.Tiles.ActivityKind.a:
                         {
-                            int id = Convert.ToInt32(t.G());
+                            int id = Convert.ToInt32(t.GetTarget());
                             Flags.GameContext.GetInstance().NavigateToPoint(id, 0f, 0f);
                             SetVisible(false);
                         }
                         break;
                     case App.Tiles.ActivityKind.B:
                         {
-                            string text2 = t.G();
+                            string text2 = t.GetTarget();
                             if (text2 != null)
                             {
                                 if (text2 == Localization.StringTable.CachedString2183())
@@ -1574,14 +1574,14 @@ namespace Game.UI
             {
                 Gameplay.TeamService.A().K();
             }
-            Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+            Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
             if (t == null)
             {
                 return false;
             }
             string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
             string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.a(), value), Models.Usage.SecondAlias);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;
@@ -1595,12 +1595,12 @@ namespace Game.UI
         {
 			if (this._selectedDailyActivie != null)
 			{
-				Core.EctypeInfo t = Core.EctypeRegistry.a().A((int)this._selectedDailyActivie.elx);
+				Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
 				if (t == null)
 				{
 					return false;
 				}
-				App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.b();
+				App.Tiles.ActivityKind kind = (App.Tiles.ActivityKind)t.GetKind();
 				if (kind == App.Tiles.ActivityKind.a)
 				{
 					DlgActivityTeamFind.singleton.Show(t);
@@ -1663,20 +1663,20 @@ namespace Game.UI
         /// </summary>
         private static bool IsEctypeDone(Core.EctypeInfo info)
         {
-            return App.Tiles.ActivityManager.A().GetRunCounts()[(uint)info.A()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(info);
+            return App.Tiles.ActivityManager.A().GetRunCounts()[(uint)info.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(info);
         }
 
         /// <summary>
-        /// Orders by C(), then by A() when C() is equal, so entries of equal priority still sort in
+        /// Orders by GetPriority(), then by GetId() when GetPriority() is equal, so entries of equal priority still sort in
         /// a fixed order.
         /// </summary>
         private static int CompareByPriority(Core.EctypeInfo left, Core.EctypeInfo right)
         {
-            if (left.C() == right.C())
+            if (left.GetPriority() == right.GetPriority())
             {
-                return left.A().CompareTo(right.A());
+                return left.GetId().CompareTo(right.GetId());
             }
-            return left.C().CompareTo(right.C());
+            return left.GetPriority().CompareTo(right.GetPriority());
         }
 
         /// <summary>
@@ -1687,8 +1687,8 @@ namespace Game.UI
         /// </summary>
         private static int CompareEctype(Core.EctypeInfo left, Core.EctypeInfo right)
         {
-            bool leftHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)left.A());
-            bool rightHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)right.A());
+            bool leftHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)left.GetId());
+            bool rightHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)right.GetId());
             if (leftHasData && rightHasData)
             {
                 bool leftDone = IsEctypeDone(left);
@@ -1719,12 +1719,12 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Ascending by A(). UpdateDailyActiveData relies on this order to take the last tier as
+        /// Ascending by GetActiveness(). UpdateDailyActiveData relies on this order to take the last tier as
         /// the progress bar's maximum.
         /// </summary>
         private static int CompareAwardTier(Core.AwardTier left, Core.AwardTier right)
         {
-            return left.A().CompareTo(right.A());
+            return left.GetActiveness().CompareTo(right.GetActiveness());
         }
 
         /// <summary>

@@ -196,12 +196,12 @@ namespace Game.UI
                 case eFunType.OpenLinkedDialog:/*引导*/
                     {
                         // Looks the entry up by G(). If the lookup returns null nothing happens;
-                        // otherwise the result's G() is converted to an int and used as the point
+                        // otherwise the result's GetTarget() is converted to an int and used as the point
                         // to navigate to.
-                        Core.EctypeInfo npc = Core.EctypeRegistry.a().A(item.G());
+                        Core.EctypeInfo npc = Core.EctypeRegistry.a().GetEctype(item.G());
                         if (null != npc)
                         {
-                            int targetId = Convert.ToInt32(npc.G());
+                            int targetId = Convert.ToInt32(npc.GetTarget());
                             Flags.GameContext.GetInstance().NavigateToPoint(targetId, 0, 0);
                         }
                         break;
@@ -627,12 +627,12 @@ namespace Game.UI
         /// <summary>
         /// True only when all three checks pass: the registry has a config for the id,
         /// ActivityManager's dictionary holds the id, and that record's ema cast to uint is at
-        /// least config.L(). For example, ema 5 with L() 5 gives true and ema 4 gives false. Any
+        /// least config.GetNeedCount(). For example, ema 5 with GetNeedCount() 5 gives true and ema 4 gives false. Any
         /// failed check returns false, which leaves the entry's button enabled.
         /// </summary>
         bool _ConditionallyComplete(int achieveid)
         {
-            Core.EctypeInfo config = Core.EctypeRegistry.a().A(achieveid);
+            Core.EctypeInfo config = Core.EctypeRegistry.a().GetEctype(achieveid);
             if (null == config)
             {
                 return false;
@@ -643,7 +643,7 @@ namespace Game.UI
                 return false;
             }
 
-            if (((uint)App.Tiles.ActivityManager.A().GetRunCounts()[(uint)achieveid].ema) < config.L())
+            if (((uint)App.Tiles.ActivityManager.A().GetRunCounts()[(uint)achieveid].ema) < config.GetNeedCount())
             {
                 return false;
             }

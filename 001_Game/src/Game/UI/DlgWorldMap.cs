@@ -155,10 +155,10 @@ namespace Game.UI
                             lastTimes = TextLocalizer.A ().A (StringTable.afI ());
                         }
                         else {
-                            var activityData = EctypeRegistry.a ().O (map.GetDungeonId ());
+                            var activityData = EctypeRegistry.a ().GetEctypeByMap (map.GetDungeonId ());
                             if (activityData != null) {
                                 CostRecord count = null;
-                                ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.A (), out count);
+                                ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out count);
                                 if (count != null) {
                                     // Once the used count reaches the allowed count, a "no runs
                                     // left" text is shown. Otherwise the text shows used and
@@ -315,7 +315,7 @@ namespace Game.UI
                 }
 
                 //更新每个副本的剩余次数和剩余开启时间
-                EctypeInfo activityData = EctypeRegistry.a ().O ((int) node.UId);
+                EctypeInfo activityData = EctypeRegistry.a ().GetEctypeByMap ((int) node.UId);
                 if (activityData == null) {
                     continue;
                 }
@@ -327,7 +327,7 @@ namespace Game.UI
                 }
                 else {
                     CostRecord countData = null;
-                    ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.A (), out countData);
+                    ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out countData);
                     if (countData != null) {
                         if (countData.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
                             lastTimes = TextLocalizer.A ().A (StringTable.uM ());
