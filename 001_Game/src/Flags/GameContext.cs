@@ -31,14 +31,14 @@ namespace Flags
 		/// </summary>
 		private ProgressHandler stateChanged;
 
-		public void AddStateChanged(ProgressHandler ak)
+		public void AddStateChanged(ProgressHandler handler)
 		{
-			stateChanged = (ProgressHandler)Delegate.Combine(stateChanged, ak);
+			stateChanged = (ProgressHandler)Delegate.Combine(stateChanged, handler);
 		}
 
-		public void RemoveStateChanged(ProgressHandler ak)
+		public void RemoveStateChanged(ProgressHandler handler)
 		{
-			stateChanged = (ProgressHandler)Delegate.Remove(stateChanged, ak);
+			stateChanged = (ProgressHandler)Delegate.Remove(stateChanged, handler);
 		}
 
 		/// <summary>
@@ -115,9 +115,9 @@ namespace Flags
 			return sortOrder;
 		}
 
-		public void SetSortOrder(uint ak)
+		public void SetSortOrder(uint value)
 		{
-			sortOrder = ak;
+			sortOrder = value;
 		}
 
 		public void Reset2()
@@ -131,9 +131,9 @@ namespace Flags
 			return timestamp;
 		}
 
-		public void SetTimestamp(ulong ak)
+		public void SetTimestamp(ulong value)
 		{
-			timestamp = ak;
+			timestamp = value;
 		}
 
 		public ulong GetIcon()
@@ -141,20 +141,20 @@ namespace Flags
 			return seed;
 		}
 
-		public void SetSeed(ulong ak)
+		public void SetSeed(ulong value)
 		{
-			seed = ak;
+			seed = value;
 		}
 
 		/// <summary>
 		/// Valid indices are 0 through 34; any other index logs an error and returns 0, the same
 		/// value as an empty slot.
 		/// </summary>
-		public uint GetSlot(int ak)
+		public uint GetSlot(int index)
 		{
-			if (ak >= 0 && ak < 35)
+			if (index >= 0 && index < 35)
 			{
-				return slots[ak];
+				return slots[index];
 			}
 			LocalPlayer.eis.Error(StringTable.GetString1725());
 			return 0u;
@@ -163,11 +163,11 @@ namespace Flags
 		/// <summary>
 		/// An index outside 0 through 34 logs an error and leaves the array unchanged.
 		/// </summary>
-		public void SetSlot(int ak, uint al)
+		public void SetSlot(int index, uint value)
 		{
-			if (ak >= 0 && ak < 35)
+			if (index >= 0 && index < 35)
 			{
-				slots[ak] = al;
+				slots[index] = value;
 			}
 			else
 			{
@@ -180,9 +180,9 @@ namespace Flags
 			return level;
 		}
 
-		public void SetLevel(int ak)
+		public void SetLevel(int value)
 		{
-			level = ak;
+			level = value;
 		}
 
 		public override void Begin()
@@ -203,45 +203,45 @@ namespace Flags
 		/// get true. Players that are not Y() and not in the team get the inverse. NPCs get the
 		/// flag, or false when their template's k() is set.
 		/// </summary>
-		public void SetHighlighted(bool ak)
+		public void SetHighlighted(bool value)
 		{
-			highlighted = ak;
-			List<LocalPlayer> al = ActorRegistry.Instance.FindByKind(PlayerScope.C);
-			for (int am = 0; am < al.Count; am++)
+			highlighted = value;
+			List<LocalPlayer> pets = ActorRegistry.Instance.FindByKind(PlayerScope.C);
+			for (int i = 0; i < pets.Count; i++)
 			{
-				LocalPlayer an = al[am];
-				Pet ao = an as Pet;
-				if (ao != null)
+				LocalPlayer actor = pets[i];
+				Pet pet = actor as Pet;
+				if (pet != null)
 				{
-					if (ao.GetOwnerId() != ((LocalPlayer)GetInstance()).f())
+					if (pet.GetOwnerId() != ((LocalPlayer)GetInstance()).f())
 					{
-						ao.c(!ak);
+						pet.c(!value);
 					}
 					else
 					{
-						ao.c(true);
+						pet.c(true);
 					}
 				}
 			}
-			List<LocalPlayer> ap = ActorRegistry.Instance.FindByKind(PlayerScope.a);
-			for (int aq = 0; aq < ap.Count; aq++)
+			List<LocalPlayer> players = ActorRegistry.Instance.FindByKind(PlayerScope.a);
+			for (int i = 0; i < players.Count; i++)
 			{
-				LocalPlayer ar = ap[aq];
-				Player @as = ar as Player;
-				if (@as != null && !@as.Y() && !TeamService.A().B(((LocalPlayer)@as).f()))
+				LocalPlayer actor = players[i];
+				Player player = actor as Player;
+				if (player != null && !player.Y() && !TeamService.A().B(((LocalPlayer)player).f()))
 				{
-					@as.c(!ak);
+					player.c(!value);
 				}
 			}
-			List<LocalPlayer> at = ActorRegistry.Instance.FindByKind(PlayerScope.B);
-			for (int au = 0; au < at.Count; au++)
+			List<LocalPlayer> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.B);
+			for (int i = 0; i < npcs.Count; i++)
 			{
-				LocalPlayer av = at[au];
-				NpcEntity aw = av as NpcEntity;
-				NpcTemplate ax = DataManager.a().A(((LocalPlayer)aw).g());
-				if (aw != null && ax != null)
+				LocalPlayer actor = npcs[i];
+				NpcEntity npc = actor as NpcEntity;
+				NpcTemplate template = DataManager.a().A(((LocalPlayer)npc).g());
+				if (npc != null && template != null)
 				{
-					aw.c(ax.k() ? false : ak);
+					npc.c(template.k() ? false : value);
 				}
 			}
 		}
@@ -251,9 +251,9 @@ namespace Flags
 			return followTargetId;
 		}
 
-		private void SetFollowTargetId(uint ak)
+		private void SetFollowTargetId(uint value)
 		{
-			followTargetId = ak;
+			followTargetId = value;
 		}
 
 		public int PlayAlert()
@@ -261,9 +261,9 @@ namespace Flags
 			return this.followSkillId;
 		}
 
-		private void SetFollowSkillId(int ak)
+		private void SetFollowSkillId(int value)
 		{
-			this.followSkillId = ak;
+			this.followSkillId = value;
 		}
 
 		public bool GetEnabled()
@@ -271,9 +271,9 @@ namespace Flags
 			return isEnabled;
 		}
 
-		public void SetEnabled(bool ak)
+		public void SetEnabled(bool value)
 		{
-			isEnabled = ak;
+			isEnabled = value;
 		}
 
 		public uint GetCurrentState()
@@ -281,10 +281,10 @@ namespace Flags
 			return currentState;
 		}
 
-		public void SetCurrentState(uint ak)
+		public void SetCurrentState(uint value)
 		{
 			// Listeners fire even when the value does not change.
-			currentState = ak;
+			currentState = value;
 			if (stateChanged != null)
 			{
 				stateChanged();
@@ -314,35 +314,35 @@ namespace Flags
 		/// becomes true; otherwise the raw point is kept and the flag becomes false. All follow,
 		/// interaction and cross-map state is cleared so no old navigation resumes.
 		/// </summary>
-		public void Warp(Vector3 ak)
+		public void Warp(Vector3 position)
 		{
-			Vector2 al;
-			if (MapScaleService.a().a(ak.x, ak.z, out al))
+			Vector2 mapped;
+			if (MapScaleService.a().a(position.x, position.z, out mapped))
 			{
-				ak.x = al.x;
-				ak.z = al.y;
+				position.x = mapped.x;
+				position.z = mapped.y;
 				this.SetEnabled(true);
 			}
 			else
 			{
 				this.SetEnabled(false);
 			}
-			base.B(ak);
+			base.B(position);
 			this.SetTarget(0u, 0);
 			this.targetId = 0;
 			this.navigationMode = GameContext.NavigationMode.None;
 			this.targetMapId = 0;
 		}
 
-		public void StopAt(Vector3 ak)
+		public void StopAt(Vector3 position)
 		{
-			this.MoveTo(ak);
+			this.MoveTo(position);
 			// Must come after MoveTo, which resets IsManual to false; a manual move skips the
 			// auto-fight call in UpdatePath.
 			this.IsManual = true;
 		}
 
-		public void MoveTo(Vector3 ak)
+		public void MoveTo(Vector3 position)
 		{
 			this.targetId = 0;
 			this.navigationMode = GameContext.NavigationMode.None;
@@ -350,7 +350,7 @@ namespace Flags
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
 			this.path.Clear();
-			this.RequestPath(ak);
+			this.RequestPath(position);
 			this.IsManual = false;
 		}
 
@@ -358,19 +358,19 @@ namespace Flags
 		/// Leaves targetId and the cross-map destination untouched. It clears the path so the next
 		/// request from UpdateFollowTarget is the one walked.
 		/// </summary>
-		public void SetTarget(uint ak, int al)
+		public void SetTarget(uint entityId, int skillId)
 		{
-			this.SetFollowTargetId(ak);
-			this.SetFollowSkillId(al);
+			this.SetFollowTargetId(entityId);
+			this.SetFollowSkillId(skillId);
 			this.path.Clear();
 			this.IsManual = false;
 		}
 
-		public void NavigateToTarget(int ak, GameContext.NavigationMode al)
+		public void NavigateToTarget(int id, GameContext.NavigationMode mode)
 		{
 			this.IsManual = false;
-			this.targetId = ak;
-			this.navigationMode = al;
+			this.targetId = id;
+			this.navigationMode = mode;
 			this.targetMapId = 0;
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
@@ -379,53 +379,53 @@ namespace Flags
 			// the id with Source().I(). Any other value keeps Pending, so no navigation starts.
 			if (this.navigationMode == GameContext.NavigationMode.Pending)
 			{
-				Catalog.ItemData am = Catalog.ItemManager.Instance().Find(ak);
-				if (am != null)
+				Catalog.ItemData item = Catalog.ItemManager.Instance().Find(id);
+				if (item != null)
 				{
-					if (am.Source().h() == 1)
+					if (item.Source().h() == 1)
 					{
 						this.navigationMode = GameContext.NavigationMode.Building;
-						this.targetId = am.Source().I();
+						this.targetId = item.Source().I();
 					}
-					else if (am.Source().h() == 2)
+					else if (item.Source().h() == 2)
 					{
 						this.navigationMode = GameContext.NavigationMode.Character;
-						this.targetId = am.Source().I();
+						this.targetId = item.Source().I();
 					}
 				}
 			}
 			if (this.navigationMode == GameContext.NavigationMode.Building)
 			{
-				D.ItemData an = ItemDatabase.a().A(this.targetId);
-				if (an != null)
+				D.ItemData building = ItemDatabase.a().A(this.targetId);
+				if (building != null)
 				{
 					// Aims one unit in front of the building: its position plus forward rotated by
 					// H() degrees around Y. For example, a building at (10, 0, 20) with angle 90
 					// gives (11, 0, 20).
-					Vector3 ao = new Vector3((float)an.F(), 0f, (float)an.f()) + Quaternion.Euler(0f, (float)an.H(), 0f) * Vector3.forward;
-					Game.PlayerRole.Instance.FindPath(an.e(), ao.x, ao.z);
+					Vector3 front = new Vector3((float)building.F(), 0f, (float)building.f()) + Quaternion.Euler(0f, (float)building.H(), 0f) * Vector3.forward;
+					Game.PlayerRole.Instance.FindPath(building.e(), front.x, front.z);
 				}
 			}
 			else if (this.navigationMode == GameContext.NavigationMode.Character)
 			{
-				NpcTemplate ap = DataManager.a().A(this.targetId);
-				if (ap != null)
+				NpcTemplate npc = DataManager.a().A(this.targetId);
+				if (npc != null)
 				{
-					Game.PlayerRole.Instance.FindPath(ap.d(), (float)ap.E(), (float)ap.e());
+					Game.PlayerRole.Instance.FindPath(npc.d(), (float)npc.E(), (float)npc.e());
 				}
 			}
 		}
 
-		public void NavigateToPoint(int ak, float al, float am)
+		public void NavigateToPoint(int mapId, float x, float z)
 		{
 			this.IsManual = false;
 			this.targetId = 0;
 			this.navigationMode = GameContext.NavigationMode.None;
-			this.targetMapId = ak;
+			this.targetMapId = mapId;
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
 			this.path.Clear();
-			Game.PlayerRole.Instance.FindPath(ak, al, am);
+			Game.PlayerRole.Instance.FindPath(mapId, x, z);
 		}
 
 		/// <summary>
@@ -452,43 +452,43 @@ namespace Flags
 			this.lastAreaCheckTime = Time.realtimeSinceStartup;
 		}
 
-		private void RequestPath(Vector3 ak)
+		private void RequestPath(Vector3 destination)
 		{
 			// Copying the current height makes both the distance and the path request horizontal.
-			ak.y = base.L().y;
+			destination.y = base.L().y;
 			// Within 0.1 units no request is made and needsMove is left as it was.
-			if (Vector3.Distance(base.L(), ak) < 0.1f)
+			if (Vector3.Distance(base.L(), destination) < 0.1f)
 			{
 				return;
 			}
 			this.needsMove = true;
 			// The result arrives later through OnPathFound; until then the old path, if any,
 			// stays.
-			MapScaleService.a().A(base.L(), ak, new Action<List<Vector3>>(this.OnPathFound));
+			MapScaleService.a().A(base.L(), destination, new Action<List<Vector3>>(this.OnPathFound));
 		}
 
-		private void GoToMapPoint(int ak, float al, float am)
+		private void GoToMapPoint(int mapId, float x, float z)
 		{
 			// Map 0 means no destination.
-			if (ak == 0)
+			if (mapId == 0)
 			{
 				return;
 			}
-			this.targetX = al;
-			this.targetZ = am;
-			if (ak == Session.GameContext.D().imy())
+			this.targetX = x;
+			this.targetZ = z;
+			if (mapId == Session.GameContext.D().imy())
 			{
-				this.RequestPath(new Vector3(al, 0f, am));
+				this.RequestPath(new Vector3(x, 0f, z));
 				return;
 			}
-			MapInfo an = MapInfoManager.Instance().GetMapInfo(ak);
-			if (an == null)
+			MapInfo targetMap = MapInfoManager.Instance().GetMapInfo(mapId);
+			if (targetMap == null)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 				return;
 			}
-			MapInfo ao = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
-			if (ao == null)
+			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
+			if (currentMap == null)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 				return;
@@ -496,35 +496,35 @@ namespace Flags
 			// When the target map's IsBuildingOnly() is set and its GetRootMapId() differs from the current map's, the
 			// route goes through one of its GetBuildings() buildings. One located on the current map is
 			// preferred; otherwise the first is used.
-			if (an.IsBuildingOnly() && ao.GetRootMapId() != an.GetRootMapId())
+			if (targetMap.IsBuildingOnly() && currentMap.GetRootMapId() != targetMap.GetRootMapId())
 			{
-				if (an.GetBuildings().Count <= 0)
+				if (targetMap.GetBuildings().Count <= 0)
 				{
 					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 					return;
 				}
-				foreach (int ap in an.GetBuildings())
+				foreach (int buildingId in targetMap.GetBuildings())
 				{
-					D.ItemData aq = ItemDatabase.a().A(ap);
-					if (aq != null && aq.e() == Session.GameContext.D().imy())
+					D.ItemData building = ItemDatabase.a().A(buildingId);
+					if (building != null && building.e() == Session.GameContext.D().imy())
 					{
-						this.NavigateToTarget(ap, GameContext.NavigationMode.Building);
+						this.NavigateToTarget(buildingId, GameContext.NavigationMode.Building);
 						return;
 					}
 				}
-				this.NavigateToTarget(an.GetBuildings()[0], GameContext.NavigationMode.Building);
+				this.NavigateToTarget(targetMap.GetBuildings()[0], GameContext.NavigationMode.Building);
 				return;
 			}
-			this.targetMapId = ak;
-			Vector3 ar;
+			this.targetMapId = mapId;
+			Vector3 exitPoint;
 			// Unless the player is on map 4 heading anywhere but map 9, the player walks to an
 			// exit area of the current map; from map 4 the world map is used instead.
 			if (Session.GameContext.D().imy() != 4 || this.targetMapId == 9)
 			{
-				ar = new Vector3(0f, 0f, 0f);
-				if (this.TryFindExitPoint(out ar))
+				exitPoint = new Vector3(0f, 0f, 0f);
+				if (this.TryFindExitPoint(out exitPoint))
 				{
-					this.RequestPath(ar);
+					this.RequestPath(exitPoint);
 					return;
 				}
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
@@ -535,23 +535,23 @@ namespace Flags
 			{
 				return;
 			}
-			int @as = 0;
-			MapInfo at = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-			if (at != null)
+			int transferTarget = 0;
+			MapInfo transferMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			if (transferMap != null)
 			{
-				@as = (int)((ushort)at.GetRootMapId());
+				transferTarget = (int)((ushort)transferMap.GetRootMapId());
 			}
 			// A nonzero GetRootMapId() starts a world-map transfer whose completion sends the request through
 			// OnTransferFinished; otherwise the map's page is opened when GetWorldMapPoint() is set.
-			if (@as != 0)
+			if (transferTarget != 0)
 			{
-				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)@as, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
+				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)transferTarget, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 				return;
 			}
-			MapInfo au = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-			if (au != null && au.GetWorldMapPoint() != 0)
+			MapInfo pageMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			if (pageMap != null && pageMap.GetWorldMapPoint() != 0)
 			{
-				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)au.GetWorldMapPoint(), au.GetWorldMapPage());
+				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)pageMap.GetWorldMapPoint(), pageMap.GetWorldMapPage());
 				return;
 			}
 		}
@@ -563,9 +563,9 @@ namespace Flags
 		/// target's GetRootMapId() differs, an area with destination 0 is chosen; in all other cases an area
 		/// leading to the current map's GetRootMapId() is chosen.
 		/// </summary>
-		private bool TryFindExitPoint(out Vector3 ak)
+		private bool TryFindExitPoint(out Vector3 point)
 		{
-			ak = Vector3.zero;
+			point = Vector3.zero;
 			if (Session.GameContext.D().GetTransferAreas() == null || Session.GameContext.D().GetTransferAreas().Count <= 0)
 			{
 				return false;
@@ -574,43 +574,43 @@ namespace Flags
 			{
 				return false;
 			}
-			foreach (TransferArea al in Session.GameContext.D().GetTransferAreas())
+			foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
 			{
-				Vector3 am = new Vector3((al.GetMinX() + al.GetMaxX()) * 0.5f, base.L().y, (al.GetMaxZ() + al.GetMinZ()) * 0.5f);
-				if (al.GetTargetMapId() == this.targetMapId)
+				Vector3 centre = new Vector3((area.GetMinX() + area.GetMaxX()) * 0.5f, base.L().y, (area.GetMaxZ() + area.GetMinZ()) * 0.5f);
+				if (area.GetTargetMapId() == this.targetMapId)
 				{
-					ak = am;
+					point = centre;
 					return true;
 				}
 			}
-			MapInfo an = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-			MapInfo ao = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
-			if (an == null || ao == null)
+			MapInfo targetMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
+			if (targetMap == null || currentMap == null)
 			{
 				return false;
 			}
-			bool ap = true;
-			if (Session.GameContext.D().imy() == ao.GetRootMapId() && an.GetRootMapId() != ao.GetRootMapId())
+			bool exitToRegion = true;
+			if (Session.GameContext.D().imy() == currentMap.GetRootMapId() && targetMap.GetRootMapId() != currentMap.GetRootMapId())
 			{
-				ap = false;
+				exitToRegion = false;
 			}
-			foreach (TransferArea aq in Session.GameContext.D().GetTransferAreas())
+			foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
 			{
-				Vector3 ar = new Vector3((aq.GetMinX() + aq.GetMaxX()) * 0.5f, base.L().y, (aq.GetMaxZ() + aq.GetMinZ()) * 0.5f);
-				if (ap)
+				Vector3 centre = new Vector3((area.GetMinX() + area.GetMaxX()) * 0.5f, base.L().y, (area.GetMaxZ() + area.GetMinZ()) * 0.5f);
+				if (exitToRegion)
 				{
-					if (aq.GetTargetMapId() != ao.GetRootMapId())
+					if (area.GetTargetMapId() != currentMap.GetRootMapId())
 					{
 						continue;
 					}
-					ak = ar;
+					point = centre;
 					return true;
 				}
 				else
 				{
-					if (aq.GetTargetMapId() == 0)
+					if (area.GetTargetMapId() == 0)
 					{
-						ak = ar;
+						point = centre;
 						return true;
 					}
 					continue;
@@ -623,14 +623,14 @@ namespace Flags
 		/// A null result is ignored and the old path is kept; otherwise the returned list itself
 		/// becomes the path.
 		/// </summary>
-		private void OnPathFound(List<Vector3> ak)
+		private void OnPathFound(List<Vector3> result)
 		{
-			if (ak == null)
+			if (result == null)
 			{
 				return;
 			}
 			this.path.Clear();
-			this.path = ak;
+			this.path = result;
 		}
 
 		/// <summary>
@@ -638,48 +638,48 @@ namespace Flags
 		/// to b when that entity's z() is true, and the skill's D() value is attached when the
 		/// skill exists.
 		/// </summary>
-		private void IssueFollowCommand(Vector3 ak, uint al, int am)
+		private void IssueFollowCommand(Vector3 waypoint, uint entityId, int skillId)
 		{
-			MoveCommand an = new MoveCommand();
-			an.SetPosition(ak);
-			an.SetRoute(ActorRegistry.Instance.GetEntity(al));
-			an.SetMoveState(EffectType.a);
-			if (an.GetRoute() != null && an.GetRoute().z())
+			MoveCommand command = new MoveCommand();
+			command.SetPosition(waypoint);
+			command.SetRoute(ActorRegistry.Instance.GetEntity(entityId));
+			command.SetMoveState(EffectType.a);
+			if (command.GetRoute() != null && command.GetRoute().z())
 			{
-				an.SetMoveState(EffectType.b);
+				command.SetMoveState(EffectType.b);
 			}
-			if (am != 0 && SkillManager.Instance().GetSkill(am) != null)
+			if (skillId != 0 && SkillManager.Instance().GetSkill(skillId) != null)
 			{
-				an.SetTarget(SkillManager.Instance().GetSkill(am).D());
+				command.SetTarget(SkillManager.Instance().GetSkill(skillId).D());
 			}
-			((LocalPlayer)GetInstance()).A((EffectBase)an);
+			((LocalPlayer)GetInstance()).A((EffectBase)command);
 		}
 
 		/// <summary>
 		/// Returns false for a null entity or a negative distance. When the entity's z() is true
-		/// and it has an F() object, the point lies am units ahead along its facing flattened onto
+		/// and it has an F() object, the point lies distance units ahead along its facing flattened onto
 		/// the ground. Otherwise the map service's mapped position is used.
 		/// </summary>
-		private bool TryGetPointAhead(out Vector3 ak, LocalPlayer al, float am)
+		private bool TryGetPointAhead(out Vector3 point, LocalPlayer entity, float distance)
 		{
-			ak = Vector3.zero;
-			if (al == null || (double)am < 0.0)
+			point = Vector3.zero;
+			if (entity == null || (double)distance < 0.0)
 			{
 				return false;
 			}
-			Vector3 an = Vector3.zero;
-			if (al.z() && al.F() != null)
+			Vector3 forward = Vector3.zero;
+			if (entity.z() && entity.F() != null)
 			{
-				an = al.F().transform.forward;
-				an.y = 0f;
-				an.Normalize();
-				ak = al.L() + an * am;
+				forward = entity.F().transform.forward;
+				forward.y = 0f;
+				forward.Normalize();
+				point = entity.L() + forward * distance;
 				return true;
 			}
-			Vector2 ao;
-			if (MapScaleService.a().A(al.L().x, al.L().z, out ao))
+			Vector2 mapped;
+			if (MapScaleService.a().A(entity.L().x, entity.L().z, out mapped))
 			{
-				ak = new Vector3(ao.x, al.L().y, ao.y);
+				point = new Vector3(mapped.x, entity.L().y, mapped.y);
 				return true;
 			}
 			return false;
@@ -687,18 +687,18 @@ namespace Flags
 
 		private void UpdateFollowTarget()
 		{
-			LocalPlayer ak = ActorRegistry.Instance.GetEntity(this.GetDisplayName());
+			LocalPlayer target = ActorRegistry.Instance.GetEntity(this.GetDisplayName());
 			// Uses the target's own height with the player's x and z, so only horizontal distance
 			// counts; a path is requested every tick while that distance exceeds 0.9.
-			if (ak != null && Vector3.Distance(ak.L(), new Vector3(base.L().x, ak.L().y, base.L().z)) > 0.9)
+			if (target != null && Vector3.Distance(target.L(), new Vector3(base.L().x, target.L().y, base.L().z)) > 0.9)
 			{
-				float al = 1f;
-				Vector3 am = ak.L();
-				if (!this.TryGetPointAhead(out am, ak, al))
+				float distance = 1f;
+				Vector3 point = target.L();
+				if (!this.TryGetPointAhead(out point, target, distance))
 				{
-					am = ak.L();
+					point = target.L();
 				}
-				this.RequestPath(am);
+				this.RequestPath(point);
 			}
 		}
 
@@ -749,31 +749,31 @@ namespace Flags
 			{
 				if (this.navigationMode == GameContext.NavigationMode.Building)
 				{
-					Monster ak = ActorRegistry.Instance.FindSummonByKind(this.targetId);
-					if (ak != null)
+					Monster summon = ActorRegistry.Instance.FindSummonByKind(this.targetId);
+					if (summon != null)
 					{
-						App.Tiles.ItemManager.A().TalkToNpc(ak.f());
+						App.Tiles.ItemManager.A().TalkToNpc(summon.f());
 					}
 				}
 				else if (this.navigationMode == GameContext.NavigationMode.Character)
 				{
-					NpcEntity al = ActorRegistry.Instance.FindNearestMonster(this.targetId);
-					if (al != null)
+					NpcEntity npc = ActorRegistry.Instance.FindNearestMonster(this.targetId);
+					if (npc != null)
 					{
-						ActorRegistry.Instance.SelectTarget(((LocalPlayer)al).f());
-						if (al.Definition() != null)
+						ActorRegistry.Instance.SelectTarget(((LocalPlayer)npc).f());
+						if (npc.Definition() != null)
 						{
 							// Definitions matching elv entries 0, 5, 1 or 4 get slot 0 cast on
 							// them unless A() holds for that actor; entry 3 gets the definition's
 							// own i() skill.
-							if ((al.Definition().coh() == ElementTypes.elv[0] || al.Definition().coh() == ElementTypes.elv[5] || al.Definition().coh() == ElementTypes.elv[1] || al.Definition().coh() == ElementTypes.elv[4])
-								&& !((LocalPlayer)GetInstance()).A((LocalPlayer)al))
+							if ((npc.Definition().coh() == ElementTypes.elv[0] || npc.Definition().coh() == ElementTypes.elv[5] || npc.Definition().coh() == ElementTypes.elv[1] || npc.Definition().coh() == ElementTypes.elv[4])
+								&& !((LocalPlayer)GetInstance()).A((LocalPlayer)npc))
 							{
-								SkillManager.Instance().CastSlotOnEntity(((LocalPlayer)al).f(), 0);
+								SkillManager.Instance().CastSlotOnEntity(((LocalPlayer)npc).f(), 0);
 							}
-							else if (al.Definition().coh() == ElementTypes.elv[3])
+							else if (npc.Definition().coh() == ElementTypes.elv[3])
 							{
-								SkillManager.Instance().CastOnEntity(((LocalPlayer)al).f(), al.Definition().i());
+								SkillManager.Instance().CastOnEntity(((LocalPlayer)npc).f(), npc.Definition().i());
 								AutoFightManager.a().e();
 							}
 						}
@@ -791,36 +791,36 @@ namespace Flags
 		/// </summary>
 		private void SyncPosition()
 		{
-			bool ak = this.aB();
-			if (ak)
+			bool moving = this.aB();
+			if (moving)
 			{
 				this.positionDirty = true;
 			}
 			if (this.positionDirty && Time.realtimeSinceStartup > this.lastSyncTime + 0.5f)
 			{
 				this.lastSyncTime = Time.realtimeSinceStartup;
-				K.PositionSyncRequest al = new K.PositionSyncRequest();
-				al.X = base.L().x;
-				al.Z = base.L().z;
-				NetworkManager.a().A().A(al);
-				if (!ak)
+				K.PositionSyncRequest message = new K.PositionSyncRequest();
+				message.X = base.L().x;
+				message.Z = base.L().z;
+				NetworkManager.a().A().A(message);
+				if (!moving)
 				{
 					this.positionDirty = false;
 				}
 			}
 		}
 
-		public void OnTargetRemoved(EquipSoulData ak)
+		public void OnTargetRemoved(EquipSoulData data)
 		{
-			if (ak == null)
+			if (data == null)
 			{
 				return;
 			}
-			K.DestinationDroppedNotify al = new K.DestinationDroppedNotify();
-			al.Decode((ItemInfo)ak);
+			K.DestinationDroppedNotify message = new K.DestinationDroppedNotify();
+			message.Decode((ItemInfo)data);
 			// Drops the cross-map destination only when Applies is nonzero and MapId names the current
 			// target map.
-			if (al.Applies != 0 && this.targetMapId == al.MapId)
+			if (message.Applies != 0 && this.targetMapId == message.MapId)
 			{
 				this.targetMapId = 0;
 				this.targetX = 0f;
@@ -834,14 +834,14 @@ namespace Flags
 		/// </summary>
 		private void OnTransferFinished()
 		{
-			K.TransferFinishedRequest ak = new K.TransferFinishedRequest();
-			MapInfo al = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-			if (al == null)
+			K.TransferFinishedRequest message = new K.TransferFinishedRequest();
+			MapInfo map = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+			if (map == null)
 			{
 				return;
 			}
-			ak.MapId = (ushort)al.GetRootMapId();
-			NetworkManager.a().A().A(ak);
+			message.MapId = (ushort)map.GetRootMapId();
+			NetworkManager.a().A().A(message);
 		}
 
 		private void CheckTransferAreas()
@@ -850,55 +850,55 @@ namespace Flags
 			// true, the check runs on the first tick after it turns false.
 			if (Time.realtimeSinceStartup > this.lastAreaCheckTime + 1f)
 			{
-				bool ak = false;
+				bool inside = false;
 				if (!this.aB() && Session.GameContext.D().GetTransferAreas() != null)
 				{
 					this.lastAreaCheckTime = Time.realtimeSinceStartup;
-					foreach (TransferArea al in Session.GameContext.D().GetTransferAreas())
+					foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
 					{
-						// Inside means x between a() and b() and z between C() and B(), bounds
+						// Inside means x between GetMinX() and GetMaxX() and z between GetMinZ() and GetMaxZ(), bounds
 						// included; only the first matching area is handled.
-						if (al != null && base.L().x >= al.GetMinX() && base.L().x <= al.GetMaxX() && base.L().z >= al.GetMinZ() && base.L().z <= al.GetMaxZ())
+						if (area != null && base.L().x >= area.GetMinX() && base.L().x <= area.GetMaxX() && base.L().z >= area.GetMinZ() && base.L().z <= area.GetMaxZ())
 						{
-							ak = true;
-							ushort am = 0;
+							inside = true;
+							ushort destination = 0;
 							// A destination of 0 takes its value from the target map's GetRootMapId() when a
 							// cross-map destination exists.
-							if (al.GetTargetMapId() == 0)
+							if (area.GetTargetMapId() == 0)
 							{
 								if (this.targetMapId != 0)
 								{
-									MapInfo an = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-									if (an != null)
+									MapInfo map = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+									if (map != null)
 									{
-										am = (ushort)an.GetRootMapId();
+										destination = (ushort)map.GetRootMapId();
 									}
 								}
 							}
 							else
 							{
-								am = (ushort)al.GetTargetMapId();
+								destination = (ushort)area.GetTargetMapId();
 							}
-							if (al.GetTargetMapId() == 0)
+							if (area.GetTargetMapId() == 0)
 							{
 								// Acts only on entering, not while standing inside the same area.
-								if (al.GetTargetMapId() != this.currentAreaId)
+								if (area.GetTargetMapId() != this.currentAreaId)
 								{
 									if (this.targetMapId != 0)
 									{
-										if (am != 0)
+										if (destination != 0)
 										{
-											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)am, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
+											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)destination, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 											// Pushes the next check ten seconds ahead so the
 											// transfer is not restarted while it runs.
 											this.lastAreaCheckTime += 10f;
 										}
 										else
 										{
-											MapInfo ao = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-											if (ao != null && ao.GetWorldMapPoint() != 0)
+											MapInfo pageMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
+											if (pageMap != null && pageMap.GetWorldMapPoint() != 0)
 											{
-												DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)ao.GetWorldMapPoint(), ao.GetWorldMapPage());
+												DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenWithPageIndex((uint)pageMap.GetWorldMapPoint(), pageMap.GetWorldMapPage());
 											}
 										}
 									}
@@ -910,20 +910,20 @@ namespace Flags
 							}
 							else
 							{
-								K.TransferFinishedRequest ap = new K.TransferFinishedRequest();
-								ap.MapId = am;
-								NetworkManager.a().A().A(ap);
+								K.TransferFinishedRequest message = new K.TransferFinishedRequest();
+								message.MapId = destination;
+								NetworkManager.a().A().A(message);
 								// With the timer just set to now, adding one second means a player
 								// standing in the area resends roughly every two seconds.
 								this.lastAreaCheckTime += 1f;
 							}
-							this.currentAreaId = al.GetTargetMapId();
+							this.currentAreaId = area.GetTargetMapId();
 							break;
 						}
 					}
 				}
 				// Leaving all areas resets the tracker, so re-entering an area triggers it again.
-				if (!ak)
+				if (!inside)
 				{
 					this.currentAreaId = -1;
 				}
