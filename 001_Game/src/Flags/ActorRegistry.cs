@@ -81,9 +81,9 @@ namespace Flags
 		}
 
 		public global::Gameplay.LocalPlayer b(uint id) { return this.GetEntity(id); }
-		public uint A() { return this.SelectedId; }
+		public uint GetSelectedId() { return this.SelectedId; }
 		public void E(uint targetId) { this.SelectTarget(targetId); }
-		public Dictionary<uint, global::Gameplay.LocalPlayer> C() { return this.entities; }
+		public Dictionary<uint, global::Gameplay.LocalPlayer> GetEntities() { return this.entities; }
 		public global::Gameplay.LocalPlayer GetCurrentTarget() { return this.SelectedEntity; }
 		// No entity kind of this registry carries a boss flag, so the target never counts as one (neutral).
 		public bool GetIsBoss() { return false; }

@@ -10,6 +10,6 @@ namespace Flags
 		public List<BuffEntry> GetBuffList() { return buffs; }
 		public List<BuffEntry> A() { return buffs; }
 		// Emptied when the player enters the game (GameContext.Reset2).
-		public void ehd() { buffs.Clear(); }
+		public void Clear() { buffs.Clear(); }
 	}
 }

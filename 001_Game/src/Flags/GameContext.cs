@@ -123,7 +123,7 @@ namespace Flags
 		public void Reset2()
 		{
 			((LocalPlayer)this).E().A();
-			this.p().ehd();
+			this.p().Clear();
 		}
 
 		public ulong GetHeadState()
@@ -802,7 +802,7 @@ namespace Flags
 				K.PositionSyncRequest message = new K.PositionSyncRequest();
 				message.X = base.L().x;
 				message.Z = base.L().z;
-				NetworkManager.a().A().A(message);
+				NetworkManager.a().A().SendMessage(message);
 				if (!moving)
 				{
 					this.positionDirty = false;
@@ -841,7 +841,7 @@ namespace Flags
 				return;
 			}
 			message.MapId = (ushort)map.GetRootMapId();
-			NetworkManager.a().A().A(message);
+			NetworkManager.a().A().SendMessage(message);
 		}
 
 		private void CheckTransferAreas()
@@ -912,7 +912,7 @@ namespace Flags
 							{
 								K.TransferFinishedRequest message = new K.TransferFinishedRequest();
 								message.MapId = destination;
-								NetworkManager.a().A().A(message);
+								NetworkManager.a().A().SendMessage(message);
 								// With the timer just set to now, adding one second means a player
 								// standing in the area resends roughly every two seconds.
 								this.lastAreaCheckTime += 1f;

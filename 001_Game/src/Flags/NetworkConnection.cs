@@ -7,23 +7,23 @@ namespace Flags
 {
     public sealed class NetworkConnection
     {
-        public void A(string host, int port)
+        public void Connect(string host, int port)
         {
             Game.Session.Instance.Connect(host, port);
         }
 
-        public bool b()
+        public bool IsConnected()
         {
             return Game.Session.Instance.IsConnected();
         }
 
-        public void D()
+        public void Close()
         {
             Game.Session.Instance.CloseSocket();
         }
 
         // Turns reconnecting after a drop on or off.
-        public void A(bool reconnect)
+        public void SetReconnect(bool reconnect)
         {
             if (reconnect)
             {
@@ -36,12 +36,12 @@ namespace Flags
         }
 
         // Stops reconnecting (after a refused login or a finished recovery).
-        public void H()
+        public void ForbidReconnect()
         {
             Game.Session.Instance.ForbidReconnect();
         }
 
-        public void A(global::B.NetMessage msg)
+        public void SendMessage(global::B.NetMessage msg)
         {
             // The auction window's search is Auction's item-list request (AuctionManager.Search).
             if (msg is global::Network.Messages.AuctionSearchRequest)
@@ -54,8 +54,8 @@ namespace Flags
             }
         }
 
-        public void Send(global::B.NetMessage msg) { A(msg); }
-        public void SendCommand(global::B.NetMessage msg) { A(msg); }
-        public void SendObjectMessage(global::B.NetMessage msg) { A(msg); }
+        public void Send(global::B.NetMessage msg) { SendMessage(msg); }
+        public void SendCommand(global::B.NetMessage msg) { SendMessage(msg); }
+        public void SendObjectMessage(global::B.NetMessage msg) { SendMessage(msg); }
     }
 }

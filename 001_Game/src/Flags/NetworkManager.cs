@@ -74,7 +74,7 @@ namespace Flags
 
             public void FriendOperationRequest(global::App.Messages.FriendMessage msg)
             {
-                connection.A(msg);
+                connection.SendMessage(msg);
             }
         }
 

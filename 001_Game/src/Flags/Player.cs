@@ -25,9 +25,9 @@ namespace Flags
 			return this.IsHighlighted();
 		}
 
-		public void SetHighlighted(bool ak)
+		public void SetHighlighted(bool value)
 		{
-			this.highlighted = ak;
+			this.highlighted = value;
 			this.UpdateNameColor();
 		}
 
@@ -230,14 +230,14 @@ namespace Flags
 			this.SetSortOrder((uint)global::App.Configuration.AttributeFormatter.A(this.K(), this.k()));
 		}
 
-		// Shop preview: c() applies the profession and gender just set, A(part, itemId) tries an item on
-		// a part (kept per part), G(reload) queues the model load that shows them.
+		// Shop preview: c() applies the profession and gender just set, SetPreviewPart(part, itemId) tries an item on
+		// a part (kept per part), SetNeedLoadModel(reload) queues the model load that shows them.
 		private readonly global::System.Collections.Generic.Dictionary<int, int> previewParts = new global::System.Collections.Generic.Dictionary<int, int>();
 		public void c() { this.Refresh(); }
 		// No message carries another player's team id, so none is known: 0, not in a team (neutral).
 		public uint GetTeamId() { return 0u; }
-		public void A(int part, int itemId) { this.previewParts[part] = itemId; }
-		public void G(bool reload) { base.A(reload); }
+		public void SetPreviewPart(int part, int itemId) { this.previewParts[part] = itemId; }
+		public void SetNeedLoadModel(bool reload) { base.A(reload); }
 
 		private void UpdateNameColor()
 		{

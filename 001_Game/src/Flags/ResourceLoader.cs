@@ -42,7 +42,7 @@ namespace Flags
         }
 
         // Read-only path of a shipped file, the fallback when the writable one is missing.
-        public static string A(string path)
+        public static string GetPath(string path)
         {
             return Game.ResourceManager.GetPath(path);
         }
@@ -147,13 +147,13 @@ namespace Flags
             Manager.CleanupMemoryNow();
         }
 
-        // Loading indicator while connecting and logging in: H shows it, h hides it.
-        public void H()
+        // Loading indicator while connecting and logging in: ShowLoadingIndicator shows it, HideLoadingIndicator hides it.
+        public void ShowLoadingIndicator()
         {
             Manager.ShowLoadingIndicator();
         }
 
-        public void h()
+        public void HideLoadingIndicator()
         {
             Manager.HideLoadingIndicator();
         }

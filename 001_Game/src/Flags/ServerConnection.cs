@@ -108,7 +108,7 @@ namespace Flags
                     NetworkManager.a().A(StringTable.GetString1702())
                 );
 
-                ResourceLoader.b().h();
+                ResourceLoader.b().HideLoadingIndicator();
             }
         }
 
@@ -145,7 +145,7 @@ namespace Flags
             catch (Exception ex)
             {
                 iDis = 1;
-                ResourceLoader.b().h();
+                ResourceLoader.b().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1704(), ex.ToString(), ex.Message);
             }
         }
@@ -341,7 +341,7 @@ namespace Flags
                 // Recorded for Update, which shows the receive-failure notice and clears iDis.
                 iDis = 2;
                 Disconnect();
-                ResourceLoader.b().h();
+                ResourceLoader.b().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1714(), ex.ToString(), ex.Message);
             }
         }
@@ -404,7 +404,7 @@ namespace Flags
             }
             catch (Exception ex)
             {
-                ResourceLoader.b().h();
+                ResourceLoader.b().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1717(), ex.ToString(), ex.Message);
             }
         }

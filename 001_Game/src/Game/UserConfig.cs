@@ -399,7 +399,7 @@ namespace Game
 			string text = Flags.ResourceLoader.B( StringTable.GetString1026() );
 			if( !File.Exists( text ) )
 			{
-				text = Flags.ResourceLoader.A( StringTable.GetString1026() );
+				text = Flags.ResourceLoader.GetPath( StringTable.GetString1026() );
 				if( !File.Exists( text ) )
 				{
 					return;
@@ -523,7 +523,7 @@ namespace Game
 			Payloads.RestoreItemRequest request = new Payloads.RestoreItemRequest();
 			request.itemId = this.RestoreItemId;
 
-			Flags.NetworkManager.a().A().A( (B.NetMessage)request );
+			Flags.NetworkManager.a().A().SendMessage( (B.NetMessage)request );
 		}
 
 		/// <summary>

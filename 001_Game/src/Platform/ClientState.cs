@@ -661,7 +661,7 @@ namespace Platform
             this.SetRows(7);
             // Cleared so that unknown keys from an earlier load don't survive a reload.
             this.rawValues.Clear();
-            string configXmlPath = ResourceLoader.A(StringTable.CachedString2091());
+            string configXmlPath = ResourceLoader.GetPath(StringTable.CachedString2091());
             // A missing file is not an error: the method returns with only the defaults above
             // applied and rawValues empty.
             if (!File.Exists(configXmlPath))

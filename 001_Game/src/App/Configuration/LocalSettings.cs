@@ -36,7 +36,7 @@ namespace App.Configuration
         {
             try
             {
-                string path = global::Flags.ResourceLoader.A(global::Localization.StringTable.ResourceString268());
+                string path = global::Flags.ResourceLoader.GetPath(global::Localization.StringTable.ResourceString268());
                 if (!File.Exists(path))
                 {
                     return;

@@ -13,7 +13,7 @@ namespace App.Configuration
 	{
 		public bool LoadFile(string y)
 		{
-			string path = ResourceLoader.A(y);
+			string path = ResourceLoader.GetPath(y);
 			// A missing file returns false and leaves Profile unchanged.
 			if (!File.Exists(path))
 			{

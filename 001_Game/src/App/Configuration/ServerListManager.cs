@@ -122,7 +122,7 @@ namespace App.Configuration
 			this.currentGroups.Clear();
 			try
 			{
-				string text = ResourceLoader.A(StringTable.ResourceString274());
+				string text = ResourceLoader.GetPath(StringTable.ResourceString274());
 				XmlDocument xmlDocument = new XmlDocument();
 				xmlDocument.XmlResolver = null;
 				xmlDocument.Load(text);

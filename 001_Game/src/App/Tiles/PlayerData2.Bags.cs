@@ -485,10 +485,10 @@ namespace App.Tiles
                     this.lastUseTimes[data.Source().g()] = Time.time;
                 }
                 UseItemRequest request = new UseItemRequest();
-                request.grw = item.epe.epd;
-                request.B = item.epe.B;
-                request.grx = 0u;
-                NetworkManager.a().A().A(request);
+                request.itemId = item.epe.epd;
+                request.slot = item.epe.B;
+                request.targetId = 0u;
+                NetworkManager.a().A().SendMessage(request);
             }
         }
         /// <summary>
@@ -627,7 +627,7 @@ namespace App.Tiles
                 this.lastSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
                 request.gtl = this.ActiveBagType();
-                NetworkManager.a().A().A(request);
+                NetworkManager.a().A().SendMessage(request);
                 return;
             }
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString766()));
@@ -643,7 +643,7 @@ namespace App.Tiles
                 this.lastStorageSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
                 request.gtl = 2;
-                NetworkManager.a().A().A(request);
+                NetworkManager.a().A().SendMessage(request);
                 return;
             }
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString767()));
@@ -661,7 +661,7 @@ namespace App.Tiles
                 request.gto = bagType;
                 request.gtp = (ulong)item.epe.epa;
                 request.B = action;
-                NetworkManager.a().A().A(request);
+                NetworkManager.a().A().SendMessage(request);
             }
         }
         /// <summary>
@@ -686,14 +686,14 @@ namespace App.Tiles
             request.b = target;
             request.C = 255;
             request.c = (byte)item.epe.eoy;
-            NetworkManager.a().A().A(request);
+            NetworkManager.a().A().SendMessage(request);
         }
         public void SendSlotSwap(byte bagType, byte slot)
         {
             SlotSwapRequest request = new SlotSwapRequest();
             request.gvy = bagType;
             request.B = slot;
-            NetworkManager.a().A().A(request);
+            NetworkManager.a().A().SendMessage(request);
         }
 
         /// <summary>

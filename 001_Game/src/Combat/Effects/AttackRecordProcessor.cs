@@ -176,7 +176,7 @@ namespace Combat.Effects
                         d().A(stateKill);
                         // When the killed unit is the one the registry currently holds, that
                         // reference is reset to 0.
-                        if ( d().f() == Flags.ActorRegistry.B().A() )
+                        if ( d().f() == Flags.ActorRegistry.B().GetSelectedId() )
                         {
                             Flags.ActorRegistry.B().E(0);
                         }

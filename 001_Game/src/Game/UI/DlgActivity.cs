@@ -1312,7 +1312,7 @@ namespace Game.UI
                     // sent as 44.
                     message.dungeonId = (byte)t.GetId();
                     message.accepted = (ret == Dlg_MessageBox.MessageBoxReturn.A);
-                    Flags.NetworkManager.a().A().A(message);
+                    Flags.NetworkManager.a().A().SendMessage(message);
                 }
             }
         }

@@ -129,7 +129,7 @@ namespace Game.UI
             // The stone count is not known here; it only arrives with the data handled in
             // ApplySoulData.
             i.SuccessEvent s = new i.SuccessEvent();
-            Flags.NetworkManager.a().A().A(s);
+            Flags.NetworkManager.a().A().SendMessage(s);
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Game.UI
 				// than rejecting them.
 				soulEquipRequest.ful = (ulong)equipItem.epe.epa;
 				soulEquipRequest.fun = (ulong)equipItem2.epe.epa;
-				NetworkManager.a().A().A(soulEquipRequest);
+				NetworkManager.a().A().SendMessage(soulEquipRequest);
 			}
 			return true;
 		}

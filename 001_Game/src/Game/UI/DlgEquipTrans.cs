@@ -105,7 +105,7 @@ namespace Game.UI
 				EquipTransRequest equipTransRequest = new EquipTransRequest();
 				equipTransRequest.fwt = (ulong)equipItem.epe.epa;
 				equipTransRequest.fwu = (ulong)equipItem2.epe.epa;
-				NetworkManager.a().A().A(equipTransRequest);
+				NetworkManager.a().A().SendMessage(equipTransRequest);
 			}
 			return true;
 		}

@@ -727,7 +727,7 @@ namespace Game.UI
             // Sends an empty award request. The result arrives through the network layer, not
             // here.
             global::I.AwardRequest y = new global::I.AwardRequest();
-            NetworkManager.a().A().A((global::B.NetMessage) y);
+            NetworkManager.a().A().SendMessage((global::B.NetMessage) y);
             return true;
         }
     }

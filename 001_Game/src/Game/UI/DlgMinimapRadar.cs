@@ -261,7 +261,7 @@ namespace Game.UI
             IXUIListItem item;
             LocalPlayer mole;
 
-            foreach (KeyValuePair<uint, LocalPlayer> pair in Flags.ActorRegistry.B().C())
+            foreach (KeyValuePair<uint, LocalPlayer> pair in Flags.ActorRegistry.B().GetEntities())
             {
                 // Skips players who already have a marker, and those for whom Y, aA, aa or Z is
                 // true.

@@ -206,7 +206,7 @@ namespace Game.UI
 				((LocalPlayer)this.m_previewModel).a(((LocalPlayer)GameContext.i()).K());
 				((LocalPlayer)this.m_previewModel).A(((LocalPlayer)GameContext.i()).k());
 				this.m_previewModel.c();
-				this.m_previewModel.G(true);
+				this.m_previewModel.SetNeedLoadModel(true);
 				((LocalPlayer)this.m_previewModel).A(PreviewCamera.B().a());
 			}
 			else
@@ -217,8 +217,8 @@ namespace Game.UI
 				{
 					// The preview model already exists, so this only applies the chosen commodity
 					// to it. Nothing changes if the commodity id no longer resolves.
-					this.m_previewModel.A(11, (int)commodity.ItemId);
-					this.m_previewModel.G(true);
+					this.m_previewModel.SetPreviewPart(11, (int)commodity.ItemId);
+					this.m_previewModel.SetNeedLoadModel(true);
 				}
 			}
 		}

@@ -681,7 +681,7 @@ namespace Game.UI
                     // the 1-based index into the map's mode table (see _SetMapMode), so index 0 is
                     // sent as 1.
                     req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
-                    NetworkManager.a ().A ().A (req);
+                    NetworkManager.a ().A ().SendMessage (req);
                 }
             }
             else {
@@ -692,7 +692,7 @@ namespace Game.UI
                     MapTransferRequest req = new MapTransferRequest ();
                     req.MapId = (ushort) selectedMapId;
                     req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
-                    NetworkManager.a ().A ().A (req);
+                    NetworkManager.a ().A ().SendMessage (req);
                 }
 
                 var mapData = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
@@ -732,7 +732,7 @@ namespace Game.UI
             MapTransferRequest req = new MapTransferRequest ();
             req.MapId = (ushort) destinationID;
             req.EnterMode = 0;
-            NetworkManager.a ().A ().A (req);
+            NetworkManager.a ().A ().SendMessage (req);
             // Mode 0 is sent with the request. The mode list for the selected map is then built so
             // the player can pick and confirm a mode.
             _SetMapMode (selectedMapId);
