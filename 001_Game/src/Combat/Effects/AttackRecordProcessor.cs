@@ -17,14 +17,14 @@ namespace Combat.Effects
         {
             // Entries without the record object are dropped, since every later step reads through
             // it.
-            if(data.a() == null)
+            if(data.GetSkill() == null)
             {
                 return;
             }
 
             // Stamp the enqueue time here so ProcessPending can measure the delay from this moment
             // rather than from creation.
-            data.a(UnityEngine.Time.time);
+            data.SetQueueTime(UnityEngine.Time.time);
             m_data.Add(data);
             E();
         }
@@ -37,8 +37,8 @@ namespace Combat.Effects
             // when it builds a handler.
             if(m_data == null || m_data.Count <= 0)
             {
-                A(true);
-                a(false);
+                SetFinished(true);
+                SetFirstTime(false);
             }
         }
 
@@ -57,13 +57,13 @@ namespace Combat.Effects
                     --i;
                 }
                 // 延迟统一
-                if(UnityEngine.Time.time - data.c() >= data.C())
+                if(UnityEngine.Time.time - data.GetQueueTime() >= data.GetDelay())
                 {
                     // bIsRole decides whether floating text is shown. It is set when the local
                     // player, the player's team or pet, or an attacker woken by the player's pet
                     // is involved.
                     bool bIsRole = false;
-                    if(d().Y() || data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
                     {
                         bIsRole = true;
                     }
@@ -71,15 +71,15 @@ namespace Combat.Effects
                     if(App.Tiles.PetManager.A().h() != null)
                     {
                         //是否和目标同队
-                        if(d().f() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f() || data.kun() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f())
+                        if(GetCharacter().f() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f() || data.GetAttackerId() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f())
                         {
                             bIsRole = true;
                         }
                     }
 
-                    if(d().Z())
+                    if(GetCharacter().Z())
                     {
-                        Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                        Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
                         if(petMe != null && petMe.TeamId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
                         {
                             bIsRole = true;
@@ -87,7 +87,7 @@ namespace Combat.Effects
                     }
 
                     //对象要属于自己宠物唤醒的，也要显示
-                    Gameplay.LocalPlayer attacker = Flags.ActorRegistry.B().b(data.kun());
+                    Gameplay.LocalPlayer attacker = Flags.ActorRegistry.B().b(data.GetAttackerId());
                     if (attacker != null && attacker.Z())
                     {
                         Gameplay.NpcEntity petMe = attacker as Gameplay.NpcEntity;
@@ -99,21 +99,21 @@ namespace Combat.Effects
 
                     // The hit sound plays only while the sound manager's mode reads zero. Pets
                     // pass their template value as an extra argument.
-                    if(d().v() == false && global::Catalog.SoundManager.b().A() == 0)
+                    if(GetCharacter().v() == false && global::Catalog.SoundManager.b().A() == 0)
                     {
-                        if(!d().Z())
+                        if(!GetCharacter().Z())
                         {
-                            global::Catalog.SoundManager.b().A(data.a().b(d().k()), d().f(), 0, d().L());
+                            global::Catalog.SoundManager.b().A(data.GetSkill().b(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
                         }
                         else  // 宠物
                         {
-                            Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                            Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
                             if(petMe != null)
                             {
                                 global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
                                 if(petCfg != null)
                                 {
-                                    global::Catalog.SoundManager.b().A(data.a().b(d().k()), d().f(), 0, d().L(), petCfg.M());
+                                    global::Catalog.SoundManager.b().A(data.GetSkill().b(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
                                 }
                             }
                         }
@@ -121,10 +121,10 @@ namespace Combat.Effects
 
                     // The reaction chance is a percentage compared against a roll of 0..99. A
                     // pet's template multiplier scales it, so 40 × 0.5 gives a 20% chance.
-                    float fArmProb = data.a().A().j();
-                    if(d().Z())
+                    float fArmProb = data.GetSkill().A().j();
+                    if(GetCharacter().Z())
                     {
-                        Gameplay.NpcEntity petMe = d() as Gameplay.NpcEntity;
+                        Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
                         if(petMe != null)
                         {
                             global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
@@ -135,13 +135,13 @@ namespace Combat.Effects
                         }
                     }
 
-                    if(d().ab() == false && UnityEngine.Random.Range(0, 100) < fArmProb)
+                    if(GetCharacter().ab() == false && UnityEngine.Random.Range(0, 100) < fArmProb)
                     {
                         // 震动动作
-                        d().e().A(data.a().A().cxx(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
-                        if(d().ab() == false && d().Z())
+                        GetCharacter().e().A(data.GetSkill().A().cxx(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
+                        if(GetCharacter().ab() == false && GetCharacter().Z())
                         {
-                            Gameplay.NpcEntity pet = d() as Gameplay.NpcEntity;
+                            Gameplay.NpcEntity pet = GetCharacter() as Gameplay.NpcEntity;
                             if(pet != null)
                             {
                                 pet.PlayThirdClip();
@@ -150,75 +150,75 @@ namespace Combat.Effects
                     }
 
                     // 魔法免疫
-                    if( (data.b() & 0x1)  > 0)
+                    if( (data.GetHitFlags() & 0x1)  > 0)
                     {
                         if(bIsRole)
                         {
                             Game.UI.DlgBase<Game.UI.DlgFlyText,DlgFlyTextBehaviour>.singleton.A( 
-                                Localization.StringTable.ResourceString8(), d(), Game.UI.DlgFlyText.enumFlyTextType.B );
+                                Localization.StringTable.ResourceString8(), GetCharacter(), Game.UI.DlgFlyText.enumFlyTextType.B );
                         }
                     }
 
                     // 物理免疫
-                    if( (data.b() & 0x4) > 0 )
+                    if( (data.GetHitFlags() & 0x4) > 0 )
                     {
                         if(bIsRole)
                         {
                             Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A(
-                                Localization.StringTable.ResourceString8(), d(), Game.UI.DlgFlyText.enumFlyTextType.C );
+                                Localization.StringTable.ResourceString8(), GetCharacter(), Game.UI.DlgFlyText.enumFlyTextType.C );
                         }
                     }
 
                     // 瞬杀
-                    if ((data.b() & 0x8) > 0 )
+                    if ((data.GetHitFlags() & 0x8) > 0 )
                     {
                         global::Catalog.InstantKillCommand stateKill = new global::Catalog.InstantKillCommand();
-                        d().A(stateKill);
+                        GetCharacter().A(stateKill);
                         // When the killed unit is the one the registry currently holds, that
                         // reference is reset to 0.
-                        if ( d().f() == Flags.ActorRegistry.B().GetSelectedId() )
+                        if ( GetCharacter().f() == Flags.ActorRegistry.B().GetSelectedId() )
                         {
                             Flags.ActorRegistry.B().E(0);
                         }
                     }
 
                     // 伤害
-                    if(data.B() > 0)
+                    if(data.GetAmount() > 0)
                     {
                         string sDescShow = Localization.StringTable.GetString3414();
-                        Gameplay.LocalPlayer damageSource = Flags.ActorRegistry.B().b(data.kun());
+                        Gameplay.LocalPlayer damageSource = Flags.ActorRegistry.B().b(data.GetAttackerId());
                         if (damageSource != null && damageSource.aA())
                         {
                             sDescShow = Localization.StringTable.GetString3415();
                         }
-                        if(data.a().A().A() == 10001 || 
-                            data.a().A().A() == 10101 || 
-                            data.a().A().A() == 10201)
+                        if(data.GetSkill().A().A() == 10001 || 
+                            data.GetSkill().A().A() == 10101 || 
+                            data.GetSkill().A().A() == 10201)
                         {
                             sDescShow = Localization.StringTable.aaV();
                         }
 
                         // 如果对方是自己
-                        if(data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        if(data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
                         {
                             App.Tiles.SkillManager.b().E();
                         }
 
-                        if(d().Y())
+                        if(GetCharacter().Y())
                         {
                             sDescShow = Localization.StringTable.aav();
                         }
 
                         // The critical path shows only the bare number. This prefixed text is used
                         // for normal hits only.
-                        sDescShow += data.B().ToString();
+                        sDescShow += data.GetAmount().ToString();
                         // 暴击
-                        if((data.b() & 0x2) > 0)
+                        if((data.GetHitFlags() & 0x2) > 0)
                         {
                             if(bIsRole)
                             {
                                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A( 
-                                    data.B().ToString(), d(), Game.UI.DlgFlyText.enumFlyTextType.d );
+                                    data.GetAmount().ToString(), GetCharacter(), Game.UI.DlgFlyText.enumFlyTextType.d );
                             }
                         }
                         // 普通
@@ -227,31 +227,31 @@ namespace Combat.Effects
                             if(bIsRole)
                             {
                                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A( 
-                                    sDescShow, d(), Game.UI.DlgFlyText.enumFlyTextType.a );
+                                    sDescShow, GetCharacter(), Game.UI.DlgFlyText.enumFlyTextType.a );
                             }
                         }
                     }
                     // 治疗
-                    else if(data.B() < 0)
+                    else if(data.GetAmount() < 0)
                     {
-                        int iHeal = -data.B();
+                        int iHeal = -data.GetAmount();
 
                         string sDescShow = iHeal.ToString();
 
                         if(bIsRole)
                         {
                             Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.A(
-                                sDescShow, d(), Game.UI.DlgFlyText.enumFlyTextType.b );
+                                sDescShow, GetCharacter(), Game.UI.DlgFlyText.enumFlyTextType.b );
                         }
                     }
 
                     // 伤害
-                    if(data.B() > 0)
+                    if(data.GetAmount() > 0)
                     {
                         // Damage is clamped at zero: with 30 health and 50 damage the result is 0,
                         // not an unsigned wrap. The comparison is made as long so a large health
                         // value still compares correctly.
-                        d().B((uint)(((long)d().h()) > data.B() ? ((int)d().h() - data.B()) : 0));
+                        GetCharacter().B((uint)(((long)GetCharacter().h()) > data.GetAmount() ? ((int)GetCharacter().h() - data.GetAmount()) : 0));
                     }
                     // 治疗
                     else
@@ -259,12 +259,12 @@ namespace Combat.Effects
                         // Heal adds the negated amount and caps at the maximum: 90 health, 20 heal
                         // and a 100 cap give 100. A zero amount also takes this branch and leaves
                         // health unchanged.
-                        uint un_tmpHuodePhp = d().h() + (uint)(-data.B());
-                        d().B( un_tmpHuodePhp > d().I() ? d().I() : un_tmpHuodePhp);
+                        uint un_tmpHuodePhp = GetCharacter().h() + (uint)(-data.GetAmount());
+                        GetCharacter().B( un_tmpHuodePhp > GetCharacter().I() ? GetCharacter().I() : un_tmpHuodePhp);
                     }
 
                     // 如果对方死亡
-                    if((data.b() & 0x8) > 0 && d().y() && data.B() > 0 && data.kun() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f() )
+                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f() )
                     {
                         Game.UI.DlgBase<Game.UI.DlgKill, DlgKillBehaviour>.singleton.ShowWithTimer();
                     }
@@ -280,7 +280,7 @@ namespace Combat.Effects
             // it as idle.
             if(m_data.Count <= 0)
             {
-                A(true);
+                SetFinished(true);
             }
         }
         #endregion

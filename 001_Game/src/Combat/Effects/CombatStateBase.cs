@@ -3,8 +3,8 @@ using Gameplay;
 
 namespace Combat.Effects
 {
-    // The other lineage's combat state, joined to Game.Work: A(unit)/d() the character, A(bool)/c() Finished,
-    // a(bool) FirstTime, E/e/F/f Start/End/Update/Release; RefillIfEmpty, ResetState, ProcessPending run as
+    // The other lineage's combat state, joined to Game.Work: SetCharacter/GetCharacter the character, SetFinished/IsFinished Finished,
+    // SetFirstTime FirstTime, E/e/F/f Start/End/Update/Release; RefillIfEmpty, ResetState, ProcessPending run as
     // OnStart, OnEnd, OnUpdate.
     public abstract class CombatStateBase : Work
     {
@@ -25,11 +25,11 @@ namespace Combat.Effects
             }
         }
 
-        internal LocalPlayer d() { return Character as LocalPlayer; }
-        internal void A(LocalPlayer unit) { Character = unit; }
-        public void A(bool finished) { Finished = finished; }
-        public void a(bool firstTime) { FirstTime = firstTime; }
-        public bool c() { return Finished; }
+        internal LocalPlayer GetCharacter() { return Character as LocalPlayer; }
+        internal void SetCharacter(LocalPlayer unit) { Character = unit; }
+        public void SetFinished(bool finished) { Finished = finished; }
+        public void SetFirstTime(bool firstTime) { FirstTime = firstTime; }
+        public bool IsFinished() { return Finished; }
         public void E() { Start(); }
         public void e() { End(); }
         public void F() { Update(); }

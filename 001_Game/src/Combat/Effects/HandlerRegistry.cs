@@ -17,9 +17,9 @@ namespace Combat.Effects
             foreach(CombatStateKind enumAttr in Enum.GetValues(typeof(CombatStateKind)) )
             {
                 CombatStateBase pAuttrUpdater = CreateHandler(enumAttr);
-                pAuttrUpdater.A(belong);
-                pAuttrUpdater.A(true);
-                pAuttrUpdater.a(false);
+                pAuttrUpdater.SetCharacter(belong);
+                pAuttrUpdater.SetFinished(true);
+                pAuttrUpdater.SetFirstTime(false);
 
                 m_attrUpdater.Add(enumAttr, pAuttrUpdater);
             }
@@ -52,7 +52,7 @@ namespace Combat.Effects
         {
             if(m_attrUpdater.ContainsKey(updater))
             {
-                m_attrUpdater[updater].A(true);
+                m_attrUpdater[updater].SetFinished(true);
             }
         }
 
@@ -61,7 +61,7 @@ namespace Combat.Effects
         /// </summary>
         public bool IsIdle(CombatStateKind updater)
         {
-            return !m_attrUpdater[updater].c();
+            return !m_attrUpdater[updater].IsFinished();
         }
 
         public CombatStateBase CreateHandler(CombatStateKind type)
@@ -110,17 +110,17 @@ namespace Combat.Effects
                 {
                     continue;
                 }
-                if(!kvp.Value.c())
+                if(!kvp.Value.IsFinished())
                 {
                     allFinish = false;
                 }
             }
 
-            if(allFinish && m_attrUpdater[CombatStateKind.Idle] != null && m_attrUpdater[CombatStateKind.Idle].c())
+            if(allFinish && m_attrUpdater[CombatStateKind.Idle] != null && m_attrUpdater[CombatStateKind.Idle].IsFinished())
             {
                 m_attrUpdater[CombatStateKind.Idle].E();
             }
-            if(!allFinish && m_attrUpdater[CombatStateKind.Idle] != null && !m_attrUpdater[CombatStateKind.Idle].c())
+            if(!allFinish && m_attrUpdater[CombatStateKind.Idle] != null && !m_attrUpdater[CombatStateKind.Idle].IsFinished())
             {
                 m_attrUpdater[CombatStateKind.Idle].e();
             }

@@ -68,14 +68,14 @@ namespace Combat.Effects
         {
             mCooldown = cooldown;
         }
-        // The hit processor's names: a() the skill, a(t)/c() the queue time, C() the delay, kun() the attacker,
-        // b() the hit flags, B() the amount.
-        public GridCoordinates a() { return mOwner; }
-        public void a(float time) { mCooldown = time; }
-        public float c() { return mCooldown; }
-        public float C() { return mRange; }
-        public uint kun() { return mId; }
-        public byte b() { return mRank; }
-        public int B() { return mLevel; }
+        // The hit processor's names: GetSkill, SetQueueTime/GetQueueTime the queue time, GetDelay, GetAttackerId,
+        // GetHitFlags, GetAmount.
+        public GridCoordinates GetSkill() { return mOwner; }
+        public void SetQueueTime(float time) { mCooldown = time; }
+        public float GetQueueTime() { return mCooldown; }
+        public float GetDelay() { return mRange; }
+        public uint GetAttackerId() { return mId; }
+        public byte GetHitFlags() { return mRank; }
+        public int GetAmount() { return mLevel; }
     }
 }
