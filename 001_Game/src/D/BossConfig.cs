@@ -13,33 +13,33 @@ namespace D
 			this.row = row;
 		}
 
-		public int A() { return row.BossID; }
+		public int GetBossId() { return row.BossID; }
 
 		// The boss's name: its monster's.
-		public string a()
+		public string GetName()
 		{
 			DataMonster monster = DataMonsterManager.Instance.GetDataByMonsterID(row.MonsterID);
 			return monster != null ? monster.MonsterName : string.Empty;
 		}
 
-		public string B() { return row.DateText; }
-		public string D() { return row.StartTime; }
-		public string d() { return row.ShowTime; }
+		public string GetDateText() { return row.DateText; }
+		public string GetStartTime() { return row.StartTime; }
+		public string GetShowTime() { return row.ShowTime; }
 
 		// 0, 1 or 2: the boss kind.
-		public int c() { return row.BossType; }
-		public int cla() { return row.LevelLimit; }
+		public int GetBossType() { return row.BossType; }
+		public int GetLevelLimit() { return row.LevelLimit; }
 
 		// Award item ids separated by ';'.
-		public string f() { return row.RewardTips ?? string.Empty; }
-		public string G() { return row.Description; }
+		public string GetRewardTips() { return row.RewardTips ?? string.Empty; }
+		public string GetDescription() { return row.Description; }
 
 		// Star icons of the boss row: the main row has no star column.
-		public int b() { return 0; }
+		public int GetStarCount() { return 0; }
 
 		// Where the boss is fought: its ectype map; the row has no point, so the map's origin.
-		public int E() { return row.EctypeID; }
-		public float e() { return 0f; }
-		public float F() { return 0f; }
+		public int GetEctypeId() { return row.EctypeID; }
+		public float GetPosX() { return 0f; }
+		public float GetPosZ() { return 0f; }
 	}
 }

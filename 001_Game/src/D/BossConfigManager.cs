@@ -9,9 +9,9 @@ namespace D
 		private static readonly BossConfigManager instance = new BossConfigManager();
 		private readonly List<BossConfig> bosses = new List<BossConfig>();
 
-		public static BossConfigManager a() { return instance; }
+		public static BossConfigManager Instance() { return instance; }
 
-		public List<BossConfig> B()
+		public List<BossConfig> GetBosses()
 		{
 			List<DataWorldboss> rows = DataWorldbossManager.Instance.DataList;
 			if (bosses.Count != rows.Count)
@@ -25,6 +25,6 @@ namespace D
 			return bosses;
 		}
 
-		public int b() { return B().Count; }
+		public int GetBossCount() { return GetBosses().Count; }
 	}
 }

@@ -41,10 +41,10 @@ namespace D
 
 		// The magic box's names: id, slot items, slot count, materials (runes), material count, buy item.
 		public int A() { return id; }
-		public List<int> a() { return slotItemIds; }
-		public int B() { return slotCount; }
+		public List<int> GetSlotItemIds() { return slotItemIds; }
+		public int GetSlotCount() { return slotCount; }
 		public List<int> b() { return materialItemIds; }
 		public int C() { return materialCount; }
-		public int c() { return buyItemId; }
+		public int GetBuyItemId() { return buyItemId; }
 	}
 }

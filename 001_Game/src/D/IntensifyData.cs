@@ -13,21 +13,21 @@ namespace D
 			this.row = row;
 		}
 
-		public int A() { return row.Level; }
+		public int GetLevel() { return row.Level; }
 
 		// Money the level costs.
-		public uint b() { return row.Money; }
+		public uint GetMoney() { return row.Money; }
 
 		// Normal material: item ids and count; floor (ensured) material: item ids and count.
-		public List<int> d() { return row.CommonItemID; }
-		public int E() { return row.CommonNum; }
-		public List<int> e() { return row.EnsureItemID; }
-		public int F() { return row.EnsureNum; }
+		public List<int> GetCommonItemIds() { return row.CommonItemID; }
+		public int GetCommonNum() { return row.CommonNum; }
+		public List<int> GetEnsureItemIds() { return row.EnsureItemID; }
+		public int GetEnsureNum() { return row.EnsureNum; }
 
 		// The main table has no bonus-percent, failure-count or success-rate columns.
 		public float a() { return 0f; }
 		public float GetPercent() { return a(); }
-		public int c() { return 0; }
-		public int B() { return 0; }
+		public int GetFailureCount() { return 0; }
+		public int GetSuccessRate() { return 0; }
 	}
 }

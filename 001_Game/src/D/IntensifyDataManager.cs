@@ -11,7 +11,7 @@ namespace D
 		public static IntensifyDataManager a() { return instance; }
 		public static IntensifyDataManager Instance() { return instance; }
 
-		public List<IntensifyData> B()
+		public List<IntensifyData> GetAll()
 		{
 			List<IntensifyData> result = new List<IntensifyData>();
 			foreach (DataPetstrengthen row in DataPetstrengthenManager.Instance.DataList)

@@ -46,10 +46,10 @@ namespace D
 
 		public string Name() { return row != null ? row.NpcName : mapName; }
 		// Where it stands (GameContext walks in front of it): map id, x, z and facing in degrees.
-		public int e() { return row.NpcMapId; }
-		public float F() { return row.NpcMapX; }
-		public float f() { return row.NpcMapY; }
-		public float H() { return row.NpcDir; }
+		public int GetMapId() { return row.NpcMapId; }
+		public float GetMapX() { return row.NpcMapX; }
+		public float GetMapZ() { return row.NpcMapY; }
+		public float GetFacing() { return row.NpcDir; }
 		// Its head icon, as the npc list shows it.
 		public string E() { return row.TargetHead.ToString(); }
 		public string GetHead() { return E(); }

@@ -14,7 +14,7 @@ namespace D
 			this.memberItemIds = memberItemIds;
 		}
 
-		public int A() { return id; }
-		public List<int> a() { return memberItemIds; }
+		public int GetId() { return id; }
+		public List<int> GetMemberItemIds() { return memberItemIds; }
 	}
 }

@@ -13,7 +13,7 @@ namespace D
 		{
 		}
 
-		public static MagicGroupTable a() { return instance; }
-		public List<MagicGroup> B() { return groups; }
+		public static MagicGroupTable Instance() { return instance; }
+		public List<MagicGroup> GetAll() { return groups; }
 	}
 }

@@ -54,6 +54,6 @@ namespace D
 
 		public static MagicRecipeTable a() { return instance; }
 		public GrailConfig A(int id) { return GetConfig(id); }
-		public List<GrailConfig> B() { return new List<GrailConfig>(recipes.Values); }
+		public List<GrailConfig> GetAll() { return new List<GrailConfig>(recipes.Values); }
 	}
 }

@@ -14,25 +14,25 @@ namespace D
 		}
 
 		// The npc's first type (1 landmark, 2 task, 3 function), 0 when it has none.
-		public int a() { return row.NpcType != null && row.NpcType.Count > 0 ? row.NpcType[0] : 0; }
-		public string b() { return row.NpcName; }
-		public int A() { return row.NpcId; }
+		public int GetNpcType() { return row.NpcType != null && row.NpcType.Count > 0 ? row.NpcType[0] : 0; }
+		public string GetName() { return row.NpcName; }
+		public int GetId() { return row.NpcId; }
 		// The id the npc lookups and navigation take.
-		public int B() { return row.NpcId; }
+		public int GetTargetId() { return row.NpcId; }
 		// Map id and position (x, z).
-		public int c() { return row.NpcMapId; }
-		public float D() { return row.NpcMapX; }
-		public float d() { return row.NpcMapY; }
+		public int GetMapId() { return row.NpcMapId; }
+		public float GetMapX() { return row.NpcMapX; }
+		public float GetMapZ() { return row.NpcMapY; }
 	}
 
 	public class NpcDataManager
 	{
 		private static readonly NpcDataManager instance = new NpcDataManager();
 
-		public static NpcDataManager a() { return instance; }
+		public static NpcDataManager Instance() { return instance; }
 
 		// A new list of the npcs of one map (map 0 holds the entries shown on every map).
-		public List<NpcData> d(int mapId)
+		public List<NpcData> GetNpcsOfMap(int mapId)
 		{
 			List<NpcData> result = new List<NpcData>();
 			foreach (DataNpc row in DataNpcManager.Instance.DataList)
@@ -45,7 +45,7 @@ namespace D
 			return result;
 		}
 
-		public NpcData A(int id)
+		public NpcData GetNpcData(int id)
 		{
 			DataNpc row = DataNpcManager.Instance.GetDataByNpcId(id);
 			return row != null ? new NpcData(row) : null;

@@ -58,15 +58,15 @@ namespace D
 		public int GetMoveType() { return 0; }
 		// A pet's hit-sound scale and hit-reaction multiplier (AttackRecordProcessor): neutral.
 		public float M() { return GetVoice(); }
-		public float m() { return 1f; }
-		// k: the npc is gone from the map (GameContext keeps it hidden); i: the skill cast on it (no column).
-		public bool k() { return row.Disappeared; }
+		public float GetHitReactionScale() { return 1f; }
+		// IsDisappeared: the npc is gone from the map (GameContext keeps it hidden); i: the skill cast on it (no column).
+		public bool IsDisappeared() { return row.Disappeared; }
 		public int i() { return 0; }
 		public int GetSkillId() { return i(); }
 
 		// Where the npc stands: map id, then x and z on that map (GameContext walks there).
-		public int d() { return row.NpcMapId; }
-		public float E() { return row.NpcMapX; }
-		public float e() { return row.NpcMapY; }
+		public int GetMapId() { return row.NpcMapId; }
+		public float GetMapX() { return row.NpcMapX; }
+		public float GetMapZ() { return row.NpcMapY; }
 	}
 }

@@ -13,7 +13,7 @@ namespace D
 		}
 
 		// Price of the unlock.
-		public int a() { return row.Price; }
+		public int GetPrice() { return row.Price; }
 	}
 
 	// The other lineage's pet-bag unlock table, joined to Game.DataPetstorageUnlockManager.
@@ -25,10 +25,10 @@ namespace D
 		{
 		}
 
-		public static PetBagUnlockTable a() { return instance; }
+		public static PetBagUnlockTable Instance() { return instance; }
 
 		// Row for the count of bag slots bought so far, or null.
-		public PetBagUnlockRow A(int count)
+		public PetBagUnlockRow GetRow(int count)
 		{
 			DataPetstorageUnlock row = DataPetstorageUnlockManager.Instance.GetDataByCount(count);
 			return row != null ? new PetBagUnlockRow(row) : null;

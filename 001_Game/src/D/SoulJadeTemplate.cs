@@ -15,12 +15,12 @@ namespace D
 		public int GetId() { return row.ID; }
 		// What the item leads to (1 a building, 2 a character) and its id: the item table has no such
 		// columns, so an item leads nowhere.
-		public int h() { return 0; }
-		public int I() { return 0; }
+		public int GetLinkKind() { return 0; }
+		public int GetLinkId() { return 0; }
 		// Whether a gain of the item is announced, and whether it opens the senior-equip notice: the item table has
 		// no such columns; the main lineage announces every gain and has no senior-equip notice.
-		public bool i() { return true; }
-		public bool j() { return false; }
+		public bool IsGainAnnounced() { return true; }
+		public bool HasSeniorEquipNotice() { return false; }
 
 		public string GetName() { return row.ItemName; }
 		public string Name() { return row.ItemName; }
@@ -57,7 +57,7 @@ namespace D
 		public string B() { return row.ItemName; }
 		public int J() { return row.Value; }
 		public int cmc() { return row.Quality; }
-		public bool F() { return row.TradeType1 != 0; }
+		public bool IsTradable() { return row.TradeType1 != 0; }
 		public string L() { return row.Description; }
 		public string GetDescription() { return row.Description; }
 		public string szLabel { get { return row.ItemName; } }
@@ -79,11 +79,11 @@ namespace D
 		// The sub type the item lists sort by (the second trade type, as ItemSubtype reads it).
 		public int GetSubType() { return row.TradeType2; }
 		// Shared cooldown: the group key and its length in milliseconds (as RoleBag reads them).
-		public int g() { return row.ColdDownType; }
+		public int GetCoolDownGroup() { return row.ColdDownType; }
 		public float H() { return row.ColdDownTime; }
 		// The level needed to use the item.
-		public int C() { return row.ItemLevel; }
+		public int GetNeedLevel() { return row.ItemLevel; }
 		// Quick-use items get the shortcut button.
-		public bool k() { return row.QuickUse; }
+		public bool IsQuickUse() { return row.QuickUse; }
 	}
 }

@@ -201,7 +201,7 @@ namespace Flags
 		/// <summary>
 		/// Pets owned by someone else get the inverse of the flag, and the player's own pets always
 		/// get true. Players that are not Y() and not in the team get the inverse. NPCs get the
-		/// flag, or false when their template's k() is set.
+		/// flag, or false when their template's IsDisappeared() is set.
 		/// </summary>
 		public void SetHighlighted(bool value)
 		{
@@ -241,7 +241,7 @@ namespace Flags
 				NpcTemplate template = DataManager.a().A(((LocalPlayer)npc).g());
 				if (npc != null && template != null)
 				{
-					npc.c(template.k() ? false : value);
+					npc.c(template.IsDisappeared() ? false : value);
 				}
 			}
 		}
@@ -375,22 +375,22 @@ namespace Flags
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
 			this.path.Clear();
-			// A Source().h() of 1 selects Building and 2 selects Character, and either replaces
-			// the id with Source().I(). Any other value keeps Pending, so no navigation starts.
+			// A Source().GetLinkKind() of 1 selects Building and 2 selects Character, and either replaces
+			// the id with Source().GetLinkId(). Any other value keeps Pending, so no navigation starts.
 			if (this.navigationMode == GameContext.NavigationMode.Pending)
 			{
 				Catalog.ItemData item = Catalog.ItemManager.Instance().Find(id);
 				if (item != null)
 				{
-					if (item.Source().h() == 1)
+					if (item.Source().GetLinkKind() == 1)
 					{
 						this.navigationMode = GameContext.NavigationMode.Building;
-						this.targetId = item.Source().I();
+						this.targetId = item.Source().GetLinkId();
 					}
-					else if (item.Source().h() == 2)
+					else if (item.Source().GetLinkKind() == 2)
 					{
 						this.navigationMode = GameContext.NavigationMode.Character;
-						this.targetId = item.Source().I();
+						this.targetId = item.Source().GetLinkId();
 					}
 				}
 			}
@@ -400,10 +400,10 @@ namespace Flags
 				if (building != null)
 				{
 					// Aims one unit in front of the building: its position plus forward rotated by
-					// H() degrees around Y. For example, a building at (10, 0, 20) with angle 90
+					// GetFacing() degrees around Y. For example, a building at (10, 0, 20) with angle 90
 					// gives (11, 0, 20).
-					Vector3 front = new Vector3((float)building.F(), 0f, (float)building.f()) + Quaternion.Euler(0f, (float)building.H(), 0f) * Vector3.forward;
-					Game.PlayerRole.Instance.FindPath(building.e(), front.x, front.z);
+					Vector3 front = new Vector3((float)building.GetMapX(), 0f, (float)building.GetMapZ()) + Quaternion.Euler(0f, (float)building.GetFacing(), 0f) * Vector3.forward;
+					Game.PlayerRole.Instance.FindPath(building.GetMapId(), front.x, front.z);
 				}
 			}
 			else if (this.navigationMode == GameContext.NavigationMode.Character)
@@ -411,7 +411,7 @@ namespace Flags
 				NpcTemplate npc = DataManager.a().A(this.targetId);
 				if (npc != null)
 				{
-					Game.PlayerRole.Instance.FindPath(npc.d(), (float)npc.E(), (float)npc.e());
+					Game.PlayerRole.Instance.FindPath(npc.GetMapId(), (float)npc.GetMapX(), (float)npc.GetMapZ());
 				}
 			}
 		}
@@ -506,7 +506,7 @@ namespace Flags
 				foreach (int buildingId in targetMap.GetBuildings())
 				{
 					D.ItemData building = ItemDatabase.a().A(buildingId);
-					if (building != null && building.e() == Session.GameContext.D().imy())
+					if (building != null && building.GetMapId() == Session.GameContext.D().imy())
 					{
 						this.NavigateToTarget(buildingId, GameContext.NavigationMode.Building);
 						return;

@@ -765,37 +765,37 @@ namespace App.Tiles
                 return;
             }
             global::D.IntensifyData maxLevel = null;
-            if (global::D.IntensifyDataManager.a().B().Count > 0)
+            if (global::D.IntensifyDataManager.a().GetAll().Count > 0)
             {
-                maxLevel = global::D.IntensifyDataManager.a().B()[global::D.IntensifyDataManager.a().B().Count - 1];
+                maxLevel = global::D.IntensifyDataManager.a().GetAll()[global::D.IntensifyDataManager.a().GetAll().Count - 1];
             }
             if (maxLevel == null)
             {
                 return;
             }
-            // A pet whose m_IntensifyLevel has reached the A() value of the final level entry cannot go higher.
-            if (pet.m_IntensifyLevel >= maxLevel.A())
+            // A pet whose m_IntensifyLevel has reached the GetLevel() value of the final level entry cannot go higher.
+            if (pet.m_IntensifyLevel >= maxLevel.GetLevel())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString933()));
                 return;
             }
             global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.m_IntensifyLevel);
-            if (levelData != null && levelData.b() > global::App.Tiles.PlayerData2.Instance().TierA())
+            if (levelData != null && levelData.GetMoney() > global::App.Tiles.PlayerData2.Instance().TierA())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString934()));
                 return;
             }
-            // Type Value0 counts items from levelData.d() against E(). Type Value1 counts items
-            // from e() against F(). Counts from all listed item definitions add up. Example: 2 of
+            // Type Value0 counts items from levelData.GetCommonItemIds() against GetCommonNum(). Type Value1 counts items
+            // from GetEnsureItemIds() against GetEnsureNum(). Counts from all listed item definitions add up. Example: 2 of
             // one item and 3 of another meet a requirement of 5.
             if (type == global::Gameplay2.Visibility.Value0)
             {
                 int count = 0;
-                foreach (int item in levelData.d())
+                foreach (int item in levelData.GetCommonItemIds())
                 {
                     count += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item);
                 }
-                if (count < levelData.E())
+                if (count < levelData.GetCommonNum())
                 {
                     Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString935()));
                     return;
@@ -804,11 +804,11 @@ namespace App.Tiles
             else if (type == global::Gameplay2.Visibility.Value1)
             {
                 int count2 = 0;
-                foreach (int item2 in levelData.e())
+                foreach (int item2 in levelData.GetEnsureItemIds())
                 {
                     count2 += global::App.Tiles.PlayerData2.Instance().CountItemsByDefinition(item2);
                 }
-                if (count2 < levelData.F())
+                if (count2 < levelData.GetEnsureNum())
                 {
                     Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString935()));
                     return;
@@ -1410,11 +1410,11 @@ namespace App.Tiles
         /// </summary>
         public void ConfirmPetRelease()
         {
-            global::D.PetBagUnlockRow info = global::D.PetBagUnlockTable.a().A(Wisdom());
+            global::D.PetBagUnlockRow info = global::D.PetBagUnlockTable.Instance().GetRow(Wisdom());
             if (info != null)
             {
                 global::App.Messages.PetReleaseRequest message = new global::App.Messages.PetReleaseRequest();
-                Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString949()), info.a()), global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
+                Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString949()), info.GetPrice()), global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
             }
         }
 

@@ -113,7 +113,7 @@ namespace App.Tiles
             set { }
         }
         /// <summary>
-        /// Last use time, from Time.time, keyed by the catalog value Source().g() rather than by
+        /// Last use time, from Time.time, keyed by the catalog value Source().GetCoolDownGroup() rather than by
         /// item id, so all items with the same key share one cooldown.
         /// </summary>
         private Dictionary<int, float> lastUseTimes = new Dictionary<int, float>();
@@ -480,9 +480,9 @@ namespace App.Tiles
                 Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.epe.eox);
                 if (data != null)
                 {
-                    // The key is Source().g(), so the use starts the shared cooldown of every item
+                    // The key is Source().GetCoolDownGroup(), so the use starts the shared cooldown of every item
                     // with that key.
-                    this.lastUseTimes[data.Source().g()] = Time.time;
+                    this.lastUseTimes[data.Source().GetCoolDownGroup()] = Time.time;
                 }
                 UseItemRequest request = new UseItemRequest();
                 request.itemId = item.epe.epd;
@@ -504,7 +504,7 @@ namespace App.Tiles
                 return 0f;
             }
             float lastUse = 0f;
-            if (this.lastUseTimes.TryGetValue(data.Source().g(), out lastUse))
+            if (this.lastUseTimes.TryGetValue(data.Source().GetCoolDownGroup(), out lastUse))
             {
                 float elapsed = Time.time - lastUse;
                 float cooldown = (float)data.Source().H() * 0.001f;
@@ -529,7 +529,7 @@ namespace App.Tiles
                 return false;
             }
             float lastUse = 0f;
-            return !this.lastUseTimes.TryGetValue(data.Source().g(), out lastUse) || Time.time - lastUse > (float)data.Source().H() * 0.001f;
+            return !this.lastUseTimes.TryGetValue(data.Source().GetCoolDownGroup(), out lastUse) || Time.time - lastUse > (float)data.Source().H() * 0.001f;
         }
         public bool CanUseItem(EquipItem item)
         {
@@ -560,9 +560,9 @@ namespace App.Tiles
             {
                 return false;
             }
-            // The required value Source().C() must not exceed the local player's H(); a higher
+            // The required value Source().GetNeedLevel() must not exceed the local player's H(); a higher
             // requirement blocks use.
-            if (data.Source().C() > ((LocalPlayer)Flags.GameContext.GetInstance()).H())
+            if (data.Source().GetNeedLevel() > ((LocalPlayer)Flags.GameContext.GetInstance()).H())
             {
                 if (notify)
                 {
@@ -782,12 +782,12 @@ namespace App.Tiles
                             Catalog.ItemData data = Catalog.ItemManager.Instance().Find(current.epe.eox);
                             if (data != null)
                             {
-                                // For entries where Source().k() is true, the shortcut button's
+                                // For entries where Source().IsQuickUse() is true, the shortcut button's
                                 // key is set to this item's epe.epa. An IsOne entry also makes the
                                 // button visible, but only when the item is usable now and scores
                                 // higher than what PreviewCamera reports for its category, or that
                                 // slot is empty.
-                                if (data.Source().k())
+                                if (data.Source().IsQuickUse())
                                 {
                                     if (data.IsOne())
                                     {
@@ -825,7 +825,7 @@ namespace App.Tiles
             DlgBase<DlgCapsuleBag, DlgCapsuleBagBehaviour>.singleton.Refresh();
         }
         /// <summary>
-        /// Shows a gain message only when every condition on this line holds: the catalog flag i(),
+        /// Shows a gain message only when every condition on this line holds: the catalog flag IsGainAnnounced(),
         /// a notice type outside the listed values, the gain's exz flag, and a context value other
         /// than 8000.
         /// </summary>
@@ -840,12 +840,12 @@ namespace App.Tiles
                 if (data != null)
                 {
                     var source = data.Source();
-                    if (source.i() && notice.gug != 1 && notice.gug != 17 && notice.gug != 14 && notice.gug != 28 && notice.gug != 55 && gain.exz &&
+                    if (source.IsGainAnnounced() && notice.gug != 1 && notice.gug != 17 && notice.gug != 14 && notice.gug != 28 && notice.gug != 55 && gain.exz &&
                         Session.GameContext.D().imy() != 8000)
                     {
                         DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString768()), source.B(), gain.exy));
 
-                        if (source.j())
+                        if (source.HasSeniorEquipNotice())
                         {
                             DlgBase<DlgGetSeniorEquip, DlgGetSeniorEquipBehaviour>.singleton.Show((uint)source.A());
                         }

@@ -130,7 +130,7 @@ namespace Combat.Effects
                             global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
                             if(petCfg != null)
                             {
-                                fArmProb *= petCfg.m();
+                                fArmProb *= petCfg.GetHitReactionScale();
                             }
                         }
                     }

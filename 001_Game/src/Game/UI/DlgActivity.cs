@@ -75,7 +75,7 @@ namespace Game.UI
         {
             // Multiplying by 1f forces float division before rounding up. Integer division would
             // drop the partial last page: 12/5 would give 2 instead of 3.
-            int pageCount = Mathf.CeilToInt(global::D.BossConfigManager.a().B().Count * 1f / _bossCountOnePage);
+            int pageCount = Mathf.CeilToInt(global::D.BossConfigManager.Instance().GetBosses().Count * 1f / _bossCountOnePage);
             if (pageCount == 0)
             {
                 pageCount = 1;
@@ -91,16 +91,16 @@ namespace Game.UI
         private List<global::D.BossConfig> GetWorldBossPage()
         {
             List<global::D.BossConfig> list = new List<global::D.BossConfig>();
-            // Last page: with 12 bosses and index 2, the slice starts at 10 and its length is b()
+            // Last page: with 12 bosses and index 2, the slice starts at 10 and its length is GetBossCount()
             // minus 10.
             if (this._currentBOSSPageIndex >= 0 && this._currentBOSSPageIndex == this.GetBossPageCount() - 1)
             {
-                list = global::D.BossConfigManager.a().B().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, global::D.BossConfigManager.a().b() - this._currentBOSSPageIndex * _bossCountOnePage);
+                list = global::D.BossConfigManager.Instance().GetBosses().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, global::D.BossConfigManager.Instance().GetBossCount() - this._currentBOSSPageIndex * _bossCountOnePage);
             }
             else if (this._currentBOSSPageIndex < this.GetBossPageCount() - 1)
             {
                 // Any earlier page holds a full set, so index 1 takes rows 5 to 9.
-                list = global::D.BossConfigManager.a().B().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, _bossCountOnePage);
+                list = global::D.BossConfigManager.Instance().GetBosses().GetRange(this._currentBOSSPageIndex * _bossCountOnePage, _bossCountOnePage);
             }
             return list;
         }
@@ -798,7 +798,7 @@ namespace Game.UI
 
         /// <summary>
         /// Builds the current boss page. It sets the page label and adds one row per boss with
-        /// difficulty text, names, a respawn timer and b() star items. It then shows the awards for
+        /// difficulty text, names, a respawn timer and GetStarCount() star items. It then shows the awards for
         /// the first boss and selects it.
         /// </summary>
         private void UpdateWorldBOSSData()
@@ -821,10 +821,10 @@ namespace Game.UI
                         // RefreshBossTimers.
                         ixuilistItem.Data = current;
                         string text = Localization.StringTable.ResourceString199();
-                        // c() picks the text that goes into the CachedText636 pattern along with
-                        // cla(). The values 0 and 2 have their own strings; 1 and any other value
+                        // GetBossType() picks the text that goes into the CachedText636 pattern along with
+                        // GetLevelLimit(). The values 0 and 2 have their own strings; 1 and any other value
                         // use ResourceString199.
-                        switch (current.c())
+                        switch (current.GetBossType())
                         {
                             case 0:
                                 text = Localization.StringTable.ResourceString200();
@@ -836,19 +836,19 @@ namespace Game.UI
                                 text = Localization.StringTable.CachedText620();
                                 break;
                         }
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.a());
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.B());
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2171(), string.Format(Localization.StringTable.CachedText636(), text, current.cla()));
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.D());
-                        ixuilistItem.SetText(Localization.StringTable.CachedString2160(), current.d());
-                        // GetBossTimes() holds a value per boss, keyed by A(). It is multiplied by 0.001 and
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2159(), current.GetName());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2158(), current.GetDateText());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2171(), string.Format(Localization.StringTable.CachedText636(), text, current.GetLevelLimit()));
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2157(), current.GetStartTime());
+                        ixuilistItem.SetText(Localization.StringTable.CachedString2160(), current.GetShowTime());
+                        // GetBossTimes() holds a value per boss, keyed by GetBossId(). It is multiplied by 0.001 and
                         // truncated to whole seconds by the uint cast. Adding that many seconds to
                         // the server time and subtracting the same time leaves just the duration
                         // as a TimeSpan.
-                        bool flag2 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(current.A());
+                        bool flag2 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(current.GetBossId());
                         if (flag2)
                         {
-                            uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[current.A()] * 0.001f);
+                            uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[current.GetBossId()] * 0.001f);
                             TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
                             // Hours include whole days, so a long wait does not wrap back below
                             // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
@@ -880,7 +880,7 @@ namespace Game.UI
                             bool flag5 = ixuilist != null;
                             if (flag5)
                             {
-                                for (int i = 0; i < current.b(); i++)
+                                for (int i = 0; i < current.GetStarCount(); i++)
                                 {
                                     ixuilist.AddListItem();
                                 }
@@ -901,8 +901,8 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Shows the boss's G() text and fills the boss award list from f(), a ';'-separated list
-        /// of item ids such as 101;205. An empty f() clears the list and adds nothing. Every other
+        /// Shows the boss's GetDescription() text and fills the boss award list from GetRewardTips(), a ';'-separated list
+        /// of item ids such as 101;205. An empty GetRewardTips() clears the list and adds nothing. Every other
         /// piece goes through int.Parse, which throws on text that is not an integer. Ids with no
         /// item or no icon path are skipped.
         /// </summary>
@@ -911,8 +911,8 @@ namespace Game.UI
             bool flag = wb == null;
             if (!flag)
             {
-                this._behaviour.m_Label.SetText(wb.G());
-                string[] array = wb.f().Split(new char[]
+                this._behaviour.m_Label.SetText(wb.GetDescription());
+                string[] array = wb.GetRewardTips().Split(new char[]
                 {
                     ';'
                 });
@@ -963,10 +963,10 @@ namespace Game.UI
                         bool flag3 = c != null;
                         if (flag3)
                         {
-                            bool flag4 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(c.A());
+                            bool flag4 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(c.GetBossId());
                             if (flag4)
                             {
-                                uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[c.A()] * 0.001f);
+                                uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[c.GetBossId()] * 0.001f);
                                 TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
                                 int num2 = timeSpan.Days * 24 + timeSpan.Hours;
                                 bool flag5 = num2 < 10;
@@ -1452,7 +1452,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Navigates using the boss's E(), e() and F() values. Unlike the other travel buttons, it
+        /// Navigates using the boss's GetEctypeId(), GetPosX() and GetPosZ() values. Unlike the other travel buttons, it
         /// leaves the window open.
         /// </summary>
         private bool OnImageButton_BOSSTakeButtonClick(IXUIButton sender)
@@ -1465,14 +1465,14 @@ namespace Game.UI
             }
             else
             {
-                Flags.GameContext.GetInstance().NavigateToPoint(this._selectedWorldBOSS.E(), this._selectedWorldBOSS.e(), this._selectedWorldBOSS.F());
+                Flags.GameContext.GetInstance().NavigateToPoint(this._selectedWorldBOSS.GetEctypeId(), this._selectedWorldBOSS.GetPosX(), this._selectedWorldBOSS.GetPosZ());
                 result = true;
             }
             return result;
         }
 
         /// <summary>
-        /// Same team-call flow as the dungeon Team button, with the boss name a() in the message.
+        /// Same team-call flow as the dungeon Team button, with the boss name GetName() in the message.
         /// </summary>
         private bool OnImageButton_BOSSTeamButtonClick(IXUIButton sender)
         {
@@ -1491,7 +1491,7 @@ namespace Game.UI
                 }
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.a(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;

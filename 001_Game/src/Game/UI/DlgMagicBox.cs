@@ -162,15 +162,15 @@ namespace Game.UI
                 int ingredientSlots = 0;
                 if (recipe != null)
                 {
-                    if (recipe.a().Count > 0)
+                    if (recipe.GetSlotItemIds().Count > 0)
                     {
-                        ItemData ingredient = ItemManager.A().A(recipe.a()[0]);
+                        ItemData ingredient = ItemManager.A().A(recipe.GetSlotItemIds()[0]);
                         if (ingredient != null)
                         {
                             emptyIcon = ingredient.a().d();
                         }
                     }
-                    ingredientSlots = recipe.B();
+                    ingredientSlots = recipe.GetSlotCount();
                     Game.UI.UICommon.IXUIListItem runeSlot = base.c().m_List_Item.GetItemByIndex(5);
                     if ((runeSlot != null) && (recipe.b().Count > 0))
                     {
@@ -440,13 +440,13 @@ namespace Game.UI
             {
                 // remaining counts the ingredient slots the recipe still needs. It is decreased
                 // both for slots filled here and for slots already occupied, so the filled slots
-                // never exceed recipe.B().
-                int remaining = recipe.B();
+                // never exceed recipe.GetSlotCount().
+                int remaining = recipe.GetSlotCount();
                 for (int i = 0; i < 5; i++)
                 {
                     if (this.slots[i] == 0)
                     {
-                        foreach (int ingredientId in recipe.a())
+                        foreach (int ingredientId in recipe.GetSlotItemIds())
                         {
                             List<EquipItem> items = PlayerData2.D().c((uint) ingredientId);
                             foreach (EquipItem item in items)
@@ -629,19 +629,19 @@ namespace Game.UI
                 return true;
             }
             GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
-            if ((recipe == null) || (recipe.c() == 0))
+            if ((recipe == null) || (recipe.GetBuyItemId() == 0))
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.aAy()));
                 return true;
             }
-            DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.c());
+            DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.GetBuyItemId());
             return true;
         }
 
         private bool OnQuickClick(Game.UI.UICommon.IXUIButton button)
         {
             List<int> matches = new List<int>();
-            foreach (GrailConfig recipe in MagicRecipeTable.a().B())
+            foreach (GrailConfig recipe in MagicRecipeTable.a().GetAll())
             {
                 bool match = true;
                 // A recipe matches when every occupied ingredient slot holds one of its ingredient
@@ -654,7 +654,7 @@ namespace Game.UI
                         if (item != null)
                         {
                             bool found = false;
-                            foreach (int ingredientId in recipe.a())
+                            foreach (int ingredientId in recipe.GetSlotItemIds())
                             {
                                 if (ingredientId == item.epe.eox)
                                 {
@@ -735,13 +735,13 @@ namespace Game.UI
                         // The group lookup breaks only out of the inner loop, so a later group
                         // listing the same id overrides an earlier one. groupId stays 0 when no
                         // group lists the item.
-                        foreach (MagicGroup group in MagicGroupTable.a().B())
+                        foreach (MagicGroup group in MagicGroupTable.Instance().GetAll())
                         {
-                            foreach (int memberId in group.a())
+                            foreach (int memberId in group.GetMemberItemIds())
                             {
                                 if (memberId == this.soulJadeItem.epe.eox)
                                 {
-                                    groupId = group.A();
+                                    groupId = group.GetId();
                                     break;
                                 }
                             }
@@ -959,8 +959,8 @@ namespace Game.UI
                 return 0;
             }
             // An item counts as unbound when its data allows it and bit 2 of its flags is clear.
-            bool firstUnbound = firstData.a().F() && ((first.epe.epc & 2) == 0);
-            bool secondUnbound = secondData.a().F() && ((second.epe.epc & 2) == 0);
+            bool firstUnbound = firstData.a().IsTradable() && ((first.epe.epc & 2) == 0);
+            bool secondUnbound = secondData.a().IsTradable() && ((second.epe.epc & 2) == 0);
             if (firstUnbound && !secondUnbound)
             {
                 return 1;

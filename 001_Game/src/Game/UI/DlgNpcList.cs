@@ -27,8 +27,8 @@ namespace Game.UI
 
 			// Entries for the current map and those listed under 0 are merged into one list, so
 			// both show together after sorting.
-			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.a().d(global::Session.GameContext.D().imy());
-			System.Collections.Generic.List<D.NpcData> dataAll = global::D.NpcDataManager.a().d(0);
+			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.Instance().GetNpcsOfMap(global::Session.GameContext.D().imy());
+			System.Collections.Generic.List<D.NpcData> dataAll = global::D.NpcDataManager.Instance().GetNpcsOfMap(0);
 			foreach (D.NpcData info in dataAll)
             {
 				data.Add(info);
@@ -50,7 +50,7 @@ namespace Game.UI
 				// and the Task box applies only while Function is unchecked.
 				if (m_pkBehaviour.m_Checkbox_Function.bChecked)
 				{
-					if (info.a() == (int)NpcType.Function)
+					if (info.GetNpcType() == (int)NpcType.Function)
 					{
 						continue;
 					}
@@ -58,7 +58,7 @@ namespace Game.UI
 				else if (m_pkBehaviour.m_Checkbox_Task.bChecked)
 				{
 					// The Task box hides Landmark entries as well as Task ones.
-					if (info.a() == (int)NpcType.Landmark || info.a() == (int)NpcType.Task)
+					if (info.GetNpcType() == (int)NpcType.Landmark || info.GetNpcType() == (int)NpcType.Task)
 					{
 						continue;
 					}
@@ -71,26 +71,26 @@ namespace Game.UI
 					break;
 				}
 
-				listItem.SetText(Localization.StringTable.un(), info.b());
-				if (info.a() == (int)NpcType.Landmark)
+				listItem.SetText(Localization.StringTable.un(), info.GetName());
+				if (info.GetNpcType() == (int)NpcType.Landmark)
 				{
 					listItem.SetIconTexture(Localization.StringTable.aBa());
 				}
 				else
 				{
-                    D.ItemData pkNpc = global::D.ItemDatabase.a().A(info.B());
+                    D.ItemData pkNpc = global::D.ItemDatabase.a().A(info.GetTargetId());
 					if (pkNpc != null)
 					{
 						listItem.SetIconTexture(pkNpc.E());
 					}
 				}
-				// Id holds A() so OnClickNpcItem can look the entry up again.
-				listItem.Id = info.A();
+				// Id holds GetId() so OnClickNpcItem can look the entry up again.
+				listItem.Id = info.GetId();
 			}
 		}
 
 		/// <summary>
-		/// Orders ascending by A(), with null before any entry.
+		/// Orders ascending by GetId(), with null before any entry.
 		/// </summary>
 		private int Sort(D.NpcData left, D.NpcData right)
 		{
@@ -106,7 +106,7 @@ namespace Game.UI
 			{
 				return 1;
 			}
-			return left.A().CompareTo(right.A());
+			return left.GetId().CompareTo(right.GetId());
 		}
 
 		public override void RegisterEvent()
@@ -138,22 +138,22 @@ namespace Game.UI
 				return true;
 			}
 
-			D.NpcData info = global::D.NpcDataManager.a().A(listItem.Id);
+			D.NpcData info = global::D.NpcDataManager.Instance().GetNpcData(listItem.Id);
 			if (info != null)
 			{
 				// Non-landmark entries go by path; a landmark on another map passes its map with x
 				// and z; on the current map a position is built with y fixed at 0.
-				if (info.a() != (int)NpcType.Landmark)
+				if (info.GetNpcType() != (int)NpcType.Landmark)
 				{
-					Flags.GameContext.i().A(info.B(), Flags.GameContext.NavigationMode.Pending);
+					Flags.GameContext.i().A(info.GetTargetId(), Flags.GameContext.NavigationMode.Pending);
 				}
-				else if (global::Session.GameContext.D().imy() != info.c())
+				else if (global::Session.GameContext.D().imy() != info.GetMapId())
 				{
-					Flags.GameContext.i().A(info.c(), info.D(), info.d());
+					Flags.GameContext.i().A(info.GetMapId(), info.GetMapX(), info.GetMapZ());
 				}
 				else
 				{
-					Flags.GameContext.i().B(new UnityEngine.Vector3(info.D(), 0, info.d()));
+					Flags.GameContext.i().B(new UnityEngine.Vector3(info.GetMapX(), 0, info.GetMapZ()));
 				}
 			}
 

@@ -34,12 +34,12 @@ namespace Game.UI
         }
         private IntensifyData GetMaxLevelData()
         {
-            if (IntensifyDataManager.a().B().Count > 0)
+            if (IntensifyDataManager.a().GetAll().Count > 0)
             {
                 // The top level is read from the last entry of the list, which assumes the list is
                 // ordered by level. With an empty list there is no top level and OnRefresh() stops before
                 // touching any label.
-                return IntensifyDataManager.a().B()[IntensifyDataManager.a().B().Count - 1];
+                return IntensifyDataManager.a().GetAll()[IntensifyDataManager.a().GetAll().Count - 1];
             }
             return null;
         }
@@ -108,14 +108,14 @@ namespace Game.UI
             }
             // Exactly one of the two groups is visible only while m_IntensifyLevel is at most the top level; if
             // m_IntensifyLevel were above it, both would be hidden.
-            base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.A()));
-            base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.A());
+            base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.GetLevel()));
+            base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.GetLevel());
             string designText = TextLocalizer.A().A(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
             base.c().m_Label_Design.SetText(designText);
             base.c().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
             // At the top level the next level equals the current one, so nextData is the same
             // entry and every bonus and the second bar match the current values.
-            int nextLevel = (pet.m_IntensifyLevel >= maxData.A()) ? pet.m_IntensifyLevel : (pet.m_IntensifyLevel + 1);
+            int nextLevel = (pet.m_IntensifyLevel >= maxData.GetLevel()) ? pet.m_IntensifyLevel : (pet.m_IntensifyLevel + 1);
             base.c().m_Label_StrLevelNew.SetText(nextLevel.ToString());
             // A missing entry for either level leaves the level labels already set and every later
             // field as Reset left it.
@@ -125,7 +125,7 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Label_Failure.SetText(curData.c().ToString());
+            base.c().m_Label_Failure.SetText(curData.GetFailureCount().ToString());
             // The seal ranges 5 to 9, 10 to 14 and 15 upward do not overlap, so at most one seal
             // checkbox is shown; below 5 none is shown.
             base.c().m_Checkbox_Seal5.SetVisible(pet.m_IntensifyLevel >= 5 && pet.m_IntensifyLevel <= 9);
@@ -169,18 +169,18 @@ namespace Game.UI
             base.c().m_Label_Dodge.SetText(pet.m_Dodge.ToString());
             bonus = (int)(pet.m_Dodge * growthRate);
             base.c().m_Label_Dodge_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Cost.SetText(curData.b().ToString());
+            base.c().m_Label_Cost.SetText(curData.GetMoney().ToString());
             // Below 10 the numeric rate is replaced by a localized text and the name label is
             // hidden; from 10 upward the number is shown with the name label. This matches
             // SuccessRateThreshold, which is not referenced here.
-            base.c().m_Label_SucPro.SetText((curData.B() < 10) ? TextLocalizer.A().A(StringTable.aBO()) : curData.B().ToString());
-            base.c().m_Label_SucProName1.SetVisible(curData.B() >= 10);
+            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.A().A(StringTable.aBO()) : curData.GetSuccessRate().ToString());
+            base.c().m_Label_SucProName1.SetVisible(curData.GetSuccessRate() >= 10);
             int materialCount = 0;
             bool isFirstIcon = true;
             // The owned count is summed over every listed item, but the icon comes from the first
             // one the player actually owns that also resolves to item data. If nothing is owned,
             // the icon stays cleared from Reset.
-            foreach (int itemId in curData.d())
+            foreach (int itemId in curData.GetCommonItemIds())
             {
                 int count = PlayerData2.D().A(itemId);
                 materialCount += count;
@@ -198,12 +198,12 @@ namespace Game.UI
                 }
             }
             base.c().m_Label_Num.SetText(materialCount.ToString());
-            base.c().m_Label_Cost_Material.SetText(curData.E().ToString());
+            base.c().m_Label_Cost_Material.SetText(curData.GetCommonNum().ToString());
             int floorMaterialCount = 0;
             // The flag is reset so the floor material gets its own first owned icon, independent
             // of the normal material above.
             isFirstIcon = true;
-            foreach (int floorItemId in curData.e())
+            foreach (int floorItemId in curData.GetEnsureItemIds())
             {
                 int floorCount = PlayerData2.D().A(floorItemId);
                 floorMaterialCount += floorCount;
@@ -221,7 +221,7 @@ namespace Game.UI
                 }
             }
             base.c().m_Label_FloorNum.SetText(floorMaterialCount.ToString());
-            base.c().m_Label_FloorCost_Material.SetText(curData.F().ToString());
+            base.c().m_Label_FloorCost_Material.SetText(curData.GetEnsureNum().ToString());
         }
         public override void RegisterEvent()
         {
