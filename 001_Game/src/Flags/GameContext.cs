@@ -156,7 +156,7 @@ namespace Flags
 			{
 				return slots[index];
 			}
-			LocalPlayer.eis.Error(StringTable.GetString1725());
+			LocalPlayer.Log.Error(StringTable.GetString1725());
 			return 0u;
 		}
 
@@ -171,7 +171,7 @@ namespace Flags
 			}
 			else
 			{
-				LocalPlayer.eis.Error(StringTable.GetString1726());
+				LocalPlayer.Log.Error(StringTable.GetString1726());
 			}
 		}
 
@@ -215,11 +215,11 @@ namespace Flags
 				{
 					if (pet.GetOwnerId() != ((LocalPlayer)GetInstance()).f())
 					{
-						pet.c(!value);
+						pet.Show(!value);
 					}
 					else
 					{
-						pet.c(true);
+						pet.Show(true);
 					}
 				}
 			}
@@ -230,7 +230,7 @@ namespace Flags
 				Player player = actor as Player;
 				if (player != null && !player.Y() && !TeamService.A().B(((LocalPlayer)player).f()))
 				{
-					player.c(!value);
+					player.Show(!value);
 				}
 			}
 			List<LocalPlayer> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.B);
@@ -241,7 +241,7 @@ namespace Flags
 				NpcTemplate template = DataManager.a().A(((LocalPlayer)npc).g());
 				if (npc != null && template != null)
 				{
-					npc.c(template.IsDisappeared() ? false : value);
+					npc.Show(template.IsDisappeared() ? false : value);
 				}
 			}
 		}
@@ -528,7 +528,7 @@ namespace Flags
 					return;
 				}
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
-				LocalPlayer.eis.ErrorFormat(StringTable.GetString1728(), Session.GameContext.D().imy());
+				LocalPlayer.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.D().imy());
 				return;
 			}
 			if (this.targetMapId == 0)

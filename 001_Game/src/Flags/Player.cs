@@ -4,7 +4,7 @@
  * highlight and severity setters recompute the name colour through UpdateNameColor. LoadAlertSound
  * requests a sound from ResourceLoader, using the AttributeFormatter.dem entry at [K(), k()].
  * OnAlertSoundLoaded keeps the result as an AudioClip, and PlayAlert plays it through an
- * AudioSource added to eix. Release and Reset hand back any pending request before dropping the
+ * AudioSource added to rootObject. Release and Reset hand back any pending request before dropping the
  * clip, and Refresh range-checks K() and k() before deriving the sort order.
  */
 using System;
@@ -113,7 +113,7 @@ namespace Flags
 
 		public Player()
 		{
-			base.a(1);
+			base.SetProfession(1);
 			this.eje = true;
 			this.SetHeadState(global::Codes.HeadState.A);
 		}
@@ -149,15 +149,15 @@ namespace Flags
 		protected override void LoadAlertSound()
 		{
 			base.LoadAlertSound();
-			// Without eix there is nothing to attach a source to, so no request is made and
+			// Without rootObject there is nothing to attach a source to, so no request is made and
 			// PlayAlert has no clip.
-			if (this.eix == null)
+			if (this.rootObject == null)
 			{
 				return;
 			}
 			// The AudioSource is added before the checks below, so it exists even when muted or
 			// when no sound entry is set.
-			this.eix.AddComponent<AudioSource>();
+			this.rootObject.AddComponent<AudioSource>();
 			string text = global::App.Configuration.AttributeFormatter.dem[(int)this.K(), (int)this.k()];
 			// The entry must be non-null, non-empty and differ from
 			// StringTable.ResourceString22(); mute is also checked here, so a muted player never
@@ -179,7 +179,7 @@ namespace Flags
 			// UnityEngine.Object overloads ==, so a destroyed object also counts as null here.
 			if (null == ak)
 			{
-				global::Gameplay.LocalPlayer.eis.ErrorFormat(global::Localization.StringTable.GetString1621(), this.i());
+				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1621(), this.i());
 				return;
 			}
 			// An asset of another type gives null from the as cast and is logged with a separate
@@ -187,7 +187,7 @@ namespace Flags
 			this.alertClip = (ak as AudioClip);
 			if (null == this.alertClip)
 			{
-				global::Gameplay.LocalPlayer.eis.ErrorFormat(global::Localization.StringTable.GetString1622(), this.i());
+				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1622(), this.i());
 			}
 		}
 
@@ -199,7 +199,7 @@ namespace Flags
 			}
 			if (this.alertClip != null)
 			{
-				AudioSource component = this.eix.GetComponent<AudioSource>();
+				AudioSource component = this.rootObject.GetComponent<AudioSource>();
 				if (component != null)
 				{
 					// PlayOneShot lets a new alert overlap one still playing instead of cutting it
@@ -211,17 +211,17 @@ namespace Flags
 
 		public override void Refresh()
 		{
-			base.A(true);
+			base.SetNeedLoadModel(true);
 			// Valid K() is 1 to 3; for example K() = 4 logs an error and calls base.a(1).
 			if (this.K() <= 0 || this.K() >= 4)
 			{
-				global::Gameplay.LocalPlayer.eis.ErrorFormat(global::Localization.StringTable.GetString1623(), this.K());
-				base.a(1);
+				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1623(), this.K());
+				base.SetProfession(1);
 			}
 			// Valid k() is 0 or 1; any other value logs an error and calls base.A(0).
 			if (this.k() < 0 || this.k() >= 2)
 			{
-				global::Gameplay.LocalPlayer.eis.ErrorFormat(global::Localization.StringTable.GetString1624(), this.k());
+				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1624(), this.k());
 				base.A(0);
 			}
 			this.LoadAlertSound();
@@ -237,7 +237,7 @@ namespace Flags
 		// No message carries another player's team id, so none is known: 0, not in a team (neutral).
 		public uint GetTeamId() { return 0u; }
 		public void SetPreviewPart(int part, int itemId) { this.previewParts[part] = itemId; }
-		public void SetNeedLoadModel(bool reload) { base.A(reload); }
+		public void SetNeedLoadModel(bool reload) { base.SetNeedLoadModel(reload); }
 
 		private void UpdateNameColor()
 		{

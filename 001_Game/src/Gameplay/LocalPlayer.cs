@@ -19,7 +19,7 @@ namespace Gameplay
 
 		public delegate void ModelLoadCallback(LocalPlayer entity);
 
-		public static readonly ILog eis = LogManager.GetLogger(typeof(LocalPlayer));
+		public static readonly ILog Log = LogManager.GetLogger(typeof(LocalPlayer));
 
 		protected bool eje;
 		protected bool ejd;
@@ -28,7 +28,7 @@ namespace Gameplay
 			get { return NameColor; }
 			set { NameColor = value; }
 		}
-		protected GameObject eix;
+		protected GameObject rootObject;
 		private int typeMask;
 		private byte gender;
 		private uint guildId;
@@ -50,7 +50,7 @@ namespace Gameplay
 		private GameObject mountObject;
 		private ModelLoadCallback modelLoadCallback;
 
-		protected static readonly ILog res_logger = eis;
+		protected static readonly ILog res_logger = Log;
 		protected Color hostileColor = Color.red;
 		protected bool canSelect = true;
 		protected bool canClick = true;
@@ -63,7 +63,7 @@ namespace Gameplay
 
 		public LocalPlayer()
 		{
-			eix = new GameObject(GetType().Name);
+			rootObject = new GameObject(GetType().Name);
 		}
 
 		protected override void OnObjectLoaded()
@@ -144,7 +144,7 @@ namespace Gameplay
 
 		public void A(global::Catalog.EffectBase command) { ApplyEffect(command); }
 		// Flags.Player.Refresh: the appearance changed, so the model loads again.
-		public void A(bool reload) { NeedLoadModel = reload; }
+		public void SetNeedLoadModel(bool reload) { NeedLoadModel = reload; }
 		public void PushCommand(global::Catalog.EffectBase command) { ApplyEffect(command); }
 
 		private readonly SkillBar skillBar = new SkillBar();
@@ -313,7 +313,7 @@ namespace Gameplay
 		public byte GetSex() { return gender; }
 		public byte k() { return gender; }
 		public void A(int value) { gender = (byte)value; }
-		public void a(ushort profession) { Profession = profession; }
+		public void SetProfession(ushort profession) { Profession = profession; }
 		public void SetGender(int value) { gender = (byte)value; }
 		// Arena preview: the faction is the profession (StArenaPlayer.faction), the head id the portrait.
 		public void SetFaction(int profession) { SetOccupation(profession); }
@@ -412,7 +412,7 @@ namespace Gameplay
 			}
 		}
 
-		public float M() { return Scale; }
+		public float GetScale() { return Scale; }
 		public void SetScale(float scale) { Scale = scale; }
 		public void A(float scale) { Scale = scale; }
 
@@ -455,8 +455,8 @@ namespace Gameplay
 			}
 		}
 
-		// GameContext's show-others switch: c(true) shows the actor, c(false) hides it.
-		public void c(bool show) { SetHidden(!show); }
+		// GameContext's show-others switch: Show(true) shows the actor, Show(false) hides it.
+		public void Show(bool show) { SetHidden(!show); }
 		private uint ownerId;
 		public virtual uint GetOwnerId() { return ownerId; }
 

@@ -1,9 +1,9 @@
-// One row of the daily activeness list: the activity id (elx) and the runs done today (ely).
+// One row of the daily activeness list: the activity id (ActivityId) and the runs done today (UsedCount).
 namespace Gameplay
 {
 	public class TeamActivity
 	{
-		public uint elx;
-		public uint ely;
+		public uint ActivityId;
+		public uint UsedCount;
 	}
 }

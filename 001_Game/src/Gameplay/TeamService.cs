@@ -146,7 +146,7 @@ namespace Gameplay
 		public bool B() { return IsTeamLeader(); }
 		public bool d() { return autoReject; }
 		public void K() { RequestCreateTeam(); }
-		public List<Game.Team.StrInvateJoinTeam> e() { return Team.m_InvateTeamInfo; }
+		public List<Game.Team.StrInvateJoinTeam> GetInviteQueue() { return Team.m_InvateTeamInfo; }
 		public List<uint> E() { return applyJoinQueue; }
 
 		// Ask the target to make a team with me (ChatMakeTeam names the target).

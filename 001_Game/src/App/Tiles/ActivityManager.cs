@@ -63,8 +63,8 @@ namespace App.Tiles
 				counts[info.m_dwID] = record;
 				totals[info.m_dwID] = info.m_wTotalCount;
 				global::Gameplay.TeamActivity row = new global::Gameplay.TeamActivity();
-				row.elx = info.m_dwID;
-				row.ely = info.m_wUsedCount;
+				row.ActivityId = info.m_dwID;
+				row.UsedCount = info.m_wUsedCount;
 				daily.Add(row);
 				if (!first && !before.Remove(info.m_dwID))
 				{
@@ -98,7 +98,7 @@ namespace App.Tiles
 			int sum = 0;
 			foreach (global::Gameplay.TeamActivity row in GetActivenessRows())
 			{
-				sum += (int)row.ely;
+				sum += (int)row.UsedCount;
 			}
 			return sum;
 		}

@@ -49,7 +49,7 @@ namespace Game.UI
         private global::D.BossConfig _selectedWorldBOSS;
 
         /// <summary>
-        /// Row last chosen on the daily tab. Each daily button looks up its elx in EctypeRegistry
+        /// Row last chosen on the daily tab. Each daily button looks up its ActivityId in EctypeRegistry
         /// again to get the activity's details.
         /// </summary>
         private Gameplay.TeamActivity _selectedDailyActivie;
@@ -369,7 +369,7 @@ namespace Game.UI
             {
                 this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().GetActiveness() * 1f / list[list.Count - 1].GetActiveness());
             }
-            // Sorts ActivityManager's own GetActivenessRows() list in place, by ely then elx, so any other reader
+            // Sorts ActivityManager's own GetActivenessRows() list in place, by UsedCount then ActivityId, so any other reader
             // of that list sees the new order.
             if (App.Tiles.ActivityManager.A().GetActivenessRows().Count > 1)
             {
@@ -381,9 +381,9 @@ namespace Game.UI
                 while (enumerator2.MoveNext())
                 {
                     Gameplay.TeamActivity current = enumerator2.Current;
-                    // Each team activity is matched to its dungeon entry by elx. When no entry
+                    // Each team activity is matched to its dungeon entry by ActivityId. When no entry
                     // exists, the activity gets no row.
-                    Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)current.elx);
+                    Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)current.ActivityId);
                     // A row appears only when three conditions hold. The entry's day list GetOpenDays() must
                     // contain today's server weekday (.NET DayOfWeek, Sunday = 0) or the value 7.
                     // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
@@ -395,10 +395,10 @@ namespace Game.UI
                         if (ixuilistItem != null)
                         {
                             ixuilistItem.Data = current;
-                            // When ely is zero, the CachedString2154 slot is blanked and the
+                            // When UsedCount is zero, the CachedString2154 slot is blanked and the
                             // CachedString2155 slot gets the CachedString2156 text. Otherwise the
-                            // first slot gets the CachedString2153 text and the second shows ely.
-                            if (current.ely == 0)
+                            // first slot gets the CachedString2153 text and the second shows UsedCount.
+                            if (current.UsedCount == 0)
                             {
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2154(), string.Empty);
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2155(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
@@ -406,7 +406,7 @@ namespace Game.UI
                             else
                             {
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2154(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2153()));
-                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), current.ely.ToString());
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), current.UsedCount.ToString());
                             }
                             // The name, level and title slots take GetTitle(), GetMinLevel() and GetName() of the dungeon
                             // entry, the same slots UpdateData fills for dungeon and event rows.
@@ -453,7 +453,7 @@ namespace Game.UI
                 if (selectedItem != null)
                 {
                     // The type test keeps the stored selection a TeamActivity, which the daily
-                    // buttons need to look up elx.
+                    // buttons need to look up ActivityId.
                     bool flag2 = selectedItem.Data is Gameplay.TeamActivity;
                     if (flag2)
                     {
@@ -465,7 +465,7 @@ namespace Game.UI
             }
         }
         /// <summary>
-        /// Fills the detail pane for a daily row. It looks up the dungeon entry from elx, shows its
+        /// Fills the detail pane for a daily row. It looks up the dungeon entry from ActivityId, shows its
         /// GetDescription() text, and fills two award lists from the id lists GetAwardItems() and GetExtraAwardItems(). Ids with no item, or
         /// whose item has an empty icon path, are skipped. A null row changes nothing.
         /// </summary>
@@ -473,7 +473,7 @@ namespace Game.UI
         {
             if (ea != null)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.elx);
+                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.ActivityId);
                 // The text list is cleared and its scroll reset, so a long description from the
                 // previous row does not stay scrolled down.
                 this._behaviour.m_TextList_Info3.Clear();
@@ -1056,9 +1056,9 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Daily-tab counterpart of UpdateActivityButtons. It resolves the row's elx to a dungeon
+        /// Daily-tab counterpart of UpdateActivityButtons. It resolves the row's ActivityId to a dungeon
         /// entry and applies the same rules to the Auto3, Team3 and Friend3 buttons. A null row or
-        /// an unknown elx leaves them unchanged, after DlgActivityTeamFind has already been hidden.
+        /// an unknown ActivityId leaves them unchanged, after DlgActivityTeamFind has already been hidden.
         /// </summary>
         public void UpdateTeamButtons(Gameplay.TeamActivity ea)
         {
@@ -1073,7 +1073,7 @@ namespace Game.UI
 				bool flag2 = ea == null;
 				if (!flag2)
 				{
-					Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.elx);
+					Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.ActivityId);
 					bool flag3 = t == null;
 					if (!flag3)
 					{
@@ -1500,7 +1500,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Daily-tab Take button. It resolves elx to a dungeon entry, returning false if there is
+        /// Daily-tab Take button. It resolves ActivityId to a dungeon entry, returning false if there is
         /// none, and then follows the same per-kind travel rules as OnImageButton_TakeButtonClick.
         /// </summary>
         private bool OnImageButton_TakeButtonClickDailyActive(IXUIButton sender)
@@ -1508,7 +1508,7 @@ namespace Game.UI
             bool flag = this._selectedDailyActivie != null;
             if (flag)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
+                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
                 if (t == null)
                 {
                     return false;
@@ -1560,7 +1560,7 @@ namespace Game.UI
 
         /// <summary>
         /// Daily-tab Team button. K() on TeamService runs before the entry lookup, so it still
-        /// happens when elx resolves to nothing and false is returned.
+        /// happens when ActivityId resolves to nothing and false is returned.
         /// </summary>
         private bool OnImageButton_TeamButtonClickDailyActive(IXUIButton sender)
         {
@@ -1574,7 +1574,7 @@ namespace Game.UI
             {
                 Gameplay.TeamService.A().K();
             }
-            Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
+            Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
             if (t == null)
             {
                 return false;
@@ -1589,13 +1589,13 @@ namespace Game.UI
 
 		/// <summary>
 		/// Daily-tab Auto button. It opens DlgActivityTeamFind only for kind a entries; an unknown
-		/// elx returns false.
+		/// ActivityId returns false.
 		/// </summary>
 		private bool OnImageButton_AutoButtonClickDailyActive(IXUIButton sender)
         {
 			if (this._selectedDailyActivie != null)
 			{
-				Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.elx);
+				Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
 				if (t == null)
 				{
 					return false;
@@ -1728,19 +1728,19 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Ascending by ely, with elx breaking ties, so rows with ely 0 come first.
+        /// Ascending by UsedCount, with ActivityId breaking ties, so rows with UsedCount 0 come first.
         /// </summary>
         private static int CompareTeamActivity(Gameplay.TeamActivity left, Gameplay.TeamActivity right)
         {
-            bool flag = left.ely == right.ely;
+            bool flag = left.UsedCount == right.UsedCount;
             int result;
             if (flag)
             {
-                result = left.elx.CompareTo(right.elx);
+                result = left.ActivityId.CompareTo(right.ActivityId);
             }
             else
             {
-                result = left.ely.CompareTo(right.ely);
+                result = left.UsedCount.CompareTo(right.UsedCount);
             }
             return result;
         }

@@ -345,11 +345,11 @@ namespace Game.UI
             }
             this.RefreshPet();
             bool flag = false;
-            // The accept sprite shows when outside a team with pending entries in e(). Inside a
+            // The accept sprite shows when outside a team with pending entries in GetInviteQueue(). Inside a
             // team, it shows only when B() holds, d() does not, and E() is non-empty.
             if (!TeamService.A().a())
             {
-                if (TeamService.A().e().Count > 0)
+                if (TeamService.A().GetInviteQueue().Count > 0)
                 {
                     flag = true;
                 }

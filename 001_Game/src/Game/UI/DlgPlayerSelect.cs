@@ -263,7 +263,7 @@ namespace Game.UI
             var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Flags.Player;
             if (roleUiObj != null)
             {
-                ((LocalPlayer)roleUiObj).a(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
+                ((LocalPlayer)roleUiObj).SetProfession(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
                 roleUiObj.Refresh();
                 ((LocalPlayer)roleUiObj).A(z.m_wDressID);
             }
@@ -294,11 +294,11 @@ namespace Game.UI
             }
 
             // The model takes m_Texture_Role's world position and that widget's local x scale, so
-            // moving or resizing the widget in the layout moves or resizes the preview; M() is
+            // moving or resizing the widget in the layout moves or resizes the preview; GetScale() is
             // then applied equally to all three axes.
             ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.position);
             ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.localScale.x);
-            ruo.F().transform.localScale = new Vector3(ruo.M(), ruo.M(), ruo.M());
+            ruo.F().transform.localScale = new Vector3(ruo.GetScale(), ruo.GetScale(), ruo.GetScale());
             // The vector returned by L() is moved one unit toward negative z before it is passed
             // back through a.
             Vector3 P = ruo.L();

@@ -203,7 +203,7 @@ namespace Game.UI
 				// right away, and placement happens in OnPreviewModelLoaded. Slot 8 is the same
 				// one released when the dialog hides.
 				this.m_previewModel = (ActorRegistry.B().A(8u, 2, new LocalPlayer.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
-				((LocalPlayer)this.m_previewModel).a(((LocalPlayer)GameContext.i()).K());
+				((LocalPlayer)this.m_previewModel).SetProfession(((LocalPlayer)GameContext.i()).K());
 				((LocalPlayer)this.m_previewModel).A(((LocalPlayer)GameContext.i()).k());
 				this.m_previewModel.c();
 				this.m_previewModel.SetNeedLoadModel(true);
@@ -243,7 +243,7 @@ namespace Game.UI
 					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.gameObject.transform.position);
 					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.gameObject.transform.localScale.x);
 					// The model is scaled uniformly by the preview texture's x scale.
-					model.F().transform.localScale = new Vector3(model.M(), model.M(), model.M());
+					model.F().transform.localScale = new Vector3(model.GetScale(), model.GetScale(), model.GetScale());
 					Vector3 vector = model.L();
 					// Moving the model back by one unit on z keeps it from clipping into the
 					// preview texture plane.
