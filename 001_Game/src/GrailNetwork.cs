@@ -92,7 +92,7 @@ public sealed class GrailNetwork
     }
 
     // CD-key redemption: only sent; what it gives is the server's answer.
-    public void GetNetworkClient(string cdKey)
+    public void SendCdKey(string cdKey)
     {
         Request r = new Request(Kind.CdKey);
         r.Body.Write(cdKey ?? string.Empty);
@@ -100,13 +100,13 @@ public sealed class GrailNetwork
     }
 
     // Soul jade upgrade of the magic box: the group, the jades with their counts, and the times (SimpleLogics' batch compose).
-    public void egq(uint groupId, ulong[] codes, uint[] counts, uint times)
+    public void MagicboxBatchCompose(uint groupId, ulong[] codes, uint[] counts, uint times)
     {
         Game.SimpleLogics.Instance.MagicboxBatchCompose(groupId, codes, counts, times);
     }
 
     // Magic box compose: the recipe, the material items and the extra slot's item (SimpleLogics' compose).
-    public void egq(uint recipeId, ulong[] items, ulong extra)
+    public void MagicboxCompose(uint recipeId, ulong[] items, ulong extra)
     {
         Game.SimpleLogics.Instance.MagicboxCompose(recipeId, items, extra);
     }

@@ -72,7 +72,7 @@ public class PreviewCamera
 	public App.Tiles.EquipItemInfo a(byte part) { return GetEquipInfo(part); }
 
 	// Every worn item (one entry per equipment part, null where nothing is worn).
-	public App.Tiles.EquipItemInfo[] a()
+	public App.Tiles.EquipItemInfo[] GetAllEquipInfo()
 	{
 		App.Tiles.EquipItemInfo[] items = new App.Tiles.EquipItemInfo[RoleEquip.Instance.RoleEquipParts.Length];
 		for (int i = 0; i < items.Length; i++)

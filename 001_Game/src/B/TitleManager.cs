@@ -14,7 +14,7 @@ namespace B
 		public static TitleManager bdo() { return instance; }
 
 		// Asks the server for the owned title list again (the role screen does on show).
-		public void B() { Game.Logic.RoleTitle.Instance.SendReqForTitleList(); }
+		public void RequestTitleList() { Game.Logic.RoleTitle.Instance.SendReqForTitleList(); }
 
 		public System.Collections.Generic.List<TitleData> bdm { get { return GetOwnedTitleList(); } }
 

@@ -20,7 +20,7 @@ namespace c
 		// Use limits: level, profession (0: any) and gender (-1: any; the main table has no gender column).
 		public int b() { return row.LevelNeed; }
 		public int c() { return row.ProfessionalNeed; }
-		public int C() { return -1; }
+		public int GetNeedGender() { return -1; }
 		public int GetOccupation() { return row.ProfessionalNeed; }
 		public int Profession() { return row.ProfessionalNeed; }
 

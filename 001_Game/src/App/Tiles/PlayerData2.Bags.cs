@@ -604,8 +604,8 @@ namespace App.Tiles
                     }
                     return false;
                 }
-                // Here -1 in C() puts no limit; any other value must equal the player's k().
-                if (category.Source().C() != -1 && category.Source().C() != ((LocalPlayer)Flags.GameContext.GetInstance()).k())
+                // Here -1 in GetNeedGender() puts no limit; any other value must equal the player's k().
+                if (category.Source().GetNeedGender() != -1 && category.Source().GetNeedGender() != ((LocalPlayer)Flags.GameContext.GetInstance()).k())
                 {
                     if (notify)
                     {

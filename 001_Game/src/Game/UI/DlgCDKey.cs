@@ -41,7 +41,7 @@ namespace Game.UI
         {
             // Sends the input box's current text through the network client as typed. The dialog
             // stays open after sending, and only Close hides it.
-            GrailNetwork.GetNetworkClient().GetNetworkClient(ShowDpad().m_Input_CDKey.GetText());
+            GrailNetwork.GetNetworkClient().SendCdKey(ShowDpad().m_Input_CDKey.GetText());
             return true;
         }
 

@@ -139,7 +139,7 @@ namespace Game.UI
             Refresh();
             RefreshSkillNum();
             RefreshTitleNum();
-            TitleManager.bdo().B();
+            TitleManager.bdo().RequestTitleList();
         }
 
         private void _OnUpdateSelectType()

@@ -747,7 +747,7 @@ namespace Game.UI
                             }
                         }
                     }
-                    GrailNetwork.egq().egq((uint) groupId, this.soulJadeCodes, this.soulJadeCounts, (uint) this.upgradeTimes);
+                    GrailNetwork.egq().MagicboxBatchCompose((uint) groupId, this.soulJadeCodes, this.soulJadeCounts, (uint) this.upgradeTimes);
                 }
                 return true;
             }
@@ -781,7 +781,7 @@ namespace Game.UI
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.GetString934()));
                 return true;
             }
-            GrailNetwork.egq().egq(this.curRecipeId, array, this.slots[5]);
+            GrailNetwork.egq().MagicboxCompose(this.curRecipeId, array, this.slots[5]);
             return true;
         }
 
