@@ -1,4 +1,4 @@
-// A worn item of the other lineage's equipment manager (PreviewCamera): item, boost level, gem tier.
+// A worn item of the other lineage's equipment manager (EquipManager): item, boost level, gem tier.
 public class EquipSlot
 {
 	public uint ItemId;

@@ -1,4 +1,4 @@
-// One gem hole as PreviewCamera reports it: subtype 0 locked, 1 open, 2 holds gem item itemtype.
+// One gem hole as EquipManager reports it: subtype 0 locked, 1 open, 2 holds gem item itemtype.
 public class InlaySlot
 {
 	public int subtype;

@@ -421,7 +421,7 @@ namespace Platform {
                         if (sCar.equipData.IntensifyId != 0) {
                             this.Title = this.Title + string.Format(StringTable.CachedString3319(), AttributeFormatter.GetItemName(tm), AttributeFormatter.GetIntensifyName(sCar.equipData.IntensifyId));
                         }
-                        // The comparison for InitEquipInfo uses the piece that PreviewCamera
+                        // The comparison for InitEquipInfo uses the piece that EquipManager
                         // reports for the same category value.
                         this.IsOpen = this.PrepareCompare() && this.IsCompareAvailable;
                     }
@@ -617,7 +617,7 @@ namespace Platform {
                 if (null == category) {
                     return false;
                 }
-                EquipItemInfo equipInfo = PreviewCamera.GetInstance().GetEquipInfo(category.Value);
+                EquipItemInfo equipInfo = EquipManager.GetInstance().GetEquipInfo(category.Value);
                 if (null == equipInfo || null == equipInfo.cacheData) {
                     return false;
                 }
@@ -644,7 +644,7 @@ namespace Platform {
                 if (null == category) {
                     return false;
                 }
-                EquipItemInfo equipInfo = PreviewCamera.GetInstance().GetEquipInfo(category.Value);
+                EquipItemInfo equipInfo = EquipManager.GetInstance().GetEquipInfo(category.Value);
                 if (null == equipInfo || null == equipInfo.cacheData) {
                     return false;
                 }
@@ -655,9 +655,9 @@ namespace Platform {
                 }
                 string itemName = AttributeFormatter.GetItemName(equipped);
                 this.Description = string.Format(StringTable.CachedString3317(), itemName, bindText, equipped.Source().GetQuality());
-                // InitEquipInfo also appends the intensify name of the slot that PreviewCamera
+                // InitEquipInfo also appends the intensify name of the slot that EquipManager
                 // reports for the same category value.
-                EquipSlot slot = PreviewCamera.GetInstance().GetEquipSlot(category.Value);
+                EquipSlot slot = EquipManager.GetInstance().GetEquipSlot(category.Value);
                 if (null != slot && 0 != slot.IntensifyId) {
                     this.Description = this.Description + string.Format(StringTable.CachedString3319(), itemName, AttributeFormatter.GetIntensifyName(slot.IntensifyId));
                 }
@@ -670,7 +670,7 @@ namespace Platform {
 
         /// <summary>
         /// Writes the comparison panel body for the stored target. It re-derives the target's
-        /// category and asks PreviewCamera again for the piece in that category. That piece is used
+        /// category and asks EquipManager again for the piece in that category. That piece is used
         /// for the requirement and skill lines, while the stored target is used for gems.
         /// Requirement lines go to the dialog's SetBody with isCompare true, so they carry no score
         /// difference. Returns false when there is no target or its item is unknown.
@@ -689,7 +689,7 @@ namespace Platform {
                 if (null == category) {
                     return false;
                 }
-                EquipItemInfo equipInfo = PreviewCamera.GetInstance().GetEquipInfo(category.Value);
+                EquipItemInfo equipInfo = EquipManager.GetInstance().GetEquipInfo(category.Value);
                 if (null != equipInfo && null != equipInfo.cacheData) {
                     this.AppendRequirements(equipInfo.cacheData, DlgDynamicBase<DlgTipDynamic, IDlgTipDynamic>.Instance.SetBody, true);
                     this.AppendProperties(category, act);
@@ -802,7 +802,7 @@ namespace Platform {
         /// Equipped pieces always list their properties and gems, calling AppendGems directly
         /// without the Kind check in AppendItemGems, and they show the full skill-level table.
         /// InitEquipInfo reads the skill level through DlgSeePlayer, and CharEquipInfo reads it
-        /// through PreviewCamera.
+        /// through EquipManager.
         /// </summary>
         private bool AppendEquipTips(System.Action<string> act) {
             Game.UI.SCharEquipData sCar = this._o_Data as Game.UI.SCharEquipData;
@@ -1133,7 +1133,7 @@ namespace Platform {
         }
 
         /// <summary>
-        /// Forwards with other_player_belongings false, so skill levels come from PreviewCamera.
+        /// Forwards with other_player_belongings false, so skill levels come from EquipManager.
         /// </summary>
         private bool AppendSkillRequirement(EquipItem _cmd, System.Action<string> t, bool show_in_guild_storage) {
             return AppendSkillRequirement(_cmd, t, show_in_guild_storage, false);
@@ -1163,7 +1163,7 @@ namespace Platform {
                 if (other_player_belongings) {
                     num = DlgSeePlayer.singleton.OpenForPlayer(info.Source().GetSkillId());
                 } else {
-                    num = PreviewCamera.GetInstance().GetSkillLevel(info.Source().GetSkillId());
+                    num = EquipManager.GetInstance().GetSkillLevel(info.Source().GetSkillId());
                 }
                 t(string.Format(StringTable.CachedString3339(), new System.Object[] { StringTable.ResourceString200(), tmEquipType.GetName(), num, tmEquipType.GetMaxLevel() }));
                 List<SkillLevel> vipValues = SkillLevelRegistry.GetInstance().FindLevels(info.Source().GetSkillId());
@@ -1597,7 +1597,7 @@ namespace Platform {
 
             Game.UI.SCharEquipData _data = this._o_Data as Game.UI.SCharEquipData;
             if (null != _data && null != _data.equipData) {
-                PreviewCamera.GetInstance().TakeOff(_data.equipData.ItemGuid);
+                EquipManager.GetInstance().TakeOff(_data.equipData.ItemGuid);
                 this.ShowTip(false);
                 return true;
             }
@@ -1714,7 +1714,7 @@ namespace Platform {
 
                         DlgEquipFunction.singleton.ShowWithType(DlgEquipFunction.enumDlgType.EquipSoul);
                         DlgEquipSoul.singleton.SetPendingItemUid(_data.CharEquipData.cacheData.Entry.Guid);
-                        PreviewCamera.GetInstance().TakeOff(_data.equipData.ItemGuid);
+                        EquipManager.GetInstance().TakeOff(_data.equipData.ItemGuid);
                         this.ShowTip(false);
                     }
                     break;
@@ -2129,20 +2129,20 @@ namespace Platform {
 			}
 
 
-            // CharEquipInfo reads the level from PreviewCamera and InitEquipInfo from
+            // CharEquipInfo reads the level from EquipManager and InitEquipInfo from
             // DlgSeePlayer. Other codes leave it at 0.
             int needLevel = 0;
             //角色属性
             switch (this._dt_Type) {
                 case (int)Game.UI.UICommon.enumDataType.CharEquipInfo:
-                    needLevel = PreviewCamera.GetInstance().GetLevel();
+                    needLevel = EquipManager.GetInstance().GetLevel();
                     break;
                 case (int)Game.UI.UICommon.enumDataType.InitEquipInfo:
                     needLevel = DlgSeePlayer.singleton.GetStrengthLevel();
                     break;
             }
 			
-			StatSet _equipData = PreviewCamera.GetInstance().GetLevelStats(needLevel);
+			StatSet _equipData = EquipManager.GetInstance().GetLevelStats(needLevel);
 			if(null != _equipData) {
 				for (int i = 0; i < _equipData.GetKeys().Count; i++) {
 					if (_equipData.GetKeys()[i] == StringTable.ResourceString165()) {
@@ -2168,7 +2168,7 @@ namespace Platform {
         
 		/// <summary>
 		/// Writes the same bonus lines as EmitEnhanceInfo, but for the comparison target, using the
-		/// intensify rule of the slot that PreviewCamera reports at its SlotIndex. Only
+		/// intensify rule of the slot that EquipManager reports at its SlotIndex. Only
 		/// InitEquipInfo tips qualify, and only after PrepareCompare has stored a target.
 		/// </summary>
 		public bool EmitFeedInfo(System.Action<string> t) {
@@ -2183,7 +2183,7 @@ namespace Platform {
 			if(null == equipDataBaseInfo) {
 				return false;
 			}
-			EquipSlot equipData = PreviewCamera.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
+			EquipSlot equipData = EquipManager.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
 			if(null == equipData) {
 				return false;
 			}
@@ -2262,14 +2262,14 @@ namespace Platform {
 		/// </summary>
 		/// <param name="t"></param>
 		public void BuildCompareEquipData(System.Action<Game.UI.SCharEquipData> t) {
-			// Wraps the comparison target and its PreviewCamera slot in a new SCharEquipData for
+			// Wraps the comparison target and its EquipManager slot in a new SCharEquipData for
 			// the caller. Nothing is passed when either is missing or the category fails
 			// CanShowIntensify.
 			EquipItemInfo equipDataBaseInfo = this._o_Data1 as EquipItemInfo;
 			if(null == equipDataBaseInfo) {
 				return;
 			}
-			EquipSlot equipData = PreviewCamera.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
+			EquipSlot equipData = EquipManager.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
 			if(null == equipData) {
 				return;
 			}
@@ -2288,7 +2288,7 @@ namespace Platform {
 		
 		/// <summary>
 		/// Computes the same total as EmitGemTotals for the comparison target, with the level
-		/// always taken from PreviewCamera. It writes one line per inlay slot of the target's slot.
+		/// always taken from EquipManager. It writes one line per inlay slot of the target's slot.
 		/// </summary>
 		public void EmitTradeTotals(System.Action<string> t) {
 			EquipItemInfo equipDataBaseInfo = this._o_Data1 as EquipItemInfo;
@@ -2301,7 +2301,7 @@ namespace Platform {
 				return;
 			}
 			
-			EquipSlot equipInfo = PreviewCamera.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
+			EquipSlot equipInfo = EquipManager.GetInstance().GetEquipSlot(equipDataBaseInfo.SlotIndex);
 			if(null == equipInfo) {
 				return;
 			}
@@ -2333,8 +2333,8 @@ namespace Platform {
 			}
 
 			// Unlike EmitGemTotals, the level never comes from DlgSeePlayer here.
-			int nEquipedVipLevel = PreviewCamera.GetInstance().GetLevel();
-			StatSet _equipData = PreviewCamera.GetInstance().GetLevelStats(nEquipedVipLevel);
+			int nEquipedVipLevel = EquipManager.GetInstance().GetLevel();
+			StatSet _equipData = EquipManager.GetInstance().GetLevelStats(nEquipedVipLevel);
 			if(null != _equipData) {
 				for (int i = 0; i < _equipData.GetKeys().Count; i++) {
 					if (_equipData.GetKeys()[i] == StringTable.ResourceString165()) {

@@ -856,7 +856,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString820()) == 1)
             {
-                PreviewCamera.Instance().Open(11);
+                EquipManager.Instance().Open(11);
                 return false;
             }
             if (command.IndexOf(StringTable.GetString821()) == 1)

@@ -785,7 +785,7 @@ namespace App.Tiles
                                 // For entries where Source().IsQuickUse() is true, the shortcut button's
                                 // key is set to this item's epe.epa. An IsOne entry also makes the
                                 // button visible, but only when the item is usable now and scores
-                                // higher than what PreviewCamera reports for its category, or that
+                                // higher than what EquipManager reports for its category, or that
                                 // slot is empty.
                                 if (data.Source().IsQuickUse())
                                 {
@@ -794,7 +794,7 @@ namespace App.Tiles
                                         ItemCategory category = data as ItemCategory;
                                         if (category != null && this.CanUseItem(current))
                                         {
-                                            EquipItemInfo equipped = PreviewCamera.B().a(category.Value());
+                                            EquipItemInfo equipped = EquipManager.B().a(category.Value());
                                             if (equipped == null || (Catalog.ItemManager.Instance().ComputeScore(equipped.exa) < Catalog.ItemManager.Instance().ComputeScore(current)))
                                             {
                                                 DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.epe.epa);

@@ -196,7 +196,7 @@ namespace Game.UI
             }
             // The request carries the slot id from _equip_list and the rune flag.
             this.m_bBoostSuccess = false;
-            PreviewCamera.GetInstance().SendIntensify(equip, this.suite_checked);
+            EquipManager.GetInstance().SendIntensify(equip, this.suite_checked);
             return true;
         }
 
@@ -259,7 +259,7 @@ namespace Game.UI
                     oldItem.SetIconTexture(AttributeFormatter.GetEquipIcon(equip, ((LocalPlayer) GameContext.GetInstance()).GetJob()));
                 }
             }
-            EquipSlot equipData = PreviewCamera.GetInstance().GetItemByID(equip);
+            EquipSlot equipData = EquipManager.GetInstance().GetItemByID(equip);
             // A slot without equip data is treated as level 0, so the level-0 rule still fills the
             // cost and rate labels while the level label keeps its previous text.
             int level = 0;
@@ -367,7 +367,7 @@ namespace Game.UI
                     if (attackIndex < this._equip_list.Length)
                     {
                         byte id = this._equip_list[attackIndex];
-                        EquipSlot attackEquip = PreviewCamera.GetInstance().GetItemByID(id);
+                        EquipSlot attackEquip = EquipManager.GetInstance().GetItemByID(id);
                         if (attackEquip != null)
                         {
                             IXUIListItem attackItem = attackRow.Lists[0].GetItemByIndex(i);
@@ -394,7 +394,7 @@ namespace Game.UI
                     if (defenceIndex < this._equip_list.Length)
                     {
                         byte defenceId = this._equip_list[defenceIndex];
-                        EquipSlot defenceEquip = PreviewCamera.GetInstance().GetItemByID(defenceId);
+                        EquipSlot defenceEquip = EquipManager.GetInstance().GetItemByID(defenceId);
                         if (defenceEquip != null)
                         {
                             IXUIListItem defenceItem = defenceRow.Lists[0].GetItemByIndex(i);
@@ -554,7 +554,7 @@ namespace Game.UI
             need = 0;
             has = 0;
             byte id = this._GetSelectEquip();
-            EquipSlot equipData = PreviewCamera.GetInstance().GetItemByID(id);
+            EquipSlot equipData = EquipManager.GetInstance().GetItemByID(id);
             if (equipData != null)
             {
                 int level = equipData.IntensifyLevel;
@@ -579,7 +579,7 @@ namespace Game.UI
             need = 0;
             has = 0;
             byte id = this._GetSelectEquip();
-            EquipSlot equipData = PreviewCamera.GetInstance().GetItemByID(id);
+            EquipSlot equipData = EquipManager.GetInstance().GetItemByID(id);
             if (equipData != null)
             {
                 int level = equipData.IntensifyLevel;
@@ -608,7 +608,7 @@ namespace Game.UI
             {
                 int limit = ClientState.GetInstance().GetRows();
                 byte id = this._GetSelectEquip();
-                EquipSlot equipData = PreviewCamera.GetInstance().GetItemByID(id);
+                EquipSlot equipData = EquipManager.GetInstance().GetItemByID(id);
                 if (equipData != null)
                 {
                     int level = equipData.IntensifyLevel;

@@ -5,7 +5,7 @@
  * m_IndexMap; every refresh, request and compatibility check uses that mapped value. Handlers only
  * change staged state (m_EquipNewIndex and the Data of the hole items) and then call Refresh,
  * whose OnRefresh redraws the holes, gem pages, cost and slot labels. Hole states come from
- * PreviewCamera, and inlay or removal goes to the server as RoleEquip's request without touching
+ * EquipManager, and inlay or removal goes to the server as RoleEquip's request without touching
  * local state.
  */
 using UnityEngine;
@@ -122,7 +122,7 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Sends the program's inlay request (RoleEquip's) for every hole that PreviewCamera reports
+		/// Sends the program's inlay request (RoleEquip's) for every hole that EquipManager reports
 		/// as open and that carries a staged bag gem (DataType 2): the gem's bag slot and the worn
 		/// equipment of the current index.
 		/// </summary>
@@ -132,7 +132,7 @@ namespace Game.UI
 			client.protocol.CItemData equip = Game.Logic.RoleEquip.Instance.GetEquip(equipNewIndex);
 			for (int i = 0; i < 4 && equip != null; i++)
 			{
-				if (PreviewCamera.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)i))
+				if (EquipManager.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)i))
 				{
 					UICommon.IXUIListItem item = behaviour.m_List_Gem.GetItemByIndex(i);
 					if (item != null && item.Data != null && 2 == item.DataType)
@@ -194,14 +194,14 @@ namespace Game.UI
 		
 		/// <summary>
 		/// Clicking an open hole that holds staged data clears it, undoing that pick before OK;
-		/// holes that PreviewCamera does not report open ignore the click.
+		/// holes that EquipManager does not report open ignore the click.
 		/// </summary>
 		private bool OnGemSelected(UICommon.IXUIListItem sender)
 		{
 			if (sender != null && sender.Data != null)
 			{
 				byte equipNewIndex = this.GetNewEquipIndex();
-				if (PreviewCamera.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)sender.Index))
+				if (EquipManager.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)sender.Index))
 				{
 					sender.Clear();
 
@@ -285,7 +285,7 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Returns the first hole, checked from 0 to 3, that PreviewCamera reports open and that
+		/// Returns the first hole, checked from 0 to 3, that EquipManager reports open and that
 		/// has no staged Data, after IsInlayEnable confirms the gem's table id may go into the
 		/// current equipment.
 		/// </summary>
@@ -306,7 +306,7 @@ namespace Game.UI
 			for (int i = 0; i < 4; i++)
 			{
 				UICommon.IXUIListItem item = behaviour.m_List_Gem.GetItemByIndex(i);
-				if ( PreviewCamera.GetInstance().IsGemInlayEnable( equipNewIndex, (byte)i ) && (item != null && (item.Data == null)) )
+				if ( EquipManager.GetInstance().IsGemInlayEnable( equipNewIndex, (byte)i ) && (item != null && (item.Data == null)) )
 				{
 					return item;
 				}
@@ -318,7 +318,7 @@ namespace Game.UI
 
 		/// <summary>
 		/// Sends the program's removal (RoleEquip's) of the gem in the hole of the button's parent
-		/// item; nothing local changes here, and the hole is drawn again from PreviewCamera status on
+		/// item; nothing local changes here, and the hole is drawn again from EquipManager status on
 		/// the next refresh.
 		/// </summary>
 		private bool OnUnInlay(UICommon.IXUIButton button)
@@ -327,7 +327,7 @@ namespace Game.UI
 			if (item != null)
 			{
 				byte equipNewIndex = this.GetNewEquipIndex();
-				InlaySlot hole = PreviewCamera.GetInstance().GetGemInlayStatus(equipNewIndex, (byte)item.Index);
+				InlaySlot hole = EquipManager.GetInstance().GetGemInlayStatus(equipNewIndex, (byte)item.Index);
 				if (hole != null && hole.subtype == 2)
 				{
 					Game.Logic.RoleEquip.Instance.SendMsgGemPickOff(hole.itemtype, Game.Logic.RoleEquip.Instance.GetEquip(equipNewIndex).m_oItemBase.m_qwUniqID, false);
@@ -433,7 +433,7 @@ namespace Game.UI
 		
 		/// <summary>
 		/// Draws the chosen equipment icon for the player's profession, then each of the four holes
-		/// from its PreviewCamera status.
+		/// from its EquipManager status.
 		/// </summary>
 		private void RePopulateEquipList()
 		{
@@ -459,7 +459,7 @@ namespace Game.UI
 						// status subtype is 2.
 						item.Buttons[0].SetVisible(false);
 					}
-					InlaySlot enable = PreviewCamera.GetInstance().GetGemInlayStatus( equipNewIndex, i );
+					InlaySlot enable = EquipManager.GetInstance().GetGemInlayStatus( equipNewIndex, i );
 					// Subtype 0 makes the hole unselectable with a fixed icon and a text formatted
 					// with the hole number; subtype 2 shows the gem whose table id is in itemtype;
 					// subtype 1 or no status counts as open and shows the staged gem, if any.
@@ -652,7 +652,7 @@ namespace Game.UI
 			int totalCost = 0;
 			for (int i = 0; i < 4; i++)
 			{
-				if (PreviewCamera.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)i))
+				if (EquipManager.GetInstance().IsGemInlayEnable(equipNewIndex, (byte)i))
 				{
 					UICommon.IXUIListItem item = behaviour.m_List_Gem.GetItemByIndex(i);
 					if (item != null && item.Data != null && 2 == item.DataType)
@@ -693,7 +693,7 @@ namespace Game.UI
 					if (index < m_IndexMap.Length)
 					{
 						int equipIndex = m_IndexMap[index];
-						EquipSlot enable = PreviewCamera.GetInstance().GetGemInlayTypeStatus((byte)equipIndex);
+						EquipSlot enable = EquipManager.GetInstance().GetGemInlayTypeStatus((byte)equipIndex);
 						if (enable != null)
 						{
 							UICommon.IXUIListItem attackItem = item.Lists[0].GetItemByIndex(i);
@@ -717,7 +717,7 @@ namespace Game.UI
 					if (index < m_IndexMap.Length)
 					{
 						int equipIndex = m_IndexMap[index];
-						EquipSlot enable = PreviewCamera.GetInstance().GetGemInlayTypeStatus((byte)equipIndex);
+						EquipSlot enable = EquipManager.GetInstance().GetGemInlayTypeStatus((byte)equipIndex);
 						if (enable != null)
 						{
 							UICommon.IXUIListItem defenceItem = item2.Lists[0].GetItemByIndex(i);

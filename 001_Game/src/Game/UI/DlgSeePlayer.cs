@@ -68,7 +68,7 @@ namespace Game.UI
                 // a second click while the tip is open hides it.
                 if (!DlgBase<DlgTipEquipStr, DlgTipEquipStrBehaviour>.singleton.IsVisible())
                 {
-                    int iEquipStrLv =  PreviewCamera.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
+                    int iEquipStrLv =  EquipManager.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
                     DlgBase<DlgTipEquipStr, DlgTipEquipStrBehaviour>.singleton.ShowLevel(iEquipStrLv, false);
                 }
                 else
@@ -340,13 +340,13 @@ namespace Game.UI
                     }
                 }
             }
-			// The label text comes from the PreviewCamera strength entry for the level computed
+			// The label text comes from the EquipManager strength entry for the level computed
 			// from eBaseInfo, and falls back to StringTable.ResourceString8 when no entry exists.
 			if (null != m_kCharData && m_kCharData.eBaseInfo!=null)
 			{
 				// 玩家装备炼器等级
-				int equipStrLv = PreviewCamera.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
-				StatSet shipStrTable =  PreviewCamera.GetInstance().GetShipStrInfo(equipStrLv);
+				int equipStrLv = EquipManager.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
+				StatSet shipStrTable =  EquipManager.GetInstance().GetShipStrInfo(equipStrLv);
 				
 				if (null != shipStrTable)
 				{
@@ -412,7 +412,7 @@ namespace Game.UI
                 return 0;
             }
             // This is the same level computation the refinement button and label use.
-            return PreviewCamera.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
+            return EquipManager.GetEquipStrLv(m_kCharData.eBaseInfo.ToArray());
         }
         #endregion
         #region  SendMessage

@@ -207,7 +207,7 @@ namespace Game.UI
 				((LocalPlayer)this.m_previewModel).A(((LocalPlayer)GameContext.i()).k());
 				this.m_previewModel.c();
 				this.m_previewModel.SetNeedLoadModel(true);
-				((LocalPlayer)this.m_previewModel).A(PreviewCamera.B().GetAllEquipInfo());
+				((LocalPlayer)this.m_previewModel).A(EquipManager.B().GetAllEquipInfo());
 			}
 			else
 			{

@@ -2,10 +2,10 @@
  * Fills an equipment enhancement tooltip with three lists on every refresh. ShowLevel, or
  * SetOffsetY (which always passes inBag as true), stores a tier type and a source flag and then
  * makes the dialog visible. OnShow calls Refresh, and OnRefresh reads those two fields. The
- * current and next tier stats come from PreviewCamera. Each gives a name label, up to five
+ * current and next tier stats come from EquipManager. Each gives a name label, up to five
  * attribute rows and one extra row that depends on the local player's Sex. The last list has one
  * row for each slot from 0 to 9, and the flag decides whether that slot's level is read from
- * PreviewCamera or from the player inspected in DlgSeePlayer.
+ * EquipManager or from the player inspected in DlgSeePlayer.
  */
 using System;
 using Gameplay;
@@ -70,12 +70,12 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// The tier type that every PreviewCamera query in OnRefresh uses. Values of 3 and above
+        /// The tier type that every EquipManager query in OnRefresh uses. Values of 3 and above
         /// also hide m_Label_Tip.
         /// </summary>
         int m_iTipType = 0;
         /// <summary>
-        /// True reads slot levels through PreviewCamera. False reads them from the equipment that
+        /// True reads slot levels through EquipManager. False reads them from the equipment that
         /// DlgSeePlayer is showing.
         /// </summary>
         bool m_bInBag = true;
@@ -108,7 +108,7 @@ namespace Game.UI
                 _Behaviour.m_Label_Tip.SetVisible(true);
             }
             // A null result leaves the current list empty and shows the placeholder name.
-            StatSet equipStrengthInfo = PreviewCamera.GetInstance().GetEquipStrengthInfo(type);
+            StatSet equipStrengthInfo = EquipManager.GetInstance().GetEquipStrengthInfo(type);
 
             _Behaviour.m_List_Label_Attribute_Now.Clear();
             if (equipStrengthInfo == null)
@@ -179,7 +179,7 @@ namespace Game.UI
 
             // Same layout as the current tier, except that the rows are prefixed with
             // CachedString3242 instead of ResourceString201.
-            StatSet nextEquipStrengthInfo = PreviewCamera.GetInstance().GetNextEquipStrengthInfo(type);
+            StatSet nextEquipStrengthInfo = EquipManager.GetInstance().GetNextEquipStrengthInfo(type);
             _Behaviour.m_List_Label_Attribute_Next.Clear();
             if (nextEquipStrengthInfo == null)
             {
@@ -235,7 +235,7 @@ namespace Game.UI
             _Behaviour.m_List_Label_Request.Clear();
             // typeNum is the level each slot is compared against in the integer overload of
             // GetInfoByAttrAndValue.
-            int typeNum = PreviewCamera.GetInstance().GetTypeNum(type);
+            int typeNum = EquipManager.GetInstance().GetTypeNum(type);
             // Only i from 0 to 9 fall through the switch to add a row. Values from 10 to 14 hit
             // default and continue, so the list always gets exactly ten rows.
             for (int i = 0; i < 15; i++)
@@ -315,7 +315,7 @@ namespace Game.UI
 
             if(m_bInBag)
             {
-                equipStrengthLvData = PreviewCamera.GetInstance().GetEquipStrengthLvData((byte)type);
+                equipStrengthLvData = EquipManager.GetInstance().GetEquipStrengthLvData((byte)type);
 
             }else
             {

@@ -5,17 +5,17 @@
 using client.protocol;
 using Game.Logic;
 
-public class PreviewCamera
+public class EquipManager
 {
-	private static readonly PreviewCamera instance = new PreviewCamera();
+	private static readonly EquipManager instance = new EquipManager();
 
-	private PreviewCamera()
+	private EquipManager()
 	{
 	}
 
-	public static PreviewCamera GetInstance() { return instance; }
-	public static PreviewCamera B() { return instance; }
-	public static PreviewCamera Instance() { return instance; }
+	public static EquipManager GetInstance() { return instance; }
+	public static EquipManager B() { return instance; }
+	public static EquipManager Instance() { return instance; }
 
 	// Chat's developer command: what Open does with its number is not readable, so it only records it.
 	private int openedId;
