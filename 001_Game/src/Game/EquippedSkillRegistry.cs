@@ -8,7 +8,7 @@ namespace Game
         private static readonly EquippedSkillRegistry s_Instance = new EquippedSkillRegistry();
 
         public static EquippedSkillRegistry getInstance() { return s_Instance; }
-        public static EquippedSkillRegistry a() { return s_Instance; }
+        public static EquippedSkillRegistry Instance() { return s_Instance; }
         public static EquippedSkillRegistry get() { return s_Instance; }
         public List<EquippedSkill> GetAreaSkillInfos(int profession) { return getSkillsforRole(profession); }
         public List<EquippedSkill> a(int profession) { return getSkillsforRole(profession); }

@@ -163,7 +163,7 @@ namespace Game.UI
                 return;
             }
             int upgradeNum = 0;
-            List<EquippedSkill> openSkills = EquippedSkillRegistry.a().a((int)((LocalPlayer)Flags.GameContext.GetInstance()).K());
+            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().a((int)((LocalPlayer)Flags.GameContext.GetInstance()).K());
             foreach (EquippedSkill item in openSkills)
             {
                 TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.B());
