@@ -36,11 +36,11 @@ namespace Game.UI
         {
         }
 
-        public void ApplySoulData(Flags.EquipSoulData q)
+        public void ApplySoulData(Flags.EquipSoulData soulData)
         {
-            i.ItemSuccessCalc r = new i.ItemSuccessCalc();
-            r.Decode(q);
-            stoneCount = r.StoneCount;
+            i.ItemSuccessCalc calc = new i.ItemSuccessCalc();
+            calc.Decode(soulData);
+            stoneCount = calc.StoneCount;
             // Stops a division by zero; the max then keeps the MinRate value set in Open.
             if (UnitCost == 0)
             {
@@ -67,21 +67,21 @@ namespace Game.UI
             this.c().m_Button_OK.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
         }
 
-        private bool OnOkClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnOkClick(Game.UI.UICommon.IXUIButton button)
         {
             DlgBase<DlgEquipSoul, DlgEquipSoulBehaviour>.singleton.SetEnhanceLevel(extraSteps);
             SetVisible(false);
             return true;
         }
 
-        private bool OnMaxClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnMaxClick(Game.UI.UICommon.IXUIButton button)
         {
             currentRate = maxRate;
             B();
             return true;
         }
 
-        private bool OnSliderChanged(Game.UI.UICommon.IXUISlider q)
+        private bool OnSliderChanged(Game.UI.UICommon.IXUISlider slider)
         {
             // The slider runs from 0 to 1, scaled to a percent and held between MinRate and the
             // affordable max.
@@ -93,7 +93,7 @@ namespace Game.UI
             return true;
         }
 
-        private bool OnCloseClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnCloseClick(Game.UI.UICommon.IXUIButton button)
         {
             // Closing always reports zero steps to the main dialog, whatever the slider showed.
             extraSteps = 0;
@@ -118,10 +118,10 @@ namespace Game.UI
             B();
         }
 
-        public void Open(byte q, int r)
+        public void Open(byte minRate, int unitCost)
         {
-            MinRate = q;
-            UnitCost = r;
+            MinRate = minRate;
+            UnitCost = unitCost;
             // Until ApplySoulData runs, the max equals MinRate, so the slider cannot move above
             // the base chance.
             currentRate = maxRate = MinRate;

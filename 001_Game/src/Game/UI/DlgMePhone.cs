@@ -46,18 +46,18 @@ namespace Game.UI
         /// target them for a short while. A value of 0 is ignored, because 0 means "nobody" in
         /// m_unLastLeaveTeamPlayerID.
         /// </summary>
-        public void SetLevel(uint q)
+        public void SetLevel(uint playerId)
         {
-            if (q != 0)
+            if (playerId != 0)
             {
-                this.m_unLastLeaveTeamPlayerID = q;
+                this.m_unLastLeaveTeamPlayerID = playerId;
                 this.m_fLastLeaveTime = Time.time;
             }
         }
 
-        public void SetValue(int q)
+        public void SetValue(int starLevel)
         {
-            this.m_nStarLv = q;
+            this.m_nStarLv = starLevel;
             // Calling SetVisible with the current visibility re-runs the show path, so the panel
             // redraws with the new value without being toggled.
             this.SetVisible(this.IsVisible());
@@ -137,11 +137,11 @@ namespace Game.UI
             }
         }
 
-        public void SetNameText(string q)
+        public void SetNameText(string text)
         {
             if (base.Prepared && this.IsVisible())
             {
-                base.c().m_Label_Lv.SetText(q);
+                base.c().m_Label_Lv.SetText(text);
             }
         }
 
@@ -232,28 +232,28 @@ namespace Game.UI
             int index = 0;
             for (int i = 0; i < TeamService.A().b(); i++)
             {
-                global::f.FriendEntry q = TeamService.A().a(i);
-                if ((q != null) && (q.roleID != ((LocalPlayer) GameContext.i()).f()))
+                global::f.FriendEntry member = TeamService.A().a(i);
+                if ((member != null) && (member.roleID != ((LocalPlayer) GameContext.i()).f()))
                 {
-                    if (!q.isOnline)
+                    if (!member.isOnline)
                     {
                         // ezh selects which of the two portrait tables to use. eze indexes either
                         // table, so it must be in range for both.
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOffline[(int) q.profession]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOffline[(int) member.profession]);
                     }
                     else
                     {
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOnline[(int) q.profession]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOnline[(int) member.profession]);
                     }
                     this.m_Pictures[index].SetVisible(true);
                     // A max HP of 0 shows a full bar rather than dividing by zero.
-                    this.m_ProgressBars[index].value = (q.hpMax > 0) ? (((float) q.hp) / ((float) q.hpMax)) : 1f;
+                    this.m_ProgressBars[index].value = (member.hpMax > 0) ? (((float) member.hp) / ((float) member.hpMax)) : 1f;
                     this.m_ProgressBars[index].SetVisible(true);
-                    this.m_Labels[index].SetText(q.strMemberName);
+                    this.m_Labels[index].SetText(member.strMemberName);
                     this.m_Labels[index].SetVisible(true);
                     // The header sprite marks the slot whose player matches TeamService.A().ehr().
-                    this.m_Sprite[index].SetVisible(q.roleID == TeamService.A().ehr());
-                    this.m_unOtherPlayerID[index] = q.roleID;
+                    this.m_Sprite[index].SetVisible(member.roleID == TeamService.A().ehr());
+                    this.m_unOtherPlayerID[index] = member.roleID;
                     index++;
                 }
             }
@@ -279,7 +279,7 @@ namespace Game.UI
         /// This method has an empty body, so the tab handlers passed to it below are never attached
         /// to anything.
         /// </summary>
-        private void RegisterCheckBox(string q, Game.UI.UICommon.CheckBoxOnClickEventHandler r)
+        private void RegisterCheckBox(string name, Game.UI.UICommon.CheckBoxOnClickEventHandler handler)
         {
         }
 
@@ -336,12 +336,12 @@ namespace Game.UI
                 base.c().m_Label_Lv.SetText(((LocalPlayer) GameContext.i()).H().ToString());
             }
             base.c().m_Label_Name.SetText(((LocalPlayer) GameContext.i()).i());
-            global::D.ExpRecord r = global::D.PlayerExpTable.a().A((int) ((LocalPlayer) GameContext.i()).H());
-            if (r != null)
+            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((LocalPlayer) GameContext.i()).H());
+            if (expRecord != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,
                 // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
-                base.c().m_ProgressBar_EXP.value = (r.a() > 0) ? (((float) GameContext.i().GetHeadState()) / ((float) r.a())) : 1f;
+                base.c().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.i().GetHeadState()) / ((float) expRecord.a())) : 1f;
             }
             this.RefreshPet();
             bool flag = false;
@@ -374,23 +374,23 @@ namespace Game.UI
                 }
                 else
                 {
-                    global::f.FriendEntry q = TeamService.A().b(this.m_unOtherPlayerID[index]);
-                    if (q != null)
+                    global::f.FriendEntry member = TeamService.A().b(this.m_unOtherPlayerID[index]);
+                    if (member != null)
                     {
                         // For the entry's B value: 0 picks one message. A value that differs from
                         // the current phase shows that value. A matching value shows the member's
                         // map name, or a fallback when ezi has no MapInfo.
-                        if (q.uiMapID == 0)
+                        if (member.uiMapID == 0)
                         {
                             this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
                         }
-                        else if (q.uiMapID != Game.Logic.Login.Instance.LineId)
+                        else if (member.uiMapID != Game.Logic.Login.Instance.LineId)
                         {
-                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), q.uiMapID));
+                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), member.uiMapID));
                         }
                         else
                         {
-                            MapInfo m = MapInfoManager.Instance().GetMapInfo((int) q.uiMapInfoID);
+                            MapInfo m = MapInfoManager.Instance().GetMapInfo((int) member.uiMapInfoID);
                             if (m != null)
                             {
                                 this.m_Labels_Info[index].SetText(m.GetMapName());
@@ -553,25 +553,25 @@ namespace Game.UI
             }
         }
 
-        private bool OnFunctionClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnFunctionClick(Game.UI.UICommon.IXUIButton button)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
             return true;
         }
 
-        private bool OnVipClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnVipClick(Game.UI.UICommon.IXUIButton button)
         {
             DlgBase<DlgVip, DlgVipBehaviour>.singleton.A(DlgVip.DlgVipShowType.A);
             return true;
         }
 
-        private bool OnShopClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnShopClick(Game.UI.UICommon.IXUIButton button)
         {
             DlgBase<DlgShop, DlgShopBehaviour>.singleton.SetVisible(!DlgBase<DlgShop, DlgShopBehaviour>.singleton.IsVisible());
             return true;
         }
 
-        private bool OnAcceptClick(Game.UI.UICommon.IXUISprite q)
+        private bool OnAcceptClick(Game.UI.UICommon.IXUISprite sprite)
         {
             DlgBase<DlgTeamApplyList, DlgTeamApplyListBehaviour>.singleton.SetVisible(!DlgBase<DlgTeamApplyList, DlgTeamApplyListBehaviour>.singleton.IsVisible());
             return true;
@@ -581,7 +581,7 @@ namespace Game.UI
         /// When B() holds, the team-level action M() runs. Otherwise the action targets the
         /// remembered leaver. If that ID has already reset to 0, the calls receive 0.
         /// </summary>
-        private bool OnFireClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnFireClick(Game.UI.UICommon.IXUIButton button)
         {
             if (TeamService.A().B())
             {
@@ -595,46 +595,46 @@ namespace Game.UI
             return true;
         }
 
-        private bool OnFirstBloodClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnFirstBloodClick(Game.UI.UICommon.IXUIButton button)
         {
             AwardManager.A().ShowFirstBlood();
             return true;
         }
 
-        private bool OnCompensateClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnCompensateClick(Game.UI.UICommon.IXUIButton button)
         {
             AwardManager.A().ShowCompensate();
             return true;
         }
 
-        private bool OnPetPictureClick(Game.UI.UICommon.IXUIPicture q)
+        private bool OnPetPictureClick(Game.UI.UICommon.IXUIPicture picture)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Pet);
             return true;
         }
 
-        private bool OnTeamMemberPictureClick(Game.UI.UICommon.IXUIPicture q)
+        private bool OnTeamMemberPictureClick(Game.UI.UICommon.IXUIPicture picture)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
             return true;
         }
 
-        private bool OnHeaderClick(Game.UI.UICommon.IXUISprite q)
+        private bool OnHeaderClick(Game.UI.UICommon.IXUISprite sprite)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
             return true;
         }
 
-        private bool OnPetReadyItemClick(Game.UI.UICommon.IXUIListItem q)
+        private bool OnPetReadyItemClick(Game.UI.UICommon.IXUIListItem item)
         {
-            if (q != null)
+            if (item != null)
             {
-                PetManager.A().b((ulong) q.Data);
+                PetManager.A().b((ulong) item.Data);
             }
             return true;
         }
 
-        private bool OnRideOnClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnRideOnClick(Game.UI.UICommon.IXUIButton button)
         {
             // While the ride cooldown is running, a fly-text message is shown and the ride request
             // is not sent.
@@ -647,49 +647,49 @@ namespace Game.UI
             return true;
         }
 
-        private bool OnRideOffClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnRideOffClick(Game.UI.UICommon.IXUIButton button)
         {
             global::a.PathingService.Instance().Deride();
             return true;
         }
 
-        private bool OnMainPowerClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnMainPowerClick(Game.UI.UICommon.IXUIButton button)
         {
             DlgBase<DlgPowerAward, DlgPowerAwardBehaviour>.singleton.SetVisible(true);
             return true;
         }
 
-        private bool OnSocialCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnSocialCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Social);
             return true;
         }
 
-        private bool OnPetCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnPetCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Pet);
             return true;
         }
 
-        private bool OnRoleCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnRoleCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Role);
             return true;
         }
 
-        private bool OnStrengthCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnStrengthCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Strength);
             return true;
         }
 
-        private bool OnShipCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnShipCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             ShipManager.A().SetActionMode(ActionMode.A);
             return true;
         }
 
-        private bool OnGuildCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnGuildCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             // The guild list opens only when GuildBattleManager.A().GetGuildId() is 0. Otherwise the click
             // does nothing.
@@ -700,29 +700,29 @@ namespace Game.UI
             return true;
         }
 
-        private bool OnIdleCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnIdleCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             return true;
         }
 
-        private bool OnOtherTabCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnOtherTabCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Team);
             return true;
         }
 
-        private bool OnTaskCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnTaskCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             DlgBase<DlgMain, DlgMainBehaviour>.singleton.ShowTab(DlgMain.enumDlgType.Task);
             return true;
         }
 
-        private bool OnReservedCheck(Game.UI.UICommon.IXUICheckBox q)
+        private bool OnReservedCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
             return true;
         }
 
-        private bool OnCapsuleClick(Game.UI.UICommon.IXUIButton q)
+        private bool OnCapsuleClick(Game.UI.UICommon.IXUIButton button)
         {
             // Sends an empty award request. The result arrives through the network layer, not
             // here.

@@ -132,7 +132,7 @@ namespace Game.UI
         /// <summary>
         /// The zoom argument is ignored; this only re-runs the full refresh.
         /// </summary>
-        public void SetZoomLevel(int q)
+        public void SetZoomLevel(int zoomLevel)
         {
             this.Refresh();
         }
@@ -141,7 +141,7 @@ namespace Game.UI
         /// The scale argument is ignored; re-running Init re-applies the heading only once the
         /// dialog is prepared.
         /// </summary>
-        public void SetScale(float q)
+        public void SetScale(float scale)
         {
             if (base.Prepared)
             {

@@ -42,10 +42,10 @@ namespace Game.UI
         /// Hiding releases the model: a pending load is cancelled and the instance destroyed, so
         /// the next show starts a fresh load.
         /// </summary>
-        public override void SetVisible(bool q)
+        public override void SetVisible(bool bShow)
         {
-            base.SetVisible(q);
-            if (!q)
+            base.SetVisible(bShow);
+            if (!bShow)
             {
                 modelPath = StringTable.ResourceString8();
                 if (this.modelLoadId != 0U)
