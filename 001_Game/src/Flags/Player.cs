@@ -2,7 +2,7 @@
  * Holds a player's head-info display state: highlight flag, head state, icon, severity, display
  * name, priority and sort order. Some setters push changes to DlgHeadInfo.singleton, and the
  * highlight and severity setters recompute the name colour through UpdateNameColor. LoadAlertSound
- * requests a sound from ResourceLoader, using the AttributeFormatter.dem entry at [K(), k()].
+ * requests a sound from ResourceLoader, using the AttributeFormatter.PlayerCreateSounds entry at [K(), k()].
  * OnAlertSoundLoaded keeps the result as an AudioClip, and PlayAlert plays it through an
  * AudioSource added to rootObject. Release and Reset hand back any pending request before dropping the
  * clip, and Refresh range-checks K() and k() before deriving the sort order.
@@ -158,13 +158,13 @@ namespace Flags
 			// The AudioSource is added before the checks below, so it exists even when muted or
 			// when no sound entry is set.
 			this.rootObject.AddComponent<AudioSource>();
-			string text = global::App.Configuration.AttributeFormatter.dem[(int)this.K(), (int)this.k()];
+			string text = global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()];
 			// The entry must be non-null, non-empty and differ from
 			// StringTable.ResourceString22(); mute is also checked here, so a muted player never
 			// starts a load.
 			if (text != null && text != global::Localization.StringTable.ResourceString22() && text.Length > 0 && !Game.UserConfig.Instance.MuteSound)
 			{
-				this.soundRequestId = global::Flags.ResourceLoader.b().A(global::App.Configuration.AttributeFormatter.dem[(int)this.K(), (int)this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
+				this.soundRequestId = global::Flags.ResourceLoader.b().A(global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace Flags
 			this.LoadAlertSound();
 			// The sort order is taken from the checked pair, so it never uses an out-of-range
 			// value.
-			this.SetSortOrder((uint)global::App.Configuration.AttributeFormatter.A(this.K(), this.k()));
+			this.SetSortOrder((uint)global::App.Configuration.AttributeFormatter.GetTableIndex(this.K(), this.k()));
 		}
 
 		// Shop preview: c() applies the profession and gender just set, SetPreviewPart(part, itemId) tries an item on

@@ -29,7 +29,7 @@ namespace App.Configuration
         public static readonly string[,] dicImageByProfession = ByProfession(Define.PlayerHead, true);
         public static readonly string[,] headLocation = ByProfession(Define.TalkHead, true);
         public static readonly string[,] HeadIconAtlas = ByProfession(Define.PlayerHead, false);
-        public static readonly string[,] dem = ByProfession(Define.PlayerCreateSound, true);
+        public static readonly string[,] PlayerCreateSounds = ByProfession(Define.PlayerCreateSound, true);
 
         // Key suffixes of the profession names (callers add the key prefix).
         public static readonly string[] m_s_VocationName = Define.ProfessionName;
@@ -62,7 +62,7 @@ namespace App.Configuration
         }
 
         // The position of a (profession, second index) pair in the tables above; 0 when out of range.
-        public static int A(IConvertible profession, IConvertible second)
+        public static int GetTableIndex(IConvertible profession, IConvertible second)
         {
             int p = Convert.ToInt32(profession);
             int s = Convert.ToInt32(second);
@@ -104,7 +104,7 @@ namespace App.Configuration
         public static bool IsValidAttr(string attr, ref float value) { return Define.GetAttrRealValue(attr, ref value); }
 
         // The bag an item type goes into.
-        public static byte a(byte itemType) { return Define.ItemType2PackType(itemType); }
+        public static byte GetPackType(byte itemType) { return Define.ItemType2PackType(itemType); }
 
         public static string GetStarString(int level) { return Define.GetStarSpriteByStair(level); }
         public static string FormatTier(int tier) { return Define.GetStarSpriteByStair(tier); }
@@ -157,6 +157,6 @@ namespace App.Configuration
         public static string GetForbidWord(string text, bool filter) { return Define.ValidateName(text, filter); }
 
         // An error text as it goes into a report: no markup brackets, at most 255 bytes.
-        public static string b(string text) { return Define.ValidateName(text ?? string.Empty, 256, 255, true); }
+        public static string ToReportText(string text) { return Define.ValidateName(text ?? string.Empty, 256, 255, true); }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Loads a saved record from disk and, when its type number is 1, replaces Profile with a new SavedProfile fed
- * from it. The file holds an int type, an int byte count, then that many bytes, which reach SavedProfile.a
+ * from it. The file holds an int type, an int byte count, then that many bytes, which reach SavedProfile.Read
  * through an ItemInfo.
  */
 using Catalog;
@@ -11,9 +11,9 @@ namespace App.Configuration
 {
 	public class SaveLoader
 	{
-		public bool LoadFile(string y)
+		public bool LoadFile(string fileName)
 		{
-			string path = ResourceLoader.GetPath(y);
+			string path = ResourceLoader.GetPath(fileName);
 			// A missing file returns false and leaves Profile unchanged.
 			if (!File.Exists(path))
 			{
@@ -33,7 +33,7 @@ namespace App.Configuration
 				if (num2 == 1)
 				{
 					this.SetProfile(new SavedProfile());
-					this.Profile().a(reader);
+					this.Profile().Read(reader);
 				}
 				binaryReader.Close();
 				input.Close();
@@ -53,9 +53,9 @@ namespace App.Configuration
 			return this.profile;
 		}
 
-		private void SetProfile(SavedProfile y)
+		private void SetProfile(SavedProfile profile)
 		{
-			this.profile = y;
+			this.profile = profile;
 		}
 
 		private SavedProfile profile;

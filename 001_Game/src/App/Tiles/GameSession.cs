@@ -578,7 +578,7 @@ namespace App.Tiles
 				this.lastErrorReportTime = Time.realtimeSinceStartup;
 				global::L.L report = new global::L.L();
 				report.B = 0;
-				string text = AttributeFormatter.b(message);
+				string text = AttributeFormatter.ToReportText(message);
 				report.gww.emv = Encoding.UTF8.GetBytes(text);
 				report.gww.emw = (byte)level;
 				report.gww.emx = category;

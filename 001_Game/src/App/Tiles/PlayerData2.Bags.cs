@@ -264,7 +264,7 @@ namespace App.Tiles
             return null;
         }
         /// <summary>
-        /// The catalog entry decides which bag type to search, through AttributeFormatter.a; an id
+        /// The catalog entry decides which bag type to search, through AttributeFormatter.GetPackType; an id
         /// the catalog does not know returns null without scanning.
         /// </summary>
         public EquipItem FindItemByDefinition(uint itemId)
@@ -272,7 +272,7 @@ namespace App.Tiles
             Catalog.ItemData data = Catalog.ItemManager.Instance().Find(itemId);
             if (data != null)
             {
-                byte bagType = AttributeFormatter.a(data.Value());
+                byte bagType = AttributeFormatter.GetPackType(data.Value());
                 return this.FindItemById(bagType, itemId);
             }
             return null;
@@ -306,7 +306,7 @@ namespace App.Tiles
             Catalog.ItemData data = Catalog.ItemManager.Instance().Find(itemId);
             if (data != null)
             {
-                byte bagType = AttributeFormatter.a(data.Value());
+                byte bagType = AttributeFormatter.GetPackType(data.Value());
                 result = this.FindAllItemsById(bagType, itemId);
             }
             return result;
@@ -374,7 +374,7 @@ namespace App.Tiles
             Catalog.ItemData data = Catalog.ItemManager.Instance().Find(itemId);
             if (data != null)
             {
-                byte bagType = AttributeFormatter.a(data.Value());
+                byte bagType = AttributeFormatter.GetPackType(data.Value());
                 return this.CountItemsById(bagType, itemId);
             }
             return 0;
