@@ -100,7 +100,7 @@ namespace App.Messages
     }
 
     // Soul upgrade request for a pet.
-    public class i : StreamMessage
+    public class PetSendIntegrateRequest : StreamMessage
     {
         public ulong PetId;
 

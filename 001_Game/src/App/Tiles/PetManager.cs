@@ -1522,7 +1522,7 @@ namespace App.Tiles
                     {
                         RequestIntegrateCancel();
                     }
-                    global::App.Messages.i message = new global::App.Messages.i();
+                    global::App.Messages.PetSendIntegrateRequest message = new global::App.Messages.PetSendIntegrateRequest();
                     message.PetId = pets[index].m_PetId;
                     global::Flags.NetworkManager.a().A().SendMessage(message);
                 }
