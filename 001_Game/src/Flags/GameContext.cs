@@ -650,7 +650,7 @@ namespace Flags
 			}
 			if (skillId != 0 && SkillManager.Instance().GetSkill(skillId) != null)
 			{
-				command.SetTarget(SkillManager.Instance().GetSkill(skillId).D());
+				command.SetTarget(SkillManager.Instance().GetSkill(skillId).Coordinates());
 			}
 			((LocalPlayer)GetInstance()).A((EffectBase)command);
 		}

@@ -13,13 +13,10 @@ namespace App.Configuration
 
 		// The main buff table has no hide flag: every buff it holds is shown.
 		public bool IsExhibit() { return Base != null; }
-		public bool d() { return IsExhibit(); }
 
 		// The main buff table has no icon column: the icon is named by the buff id.
 		public string GetTex() { return Base.BuffID.ToString(); }
-		public string b() { return GetTex(); }
 
 		public int GetTimes() { return Base.Time; }
-		public int B() { return GetTimes(); }
 	}
 }

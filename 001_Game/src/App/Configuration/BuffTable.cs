@@ -29,7 +29,6 @@ namespace App.Configuration
 			return record;
 		}
 
-		public BuffRecord A(int buffId) { return GetBuffIni(buffId); }
 
 		public List<BuffRecord> GetRidepetAppearElementData(int land)
 		{

@@ -42,8 +42,6 @@ namespace App.Configuration
 
 		public int GetWorldMapPage() { return 0; }
 
-		public int dby() { return this.GetWorldMapPoint(); }
-
 		public float GetWorldFlyInX() { return this.row.WorldFlyInX; }
 
 		public float GetWorldFlyInY() { return this.row.WorldFlyInY; }

@@ -90,7 +90,6 @@ namespace App.Tiles
 		public void OpenArenaWindow() { Arena.OpenArena(); }
 		// The quick menu's arena entry: the arena screen with the player's state.
 		public void ShowClientState() { Arena.OpenArena(); }
-		public void k() { Arena.OpenArena(); }
 		public void ReqArenaInfo() { Arena.SendMsgReqSelfInfo(); }
 		// The opponents as DlgArenaInfo lists them: role id and rank from the match list. The match info carries no
 		// win, tier or grade, so those keep their defaults (not yet beaten, no tier); pk marks a real player.

@@ -511,18 +511,11 @@ namespace App.Tiles
         public static ChatManager Instance() { return instance; }
         public List<ChatMessage> GetMessageList() { return this.GetMessages(); }
         public List<ChatMessage> GetAllChatRecords() { return this.GetMessages(); }
-        public List<ChatMessage> A() { return this.GetMessages(); }
         public List<string> GetPlayerList() { return this.GetOpenWhispers(); }
-        public List<string> a() { return this.GetOpenWhispers(); }
         public List<ChatMessage> GetPrivateMessageList(string name) { return this.FindMessageGroup(name); }
-        public List<ChatMessage> c(string name) { return this.FindMessageGroup(name); }
         public bool AddChatTypeTab(string name) { return this.TryAddOpenWhisper(name); }
-        public bool C(string name) { return this.TryAddOpenWhisper(name); }
         public bool ReleaseChatPrivateTab(string name) { return this.RemoveOpenWhisper(name); }
-        public bool b(string name) { return this.RemoveOpenWhisper(name); }
         public void SendChatMessage(byte channel, string text, string target) { this.SendChatPacket(channel, text, target); }
-        public void A(byte channel, string text) { this.SendChatMessage(channel, text); }
-        public void A(byte channel, string text, string target) { this.SendChatPacket(channel, text, target); }
     }
 
     /// <summary>

@@ -63,7 +63,6 @@ namespace App.Tiles
 		public uint GetGuildId() { return GetOwnGuildId(); }
 		// The guild commanding the camp choice: the main lineage keeps none, so neutral: 0 (no guild).
 		public uint GetCommanderGuildId() { return 0u; }
-		public uint c() { return GetOwnGuildId(); }
 
 		// Answer to an invitation into the guild guildId.
 		public void GuildReply(uint guildId, bool agree) { Game.Logic.RoleGuild.Instance.SendReqForGuildInviteAgree(guildId, agree); }

@@ -20,10 +20,7 @@ namespace App.Tiles
         public global::Flags.Pet h() { return SelectedPetItem(); }
         public System.Collections.Generic.List<global::f.PetData> g() { return Pets(); }
         public global::f.PetData B() { return SelectedPet(); }
-        public float B(ulong petId) { return GetCooldownRemaining(petId); }
-        public void b(ulong petId) { SelectPetById(petId); }
         public global::f.PetData l() { return SelectedPet2(); }
-        public void A(global::Gameplay2.Visibility type) { RequestPetUpgrade(type); }
         public global::f.PetData GetPetById(ulong petId, global::Game.UI.PetListType kind) { return GetPetById(petId, (global::f.PetState)kind); }
         public global::f.PetData PetGetIntro() { return IntegratingPet(); }
         public static int PetGetIntroLevel(global::f.PetData pet) { return CountSoulUpgradeSteps(pet); }

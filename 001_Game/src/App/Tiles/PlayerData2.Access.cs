@@ -34,9 +34,6 @@ namespace App.Tiles
         public static PlayerData2 D() { return PlayerData2.instance; }
 
         // Currencies: TierA bag money, TierB storage money, TierC gold, TierD bound gold.
-        public uint a() { return TierA(); }
-        public uint b() { return TierC(); }
-        public uint C() { return TierD(); }
         public uint GetBagMoney() { return TierA(); }
         public uint GetBaseMoney() { return TierA(); }
         public uint GetMoney() { return TierA(); }
@@ -47,12 +44,6 @@ namespace App.Tiles
         public uint GetStorageMoney() { return TierB(); }
         public uint GetGold() { return TierC(); }
 
-        public EquipItem A(long serverId) { return FindItemInAnyBag(serverId); }
-        public EquipItem A(byte bagType, long serverId) { return FindItemByServerId(bagType, serverId); }
-        public int A(int itemId) { return CountItemsByDefinition(itemId); }
-        public void a(long serverId) { RemoveItemByServerId(serverId); }
-        public List<EquipItem> c(uint itemId) { return FindAllItemsByDefinition(itemId); }
-        public EquipItem C(uint itemId) { return FindItemByDefinition(itemId); }
         public EquipItem GetEquipByUid(long serverId) { return FindItemInAnyBag(serverId); }
         public EquipItem GetEquipByItemId(uint itemId) { return FindItemByDefinition(itemId); }
         public float GetItemCD(int itemId) { return GetCooldownRemaining(itemId); }

@@ -44,7 +44,6 @@ namespace App.Tiles
 		}
 
 		public void AddFriendRequest(string name) { AddFriend(name); }
-		public void A(string name) { AddFriend(name); }
 		public void FriendSystemBlockReq(string name) { SendMakeRelation(name, 8); }
 		public void AddBlackRequest(string name) { SendMakeRelation(name, 8); }
 

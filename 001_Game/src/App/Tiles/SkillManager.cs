@@ -92,7 +92,6 @@ namespace App.Tiles
 		public static SkillManager get() { return instance; }
 		public static SkillManager b() { return instance; }
 		// The local player dealt damage: the combo goes on.
-		public void E() { AdvanceCombo(); }
 
 		public float Progress()
 		{

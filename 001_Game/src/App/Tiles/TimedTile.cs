@@ -44,8 +44,6 @@ namespace App.Tiles
 			remainingTime = w;
 		}
 
-		public Session.GridCoordinates D() => Coordinates();
-
 		public Session.GridCoordinates Coordinates() => Session.CoordinateFactory.a().A(Column(), Row()) ?? Session.CoordinateFactory.a().GetEntry(Column(), Row());
 
         private int column;

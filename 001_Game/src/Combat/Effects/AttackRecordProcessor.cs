@@ -201,7 +201,7 @@ namespace Combat.Effects
                         // 如果对方是自己
                         if(data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
                         {
-                            App.Tiles.SkillManager.b().E();
+                            App.Tiles.SkillManager.b().AdvanceCombo();
                         }
 
                         if(GetCharacter().Y())

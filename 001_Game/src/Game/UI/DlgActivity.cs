@@ -1386,7 +1386,7 @@ namespace Game.UI
                                 }
                                 else if (text == Localization.StringTable.CachedString2185())
                                 {
-                                    App.Tiles.ArenaManager.A().k();
+                                    App.Tiles.ArenaManager.A().OpenArenaWindow();
                                 }
                                 else if (text == Localization.StringTable.CachedString2186())
                                 {
@@ -1543,7 +1543,7 @@ namespace Game.UI
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2185())
                                 {
-                                    App.Tiles.ArenaManager.A().k();
+                                    App.Tiles.ArenaManager.A().OpenArenaWindow();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2186())
                                 {

@@ -236,7 +236,7 @@ namespace Game.UI
 		{
 			if (this.isPendingItemTemporary && this.Prepared && this.IsVisible() && 0L != this.pendingItemId)
 			{
-				EquipItem pendingItem = PlayerData2.D().A(this.pendingItemId);
+				EquipItem pendingItem = PlayerData2.D().FindItemInAnyBag(this.pendingItemId);
 				UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
 				if (pendingItem != null && itemByIndex != null)
 				{
@@ -263,7 +263,7 @@ namespace Game.UI
 			if (this.isPendingItemTemporary && 0L != this.pendingItemId)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XQ()));
-				PlayerData2.D().a(this.pendingItemId);
+				PlayerData2.D().RemoveItemByServerId(this.pendingItemId);
 				this.pendingItemId = 0L;
 				this.isPendingItemTemporary = false;
 			}
@@ -280,7 +280,7 @@ namespace Game.UI
 				itemByIndex.Clear();
 				if (0L != this.pendingItemId)
 				{
-					EquipItem pendingItem = PlayerData2.D().A(this.pendingItemId);
+					EquipItem pendingItem = PlayerData2.D().FindItemInAnyBag(this.pendingItemId);
 					if (pendingItem != null)
 					{
 						itemByIndex.Data = pendingItem;

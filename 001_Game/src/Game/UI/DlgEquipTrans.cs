@@ -334,7 +334,7 @@ namespace Game.UI
 					{
 						// If the lookup fails, Data becomes null and the slot shows as empty on
 						// the next refresh.
-						itemByIndex.Data = PlayerData2.D().A(equipItem.epe.epd, equipItem.epe.epa);
+						itemByIndex.Data = PlayerData2.D().FindItemByServerId(equipItem.epe.epd, equipItem.epe.epa);
 					}
 					else
 					{

@@ -304,10 +304,10 @@ namespace Game.UI
                     }
                 case eDlg.Dialog10:/*工会列表(如果已加入工会，进右边个域的工会)*/
 
-                    // Branches on GuildBattleManager.A().c(). When it is 0, the guild list opens
+                    // Branches on GuildBattleManager.A().GetOwnGuildId(). When it is 0, the guild list opens
                     // and the main dialog is hidden; otherwise the Social tab opens on its Guild
                     // view.
-                    if (0 == App.Tiles.GuildBattleManager.A().c())
+                    if (0 == App.Tiles.GuildBattleManager.A().GetOwnGuildId())
                     {
                         DlgGuildList.singleton.SetVisible(true);
                         DlgMain.singleton.SetVisible(false);
@@ -422,7 +422,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog28:
                     {
-                        App.Tiles.ArenaManager.A().k();
+                        App.Tiles.ArenaManager.A().OpenArenaWindow();
                         break;
                     }
                 case eDlg.Dialog29:

@@ -484,7 +484,7 @@ namespace Game.UI
                         Game.UI.UICommon.IXUILabel uIObject = itemByIndex.GetUIObject(StringTable.aar()) as Game.UI.UICommon.IXUILabel;
                         if (uIObject != null)
                         {
-                            int num2 = (int) PetManager.A().B(i2.m_PetId);
+                            int num2 = (int) PetManager.A().GetCooldownRemaining(i2.m_PetId);
                             // The counter label is shown only when the value is positive.
                             uIObject.SetVisible(num2 > 0);
                             uIObject.SetText(num2.ToString());
@@ -533,14 +533,14 @@ namespace Game.UI
             {
                 if (current != null)
                 {
-                    BuffRecord k = BuffTable.a().A((int) current.A());
-                    if ((k != null) && k.d())
+                    BuffRecord k = BuffTable.a().GetBuffIni((int) current.A());
+                    if ((k != null) && k.IsExhibit())
                     {
                         Game.UI.UICommon.IXUIListItem item = base.c().m_List_Buff.AddListItem();
                         if (item != null)
                         {
-                            item.SetIconTexture(k.b());
-                            item.SetText(StringTable.uN(), k.B().ToString());
+                            item.SetIconTexture(k.GetTex());
+                            item.SetText(StringTable.uN(), k.GetTimes().ToString());
                         }
                         // The counter increments before the comparison, so the loop stops after
                         // the seventh shown buff. That is at most 7 items, not 6.
@@ -629,7 +629,7 @@ namespace Game.UI
         {
             if (item != null)
             {
-                PetManager.A().b((ulong) item.Data);
+                PetManager.A().SelectPetById((ulong) item.Data);
             }
             return true;
         }

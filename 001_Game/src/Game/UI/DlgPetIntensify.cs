@@ -182,7 +182,7 @@ namespace Game.UI
             // the icon stays cleared from Reset.
             foreach (int itemId in curData.GetCommonItemIds())
             {
-                int count = PlayerData2.D().A(itemId);
+                int count = PlayerData2.D().CountItemsByDefinition(itemId);
                 materialCount += count;
                 if (count > 0)
                 {
@@ -205,7 +205,7 @@ namespace Game.UI
             isFirstIcon = true;
             foreach (int floorItemId in curData.GetEnsureItemIds())
             {
-                int floorCount = PlayerData2.D().A(floorItemId);
+                int floorCount = PlayerData2.D().CountItemsByDefinition(floorItemId);
                 floorMaterialCount += floorCount;
                 if (floorCount > 0)
                 {
@@ -232,12 +232,12 @@ namespace Game.UI
         {
             // The normal button sends Value0 and the protected button below sends Value1; the
             // dialog itself changes no state.
-            PetManager.A().A(Visibility.Value0);
+            PetManager.A().RequestPetUpgrade(Visibility.Value0);
             return true;
         }
         private bool OnFloorOkClick(Game.UI.UICommon.IXUIButton button)
         {
-            PetManager.A().A(Visibility.Value1);
+            PetManager.A().RequestPetUpgrade(Visibility.Value1);
             return true;
         }
     }

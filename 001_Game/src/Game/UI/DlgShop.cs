@@ -123,8 +123,8 @@ namespace Game.UI
 		{
 			this.RefreshPage();
 			this.RefreshHotList();
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnGold.SetText(PlayerData2.D().b().ToString());
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnBundingGold.SetText(PlayerData2.D().C().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnGold.SetText(PlayerData2.D().TierC().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnBundingGold.SetText(PlayerData2.D().TierD().ToString());
 		}
 		private bool OnShopNpcClick(IXUIButton button)
 		{

@@ -108,7 +108,7 @@ namespace Game.UI
         /// </summary>
         bool OnCilckAdd(IXUIButton btn)
         {
-            PlayerRecordCache.A().A(GetName());
+            PlayerRecordCache.A().AddFriend(GetName());
             SetVisible(false);
             return true;
         }

@@ -880,10 +880,10 @@ namespace Game.UI
 
             MapInfo sourceMap = MapInfoManager.Instance ().GetMapInfo ((int) sourceMapId);
             // A missing MapInfo lookup leaves its world item null.
-            IXUIListItem sourceItem = sourceMap != null ? base.c ().m_List_World.GetItemById ((uint) (sourceMap.dby ())) : null;
+            IXUIListItem sourceItem = sourceMap != null ? base.c ().m_List_World.GetItemById ((uint) (sourceMap.GetWorldMapPoint ())) : null;
             MapInfo destinationMap = MapInfoManager.Instance ().GetMapInfo ((int) destinationMapId);
             IXUIListItem destinationItem = destinationMap != null ?
-                base.c ().m_List_World.GetItemById ((uint) (destinationMap.dby ())) : null;
+                base.c ().m_List_World.GetItemById ((uint) (destinationMap.GetWorldMapPoint ())) : null;
             if (sourceItem != null && destinationItem != null) {
                 targetPosition = base.c ().transform.InverseTransformPoint (destinationItem.gameObject.transform.position);
                 base.c ().m_Group_Player.gameObject.transform.localPosition =

@@ -280,7 +280,7 @@ namespace Game.UI.Hide
             // This sets the same one-second timer as the send button, so the two paths limit each
             // other.
             g_fSendTime = Time.time;
-            ChatManager.Instance().A((byte)channel, str);
+            ChatManager.Instance().SendChatMessage((byte)channel, str);
             return true;
         }
 
@@ -290,7 +290,7 @@ namespace Game.UI.Hide
         /// </summary>
         public void AppendMessage(string url)
         {
-            if (false == ChatManager.Instance().C(url))
+            if (false == ChatManager.Instance().TryAddOpenWhisper(url))
             {
                 return;
             }
@@ -320,7 +320,7 @@ namespace Game.UI.Hide
             }
 
             base.c().m_List_FriendMessage.Clear();
-            List<string> friends = ChatManager.Instance().a();
+            List<string> friends = ChatManager.Instance().GetOpenWhispers();
             // With no contacts, private mode cannot continue. Because this runs before the
             // visibility calls, the panels agree with the contact list.
             if (friends.Count <= 0)
@@ -392,7 +392,7 @@ namespace Game.UI.Hide
             // 加载聊天信息
             if (g_bPrivateChat == false)
             {
-                List<ChatMessage> recentMsgList = ChatManager.Instance().A();
+                List<ChatMessage> recentMsgList = ChatManager.Instance().GetMessages();
                 for (int index = 0; index < recentMsgList.Count; ++index)
                 {
                     ChatMessage Message = recentMsgList[index];
@@ -409,7 +409,7 @@ namespace Game.UI.Hide
                     Game.UI.UICommon.IXUILabel label_name = lst_item.GetUIObject("Label_Name") as Game.UI.UICommon.IXUILabel;
                     if (label_name != null) 
                     {
-                        List<ChatMessage> infos = ChatManager.Instance().c(label_name.GetText());
+                        List<ChatMessage> infos = ChatManager.Instance().FindMessageGroup(label_name.GetText());
                         if (null != infos)
                         {
                             foreach(ChatMessage item in infos)
@@ -641,16 +641,16 @@ namespace Game.UI.Hide
                     {
                         // The conversation is removed before the remaining list is read back, so
                         // the first remaining friend becomes the receiver.
-                        ChatManager.Instance().b(label_name.GetText());
+                        ChatManager.Instance().RemoveOpenWhisper(label_name.GetText());
                         g_strReceiver = label_name.GetText();
                     }
                 }
                 // When no conversations are left, the channel falls back to the popup's index-0
                 // channel. g_bPrivateChat itself is only cleared by Refresh_FriendMessageList when
                 // it finds the list empty.
-                if (ChatManager.Instance().a().Count > 0)
+                if (ChatManager.Instance().GetOpenWhispers().Count > 0)
                 {
-                    g_strReceiver = ChatManager.Instance().a()[0];
+                    g_strReceiver = ChatManager.Instance().GetOpenWhispers()[0];
                 }
                 else
                     g_CurMajorChannelType = Usage.SecondAlias;
@@ -686,7 +686,7 @@ namespace Game.UI.Hide
                 return false;
             }
             // The guild channel needs a non-zero value from GuildBattleManager.
-            if (channel == Usage.FirstAlias && GuildBattleManager.A().c() == 0u)
+            if (channel == Usage.FirstAlias && GuildBattleManager.A().GetOwnGuildId() == 0u)
             {
                 DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.wU()));
                 return false;
@@ -717,7 +717,7 @@ namespace Game.UI.Hide
                 string strContext = base.c().m_Input_Private.GetText();
                 if (strContext.Length > 0)
                 {
-                    ChatManager.Instance().A((byte)g_CurMajorChannelType, strContext, g_strReceiver);
+                    ChatManager.Instance().SendChatPacket((byte)g_CurMajorChannelType, strContext, g_strReceiver);
                 }
                 base.c().m_Input_Private.SetText(StringDefine.Empty);
             }
@@ -726,7 +726,7 @@ namespace Game.UI.Hide
                 string strText = base.c().m_Input_Other.GetText();
                 if (strText.Length > 0)
                 {
-                    ChatManager.Instance().A((byte)g_CurMajorChannelType, strText);
+                    ChatManager.Instance().SendChatMessage((byte)g_CurMajorChannelType, strText);
                 }
                 base.c().m_Input_Other.SetText(StringDefine.Empty);
             }
