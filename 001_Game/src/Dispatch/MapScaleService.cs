@@ -11,29 +11,29 @@ namespace Dispatch
 		private static readonly MapScaleService instance = new MapScaleService();
 		private readonly HashSet<int> openElements = new HashSet<int>();
 
-		public static MapScaleService a()
+		public static MapScaleService Instance()
 		{
 			return MapScaleService.instance;
 		}
 
 		// Nearest walkable point to (x, z).
-		public bool a(float x, float z, out Vector2 pos)
+		public bool GetPosCanWalk(float x, float z, out Vector2 pos)
 		{
 			return Pathfinder.Instance.GetPosCanWalk(x, z, out pos);
 		}
 
 		// Where a joystick move towards (x, z) ends.
-		public bool A(float x, float z, out Vector2 pos)
+		public bool GetJoystickMovePos(float x, float z, out Vector2 pos)
 		{
 			return Pathfinder.Instance.GetJoystickMovePos(x, z, out pos);
 		}
 
-		public void A(Vector3 from, Vector3 to, Action<List<Vector3>> onFound)
+		public void FindPath(Vector3 from, Vector3 to, Action<List<Vector3>> onFound)
 		{
 			Pathfinder.Instance.FindPath(from, to, onFound);
 		}
 
-		public int c()
+		public int GetMapWidth()
 		{
 			return Pathfinder.Instance.GetMapWidth();
 		}

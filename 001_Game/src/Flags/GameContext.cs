@@ -317,7 +317,7 @@ namespace Flags
 		public void Warp(Vector3 position)
 		{
 			Vector2 mapped;
-			if (MapScaleService.a().a(position.x, position.z, out mapped))
+			if (MapScaleService.Instance().GetPosCanWalk(position.x, position.z, out mapped))
 			{
 				position.x = mapped.x;
 				position.z = mapped.y;
@@ -464,7 +464,7 @@ namespace Flags
 			this.needsMove = true;
 			// The result arrives later through OnPathFound; until then the old path, if any,
 			// stays.
-			MapScaleService.a().A(base.L(), destination, new Action<List<Vector3>>(this.OnPathFound));
+			MapScaleService.Instance().FindPath(base.L(), destination, new Action<List<Vector3>>(this.OnPathFound));
 		}
 
 		private void GoToMapPoint(int mapId, float x, float z)
@@ -677,7 +677,7 @@ namespace Flags
 				return true;
 			}
 			Vector2 mapped;
-			if (MapScaleService.a().A(entity.L().x, entity.L().z, out mapped))
+			if (MapScaleService.Instance().GetJoystickMovePos(entity.L().x, entity.L().z, out mapped))
 			{
 				point = new Vector3(mapped.x, entity.L().y, mapped.y);
 				return true;

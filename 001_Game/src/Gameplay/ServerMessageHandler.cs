@@ -1090,7 +1090,7 @@ namespace Gameplay
                 {
                     if (element != null && element.GetIndex() == message.AnchorId)
                     {
-                        global::Dispatch.MapScaleService.a().SetElementOpen(element, message.Enabled);
+                        global::Dispatch.MapScaleService.Instance().SetElementOpen(element, message.Enabled);
                     }
                 }
             }
@@ -1127,7 +1127,7 @@ namespace Gameplay
                         bool isNotLocked = ((1L << element.GetIndex()) & (long)message.Mask) == 0L;
                         if (isNotLocked)
                         {
-                            global::Dispatch.MapScaleService.a().SetElementOpen(element, isNotLocked);
+                            global::Dispatch.MapScaleService.Instance().SetElementOpen(element, isNotLocked);
                         }
                     }
                 }

@@ -38,22 +38,22 @@ namespace Records
 			this.pointId = pointId;
 		}
 
-		public int a() { return id; }
+		public int GetId() { return id; }
 		public int GetCategory() { return type; }
 		public int GetTypeId() { return typeId; }
 		public string B() { return name; }
 		public string GetName() { return name; }
-		public string E() { return description; }
+		public string GetDescription() { return description; }
 		public string d() { return icon; }
 		public string GetIcon() { return icon; }
-		public int b() { return levelMin; }
+		public int GetLevelMin() { return levelMin; }
 		// 0: no upper level.
-		public int C() { return levelMax; }
-		public int D() { return stars; }
-		public int e() { return funType; }
-		public int f() { return dialogId; }
-		public int F() { return targetId; }
-		public int G() { return activityId; }
-		public int g() { return pointId; }
+		public int GetLevelMax() { return levelMax; }
+		public int GetStars() { return stars; }
+		public int GetFunType() { return funType; }
+		public int GetDialogId() { return dialogId; }
+		public int GetTargetId() { return targetId; }
+		public int GetActivityId() { return activityId; }
+		public int GetPointId() { return pointId; }
 	}
 }

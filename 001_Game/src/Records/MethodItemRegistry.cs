@@ -18,7 +18,7 @@ namespace Records
 		{
 		}
 
-		public static MethodItemRegistry a() { return instance; }
+		public static MethodItemRegistry Instance() { return instance; }
 		public static MethodItemRegistry GetInstance() { return instance; }
 
 		public List<MethodItemData> GetByType(int type)

@@ -59,7 +59,7 @@ namespace Session
 		public int GetSingAudioID(int modelId) { return NoSound; }
 		public int GetBreakAudioID(int modelId) { return NoSound; }
 		// The hit sound for a gender and the combat row, under the names AttackRecordProcessor uses.
-		public int b(int gender) { return NoSound; }
+		public int GetHitAudioID(int gender) { return NoSound; }
 		public SkillConfig A() { return config; }
 
 		// The skill row gives the id, title and release clip; the main skill table has no wind-up
@@ -136,11 +136,11 @@ namespace Session
 			// Hostile: the skill has a damage formula against players.
 			public bool IsHostile() { return row.ToPlayerFormulaID != 0; }
 			// Hit reaction: its chance in percent, its clip and the skill id (AttackRecordProcessor).
-			public float j() { return row.TargetActionRateM; }
-			public string cxx() { return row.TargetAction; }
+			public float GetHitActionRate() { return row.TargetActionRateM; }
+			public string GetHitAction() { return row.TargetAction; }
 			public int A() { return row.SkillID; }
 			// The player level the study table asks for this skill level; a level with no study row cannot be learnt.
-			public int o()
+			public int GetRequiredLevel()
 			{
 				DataLearnskill study = DataLearnskillManager.Instance.DataList.Find(r => r.SkillGroupID == row.SkillID && r.SkillGroupLv == row.Level);
 				return study != null ? study.PlayerLv : int.MaxValue;

@@ -734,7 +734,7 @@ namespace App.Tiles
             }
             if (command.IndexOf(StringTable.GetString802()) == 1)
             {
-                MapScaleService.a().Toggle();
+                MapScaleService.Instance().Toggle();
                 return false;
             }
             if (command.IndexOf(StringTable.GetString803()) == 1)

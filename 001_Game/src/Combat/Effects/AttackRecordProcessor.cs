@@ -103,7 +103,7 @@ namespace Combat.Effects
                     {
                         if(!GetCharacter().Z())
                         {
-                            global::Catalog.SoundManager.b().A(data.GetSkill().b(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
+                            global::Catalog.SoundManager.b().A(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
                         }
                         else  // 宠物
                         {
@@ -113,7 +113,7 @@ namespace Combat.Effects
                                 global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
                                 if(petCfg != null)
                                 {
-                                    global::Catalog.SoundManager.b().A(data.GetSkill().b(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
+                                    global::Catalog.SoundManager.b().A(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
                                 }
                             }
                         }
@@ -121,7 +121,7 @@ namespace Combat.Effects
 
                     // The reaction chance is a percentage compared against a roll of 0..99. A
                     // pet's template multiplier scales it, so 40 × 0.5 gives a 20% chance.
-                    float fArmProb = data.GetSkill().A().j();
+                    float fArmProb = data.GetSkill().A().GetHitActionRate();
                     if(GetCharacter().Z())
                     {
                         Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
@@ -138,7 +138,7 @@ namespace Combat.Effects
                     if(GetCharacter().ab() == false && UnityEngine.Random.Range(0, 100) < fArmProb)
                     {
                         // 震动动作
-                        GetCharacter().e().A(data.GetSkill().A().cxx(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
+                        GetCharacter().e().A(data.GetSkill().A().GetHitAction(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
                         if(GetCharacter().ab() == false && GetCharacter().Z())
                         {
                             Gameplay.NpcEntity pet = GetCharacter() as Gameplay.NpcEntity;

@@ -112,7 +112,7 @@ namespace Game.UI
             if (mClassType != eClassType.ClassZero)
             {
                 /*筛选数据*/
-                mTempList = _FiFterEvent(Records.MethodItemRegistry.a().a((int)mClassType));
+                mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().a((int)mClassType));
 
                 // An empty or single-entry list is already in order, so sorting is skipped.
                 if (mTempList.Count > 1)
@@ -155,7 +155,7 @@ namespace Game.UI
             mClassType = (eClassType)item.Id;//获取点击类型
 
             /*筛选数据*/
-            mTempList = _FiFterEvent(Records.MethodItemRegistry.a().a((int)mClassType));
+            mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().a((int)mClassType));
 
             if (mTempList.Count > 1)
             {
@@ -172,7 +172,7 @@ namespace Game.UI
 
 
         /// <summary>
-        /// Dispatches on e() cast to eFunType. A value outside 1 to 4 matches no case, so nothing
+        /// Dispatches on GetFunType() cast to eFunType. A value outside 1 to 4 matches no case, so nothing
         /// happens.
         /// </summary>
         public void ExecuteFunction(Records.MethodItemData item)
@@ -181,24 +181,24 @@ namespace Game.UI
             {
                 return;
             }
-            switch ((eFunType)item.e())
+            switch ((eFunType)item.GetFunType())
             {
                 case eFunType.OpenItem:/*下标跳页*/
                     {
-                        Flags.GameContext.GetInstance().NavigateToTarget(item.F(), Flags.GameContext.NavigationMode.Building);
+                        Flags.GameContext.GetInstance().NavigateToTarget(item.GetTargetId(), Flags.GameContext.NavigationMode.Building);
                         break;
                     }
                 case eFunType.RunItemAction:/*新面板*/
                     {
-                        _OnShowDlg(item.f());
+                        _OnShowDlg(item.GetDialogId());
                         break;
                     }
                 case eFunType.OpenLinkedDialog:/*引导*/
                     {
-                        // Looks the entry up by G(). If the lookup returns null nothing happens;
+                        // Looks the entry up by GetActivityId(). If the lookup returns null nothing happens;
                         // otherwise the result's GetTarget() is converted to an int and used as the point
                         // to navigate to.
-                        Core.EctypeInfo npc = Core.EctypeRegistry.a().GetEctype(item.G());
+                        Core.EctypeInfo npc = Core.EctypeRegistry.a().GetEctype(item.GetActivityId());
                         if (null != npc)
                         {
                             int targetId = Convert.ToInt32(npc.GetTarget());
@@ -208,9 +208,9 @@ namespace Game.UI
                     }
                 case eFunType.OpenDirectly:/*直接寻路*/
                     {
-                        // Here the entry's own g() is used as the point id directly, with no
+                        // Here the entry's own GetPointId() is used as the point id directly, with no
                         // registry lookup.
-                        Flags.GameContext.GetInstance().NavigateToPoint(item.g(), 0, 0);
+                        Flags.GameContext.GetInstance().NavigateToPoint(item.GetPointId(), 0, 0);
                     }
                     break;
             }
@@ -249,7 +249,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Maps an entry's f() value to a screen. Values with no case, including Dialog0, do
+        /// Maps an entry's GetDialogId() value to a screen. Values with no case, including Dialog0, do
         /// nothing. Many cases first select a DlgMain tab and then pick a view inside the dialog
         /// that tab holds.
         /// </summary>
@@ -525,9 +525,9 @@ namespace Game.UI
 
         /// <summary>
         /// Returns a new list and leaves orgList unchanged. It walks backwards, so kept entries
-        /// come out in reverse order before any sort. An entry is kept when H() &gt;= b() and
-        /// either C() is 0 or H() &lt; C(). For example, with H() = 30 and b() = 20, an entry with
-        /// C() = 30 is dropped and one with C() = 0 is kept.
+        /// come out in reverse order before any sort. An entry is kept when H() &gt;= GetLevelMin() and
+        /// either GetLevelMax() is 0 or H() &lt; GetLevelMax(). For example, with H() = 30 and GetLevelMin() = 20, an entry with
+        /// GetLevelMax() = 30 is dropped and one with GetLevelMax() = 0 is kept.
         /// </summary>
         List<Records.MethodItemData> _FiFterEvent(List<Records.MethodItemData> orgList)
         {
@@ -536,9 +536,9 @@ namespace Game.UI
             for (int i = orgList.Count - 1; i >= 0; --i)
             {
                 Records.MethodItemData temp = orgList[i];
-                if (((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= temp.b())
+                if (((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= temp.GetLevelMin())
                 {
-                    if (temp.C() == 0 || ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() < temp.C())
+                    if (temp.GetLevelMax() == 0 || ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() < temp.GetLevelMax())
                     {
                         filterList.Add(temp);
                     }
@@ -573,7 +573,7 @@ namespace Game.UI
                 // page shows fewer than three items.
                 Records.MethodItemData item = mTempList[i];
                 /*自动战斗处于关闭状态，处于自动战斗需求的列表不显示*/
-                if (item.e() == (int)eFunType.RunItemAction && item.f() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.A().GetActionMode() == 0)
+                if (item.GetFunType() == (int)eFunType.RunItemAction && item.GetDialogId() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.A().GetActionMode() == 0)
                 {
                     continue;
                 }
@@ -582,17 +582,17 @@ namespace Game.UI
                 {
                     listItem.Data = item;
                     listItem.SetText(Localization.StringTable.CachedString2159(), item.B());
-                    listItem.SetText(Localization.StringTable.CachedString2436(), item.E());
+                    listItem.SetText(Localization.StringTable.CachedString2436(), item.GetDescription());
 
                     //tips
 
                     if (listItem.Lists.Count > 0)
                     {
-                        // The first child list is cleared and then filled with D() blank items,
-                        // the same D() that sets the sort order. A D() of 0 or less adds none.
+                        // The first child list is cleared and then filled with GetStars() blank items,
+                        // the same GetStars() that sets the sort order. A GetStars() of 0 or less adds none.
                         listItem.Lists[0].Clear();
 
-                        for (int l = 0; l < item.D(); l++)
+                        for (int l = 0; l < item.GetStars(); l++)
                         {
                             listItem.Lists[0].AddListItem();
                         }
@@ -608,7 +608,7 @@ namespace Game.UI
                         // a disabled button with no click handler. All other entries get an
                         // enabled button wired to _OnClickBtnJump. The items are new after the
                         // Clear, so each handler is registered once.
-                        if (item.e() == (int)eFunType.OpenLinkedDialog && _ConditionallyComplete(item.G()))
+                        if (item.GetFunType() == (int)eFunType.OpenLinkedDialog && _ConditionallyComplete(item.GetActivityId()))
                         {
                             listItem.Buttons[0].SetCaption(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
                             listItem.Buttons[0].SetEnable(false);//置灰操作
@@ -651,26 +651,26 @@ namespace Game.UI
             return true;
         }
         /// <summary>
-        /// Orders entries by D() from highest to lowest and breaks ties by a() from lowest to
-        /// highest. For example, D() 3 against 1 returns -1, so the first entry comes first.
+        /// Orders entries by GetStars() from highest to lowest and breaks ties by GetId() from lowest to
+        /// highest. For example, GetStars() 3 against 1 returns -1, so the first entry comes first.
         /// </summary>
         int _SortEventCount(Records.MethodItemData l, Records.MethodItemData r)
         {
-            if (l.D() > r.D())
+            if (l.GetStars() > r.GetStars())
             {
                 return -1;
             }
 
-            if (l.D() < r.D())
+            if (l.GetStars() < r.GetStars())
             {
                 return 1;
             }
 
-            return l.a().CompareTo(r.a());
+            return l.GetId().CompareTo(r.GetId());
         }
 
         /// <summary>
-        /// These values are compared with f() of RunItemAction entries in _OnShowDlg and
+        /// These values are compared with GetDialogId() of RunItemAction entries in _OnShowDlg and
         /// _ShowListByCurrentPage. Dialog0 has no case there.
         /// </summary>
         public enum eDlg
@@ -708,7 +708,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Numbering starts at 1, so an e() of 0 matches no case in ExecuteFunction.
+        /// Numbering starts at 1, so a GetFunType() of 0 matches no case in ExecuteFunction.
         /// </summary>
         public enum eFunType
         {

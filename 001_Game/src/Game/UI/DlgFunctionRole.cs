@@ -154,7 +154,7 @@ namespace Game.UI
         /// <summary>
         /// Counts equipped skills whose next row's requirement is within reach. The list comes from
         /// the registry, keyed by the local player's K() value. For each entry, it looks up row
-        /// Row()+1 and compares that row's A().o() with the player's H().
+        /// Row()+1 and compares that row's A().GetRequiredLevel() with the player's H().
         /// </summary>
         public void RefreshSkillNum()
         {
@@ -181,7 +181,7 @@ namespace Game.UI
                 // Example: take three skills, where one has no next row, one requires a value no
                 // greater than H(), and one requires more. Here upgradeNum becomes 1 and the badge
                 // shows "1".
-                if (nextLevel.A().o() <= ((LocalPlayer)Flags.GameContext.GetInstance()).H())
+                if (nextLevel.A().GetRequiredLevel() <= ((LocalPlayer)Flags.GameContext.GetInstance()).H())
                 {
                     upgradeNum++;
                 }

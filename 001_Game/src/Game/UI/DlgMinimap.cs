@@ -107,7 +107,7 @@ namespace Game.UI
                 return;
             }
 
-            int iMapWidth = MapScaleService.a().c();
+            int iMapWidth = MapScaleService.Instance().GetMapWidth();
             if (iMapWidth <= 0)
             {
                 return;

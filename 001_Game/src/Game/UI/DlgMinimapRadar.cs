@@ -181,7 +181,7 @@ namespace Game.UI
             this.c().m_Label_PosX.SetText(fX.ToString(StringTable.aaW()));
             this.c().m_Label_PosY.SetText(fZ.ToString(StringTable.aaW())); 
 
-            int iMapWidth = MapScaleService.a().c();
+            int iMapWidth = MapScaleService.Instance().GetMapWidth();
 
             // A zero width is skipped to avoid dividing by it; a negative width is replaced with a
             // scale of 1 below.
@@ -350,7 +350,7 @@ namespace Game.UI
             }
 
 
-            int iMapWidth = MapScaleService.a().c();
+            int iMapWidth = MapScaleService.Instance().GetMapWidth();
 
             if (iMapWidth <= 0)
             {

@@ -165,7 +165,7 @@ namespace Game.UI
                         float z;
                         base.GetBehaviour().m_Label_PosX.SetText(((float) (x = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().x)).ToString(StringTable.GetPositionFormat()));
                         base.GetBehaviour().m_Label_PosY.SetText(((float) (z = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().z)).ToString(StringTable.GetPositionFormat()));
-                        int num3 = MapScaleService.a().c();
+                        int num3 = MapScaleService.Instance().GetMapWidth();
                         // A map size of 0 would divide by zero, so the radar image keeps its last
                         // scale and position.
                         if (num3 != 0)
@@ -299,7 +299,7 @@ namespace Game.UI
                 {
                     if (!(null == player.GetGameObject()))
                     {
-                        int num = MapScaleService.a().c();
+                        int num = MapScaleService.Instance().GetMapWidth();
                         if (num > 0)
                         {
                             // Half the map size is the distance that reaches the radar edge.
