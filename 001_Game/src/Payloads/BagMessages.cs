@@ -30,36 +30,36 @@ namespace Payloads {
 
 	// Item action request: bag type, item guid and the action.
 	public class ItemActionRequest : global::Frames.Block {
-		public byte gto;
-		public ulong gtp;
-		public byte B;
+		public byte bagType;
+		public ulong itemGuid;
+		public byte action;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gto); aa.Write(gtp); aa.Write(B); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(bagType); aa.Write(itemGuid); aa.Write(action); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gto); aa.Read(out gtp); aa.Read(out B); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out itemGuid); aa.Read(out action); }
 	}
 
 	// Move request: source bag and slot, target bag, target slot (255 first free) and count.
 	public class ItemSlotMoveRequest : global::Frames.Block {
-		public byte gti;
-		public byte B;
-		public byte b;
-		public byte C;
-		public byte c;
+		public byte fromBag;
+		public byte fromSlot;
+		public byte toBag;
+		public byte toSlot;
+		public byte count;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gti); aa.Write(B); aa.Write(b); aa.Write(C); aa.Write(c); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(fromBag); aa.Write(fromSlot); aa.Write(toBag); aa.Write(toSlot); aa.Write(count); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gti); aa.Read(out B); aa.Read(out b); aa.Read(out C); aa.Read(out c); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out fromBag); aa.Read(out fromSlot); aa.Read(out toBag); aa.Read(out toSlot); aa.Read(out count); }
 	}
 
 	// Slot swap request: bag type and slot.
 	public class SlotSwapRequest : global::Frames.Block {
-		public byte gvy;
-		public byte B;
+		public byte bagType;
+		public byte slot;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(gvy); aa.Write(B); }
+		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(bagType); aa.Write(slot); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gvy); aa.Read(out B); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out slot); }
 	}
 
 	// Base of the bag replies: a(packet) reads the fields.
@@ -72,68 +72,68 @@ namespace Payloads {
 	// Whole bag list: the size of each bag type and every item.
 	public class BagListResponse : BagReply {
 		public const ushort TypeId = 261;
-		public byte[] grl;
-		public List<EquipItem> grm;
+		public byte[] bagSizes;
+		public List<EquipItem> items;
 
 		public BagListResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out grl); grm = BagItemRecord.ReadList(aa); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagSizes); items = BagItemRecord.ReadList(aa); }
 	}
 
 	// One slot's count changed: bag type, slot and the new count (0 empties it).
 	public class SlotUpdateResponse : BagReply {
 		public const ushort TypeId = 517;
-		public byte grp;
-		public byte B;
-		public uint grq;
+		public byte bagType;
+		public byte slot;
+		public uint count;
 
 		public SlotUpdateResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out grp); aa.Read(out B); aa.Read(out grq); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out slot); aa.Read(out count); }
 	}
 
 	// Items placed into bags (count 0 empties the slot).
 	public class ItemsObtainedResponse : BagReply {
 		public const ushort TypeId = 773;
-		public List<EquipItem> grt;
+		public List<EquipItem> items;
 
 		public ItemsObtainedResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { grt = BagItemRecord.ReadList(aa); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { items = BagItemRecord.ReadList(aa); }
 	}
 
 	// Bag money value.
 	public class AuctionItemsResponse : BagReply {
 		public const ushort TypeId = 1543;
-		public uint flw;
+		public uint money;
 
 		public AuctionItemsResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out flw); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out money); }
 	}
 
 	// Bound gold value.
 	public class ShopSellResponse : BagReply {
 		public const ushort TypeId = 2311;
-		public uint fmf;
+		public uint boundGold;
 
 		public ShopSellResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out fmf); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out boundGold); }
 	}
 
 	// One gained item of an ItemObtainedNotice: item id, count and whether to announce it.
 	public class ItemGain {
-		public uint exx;
-		public int exy;
-		public bool exz;
+		public uint itemId;
+		public int count;
+		public bool announce;
 	}
 
 	// Items gained, with the source code.
 	public class ItemObtainedNotice : BagReply {
 		public const ushort TypeId = 5381;
-		public List<ItemGain> guf = new List<ItemGain>();
-		public uint gug;
+		public List<ItemGain> items = new List<ItemGain>();
+		public uint source;
 
 		public ItemObtainedNotice() { A(TypeId); }
 
@@ -142,23 +142,23 @@ namespace Payloads {
 			aa.Read(out n);
 			for (int i = 0; i < n; i++) {
 				ItemGain g = new ItemGain();
-				aa.Read(out g.exx);
-				aa.Read(out g.exy);
-				aa.Read(out g.exz);
-				guf.Add(g);
+				aa.Read(out g.itemId);
+				aa.Read(out g.count);
+				aa.Read(out g.announce);
+				items.Add(g);
 			}
-			aa.Read(out gug);
+			aa.Read(out source);
 		}
 	}
 
 	// Bag error code.
 	public class BagErrorResponse : BagReply {
 		public const ushort TypeId = 4357;
-		public byte gts;
+		public byte errorCode;
 
 		public BagErrorResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gts); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out errorCode); }
 	}
 
 	// One sold item that can be bought back.
@@ -169,16 +169,16 @@ namespace Payloads {
 	// Buy-back list.
 	public class BuyBackListResponse : BagReply {
 		public const ushort TypeId = 5125;
-		public List<BuyBackSlot> guc;
+		public List<BuyBackSlot> slots;
 
 		public BuyBackListResponse() { A(TypeId); }
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			guc = new List<BuyBackSlot>();
+			slots = new List<BuyBackSlot>();
 			foreach (EquipItem item in BagItemRecord.ReadList(aa)) {
 				BuyBackSlot slot = new BuyBackSlot();
 				slot.item = item;
-				guc.Add(slot);
+				slots.Add(slot);
 			}
 		}
 	}
@@ -186,22 +186,22 @@ namespace Payloads {
 	// Item action error code.
 	public class BagActionError : BagReply {
 		public const ushort TypeId = 4869;
-		public byte gtz;
+		public byte errorCode;
 
 		public BagActionError() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out gtz); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out errorCode); }
 	}
 
 	// Bag capacity result: code, bag type and the new capacity.
 	public class BagCapacityResponse : BagReply {
 		public const ushort TypeId = 6917;
-		public byte B;
-		public byte gvb;
-		public uint gvc;
+		public byte code;
+		public byte bagType;
+		public uint capacity;
 
 		public BagCapacityResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out B); aa.Read(out gvb); aa.Read(out gvc); }
+		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out code); aa.Read(out bagType); aa.Read(out capacity); }
 	}
 }

@@ -1,16 +1,16 @@
 /*
- * The bag sort request: gtl is the bag type to sort.
+ * The bag sort request: bagType is the bag type to sort.
  */
 namespace Payloads {
 	public class SortRequest : global::Frames.Block {
-		public byte gtl;
+		public byte bagType;
 
 		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(gtl);
+			aa.Write(bagType);
 		}
 
 		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out gtl);
+			aa.Read(out bagType);
 		}
 	}
 }

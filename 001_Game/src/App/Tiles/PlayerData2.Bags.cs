@@ -626,7 +626,7 @@ namespace App.Tiles
             {
                 this.lastSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
-                request.gtl = this.ActiveBagType();
+                request.bagType = this.ActiveBagType();
                 NetworkManager.a().A().SendMessage(request);
                 return;
             }
@@ -642,7 +642,7 @@ namespace App.Tiles
             {
                 this.lastStorageSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
-                request.gtl = 2;
+                request.bagType = 2;
                 NetworkManager.a().A().SendMessage(request);
                 return;
             }
@@ -658,9 +658,9 @@ namespace App.Tiles
             if (item != null)
             {
                 ItemActionRequest request = new ItemActionRequest();
-                request.gto = bagType;
-                request.gtp = (ulong)item.epe.epa;
-                request.B = action;
+                request.bagType = bagType;
+                request.itemGuid = (ulong)item.epe.epa;
+                request.action = action;
                 NetworkManager.a().A().SendMessage(request);
             }
         }
@@ -681,18 +681,18 @@ namespace App.Tiles
                 return;
             }
             ItemSlotMoveRequest request = new ItemSlotMoveRequest();
-            request.gti = bagType;
-            request.B = (byte)index;
-            request.b = target;
-            request.C = 255;
-            request.c = (byte)item.epe.eoy;
+            request.fromBag = bagType;
+            request.fromSlot = (byte)index;
+            request.toBag = target;
+            request.toSlot = 255;
+            request.count = (byte)item.epe.eoy;
             NetworkManager.a().A().SendMessage(request);
         }
         public void SendSlotSwap(byte bagType, byte slot)
         {
             SlotSwapRequest request = new SlotSwapRequest();
-            request.gvy = bagType;
-            request.B = slot;
+            request.bagType = bagType;
+            request.slot = slot;
             NetworkManager.a().A().SendMessage(request);
         }
 
@@ -705,7 +705,7 @@ namespace App.Tiles
         {
             BagListResponse response = new BagListResponse();
             response.a(packet);
-            byte[] bagArray = response.grl;
+            byte[] bagArray = response.bagSizes;
 
             for (int i = 0; i < bagArray.Length && i < this.bags.Length; i++)
             {
@@ -720,13 +720,13 @@ namespace App.Tiles
                 }
             }
 
-            foreach (EquipItem item in response.grm)
+            foreach (EquipItem item in response.items)
             {
                 this.bags[item.epe.epd][item.epe.B] = item;
             }
         }
         /// <summary>
-        /// A count of 0 in grq means the slot was emptied; any other value updates the stack count
+        /// A count of 0 in count means the slot was emptied; any other value updates the stack count
         /// of the item already there. A count for an empty slot does nothing, because there is no
         /// object to update.
         /// </summary>
@@ -735,10 +735,10 @@ namespace App.Tiles
             SlotUpdateResponse response = new SlotUpdateResponse();
             response.a(packet);
 
-            byte bagType = response.grp;
-            byte slot = response.B;
+            byte bagType = response.bagType;
+            byte slot = response.slot;
 
-            if (response.grq == 0)
+            if (response.count == 0)
             {
                 if (bagType < 4 && slot < this.bags[bagType].Length)
                 {
@@ -750,7 +750,7 @@ namespace App.Tiles
                 EquipItem item = this.GetSlotItem(bagType, slot);
                 if (item != null)
                 {
-                    item.epe.eoy = response.grq;
+                    item.epe.eoy = response.count;
                 }
             }
 
@@ -768,7 +768,7 @@ namespace App.Tiles
             ItemsObtainedResponse response = new ItemsObtainedResponse();
             response.a(packet);
 
-            foreach (EquipItem current in response.grt)
+            foreach (EquipItem current in response.items)
             {
                 if (current != null)
                 {
@@ -826,7 +826,7 @@ namespace App.Tiles
         }
         /// <summary>
         /// Shows a gain message only when every condition on this line holds: the catalog flag IsGainAnnounced(),
-        /// a notice type outside the listed values, the gain's exz flag, and a context value other
+        /// a notice type outside the listed values, the gain's announce flag, and a context value other
         /// than 8000.
         /// </summary>
         private void OnItemObtainedNotice(EquipSoulData packet)
@@ -834,16 +834,16 @@ namespace App.Tiles
             ItemObtainedNotice notice = new ItemObtainedNotice();
             notice.a(packet);
 
-            foreach (ItemGain gain in notice.guf)
+            foreach (ItemGain gain in notice.items)
             {
-                Catalog.ItemData data = Catalog.ItemManager.Instance().Find(gain.exx);
+                Catalog.ItemData data = Catalog.ItemManager.Instance().Find(gain.itemId);
                 if (data != null)
                 {
                     var source = data.Source();
-                    if (source.IsGainAnnounced() && notice.gug != 1 && notice.gug != 17 && notice.gug != 14 && notice.gug != 28 && notice.gug != 55 && gain.exz &&
+                    if (source.IsGainAnnounced() && notice.source != 1 && notice.source != 17 && notice.source != 14 && notice.source != 28 && notice.source != 55 && gain.announce &&
                         Session.GameContext.D().imy() != 8000)
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString768()), source.B(), gain.exy));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString768()), source.B(), gain.count));
 
                         if (source.HasSeniorEquipNotice())
                         {
@@ -852,7 +852,7 @@ namespace App.Tiles
 
                         // For IsTwo items it looks for a task entry that lists this item and whose
                         // required amount b()[i] is at least the count held in bag type 1, then
-                        // shows progress as that count plus gain.exy.
+                        // shows progress as that count plus gain.count.
                         if (data.IsTwo())
                         {
                             foreach (f.ItemData task in ItemManager.A().GetAcceptedTaskData())
@@ -867,7 +867,7 @@ namespace App.Tiles
                                             int count = this.CountItemsById(1, source.A());
                                             if ((long)((ulong)node.b().B()[i]) == source.A() && node.b().b()[i] >= count)
                                             {
-                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString769()), source.B(), count + gain.exy, node.b().b()[i]));
+                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString769()), source.B(), count + gain.count, node.b().b()[i]));
                                                 // This return leaves the whole handler, so any later
                                                 // gains in the same notice get no message.
                                                 return;
@@ -890,7 +890,7 @@ namespace App.Tiles
         {
             AuctionItemsResponse response = new AuctionItemsResponse();
             response.a(packet);
-            this.TierA(response.flw);
+            this.TierA(response.money);
             // 刷新界面显示
             DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
             DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.RefreshMoney();
@@ -929,7 +929,7 @@ namespace App.Tiles
         {
             ShopSellResponse response = new ShopSellResponse();
             response.a(packet);
-            this.TierD(response.fmf);
+            this.TierD(response.boundGold);
             // 刷新界面显示
             DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
             DlgBase<DlgShop, DlgShopBehaviour>.singleton.Refresh();
@@ -943,7 +943,7 @@ namespace App.Tiles
         {
             BagErrorResponse response = new BagErrorResponse();
             response.a(packet);
-            byte errorCode = response.gts;
+            byte errorCode = response.errorCode;
             if (errorCode != 3)
             {
                 return;
@@ -958,7 +958,7 @@ namespace App.Tiles
         {
             BuyBackListResponse response = new BuyBackListResponse();
             response.a(packet);
-            this.SetPendingEntries(response.guc);
+            this.SetPendingEntries(response.slots);
             DlgBase<DlgBuyBack, DlgBuyBackBehaviour>.singleton.Refresh();
         }
         /// <summary>
@@ -968,7 +968,7 @@ namespace App.Tiles
         {
             BagActionError response = new BagActionError();
             response.a(packet);
-            byte errorCode = response.gtz;
+            byte errorCode = response.errorCode;
             if (errorCode != 1)
             {
                 return;
@@ -979,7 +979,7 @@ namespace App.Tiles
 
         /// <summary>
         /// Result 0 means the new size applies: the array is rebuilt at the new length with
-        /// existing items kept in their slots. Example: bag 0 with 20 slots and gvc 30 gets slots 0
+        /// existing items kept in their slots. Example: bag 0 with 20 slots and capacity 30 gets slots 0
         /// to 19 copied and 20 to 29 empty. Results 1 and 2 only show messages, and other values do
         /// nothing.
         /// </summary>
@@ -987,20 +987,20 @@ namespace App.Tiles
         {
             BagCapacityResponse response = new BagCapacityResponse();
             response.a(packet);
-            switch (response.B)
+            switch (response.code)
             {
                 case 0:
-                    if (response.gvb < BagCount)
+                    if (response.bagType < BagCount)
                     {
-                        this.bagSizes[(int)response.gvb] = (int)response.gvc;
-                        EquipItem[] array = new EquipItem[(int)response.gvc];
-                        for (int i = 0; i < this.bags[response.gvb].Length; i++)
+                        this.bagSizes[(int)response.bagType] = (int)response.capacity;
+                        EquipItem[] array = new EquipItem[(int)response.capacity];
+                        for (int i = 0; i < this.bags[response.bagType].Length; i++)
                         {
-                            array[i] = this.bags[(int)response.gvb][i];
+                            array[i] = this.bags[(int)response.bagType][i];
                         }
-                        this.bags[response.gvb] = array;
+                        this.bags[response.bagType] = array;
                         // Bag type 1 has no case, so its capacity changes without a refresh.
-                        switch (response.gvb)
+                        switch (response.bagType)
                         {
                             case 0:
                                 DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
@@ -1008,7 +1008,7 @@ namespace App.Tiles
                                 // is still 0.
                                 if (PlayerContext.B().GetBagCapacity() == 0u)
                                 {
-                                    PlayerContext.B().SetBagCapacity(response.gvc);
+                                    PlayerContext.B().SetBagCapacity(response.capacity);
                                 }
                                 break;
 
@@ -1020,7 +1020,7 @@ namespace App.Tiles
                                 break;
                         }
                     }
-                    // Shown for any result 0, even when gvb is out of range and no bag changed.
+                    // Shown for any result 0, even when bagType is out of range and no bag changed.
                     DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString775()));
                     return;
                 case 2:
