@@ -84,12 +84,12 @@ namespace Catalog
         }
 
         // An effect of ownerId aimed at a target and a point, optionally scaled.
-        public int A(int id, uint ownerId, uint targetId, Vector3 position)
+        public int Play(int id, uint ownerId, uint targetId, Vector3 position)
         {
             return Game.EffectManager.Instance.PlayEffect(id, ownerId, targetId, position);
         }
 
-        public int A(int id, uint ownerId, uint targetId, Vector3 position, float scale)
+        public int Play(int id, uint ownerId, uint targetId, Vector3 position, float scale)
         {
             return Game.EffectManager.Instance.PlayEffect(id, ownerId, targetId, position, scale);
         }

@@ -12,7 +12,7 @@ namespace Catalog
 		{
 		}
 
-		public static TaskDataProvider A() { return instance; }
+		public static TaskDataProvider Instance() { return instance; }
 		public static TaskDataProvider GetInstance() { return instance; }
 
 		// The character's current quest (only the own character's is known); null while it has none.
@@ -23,7 +23,7 @@ namespace Catalog
 		}
 
 		// Only the current main quest has a state; any other quest reads as Invalid. Null for an unknown id.
-		public RedDotNode A(uint taskId)
+		public RedDotNode GetTask(uint taskId)
 		{
 			Task task = TaskManager.Instance.GetTask(taskId);
 			if (task == null)

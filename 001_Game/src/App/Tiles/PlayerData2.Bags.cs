@@ -859,7 +859,7 @@ namespace App.Tiles
                             {
                                 if (task != null)
                                 {
-                                    RedDotNode node = TaskDataProvider.A().A((uint)task.euz);
+                                    RedDotNode node = TaskDataProvider.Instance().GetTask((uint)task.euz);
                                     if (node != null)
                                     {
                                         for (int i = 0; i < node.b().b().Length && i < node.b().B().Length; i++)

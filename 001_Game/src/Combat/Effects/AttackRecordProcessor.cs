@@ -103,7 +103,7 @@ namespace Combat.Effects
                     {
                         if(!GetCharacter().Z())
                         {
-                            global::Catalog.SoundManager.b().A(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
+                            global::Catalog.SoundManager.b().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
                         }
                         else  // 宠物
                         {
@@ -113,7 +113,7 @@ namespace Combat.Effects
                                 global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
                                 if(petCfg != null)
                                 {
-                                    global::Catalog.SoundManager.b().A(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
+                                    global::Catalog.SoundManager.b().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
                                 }
                             }
                         }
