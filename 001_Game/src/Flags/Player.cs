@@ -36,13 +36,13 @@ namespace Flags
 			return this.headState;
 		}
 
-		public virtual void SetHeadState(global::Codes.HeadState ak)
+		public virtual void SetHeadState(global::Codes.HeadState value)
 		{
 			// Only a real change notifies DlgHeadInfo, so setting the same state again does
 			// nothing.
-			if (this.headState != ak)
+			if (this.headState != value)
 			{
-				this.headState = ak;
+				this.headState = value;
 				Game.UI.DlgHeadInfo.singleton.Refresh(this);
 			}
 		}
@@ -52,9 +52,9 @@ namespace Flags
 			return this.headIcon;
 		}
 
-		public void SetIcon(global::Codes.HeadIcon ak)
+		public void SetIcon(global::Codes.HeadIcon value)
 		{
-			this.headIcon = ak;
+			this.headIcon = value;
 		}
 
 		public global::Gameplay2.Severity GetSeverity()
@@ -62,9 +62,9 @@ namespace Flags
 			return this.severity;
 		}
 
-		public void SetSeverity(global::Gameplay2.Severity ak)
+		public void SetSeverity(global::Gameplay2.Severity value)
 		{
-			this.severity = ak;
+			this.severity = value;
 			this.UpdateNameColor();
 		}
 
@@ -73,9 +73,9 @@ namespace Flags
 			return this.sortOrder;
 		}
 
-		public void SetSortOrder(uint ak)
+		public void SetSortOrder(uint value)
 		{
-			this.sortOrder = ak;
+			this.sortOrder = value;
 		}
 
 		public string GetDisplayName()
@@ -83,9 +83,9 @@ namespace Flags
 			return this.displayName;
 		}
 
-		public void SetDisplayName(string ak)
+		public void SetDisplayName(string value)
 		{
-			this.displayName = ak;
+			this.displayName = value;
 			Game.UI.DlgHeadInfo.singleton.Refresh(this);
 			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
 		}
@@ -105,9 +105,9 @@ namespace Flags
 			return this.priority;
 		}
 
-		public override void SetPriority(uint ak)
+		public override void SetPriority(uint value)
 		{
-			this.priority = ak;
+			this.priority = value;
 			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
 		}
 
@@ -168,7 +168,7 @@ namespace Flags
 			}
 		}
 
-		private void OnAlertSoundLoaded(UnityEngine.Object ak)
+		private void OnAlertSoundLoaded(UnityEngine.Object asset)
 		{
 			// Mute is checked again because it may have been turned on while loading; the clip
 			// then stays null and PlayAlert stays silent.
@@ -177,14 +177,14 @@ namespace Flags
 				return;
 			}
 			// UnityEngine.Object overloads ==, so a destroyed object also counts as null here.
-			if (null == ak)
+			if (null == asset)
 			{
 				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1621(), this.i());
 				return;
 			}
 			// An asset of another type gives null from the as cast and is logged with a separate
 			// message.
-			this.alertClip = (ak as AudioClip);
+			this.alertClip = (asset as AudioClip);
 			if (null == this.alertClip)
 			{
 				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1622(), this.i());

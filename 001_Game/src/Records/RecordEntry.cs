@@ -173,9 +173,9 @@ namespace Records
         /// Private, so only Notify assigns version.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetVersion(int aa)
+        private void SetVersion(int value)
         {
-            this.version = aa;
+            this.version = value;
         }
 
         /// <summary>
@@ -188,9 +188,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetTitle(string aa)
+        private void SetTitle(string value)
         {
-            this.title = aa;
+            this.title = value;
         }
 
         /// <summary>
@@ -203,9 +203,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetWidth(int aa)
+        private void SetWidth(int value)
         {
-            this.width = aa;
+            this.width = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -218,9 +218,9 @@ namespace Records
         /// Assigns any int, including negatives, without validation.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetHeight(int aa)
+        private void SetHeight(int value)
         {
-            this.height = aa;
+            this.height = value;
         }
 
         /// <summary>
@@ -233,9 +233,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetPosX(int aa)
+        private void SetPosX(int value)
         {
-            this.posX = aa;
+            this.posX = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -245,9 +245,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetPosY(int aa)
+        private void SetPosY(int value)
         {
-            this.posY = aa;
+            this.posY = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -257,9 +257,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetDescription(string aa)
+        private void SetDescription(string value)
         {
-            this.description = aa;
+            this.description = value;
         }
 
         /// <summary>
@@ -272,9 +272,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetPriority(int aa)
+        private void SetPriority(int value)
         {
-            this.priority = aa;
+            this.priority = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -284,9 +284,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetAuthor(string aa)
+        private void SetAuthor(string value)
         {
-            this.author = aa;
+            this.author = value;
         }
 
         /// <summary>
@@ -300,9 +300,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetRank(int aa)
+        private void SetRank(int value)
         {
-            this.rank = aa;
+            this.rank = value;
         }
 
         /// <summary>
@@ -315,9 +315,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetCategory(string aa)
+        private void SetCategory(string value)
         {
-            this.category = aa;
+            this.category = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -327,9 +327,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetWeight(int aa)
+        private void SetWeight(int value)
         {
-            this.weight = aa;
+            this.weight = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -339,9 +339,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetLabel(string aa)
+        private void SetLabel(string value)
         {
-            this.label = aa;
+            this.label = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -351,9 +351,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetDepth(int aa)
+        private void SetDepth(int value)
         {
-            this.depth = aa;
+            this.depth = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -363,9 +363,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetTag(string aa)
+        private void SetTag(string value)
         {
-            this.tag = aa;
+            this.tag = value;
         }
 
         /// <summary>
@@ -379,9 +379,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetOrder(int aa)
+        private void SetOrder(int value)
         {
-            this.order = aa;
+            this.order = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -391,9 +391,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetNote(string aa)
+        private void SetNote(string value)
         {
-            this.note = aa;
+            this.note = value;
         }
 
         /// <summary>
@@ -406,9 +406,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetScale(float aa)
+        private void SetScale(float value)
         {
-            this.scale = aa;
+            this.scale = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -418,9 +418,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetLevel(int aa)
+        private void SetLevel(int value)
         {
-            this.level = aa;
+            this.level = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -433,9 +433,9 @@ namespace Records
         /// Stores whatever string ReadString returned, null included.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetCode(string aa)
+        private void SetCode(string value)
         {
-            this.code = aa;
+            this.code = value;
         }
 
         /// <summary>
@@ -448,9 +448,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetOpacity(float aa)
+        private void SetOpacity(float value)
         {
-            this.opacity = aa;
+            this.opacity = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -460,9 +460,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetSlot(int aa)
+        private void SetSlot(int value)
         {
-            this.slot = aa;
+            this.slot = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -472,9 +472,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetCaption(string aa)
+        private void SetCaption(string value)
         {
-            this.caption = aa;
+            this.caption = value;
         }
 
         /// <summary>
@@ -487,9 +487,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetSpeed(float aa)
+        private void SetSpeed(float value)
         {
-            this.speed = aa;
+            this.speed = value;
         }
 
         /// <summary>
@@ -502,9 +502,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetLimit(int aa)
+        private void SetLimit(int value)
         {
-            this.limit = aa;
+            this.limit = value;
         }
 
         /// <summary>
@@ -517,9 +517,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetPath(string aa)
+        private void SetPath(string value)
         {
-            this.path = aa;
+            this.path = value;
         }
 
         /// <summary>
@@ -532,9 +532,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetRatio(float aa)
+        private void SetRatio(float value)
         {
-            this.ratio = aa;
+            this.ratio = value;
         }
 
         /// <summary>
@@ -547,9 +547,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetIndex(int aa)
+        private void SetIndex(int value)
         {
-            this.index = aa;
+            this.index = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -559,9 +559,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetComment(string aa)
+        private void SetComment(string value)
         {
-            this.comment = aa;
+            this.comment = value;
         }
 
         /// <summary>
@@ -574,9 +574,9 @@ namespace Records
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetThreshold(float aa)
+        private void SetThreshold(float value)
         {
-            this.threshold = aa;
+            this.threshold = value;
         }
 
         /// <summary>
@@ -592,9 +592,9 @@ namespace Records
         /// The last setter Notify calls, after which every field has been assigned from aa.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetFooter(string aa)
+        private void SetFooter(string value)
         {
-            this.footer = aa;
+            this.footer = value;
         }
     }
 }
