@@ -4,11 +4,11 @@
  */
 namespace i
 {
-    public class SuccessEvent : global::App.Gameplay.GameplayMessage
+    public class SoulSuccessRequest : global::App.Gameplay.GameplayMessage
     {
     }
 
-    public class ItemSuccessCalc : global::App.Gameplay.GameplayMessage
+    public class SoulSuccessReply : global::App.Gameplay.GameplayMessage
     {
         public uint StoneCount;
 

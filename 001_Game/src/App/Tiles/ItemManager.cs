@@ -46,7 +46,7 @@ namespace App.Tiles
 			return result;
 		}
 
-		public global::f.ItemData GetTaskData(uint taskId)
+		public global::f.TaskProgress GetTaskData(uint taskId)
 		{
 			RoleTask role = RoleTask.Instance;
 			Task task = role.CurrentTask;
@@ -54,7 +54,7 @@ namespace App.Tiles
 			{
 				return null;
 			}
-			global::f.ItemData data = new global::f.ItemData();
+			global::f.TaskProgress data = new global::f.TaskProgress();
 			data.TaskId = taskId;
 			uint[] counts = task.Complete.MonsterCount;
 			bool kills = false;
@@ -73,12 +73,12 @@ namespace App.Tiles
 		}
 
 		// Progress of every accepted quest.
-		public List<global::f.ItemData> GetAcceptedTaskData()
+		public List<global::f.TaskProgress> GetAcceptedTaskData()
 		{
-			List<global::f.ItemData> result = new List<global::f.ItemData>();
+			List<global::f.TaskProgress> result = new List<global::f.TaskProgress>();
 			foreach (RedDotNode node in GetTasks(TaskGroup.Main, TaskListType.Accepted))
 			{
-				global::f.ItemData data = GetTaskData(node.Id());
+				global::f.TaskProgress data = GetTaskData(node.Id());
 				if (data != null)
 				{
 					result.Add(data);
@@ -147,7 +147,7 @@ namespace App.Tiles
 		}
 
 		// The character's record when it leads a team (Game.Team's member entry), else null.
-		public global::f.ItemData SearchTeamLeaderMemberInfo(uint charId)
+		public global::f.TaskProgress SearchTeamLeaderMemberInfo(uint charId)
 		{
 			Team team = Team.Instnace;
 			if (!team.InTeam || team.LeaderId != charId)
@@ -159,7 +159,7 @@ namespace App.Tiles
 			{
 				return null;
 			}
-			global::f.ItemData data = new global::f.ItemData();
+			global::f.TaskProgress data = new global::f.TaskProgress();
 			data.i8Level = member.level;
 			return data;
 		}

@@ -855,7 +855,7 @@ namespace App.Tiles
                         // shows progress as that count plus gain.count.
                         if (data.IsTwo())
                         {
-                            foreach (f.ItemData task in ItemManager.A().GetAcceptedTaskData())
+                            foreach (f.TaskProgress task in ItemManager.A().GetAcceptedTaskData())
                             {
                                 if (task != null)
                                 {

@@ -38,7 +38,7 @@ namespace Game.UI
 
         public void ApplySoulData(Flags.EquipSoulData soulData)
         {
-            i.ItemSuccessCalc calc = new i.ItemSuccessCalc();
+            i.SoulSuccessReply calc = new i.SoulSuccessReply();
             calc.Decode(soulData);
             stoneCount = calc.StoneCount;
             // Stops a division by zero; the max then keeps the MinRate value set in Open.
@@ -128,7 +128,7 @@ namespace Game.UI
             extraSteps = 0;
             // The stone count is not known here; it only arrives with the data handled in
             // ApplySoulData.
-            i.SuccessEvent s = new i.SuccessEvent();
+            i.SoulSuccessRequest s = new i.SoulSuccessRequest();
             Flags.NetworkManager.a().A().SendMessage(s);
         }
     }

@@ -191,7 +191,7 @@ namespace Game.UI
                     if (listType == App.Tiles.ItemManager.TaskListType.Accepted)
                     {
                         listItem.Label_Demand.SetText(task.Texts().AcceptedDemand());
-                        global::f.ItemData taskData = App.Tiles.ItemManager.Instance().GetTaskData(task.Info().Id());
+                        global::f.TaskProgress taskData = App.Tiles.ItemManager.Instance().GetTaskData(task.Info().Id());
                         if (taskData != null)
                         {
                             StringBuilder trace = new StringBuilder();

@@ -82,7 +82,7 @@ namespace Game.UI
 
             this.uiBehaviour.m_Label_Name.SetText(string.Format(StringTable.ResourceString57(), string.Format(TextLocalizer.GetInstance().GetText(StringTable.TaskTypeNameKey()), activeTask.GetTaskConfig().GetTaskType()), activeTask.GetTaskInfo().GetTaskName()));
             this.uiBehaviour.m_Label_Name2.SetText(activeTask.GetTaskInfo().GetTaskTarget());
-            global::f.ItemData teamleader = App.Tiles.ItemManager.Instance().SearchTeamLeaderMemberInfo(PlayerContext.Instance().GetCharId());
+            global::f.TaskProgress teamleader = App.Tiles.ItemManager.Instance().SearchTeamLeaderMemberInfo(PlayerContext.Instance().GetCharId());
             if (null != teamleader)
             {
                 // Only a team leader whose i8Level is 1 gets the target map name; any other leader

@@ -1,7 +1,7 @@
 namespace f
 {
 	// Progress of one accepted quest: how it is completed and the kills counted so far.
-	public class ItemData
+	public class TaskProgress
 	{
 		// 1: talk to the target NPC; 2: kill monsters.
 		public int GoalType;
