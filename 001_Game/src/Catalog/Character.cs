@@ -152,7 +152,7 @@ namespace Catalog
     public class ItemCategory : ItemData
     {
         private byte _value;
-        private SoulRow _detail;
+        private EquipRow _detail;
 
         public new byte Value()
         {
@@ -165,15 +165,15 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Hides the base Source, so callers holding an ItemCategory get the SoulRow, while the
+        /// Hides the base Source, so callers holding an ItemCategory get the EquipRow, while the
         /// template stays reachable through an ItemData reference.
         /// </summary>
-        public new SoulRow Source()
+        public new EquipRow Source()
         {
             return _detail;
         }
 
-        public void Detail(SoulRow value)
+        public void Detail(EquipRow value)
         {
             _detail = value;
         }
@@ -201,20 +201,20 @@ namespace Catalog
     }
 
     /// <summary>
-    /// Value here hides only the parameterless getter and returns the TaskRow. A call to
+    /// Value here hides only the parameterless getter and returns the GemRow. A call to
     /// Value(byte) with one argument still resolves to ItemData, which is how Load stores the role
     /// index.
     /// </summary>
     public class Assignment : ItemData
     {
-        private TaskRow _task;
+        private GemRow _task;
 
-        public new TaskRow Value()
+        public new GemRow Value()
         {
             return _task;
         }
 
-        public void Task(TaskRow value)
+        public void Task(GemRow value)
         {
             _task = value;
         }
@@ -275,19 +275,19 @@ namespace Catalog
     }
 
     /// <summary>
-    /// Value returns the MilestoneRow; Load builds a Project from a template whose role index is
+    /// Value returns the HolyEquipRow; Load builds a Project from a template whose role index is
     /// checked against 10.
     /// </summary>
     public class Project : ItemData
     {
-        private MilestoneRow _milestone;
+        private HolyEquipRow _milestone;
 
-        public new MilestoneRow Value()
+        public new HolyEquipRow Value()
         {
             return _milestone;
         }
 
-        public void Milestone(MilestoneRow value)
+        public void Milestone(HolyEquipRow value)
         {
             _milestone = value;
         }
@@ -355,7 +355,7 @@ namespace Catalog
             _categoryDictionary = new Dictionary<int, ItemCategory>();
             ItemData itemDataOfCategory;
             ItemCategory category;
-            foreach (SoulRow row in SoulTable.Instance().GetAll())
+            foreach (EquipRow row in EquipTable.Instance().GetAll())
             {
                 itemDataOfCategory = null;
                 // Rows join to templates by attr id. A row with no template is logged and skipped;
@@ -391,7 +391,7 @@ namespace Catalog
             _assignmentDictionary = new Dictionary<int, Assignment>();
             ItemData itemDataOfAssignment;
             Assignment assignment;
-            foreach (TaskRow task in TaskTable.Instance().GetAll())
+            foreach (GemRow task in GemTable.Instance().GetAll())
             {
                 itemDataOfAssignment = null;
                 // Because each pass reads from _itemDictionary, a template already wrapped by an
@@ -402,7 +402,7 @@ namespace Catalog
                 {
                     if (null != itemDataOfAssignment)
                     {
-                        // Task rows expect role index 5. The exam, milestone and unit passes below
+                        // Gem rows expect role index 5. The exam, milestone and unit passes below
                         // expect 3, 10 and 6, and the category pass expects 1.
                         if (!itemDataOfAssignment.IsFive())
                         {
@@ -461,7 +461,7 @@ namespace Catalog
             _projectDictionary = new Dictionary<int, Project>();
             ItemData itemDataOfProject;
             Project project;
-            foreach (MilestoneRow milestone in MilestoneTable.Instance().GetAll())
+            foreach (HolyEquipRow milestone in HolyEquipTable.Instance().GetAll())
             {
                 itemDataOfProject = null;
                 if (_itemDictionary.TryGetValue(milestone.GetAttrId(), out itemDataOfProject))
@@ -692,7 +692,7 @@ namespace Catalog
 
             setter = new StatSetter(score.Apply);
 
-            // Source resolves to ItemCategory's SoulRow here, so the base stats come from the
+            // Source resolves to ItemCategory's EquipRow here, so the base stats come from the
             // category row rather than the role template.
             power = category.Source().GetPower();
             defense = category.Source().GetDefense();

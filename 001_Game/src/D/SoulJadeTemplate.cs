@@ -73,7 +73,7 @@ namespace D
 		public float GetMaxCD() { return row.ColdDownTime; }
 
 		// The item's kind, which the item catalog matches against its role names: a gem is its role 5 (the inlay's gems,
-		// TaskTable's rows); other kinds keep the main type name.
+		// GemTable's rows); other kinds keep the main type name.
 		public string GetRole() { return row.ItemType == Game.Msg.ClientConstant.ItemTypeName[2] ? Flags.ElementTypes.RoleAttrs[5] : row.ItemType; }
 		public string a() { return GetRole(); }
 		// The sub type the item lists sort by (the second trade type, as ItemSubtype reads it).

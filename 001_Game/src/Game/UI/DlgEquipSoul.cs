@@ -139,7 +139,7 @@ namespace Game.UI
         private bool OnClickAddSuccess(IXUIButton btn)
         {
 
-            global::c.SoulRow pkSkillInformation = global::c.SoulTable.Instance().GetRow(sourceItemIDForPutOnEquip);
+            global::c.EquipRow pkSkillInformation = global::c.EquipTable.Instance().GetRow(sourceItemIDForPutOnEquip);
             if (null == pkSkillInformation)
             {
                 mLog.Error(StringTable.SoulRowMissingMessage());

@@ -4,23 +4,23 @@ namespace D
 {
 	// The other lineage's table for item kind 5, the gems: the rows of the main gem table (equip\gem.csv), each with its
 	// item's level and the equipment parts (InsertPos) it may be inlaid into.
-	public class TaskTable
+	public class GemTable
 	{
-		private static readonly TaskTable instance = new TaskTable();
+		private static readonly GemTable instance = new GemTable();
 
-		private TaskTable()
+		private GemTable()
 		{
 		}
 
-		public static TaskTable Instance() { return instance; }
+		public static GemTable Instance() { return instance; }
 
-		public List<TaskRow> GetAll()
+		public List<GemRow> GetAll()
 		{
-			List<TaskRow> rows = new List<TaskRow>();
+			List<GemRow> rows = new List<GemRow>();
 			foreach (Game.DataGem gem in Game.DataGemManager.Instance.DataList)
 			{
 				Game.DataItem item = Game.DataItemManager.Instance.GetDataByID(gem.ItemID);
-				rows.Add(new TaskRow(gem.ItemID, item == null ? 0 : item.ItemLevel, gem.InsertPos));
+				rows.Add(new GemRow(gem.ItemID, item == null ? 0 : item.ItemLevel, gem.InsertPos));
 			}
 			return rows;
 		}

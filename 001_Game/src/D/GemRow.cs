@@ -2,15 +2,15 @@ using System.Collections.Generic;
 
 namespace D
 {
-	// One row of TaskTable: the id of the item it belongs to, its level, and the twelve equipment slots
+	// One row of GemTable: the id of the item it belongs to, its level, and the twelve equipment slots
 	// (suit, weapon, clothes, amulet, three each) it may be inlaid into.
-	public class TaskRow
+	public class GemRow
 	{
 		private readonly int attrId;
 		private int itemLevelValue;
 		private readonly bool[] slots = new bool[12];
 
-		public TaskRow(int attrId, int level, List<int> parts)
+		public GemRow(int attrId, int level, List<int> parts)
 		{
 			this.attrId = attrId;
 			itemLevelValue = level;

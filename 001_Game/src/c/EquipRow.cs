@@ -4,11 +4,11 @@ using Game;
 namespace c
 {
 	// The other lineage's equipment row: one row of the main equipment table (Game.DataEquip) under the names its callers use.
-	public class SoulRow
+	public class EquipRow
 	{
 		private readonly DataEquip row;
 
-		public SoulRow(DataEquip row)
+		public EquipRow(DataEquip row)
 		{
 			this.row = row;
 		}

@@ -3,11 +3,11 @@ using Game;
 namespace D
 {
 	// One row of the main holy-equipment table (Game.DataHolyequip); it joins to its item by its own id.
-	public class MilestoneRow
+	public class HolyEquipRow
 	{
 		private readonly DataHolyequip row;
 
-		public MilestoneRow(DataHolyequip row)
+		public HolyEquipRow(DataHolyequip row)
 		{
 			this.row = row;
 		}

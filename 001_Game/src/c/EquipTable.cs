@@ -4,31 +4,31 @@ using Game;
 namespace c
 {
 	// The other lineage's equipment table, joined to the main one: rows come from Game.DataEquipManager (the shipped pack).
-	public class SoulTable
+	public class EquipTable
 	{
-		private static readonly SoulTable instance = new SoulTable();
+		private static readonly EquipTable instance = new EquipTable();
 
-		private SoulTable()
+		private EquipTable()
 		{
 		}
 
-		public static SoulTable Instance() { return instance; }
+		public static EquipTable Instance() { return instance; }
 
-		public List<SoulRow> GetAll()
+		public List<EquipRow> GetAll()
 		{
-			List<SoulRow> result = new List<SoulRow>();
+			List<EquipRow> result = new List<EquipRow>();
 			foreach (DataEquip row in DataEquipManager.Instance.DataList)
 			{
-				result.Add(new SoulRow(row));
+				result.Add(new EquipRow(row));
 			}
 			return result;
 		}
 
 		// Row of the equipment whose item id is given, through the main catalog.
-		public SoulRow GetRow(int itemId)
+		public EquipRow GetRow(int itemId)
 		{
 			EquipItem equip = ItemManager.Instance.GetEquip(itemId);
-			return equip != null && equip.Equip != null ? new SoulRow(equip.Equip) : null;
+			return equip != null && equip.Equip != null ? new EquipRow(equip.Equip) : null;
 		}
 	}
 }
