@@ -7,14 +7,14 @@ namespace Catalog
 	{
 		public static readonly ILog Log = LogManager.GetLogger(typeof(EffectBase));
 
-		private global::Gameplay.LocalPlayer entity;
+		private global::Gameplay.EntityBase entity;
 
-		public global::Gameplay.LocalPlayer GetEntity()
+		public global::Gameplay.EntityBase GetEntity()
 		{
 			return entity;
 		}
 
-		public void SetEntity(global::Gameplay.LocalPlayer value)
+		public void SetEntity(global::Gameplay.EntityBase value)
 		{
 			entity = value;
 		}

@@ -236,7 +236,7 @@ namespace Catalog {
         private Vector3 _targetPosition;
         private EffectType _moveState;
         private float _speed;
-        private global::Gameplay.LocalPlayer _route;
+        private global::Gameplay.EntityBase _route;
         private global::Session.GridCoordinates _mTargetClientItem;
         
         public MoveCommand() {
@@ -266,11 +266,11 @@ namespace Catalog {
             this._speed = value;
         }
 
-        public global::Gameplay.LocalPlayer GetRoute() {
+        public global::Gameplay.EntityBase GetRoute() {
             return this._route;
         }
 
-        public void SetRoute(global::Gameplay.LocalPlayer value) {
+        public void SetRoute(global::Gameplay.EntityBase value) {
             this._route = value;
         }
 

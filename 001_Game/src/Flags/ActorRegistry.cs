@@ -39,7 +39,7 @@ namespace Flags
 		/// Looked up again on every access, so it is null when SelectedId is 0 or when that id has
 		/// already been removed from the entity table.
 		/// </summary>
-		public global::Gameplay.LocalPlayer SelectedEntity
+		public global::Gameplay.EntityBase SelectedEntity
 		{
 			get
 			{
@@ -74,30 +74,30 @@ namespace Flags
 		public static ActorRegistry Current() { return ActorRegistry.instance; }
 
 		// An entity of the scene other than the local player.
-		public global::Gameplay.LocalPlayer GetEntityByIDExcludePlayer(uint id)
+		public global::Gameplay.EntityBase GetEntityByIDExcludePlayer(uint id)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			global::Gameplay.EntityBase entity = this.GetEntity(id);
 			return entity == GameContext.GetInstance() ? null : entity;
 		}
 
-		public global::Gameplay.LocalPlayer b(uint id) { return this.GetEntity(id); }
+		public global::Gameplay.EntityBase b(uint id) { return this.GetEntity(id); }
 		public uint GetSelectedId() { return this.SelectedId; }
 		public void E(uint targetId) { this.SelectTarget(targetId); }
-		public Dictionary<uint, global::Gameplay.LocalPlayer> GetEntities() { return this.entities; }
-		public global::Gameplay.LocalPlayer GetCurrentTarget() { return this.SelectedEntity; }
+		public Dictionary<uint, global::Gameplay.EntityBase> GetEntities() { return this.entities; }
+		public global::Gameplay.EntityBase GetCurrentTarget() { return this.SelectedEntity; }
 		// No entity kind of this registry carries a boss flag, so the target never counts as one (neutral).
 		public bool GetIsBoss() { return false; }
 
-		public global::Gameplay.LocalPlayer FindPlayer(uint id)
+		public global::Gameplay.EntityBase FindPlayer(uint id)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			global::Gameplay.EntityBase entity = this.GetEntity(id);
 			return entity != null && entity.IsPlayer() ? entity : null;
 		}
 
-		public Dictionary<uint, global::Gameplay.LocalPlayer> GetAllPlayers()
+		public Dictionary<uint, global::Gameplay.EntityBase> GetAllPlayers()
 		{
-			Dictionary<uint, global::Gameplay.LocalPlayer> players = new Dictionary<uint, global::Gameplay.LocalPlayer>();
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			Dictionary<uint, global::Gameplay.EntityBase> players = new Dictionary<uint, global::Gameplay.EntityBase>();
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null && pair.Value.IsPlayer())
 				{
@@ -108,8 +108,8 @@ namespace Flags
 		}
 
 		// Preview models of dialogs: standalone spawned actors under a fixed id.
-		public global::Gameplay.LocalPlayer CreateModel(uint id, int kind, global::Gameplay.LocalPlayer.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
-		public global::Gameplay.LocalPlayer A(uint id, int kind, global::Gameplay.LocalPlayer.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
+		public global::Gameplay.EntityBase CreateModel(uint id, int kind, global::Gameplay.EntityBase.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
+		public global::Gameplay.EntityBase A(uint id, int kind, global::Gameplay.EntityBase.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
 		public void ReleaseModel(uint id) { this.RemoveSpawned(id); }
 		public void B(uint id) { this.RemoveSpawned(id); }
 
@@ -125,7 +125,7 @@ namespace Flags
 		/// Hands out the live table itself; adding or removing through it bypasses RecycleEntity
 		/// and the selection reset done by RemoveEntity.
 		/// </summary>
-		public Dictionary<uint, global::Gameplay.LocalPlayer> Entities
+		public Dictionary<uint, global::Gameplay.EntityBase> Entities
 		{
 			get
 			{
@@ -142,7 +142,7 @@ namespace Flags
 			get
 			{
 				List<Player> players = new List<Player>();
-				foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+				foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 				{
 					if (pair.Value != null && pair.Value.IsPlayer())
 					{
@@ -161,10 +161,10 @@ namespace Flags
 		/// An entity matches when its type mask shares any bit with kind, so a combined kind
 		/// returns the union of those groups in table order.
 		/// </summary>
-		public List<global::Gameplay.LocalPlayer> FindByKind(PlayerScope kind)
+		public List<global::Gameplay.EntityBase> FindByKind(PlayerScope kind)
 		{
-			List<global::Gameplay.LocalPlayer> result = new List<global::Gameplay.LocalPlayer>();
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			List<global::Gameplay.EntityBase> result = new List<global::Gameplay.EntityBase>();
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null && (pair.Value.GetTypeMask() & (int)kind) > 0)
 				{
@@ -195,11 +195,11 @@ namespace Flags
 		public void UpdateAll()
 		{
 			this.UpdateVisibility();
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				pair.Value.Tick();
 			}
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> spawnedPair in this.spawnedEntities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> spawnedPair in this.spawnedEntities)
 			{
 				spawnedPair.Value.Tick();
 			}
@@ -207,11 +207,11 @@ namespace Flags
 
 		public void RefreshAll()
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				pair.Value.RefreshDisplay();
 			}
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> spawnedPair in this.spawnedEntities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> spawnedPair in this.spawnedEntities)
 			{
 				spawnedPair.Value.RefreshDisplay();
 			}
@@ -219,11 +219,11 @@ namespace Flags
 
 		public void SyncAll()
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				pair.Value.SyncState();
 			}
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> spawnedPair in this.spawnedEntities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> spawnedPair in this.spawnedEntities)
 			{
 				spawnedPair.Value.SyncState();
 			}
@@ -287,7 +287,7 @@ namespace Flags
 				global::f.FriendEntry member = global::Gameplay.TeamService.GetInstance().GetMember(i);
 				if (member != null && member.PlayerId != GameContext.GetInstance().GetId())
 				{
-					global::Gameplay.LocalPlayer teammate = this.GetEntity(member.PlayerId);
+					global::Gameplay.EntityBase teammate = this.GetEntity(member.PlayerId);
 					if (teammate != null)
 					{
 						if (teammate.GetGameObject() != null)
@@ -310,11 +310,11 @@ namespace Flags
 					}
 				}
 			}
-			List<global::Gameplay.LocalPlayer> npcs = this.FindByKind(PlayerScope.Npc);
+			List<global::Gameplay.EntityBase> npcs = this.FindByKind(PlayerScope.Npc);
 			visibleCount += npcs.Count;
-			List<global::Gameplay.LocalPlayer> monsters = this.FindByKind(PlayerScope.Monster);
+			List<global::Gameplay.EntityBase> monsters = this.FindByKind(PlayerScope.Monster);
 			visibleCount += monsters.Count;
-			List<global::Gameplay.LocalPlayer> players = this.FindByKind(PlayerScope.Player);
+			List<global::Gameplay.EntityBase> players = this.FindByKind(PlayerScope.Player);
 			// The log threshold is checked before any players or pets are counted, so only fixed
 			// categories can trigger it. On the first pass after a map change the map is stored
 			// and the peak reset to 0 without logging; on the same map, a count of 31 against a
@@ -339,7 +339,7 @@ namespace Flags
 				this.lastMapId = global::Session.GameContext.GetInstance().GetMapId();
 				this.peakVisibleCount = 0;
 			}
-			foreach (global::Gameplay.LocalPlayer player in players)
+			foreach (global::Gameplay.EntityBase player in players)
 			{
 				// The local player, team members and the selected entity were already handled
 				// above, so they neither take a slot here nor get hidden.
@@ -408,8 +408,8 @@ namespace Flags
 			}
 			// Pets only get slots left after the player loop, so with a full budget every other
 			// pet is hidden.
-			List<global::Gameplay.LocalPlayer> pets = this.FindByKind(PlayerScope.Pet);
-			foreach (global::Gameplay.LocalPlayer pet in pets)
+			List<global::Gameplay.EntityBase> pets = this.FindByKind(PlayerScope.Pet);
+			foreach (global::Gameplay.EntityBase pet in pets)
 			{
 				if (pet != null && pet.GetId() != this.SelectedId)
 				{
@@ -450,7 +450,7 @@ namespace Flags
 			}
 		}
 
-		public global::Gameplay.LocalPlayer SpawnEntity(uint id, int kind)
+		public global::Gameplay.EntityBase SpawnEntity(uint id, int kind)
 		{
 			return this.SpawnEntity(id, kind, null);
 		}
@@ -461,9 +461,9 @@ namespace Flags
 		/// ignored. Bits are tested in the order 2, 4, 8, 16, 32, so kind 34 yields a plain Player
 		/// with mask 2. A kind with none of these bits returns null and adds nothing.
 		/// </summary>
-		public global::Gameplay.LocalPlayer SpawnEntity(uint id, int kind, global::Gameplay.LocalPlayer.ModelLoadCallback callback)
+		public global::Gameplay.EntityBase SpawnEntity(uint id, int kind, global::Gameplay.EntityBase.ModelLoadCallback callback)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetSpawned(id);
+			global::Gameplay.EntityBase entity = this.GetSpawned(id);
 			if (entity != null)
 			{
 				return entity;
@@ -514,9 +514,9 @@ namespace Flags
 		/// reuses the GameContext singleton with mask 3 and resets its name, faction, combat flag
 		/// and SortOrder, so it counts as both local player and player.
 		/// </summary>
-		public global::Gameplay.LocalPlayer CreateEntity(uint id, int kind)
+		public global::Gameplay.EntityBase CreateEntity(uint id, int kind)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			global::Gameplay.EntityBase entity = this.GetEntity(id);
 			if (entity != null)
 			{
 				return entity;
@@ -588,7 +588,7 @@ namespace Flags
 		/// instead of being put into the player pool. When Return reports false, the entity is
 		/// released rather than reset.
 		/// </summary>
-		private void RecycleEntity(global::Gameplay.LocalPlayer entity)
+		private void RecycleEntity(global::Gameplay.EntityBase entity)
 		{
 			bool returned = false;
 			if ((1 & entity.GetTypeMask()) != 0)
@@ -635,7 +635,7 @@ namespace Flags
 		/// </summary>
 		public void RemoveEntity(uint id)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			global::Gameplay.EntityBase entity = this.GetEntity(id);
 			if (entity != null)
 			{
 				this.RecycleEntity(entity);
@@ -649,7 +649,7 @@ namespace Flags
 
 		public void RemoveSpawned(uint id)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetSpawned(id);
+			global::Gameplay.EntityBase entity = this.GetSpawned(id);
 			if (entity != null)
 			{
 				entity.Release();
@@ -663,7 +663,7 @@ namespace Flags
 		/// </summary>
 		public void ClearActive()
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				this.RecycleEntity(pair.Value);
 			}
@@ -672,7 +672,7 @@ namespace Flags
 
 		public void ClearSpawned()
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.spawnedEntities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.spawnedEntities)
 			{
 				pair.Value.Release();
 			}
@@ -685,9 +685,9 @@ namespace Flags
 		/// </summary>
 		public void ResetToLocalPlayer()
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
-				global::Gameplay.LocalPlayer value = pair.Value;
+				global::Gameplay.EntityBase value = pair.Value;
 				if (value != null && !value.IsLocalPlayer())
 				{
 					this.RecycleEntity(value);
@@ -700,9 +700,9 @@ namespace Flags
 			}
 		}
 
-		public global::Gameplay.LocalPlayer GetEntity(uint id)
+		public global::Gameplay.EntityBase GetEntity(uint id)
 		{
-			global::Gameplay.LocalPlayer result = null;
+			global::Gameplay.EntityBase result = null;
 			if (this.entities.TryGetValue(id, out result))
 			{
 				return result;
@@ -710,9 +710,9 @@ namespace Flags
 			return null;
 		}
 
-		public global::Gameplay.LocalPlayer GetSpawned(uint id)
+		public global::Gameplay.EntityBase GetSpawned(uint id)
 		{
-			global::Gameplay.LocalPlayer result = null;
+			global::Gameplay.EntityBase result = null;
 			if (this.spawnedEntities.TryGetValue(id, out result))
 			{
 				return result;
@@ -723,9 +723,9 @@ namespace Flags
 		/// <summary>
 		/// Also matches the mount object, so clicking a rider's mount resolves to the rider.
 		/// </summary>
-		public global::Gameplay.LocalPlayer FindByGameObject(GameObject gameObject)
+		public global::Gameplay.EntityBase FindByGameObject(GameObject gameObject)
 		{
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null)
 				{
@@ -748,9 +748,9 @@ namespace Flags
 			{
 				return null;
 			}
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
-				global::Gameplay.LocalPlayer value = pair.Value;
+				global::Gameplay.EntityBase value = pair.Value;
 				if (value.GetConfigId() == configId && value.IsMonster())
 				{
 					return value as Monster;
@@ -770,8 +770,8 @@ namespace Flags
 				return null;
 			}
 			float nearestDistance = 100f;
-			global::Gameplay.LocalPlayer nearest = null;
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			global::Gameplay.EntityBase nearest = null;
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null && pair.Value.GetConfigId() == configId && pair.Value.IsNpc() && !pair.Value.IsDead())
 				{
@@ -844,7 +844,7 @@ namespace Flags
 		/// </summary>
 		public void AddPkTarget(uint id)
 		{
-			global::Gameplay.LocalPlayer entity = this.GetEntity(id);
+			global::Gameplay.EntityBase entity = this.GetEntity(id);
 			if (entity == null || !entity.IsPlayer() || entity.IsDead())
 			{
 				return;
@@ -875,7 +875,7 @@ namespace Flags
 		/// severity 0 while the local GetSortOrder flag is set. Pets are valid only when another
 		/// player owns them and that owner passes these same player rules.
 		/// </summary>
-		public bool IsValidTarget(global::Gameplay.LocalPlayer entity)
+		public bool IsValidTarget(global::Gameplay.EntityBase entity)
 		{
 			if (entity == null)
 			{
@@ -942,7 +942,7 @@ namespace Flags
 				{
 					return false;
 				}
-				global::Gameplay.LocalPlayer owner = this.GetEntity(pet.GetOwnerId());
+				global::Gameplay.EntityBase owner = this.GetEntity(pet.GetOwnerId());
 				Player ownerPlayer = owner as Player;
 				if (ownerPlayer == null)
 				{
@@ -971,14 +971,14 @@ namespace Flags
 			}
 			for (int i = 0; i < this.pkTargets.Count; i++)
 			{
-				global::Gameplay.LocalPlayer pkTarget = this.GetEntity(this.pkTargets[i]);
+				global::Gameplay.EntityBase pkTarget = this.GetEntity(this.pkTargets[i]);
 				if (pkTarget == null || pkTarget.IsDead())
 				{
 					this.pkTargets.RemoveAt(i--);
 				}
 			}
 			List<Player> nearbyPlayers = new List<Player>();
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null)
 				{
@@ -997,7 +997,7 @@ namespace Flags
 			nearbyPlayers.Sort(new Comparison<Player>(this.ComparePlayers));
 			for (int j = 0; j < this.pkInviters.Count; j++)
 			{
-				global::Gameplay.LocalPlayer inviter = this.GetEntity(this.pkInviters[j]);
+				global::Gameplay.EntityBase inviter = this.GetEntity(this.pkInviters[j]);
 				if (inviter != null && !inviter.IsDead())
 				{
 					candidates.Add(inviter.GetId());
@@ -1032,14 +1032,14 @@ namespace Flags
 		/// otherwise. The returned entity is only requested: SelectedId changes later, in
 		/// OnTargetChanged.
 		/// </summary>
-		public global::Gameplay.LocalPlayer FindNextTarget(float range)
+		public global::Gameplay.EntityBase FindNextTarget(float range)
 		{
-			global::Gameplay.LocalPlayer target = null;
+			global::Gameplay.EntityBase target = null;
 			if (this.SelectedEntity == null)
 			{
 				float nearestDistance = range;
 				Vector2 ownPosition = new Vector2(GameContext.GetInstance().GetPosition().x, GameContext.GetInstance().GetPosition().z);
-				foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+				foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 				{
 					if (pair.Value != null)
 					{
@@ -1060,7 +1060,7 @@ namespace Flags
 			{
 				target = this.SelectedEntity;
 				float nearestDistance = range;
-				foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+				foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 				{
 					if (pair.Value != null && pair.Value.GetId() != this.SelectedEntity.GetId())
 					{
@@ -1087,12 +1087,12 @@ namespace Flags
 		/// Considers every monster within 128 units on the ground plane, without applying
 		/// IsValidTarget, and requests the nearest one as the selection.
 		/// </summary>
-		public global::Gameplay.LocalPlayer FindNearestTarget()
+		public global::Gameplay.EntityBase FindNearestTarget()
 		{
-			global::Gameplay.LocalPlayer result = null;
+			global::Gameplay.EntityBase result = null;
 			float nearestDistance = 128f;
 			Vector2 ownPosition = new Vector2(GameContext.GetInstance().GetPosition().x, GameContext.GetInstance().GetPosition().z);
-			foreach (KeyValuePair<uint, global::Gameplay.LocalPlayer> pair in this.entities)
+			foreach (KeyValuePair<uint, global::Gameplay.EntityBase> pair in this.entities)
 			{
 				if (pair.Value != null && pair.Value.IsMonster())
 				{
@@ -1149,7 +1149,7 @@ namespace Flags
 			notify.Decode((global::Catalog.ItemInfo)message);
 			if (this.SelectedId != notify.TargetId)
 			{
-				global::Gameplay.LocalPlayer target = this.GetEntity(notify.TargetId);
+				global::Gameplay.EntityBase target = this.GetEntity(notify.TargetId);
 				if (target != null)
 				{
 					if (this.targetEffectHandle != global::Catalog.SoundManager.GetInvalidId())
@@ -1196,7 +1196,7 @@ namespace Flags
 		{
 			global::Payloads.EntityRemovedNotify notify = new global::Payloads.EntityRemovedNotify();
 			notify.Decode((global::Catalog.ItemInfo)message);
-			global::Gameplay.LocalPlayer entity = this.GetEntity(notify.EntityId);
+			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
 				global::Catalog.ActivationCommand command = new global::Catalog.ActivationCommand();
@@ -1213,7 +1213,7 @@ namespace Flags
 		{
 			global::Payloads.EntityHiddenNotify notify = new global::Payloads.EntityHiddenNotify();
 			notify.Decode((global::Catalog.ItemInfo)message);
-			global::Gameplay.LocalPlayer entity = this.GetEntity(notify.EntityId);
+			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
 				// Unity's overloaded equality treats a destroyed GameObject as null, so a model
@@ -1252,7 +1252,7 @@ namespace Flags
 			}
 			global::Payloads.StateChangeNotify notify = new global::Payloads.StateChangeNotify();
 			notify.Decode((global::Catalog.ItemInfo)message);
-			global::Gameplay.LocalPlayer entity = this.GetEntity(notify.EntityId);
+			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			Player player = entity as Player;
 			if (player != null)
 			{
@@ -1272,7 +1272,7 @@ namespace Flags
 			}
 			global::Payloads.FlyTextNotify notify = new global::Payloads.FlyTextNotify();
 			notify.Decode((global::Catalog.ItemInfo)message);
-			global::Gameplay.LocalPlayer entity = this.GetEntity(notify.EntityId);
+			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
 				// A positive value shows as damage; zero and negative values show as healing.
@@ -1294,7 +1294,7 @@ namespace Flags
 			}
 			global::Payloads.HeadInfoNotify notify = new global::Payloads.HeadInfoNotify();
 			notify.Decode((global::Catalog.ItemInfo)message);
-			global::Gameplay.LocalPlayer entity = this.GetEntity(notify.EntityId);
+			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
 				entity.SetHp((int)notify.Hp);
@@ -1388,7 +1388,7 @@ namespace Flags
 		/// </summary>
 		public void SpawnDecoys(int count)
 		{
-			global::Gameplay.LocalPlayer target = this.FindNearestTarget();
+			global::Gameplay.EntityBase target = this.FindNearestTarget();
 			if (target == null || target.GetGameObject() == null)
 			{
 				return;
@@ -1412,13 +1412,13 @@ namespace Flags
 		/// Server-driven actors keyed by server id, all drawn from the pools or GameContext;
 		/// removal goes through RecycleEntity.
 		/// </summary>
-		private Dictionary<uint, global::Gameplay.LocalPlayer> entities = new Dictionary<uint, global::Gameplay.LocalPlayer>();
+		private Dictionary<uint, global::Gameplay.EntityBase> entities = new Dictionary<uint, global::Gameplay.EntityBase>();
 
 		/// <summary>
 		/// Standalone actors from SpawnEntity, kept apart from the entity table and always released
 		/// on removal.
 		/// </summary>
-		private Dictionary<uint, global::Gameplay.LocalPlayer> spawnedEntities = new Dictionary<uint, global::Gameplay.LocalPlayer>();
+		private Dictionary<uint, global::Gameplay.EntityBase> spawnedEntities = new Dictionary<uint, global::Gameplay.EntityBase>();
 
 		/// <summary>
 		/// Handle for the sound playing on the current target; GetInvalidId marks that none is

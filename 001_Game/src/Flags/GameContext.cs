@@ -122,7 +122,7 @@ namespace Flags
 
 		public void Reset2()
 		{
-			((LocalPlayer)this).E().A();
+			((EntityBase)this).E().A();
 			this.p().Clear();
 		}
 
@@ -156,7 +156,7 @@ namespace Flags
 			{
 				return slots[index];
 			}
-			LocalPlayer.Log.Error(StringTable.GetString1725());
+			EntityBase.Log.Error(StringTable.GetString1725());
 			return 0u;
 		}
 
@@ -171,7 +171,7 @@ namespace Flags
 			}
 			else
 			{
-				LocalPlayer.Log.Error(StringTable.GetString1726());
+				EntityBase.Log.Error(StringTable.GetString1726());
 			}
 		}
 
@@ -206,14 +206,14 @@ namespace Flags
 		public void SetHighlighted(bool value)
 		{
 			highlighted = value;
-			List<LocalPlayer> pets = ActorRegistry.Instance.FindByKind(PlayerScope.C);
+			List<EntityBase> pets = ActorRegistry.Instance.FindByKind(PlayerScope.C);
 			for (int i = 0; i < pets.Count; i++)
 			{
-				LocalPlayer actor = pets[i];
+				EntityBase actor = pets[i];
 				Pet pet = actor as Pet;
 				if (pet != null)
 				{
-					if (pet.GetOwnerId() != ((LocalPlayer)GetInstance()).f())
+					if (pet.GetOwnerId() != ((EntityBase)GetInstance()).f())
 					{
 						pet.Show(!value);
 					}
@@ -223,22 +223,22 @@ namespace Flags
 					}
 				}
 			}
-			List<LocalPlayer> players = ActorRegistry.Instance.FindByKind(PlayerScope.a);
+			List<EntityBase> players = ActorRegistry.Instance.FindByKind(PlayerScope.a);
 			for (int i = 0; i < players.Count; i++)
 			{
-				LocalPlayer actor = players[i];
+				EntityBase actor = players[i];
 				Player player = actor as Player;
-				if (player != null && !player.Y() && !TeamService.A().B(((LocalPlayer)player).f()))
+				if (player != null && !player.Y() && !TeamService.A().B(((EntityBase)player).f()))
 				{
 					player.Show(!value);
 				}
 			}
-			List<LocalPlayer> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.B);
+			List<EntityBase> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.B);
 			for (int i = 0; i < npcs.Count; i++)
 			{
-				LocalPlayer actor = npcs[i];
+				EntityBase actor = npcs[i];
 				NpcEntity npc = actor as NpcEntity;
-				NpcTemplate template = DataManager.a().A(((LocalPlayer)npc).g());
+				NpcTemplate template = DataManager.a().A(((EntityBase)npc).g());
 				if (npc != null && template != null)
 				{
 					npc.Show(template.IsDisappeared() ? false : value);
@@ -528,7 +528,7 @@ namespace Flags
 					return;
 				}
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
-				LocalPlayer.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.D().imy());
+				EntityBase.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.D().imy());
 				return;
 			}
 			if (this.targetMapId == 0)
@@ -652,7 +652,7 @@ namespace Flags
 			{
 				command.SetTarget(SkillManager.Instance().GetSkill(skillId).Coordinates());
 			}
-			((LocalPlayer)GetInstance()).A((EffectBase)command);
+			((EntityBase)GetInstance()).A((EffectBase)command);
 		}
 
 		/// <summary>
@@ -660,7 +660,7 @@ namespace Flags
 		/// and it has an F() object, the point lies distance units ahead along its facing flattened onto
 		/// the ground. Otherwise the map service's mapped position is used.
 		/// </summary>
-		private bool TryGetPointAhead(out Vector3 point, LocalPlayer entity, float distance)
+		private bool TryGetPointAhead(out Vector3 point, EntityBase entity, float distance)
 		{
 			point = Vector3.zero;
 			if (entity == null || (double)distance < 0.0)
@@ -687,7 +687,7 @@ namespace Flags
 
 		private void UpdateFollowTarget()
 		{
-			LocalPlayer target = ActorRegistry.Instance.GetEntity(this.GetDisplayName());
+			EntityBase target = ActorRegistry.Instance.GetEntity(this.GetDisplayName());
 			// Uses the target's own height with the player's x and z, so only horizontal distance
 			// counts; a path is requested every tick while that distance exceeds 0.9.
 			if (target != null && Vector3.Distance(target.L(), new Vector3(base.L().x, target.L().y, base.L().z)) > 0.9)
@@ -739,7 +739,7 @@ namespace Flags
 					}
 					// When aB() reports false before the waypoint is reached, the move is reissued
 					// next tick.
-					if (!((LocalPlayer)GetInstance()).aB())
+					if (!((EntityBase)GetInstance()).aB())
 					{
 						this.needsMove = true;
 					}
@@ -760,20 +760,20 @@ namespace Flags
 					NpcEntity npc = ActorRegistry.Instance.FindNearestMonster(this.targetId);
 					if (npc != null)
 					{
-						ActorRegistry.Instance.SelectTarget(((LocalPlayer)npc).f());
+						ActorRegistry.Instance.SelectTarget(((EntityBase)npc).f());
 						if (npc.Definition() != null)
 						{
 							// Definitions matching elv entries 0, 5, 1 or 4 get slot 0 cast on
 							// them unless A() holds for that actor; entry 3 gets the definition's
 							// own i() skill.
 							if ((npc.Definition().coh() == ElementTypes.elv[0] || npc.Definition().coh() == ElementTypes.elv[5] || npc.Definition().coh() == ElementTypes.elv[1] || npc.Definition().coh() == ElementTypes.elv[4])
-								&& !((LocalPlayer)GetInstance()).A((LocalPlayer)npc))
+								&& !((EntityBase)GetInstance()).A((EntityBase)npc))
 							{
-								SkillManager.Instance().CastSlotOnEntity(((LocalPlayer)npc).f(), 0);
+								SkillManager.Instance().CastSlotOnEntity(((EntityBase)npc).f(), 0);
 							}
 							else if (npc.Definition().coh() == ElementTypes.elv[3])
 							{
-								SkillManager.Instance().CastOnEntity(((LocalPlayer)npc).f(), npc.Definition().i());
+								SkillManager.Instance().CastOnEntity(((EntityBase)npc).f(), npc.Definition().i());
 								AutoFightManager.a().e();
 							}
 						}

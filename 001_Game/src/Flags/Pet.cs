@@ -1,7 +1,7 @@
 // The fighting pet's actor in ActorRegistry (App.Tiles.PetManager.SelectedPetItem).
 namespace Flags
 {
-	internal class Pet : global::Gameplay.LocalPlayer
+	internal class Pet : global::Gameplay.EntityBase
 	{
 		// The pet table row (PetTable.GetPetIni) this pet was made from.
 		public int GetFactoryID() { return TemplateId(); }

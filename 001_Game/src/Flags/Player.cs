@@ -12,7 +12,7 @@ using UnityEngine;
 
 namespace Flags
 {
-	internal class Player : global::Gameplay.LocalPlayer
+	internal class Player : global::Gameplay.EntityBase
 	{
 		public bool IsHighlighted()
 		{
@@ -87,7 +87,7 @@ namespace Flags
 		{
 			this.displayName = value;
 			Game.UI.DlgHeadInfo.singleton.Refresh(this);
-			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.EntityBase)this);
 		}
 
 		public override string GetLabel()
@@ -108,7 +108,7 @@ namespace Flags
 		public override void SetPriority(uint value)
 		{
 			this.priority = value;
-			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.LocalPlayer)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.EntityBase)this);
 		}
 
 		public Player()
@@ -179,7 +179,7 @@ namespace Flags
 			// UnityEngine.Object overloads ==, so a destroyed object also counts as null here.
 			if (null == asset)
 			{
-				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1621(), this.i());
+				global::Gameplay.EntityBase.Log.ErrorFormat(global::Localization.StringTable.GetString1621(), this.i());
 				return;
 			}
 			// An asset of another type gives null from the as cast and is logged with a separate
@@ -187,7 +187,7 @@ namespace Flags
 			this.alertClip = (asset as AudioClip);
 			if (null == this.alertClip)
 			{
-				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1622(), this.i());
+				global::Gameplay.EntityBase.Log.ErrorFormat(global::Localization.StringTable.GetString1622(), this.i());
 			}
 		}
 
@@ -215,13 +215,13 @@ namespace Flags
 			// Valid K() is 1 to 3; for example K() = 4 logs an error and calls base.a(1).
 			if (this.K() <= 0 || this.K() >= 4)
 			{
-				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1623(), this.K());
+				global::Gameplay.EntityBase.Log.ErrorFormat(global::Localization.StringTable.GetString1623(), this.K());
 				base.SetProfession(1);
 			}
 			// Valid k() is 0 or 1; any other value logs an error and calls base.A(0).
 			if (this.k() < 0 || this.k() >= 2)
 			{
-				global::Gameplay.LocalPlayer.Log.ErrorFormat(global::Localization.StringTable.GetString1624(), this.k());
+				global::Gameplay.EntityBase.Log.ErrorFormat(global::Localization.StringTable.GetString1624(), this.k());
 				base.A(0);
 			}
 			this.LoadAlertSound();

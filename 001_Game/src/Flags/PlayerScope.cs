@@ -1,4 +1,4 @@
-// Kinds of scene actor, as bits of LocalPlayer's type mask (ActorRegistry.FindByKind matches any shared bit).
+// Kinds of scene actor, as bits of EntityBase's type mask (ActorRegistry.FindByKind matches any shared bit).
 namespace Flags
 {
 	[System.Flags]

@@ -92,7 +92,7 @@ namespace Platform
                                 // For NPCs the template's voice is passed as an extra argument; if
                                 // the template is missing, no sound plays and mSoundID stays
                                 // invalid.
-                                NpcTemplate template = DataManager.Instance().GetTemplate(((LocalPlayer)npc).GetTemplateID());
+                                NpcTemplate template = DataManager.Instance().GetTemplate(((EntityBase)npc).GetTemplateID());
                                 if (template != null)
                                 {
                                     mSoundID = SoundManager.Instance.Play(View.GetSingAudioID(MyUnit.GetModelID()), MyUnit.GetID(), TargetId, template.GetVoice());
@@ -192,7 +192,7 @@ namespace Platform
                                     NpcEntity npc = MyUnit as NpcEntity;
                                     if (npc != null)
                                     {
-                                        NpcTemplate template = DataManager.Instance().GetTemplate(((LocalPlayer)npc).GetTemplateID());
+                                        NpcTemplate template = DataManager.Instance().GetTemplate(((EntityBase)npc).GetTemplateID());
                                         if (template != null)
                                         {
                                             SoundManager.Instance.Play(View.GetBreakAudioID(MyUnit.GetModelID()), MyUnit.GetID(), TargetId, template.GetVoice());
@@ -248,7 +248,7 @@ namespace Platform
                 // Vector2.zero counts as having no point, so the facing is left unchanged.
                 if (TargetId != 0 && TargetId != MyUnit.GetID())
                 {
-                    LocalPlayer target = ActorRegistry.Instance.GetEntity(TargetId);
+                    EntityBase target = ActorRegistry.Instance.GetEntity(TargetId);
                     if (target != null)
                     {
                         MyUnit.LookAt(target.GetPosition());

@@ -871,7 +871,7 @@ namespace Platform {
                 }
                 string levelText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3325()), equipInfo.Source().GetEquipLevel());
                 // The player's level must reach the equip level, and an equal level passes.
-                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= equipInfo.Source().GetEquipLevel()) {
+                if (((EntityBase)Flags.GameContext.GetInstance()).GetLevel() >= equipInfo.Source().GetEquipLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), levelText));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), levelText));
@@ -891,7 +891,7 @@ namespace Platform {
                         jobText = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3326()), NetworkManager.GetInstance().GetText(StringTable.CachedString2309()));
                         break;
                 }
-                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetJob() == equipInfo.Source().GetJob()) {
+                if (((EntityBase)Flags.GameContext.GetInstance()).GetJob() == equipInfo.Source().GetJob()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), jobText));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), jobText));
@@ -920,7 +920,7 @@ namespace Platform {
                 t(string.Format(StringTable.CachedString3331(), StringTable.CachedString3322(), NetworkManager.GetInstance().GetText(StringTable.CachedString3332()), score, diffText));
             } else if (_info.Source().GetRequiredLevel() > 1) {
                 string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source().GetRequiredLevel());
-                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
+                if (((EntityBase)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), nNumber));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), nNumber));
@@ -934,7 +934,7 @@ namespace Platform {
             // that have no instance.
             if (_info.Source().GetRequiredLevel() > 1) {
                 string nNumber = string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString3333()), _info.Source().GetRequiredLevel());
-                if (((LocalPlayer)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
+                if (((EntityBase)Flags.GameContext.GetInstance()).GetLevel() >= _info.Source().GetRequiredLevel()) {
                     t(string.Format(StringTable.CachedText636(), StringTable.ResourceString199(), nNumber));
                 } else {
                     t(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), nNumber));
@@ -1800,7 +1800,7 @@ namespace Platform {
             // The link is built from the current Title, so this must run before ShowTip(false),
             // which empties Title through ClearData.
             EquipItem _data = this._o_Data as EquipItem;
-            string _info = ServiceLocator<LinkFormatter>.GetInstance().BuildItemLink(((LocalPlayer)Flags.GameContext.GetInstance()).GetRoleId(), (ulong)_data.Entry.Guid, this.Title);
+            string _info = ServiceLocator<LinkFormatter>.GetInstance().BuildItemLink(((EntityBase)Flags.GameContext.GetInstance()).GetRoleId(), (ulong)_data.Entry.Guid, this.Title);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(_info);
             this.ShowTip(false);
             return true;

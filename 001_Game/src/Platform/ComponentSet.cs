@@ -10,14 +10,14 @@ namespace Platform
     {
         private readonly Dictionary<ComponentType, Work> components = new Dictionary<ComponentType, Work>();
 
-        public ComponentSet(LocalPlayer unit)
+        public ComponentSet(EntityBase unit)
         {
             Add(ComponentType.Attack, new AttackState(), unit);
             Add(ComponentType.AttackRecord, new Combat.Effects.AttackRecordProcessor(), unit);
             Add(ComponentType.Revive, new global::Combat.Effects.ReviveState(), unit);
         }
 
-        private void Add(ComponentType type, Work work, LocalPlayer unit)
+        private void Add(ComponentType type, Work work, EntityBase unit)
         {
             work.Character = unit;
             work.Finished = true;

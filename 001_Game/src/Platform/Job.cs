@@ -7,9 +7,9 @@ namespace Platform
     // OnStart/OnUpdate/OnEnd, and MyUnit is the work's character.
     internal abstract class Job : Work, ITask
     {
-        protected LocalPlayer MyUnit
+        protected EntityBase MyUnit
         {
-            get { return Character as LocalPlayer; }
+            get { return Character as EntityBase; }
         }
 
         public abstract JobType GetKind();

@@ -39,7 +39,7 @@ namespace Platform
 		{
 			GameContext.i().A(new ProgressHandler(this.PublishValue));
 			GameContext.i().A(new ProgressHandler(this.ReportTypeTwoProgress));
-			((LocalPlayer)GameContext.i()).A(new ProgressHandler(this.ReportTypeOneProgress));
+			((EntityBase)GameContext.i()).A(new ProgressHandler(this.ReportTypeOneProgress));
 		}
 
         public void PublishValue()
@@ -69,7 +69,7 @@ namespace Platform
                     // Integer division happens before the conversion to double, so fractions are
                     // truncated: 7 of 30 gives 700/30 = 23, not 23.33. A zero from item.c() throws
                     // DivideByZeroException.
-                    num = (double)(((LocalPlayer)GameContext.i()).H() * 100L / item.c());
+                    num = (double)(((EntityBase)GameContext.i()).H() * 100L / item.c());
                     this.RecordProgress(num, item);
                 }
             }

@@ -341,7 +341,7 @@ namespace App.Tiles
                     return true;
                 }
             }
-            if (name == ((LocalPlayer) GameContext.GetInstance()).GetName())
+            if (name == ((EntityBase) GameContext.GetInstance()).GetName())
             {
                 return false;
             }
@@ -400,7 +400,7 @@ namespace App.Tiles
             {
                 return;
             }
-            if (name == ((LocalPlayer) GameContext.GetInstance()).GetName())
+            if (name == ((EntityBase) GameContext.GetInstance()).GetName())
             {
                 return;
             }
@@ -581,12 +581,12 @@ namespace App.Tiles
                 // around the player at height 3.5. The cast truncates, so at x = 10.7 the value i
                 // runs from 6 to 13, and the two loops make 64 plays in total.
                 SoundManager.Instance().StopAll();
-                Vector3 posi = ((LocalPlayer) GameContext.GetInstance()).GetPosition();
+                Vector3 posi = ((EntityBase) GameContext.GetInstance()).GetPosition();
                 for (int i = ((int) posi.x) - 4; i < (((int) posi.x) + 4); i++)
                 {
                     for (int j = ((int) posi.z) - 4; j < (((int) posi.z) + 4); j++)
                     {
-                        SoundManager.Instance().Play(0x3e6, ((LocalPlayer) GameContext.GetInstance()).GetId(), new Vector3((float) i, 3.5f, (float) j));
+                        SoundManager.Instance().Play(0x3e6, ((EntityBase) GameContext.GetInstance()).GetId(), new Vector3((float) i, 3.5f, (float) j));
                     }
                 }
                 return false;
@@ -595,12 +595,12 @@ namespace App.Tiles
             {
                 // Uses the same 64-point grid as the previous command, with sound 0x3e7.
                 SoundManager.Instance().StopAll();
-                Vector3 vectord2 = ((LocalPlayer) GameContext.GetInstance()).GetPosition();
+                Vector3 vectord2 = ((EntityBase) GameContext.GetInstance()).GetPosition();
                 for (int k = ((int) vectord2.x) - 4; k < (((int) vectord2.x) + 4); k++)
                 {
                     for (int m = ((int) vectord2.z) - 4; m < (((int) vectord2.z) + 4); m++)
                     {
-                        SoundManager.Instance().Play(0x3e7, ((LocalPlayer) GameContext.GetInstance()).GetId(), new Vector3((float) k, 3.5f, (float) m));
+                        SoundManager.Instance().Play(0x3e7, ((EntityBase) GameContext.GetInstance()).GetId(), new Vector3((float) k, 3.5f, (float) m));
                     }
                 }
                 return false;
@@ -656,7 +656,7 @@ namespace App.Tiles
                     {
                         SoundManager.Instance().Stop(currentEffectId);
                     }
-                    currentEffectId = SoundManager.Instance().Play(num2, ((LocalPlayer) GameContext.GetInstance()).GetId(), ((LocalPlayer) GameContext.GetInstance()).GetPosition() + ((LocalPlayer) GameContext.GetInstance()).GetGameObject().transform.forward.normalized);
+                    currentEffectId = SoundManager.Instance().Play(num2, ((EntityBase) GameContext.GetInstance()).GetId(), ((EntityBase) GameContext.GetInstance()).GetPosition() + ((EntityBase) GameContext.GetInstance()).GetGameObject().transform.forward.normalized);
                 }
                 return true;
             }
@@ -676,7 +676,7 @@ namespace App.Tiles
                         {
                             float posx = Convert.ToInt32(command.Substring(index + 1, num4 - index));
                             float posz = Convert.ToInt32(command.Substring(num4 + 1));
-                            ((LocalPlayer) GameContext.GetInstance()).TeleportTo(posx, posz);
+                            ((EntityBase) GameContext.GetInstance()).TeleportTo(posx, posz);
                         }
                     }
                 }
@@ -692,12 +692,12 @@ namespace App.Tiles
                     if (text == currentAnimation)
                     {
                         currentAnimation = StringTable.ResourceString8();
-                        ((LocalPlayer) GameContext.GetInstance()).e().Stop(text);
+                        ((EntityBase) GameContext.GetInstance()).e().Stop(text);
                     }
                     else
                     {
                         currentAnimation = text;
-                        ((LocalPlayer) GameContext.GetInstance()).e().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
+                        ((EntityBase) GameContext.GetInstance()).e().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
                     }
                 }
                 return true;
@@ -758,7 +758,7 @@ namespace App.Tiles
             if (command.IndexOf(StringTable.GetString807()) == 1)
             {
                 // Appends a link to the local player to the chat dialog's text.
-                string text2 = ServiceLocator<LinkFormatter>.Instance().FormatPlayerLink(((LocalPlayer) GameContext.GetInstance()).GetId());
+                string text2 = ServiceLocator<LinkFormatter>.Instance().FormatPlayerLink(((EntityBase) GameContext.GetInstance()).GetId());
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(text2);
                 return false;
             }

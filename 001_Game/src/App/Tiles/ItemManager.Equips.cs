@@ -6,11 +6,11 @@ namespace App.Tiles
 {
 	public sealed partial class ItemManager
 	{
-		private Func<global::Gameplay.LocalPlayer, bool> m_UpholsterFilter;
+		private Func<global::Gameplay.EntityBase, bool> m_UpholsterFilter;
 
 		public static ItemManager Get() { return Instance(); }
 
-		internal void RegisterOnHasEquipsToBeUpholsteredChanged(Func<global::Gameplay.LocalPlayer, bool> filter)
+		internal void RegisterOnHasEquipsToBeUpholsteredChanged(Func<global::Gameplay.EntityBase, bool> filter)
 		{
 			m_UpholsterFilter = filter;
 		}

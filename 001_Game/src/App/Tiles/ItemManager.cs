@@ -120,7 +120,7 @@ namespace App.Tiles
 			}
 		}
 
-		// The protocol has no gather request (nor any gather object, see LocalPlayer.IsGather).
+		// The protocol has no gather request (nor any gather object, see EntityBase.IsGather).
 		public void Collect(uint unitId)
 		{
 			log.WarnFormat("Gather {0}: no gather request in the protocol", unitId);
@@ -134,7 +134,7 @@ namespace App.Tiles
 		// The player walked up to an npc (by its unit id): its quest talk opens, else its own words.
 		public void TalkToNpc(uint unitId)
 		{
-			global::Gameplay.LocalPlayer npc = global::Flags.ActorRegistry.Instance.b(unitId);
+			global::Gameplay.EntityBase npc = global::Flags.ActorRegistry.Instance.b(unitId);
 			if (npc == null || RoleTask.Instance.ReqNpc(npc.GetConfigId()))
 			{
 				return;

@@ -641,9 +641,9 @@ namespace App.Tiles
             if (SelectedPetItem() != null)
             {
                 // The registry entity is removed through the key returned by f() on the
-                // LocalPlayer cast. Clearing fightingEntityId afterwards stops SelectedPetItem()
+                // EntityBase cast. Clearing fightingEntityId afterwards stops SelectedPetItem()
                 // from returning a stale entity.
-                global::Flags.ActorRegistry.Instance.RemoveEntity(((global::Gameplay.LocalPlayer)SelectedPetItem()).f());
+                global::Flags.ActorRegistry.Instance.RemoveEntity(((global::Gameplay.EntityBase)SelectedPetItem()).f());
                 fightingEntityId = 0u;
             }
             if (FightingPet() != null)

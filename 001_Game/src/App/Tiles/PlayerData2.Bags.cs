@@ -562,7 +562,7 @@ namespace App.Tiles
             }
             // The required value Source().GetNeedLevel() must not exceed the local player's H(); a higher
             // requirement blocks use.
-            if (data.Source().GetNeedLevel() > ((LocalPlayer)Flags.GameContext.GetInstance()).H())
+            if (data.Source().GetNeedLevel() > ((EntityBase)Flags.GameContext.GetInstance()).H())
             {
                 if (notify)
                 {
@@ -587,7 +587,7 @@ namespace App.Tiles
                 {
                     return false;
                 }
-                if (category.Source().b() > ((LocalPlayer)Flags.GameContext.GetInstance()).H())
+                if (category.Source().b() > ((EntityBase)Flags.GameContext.GetInstance()).H())
                 {
                     if (notify)
                     {
@@ -596,7 +596,7 @@ namespace App.Tiles
                     return false;
                 }
                 // A c() of 0 puts no limit here; any other value must equal the player's K().
-                if (category.Source().c() != 0 && category.Source().c() != ((LocalPlayer)Flags.GameContext.GetInstance()).K())
+                if (category.Source().c() != 0 && category.Source().c() != ((EntityBase)Flags.GameContext.GetInstance()).K())
                 {
                     if (notify)
                     {
@@ -605,7 +605,7 @@ namespace App.Tiles
                     return false;
                 }
                 // Here -1 in GetNeedGender() puts no limit; any other value must equal the player's k().
-                if (category.Source().GetNeedGender() != -1 && category.Source().GetNeedGender() != ((LocalPlayer)Flags.GameContext.GetInstance()).k())
+                if (category.Source().GetNeedGender() != -1 && category.Source().GetNeedGender() != ((EntityBase)Flags.GameContext.GetInstance()).k())
                 {
                     if (notify)
                     {

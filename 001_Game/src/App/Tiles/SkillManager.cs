@@ -422,14 +422,14 @@ namespace App.Tiles
 			{
 				return true;
 			}
-			LocalPlayer target = ActorRegistry.Instance.GetEntity(dwObjID);
+			EntityBase target = ActorRegistry.Instance.GetEntity(dwObjID);
 			if (target == null)
 			{
 				return false;
 			}
 			// Only horizontal XZ distance counts, and the range is shrunk by the 0.3 margin.
 			// Example: range 3 and distance 2.8 gives 2.8 > 2.7, so the target is out of range.
-			Vector3 v = ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition();
+			Vector3 v = ((EntityBase)Flags.GameContext.GetInstance()).GetPosition();
 			float num = Vector2.Distance(new Vector2(v.x, v.z), new Vector2(target.GetPosition().x, target.GetPosition().z));
 			if (num > skill.Scale() - 0.3f)
 			{
@@ -500,13 +500,13 @@ namespace App.Tiles
 			{
 				// Position is the player position plus normalized forward times range; range 5
 				// facing +z from the origin gives (0, 0, 5). Column() is the skill id.
-				Vector3 position = ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition() + ((LocalPlayer)Flags.GameContext.GetInstance()).GetGameObject().transform.forward.normalized * skill.Scale();
+				Vector3 position = ((EntityBase)Flags.GameContext.GetInstance()).GetPosition() + ((EntityBase)Flags.GameContext.GetInstance()).GetGameObject().transform.forward.normalized * skill.Scale();
 				return this.CastAtPosition(position, skill.Column());
 			}
-			LocalPlayer target = ActorRegistry.Instance.SelectedEntity;
-			if (ActorRegistry.Instance.SelectedId == 0u || target == null || !ActorRegistry.Instance.IsValidTarget(target) || Vector2.Distance(new Vector2(((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition().x, ((LocalPlayer)Flags.GameContext.GetInstance()).GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
+			EntityBase target = ActorRegistry.Instance.SelectedEntity;
+			if (ActorRegistry.Instance.SelectedId == 0u || target == null || !ActorRegistry.Instance.IsValidTarget(target) || Vector2.Distance(new Vector2(((EntityBase)Flags.GameContext.GetInstance()).GetPosition().x, ((EntityBase)Flags.GameContext.GetInstance()).GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
 			{
-				LocalPlayer nearest = ActorRegistry.Instance.FindNextTarget(4f);
+				EntityBase nearest = ActorRegistry.Instance.FindNextTarget(4f);
 				if (nearest != null)
 				{
 					return this.CastOnEntity(nearest.GetId(), nPos);
@@ -593,7 +593,7 @@ namespace App.Tiles
 			order.SetTarget(jskill);
 			order.SetMode(OrderCommand.OrderMode.Attack);
 			order.SetPosition(new Vector2(packet.X, packet.Z));
-			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
+			EntityBase caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			// The attack value is read from the caster's attributes by the skill's attack type; it
 			// stays 0 when the caster is unknown.
 			float num = 0f;
@@ -617,7 +617,7 @@ namespace App.Tiles
 				report.SetSlot(hit.HitFlags);
 				report.SetOwner(jskill);
 				report.SetHealth(num);
-				LocalPlayer target = ActorRegistry.Instance.GetEntity(hit.TargetId);
+				EntityBase target = ActorRegistry.Instance.GetEntity(hit.TargetId);
 				if (target != null)
 				{
 					target.PushCommand(report);
@@ -701,7 +701,7 @@ namespace App.Tiles
 			order.SetMode(OrderCommand.OrderMode.Stop);
 			order.SetTick(packet.Tick);
 			order.SetPosition(new Vector2(packet.X, packet.Z));
-			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
+			EntityBase caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			if (caster != null)
 			{
 				caster.PushCommand(order);
@@ -723,7 +723,7 @@ namespace App.Tiles
 			order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
 			order.SetMode(OrderCommand.OrderMode.Stop);
 			order.SetTick(packet.Tick);
-			LocalPlayer caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
+			EntityBase caster = ActorRegistry.Instance.GetEntity(packet.CasterId);
 			if (caster != null)
 			{
 				caster.PushCommand(order);
@@ -743,7 +743,7 @@ namespace App.Tiles
 			SkillEffectStartNotify packet = new SkillEffectStartNotify();
 			packet.Read((ItemInfo)data);
 			OrderCommand order = new OrderCommand();
-			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
+			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
 			{
 				order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
@@ -757,7 +757,7 @@ namespace App.Tiles
 			SkillEffectEndNotify packet = new SkillEffectEndNotify();
 			packet.Read((ItemInfo)data);
 			OrderCommand order = new OrderCommand();
-			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
+			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
 			{
 				order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
@@ -968,7 +968,7 @@ namespace App.Tiles
 			}
 			EntityStateNotify packet = new EntityStateNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
+			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().Set(packet.Index, packet.SkillId, packet.Kind, packet.Level);
@@ -990,7 +990,7 @@ namespace App.Tiles
 			}
 			EntityFlagNotify packet = new EntityFlagNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
+			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().SetFlags(packet.Flags);
@@ -1012,7 +1012,7 @@ namespace App.Tiles
 			}
 			EntityMoveNotify packet = new EntityMoveNotify();
 			packet.Read((ItemInfo)data);
-			LocalPlayer entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
+			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
 				entity.GetSkillBar().SetState(packet.State);

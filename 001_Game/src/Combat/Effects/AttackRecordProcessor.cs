@@ -63,7 +63,7 @@ namespace Combat.Effects
                     // player, the player's team or pet, or an attacker woken by the player's pet
                     // is involved.
                     bool bIsRole = false;
-                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
                     {
                         bIsRole = true;
                     }
@@ -71,7 +71,7 @@ namespace Combat.Effects
                     if(App.Tiles.PetManager.A().h() != null)
                     {
                         //是否和目标同队
-                        if(GetCharacter().f() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f() || data.GetAttackerId() == ((Gameplay.LocalPlayer)App.Tiles.PetManager.A().h()).f())
+                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().h()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().h()).f())
                         {
                             bIsRole = true;
                         }
@@ -80,18 +80,18 @@ namespace Combat.Effects
                     if(GetCharacter().Z())
                     {
                         Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
-                        if(petMe != null && petMe.TeamId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        if(petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
                         {
                             bIsRole = true;
                         }
                     }
 
                     //对象要属于自己宠物唤醒的，也要显示
-                    Gameplay.LocalPlayer attacker = Flags.ActorRegistry.B().b(data.GetAttackerId());
+                    Gameplay.EntityBase attacker = Flags.ActorRegistry.B().b(data.GetAttackerId());
                     if (attacker != null && attacker.Z())
                     {
                         Gameplay.NpcEntity petMe = attacker as Gameplay.NpcEntity;
-                        if (petMe != null && petMe.TeamId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        if (petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
                         {
                             bIsRole = true;
                         }
@@ -186,7 +186,7 @@ namespace Combat.Effects
                     if(data.GetAmount() > 0)
                     {
                         string sDescShow = Localization.StringTable.GetString3414();
-                        Gameplay.LocalPlayer damageSource = Flags.ActorRegistry.B().b(data.GetAttackerId());
+                        Gameplay.EntityBase damageSource = Flags.ActorRegistry.B().b(data.GetAttackerId());
                         if (damageSource != null && damageSource.aA())
                         {
                             sDescShow = Localization.StringTable.GetString3415();
@@ -199,7 +199,7 @@ namespace Combat.Effects
                         }
 
                         // 如果对方是自己
-                        if(data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f())
+                        if(data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
                         {
                             App.Tiles.SkillManager.b().AdvanceCombo();
                         }
@@ -264,7 +264,7 @@ namespace Combat.Effects
                     }
 
                     // 如果对方死亡
-                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.LocalPlayer)Flags.GameContext.i()).f() )
+                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f() )
                     {
                         Game.UI.DlgBase<Game.UI.DlgKill, DlgKillBehaviour>.singleton.ShowWithTimer();
                     }

@@ -25,8 +25,8 @@ namespace Combat.Effects
             }
         }
 
-        internal LocalPlayer GetCharacter() { return Character as LocalPlayer; }
-        internal void SetCharacter(LocalPlayer unit) { Character = unit; }
+        internal EntityBase GetCharacter() { return Character as EntityBase; }
+        internal void SetCharacter(EntityBase unit) { Character = unit; }
         public void SetFinished(bool finished) { Finished = finished; }
         public void SetFirstTime(bool firstTime) { FirstTime = firstTime; }
         public bool IsFinished() { return Finished; }

@@ -12,7 +12,7 @@ namespace Combat.Effects
         /// One handler is made for every value of CombatStateKind, so CreateHandler must cover each one. A null
         /// return would fail at the next call.
         /// </summary>
-        public HandlerRegistry( Gameplay.LocalPlayer belong )
+        public HandlerRegistry( Gameplay.EntityBase belong )
         {
             foreach(CombatStateKind enumAttr in Enum.GetValues(typeof(CombatStateKind)) )
             {

@@ -389,7 +389,7 @@ namespace Game.UI
                     // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
                     // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
                     // weekday.
-                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
+                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
                     {
                         IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
                         if (ixuilistItem != null)
@@ -1423,10 +1423,10 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1489,9 +1489,9 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1579,9 +1579,9 @@ namespace Game.UI
             {
                 return false;
             }
-            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).f());
+            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
             string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;

@@ -55,8 +55,8 @@ namespace Game.UI
             base.get().m_Checkbox_Medicine.bChecked = AutoFightManager.get().GetConfig().MedicineEnable;
             base.get().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.get().GetConfig().ShopMedicineEnable;
             // The skill list depends on the main player's profession and assumes GetMainPlayer
-            // returns a LocalPlayer, or the cast throws.
-            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.get().GetAreaSkillInfos((int) ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetProfession());
+            // returns a EntityBase, or the cast throws.
+            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.get().GetAreaSkillInfos((int) ((EntityBase) Flags.GameContext.GetMainPlayer()).GetProfession());
             foreach (EquippedSkill skill in areaSkillInfos)
             {
                 // A skill the player has learned gives its info from SkillManager; otherwise a

@@ -536,9 +536,9 @@ namespace Game.UI
             for (int i = orgList.Count - 1; i >= 0; --i)
             {
                 Records.MethodItemData temp = orgList[i];
-                if (((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() >= temp.GetLevelMin())
+                if (((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= temp.GetLevelMin())
                 {
-                    if (temp.GetLevelMax() == 0 || ((Gameplay.LocalPlayer)Flags.GameContext.GetInstance()).H() < temp.GetLevelMax())
+                    if (temp.GetLevelMax() == 0 || ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() < temp.GetLevelMax())
                     {
                         filterList.Add(temp);
                     }

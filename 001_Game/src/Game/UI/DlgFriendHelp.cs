@@ -112,7 +112,7 @@ namespace Game.UI
                     break;
 
                 // 用户等级在此范围内
-                if (((LocalPlayer)GameContext.GetInstance()).Level >= tableLine.GetMinLevel() && ((LocalPlayer)GameContext.GetInstance()).Level <= tableLine.GetMaxLevel())
+                if (((EntityBase)GameContext.GetInstance()).Level >= tableLine.GetMinLevel() && ((EntityBase)GameContext.GetInstance()).Level <= tableLine.GetMaxLevel())
                 {
                     // 您不是黑名单和好友
                     if (TeamService.singleton.BBlacklistVocation((byte)tableLine.GetVocation()) == false)
@@ -123,7 +123,7 @@ namespace Game.UI
                         PlayerRecord friendInfo = new PlayerRecord();
                         friendInfo.m_oby8Vocation = (byte)tableLine.GetVocation();
                         friendInfo.m_oby8HeadId = (byte)tableLine.GetPicIndex();
-                        friendInfo.m_osLevel = ((LocalPlayer)GameContext.GetInstance()).Level;
+                        friendInfo.m_osLevel = ((EntityBase)GameContext.GetInstance()).Level;
                         friendInfo.m_ostrName = tableLine.GetVocationName();
                         friendInfo.m_odwUId = 0;
                         // Combat is IsHighlighted() times the row's score, truncated to uint; e.g.

@@ -163,7 +163,7 @@ namespace Game.UI
                 return;
             }
             int upgradeNum = 0;
-            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().a((int)((LocalPlayer)Flags.GameContext.GetInstance()).K());
+            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().a((int)((EntityBase)Flags.GameContext.GetInstance()).K());
             foreach (EquippedSkill item in openSkills)
             {
                 TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.B());
@@ -181,7 +181,7 @@ namespace Game.UI
                 // Example: take three skills, where one has no next row, one requires a value no
                 // greater than H(), and one requires more. Here upgradeNum becomes 1 and the badge
                 // shows "1".
-                if (nextLevel.A().GetRequiredLevel() <= ((LocalPlayer)Flags.GameContext.GetInstance()).H())
+                if (nextLevel.A().GetRequiredLevel() <= ((EntityBase)Flags.GameContext.GetInstance()).H())
                 {
                     upgradeNum++;
                 }

@@ -75,7 +75,7 @@ namespace Game.UI
             {
                 for(int i = 0;i < this.bossModel.Length;i++)
                 {
-                    LocalPlayer m = this.bossModel[i];
+                    EntityBase m = this.bossModel[i];
                     if (m != null)
                     {
                         ActorRegistry.Instance.RemoveSpawned(m.GlobalId());
@@ -362,7 +362,7 @@ namespace Game.UI
         /// Load callback from SpawnEntity; it reapplies position, scale and rotation to every slot,
         /// not only the model that loaded.
         /// </summary>
-        private void ModelLoaded(LocalPlayer obj)
+        private void ModelLoaded(EntityBase obj)
         {
             this.UpdateModelUI();
         }
@@ -384,7 +384,7 @@ namespace Game.UI
                 // this call.
                 if (item == null)
                     return;
-                LocalPlayer m = bossModel[i];
+                EntityBase m = bossModel[i];
                 if (m != null)
                 {
                     IXUIPicture label;
@@ -425,7 +425,7 @@ namespace Game.UI
         /// One model slot per visible page position; entries are null when nothing is spawned for
         /// that slot.
         /// </summary>
-        LocalPlayer[] bossModel = new LocalPlayer[ShowNumInPage];
+        EntityBase[] bossModel = new EntityBase[ShowNumInPage];
 
         /// <summary>
         /// Zero-based page index, kept within range only by the clamping in UpdateUI.

@@ -60,7 +60,7 @@ namespace Game.UI
         {
             // The input is visible at level 10 and below, so a level 11 player cannot enter a
             // code.
-            base.ShowDpad().m_Input_Number.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetPlayerLevel() <= 10);
+            base.ShowDpad().m_Input_Number.SetVisible(((EntityBase)GameContext.GetInstance()).GetPlayerLevel() <= 10);
             base.ShowDpad().m_Label_Num.SetText(AwardManager.Instance().getInviteSuccessNum().ToString());
             base.ShowDpad().m_Label_InvitationID.SetText(AwardManager.Instance().getInviteCode());
             List<AwardGroup> temp_state_data_list = DataTables.Instance().getActStateData(6);

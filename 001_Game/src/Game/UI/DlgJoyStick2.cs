@@ -359,9 +359,9 @@ namespace Game.UI
 
 			// Demon fall opens at level 13 and zodiac at 50. OnRefresh repeats the zodiac check,
 			// and repeats the demon-fall check in style 2.
-			base.ShowDpad().m_Button_DF.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 13);
+			base.ShowDpad().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
 
-			base.ShowDpad().m_Button_Zodiac.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 50);
+			base.ShowDpad().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
 
 			// The function group always starts collapsed with its toggle unchecked when the panel
 			// shows.
@@ -493,7 +493,7 @@ namespace Game.UI
 					base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
 			}
 			//离线经验
-			if(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 20)
+			if(((EntityBase)GameContext.GetInstance()).GetLevel() >= 20)
 			{
 				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound && !base.ShowDpad().m_Button_AFK.IsVisible())
 					base.ShowDpad().m_Button_AFK.SetVisible(true);
@@ -504,7 +504,7 @@ namespace Game.UI
 					base.ShowDpad().m_Button_AFK.SetVisible(false);
 			}
 			
-			base.ShowDpad().m_Button_Arena.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= ArenaOpenLevel);
+			base.ShowDpad().m_Button_Arena.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= ArenaOpenLevel);
 			
 			// Mirrors AutoFightManager every frame, so a start or stop made elsewhere shows on the
 			// next frame.
@@ -641,7 +641,7 @@ namespace Game.UI
 		{
 			// Style 1 shows group 1, style 2 shows group 2, and style 3 shows the marriage group.
 			// In styles 1 and 2 the task route shows only when the instance id is not zero.
-			base.ShowDpad().m_Button_Zodiac.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 50);
+			base.ShowDpad().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
 
 			if (m_JoyStickStyle == 1)
 			{
@@ -659,7 +659,7 @@ namespace Game.UI
 				base.ShowDpad().m_Group_2.SetVisible(true);
 				base.ShowDpad().m_Group_Marry.SetVisible(false);
 
-				base.ShowDpad().m_Button_DF.SetVisible(((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 13);
+				base.ShowDpad().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
 				DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.SetVisible(PlayerContext.Instance().GetInstanceId() != 0);
 
 				base.ShowDpad().m_Checkbox_Function.SetVisible(true);
@@ -672,8 +672,8 @@ namespace Game.UI
 
 				// The player is on the couple side when their id equals either the wedding sponsor
 				// or the wife. DanceBoxCallback repeats this test to choose the cost.
-				if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.GetInstance()).GetId() ||
-				    global::a.MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.GetInstance()).GetId())
+				if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
+				    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
 				{
 					base.ShowDpad().m_Group_Couple.SetVisible(true);
 					base.ShowDpad().m_Group_Guest.SetVisible(false);
@@ -1113,7 +1113,7 @@ namespace Game.UI
 		bool OkButtonClickEventHandler(IXUIButton sprite)
 		{
 			// Navigates only when a nearest target exists; otherwise the click does nothing.
-			LocalPlayer target = ActorRegistry.Instance.FindNearestTarget();
+			EntityBase target = ActorRegistry.Instance.FindNearestTarget();
 			if (target != null)
 			{
 				GameContext.GetInstance().NavigateToTarget(target.GetTargetId(), GameContext.NavigationMode.Building);
@@ -1255,7 +1255,7 @@ namespace Game.UI
 		{
 			// Uses the same level 20 threshold as Update. Below it a system message is shown
 			// instead of the dialog.
-			if (((LocalPlayer)GameContext.GetInstance()).GetLevel() >= 20)
+			if (((EntityBase)GameContext.GetInstance()).GetLevel() >= 20)
 			{
 				DlgBase<DlgAFK, DlgAFKBehaviour>.singleton.SetVisible(true);
 			}
@@ -1514,8 +1514,8 @@ namespace Game.UI
 				switch ((Context)btype) {
 				case Context.First:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
 					{
 						iGold = ClientState.GetInstance().GetOpacity ();
 					}
@@ -1527,8 +1527,8 @@ namespace Game.UI
 				}
 				case Context.FirstAlias:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
 					{
 						iGold = ClientState.GetInstance().GetBrightness ();
 					}
@@ -1540,8 +1540,8 @@ namespace Game.UI
 				}
 				case Context.Second:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
 					{
 						iGold = ClientState.GetInstance().GetPriority ();
 					}

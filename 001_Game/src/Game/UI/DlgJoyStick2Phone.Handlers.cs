@@ -36,7 +36,7 @@ namespace Game.UI
         /// </summary>
         protected override void RefreshModeGroups()
         {
-            getBehaviour().m_Button_Zodiac.SetVisible(((LocalPlayer)GameContext.Instance).Level >= 50);
+            getBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.Instance).Level >= 50);
 
             switch(_nFunctionFlag)
             {
@@ -56,7 +56,7 @@ namespace Game.UI
                     getBehaviour().m_Group_2.SetVisible(true);
                     getBehaviour().m_Group_Marry.SetVisible(false);
 
-                    getBehaviour().m_Button_DF.SetVisible(((LocalPlayer)GameContext.Instance).Level >= 13);
+                    getBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.Instance).Level >= 13);
                     DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance().TrackTaskID != 0);
                     getBehaviour().m_Checkbox_Function.SetVisible(true);
                     break;
@@ -67,8 +67,8 @@ namespace Game.UI
                     getBehaviour().m_Group_Marry.SetVisible(true);
 
                     //是当前用户的伴侣时 显示进度条
-                    if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID
-                        || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
+                    if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID
+                        || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
                     {
                         getBehaviour().m_Group_Couple.SetVisible(true);
                         getBehaviour().m_Group_Guest.SetVisible(false);
@@ -190,7 +190,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_OK(IXUIButton ui)
         {
-            LocalPlayer player = ActorRegistry.Instance.FindNearestTarget();
+            EntityBase player = ActorRegistry.Instance.FindNearestTarget();
             if (null != player)
                 GameContext.GetInstance().NavigateToTarget(player.GetTargetId(), GameContext.NavigationMode.Building);
             return true;
@@ -300,7 +300,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_AFK(IXUIButton btn)
         {
-            if (((LocalPlayer)GameContext.Instance).Level >= 20)
+            if (((EntityBase)GameContext.Instance).Level >= 20)
                 DlgAFK.singleton.SetVisible(true);
             else
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2744()));
@@ -589,7 +589,7 @@ namespace Game.UI
                 switch ((Context)(byte)obj)
                 {
                     case Context.First:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetOpacity();
                         }
@@ -599,7 +599,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.FirstAlias:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetBrightness();
                         }
@@ -609,7 +609,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.Second:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((LocalPlayer)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((LocalPlayer)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetPriority();
                         }

@@ -56,8 +56,8 @@ namespace Game.UI
         {
             // 显示君主图像。
             base.ShowDpad().m_Texture_Head.SetTexture(
-                AttributeFormatter.dicImageByProfession[(int) ((LocalPlayer) Flags.GameContext.GetInstance()).GetProfession(),
-                                                        (int) ((LocalPlayer) Flags.GameContext.GetInstance()).GetGender()]);
+                AttributeFormatter.dicImageByProfession[(int) ((EntityBase) Flags.GameContext.GetInstance()).GetProfession(),
+                                                        (int) ((EntityBase) Flags.GameContext.GetInstance()).GetGender()]);
 
             // 所有的窗口中只要打开了这个就把第一滴血按钮打开
             Refresh();
@@ -224,7 +224,7 @@ namespace Game.UI
                 FriendEntry member = TeamService.Instance().GetMember(i);
                 if (null == member)
                     continue;
-                if (member.roleID == ((LocalPlayer) Flags.GameContext.GetInstance()).GetRoleID())
+                if (member.roleID == ((EntityBase) Flags.GameContext.GetInstance()).GetRoleID())
                     continue; // 跳过自己
                 if (!member.isOnline) {
                     // Offline and online members take their head picture from separate tables,
@@ -355,7 +355,7 @@ namespace Game.UI
             // Redraws the head area in full: player health and experience, pets, the
             // team-application tip, each slot's info and health, the invite button, and the ride
             // cooldown.
-            LocalPlayer player = (LocalPlayer) Flags.GameContext.GetInstance();
+            EntityBase player = (EntityBase) Flags.GameContext.GetInstance();
             // Example: 250 of 1000 HP gives 0.25. A max of 0 gives a full bar instead of a
             // division by zero.
             float fpercent = player.GetMaxHP() > 0
@@ -404,7 +404,7 @@ namespace Game.UI
             for (int i = 0; i < m_akRoleID.Length && i < 3; i++) {
                 m_akInfo[i].SetText(StringTable.ResourceString8());
 
-                LocalPlayer _player = ActorRegistry.Instance.GetEntity(m_akRoleID[i]);
+                EntityBase _player = ActorRegistry.Instance.GetEntity(m_akRoleID[i]);
                 if (null != _player)
                 {
                     m_akProgress[i].value = _player.GetMaxHP() > 0

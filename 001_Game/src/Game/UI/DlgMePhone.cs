@@ -202,7 +202,7 @@ namespace Game.UI
         {
             // The head texture comes from a 2D table indexed by the two values K() and k() of the
             // local player. Both must be within the table's bounds.
-            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((LocalPlayer) GameContext.i()).K(), (int) ((LocalPlayer) GameContext.i()).k()]);
+            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.i()).K(), (int) ((EntityBase) GameContext.i()).k()]);
             // Each partial refresh repeats the prepared and visible check, so they are safe to
             // call here in any order.
             this.Refresh();
@@ -233,7 +233,7 @@ namespace Game.UI
             for (int i = 0; i < TeamService.A().b(); i++)
             {
                 global::f.FriendEntry member = TeamService.A().a(i);
-                if ((member != null) && (member.roleID != ((LocalPlayer) GameContext.i()).f()))
+                if ((member != null) && (member.roleID != ((EntityBase) GameContext.i()).f()))
                 {
                     if (!member.isOnline)
                     {
@@ -326,17 +326,17 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            float num = (((LocalPlayer) GameContext.i()).I() > 0) ? (((float) ((LocalPlayer) GameContext.i()).h()) / ((float) ((LocalPlayer) GameContext.i()).I())) : 1f;
-            base.c().m_Label_HP.SetText(((LocalPlayer) GameContext.i()).h().ToString() + StringTable.ResourceString124() + ((LocalPlayer) GameContext.i()).I().ToString());
+            float num = (((EntityBase) GameContext.i()).I() > 0) ? (((float) ((EntityBase) GameContext.i()).h()) / ((float) ((EntityBase) GameContext.i()).I())) : 1f;
+            base.c().m_Label_HP.SetText(((EntityBase) GameContext.i()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.i()).I().ToString());
             base.c().m_ProgressBar_HP.value = num;
             // While ModeState.GetInstance().IsInitialized() holds, the level label is left alone. This keeps text
             // written by SetNameText from being overwritten each frame.
             if (!ModeState.GetInstance().IsInitialized())
             {
-                base.c().m_Label_Lv.SetText(((LocalPlayer) GameContext.i()).H().ToString());
+                base.c().m_Label_Lv.SetText(((EntityBase) GameContext.i()).H().ToString());
             }
-            base.c().m_Label_Name.SetText(((LocalPlayer) GameContext.i()).i());
-            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((LocalPlayer) GameContext.i()).H());
+            base.c().m_Label_Name.SetText(((EntityBase) GameContext.i()).i());
+            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((EntityBase) GameContext.i()).H());
             if (expRecord != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,
@@ -365,7 +365,7 @@ namespace Game.UI
             while ((index < this.m_unOtherPlayerID.Length) && (index < 3))
             {
                 this.m_Labels_Info[index].SetText(StringTable.ResourceString8());
-                LocalPlayer i = ActorRegistry.B().b(this.m_unOtherPlayerID[index]);
+                EntityBase i = ActorRegistry.B().b(this.m_unOtherPlayerID[index]);
                 if (i != null)
                 {
                     // A member loaded in the scene gets live HP. Otherwise the location text is

@@ -99,7 +99,7 @@ namespace Game.UI
         /// Returns early until the panel is prepared and the player has a transform, and when the
         /// map width is zero or less, which also rules out dividing by zero.
         /// </summary>
-        internal void UpdatePlayerMarker(LocalPlayer TargetMole) 
+        internal void UpdatePlayerMarker(EntityBase TargetMole) 
         {
             
             if (this.Prepared == false || null == TargetMole.F())
@@ -145,7 +145,7 @@ namespace Game.UI
         {
             if (this.IsVisible())
             {
-                UpdatePlayerMarker((LocalPlayer)(Flags.GameContext.i()));
+                UpdatePlayerMarker((EntityBase)(Flags.GameContext.i()));
             }       
         }
     }

@@ -114,7 +114,7 @@ namespace Game.UI
         {
             // Only players at level 10 or above can open the world map; the click is reported as
             // handled either way.
-            if (((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetLevel() >= 10)
+            if (((EntityBase) Flags.GameContext.GetMainPlayer()).GetLevel() >= 10)
             {
                 DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenForCall();
             }
@@ -159,12 +159,12 @@ namespace Game.UI
                     this.lastUpdateTime = Time.time;
                     // Skips the pass until the dialog is prepared and the main player has a scene
                     // object, since later steps read its transform.
-                    if (base.Prepared && (null != ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetGameObject()))
+                    if (base.Prepared && (null != ((EntityBase) Flags.GameContext.GetMainPlayer()).GetGameObject()))
                     {
                         float x;
                         float z;
-                        base.GetBehaviour().m_Label_PosX.SetText(((float) (x = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().x)).ToString(StringTable.GetPositionFormat()));
-                        base.GetBehaviour().m_Label_PosY.SetText(((float) (z = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().z)).ToString(StringTable.GetPositionFormat()));
+                        base.GetBehaviour().m_Label_PosX.SetText(((float) (x = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().x)).ToString(StringTable.GetPositionFormat()));
+                        base.GetBehaviour().m_Label_PosY.SetText(((float) (z = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().z)).ToString(StringTable.GetPositionFormat()));
                         int num3 = MapScaleService.Instance().GetMapWidth();
                         // A map size of 0 would divide by zero, so the radar image keeps its last
                         // scale and position.
@@ -184,8 +184,8 @@ namespace Game.UI
                             localScale.y = num5 * 200f;
                             base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale = localScale;
                             // The player's position as a fraction of the map, 0 to 1 on each axis.
-                            num4 = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().x / ((float) num3);
-                            num6 = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition().z / ((float) num3);
+                            num4 = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().x / ((float) num3);
+                            num6 = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().z / ((float) num3);
                             Vector3 localPosition = base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition;
                             // Shifts the image so the player's point sits at the radar centre: at
                             // x = 0.75 on a 2000-wide image the image moves by -500.
@@ -193,7 +193,7 @@ namespace Game.UI
                             localPosition.y = -(num6 - 0.5f) * localScale.y;
                             base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition = localPosition;
                         }
-                        Transform transform = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetGameObject().transform;
+                        Transform transform = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetGameObject().transform;
                         Vector3 localEulerAngles = base.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles;
                         // The arrow is turned by the negated yaw, since UI z-rotation runs
                         // opposite to world y-rotation.
@@ -231,7 +231,7 @@ namespace Game.UI
             MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo != null)
             {
-                foreach (KeyValuePair<uint, LocalPlayer> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())
+                foreach (KeyValuePair<uint, EntityBase> pair2 in Flags.ActorRegistry.Instance.GetAllPlayers())
                 {
                     UICommon.IXUIListItem item;
                     // Skips the local player, dead, hidden or monster actors and any actor that
@@ -245,7 +245,7 @@ namespace Game.UI
                         }
                         if ((item = base.GetBehaviour().m_List_Player.AddListItem()) != null)
                         {
-                            LocalPlayer player = pair2.Value;
+                            EntityBase player = pair2.Value;
                             if (player.IsNpc())
                             {
                                 item.Sprites[0].SetSprite(StringTable.GetNpcMarkerSprite());
@@ -294,7 +294,7 @@ namespace Game.UI
             if (((item != null) && !(item.gameObject == null)) && !(item.gameObject.transform == null))
             {
                 Transform transform = item.gameObject.transform;
-                LocalPlayer player = Flags.ActorRegistry.Instance.FindPlayer(item.UId);
+                EntityBase player = Flags.ActorRegistry.Instance.FindPlayer(item.UId);
                 if (player != null)
                 {
                     if (!(null == player.GetGameObject()))
@@ -304,7 +304,7 @@ namespace Game.UI
                         {
                             // Half the map size is the distance that reaches the radar edge.
                             float num2 = ((float) num) * 0.5f;
-                            Vector3 pos = ((LocalPlayer) Flags.GameContext.GetMainPlayer()).GetPosition();
+                            Vector3 pos = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition();
                             Vector3 vector5 = player.GetPosition();
                             // Offset from the local player, since the radar is centred on them;
                             // world z becomes the radar's y.

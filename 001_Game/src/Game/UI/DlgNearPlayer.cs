@@ -55,8 +55,8 @@ namespace Game.UI
         {
             base.GetBehaviour().m_Label_Page.SetText(string.Format(StringTable.GetPageFormat(), this.currentPage + 1, this.GetPageCount()));
             base.GetBehaviour().m_List_ApplyList.Clear();
-            List<LocalPlayer> list = this.GetCurrentPagePlayers();
-            foreach (LocalPlayer current in list)
+            List<EntityBase> list = this.GetCurrentPagePlayers();
+            foreach (EntityBase current in list)
             {
                 // Filtering happens after paging, so a page can show fewer than eight entries.
                 if (((current != null) && !current.IsSelf()) && (current.IsPlayer() && !TeamService.Instance().IsTeammate(current.GetId())))
@@ -84,7 +84,7 @@ namespace Game.UI
                 {
                     if (TeamService.Instance().IsLeader())
                     {
-                        TeamService.Instance().Invite(((LocalPlayer) data).GetId());
+                        TeamService.Instance().Invite(((EntityBase) data).GetId());
                     }
                     else
                     {
@@ -93,11 +93,11 @@ namespace Game.UI
                 }
                 else if (((int) data.GetTeamId()) == 0)
                 {
-                    TeamService.Instance().Invite(((LocalPlayer) data).GetId());
+                    TeamService.Instance().Invite(((EntityBase) data).GetId());
                 }
                 else
                 {
-                    TeamService.Instance().ApplyToJoin(((LocalPlayer) data).GetId());
+                    TeamService.Instance().ApplyToJoin(((EntityBase) data).GetId());
                 }
                 return true;
             }
@@ -131,7 +131,7 @@ namespace Game.UI
             return true;
         }
 
-        private static int CompareByLevel(LocalPlayer left, LocalPlayer right)
+        private static int CompareByLevel(EntityBase left, EntityBase right)
         {
             if ((left != null) && (right != null))
             {
@@ -141,10 +141,10 @@ namespace Game.UI
             return 0;
         }
 
-        private List<LocalPlayer> GetNearPlayers()
+        private List<EntityBase> GetNearPlayers()
         {
-            List<LocalPlayer> list = Flags.ActorRegistry.Instance.FindByKind(Flags.PlayerScope.Nearby);
-            foreach (LocalPlayer player in list)
+            List<EntityBase> list = Flags.ActorRegistry.Instance.FindByKind(Flags.PlayerScope.Nearby);
+            foreach (EntityBase player in list)
             {
                 if (player.IsSelf())
                 {
@@ -156,7 +156,7 @@ namespace Game.UI
             }
             if (list.Count > 0)
             {
-                list.Sort(new Comparison<LocalPlayer>(DlgNearPlayer.CompareByLevel));
+                list.Sort(new Comparison<EntityBase>(DlgNearPlayer.CompareByLevel));
             }
             return list;
         }
@@ -168,9 +168,9 @@ namespace Game.UI
             return Mathf.Max(num, 1);
         }
 
-        private List<LocalPlayer> GetCurrentPagePlayers()
+        private List<EntityBase> GetCurrentPagePlayers()
         {
-            List<LocalPlayer> list = this.GetNearPlayers();
+            List<EntityBase> list = this.GetNearPlayers();
             int num = this.GetPageCount();
             // Any page before the last is a full page of eight.
             if ((this.currentPage < (num - 1)) && (this.currentPage >= 0))
@@ -186,7 +186,7 @@ namespace Game.UI
                 return list;
             }
             // An out-of-range page gets an empty list.
-            list = new List<LocalPlayer>();
+            list = new List<EntityBase>();
             return list;
         }
     }

@@ -58,7 +58,7 @@ namespace Game.UI
 			list.Clear();
 			foreach (uint id in m_listIds)
 			{
-				LocalPlayer player = ActorRegistry.Instance.GetEntity(id);
+				EntityBase player = ActorRegistry.Instance.GetEntity(id);
 				if (player == null)
 				{
 					continue;

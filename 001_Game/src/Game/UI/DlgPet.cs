@@ -200,7 +200,7 @@ namespace Game.UI
             {
                 // Green when the pet's required level is at or below the player's level, red
                 // otherwise.
-                string strColorHead = rstBaseData.GetLevel() <= ((LocalPlayer)Flags.GameContext.GetMainPlayer()).GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
+                string strColorHead = rstBaseData.GetLevel() <= ((EntityBase)Flags.GameContext.GetMainPlayer()).GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
                 m_pkBehaviour.m_Label_BattleLv.SetText(strColorHead + rstBaseData.GetLevel().ToString());
                 m_pkBehaviour.m_Group_AttackType1.SetVisible(rstBaseData.GetOccupationType() == 1);
                 m_pkBehaviour.m_Group_AttackType2.SetVisible(rstBaseData.GetOccupationType() == 2);
@@ -432,7 +432,7 @@ namespace Game.UI
             euler_angle.y = 180;
             m_goModel.transform.localEulerAngles = euler_angle;
             m_goModel.transform.localScale = Vector3.one;
-            LocalPlayer.SetObjectLayer(m_goModel);
+            EntityBase.SetObjectLayer(m_goModel);
 
             PetData selectPetData = PetManager.Instance().PetGetCur();
             if(null == selectPetData)

@@ -544,7 +544,7 @@ namespace Game.UI
                     localEulerAngles.y = 180f;
                     this.modelObject.transform.localEulerAngles = localEulerAngles;
                     this.modelObject.transform.localScale = Vector3.one;
-                    LocalPlayer.SetupModel(this.modelObject);
+                    EntityBase.SetupModel(this.modelObject);
                     if (PetManager.Instance().GetSelectedPet() != null)
                     {
                         PetTemplate template = PetTable.Instance().GetTemplate((int)PetManager.Instance().GetSelectedPet().TemplateId);

@@ -260,12 +260,12 @@ namespace Game.UI
             // switching rows replaces the preview instead of adding a second one. If the spawned
             // object is not a Player, roleUiObj is null and no appearance values are applied.
             ActorRegistry.Instance.RemoveSpawned(2u);
-            var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new LocalPlayer.ModelLoadCallback(OnActiveRoleCameraCallback)) as Flags.Player;
+            var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new EntityBase.ModelLoadCallback(OnActiveRoleCameraCallback)) as Flags.Player;
             if (roleUiObj != null)
             {
-                ((LocalPlayer)roleUiObj).SetProfession(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
+                ((EntityBase)roleUiObj).SetProfession(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
                 roleUiObj.Refresh();
-                ((LocalPlayer)roleUiObj).A(z.m_wDressID);
+                ((EntityBase)roleUiObj).A(z.m_wDressID);
             }
         }
 
@@ -275,7 +275,7 @@ namespace Game.UI
         /// the model only if the dialog is visible at that moment, so a load that completes after
         /// hiding leaves the model inactive.
         /// </summary>
-        void OnActiveRoleCameraCallback(LocalPlayer ruo)
+        void OnActiveRoleCameraCallback(EntityBase ruo)
         {
             if (!Prepared)
                 return;

@@ -275,7 +275,7 @@ namespace Game.UI
                 }
                 handle.gameObject.transform.localScale = new Vector3(vOldScale.x * fratio, vOldScale.y * fratio, 1f);
             }
-            LocalPlayer.ActiveLayer(goOwnerRideRef);
+            EntityBase.ActiveLayer(goOwnerRideRef);
 
             if (m_RideEntityList[offset].Ride != null
                 && handle != null)

@@ -186,7 +186,7 @@ namespace Game.UI
                     mLoadGameObject.transform.localEulerAngles = kAngle;
                     mLoadGameObject.transform.localScale = Vector3.one;
 
-                    LocalPlayer.SetLayer(mLoadGameObject);
+                    EntityBase.SetLayer(mLoadGameObject);
 
                     // Offset and scale come from the template of the local player's SelectedPet2
                     // and are applied only when that template's local path equals the path just

@@ -25,7 +25,7 @@ namespace Game.UI
 	{
 		private ulong m_ullPokemonId = 0;
 		private UInt32 m_uiPokemonGroupID = 0;
-        private LocalPlayer m_model = null;
+        private EntityBase m_model = null;
 
         PetInfoResponse m_pokemonData = null;
 
@@ -127,7 +127,7 @@ namespace Game.UI
             // The previous model in slot 9 is freed before a new one is made, so repeated replies
             // never stack models.
             ActorRegistry.GetInstance().ReleaseModel(9u);
-            m_model = ActorRegistry.GetInstance().CreateModel(9u, 16, new LocalPlayer.ModelLoadCallback(OnModelLoaded));
+            m_model = ActorRegistry.GetInstance().CreateModel(9u, 16, new EntityBase.ModelLoadCallback(OnModelLoaded));
             // The cast fails for a model that is not a Pet, and then intensify, template and
             // quality are not applied.
             Flags.Pet modelData = m_model as Flags.Pet;
@@ -137,7 +137,7 @@ namespace Game.UI
                 if (item != null)
                 {
                     modelData.SetIntensify((int)item.iAptitude);
-                    ((LocalPlayer)modelData).SetTemplateId((int)item.textureId);
+                    ((EntityBase)modelData).SetTemplateId((int)item.textureId);
                     modelData.SetQuality((int)item.character);
                 }
                 modelData.ShowModel();
@@ -147,7 +147,7 @@ namespace Game.UI
      		RefreshPetDetails();
 		}
 
-		private void OnModelLoaded(LocalPlayer model)
+		private void OnModelLoaded(EntityBase model)
 		{
 			// The load can finish after the dialog has been closed. The model is freed here so it
 			// does not show over other UI.

@@ -256,7 +256,7 @@ namespace Game.UI
 			}
 			return null;
 		}
-        private void OnModelLoaded(LocalPlayer player)
+        private void OnModelLoaded(EntityBase player)
         {
             // Loading is asynchronous; if the dialog closed in the meantime, the model is removed
             // instead of placed.
@@ -442,7 +442,7 @@ namespace Game.UI
         /// Preview model spawned in slot 1; it is null while the dialog is hidden or before a
         /// reply.
         /// </summary>
-        LocalPlayer m_kModel;
+        EntityBase m_kModel;
 
         uint m_dwSee_playerID;
     }

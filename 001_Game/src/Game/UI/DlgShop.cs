@@ -202,12 +202,12 @@ namespace Game.UI
 				// The model loads asynchronously. The appearance and camera settings are applied
 				// right away, and placement happens in OnPreviewModelLoaded. Slot 8 is the same
 				// one released when the dialog hides.
-				this.m_previewModel = (ActorRegistry.B().A(8u, 2, new LocalPlayer.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
-				((LocalPlayer)this.m_previewModel).SetProfession(((LocalPlayer)GameContext.i()).K());
-				((LocalPlayer)this.m_previewModel).A(((LocalPlayer)GameContext.i()).k());
+				this.m_previewModel = (ActorRegistry.B().A(8u, 2, new EntityBase.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
+				((EntityBase)this.m_previewModel).SetProfession(((EntityBase)GameContext.i()).K());
+				((EntityBase)this.m_previewModel).A(((EntityBase)GameContext.i()).k());
 				this.m_previewModel.c();
 				this.m_previewModel.SetNeedLoadModel(true);
-				((LocalPlayer)this.m_previewModel).A(EquipManager.B().GetAllEquipInfo());
+				((EntityBase)this.m_previewModel).A(EquipManager.B().GetAllEquipInfo());
 			}
 			else
 			{
@@ -222,7 +222,7 @@ namespace Game.UI
 				}
 			}
 		}
-		private void OnPreviewModelLoaded(LocalPlayer model)
+		private void OnPreviewModelLoaded(EntityBase model)
 		{
 			// The load may complete after the dialog has been torn down, so it does nothing unless
 			// the dialog is prepared.
@@ -537,28 +537,28 @@ namespace Game.UI
 			if (isPreview)
 			{
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.SetVisible(true);
-				bool hasModelObject = this.m_previewModel != null && null != ((LocalPlayer)this.m_previewModel).F();
+				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
 				if (hasModelObject)
 				{
-					((LocalPlayer)this.m_previewModel).F().SetActive(true);
+					((EntityBase)this.m_previewModel).F().SetActive(true);
 				}
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.SetVisible(false);
 				// Preview creation must finish here before the animation lookup below, which
 				// dereferences the model without a null check.
 				this.UpdatePreviewModel();
-				bool hasAnimation = ((LocalPlayer)this.m_previewModel).e() != null;
+				bool hasAnimation = ((EntityBase)this.m_previewModel).e() != null;
 				if (hasAnimation)
 				{
-					((LocalPlayer)this.m_previewModel).e().A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, WrapMode.Loop, false);
+					((EntityBase)this.m_previewModel).e().A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, WrapMode.Loop, false);
 				}
 			}
 			else
 			{
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.SetVisible(false);
-				bool hasModelObject = this.m_previewModel != null && null != ((LocalPlayer)this.m_previewModel).F();
+				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
 				if (hasModelObject)
 				{
-					((LocalPlayer)this.m_previewModel).F().SetActive(false);
+					((EntityBase)this.m_previewModel).F().SetActive(false);
 				}
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.SetVisible(true);
 			}

@@ -73,7 +73,7 @@ namespace Game.UI
         /// </summary>
         protected override void RefreshTargetInfo()
         {
-            LocalPlayer vTarget = ActorRegistry.GetInstance().GetCurrentTarget();
+            EntityBase vTarget = ActorRegistry.GetInstance().GetCurrentTarget();
             if (vTarget == null)
             {
                 SetVisible(false);
@@ -162,7 +162,7 @@ namespace Game.UI
 
         bool OnSelectedTarget(IXUIButton button)
         {
-            LocalPlayer vTarget = ActorRegistry.GetInstance().GetCurrentTarget();
+            EntityBase vTarget = ActorRegistry.GetInstance().GetCurrentTarget();
             if (vTarget != null)
             {
                 if (vTarget.IsPlayer() && !vTarget.IsCollection())

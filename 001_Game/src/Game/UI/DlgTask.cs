@@ -300,7 +300,7 @@ namespace Game.UI
                             {
                                 break;
                             }
-                            if (category.Source().Profession() != ((LocalPlayer)GameContext.GetInstance()).Profession)
+                            if (category.Source().Profession() != ((EntityBase)GameContext.GetInstance()).Profession)
                             {
                                 continue;
                             }

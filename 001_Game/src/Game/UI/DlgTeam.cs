@@ -236,7 +236,7 @@ namespace Game.UI
                                     vPlayerGameObject.animation.Play(StringTable.ResourceString19(), PlayMode.StopSameLayer | PlayMode.StopAll);
                                 }
                             }
-                            LocalPlayer.Attach(vPlayerGameObject);
+                            EntityBase.Attach(vPlayerGameObject);
                         }
 
                         // The player ID is stored as the row's Id. The menu handlers cast it back

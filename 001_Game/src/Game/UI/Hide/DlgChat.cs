@@ -170,7 +170,7 @@ namespace Game.UI.Hide
                 // A message is shown if the local player sent it or the selected friend did. Any
                 // other whisper is not shown. Instead the sender's name goes on m_Button_Private
                 // so the player can switch to that conversation.
-                if (message.ebe != ((LocalPlayer)global::Flags.GameContext.i()).f() && message.ebf != friend)
+                if (message.ebe != ((EntityBase)global::Flags.GameContext.i()).f() && message.ebf != friend)
                 {
                     base.c().m_Button_Private.SetVisible(true);
                     base.c().m_Label_Private.SetText(message.ebf);
@@ -680,7 +680,7 @@ namespace Game.UI.Hide
             }
             // The channel selected at popup index 0 is refused while the local player's H() value
             // is below 15.
-            if (channel == Usage.SecondAlias && ((LocalPlayer)global::Flags.GameContext.i()).H() < 15)
+            if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.i()).H() < 15)
             {
                 DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.wt()));
                 return false;
@@ -759,7 +759,7 @@ namespace Game.UI.Hide
             {
                 return true;
             }
-            LocalPlayer player = (LocalPlayer)global::Flags.GameContext.i();
+            EntityBase player = (EntityBase)global::Flags.GameContext.i();
             // The link carries the map value and the player's x and z. Height is not included.
             string s = global::Core.ServiceLocator<LinkFormatter>.A().A(mapInfo.GetMapName(), player.L().x, player.L().z);
             SetMessage(s);
@@ -803,7 +803,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnClick_Button_Team(Game.UI.UICommon.IXUIButton btn)
         {
-            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((LocalPlayer)global::Flags.GameContext.i()).f());
+            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((EntityBase)global::Flags.GameContext.i()).f());
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(s);
             return true;
         }
@@ -867,7 +867,7 @@ namespace Game.UI.Hide
                     // A whisper from the local player uses the "you to other" format. Any other
                     // sender uses the "other to you" format. In both cases the name link refers to
                     // the message sender.
-                    if (message.ebe == ((LocalPlayer)global::Flags.GameContext.i()).f())
+                    if (message.ebe == ((EntityBase)global::Flags.GameContext.i()).f())
                     {
                         formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperYouToOther), strPlayerName, message.ebg);
                     }

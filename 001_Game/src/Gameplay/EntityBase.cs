@@ -2,24 +2,24 @@
  * The other lineage's actor base (players, NPCs, monsters, pets, UI models), joined to the main
  * Game.Player: id, level, name, hp, profession, position, scale and the model object are the main
  * Character state; the type mask (1 local player, 2 player, 4 NPC, 8 monster, 16 pet, 32 proxy)
- * that ActorRegistry sets decides the Is* tests. EntityBase is this class's other name.
+ * that ActorRegistry sets decides the Is* tests. The global alias below names it in every file.
  */
-global using EntityBase = global::Gameplay.LocalPlayer;
+global using EntityBase = global::Gameplay.EntityBase;
 using System;
 using UnityEngine;
 using log4net;
 
 namespace Gameplay
 {
-	internal class LocalPlayer : Game.Player
+	internal class EntityBase : Game.Player
 	{
 		// The owner view DlgMain's equipment notice asks for: the actor itself; the local hero is the local player.
-		public LocalPlayer GetCharacterProperty() { return this; }
+		public EntityBase GetCharacterProperty() { return this; }
 		public bool IsLocalHero() { return IsLocal; }
 
-		public delegate void ModelLoadCallback(LocalPlayer entity);
+		public delegate void ModelLoadCallback(EntityBase entity);
 
-		public static readonly ILog Log = LogManager.GetLogger(typeof(LocalPlayer));
+		public static readonly ILog Log = LogManager.GetLogger(typeof(EntityBase));
 
 		protected bool eje;
 		protected bool ejd;
@@ -61,7 +61,7 @@ namespace Gameplay
 		private int modelId;
 		private int avatarId;
 
-		public LocalPlayer()
+		public EntityBase()
 		{
 			rootObject = new GameObject(GetType().Name);
 		}
@@ -152,11 +152,11 @@ namespace Gameplay
 		// GameContext.Reset2 (game entry) empties what E() gives as it empties the buffs; read as the skill bar.
 		public SkillBar E() { return skillBar; }
 		public EntityAttributes GetAttributes() { return new EntityAttributes(this); }
-		public bool A(LocalPlayer other) { return IsFriendly(other); }
+		public bool A(EntityBase other) { return IsFriendly(other); }
 		// InputManager's name of A(other): true keeps the player from casting slot 0 on the target (as GameContext's arrival).
-		public bool ApproachTarget(LocalPlayer other) { return A(other); }
+		public bool ApproachTarget(EntityBase other) { return A(other); }
 		// Friendly to the local player.
-		public bool IsFriendly() { return ((LocalPlayer)global::Flags.GameContext.GetInstance()).IsFriendly(this); }
+		public bool IsFriendly() { return ((EntityBase)global::Flags.GameContext.GetInstance()).IsFriendly(this); }
 		// No actor kind (ActorRegistry's type bits) is a gather object in this build.
 		public bool IsGather() { return false; }
 
@@ -391,7 +391,7 @@ namespace Gameplay
 		}
 
 		// Friendly: itself, a team member, or the same non-zero faction.
-		public bool IsFriendly(LocalPlayer other)
+		public bool IsFriendly(EntityBase other)
 		{
 			if (other == null)
 			{
