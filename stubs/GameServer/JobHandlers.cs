@@ -131,8 +131,8 @@ namespace GameServer
         {
             PtcG2CRes_PlayerBag bag = new PtcG2CRes_PlayerBag();
             bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)c.Role.Pocket.Length);
-            bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.EquipSize);
-            bag.m_oPlayerBag.m_oVecCurEnabled.Add((ushort)PlayerState.PetBagSize);
+            bag.m_oPlayerBag.m_oVecCurEnabled.Add(PlayerState.EquipSize);
+            bag.m_oPlayerBag.m_oVecCurEnabled.Add(PlayerState.PetBagSize);
             bag.m_oPlayerBag.m_oVecPackItems.AddRange(c.Role.PetBagItems());
             for (byte i = 0; i < c.Role.Pocket.Length; ++i)
             {

@@ -189,7 +189,7 @@ namespace UnityEngine
             co.m_Done = true;
             s_Coroutines.Remove(co);
             foreach (Coroutine parent in s_Coroutines.ToArray())
-                if (parent.m_Wait == (object)co) Step(parent);
+                if (parent.m_Wait == co) Step(parent);
         }
 
         private enum Phase { Update, Fixed, EndOfFrame }

@@ -354,7 +354,7 @@ namespace GameServer.Jobs
             int me = d.Side(p), other = 1 - me;
             d.PosX[me] = req.m_fPosX;
             d.PosY[me] = req.m_fPosY;
-            d.HP[other] = (uint)Math.Max(0L, (long)d.HP[other] - Math.Max(0, req.m_nTargetDamage));
+            d.HP[other] = (uint)Math.Max(0L, d.HP[other] - Math.Max(0, req.m_nTargetDamage));
             long left = Math.Max(0L, d.EndTime - World.Now());
             for (int i = 0; i < 2; i++)
             {

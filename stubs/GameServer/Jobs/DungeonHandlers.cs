@@ -334,7 +334,7 @@ namespace GameServer.Jobs
                         m_dwHP = foe.HP, m_dwHPMax = foe.HP, m_wLevel = (ushort)Int(row, "MonsterLv"), m_dwRandomSeed = (uint)s_Rand.Next() });
                 }
             }
-            c.Send(sight.m_oVecMonsterInfo.Count > 0 ? (Protocol)sight : new PtcG2CNtf_RoomEnd { m_btResult = 0 });
+            c.Send(sight.m_oVecMonsterInfo.Count > 0 ? sight : new PtcG2CNtf_RoomEnd { m_btResult = 0 });
         }
 
         // A hit on a monster of the room: the attack against its defence, at least 1; true when it is killed.

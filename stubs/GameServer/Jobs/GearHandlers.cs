@@ -103,7 +103,7 @@ namespace GameServer.Jobs
             List<CItemData> changed = new List<CItemData>();
             foreach (CItemData it in has)
             {
-                int n = Math.Min(count, (int)it.m_oItemBase.m_wItemCount);
+                int n = Math.Min(count, it.m_oItemBase.m_wItemCount);
                 it.m_oItemBase.m_wItemCount -= (ushort)n;
                 count -= n;
                 changed.Add(p.SlotView(it.m_oItemBase.m_btBagIndex));

@@ -149,7 +149,7 @@ namespace GameServer.Jobs
                 }
                 aa.Write(part);
                 aa.Write(other.Equips[part].m_oItemBase.m_dwItemID);
-                aa.Write(detail == null ? 0 : (int)detail.m_btBoostLvl);
+                aa.Write(detail == null ? 0 : detail.m_btBoostLvl);
                 aa.Write(gemTier);
             }
             aa.Write(false);
@@ -285,7 +285,7 @@ namespace GameServer.Jobs
             p.RecruitFree.TryGetValue(req.m_btQuality, out free);
             ushort cost;
             RecruitCost.TryGetValue(req.m_btQuality, out cost);
-            ulong price = !req.m_bRepeat && free > 0 ? 0 : (ulong)cost * (ulong)count;
+            ulong price = !req.m_bRepeat && free > 0 ? 0 : cost * (ulong)count;
             if (rows.Count == 0 || data.m_oVecMonsterDepositary.Count + count > data.m_btDepositarySlotNum || p.Money < price)
             {
                 c.Send(ack);

@@ -334,7 +334,7 @@ namespace GameServer.Jobs
             {
                 m_wIsOpen = (ushort)(stage != null ? 1 : 0), m_dwEctypeId = stage == null ? 0 : (uint)DungeonHandlers.Int(stage, "EctypeID"),
                 m_dwLeftSeconds = 3600, m_dwTotalMonsterCount = 1, m_dwLeftMonsterCount = 1, m_dwEctypeHasFinish = p.CleftFinished,
-                m_oTimeSpaceAward = new TimeSpaceAwardInfo { m_dwPlayerTimeSpaceStartTime = (uint)p.CleftFinished },
+                m_oTimeSpaceAward = new TimeSpaceAwardInfo { m_dwPlayerTimeSpaceStartTime = p.CleftFinished },
             };
             for (int i = 0; i < p.CleftAwards.Count; i++)
             {
