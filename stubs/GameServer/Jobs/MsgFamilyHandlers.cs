@@ -121,23 +121,23 @@ namespace GameServer.Jobs
                     parts.Add(i);
                 }
             }
-            Catalog.ItemInfo aa = new Catalog.ItemInfo();
-            aa.Write(other.Name);
-            aa.Write((uint)other.Profession);
-            aa.Write((uint)other.Level);
-            aa.Write(other.Guild == null ? 0u : other.Guild.Id);
-            aa.Write(0);
-            aa.Write(0);
-            aa.Write((ushort)parts.Count);
+            Catalog.ItemInfo body = new Catalog.ItemInfo();
+            body.Write(other.Name);
+            body.Write((uint)other.Profession);
+            body.Write((uint)other.Level);
+            body.Write(other.Guild == null ? 0u : other.Guild.Id);
+            body.Write(0);
+            body.Write(0);
+            body.Write((ushort)parts.Count);
             foreach (byte part in parts)
             {
                 client.protocol.ItemBase item = other.Equips[part].m_oItemBase;
-                aa.Write(part);
-                aa.Write(item.m_dwItemID);
-                aa.Write((long)item.m_qwUniqID);
-                aa.Write((uint)item.m_wItemCount);
+                body.Write(part);
+                body.Write(item.m_dwItemID);
+                body.Write((long)item.m_qwUniqID);
+                body.Write((uint)item.m_wItemCount);
             }
-            aa.Write((ushort)parts.Count);
+            body.Write((ushort)parts.Count);
             foreach (byte part in parts)
             {
                 client.protocol.ItemDetail_Equip detail = other.Equips[part].m_oItemDetail as client.protocol.ItemDetail_Equip;
@@ -147,18 +147,18 @@ namespace GameServer.Jobs
                     Dictionary<string, string> row = gem == 0 ? null : GearHandlers.Row("item.csv", "ID", gem);
                     gemTier += row == null ? 0 : DungeonHandlers.Int(row, "ItemLevel");
                 }
-                aa.Write(part);
-                aa.Write(other.Equips[part].m_oItemBase.m_dwItemID);
-                aa.Write(detail == null ? 0 : detail.m_btBoostLvl);
-                aa.Write(gemTier);
+                body.Write(part);
+                body.Write(other.Equips[part].m_oItemBase.m_dwItemID);
+                body.Write(detail == null ? 0 : detail.m_btBoostLvl);
+                body.Write(gemTier);
             }
-            aa.Write(false);
-            aa.Write(false);
-            aa.Write(0u);
-            aa.Write(0u);
-            aa.Write(0u);
-            aa.Write((ushort)0);
-            c.Send(new ItemInfoMsg(Core.PlayerInfoReply.TypeId, aa));
+            body.Write(false);
+            body.Write(false);
+            body.Write(0u);
+            body.Write(0u);
+            body.Write(0u);
+            body.Write((ushort)0);
+            c.Send(new ItemInfoMsg(Core.PlayerInfoReply.TypeId, body));
         }
 
         private static MsgServerAckPtVIPInfo VipInfo(PlayerState p)
