@@ -105,14 +105,14 @@ namespace Game.UI
         /// again only after the field changes; reordering these lines would hide the old layer from
         /// the first call.
         /// </summary>
-        public virtual void SetOffsetY(int value)
+        public virtual void SetLayer(int value)
         {
             global::Core.ServiceLocator<global::Platform.UIFactory>.A().ChangeLayer(this, m_nLayer, value);
             m_nLayer = value;
             global::Core.ServiceLocator<global::Platform.UIFactory>.A().Compositor(this);
         }
         /// <summary>
-        /// Stays 2 unless an overridden layer, SetOffsetY or a loaded panel's nLayer replaces it.
+        /// Stays 2 unless an overridden layer, SetLayer or a loaded panel's nLayer replaces it.
         /// </summary>
         private int m_nLayer = 2;
         public int LayerNew{ get{ return m_nLayer; } }
@@ -568,7 +568,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    SetOffsetY(panel.nLayer);
+                    SetLayer(panel.nLayer);
                     if (panel.GetType() != typeof(TUIBehaviour))
                     {
                         Object.Destroy(panel);
@@ -636,7 +636,7 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// ShowButtonA runs each late update only while a panel is bound and the dialog is visible.
+        /// OnLateUpdate runs each late update only while a panel is bound and the dialog is visible.
         /// </summary>
         public void LateUpdate()
         {
@@ -644,7 +644,7 @@ namespace Game.UI
             {
                 if (Prepared && IsVisible())
                 {
-                    ShowButtonA();
+                    OnLateUpdate();
                 }
             }
             catch (Exception e)
@@ -655,7 +655,7 @@ namespace Game.UI
             }
         }
 
-        public virtual void ShowButtonA()
+        public virtual void OnLateUpdate()
         {
             
         }

@@ -24,7 +24,7 @@ namespace Game.UI
         /// Passing 0 hides the dialog instead of starting a countdown. Any other value restarts the
         /// countdown from the current game time, even if one is already running.
         /// </summary>
-        public new void SetOffsetY(int totalSecsLeft)
+        public void SetOffsetY(int totalSecsLeft)
         {
             if (totalSecsLeft == 0)
             {

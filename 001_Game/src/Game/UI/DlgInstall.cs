@@ -41,10 +41,10 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Hides the base SetOffsetY and stores the install progress, which OnRefresh reads as a
+        /// Stores the install progress, which OnRefresh reads as a
         /// percentage; the value is not clamped.
         /// </summary>
-        public new void SetOffsetY(int value)
+        public void SetOffsetY(int value)
         {
             _Progress = value;
         }

@@ -370,10 +370,9 @@ namespace Game.UI
 		}
 	
 		// 刷新效果
-		public new void SetOffsetY(int style)
+		public void SetOffsetY(int style)
 		{
-			// Marked new, so it hides the base member of the same name. OnRefresh is the override
-			// that reads the stored style to switch groups.
+			// OnRefresh is the override that reads the stored style to switch groups.
 			m_JoyStickStyle = style;
 			base.Refresh();
 		}
@@ -793,7 +792,7 @@ namespace Game.UI
 		}
 		
 		//刷新奖励提示
-		public new void ShowButtonA()
+		public void ShowButtonA()
 		{
 			if(!Prepared || !IsVisible())
 				return;
