@@ -498,7 +498,7 @@ namespace Game.Logic
             MsgServerFamilyNotifyCombatBeginLeftTime msg = new MsgServerFamilyNotifyCombatBeginLeftTime();
             msg.Deserialize(packet);
 
-            DlgGuildBattleTime.singleton.SetOffsetY((int)msg.m_uiLeftTime);
+            DlgGuildBattleTime.singleton.StartCountdown((int)msg.m_uiLeftTime);
         }
 
         public void OnMsgServerFamilyNotifyWatchingTeamInfo(RecvMsgPacket packet)

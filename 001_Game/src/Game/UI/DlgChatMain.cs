@@ -3,7 +3,7 @@
  * reports, and trades places with the compact bubble view. ShowDpad is a two-step toggle: the
  * first call opens the panel or its m_Group_Test input group, and a later call with typed text
  * sends it. The flag m_needShowChatBubbleDlg carries that request across a show, because OnShow
- * applies it to m_Group_Test and then clears it. m_sceneId, stored by SetOffsetY, decides in
+ * applies it to m_Group_Test and then clears it. m_sceneId, stored by SetSceneId, decides in
  * OnShow whether the behaviour itself is shown.
  */
 namespace Game.UI
@@ -148,7 +148,7 @@ namespace Game.UI
             base.ShowDpad().m_TextList_Chat.RegisterClickEventHandler(new TextListClickEventHandler(this.ExecClickChatList));
         }
 
-        public void SetOffsetY(int sceneId)
+        public void SetSceneId(int sceneId)
         {
             this.m_sceneId = sceneId;
             // Reapplies the current visibility through the override, so a visible panel hides the

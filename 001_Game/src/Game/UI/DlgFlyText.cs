@@ -79,7 +79,7 @@ namespace Game.UI
         /// </summary>
         private IFlyTextManager[] m_aFlyGlyManagers;
         /// <summary>
-        /// Last map id passed to SetOffsetY; OnShow reads it to decide whether the bulletin list is
+        /// Last map id passed to SetMapId; OnShow reads it to decide whether the bulletin list is
         /// shown.
         /// </summary>
         private int m_iMapId = 0;
@@ -148,7 +148,7 @@ namespace Game.UI
         /// Stores the map id and then re-applies the dialog's current visibility, so that OnShow's
         /// bulletin check can see the new id.
         /// </summary>
-        public void SetOffsetY(int iMapId)
+        public void SetMapId(int iMapId)
         {
             m_iMapId = iMapId;
             this.SetVisible(IsVisible());
@@ -156,7 +156,7 @@ namespace Game.UI
         // NoviceHelpManager's name: help steps 1001 to 1012 hide the bulletin banner.
         public void SetStatus(int nStatus)
         {
-            SetOffsetY(nStatus);
+            SetMapId(nStatus);
         }
         public override void Update()
         {

@@ -1,6 +1,6 @@
 /*
  * Counts down the time left, shows it in a label and hides itself when the time runs out.
- * SetOffsetY starts a countdown by recording the total seconds and the game time at that moment.
+ * StartCountdown starts a countdown by recording the total seconds and the game time at that moment.
  * Update, called every tick, redraws the label at most every half second from those two values.
  * GetLeftTimeStrInfo turns the remaining seconds into text and drops leading units that are zero.
  */
@@ -24,7 +24,7 @@ namespace Game.UI
         /// Passing 0 hides the dialog instead of starting a countdown. Any other value restarts the
         /// countdown from the current game time, even if one is already running.
         /// </summary>
-        public void SetOffsetY(int totalSecsLeft)
+        public void StartCountdown(int totalSecsLeft)
         {
             if (totalSecsLeft == 0)
             {

@@ -44,7 +44,7 @@ namespace Game.UI
         /// Stores the install progress, which OnRefresh reads as a
         /// percentage; the value is not clamped.
         /// </summary>
-        public void SetOffsetY(int value)
+        public void SetInstallProgress(int value)
         {
             _Progress = value;
         }
@@ -79,7 +79,7 @@ namespace Game.UI
 
         public override void Init()
 		{
-            SetOffsetY(0);
+            SetInstallProgress(0);
             SetInstallMessage(string.Empty);
             SetShowProgress(true);
         }

@@ -83,9 +83,9 @@ namespace Game.UI
 				m_IconProgressBars[i].value = 0.0f;
 			}
 
-			// Reapplies the current style, 1 unless SetOffsetY changed it, so the right group is
+			// Reapplies the current style, 1 unless SetStyle changed it, so the right group is
 			// visible from the start.
-			SetOffsetY(m_JoyStickStyle);
+			SetStyle(m_JoyStickStyle);
 
 			// Stays hidden until HideButtonC shows it. Its own click handler hides it again.
 			base.ShowDpad().m_Button_FriendMessage.SetVisible(false);
@@ -370,7 +370,7 @@ namespace Game.UI
 		}
 	
 		// 刷新效果
-		public void SetOffsetY(int style)
+		public void SetStyle(int style)
 		{
 			// OnRefresh is the override that reads the stored style to switch groups.
 			m_JoyStickStyle = style;
@@ -378,12 +378,12 @@ namespace Game.UI
 		}
 
 		/// <summary>
-		/// Interface entry point that forwards to SetOffsetY, so callers holding
+		/// Interface entry point that forwards to SetStyle, so callers holding
 		/// IDlgJoyStick2Dynamic change the style the same way.
 		/// </summary>
 		void IDlgJoyStick2Dynamic.SetOpacity(int style)
 		{
-			SetOffsetY(style);
+			SetStyle(style);
 		}
 		
 		#region Refresh UI
@@ -1661,7 +1661,7 @@ namespace Game.UI
 		private int[] m_CloseInfo = new int [3];
 
 		/// <summary>
-		/// 1, 2 or 3. It starts at 1 and is assigned only in SetOffsetY.
+		/// 1, 2 or 3. It starts at 1 and is assigned only in SetStyle.
 		/// </summary>
 		private int m_JoyStickStyle = 1;
 

@@ -135,9 +135,9 @@ namespace Game.UI
 
 		public void ApplySlot(int value)
 		{
-			// Writes the same value to both layouts regardless of which is active: as a y offset
+			// Writes the same value to both layouts regardless of which is active: as the style
 			// on one and as an opacity on the other.
-			DlgJoyStick2.singleton.SetOffsetY(value);
+			DlgJoyStick2.singleton.SetStyle(value);
 			DlgJoyStick2Phone.singleton.SetOpacity(value);
 		}
 
