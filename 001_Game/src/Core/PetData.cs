@@ -14,38 +14,38 @@ namespace Core
         public byte starCount;
         public List<uint> skillIds = new List<uint>();
 
-        public void Serialize(global::Catalog.ItemInfo aa)
+        public void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(textureId);
-            aa.Write(usLevel);
-            aa.Write(iAptitude);
-            aa.Write(character);
-            aa.Write(nature);
-            aa.Write(iLearnValue);
-            aa.Write(starCount);
-            aa.Write((ushort)skillIds.Count);
+            stream.Write(textureId);
+            stream.Write(usLevel);
+            stream.Write(iAptitude);
+            stream.Write(character);
+            stream.Write(nature);
+            stream.Write(iLearnValue);
+            stream.Write(starCount);
+            stream.Write((ushort)skillIds.Count);
             foreach (uint id in skillIds)
             {
-                aa.Write(id);
+                stream.Write(id);
             }
         }
 
-        public void Deserialize(global::Catalog.ItemInfo aa)
+        public void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out textureId);
-            aa.Read(out usLevel);
-            aa.Read(out iAptitude);
-            aa.Read(out character);
-            aa.Read(out nature);
-            aa.Read(out iLearnValue);
-            aa.Read(out starCount);
+            stream.Read(out textureId);
+            stream.Read(out usLevel);
+            stream.Read(out iAptitude);
+            stream.Read(out character);
+            stream.Read(out nature);
+            stream.Read(out iLearnValue);
+            stream.Read(out starCount);
             ushort count;
-            aa.Read(out count);
+            stream.Read(out count);
             skillIds.Clear();
             for (int i = 0; i < count; i++)
             {
                 uint id;
-                aa.Read(out id);
+                stream.Read(out id);
                 skillIds.Add(id);
             }
         }

@@ -12,28 +12,28 @@ namespace Core
             A(TypeId);
         }
 
-        public void from(global::Catalog.ItemInfo aa)
+        public void from(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(uiError);
+            stream.Write(uiError);
             if (uiError == 0)
             {
-                stData.Serialize(aa);
+                stData.Serialize(stream);
             }
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out uiError);
+            stream.Read(out uiError);
             stData = null;
             if (uiError == 0)
             {
                 stData = new PetData();
-                stData.Deserialize(aa);
+                stData.Deserialize(stream);
             }
         }
     }

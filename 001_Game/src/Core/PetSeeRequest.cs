@@ -13,18 +13,18 @@ namespace Core
             A(TypeId);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(uiPetID);
-            aa.Write(ullUid);
-            aa.Write(reqType);
+            stream.Write(uiPetID);
+            stream.Write(ullUid);
+            stream.Write(reqType);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out uiPetID);
-            aa.Read(out ullUid);
-            aa.Read(out reqType);
+            stream.Read(out uiPetID);
+            stream.Read(out ullUid);
+            stream.Read(out reqType);
         }
     }
 }

@@ -11,14 +11,14 @@ namespace Core
             A(TypeId);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(player);
+            stream.Write(player);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out player);
+            stream.Read(out player);
         }
     }
 }

@@ -13,22 +13,22 @@ namespace Core
         public uint typeId;
         public List<global::App.Tiles.ExplorationEntry> attrList = new List<global::App.Tiles.ExplorationEntry>();
 
-        public static PlayerShipSummary Read(global::Catalog.ItemInfo aa)
+        public static PlayerShipSummary Read(global::Catalog.ItemInfo stream)
         {
             PlayerShipSummary s = new PlayerShipSummary();
             ushort count;
-            aa.Read(out s.hasShip);
-            aa.Read(out s.isMinedLvValid);
-            aa.Read(out s.minedLv);
-            aa.Read(out s.minedLvAdv);
-            aa.Read(out s.typeId);
-            aa.Read(out count);
+            stream.Read(out s.hasShip);
+            stream.Read(out s.isMinedLvValid);
+            stream.Read(out s.minedLv);
+            stream.Read(out s.minedLvAdv);
+            stream.Read(out s.typeId);
+            stream.Read(out count);
             for (int i = 0; i < count; i++)
             {
                 global::App.Tiles.ExplorationEntry e = new global::App.Tiles.ExplorationEntry();
-                aa.Read(out e.TypeBig);
-                aa.Read(out e.TypeSmall);
-                aa.Read(out e.level);
+                stream.Read(out e.TypeBig);
+                stream.Read(out e.TypeSmall);
+                stream.Read(out e.level);
                 e.skillId = e.TypeBig;
                 s.attrList.Add(e);
             }
@@ -54,41 +54,41 @@ namespace Core
             A(TypeId);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
             ushort count;
-            aa.Read(out strName);
-            aa.Read(out typeId);
-            aa.Read(out level);
-            aa.Read(out guildId);
-            aa.Read(out appearance);
-            aa.Read(out appearance2);
-            aa.Read(out count);
+            stream.Read(out strName);
+            stream.Read(out typeId);
+            stream.Read(out level);
+            stream.Read(out guildId);
+            stream.Read(out appearance);
+            stream.Read(out appearance2);
+            stream.Read(out count);
             equips = new List<global::App.Tiles.EquipItemInfo>(count);
             for (int i = 0; i < count; i++)
             {
                 global::App.Tiles.EquipItemInfo info = new global::App.Tiles.EquipItemInfo();
                 global::Game.EquipItem item = new global::Game.EquipItem();
-                aa.Read(out info.part);
-                aa.Read(out item.Entry.ItemId);
-                aa.Read(out item.Entry.Guid);
-                aa.Read(out item.Entry.Count);
+                stream.Read(out info.part);
+                stream.Read(out item.Entry.ItemId);
+                stream.Read(out item.Entry.Guid);
+                stream.Read(out item.Entry.Count);
                 item.Entry.Slot = info.part;
                 info.cacheData = item;
                 equips.Add(info);
             }
-            aa.Read(out count);
+            stream.Read(out count);
             eBaseInfo = new List<EquipSlot>(count);
             for (int i = 0; i < count; i++)
             {
                 EquipSlot slot = new EquipSlot();
-                aa.Read(out slot.part);
-                aa.Read(out slot.ItemId);
-                aa.Read(out slot.IntensifyLevel);
-                aa.Read(out slot.tabid);
+                stream.Read(out slot.part);
+                stream.Read(out slot.ItemId);
+                stream.Read(out slot.IntensifyLevel);
+                stream.Read(out slot.tabid);
                 eBaseInfo.Add(slot);
             }
-            shipInfo = PlayerShipSummary.Read(aa);
+            shipInfo = PlayerShipSummary.Read(stream);
         }
     }
 }

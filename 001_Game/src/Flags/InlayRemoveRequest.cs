@@ -6,14 +6,14 @@ namespace Flags {
 		public byte uEquipNewIndex;
 		public byte bGemIndex;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(uEquipNewIndex);
-			aa.Write(bGemIndex);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(uEquipNewIndex);
+			stream.Write(bGemIndex);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out uEquipNewIndex);
-			aa.Read(out bGemIndex);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out uEquipNewIndex);
+			stream.Read(out bGemIndex);
 		}
 	}
 }

@@ -8,24 +8,24 @@ namespace Flags {
 		public byte uEquipNewIndex;
 		public List<InlayEntry> vInlayInfo = new List<InlayEntry>();
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(uEquipNewIndex);
-			aa.Write((ushort)vInlayInfo.Count);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(uEquipNewIndex);
+			stream.Write((ushort)vInlayInfo.Count);
 			foreach (InlayEntry entry in vInlayInfo) {
-				aa.Write(entry.bGemIndex);
-				aa.Write(entry.nGemID);
+				stream.Write(entry.bGemIndex);
+				stream.Write(entry.nGemID);
 			}
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out uEquipNewIndex);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out uEquipNewIndex);
 			ushort count;
-			aa.Read(out count);
+			stream.Read(out count);
 			vInlayInfo = new List<InlayEntry>(count);
 			for (int i = 0; i < count; i++) {
 				InlayEntry entry = new InlayEntry();
-				aa.Read(out entry.bGemIndex);
-				aa.Read(out entry.nGemID);
+				stream.Read(out entry.bGemIndex);
+				stream.Read(out entry.nGemID);
 				vInlayInfo.Add(entry);
 			}
 		}

@@ -7,20 +7,20 @@ namespace Flags {
 	public class MailBulkRequest : global::Frames.Block {
 		public List<uint> mail_ids = new List<uint>();
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write((ushort)mail_ids.Count);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write((ushort)mail_ids.Count);
 			foreach (uint id in mail_ids) {
-				aa.Write(id);
+				stream.Write(id);
 			}
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort count;
-			aa.Read(out count);
+			stream.Read(out count);
 			mail_ids = new List<uint>(count);
 			for (int i = 0; i < count; i++) {
 				uint id;
-				aa.Read(out id);
+				stream.Read(out id);
 				mail_ids.Add(id);
 			}
 		}

@@ -9,26 +9,26 @@ using App.Tiles;
 
 namespace Flags {
 	public static class MailRecord {
-		public static ItemAttribute Read(global::Catalog.ItemInfo aa) {
+		public static ItemAttribute Read(global::Catalog.ItemInfo stream) {
 			ItemAttribute m = new ItemAttribute();
 			byte unread;
 			ushort n;
-			aa.Read(out m.FId);
-			aa.Read(out m.u8_mail_type);
-			aa.Read(out m.title);
-			aa.Read(out m.sender_name);
-			aa.Read(out m.QueryTime);
-			aa.Read(out unread);
+			stream.Read(out m.FId);
+			stream.Read(out m.u8_mail_type);
+			stream.Read(out m.title);
+			stream.Read(out m.sender_name);
+			stream.Read(out m.QueryTime);
+			stream.Read(out unread);
 			m.IsNewMail = unread != 0;
-			aa.Read(out n);
+			stream.Read(out n);
 			for (int i = 0; i < n; i++) {
 				ulong item;
-				aa.Read(out item);
+				stream.Read(out item);
 				m.items.Add(item);
 			}
-			aa.Read(out m.money);
-			aa.Read(out m.bindMoney);
-			aa.Read(out m.token);
+			stream.Read(out m.money);
+			stream.Read(out m.bindMoney);
+			stream.Read(out m.token);
 			return m;
 		}
 	}
@@ -43,26 +43,26 @@ namespace Flags {
 		public byte result;
 		public uint mail_id;
 
-		public void Read(global::Catalog.ItemInfo aa) {
-			aa.Read(out result);
-			aa.Read(out mail_id);
+		public void Read(global::Catalog.ItemInfo stream) {
+			stream.Read(out result);
+			stream.Read(out mail_id);
 		}
 	}
 
 	public class MailListPacket : global::Frames.Block {
 		public List<ItemAttribute> mail_list = new List<ItemAttribute>();
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			mail_list = new List<ItemAttribute>(n);
 			for (int i = 0; i < n; i++) {
-				mail_list.Add(MailRecord.Read(aa));
+				mail_list.Add(MailRecord.Read(stream));
 			}
 		}
 	}
@@ -70,41 +70,41 @@ namespace Flags {
 	public class MailReceivePacket : global::Frames.Block {
 		public ItemAttribute one_mail;
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			one_mail = MailRecord.Read(aa);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			one_mail = MailRecord.Read(stream);
 		}
 	}
 
 	public class MailResultPacket : global::Frames.Block {
 		public bool succeed;
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(succeed);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(succeed);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out succeed);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out succeed);
 		}
 	}
 
 	public class MailAttachmentResponse : global::Frames.Block {
 		public MailAttachmentItem attach = new MailAttachmentItem();
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			attach = new MailAttachmentItem();
-			attach.Read(aa);
+			attach.Read(stream);
 		}
 	}
 
@@ -113,34 +113,34 @@ namespace Flags {
 		public byte result;
 		public uint mail_id;
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(result);
-			aa.Write(mail_id);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(result);
+			stream.Write(mail_id);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out result);
-			aa.Read(out mail_id);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out result);
+			stream.Read(out mail_id);
 		}
 	}
 
 	public class MailBatchResponse : global::Frames.Block {
 		public List<MailAttachmentItem> attach_list = new List<MailAttachmentItem>();
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			attach_list = new List<MailAttachmentItem>(n);
 			for (int i = 0; i < n; i++) {
 				MailAttachmentItem item = new MailAttachmentItem();
-				item.Read(aa);
+				item.Read(stream);
 				attach_list.Add(item);
 			}
 		}

@@ -5,12 +5,12 @@ namespace Flags {
 	public class MailReadRequest : global::Frames.Block {
 		public uint mail_id;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(mail_id);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(mail_id);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out mail_id);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out mail_id);
 		}
 	}
 }

@@ -7,16 +7,16 @@ namespace Flags {
 		public ulong order_id;
 		public uint product_id;
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(order_id);
-			aa.Write(product_id);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(order_id);
+			stream.Write(product_id);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out order_id);
-			aa.Read(out product_id);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out order_id);
+			stream.Read(out product_id);
 		}
 	}
 
@@ -26,20 +26,20 @@ namespace Flags {
 		public string message;
 		public uint error_code;
 
-		public void decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(user_id);
-			aa.Write(title);
-			aa.Write(message);
-			aa.Write(error_code);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(user_id);
+			stream.Write(title);
+			stream.Write(message);
+			stream.Write(error_code);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out user_id);
-			aa.Read(out title);
-			aa.Read(out message);
-			aa.Read(out error_code);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out user_id);
+			stream.Read(out title);
+			stream.Read(out message);
+			stream.Read(out error_code);
 		}
 	}
 
@@ -49,30 +49,30 @@ namespace Flags {
 		public string receipt;
 		public string title;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(level);
-			aa.Write(user_id);
-			aa.Write(receipt);
-			aa.Write(title);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(level);
+			stream.Write(user_id);
+			stream.Write(receipt);
+			stream.Write(title);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out level);
-			aa.Read(out user_id);
-			aa.Read(out receipt);
-			aa.Read(out title);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out level);
+			stream.Read(out user_id);
+			stream.Read(out receipt);
+			stream.Read(out title);
 		}
 	}
 
 	public class MailErrorNotice : global::Frames.Block {
 		public uint code;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(code);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(code);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out code);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out code);
 		}
 	}
 }

@@ -5,24 +5,24 @@ namespace Flags {
 	public class StoreItemsRequest : global::Frames.Block {
 		public uint money;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(money);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(money);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out money);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out money);
 		}
 	}
 
 	public class WithdrawItemsRequest : global::Frames.Block {
 		public uint money;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(money);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(money);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out money);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out money);
 		}
 	}
 }

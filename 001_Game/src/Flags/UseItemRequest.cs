@@ -8,18 +8,18 @@ namespace Flags {
 		public byte slot;
 		public uint targetId;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(ItemID);
-			aa.Write(itemId);
-			aa.Write(slot);
-			aa.Write(targetId);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(ItemID);
+			stream.Write(itemId);
+			stream.Write(slot);
+			stream.Write(targetId);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out ItemID);
-			aa.Read(out itemId);
-			aa.Read(out slot);
-			aa.Read(out targetId);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out ItemID);
+			stream.Read(out itemId);
+			stream.Read(out slot);
+			stream.Read(out targetId);
 		}
 	}
 }

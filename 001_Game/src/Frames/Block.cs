@@ -4,8 +4,8 @@
  */
 namespace Frames {
 	public abstract class Block : global::B.NetMessage {
-		public abstract void WriteFields(global::Catalog.ItemInfo aa);
+		public abstract void WriteFields(global::Catalog.ItemInfo stream);
 
-		public abstract void ReadFields(global::Catalog.ItemInfo aa);
+		public abstract void ReadFields(global::Catalog.ItemInfo stream);
 	}
 }

@@ -7,18 +7,18 @@ namespace Payloads {
 		public const ushort TypeId = 775;
 		public uint EntityId;
 		public EntityRemovedNotify() { this.A(TypeId); }
-		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); }
+		public void Decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(EntityId); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); }
 	}
 
 	public class EntityHiddenNotify : global::Frames.Block {
 		public const ushort TypeId = 1031;
 		public uint EntityId;
 		public EntityHiddenNotify() { this.A(TypeId); }
-		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); }
+		public void Decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(EntityId); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); }
 	}
 
 	public class StateChangeNotify : global::Frames.Block {
@@ -27,9 +27,9 @@ namespace Payloads {
 		public byte State;
 		public uint Level;
 		public StateChangeNotify() { this.A(TypeId); }
-		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(State); aa.Write(Level); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out State); aa.Read(out Level); }
+		public void Decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(EntityId); stream.Write(State); stream.Write(Level); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out State); stream.Read(out Level); }
 	}
 
 	// Value > 0 is damage, otherwise healing; Hp is the entity's hp after it.
@@ -39,9 +39,9 @@ namespace Payloads {
 		public int Value;
 		public uint Hp;
 		public FlyTextNotify() { this.A(TypeId); }
-		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(Value); aa.Write(Hp); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Value); aa.Read(out Hp); }
+		public void Decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(EntityId); stream.Write(Value); stream.Write(Hp); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out Value); stream.Read(out Hp); }
 	}
 
 	public class HeadInfoNotify : global::Frames.Block {
@@ -49,8 +49,8 @@ namespace Payloads {
 		public uint EntityId;
 		public uint Hp;
 		public HeadInfoNotify() { this.A(TypeId); }
-		public void Decode(global::Catalog.ItemInfo aa) { ReadFields(aa); }
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(EntityId); aa.Write(Hp); }
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Hp); }
+		public void Decode(global::Catalog.ItemInfo stream) { ReadFields(stream); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(EntityId); stream.Write(Hp); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out Hp); }
 	}
 }

@@ -6,23 +6,23 @@ using System.Collections.Generic;
 
 namespace Payloads {
 	public static class BagItemRecord {
-		public static EquipItem Read(global::Catalog.ItemInfo aa) {
+		public static EquipItem Read(global::Catalog.ItemInfo stream) {
 			EquipItem item = new EquipItem();
-			aa.Read(out item.epe.Guid);
-			aa.Read(out item.epe.ItemId);
-			aa.Read(out item.epe.Count);
-			aa.Read(out item.epe.BagType);
-			aa.Read(out item.epe.Slot);
-			aa.Read(out item.epe.BindFlags);
+			stream.Read(out item.epe.Guid);
+			stream.Read(out item.epe.ItemId);
+			stream.Read(out item.epe.Count);
+			stream.Read(out item.epe.BagType);
+			stream.Read(out item.epe.Slot);
+			stream.Read(out item.epe.BindFlags);
 			return item;
 		}
 
-		public static List<EquipItem> ReadList(global::Catalog.ItemInfo aa) {
+		public static List<EquipItem> ReadList(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			List<EquipItem> list = new List<EquipItem>();
 			for (int i = 0; i < n; i++) {
-				list.Add(Read(aa));
+				list.Add(Read(stream));
 			}
 			return list;
 		}
@@ -34,9 +34,9 @@ namespace Payloads {
 		public ulong itemGuid;
 		public byte action;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(bagType); aa.Write(itemGuid); aa.Write(action); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(bagType); stream.Write(itemGuid); stream.Write(action); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out itemGuid); aa.Read(out action); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out bagType); stream.Read(out itemGuid); stream.Read(out action); }
 	}
 
 	// Move request: source bag and slot, target bag, target slot (255 first free) and count.
@@ -47,9 +47,9 @@ namespace Payloads {
 		public byte toSlot;
 		public byte count;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(fromBag); aa.Write(fromSlot); aa.Write(toBag); aa.Write(toSlot); aa.Write(count); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(fromBag); stream.Write(fromSlot); stream.Write(toBag); stream.Write(toSlot); stream.Write(count); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out fromBag); aa.Read(out fromSlot); aa.Read(out toBag); aa.Read(out toSlot); aa.Read(out count); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out fromBag); stream.Read(out fromSlot); stream.Read(out toBag); stream.Read(out toSlot); stream.Read(out count); }
 	}
 
 	// Slot swap request: bag type and slot.
@@ -57,16 +57,16 @@ namespace Payloads {
 		public byte bagType;
 		public byte slot;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(bagType); aa.Write(slot); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(bagType); stream.Write(slot); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out slot); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out bagType); stream.Read(out slot); }
 	}
 
 	// Base of the bag replies: a(packet) reads the fields.
 	public abstract class BagReply : global::Frames.Block {
-		public void a(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void a(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { }
 	}
 
 	// Whole bag list: the size of each bag type and every item.
@@ -77,7 +77,7 @@ namespace Payloads {
 
 		public BagListResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagSizes); items = BagItemRecord.ReadList(aa); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out bagSizes); items = BagItemRecord.ReadList(stream); }
 	}
 
 	// One slot's count changed: bag type, slot and the new count (0 empties it).
@@ -89,7 +89,7 @@ namespace Payloads {
 
 		public SlotUpdateResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out bagType); aa.Read(out slot); aa.Read(out count); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out bagType); stream.Read(out slot); stream.Read(out count); }
 	}
 
 	// Items placed into bags (count 0 empties the slot).
@@ -99,7 +99,7 @@ namespace Payloads {
 
 		public ItemsObtainedResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { items = BagItemRecord.ReadList(aa); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { items = BagItemRecord.ReadList(stream); }
 	}
 
 	// Bag money value.
@@ -109,7 +109,7 @@ namespace Payloads {
 
 		public AuctionItemsResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out money); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out money); }
 	}
 
 	// Bound gold value.
@@ -119,7 +119,7 @@ namespace Payloads {
 
 		public ShopSellResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out boundGold); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out boundGold); }
 	}
 
 	// One gained item of an ItemObtainedNotice: item id, count and whether to announce it.
@@ -137,17 +137,17 @@ namespace Payloads {
 
 		public ItemObtainedNotice() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			for (int i = 0; i < n; i++) {
 				ItemGain g = new ItemGain();
-				aa.Read(out g.itemId);
-				aa.Read(out g.count);
-				aa.Read(out g.announce);
+				stream.Read(out g.itemId);
+				stream.Read(out g.count);
+				stream.Read(out g.announce);
 				items.Add(g);
 			}
-			aa.Read(out source);
+			stream.Read(out source);
 		}
 	}
 
@@ -158,7 +158,7 @@ namespace Payloads {
 
 		public BagErrorResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out errorCode); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out errorCode); }
 	}
 
 	// One sold item that can be bought back.
@@ -173,9 +173,9 @@ namespace Payloads {
 
 		public BuyBackListResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			slots = new List<BuyBackSlot>();
-			foreach (EquipItem item in BagItemRecord.ReadList(aa)) {
+			foreach (EquipItem item in BagItemRecord.ReadList(stream)) {
 				BuyBackSlot slot = new BuyBackSlot();
 				slot.item = item;
 				slots.Add(slot);
@@ -190,7 +190,7 @@ namespace Payloads {
 
 		public BagActionError() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out errorCode); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out errorCode); }
 	}
 
 	// Bag capacity result: code, bag type and the new capacity.
@@ -202,6 +202,6 @@ namespace Payloads {
 
 		public BagCapacityResponse() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out code); aa.Read(out bagType); aa.Read(out capacity); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out code); stream.Read(out bagType); stream.Read(out capacity); }
 	}
 }

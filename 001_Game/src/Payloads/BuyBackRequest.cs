@@ -5,8 +5,8 @@ namespace Payloads {
 	public class BuyBackRequest : global::Frames.Block {
 		public ulong uiID;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(uiID); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(uiID); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out uiID); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out uiID); }
 	}
 }

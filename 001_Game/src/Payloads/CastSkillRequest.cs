@@ -8,18 +8,18 @@ namespace Payloads {
 		public float X;
 		public float Z;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(Slot);
-			aa.Write(TargetId);
-			aa.Write(X);
-			aa.Write(Z);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(Slot);
+			stream.Write(TargetId);
+			stream.Write(X);
+			stream.Write(Z);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out Slot);
-			aa.Read(out TargetId);
-			aa.Read(out X);
-			aa.Read(out Z);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out Slot);
+			stream.Read(out TargetId);
+			stream.Read(out X);
+			stream.Read(out Z);
 		}
 	}
 }

@@ -3,9 +3,9 @@
  */
 namespace Payloads {
 	public abstract class ChatReply : global::Frames.Block {
-		public void Read(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void Read(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { }
 	}
 
 	// A chat line: channel, sender id, extra value, sender name and text.
@@ -19,7 +19,7 @@ namespace Payloads {
 
 		public IncomingChatPacket() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Channel); aa.Read(out SenderId); aa.Read(out Extra); aa.Read(out SenderName); aa.Read(out Content); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Channel); stream.Read(out SenderId); stream.Read(out Extra); stream.Read(out SenderName); stream.Read(out Content); }
 	}
 
 	// A system line: the id of the name shown and the text.
@@ -30,7 +30,7 @@ namespace Payloads {
 
 		public SystemTextPacket() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out TextId); aa.Read(out Content); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out TextId); stream.Read(out Content); }
 	}
 
 	public class NoticePacket : ChatReply {
@@ -39,7 +39,7 @@ namespace Payloads {
 
 		public NoticePacket() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Content); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Content); }
 	}
 
 	public class BroadcastPacket : ChatReply {
@@ -48,7 +48,7 @@ namespace Payloads {
 
 		public BroadcastPacket() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Content); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Content); }
 	}
 
 	public class TextEffectPacket : ChatReply {
@@ -57,6 +57,6 @@ namespace Payloads {
 
 		public TextEffectPacket() { A(TypeId); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Content); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Content); }
 	}
 }

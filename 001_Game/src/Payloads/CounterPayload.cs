@@ -26,16 +26,16 @@ namespace Payloads {
 		/// <summary>
 		/// Serializing method
 		/// </summary>
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(Counter);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(Counter);
 		}
 
 
 		/// <summary>
 		/// Deserializing method
 		/// </summary>
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out Counter);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out Counter);
 		}
 	}
 }

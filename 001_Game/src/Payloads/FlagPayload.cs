@@ -24,18 +24,18 @@ namespace Payloads {
 		/// <summary>
 		/// Serializing method
 		/// </summary>
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(Enabled);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(Enabled);
 		}
 
 
 		/// <summary>
 		/// Deserializing method
 		/// </summary>
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			// Enabled is filled through an out argument, so every read overwrites whatever value
 			// it held before.
-			aa.Read(out Enabled);
+			stream.Read(out Enabled);
 		}
 	}
 }

@@ -29,22 +29,22 @@ namespace Payloads {
 		/// <summary>
 		/// Serializing method
 		/// </summary>
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
 			// ReadFields pulls the fields in this same order, Counter, Tag, Total, so reordering
 			// either method alone would hand each value to the wrong field.
-			aa.Write(Counter);
-			aa.Write(Tag);
-			aa.Write(Total);
+			stream.Write(Counter);
+			stream.Write(Tag);
+			stream.Write(Total);
 		}
 
 
 		/// <summary>
 		/// Deserializing method
 		/// </summary>
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out Counter);
-			aa.Read(out Tag);
-			aa.Read(out Total);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out Counter);
+			stream.Read(out Tag);
+			stream.Read(out Total);
 		}
 	}
 }

@@ -13,16 +13,16 @@ namespace Payloads {
 		}
 
 		// Reads the reply from a received packet.
-		public void a(global::Catalog.ItemInfo aa) {
-			ReadFields(aa);
+		public void a(global::Catalog.ItemInfo stream) {
+			ReadFields(stream);
 		}
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(itemId);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(itemId);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out itemId);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out itemId);
 		}
 	}
 }

@@ -12,12 +12,12 @@ namespace Payloads {
 			this.A(TypeId);
 		}
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(itemId);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(itemId);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out itemId);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out itemId);
 		}
 	}
 }

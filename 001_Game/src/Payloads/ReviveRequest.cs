@@ -5,12 +5,12 @@ namespace Payloads {
 	public class ReviveRequest : global::Frames.Block {
 		public byte reType;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(reType);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(reType);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out reType);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out reType);
 		}
 	}
 }

@@ -13,18 +13,18 @@ namespace Payloads {
 			this.A(TypeId);
 		}
 
-		public void Decode(global::Catalog.ItemInfo aa) {
-			ReadFields(aa);
+		public void Decode(global::Catalog.ItemInfo stream) {
+			ReadFields(stream);
 		}
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(cost);
-			aa.Write(lifeTime);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(cost);
+			stream.Write(lifeTime);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out cost);
-			aa.Read(out lifeTime);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out cost);
+			stream.Read(out lifeTime);
 		}
 	}
 }

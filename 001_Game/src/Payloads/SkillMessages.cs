@@ -5,16 +5,16 @@ using System.Collections.Generic;
 
 namespace Payloads {
 	public abstract class SkillNotify : global::Frames.Block {
-		public void Read(global::Catalog.ItemInfo aa) { ReadFields(aa); }
+		public void Read(global::Catalog.ItemInfo stream) { ReadFields(stream); }
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { }
 	}
 
 	public class SkillCooldownNotify : SkillNotify {
 		public uint SkillId;
 		public uint RemainingMs;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out SkillId); aa.Read(out RemainingMs); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out SkillId); stream.Read(out RemainingMs); }
 	}
 
 	// One hit of a skill use: target, damage, hit flags and the XZ the target is pushed to.
@@ -36,15 +36,15 @@ namespace Payloads {
 		public float MoveZ;
 		public SkillHit[] Targets = new SkillHit[0];
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel);
-			aa.Read(out X); aa.Read(out Z); aa.Read(out MoveX); aa.Read(out MoveZ);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out CasterId); stream.Read(out SkillId); stream.Read(out SkillLevel);
+			stream.Read(out X); stream.Read(out Z); stream.Read(out MoveX); stream.Read(out MoveZ);
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			Targets = new SkillHit[n];
 			for (int i = 0; i < n; i++) {
 				SkillHit h = new SkillHit();
-				aa.Read(out h.TargetId); aa.Read(out h.Damage); aa.Read(out h.HitFlags); aa.Read(out h.MoveX); aa.Read(out h.MoveZ);
+				stream.Read(out h.TargetId); stream.Read(out h.Damage); stream.Read(out h.HitFlags); stream.Read(out h.MoveX); stream.Read(out h.MoveZ);
 				Targets[i] = h;
 			}
 		}
@@ -58,7 +58,7 @@ namespace Payloads {
 		public float X;
 		public float Z;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel); aa.Read(out Tick); aa.Read(out X); aa.Read(out Z); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out CasterId); stream.Read(out SkillId); stream.Read(out SkillLevel); stream.Read(out Tick); stream.Read(out X); stream.Read(out Z); }
 	}
 
 	public class SkillIconNotify : SkillNotify {
@@ -67,7 +67,7 @@ namespace Payloads {
 		public uint SkillLevel;
 		public uint Tick;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out CasterId); aa.Read(out SkillId); aa.Read(out SkillLevel); aa.Read(out Tick); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out CasterId); stream.Read(out SkillId); stream.Read(out SkillLevel); stream.Read(out Tick); }
 	}
 
 	public class SkillEffectStartNotify : SkillNotify {
@@ -75,7 +75,7 @@ namespace Payloads {
 		public uint SkillId;
 		public uint SkillLevel;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out SkillId); aa.Read(out SkillLevel); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out SkillId); stream.Read(out SkillLevel); }
 	}
 
 	public class SkillEffectEndNotify : SkillEffectStartNotify {
@@ -84,7 +84,7 @@ namespace Payloads {
 	public class SkillFailureNotify : SkillNotify {
 		public uint ErrorCode;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out ErrorCode); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out ErrorCode); }
 	}
 
 	// Result 0 is success.
@@ -93,13 +93,13 @@ namespace Payloads {
 		public uint SkillId;
 		public uint Level;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Result); aa.Read(out SkillId); aa.Read(out Level); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Result); stream.Read(out SkillId); stream.Read(out Level); }
 	}
 
 	public class SkillRemoveNotify : SkillNotify {
 		public uint SkillId;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out SkillId); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out SkillId); }
 	}
 
 	public class SkillRecord {
@@ -111,13 +111,13 @@ namespace Payloads {
 	public class SkillListNotify : SkillNotify {
 		public List<SkillRecord> Skills = new List<SkillRecord>();
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			Skills = new List<SkillRecord>(n);
 			for (int i = 0; i < n; i++) {
 				SkillRecord r = new SkillRecord();
-				aa.Read(out r.SkillId); aa.Read(out r.Level); aa.Read(out r.RemainingMs);
+				stream.Read(out r.SkillId); stream.Read(out r.Level); stream.Read(out r.RemainingMs);
 				Skills.Add(r);
 			}
 		}
@@ -133,13 +133,13 @@ namespace Payloads {
 	public class SlotLayoutNotify : SkillNotify {
 		public List<SlotLayoutEntry> Entries = new List<SlotLayoutEntry>();
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
 			ushort n;
-			aa.Read(out n);
+			stream.Read(out n);
 			Entries = new List<SlotLayoutEntry>(n);
 			for (int i = 0; i < n; i++) {
 				SlotLayoutEntry e = new SlotLayoutEntry();
-				aa.Read(out e.Index); aa.Read(out e.SkillId); aa.Read(out e.Kind); aa.Read(out e.Level);
+				stream.Read(out e.Index); stream.Read(out e.SkillId); stream.Read(out e.Kind); stream.Read(out e.Level);
 				Entries.Add(e);
 			}
 		}
@@ -152,29 +152,29 @@ namespace Payloads {
 		public int Kind;
 		public int Level;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Index); aa.Read(out SkillId); aa.Read(out Kind); aa.Read(out Level); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out Index); stream.Read(out SkillId); stream.Read(out Kind); stream.Read(out Level); }
 	}
 
 	public class EntityFlagNotify : SkillNotify {
 		public uint EntityId;
 		public uint Flags;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out Flags); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out Flags); }
 	}
 
 	public class EntityMoveNotify : SkillNotify {
 		public uint EntityId;
 		public uint State;
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out EntityId); aa.Read(out State); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out EntityId); stream.Read(out State); }
 	}
 
 	// Cancel request for the skill in a bar slot.
 	public class CancelSkillRequest : global::Frames.Block {
 		public ushort Slot;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) { aa.Write(Slot); }
+		public override void WriteFields(global::Catalog.ItemInfo stream) { stream.Write(Slot); }
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) { aa.Read(out Slot); }
+		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out Slot); }
 	}
 }

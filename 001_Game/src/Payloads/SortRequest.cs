@@ -5,12 +5,12 @@ namespace Payloads {
 	public class SortRequest : global::Frames.Block {
 		public byte bagType;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(bagType);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(bagType);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out bagType);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out bagType);
 		}
 	}
 }

@@ -60,103 +60,103 @@ namespace Records
         private string footer;
 
         /// <summary>
-        /// Writes all thirty-one values to aa, one call per field, in a fixed sequence that Notify
+        /// Writes all thirty-one values to stream, one call per field, in a fixed sequence that Notify
         /// mirrors line for line. Strings go out as held, null included, with no check here.
         /// </summary>
-        public void Dispatch(global::Catalog.ItemInfo aa)
+        public void Dispatch(global::Catalog.ItemInfo stream)
         {
             // Version goes first, and Notify reads it first too; moving it shifts every value
             // after it.
-            aa.WriteInt(this.Version());
-            aa.WriteString(this.Title());
-            aa.WriteInt(this.Width());
-            aa.WriteInt(this.Height());
-            aa.WriteInt(this.PosX());
-            aa.WriteInt(this.PosY());
-            aa.WriteString(this.Description());
-            aa.WriteInt(this.Priority());
-            aa.WriteString(this.Author());
-            aa.WriteInt(this.Rank());
-            aa.WriteString(this.Category());
-            aa.WriteInt(this.Weight());
-            aa.WriteString(this.Label());
-            aa.WriteInt(this.Depth());
-            aa.WriteString(this.Tag());
-            aa.WriteInt(this.Order());
-            aa.WriteString(this.Note());
+            stream.WriteInt(this.Version());
+            stream.WriteString(this.Title());
+            stream.WriteInt(this.Width());
+            stream.WriteInt(this.Height());
+            stream.WriteInt(this.PosX());
+            stream.WriteInt(this.PosY());
+            stream.WriteString(this.Description());
+            stream.WriteInt(this.Priority());
+            stream.WriteString(this.Author());
+            stream.WriteInt(this.Rank());
+            stream.WriteString(this.Category());
+            stream.WriteInt(this.Weight());
+            stream.WriteString(this.Label());
+            stream.WriteInt(this.Depth());
+            stream.WriteString(this.Tag());
+            stream.WriteInt(this.Order());
+            stream.WriteString(this.Note());
             // Scale is the first float, at position eighteen after ten ints and seven strings.
             // Changing WriteFloat to another type here would misalign everything that follows.
-            aa.WriteFloat(this.Scale());
-            aa.WriteInt(this.Level());
-            aa.WriteString(this.Code());
+            stream.WriteFloat(this.Scale());
+            stream.WriteInt(this.Level());
+            stream.WriteString(this.Code());
             // Opacity sits between code and slot; its position must match SetOpacity's read in
             // Notify.
-            aa.WriteFloat(this.Opacity());
-            aa.WriteInt(this.Slot());
-            aa.WriteString(this.Caption());
-            aa.WriteFloat(this.Speed());
-            aa.WriteInt(this.Limit());
-            aa.WriteString(this.Path());
-            aa.WriteFloat(this.Ratio());
-            aa.WriteInt(this.Index());
-            aa.WriteString(this.Comment());
-            aa.WriteFloat(this.Threshold());
+            stream.WriteFloat(this.Opacity());
+            stream.WriteInt(this.Slot());
+            stream.WriteString(this.Caption());
+            stream.WriteFloat(this.Speed());
+            stream.WriteInt(this.Limit());
+            stream.WriteString(this.Path());
+            stream.WriteFloat(this.Ratio());
+            stream.WriteInt(this.Index());
+            stream.WriteString(this.Comment());
+            stream.WriteFloat(this.Threshold());
             // Footer is the last value written. A new field must go in at the same position here
             // and in Notify.
-            aa.WriteString(this.Footer());
+            stream.WriteString(this.Footer());
         }
 
         /// <summary>
-        /// Reads values from aa in exactly the order Dispatch wrote them and stores each through
+        /// Reads values from stream in exactly the order Dispatch wrote them and stores each through
         /// its setter. Nothing here checks types or counts. If a Read call throws partway, the
         /// setters already run keep their new values, so the record is left partly updated.
         /// </summary>
-        public void Notify(global::Catalog.ItemInfo aa)
+        public void Notify(global::Catalog.ItemInfo stream)
         {
             // Reading version first matches the first write in Dispatch.
-            this.SetVersion(aa.ReadInt());
-            this.SetTitle(aa.ReadString());
-            this.SetWidth(aa.ReadInt());
-            this.SetHeight(aa.ReadInt());
-            this.SetPosX(aa.ReadInt());
-            this.SetPosY(aa.ReadInt());
-            this.SetDescription(aa.ReadString());
-            this.SetPriority(aa.ReadInt());
-            this.SetAuthor(aa.ReadString());
-            this.SetRank(aa.ReadInt());
-            this.SetCategory(aa.ReadString());
-            this.SetWeight(aa.ReadInt());
-            this.SetLabel(aa.ReadString());
-            this.SetDepth(aa.ReadInt());
-            this.SetTag(aa.ReadString());
-            this.SetOrder(aa.ReadInt());
-            this.SetNote(aa.ReadString());
+            this.SetVersion(stream.ReadInt());
+            this.SetTitle(stream.ReadString());
+            this.SetWidth(stream.ReadInt());
+            this.SetHeight(stream.ReadInt());
+            this.SetPosX(stream.ReadInt());
+            this.SetPosY(stream.ReadInt());
+            this.SetDescription(stream.ReadString());
+            this.SetPriority(stream.ReadInt());
+            this.SetAuthor(stream.ReadString());
+            this.SetRank(stream.ReadInt());
+            this.SetCategory(stream.ReadString());
+            this.SetWeight(stream.ReadInt());
+            this.SetLabel(stream.ReadString());
+            this.SetDepth(stream.ReadInt());
+            this.SetTag(stream.ReadString());
+            this.SetOrder(stream.ReadInt());
+            this.SetNote(stream.ReadString());
             // Scale is read as a float at position eighteen, matching WriteFloat in Dispatch. A
             // ReadInt here would misalign every later value.
-            this.SetScale(aa.ReadFloat());
-            this.SetLevel(aa.ReadInt());
-            this.SetCode(aa.ReadString());
-            this.SetOpacity(aa.ReadFloat());
-            this.SetSlot(aa.ReadInt());
-            this.SetCaption(aa.ReadString());
+            this.SetScale(stream.ReadFloat());
+            this.SetLevel(stream.ReadInt());
+            this.SetCode(stream.ReadString());
+            this.SetOpacity(stream.ReadFloat());
+            this.SetSlot(stream.ReadInt());
+            this.SetCaption(stream.ReadString());
             // Speed is read as a float between caption and limit, mirroring the write order.
-            this.SetSpeed(aa.ReadFloat());
-            this.SetLimit(aa.ReadInt());
-            this.SetPath(aa.ReadString());
-            this.SetRatio(aa.ReadFloat());
-            this.SetIndex(aa.ReadInt());
-            this.SetComment(aa.ReadString());
+            this.SetSpeed(stream.ReadFloat());
+            this.SetLimit(stream.ReadInt());
+            this.SetPath(stream.ReadString());
+            this.SetRatio(stream.ReadFloat());
+            this.SetIndex(stream.ReadInt());
+            this.SetComment(stream.ReadString());
             // Threshold is the last float; only footer follows it.
-            this.SetThreshold(aa.ReadFloat());
-            // Footer is read last. Any data left in aa after this is not consumed here.
-            this.SetFooter(aa.ReadString());
+            this.SetThreshold(stream.ReadFloat());
+            // Footer is read last. Any data left in stream after this is not consumed here.
+            this.SetFooter(stream.ReadString());
         }
 
         /// <summary>
         /// Reads nothing from the context and changes no field, so calling it before or after
         /// Notify leaves the record the same.
         /// </summary>
-        public void Apply(global::Session.SessionContext aa)
+        public void Apply(global::Session.SessionContext context)
         {
         }
 
@@ -589,7 +589,7 @@ namespace Records
         }
 
         /// <summary>
-        /// The last setter Notify calls, after which every field has been assigned from aa.
+        /// The last setter Notify calls, after which every field has been assigned from stream.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
         private void SetFooter(string value)

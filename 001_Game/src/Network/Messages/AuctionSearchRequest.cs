@@ -9,20 +9,20 @@ namespace Network.Messages {
 		public byte sortingId;
 		public byte subSortingId;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(type);
-			aa.Write(kindId);
-			aa.Write(dangerId);
-			aa.Write(sortingId);
-			aa.Write(subSortingId);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(type);
+			stream.Write(kindId);
+			stream.Write(dangerId);
+			stream.Write(sortingId);
+			stream.Write(subSortingId);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out type);
-			aa.Read(out kindId);
-			aa.Read(out dangerId);
-			aa.Read(out sortingId);
-			aa.Read(out subSortingId);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out type);
+			stream.Read(out kindId);
+			stream.Read(out dangerId);
+			stream.Read(out sortingId);
+			stream.Read(out subSortingId);
 		}
 	}
 }

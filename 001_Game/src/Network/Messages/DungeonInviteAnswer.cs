@@ -7,14 +7,14 @@ namespace Network.Messages {
 
 		public bool accepted;
 
-		public override void WriteFields(global::Catalog.ItemInfo aa) {
-			aa.Write(dungeonId);
-			aa.Write(accepted);
+		public override void WriteFields(global::Catalog.ItemInfo stream) {
+			stream.Write(dungeonId);
+			stream.Write(accepted);
 		}
 
-		public override void ReadFields(global::Catalog.ItemInfo aa) {
-			aa.Read(out dungeonId);
-			aa.Read(out accepted);
+		public override void ReadFields(global::Catalog.ItemInfo stream) {
+			stream.Read(out dungeonId);
+			stream.Read(out accepted);
 		}
 	}
 }

@@ -4,8 +4,8 @@
  */
 namespace Network.Messages {
 	public abstract class MessageBase : global::B.NetMessage {
-		public abstract void WriteFields(global::Catalog.ItemInfo aa);
+		public abstract void WriteFields(global::Catalog.ItemInfo stream);
 
-		public abstract void ReadFields(global::Catalog.ItemInfo aa);
+		public abstract void ReadFields(global::Catalog.ItemInfo stream);
 	}
 }

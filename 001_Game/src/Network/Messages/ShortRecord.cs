@@ -27,16 +27,16 @@ namespace Network.Messages {
         /// <summary>
         /// Serializing method
         /// </summary>
-        public override void WriteFields(global::Catalog.ItemInfo aa) {
-            aa.Write(Value);
+        public override void WriteFields(global::Catalog.ItemInfo stream) {
+            stream.Write(Value);
         }
 
 
         /// <summary>
         /// Deserializing method
         /// </summary>
-        public override void ReadFields(global::Catalog.ItemInfo aa) {
-            aa.Read(out Value);
+        public override void ReadFields(global::Catalog.ItemInfo stream) {
+            stream.Read(out Value);
         }
     }
 }
