@@ -6,10 +6,10 @@ namespace Catalog
         Normal = 0
     }
 
-    // Movement state of a move command: a (plain), b, forced and knock-back moves.
+    // Movement state of a move command: Plain, b, forced and knock-back moves.
     public enum EffectType
     {
-        a = 0,
+        Plain = 0,
         b = 1,
         Forced = 2,
         Knockback = 3

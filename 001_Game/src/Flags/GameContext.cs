@@ -643,7 +643,7 @@ namespace Flags
 			MoveCommand command = new MoveCommand();
 			command.SetPosition(waypoint);
 			command.SetRoute(ActorRegistry.Instance.GetEntity(entityId));
-			command.SetMoveState(EffectType.a);
+			command.SetMoveState(EffectType.Plain);
 			if (command.GetRoute() != null && command.GetRoute().z())
 			{
 				command.SetMoveState(EffectType.b);
