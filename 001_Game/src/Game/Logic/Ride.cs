@@ -2,7 +2,7 @@ using Game.UI;
 
 namespace Game.Logic
 {
-    // The mount data of this lineage is the local player's, kept by PathingService (no mount message reaches the
+    // The mount data of this lineage is the local player's, kept by RideManager (no mount message reaches the
     // server), so a request for it is answered at once: the ride dialog opens on the tab its caller chose.
     internal sealed class Ride
     {

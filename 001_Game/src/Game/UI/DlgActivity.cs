@@ -1390,7 +1390,7 @@ namespace Game.UI
                                 }
                                 else if (text == Localization.StringTable.CachedString2186())
                                 {
-                                    global::a.PathingService.A().d();
+                                    global::a.RideManager.A().d();
                                 }
                             }
                         }
@@ -1547,7 +1547,7 @@ namespace Game.UI
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2186())
                                 {
-                                    global::a.PathingService.A().d();
+                                    global::a.RideManager.A().d();
                                 }
                             }
                         }

@@ -427,7 +427,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog29:
                     {
-                        global::a.PathingService.A().d();
+                        global::a.RideManager.A().d();
                         break;
                     }
             }

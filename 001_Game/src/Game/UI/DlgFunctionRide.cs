@@ -198,12 +198,12 @@ namespace Game.UI
 	    /// </summary>
 	    bool IsStudySkill()
 	    {
-	        if (PathingService.Instance().RideInfo == null)
+	        if (RideManager.Instance().RideInfo == null)
 	            return false;
 
 	        // The config is looked up by the mount's current stage, so the answer can change as
 	        // the stage changes.
-	        RideConfig data = ConfigManager.Instance.FindRideData((int)PathingService.Instance().RideInfo.RideInfo.RideStage);
+	        RideConfig data = ConfigManager.Instance.FindRideData((int)RideManager.Instance().RideInfo.RideInfo.RideStage);
 	        if (data == null)
 	            return false;
 

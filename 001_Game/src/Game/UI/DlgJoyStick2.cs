@@ -867,7 +867,7 @@ namespace Game.UI
 				return;
 
 			// The ride button shows only when GetNumber returns exactly 1.
-			base.ShowDpad().m_Button_Ride.SetVisible(global::a.PathingService.Instance().GetNumber() == 1);
+			base.ShowDpad().m_Button_Ride.SetVisible(global::a.RideManager.Instance().GetNumber() == 1);
 		}
 		
 		public void HideDpad()
@@ -877,9 +877,9 @@ namespace Game.UI
 			
 			// The text is set only when the rider timer data exists and its expire flag is true;
 			// otherwise the label is cleared.
-			if (global::a.PathingService.Instance().GetRideTime() > 0f)
+			if (global::a.RideManager.Instance().GetRideTime() > 0f)
 			{
-				System.TimeSpan ts = System.TimeSpan.FromSeconds(global::a.PathingService.Instance().GetRideTime());
+				System.TimeSpan ts = System.TimeSpan.FromSeconds(global::a.RideManager.Instance().GetRideTime());
 				// Rounds the remaining seconds up to whole minutes. For example, 125 seconds is 2
 				// minutes 5 seconds, giving 2 + 1 = 3, while exactly 120 seconds gives 2.
 				int iMinCount = (int)ts.TotalMinutes + (ts.Seconds>0?1:0);
@@ -1161,7 +1161,7 @@ namespace Game.UI
 		
 		bool RideButtonClickEventHandler(IXUIButton sprite)
 		{
-			global::a.PathingService.Instance().RiderSkillTask();
+			global::a.RideManager.Instance().RiderSkillTask();
 			return true;
 		}
 		

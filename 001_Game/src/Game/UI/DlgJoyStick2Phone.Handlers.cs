@@ -290,7 +290,7 @@ namespace Game.UI
 
         bool OnClick_Ranklist(IXUIButton btn)
         {
-            PathingService.Instance().RiderSkillTask();
+            RideManager.Instance().RiderSkillTask();
             return true;
         }
 
@@ -316,7 +316,7 @@ namespace Game.UI
 
         bool OnClick_Rekking_Refresh(IXUIButton btn)
         {
-            PathingService.Instance().RiderSkillTask();
+            RideManager.Instance().RiderSkillTask();
             return true;
         }
 

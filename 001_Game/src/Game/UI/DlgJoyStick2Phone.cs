@@ -729,7 +729,7 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            getBehaviour().m_Button_Ride.SetVisible(PathingService.Instance().GetNumber() == 1);
+            getBehaviour().m_Button_Ride.SetVisible(RideManager.Instance().GetNumber() == 1);
         }
 
         /// <summary>
@@ -741,9 +741,9 @@ namespace Game.UI
             if (!Prepared || !IsVisible())
                 return;
 
-            if (PathingService.Instance().GetRideTime() > 0f)
+            if (RideManager.Instance().GetRideTime() > 0f)
             {
-                TimeSpan rideCD = TimeSpan.FromSeconds((double)PathingService.Instance().GetRideTime());
+                TimeSpan rideCD = TimeSpan.FromSeconds((double)RideManager.Instance().GetRideTime());
                 // TotalMinutes is truncated, then one minute is added for any leftover seconds. A
                 // remainder in milliseconds only does not round up.
                 int nMinutes = (int)rideCD.TotalMinutes + (rideCD.Seconds > 0 ? 1 : 0);

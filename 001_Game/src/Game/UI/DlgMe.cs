@@ -468,9 +468,9 @@ namespace Game.UI
             // The bar is reset first, so a ride time of zero or less shows an empty bar. A ride
             // time of 30 fills it to 0.5.
             base.ShowDpad().m_ProgressBar_RideCD.value = 0f;
-            if (PathingService.Instance().GetRideTime() > 0f)
+            if (RideManager.Instance().GetRideTime() > 0f)
             {
-                base.ShowDpad().m_ProgressBar_RideCD.value = PathingService.Instance().GetRideTime()/60f;
+                base.ShowDpad().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime()/60f;
             }
         }
 
@@ -690,19 +690,19 @@ namespace Game.UI
         {
             // While the ride cooldown is positive, only a system message is shown and no ride is
             // requested.
-            if (PathingService.Instance().GetRideTime() > 0f)
+            if (RideManager.Instance().GetRideTime() > 0f)
             {
                 DlgFlyText.singleton.ShowSystemInfo(NetworkManager.Instance().GetText(StringTable.CachedString2792()));
                 return true;
             }
 
-            PathingService.Instance().Ride();
+            RideManager.Instance().Ride();
             return true;
         }
 
         private bool OnClickDeride(Game.UI.UICommon.IXUIButton ac_Button)
         {
-            PathingService.Instance().Deride();
+            RideManager.Instance().Deride();
             return true;
         }
 
@@ -854,14 +854,14 @@ namespace Game.UI
             bool canRide = true;
             if (_ini != null)
                 canRide = _ini.CanRide();
-            base.ShowDpad().m_Button_RideOn.SetVisible(canRide && PathingService.Instance().GetRideKind() == 1 && !PathingService.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
-            base.ShowDpad().m_Button_RideOff.SetVisible(canRide && PathingService.Instance().GetRideKind() == 1 && PathingService.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
+            base.ShowDpad().m_Button_RideOn.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && !RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
+            base.ShowDpad().m_Button_RideOff.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
             // Uses the same cooldown rule as the end of Update, so the bar is set as soon as this
             // runs.
             base.ShowDpad().m_ProgressBar_RideCD.value = 0f;
-            if (PathingService.Instance().GetRideTime() > 0f)
+            if (RideManager.Instance().GetRideTime() > 0f)
             {
-                base.ShowDpad().m_ProgressBar_RideCD.value = PathingService.Instance().GetRideTime() / 60f;
+                base.ShowDpad().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime() / 60f;
             }
         }
 

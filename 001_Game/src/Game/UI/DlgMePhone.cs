@@ -125,15 +125,15 @@ namespace Game.UI
             // RideOn and RideOff are mutually exclusive, because they differ only in
             // HasRide(). Both are hidden off-map, when GetRideKind() is not 1, or while
             // GuildBattleManager.A().IsChangeToRide() holds.
-            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.PathingService.Instance().GetRideKind() == 1)) && !global::a.PathingService.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
-            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.PathingService.Instance().GetRideKind() == 1)) && global::a.PathingService.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
+            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && !global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
+            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
             base.c().m_ProgressBar_RideCD.value = 0f;
             // The cooldown is divided by 60 to get the bar fraction. For example, 30 gives 0.5.
             // Values above 60 give a fill above 1. The bar is zeroed first so an expired cooldown
             // clears it.
-            if (global::a.PathingService.Instance().GetRideTime() > 0f)
+            if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.Instance().GetRideTime() / 60f;
+                base.c().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -425,9 +425,9 @@ namespace Game.UI
                 base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaR()));
             }
             base.c().m_ProgressBar_RideCD.value = 0f;
-            if (global::a.PathingService.Instance().GetRideTime() > 0f)
+            if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.PathingService.Instance().GetRideTime() / 60f;
+                base.c().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -638,18 +638,18 @@ namespace Game.UI
         {
             // While the ride cooldown is running, a fly-text message is shown and the ride request
             // is not sent.
-            if (global::a.PathingService.Instance().GetRideTime() > 0f)
+            if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.a().A(StringTable.aaS()));
                 return true;
             }
-            global::a.PathingService.Instance().Ride();
+            global::a.RideManager.Instance().Ride();
             return true;
         }
 
         private bool OnRideOffClick(Game.UI.UICommon.IXUIButton button)
         {
-            global::a.PathingService.Instance().Deride();
+            global::a.RideManager.Instance().Deride();
             return true;
         }
 

@@ -306,7 +306,7 @@ namespace Game.UI
 					ShipManager.Instance().SetActionMode(ActionMode.Move);
 					break;
 				case E_FUNC_TYPE.AutoPath:
-		            PathingService.Instance().StartAutoPath();
+		            RideManager.Instance().StartAutoPath();
 		            break;
 	            case E_FUNC_TYPE.Zodiac:
 	                DlgZodiacMain.singleton.SetShowType(DlgZodiacMain.ShowType.Main);

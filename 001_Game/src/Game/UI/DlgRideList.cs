@@ -87,12 +87,12 @@ namespace Game.UI
         
         override protected void OnRefresh()
         {
-            if (PathingService.GetInstance().RidePetData == null)
+            if (RideManager.GetInstance().RidePetData == null)
             {
                 return;
             }
 
-            m_organ = ConfigManager.GetInstance().GetRideData((int)PathingService.GetInstance().RidePetData.RideInfo.Id);
+            m_organ = ConfigManager.GetInstance().GetRideData((int)RideManager.GetInstance().RidePetData.RideInfo.Id);
 			if ( m_organ == null )
 			{
 				return;
@@ -132,7 +132,7 @@ namespace Game.UI
 
                     // The current slot reuses the owned config. Other slots fetch a config by
                     // sub-level 2 × (i + 1), so indexes 0 to 3 ask for 2, 4, 6 and 8.
-                    RideConfig pData = (i + 1 != Mathf.CeilToInt(m_organ.GetStarLv() * 0.5f)) ? PathingService.GetInstance().GetRideDataBySubLv(2 * (i + 1)) : m_organ;
+                    RideConfig pData = (i + 1 != Mathf.CeilToInt(m_organ.GetStarLv() * 0.5f)) ? RideManager.GetInstance().GetRideDataBySubLv(2 * (i + 1)) : m_organ;
                     if (pData != null)
                     {
                         item.Data = pData;

@@ -42,23 +42,23 @@ namespace Game.UI
 			// The timer starts before the early returns. The panel still hides on time when there
 			// is no mount or no config row, showing whatever labels held before.
 			m_startTime = Time.time;
-			if (PathingService.Instance().RideItem == null)
+			if (RideManager.Instance().RideItem == null)
 			{
 				return;
 			}
-			RideConfig beastTable = ConfigManager.GetInstance().TryGet((int)PathingService.Instance().RideItem.Data.BeastID);
+			RideConfig beastTable = ConfigManager.GetInstance().TryGet((int)RideManager.Instance().RideItem.Data.BeastID);
 			if (beastTable == null)
 			{
 				return;
 			}
-			GetBehaviour().m_Label_Power.SetText(PathingService.Instance().RideItem.Power.ToString());
-			GetBehaviour().m_Label_Attack.SetText(PathingService.Instance().GetHorseBaseAttr(beastTable, PathingService.AttributeKind.atk).ToString());
+			GetBehaviour().m_Label_Power.SetText(RideManager.Instance().RideItem.Power.ToString());
+			GetBehaviour().m_Label_Attack.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.atk).ToString());
 			// The critical-damage value is scaled by 0.01 before formatting, so a stored 150 is
 			// passed to the format string as 1.5.
-			GetBehaviour().m_Label_CriticalHurt.SetText(string.Format(StringTable.ResourceString37(), (float)PathingService.Instance().GetHorseBaseAttr(beastTable, PathingService.AttributeKind.critdmg) * 0.01f));
-			GetBehaviour().m_Label_Defence.SetText(PathingService.Instance().GetHorseBaseAttr(beastTable, PathingService.AttributeKind.pdef).ToString());
-			GetBehaviour().m_Label_Hit.SetText(PathingService.Instance().GetHorseBaseAttr(beastTable, PathingService.AttributeKind.hit).ToString());
-			GetBehaviour().m_Label_HP.SetText(PathingService.Instance().GetHorseBaseAttr(beastTable, PathingService.AttributeKind.hp).ToString());
+			GetBehaviour().m_Label_CriticalHurt.SetText(string.Format(StringTable.ResourceString37(), (float)RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.critdmg) * 0.01f));
+			GetBehaviour().m_Label_Defence.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.pdef).ToString());
+			GetBehaviour().m_Label_Hit.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.hit).ToString());
+			GetBehaviour().m_Label_HP.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.hp).ToString());
 		}
 
 		public override void Update()

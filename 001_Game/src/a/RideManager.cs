@@ -5,10 +5,10 @@ namespace a
 	// The local player's mount: whether one is owned (ride kind 1), whether it is ridden, and the cooldown before
 	// it can be ridden again. The main lineage has no mount messages, so nothing grants a mount and the ride
 	// buttons that check GetRideKind/GetNumber stay hidden.
-	internal sealed class PathingService
+	internal sealed class RideManager
 	{
-		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(PathingService));
-		private static readonly PathingService instance = new PathingService();
+		private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(RideManager));
+		private static readonly RideManager instance = new RideManager();
 
 		private int rideKind;
 		private bool riding;
@@ -31,13 +31,13 @@ namespace a
 			hp
 		}
 
-		private PathingService()
+		private RideManager()
 		{
 		}
 
-		public static PathingService Instance() { return instance; }
-		public static PathingService GetInstance() { return instance; }
-		public static PathingService A() { return instance; }
+		public static RideManager Instance() { return instance; }
+		public static RideManager GetInstance() { return instance; }
+		public static RideManager A() { return instance; }
 
 		// The quick menu's auto-path entry: walks to the current main task's npc.
 		public void StartAutoPath() { Game.Logic.RoleTask.Instance.TaskHelp(); }
