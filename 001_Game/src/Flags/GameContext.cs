@@ -396,7 +396,7 @@ namespace Flags
 			}
 			if (this.navigationMode == GameContext.NavigationMode.Building)
 			{
-				D.ItemData building = ItemDatabase.a().A(this.targetId);
+				D.NpcEntry building = NpcDatabase.a().A(this.targetId);
 				if (building != null)
 				{
 					// Aims one unit in front of the building: its position plus forward rotated by
@@ -505,7 +505,7 @@ namespace Flags
 				}
 				foreach (int buildingId in targetMap.GetBuildings())
 				{
-					D.ItemData building = ItemDatabase.a().A(buildingId);
+					D.NpcEntry building = NpcDatabase.a().A(buildingId);
 					if (building != null && building.GetMapId() == Session.GameContext.D().imy())
 					{
 						this.NavigateToTarget(buildingId, GameContext.NavigationMode.Building);

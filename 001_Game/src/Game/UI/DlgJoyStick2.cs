@@ -1279,7 +1279,7 @@ namespace Game.UI
 		bool AFKExitButtonClickEventHandler(IXUIButton sprite)
 		{
 			// Navigates to the exit NPC only when the lookup of that id finds an entry.
-			global::D.ItemData exitNpc = global::D.ItemDatabase.Instance().Find(global::Session.GameContext.Instance().GetAfkExitNpcId());
+			global::D.NpcEntry exitNpc = global::D.NpcDatabase.Instance().Find(global::Session.GameContext.Instance().GetAfkExitNpcId());
 			if (exitNpc != null)
 			{
 				GameContext.GetInstance().NavigateToTarget(exitNpc.GetTargetId(), GameContext.NavigationMode.Building);

@@ -330,7 +330,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_QuitAFK(IXUIButton btn)
         {
-            D.ItemData map = global::D.ItemDatabase.Instance().Find(global::Session.GameContext.Instance().GetAfkExitNpcId());
+            D.NpcEntry map = global::D.NpcDatabase.Instance().Find(global::Session.GameContext.Instance().GetAfkExitNpcId());
 
             if (map != null)
             {

@@ -78,7 +78,7 @@ namespace Game.UI
 				}
 				else
 				{
-                    D.ItemData pkNpc = global::D.ItemDatabase.a().A(info.GetTargetId());
+                    D.NpcEntry pkNpc = global::D.NpcDatabase.a().A(info.GetTargetId());
 					if (pkNpc != null)
 					{
 						listItem.SetIconTexture(pkNpc.E());

@@ -98,7 +98,7 @@ namespace Game.UI
                 Flags.Monster vMonster = vTarget as Flags.Monster;
                 if (vMonster != null)
                 {
-                    D.ItemData vMonsterInfo = global::D.ItemDatabase.Instance().GetInfoByID(vMonster.GetConfigId());
+                    D.NpcEntry vMonsterInfo = global::D.NpcDatabase.Instance().GetInfoByID(vMonster.GetConfigId());
                     if (vMonsterInfo != null)
                         sTexturPath = vMonsterInfo.GetHead();
                 }

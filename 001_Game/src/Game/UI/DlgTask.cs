@@ -200,7 +200,7 @@ namespace Game.UI
                             // leaves the trace empty.
                             if (taskData.GoalType == 1)
                             {
-                                global::D.ItemData target = ItemDatabase.Instance().Get((int)task.Goal().TargetId());
+                                global::D.NpcEntry target = NpcDatabase.Instance().Get((int)task.Goal().TargetId());
                                 if (target != null)
                                 {
                                     trace.Append(target.Name());
@@ -253,7 +253,7 @@ namespace Game.UI
                     else
                     {
                         listItem.Label_Demand.SetText(task.Texts().Demand());
-                        global::D.ItemData target = ItemDatabase.Instance().Get((int)task.Goal().TargetId());
+                        global::D.NpcEntry target = NpcDatabase.Instance().Get((int)task.Goal().TargetId());
                         if (target != null)
                         {
                             listItem.Label_Trace.SetText(target.Name());

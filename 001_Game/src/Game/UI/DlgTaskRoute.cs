@@ -91,7 +91,7 @@ namespace Game.UI
                 {
                     // Leaders use the target location's map id, while plain team members below use
                     // the task config's map id.
-                    global::D.ItemData item = global::D.ItemDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTargetLocation().GetMapId());
+                    global::D.NpcEntry item = global::D.NpcDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTargetLocation().GetMapId());
                     if (item != null)
                     {
                         this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.Name()));
@@ -100,7 +100,7 @@ namespace Game.UI
             }
             else if (App.Tiles.ItemManager.Instance().IsMemberOfTeam(PlayerContext.Instance().GetCharId()))
             {
-                global::D.ItemData item = global::D.ItemDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTaskConfig().GetMapId());
+                global::D.NpcEntry item = global::D.NpcDatabase.GetInstance().FindOtherMapItem((int)activeTask.GetTaskConfig().GetMapId());
                 if (item != null)
                 {
                     this.uiBehaviour.m_Label_Name2.SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.MapAddressKey()), item.Name()));

@@ -3,43 +3,43 @@ using Game;
 namespace D
 {
 	// The other lineage's npc lookup by id, read from the main DataNpcManager.
-	public class ItemDatabase
+	public class NpcDatabase
 	{
-		private static readonly ItemDatabase instance = new ItemDatabase();
+		private static readonly NpcDatabase instance = new NpcDatabase();
 
-		public static ItemDatabase Instance() { return instance; }
-		public static ItemDatabase a() { return instance; }
-		public static ItemDatabase GetInstance() { return instance; }
+		public static NpcDatabase Instance() { return instance; }
+		public static NpcDatabase a() { return instance; }
+		public static NpcDatabase GetInstance() { return instance; }
 
-		public ItemData Get(int id)
+		public NpcEntry Get(int id)
 		{
 			DataNpc row = DataNpcManager.Instance.GetDataByNpcId(id);
-			return row != null ? new ItemData(row) : null;
+			return row != null ? new NpcEntry(row) : null;
 		}
 
-		public ItemData A(int id) { return Get(id); }
-		public ItemData Find(int id) { return Get(id); }
-		public ItemData GetInfoByID(int id) { return Get(id); }
+		public NpcEntry A(int id) { return Get(id); }
+		public NpcEntry Find(int id) { return Get(id); }
+		public NpcEntry GetInfoByID(int id) { return Get(id); }
 
 		// A map's entry (its name), from the worldmap rows; null for an unknown map.
-		public ItemData FindOtherMapItem(int mapId)
+		public NpcEntry FindOtherMapItem(int mapId)
 		{
 			App.Configuration.MapInfo map = App.Configuration.MapInfoManager.Instance().GetMapInfo(mapId);
-			return map != null ? new ItemData(map) : null;
+			return map != null ? new NpcEntry(map) : null;
 		}
 	}
 
-	public class ItemData
+	public class NpcEntry
 	{
 		private readonly DataNpc row;
 		private readonly string mapName;
 
-		public ItemData(DataNpc row)
+		public NpcEntry(DataNpc row)
 		{
 			this.row = row;
 		}
 
-		internal ItemData(App.Configuration.MapInfo map)
+		internal NpcEntry(App.Configuration.MapInfo map)
 		{
 			this.mapName = map.GetMapName();
 		}
