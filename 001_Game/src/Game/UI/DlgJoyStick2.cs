@@ -178,12 +178,12 @@ namespace Game.UI
 			base.ShowDpad().m_Checkbox_PKMode.bChecked = !GameContext.GetInstance().GetSortOrder();
 
 			Refresh();
-			ShowStick();
+			RefreshShipButton();
 
-			HideStick();
+			RefreshShipAnimation();
 
 			AwardManager.Instance().RefreshAwardState();
-			ShowButtonA();
+			RefreshAwardNum();
 			HideButtonA();
 
 			// ShowDpad() without base calls this class's own method, which sets the ride button.
@@ -723,7 +723,7 @@ namespace Game.UI
 			base.ShowDpad().m_Flash_skillXP.SetVisible(PlayerRole.Instance.DevilUnLock && PlayerRole.Instance.MagicValue >= Game.Data.Define.MagicValueMax);
 		}
 
-		public new void HideStick()
+		public void RefreshShipAnimation()
 		{
 			// Unlike the other refreshes, this one also runs while the panel is hidden, as long as
 			// GetLineNum is not zero.
@@ -761,7 +761,7 @@ namespace Game.UI
 		}
 		
 		//刷新飝船界面按钮显示
-		public new void ShowStick()
+		public void RefreshShipButton()
 		{
 			if(!Prepared || !IsVisible())
 				return;
@@ -792,7 +792,7 @@ namespace Game.UI
 		}
 		
 		//刷新奖励提示
-		public void ShowButtonA()
+		public void RefreshAwardNum()
 		{
 			if(!Prepared || !IsVisible())
 				return;
@@ -1334,8 +1334,8 @@ namespace Game.UI
 
 				if(ckbox.bChecked)
 				{
-					ShowStick();
-					HideStick();
+					RefreshShipButton();
+					RefreshShipAnimation();
 					ShowDpad();
 				}
 			}

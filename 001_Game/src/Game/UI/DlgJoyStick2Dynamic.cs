@@ -80,12 +80,12 @@ namespace Game.UI
 
 		public void Show()
 		{
-			GetBehaviour.ShowStick();
+			GetBehaviour.RefreshShipButton();
 		}
 
 		public void Hide()
 		{
-			GetBehaviour.HideStick();
+			GetBehaviour.RefreshShipAnimation();
 		}
 
 		public void Reset()
@@ -110,7 +110,7 @@ namespace Game.UI
 
 		public void Pause()
 		{
-			GetBehaviour.ShowButtonA();
+			GetBehaviour.RefreshAwardNum();
 		}
 
 		public void Resume()
@@ -260,11 +260,11 @@ namespace Game.UI
 		public void JoyButtonY() { GetBehaviour.HideButtonE(); }
 		public void JoyButtonAX() { GetBehaviour.ShowButtonF(); }
 		public void JoyButtonR1() { GetBehaviour.ShowButtonG(); }
-		public void InformExpedition() { GetBehaviour.HideStick(); }
-		public void OpenExpedition() { GetBehaviour.ShowStick(); }
+		public void InformExpedition() { GetBehaviour.RefreshShipAnimation(); }
+		public void OpenExpedition() { GetBehaviour.RefreshShipButton(); }
 		public void InformGuildBattleWeekend() { GetBehaviour.ShowButtonB(); }
 		public void InformNewMail() { GetBehaviour.Refresh(); }
-		public void RefreshAwardNum() { GetBehaviour.ShowButtonA(); }
+		public void RefreshAwardNum() { GetBehaviour.RefreshAwardNum(); }
 		public void RefreshOnlineAwardTime(TimeSpan remainTime) { GetBehaviour.SetFadeTime(remainTime); }
 		public void DlgJoystickcomState() { GetBehaviour.ShowButtonH(); }
 	}

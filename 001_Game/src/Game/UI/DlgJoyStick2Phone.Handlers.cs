@@ -398,8 +398,8 @@ namespace Game.UI
                 //刷新骑宠按钮状态
                 if (checkBox.bChecked)
                 {
-                    ShowStick();
-                    HideStick();
+                    RefreshShipButton();
+                    RefreshShipAnimation();
                     ShowDpad();
                 }
             }

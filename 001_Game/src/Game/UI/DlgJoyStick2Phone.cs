@@ -199,10 +199,10 @@ namespace Game.UI
             // The checkbox is shown inverted: checked means PK mode is off.
             getBehaviour().m_Checkbox_PKMode.bChecked = !GameContext.Instance.IsPKMode;
             Refresh();
-            ShowStick();
-            HideStick();
+            RefreshShipButton();
+            RefreshShipAnimation();
             AwardManager.Instance().RefreshAwardState();
-            ShowButtonA();
+            RefreshAwardNum();
             HideButtonA();
             ShowDpad();
             HideDpad();
@@ -611,7 +611,7 @@ namespace Game.UI
         /// Drives the ship button animation. It plays the departure clip while departed and is
         /// disabled otherwise. It still runs when hidden unless the ship is in its First state.
         /// </summary>
-        public void HideStick()
+        public void RefreshShipAnimation()
         {
             if (!Prepared || (!IsVisible() && ShipManager.Instance().GetLineNum() == Models.Rating.First))
                 return;
@@ -636,7 +636,7 @@ namespace Game.UI
             }
         }
 
-        public void ShowStick()
+        public void RefreshShipButton()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -669,7 +669,7 @@ namespace Game.UI
         /// <summary>
         /// Award notice: count badge and looping animation while awards exist, all hidden at zero.
         /// </summary>
-        public void ShowButtonA()
+        public void RefreshAwardNum()
         {
             if (!Prepared || !IsVisible())
                 return;

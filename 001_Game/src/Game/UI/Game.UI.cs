@@ -54,9 +54,9 @@ namespace Game.UI
 	/// </summary>
 	public interface IDlgJoyStick2Dynamic : IDlgDynamic
 	{
-		void ShowStick();
+		void RefreshShipButton();
 
-		void HideStick();
+		void RefreshShipAnimation();
 
 		void Refresh();
 
@@ -66,7 +66,7 @@ namespace Game.UI
 
 		void SetFadeTime(TimeSpan fadeTime);
 
-		void ShowButtonA();
+		void RefreshAwardNum();
 
 		void HideButtonA();
 
