@@ -87,7 +87,7 @@ namespace Game.UI
 			// visible from the start.
 			SetStyle(m_JoyStickStyle);
 
-			// Stays hidden until HideButtonC shows it. Its own click handler hides it again.
+			// Stays hidden until ShowFriendMessageButton shows it. Its own click handler hides it again.
 			base.ShowDpad().m_Button_FriendMessage.SetVisible(false);
 		}
 
@@ -184,16 +184,14 @@ namespace Game.UI
 
 			AwardManager.Instance().RefreshAwardState();
 			RefreshAwardNum();
-			HideButtonA();
+			RefreshActivityNum();
 
-			// ShowDpad() without base calls this class's own method, which sets the ride button.
-			// base.ShowDpad() elsewhere returns the widget behaviour.
-			ShowDpad();
-			HideDpad();
+			RefreshRideButton();
+			RefreshRideTime();
 
 			base.ShowDpad().m_Flash_skillXP.SetVisible(false);
 
-			ShowButtonB();
+			RefreshGuildBattleWeekendButton();
 
 			// The dynamic dialog's nStickRadius (the novice-help step from SetStatus) picks a profile. Above 1000 and below 1004,
 			// all optional widgets hide. 1004 adds the attack flash, 1006 the four skill flashes
@@ -826,7 +824,7 @@ namespace Game.UI
 		}
 		
 		//刷新活动提示
-		public void HideButtonA()
+		public void RefreshActivityNum()
 		{
 			if(!Prepared || !IsVisible())
 				return;
@@ -861,7 +859,7 @@ namespace Game.UI
 		}
 		
 		//坐骑小红点动画显示
-		public new void ShowDpad()
+		public void RefreshRideButton()
 		{
 			if(!Prepared || !IsVisible())
 				return;
@@ -870,7 +868,7 @@ namespace Game.UI
 			base.ShowDpad().m_Button_Ride.SetVisible(global::a.RideManager.Instance().GetNumber() == 1);
 		}
 		
-		public void HideDpad()
+		public void RefreshRideTime()
 		{
 			if(!Prepared || !IsVisible()) 
 				return;
@@ -893,7 +891,7 @@ namespace Game.UI
 		}
 		
 		//刷新跨服公会战入口按钮
-		public void ShowButtonB()
+		public void RefreshGuildBattleWeekendButton()
 		{
 			if(!Prepared || !IsVisible()) 
 				return;
@@ -902,7 +900,7 @@ namespace Game.UI
 			base.ShowDpad().m_Button_GuildBattleWeekend.SetVisible(GuildBattleManager.Instance().CanShowGW());
 		}
 
-		public void HideButtonC() {
+		public void ShowFriendMessageButton() {
 			// Only ever shows the button. Init and the button's own click are what hide it.
 			base.ShowDpad().m_Button_FriendMessage.SetVisible(true);
 		}
@@ -912,7 +910,7 @@ namespace Game.UI
 		
 		#region UI事件
 		
-		public void ShowButtonH()
+		public void CollapseFunctionGroup()
 		{
 			if(!Prepared || !IsVisible())
 				return;
@@ -1336,7 +1334,7 @@ namespace Game.UI
 				{
 					RefreshShipButton();
 					RefreshShipAnimation();
-					ShowDpad();
+					RefreshRideButton();
 				}
 			}
 			return true;

@@ -95,12 +95,12 @@ namespace Game.UI
 
 		public void Refresh2()
 		{
-			GetBehaviour.ShowDpad();
+			GetBehaviour.RefreshRideButton();
 		}
 
 		public void Activate()
 		{
-			GetBehaviour.HideDpad();
+			GetBehaviour.RefreshRideTime();
 		}
 
 		public void Advance(TimeSpan delay)
@@ -115,12 +115,12 @@ namespace Game.UI
 
 		public void Resume()
 		{
-			GetBehaviour.HideButtonA();
+			GetBehaviour.RefreshActivityNum();
 		}
 
 		public void Enable()
 		{
-			GetBehaviour.ShowButtonB();
+			GetBehaviour.RefreshGuildBattleWeekendButton();
 		}
 
 		public void Disable()
@@ -148,7 +148,7 @@ namespace Game.UI
 		}
 		public void Unlock()
 		{
-			GetBehaviour.HideButtonC();
+			GetBehaviour.ShowFriendMessageButton();
 		}
 
 		public void Focus()
@@ -208,11 +208,11 @@ namespace Game.UI
 		{
 			if (ServiceLocator<UIFactory>.A().IsPad())
 			{
-				DlgJoyStick2.singleton.ShowButtonH();
+				DlgJoyStick2.singleton.CollapseFunctionGroup();
 			}
 			else
 			{
-				DlgJoyStick2Phone.singleton.ShowButtonH();
+				DlgJoyStick2Phone.singleton.CollapseFunctionGroup();
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace Game.UI
 			m_bShowGoIcon = bShow;
 		}
 
-		public void HideDpad() { GetBehaviour.HideDpad(); }
+		public void HideDpad() { GetBehaviour.RefreshRideTime(); }
 		public void HideButtonB() { GetBehaviour.HideButtonB(); }
 		public void ShowButtonE() { GetBehaviour.ShowButtonE(); }
 		public void HideButtonE() { GetBehaviour.HideButtonE(); }
@@ -248,7 +248,7 @@ namespace Game.UI
 		public void HideButtonF() { GetBehaviour.HideButtonF(); }
 		public void ShowButtonG() { GetBehaviour.ShowButtonG(); }
 		public void HideButtonG() { GetBehaviour.HideButtonG(); }
-		public void ShowButtonH() { GetBehaviour.ShowButtonH(); }
+		public void ShowButtonH() { GetBehaviour.CollapseFunctionGroup(); }
 
 		// The callers' names for the layout members above.
 		public int GetMapType() { return m_nStickRadius; }
@@ -262,10 +262,10 @@ namespace Game.UI
 		public void JoyButtonR1() { GetBehaviour.ShowButtonG(); }
 		public void InformExpedition() { GetBehaviour.RefreshShipAnimation(); }
 		public void OpenExpedition() { GetBehaviour.RefreshShipButton(); }
-		public void InformGuildBattleWeekend() { GetBehaviour.ShowButtonB(); }
+		public void InformGuildBattleWeekend() { GetBehaviour.RefreshGuildBattleWeekendButton(); }
 		public void InformNewMail() { GetBehaviour.Refresh(); }
 		public void RefreshAwardNum() { GetBehaviour.RefreshAwardNum(); }
 		public void RefreshOnlineAwardTime(TimeSpan remainTime) { GetBehaviour.SetFadeTime(remainTime); }
-		public void DlgJoystickcomState() { GetBehaviour.ShowButtonH(); }
+		public void DlgJoystickcomState() { GetBehaviour.CollapseFunctionGroup(); }
 	}
 }

@@ -400,7 +400,7 @@ namespace Game.UI
                 {
                     RefreshShipButton();
                     RefreshShipAnimation();
-                    ShowDpad();
+                    RefreshRideButton();
                 }
             }
 

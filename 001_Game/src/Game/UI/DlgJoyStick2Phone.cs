@@ -203,12 +203,12 @@ namespace Game.UI
             RefreshShipAnimation();
             AwardManager.Instance().RefreshAwardState();
             RefreshAwardNum();
-            HideButtonA();
-            ShowDpad();
-            HideDpad();
+            RefreshActivityNum();
+            RefreshRideButton();
+            RefreshRideTime();
 
             getBehaviour().m_Flash_skillXP.SetVisible(false);
-			ShowButtonB();
+			RefreshGuildBattleWeekendButton();
 		// 不是主冒险时，关闭无主冒险相关UI
 		if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.TryGetInstance().GetMapType() > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.TryGetInstance().GetMapType() < 1004)
 			{
@@ -698,7 +698,7 @@ namespace Game.UI
         /// <summary>
         /// Activity notice, the same pattern as the award one; the label is emptied at zero.
         /// </summary>
-        public void HideButtonA()
+        public void RefreshActivityNum()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -724,7 +724,7 @@ namespace Game.UI
             }
         }
 
-        public void ShowDpad()
+        public void RefreshRideButton()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -736,7 +736,7 @@ namespace Game.UI
         /// While the ride is cooling, shows whole minutes rounded up, e.g. 125 s gives 2 min + 5 s,
         /// shown as 3. It returns early so the label is not cleared.
         /// </summary>
-        public void HideDpad()
+        public void RefreshRideTime()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -754,7 +754,7 @@ namespace Game.UI
             getBehaviour().m_Label_RideCD.SetText(string.Empty);
         }
 
-        public void ShowButtonB()
+        public void RefreshGuildBattleWeekendButton()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -765,12 +765,12 @@ namespace Game.UI
         /// <summary>
         /// Has no Prepared check, unlike its neighbours; it assumes the behaviour exists.
         /// </summary>
-        public void HideButtonC()
+        public void ShowFriendMessageButton()
         {
             getBehaviour().m_Button_FriendMessage.SetVisible(true);
         }
 
-        public void ShowButtonH()
+        public void CollapseFunctionGroup()
         {
             if (!Prepared || !IsVisible())
                 return;

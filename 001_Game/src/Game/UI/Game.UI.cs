@@ -60,17 +60,17 @@ namespace Game.UI
 
 		void Refresh();
 
-		void ShowDpad();
+		void RefreshRideButton();
 
-		void HideDpad();
+		void RefreshRideTime();
 
 		void SetFadeTime(TimeSpan fadeTime);
 
 		void RefreshAwardNum();
 
-		void HideButtonA();
+		void RefreshActivityNum();
 
-		void ShowButtonB();
+		void RefreshGuildBattleWeekendButton();
 
 		void HideButtonB();
 
@@ -78,7 +78,7 @@ namespace Game.UI
 
 		void SetOpacity(int opacity);
 
-		void HideButtonC();
+		void ShowFriendMessageButton();
 
 		void ShowButtonD();
 
@@ -96,7 +96,7 @@ namespace Game.UI
 
 		void HideButtonG();
 
-		void ShowButtonH();
+		void CollapseFunctionGroup();
 
 		bool IsMouseIn();
 	}
