@@ -53,7 +53,7 @@ namespace Game.UI
 	
 		/// <summary>
 		/// Arrays index 0..3 hold skill slots 1..4; slot 0, the basic attack, has its own widgets.
-		/// HideButtonB and Update index these arrays, so Init must run first. Every flash is
+		/// RefreshSkills and Update index these arrays, so Init must run first. Every flash is
 		/// stopped and every bar zeroed so no stale cooldown shows before the first Update.
 		/// </summary>
 		override public void Init()
@@ -169,9 +169,9 @@ namespace Game.UI
 		/// </summary>
 		protected override void OnShow()
 		{
-			HideButtonB();
+			RefreshSkills();
 
-			ShowButtonC();
+			RefreshRestoreItem();
 
 			// The PK checkbox shows the inverse of GetSortOrder. OnRefresh derives it the same
 			// way, and PKCheckboxClickEventHandler sends the inverse of the check state back.
@@ -387,7 +387,7 @@ namespace Game.UI
 		#region Refresh UI
 
 		//刷新技能 数据
-		public void HideButtonB()
+		public void RefreshSkills()
 		{
 			// Slot 0 feeds the attack button; slots 1..4 feed array index 0..3. An empty slot
 			// hides its sprite, bar and picture together. The texture is set only when the skill
@@ -417,7 +417,7 @@ namespace Game.UI
 			}
 		}
 
-		public void ShowButtonC()
+		public void RefreshRestoreItem()
 		{
 			// The item icon comes from the restore item id in UserConfig. If ItemManager finds
 			// nothing, the previous texture stays.
@@ -926,10 +926,10 @@ namespace Game.UI
 			if (!IsVisible() || !Prepared)
 				return;
 
-			// ShowButtonD through HideButtonG trigger panel controls from outside. In style 1, D,
-			// E and F cast attack and skill slots 0..4. In other styles, D and E fall back to the
-			// OK, NPC, ranking and auction shortcuts and ShowButtonF does nothing. Passing false
-			// means release, which is what casts.
+			// ShowButtonD to ShowButtonF, ToggleAutoFight, UseItem and TogglePKMap trigger panel
+			// controls from outside. In style 1, D, E and F cast attack and skill slots 0..4. In
+			// other styles, D and E fall back to the OK, NPC, ranking and auction shortcuts and
+			// ShowButtonF does nothing. Passing false means release, which is what casts.
 			if(m_JoyStickStyle == 1)
 			{
 				SkillPressEventHandler1(false);
@@ -998,7 +998,7 @@ namespace Game.UI
 			}
 		}
 
-		public void ShowButtonG()
+		public void UseItem()
 		{
 			if (!IsVisible() || !Prepared)
 				return;
@@ -1007,7 +1007,7 @@ namespace Game.UI
 			ItemPressEventHandler(false);
 		}
 
-		public void HideButtonF()
+		public void ToggleAutoFight()
 		{
 			if (!IsVisible() || !Prepared)
 				return;
@@ -1021,7 +1021,7 @@ namespace Game.UI
 			}
 		}
 			
-		public void HideButtonG()
+		public void TogglePKMap()
 		{
 			if (!IsVisible() || !Prepared)
 				return;
@@ -1726,7 +1726,7 @@ namespace Game.UI
 		// A newly learnt skill group refreshes the skill icons.
 		public void UpdateSkillSprite()
 		{
-			HideButtonB();
+			RefreshSkills();
 		}
 	}
 }

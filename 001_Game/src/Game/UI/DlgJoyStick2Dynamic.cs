@@ -125,12 +125,12 @@ namespace Game.UI
 
 		public void Disable()
 		{
-			GetBehaviour.HideButtonB();
+			GetBehaviour.RefreshSkills();
 		}
 
 		public void Lock()
 		{
-			GetBehaviour.ShowButtonC();
+			GetBehaviour.RefreshRestoreItem();
 		}
 
 		public void ApplySlot(int value)
@@ -173,7 +173,7 @@ namespace Game.UI
 
 		public void Release()
 		{
-			GetBehaviour.HideButtonF();
+			GetBehaviour.ToggleAutoFight();
 		}
 
 		public void Drag()
@@ -183,12 +183,12 @@ namespace Game.UI
 
 		public void Drop()
 		{
-			GetBehaviour.ShowButtonG();
+			GetBehaviour.UseItem();
 		}
 
 		public void Cancel()
 		{
-			GetBehaviour.HideButtonG();
+			GetBehaviour.TogglePKMap();
 		}
 
 		public void Confirm()
@@ -241,13 +241,13 @@ namespace Game.UI
 		}
 
 		public void HideDpad() { GetBehaviour.RefreshRideTime(); }
-		public void HideButtonB() { GetBehaviour.HideButtonB(); }
+		public void HideButtonB() { GetBehaviour.RefreshSkills(); }
 		public void ShowButtonE() { GetBehaviour.ShowButtonE(); }
 		public void HideButtonE() { GetBehaviour.HideButtonE(); }
 		public void ShowButtonF() { GetBehaviour.ShowButtonF(); }
-		public void HideButtonF() { GetBehaviour.HideButtonF(); }
-		public void ShowButtonG() { GetBehaviour.ShowButtonG(); }
-		public void HideButtonG() { GetBehaviour.HideButtonG(); }
+		public void HideButtonF() { GetBehaviour.ToggleAutoFight(); }
+		public void ShowButtonG() { GetBehaviour.UseItem(); }
+		public void HideButtonG() { GetBehaviour.TogglePKMap(); }
 		public void ShowButtonH() { GetBehaviour.CollapseFunctionGroup(); }
 
 		// The callers' names for the layout members above.
@@ -259,7 +259,7 @@ namespace Game.UI
 		public void JoyButtonX() { GetBehaviour.ShowButtonE(); }
 		public void JoyButtonY() { GetBehaviour.HideButtonE(); }
 		public void JoyButtonAX() { GetBehaviour.ShowButtonF(); }
-		public void JoyButtonR1() { GetBehaviour.ShowButtonG(); }
+		public void JoyButtonR1() { GetBehaviour.UseItem(); }
 		public void InformExpedition() { GetBehaviour.RefreshShipAnimation(); }
 		public void OpenExpedition() { GetBehaviour.RefreshShipButton(); }
 		public void InformGuildBattleWeekend() { GetBehaviour.RefreshGuildBattleWeekendButton(); }

@@ -193,8 +193,8 @@ namespace Game.UI
         /// </summary>
         protected override void RefreshAll()
         {
-            HideButtonB();
-            ShowButtonC();
+            RefreshSkills();
+            RefreshRestoreItem();
 
             // The checkbox is shown inverted: checked means PK mode is off.
             getBehaviour().m_Checkbox_PKMode.bChecked = !GameContext.Instance.IsPKMode;
@@ -559,7 +559,7 @@ namespace Game.UI
         /// Shows only the attack and skill buttons that have a skill assigned and loads their
         /// icons; empty slots hide the button, icon and cooldown bar together.
         /// </summary>
-        public void HideButtonB()
+        public void RefreshSkills()
         {
             if (!Prepared)
                 return;
@@ -585,7 +585,7 @@ namespace Game.UI
         /// <summary>
         /// Loads the configured restore item's icon; an unknown item leaves the previous texture.
         /// </summary>
-        public void ShowButtonC()
+        public void RefreshRestoreItem()
         {
             if (!Prepared)
                 return;
@@ -838,7 +838,7 @@ namespace Game.UI
         /// Toggles the checkbox first, then calls the handler, because the handler acts on the new
         /// checked state.
         /// </summary>
-        public void HideButtonF()
+        public void ToggleAutoFight()
         {
             if (IsVisible() && Prepared && _nFunctionFlag == 1)
             {
@@ -847,7 +847,7 @@ namespace Game.UI
             }
         }
 
-        public void ShowButtonG()
+        public void UseItem()
         {
             if (IsVisible() && Prepared)
                 OnPress_Item(false);
@@ -857,7 +857,7 @@ namespace Game.UI
         /// Same toggle-then-handle order as the auto-fight shortcut, so OnCheck_PKMap sees the
         /// already flipped state.
         /// </summary>
-        public void HideButtonG()
+        public void TogglePKMap()
         {
             if (IsVisible() && Prepared)
             {

@@ -72,9 +72,9 @@ namespace Game.UI
 
 		void RefreshGuildBattleWeekendButton();
 
-		void HideButtonB();
+		void RefreshSkills();
 
-		void ShowButtonC();
+		void RefreshRestoreItem();
 
 		void SetOpacity(int opacity);
 
@@ -90,11 +90,11 @@ namespace Game.UI
 
 		void ShowButtonF();
 
-		void HideButtonF();
+		void ToggleAutoFight();
 
-		void ShowButtonG();
+		void UseItem();
 
-		void HideButtonG();
+		void TogglePKMap();
 
 		void CollapseFunctionGroup();
 
