@@ -16,13 +16,9 @@ namespace App.Tiles
         // The chat dialogs' names for the same fields: channel, sender id, sender name, text.
         public byte type { get { return BagIndex; } }
         public byte channel { get { return BagIndex; } }
-        public byte A { get { return BagIndex; } }
         public uint roleID { get { return ItemCode; } }
-        public uint ebe { get { return ItemCode; } }
         public string roleName { get { return Title; } }
-        public string ebf { get { return Title; } }
         public string strMsg { get { return Message; } }
-        public string ebg { get { return Message; } }
 
 
 

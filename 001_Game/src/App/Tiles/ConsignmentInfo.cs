@@ -10,13 +10,11 @@ namespace App.Tiles
 		{
 			public uint itemID;
 			public uint itemCount;
-			public uint eox { get { return itemID; } }
 		}
 
 		public sealed class ItemInfo
 		{
 			public readonly ItemCount itemData = new ItemCount();
-			public ItemCount epe { get { return itemData; } }
 		}
 
 		public readonly AuctionItemData Source;
@@ -34,7 +32,6 @@ namespace App.Tiles
 		}
 
 		public uint UID { get { return Source.m_dwAuctionID; } }
-		public ItemInfo eml { get { return itemInfo; } }
 		public uint price { get { return Source.m_dwPrice; } }
 		public int moneyType { get { return 0; } }
 	}

@@ -17,10 +17,6 @@ namespace App.Tiles
         public global::f.PetData GetSecondSlotPet() { return SecondaryPet(); }
         public ulong GetSecondSlotPetId() { return SecondaryPetId(); }
         public static PetManager A() { return Instance(); }
-        public global::Flags.Pet h() { return SelectedPetItem(); }
-        public System.Collections.Generic.List<global::f.PetData> g() { return Pets(); }
-        public global::f.PetData B() { return SelectedPet(); }
-        public global::f.PetData l() { return SelectedPet2(); }
         public global::f.PetData GetPetById(ulong petId, global::Game.UI.PetListType kind) { return GetPetById(petId, (global::f.PetState)kind); }
         public global::f.PetData PetGetIntro() { return IntegratingPet(); }
         public static int PetGetIntroLevel(global::f.PetData pet) { return CountSoulUpgradeSteps(pet); }

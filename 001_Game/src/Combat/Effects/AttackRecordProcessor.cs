@@ -68,10 +68,10 @@ namespace Combat.Effects
                         bIsRole = true;
                     }
 
-                    if(App.Tiles.PetManager.A().h() != null)
+                    if(App.Tiles.PetManager.A().SelectedPetItem() != null)
                     {
                         //是否和目标同队
-                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().h()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().h()).f())
+                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().SelectedPetItem()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().SelectedPetItem()).f())
                         {
                             bIsRole = true;
                         }

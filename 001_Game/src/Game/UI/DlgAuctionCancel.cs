@@ -56,11 +56,11 @@ namespace Game.UI
             IXUIListItem xuiItem = c().m_List_Tips.GetItemByIndex(0);
             if (null != xuiItem)
             {
-                xuiItem.Data = m_consignInfo.eml;
+                xuiItem.Data = m_consignInfo.itemInfo;
                 xuiItem.DataType = 2;
                 // An item id with no item data leaves the icon and name label unchanged rather
                 // than clearing them.
-                ItemData itemInfo = global::Catalog.ItemManager.A().A(m_consignInfo.eml.epe.eox);
+                ItemData itemInfo = global::Catalog.ItemManager.A().A(m_consignInfo.itemInfo.itemData.itemID);
                 if (itemInfo != null)
                 {                    
                     xuiItem.SetIconTexture(itemInfo.a().d());

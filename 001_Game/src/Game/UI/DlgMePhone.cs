@@ -432,32 +432,32 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Shows one of three states. With no pets, both groups are hidden. With pets but no h(),
-        /// the ready list is shown. With an h(), that pet's status is shown.
+        /// Shows one of three states. With no pets, both groups are hidden. With pets but no SelectedPetItem(),
+        /// the ready list is shown. With a SelectedPetItem(), that pet's status is shown.
         /// </summary>
         private void RefreshPet()
         {
-            if (PetManager.A().g().Count <= 0)
+            if (PetManager.A().Pets().Count <= 0)
             {
                 base.c().m_Group_Pet.SetVisible(false);
                 base.c().m_Group_PetReady.SetVisible(false);
             }
-            else if (PetManager.A().h() == null)
+            else if (PetManager.A().SelectedPetItem() == null)
             {
                 base.c().m_Group_Pet.SetVisible(false);
                 base.c().m_Group_PetReady.SetVisible(true);
                 List<global::f.PetData> list = new List<global::f.PetData>();
-                // The pet from B() is placed first, then the rest of g() in order. Pets whose m_State
+                // The pet from SelectedPet() is placed first, then the rest of Pets() in order. Pets whose m_State
                 // equals 4 and duplicates are skipped, so each pet appears at most once.
-                if ((PetManager.A().B() != null) && (PetManager.A().B().m_State != 4))
+                if ((PetManager.A().SelectedPet() != null) && (PetManager.A().SelectedPet().m_State != 4))
                 {
-                    list.Add(PetManager.A().B());
+                    list.Add(PetManager.A().SelectedPet());
                 }
                 int num = 0;
-                int count = PetManager.A().g().Count;
+                int count = PetManager.A().Pets().Count;
                 while (num < count)
                 {
-                    global::f.PetData i = PetManager.A().g()[num];
+                    global::f.PetData i = PetManager.A().Pets()[num];
                     if ((i != null) && (!list.Contains(i) && (i.m_State != 4)))
                     {
                         list.Add(i);
@@ -504,7 +504,7 @@ namespace Game.UI
             else
             {
                 base.c().m_Group_PetReady.SetVisible(false);
-                Pet unit = PetManager.A().h();
+                Pet unit = PetManager.A().SelectedPetItem();
                 if (unit != null)
                 {
                     base.c().m_Group_Pet.SetVisible(true);

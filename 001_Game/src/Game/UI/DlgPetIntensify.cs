@@ -96,7 +96,7 @@ namespace Game.UI
         /// </summary>
         protected override void OnRefresh()
         {
-            PetData pet = PetManager.A().l();
+            PetData pet = PetManager.A().SelectedPet2();
             if (pet == null)
             {
                 return;

@@ -403,7 +403,7 @@ namespace Game.UI
                 return;
             }
 
-            if (DlgChatDynamic.A ().TrySetStyle ((Usage) ntfArgs.A)) {
+            if (DlgChatDynamic.A ().TrySetStyle ((Usage) ntfArgs.channel)) {
                 string strNtf = DlgChatDynamic.A ().GetChannelName (ntfArgs);
                 _appendNtfMessage (strNtf);
             }

@@ -144,7 +144,7 @@ namespace Game.UI.Hide
             }
 
             // 是否需要显示
-            if (false == TrySetStyle((Usage)message.A))
+            if (false == TrySetStyle((Usage)message.channel))
             {
                 return;
             }
@@ -153,7 +153,7 @@ namespace Game.UI.Hide
             // selected conversation.
             if (g_bPrivateChat)
             {
-                if ((Usage)message.A != Usage.Third)
+                if ((Usage)message.channel != Usage.Third)
                 {
                     return;
                 }
@@ -170,17 +170,17 @@ namespace Game.UI.Hide
                 // A message is shown if the local player sent it or the selected friend did. Any
                 // other whisper is not shown. Instead the sender's name goes on m_Button_Private
                 // so the player can switch to that conversation.
-                if (message.ebe != ((EntityBase)global::Flags.GameContext.i()).f() && message.ebf != friend)
+                if (message.roleID != ((EntityBase)global::Flags.GameContext.i()).f() && message.roleName != friend)
                 {
                     base.c().m_Button_Private.SetVisible(true);
-                    base.c().m_Label_Private.SetText(message.ebf);
+                    base.c().m_Label_Private.SetText(message.roleName);
                     return;
                 }
             }
 
             string strFormatText = string.Empty;
 
-            switch ((Usage)message.A)
+            switch ((Usage)message.channel)
             {
                 case Usage.Third:
                     strFormatText = GetChannelName(message);
@@ -859,44 +859,44 @@ namespace Game.UI.Hide
         public string GetChannelName(ChatMessage message)
         {
             string formatText = StringDefine.Empty;
-            string strPlayerName = global::Core.ServiceLocator<LinkFormatter>.A().A(message.ebe, message.ebf, false);
-            switch ((Usage)message.A)
+            string strPlayerName = global::Core.ServiceLocator<LinkFormatter>.A().A(message.roleID, message.roleName, false);
+            switch ((Usage)message.channel)
             {
                 // 收到悄悄话信息
                 case Usage.Third:
                     // A whisper from the local player uses the "you to other" format. Any other
                     // sender uses the "other to you" format. In both cases the name link refers to
                     // the message sender.
-                    if (message.ebe == ((EntityBase)global::Flags.GameContext.i()).f())
+                    if (message.roleID == ((EntityBase)global::Flags.GameContext.i()).f())
                     {
-                        formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperYouToOther), strPlayerName, message.ebg);
+                        formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperYouToOther), strPlayerName, message.strMsg);
                     }
                     else
                     {
-                        formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperOtherToYou), strPlayerName, message.ebg);
+                        formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperOtherToYou), strPlayerName, message.strMsg);
                     }
                     break;
                 case Usage.First:   //附近聊天
-                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatNearMessage), strPlayerName, message.ebg);
+                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatNearMessage), strPlayerName, message.strMsg);
                     break;
                 // 收到系统信息
                 case Usage.ThirdAlias:
                     // System messages carry no player name, so only the text is formatted.
-                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatSystemMessage), message.ebg);
+                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatSystemMessage), message.strMsg);
                     break;
                 case Usage.Second:   //队伍聊天
-                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatTeamMessage), strPlayerName, message.ebg);
+                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatTeamMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.SecondAlias:  //世界聊天
-                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWorldMessage), strPlayerName, message.ebg);
+                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWorldMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.FirstAlias:  //帮会聊天
-                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatBangMessage), strPlayerName, message.ebg);
+                    formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatBangMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.Fourth: //声望聊天
                     // Messages from the Fourth channel are shown as received, with no name or
                     // format.
-                    formatText = message.ebg;
+                    formatText = message.strMsg;
                     break;
             }
             return formatText;
