@@ -1,28 +1,28 @@
 /*
  * The friend requests of the friend dialogs: the add request that carries the role name (set as
- * htc, searchName or m_rolename, one field) and the search request (no fields).
+ * RoleName, searchName or m_rolename, one field) and the search request (no fields).
  */
 namespace App.Messages
 {
     public class FriendMessage : StreamMessage
     {
-        public byte[] htc;
+        public byte[] RoleName;
 
         public byte[] searchName
         {
-            get { return htc; }
-            set { htc = value; }
+            get { return RoleName; }
+            set { RoleName = value; }
         }
 
         public byte[] m_rolename
         {
-            get { return htc; }
-            set { htc = value; }
+            get { return RoleName; }
+            set { RoleName = value; }
         }
 
         public override void Serialize(global::Catalog.ItemInfo aa)
         {
-            aa.Write(htc ?? new byte[0]);
+            aa.Write(RoleName ?? new byte[0]);
         }
     }
 

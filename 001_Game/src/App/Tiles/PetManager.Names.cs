@@ -3,7 +3,7 @@ namespace App.Tiles
 {
     internal partial class PetManager
     {
-        public global::f.PetData PetGetCur() { return SelectedPet2(); }
+        public global::f.PetData PetGetCur() { return SelectedPetByIndex(); }
         public void PetSetCur(int index) { SelectIndex(index); }
         public int PetGetSelectIndex() { return SelectedIndex(); }
         public global::f.PetData PetGetBattle() { return FightingPet(); }

@@ -367,7 +367,7 @@ namespace App.Tiles
         /// Index-based counterpart of SelectedPet(). It runs through SelectedIndex(), so calling it
         /// can set the default selection as a side effect.
         /// </summary>
-        public global::f.PetData SelectedPet2()
+        public global::f.PetData SelectedPetByIndex()
         {
             if (SelectedIndex() < 0 || SelectedIndex() >= pets.Count)
             {
@@ -467,11 +467,11 @@ namespace App.Tiles
         /// </summary>
         public void SortAndReselect()
         {
-            if (pets.Count <= 0 || SelectedPet2() == null)
+            if (pets.Count <= 0 || SelectedPetByIndex() == null)
             {
                 return;
             }
-            ulong petId = SelectedPet2().m_PetId;
+            ulong petId = SelectedPetByIndex().m_PetId;
             pets.Sort(ComparePets);
             for (int i = 0; i < pets.Count; i++)
             {
@@ -759,7 +759,7 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetUpgrade(global::Gameplay2.Visibility type)
         {
-            global::f.PetData pet = Instance().SelectedPet2();
+            global::f.PetData pet = Instance().SelectedPetByIndex();
             if (pet == null)
             {
                 return;
@@ -993,22 +993,22 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetEvolve(ulong materialId, int materialCount, global::Gameplay2.Trigger trigger)
         {
-            if (SelectedPet2() == null)
+            if (SelectedPetByIndex() == null)
             {
                 return;
             }
-            global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().m_TemplateId);
+            global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPetByIndex().m_TemplateId);
             if (template == null)
             {
                 return;
             }
-            if (SelectedPet2().m_StarExp >= template.D())
+            if (SelectedPetByIndex().m_StarExp >= template.D())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString938()));
                 return;
             }
             global::M.PetEvolveRequest message = new global::M.PetEvolveRequest();
-            message.PetId = SelectedPet2().m_PetId;
+            message.PetId = SelectedPetByIndex().m_PetId;
             message.MaterialItemId = materialId;
             message.MaterialCount = (byte)materialCount;
             message.Trigger = (byte)trigger;
@@ -1056,17 +1056,17 @@ namespace App.Tiles
 
         /// <summary>
         /// A pet whose m_FeedFatigue is 0 gets a notice and no request. The channel is cast to one byte. This
-        /// reads SelectedPet2() directly and expects a pet to be selected.
+        /// reads SelectedPetByIndex() directly and expects a pet to be selected.
         /// </summary>
         public void RequestPetFeed(global::Gameplay2.Channel channel)
         {
-            if (SelectedPet2().m_FeedFatigue == 0)
+            if (SelectedPetByIndex().m_FeedFatigue == 0)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().A(global::Localization.StringTable.GetString939()));
                 return;
             }
             global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
-            message.PetId = SelectedPet2().m_PetId;
+            message.PetId = SelectedPetByIndex().m_PetId;
             message.Channel = (byte)channel;
             global::Flags.NetworkManager.a().A().SendMessage(message);
         }
@@ -1117,10 +1117,10 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetTrainingMode(int mode)
         {
-            if (SelectedPet2() != null)
+            if (SelectedPetByIndex() != null)
             {
                 global::App.Messages.PetTrainingModeRequest message = new global::App.Messages.PetTrainingModeRequest();
-                message.PetId = SelectedPet2().m_PetId;
+                message.PetId = SelectedPetByIndex().m_PetId;
                 message.Mode = (byte)mode;
                 global::Flags.NetworkManager.a().A().SendMessage(message);
             }
@@ -1149,7 +1149,7 @@ namespace App.Tiles
                         {
                             pet.m_SkillIds[message.Slot] = message.SkillValue;
                             pet.m_SkillSources[message.Slot] = 0u;
-                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPet2() != null && SelectedPet2().m_PetId == message.PetId)
+                            if (Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.IsVisible() && SelectedPetByIndex() != null && SelectedPetByIndex().m_PetId == message.PetId)
                             {
                                 Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                             }
@@ -1279,10 +1279,10 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetRename(string name)
         {
-            if (SelectedPet2() != null)
+            if (SelectedPetByIndex() != null)
             {
                 global::App.Messages.PetRenameRequest message = new global::App.Messages.PetRenameRequest();
-                message.PetId = SelectedPet2().m_PetId;
+                message.PetId = SelectedPetByIndex().m_PetId;
                 message.Name = System.Text.Encoding.UTF8.GetBytes(name);
                 global::Flags.NetworkManager.a().A().SendMessage(message);
             }
@@ -1309,10 +1309,10 @@ namespace App.Tiles
 
         public void RequestPetDetails()
         {
-            if (SelectedPet2() != null)
+            if (SelectedPetByIndex() != null)
             {
                 global::App.Messages.PetDetailsRequest message = new global::App.Messages.PetDetailsRequest();
-                message.PetId = SelectedPet2().m_PetId;
+                message.PetId = SelectedPetByIndex().m_PetId;
                 global::Flags.NetworkManager.a().A().SendMessage(message);
             }
         }
@@ -1338,10 +1338,10 @@ namespace App.Tiles
         /// </summary>
         public void RequestPetStarUpgrade(List<ulong> materialIds)
         {
-            if (SelectedPet2() != null)
+            if (SelectedPetByIndex() != null)
             {
-                global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPet2().m_TemplateId);
-                if (template != null && SelectedPet2().m_Star >= template.e())
+                global::D.PetTemplate template = global::D.PetTable.a().A((int)SelectedPetByIndex().m_TemplateId);
+                if (template != null && SelectedPetByIndex().m_Star >= template.e())
                 {
                     if (materialIds == null)
                     {
@@ -1353,7 +1353,7 @@ namespace App.Tiles
                                 return;
                             }
                             global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
-                            message.PetId = SelectedPet2().m_PetId;
+                            message.PetId = SelectedPetByIndex().m_PetId;
                             global::Flags.NetworkManager.a().A().SendMessage(message);
                         }
                         else
@@ -1364,7 +1364,7 @@ namespace App.Tiles
                     else
                     {
                         global::App.Messages.PetStarUpgradeRequest message2 = new global::App.Messages.PetStarUpgradeRequest();
-                        message2.PetId = SelectedPet2().m_PetId;
+                        message2.PetId = SelectedPetByIndex().m_PetId;
                         message2.MaterialIds = materialIds;
                         global::Flags.NetworkManager.a().A().SendMessage(message2);
                     }
@@ -1394,7 +1394,7 @@ namespace App.Tiles
                     pet.m_StarExp = message.hrb;
                     pet.m_FeedFatigue = message.B;
                 }
-                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPet2().m_PetId == message.PetId)
+                if (Game.UI.DlgBase<Game.UI.DlgPetStar, DlgPetStarBehaviour>.singleton.IsVisible() && SelectedPetByIndex().m_PetId == message.PetId)
                 {
                     Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                 }

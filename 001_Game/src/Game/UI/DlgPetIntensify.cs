@@ -96,7 +96,7 @@ namespace Game.UI
         /// </summary>
         protected override void OnRefresh()
         {
-            PetData pet = PetManager.A().SelectedPet2();
+            PetData pet = PetManager.A().SelectedPetByIndex();
             if (pet == null)
             {
                 return;

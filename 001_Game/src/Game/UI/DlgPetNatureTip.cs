@@ -73,7 +73,7 @@ namespace Game.UI
         /// </summary>
         void _Refresh()
         {
-            PetData pet = PetManager.Instance().SelectedPet2();
+            PetData pet = PetManager.Instance().SelectedPetByIndex();
             PetTemplate petData = null;
             GridCoordinates petNatureData = null;
 

@@ -23,7 +23,7 @@ namespace Game.UI
 			m_listSelected.Clear();
 			IXUIList list = uiBehaviour.m_List_Pet;
 			list.Clear();
-			global::f.PetData cur = PetManager.Instance().SelectedPet2();
+			global::f.PetData cur = PetManager.Instance().SelectedPetByIndex();
 			foreach (global::f.PetData pet in PetManager.Instance().Pets())
 			{
 				if (pet == null || (cur != null && pet.pet_id == cur.pet_id))

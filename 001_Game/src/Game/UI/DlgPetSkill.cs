@@ -24,7 +24,7 @@ namespace Game.UI
 		{
 			IXUIList list = uiBehaviour.m_List_Skill;
 			list.Clear();
-			global::f.PetData pet = PetManager.Instance().SelectedPet2();
+			global::f.PetData pet = PetManager.Instance().SelectedPetByIndex();
 			if (pet != null)
 			{
 				for (int i = 0; i < pet.petSkillId.Count; i++)

@@ -147,7 +147,7 @@ namespace Game.UI
             {
                 // Without a hero pet, a selected slot, or an EquipItem in that slot, the click
                 // does nothing and sends no request.
-                if (null == PetManager.Instance().SelectedPet2())
+                if (null == PetManager.Instance().SelectedPetByIndex())
                 {
                     return true;
                 }
@@ -165,7 +165,7 @@ namespace Game.UI
                 }
 
                 // Passes the instance id, which names the exact item held rather than its kind.
-                PetManager.Instance().RequestPetSkillStudy(PetManager.Instance().SelectedPet2().pet_id, (ulong)ida.PetStudyItem.qwInstanceID, DlgPetSkill.singleton.ShowDpad());
+                PetManager.Instance().RequestPetSkillStudy(PetManager.Instance().SelectedPetByIndex().pet_id, (ulong)ida.PetStudyItem.qwInstanceID, DlgPetSkill.singleton.ShowDpad());
 
                 return true;
             });

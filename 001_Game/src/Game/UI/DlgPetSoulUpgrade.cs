@@ -143,7 +143,7 @@ namespace Game.UI
 		public void SetOffsetY(int soulType)
 		{
 			_mCurSoulType = soulType;
-			if (null == PetManager.Instance().SelectedPet2())
+			if (null == PetManager.Instance().SelectedPetByIndex())
 			{
 				SetVisible(false);
 				return;
@@ -153,7 +153,7 @@ namespace Game.UI
 
 		protected override void OnRefresh()
 		{
-			PetData pet = PetManager.Instance().SelectedPet2();
+			PetData pet = PetManager.Instance().SelectedPetByIndex();
 			if (null == pet)
 			{
 				return;
@@ -502,7 +502,7 @@ namespace Game.UI
 
 		bool OnOkButtonClick(IXUIButton btn)
 		{
-			if (null == PetManager.Instance().SelectedPet2())
+			if (null == PetManager.Instance().SelectedPetByIndex())
 				return true;
 
 			// The request carries exactly three counts, b1 to b3, from the rows for the three
@@ -550,7 +550,7 @@ namespace Game.UI
 				PetManager.Instance().RequestIntegrateCancel();
 			}
 
-			PetData pet = PetManager.Instance().SelectedPet2();
+			PetData pet = PetManager.Instance().SelectedPetByIndex();
 			req.petid = pet.id;
 			req.b1 = (uint)_mCostSourceNum[0];
 			req.b2 = (uint)_mCostSourceNum[1];

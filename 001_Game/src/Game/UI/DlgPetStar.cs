@@ -91,7 +91,7 @@ namespace Game.UI
             // Reset empties the star lists first, because the loops below only append and would
             // otherwise add to the items from the previous refresh.
             Reset();
-            PetData pi = PetManager.Instance().SelectedPet2();
+            PetData pi = PetManager.Instance().SelectedPetByIndex();
             if (pi == null)
             {
                 return;

@@ -24,7 +24,7 @@ namespace Game.UI
 
         protected override void OnShow()
         {
-            PetData petPro = PetManager.Instance().SelectedPet2();
+            PetData petPro = PetManager.Instance().SelectedPetByIndex();
             if (petPro == null)
             {
                 SetVisible(false);

@@ -188,13 +188,13 @@ namespace Game.UI
 
                     EntityBase.SetLayer(mLoadGameObject);
 
-                    // Offset and scale come from the template of the local player's SelectedPet2
+                    // Offset and scale come from the template of the local player's SelectedPetByIndex
                     // and are applied only when that template's local path equals the path just
                     // loaded. A scale of zero or below falls back to 1; for example, GetScale 0
                     // leaves the scale at one, while 1.5 makes it 1.5.
-                    if (PetManager.Instance().SelectedPet2() != null)
+                    if (PetManager.Instance().SelectedPetByIndex() != null)
                     {
-                        PetTemplate ctrTable = PetTable.Instance().GetData((int)PetManager.Instance().SelectedPet2().templateId);
+                        PetTemplate ctrTable = PetTable.Instance().GetData((int)PetManager.Instance().SelectedPetByIndex().templateId);
 
                         if (null != ctrTable &&
                             ctrTable.GetLocalPath() == m_Model_localPath)
