@@ -35,7 +35,7 @@ namespace Catalog
         /// The template this entry came from; its GetId is the key used in every ItemManager
         /// dictionary.
         /// </summary>
-        private SoulJadeTemplate _source;
+        private ItemTemplateRow _source;
 
         public byte Value()
         {
@@ -47,27 +47,27 @@ namespace Catalog
             _value = value;
         }
 
-        public SoulJadeTemplate Source()
+        public ItemTemplateRow Source()
         {
             return _source;
         }
 
-        public void Source(SoulJadeTemplate value)
+        public void Source(ItemTemplateRow value)
         {
             _source = value;
         }
 
         // The names other callers use for Source.
-        public SoulJadeTemplate a() { return Source(); }
-        public SoulJadeTemplate GetRow() { return Source(); }
-        public SoulJadeTemplate GetDisplay() { return Source(); }
-        public SoulJadeTemplate GetConf() { return Source(); }
-        public SoulJadeTemplate GetBaseInfo() { return Source(); }
-        public SoulJadeTemplate GetConfig() { return Source(); }
-        public SoulJadeTemplate GetCommonItemTableInfo() { return Source(); }
-        public SoulJadeTemplate kIcon { get { return Source(); } }
-        public SoulJadeTemplate Data() { return Source(); }
-        public SoulJadeTemplate equip() { return Source(); }
+        public ItemTemplateRow a() { return Source(); }
+        public ItemTemplateRow GetRow() { return Source(); }
+        public ItemTemplateRow GetDisplay() { return Source(); }
+        public ItemTemplateRow GetConf() { return Source(); }
+        public ItemTemplateRow GetBaseInfo() { return Source(); }
+        public ItemTemplateRow GetConfig() { return Source(); }
+        public ItemTemplateRow GetCommonItemTableInfo() { return Source(); }
+        public ItemTemplateRow kIcon { get { return Source(); } }
+        public ItemTemplateRow Data() { return Source(); }
+        public ItemTemplateRow equip() { return Source(); }
 
         public bool IsZero()
         {
@@ -337,7 +337,7 @@ namespace Catalog
         {
             _itemDictionary = new Dictionary<int, ItemData>();
             ItemData itemData;
-            foreach (SoulJadeTemplate template in SoulJadeTable.Instance().GetAll())
+            foreach (ItemTemplateRow template in ItemTemplateTable.Instance().GetAll())
             {
                 itemData = new ItemData();
                 // The role index is set first so the kind checks below can test it; an unknown

@@ -61,7 +61,7 @@ namespace Game.UI
                 if (m_Item != null)
                 {
                     uint  id= m_ItemResult.addItemResult[0].itemDataID;
-                    D.SoulJadeTemplate ItemConfig = D.SoulJadeTable.Instance().GetCapsuleItemConfig((int)id);
+                    D.ItemTemplateRow ItemConfig = D.ItemTemplateTable.Instance().GetCapsuleItemConfig((int)id);
                     
                     m_Item.SetText(StringTable.CachedString2159(), ItemConfig.GetName());
                     m_Item.SetText(StringTable.CachedString2352(), m_ItemResult.addItemResult[0].itemCounts.ToString());
@@ -87,7 +87,7 @@ namespace Game.UI
                         uint id = m_ItemResult.addItemResult[i].itemDataID;
                         // Name, icon and quality come from the SoulJade table by data id. Only the
                         // count comes from the server result.
-                        D.SoulJadeTemplate ItemConfig = D.SoulJadeTable.Instance().GetCapsuleItemConfig((int)id);
+                        D.ItemTemplateRow ItemConfig = D.ItemTemplateTable.Instance().GetCapsuleItemConfig((int)id);
                         m_Item.SetText(string.Format(StringTable.CachedString2361(), (i + 1)), ItemConfig.GetName());
                         m_Item.SetText(string.Format(StringTable.CachedString2362(), (i + 1)), m_ItemResult.addItemResult[i].itemCounts.ToString());
                         m_Item.SetIconTexture(ItemConfig.GetItemPicResPath());

@@ -901,7 +901,7 @@ namespace Game.UI
                     if (item2 != null)
                     {
                         item2.Clear();
-                        SoulJadeTemplate table = SoulJadeTable.a().A((int) soulJadeId);
+                        ItemTemplateRow table = ItemTemplateTable.a().A((int) soulJadeId);
                         if (table != null)
                         {
                             item2.SetText(StringTable.uQ(), string.Format(StringTable.ResourceString36(), count));

@@ -114,7 +114,7 @@ namespace Game.UI
 			if (_mSourceList.Count > item.Index && !_mbFullLevel)
 			{
 				var itemId = _mSourceListGroup[_mSourceList[item.Index]][0];
-				var soulSprite = SoulJadeTable.GetInstance().GetItemData(itemId);
+				var soulSprite = ItemTemplateTable.GetInstance().GetItemData(itemId);
 
 				if (null != soulSprite)
 				{
@@ -300,7 +300,7 @@ namespace Game.UI
 					if (ii < _mSourceList.Count)
 					{
 						var itemId = _mSourceListGroup[_mSourceList[ii]][0];
-						var soulSprite = SoulJadeTable.GetInstance().GetItemData(itemId);
+						var soulSprite = ItemTemplateTable.GetInstance().GetItemData(itemId);
 
 						if (null != soulSprite)
 						{

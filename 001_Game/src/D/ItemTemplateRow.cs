@@ -3,11 +3,11 @@ using Game;
 namespace D
 {
 	// The other lineage's item template: one row of the main item table (Game.DataItem) under the names its callers use.
-	public class SoulJadeTemplate
+	public class ItemTemplateRow
 	{
 		private readonly DataItem row;
 
-		public SoulJadeTemplate(DataItem row)
+		public ItemTemplateRow(DataItem row)
 		{
 			this.row = row;
 		}
