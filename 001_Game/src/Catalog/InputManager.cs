@@ -547,7 +547,7 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton3))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
                 }
                 else if (!DlgBase<DlgCursor, DlgCursorBehaviour>.singleton.IsCursorVisible())
                 {
@@ -562,7 +562,7 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton0))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
                 }
                 else
                 {
@@ -571,7 +571,7 @@ namespace Catalog
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ToggleAutoFight();
             }
 
             // Acts on the first dialog in the order NPC talk, free talk, task route that is both
@@ -595,7 +595,7 @@ namespace Catalog
 
             if (Input.GetKeyDown(KeyCode.JoystickButton7))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.CollapseFunctionGroup();
             }
             // START
             if (Input.GetKeyDown(KeyCode.JoystickButton11))
@@ -620,7 +620,7 @@ namespace Catalog
             }
             if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.UseItem();
                 m_bAxisReleased = false;
                 return;
             }
@@ -638,7 +638,7 @@ namespace Catalog
             // dialogs along.
             if (Input.GetAxis(StringTable.CachedText418()) == 1f && m_bAxisReleased)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.UseItem();
                 m_bAxisReleased = false;
             }
             else if (Input.GetAxis(StringTable.CachedText418()) == -1f && m_bAxisReleased)
@@ -669,7 +669,7 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton2))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
                 }
                 else if (!DlgBase<DlgCursor, DlgCursorBehaviour>.singleton.IsCursorVisible())
                 {
@@ -684,7 +684,7 @@ namespace Catalog
             {
                 if (Input.GetKey(KeyCode.JoystickButton0))
                 {
-                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                    DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
                 }
                 else
                 {
@@ -693,11 +693,11 @@ namespace Catalog
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton3))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ToggleAutoFight();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.CollapseFunctionGroup();
             }
             else if (ReadFirstTrigger() == 1)
             {
@@ -765,7 +765,7 @@ namespace Catalog
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton1))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ToggleAutoFight();
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton2))
             {
@@ -777,14 +777,14 @@ namespace Catalog
             }
             else if (Input.GetKeyDown(KeyCode.JoystickButton4))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
             }
 
             // The two triggers are checked independently of the button chain, each limited by its
             // own cooldown.
             if (ReadFirstTrigger() == 1)
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.CollapseFunctionGroup();
             }
             // Opens the same quit prompt as the Android back key, only while no message box is
             // showing.
@@ -795,7 +795,7 @@ namespace Catalog
             }
             if (Input.GetKeyDown(KeyCode.JoystickButton8))
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.UseItem();
             }
         }
 
@@ -832,17 +832,17 @@ namespace Catalog
             }
             else if (oneKeyString == StringTable.CachedText423())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonF();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ToggleAutoFight();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText424())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.TogglePKMap();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText425())
             {
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonH();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.CollapseFunctionGroup();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText426())
@@ -884,7 +884,7 @@ namespace Catalog
             else if (oneKeyString == StringTable.CachedText430())
             {
                 axisCameraMoveJoystick = Vector2.right;
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.ShowButtonG();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.UseItem();
                 return;
             }
             else if (oneKeyString == StringTable.CachedText431())

@@ -186,7 +186,7 @@ namespace App.Tiles
             {
                 // Every assignment hides the dpad, whether the value changes or not.
                 isNewMail = value;
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideDpad();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.RefreshRideTime();
             }
         }
 

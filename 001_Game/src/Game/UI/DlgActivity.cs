@@ -236,7 +236,7 @@ namespace Game.UI
                 }
                 // The joystick button is hidden on every badge refresh, including the one made on
                 // each dungeon or event row click.
-                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.HideButtonB();
+                DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.RefreshSkills();
             }
         }
 

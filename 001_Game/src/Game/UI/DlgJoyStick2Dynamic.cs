@@ -240,15 +240,15 @@ namespace Game.UI
 			m_bShowGoIcon = bShow;
 		}
 
-		public void HideDpad() { GetBehaviour.RefreshRideTime(); }
-		public void HideButtonB() { GetBehaviour.RefreshSkills(); }
+		public void RefreshRideTime() { GetBehaviour.RefreshRideTime(); }
+		public void RefreshSkills() { GetBehaviour.RefreshSkills(); }
 		public void ShowButtonE() { GetBehaviour.ShowButtonE(); }
 		public void HideButtonE() { GetBehaviour.HideButtonE(); }
 		public void ShowButtonF() { GetBehaviour.ShowButtonF(); }
-		public void HideButtonF() { GetBehaviour.ToggleAutoFight(); }
-		public void ShowButtonG() { GetBehaviour.UseItem(); }
-		public void HideButtonG() { GetBehaviour.TogglePKMap(); }
-		public void ShowButtonH() { GetBehaviour.CollapseFunctionGroup(); }
+		public void ToggleAutoFight() { GetBehaviour.ToggleAutoFight(); }
+		public void UseItem() { GetBehaviour.UseItem(); }
+		public void TogglePKMap() { GetBehaviour.TogglePKMap(); }
+		public void CollapseFunctionGroup() { GetBehaviour.CollapseFunctionGroup(); }
 
 		// The callers' names for the layout members above.
 		public int GetMapType() { return m_nStickRadius; }
