@@ -2,8 +2,8 @@
  * Drives the player's heads-up panel. Init binds the party-slot widgets once and RegisterEvent
  * wires every button. From then on the panel stays current along two paths. Update reads live
  * player, party, pet, invite and ride state on each call. OnShow and the small public refreshers
- * (Refresh, HideStick, ShowDpad, ShowButtonA, Dispose) redraw single widgets when called, and each
- * does nothing until the panel is prepared and visible. OnRefresh rebuilds the party slots and the
+ * (Refresh, RefreshCompensateButton, RefreshRideButtons, RefreshFightPower, RefreshCapsuleButton)
+ * redraw single widgets when called, and each does nothing until the panel is prepared and visible. OnRefresh rebuilds the party slots and the
  * effect list, and Update later looks up each member's health and location through the role ids
  * written into m_akRoleID.
  */
@@ -63,16 +63,16 @@ namespace Game.UI
             Refresh();
 
             // 补偿按钮状态改变
-            HideStick();
+            RefreshCompensateButton();
 
             // 坐骑按钮状态改变
-            ShowDpad();
+            RefreshRideButtons();
 
             // 战队战力发生改变
-            ShowButtonA();
+            RefreshFightPower();
 
             // 宝箱按钮状态
-            Dispose();
+            RefreshCapsuleButton();
 
             // 其它必要的调用
             base.Refresh();
@@ -141,7 +141,7 @@ namespace Game.UI
         {
             if (!DlgJoyStick2.singleton.Prepared)
                 return;
-            ((DlgBase<DlgJoyStick2, DlgJoyStick2Behaviour>)DlgJoyStick2.singleton).ShowDpad().m_Checkbox_Auto.bChecked = Game.Logic.EctypeFightAssistant.Instance.m_bStart;
+            DlgJoyStick2.singleton.ShowDpad().m_Checkbox_Auto.bChecked = Game.Logic.EctypeFightAssistant.Instance.m_bStart;
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Game.UI
         }
 
         // 战队战力发生改变
-        public void ShowButtonA()
+        public void RefreshFightPower()
         {
             // Calls made before the panel is prepared or while it is hidden are dropped, not
             // queued, so the power label is only current if this runs again after showing.
@@ -166,12 +166,12 @@ namespace Game.UI
             base.ShowDpad().m_Group_PowerNotice.SetVisible(GrailNetwork.GetNetworkClient().HasMainPowerGain());
         }
 
-        public void Dispose()
+        public void RefreshCapsuleButton()
         {
             if (!Prepared || !IsVisible())
                 return;
             // The capsule button is enabled only on map ids 4 and 9. Update never calls this, so
-            // after a map change the button keeps its old state until Dispose or OnShow runs
+            // after a map change the button keeps its old state until RefreshCapsuleButton or OnShow runs
             // again.
             base.ShowDpad().m_ImageButton_Capsule.SetEnable(
                 global::Session.GameContext.Instance().GetCurMapID() == 4 ||
@@ -180,8 +180,8 @@ namespace Game.UI
 
         /// <summary>
         /// The explicit interface members forward to public methods: Initialize to ShowStick,
-        /// SetValue to SetOffsetY, Activate to HideStick, ClearBuffs to ShowDpad and HideHpBar to
-        /// ShowButtonA.
+        /// SetValue to SetOffsetY, and RefreshCompensateButton, RefreshRideButtons and
+        /// RefreshFightPower to the public methods of the same name.
         /// </summary>
         void IDlgMeDynamic.Initialize()
         {
@@ -193,19 +193,19 @@ namespace Game.UI
             SetOffsetY(value);
         }
 
-        void IDlgMeDynamic.Activate()
+        void IDlgMeDynamic.RefreshCompensateButton()
         {
-            HideStick();
+            RefreshCompensateButton();
         }
 
-        void IDlgMeDynamic.ClearBuffs()
+        void IDlgMeDynamic.RefreshRideButtons()
         {
-            ShowDpad();
+            RefreshRideButtons();
         }
 
-        void IDlgMeDynamic.HideHpBar()
+        void IDlgMeDynamic.RefreshFightPower()
         {
-            ShowButtonA();
+            RefreshFightPower();
         }
 
         #endregion
@@ -273,7 +273,7 @@ namespace Game.UI
             // Party slots are rebuilt before the effect list, and both read current state, not
             // values cached earlier.
             RefreshTeamMembers();
-            ShowHpBar();
+            RefreshBuffs();
         }
 
         #endregion
@@ -567,7 +567,7 @@ namespace Game.UI
         #endregion 更新显示
 
         // 用于表达效果
-        public void ShowHpBar()
+        public void RefreshBuffs()
         {
             // Rebuilds the effect list on every call, keeping only effects whose record exists and
             // is marked for exhibit, and showing each one's icon and count.
@@ -787,7 +787,7 @@ namespace Game.UI
         private bool OnClickCapsule(Game.UI.UICommon.IXUIButton ac_Button)
         {
             // Each click sends a fresh award request over the current connection. Whether the
-            // button can be clicked at all is set in Dispose.
+            // button can be clicked at all is set in RefreshCapsuleButton.
             global::I.AwardRequest _request = new global::I.AwardRequest();
             NetworkManager.Instance().GetConnection().Send(_request);
             return true;
@@ -832,7 +832,7 @@ namespace Game.UI
             }
         }
 
-        public void HideStick()
+        public void RefreshCompensateButton()
         {
             if (!Prepared || !IsVisible())
                 return;
@@ -842,7 +842,7 @@ namespace Game.UI
             base.ShowDpad().m_Button_Compensate.SetVisible(bVisible);
         }
 
-        public void ShowDpad()
+        public void RefreshRideButtons()
         {
             if (!Prepared || !IsVisible())
                 return;

@@ -31,7 +31,7 @@ namespace Game.UI
 
 		public void Activate()
 		{
-			GetBehaviour.Activate();
+			GetBehaviour.RefreshCompensateButton();
 		}
 
 		public void SetNameText(string name)
@@ -41,9 +41,9 @@ namespace Game.UI
 
 		// The callers' names for the layout members.
 		public void RefreshMailCount() { GetBehaviour.Initialize(); }
-		public void RefreshCompensateButtonState() { GetBehaviour.Activate(); }
+		public void RefreshCompensateButtonState() { GetBehaviour.RefreshCompensateButton(); }
 		public void RefreshFirstBloodButtonState() { GetBehaviour.Refresh(); }
-		public void RefreshFightPower() { GetBehaviour.HideHpBar(); }
-		public void HideHpBar() { GetBehaviour.HideHpBar(); }
+		public void RefreshFightPower() { GetBehaviour.RefreshFightPower(); }
+		public void HideHpBar() { GetBehaviour.RefreshFightPower(); }
 	}
 }

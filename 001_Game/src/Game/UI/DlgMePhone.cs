@@ -99,7 +99,7 @@ namespace Game.UI
             base.c().m_ImageButton_FirstBlood.SetVisible(false);
         }
 
-        public void Activate()
+        public void RefreshCompensateButton()
         {
             if (!base.Prepared || !this.IsVisible())
             {
@@ -108,7 +108,7 @@ namespace Game.UI
             base.c().m_Button_Compensate.SetVisible(AwardManager.A().IsCompensateAvailable());
         }
 
-        public void ClearBuffs()
+        public void RefreshRideButtons()
         {
             if (!base.Prepared || !this.IsVisible())
             {
@@ -145,7 +145,7 @@ namespace Game.UI
             }
         }
 
-        public void HideHpBar()
+        public void RefreshFightPower()
         {
             if (base.Prepared && this.IsVisible())
             {
@@ -154,7 +154,7 @@ namespace Game.UI
             }
         }
 
-        public void Dispose()
+        public void RefreshCapsuleButton()
         {
             if (base.Prepared && this.IsVisible())
             {
@@ -206,10 +206,10 @@ namespace Game.UI
             // Each partial refresh repeats the prepared and visible check, so they are safe to
             // call here in any order.
             this.Refresh();
-            this.Activate();
-            this.ClearBuffs();
-            this.HideHpBar();
-            this.Dispose();
+            this.RefreshCompensateButton();
+            this.RefreshRideButtons();
+            this.RefreshFightPower();
+            this.RefreshCapsuleButton();
             base.Refresh();
             // The "up" group is hidden only when A() is strictly between 1000 and 1013, that is,
             // 1001 to 1012.
@@ -272,7 +272,7 @@ namespace Game.UI
         protected override void RefreshContent()
         {
             this.RefreshTeamMembers();
-            this.ShowHpBar();
+            this.RefreshBuffs();
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace Game.UI
             }
         }
 
-        public void ShowHpBar()
+        public void RefreshBuffs()
         {
             if (!base.Prepared)
             {

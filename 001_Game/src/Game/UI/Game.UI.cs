@@ -102,8 +102,7 @@ namespace Game.UI
 	}
 
 	/// <summary>
-	/// Redeclares Refresh with the base signature. Dispose is a plain member here, because the
-	/// interface does not extend IDisposable.
+	/// Redeclares Refresh with the base signature.
 	/// </summary>
 	public interface IDlgMeDynamic : IDlgDynamic
 	{
@@ -111,21 +110,21 @@ namespace Game.UI
 
 		void SetLevel(uint level);
 
-		void Activate();
+		void RefreshCompensateButton();
 
 		void Refresh();
 
-		void ClearBuffs();
+		void RefreshRideButtons();
 
-		void ShowHpBar();
+		void RefreshBuffs();
 
 		void SetNameText(string name);
 
 		void SetValue(int value);
 
-		void HideHpBar();
+		void RefreshFightPower();
 
-		void Dispose();
+		void RefreshCapsuleButton();
 	}
 
 	public interface IDlgMinimapRadarDynamic : IDlgDynamic
