@@ -54,7 +54,7 @@ public sealed class GrailNetwork
 
     private static void Send(Request request)
     {
-        global::Flags.NetworkManager.a().A().SendMessage(request);
+        global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(request);
     }
 
     public void SendStatistics(string key)

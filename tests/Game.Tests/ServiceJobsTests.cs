@@ -87,7 +87,7 @@ namespace Game.Tests
             OpenSettings();
             bool music = Checked("m_CheckBox_Music");
             Assert.Equal(!config.MuteMusic, music);
-            string file = Flags.ResourceLoader.B(StringTable.GetString1026());
+            string file = Flags.ResourceLoader.GetPersistentPath(StringTable.GetString1026());
             bool existed = File.Exists(file);
             bool quick = config.HideQuickChat, marquee = config.HideWorldChatInMarquee;
             try
@@ -205,7 +205,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             UserConfig config = UserConfig.Instance;
-            string file = Flags.ResourceLoader.B(StringTable.GetString1026());
+            string file = Flags.ResourceLoader.GetPersistentPath(StringTable.GetString1026());
             bool existed = File.Exists(file);
             config.Save();
             string good = File.ReadAllText(file);

@@ -69,7 +69,6 @@ namespace Flags
 		{
 		}
 
-		public static ActorRegistry B() { return ActorRegistry.instance; }
 		public static ActorRegistry GetInstance() { return ActorRegistry.instance; }
 		public static ActorRegistry Current() { return ActorRegistry.instance; }
 
@@ -80,9 +79,7 @@ namespace Flags
 			return entity == GameContext.GetInstance() ? null : entity;
 		}
 
-		public global::Gameplay.EntityBase b(uint id) { return this.GetEntity(id); }
 		public uint GetSelectedId() { return this.SelectedId; }
-		public void E(uint targetId) { this.SelectTarget(targetId); }
 		public Dictionary<uint, global::Gameplay.EntityBase> GetEntities() { return this.entities; }
 		public global::Gameplay.EntityBase GetCurrentTarget() { return this.SelectedEntity; }
 		// No entity kind of this registry carries a boss flag, so the target never counts as one (neutral).
@@ -109,9 +106,7 @@ namespace Flags
 
 		// Preview models of dialogs: standalone spawned actors under a fixed id.
 		public global::Gameplay.EntityBase CreateModel(uint id, int kind, global::Gameplay.EntityBase.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
-		public global::Gameplay.EntityBase A(uint id, int kind, global::Gameplay.EntityBase.ModelLoadCallback callback) { return this.SpawnEntity(id, kind, callback); }
 		public void ReleaseModel(uint id) { this.RemoveSpawned(id); }
-		public void B(uint id) { this.RemoveSpawned(id); }
 
 		public int EntityCount
 		{

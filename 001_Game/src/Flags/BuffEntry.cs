@@ -11,6 +11,5 @@ namespace Flags
 		}
 
 		public uint GetBuffID() { return buffId; }
-		public uint A() { return buffId; }
 	}
 }

@@ -8,7 +8,6 @@ namespace Flags
 		private readonly List<BuffEntry> buffs = new List<BuffEntry>();
 
 		public List<BuffEntry> GetBuffList() { return buffs; }
-		public List<BuffEntry> A() { return buffs; }
 		// Emptied when the player enters the game (GameContext.Reset2).
 		public void Clear() { buffs.Clear(); }
 	}

@@ -10,7 +10,6 @@ namespace Flags
             StringTable.ElementTypeName0(), StringTable.ElementTypeName1(), StringTable.ElementTypeName2(),
             StringTable.ElementTypeName3(), StringTable.ElementTypeName4(), StringTable.ElementTypeName5() };
         public static readonly string[] Values = Types;
-        public static readonly string[] elv = Types;
 
         // Equip slot names, by slot (DlgEquipIntensify guards the index with < 15).
         public static readonly string[] SlotNames = {
@@ -26,8 +25,6 @@ namespace Flags
             StringTable.RoleAttrName3(), StringTable.RoleAttrName4(), StringTable.RoleAttrName5(),
             StringTable.RoleAttrName6(), StringTable.RoleAttrName7(), StringTable.RoleAttrName8(),
             StringTable.RoleAttrName9(), StringTable.RoleAttrName10() };
-        // The same item-role table, indexed by category and compared with an item's role.
-        public static readonly string[] elw = RoleAttrs;
 
         // Item categories by the race index of Catalog.ItemCategory; the three names that
         // AwardListClickHandler rejects for intensify output are among them.

@@ -7,6 +7,5 @@ namespace Flags
 
         public ushort[] Melement { get { return AffixIds; } set { AffixIds = value; } }
         public ushort[] GemIds { get { return AffixIds; } set { AffixIds = value; } }
-        public ushort[] eos { get { return AffixIds; } set { AffixIds = value; } }
     }
 }

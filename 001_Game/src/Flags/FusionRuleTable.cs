@@ -27,13 +27,6 @@ namespace Flags
         public int GetEnhanceCost() { return enhanceCost; }
         public int GetInheritRate() { return inheritRate; }
         public int GetInheritCost() { return inheritCost; }
-
-        // The names DlgEquipSoulTemper uses.
-        public int a() { return GetLevel(); }
-        public int B() { return GetEnhanceRate(); }
-        public int C() { return GetEnhanceCost(); }
-        public int b() { return GetInheritRate(); }
-        public int c() { return GetInheritCost(); }
     }
 
     // Fusion rules by source level. The main data has no fusion table, so it holds no rules and
@@ -49,14 +42,11 @@ namespace Flags
         }
 
         public static FusionRuleTable Instance() { return instance; }
-        public static FusionRuleTable a() { return Instance(); }
 
         public List<FusionRule> GetRulesByLevel(int sourceLevel)
         {
             List<FusionRule> rules;
             return rulesByLevel.TryGetValue(sourceLevel, out rules) ? rules : new List<FusionRule>();
         }
-
-        public List<FusionRule> a(int sourceLevel) { return GetRulesByLevel(sourceLevel); }
     }
 }

@@ -13,11 +13,6 @@ namespace Flags
 			get { return instance; }
 		}
 
-		public static GameContext i()
-		{
-			return instance;
-		}
-
 		// The revive prompt stands only while the local player is dead.
 		public bool CanDisplayRevivalDlg()
 		{
@@ -44,11 +39,6 @@ namespace Flags
 
 		// The local player's own id: a pet's owner id equals it.
 		public uint GroupId() { return Id; }
-
-		public void A(ProgressHandler handler) { AddStateChanged(handler); }
-		public void A(int targetId, NavigationMode mode) { NavigateToTarget(targetId, mode); }
-		public void A(int mapId, float x, float z) { NavigateToPoint(mapId, x, z); }
-		public void B(UnityEngine.Vector3 position) { MoveTo(position); }
 
 		// PK mode is on while the main role's PK protection is off.
 		public bool IsPKMode

@@ -6,6 +6,5 @@ namespace Flags
 		private readonly BuffList buffMgr = new BuffList();
 
 		public BuffList GetBuffMgr() { return buffMgr; }
-		public BuffList p() { return buffMgr; }
 	}
 }

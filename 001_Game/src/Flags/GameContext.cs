@@ -123,7 +123,7 @@ namespace Flags
 		public void Reset2()
 		{
 			((EntityBase)this).E().A();
-			this.p().Clear();
+			this.GetBuffMgr().Clear();
 		}
 
 		public ulong GetHeadState()
@@ -206,7 +206,7 @@ namespace Flags
 		public void SetHighlighted(bool value)
 		{
 			highlighted = value;
-			List<EntityBase> pets = ActorRegistry.Instance.FindByKind(PlayerScope.C);
+			List<EntityBase> pets = ActorRegistry.Instance.FindByKind(PlayerScope.Pet);
 			for (int i = 0; i < pets.Count; i++)
 			{
 				EntityBase actor = pets[i];
@@ -223,7 +223,7 @@ namespace Flags
 					}
 				}
 			}
-			List<EntityBase> players = ActorRegistry.Instance.FindByKind(PlayerScope.a);
+			List<EntityBase> players = ActorRegistry.Instance.FindByKind(PlayerScope.Player);
 			for (int i = 0; i < players.Count; i++)
 			{
 				EntityBase actor = players[i];
@@ -233,7 +233,7 @@ namespace Flags
 					player.Show(!value);
 				}
 			}
-			List<EntityBase> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.B);
+			List<EntityBase> npcs = ActorRegistry.Instance.FindByKind(PlayerScope.Npc);
 			for (int i = 0; i < npcs.Count; i++)
 			{
 				EntityBase actor = npcs[i];
@@ -763,15 +763,15 @@ namespace Flags
 						ActorRegistry.Instance.SelectTarget(((EntityBase)npc).f());
 						if (npc.Definition() != null)
 						{
-							// Definitions matching elv entries 0, 5, 1 or 4 get slot 0 cast on
+							// Definitions matching Types entries 0, 5, 1 or 4 get slot 0 cast on
 							// them unless A() holds for that actor; entry 3 gets the definition's
 							// own i() skill.
-							if ((npc.Definition().coh() == ElementTypes.elv[0] || npc.Definition().coh() == ElementTypes.elv[5] || npc.Definition().coh() == ElementTypes.elv[1] || npc.Definition().coh() == ElementTypes.elv[4])
+							if ((npc.Definition().coh() == ElementTypes.Types[0] || npc.Definition().coh() == ElementTypes.Types[5] || npc.Definition().coh() == ElementTypes.Types[1] || npc.Definition().coh() == ElementTypes.Types[4])
 								&& !((EntityBase)GetInstance()).A((EntityBase)npc))
 							{
 								SkillManager.Instance().CastSlotOnEntity(((EntityBase)npc).f(), 0);
 							}
-							else if (npc.Definition().coh() == ElementTypes.elv[3])
+							else if (npc.Definition().coh() == ElementTypes.Types[3])
 							{
 								SkillManager.Instance().CastOnEntity(((EntityBase)npc).f(), npc.Definition().i());
 								AutoFightManager.a().e();
@@ -802,7 +802,7 @@ namespace Flags
 				K.PositionSyncRequest message = new K.PositionSyncRequest();
 				message.X = base.L().x;
 				message.Z = base.L().z;
-				NetworkManager.a().A().SendMessage(message);
+				NetworkManager.GetInstance().GetConnection().SendMessage(message);
 				if (!moving)
 				{
 					this.positionDirty = false;
@@ -841,7 +841,7 @@ namespace Flags
 				return;
 			}
 			message.MapId = (ushort)map.GetRootMapId();
-			NetworkManager.a().A().SendMessage(message);
+			NetworkManager.GetInstance().GetConnection().SendMessage(message);
 		}
 
 		private void CheckTransferAreas()
@@ -912,7 +912,7 @@ namespace Flags
 							{
 								K.TransferFinishedRequest message = new K.TransferFinishedRequest();
 								message.MapId = destination;
-								NetworkManager.a().A().SendMessage(message);
+								NetworkManager.GetInstance().GetConnection().SendMessage(message);
 								// With the timer just set to now, adding one second means a player
 								// standing in the area resends roughly every two seconds.
 								this.lastAreaCheckTime += 1f;

@@ -33,11 +33,5 @@ namespace Flags
         public List<float> GetAffixValues() { return m_AffixValues; }
         public List<string> GetAttrKeys() { return m_Affixes; }
         public List<float> GetAttrValues() { return m_AffixValues; }
-
-        public int A() { return m_Id; }
-        public int a() { return m_Level; }
-        public int B() { return m_TypeId; }
-        public string c() { return m_Name; }
-        public float D() { return m_Value; }
     }
 }

@@ -18,7 +18,6 @@ namespace Flags
             return s_Instance;
         }
 
-        public static ItemTable a() { return Instance(); }
         public static ItemTable GetInstance() { return Instance(); }
 
         public ItemRow Find(int id)
@@ -29,7 +28,6 @@ namespace Flags
         }
 
         public ItemRow GetRow(int id) { return Find(id); }
-        public ItemRow A(int id) { return Find(id); }
 
         public List<ItemRow> GetRowsByType(int typeId)
         {
@@ -37,7 +35,5 @@ namespace Flags
             m_RowsByType.TryGetValue(typeId, out rows);
             return rows;
         }
-
-        public List<ItemRow> c(int typeId) { return GetRowsByType(typeId); }
     }
 }

@@ -95,11 +95,6 @@ namespace Flags
             updateContinued = true;
         }
 
-        public static NetworkManager a()
-        {
-            return singleton;
-        }
-
         public static NetworkManager GetInstance()
         {
             return singleton;
@@ -113,11 +108,6 @@ namespace Flags
         public static NetworkManager get()
         {
             return singleton;
-        }
-
-        public NetworkConnection A()
-        {
-            return connection;
         }
 
         public NetworkConnection GetConnection() { return connection; }

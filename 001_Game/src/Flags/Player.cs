@@ -124,7 +124,7 @@ namespace Flags
 			// callback and is then zeroed, so a second Release or Reset skips this step.
 			if (this.soundRequestId != 0u)
 			{
-				global::Flags.ResourceLoader.b().A(this.soundRequestId, new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
+				global::Flags.ResourceLoader.Instance().Unload(this.soundRequestId, new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
 				this.soundRequestId = 0u;
 			}
 			this.alertClip = null;
@@ -135,7 +135,7 @@ namespace Flags
 		{
 			if (this.soundRequestId != 0u)
 			{
-				global::Flags.ResourceLoader.b().A(this.soundRequestId, new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
+				global::Flags.ResourceLoader.Instance().Unload(this.soundRequestId, new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
 				this.soundRequestId = 0u;
 			}
 			this.alertClip = null;
@@ -164,7 +164,7 @@ namespace Flags
 			// starts a load.
 			if (text != null && text != global::Localization.StringTable.ResourceString22() && text.Length > 0 && !Game.UserConfig.Instance.MuteSound)
 			{
-				this.soundRequestId = global::Flags.ResourceLoader.b().A(global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
+				this.soundRequestId = global::Flags.ResourceLoader.Instance().Load(global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
 			}
 		}
 
@@ -230,10 +230,9 @@ namespace Flags
 			this.SetSortOrder((uint)global::App.Configuration.AttributeFormatter.GetTableIndex(this.K(), this.k()));
 		}
 
-		// Shop preview: c() applies the profession and gender just set, SetPreviewPart(part, itemId) tries an item on
+		// Shop preview: Refresh() applies the profession and gender just set, SetPreviewPart(part, itemId) tries an item on
 		// a part (kept per part), SetNeedLoadModel(reload) queues the model load that shows them.
 		private readonly global::System.Collections.Generic.Dictionary<int, int> previewParts = new global::System.Collections.Generic.Dictionary<int, int>();
-		public void c() { this.Refresh(); }
 		// No message carries another player's team id, so none is known: 0, not in a team (neutral).
 		public uint GetTeamId() { return 0u; }
 		public void SetPreviewPart(int part, int itemId) { this.previewParts[part] = itemId; }

@@ -10,9 +10,6 @@ namespace Flags
 		Monster = 8,
 		Pet = 16,
 		Proxy = 32,
-		Nearby = Self | Player,
-		a = Player,
-		B = Npc,
-		C = Pet
+		Nearby = Self | Player
 	}
 }

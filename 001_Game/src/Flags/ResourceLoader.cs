@@ -25,20 +25,9 @@ namespace Flags
             return instance;
         }
 
-        public static ResourceLoader b()
-        {
-            return instance;
-        }
-
         private static Game.ResourceManager Manager
         {
             get { return Game.ResourceManager.Instance; }
-        }
-
-        // Writable path of a file: settings are saved here.
-        public static string B(string path)
-        {
-            return Game.ResourceManager.GetWritePath(path);
         }
 
         // Read-only path of a shipped file, the fallback when the writable one is missing.
@@ -47,17 +36,13 @@ namespace Flags
             return Game.ResourceManager.GetPath(path);
         }
 
+        // Writable path of a file: settings are saved here.
         public static string GetPersistentPath(string path)
         {
             return Game.ResourceManager.GetWritePath(path);
         }
 
         // Each load returns the request id (0 when the asset came at once); callbacks get the asset.
-        public uint A(string path, Action<UnityEngine.Object> callback)
-        {
-            return Manager.AddTask(path, callback);
-        }
-
         public uint Load(string path, Action<UnityEngine.Object> callback)
         {
             return Manager.AddTask(path, callback);
@@ -84,11 +69,6 @@ namespace Flags
         }
 
         // Each of these drops the callback from a request that is still loading.
-        public void A(uint id, Action<UnityEngine.Object> callback)
-        {
-            Manager.RemoveTask(id, callback);
-        }
-
         public void Unload(uint id, Action<UnityEngine.Object> callback)
         {
             Manager.RemoveTask(id, callback);
@@ -138,11 +118,6 @@ namespace Flags
         }
 
         public void UnloadUnused()
-        {
-            Manager.CleanupMemoryNow();
-        }
-
-        public void f()
         {
             Manager.CleanupMemoryNow();
         }

@@ -105,10 +105,10 @@ namespace Flags
                 logger.WarnFormat(StringTable.GetString1701(), ex.ToString(), ex.Message);
 
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                    NetworkManager.a().A(StringTable.GetString1702())
+                    NetworkManager.GetInstance().A(StringTable.GetString1702())
                 );
 
-                ResourceLoader.b().HideLoadingIndicator();
+                ResourceLoader.Instance().HideLoadingIndicator();
             }
         }
 
@@ -130,7 +130,7 @@ namespace Flags
                     logger.Warn(StringTable.GetString1703());
 
                     Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                        NetworkManager.a().A(StringTable.GetString1702())
+                        NetworkManager.GetInstance().A(StringTable.GetString1702())
                     );
 
                     OnNetDisConnect();
@@ -145,7 +145,7 @@ namespace Flags
             catch (Exception ex)
             {
                 iDis = 1;
-                ResourceLoader.b().HideLoadingIndicator();
+                ResourceLoader.Instance().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1704(), ex.ToString(), ex.Message);
             }
         }
@@ -341,7 +341,7 @@ namespace Flags
                 // Recorded for Update, which shows the receive-failure notice and clears iDis.
                 iDis = 2;
                 Disconnect();
-                ResourceLoader.b().HideLoadingIndicator();
+                ResourceLoader.Instance().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1714(), ex.ToString(), ex.Message);
             }
         }
@@ -404,7 +404,7 @@ namespace Flags
             }
             catch (Exception ex)
             {
-                ResourceLoader.b().HideLoadingIndicator();
+                ResourceLoader.Instance().HideLoadingIndicator();
                 logger.WarnFormat(StringTable.GetString1717(), ex.ToString(), ex.Message);
             }
         }
@@ -525,12 +525,12 @@ namespace Flags
                 {
                     case 1:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                            NetworkManager.a().A(StringTable.GetString1702())
+                            NetworkManager.GetInstance().A(StringTable.GetString1702())
                         );
                         break;
                     case 2:
                         Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                            NetworkManager.a().A(StringTable.GetString1719())
+                            NetworkManager.GetInstance().A(StringTable.GetString1719())
                         );
                         break;
                     default:
@@ -545,7 +545,7 @@ namespace Flags
             if (m_bWaitForSwitch == true)
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                    NetworkManager.a().A(StringTable.GetString1720())
+                    NetworkManager.GetInstance().A(StringTable.GetString1720())
                 );
 
                 //重置切网的状态机
@@ -578,7 +578,7 @@ namespace Flags
                 //请求连接 1 开始连接
                 ConnectNet();
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(
-                    NetworkManager.a().A(StringTable.GetString1721())
+                    NetworkManager.GetInstance().A(StringTable.GetString1721())
                 );
                 return;
             }
@@ -601,9 +601,9 @@ namespace Flags
                         // sets it back to true.
                         if (first == true)
                         {
-                            string title = NetworkManager.a().A(StringTable.GetString1722());
-                            string okText = NetworkManager.a().A(StringTable.GetString1723());
-                            string cancelText = NetworkManager.a().A(StringTable.GetString1724());
+                            string title = NetworkManager.GetInstance().A(StringTable.GetString1722());
+                            string okText = NetworkManager.GetInstance().A(StringTable.GetString1723());
+                            string cancelText = NetworkManager.GetInstance().A(StringTable.GetString1724());
                             Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(
                                 title,
                                 string.Empty,

@@ -278,7 +278,7 @@ namespace Game
 		{
 			// Always writes to the ResourceLoader.B path; Load also falls back to the
 			// ResourceLoader.A path when this one is missing.
-			string text = Flags.ResourceLoader.B( StringTable.GetString1026() );
+			string text = Flags.ResourceLoader.GetPersistentPath( StringTable.GetString1026() );
 			string directoryName = Path.GetDirectoryName( text );
 			if( !Directory.Exists( directoryName ) )
 			{
@@ -396,7 +396,7 @@ namespace Game
 
 			// Tries the ResourceLoader.B path and then the ResourceLoader.A path; if neither
 			// exists, the method returns with constructor defaults and the localized phrases.
-			string text = Flags.ResourceLoader.B( StringTable.GetString1026() );
+			string text = Flags.ResourceLoader.GetPersistentPath( StringTable.GetString1026() );
 			if( !File.Exists( text ) )
 			{
 				text = Flags.ResourceLoader.GetPath( StringTable.GetString1026() );
@@ -523,7 +523,7 @@ namespace Game
 			Payloads.RestoreItemRequest request = new Payloads.RestoreItemRequest();
 			request.itemId = this.RestoreItemId;
 
-			Flags.NetworkManager.a().A().SendMessage( (B.NetMessage)request );
+			Flags.NetworkManager.GetInstance().GetConnection().SendMessage( (B.NetMessage)request );
 		}
 
 		/// <summary>

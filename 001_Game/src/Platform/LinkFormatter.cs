@@ -16,7 +16,7 @@ namespace Platform
         // The link of a player in view, under its shown name.
         public string FormatPlayerLink(uint playerId)
         {
-            global::Gameplay.EntityBase player = global::Flags.ActorRegistry.Instance.b(playerId);
+            global::Gameplay.EntityBase player = global::Flags.ActorRegistry.Instance.GetEntity(playerId);
             return this.GetPlayerName(playerId, player != null ? player.DisplayName() : string.Empty, false);
         }
 

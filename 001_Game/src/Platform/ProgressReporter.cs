@@ -37,14 +37,14 @@ namespace Platform
 
 		public virtual void SubscribeHandlers()
 		{
-			GameContext.i().A(new ProgressHandler(this.PublishValue));
-			GameContext.i().A(new ProgressHandler(this.ReportTypeTwoProgress));
-			((EntityBase)GameContext.i()).A(new ProgressHandler(this.ReportTypeOneProgress));
+			GameContext.GetInstance().AddStateChanged(new ProgressHandler(this.PublishValue));
+			GameContext.GetInstance().AddStateChanged(new ProgressHandler(this.ReportTypeTwoProgress));
+			((EntityBase)GameContext.GetInstance()).A(new ProgressHandler(this.ReportTypeOneProgress));
 		}
 
         public void PublishValue()
         {
-            long num = Convert.ToInt64(GameContext.i().I());
+            long num = Convert.ToInt64(GameContext.GetInstance().I());
             string text = Localization.StringTable.afS();
             ProgressReporter.log.InfoFormat(Localization.StringTable.afs(), num, text);
             GameState.r().A(num, text);
@@ -69,7 +69,7 @@ namespace Platform
                     // Integer division happens before the conversion to double, so fractions are
                     // truncated: 7 of 30 gives 700/30 = 23, not 23.33. A zero from item.c() throws
                     // DivideByZeroException.
-                    num = (double)(((EntityBase)GameContext.i()).H() * 100L / item.c());
+                    num = (double)(((EntityBase)GameContext.GetInstance()).H() * 100L / item.c());
                     this.RecordProgress(num, item);
                 }
             }
@@ -91,7 +91,7 @@ namespace Platform
                 {
                     // The value is widened to double before scaling, so large counts do not wrap
                     // and fractions are kept.
-                    num = (double)GameContext.i().I() * 100.0 / item.c();
+                    num = (double)GameContext.GetInstance().I() * 100.0 / item.c();
                     this.RecordProgress(num, item);
                 }
             }

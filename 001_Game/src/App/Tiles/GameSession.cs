@@ -143,7 +143,7 @@ namespace App.Tiles
 				DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString888()));
 				return false;
 			}
-			ResourceLoader.b().ShowLoadingIndicator();
+			ResourceLoader.Instance().ShowLoadingIndicator();
 			string host = server.a;
 			int port = 30000;
 			if (server.dfj.Count > 0)
@@ -155,7 +155,7 @@ namespace App.Tiles
 			}
 			// With a live connection to the same host, only a logout is sent and no reconnect
 			// happens. A different host is disconnected first, then connected.
-			if (NetworkManager.a().A().IsConnected())
+			if (NetworkManager.GetInstance().GetConnection().IsConnected())
 			{
 				if (this.ServerHost == server.a)
 				{
@@ -163,7 +163,7 @@ namespace App.Tiles
 				}
 				else
 				{
-					NetworkManager.a().A().Close();
+					NetworkManager.GetInstance().GetConnection().Close();
 					this.Connect(host, port);
 				}
 			}
@@ -287,7 +287,7 @@ namespace App.Tiles
 			GameSession.Log.Debug(StringTable.GetString900());
 			global::L.P response = new global::L.P();
 			response.a(w);
-			ResourceLoader.b().HideLoadingIndicator();
+			ResourceLoader.Instance().HideLoadingIndicator();
 			// The server must report exactly this protocol value before the real login is sent;
 			// any other value stops the login, shows the mismatch and drops the connection.
 			if (response.gxr == 2016071301u)
@@ -311,8 +311,8 @@ namespace App.Tiles
 			DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString903()));
 			// After a mismatch the connection is flagged and shut down, then the channel-specific
 			// notice text is loaded so the player sees why.
-			NetworkManager.a().A().SetReconnect(false);
-			NetworkManager.a().A().ForbidReconnect();
+			NetworkManager.GetInstance().GetConnection().SetReconnect(false);
+			NetworkManager.GetInstance().GetConnection().ForbidReconnect();
 			this.ApplyLoginNotice();
 		}
 		private void ApplyLoginNotice()
@@ -438,7 +438,7 @@ namespace App.Tiles
 				// opens the UI instead of auto-selecting a slot.
 				if (this.isRecovering)
 				{
-					NetworkManager.a().A().ForbidReconnect();
+					NetworkManager.GetInstance().GetConnection().ForbidReconnect();
 					ServiceLocator<UIFactory>.A().SetUIState(UIFactory.UIState.Select);
 					this.isRecovering = false;
 				}
@@ -510,7 +510,7 @@ namespace App.Tiles
 					request.ghr = Encoding.UTF8.GetBytes(text);
 				}
 			}
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 		public void HandleStageResult(EquipSoulData w)
 		{
@@ -583,7 +583,7 @@ namespace App.Tiles
 				report.gww.emw = (byte)level;
 				report.gww.emx = category;
 				report.gww.enc = code;
-				NetworkManager.a().A().SendMessage(report);
+				NetworkManager.GetInstance().GetConnection().SendMessage(report);
 				GrailNetwork.egq().a(StringTable.GetString920());
 			}
 		}
@@ -593,7 +593,7 @@ namespace App.Tiles
 		public void RequestHeartbeat()
 		{
 			global::K.h heartbeat = new global::K.h();
-			NetworkManager.a().A().SendMessage(heartbeat);
+			NetworkManager.GetInstance().GetConnection().SendMessage(heartbeat);
 		}
 		public void HandleChangeLine(EquipSoulData w)
 		{
@@ -610,7 +610,7 @@ namespace App.Tiles
 		{
 			global::L.K request = new global::L.K();
 			request.gwn = (ushort)w;
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 		public void RequestStageSelect(int w)
 		{
@@ -629,7 +629,7 @@ namespace App.Tiles
 			}
 			global::L.U request = new global::L.U();
 			request.gys = stage.eon;
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 		public void HandleStageRemove(EquipSoulData w)
 		{
@@ -677,7 +677,7 @@ namespace App.Tiles
 			}
 			global::L.q request = new global::L.q();
 			request.gyc = stage.eon;
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 		public void HandleStageAdd(EquipSoulData w)
 		{
@@ -711,7 +711,7 @@ namespace App.Tiles
 		public void RequestRecovery()
 		{
 			global::L.r request = new global::L.r();
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 			// The flag is set after sending, so the next slot-list update finishes the recovery.
 			this.isRecovering = true;
 			AutoFightManager.a().E();
@@ -720,14 +720,14 @@ namespace App.Tiles
 		{
 			this.serverHost = host;
 			this.serverPort = port;
-			NetworkManager.a().A().Connect(host, port);
+			NetworkManager.GetInstance().GetConnection().Connect(host, port);
 		}
 		private bool isRecovering = false;
 		private void SendLogout()
 		{
 			GameSession.Log.Info(StringTable.GetString921());
 			global::L.o request = new global::L.o();
-			NetworkManager.a().A().SendMessage(request);
+			NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 		private float stageListTime = 0f;
 		private void SendLogin()
@@ -791,7 +791,7 @@ namespace App.Tiles
 					SystemInfo.processorType,
 					SystemInfo.graphicsDeviceName
 				}));
-				NetworkManager.a().A().SendMessage(request);
+				NetworkManager.GetInstance().GetConnection().SendMessage(request);
 			}
 		}
 		public void HandleSelectLine(EquipSoulData w)

@@ -134,7 +134,7 @@ namespace App.Tiles
 		// The player walked up to an npc (by its unit id): its quest talk opens, else its own words.
 		public void TalkToNpc(uint unitId)
 		{
-			global::Gameplay.EntityBase npc = global::Flags.ActorRegistry.Instance.b(unitId);
+			global::Gameplay.EntityBase npc = global::Flags.ActorRegistry.Instance.GetEntity(unitId);
 			if (npc == null || RoleTask.Instance.ReqNpc(npc.GetConfigId()))
 			{
 				return;

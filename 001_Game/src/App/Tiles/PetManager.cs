@@ -495,7 +495,7 @@ namespace App.Tiles
             {
                 global::M.PetReleaseRequest message = new global::M.PetReleaseRequest();
                 message.PetId = pets[index].m_PetId;
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -529,7 +529,7 @@ namespace App.Tiles
         public void RequestDismissFighting()
         {
             global::M.PetDismissRequest message = new global::M.PetDismissRequest();
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             SetSelectedPetId(FightingPet().m_PetId);
         }
 
@@ -677,7 +677,7 @@ namespace App.Tiles
             {
                 global::M.PetRemoveRequest message = new global::M.PetRemoveRequest();
                 message.PetId = petId;
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -829,7 +829,7 @@ namespace App.Tiles
                 // The enum value goes into one byte, so only values from 0 to 255 keep their
                 // meaning.
                 message.UpgradeType = (byte)type;
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -872,7 +872,7 @@ namespace App.Tiles
             global::M.PetSkillSlotRequest message = new global::M.PetSkillSlotRequest();
             message.PetId = petId;
             message.Slot = (byte)slot;
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
         }
 
         /// <summary>
@@ -929,7 +929,7 @@ namespace App.Tiles
                     message.Slot = (byte)slot;
                     message.PetId = petId;
                     message.SkillItemId = skillItemId;
-                    global::Flags.NetworkManager.a().A().SendMessage(message);
+                    global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
                 }
             }
         }
@@ -1012,7 +1012,7 @@ namespace App.Tiles
             message.MaterialItemId = materialId;
             message.MaterialCount = (byte)materialCount;
             message.Trigger = (byte)trigger;
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
         }
 
         /// <summary>
@@ -1068,7 +1068,7 @@ namespace App.Tiles
             global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
             message.PetId = SelectedPetByIndex().m_PetId;
             message.Channel = (byte)channel;
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
         }
 
         /// <summary>
@@ -1122,7 +1122,7 @@ namespace App.Tiles
                 global::App.Messages.PetTrainingModeRequest message = new global::App.Messages.PetTrainingModeRequest();
                 message.PetId = SelectedPetByIndex().m_PetId;
                 message.Mode = (byte)mode;
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -1200,7 +1200,7 @@ namespace App.Tiles
             }
             global::App.Messages.PetIntegrateRequest message = new global::App.Messages.PetIntegrateRequest();
             message.PetId = pet.m_PetId;
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
         }
 
         /// <summary>
@@ -1253,7 +1253,7 @@ namespace App.Tiles
             {
                 message.Enable = 0;
             }
-            global::Flags.NetworkManager.a().A().SendMessage(message);
+            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
         }
 
         /// <summary>
@@ -1284,7 +1284,7 @@ namespace App.Tiles
                 global::App.Messages.PetRenameRequest message = new global::App.Messages.PetRenameRequest();
                 message.PetId = SelectedPetByIndex().m_PetId;
                 message.Name = System.Text.Encoding.UTF8.GetBytes(name);
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -1313,7 +1313,7 @@ namespace App.Tiles
             {
                 global::App.Messages.PetDetailsRequest message = new global::App.Messages.PetDetailsRequest();
                 message.PetId = SelectedPetByIndex().m_PetId;
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -1354,7 +1354,7 @@ namespace App.Tiles
                             }
                             global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
                             message.PetId = SelectedPetByIndex().m_PetId;
-                            global::Flags.NetworkManager.a().A().SendMessage(message);
+                            global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
                         }
                         else
                         {
@@ -1366,7 +1366,7 @@ namespace App.Tiles
                         global::App.Messages.PetStarUpgradeRequest message2 = new global::App.Messages.PetStarUpgradeRequest();
                         message2.PetId = SelectedPetByIndex().m_PetId;
                         message2.MaterialIds = materialIds;
-                        global::Flags.NetworkManager.a().A().SendMessage(message2);
+                        global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message2);
                     }
                 }
             }
@@ -1524,7 +1524,7 @@ namespace App.Tiles
                     }
                     global::App.Messages.PetSendIntegrateRequest message = new global::App.Messages.PetSendIntegrateRequest();
                     message.PetId = pets[index].m_PetId;
-                    global::Flags.NetworkManager.a().A().SendMessage(message);
+                    global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
                 }
             }
         }
@@ -1537,7 +1537,7 @@ namespace App.Tiles
             if (IntegratingPet() != null)
             {
                 global::App.Messages.PetIntegrateCancelRequest message = new global::App.Messages.PetIntegrateCancelRequest();
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 
@@ -1588,7 +1588,7 @@ namespace App.Tiles
             if (IntegratingPet() != null && (integrateInfo == null || IntegratingPet().m_PetId != integrateInfo.PetId))
             {
                 global::App.Messages.PetIntegrateInfoRequest message = new global::App.Messages.PetIntegrateInfoRequest();
-                global::Flags.NetworkManager.a().A().SendMessage(message);
+                global::Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
             }
         }
 

@@ -331,7 +331,7 @@ namespace App.Tiles
         }
         /// <summary>
         /// Category Value2 searches bag type 1, and every other category searches bag type 0. An
-        /// item matches when its catalog Source().a() equals the ElementTypes.elw entry at the
+        /// item matches when its catalog Source().a() equals the ElementTypes.RoleAttrs entry at the
         /// category's index.
         /// </summary>
         public List<EquipItem> FindItemsByCategory(Resource category)
@@ -345,7 +345,7 @@ namespace App.Tiles
                 if (item != null)
                 {
                     Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.epe.eox);
-                    if (data != null && data.Source().a() == ElementTypes.elw[(int)category])
+                    if (data != null && data.Source().a() == ElementTypes.RoleAttrs[(int)category])
                     {
                         list.Add(item);
                     }
@@ -488,7 +488,7 @@ namespace App.Tiles
                 request.itemId = item.epe.epd;
                 request.slot = item.epe.B;
                 request.targetId = 0u;
-                NetworkManager.a().A().SendMessage(request);
+                NetworkManager.GetInstance().GetConnection().SendMessage(request);
             }
         }
         /// <summary>
@@ -550,7 +550,7 @@ namespace App.Tiles
             {
                 if (notify)
                 {
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.a().A(StringTable.GetString760()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.GetInstance().A(StringTable.GetString760()));
                 }
                 return false;
             }
@@ -591,7 +591,7 @@ namespace App.Tiles
                 {
                     if (notify)
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.a().A(StringTable.GetString763()));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.GetInstance().A(StringTable.GetString763()));
                     }
                     return false;
                 }
@@ -600,7 +600,7 @@ namespace App.Tiles
                 {
                     if (notify)
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.a().A(StringTable.GetString764()));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.GetInstance().A(StringTable.GetString764()));
                     }
                     return false;
                 }
@@ -609,7 +609,7 @@ namespace App.Tiles
                 {
                     if (notify)
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.a().A(StringTable.GetString765()));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(NetworkManager.GetInstance().A(StringTable.GetString765()));
                     }
                     return false;
                 }
@@ -627,7 +627,7 @@ namespace App.Tiles
                 this.lastSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
                 request.bagType = this.ActiveBagType();
-                NetworkManager.a().A().SendMessage(request);
+                NetworkManager.GetInstance().GetConnection().SendMessage(request);
                 return;
             }
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString766()));
@@ -643,7 +643,7 @@ namespace App.Tiles
                 this.lastStorageSortTime = Time.realtimeSinceStartup;
                 SortRequest request = new SortRequest();
                 request.bagType = 2;
-                NetworkManager.a().A().SendMessage(request);
+                NetworkManager.GetInstance().GetConnection().SendMessage(request);
                 return;
             }
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString767()));
@@ -661,7 +661,7 @@ namespace App.Tiles
                 request.bagType = bagType;
                 request.itemGuid = (ulong)item.epe.epa;
                 request.action = action;
-                NetworkManager.a().A().SendMessage(request);
+                NetworkManager.GetInstance().GetConnection().SendMessage(request);
             }
         }
         /// <summary>
@@ -686,14 +686,14 @@ namespace App.Tiles
             request.toBag = target;
             request.toSlot = 255;
             request.count = (byte)item.epe.eoy;
-            NetworkManager.a().A().SendMessage(request);
+            NetworkManager.GetInstance().GetConnection().SendMessage(request);
         }
         public void SendSlotSwap(byte bagType, byte slot)
         {
             SlotSwapRequest request = new SlotSwapRequest();
             request.bagType = bagType;
             request.slot = slot;
-            NetworkManager.a().A().SendMessage(request);
+            NetworkManager.GetInstance().GetConnection().SendMessage(request);
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace Combat.Effects
                     // player, the player's team or pet, or an attacker woken by the player's pet
                     // is involved.
                     bool bIsRole = false;
-                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
+                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
                     {
                         bIsRole = true;
                     }
@@ -80,18 +80,18 @@ namespace Combat.Effects
                     if(GetCharacter().Z())
                     {
                         Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
-                        if(petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
+                        if(petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
                         {
                             bIsRole = true;
                         }
                     }
 
                     //对象要属于自己宠物唤醒的，也要显示
-                    Gameplay.EntityBase attacker = Flags.ActorRegistry.B().b(data.GetAttackerId());
+                    Gameplay.EntityBase attacker = Flags.ActorRegistry.GetInstance().GetEntity(data.GetAttackerId());
                     if (attacker != null && attacker.Z())
                     {
                         Gameplay.NpcEntity petMe = attacker as Gameplay.NpcEntity;
-                        if (petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
+                        if (petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
                         {
                             bIsRole = true;
                         }
@@ -176,9 +176,9 @@ namespace Combat.Effects
                         GetCharacter().A(stateKill);
                         // When the killed unit is the one the registry currently holds, that
                         // reference is reset to 0.
-                        if ( GetCharacter().f() == Flags.ActorRegistry.B().GetSelectedId() )
+                        if ( GetCharacter().f() == Flags.ActorRegistry.GetInstance().GetSelectedId() )
                         {
-                            Flags.ActorRegistry.B().E(0);
+                            Flags.ActorRegistry.GetInstance().SelectTarget(0);
                         }
                     }
 
@@ -186,7 +186,7 @@ namespace Combat.Effects
                     if(data.GetAmount() > 0)
                     {
                         string sDescShow = Localization.StringTable.GetString3414();
-                        Gameplay.EntityBase damageSource = Flags.ActorRegistry.B().b(data.GetAttackerId());
+                        Gameplay.EntityBase damageSource = Flags.ActorRegistry.GetInstance().GetEntity(data.GetAttackerId());
                         if (damageSource != null && damageSource.aA())
                         {
                             sDescShow = Localization.StringTable.GetString3415();
@@ -199,7 +199,7 @@ namespace Combat.Effects
                         }
 
                         // 如果对方是自己
-                        if(data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f())
+                        if(data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
                         {
                             App.Tiles.SkillManager.b().AdvanceCombo();
                         }
@@ -264,7 +264,7 @@ namespace Combat.Effects
                     }
 
                     // 如果对方死亡
-                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.i()).f() )
+                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f() )
                     {
                         Game.UI.DlgBase<Game.UI.DlgKill, DlgKillBehaviour>.singleton.ShowWithTimer();
                     }

@@ -401,11 +401,11 @@ namespace Game.UI
                             if (current.UsedCount == 0)
                             {
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2154(), string.Empty);
-                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2155(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                             }
                             else
                             {
-                                ixuilistItem.SetText(Localization.StringTable.CachedString2154(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2153()));
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2154(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2153()));
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2155(), current.UsedCount.ToString());
                             }
                             // The name, level and title slots take GetTitle(), GetMinLevel() and GetName() of the dungeon
@@ -427,7 +427,7 @@ namespace Game.UI
                             bool flag = num == 25;
                             if (flag)
                             {
-                                ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2161()));
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2161()));
                             }
                             else
                             {
@@ -567,7 +567,7 @@ namespace Game.UI
                                 if (flag3)
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                                     flag2 = true;
                                 }
                                 else
@@ -579,7 +579,7 @@ namespace Game.UI
                             else
                             {
                                 ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
-                                ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                ixuilistItem.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                             }
                         }
                         else
@@ -597,7 +597,7 @@ namespace Game.UI
                             // localized CachedString2167 text.
                             float num = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].emb;
                             string text = string.Format(Localization.StringTable.ResourceString191(), num * 100f);
-                            string text2 = string.Format(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2167()), text);
+                            string text2 = string.Format(Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2167()), text);
                             ixuilistItem.SetText(Localization.StringTable.CachedString2168(), text2);
                         }
                         else
@@ -614,7 +614,7 @@ namespace Game.UI
                         bool flag5 = num2 == 25;
                         if (flag5)
                         {
-                            ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2161()));
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2160(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2161()));
                         }
                         else
                         {
@@ -644,7 +644,7 @@ namespace Game.UI
                         bool flag9 = !flag6 && this.GetNewUnactivedActivityMarkIdList().Contains(current.GetId());
                         if (flag9)
                         {
-                            ixuilistItem.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
+                            ixuilistItem.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2170()));
                         }
                         else
                         {
@@ -769,7 +769,7 @@ namespace Game.UI
                                     if (flag6)
                                     {
                                         itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
-                                        itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                        itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                                         // The continue statements end the row at the same point
                                         // the if/else would, so each row gets exactly one pair of
                                         // status texts.
@@ -782,7 +782,7 @@ namespace Game.UI
                                 else
                                 {
                                     itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                                 }
                             }
                             else
@@ -1140,7 +1140,7 @@ namespace Game.UI
                     bool flag4 = this.GetNewUnactivedActivityMarkIdList().Contains(this._selectedOnlineActivie.GetId());
                     if (flag4)
                     {
-                        sender.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.a().A(Localization.StringTable.CachedString2170()));
+                        sender.SetText(Localization.StringTable.CachedString2169(), Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2170()));
                     }
                 }
                 this.UpdateTabView();
@@ -1312,7 +1312,7 @@ namespace Game.UI
                     // sent as 44.
                     message.dungeonId = (byte)t.GetId();
                     message.accepted = (ret == Dlg_MessageBox.MessageBoxReturn.A);
-                    Flags.NetworkManager.a().A().SendMessage(message);
+                    Flags.NetworkManager.GetInstance().GetConnection().SendMessage(message);
                 }
             }
         }

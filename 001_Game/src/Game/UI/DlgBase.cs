@@ -490,7 +490,7 @@ namespace Game.UI
                 m_uiBehaviour = default(TUIBehaviour);
                 if(HideStick())
                 {
-                    global::Flags.ResourceLoader.b().f();
+                    global::Flags.ResourceLoader.Instance().UnloadUnused();
                 }
                 return true;
             }

@@ -129,7 +129,7 @@ namespace Game.UI
             // The stone count is not known here; it only arrives with the data handled in
             // ApplySoulData.
             i.SoulSuccessRequest s = new i.SoulSuccessRequest();
-            Flags.NetworkManager.a().A().SendMessage(s);
+            Flags.NetworkManager.GetInstance().GetConnection().SendMessage(s);
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Game.UI
 				// than rejecting them.
 				soulEquipRequest.ful = (ulong)equipItem.epe.epa;
 				soulEquipRequest.fun = (ulong)equipItem2.epe.epa;
-				NetworkManager.a().A().SendMessage(soulEquipRequest);
+				NetworkManager.GetInstance().GetConnection().SendMessage(soulEquipRequest);
 			}
 			return true;
 		}
@@ -362,26 +362,26 @@ namespace Game.UI
 			base.c().m_Label_Cost.SetText(StringTable.ResourceString8());
 			if (num != 0 && num2 != 0)
 			{
-				ItemRow itemRow = ItemTable.a().A(num);
-				ItemRow itemRow2 = ItemTable.a().A(num2);
+				ItemRow itemRow = ItemTable.Instance().Find(num);
+				ItemRow itemRow2 = ItemTable.Instance().Find(num2);
 				if (itemRow != null && itemRow2 != null)
 				{
 					// The loop does not break, so the last rule matching the second row's a()
 					// wins.
-					List<FusionRule> list = FusionRuleTable.a().a(itemRow.a());
+					List<FusionRule> list = FusionRuleTable.Instance().GetRulesByLevel(itemRow.GetLevel());
 					FusionRule fusionRule = null;
 					List<FusionRule> list2 = list;
 					for (int i = 0; i < list2.Count; i++)
 					{
 						FusionRule fusionRule2 = list2[i];
-						if (fusionRule2.a() == itemRow2.a())
+						if (fusionRule2.GetLevel() == itemRow2.GetLevel())
 						{
 							fusionRule = fusionRule2;
 						}
 					}
 					// When B() is equal on both rows, the confirm button is used with B() and C().
 					// Otherwise the inherit button is used with b() and c().
-					if (itemRow.B() == itemRow2.B())
+					if (itemRow.GetTypeId() == itemRow2.GetTypeId())
 					{
 						base.c().m_ImageButton_ConFirm.SetVisible(true);
 						base.c().m_ImageButton_ConFirm.SetEnable(true);
@@ -390,8 +390,8 @@ namespace Game.UI
 						{
 							// The rate is stored in hundredths, and the division is integer
 							// division: 7550 shows as 75.
-							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.B() / 100));
-							base.c().m_Label_Cost.SetText(fusionRule.C().ToString());
+							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetEnhanceRate() / 100));
+							base.c().m_Label_Cost.SetText(fusionRule.GetEnhanceCost().ToString());
 							return;
 						}
 					}
@@ -401,8 +401,8 @@ namespace Game.UI
 						base.c().m_ImageButton_Inherit.SetVisible(true);
 						if (fusionRule != null)
 						{
-							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.b() / 100));
-							base.c().m_Label_Cost.SetText(fusionRule.c().ToString());
+							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetInheritRate() / 100));
+							base.c().m_Label_Cost.SetText(fusionRule.GetInheritCost().ToString());
 						}
 					}
 				}
@@ -422,29 +422,29 @@ namespace Game.UI
 		private string GetEffectText(ushort effectId)
 		{
 			string result = string.Empty;
-			ItemRow itemRow = ItemTable.a().A((int)effectId);
+			ItemRow itemRow = ItemTable.Instance().Find((int)effectId);
 			if (itemRow != null)
 			{
-				result = string.Format(StringTable.XR(), itemRow.c(), itemRow.D());
+				result = string.Format(StringTable.XR(), itemRow.GetName(), itemRow.GetValue());
 			}
 			return result;
 		}
 		private string GetEffectChangeText(int effectId, int nextEffectId)
 		{
 			string result = string.Empty;
-			ItemRow itemRow = ItemTable.a().A(effectId);
-			ItemRow itemRow2 = ItemTable.a().A(nextEffectId);
+			ItemRow itemRow = ItemTable.Instance().Find(effectId);
+			ItemRow itemRow2 = ItemTable.Instance().Find(nextEffectId);
 			if (itemRow != null)
 			{
 				if (itemRow2 != null)
 				{
 					// If no next row exists, fixed texts are shown in place of the next effect's
 					// name.
-					result = string.Format(StringTable.Xr(), itemRow.c(), StringTable.ResourceString200(), itemRow2.c());
+					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.ResourceString200(), itemRow2.GetName());
 				}
 				else
 				{
-					result = string.Format(StringTable.Xr(), itemRow.c(), StringTable.fY(), TextLocalizer.A().A(StringTable.XS()));
+					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.fY(), TextLocalizer.A().A(StringTable.XS()));
 				}
 			}
 			return result;
@@ -456,17 +456,17 @@ namespace Game.UI
 		private int GetNextLevelEffect(int effectId)
 		{
 			int result = 0;
-			ItemRow itemRow = ItemTable.a().A(effectId);
+			ItemRow itemRow = ItemTable.Instance().Find(effectId);
 			if (itemRow != null)
 			{
-				List<ItemRow> list = ItemTable.a().c(itemRow.B());
+				List<ItemRow> list = ItemTable.Instance().GetRowsByType(itemRow.GetTypeId());
 				if (list != null)
 				{
 					foreach (ItemRow current in list)
 					{
-						if (current != null && itemRow.a() + 1 == current.a())
+						if (current != null && itemRow.GetLevel() + 1 == current.GetLevel())
 						{
-							result = current.A();
+							result = current.GetId();
 							break;
 						}
 					}

@@ -105,7 +105,7 @@ namespace Game.UI
 				EquipTransRequest equipTransRequest = new EquipTransRequest();
 				equipTransRequest.fwt = (ulong)equipItem.epe.epa;
 				equipTransRequest.fwu = (ulong)equipItem2.epe.epa;
-				NetworkManager.a().A().SendMessage(equipTransRequest);
+				NetworkManager.GetInstance().GetConnection().SendMessage(equipTransRequest);
 			}
 			return true;
 		}
@@ -227,16 +227,16 @@ namespace Game.UI
 						{
 							// Writes one row for each effect id. Rows beyond the list's size are
 							// skipped by the null check.
-							for (int i = 0; i < equipmentData.eos.Length; i++)
+							for (int i = 0; i < equipmentData.AffixIds.Length; i++)
 							{
-								ushort effectId = equipmentData.eos[i];
+								ushort effectId = equipmentData.AffixIds[i];
 								UICommon.IXUIListItem itemByIndex2 = base.c().m_Group_PropertyText1.GetItemByIndex(i);
 								if (itemByIndex2 != null)
 								{
 									itemByIndex2.SetText(0u, this.GetEffectText(effectId));
 								}
 							}
-							for (int i = equipmentData.eos.Length; i < 5; i++)
+							for (int i = equipmentData.AffixIds.Length; i < 5; i++)
 							{
 								UICommon.IXUIListItem itemByIndex2 = base.c().m_Group_PropertyText1.GetItemByIndex(i);
 								if (itemByIndex2 != null)
@@ -278,16 +278,16 @@ namespace Game.UI
 						EquipmentData equipmentData2 = equipItem2.epf.epp as EquipmentData;
 						if (equipmentData2 != null)
 						{
-							for (int k = 0; k < equipmentData2.eos.Length; k++)
+							for (int k = 0; k < equipmentData2.AffixIds.Length; k++)
 							{
-								ushort effectId = equipmentData2.eos[k];
+								ushort effectId = equipmentData2.AffixIds[k];
 								UICommon.IXUIListItem itemByIndex5 = base.c().m_Group_PropetyText2.GetItemByIndex(k);
 								if (itemByIndex5 != null)
 								{
 									itemByIndex5.SetText(0u, this.GetEffectText(effectId));
 								}
 							}
-							for (int k = equipmentData2.eos.Length; k < 5; k++)
+							for (int k = equipmentData2.AffixIds.Length; k < 5; k++)
 							{
 								UICommon.IXUIListItem itemByIndex5 = base.c().m_Group_PropetyText2.GetItemByIndex(k);
 								if (itemByIndex5 != null)
@@ -352,10 +352,10 @@ namespace Game.UI
 		private string GetEffectText(ushort effectId)
 		{
 			string result = string.Empty;
-			ItemRow itemRow = ItemTable.a().A((int)effectId);
+			ItemRow itemRow = ItemTable.Instance().Find((int)effectId);
 			if (itemRow != null)
 			{
-				result = string.Format(StringTable.XR(), itemRow.c(), itemRow.D());
+				result = string.Format(StringTable.XR(), itemRow.GetName(), itemRow.GetValue());
 			}
 			return result;
 		}

@@ -136,7 +136,7 @@ namespace Game.UI
                 if (null != item)
                 {
                     item.Id = i + 1;
-                    item.SetText(Localization.StringTable.CachedString2159(), Flags.NetworkManager.a().A(string.Format(Localization.StringTable.CachedString2434(), i + 1)));
+                    item.SetText(Localization.StringTable.CachedString2159(), Flags.NetworkManager.GetInstance().A(string.Format(Localization.StringTable.CachedString2434(), i + 1)));
                 }
             }
         }
@@ -519,7 +519,7 @@ namespace Game.UI
             }
 
 
-            ShowDpad().m_Label_Title.SetText(Flags.NetworkManager.a().A(string.Format(Localization.StringTable.CachedString2435(), (int)mClassType)));
+            ShowDpad().m_Label_Title.SetText(Flags.NetworkManager.GetInstance().A(string.Format(Localization.StringTable.CachedString2435(), (int)mClassType)));
             _ShowListByCurrentPage();
         }
 
@@ -610,7 +610,7 @@ namespace Game.UI
                         // Clear, so each handler is registered once.
                         if (item.GetFunType() == (int)eFunType.OpenLinkedDialog && _ConditionallyComplete(item.GetActivityId()))
                         {
-                            listItem.Buttons[0].SetCaption(Flags.NetworkManager.a().A(Localization.StringTable.CachedString2156()));
+                            listItem.Buttons[0].SetCaption(Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2156()));
                             listItem.Buttons[0].SetEnable(false);//置灰操作
                         }
                         else

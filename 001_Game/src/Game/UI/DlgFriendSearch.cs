@@ -79,7 +79,7 @@ namespace Game.UI
             }
 
             App.Messages.FriendSearchRequest sgFriendSearchReq = new App.Messages.FriendSearchRequest();
-            Flags.NetworkManager.a().A().SendMessage(sgFriendSearchReq);
+            Flags.NetworkManager.GetInstance().GetConnection().SendMessage(sgFriendSearchReq);
             return true;
         }
         private bool _onTargetClick0(Game.UI.UICommon.IXUIButton btn)

@@ -149,7 +149,7 @@ namespace Game.UI
         {
             if (base.Prepared && this.IsVisible())
             {
-                ((Game.UI.UICommon.IXUILabel) base.c().m_Label_MainPower).SetText(GameContext.i().E().ToString());
+                ((Game.UI.UICommon.IXUILabel) base.c().m_Label_MainPower).SetText(GameContext.GetInstance().E().ToString());
                 base.c().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
             }
         }
@@ -202,7 +202,7 @@ namespace Game.UI
         {
             // The head texture comes from a 2D table indexed by the two values K() and k() of the
             // local player. Both must be within the table's bounds.
-            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.i()).K(), (int) ((EntityBase) GameContext.i()).k()]);
+            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.GetInstance()).K(), (int) ((EntityBase) GameContext.GetInstance()).k()]);
             // Each partial refresh repeats the prepared and visible check, so they are safe to
             // call here in any order.
             this.Refresh();
@@ -233,7 +233,7 @@ namespace Game.UI
             for (int i = 0; i < TeamService.A().b(); i++)
             {
                 global::f.FriendEntry member = TeamService.A().a(i);
-                if ((member != null) && (member.roleID != ((EntityBase) GameContext.i()).f()))
+                if ((member != null) && (member.roleID != ((EntityBase) GameContext.GetInstance()).f()))
                 {
                     if (!member.isOnline)
                     {
@@ -326,22 +326,22 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            float num = (((EntityBase) GameContext.i()).I() > 0) ? (((float) ((EntityBase) GameContext.i()).h()) / ((float) ((EntityBase) GameContext.i()).I())) : 1f;
-            base.c().m_Label_HP.SetText(((EntityBase) GameContext.i()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.i()).I().ToString());
+            float num = (((EntityBase) GameContext.GetInstance()).I() > 0) ? (((float) ((EntityBase) GameContext.GetInstance()).h()) / ((float) ((EntityBase) GameContext.GetInstance()).I())) : 1f;
+            base.c().m_Label_HP.SetText(((EntityBase) GameContext.GetInstance()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.GetInstance()).I().ToString());
             base.c().m_ProgressBar_HP.value = num;
             // While ModeState.GetInstance().IsInitialized() holds, the level label is left alone. This keeps text
             // written by SetNameText from being overwritten each frame.
             if (!ModeState.GetInstance().IsInitialized())
             {
-                base.c().m_Label_Lv.SetText(((EntityBase) GameContext.i()).H().ToString());
+                base.c().m_Label_Lv.SetText(((EntityBase) GameContext.GetInstance()).H().ToString());
             }
-            base.c().m_Label_Name.SetText(((EntityBase) GameContext.i()).i());
-            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((EntityBase) GameContext.i()).H());
+            base.c().m_Label_Name.SetText(((EntityBase) GameContext.GetInstance()).i());
+            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((EntityBase) GameContext.GetInstance()).H());
             if (expRecord != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,
                 // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
-                base.c().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.i().GetHeadState()) / ((float) expRecord.a())) : 1f;
+                base.c().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.GetInstance().GetHeadState()) / ((float) expRecord.a())) : 1f;
             }
             this.RefreshPet();
             bool flag = false;
@@ -365,7 +365,7 @@ namespace Game.UI
             while ((index < this.m_unOtherPlayerID.Length) && (index < 3))
             {
                 this.m_Labels_Info[index].SetText(StringTable.ResourceString8());
-                EntityBase i = ActorRegistry.B().b(this.m_unOtherPlayerID[index]);
+                EntityBase i = ActorRegistry.GetInstance().GetEntity(this.m_unOtherPlayerID[index]);
                 if (i != null)
                 {
                     // A member loaded in the scene gets live HP. Otherwise the location text is
@@ -529,11 +529,11 @@ namespace Game.UI
             // shown.
             base.c().m_List_Buff.Clear();
             int num = 0;
-            foreach (BuffEntry current in GameContext.i().p().A())
+            foreach (BuffEntry current in GameContext.GetInstance().GetBuffMgr().GetBuffList())
             {
                 if (current != null)
                 {
-                    BuffRecord k = BuffTable.a().GetBuffIni((int) current.A());
+                    BuffRecord k = BuffTable.a().GetBuffIni((int) current.GetBuffID());
                     if ((k != null) && k.IsExhibit())
                     {
                         Game.UI.UICommon.IXUIListItem item = base.c().m_List_Buff.AddListItem();
@@ -589,7 +589,7 @@ namespace Game.UI
             }
             else
             {
-                ActorRegistry.B().E(this.m_unLastLeaveTeamPlayerID);
+                ActorRegistry.GetInstance().SelectTarget(this.m_unLastLeaveTeamPlayerID);
                 global::App.Tiles.SkillManager.Instance().CastSlotOnEntity(this.m_unLastLeaveTeamPlayerID, 0);
             }
             return true;
@@ -640,7 +640,7 @@ namespace Game.UI
             // is not sent.
             if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.a().A(StringTable.aaS()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.GetInstance().A(StringTable.aaS()));
                 return true;
             }
             global::a.RideManager.Instance().Ride();
@@ -727,7 +727,7 @@ namespace Game.UI
             // Sends an empty award request. The result arrives through the network layer, not
             // here.
             global::I.AwardRequest y = new global::I.AwardRequest();
-            NetworkManager.a().A().SendMessage((global::B.NetMessage) y);
+            NetworkManager.GetInstance().GetConnection().SendMessage((global::B.NetMessage) y);
             return true;
         }
     }

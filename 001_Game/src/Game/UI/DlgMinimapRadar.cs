@@ -170,13 +170,13 @@ namespace Game.UI
                 return;
             }
 
-            if (null == ((EntityBase)(Flags.GameContext.i())).F())
+            if (null == ((EntityBase)(Flags.GameContext.GetInstance())).F())
             {
                 return;
             }
 
-            float fX = ((EntityBase)(Flags.GameContext.i())).L().x;
-            float fZ = ((EntityBase)(Flags.GameContext.i())).L().z;
+            float fX = ((EntityBase)(Flags.GameContext.GetInstance())).L().x;
+            float fZ = ((EntityBase)(Flags.GameContext.GetInstance())).L().z;
 
             this.c().m_Label_PosX.SetText(fX.ToString(StringTable.aaW()));
             this.c().m_Label_PosY.SetText(fZ.ToString(StringTable.aaW())); 
@@ -201,8 +201,8 @@ namespace Game.UI
                 this.c().m_Texture_Radarmap.gameObject.transform.localScale = trs;
 
 
-                float px = ((EntityBase)(Flags.GameContext.i())).L().x / iMapWidth;
-                float pz = ((EntityBase)(Flags.GameContext.i())).L().z / iMapWidth;   
+                float px = ((EntityBase)(Flags.GameContext.GetInstance())).L().x / iMapWidth;
+                float pz = ((EntityBase)(Flags.GameContext.GetInstance())).L().z / iMapWidth;   
                 Vector3 localPos = this.c().m_Texture_Radarmap.gameObject.transform.localPosition;
                 // Moves the texture the opposite way to the player, so the player stays at the
                 // radar's centre: at x 390 on width 520, px is 0.75 and the texture moves -0.25 *
@@ -212,7 +212,7 @@ namespace Game.UI
                 this.c().m_Texture_Radarmap.gameObject.transform.localPosition = localPos;
             }
 	        
-            Transform trans = ((EntityBase)(Flags.GameContext.i())).F().transform;
+            Transform trans = ((EntityBase)(Flags.GameContext.GetInstance())).F().transform;
             Vector3 localEuler = this.c().m_Sprite_Me.gameObject.transform.localEulerAngles;
             // The player marker points the player's way directly, without the easing used on the
             // full minimap.
@@ -238,7 +238,7 @@ namespace Game.UI
             {
                 if (pair.Value != null)
                 {
-                    if (Flags.ActorRegistry.B().b(pair.Key) != null)
+                    if (Flags.ActorRegistry.GetInstance().GetEntity(pair.Key) != null)
                     {
                         tmpRadarMolesMap.Add(pair.Key, pair.Value);
                     }
@@ -261,7 +261,7 @@ namespace Game.UI
             IXUIListItem item;
             EntityBase mole;
 
-            foreach (KeyValuePair<uint, EntityBase> pair in Flags.ActorRegistry.B().GetEntities())
+            foreach (KeyValuePair<uint, EntityBase> pair in Flags.ActorRegistry.GetInstance().GetEntities())
             {
                 // Skips players who already have a marker, and those for whom Y, aA, aa or Z is
                 // true.
@@ -338,7 +338,7 @@ namespace Game.UI
                 return;
             }  
             
-            EntityBase mole = Flags.ActorRegistry.B().b(_item.UId);
+            EntityBase mole = Flags.ActorRegistry.GetInstance().GetEntity(_item.UId);
             if (mole == null)
             {
                 return;
@@ -363,7 +363,7 @@ namespace Game.UI
             Transform trans = mole.F().transform;
 
             Vector3 posInWorld;     
-            Vector3 myLocation = ((EntityBase)(Flags.GameContext.i())).L(); 
+            Vector3 myLocation = ((EntityBase)(Flags.GameContext.GetInstance())).L(); 
 
             Vector3 molePos = mole.L();   
             Vector3 relativePos = molePos - myLocation;

@@ -145,15 +145,15 @@ namespace Game.UI
 				// and z; on the current map a position is built with y fixed at 0.
 				if (info.GetNpcType() != (int)NpcType.Landmark)
 				{
-					Flags.GameContext.i().A(info.GetTargetId(), Flags.GameContext.NavigationMode.Pending);
+					Flags.GameContext.GetInstance().NavigateToTarget(info.GetTargetId(), Flags.GameContext.NavigationMode.Pending);
 				}
 				else if (global::Session.GameContext.D().imy() != info.GetMapId())
 				{
-					Flags.GameContext.i().A(info.GetMapId(), info.GetMapX(), info.GetMapZ());
+					Flags.GameContext.GetInstance().NavigateToPoint(info.GetMapId(), info.GetMapX(), info.GetMapZ());
 				}
 				else
 				{
-					Flags.GameContext.i().B(new UnityEngine.Vector3(info.GetMapX(), 0, info.GetMapZ()));
+					Flags.GameContext.GetInstance().MoveTo(new UnityEngine.Vector3(info.GetMapX(), 0, info.GetMapZ()));
 				}
 			}
 

@@ -115,7 +115,7 @@ namespace Game.UI
 			if (hidden)
 			{
 				DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.SetVisible(false);
-				ActorRegistry.B().B(8u);
+				ActorRegistry.GetInstance().ReleaseModel(8u);
 				this.m_previewModel = null;
 			}
 		}
@@ -202,10 +202,10 @@ namespace Game.UI
 				// The model loads asynchronously. The appearance and camera settings are applied
 				// right away, and placement happens in OnPreviewModelLoaded. Slot 8 is the same
 				// one released when the dialog hides.
-				this.m_previewModel = (ActorRegistry.B().A(8u, 2, new EntityBase.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
-				((EntityBase)this.m_previewModel).SetProfession(((EntityBase)GameContext.i()).K());
-				((EntityBase)this.m_previewModel).A(((EntityBase)GameContext.i()).k());
-				this.m_previewModel.c();
+				this.m_previewModel = (ActorRegistry.GetInstance().CreateModel(8u, 2, new EntityBase.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
+				((EntityBase)this.m_previewModel).SetProfession(((EntityBase)GameContext.GetInstance()).K());
+				((EntityBase)this.m_previewModel).A(((EntityBase)GameContext.GetInstance()).k());
+				this.m_previewModel.Refresh();
 				this.m_previewModel.SetNeedLoadModel(true);
 				((EntityBase)this.m_previewModel).A(EquipManager.B().GetAllEquipInfo());
 			}

@@ -140,18 +140,18 @@ namespace Game.UI
             foreach (var map in WorldMapRegistry.Instance ().GetEntries ()) {
                 // Only maps whose minimum level the player has reached are listed. Dungeons are
                 // also capped by a maximum level.
-                if (((EntityBase) Flags.GameContext.i ()).H () >= map.GetMinLevel ()) {
+                if (((EntityBase) Flags.GameContext.GetInstance ()).H () >= map.GetMinLevel ()) {
                     IXUIListItem uilistItem = null;
                     if (1 == map.GetPageType ()) {
                         uilistItem = base.c ().m_List_Map.AddListItem ();
                     }
-                    else if (2 == map.GetPageType () && ((EntityBase) Flags.GameContext.i ()).H () <= map.GetMaxLevel ()) {
+                    else if (2 == map.GetPageType () && ((EntityBase) Flags.GameContext.GetInstance ()).H () <= map.GetMaxLevel ()) {
                         uilistItem = base.c ().m_List_Ectype.AddListItem ();
                         uilistItem.SetText (StringTable.afh (), map.GetDifficultyText ());
                         var lastTimes = StringTable.ResourceString8 ();
                         // When a nonzero level limit is set and the player is above it, a fixed
                         // localized text replaces the run counter.
-                        if (map.K () != 0 && ((EntityBase) Flags.GameContext.i ()).H () > map.K ()) {
+                        if (map.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > map.K ()) {
                             lastTimes = TextLocalizer.A ().A (StringTable.afI ());
                         }
                         else {
@@ -322,7 +322,7 @@ namespace Game.UI
 
                 string lastTimes = StringTable.ResourceString8 ();
                 // Same rules as the run text built in Init. Both places must be kept in step.
-                if (mapData.K () != 0 && ((EntityBase) Flags.GameContext.i ()).H () > mapData.K ()) {
+                if (mapData.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > mapData.K ()) {
                     lastTimes = TextLocalizer.A ().A (StringTable.afI ());
                 }
                 else {
@@ -681,7 +681,7 @@ namespace Game.UI
                     // the 1-based index into the map's mode table (see _SetMapMode), so index 0 is
                     // sent as 1.
                     req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
-                    NetworkManager.a ().A ().SendMessage (req);
+                    NetworkManager.GetInstance ().GetConnection ().SendMessage (req);
                 }
             }
             else {
@@ -692,7 +692,7 @@ namespace Game.UI
                     MapTransferRequest req = new MapTransferRequest ();
                     req.MapId = (ushort) selectedMapId;
                     req.EnterMode = (byte) modeOptions [selectedModeIndex].Number ();
-                    NetworkManager.a ().A ().SendMessage (req);
+                    NetworkManager.GetInstance ().GetConnection ().SendMessage (req);
                 }
 
                 var mapData = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
@@ -703,7 +703,7 @@ namespace Game.UI
                     if (selectedModeIndex >= 0 && enterMode < mapData.GetEnterMapIds ().Length) {
                         var enterMap = MapInfoManager.Instance ().GetMapInfo (mapData.GetEnterMapIds () [enterMode]);
                         if (enterMap != null) {
-                            Flags.GameContext.i ().NavigateToPoint (enterMap.GetMapId (), enterMap.GetWorldFlyInX (), enterMap.GetWorldFlyInY ());
+                            Flags.GameContext.GetInstance ().NavigateToPoint (enterMap.GetMapId (), enterMap.GetWorldFlyInX (), enterMap.GetWorldFlyInY ());
                             SetVisible (false);
                         }
                     }
@@ -732,7 +732,7 @@ namespace Game.UI
             MapTransferRequest req = new MapTransferRequest ();
             req.MapId = (ushort) destinationID;
             req.EnterMode = 0;
-            NetworkManager.a ().A ().SendMessage (req);
+            NetworkManager.GetInstance ().GetConnection ().SendMessage (req);
             // Mode 0 is sent with the request. The mode list for the selected map is then built so
             // the player can pick and confirm a mode.
             _SetMapMode (selectedMapId);
@@ -777,7 +777,7 @@ namespace Game.UI
                         }
                     }
 
-                    if (((EntityBase) Flags.GameContext.i ()).H () < mapData.GetEnterLevels () [i]) {
+                    if (((EntityBase) Flags.GameContext.GetInstance ()).H () < mapData.GetEnterLevels () [i]) {
                         avaliable = false;
                     }
                 }

@@ -54,11 +54,11 @@ namespace Game.UI.Hide
             //聊天室
             base.c().m_Label_PlayerName.SetText(StringDefine.None);
             base.c().m_PopupList.Clear();
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.a().A(StringDefine.ChatNear));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.a().A(StringDefine.ChatWorld));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.a().A(StringDefine.ChatBang));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.a().A(StringDefine.ChatTeam));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.a().A(StringDefine.ChatFriend));
+            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatNear));
+            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatWorld));
+            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatBang));
+            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatTeam));
+            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatFriend));
         }
 
         public override void Reset()
@@ -170,7 +170,7 @@ namespace Game.UI.Hide
                 // A message is shown if the local player sent it or the selected friend did. Any
                 // other whisper is not shown. Instead the sender's name goes on m_Button_Private
                 // so the player can switch to that conversation.
-                if (message.roleID != ((EntityBase)global::Flags.GameContext.i()).f() && message.roleName != friend)
+                if (message.roleID != ((EntityBase)global::Flags.GameContext.GetInstance()).f() && message.roleName != friend)
                 {
                     base.c().m_Button_Private.SetVisible(true);
                     base.c().m_Label_Private.SetText(message.roleName);
@@ -680,7 +680,7 @@ namespace Game.UI.Hide
             }
             // The channel selected at popup index 0 is refused while the local player's H() value
             // is below 15.
-            if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.i()).H() < 15)
+            if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.GetInstance()).H() < 15)
             {
                 DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.wt()));
                 return false;
@@ -759,7 +759,7 @@ namespace Game.UI.Hide
             {
                 return true;
             }
-            EntityBase player = (EntityBase)global::Flags.GameContext.i();
+            EntityBase player = (EntityBase)global::Flags.GameContext.GetInstance();
             // The link carries the map value and the player's x and z. Height is not included.
             string s = global::Core.ServiceLocator<LinkFormatter>.A().A(mapInfo.GetMapName(), player.L().x, player.L().z);
             SetMessage(s);
@@ -803,7 +803,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnClick_Button_Team(Game.UI.UICommon.IXUIButton btn)
         {
-            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((EntityBase)global::Flags.GameContext.i()).f());
+            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((EntityBase)global::Flags.GameContext.GetInstance()).f());
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(s);
             return true;
         }
@@ -867,7 +867,7 @@ namespace Game.UI.Hide
                     // A whisper from the local player uses the "you to other" format. Any other
                     // sender uses the "other to you" format. In both cases the name link refers to
                     // the message sender.
-                    if (message.roleID == ((EntityBase)global::Flags.GameContext.i()).f())
+                    if (message.roleID == ((EntityBase)global::Flags.GameContext.GetInstance()).f())
                     {
                         formatText = string.Format(TextLocalizer.A().A(StringDefine.ChatWhisperYouToOther), strPlayerName, message.strMsg);
                     }
