@@ -58,7 +58,6 @@ namespace Catalog
         }
 
         // The names other callers use for Source.
-        public ItemTemplateRow a() { return Source(); }
         public ItemTemplateRow GetRow() { return Source(); }
         public ItemTemplateRow GetDisplay() { return Source(); }
         public ItemTemplateRow GetConf() { return Source(); }
@@ -182,8 +181,6 @@ namespace Catalog
         public bool IsEquipment() { return base.IsOne(); }
         // The row's own kind index (see Value); callers compare it between items.
         public int GetDetailType() { return Value(); }
-        public int A() { return GetDetailType(); }
-        public bool b() { return IsEquipment(); }
 
         /// <summary>
         /// Despite its name, returns the localized race name. An index past the end of RaceAttrs,
@@ -554,18 +551,14 @@ namespace Catalog
         }
 
         // The names other callers use for Instance, Find and FindPlan.
-        public static ItemManager A() { return _Instance; }
         public static ItemManager GetInstance() { return _Instance; }
         public static ItemManager Get() { return _Instance; }
         public static ItemManager get() { return _Instance; }
         public static ItemManager instance { get { return _Instance; } }
         public ItemData GetItem(int idx) { return Find(idx); }
         public ItemData Get(int idx) { return Find(idx); }
-        public ItemData A(int idx) { return Find(idx); }
-        public ItemData A(uint idx) { return Find(idx); }
         public ItemData GetItemData(int idx) { return Find(idx); }
         public ItemData GetItemData(uint idx) { return Find(idx); }
-        public ItemCategory a(int idx) { return FindPlan(idx); }
         public ItemCategory GetCategory(int idx) { return FindPlan(idx); }
         public ItemData Get4ShowItemOfReward(int idx) { return Find(idx); }
         public ItemData GetFriendInfo(int idx) { return Find(idx); }

@@ -63,7 +63,6 @@ namespace Catalog
 		}
 
 		public GoalView Goal() { return new GoalView(task.Complete); }
-		public GoalView b() { return Goal(); }
 		public RewardView Reward() { return new RewardView(task.Reward.SuccessReward); }
 
 		public class GoalView
@@ -79,8 +78,6 @@ namespace Catalog
 			// The main quests have no item goals.
 			public uint[] ItemIds() { return None; }
 			public uint[] ItemCounts() { return None; }
-			public uint[] b() { return ItemCounts(); }
-			public uint[] B() { return ItemIds(); }
 			// Called on each accepted quest's goal when the activity dialog opens a tab; meaning unread: neutral, nothing.
 			public void O() { }
 		}

@@ -39,7 +39,6 @@ namespace Catalog
         }
 
         public static SoundManager GetInstance() { return instance; }
-        public static SoundManager b() { return instance; }
 
         public void A(EffectKind kind)
         {

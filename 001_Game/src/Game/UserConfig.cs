@@ -69,7 +69,7 @@ namespace Game
 			set
 			{
 				this.noEffect = value;
-				Catalog.SoundManager.b().A( noEffect ? Catalog.SoundManager.EffectKind.ExpressionOff : Catalog.SoundManager.EffectKind.ExpressionOn );
+				Catalog.SoundManager.GetInstance().A( noEffect ? Catalog.SoundManager.EffectKind.ExpressionOff : Catalog.SoundManager.EffectKind.ExpressionOn );
 			}
 			get { return this.noEffect; }
 		}

@@ -862,12 +862,12 @@ namespace App.Tiles
                                     RedDotNode node = TaskDataProvider.Instance().GetTask((uint)task.euz);
                                     if (node != null)
                                     {
-                                        for (int i = 0; i < node.b().b().Length && i < node.b().B().Length; i++)
+                                        for (int i = 0; i < node.Goal().ItemCounts().Length && i < node.Goal().ItemIds().Length; i++)
                                         {
                                             int count = this.CountItemsById(1, source.A());
-                                            if ((long)((ulong)node.b().B()[i]) == source.A() && node.b().b()[i] >= count)
+                                            if ((long)((ulong)node.Goal().ItemIds()[i]) == source.A() && node.Goal().ItemCounts()[i] >= count)
                                             {
-                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString769()), source.B(), count + gain.count, node.b().b()[i]));
+                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString769()), source.B(), count + gain.count, node.Goal().ItemCounts()[i]));
                                                 // This return leaves the whole handler, so any later
                                                 // gains in the same notice get no message.
                                                 return;

@@ -99,11 +99,11 @@ namespace Combat.Effects
 
                     // The hit sound plays only while the sound manager's mode reads zero. Pets
                     // pass their template value as an extra argument.
-                    if(GetCharacter().v() == false && global::Catalog.SoundManager.b().A() == 0)
+                    if(GetCharacter().v() == false && global::Catalog.SoundManager.GetInstance().A() == 0)
                     {
                         if(!GetCharacter().Z())
                         {
-                            global::Catalog.SoundManager.b().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
+                            global::Catalog.SoundManager.GetInstance().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L());
                         }
                         else  // 宠物
                         {
@@ -113,7 +113,7 @@ namespace Combat.Effects
                                 global::D.NpcTemplate petCfg = global::D.DataManager.a().A(petMe.g());
                                 if(petCfg != null)
                                 {
-                                    global::Catalog.SoundManager.b().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
+                                    global::Catalog.SoundManager.GetInstance().Play(data.GetSkill().GetHitAudioID(GetCharacter().k()), GetCharacter().f(), 0, GetCharacter().L(), petCfg.M());
                                 }
                             }
                         }

@@ -202,7 +202,7 @@ namespace Game.UI
             }
             // Marks are cleared only for the tab being opened, after its group has been chosen.
             this.ResetMarkOfType(_currentType);
-            App.Tiles.ItemManager.A().ForEachAcceptedTask((Catalog.RedDotNode a) => a.b().O());
+            App.Tiles.ItemManager.A().ForEachAcceptedTask((Catalog.RedDotNode a) => a.Goal().O());
         }
 
         /// <summary>

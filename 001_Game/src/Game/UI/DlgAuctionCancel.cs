@@ -60,11 +60,11 @@ namespace Game.UI
                 xuiItem.DataType = 2;
                 // An item id with no item data leaves the icon and name label unchanged rather
                 // than clearing them.
-                ItemData itemInfo = global::Catalog.ItemManager.A().A(m_consignInfo.itemInfo.itemData.itemID);
+                ItemData itemInfo = global::Catalog.ItemManager.Instance().Find(m_consignInfo.itemInfo.itemData.itemID);
                 if (itemInfo != null)
                 {                    
-                    xuiItem.SetIconTexture(itemInfo.a().d());
-                    c().m_Label_Name.SetText(itemInfo.a().B());
+                    xuiItem.SetIconTexture(itemInfo.Source().d());
+                    c().m_Label_Name.SetText(itemInfo.Source().B());
                 }
             }
         }

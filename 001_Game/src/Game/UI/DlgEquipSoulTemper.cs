@@ -162,10 +162,10 @@ namespace Game.UI
 					this.pendingItemId = equipItem.epe.epa;
 					return false;
 				}
-				ItemCategory itemCategory = global::Catalog.ItemManager.A().a((int)equipItem.epe.eox);
+				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.epe.eox);
 				// Only categories for which b() is true are accepted. The else paths return false
 				// without any notice.
-				if (itemCategory != null && itemCategory.b())
+				if (itemCategory != null && itemCategory.IsEquipment())
 				{
 					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
 					if (itemByIndex != null)
@@ -187,10 +187,10 @@ namespace Game.UI
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = global::Catalog.ItemManager.A().a((int)equipItem2.epe.eox);
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
 							// The second piece must share the first piece's category value A(). If
 							// the first piece has no category row, this check is skipped.
-							if (itemCategory2 != null && itemCategory2.A() != itemCategory.A())
+							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xp()));
 								return false;
@@ -315,11 +315,11 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = global::Catalog.ItemManager.A().A(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.epe.eox);
 						if (itemData != null)
 						{
-							itemByIndex.SetIconTexture(itemData.a().d());
-							itemByIndex.SetQuality(itemData.a().cmc());
+							itemByIndex.SetIconTexture(itemData.Source().d());
+							itemByIndex.SetQuality(itemData.Source().cmc());
 						}
 					}
 				}
@@ -336,11 +336,11 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex2.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = global::Catalog.ItemManager.A().A(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.epe.eox);
 						if (itemData2 != null)
 						{
-							itemByIndex2.SetIconTexture(itemData2.a().d());
-							itemByIndex2.SetQuality(itemData2.a().cmc());
+							itemByIndex2.SetIconTexture(itemData2.Source().d());
+							itemByIndex2.SetQuality(itemData2.Source().cmc());
 						}
 					}
 				}

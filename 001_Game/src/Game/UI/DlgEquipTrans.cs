@@ -130,8 +130,8 @@ namespace Game.UI
 				{
 					return false;
 				}
-				ItemCategory itemCategory = global::Catalog.ItemManager.A().a((int)equipItem.epe.eox);
-				if (itemCategory != null && itemCategory.b())
+				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.epe.eox);
+				if (itemCategory != null && itemCategory.IsEquipment())
 				{
 					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
 					if (itemByIndex != null)
@@ -152,8 +152,8 @@ namespace Game.UI
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = global::Catalog.ItemManager.A().a((int)equipItem2.epe.eox);
-							if (itemCategory2 != null && itemCategory2.A() != itemCategory.A())
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
+							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
 								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xp()));
 								return false;
@@ -216,11 +216,11 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = global::Catalog.ItemManager.A().A(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.epe.eox);
 						if (itemData != null)
 						{
-							itemByIndex.SetIconTexture(itemData.a().d());
-							itemByIndex.SetQuality(itemData.a().cmc());
+							itemByIndex.SetIconTexture(itemData.Source().d());
+							itemByIndex.SetQuality(itemData.Source().cmc());
 						}
 						EquipmentData equipmentData = equipItem.epf.epp as EquipmentData;
 						if (equipmentData != null)
@@ -269,11 +269,11 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex4.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = global::Catalog.ItemManager.A().A(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.epe.eox);
 						if (itemData2 != null)
 						{
-							itemByIndex4.SetIconTexture(itemData2.a().d());
-							itemByIndex4.SetQuality(itemData2.a().cmc());
+							itemByIndex4.SetIconTexture(itemData2.Source().d());
+							itemByIndex4.SetQuality(itemData2.Source().cmc());
 						}
 						EquipmentData equipmentData2 = equipItem2.epf.epp as EquipmentData;
 						if (equipmentData2 != null)
@@ -312,10 +312,10 @@ namespace Game.UI
 				}
 			}
 			// The cost shown comes from a fixed item id, whatever pieces are placed.
-			ItemData itemData3 = global::Catalog.ItemManager.A().A(9023);
+			ItemData itemData3 = global::Catalog.ItemManager.Instance().Find(9023);
 			if (itemData3 != null)
 			{
-				base.c().m_Label_Cost.SetText(itemData3.a().c().ToString());
+				base.c().m_Label_Cost.SetText(itemData3.Source().c().ToString());
 			}
 		}
 		/// <summary>

@@ -164,20 +164,20 @@ namespace Game.UI
                 {
                     if (recipe.GetSlotItemIds().Count > 0)
                     {
-                        ItemData ingredient = ItemManager.A().A(recipe.GetSlotItemIds()[0]);
+                        ItemData ingredient = ItemManager.Instance().Find(recipe.GetSlotItemIds()[0]);
                         if (ingredient != null)
                         {
-                            emptyIcon = ingredient.a().d();
+                            emptyIcon = ingredient.Source().d();
                         }
                     }
                     ingredientSlots = recipe.GetSlotCount();
                     Game.UI.UICommon.IXUIListItem runeSlot = base.c().m_List_Item.GetItemByIndex(5);
                     if ((runeSlot != null) && (recipe.b().Count > 0))
                     {
-                        ItemData rune = ItemManager.A().A(recipe.b()[0]);
+                        ItemData rune = ItemManager.Instance().Find(recipe.b()[0]);
                         if (rune != null)
                         {
-                            runeSlot.SetIconTexture(rune.a().d());
+                            runeSlot.SetIconTexture(rune.Source().d());
                         }
                     }
                     base.c().m_Label_RuneNeed.SetText(recipe.C().ToString());
@@ -197,10 +197,10 @@ namespace Game.UI
                         EquipItem item = PlayerData2.D().FindItemInAnyBag((long) this.slots[i]);
                         if (item != null)
                         {
-                            ItemData data = ItemManager.A().A(item.epe.eox);
+                            ItemData data = ItemManager.Instance().Find(item.epe.eox);
                             if (data != null)
                             {
-                                costMoney += data.a().J();
+                                costMoney += data.Source().J();
                             }
                         }
                     }
@@ -210,10 +210,10 @@ namespace Game.UI
                         EquipItem slotItem = PlayerData2.D().FindItemInAnyBag((long) this.slots[i]);
                         if (slotItem != null)
                         {
-                            ItemData slotData = ItemManager.A().A(slotItem.epe.eox);
+                            ItemData slotData = ItemManager.Instance().Find(slotItem.epe.eox);
                             if (slotData != null)
                             {
-                                listItem.SetIconTexture(slotData.a().d());
+                                listItem.SetIconTexture(slotData.Source().d());
                                 listItem.SetEnable(true);
                             }
                         }
@@ -235,11 +235,11 @@ namespace Game.UI
                         EquipItem result = PlayerData2.D().FindItemInAnyBag((long) this.resultCode);
                         if (result != null)
                         {
-                            ItemData resultData = ItemManager.A().A(result.epe.eox);
+                            ItemData resultData = ItemManager.Instance().Find(result.epe.eox);
                             if (resultData != null)
                             {
-                                resultItem.SetIconTexture(resultData.a().d());
-                                resultItem.SetQuality(resultData.a().cmc());
+                                resultItem.SetIconTexture(resultData.Source().d());
+                                resultItem.SetQuality(resultData.Source().cmc());
                                 resultItem.DataType = 1;
                                 resultItem.Data = resultData;
                             }
@@ -306,10 +306,10 @@ namespace Game.UI
                         if (item2 != null)
                         {
                             item2.Clear();
-                            ItemData data = ItemManager.A().A(this.soulJadeItem.epe.eox);
+                            ItemData data = ItemManager.Instance().Find(this.soulJadeItem.epe.eox);
                             if (data != null)
                             {
-                                itemByIndex.SetIconTexture(data.a().d());
+                                itemByIndex.SetIconTexture(data.Source().d());
                                 bool flag = false;
                                 int num2 = 0;
                                 if (this.useAll)
@@ -407,8 +407,8 @@ namespace Game.UI
                                 {
                                     itemByIndex.SetText(StringTable.uQ(), string.Format(StringTable.uR(), 3, num4));
                                 }
-                                itemByIndex.SetText(StringTable.un(), data.a().B());
-                                ItemData target = ItemManager.A().A(this.GetNextLevelItemId(data.a().A()));
+                                itemByIndex.SetText(StringTable.un(), data.Source().B());
+                                ItemData target = ItemManager.Instance().Find(this.GetNextLevelItemId(data.Source().A()));
                                 if (target != null)
                                 {
                                     // One merge consumes three jades, so 9 pooled jades give 3
@@ -420,10 +420,10 @@ namespace Game.UI
                                     }
                                     // The cost is the unit price times three jades per merge. For
                                     // example, a price of 50 with 2 merges shows 300.
-                                    base.c().m_Label_CostMoney.SetText(string.Format(StringTable.ResourceString36(), (data.a().J() * this.upgradeTimes) * 3));
+                                    base.c().m_Label_CostMoney.SetText(string.Format(StringTable.ResourceString36(), (data.Source().J() * this.upgradeTimes) * 3));
                                     item2.SetText(StringTable.uQ(), string.Format(StringTable.ResourceString36(), this.upgradeTimes));
-                                    item2.SetText(StringTable.un(), target.a().B());
-                                    item2.SetIconTexture(target.a().d());
+                                    item2.SetText(StringTable.un(), target.Source().B());
+                                    item2.SetIconTexture(target.Source().d());
                                     item2.SetEnable(false);
                                 }
                             }
@@ -768,10 +768,10 @@ namespace Game.UI
                     EquipItem itemByCode = PlayerData2.D().FindItemInAnyBag((long) this.slots[j]);
                     if (itemByCode != null)
                     {
-                        ItemData data = ItemManager.A().A(itemByCode.epe.eox);
+                        ItemData data = ItemManager.Instance().Find(itemByCode.epe.eox);
                         if (data != null)
                         {
-                            num5 += data.a().J();
+                            num5 += data.Source().J();
                         }
                     }
                 }
@@ -828,12 +828,12 @@ namespace Game.UI
             {
                 return true;
             }
-            ItemCategory category = ItemManager.A().a((int) item.epe.eox);
+            ItemCategory category = ItemManager.Instance().FindPlan((int) item.epe.eox);
             if (category == null)
             {
                 return false;
             }
-            return (category.A() == 12);
+            return (category.GetDetailType() == 12);
         }
 
         public bool IsSoulJadeMode()
@@ -952,15 +952,15 @@ namespace Game.UI
             {
                 return 0;
             }
-            ItemData firstData = ItemManager.A().A(first.epe.eox);
-            ItemData secondData = ItemManager.A().A(second.epe.eox);
+            ItemData firstData = ItemManager.Instance().Find(first.epe.eox);
+            ItemData secondData = ItemManager.Instance().Find(second.epe.eox);
             if ((firstData == null) || (secondData == null))
             {
                 return 0;
             }
             // An item counts as unbound when its data allows it and bit 2 of its flags is clear.
-            bool firstUnbound = firstData.a().IsTradable() && ((first.epe.epc & 2) == 0);
-            bool secondUnbound = secondData.a().IsTradable() && ((second.epe.epc & 2) == 0);
+            bool firstUnbound = firstData.Source().IsTradable() && ((first.epe.epc & 2) == 0);
+            bool secondUnbound = secondData.Source().IsTradable() && ((second.epe.epc & 2) == 0);
             if (firstUnbound && !secondUnbound)
             {
                 return 1;

@@ -188,10 +188,10 @@ namespace Game.UI
                 {
                     if (isFirstIcon)
                     {
-                        global::Catalog.ItemData item = global::Catalog.ItemManager.A().A(itemId);
+                        global::Catalog.ItemData item = global::Catalog.ItemManager.Instance().Find(itemId);
                         if (item != null)
                         {
-                            base.c().m_Text_Icon.SetTexture(item.a().d());
+                            base.c().m_Text_Icon.SetTexture(item.Source().d());
                             isFirstIcon = false;
                         }
                     }
@@ -211,10 +211,10 @@ namespace Game.UI
                 {
                     if (isFirstIcon)
                     {
-                        global::Catalog.ItemData floorItem = global::Catalog.ItemManager.A().A(floorItemId);
+                        global::Catalog.ItemData floorItem = global::Catalog.ItemManager.Instance().Find(floorItemId);
                         if (floorItem != null)
                         {
-                            base.c().m_Text_Icon_Floor.SetTexture(floorItem.a().d());
+                            base.c().m_Text_Icon_Floor.SetTexture(floorItem.Source().d());
                             isFirstIcon = false;
                         }
                     }

@@ -278,13 +278,13 @@ namespace Game.UI
 						{
 							CommodityEntry commodity = this.m_hotList[commodityIndex];
 							commodityIndex++;
-							ItemData itemData = ItemManager.A().A(commodity.ItemId);
+							ItemData itemData = ItemManager.Instance().Find(commodity.ItemId);
 							bool hasItemData = itemData != null;
 							if (hasItemData)
 							{
 								item.Id = (int)commodity.Id;
-								item.SetIconTexture(itemData.a().d());
-								item.SetQuality(itemData.a().cmc());
+								item.SetIconTexture(itemData.Source().d());
+								item.SetQuality(itemData.Source().cmc());
 								bool hasButton = 0 < item.Buttons.Count;
 								if (hasButton)
 								{
@@ -326,13 +326,13 @@ namespace Game.UI
 								bool hasNameLabel = nameLabel != null;
 								if (hasNameLabel)
 								{
-									nameLabel.SetText(itemData.a().B());
+									nameLabel.SetText(itemData.Source().B());
 								}
 								IXUILabel descLabel = item.GetUIObject(StringTable.XW()) as IXUILabel;
 								bool hasDescLabel = descLabel != null;
 								if (hasDescLabel)
 								{
-									descLabel.SetText(itemData.a().L());
+									descLabel.SetText(itemData.Source().L());
 								}
 								IXUIObject limitMark = item.GetUIObject(StringTable.aEV());
 								bool hasLimitMark = limitMark != null;
@@ -415,7 +415,7 @@ namespace Game.UI
 					// This increment has no effect, because index is recomputed at the top of each
 					// iteration.
 					index++;
-					ItemData itemData = ItemManager.A().A(commodity.ItemId);
+					ItemData itemData = ItemManager.Instance().Find(commodity.ItemId);
 					bool noItemData = itemData == null;
 					if (noItemData)
 					{
@@ -426,8 +426,8 @@ namespace Game.UI
 					else
 					{
 						item.Id = (int)commodity.Id;
-						item.SetIconTexture(itemData.a().d());
-						item.SetQuality(itemData.a().cmc());
+						item.SetIconTexture(itemData.Source().d());
+						item.SetQuality(itemData.Source().cmc());
 						bool hasButton = 0 < item.Buttons.Count;
 						if (hasButton)
 						{
@@ -468,13 +468,13 @@ namespace Game.UI
 						bool hasNameLabel = nameLabel != null;
 						if (hasNameLabel)
 						{
-							nameLabel.SetText(itemData.a().B());
+							nameLabel.SetText(itemData.Source().B());
 						}
 						IXUILabel descLabel = item.GetUIObject(StringTable.XW()) as IXUILabel;
 						bool hasDescLabel = descLabel != null;
 						if (hasDescLabel)
 						{
-							descLabel.SetText(itemData.a().L());
+							descLabel.SetText(itemData.Source().L());
 						}
 						IXUIObject limitMark = item.GetUIObject(StringTable.aEV());
 						bool hasLimitMark = limitMark != null;
