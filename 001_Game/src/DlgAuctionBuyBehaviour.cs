@@ -105,7 +105,7 @@ public class DlgAuctionBuyBehaviour : XUIPanel
         // When the UI factory reports this mode, missing widgets are replaced with placeholders so
         // the dialog can open without null references. Otherwise missing fields remain null after
         // Init.
-        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -123,69 +123,69 @@ public class DlgAuctionBuyBehaviour : XUIPanel
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : ImageButton_Cancel------ is null. ");
             // The placeholder is not attached to the resource hierarchy, so events registered on
             // it and text set on it never reach anything visible.
-            m_ImageButton_Cancel = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Cancel = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (null == m_ImageButton_Buy)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : ImageButton_Buy------ is null. ");
-            m_ImageButton_Buy = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Buy = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (null == m_Input_Number)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Input_Number------ is null. ");
             // The placeholder type matches the field's declared button type, so the cast succeeds
             // the same way as the binding in Init.
-            m_Input_Number = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Input_Number = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (null == m_Label_Name)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Label_Name------ is null. ");
-            m_Label_Name = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Name = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_Label_Fee)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Label_Fee------ is null. ");
-            m_Label_Fee = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Fee = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_Label_Price)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Label_Price------ is null. ");
-            m_Label_Price = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Price = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_Label_Consigner)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Label_Consigner------ is null. ");
-            m_Label_Consigner = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Consigner = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_Label_Consigner_Text)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Label_Consigner_Text------ is null. ");
-            m_Label_Consigner_Text = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Consigner_Text = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_List_Tips)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : List_Tips------ is null. ");
-            m_List_Tips = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_List_Tips = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if (null == m_Texture_Fee_Money)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Texture_Fee_Money------ is null. ");
-            m_Texture_Fee_Money = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Fee_Money = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         if (null == m_Texture_Gold)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Texture_Gold------ is null. ");
-            m_Texture_Gold = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Gold = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         if (null == m_Texture_Money)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Texture_Money------ is null. ");
-            m_Texture_Money = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Money = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         if (null == m_Texture_Fee_Gold)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionBuy : Texture_Fee_Gold------ is null. ");
-            m_Texture_Fee_Gold = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Fee_Gold = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
     }
 }

@@ -64,7 +64,7 @@ public class DlgAuctionCancelBehaviour : XUIPanel
         
         // Placeholders are created only when the UI factory reports this mode, so in other modes a
         // missing widget stays null and later use of it in DlgAuctionCancel will throw.
-        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -79,22 +79,22 @@ public class DlgAuctionCancelBehaviour : XUIPanel
         if (null == m_Label_Name)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionCancel : Label_Name------ is null. ");
-            m_Label_Name = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Name = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (null == m_ImageButton_Cancel)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionCancel : ImageButton_Cancel------ is null. ");
-            m_ImageButton_Cancel = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Cancel = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (null == m_ImageButton_ConsignCancel)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionCancel : ImageButton_ConsignCancel------ is null. ");
-            m_ImageButton_ConsignCancel = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_ConsignCancel = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (null == m_List_Tips)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgAuctionCancel : List_Tips------ is null. ");
-            m_List_Tips = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_List_Tips = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
     }
 }

@@ -124,7 +124,7 @@ public class DlgBasePropertyBehaviour : XUIPanel
 
         // This check decides whether missing controls get replacements. When it returns false, any
         // field whose lookup failed is still null after Init.
-        if( ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if( ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -142,80 +142,80 @@ public class DlgBasePropertyBehaviour : XUIPanel
         	// Each warning names the dialog and the control, so a mismatch can be traced to its
         	// layout entry.
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Button_Close------ is null. ");
-        	m_Button_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_Close = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Left == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : ImageButton_Left------ is null. ");
-        	m_ImageButton_Left = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_ImageButton_Left = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Right == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : ImageButton_Right------ is null. ");
-        	m_ImageButton_Right = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_ImageButton_Right = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_StrengthInfo == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Button_StrengthInfo------ is null. ");
-        	m_Button_StrengthInfo = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_StrengthInfo = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_ShipInfo == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Button_ShipInfo------ is null. ");
-        	m_Button_ShipInfo = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_ShipInfo = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Info == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Info------ is null. ");
         	// Info is the only group field and is requested as XUIGroup. Its child labels are
         	// checked separately and do not depend on it.
-        	m_Info = ServiceLocator<UIFactory>.A().CreateComponent("XUIGroup") as IXUIGroup;
+        	m_Info = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIGroup") as IXUIGroup;
         }
         if (m_Label_LV == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_LV------ is null. ");
-        	m_Label_LV = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_LV = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_LV1 == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_LV1------ is null. ");
-        	m_Label_LV1 = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_LV1 = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Name == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_Name------ is null. ");
-        	m_Label_Name = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_Name = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Pro == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_Pro------ is null. ");
-        	m_Label_Pro = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_Pro = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_StrengthInfo == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_StrengthInfo------ is null. ");
-        	m_Label_StrengthInfo = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_StrengthInfo = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_ShipInfo == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Label_ShipInfo------ is null. ");
-        	m_Label_ShipInfo = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+        	m_Label_ShipInfo = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_ItemList_Left == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : ItemList_Left------ is null. ");
-        	m_ItemList_Left = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+        	m_ItemList_Left = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if (m_ItemList_Right == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : ItemList_Right------ is null. ");
-        	m_ItemList_Right = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+        	m_ItemList_Right = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if (m_Texture_Me == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgBaseProperty : Texture_Me------ is null. ");
         	// Texture_Me is the only picture field and is requested as XUIPicture.
-        	m_Texture_Me = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+        	m_Texture_Me = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         
     }

@@ -46,7 +46,7 @@ public class DlgChangeLineBehaviour : XUIPanel
 		}
 
 
-		if(Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled())
+		if(Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled())
 		{
 			HandleNullException();
 		}
@@ -61,21 +61,21 @@ public class DlgChangeLineBehaviour : XUIPanel
 				if( m_Button_Close == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChangeLine : Button_Close------ is null. " );
-           	m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+           	m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 
 
 		if( m_Label_Title == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChangeLine : Label_Title------ is null. " );
-           	m_Label_Title = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+           	m_Label_Title = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 
 		if( m_List_ChangeLine == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChangeLine : List_ChangeLine------ is null. " );
-           	m_List_ChangeLine = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+           	m_List_ChangeLine = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
 		}
 
 	}

@@ -44,7 +44,7 @@ public class DlgChatQuickBehaviour : XUIPanel
 		}
 
 
-		if(Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled())
+		if(Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled())
 		{
 			HandleNullException();
 		}
@@ -58,21 +58,21 @@ public class DlgChatQuickBehaviour : XUIPanel
 				if( m_Button_Close == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChatQuick : Button_Close------ is null. " );
-           	m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+           	m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 
 
 		if( m_Label == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChatQuick : Label------ is null. " );
-           	m_Label = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+           	m_Label = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 
 		if( m_List_Custom == null )
 		{
 			UnityEngine.Debug.LogWarning( "UI Resources and Code don't match! ------DlgChatQuick : List_Custom------ is null. " );
-           	m_List_Custom = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+           	m_List_Custom = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
 		}
 
 	}

@@ -152,7 +152,7 @@ public class DlgEquipSoulBehaviour : Game.UI.UICommon.XUIPanel
         }
         // The fallback only runs when this factory check returns true; otherwise missing controls
         // stay null and any later call on them throws.
-        if (Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled())
+        if (Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -170,112 +170,112 @@ public class DlgEquipSoulBehaviour : Game.UI.UICommon.XUIPanel
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Button_Information------ is null. ");
             // The factory key must match the field's interface, here a button, or the as cast
             // yields null again and the field stays unset.
-            m_Button_Information = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_Button_Information = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_ImageButton_ConFirm == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : ImageButton_ConFirm------ is null. ");
-            m_ImageButton_ConFirm = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_ImageButton_ConFirm = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_ImageButton_Inherit == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : ImageButton_Inherit------ is null. ");
-            m_ImageButton_Inherit = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_ImageButton_Inherit = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_Button_AddSuccess == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Button_AddSuccess------ is null. ");
-            m_Button_AddSuccess = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_Button_AddSuccess = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_Group_PropertyText1 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Group_PropertyText1------ is null. ");
             // Both property text groups and both item lists are lists, so they all use the XUIList
             // key.
-            m_Group_PropertyText1 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
+            m_Group_PropertyText1 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
         }
         if (m_List_FirstItem == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : List_FirstItem------ is null. ");
-            m_List_FirstItem = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
+            m_List_FirstItem = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
         }
         if (m_Group_PropetyText2 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Group_PropetyText2------ is null. ");
-            m_Group_PropetyText2 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
+            m_Group_PropetyText2 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
         }
         if (m_List_ScondItem == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : List_ScondItem------ is null. ");
-            m_List_ScondItem = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
+            m_List_ScondItem = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
         }
         if (m_FirstEquip_Click1 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : FirstEquip_Click1------ is null. ");
             // All ten equipment check boxes take the XUICheckBox key.
-            m_FirstEquip_Click1 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_FirstEquip_Click1 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_FirstEquip_Click2 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : FirstEquip_Click2------ is null. ");
-            m_FirstEquip_Click2 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_FirstEquip_Click2 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_FirstEquip_Click3 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : FirstEquip_Click3------ is null. ");
-            m_FirstEquip_Click3 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_FirstEquip_Click3 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_FirstEquip_Click4 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : FirstEquip_Click4------ is null. ");
-            m_FirstEquip_Click4 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_FirstEquip_Click4 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_FirstEquip_Click5 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : FirstEquip_Click5------ is null. ");
-            m_FirstEquip_Click5 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_FirstEquip_Click5 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_SecondEquip_Click1 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : SecondEquip_Click1------ is null. ");
-            m_SecondEquip_Click1 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_SecondEquip_Click1 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_SecondEquip_Click2 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : SecondEquip_Click2------ is null. ");
-            m_SecondEquip_Click2 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_SecondEquip_Click2 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_SecondEquip_Click3 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : SecondEquip_Click3------ is null. ");
-            m_SecondEquip_Click3 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_SecondEquip_Click3 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_SecondEquip_Click4 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : SecondEquip_Click4------ is null. ");
-            m_SecondEquip_Click4 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_SecondEquip_Click4 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_SecondEquip_Click5 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : SecondEquip_Click5------ is null. ");
-            m_SecondEquip_Click5 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+            m_SecondEquip_Click5 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
         }
         if (m_Label_SR == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Label_SR------ is null. ");
             // Both labels take the XUILabel key.
-            m_Label_SR = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            m_Label_SR = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
         }
         if (m_Label_Cost == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Label_Cost------ is null. ");
-            m_Label_Cost = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            m_Label_Cost = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
         }
         if (m_Sprite_IconFrameLeft == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoul : Sprite_IconFrameLeft------ is null. ");
             // The sprite is the only control here built with the XUISprite key.
-            m_Sprite_IconFrameLeft = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUISprite") as Game.UI.UICommon.IXUISprite;
+            m_Sprite_IconFrameLeft = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUISprite") as Game.UI.UICommon.IXUISprite;
         }
     }
 }

@@ -61,7 +61,7 @@ public class DlgEquipSoulSuccessBehaviour : Game.UI.UICommon.XUIPanel
         }
         // The fallback only runs when this factory check returns true; otherwise missing controls
         // stay null and the dialog's calls on them throw.
-        if (Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled())
+        if (Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -77,39 +77,39 @@ public class DlgEquipSoulSuccessBehaviour : Game.UI.UICommon.XUIPanel
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Button_Close------ is null. ");
             // The factory key must match the interface cast to, or the field stays null after the
             // cast.
-            m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_Button_Max == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Button_Max------ is null. ");
-            m_Button_Max = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_Button_Max = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_Button_OK == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Button_OK------ is null. ");
-            m_Button_OK = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+            m_Button_OK = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
         }
         if (m_Label_CostNum == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Label_CostNum------ is null. ");
-            m_Label_CostNum = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            m_Label_CostNum = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
         }
         if (m_Label_HaveNum == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Label_HaveNum------ is null. ");
-            m_Label_HaveNum = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            m_Label_HaveNum = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
         }
         if (m_Label_Success == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Label_Success------ is null. ");
-            m_Label_Success = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+            m_Label_Success = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
         }
         if (m_Slider_Success == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulSuccess : Slider_Success------ is null. ");
             // The slider alone uses the XUISlider key; a replacement is not part of the layout, so
             // its value changes only through code.
-            m_Slider_Success = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUISlider") as Game.UI.UICommon.IXUISlider;
+            m_Slider_Success = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUISlider") as Game.UI.UICommon.IXUISlider;
         }
     }
 }

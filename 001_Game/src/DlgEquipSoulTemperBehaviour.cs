@@ -74,7 +74,7 @@ public class DlgEquipSoulTemperBehaviour : XUIPanel
 		{
 			Debug.Log("Sprite_IconFrameLeft is null!");
 		}
-		if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+		if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
 		{
 			this.HandleNullException();
 		}
@@ -88,52 +88,52 @@ public class DlgEquipSoulTemperBehaviour : XUIPanel
 		if (this.m_Button_Close == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Button_Close------ is null. ");
-			this.m_Button_Close = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_Button_Close = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_Button_Information == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Button_Information------ is null. ");
-			this.m_Button_Information = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_Button_Information = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_ImageButton_ConFirm == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : ImageButton_ConFirm------ is null. ");
-			this.m_ImageButton_ConFirm = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_ImageButton_ConFirm = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_ImageButton_Inherit == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : ImageButton_Inherit------ is null. ");
-			this.m_ImageButton_Inherit = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_ImageButton_Inherit = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_Group_PropertyText == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Group_PropertyText------ is null. ");
-			this.m_Group_PropertyText = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_Group_PropertyText = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_List_FirstItem == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : List_FirstItem------ is null. ");
-			this.m_List_FirstItem = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_List_FirstItem = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_List_ScondItem == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : List_ScondItem------ is null. ");
-			this.m_List_ScondItem = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_List_ScondItem = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_Label_SR == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Label_SR------ is null. ");
-			this.m_Label_SR = (ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel);
+			this.m_Label_SR = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel);
 		}
 		if (this.m_Label_Cost == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Label_Cost------ is null. ");
-			this.m_Label_Cost = (ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel);
+			this.m_Label_Cost = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel);
 		}
 		if (this.m_Sprite_IconFrameLeft == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipSoulTemper : Sprite_IconFrameLeft------ is null. ");
-			this.m_Sprite_IconFrameLeft = (ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite);
+			this.m_Sprite_IconFrameLeft = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite);
 		}
 	}
 }

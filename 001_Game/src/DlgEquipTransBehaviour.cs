@@ -53,7 +53,7 @@ public class DlgEquipTransBehaviour : XUIPanel
 		{
 			Debug.Log("Label_Cost is null!");
 		}
-		if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+		if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
 		{
 			this.HandleNullException();
 		}
@@ -67,37 +67,37 @@ public class DlgEquipTransBehaviour : XUIPanel
 		if (this.m_Button_Information == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : Button_Information------ is null. ");
-			this.m_Button_Information = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_Button_Information = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_ImageButton_ConFirm == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : ImageButton_ConFirm------ is null. ");
-			this.m_ImageButton_ConFirm = (ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton);
+			this.m_ImageButton_ConFirm = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton);
 		}
 		if (this.m_Group_PropertyText1 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : Group_PropertyText1------ is null. ");
-			this.m_Group_PropertyText1 = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_Group_PropertyText1 = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_List_FirstItem == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : List_FirstItem------ is null. ");
-			this.m_List_FirstItem = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_List_FirstItem = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_Group_PropetyText2 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : Group_PropetyText2------ is null. ");
-			this.m_Group_PropetyText2 = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_Group_PropetyText2 = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_List_ScondItem == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : List_ScondItem------ is null. ");
-			this.m_List_ScondItem = (ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList);
+			this.m_List_ScondItem = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList);
 		}
 		if (this.m_Label_Cost == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgEquipTrans : Label_Cost------ is null. ");
-			this.m_Label_Cost = (ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel);
+			this.m_Label_Cost = (ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel);
 		}
 	}
 }

@@ -183,7 +183,7 @@ public class DlgFriendSearchBehaviour : Game.UI.UICommon.XUIPanel
         // Null fields are replaced only when the factory's A().IsProtectionEnabled() returns true. Otherwise they
         // stay null, and calls such as RegisterClickEventHandler or SetText on them in
         // DlgFriendSearch throw NullReferenceException.
-        if (Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled())
+        if (Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -197,103 +197,103 @@ public class DlgFriendSearchBehaviour : Game.UI.UICommon.XUIPanel
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "ImageButton_Friend01"+ "------ is null. ");
 			// The name passed to a, XUIButton here, matches the field's interface; a result of
 			// another type would make the as cast yield null again.
-			m_ImageButton_Friend01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_ImageButton_Friend01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 		if(m_ImageButton_Friend02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "ImageButton_Friend02"+ "------ is null. ");
-			m_ImageButton_Friend02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_ImageButton_Friend02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 		if(m_ImageButton_Friend03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "ImageButton_Friend03"+ "------ is null. ");
-			m_ImageButton_Friend03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_ImageButton_Friend03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 		if(m_ImageButton_Search == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "ImageButton_Search"+ "------ is null. ");
-			m_ImageButton_Search = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_ImageButton_Search = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 		// Labels get a new object from a("XUILabel"), cast to IXUILabel.
 		if(m_Label_Fighting01 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Fighting01"+ "------ is null. ");
-			m_Label_Fighting01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Fighting01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Level01 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Level01"+ "------ is null. ");
-			m_Label_Level01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Level01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Vip01 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Vip01"+ "------ is null. ");
-			m_Label_Vip01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Vip01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Name01 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Name01"+ "------ is null. ");
-			m_Label_Name01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Name01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		// The warning repeats the field name without the m_ prefix, which is the last segment of
 		// the path used in Init, so it can be traced back to that lookup.
 		if(m_Label_Fighting02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Fighting02"+ "------ is null. ");
-			m_Label_Fighting02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Fighting02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Level02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Level02"+ "------ is null. ");
-			m_Label_Level02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Level02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Vip02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Vip02"+ "------ is null. ");
-			m_Label_Vip02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Vip02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Name02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Name02"+ "------ is null. ");
-			m_Label_Name02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Name02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Fighting03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Fighting03"+ "------ is null. ");
-			m_Label_Fighting03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Fighting03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Level03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Level03"+ "------ is null. ");
-			m_Label_Level03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Level03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Vip03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Vip03"+ "------ is null. ");
-			m_Label_Vip03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Vip03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		if(m_Label_Name03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Label_Name03"+ "------ is null. ");
-			m_Label_Name03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Name03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 		// Pictures use the type name XUIPicture and the IXUIPicture cast.
 		if(m_Texture_Head01 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Texture_Head01"+ "------ is null. ");
-			m_Texture_Head01 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+			m_Texture_Head01 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
 		}
 		if(m_Texture_Head02 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Texture_Head02"+ "------ is null. ");
-			m_Texture_Head02 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+			m_Texture_Head02 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
 		}
 		// This is the last check; after it, every field is non-null only if each factory call
 		// returned an object of the matching type.
 		if(m_Texture_Head03 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------" +  "DlgFriendSearch : " + "Texture_Head03"+ "------ is null. ");
-			m_Texture_Head03 = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+			m_Texture_Head03 = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
 		}        
     }
 

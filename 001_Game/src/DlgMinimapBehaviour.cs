@@ -54,7 +54,7 @@ public class DlgMinimapBehaviour : XUIPanel
 
 		// When the UI factory reports it, any widget not found is replaced with a stand-alone one,
 		// so dialog code can call it without null checks.
-		if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+		if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
 		{
 			HandleNullException();
 		}
@@ -69,19 +69,19 @@ public class DlgMinimapBehaviour : XUIPanel
 		if (m_ImageButton_Close == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimap : ImageButton_Close------ is null. ");
-			m_ImageButton_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_ImageButton_Close = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
 
 		if (m_Texture_Minimap == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimap : Texture_Minimap------ is null. ");
-			m_Texture_Minimap = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+			m_Texture_Minimap = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
 		}
 
 		if (m_Sprite_point == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimap : Sprite_point------ is null. ");
-			m_Sprite_point = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+			m_Sprite_point = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
 		}
     }
 }

@@ -29,7 +29,7 @@ public class DlgMinimapButtonBehaviour : XUIPanel
 
 		// When the UI factory reports it, a missing sprite is replaced with a stand-alone one, so
 		// registering the click handler does not hit null.
-		if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+		if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
 		{
 			HandleNullException();
 		}
@@ -43,7 +43,7 @@ public class DlgMinimapButtonBehaviour : XUIPanel
 		if (m_Sprite_MinimapButton == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapButton : Sprite_MinimapButton------ is null. ");
-			m_Sprite_MinimapButton = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+			m_Sprite_MinimapButton = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
 		}
     }
 }

@@ -94,7 +94,7 @@ public class DlgMinimapRadarBehaviour : XUIPanel
 
 		// When the UI factory reports it, any widget not found is replaced with a stand-alone one,
 		// so Update and the list logic do not meet null.
-		if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+		if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
 		{
 			HandleNullException();
 		}
@@ -108,67 +108,67 @@ public class DlgMinimapRadarBehaviour : XUIPanel
 		if (m_Sprite_Radar == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Sprite_Radar------ is null. ");
-			m_Sprite_Radar = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+			m_Sprite_Radar = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
 		}
 
 		if (m_Sprite_Radar2 == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Sprite_Radar2------ is null. ");
-			m_Sprite_Radar2 = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+			m_Sprite_Radar2 = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
 		}
 
 		if (m_Label_Line == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Label_Line------ is null. ");
-			m_Label_Line = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_Line = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 		if (m_Label_PosX == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Label_PosX------ is null. ");
-			m_Label_PosX = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_PosX = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 		if (m_Label_MapName == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Label_MapName------ is null. ");
-			m_Label_MapName = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_MapName = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 		if (m_Label_PosY == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Label_PosY------ is null. ");
-			m_Label_PosY = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+			m_Label_PosY = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
 		}
 
 		if (m_Base == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Base------ is null. ");
-			m_Base = ServiceLocator<UIFactory>.A().CreateComponent("XUIGroup") as IXUIGroup;
+			m_Base = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIGroup") as IXUIGroup;
 		}
 
 		if (m_Sprite_Me == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Sprite_Me------ is null. ");
-			m_Sprite_Me = ServiceLocator<UIFactory>.A().CreateComponent("XUIGroup") as IXUIGroup;
+			m_Sprite_Me = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIGroup") as IXUIGroup;
 		}
 
 		if (m_List_Player == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : List_Player------ is null. ");
-			m_List_Player = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+			m_List_Player = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
 		}
 
 		if (m_Texture_Radarmap == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Texture_Radarmap------ is null. ");
-			m_Texture_Radarmap = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+			m_Texture_Radarmap = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
 		}
 
 		if (m_Button_ChangeLine == null)
 		{
 			Debug.LogWarning("UI Resources and Code don't match! ------DlgMinimapRadar : Button_ChangeLine------ is null. ");
-			m_Button_ChangeLine = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+			m_Button_ChangeLine = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
 		}
     }
 }

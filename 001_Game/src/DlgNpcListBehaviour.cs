@@ -55,7 +55,7 @@ Debug.Log("ItemList_Npc is null!");
 }
 // Only when the factory's IsProtectionEnabled() returns true are missing controls replaced; otherwise null fields
 // stay null after Init.
-if (Core.ServiceLocator<Platform.UIFactory>.A().IsProtectionEnabled()) 
+if (Core.ServiceLocator<Platform.UIFactory>.Instance().IsProtectionEnabled()) 
 
 		{
 
@@ -79,7 +79,7 @@ public void HandleNullException()
 
 			// The type name passed must match the field's interface, since a mismatch makes the as
 			// cast yield null again.
-			m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
+			m_Button_Close = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIButton") as Game.UI.UICommon.IXUIButton;
 
 		}
 
@@ -89,7 +89,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : Group_Title------ is null. "); 
 
-			m_Group_Title = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIGroup") as Game.UI.UICommon.IXUIGroup;
+			m_Group_Title = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIGroup") as Game.UI.UICommon.IXUIGroup;
 
 		}
 
@@ -99,7 +99,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : Checkbox_Task------ is null. "); 
 
-			m_Checkbox_Task = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+			m_Checkbox_Task = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
 
 		}
 
@@ -109,7 +109,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : Checkbox_Function------ is null. "); 
 
-			m_Checkbox_Function = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
+			m_Checkbox_Function = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUICheckBox") as Game.UI.UICommon.IXUICheckBox;
 
 		}
 
@@ -119,7 +119,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : Label_TaskNPC------ is null. "); 
 
-			m_Label_TaskNPC = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+			m_Label_TaskNPC = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
 
 		}
 
@@ -129,7 +129,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : Label_Function------ is null. "); 
 
-			m_Label_Function = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
+			m_Label_Function = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUILabel") as Game.UI.UICommon.IXUILabel;
 
 		}
 
@@ -139,7 +139,7 @@ public void HandleNullException()
 
 			UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgNpcList : ItemList_Npc------ is null. "); 
 
-			m_ItemList_Npc = Core.ServiceLocator<Platform.UIFactory>.A().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
+			m_ItemList_Npc = Core.ServiceLocator<Platform.UIFactory>.Instance().CreateComponent("XUIList") as Game.UI.UICommon.IXUIList;
 
 		}
 

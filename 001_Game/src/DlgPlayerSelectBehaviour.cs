@@ -125,7 +125,7 @@ public class DlgPlayerSelectBehaviour : XUIPanel
 
         // The fallback depends on the factory check, so when that check returns false, any widget
         // missing after the lookups stays null.
-        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -145,81 +145,81 @@ public class DlgPlayerSelectBehaviour : XUIPanel
             // Buttons get "XUIButton", labels "XUILabel", the role texture "XUIPicture" and the
             // list "XUIList", each matching the field's declared interface so the cast can
             // succeed.
-            m_Button_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_Close = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Back == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Back------ is null. ");
-            m_ImageButton_Back = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Back = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Delete == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Delete------ is null. ");
-            m_ImageButton_Delete = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Delete = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_Start == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_Start------ is null. ");
-            m_ImageButton_Start = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_Start = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_ImageButton_CancelDelete == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : ImageButton_CancelDelete------ is null. ");
-            m_ImageButton_CancelDelete = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_ImageButton_CancelDelete = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Label_Name == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Name------ is null. ");
-            m_Label_Name = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Name = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttHP == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttHP------ is null. ");
-            m_Label_AttHP = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_AttHP = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttDamage == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttDamage------ is null. ");
-            m_Label_AttDamage = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_AttDamage = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttPhyDefence == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttPhyDefence------ is null. ");
-            m_Label_AttPhyDefence = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_AttPhyDefence = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_AttMagicDefence == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_AttMagicDefence------ is null. ");
-            m_Label_AttMagicDefence = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_AttMagicDefence = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_DeleteTime == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_DeleteTime------ is null. ");
-            m_Label_DeleteTime = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_DeleteTime = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Lv == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Lv------ is null. ");
-            m_Label_Lv = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Lv = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Label_Profession == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Label_Profession------ is null. ");
-            m_Label_Profession = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Profession = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         // A replacement m_Texture_Role still supplies the position and scale that
         // OnActiveRoleCameraCallback reads to place the preview model.
         if (m_Texture_Role == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : Texture_Role------ is null. ");
-            m_Texture_Role = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Role = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         // The list is checked last. Any warning above it does not stop the remaining fields from
         // being filled.
         if (m_List_Player == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgPlayerSelect : List_Player------ is null. ");
-            m_List_Player = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_List_Player = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
     }
 }

@@ -82,7 +82,7 @@ public class DlgRideAttrBehaviour : XUIPanel
 
         // Placeholder substitution runs only when this factory check is true; otherwise a missing
         // label stays null and callers must allow for that.
-        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -100,47 +100,47 @@ public class DlgRideAttrBehaviour : XUIPanel
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Attack------ is null. ");
             // The warning names the missing child so the mismatch between resource and code can be
             // traced; the placeholder is not one of the panel's own children.
-            m_Label_Attack = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Attack = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Attack1 == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Attack1------ is null. ");
-            m_Label_Attack1 = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Attack1 = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_CriticalHurt == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_CriticalHurt------ is null. ");
-            m_Label_CriticalHurt = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_CriticalHurt = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Defence == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Defence------ is null. ");
-            m_Label_Defence = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Defence = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Dodge == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Dodge------ is null. ");
-            m_Label_Dodge = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Dodge = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Hit == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Hit------ is null. ");
-            m_Label_Hit = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Hit = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_HP == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_HP------ is null. ");
-            m_Label_HP = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_HP = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Power == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Power------ is null. ");
-            m_Label_Power = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Power = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_Speed == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgRideAttr : Label_Speed------ is null. ");
-            m_Label_Speed = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Speed = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
     }
 }

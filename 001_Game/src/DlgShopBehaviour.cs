@@ -148,7 +148,7 @@ public class DlgShopBehaviour : XUIPanel
          }
         // This runs after all sixteen lookups, so HandleNullException sees the final result of
         // every one; when the call returns false, null fields stay null.
-        if (ServiceLocator<UIFactory>.A().IsProtectionEnabled()) HandleNullException();
+        if (ServiceLocator<UIFactory>.Instance().IsProtectionEnabled()) HandleNullException();
     }
     #endregion
 
@@ -166,88 +166,88 @@ public class DlgShopBehaviour : XUIPanel
             // The factory builds an object from a type-name string; the string must match the
             // field's interface, as XUIButton does for IXUIButton here, or the as cast leaves the
             // field null.
-            m_Button_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_Close = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if(m_Button_Left == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Button_Left------ is null. ");
-            m_Button_Left = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_Left = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if(m_Button_Right == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Button_Right------ is null. ");
-            m_Button_Right = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_Right = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if(m_Button_BuyGold == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Button_BuyGold------ is null. ");
-            m_Button_BuyGold = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_BuyGold = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if(m_Button_Shop == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Button_Shop------ is null. ");
-            m_Button_Shop = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+            m_Button_Shop = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if(m_Group_ItemNormal == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Group_ItemNormal------ is null. ");
             // Both groups get a fresh object from their own factory call, so the two placeholders
             // are separate objects.
-            m_Group_ItemNormal = ServiceLocator<UIFactory>.A().CreateComponent("XUIGroup") as IXUIGroup;
+            m_Group_ItemNormal = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIGroup") as IXUIGroup;
         }
         if(m_Group_ItemSpecial == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Group_ItemSpecial------ is null. ");
-            m_Group_ItemSpecial = ServiceLocator<UIFactory>.A().CreateComponent("XUIGroup") as IXUIGroup;
+            m_Group_ItemSpecial = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIGroup") as IXUIGroup;
         }
         if(m_ItemListNormal == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : ItemListNormal------ is null. ");
             // All four list fields use the XUIList type name.
-            m_ItemListNormal = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_ItemListNormal = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if(m_ItemList_Hot == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : ItemList_Hot------ is null. ");
-            m_ItemList_Hot = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_ItemList_Hot = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if(m_List_Title == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : List_Title------ is null. ");
-            m_List_Title = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_List_Title = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if(m_ItemListSpecial == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : ItemListSpecial------ is null. ");
-            m_ItemListSpecial = ServiceLocator<UIFactory>.A().CreateComponent("XUIList") as IXUIList;
+            m_ItemListSpecial = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIList") as IXUIList;
         }
         if(m_Label_Page == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Label_Page------ is null. ");
             // The three label fields use XUILabel, the same type name for each.
-            m_Label_Page = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_Page = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_OwnGold == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Label_OwnGold------ is null. ");
-            m_Label_OwnGold = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_OwnGold = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Label_OwnBundingGold == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Label_OwnBundingGold------ is null. ");
-            m_Label_OwnBundingGold = ServiceLocator<UIFactory>.A().CreateComponent("XUILabel") as IXUILabel;
+            m_Label_OwnBundingGold = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if(m_Texture_Ruby == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Texture_Ruby------ is null. ");
             // Both picture fields use XUIPicture; Texture_Preview below follows the same pattern
             // and is the last field checked.
-            m_Texture_Ruby = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Ruby = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
         if(m_Texture_Preview == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgShop : Texture_Preview------ is null. ");
-            m_Texture_Preview = ServiceLocator<UIFactory>.A().CreateComponent("XUIPicture") as IXUIPicture;
+            m_Texture_Preview = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIPicture") as IXUIPicture;
         }
     }
 }

@@ -105,7 +105,7 @@ public class DlgTargetFunctionBehaviour : XUIPanel
 
         // When this check returns false, fields whose lookup failed stay null. A null button would
         // then throw when RegisterEvent registers its handler.
-        if( ServiceLocator<UIFactory>.A().IsProtectionEnabled())
+        if( ServiceLocator<UIFactory>.Instance().IsProtectionEnabled())
         {
             HandleNullException();
         }
@@ -119,66 +119,66 @@ public class DlgTargetFunctionBehaviour : XUIPanel
         if (m_Button_Close == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_Close------ is null. ");
-        	m_Button_Close = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_Close = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_Add == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_Add------ is null. ");
-        	m_Button_Add = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_Add = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_Chat == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_Chat------ is null. ");
-        	m_Button_Chat = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_Chat = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_PK == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_PK------ is null. ");
-        	m_Button_PK = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_PK = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Label == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Label------ is null. ");
         	// The Label field is requested as XUIButton because its field type is IXUIButton. The
         	// requested name must match the interface, or the as cast leaves the field null.
-        	m_Label = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Label = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_See == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_See------ is null. ");
-        	m_Button_See = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_See = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_Team == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_Team------ is null. ");
-        	m_Button_Team = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_Team = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_TeamInvite == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_TeamInvite------ is null. ");
-        	m_Button_TeamInvite = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_TeamInvite = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_SeePet == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_SeePet------ is null. ");
-        	m_Button_SeePet = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_SeePet = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Button_GuildInvite == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Button_GuildInvite------ is null. ");
-        	m_Button_GuildInvite = ServiceLocator<UIFactory>.A().CreateComponent("XUIButton") as IXUIButton;
+        	m_Button_GuildInvite = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
         }
         if (m_Sprite_Tip_BG == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Sprite_Tip_BG------ is null. ");
         	// The two sprite fields are the only ones requested as XUISprite. All the other
         	// replacements in this panel are buttons.
-        	m_Sprite_Tip_BG = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+        	m_Sprite_Tip_BG = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
         }
         if (m_Sprite_Tip == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Sprite_Tip------ is null. ");
-        	m_Sprite_Tip = ServiceLocator<UIFactory>.A().CreateComponent("XUISprite") as IXUISprite;
+        	m_Sprite_Tip = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
         }
         
     }

@@ -15,7 +15,6 @@ namespace Core
 		{
 		}
 
-		public static EctypeRegistry a() { return instance; }
 		public static EctypeRegistry Instance() { return instance; }
 
 		public List<EctypeInfo> GetEctypes()

@@ -59,7 +59,6 @@ namespace Core
         public string H() { return Sdk.GetUDID(); }
 
         // Channel id.
-        public int B() { return Sdk.GetChannelId(); }
         public int GetChannelId() { return Sdk.GetChannelId(); }
         public int GetAccountType() { return Sdk.GetChannelId(); }
         public int GetSubChannel() { return Sdk.GetLoginPlatform(); }

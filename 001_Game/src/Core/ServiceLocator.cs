@@ -29,7 +29,6 @@ namespace Core
         public static T Instance() { return Resolve(); }
         public static T GetInstance() { return Resolve(); }
         public static T GetSingleton() { return Resolve(); }
-        public static T A() { return Resolve(); }
     }
 
     public class ServiceLocator<T> : ServiceLocatorBase<T> where T : new()

@@ -440,7 +440,7 @@ namespace Flags
 			this.SetFollowSkillId(0);
 			AutoFightManager.a().ResetForChangeMap();
 			AutoFightManager.a().RestartRoleAutoFight();
-			if (this.targetMapId == Session.GameContext.D().imy())
+			if (this.targetMapId == Session.GameContext.Instance().GetMapId())
 			{
 				this.targetMapId = 0;
 				this.RequestPath(new Vector3(this.targetX, 0f, this.targetZ));
@@ -476,7 +476,7 @@ namespace Flags
 			}
 			this.targetX = x;
 			this.targetZ = z;
-			if (mapId == Session.GameContext.D().imy())
+			if (mapId == Session.GameContext.Instance().GetMapId())
 			{
 				this.RequestPath(new Vector3(x, 0f, z));
 				return;
@@ -487,7 +487,7 @@ namespace Flags
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
 				return;
 			}
-			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
+			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.Instance().GetMapId());
 			if (currentMap == null)
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
@@ -506,7 +506,7 @@ namespace Flags
 				foreach (int buildingId in targetMap.GetBuildings())
 				{
 					D.NpcEntry building = NpcDatabase.a().A(buildingId);
-					if (building != null && building.GetMapId() == Session.GameContext.D().imy())
+					if (building != null && building.GetMapId() == Session.GameContext.Instance().GetMapId())
 					{
 						this.NavigateToTarget(buildingId, GameContext.NavigationMode.Building);
 						return;
@@ -519,7 +519,7 @@ namespace Flags
 			Vector3 exitPoint;
 			// Unless the player is on map 4 heading anywhere but map 9, the player walks to an
 			// exit area of the current map; from map 4 the world map is used instead.
-			if (Session.GameContext.D().imy() != 4 || this.targetMapId == 9)
+			if (Session.GameContext.Instance().GetMapId() != 4 || this.targetMapId == 9)
 			{
 				exitPoint = new Vector3(0f, 0f, 0f);
 				if (this.TryFindExitPoint(out exitPoint))
@@ -528,7 +528,7 @@ namespace Flags
 					return;
 				}
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
-				EntityBase.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.D().imy());
+				EntityBase.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.Instance().GetMapId());
 				return;
 			}
 			if (this.targetMapId == 0)
@@ -545,7 +545,7 @@ namespace Flags
 			// OnTransferFinished; otherwise the map's page is opened when GetWorldMapPoint() is set.
 			if (transferTarget != 0)
 			{
-				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)transferTarget, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
+				DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.Instance().GetMapId(), (uint)transferTarget, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 				return;
 			}
 			MapInfo pageMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
@@ -566,15 +566,15 @@ namespace Flags
 		private bool TryFindExitPoint(out Vector3 point)
 		{
 			point = Vector3.zero;
-			if (Session.GameContext.D().GetTransferAreas() == null || Session.GameContext.D().GetTransferAreas().Count <= 0)
+			if (Session.GameContext.Instance().GetTransferAreas() == null || Session.GameContext.Instance().GetTransferAreas().Count <= 0)
 			{
 				return false;
 			}
-			if (Session.GameContext.D().imy() == this.targetMapId)
+			if (Session.GameContext.Instance().GetMapId() == this.targetMapId)
 			{
 				return false;
 			}
-			foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
+			foreach (TransferArea area in Session.GameContext.Instance().GetTransferAreas())
 			{
 				Vector3 centre = new Vector3((area.GetMinX() + area.GetMaxX()) * 0.5f, base.L().y, (area.GetMaxZ() + area.GetMinZ()) * 0.5f);
 				if (area.GetTargetMapId() == this.targetMapId)
@@ -584,17 +584,17 @@ namespace Flags
 				}
 			}
 			MapInfo targetMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
-			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.D().imy());
+			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.Instance().GetMapId());
 			if (targetMap == null || currentMap == null)
 			{
 				return false;
 			}
 			bool exitToRegion = true;
-			if (Session.GameContext.D().imy() == currentMap.GetRootMapId() && targetMap.GetRootMapId() != currentMap.GetRootMapId())
+			if (Session.GameContext.Instance().GetMapId() == currentMap.GetRootMapId() && targetMap.GetRootMapId() != currentMap.GetRootMapId())
 			{
 				exitToRegion = false;
 			}
-			foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
+			foreach (TransferArea area in Session.GameContext.Instance().GetTransferAreas())
 			{
 				Vector3 centre = new Vector3((area.GetMinX() + area.GetMaxX()) * 0.5f, base.L().y, (area.GetMaxZ() + area.GetMinZ()) * 0.5f);
 				if (exitToRegion)
@@ -851,10 +851,10 @@ namespace Flags
 			if (Time.realtimeSinceStartup > this.lastAreaCheckTime + 1f)
 			{
 				bool inside = false;
-				if (!this.aB() && Session.GameContext.D().GetTransferAreas() != null)
+				if (!this.aB() && Session.GameContext.Instance().GetTransferAreas() != null)
 				{
 					this.lastAreaCheckTime = Time.realtimeSinceStartup;
-					foreach (TransferArea area in Session.GameContext.D().GetTransferAreas())
+					foreach (TransferArea area in Session.GameContext.Instance().GetTransferAreas())
 					{
 						// Inside means x between GetMinX() and GetMaxX() and z between GetMinZ() and GetMaxZ(), bounds
 						// included; only the first matching area is handled.
@@ -888,7 +888,7 @@ namespace Flags
 									{
 										if (destination != 0)
 										{
-											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.D().imy(), (uint)destination, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
+											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.Instance().GetMapId(), (uint)destination, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 											// Pushes the next check ten seconds ahead so the
 											// transfer is not restarted while it runs.
 											this.lastAreaCheckTime += 10f;

@@ -160,14 +160,14 @@ namespace Game
 			set
 			{
 				uiType = value;
-				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<global::Platform.UIFactory>.A().IsPad() )
+				if( uiType == UserConfig.UIMode.Simple && !global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().IsPad() )
 				{
-					global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetPad(true);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().SetPad(true);
 				}
 
-				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<global::Platform.UIFactory>.A().IsPad() )
+				if( uiType == UserConfig.UIMode.Full && global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().IsPad() )
 				{
-					global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetPad(false);
+					global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().SetPad(false);
 				}
 			}
 			get { return this.uiType; }
@@ -264,7 +264,7 @@ namespace Game
 			this.MuteSound = false;
 			this.VisiblePlayerCount = 15;
 			this.UnvisiblePlayer = false;
-			this.hideHeadInfo = global::Core.GameState.r().B() == 501;
+			this.hideHeadInfo = global::Core.GameState.r().GetChannelId() == 501;
 			this.restoreItemId = 24001;
 			this.MaxEffectNum = 100;
 			// TypeMask starts at 0, so after these two lines it is 3.
@@ -539,7 +539,7 @@ namespace Game
 			}
 
 			Payloads.RestoreItemReply reply = new Payloads.RestoreItemReply();
-			reply.a( (Catalog.ItemInfo)v );
+			reply.ReadFields( (Catalog.ItemInfo)v );
 			if( reply.itemId != 0u )
 			{
 				this.RestoreItemId = reply.itemId;

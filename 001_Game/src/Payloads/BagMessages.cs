@@ -62,10 +62,8 @@ namespace Payloads {
 		public override void ReadFields(global::Catalog.ItemInfo stream) { stream.Read(out bagType); stream.Read(out slot); }
 	}
 
-	// Base of the bag replies: a(packet) reads the fields.
+	// Base of the bag replies: ReadFields(packet) reads the fields.
 	public abstract class BagReply : global::Frames.Block {
-		public void a(global::Catalog.ItemInfo stream) { ReadFields(stream); }
-
 		public override void WriteFields(global::Catalog.ItemInfo stream) { }
 	}
 

@@ -12,11 +12,6 @@ namespace Payloads {
 			this.A(TypeId);
 		}
 
-		// Reads the reply from a received packet.
-		public void a(global::Catalog.ItemInfo stream) {
-			ReadFields(stream);
-		}
-
 		public override void WriteFields(global::Catalog.ItemInfo stream) {
 			stream.Write(itemId);
 		}

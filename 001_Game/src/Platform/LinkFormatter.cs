@@ -12,7 +12,6 @@ namespace Platform
         private static UrlManager Urls { get { return global::Game.Common.Singleton<UrlManager>.singleton; } }
 
         public string GetPlayerName(uint playerId, string playerName, bool simple) { return Urls.GeneratePlayerUrl(playerId, playerName, simple); }
-        public string A(uint playerId, string playerName, bool simple) { return this.GetPlayerName(playerId, playerName, simple); }
         // The link of a player in view, under its shown name.
         public string FormatPlayerLink(uint playerId)
         {
@@ -21,17 +20,13 @@ namespace Platform
         }
 
         public string GetCoordinate(string mapName, float x, float z) { return Urls.GeneratePosUrl(mapName, x, z); }
-        public string A(string mapName, float x, float z) { return this.GetCoordinate(mapName, x, z); }
 
         public string GetEmotionString(string emotion) { return Urls.GenerateEmotion(emotion); }
-        public string A(string emotion) { return this.GetEmotionString(emotion); }
 
         public string GetTeamInfo(uint playerId) { return Urls.GenerateTeamUrl(playerId); }
-        public string A(uint playerId) { return this.GetTeamInfo(playerId); }
 
         public string EncodeLinks(string text) { return Urls.ConvertToUrl(text); }
 
         public bool OnUrlClicked(IXUITextList textList, UrlData urlData) { return Urls.OnUrlClickEventHandler(textList, urlData); }
-        public bool A(IXUITextList textList, UrlData urlData) { return this.OnUrlClicked(textList, urlData); }
     }
 }

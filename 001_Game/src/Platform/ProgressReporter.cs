@@ -12,7 +12,7 @@ namespace Platform
 	{
 		public void RefreshSubscriptions()
 		{
-			int num = GameState.r().B();
+			int num = GameState.r().GetChannelId();
 			// Handlers are attached only when B() returns 501. Each call adds them again, so
 			// calling this twice delivers every event twice.
 			if (num == 501)

@@ -41,10 +41,8 @@ namespace Records
 		public int GetId() { return id; }
 		public int GetCategory() { return type; }
 		public int GetTypeId() { return typeId; }
-		public string B() { return name; }
 		public string GetName() { return name; }
 		public string GetDescription() { return description; }
-		public string d() { return icon; }
 		public string GetIcon() { return icon; }
 		public int GetLevelMin() { return levelMin; }
 		// 0: no upper level.

@@ -30,8 +30,6 @@ namespace Records
 			return rows.FindAll(row => row.GetCategory() == type);
 		}
 
-		public List<MethodItemData> a(int type) { return GetByType(type); }
-
 		private static List<MethodItemData> Load()
 		{
 			List<MethodItemData> result = new List<MethodItemData>();

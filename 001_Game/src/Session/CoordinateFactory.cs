@@ -14,7 +14,6 @@ namespace Session
 
 		public static CoordinateFactory Instance() { return instance; }
 		public static CoordinateFactory GetInstance() { return instance; }
-		public static CoordinateFactory a() { return instance; }
 		public static CoordinateFactory get() { return instance; }
 
 		private static DataLearnskill FindStudy(int skillId, int level)
@@ -43,8 +42,6 @@ namespace Session
 
 		// A combat skill id or a skill group id (the bar's skills, Game.EquippedSkillRegistry), as TimedTile.Coordinates reads them.
 		public GridCoordinates GetSkillInfo(int skillId, int level) { return Get(skillId, level) ?? GetEntry(skillId, level); }
-
-		public GridCoordinates A(int skillId, int level) { return Get(skillId, level); }
 
 		// A pet nature is an entry of the study table at a level (its icon through GetData), looked up as GetEntry.
 		public GridCoordinates GetNatureHandBookData(int natureId, int level) { return GetEntry(natureId, level); }

@@ -21,11 +21,9 @@ namespace Session
 		public static GameContext GetInstance() { return instance; }
 		public static GameContext GetSingleton() { return instance; }
 		public static GameContext Current() { return instance; }
-		public static GameContext D() { return instance; }
 
 		public int GetMapId() { return mapId; }
 		public int GetCurMapID() { return mapId; }
-		public int imy() { return mapId; }
 		public void SetMapId(int id) { mapId = id; }
 		// The current map's transfer areas (Flags.GameContext walks to and checks them).
 		public System.Collections.Generic.List<global::Flags.TransferArea> GetTransferAreas() { return transferAreas; }

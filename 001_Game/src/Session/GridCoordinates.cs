@@ -60,7 +60,6 @@ namespace Session
 		public int GetBreakAudioID(int modelId) { return NoSound; }
 		// The hit sound for a gender and the combat row, under the names AttackRecordProcessor uses.
 		public int GetHitAudioID(int gender) { return NoSound; }
-		public SkillConfig A() { return config; }
 
 		// The skill row gives the id, title and release clip; the main skill table has no wind-up
 		// columns, so a sing has no clip, no time, no locked point and type 0 (no cast bar).
@@ -138,7 +137,6 @@ namespace Session
 			// Hit reaction: its chance in percent, its clip and the skill id (AttackRecordProcessor).
 			public float GetHitActionRate() { return row.TargetActionRateM; }
 			public string GetHitAction() { return row.TargetAction; }
-			public int A() { return row.SkillID; }
 			// The player level the study table asks for this skill level; a level with no study row cannot be learnt.
 			public int GetRequiredLevel()
 			{

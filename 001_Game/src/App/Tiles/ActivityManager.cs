@@ -112,7 +112,7 @@ namespace App.Tiles
 
 		public List<Core.EctypeInfo> GetEctypes(int kind)
 		{
-			return Core.EctypeRegistry.a().GetEctypes().FindAll(info => info.GetKind() == kind);
+			return Core.EctypeRegistry.Instance().GetEctypes().FindAll(info => info.GetKind() == kind);
 		}
 
 		// Runs allowed: the server's total, else the table's count.

@@ -108,7 +108,7 @@ namespace App.Tiles
 				Debug.LogError(text);
 				GameSession.Log.Error(text);
 			}
-			Session.GameContext.D().J();
+			Session.GameContext.Instance().J();
 		}
 		public bool TryLogin(string account, string password)
 		{
@@ -183,7 +183,7 @@ namespace App.Tiles
 		public void OnLoginSucceeded()
 		{
 			this.isLoggedIn = true;
-			this.channelId = (ushort)GameState.r().B();
+			this.channelId = (ushort)GameState.r().GetChannelId();
 			this.account = GameState.r().g();
 			this.deviceId = GameState.r().H();
 			this.playerId = GameState.r().F();
@@ -202,7 +202,7 @@ namespace App.Tiles
 				DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString891()));
 				// When the login dialog is still open, a relogin is started, except on channel
 				// 501. If no account name is set yet, the name typed in the dialog is used.
-				if (GameState.r().B() != 501)
+				if (GameState.r().GetChannelId() != 501)
 				{
 					if (string.IsNullOrEmpty(this.accountName))
 					{
@@ -227,9 +227,9 @@ namespace App.Tiles
 			GameSession.Log.Info(StringTable.GetString894());
 			this.isLoggedIn = false;
 			DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString895()));
-			if (999 != Session.GameContext.D().imy())
+			if (999 != Session.GameContext.Instance().GetMapId())
 			{
-				Session.GameContext.D().J();
+				Session.GameContext.Instance().J();
 			}
 		}
 		public void OnConnectionLost()
@@ -249,7 +249,7 @@ namespace App.Tiles
 			if (restoreResult != 0)
 			{
 				this.isLoggedIn = true;
-				this.channelId = (ushort)GameState.r().B();
+				this.channelId = (ushort)GameState.r().GetChannelId();
 				this.account = GameState.r().g();
 				this.deviceId = GameState.r().H();
 				this.playerId = GameState.r().F();
@@ -320,9 +320,9 @@ namespace App.Tiles
 			// Only channels 100 and 106 get a notice. A build number above 10 first tries the
 			// channel/version/build key, then falls back to the channel/version key when that text
 			// is empty.
-			if (GameState.r().B() == 100 || GameState.r().B() == 106)
+			if (GameState.r().GetChannelId() == 100 || GameState.r().GetChannelId() == 106)
 			{
-				int channel = GameState.r().B();
+				int channel = GameState.r().GetChannelId();
 				int version = GameState.r().t();
 				int build = GameState.r().E();
 				string text = string.Empty;
@@ -369,9 +369,9 @@ namespace App.Tiles
 			case 4u:
 				DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.GetString910()));
 				this.isLoggedIn = false;
-				if (999 != Session.GameContext.D().imy())
+				if (999 != Session.GameContext.Instance().GetMapId())
 				{
-					Session.GameContext.D().J();
+					Session.GameContext.Instance().J();
 				}
 				this.TryLogin(this.accountName, this.password);
 				break;
@@ -439,7 +439,7 @@ namespace App.Tiles
 				if (this.isRecovering)
 				{
 					NetworkManager.GetInstance().GetConnection().ForbidReconnect();
-					ServiceLocator<UIFactory>.A().SetUIState(UIFactory.UIState.Select);
+					ServiceLocator<UIFactory>.Instance().SetUIState(UIFactory.UIState.Select);
 					this.isRecovering = false;
 				}
 				else
@@ -466,7 +466,7 @@ namespace App.Tiles
 					}
 					else
 					{
-						ServiceLocator<UIFactory>.A().SetUIState(UIFactory.UIState.Select);
+						ServiceLocator<UIFactory>.Instance().SetUIState(UIFactory.UIState.Select);
 					}
 				}
 			}
@@ -474,7 +474,7 @@ namespace App.Tiles
 			{
 				// An empty slot list hands control back to the game context instead of opening the
 				// selection UI.
-				Session.GameContext.D().j();
+				Session.GameContext.Instance().j();
 			}
 		}
 		public void RequestStageReward(int w)
@@ -502,7 +502,7 @@ namespace App.Tiles
 			}
 			// A token is attached when GameState.U() holds, or on iPhone for channel 503; an empty
 			// token is not sent.
-			if (GameState.r().U() || (RuntimePlatform.IPhonePlayer == Application.platform && 503 == GameState.r().B()))
+			if (GameState.r().U() || (RuntimePlatform.IPhonePlayer == Application.platform && 503 == GameState.r().GetChannelId()))
 			{
 				string text = GameState.r().u();
 				if (!string.IsNullOrEmpty(text))

@@ -704,7 +704,7 @@ namespace App.Tiles
         private void OnBagList(EquipSoulData packet)
         {
             BagListResponse response = new BagListResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             byte[] bagArray = response.bagSizes;
 
             for (int i = 0; i < bagArray.Length && i < this.bags.Length; i++)
@@ -733,7 +733,7 @@ namespace App.Tiles
         private void OnSlotUpdate(EquipSoulData packet)
         {
             SlotUpdateResponse response = new SlotUpdateResponse();
-            response.a(packet);
+            response.ReadFields(packet);
 
             byte bagType = response.bagType;
             byte slot = response.slot;
@@ -766,7 +766,7 @@ namespace App.Tiles
         private void OnItemsObtained(EquipSoulData packet)
         {
             ItemsObtainedResponse response = new ItemsObtainedResponse();
-            response.a(packet);
+            response.ReadFields(packet);
 
             foreach (EquipItem current in response.items)
             {
@@ -832,7 +832,7 @@ namespace App.Tiles
         private void OnItemObtainedNotice(EquipSoulData packet)
         {
             ItemObtainedNotice notice = new ItemObtainedNotice();
-            notice.a(packet);
+            notice.ReadFields(packet);
 
             foreach (ItemGain gain in notice.items)
             {
@@ -841,7 +841,7 @@ namespace App.Tiles
                 {
                     var source = data.Source();
                     if (source.IsGainAnnounced() && notice.source != 1 && notice.source != 17 && notice.source != 14 && notice.source != 28 && notice.source != 55 && gain.announce &&
-                        Session.GameContext.D().imy() != 8000)
+                        Session.GameContext.Instance().GetMapId() != 8000)
                     {
                         DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().A(StringTable.GetString768()), source.B(), gain.count));
 
@@ -889,7 +889,7 @@ namespace App.Tiles
         private void OnTierAUpdate(EquipSoulData packet)
         {
             AuctionItemsResponse response = new AuctionItemsResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             this.TierA(response.money);
             // 刷新界面显示
             DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
@@ -928,7 +928,7 @@ namespace App.Tiles
         private void OnTierDUpdate(EquipSoulData packet)
         {
             ShopSellResponse response = new ShopSellResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             this.TierD(response.boundGold);
             // 刷新界面显示
             DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
@@ -942,7 +942,7 @@ namespace App.Tiles
         private void OnBagError(EquipSoulData packet)
         {
             BagErrorResponse response = new BagErrorResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             byte errorCode = response.errorCode;
             if (errorCode != 3)
             {
@@ -957,7 +957,7 @@ namespace App.Tiles
         private void OnBuyBackList(EquipSoulData packet)
         {
             BuyBackListResponse response = new BuyBackListResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             this.SetPendingEntries(response.slots);
             DlgBase<DlgBuyBack, DlgBuyBackBehaviour>.singleton.Refresh();
         }
@@ -967,7 +967,7 @@ namespace App.Tiles
         private void OnBagActionError(EquipSoulData packet)
         {
             BagActionError response = new BagActionError();
-            response.a(packet);
+            response.ReadFields(packet);
             byte errorCode = response.errorCode;
             if (errorCode != 1)
             {
@@ -986,7 +986,7 @@ namespace App.Tiles
         private void OnBagCapacity(EquipSoulData packet)
         {
             BagCapacityResponse response = new BagCapacityResponse();
-            response.a(packet);
+            response.ReadFields(packet);
             switch (response.code)
             {
                 case 0:

@@ -44,7 +44,7 @@ namespace App.Tiles
 			remainingTime = w;
 		}
 
-		public Session.GridCoordinates Coordinates() => Session.CoordinateFactory.a().A(Column(), Row()) ?? Session.CoordinateFactory.a().GetEntry(Column(), Row());
+		public Session.GridCoordinates Coordinates() => Session.CoordinateFactory.Instance().Get(Column(), Row()) ?? Session.CoordinateFactory.Instance().GetEntry(Column(), Row());
 
         private int column;
 

@@ -26,7 +26,7 @@ namespace Combat.Effects
             // rather than from creation.
             data.SetQueueTime(UnityEngine.Time.time);
             m_data.Add(data);
-            E();
+            Start();
         }
 
         #region Refresh
@@ -121,7 +121,7 @@ namespace Combat.Effects
 
                     // The reaction chance is a percentage compared against a roll of 0..99. A
                     // pet's template multiplier scales it, so 40 × 0.5 gives a 20% chance.
-                    float fArmProb = data.GetSkill().A().GetHitActionRate();
+                    float fArmProb = data.GetSkill().GetConfig().GetHitActionRate();
                     if(GetCharacter().Z())
                     {
                         Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
@@ -138,7 +138,7 @@ namespace Combat.Effects
                     if(GetCharacter().ab() == false && UnityEngine.Random.Range(0, 100) < fArmProb)
                     {
                         // 震动动作
-                        GetCharacter().e().A(data.GetSkill().A().GetHitAction(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
+                        GetCharacter().e().A(data.GetSkill().GetConfig().GetHitAction(), global::Dispatch.ChatUtility.ChatChannel.b, UnityEngine.WrapMode.Once, true);
                         if(GetCharacter().ab() == false && GetCharacter().Z())
                         {
                             Gameplay.NpcEntity pet = GetCharacter() as Gameplay.NpcEntity;
@@ -191,9 +191,9 @@ namespace Combat.Effects
                         {
                             sDescShow = Localization.StringTable.GetString3415();
                         }
-                        if(data.GetSkill().A().A() == 10001 || 
-                            data.GetSkill().A().A() == 10101 || 
-                            data.GetSkill().A().A() == 10201)
+                        if(data.GetSkill().GetConfig().GetId() == 10001 || 
+                            data.GetSkill().GetConfig().GetId() == 10101 || 
+                            data.GetSkill().GetConfig().GetId() == 10201)
                         {
                             sDescShow = Localization.StringTable.aaV();
                         }

@@ -4,7 +4,7 @@ using Gameplay;
 namespace Combat.Effects
 {
     // The other lineage's combat state, joined to Game.Work: SetCharacter/GetCharacter the character, SetFinished/IsFinished Finished,
-    // SetFirstTime FirstTime, E/e/F/f Start/End/Update/Release; RefillIfEmpty, ResetState, ProcessPending run as
+    // SetFirstTime FirstTime; RefillIfEmpty, ResetState, ProcessPending run as
     // OnStart, OnEnd, OnUpdate.
     public abstract class CombatStateBase : Work
     {
@@ -30,10 +30,6 @@ namespace Combat.Effects
         public void SetFinished(bool finished) { Finished = finished; }
         public void SetFirstTime(bool firstTime) { FirstTime = firstTime; }
         public bool IsFinished() { return Finished; }
-        public void E() { Start(); }
-        public void e() { End(); }
-        public void F() { Update(); }
-        public void f() { Release(); }
 
         protected virtual void RefillIfEmpty()
         {

@@ -43,7 +43,7 @@ namespace Combat.Effects
             {
                 if(kvp.Value != null)
                 {
-                    kvp.Value.e();
+                    kvp.Value.End();
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace Combat.Effects
                 {
                     if(kvp.Value.GetStateKind() != CombatStateKind.Dead && kvp.Value.GetStateKind() != CombatStateKind.BeAttack)
                     {
-                        kvp.Value.e();
+                        kvp.Value.End();
                     }
                 }
             }
@@ -118,17 +118,17 @@ namespace Combat.Effects
 
             if(allFinish && m_attrUpdater[CombatStateKind.Idle] != null && m_attrUpdater[CombatStateKind.Idle].IsFinished())
             {
-                m_attrUpdater[CombatStateKind.Idle].E();
+                m_attrUpdater[CombatStateKind.Idle].Start();
             }
             if(!allFinish && m_attrUpdater[CombatStateKind.Idle] != null && !m_attrUpdater[CombatStateKind.Idle].IsFinished())
             {
-                m_attrUpdater[CombatStateKind.Idle].e();
+                m_attrUpdater[CombatStateKind.Idle].End();
             }
 
             // The per-frame update runs after the state changes above, so it already sees them.
             foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
-                kvp.Value.F();
+                kvp.Value.Update();
             }
         }
 
@@ -136,7 +136,7 @@ namespace Combat.Effects
         {
             foreach(KeyValuePair<CombatStateKind, CombatStateBase> kvp in m_attrUpdater)
             {
-                kvp.Value.f();
+                kvp.Value.Release();
             }
         }
 	}

@@ -383,7 +383,7 @@ namespace Game.UI
                     Gameplay.TeamActivity current = enumerator2.Current;
                     // Each team activity is matched to its dungeon entry by ActivityId. When no entry
                     // exists, the activity gets no row.
-                    Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)current.ActivityId);
+                    Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)current.ActivityId);
                     // A row appears only when three conditions hold. The entry's day list GetOpenDays() must
                     // contain today's server weekday (.NET DayOfWeek, Sunday = 0) or the value 7.
                     // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
@@ -473,7 +473,7 @@ namespace Game.UI
         {
             if (ea != null)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.ActivityId);
+                Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)ea.ActivityId);
                 // The text list is cleared and its scroll reset, so a long description from the
                 // previous row does not stay scrolled down.
                 this._behaviour.m_TextList_Info3.Clear();
@@ -1073,7 +1073,7 @@ namespace Game.UI
 				bool flag2 = ea == null;
 				if (!flag2)
 				{
-					Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)ea.ActivityId);
+					Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)ea.ActivityId);
 					bool flag3 = t == null;
 					if (!flag3)
 					{
@@ -1423,7 +1423,7 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
@@ -1489,7 +1489,7 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
@@ -1508,7 +1508,7 @@ namespace Game.UI
             bool flag = this._selectedDailyActivie != null;
             if (flag)
             {
-                Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
+                Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)this._selectedDailyActivie.ActivityId);
                 if (t == null)
                 {
                     return false;
@@ -1574,12 +1574,12 @@ namespace Game.UI
             {
                 Gameplay.TeamService.A().K();
             }
-            Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
+            Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)this._selectedDailyActivie.ActivityId);
             if (t == null)
             {
                 return false;
             }
-            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.A().A(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
             string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
@@ -1595,7 +1595,7 @@ namespace Game.UI
         {
 			if (this._selectedDailyActivie != null)
 			{
-				Core.EctypeInfo t = Core.EctypeRegistry.a().GetEctype((int)this._selectedDailyActivie.ActivityId);
+				Core.EctypeInfo t = Core.EctypeRegistry.Instance().GetEctype((int)this._selectedDailyActivie.ActivityId);
 				if (t == null)
 				{
 					return false;

@@ -107,9 +107,9 @@ namespace Game.UI
         /// </summary>
         public virtual void SetLayer(int value)
         {
-            global::Core.ServiceLocator<global::Platform.UIFactory>.A().ChangeLayer(this, m_nLayer, value);
+            global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().ChangeLayer(this, m_nLayer, value);
             m_nLayer = value;
-            global::Core.ServiceLocator<global::Platform.UIFactory>.A().Compositor(this);
+            global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().Compositor(this);
         }
         /// <summary>
         /// Stays 2 unless an overridden layer, SetLayer or a loaded panel's nLayer replaces it.
@@ -153,7 +153,7 @@ namespace Game.UI
             // This virtual call runs a subclass override before the subclass constructor body has
             // run.
             m_nLayer = this.layer;
-            global::Core.ServiceLocator<global::Platform.UIFactory>.A().AddDlg(this);
+            global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().AddDlg(this);
         }
 
         // Runs the prepare hooks again once the panel is bound (a dialog that got new data while open).
@@ -361,7 +361,7 @@ namespace Game.UI
                 // OnShow is left for OnFinishLoading.
                 bool bWasVisible = m_bVisible;
                 m_bVisible = bShow;
-                global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetVisible(this, bShow);
+                global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().SetVisible(this, bShow);
                 if (!bShow && bWasVisible)
                 {
                     OnHide();
@@ -371,7 +371,7 @@ namespace Game.UI
                 if (m_bVisible && Prepared)
                 {
                     ShowBody();
-                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().OnDlgShow(this);
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().OnDlgShow(this);
                 }
             }
             catch(Exception e)
@@ -449,7 +449,7 @@ namespace Game.UI
             if (m_bVisible)
             {
                 ShowBody();
-                global::Core.ServiceLocator<global::Platform.UIFactory>.A().OnDlgShow(this);
+                global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().OnDlgShow(this);
             }
             StartFinished = true;
         }
@@ -466,7 +466,7 @@ namespace Game.UI
                 m_bAsyncLoading = true;
                 if (ShowStick())
                 {
-                    m_uiKey = global::Core.ServiceLocator<global::Platform.UIFactory>.A().AddTask("FULLPATH"+fileName, OnFinishLoading);
+                    m_uiKey = global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().AddTask("FULLPATH"+fileName, OnFinishLoading);
                 }
                 else
                 {
@@ -498,7 +498,7 @@ namespace Game.UI
             {
                 if (m_uiKey > 0)
                 {
-                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().RemoveTask(m_uiKey, OnFinishLoading);
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().RemoveTask(m_uiKey, OnFinishLoading);
                 }
                 return false;
             }
@@ -534,7 +534,7 @@ namespace Game.UI
             {
                 if (m_bVisible)
                 {
-                    global::Core.ServiceLocator<global::Platform.UIFactory>.A().SetVisible(perfab, m_bVisible);
+                    global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().SetVisible(perfab, m_bVisible);
                 }
                 string findName = String.Empty;
                 // IndexOf and LastIndexOf only count matches past position 0. Example:
@@ -555,7 +555,7 @@ namespace Game.UI
                     findName = findName.Substring(pathStart + 1);
                 }
                 perfab.name = findName;
-                perfab.transform.parent = global::Core.ServiceLocator<global::Platform.UIFactory>.A().GetUIRoot();
+                perfab.transform.parent = global::Core.ServiceLocator<global::Platform.UIFactory>.Instance().GetUIRoot();
                 perfab.transform.localPosition = Vector3.zero;
                 perfab.transform.localScale = new Vector3(1, 1, 1);
                 // With no panel, a TUIBehaviour is added. With an existing panel, its nLayer is

@@ -112,7 +112,7 @@ namespace Game.UI
             if (mClassType != eClassType.ClassZero)
             {
                 /*筛选数据*/
-                mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().a((int)mClassType));
+                mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().GetByType((int)mClassType));
 
                 // An empty or single-entry list is already in order, so sorting is skipped.
                 if (mTempList.Count > 1)
@@ -155,7 +155,7 @@ namespace Game.UI
             mClassType = (eClassType)item.Id;//获取点击类型
 
             /*筛选数据*/
-            mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().a((int)mClassType));
+            mTempList = _FiFterEvent(Records.MethodItemRegistry.Instance().GetByType((int)mClassType));
 
             if (mTempList.Count > 1)
             {
@@ -198,7 +198,7 @@ namespace Game.UI
                         // Looks the entry up by GetActivityId(). If the lookup returns null nothing happens;
                         // otherwise the result's GetTarget() is converted to an int and used as the point
                         // to navigate to.
-                        Core.EctypeInfo npc = Core.EctypeRegistry.a().GetEctype(item.GetActivityId());
+                        Core.EctypeInfo npc = Core.EctypeRegistry.Instance().GetEctype(item.GetActivityId());
                         if (null != npc)
                         {
                             int targetId = Convert.ToInt32(npc.GetTarget());
@@ -386,7 +386,7 @@ namespace Game.UI
                     {
                         // The auction-money dialog opens only when GameState.r().B() is not 505;
                         // otherwise this case does nothing.
-                        if (Core.GameState.r().B() != 505)
+                        if (Core.GameState.r().GetChannelId() != 505)
                         {
                             DlgAuctionMoney.singleton.SetVisible(true);/*竞拍界面*/
                         }
@@ -581,7 +581,7 @@ namespace Game.UI
                 if (null != listItem)
                 {
                     listItem.Data = item;
-                    listItem.SetText(Localization.StringTable.CachedString2159(), item.B());
+                    listItem.SetText(Localization.StringTable.CachedString2159(), item.GetName());
                     listItem.SetText(Localization.StringTable.CachedString2436(), item.GetDescription());
 
                     //tips
@@ -598,7 +598,7 @@ namespace Game.UI
                         }
                     }
 
-                    listItem.SetIconTexture(item.d());
+                    listItem.SetIconTexture(item.GetIcon());
                     // A row made without its layout (development mode) gets its jump button here.
                     listItem.GetUIObject("Button_Jump");
 
@@ -632,7 +632,7 @@ namespace Game.UI
         /// </summary>
         bool _ConditionallyComplete(int achieveid)
         {
-            Core.EctypeInfo config = Core.EctypeRegistry.a().GetEctype(achieveid);
+            Core.EctypeInfo config = Core.EctypeRegistry.Instance().GetEctype(achieveid);
             if (null == config)
             {
                 return false;

@@ -173,7 +173,7 @@ namespace Game.UI
                 {
                     continue;
                 }
-                GridCoordinates nextLevel = CoordinateFactory.a().A(item.B(), skill.Row() + 1);
+                GridCoordinates nextLevel = CoordinateFactory.Instance().Get(item.B(), skill.Row() + 1);
                 if (nextLevel == null)
                 {
                     continue;
@@ -181,7 +181,7 @@ namespace Game.UI
                 // Example: take three skills, where one has no next row, one requires a value no
                 // greater than H(), and one requires more. Here upgradeNum becomes 1 and the badge
                 // shows "1".
-                if (nextLevel.A().GetRequiredLevel() <= ((EntityBase)Flags.GameContext.GetInstance()).H())
+                if (nextLevel.GetConfig().GetRequiredLevel() <= ((EntityBase)Flags.GameContext.GetInstance()).H())
                 {
                     upgradeNum++;
                 }

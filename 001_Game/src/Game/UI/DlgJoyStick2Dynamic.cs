@@ -194,7 +194,7 @@ namespace Game.UI
 		public void Confirm()
 		{
 			// Chooses the layout from the UIFactory check rather than through GetBehaviour.
-			if (ServiceLocator<UIFactory>.A().IsPad())
+			if (ServiceLocator<UIFactory>.Instance().IsPad())
 			{
 				DlgJoyStick2.singleton.Refresh();
 			}
@@ -206,7 +206,7 @@ namespace Game.UI
 
 		public void Dismiss()
 		{
-			if (ServiceLocator<UIFactory>.A().IsPad())
+			if (ServiceLocator<UIFactory>.Instance().IsPad())
 			{
 				DlgJoyStick2.singleton.CollapseFunctionGroup();
 			}

@@ -116,7 +116,7 @@ namespace Game.UI
             }
             // Riding is allowed unless the current map says otherwise. If the map has no MapInfo
             // entry, flag stays true.
-            MapInfo m = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
+            MapInfo m = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             bool flag = true;
             if (m != null)
             {
@@ -158,8 +158,8 @@ namespace Game.UI
         {
             if (base.Prepared && this.IsVisible())
             {
-                // The capsule button is enabled only on maps whose imy() value is 4 or 9.
-                base.c().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.D().imy() == 4) || (global::Session.GameContext.D().imy() == 9));
+                // The capsule button is enabled only on maps whose GetMapId() value is 4 or 9.
+                base.c().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.Instance().GetMapId() == 4) || (global::Session.GameContext.Instance().GetMapId() == 9));
             }
         }
 

@@ -21,7 +21,7 @@ namespace Game.UI
 
         public DlgMinimap()
         {
-            ServiceLocator<DialogRegistry>.A().AddDlg(this);
+            ServiceLocator<DialogRegistry>.Instance().AddDlg(this);
         }
         
 
@@ -34,7 +34,7 @@ namespace Game.UI
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
-            ServiceLocator<DialogRegistry>.A().SetVisible(this, visible);
+            ServiceLocator<DialogRegistry>.Instance().SetVisible(this, visible);
         }
 
         

@@ -46,7 +46,7 @@ namespace Game.UI
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
-            ServiceLocator<DialogRegistry>.A().SetVisible(this, visible);         
+            ServiceLocator<DialogRegistry>.Instance().SetVisible(this, visible);         
         }
 
         
@@ -252,7 +252,7 @@ namespace Game.UI
             m_radarMolesMap.Clear();
             m_radarMolesMap = tmpRadarMolesMap;
 
-            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo == null)
             {
                 return;

@@ -38,7 +38,7 @@ namespace Game.UI
         /// </summary>
         public void ShowActiveRadar()
         {
-            if(ServiceLocator<UIFactory>.A().IsPad())
+            if(ServiceLocator<UIFactory>.Instance().IsPad())
             {
                 DlgMinimapRadar.singleton.Refresh();
             }

@@ -27,7 +27,7 @@ namespace Game.UI
 
 			// Entries for the current map and those listed under 0 are merged into one list, so
 			// both show together after sorting.
-			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.Instance().GetNpcsOfMap(global::Session.GameContext.D().imy());
+			System.Collections.Generic.List<D.NpcData> data = global::D.NpcDataManager.Instance().GetNpcsOfMap(global::Session.GameContext.Instance().GetMapId());
 			System.Collections.Generic.List<D.NpcData> dataAll = global::D.NpcDataManager.Instance().GetNpcsOfMap(0);
 			foreach (D.NpcData info in dataAll)
             {
@@ -147,7 +147,7 @@ namespace Game.UI
 				{
 					Flags.GameContext.GetInstance().NavigateToTarget(info.GetTargetId(), Flags.GameContext.NavigationMode.Pending);
 				}
-				else if (global::Session.GameContext.D().imy() != info.GetMapId())
+				else if (global::Session.GameContext.Instance().GetMapId() != info.GetMapId())
 				{
 					Flags.GameContext.GetInstance().NavigateToPoint(info.GetMapId(), info.GetMapX(), info.GetMapZ());
 				}

@@ -40,7 +40,7 @@ public class DlgTargetDynamic : DlgDynamicBase<DlgTargetDynamic, IDlgTargetDynam
     /// </summary>
     public void Instance()
     {
-        if (ServiceLocator<UIFactory>.A().IsPad())
+        if (ServiceLocator<UIFactory>.Instance().IsPad())
         {
             DlgBase<DlgTarget, DlgTargetBehaviour>.singleton.Refresh();
         }

@@ -155,7 +155,7 @@ namespace Game.UI
                             lastTimes = TextLocalizer.A ().A (StringTable.afI ());
                         }
                         else {
-                            var activityData = EctypeRegistry.a ().GetEctypeByMap (map.GetDungeonId ());
+                            var activityData = EctypeRegistry.Instance ().GetEctypeByMap (map.GetDungeonId ());
                             if (activityData != null) {
                                 CostRecord count = null;
                                 ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out count);
@@ -315,7 +315,7 @@ namespace Game.UI
                 }
 
                 //更新每个副本的剩余次数和剩余开启时间
-                EctypeInfo activityData = EctypeRegistry.a ().GetEctypeByMap ((int) node.UId);
+                EctypeInfo activityData = EctypeRegistry.Instance ().GetEctypeByMap ((int) node.UId);
                 if (activityData == null) {
                     continue;
                 }
@@ -687,7 +687,7 @@ namespace Game.UI
             else {
                 // In call mode a request goes out only when the current map id is 4. The local
                 // jump below runs whether or not the request was sent or throttled.
-                if (global::Session.GameContext.D ().imy () == 4 && Time.realtimeSinceStartup > lastRequestTime + 5f) {
+                if (global::Session.GameContext.Instance ().GetMapId () == 4 && Time.realtimeSinceStartup > lastRequestTime + 5f) {
                     lastRequestTime = Time.realtimeSinceStartup;
                     MapTransferRequest req = new MapTransferRequest ();
                     req.MapId = (ushort) selectedMapId;

@@ -82,7 +82,7 @@ namespace Game.UI.Hide
             base.c().m_Input_Other.RegisterInputOnSubmit(OnValueChange_Input);
             base.c().m_Input_Private.RegisterInputOnChange(OnValueChange_Input);
             base.c().m_Input_Private.RegisterInputOnSubmit(OnValueChange_Input);
-            base.c().m_TextList_Info.RegisterUrlClickEventHandler(global::Core.ServiceLocator<LinkFormatter>.A().A);
+            base.c().m_TextList_Info.RegisterUrlClickEventHandler(global::Core.ServiceLocator<LinkFormatter>.Instance().OnUrlClicked);
             base.c().m_Expression.RegisterClickEventHandler(OnClick_Button_EmotionShow);
             base.c().m_Coordinate.RegisterClickEventHandler(OnClick_Button_MapPos);
             base.c().m_List_Emotion.RegisterListOnClickEventHandler(OnClick_List_Emotion);
@@ -754,14 +754,14 @@ namespace Game.UI.Hide
         private bool OnClick_Button_MapPos(Game.UI.UICommon.IXUIButton btn)
         {
             // If the current map has no info, no position link is inserted.
-            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.D().imy());
+            MapInfo mapInfo = MapInfoManager.Instance().GetMapInfo(global::Session.GameContext.Instance().GetMapId());
             if (mapInfo == null)
             {
                 return true;
             }
             EntityBase player = (EntityBase)global::Flags.GameContext.GetInstance();
             // The link carries the map value and the player's x and z. Height is not included.
-            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(mapInfo.GetMapName(), player.L().x, player.L().z);
+            string s = global::Core.ServiceLocator<LinkFormatter>.Instance().GetCoordinate(mapInfo.GetMapName(), player.L().x, player.L().z);
             SetMessage(s);
             return true;
         }
@@ -774,7 +774,7 @@ namespace Game.UI.Hide
             if (item.Sprites.Count > 0)
             {
                 string strName = item.Sprites[0].spriteName;
-                string str2Send = global::Core.ServiceLocator<LinkFormatter>.A().A(strName);
+                string str2Send = global::Core.ServiceLocator<LinkFormatter>.Instance().GetEmotionString(strName);
                 SetMessage(str2Send);
             }
             base.c().m_List_Emotion.SetVisible(false);
@@ -803,7 +803,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnClick_Button_Team(Game.UI.UICommon.IXUIButton btn)
         {
-            string s = global::Core.ServiceLocator<LinkFormatter>.A().A(((EntityBase)global::Flags.GameContext.GetInstance()).f());
+            string s = global::Core.ServiceLocator<LinkFormatter>.Instance().GetTeamInfo(((EntityBase)global::Flags.GameContext.GetInstance()).f());
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(s);
             return true;
         }
@@ -859,7 +859,7 @@ namespace Game.UI.Hide
         public string GetChannelName(ChatMessage message)
         {
             string formatText = StringDefine.Empty;
-            string strPlayerName = global::Core.ServiceLocator<LinkFormatter>.A().A(message.roleID, message.roleName, false);
+            string strPlayerName = global::Core.ServiceLocator<LinkFormatter>.Instance().GetPlayerName(message.roleID, message.roleName, false);
             switch ((Usage)message.channel)
             {
                 // 收到悄悄话信息
