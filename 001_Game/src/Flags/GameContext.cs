@@ -484,13 +484,13 @@ namespace Flags
 			MapInfo targetMap = MapInfoManager.Instance().GetMapInfo(mapId);
 			if (targetMap == null)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
 				return;
 			}
 			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.Instance().GetMapId());
 			if (currentMap == null)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
 				return;
 			}
 			// When the target map's IsBuildingOnly() is set and its GetRootMapId() differs from the current map's, the
@@ -500,7 +500,7 @@ namespace Flags
 			{
 				if (targetMap.GetBuildings().Count <= 0)
 				{
-					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
+					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
 					return;
 				}
 				foreach (int buildingId in targetMap.GetBuildings())
@@ -527,7 +527,7 @@ namespace Flags
 					this.RequestPath(exitPoint);
 					return;
 				}
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().A(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
 				EntityBase.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.Instance().GetMapId());
 				return;
 			}

@@ -49,28 +49,27 @@ namespace App.Configuration
             get { return instance; }
         }
 
-        public string A(string key)
+        public string GetText(string key)
         {
             return Game.LocalString.Instance.Get(key);
         }
 
-        public string GetText(string key) { return A(key); }
-        public string getText(string key) { return A(key); }
-        public string Get(string key) { return A(key); }
-        public string GetString(string key) { return A(key); }
-        public string Translate(string key) { return A(key); }
-        public string Localize(string key) { return A(key); }
-        public string GetConvertText(string key) { return A(key); }
-        public string GetDictString(string key) { return A(key); }
-        public string GetFromDictionary(string key) { return A(key); }
-        public string GetClientDictionaryString(string key) { return A(key); }
-        public string GetLanguageByID(string key) { return A(key); }
-        public string GetStringByID(string key) { return A(key); }
-        public string GetLocalString(string key) { return A(key); }
-        public string GetMessageString(string key) { return A(key); }
-        public string GetContent(string key) { return A(key); }
-        public string GetSystemValue(string key) { return A(key); }
-        public string GetTipsContext(string key) { return A(key); }
+        public string getText(string key) { return GetText(key); }
+        public string Get(string key) { return GetText(key); }
+        public string GetString(string key) { return GetText(key); }
+        public string Translate(string key) { return GetText(key); }
+        public string Localize(string key) { return GetText(key); }
+        public string GetConvertText(string key) { return GetText(key); }
+        public string GetDictString(string key) { return GetText(key); }
+        public string GetFromDictionary(string key) { return GetText(key); }
+        public string GetClientDictionaryString(string key) { return GetText(key); }
+        public string GetLanguageByID(string key) { return GetText(key); }
+        public string GetStringByID(string key) { return GetText(key); }
+        public string GetLocalString(string key) { return GetText(key); }
+        public string GetMessageString(string key) { return GetText(key); }
+        public string GetContent(string key) { return GetText(key); }
+        public string GetSystemValue(string key) { return GetText(key); }
+        public string GetTipsContext(string key) { return GetText(key); }
     }
 
     // The members callers reach through TextLocalizer.Instance without calling it.

@@ -335,7 +335,7 @@ namespace Game.UI
         {
             // The label formats the localized CachedString2153 text with GetActiveness() from ActivityManager,
             // the same value that fills the progress bar below.
-            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().GetActiveness()));
+            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().GetActiveness()));
             List<Core.AwardTier> list = new List<Core.AwardTier>();
             // Award tiers are sorted ascending by GetActiveness() through CompareAwardTier, so index 0 is the
             // lowest tier and the last index is the highest.
@@ -572,7 +572,7 @@ namespace Game.UI
                                 }
                                 else
                                 {
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2165()));
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(current)));
                                 }
                             }
@@ -775,7 +775,7 @@ namespace Game.UI
                                         // status texts.
                                         continue;
                                     }
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2165()));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2165()));
                                     itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(t)));
                                     continue;
                                 }
@@ -1335,8 +1335,8 @@ namespace Game.UI
             {
                 return true;
             }
-            string format = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
-            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
+            string format = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
+            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
             return true;
         }
 
@@ -1424,10 +1424,10 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
             }
@@ -1490,9 +1490,9 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+                string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
             }
@@ -1580,9 +1580,9 @@ namespace Game.UI
                 return false;
             }
             string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-            string teamText = string.Format(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+            string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().A(Localization.StringTable.CachedString2189()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;
         }

@@ -227,7 +227,7 @@ namespace Game.UI
             {
                 if (AuctionManager.A().getMoneySells().Count >= 10)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.WM()));
+                    DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.WM()));
                     return false;
                 }
             }
@@ -235,7 +235,7 @@ namespace Game.UI
             {
                 if (AuctionManager.A().getMoneySells().Count >= 5)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.A().A(StringTable.WM()));
+                    DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.WM()));
                     return false;
                 }
             }

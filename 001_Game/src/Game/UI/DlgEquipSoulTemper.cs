@@ -184,7 +184,7 @@ namespace Game.UI
 							// The same piece cannot fill both slots.
 							if (equipItem2.epe.epa == equipItem.epe.epa)
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XP()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.XP()));
 								return false;
 							}
 							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
@@ -192,7 +192,7 @@ namespace Game.UI
 							// the first piece has no category row, this check is skipped.
 							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xp()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.Xp()));
 								return false;
 							}
 						}
@@ -262,7 +262,7 @@ namespace Game.UI
 		{
 			if (this.isPendingItemTemporary && 0L != this.pendingItemId)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.XQ()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.XQ()));
 				PlayerData2.D().RemoveItemByServerId(this.pendingItemId);
 				this.pendingItemId = 0L;
 				this.isPendingItemTemporary = false;
@@ -288,7 +288,7 @@ namespace Game.UI
 					}
 					else
 					{
-						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.Xq()));
+						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.Xq()));
 					}
 				}
 			}
@@ -444,7 +444,7 @@ namespace Game.UI
 				}
 				else
 				{
-					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.fY(), TextLocalizer.A().A(StringTable.XS()));
+					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.fY(), TextLocalizer.A().GetText(StringTable.XS()));
 				}
 			}
 			return result;

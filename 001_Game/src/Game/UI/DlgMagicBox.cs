@@ -631,7 +631,7 @@ namespace Game.UI
             GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
             if ((recipe == null) || (recipe.GetBuyItemId() == 0))
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.aAy()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.aAy()));
                 return true;
             }
             DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.GetBuyItemId());
@@ -778,7 +778,7 @@ namespace Game.UI
             }
             if (num5 > (long) PlayerData2.D().TierA())
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().A(StringTable.GetString934()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.GetString934()));
                 return true;
             }
             GrailNetwork.egq().MagicboxCompose(this.curRecipeId, array, this.slots[5]);

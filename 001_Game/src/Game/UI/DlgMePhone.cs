@@ -382,11 +382,11 @@ namespace Game.UI
                         // map name, or a fallback when ezi has no MapInfo.
                         if (member.uiMapID == 0)
                         {
-                            this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaP()));
+                            this.m_Labels_Info[index].SetText(TextLocalizer.A().GetText(StringTable.aaP()));
                         }
                         else if (member.uiMapID != Game.Logic.Login.Instance.LineId)
                         {
-                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().A(StringTable.aap()), member.uiMapID));
+                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().GetText(StringTable.aap()), member.uiMapID));
                         }
                         else
                         {
@@ -397,7 +397,7 @@ namespace Game.UI
                             }
                             else
                             {
-                                this.m_Labels_Info[index].SetText(TextLocalizer.A().A(StringTable.aaQ()));
+                                this.m_Labels_Info[index].SetText(TextLocalizer.A().GetText(StringTable.aaQ()));
                             }
                         }
                     }
@@ -417,12 +417,12 @@ namespace Game.UI
             if (TeamService.A().B())
             {
                 base.c().m_Button_Fire.SetEnable(TeamService.A().HasTeamInviteRight());
-                base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaq()));
+                base.c().m_Label_Fire.SetText(TextLocalizer.A().GetText(StringTable.aaq()));
             }
             else
             {
                 base.c().m_Button_Fire.SetEnable(true);
-                base.c().m_Label_Fire.SetText(TextLocalizer.A().A(StringTable.aaR()));
+                base.c().m_Label_Fire.SetText(TextLocalizer.A().GetText(StringTable.aaR()));
             }
             base.c().m_ProgressBar_RideCD.value = 0f;
             if (global::a.RideManager.Instance().GetRideTime() > 0f)

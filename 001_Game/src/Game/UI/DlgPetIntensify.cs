@@ -110,7 +110,7 @@ namespace Game.UI
             // m_IntensifyLevel were above it, both would be hidden.
             base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.GetLevel()));
             base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.GetLevel());
-            string designText = TextLocalizer.A().A(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
+            string designText = TextLocalizer.A().GetText(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
             base.c().m_Label_Design.SetText(designText);
             base.c().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
             // At the top level the next level equals the current one, so nextData is the same
@@ -173,7 +173,7 @@ namespace Game.UI
             // Below 10 the numeric rate is replaced by a localized text and the name label is
             // hidden; from 10 upward the number is shown with the name label. This matches
             // SuccessRateThreshold, which is not referenced here.
-            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.A().A(StringTable.aBO()) : curData.GetSuccessRate().ToString());
+            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.A().GetText(StringTable.aBO()) : curData.GetSuccessRate().ToString());
             base.c().m_Label_SucProName1.SetVisible(curData.GetSuccessRate() >= 10);
             int materialCount = 0;
             bool isFirstIcon = true;

@@ -152,7 +152,7 @@ namespace Game.UI
                         // When a nonzero level limit is set and the player is above it, a fixed
                         // localized text replaces the run counter.
                         if (map.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > map.K ()) {
-                            lastTimes = TextLocalizer.A ().A (StringTable.afI ());
+                            lastTimes = TextLocalizer.A ().GetText (StringTable.afI ());
                         }
                         else {
                             var activityData = EctypeRegistry.Instance ().GetEctypeByMap (map.GetDungeonId ());
@@ -164,7 +164,7 @@ namespace Game.UI
                                     // left" text is shown. Otherwise the text shows used and
                                     // allowed counts, and a missing record counts as 0 used.
                                     if (count.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
-                                        lastTimes = TextLocalizer.A ().A (StringTable.uM ());
+                                        lastTimes = TextLocalizer.A ().GetText (StringTable.uM ());
                                     }
                                     else {
                                         lastTimes = string.Format (StringTable.uR (),
@@ -323,14 +323,14 @@ namespace Game.UI
                 string lastTimes = StringTable.ResourceString8 ();
                 // Same rules as the run text built in Init. Both places must be kept in step.
                 if (mapData.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > mapData.K ()) {
-                    lastTimes = TextLocalizer.A ().A (StringTable.afI ());
+                    lastTimes = TextLocalizer.A ().GetText (StringTable.afI ());
                 }
                 else {
                     CostRecord countData = null;
                     ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out countData);
                     if (countData != null) {
                         if (countData.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
-                            lastTimes = TextLocalizer.A ().A (StringTable.uM ());
+                            lastTimes = TextLocalizer.A ().GetText (StringTable.uM ());
                         }
                         else {
                             lastTimes = string.Format (StringTable.uR (),
