@@ -30,9 +30,9 @@ namespace App.Configuration
 			return this.sourcePath;
 		}
 
-		private void SetSourcePath(string y)
+		private void SetSourcePath(string path)
 		{
-			this.sourcePath = y;
+			this.sourcePath = path;
 		}
 
 		public static ServerListManager Instance()
@@ -54,20 +54,20 @@ namespace App.Configuration
 		/// <summary>
 		/// Returns null for a negative index or one past the end.
 		/// </summary>
-		public ServerGroup GetGroup(int y)
+		public ServerGroup GetGroup(int index)
 		{
-			if (y >= 0 && y < this.currentGroups.Count)
+			if (index >= 0 && index < this.currentGroups.Count)
 			{
-				return this.currentGroups[y];
+				return this.currentGroups[index];
 			}
 			return null;
 		}
 
-		public ServerGroup GetFallbackGroup(int y)
+		public ServerGroup GetFallbackGroup(int index)
 		{
-			if (y >= 0 && y < this.fallbackGroups.Count)
+			if (index >= 0 && index < this.fallbackGroups.Count)
 			{
-				return this.fallbackGroups[y];
+				return this.fallbackGroups[index];
 			}
 			return null;
 		}
@@ -76,13 +76,13 @@ namespace App.Configuration
 		/// Compares each entry's Id value, current groups first, so a server present in both lists
 		/// resolves to the current copy. Returns null when no group holds it.
 		/// </summary>
-		public ServerEntry FindEntry(string y)
+		public ServerEntry FindEntry(string id)
 		{
 			foreach (ServerGroup current in this.currentGroups)
 			{
 				foreach (KeyValuePair<string, ServerEntry> current2 in current.Entries)
 				{
-					if (y == current2.Value.Id)
+					if (id == current2.Value.Id)
 					{
 						return current2.Value;
 					}
@@ -92,7 +92,7 @@ namespace App.Configuration
 			{
 				foreach (KeyValuePair<string, ServerEntry> current4 in current3.Entries)
 				{
-					if (y == current4.Value.Id)
+					if (id == current4.Value.Id)
 					{
 						return current4.Value;
 					}
@@ -194,11 +194,11 @@ namespace App.Configuration
 			this.currentGroups = new List<ServerGroup>();
 		}
 
-		private void Parse(XmlDocument y)
+		private void Parse(XmlDocument document)
 		{
 			// A missing version element counts as version 0. A non-numeric attribute makes
 			// Convert.ToInt32 throw, and the calling loader catches and logs it.
-			XmlElement xmlElement = (XmlElement)y.SelectSingleNode(StringTable.ResourceString280());
+			XmlElement xmlElement = (XmlElement)document.SelectSingleNode(StringTable.ResourceString280());
 			if (xmlElement != null)
 			{
 				this.formatVersion = Convert.ToInt32(xmlElement.GetAttribute(StringTable.ResourceString63()));
@@ -214,13 +214,13 @@ namespace App.Configuration
 			{
 			case 0:
 			case 1:
-				this.ParseLegacy(y);
+				this.ParseLegacy(document);
 				return;
 			case 2:
-				this.ParseGroups(y);
+				this.ParseGroups(document);
 				return;
 			case 3:
-				this.ParseWithDefaults(y);
+				this.ParseWithDefaults(document);
 				return;
 			default:
 				ServerListManager.Log.ErrorFormat(StringTable.ResourceString281(), new object[]
@@ -236,9 +236,9 @@ namespace App.Configuration
 		/// recommended, and its Url joins two attributes, the second being the same one read into
 		/// Id.
 		/// </summary>
-		private void ParseLegacy(XmlDocument y)
+		private void ParseLegacy(XmlDocument document)
 		{
-			XmlNodeList xmlNodeList = y.SelectNodes(StringTable.ResourceString282());
+			XmlNodeList xmlNodeList = document.SelectNodes(StringTable.ResourceString282());
 			Dictionary<string, ServerEntry> dictionary = new Dictionary<string, ServerEntry>();
 			foreach (XmlNode xmlNode in xmlNodeList)
 			{
@@ -284,14 +284,14 @@ namespace App.Configuration
 		/// Reads a source path from a single element, then builds one group per group element from
 		/// its children whose name matches. Other children are skipped.
 		/// </summary>
-		private void ParseGroups(XmlDocument y)
+		private void ParseGroups(XmlDocument document)
 		{
-			XmlElement xmlElement = (XmlElement)y.SelectSingleNode(StringTable.ResourceString290());
+			XmlElement xmlElement = (XmlElement)document.SelectSingleNode(StringTable.ResourceString290());
 			if (xmlElement != null)
 			{
 				this.SetSourcePath(xmlElement.GetAttribute(StringTable.ResourceString291()));
 			}
-			XmlNodeList xmlNodeList = y.SelectNodes(StringTable.ResourceString292());
+			XmlNodeList xmlNodeList = document.SelectNodes(StringTable.ResourceString292());
 			foreach (XmlNode xmlNode in xmlNodeList)
 			{
 				XmlElement xmlElement2 = (XmlElement)xmlNode;
@@ -360,10 +360,10 @@ namespace App.Configuration
 		/// present. Defaults is never reset, so lists of other versions keep the values from the
 		/// last version-3 load.
 		/// </summary>
-		private void ParseWithDefaults(XmlDocument y)
+		private void ParseWithDefaults(XmlDocument document)
 		{
-			this.ParseGroups(y);
-			XmlElement xmlElement = (XmlElement)y.SelectSingleNode(StringTable.ResourceString296());
+			this.ParseGroups(document);
+			XmlElement xmlElement = (XmlElement)document.SelectSingleNode(StringTable.ResourceString296());
 			if (xmlElement != null)
 			{
 				this.Defaults.Version = Convert.ToInt32(xmlElement.GetAttribute(StringTable.ResourceString297()));

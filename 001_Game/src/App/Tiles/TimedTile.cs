@@ -4,44 +4,44 @@ namespace App.Tiles
 	{
 		public int Column() => column;
 
-		public void Column(int w)
+		public void Column(int value)
 		{
-			column = w;
+			column = value;
 		}
 
 		public int Row() => row;
 
-		public void Row(int w)
+		public void Row(int value)
 		{
-			row = w;
+			row = value;
 		}
 
 		public float Opacity() => opacity;
 
-		public void Opacity(float w)
+		public void Opacity(float value)
 		{
-			opacity = w;
+			opacity = value;
 		}
 
 		public float Scale() => scale;
 
-		public void Scale(float w)
+		public void Scale(float value)
 		{
-			scale = w;
+			scale = value;
 		}
 
 		public float Cooldown() => cooldown;
 
-		public void Cooldown(float w)
+		public void Cooldown(float value)
 		{
-			cooldown = w;
+			cooldown = value;
 		}
 
 		public float RemainingTime() => remainingTime;
 
-		public void RemainingTime(float w)
+		public void RemainingTime(float value)
 		{
-			remainingTime = w;
+			remainingTime = value;
 		}
 
 		public Session.GridCoordinates Coordinates() => Session.CoordinateFactory.Instance().Get(Column(), Row()) ?? Session.CoordinateFactory.Instance().GetEntry(Column(), Row());
