@@ -2,7 +2,7 @@
  * Receives chat-related packets through handlers registered on NetConnect, turns them into
  * ChatMessage entries or fly-text popups, and forwards each stored entry to the chat, main chat,
  * bubble and world-map dialogs. ChatManager is a single static instance that keeps a capped
- * message history and per-sender groups for messages whose BagIndex is 5. Each sender of such a
+ * message history and per-sender groups for messages whose Channel is 5. Each sender of such a
  * message is queued as a pending whisper name, and FlushPendingWhispers later moves those names
  * into an open-whisper list of at most four. Outgoing text goes through SendChatPacket, which
  * first offers it to GmCommandProcessor; only a true result stops it, otherwise it is truncated,
@@ -50,7 +50,7 @@ namespace App.Tiles
         /// </summary>
         private List<ChatMessage> messages = new List<ChatMessage>(0xc8);
         /// <summary>
-        /// One list per sender. A group is identified only by the Title of its first message, and
+        /// One list per sender. A group is identified only by the SenderName of its first message, and
         /// null or empty groups are removed lazily whenever the groups are scanned.
         /// </summary>
         private List<List<ChatMessage>> messageGroups = new List<List<ChatMessage>>();
@@ -109,10 +109,10 @@ namespace App.Tiles
             IncomingChatPacket packet = new IncomingChatPacket();
             packet.Read(data);
             ChatMessage item = new ChatMessage();
-            item.BagIndex = packet.Channel;
-            item.ItemCode = packet.SenderId;
-            item.Amount = packet.Extra;
-            item.Title = packet.SenderName;
+            item.Channel = packet.Channel;
+            item.SenderId = packet.SenderId;
+            item.Extra = packet.Extra;
+            item.SenderName = packet.SenderName;
             item.Message = packet.Content;
             // Blocked senders are dropped after parsing and before anything is stored or shown, so
             // they never reach history, groups or pending whispers.
@@ -121,9 +121,9 @@ namespace App.Tiles
                 return;
             }
             this.AddMessage(item);
-            // Messages with BagIndex 5 are also filed into the sender's group and pending
+            // Messages with Channel 5 are also filed into the sender's group and pending
             // whispers. The joystick dialog is unlocked only while the chat dialog is hidden.
-            if (item.BagIndex == 5)
+            if (item.Channel == 5)
             {
                 this.AddToWhisperGroup(item);
                 if (!DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsVisible())
@@ -168,7 +168,7 @@ namespace App.Tiles
         {
             NoticePacket packet = new NoticePacket();
             packet.Read(data);
-            // Notices stored through AddSystemMessage get BagIndex 6 and the system title.
+            // Notices stored through AddSystemMessage get Channel 6 and the system title.
             this.AddSystemMessage(packet.Content);
         }
 
@@ -232,26 +232,26 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Local-only entry with BagIndex 6 and a fixed system title; it passes through AddMessage
+        /// Local-only entry with Channel 6 and a fixed system title; it passes through AddMessage
         /// and therefore its cap.
         /// </summary>
         public void AddSystemMessage(string text)
         {
             ChatMessage s2 = new ChatMessage();
-            s2.BagIndex = 6;
-            s2.Title = StringTable.GetString778();
+            s2.Channel = 6;
+            s2.SenderName = StringTable.GetString778();
             s2.Message = text;
             this.AddMessage(s2);
         }
 
         /// <summary>
-        /// Like AddSystemMessage but with BagIndex 7 and the notice title.
+        /// Like AddSystemMessage but with Channel 7 and the notice title.
         /// </summary>
         public void AddNoticeMessage(string text)
         {
             ChatMessage s2 = new ChatMessage();
-            s2.BagIndex = 7;
-            s2.Title = StringTable.GetString779();
+            s2.Channel = 7;
+            s2.SenderName = StringTable.GetString779();
             s2.Message = text;
             this.AddMessage(s2);
         }
@@ -355,7 +355,7 @@ namespace App.Tiles
         }
 
         /// <summary>
-        /// Returns the live group whose first message has this Title, or null. The scan also prunes
+        /// Returns the live group whose first message has this SenderName, or null. The scan also prunes
         /// null or empty groups, and the i-- keeps the loop on the element that shifted into the
         /// removed slot.
         /// </summary>
@@ -372,7 +372,7 @@ namespace App.Tiles
                 else
                 {
                     ChatMessage item = list[0];
-                    if (item.Title == name)
+                    if (item.SenderName == name)
                     {
                         return list;
                     }
@@ -430,12 +430,12 @@ namespace App.Tiles
 
         /// <summary>
         /// Appends the message to its sender's group, creating the group when needed, then records
-        /// the sender as a pending whisper. Groups are keyed by Title, which OnChatPacket fills
+        /// the sender as a pending whisper. Groups are keyed by SenderName, which OnChatPacket fills
         /// with the sender name.
         /// </summary>
         private void AddToWhisperGroup(ChatMessage message)
         {
-            List<ChatMessage> list = this.FindMessageGroup(message.Title);
+            List<ChatMessage> list = this.FindMessageGroup(message.SenderName);
             if (list == null)
             {
                 // Eviction runs only when this sender has no group and 200 groups already exist.
@@ -460,7 +460,7 @@ namespace App.Tiles
                                 bool flag = false;
                                 for (int k = 0; k < this.openWhispers.Count; k++)
                                 {
-                                    if (this.openWhispers[k] == item.Title)
+                                    if (this.openWhispers[k] == item.SenderName)
                                     {
                                         flag = true;
                                         break;
@@ -490,7 +490,7 @@ namespace App.Tiles
             }
             list.Add(message);
             // Every incoming grouped message refreshes its sender's place in pendingWhispers.
-            this.TrackPendingWhisper(message.Title);
+            this.TrackPendingWhisper(message.SenderName);
         }
 
         /// <summary>

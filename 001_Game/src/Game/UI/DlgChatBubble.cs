@@ -91,9 +91,9 @@ namespace Game.UI
             getBehaviour().m_TextList_Chat.Clear();
             foreach (ChatMessage record in ChatManager.GetInstance().GetMessages())
             {
-                // The channel is checked here and again inside SetPivot, and the record's BagIndex
+                // The channel is checked here and again inside SetPivot, and the record's Channel
                 // is cast to the channel enum.
-                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage)record.BagIndex))
+                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage)record.Channel))
                 {
                     SetPivot(record);
                 }
@@ -121,7 +121,7 @@ namespace Game.UI
                 return;
             }
 
-            if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage)record.BagIndex))
+            if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage)record.Channel))
             {
                 string text = DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.FormatMessage(record);
                 OnChatRecord(text);

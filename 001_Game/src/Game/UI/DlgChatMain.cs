@@ -52,9 +52,9 @@ namespace Game.UI
         {
             if (base.Prepared)
             {
-                // The message's BagIndex is cast to the channel Usage, and messages from hidden
+                // The message's Channel is cast to the channel Usage, and messages from hidden
                 // channels are dropped.
-                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.BagIndex))
+                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.Channel))
                 {
                     string chatContent = DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.FormatMessage(message);
                     base.ShowDpad().m_TextList_Chat.Add(chatContent);
@@ -73,7 +73,7 @@ namespace Game.UI
             base.ShowDpad().m_TextList_Chat.Clear();
             foreach (ChatMessage message in ChatManager.GetInstance().GetMessages())
             {
-                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.BagIndex))
+                if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.Channel))
                 {
                     this.AppendChatMessage(message);
                 }
