@@ -33,9 +33,9 @@ public sealed class GrailNetwork
             Body.Write((byte)kind);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(Body.GetBytes(), Body.GetLength());
+            stream.Write(Body.GetBytes(), Body.GetLength());
         }
     }
 

@@ -8,16 +8,16 @@ namespace B
         public uint Soul3Min, Soul3Max;
         public uint Soul4Min, Soul4Max;
 
-        public static SoulData Read(global::Catalog.ItemInfo aa)
+        public static SoulData Read(global::Catalog.ItemInfo stream)
         {
             SoulData s = new SoulData();
-            aa.Read(out s.Soul1Value);
-            aa.Read(out s.Soul2Min);
-            aa.Read(out s.Soul2Max);
-            aa.Read(out s.Soul3Min);
-            aa.Read(out s.Soul3Max);
-            aa.Read(out s.Soul4Min);
-            aa.Read(out s.Soul4Max);
+            stream.Read(out s.Soul1Value);
+            stream.Read(out s.Soul2Min);
+            stream.Read(out s.Soul2Max);
+            stream.Read(out s.Soul3Min);
+            stream.Read(out s.Soul3Max);
+            stream.Read(out s.Soul4Min);
+            stream.Read(out s.Soul4Max);
             return s;
         }
     }

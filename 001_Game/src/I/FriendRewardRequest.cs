@@ -7,9 +7,9 @@ namespace I
     {
         public uint nRewardID;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(nRewardID);
+            stream.Write(nRewardID);
         }
     }
 }

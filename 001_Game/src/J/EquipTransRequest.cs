@@ -21,10 +21,10 @@ namespace J
             set { DestItemGUID = value; }
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(SourceItemGUID);
-            aa.Write(DestItemGUID);
+            stream.Write(SourceItemGUID);
+            stream.Write(DestItemGUID);
         }
     }
 }

@@ -11,15 +11,15 @@ namespace J
         public uint value;
         public uint resid;
 
-        public static IntegrateInfo Read(global::Catalog.ItemInfo aa)
+        public static IntegrateInfo Read(global::Catalog.ItemInfo stream)
         {
             IntegrateInfo info = new IntegrateInfo();
-            aa.Read(out info.frameId);
-            aa.Read(out info.integrateValue);
-            aa.Read(out info.extraAttrCountPoint);
-            aa.Read(out info.curTypeId);
-            aa.Read(out info.value);
-            aa.Read(out info.resid);
+            stream.Read(out info.frameId);
+            stream.Read(out info.integrateValue);
+            stream.Read(out info.extraAttrCountPoint);
+            stream.Read(out info.curTypeId);
+            stream.Read(out info.value);
+            stream.Read(out info.resid);
             return info;
         }
     }
@@ -38,16 +38,16 @@ namespace J
             A(TypeId);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out retCode);
+            stream.Read(out retCode);
             joinsInfo = null;
             if (retCode == 0)
             {
-                joinsInfo = IntegrateInfo.Read(aa);
-                aa.Read(out intergrateTotalValue);
-                quality = global::B.SoulData.Read(aa);
-                extraAttrMask = global::B.SoulData.Read(aa);
+                joinsInfo = IntegrateInfo.Read(stream);
+                stream.Read(out intergrateTotalValue);
+                quality = global::B.SoulData.Read(stream);
+                extraAttrMask = global::B.SoulData.Read(stream);
             }
         }
     }

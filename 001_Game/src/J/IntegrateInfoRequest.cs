@@ -11,14 +11,14 @@ namespace J
             A(TypeId);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(playerId);
+            stream.Write(playerId);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out playerId);
+            stream.Read(out playerId);
         }
     }
 }

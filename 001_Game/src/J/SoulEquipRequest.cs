@@ -24,13 +24,13 @@ namespace J
             set { DestItemGUID = value; }
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(SourceItemGUID);
-            aa.Write(DestItemGUID);
-            aa.Write(SourceSlot);
-            aa.Write(DestSlot);
-            aa.Write(CostBGold);
+            stream.Write(SourceItemGUID);
+            stream.Write(DestItemGUID);
+            stream.Write(SourceSlot);
+            stream.Write(DestSlot);
+            stream.Write(CostBGold);
         }
     }
 }

@@ -8,10 +8,10 @@ namespace K
         public ushort MapId;
         public byte EnterMode;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(MapId);
-            aa.Write(EnterMode);
+            stream.Write(MapId);
+            stream.Write(EnterMode);
         }
     }
 }

@@ -11,10 +11,10 @@ namespace K
         public float X;
         public float Z;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(X);
-            aa.Write(Z);
+            stream.Write(X);
+            stream.Write(Z);
         }
     }
 
@@ -27,12 +27,12 @@ namespace K
 
         public DestinationDroppedNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Read(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Applies);
-            aa.Read(out MapId);
+            stream.Read(out Applies);
+            stream.Read(out MapId);
         }
     }
 
@@ -41,9 +41,9 @@ namespace K
     {
         public ushort MapId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(MapId);
+            stream.Write(MapId);
         }
     }
 }

@@ -8,9 +8,9 @@ namespace K
     {
         public uint TargetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(TargetId);
+            stream.Write(TargetId);
         }
     }
 
@@ -23,12 +23,12 @@ namespace K
 
         public TargetChangedNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Read(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out TargetId);
-            aa.Read(out ShowEffect);
+            stream.Read(out TargetId);
+            stream.Read(out ShowEffect);
         }
     }
 
@@ -39,11 +39,11 @@ namespace K
 
         public ShowAttackNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Read(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out EntityId);
+            stream.Read(out EntityId);
         }
     }
 
@@ -54,11 +54,11 @@ namespace K
 
         public PkInviteNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Read(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out InviterId);
+            stream.Read(out InviterId);
         }
     }
 
@@ -70,12 +70,12 @@ namespace K
 
         public HpChangeNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Read(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Read(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out EntityId);
-            aa.Read(out OwnerId);
+            stream.Read(out EntityId);
+            stream.Read(out OwnerId);
         }
     }
 }

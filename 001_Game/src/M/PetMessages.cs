@@ -9,47 +9,47 @@ namespace M
     // Wire form of one f.PetData.
     public static class PetRecord
     {
-        public static global::f.PetData Read(global::Catalog.ItemInfo aa)
+        public static global::f.PetData Read(global::Catalog.ItemInfo stream)
         {
             global::f.PetData p = new global::f.PetData();
-            aa.Read(out p.m_PetId);
-            aa.Read(out p.m_State);
-            aa.Read(out p.m_TemplateId);
-            aa.Read(out p.m_Name);
-            aa.Read(out p.m_Level);
-            aa.Read(out p.m_Exp);
-            aa.Read(out p.m_IntensifyLevel);
-            aa.Read(out p.m_Star);
-            aa.Read(out p.m_StarExp);
-            aa.Read(out p.m_FeedFatigue);
-            aa.Read(out p.m_Power);
+            stream.Read(out p.m_PetId);
+            stream.Read(out p.m_State);
+            stream.Read(out p.m_TemplateId);
+            stream.Read(out p.m_Name);
+            stream.Read(out p.m_Level);
+            stream.Read(out p.m_Exp);
+            stream.Read(out p.m_IntensifyLevel);
+            stream.Read(out p.m_Star);
+            stream.Read(out p.m_StarExp);
+            stream.Read(out p.m_FeedFatigue);
+            stream.Read(out p.m_Power);
             ushort n;
-            aa.Read(out n);
+            stream.Read(out n);
             for (int i = 0; i < n; i++)
             {
                 uint skill, from;
-                aa.Read(out skill);
-                aa.Read(out from);
+                stream.Read(out skill);
+                stream.Read(out from);
                 p.m_SkillIds.Add(skill);
                 p.m_SkillSources.Add(from);
             }
-            aa.Read(out p.m_Soul1Level); aa.Read(out p.m_Soul1Exp);
-            aa.Read(out p.m_Soul2Level); aa.Read(out p.m_Soul2Exp);
-            aa.Read(out p.m_Soul3Level); aa.Read(out p.m_Soul3Exp);
-            aa.Read(out p.m_Soul4Level); aa.Read(out p.m_Soul4Exp);
-            aa.Read(out p.m_Attack); aa.Read(out p.m_Defence); aa.Read(out p.m_MagicAttack); aa.Read(out p.m_MagicDefence);
-            aa.Read(out p.m_Hit); aa.Read(out p.m_Dodge); aa.Read(out p.m_DamageToAI); aa.Read(out p.m_DamageFromAI);
+            stream.Read(out p.m_Soul1Level); stream.Read(out p.m_Soul1Exp);
+            stream.Read(out p.m_Soul2Level); stream.Read(out p.m_Soul2Exp);
+            stream.Read(out p.m_Soul3Level); stream.Read(out p.m_Soul3Exp);
+            stream.Read(out p.m_Soul4Level); stream.Read(out p.m_Soul4Exp);
+            stream.Read(out p.m_Attack); stream.Read(out p.m_Defence); stream.Read(out p.m_MagicAttack); stream.Read(out p.m_MagicDefence);
+            stream.Read(out p.m_Hit); stream.Read(out p.m_Dodge); stream.Read(out p.m_DamageToAI); stream.Read(out p.m_DamageFromAI);
             return p;
         }
 
-        public static List<global::f.PetData> ReadList(global::Catalog.ItemInfo aa)
+        public static List<global::f.PetData> ReadList(global::Catalog.ItemInfo stream)
         {
             ushort n;
-            aa.Read(out n);
+            stream.Read(out n);
             List<global::f.PetData> list = new List<global::f.PetData>();
             for (int i = 0; i < n; i++)
             {
-                list.Add(Read(aa));
+                list.Add(Read(stream));
             }
             return list;
         }
@@ -60,9 +60,9 @@ namespace M
     {
         public ulong PetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
+            stream.Write(PetId);
         }
     }
 
@@ -76,9 +76,9 @@ namespace M
     {
         public ulong PetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
+            stream.Write(PetId);
         }
     }
 
@@ -88,10 +88,10 @@ namespace M
         public ulong PetId;
         public byte UpgradeType;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(UpgradeType);
+            stream.Write(PetId);
+            stream.Write(UpgradeType);
         }
     }
 
@@ -101,10 +101,10 @@ namespace M
         public ulong PetId;
         public byte Slot;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(Slot);
+            stream.Write(PetId);
+            stream.Write(Slot);
         }
     }
 
@@ -115,11 +115,11 @@ namespace M
         public ulong PetId;
         public ulong SkillItemId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(Slot);
-            aa.Write(PetId);
-            aa.Write(SkillItemId);
+            stream.Write(Slot);
+            stream.Write(PetId);
+            stream.Write(SkillItemId);
         }
     }
 
@@ -131,12 +131,12 @@ namespace M
         public byte MaterialCount;
         public byte Trigger;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(MaterialItemId);
-            aa.Write(MaterialCount);
-            aa.Write(Trigger);
+            stream.Write(PetId);
+            stream.Write(MaterialItemId);
+            stream.Write(MaterialCount);
+            stream.Write(Trigger);
         }
     }
 
@@ -149,12 +149,12 @@ namespace M
 
         public PetFightingNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out EntityId);
-            aa.Read(out PetId);
+            stream.Read(out EntityId);
+            stream.Read(out PetId);
         }
     }
 
@@ -166,11 +166,11 @@ namespace M
 
         public PetAddedNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            Pet = PetRecord.Read(aa);
+            Pet = PetRecord.Read(stream);
         }
     }
 
@@ -182,11 +182,11 @@ namespace M
 
         public PetUpdatedNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            Pet = PetRecord.Read(aa);
+            Pet = PetRecord.Read(stream);
         }
     }
 
@@ -198,11 +198,11 @@ namespace M
 
         public PetLeftBattleNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Reason);
+            stream.Read(out Reason);
         }
     }
 
@@ -220,17 +220,17 @@ namespace M
 
         public PetListNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Talent);
-            aa.Read(out Wisdom);
-            aa.Read(out Vitality);
-            aa.Read(out Spirit);
-            aa.Read(out Growth);
-            Pets = PetRecord.ReadList(aa);
-            ReservePets = PetRecord.ReadList(aa);
+            stream.Read(out Talent);
+            stream.Read(out Wisdom);
+            stream.Read(out Vitality);
+            stream.Read(out Spirit);
+            stream.Read(out Growth);
+            Pets = PetRecord.ReadList(stream);
+            ReservePets = PetRecord.ReadList(stream);
         }
     }
 
@@ -242,11 +242,11 @@ namespace M
 
         public PetUpgradeResultNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
+            stream.Read(out Result);
         }
     }
 
@@ -261,14 +261,14 @@ namespace M
 
         public PetSkillSlotResultNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out PetId);
-            aa.Read(out Slot);
-            aa.Read(out SkillId);
+            stream.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out Slot);
+            stream.Read(out SkillId);
         }
     }
 
@@ -283,14 +283,14 @@ namespace M
 
         public PetSkillUpdateNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out PetId);
-            aa.Read(out Slot);
-            aa.Read(out Source);
+            stream.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out Slot);
+            stream.Read(out Source);
         }
     }
 
@@ -303,12 +303,12 @@ namespace M
 
         public PetExpNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Exp);
+            stream.Read(out PetId);
+            stream.Read(out Exp);
         }
     }
 
@@ -321,12 +321,12 @@ namespace M
 
         public PetRemovedNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out Result);
         }
     }
 
@@ -342,15 +342,15 @@ namespace M
 
         public PetEvolveResultNotify() { A(TypeId); }
 
-        public void Decode(global::Catalog.ItemInfo aa) { Deserialize(aa); }
+        public void Decode(global::Catalog.ItemInfo stream) { Deserialize(stream); }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out PetId);
-            aa.Read(out Star);
-            aa.Read(out StarExp);
-            aa.Read(out FeedFatigue);
+            stream.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out Star);
+            stream.Read(out StarExp);
+            stream.Read(out FeedFatigue);
         }
     }
 }

@@ -12,10 +12,10 @@ namespace M
         public ushort RankType;
         public byte Mode;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(RankType);
-            aa.Write(Mode);
+            stream.Write(RankType);
+            stream.Write(Mode);
         }
     }
 
@@ -27,19 +27,19 @@ namespace M
         public int PageCount;
         public List<PlayerEntity> Entries = new List<PlayerEntity>();
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out RankType);
-            aa.Read(out Mode);
-            aa.Read(out Version);
+            stream.Read(out RankType);
+            stream.Read(out Mode);
+            stream.Read(out Version);
             ushort pages, n;
-            aa.Read(out pages);
+            stream.Read(out pages);
             PageCount = pages;
-            aa.Read(out n);
+            stream.Read(out n);
             Entries = new List<PlayerEntity>();
             for (int i = 0; i < n; i++)
             {
-                Entries.Add(PlayerEntity.Read(aa));
+                Entries.Add(PlayerEntity.Read(stream));
             }
         }
     }
@@ -50,14 +50,14 @@ namespace M
         public byte Mode;
         public List<uint> PlayerIds = new List<uint>();
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(RankType);
-            aa.Write(Mode);
-            aa.Write((ushort)PlayerIds.Count);
+            stream.Write(RankType);
+            stream.Write(Mode);
+            stream.Write((ushort)PlayerIds.Count);
             foreach (uint id in PlayerIds)
             {
-                aa.Write(id);
+                stream.Write(id);
             }
         }
     }
@@ -69,11 +69,11 @@ namespace M
         public byte Mode;
         public int Detail;
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out RankType);
-            aa.Read(out Mode);
-            aa.Read(out Detail);
+            stream.Read(out RankType);
+            stream.Read(out Mode);
+            stream.Read(out Detail);
         }
     }
 
@@ -81,9 +81,9 @@ namespace M
     {
         public uint PlayerId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PlayerId);
+            stream.Write(PlayerId);
         }
     }
 }

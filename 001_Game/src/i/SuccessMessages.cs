@@ -12,14 +12,14 @@ namespace i
     {
         public uint StoneCount;
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Read(aa);
+            Read(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out StoneCount);
+            stream.Read(out StoneCount);
         }
     }
 }

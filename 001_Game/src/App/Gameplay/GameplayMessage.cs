@@ -5,18 +5,18 @@
  */
 namespace App.Gameplay {
 	public class GameplayMessage : global::B.NetMessage {
-		public virtual void Write(global::Catalog.ItemInfo aa) {
-			Serialize(aa);
+		public virtual void Write(global::Catalog.ItemInfo stream) {
+			Serialize(stream);
 		}
 
-		public virtual void Read(global::Catalog.ItemInfo aa) {
-			Deserialize(aa);
+		public virtual void Read(global::Catalog.ItemInfo stream) {
+			Deserialize(stream);
 		}
 
-		public virtual void Serialize(global::Catalog.ItemInfo aa) {
+		public virtual void Serialize(global::Catalog.ItemInfo stream) {
 		}
 
-		public virtual void Deserialize(global::Catalog.ItemInfo aa) {
+		public virtual void Deserialize(global::Catalog.ItemInfo stream) {
 		}
 	}
 }

@@ -24,24 +24,24 @@ namespace App.Gameplay
             A((ushort)MessageId);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(ItemCount);
-            aa.Write(Timestamp);
-            aa.Write(Checksum);
-            aa.Write(Flags);
+            stream.Write(ItemCount);
+            stream.Write(Timestamp);
+            stream.Write(Checksum);
+            stream.Write(Flags);
             // Data is written last with 24, and Deserialize reads it with the same 24. Change both
             // together.
-            aa.Write(Data, 24);
+            stream.Write(Data, 24);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out ItemCount);
-            aa.Read(out Timestamp);
-            aa.Read(out Checksum);
-            aa.Read(out Flags);
-            aa.Read(out Data, 24);
+            stream.Read(out ItemCount);
+            stream.Read(out Timestamp);
+            stream.Read(out Checksum);
+            stream.Read(out Flags);
+            stream.Read(out Data, 24);
         }
     }
 }

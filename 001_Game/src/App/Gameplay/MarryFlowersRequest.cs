@@ -6,14 +6,14 @@ namespace App.Gameplay {
 		public uint roleid;
 		public byte flower_num;
 
-		public override void Write(global::Catalog.ItemInfo aa) {
-			aa.Write(roleid);
-			aa.Write(flower_num);
+		public override void Write(global::Catalog.ItemInfo stream) {
+			stream.Write(roleid);
+			stream.Write(flower_num);
 		}
 
-		public override void Read(global::Catalog.ItemInfo aa) {
-			aa.Read(out roleid);
-			aa.Read(out flower_num);
+		public override void Read(global::Catalog.ItemInfo stream) {
+			stream.Read(out roleid);
+			stream.Read(out flower_num);
 		}
 	}
 }

@@ -17,14 +17,14 @@ namespace App.Gameplay
         /// <summary>
         /// Health is the only field written here, and Deserialize reads just that one back.
         /// </summary>
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(Health);
+            stream.Write(Health);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Health);
+            stream.Read(out Health);
         }
     }
 }

@@ -6,14 +6,14 @@ namespace App.Gameplay {
 		public byte type;
 		public byte skill;
 
-		public override void Write(global::Catalog.ItemInfo aa) {
-			aa.Write(type);
-			aa.Write(skill);
+		public override void Write(global::Catalog.ItemInfo stream) {
+			stream.Write(type);
+			stream.Write(skill);
 		}
 
-		public override void Read(global::Catalog.ItemInfo aa) {
-			aa.Read(out type);
-			aa.Read(out skill);
+		public override void Read(global::Catalog.ItemInfo stream) {
+			stream.Read(out type);
+			stream.Read(out skill);
 		}
 	}
 }

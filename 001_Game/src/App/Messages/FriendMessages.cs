@@ -20,9 +20,9 @@ namespace App.Messages
             set { RoleName = value; }
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(RoleName ?? new byte[0]);
+            stream.Write(RoleName ?? new byte[0]);
         }
     }
 
@@ -42,15 +42,15 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out EntityId);
-            aa.Read(out Name);
+            stream.Read(out EntityId);
+            stream.Read(out Name);
         }
     }
 }

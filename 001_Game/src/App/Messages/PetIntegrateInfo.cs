@@ -18,17 +18,17 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out IntegrateId);
-            MaterialB = global::B.SoulData.Read(aa);
-            MaterialA = global::B.SoulData.Read(aa);
+            stream.Read(out PetId);
+            stream.Read(out IntegrateId);
+            MaterialB = global::B.SoulData.Read(stream);
+            MaterialA = global::B.SoulData.Read(stream);
         }
     }
 }

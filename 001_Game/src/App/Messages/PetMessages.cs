@@ -12,10 +12,10 @@ namespace App.Messages
         public ulong PetId;
         public byte Channel;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(Channel);
+            stream.Write(PetId);
+            stream.Write(Channel);
         }
     }
 
@@ -25,10 +25,10 @@ namespace App.Messages
         public ulong PetId;
         public byte Mode;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(Mode);
+            stream.Write(PetId);
+            stream.Write(Mode);
         }
     }
 
@@ -37,9 +37,9 @@ namespace App.Messages
     {
         public ulong PetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
+            stream.Write(PetId);
         }
     }
 
@@ -49,10 +49,10 @@ namespace App.Messages
         public ulong PetId;
         public byte Enable;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(Enable);
+            stream.Write(PetId);
+            stream.Write(Enable);
         }
     }
 
@@ -62,10 +62,10 @@ namespace App.Messages
         public ulong PetId;
         public byte[] Name;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write(Name);
+            stream.Write(PetId);
+            stream.Write(Name);
         }
     }
 
@@ -74,9 +74,9 @@ namespace App.Messages
     {
         public ulong PetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
+            stream.Write(PetId);
         }
     }
 
@@ -86,11 +86,11 @@ namespace App.Messages
         public ulong PetId;
         public List<ulong> MaterialIds;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
-            aa.Write((ushort)(MaterialIds == null ? 0 : MaterialIds.Count));
-            if (MaterialIds != null) foreach (ulong id in MaterialIds) aa.Write(id);
+            stream.Write(PetId);
+            stream.Write((ushort)(MaterialIds == null ? 0 : MaterialIds.Count));
+            if (MaterialIds != null) foreach (ulong id in MaterialIds) stream.Write(id);
         }
     }
 
@@ -104,9 +104,9 @@ namespace App.Messages
     {
         public ulong PetId;
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(PetId);
+            stream.Write(PetId);
         }
     }
 
@@ -133,16 +133,16 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Result);
-            aa.Read(out NewValue);
+            stream.Read(out PetId);
+            stream.Read(out Result);
+            stream.Read(out NewValue);
         }
     }
 
@@ -160,17 +160,17 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Slot);
-            aa.Read(out Outcome);
-            aa.Read(out SkillValue);
+            stream.Read(out PetId);
+            stream.Read(out Slot);
+            stream.Read(out Outcome);
+            stream.Read(out SkillValue);
         }
     }
 
@@ -192,21 +192,21 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out SecondPetId);
-            aa.Read(out Strength);
-            aa.Read(out Agility);
-            aa.Read(out Intellect);
-            aa.Read(out Vitality);
-            aa.Read(out Spirit);
-            aa.Read(out Growth);
+            stream.Read(out Result);
+            stream.Read(out SecondPetId);
+            stream.Read(out Strength);
+            stream.Read(out Agility);
+            stream.Read(out Intellect);
+            stream.Read(out Vitality);
+            stream.Read(out Spirit);
+            stream.Read(out Growth);
         }
     }
 
@@ -222,15 +222,15 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Name);
+            stream.Read(out PetId);
+            stream.Read(out Name);
         }
     }
 
@@ -245,14 +245,14 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Code);
+            stream.Read(out Code);
         }
     }
 
@@ -271,18 +271,18 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out PetId);
-            aa.Read(out hra);
-            aa.Read(out hrb);
-            aa.Read(out B);
+            stream.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out hra);
+            stream.Read(out hrb);
+            stream.Read(out B);
         }
     }
 
@@ -299,16 +299,16 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out Talent);
-            aa.Read(out Wisdom);
+            stream.Read(out Result);
+            stream.Read(out Talent);
+            stream.Read(out Wisdom);
         }
     }
 
@@ -324,15 +324,15 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out PetId);
-            aa.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out Result);
         }
     }
 
@@ -346,9 +346,9 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
     }
 
@@ -367,18 +367,18 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
-            aa.Read(out PetId);
-            aa.Read(out SoulKind);
-            aa.Read(out Level);
-            aa.Read(out Value);
+            stream.Read(out Result);
+            stream.Read(out PetId);
+            stream.Read(out SoulKind);
+            stream.Read(out Level);
+            stream.Read(out Value);
         }
     }
 
@@ -393,14 +393,14 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public void Decode(global::Catalog.ItemInfo aa)
+        public void Decode(global::Catalog.ItemInfo stream)
         {
-            Deserialize(aa);
+            Deserialize(stream);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Result);
+            stream.Read(out Result);
         }
     }
 }

@@ -16,13 +16,13 @@ namespace App.Messages
             A(TypeId);
         }
 
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(tour);
-            aa.Write(petid);
-            aa.Write(b1);
-            aa.Write(b2);
-            aa.Write(b3);
+            stream.Write(tour);
+            stream.Write(petid);
+            stream.Write(b1);
+            stream.Write(b2);
+            stream.Write(b3);
         }
     }
 }

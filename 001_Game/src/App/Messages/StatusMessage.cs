@@ -22,20 +22,20 @@ namespace App.Messages
         /// Deserialize reads these fields in this same order, so reordering one side alone misreads
         /// the rest.
         /// </summary>
-        public override void Serialize(global::Catalog.ItemInfo aa)
+        public override void Serialize(global::Catalog.ItemInfo stream)
         {
-            aa.Write(Sequence);
-            aa.Write(IsReliable);
-            aa.Write(IsCompressed);
-            aa.Write(Priority);
+            stream.Write(Sequence);
+            stream.Write(IsReliable);
+            stream.Write(IsCompressed);
+            stream.Write(Priority);
         }
 
-        public override void Deserialize(global::Catalog.ItemInfo aa)
+        public override void Deserialize(global::Catalog.ItemInfo stream)
         {
-            aa.Read(out Sequence);
-            aa.Read(out IsReliable);
-            aa.Read(out IsCompressed);
-            aa.Read(out Priority);
+            stream.Read(out Sequence);
+            stream.Read(out IsReliable);
+            stream.Read(out IsCompressed);
+            stream.Read(out Priority);
         }
     }
 }

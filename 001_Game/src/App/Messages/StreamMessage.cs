@@ -6,11 +6,11 @@ namespace App.Messages
 {
     public class StreamMessage : global::B.NetMessage
     {
-        public virtual void Serialize(global::Catalog.ItemInfo aa)
+        public virtual void Serialize(global::Catalog.ItemInfo stream)
         {
         }
 
-        public virtual void Deserialize(global::Catalog.ItemInfo aa)
+        public virtual void Deserialize(global::Catalog.ItemInfo stream)
         {
         }
 

@@ -13,14 +13,14 @@ namespace App.Tiles
 		// The dialog's name for PlayerId.
 		public uint u32Id { get { return PlayerId; } }
 
-		public static PlayerEntity Read(global::Catalog.ItemInfo aa)
+		public static PlayerEntity Read(global::Catalog.ItemInfo stream)
 		{
 			PlayerEntity e = new PlayerEntity();
-			aa.Read(out e.PlayerId);
-			aa.Read(out e.szChaName);
-			aa.Read(out e.oProfession);
-			aa.Read(out e.oLevel);
-			aa.Read(out e.u32Time);
+			stream.Read(out e.PlayerId);
+			stream.Read(out e.szChaName);
+			stream.Read(out e.oProfession);
+			stream.Read(out e.oLevel);
+			stream.Read(out e.u32Time);
 			return e;
 		}
 	}

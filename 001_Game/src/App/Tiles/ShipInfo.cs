@@ -13,25 +13,25 @@ namespace App.Tiles
 		public List<ExplorationMemberData> spaceShipList = new List<ExplorationMemberData>();
 
 		// The ship-detail reply (PlayerManager.ShowShipDetail): level, then each fleet with its values and ships.
-		public void Read(global::Catalog.ItemInfo aa)
+		public void Read(global::Catalog.ItemInfo stream)
 		{
 			ushort fleets, ships;
-			aa.Read(out lv);
-			aa.Read(out fleets);
+			stream.Read(out lv);
+			stream.Read(out fleets);
 			vArmyGroup = new List<FleetInfo>(fleets);
 			for (int i = 0; i < fleets; i++)
 			{
 				FleetInfo fleet = new FleetInfo();
-				aa.Read(out fleet.eSpecies);
-				aa.Read(out fleet.eAbilityValue);
-				aa.Read(out fleet.eAbilityValue2);
-				aa.Read(out fleet.eAbilityValue3);
-				aa.Read(out ships);
+				stream.Read(out fleet.eSpecies);
+				stream.Read(out fleet.eAbilityValue);
+				stream.Read(out fleet.eAbilityValue2);
+				stream.Read(out fleet.eAbilityValue3);
+				stream.Read(out ships);
 				for (int j = 0; j < ships; j++)
 				{
 					ShipEntry ship = new ShipEntry();
-					aa.Read(out ship.eShipType);
-					aa.Read(out ship.eShipAmount);
+					stream.Read(out ship.eShipType);
+					stream.Read(out ship.eShipAmount);
 					fleet.vArmyGroup.Add(ship);
 				}
 				vArmyGroup.Add(fleet);
