@@ -438,8 +438,8 @@ namespace Flags
 			this.IsManual = false;
 			this.SetFollowTargetId(0u);
 			this.SetFollowSkillId(0);
-			AutoFightManager.a().ResetForChangeMap();
-			AutoFightManager.a().RestartRoleAutoFight();
+			AutoFightManager.Instance().ResetForChangeMap();
+			AutoFightManager.Instance().RestartRoleAutoFight();
 			if (this.targetMapId == Session.GameContext.Instance().GetMapId())
 			{
 				this.targetMapId = 0;
@@ -484,13 +484,13 @@ namespace Flags
 			MapInfo targetMap = MapInfoManager.Instance().GetMapInfo(mapId);
 			if (targetMap == null)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString1727()));
 				return;
 			}
 			MapInfo currentMap = MapInfoManager.Instance().GetMapInfo(Session.GameContext.Instance().GetMapId());
 			if (currentMap == null)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString1727()));
 				return;
 			}
 			// When the target map's IsBuildingOnly() is set and its GetRootMapId() differs from the current map's, the
@@ -500,7 +500,7 @@ namespace Flags
 			{
 				if (targetMap.GetBuildings().Count <= 0)
 				{
-					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
+					DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString1727()));
 					return;
 				}
 				foreach (int buildingId in targetMap.GetBuildings())
@@ -527,7 +527,7 @@ namespace Flags
 					this.RequestPath(exitPoint);
 					return;
 				}
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString1727()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString1727()));
 				EntityBase.Log.ErrorFormat(StringTable.GetString1728(), Session.GameContext.Instance().GetMapId());
 				return;
 			}
@@ -716,7 +716,7 @@ namespace Flags
 						base.B(this.nextWaypoint);
 						if (!this.IsManual)
 						{
-							AutoFightManager.a().e();
+							AutoFightManager.Instance().e();
 						}
 					}
 					else
@@ -752,7 +752,7 @@ namespace Flags
 					Monster summon = ActorRegistry.Instance.FindSummonByKind(this.targetId);
 					if (summon != null)
 					{
-						App.Tiles.ItemManager.A().TalkToNpc(summon.f());
+						App.Tiles.ItemManager.Instance().TalkToNpc(summon.f());
 					}
 				}
 				else if (this.navigationMode == GameContext.NavigationMode.Character)
@@ -774,7 +774,7 @@ namespace Flags
 							else if (npc.Definition().coh() == ElementTypes.Types[3])
 							{
 								SkillManager.Instance().CastOnEntity(((EntityBase)npc).f(), npc.Definition().i());
-								AutoFightManager.a().e();
+								AutoFightManager.Instance().e();
 							}
 						}
 					}

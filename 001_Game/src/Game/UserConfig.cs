@@ -391,7 +391,7 @@ namespace Game
 			// the localized default.
 			for( int i = 0; i < this.customStrings.Length; ++i )
 			{
-				this.customStrings[ i ] = App.Configuration.TextLocalizer.A().GetText( string.Format( StringTable.GetString1040(), i ) );
+				this.customStrings[ i ] = App.Configuration.TextLocalizer.GetInstance().GetText( string.Format( StringTable.GetString1040(), i ) );
 			}
 
 			// Tries the ResourceLoader.B path and then the ResourceLoader.A path; if neither

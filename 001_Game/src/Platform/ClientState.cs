@@ -719,10 +719,10 @@ namespace Platform
         /// </summary>
         public bool IsWithinActivePeriod()
         {
-            // The clock is read by ServerClock.A().GetServerTime() once for each bound. DateTime comparison
+            // The clock is read by ServerClock.Instance().GetServerTime() once for each bound. DateTime comparison
             // uses ticks only and ignores Kind, so a local and a UTC value are compared as if in
             // the same zone.
-            if ((ServerClock.A().GetServerTime() >= this.activeFrom) && (ServerClock.A().GetServerTime() <= this.activeUntil))
+            if ((ServerClock.Instance().GetServerTime() >= this.activeFrom) && (ServerClock.Instance().GetServerTime() <= this.activeUntil))
             {
                 return true;
             }

@@ -8,7 +8,7 @@ namespace Platform
 {
     public partial class UIFactory
     {
-        public bool IsAutoBattle() { return global::App.Tiles.AutoFightManager.get().IsAutoBatter(); }
+        public bool IsAutoBattle() { return global::App.Tiles.AutoFightManager.Instance().IsAutoBatter(); }
 
         // Controller (gamepad) mode: this client is driven by mouse, keyboard and touch.
         public bool IsControllerMode() { return false; }

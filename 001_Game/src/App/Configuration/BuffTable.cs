@@ -12,7 +12,6 @@ namespace App.Configuration
 
 		public static BuffTable GetInstance() { return instance; }
 		public static BuffTable Instance() { return instance; }
-		public static BuffTable a() { return instance; }
 
 		// The row of a buff id over the main buff table; null when the table has no such buff.
 		public BuffRecord GetBuffIni(int buffId)

@@ -111,7 +111,7 @@ namespace App.Configuration
 			if (!this.LoadFromFile())
 			{
 				// Shows a localized system message, then switches to the bundled list.
-				DlgFlyText.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.ResourceString273()));
+				DlgFlyText.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.ResourceString273()));
 				this.LoadBuiltIn();
 			}
 			return true;

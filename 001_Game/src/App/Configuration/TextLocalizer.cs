@@ -24,11 +24,6 @@ namespace App.Configuration
         {
         }
 
-        public static TextLocalizer A()
-        {
-            return instance;
-        }
-
         public static TextLocalizer GetInstance()
         {
             return instance;

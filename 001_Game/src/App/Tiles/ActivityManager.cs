@@ -29,7 +29,6 @@ namespace App.Tiles
 		{
 		}
 
-		public static ActivityManager A() { return instance; }
 		public static ActivityManager Instance() { return instance; }
 		public static ActivityManager singleton { get { return instance; } }
 

@@ -15,7 +15,6 @@ namespace App.Tiles
 
 		public static ArenaManager Instance() { return instance; }
 		public static ArenaManager GetInstance() { return instance; }
-		public static ArenaManager A() { return instance; }
 		public static ArenaManager singleton { get { return instance; } }
 
 		private static Game.Logic.OfflineArena Arena

@@ -48,7 +48,6 @@ namespace App.Tiles
 
 		public static AuctionManager Instance { get { return instance; } }
 		public static AuctionManager GetInstance() { return instance; }
-		public static AuctionManager A() { return instance; }
 
 		// Listings of the item auction, kept in the chosen order until Auction's list changes.
 		public List<AuctionBuyEntry> getAuctions()

@@ -15,8 +15,6 @@ namespace App.Tiles
 		}
 
 		public static AutoFightManager Instance() { return instance; }
-		public static AutoFightManager get() { return instance; }
-		public static AutoFightManager a() { return instance; }
 
 		private static Game.Logic.EctypeFightAssistant Assistant
 		{

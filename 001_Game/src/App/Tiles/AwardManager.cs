@@ -10,7 +10,6 @@ namespace App.Tiles
 		}
 
 		public static AwardManager Instance() { return instance; }
-		public static AwardManager A() { return instance; }
 
 		public void Reset() { Game.Logic.Award.Instance.Reset(); }
 		public void RefreshAwardState() { Game.Logic.Award.Instance.SetNeedCheckAward(); }

@@ -30,7 +30,6 @@ namespace App.Tiles
 		private readonly Dictionary<DataExpeditionArea, ExplorationArea> areas = new Dictionary<DataExpeditionArea, ExplorationArea>();
 
 		public static AreaRepository Instance() { return instance; }
-		public static AreaRepository get() { return instance; }
 
 		private ExplorationArea Wrap(DataExpeditionArea row)
 		{

@@ -12,7 +12,6 @@ namespace App.Tiles
 
 		public static GuildBattleManager Instance() { return instance; }
 		public static GuildBattleManager GetInstance() { return instance; }
-		public static GuildBattleManager A() { return instance; }
 		public static GuildBattleManager singleton { get { return instance; } }
 
 		// The league bracket by round (32 to 16, 16 to 4, 4 to 2), the league stage and the own sign-up and

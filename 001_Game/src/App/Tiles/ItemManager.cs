@@ -24,7 +24,6 @@ namespace App.Tiles
 		private uint tracedTaskId;
 
 		public static ItemManager Instance() { return instance; }
-		public static ItemManager A() { return instance; }
 
 		public uint TracedTaskId() { return tracedTaskId; }
 

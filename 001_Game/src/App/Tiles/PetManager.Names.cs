@@ -16,7 +16,6 @@ namespace App.Tiles
         public ulong GetSelectedPetId() { return SelectedPetId(); }
         public global::f.PetData GetSecondSlotPet() { return SecondaryPet(); }
         public ulong GetSecondSlotPetId() { return SecondaryPetId(); }
-        public static PetManager A() { return Instance(); }
         public global::f.PetData GetPetById(ulong petId, global::Game.UI.PetListType kind) { return GetPetById(petId, (global::f.PetState)kind); }
         public global::f.PetData PetGetIntro() { return IntegratingPet(); }
         public static int PetGetIntroLevel(global::f.PetData pet) { return CountSoulUpgradeSteps(pet); }

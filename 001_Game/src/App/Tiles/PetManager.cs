@@ -557,7 +557,7 @@ namespace App.Tiles
             }
             if (message.EntityId != 0)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString931()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString931()));
             }
             if (Game.UI.DlgBase<Game.UI.DlgPet, DlgPetBehaviour>.singleton.IsVisible())
             {
@@ -657,7 +657,7 @@ namespace App.Tiles
             }
             if (message.Reason == 3)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString932()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString932()));
             }
             else if (message.Reason == 1)
             {
@@ -721,7 +721,7 @@ namespace App.Tiles
             }
             if (message.Result < global::Codes.PetConfig.PetRemoveResultKeys.Length && message.Result != 5)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetRemoveResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetRemoveResultKeys[(int)message.Result]));
             }
         }
 
@@ -776,13 +776,13 @@ namespace App.Tiles
             // A pet whose m_IntensifyLevel has reached the GetLevel() value of the final level entry cannot go higher.
             if (pet.m_IntensifyLevel >= maxLevel.GetLevel())
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString933()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString933()));
                 return;
             }
             global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.m_IntensifyLevel);
             if (levelData != null && levelData.GetMoney() > global::App.Tiles.PlayerData2.Instance().TierA())
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString934()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString934()));
                 return;
             }
             // Type Value0 counts items from levelData.GetCommonItemIds() against GetCommonNum(). Type Value1 counts items
@@ -797,7 +797,7 @@ namespace App.Tiles
                 }
                 if (count < levelData.GetCommonNum())
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString935()));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString935()));
                     return;
                 }
             }
@@ -810,7 +810,7 @@ namespace App.Tiles
                 }
                 if (count2 < levelData.GetEnsureNum())
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString935()));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString935()));
                     return;
                 }
             }
@@ -819,7 +819,7 @@ namespace App.Tiles
             // 10.6.
             if (UnityEngine.Time.time - lastUpgradeTime < 0.5f)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString936()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString936()));
             }
             else
             {
@@ -855,7 +855,7 @@ namespace App.Tiles
             {
                 if (message.Result < global::Codes.PetConfig.PetStrengthenResultKeys.Length)
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetStrengthenResultKeys[(int)message.Result]));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetStrengthenResultKeys[(int)message.Result]));
                 }
                 if (message.Result == 6 || message.Result == 7)
                 {
@@ -902,7 +902,7 @@ namespace App.Tiles
             }
             else if (message.Result < global::Codes.PetConfig.PetOpenSkillSocketResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetOpenSkillSocketResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetOpenSkillSocketResultKeys[(int)message.Result]));
             }
         }
 
@@ -921,7 +921,7 @@ namespace App.Tiles
             {
                 if (pet.m_SkillIds[slot] == 0)
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString937()));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString937()));
                 }
                 else
                 {
@@ -964,7 +964,7 @@ namespace App.Tiles
             }
             else if (message.Result < global::Codes.PetConfig.PetPatchSkillResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetPatchSkillResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetPatchSkillResultKeys[(int)message.Result]));
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace App.Tiles
             }
             if (SelectedPetByIndex().m_StarExp >= template.D())
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString938()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString938()));
                 return;
             }
             global::M.PetEvolveRequest message = new global::M.PetEvolveRequest();
@@ -1050,7 +1050,7 @@ namespace App.Tiles
             }
             else if (message.Result < global::Codes.PetConfig.AddStarExpResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.AddStarExpResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.AddStarExpResultKeys[(int)message.Result]));
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace App.Tiles
         {
             if (SelectedPetByIndex().m_FeedFatigue == 0)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString939()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString939()));
                 return;
             }
             global::App.Messages.PetFeedRequest message = new global::App.Messages.PetFeedRequest();
@@ -1100,13 +1100,13 @@ namespace App.Tiles
                 switch ((global::Gameplay2.Ability)message.Result)
                 {
                     case global::Gameplay2.Ability.Value3:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString940()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString940()));
                         break;
                     case global::Gameplay2.Ability.Value2:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString941()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString941()));
                         break;
                     case global::Gameplay2.Ability.Value1:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString942()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString942()));
                         break;
                 }
             }
@@ -1154,16 +1154,16 @@ namespace App.Tiles
                                 Game.UI.DlgBase<Game.UI.DlgPetFunction, DlgPetFunctionBehaviour>.singleton.Refresh();
                             }
                         }
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString943()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString943()));
                         break;
                     case global::Gameplay2.PetSkillTrainResult.B:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString946()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString946()));
                         break;
                     case global::Gameplay2.PetSkillTrainResult.b:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString944()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString944()));
                         break;
                     case global::Gameplay2.PetSkillTrainResult.a:
-                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString945()));
+                        Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString945()));
                         break;
                 }
             }
@@ -1195,7 +1195,7 @@ namespace App.Tiles
             }
             if (count < 1)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString947()));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString947()));
                 return;
             }
             global::App.Messages.PetIntegrateRequest message = new global::App.Messages.PetIntegrateRequest();
@@ -1228,7 +1228,7 @@ namespace App.Tiles
             }
             if (message.Result != 0 && message.Result < global::Codes.PetConfig.PetRebirthResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetRebirthResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetRebirthResultKeys[(int)message.Result]));
             }
         }
 
@@ -1326,7 +1326,7 @@ namespace App.Tiles
             {
                 global::App.Messages.PetErrorNotice message = new global::App.Messages.PetErrorNotice();
                 message.Decode(data);
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetBackToEggResultKeys[(int)message.Code]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetBackToEggResultKeys[(int)message.Code]));
             }
         }
 
@@ -1349,7 +1349,7 @@ namespace App.Tiles
                         {
                             if (global::App.Tiles.PlayerData2.Instance().TierA() < template.H())
                             {
-                                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString948()));
+                                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString948()));
                                 return;
                             }
                             global::App.Messages.PetStarUpgradeRequest message = new global::App.Messages.PetStarUpgradeRequest();
@@ -1400,7 +1400,7 @@ namespace App.Tiles
                 }
                 Game.UI.DlgBase<Game.UI.DlgSuccess, DlgSuccessBehaviour>.singleton.SetResult(true);
             }
-            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.AddStarResultKeys[(int)message.Result]));
+            Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.AddStarResultKeys[(int)message.Result]));
         }
 
         /// <summary>
@@ -1414,7 +1414,7 @@ namespace App.Tiles
             if (info != null)
             {
                 global::App.Messages.PetReleaseRequest message = new global::App.Messages.PetReleaseRequest();
-                Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString949()), info.GetPrice()), global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
+                Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString949()), info.GetPrice()), global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString950()), message, 0f, Game.UI.Dlg_MessageBox.MessageBoxReturn.B);
             }
         }
 
@@ -1438,7 +1438,7 @@ namespace App.Tiles
             }
             else if (message.Result >= 0 && message.Result < global::Codes.PetConfig.PetBagSizeChangeResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetBagSizeChangeResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetBagSizeChangeResultKeys[(int)message.Result]));
             }
         }
 
@@ -1510,7 +1510,7 @@ namespace App.Tiles
             {
                 if (pets[index].m_Level < global::Platform.ClientState.GetInstance().GetColumns())
                 {
-                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(global::App.Configuration.TextLocalizer.A().GetText(global::Localization.StringTable.GetString951()), global::Platform.ClientState.GetInstance().GetColumns()));
+                    Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString951()), global::Platform.ClientState.GetInstance().GetColumns()));
                 }
                 else
                 {
@@ -1555,7 +1555,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result < global::Codes.PetConfig.PetUniteResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.PetUniteResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetUniteResultKeys[(int)message.Result]));
             }
             if (message.Result != 0)
             {
@@ -1682,7 +1682,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result < global::Codes.PetConfig.AddUniteExpResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.AddUniteExpResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.AddUniteExpResultKeys[(int)message.Result]));
             }
             if (message.Result == 0 && Game.UI.DlgBase<Game.UI.DlgPetSoulUpgrade, DlgPetSoulUpgradeBehaviour>.singleton.IsVisible())
             {
@@ -1742,7 +1742,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result < global::Codes.PetConfig.TransferUniteAttrResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.A().GetText(global::Codes.PetConfig.TransferUniteAttrResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.TransferUniteAttrResultKeys[(int)message.Result]));
             }
             if (message.Result == 0)
             {

@@ -8,7 +8,6 @@ namespace App.Tiles
 		private static readonly PlayerContext instance = new PlayerContext();
 
 		public static PlayerContext Instance() { return instance; }
-		public static PlayerContext B() { return instance; }
 
 		public uint GetCharId() { return Game.PlayerRole.Instance.Id; }
 

@@ -22,7 +22,6 @@ namespace App.Tiles
 
 		public static PlayerData Get() { return instance; }
 		public static PlayerData Instance() { return instance; }
-		public static PlayerData A() { return instance; }
 
 		private static RichMan Rich { get { return RichMan.Instance; } }
 

@@ -18,7 +18,6 @@ namespace App.Tiles
     internal sealed partial class PlayerData2
     {
         public static PlayerData2 Get() { return PlayerData2.instance; }
-        public static PlayerData2 get() { return PlayerData2.instance; }
         public static PlayerData2 GetInstance() { return PlayerData2.instance; }
         public static PlayerData2 Current() { return PlayerData2.instance; }
 
@@ -31,7 +30,6 @@ namespace App.Tiles
         public int GetItemCount() { return CountEmptyInFirstBag(); }
         // Equipping a bag item is its use request (RemoveItemByServerId finds and uses it).
         public void AutoEquipUpdate(long serverId) { RemoveItemByServerId(serverId); }
-        public static PlayerData2 D() { return PlayerData2.instance; }
 
         // Currencies: TierA bag money, TierB storage money, TierC gold, TierD bound gold.
         public uint GetBagMoney() { return TierA(); }

@@ -566,7 +566,7 @@ namespace App.Tiles
             {
                 if (notify)
                 {
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString761()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString761()));
                 }
                 return false;
             }
@@ -574,7 +574,7 @@ namespace App.Tiles
             {
                 if (notify)
                 {
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString762()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString762()));
                 }
                 return false;
             }
@@ -630,7 +630,7 @@ namespace App.Tiles
                 NetworkManager.GetInstance().GetConnection().SendMessage(request);
                 return;
             }
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString766()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString766()));
         }
         /// <summary>
         /// Sends a sort request fixed to bag type 2, with its own 5 s window so it does not block
@@ -646,7 +646,7 @@ namespace App.Tiles
                 NetworkManager.GetInstance().GetConnection().SendMessage(request);
                 return;
             }
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString767()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString767()));
         }
         /// <summary>
         /// Identifies the item to the server by its epe.epa id, not by slot; an empty or
@@ -714,9 +714,9 @@ namespace App.Tiles
 
                 // The first bag's size is copied into PlayerContext only while that value is still
                 // 0, so later lists do not overwrite it.
-                if (i == 0 && PlayerContext.B().GetBagCapacity() == 0u)
+                if (i == 0 && PlayerContext.Instance().GetBagCapacity() == 0u)
                 {
-                    PlayerContext.B().SetBagCapacity(bagArray[i]);
+                    PlayerContext.Instance().SetBagCapacity(bagArray[i]);
                 }
             }
 
@@ -843,7 +843,7 @@ namespace App.Tiles
                     if (source.IsGainAnnounced() && notice.source != 1 && notice.source != 17 && notice.source != 14 && notice.source != 28 && notice.source != 55 && gain.announce &&
                         Session.GameContext.Instance().GetMapId() != 8000)
                     {
-                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().GetText(StringTable.GetString768()), source.B(), gain.count));
+                        DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.GetInstance().GetText(StringTable.GetString768()), source.B(), gain.count));
 
                         if (source.HasSeniorEquipNotice())
                         {
@@ -855,7 +855,7 @@ namespace App.Tiles
                         // shows progress as that count plus gain.count.
                         if (data.IsTwo())
                         {
-                            foreach (f.TaskProgress task in ItemManager.A().GetAcceptedTaskData())
+                            foreach (f.TaskProgress task in ItemManager.Instance().GetAcceptedTaskData())
                             {
                                 if (task != null)
                                 {
@@ -867,7 +867,7 @@ namespace App.Tiles
                                             int count = this.CountItemsById(1, source.A());
                                             if ((long)((ulong)node.Goal().ItemIds()[i]) == source.A() && node.Goal().ItemCounts()[i] >= count)
                                             {
-                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.A().GetText(StringTable.GetString769()), source.B(), count + gain.count, node.Goal().ItemCounts()[i]));
+                                                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(string.Format(TextLocalizer.GetInstance().GetText(StringTable.GetString769()), source.B(), count + gain.count, node.Goal().ItemCounts()[i]));
                                                 // This return leaves the whole handler, so any later
                                                 // gains in the same notice get no message.
                                                 return;
@@ -948,7 +948,7 @@ namespace App.Tiles
             {
                 return;
             }
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString773()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString773()));
         }
         /// <summary>
         /// The list reference is replaced, not merged, so the buy-back dialog always shows exactly
@@ -973,7 +973,7 @@ namespace App.Tiles
             {
                 return;
             }
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString774()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString774()));
 
         }
 
@@ -1006,9 +1006,9 @@ namespace App.Tiles
                                 DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
                                 // As in OnBagList, PlayerContext takes the size only if its value
                                 // is still 0.
-                                if (PlayerContext.B().GetBagCapacity() == 0u)
+                                if (PlayerContext.Instance().GetBagCapacity() == 0u)
                                 {
-                                    PlayerContext.B().SetBagCapacity(response.capacity);
+                                    PlayerContext.Instance().SetBagCapacity(response.capacity);
                                 }
                                 break;
 
@@ -1021,13 +1021,13 @@ namespace App.Tiles
                         }
                     }
                     // Shown for any result 0, even when bagType is out of range and no bag changed.
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString775()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString775()));
                     return;
                 case 2:
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString776()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString776()));
                     return;
                 case 1:
-                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.A().GetText(StringTable.GetString777()));
+                    DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString777()));
                     return;
             }
         }

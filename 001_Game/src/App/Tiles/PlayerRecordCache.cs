@@ -12,7 +12,6 @@ namespace App.Tiles
 		public static PlayerRecordCache Instance() { return instance; }
 		public static PlayerRecordCache GetInstance() { return instance; }
 		public static PlayerRecordCache GetSingleton() { return instance; }
-		public static PlayerRecordCache A() { return instance; }
 		public static PlayerRecordCache singleton { get { return instance; } }
 
 		// A player on the black list.

@@ -12,7 +12,6 @@ namespace App.Tiles
 		}
 
 		public static ServerClock Instance() { return instance; }
-		public static ServerClock A() { return instance; }
 
 		public DateTime GetServerTime() { return Game.Logic.Synchronization.Instance.GetServerTime(); }
 		public DateTime GetServerTimeFast() { return GetServerTime(); }

@@ -19,7 +19,6 @@ namespace App.Tiles
 
 		public static ShipManager Instance() { return instance; }
 		public static ShipManager GetInstance() { return instance; }
-		public static ShipManager A() { return instance; }
 
 		// Rating.First: no ship line, while the server has not opened the expedition (Expedition.OpenState).
 		public Models.Rating GetLineNum() { return Exp.OpenState == EExpeditionOpenType.eExpeditionOpenType_Close ? Models.Rating.First : Models.Rating.FirstAlias; }

@@ -89,8 +89,6 @@ namespace App.Tiles
 			return instance;
 		}
 
-		public static SkillManager get() { return instance; }
-		public static SkillManager b() { return instance; }
 		// The local player dealt damage: the combo goes on.
 
 		public float Progress()

@@ -68,10 +68,10 @@ namespace Combat.Effects
                         bIsRole = true;
                     }
 
-                    if(App.Tiles.PetManager.A().SelectedPetItem() != null)
+                    if(App.Tiles.PetManager.Instance().SelectedPetItem() != null)
                     {
                         //是否和目标同队
-                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().SelectedPetItem()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.A().SelectedPetItem()).f())
+                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.Instance().SelectedPetItem()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.Instance().SelectedPetItem()).f())
                         {
                             bIsRole = true;
                         }
@@ -201,7 +201,7 @@ namespace Combat.Effects
                         // 如果对方是自己
                         if(data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
                         {
-                            App.Tiles.SkillManager.b().AdvanceCombo();
+                            App.Tiles.SkillManager.Instance().AdvanceCombo();
                         }
 
                         if(GetCharacter().Y())

@@ -114,11 +114,11 @@ namespace Game.UI
         {
             if (this._currentType == eDlgActivityType.Activity)
             {
-                return App.Tiles.ActivityManager.A().newActivedActivityMarks;
+                return App.Tiles.ActivityManager.Instance().newActivedActivityMarks;
             }
             if (this._currentType == eDlgActivityType.Ectype)
             {
-                return App.Tiles.ActivityManager.A().newActivedEctypeMarks;
+                return App.Tiles.ActivityManager.Instance().newActivedEctypeMarks;
             }
             return new List<int>();
         }
@@ -131,11 +131,11 @@ namespace Game.UI
         {
             if (this._currentType == eDlgActivityType.Activity)
             {
-                return App.Tiles.ActivityManager.A().newUnactivedActivityMarks;
+                return App.Tiles.ActivityManager.Instance().newUnactivedActivityMarks;
             }
             if (this._currentType == eDlgActivityType.Ectype)
             {
-                return App.Tiles.ActivityManager.A().newUnactivedEctypeMarks;
+                return App.Tiles.ActivityManager.Instance().newUnactivedEctypeMarks;
             }
             return new List<int>();
         }
@@ -202,7 +202,7 @@ namespace Game.UI
             }
             // Marks are cleared only for the tab being opened, after its group has been chosen.
             this.ResetMarkOfType(_currentType);
-            App.Tiles.ItemManager.A().ForEachAcceptedTask((Catalog.RedDotNode a) => a.Goal().O());
+            App.Tiles.ItemManager.Instance().ForEachAcceptedTask((Catalog.RedDotNode a) => a.Goal().O());
         }
 
         /// <summary>
@@ -216,19 +216,19 @@ namespace Game.UI
             bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
-                if (App.Tiles.ActivityManager.A().GetEctypeMarkCount() > 0)
+                if (App.Tiles.ActivityManager.Instance().GetEctypeMarkCount() > 0)
                 {
                     this._behaviour.m_Group_Num_2Ectype.SetVisible(true);
-                    this._behaviour.m_Label_Num_2Ectype.SetText(App.Tiles.ActivityManager.A().GetEctypeMarkCount().ToString());
+                    this._behaviour.m_Label_Num_2Ectype.SetText(App.Tiles.ActivityManager.Instance().GetEctypeMarkCount().ToString());
                 }
                 else
                 {
                     this._behaviour.m_Group_Num_2Ectype.SetVisible(false);
                 }
-                if (App.Tiles.ActivityManager.A().GetActivityMarkCount() > 0)
+                if (App.Tiles.ActivityManager.Instance().GetActivityMarkCount() > 0)
                 {
                     this._behaviour.m_Group_Num_3Activity.SetVisible(true);
-                    this._behaviour.m_Label_Num_3Activity.SetText(App.Tiles.ActivityManager.A().GetActivityMarkCount().ToString());
+                    this._behaviour.m_Label_Num_3Activity.SetText(App.Tiles.ActivityManager.Instance().GetActivityMarkCount().ToString());
                 }
                 else
                 {
@@ -335,7 +335,7 @@ namespace Game.UI
         {
             // The label formats the localized CachedString2153 text with GetActiveness() from ActivityManager,
             // the same value that fills the progress bar below.
-            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.A().GetActiveness()));
+            _behaviour.m_Label_Activeness.SetText(string.Format(Localization.StringTable.CachedString2152(), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2153()), App.Tiles.ActivityManager.Instance().GetActiveness()));
             List<Core.AwardTier> list = new List<Core.AwardTier>();
             // Award tiers are sorted ascending by GetActiveness() through CompareAwardTier, so index 0 is the
             // lowest tier and the last index is the highest.
@@ -367,16 +367,16 @@ namespace Game.UI
             // never a division by zero.
             if (list.Count > 0 && list[list.Count - 1].GetActiveness() > 0)
             {
-                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.A().GetActiveness() * 1f / list[list.Count - 1].GetActiveness());
+                this._behaviour.m_ProgressBar_Activeness.value = (App.Tiles.ActivityManager.Instance().GetActiveness() * 1f / list[list.Count - 1].GetActiveness());
             }
             // Sorts ActivityManager's own GetActivenessRows() list in place, by UsedCount then ActivityId, so any other reader
             // of that list sees the new order.
-            if (App.Tiles.ActivityManager.A().GetActivenessRows().Count > 1)
+            if (App.Tiles.ActivityManager.Instance().GetActivenessRows().Count > 1)
             {
-                App.Tiles.ActivityManager.A().GetActivenessRows().Sort(new Comparison<Gameplay.TeamActivity>(CompareTeamActivity));
+                App.Tiles.ActivityManager.Instance().GetActivenessRows().Sort(new Comparison<Gameplay.TeamActivity>(CompareTeamActivity));
             }
             this._behaviour.m_List_Activity3.Clear();
-            using (List<Gameplay.TeamActivity>.Enumerator enumerator2 = App.Tiles.ActivityManager.A().GetActivenessRows().GetEnumerator())
+            using (List<Gameplay.TeamActivity>.Enumerator enumerator2 = App.Tiles.ActivityManager.Instance().GetActivenessRows().GetEnumerator())
             {
                 while (enumerator2.MoveNext())
                 {
@@ -389,7 +389,7 @@ namespace Game.UI
                     // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
                     // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
                     // weekday.
-                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.A().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
+                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.Instance().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
                     {
                         IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
                         if (ixuilistItem != null)
@@ -446,7 +446,7 @@ namespace Game.UI
             }
             // The first row is selected and drives the detail pane and buttons. With no rows, the
             // previous _selectedDailyActivie and detail pane stay as they were.
-            if (this._behaviour.m_List_Activity3.Count > 0 && App.Tiles.ActivityManager.A().GetActivenessRows().Count > 0)
+            if (this._behaviour.m_List_Activity3.Count > 0 && App.Tiles.ActivityManager.Instance().GetActivenessRows().Count > 0)
             {
                 this._behaviour.m_List_Activity3.SetSelectedIndex(0);
                 IXUIListItem selectedItem = this._behaviour.m_List_Activity3.GetItemByIndex(0);
@@ -527,7 +527,7 @@ namespace Game.UI
         /// </summary>
         private void UpdateData(eDlgActivityType activityType)
         {
-            List<Core.EctypeInfo> onlineActivity = App.Tiles.ActivityManager.A().GetEctypes((int)activityType);
+            List<Core.EctypeInfo> onlineActivity = App.Tiles.ActivityManager.Instance().GetEctypes((int)activityType);
             if (onlineActivity.Count > 1)
             {
                 onlineActivity.Sort(new Comparison<Core.EctypeInfo>(CompareEctype));
@@ -561,9 +561,9 @@ namespace Game.UI
                             // the limit, ema and the limit go through the CachedString2166
                             // pattern, for example 1 and 3. Without progress data the same
                             // CachedString2156 text is shown, but flag2 stays false.
-                            if (App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.GetId()))
+                            if (App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)current.GetId()))
                             {
-                                bool flag3 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(current);
+                                bool flag3 = App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)current.GetId()].ema >= App.Tiles.ActivityManager.Instance().GetRunLimit(current);
                                 if (flag3)
                                 {
                                     ixuilistItem.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -572,8 +572,8 @@ namespace Game.UI
                                 }
                                 else
                                 {
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2165()));
-                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(current)));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2165()));
+                                    ixuilistItem.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)current.GetId()].ema, App.Tiles.ActivityManager.Instance().GetRunLimit(current)));
                                 }
                             }
                             else
@@ -589,13 +589,13 @@ namespace Game.UI
                         }
                         // The bonus line needs an unfinished entry with progress data and a
                         // positive emb.
-                        bool flag4 = !flag2 && App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)current.GetId()) && App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].emb > 0f;
+                        bool flag4 = !flag2 && App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)current.GetId()) && App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)current.GetId()].emb > 0f;
                         if (flag4)
                         {
                             // emb is multiplied by 100 before formatting, so 0.25 is passed as 25
                             // into ResourceString191. That result is then inserted into the
                             // localized CachedString2167 text.
-                            float num = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)current.GetId()].emb;
+                            float num = App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)current.GetId()].emb;
                             string text = string.Format(Localization.StringTable.ResourceString191(), num * 100f);
                             string text2 = string.Format(Flags.NetworkManager.GetInstance().A(Localization.StringTable.CachedString2167()), text);
                             ixuilistItem.SetText(Localization.StringTable.CachedString2168(), text2);
@@ -762,10 +762,10 @@ namespace Game.UI
                             bool flag4 = t.GetHasCount();
                             if (flag4)
                             {
-                                bool flag5 = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)t.GetId());
+                                bool flag5 = App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)t.GetId());
                                 if (flag5)
                                 {
-                                    bool flag6 = App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(t);
+                                    bool flag6 = App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)t.GetId()].ema >= App.Tiles.ActivityManager.Instance().GetRunLimit(t);
                                     if (flag6)
                                     {
                                         itemByIndex.SetText(Localization.StringTable.CachedString2163(), string.Empty);
@@ -775,8 +775,8 @@ namespace Game.UI
                                         // status texts.
                                         continue;
                                     }
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2165()));
-                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.A().GetRunCounts()[(uint)t.GetId()].ema, App.Tiles.ActivityManager.A().GetRunLimit(t)));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2163(), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2165()));
+                                    itemByIndex.SetText(Localization.StringTable.CachedString2164(), string.Format(Localization.StringTable.CachedString2166(), App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)t.GetId()].ema, App.Tiles.ActivityManager.Instance().GetRunLimit(t)));
                                     continue;
                                 }
                                 else
@@ -845,11 +845,11 @@ namespace Game.UI
                         // truncated to whole seconds by the uint cast. Adding that many seconds to
                         // the server time and subtracting the same time leaves just the duration
                         // as a TimeSpan.
-                        bool flag2 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(current.GetBossId());
+                        bool flag2 = App.Tiles.ActivityManager.Instance().GetBossTimes().ContainsKey(current.GetBossId());
                         if (flag2)
                         {
-                            uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[current.GetBossId()] * 0.001f);
-                            TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
+                            uint num = (uint)((float)App.Tiles.ActivityManager.Instance().GetBossTimes()[current.GetBossId()] * 0.001f);
+                            TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.Instance().GetServerTime();
                             // Hours include whole days, so a long wait does not wrap back below
                             // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
                             // CachedString2173 pattern. A duration of 36,000 seconds gives 10
@@ -963,11 +963,11 @@ namespace Game.UI
                         bool flag3 = c != null;
                         if (flag3)
                         {
-                            bool flag4 = App.Tiles.ActivityManager.A().GetBossTimes().ContainsKey(c.GetBossId());
+                            bool flag4 = App.Tiles.ActivityManager.Instance().GetBossTimes().ContainsKey(c.GetBossId());
                             if (flag4)
                             {
-                                uint num = (uint)((float)App.Tiles.ActivityManager.A().GetBossTimes()[c.GetBossId()] * 0.001f);
-                                TimeSpan timeSpan = App.Tiles.ServerClock.A().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.A().GetServerTime();
+                                uint num = (uint)((float)App.Tiles.ActivityManager.Instance().GetBossTimes()[c.GetBossId()] * 0.001f);
+                                TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.Instance().GetServerTime();
                                 int num2 = timeSpan.Days * 24 + timeSpan.Hours;
                                 bool flag5 = num2 < 10;
                                 if (flag5)
@@ -998,7 +998,7 @@ namespace Game.UI
             bool flag = !this.Prepared || !this.IsVisible();
             if (!flag)
             {
-                this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.A().GetServerTime().Hour, App.Tiles.ServerClock.A().GetServerTime().Minute, App.Tiles.ServerClock.A().GetServerTime().Second));
+                this._behaviour.m_Label_Time.SetText(string.Format(Localization.StringTable.CachedString2177(), App.Tiles.ServerClock.Instance().GetServerTime().Hour, App.Tiles.ServerClock.Instance().GetServerTime().Minute, App.Tiles.ServerClock.Instance().GetServerTime().Second));
             }
         }
 
@@ -1279,14 +1279,14 @@ namespace Game.UI
             switch (eDlgActivityType)
             {
                 case eDlgActivityType.Activeness:
-                    App.Tiles.ActivityManager.A().ClearActivenessMarks();
+                    App.Tiles.ActivityManager.Instance().ClearActivenessMarks();
                     break;
                 case eDlgActivityType.Ectype:
                 case eDlgActivityType.Activity:
-                    App.Tiles.ActivityManager.A().ClearTabMarks();
+                    App.Tiles.ActivityManager.Instance().ClearTabMarks();
                     break;
                 case eDlgActivityType.Boss:
-                    App.Tiles.ActivityManager.A().ClearBossMarks();
+                    App.Tiles.ActivityManager.Instance().ClearBossMarks();
                     break;
                 default:
                     break;
@@ -1335,8 +1335,8 @@ namespace Game.UI
             {
                 return true;
             }
-            string format = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
-            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
+            string format = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
+            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
             return true;
         }
 
@@ -1378,15 +1378,15 @@ namespace Game.UI
                             {
                                 if (text == Localization.StringTable.CachedString2183())
                                 {
-                                    App.Tiles.PlayerData.A().OpenBoard();
+                                    App.Tiles.PlayerData.Instance().OpenBoard();
                                 }
                                 else if (text == Localization.StringTable.CachedString2184())
                                 {
-                                    App.Tiles.ActivityService.g().SendFestivalInfoRequest();
+                                    App.Tiles.ActivityService.Instance().SendFestivalInfoRequest();
                                 }
                                 else if (text == Localization.StringTable.CachedString2185())
                                 {
-                                    App.Tiles.ArenaManager.A().OpenArenaWindow();
+                                    App.Tiles.ArenaManager.Instance().OpenArenaWindow();
                                 }
                                 else if (text == Localization.StringTable.CachedString2186())
                                 {
@@ -1424,10 +1424,10 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+                string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
             }
@@ -1490,9 +1490,9 @@ namespace Game.UI
                     Gameplay.TeamService.A().K();
                 }
                 string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-                string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+                string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
             }
@@ -1535,15 +1535,15 @@ namespace Game.UI
                             {
                                 if (text2 == Localization.StringTable.CachedString2183())
                                 {
-                                    App.Tiles.PlayerData.A().OpenBoard();
+                                    App.Tiles.PlayerData.Instance().OpenBoard();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2184())
                                 {
-                                    App.Tiles.ActivityService.g().SendFestivalInfoRequest();
+                                    App.Tiles.ActivityService.Instance().SendFestivalInfoRequest();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2185())
                                 {
-                                    App.Tiles.ArenaManager.A().OpenArenaWindow();
+                                    App.Tiles.ArenaManager.Instance().OpenArenaWindow();
                                 }
                                 else if (text2 == Localization.StringTable.CachedString2186())
                                 {
@@ -1580,9 +1580,9 @@ namespace Game.UI
                 return false;
             }
             string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
-            string teamText = string.Format(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
+            string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
-            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.A().GetText(Localization.StringTable.CachedString2189()));
+            DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;
         }
@@ -1663,7 +1663,7 @@ namespace Game.UI
         /// </summary>
         private static bool IsEctypeDone(Core.EctypeInfo info)
         {
-            return App.Tiles.ActivityManager.A().GetRunCounts()[(uint)info.GetId()].ema >= App.Tiles.ActivityManager.A().GetRunLimit(info);
+            return App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)info.GetId()].ema >= App.Tiles.ActivityManager.Instance().GetRunLimit(info);
         }
 
         /// <summary>
@@ -1687,8 +1687,8 @@ namespace Game.UI
         /// </summary>
         private static int CompareEctype(Core.EctypeInfo left, Core.EctypeInfo right)
         {
-            bool leftHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)left.GetId());
-            bool rightHasData = App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)right.GetId());
+            bool leftHasData = App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)left.GetId());
+            bool rightHasData = App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)right.GetId());
             if (leftHasData && rightHasData)
             {
                 bool leftDone = IsEctypeDone(left);

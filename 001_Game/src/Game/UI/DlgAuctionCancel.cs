@@ -95,7 +95,7 @@ namespace Game.UI
             {
                 return false;
             }
-            AuctionManager.A().SendWithdrawSale(m_consignInfo.UID);
+            AuctionManager.GetInstance().SendWithdrawSale(m_consignInfo.UID);
             SetVisible(false);
             return true;
         }

@@ -63,7 +63,7 @@ namespace Game.UI
             c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
             iCurPage = 0;
             Reset();
-            AuctionManager.A().SendMoneyListRequest();
+            AuctionManager.GetInstance().SendMoneyListRequest();
         }
 
         public void RefreshBuyList()
@@ -109,7 +109,7 @@ namespace Game.UI
             }
             // The manager returns null for the player's own listings until they have been loaded,
             // and in that case the sell list is left as it was.
-            if (null == AuctionManager.A().getMoneySells())
+            if (null == AuctionManager.GetInstance().getMoneySells())
             {
                 return;
             }
@@ -122,9 +122,9 @@ namespace Game.UI
             {
                 maxCount = 5;
             }
-            c().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.A().getMoneySells().Count, maxCount));
+            c().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.GetInstance().getMoneySells().Count, maxCount));
             c().m_List_Sell.Clear();
-            foreach (var info in AuctionManager.A().getMoneySells())
+            foreach (var info in AuctionManager.GetInstance().getMoneySells())
             {
                 var data = c().m_List_Sell.AddListItem();
                 if (null != data)
@@ -134,11 +134,11 @@ namespace Game.UI
                     // The fee column is shown as amount times 10. For example, Units = 50 shows 500.
                     data.SetText(StringTable.Wq(), (info.Units * 10).ToString());
                     {
-                        System.DateTime now = ServerClock.A().GetServerTime();
+                        System.DateTime now = ServerClock.Instance().GetServerTime();
                         // Remaining time is taken from LeftSeconds, read as seconds. Only the Hours,
                         // Minutes and Seconds parts are printed, so whole days are not shown: a
                         // span of 26 hours displays as 2 hours.
-                        System.TimeSpan span = now.AddSeconds(info.LeftSeconds).ToLocalTime() - ServerClock.A().GetServerTime();
+                        System.TimeSpan span = now.AddSeconds(info.LeftSeconds).ToLocalTime() - ServerClock.Instance().GetServerTime();
                         string strTime = string.Format(StringTable.uw(), span.Hours, span.Minutes, span.Seconds);
                         data.SetText(StringTable.uO(), strTime);              
                     } 
@@ -213,7 +213,7 @@ namespace Game.UI
                 // Switching to the sell tab requests the player's own listings, and
                 // RefreshSellList fills them in when the reply arrives. It does not draw them
                 // here.
-                AuctionManager.A().SendMyAuctionListRequest();
+                AuctionManager.GetInstance().SendMyAuctionListRequest();
             }
             return true;
         }
@@ -225,17 +225,17 @@ namespace Game.UI
         {
             if (((global::Flags.Player)GameContext.GetInstance()).E())
             {
-                if (AuctionManager.A().getMoneySells().Count >= 10)
+                if (AuctionManager.GetInstance().getMoneySells().Count >= 10)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.WM()));
+                    DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.WM()));
                     return false;
                 }
             }
             else
             {
-                if (AuctionManager.A().getMoneySells().Count >= 5)
+                if (AuctionManager.GetInstance().getMoneySells().Count >= 5)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.WM()));
+                    DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.WM()));
                     return false;
                 }
             }
@@ -271,7 +271,7 @@ namespace Game.UI
         {
             // Sorting an empty list is skipped, so the arrow icons do not flip when there is
             // nothing to sort.
-            if (AuctionManager.A().getMoneyAuctions().Count > 0)
+            if (AuctionManager.GetInstance().getMoneyAuctions().Count > 0)
             {
                 // Each click toggles the direction. When the direction is descending, the up arrow
                 // is shown.
@@ -289,14 +289,14 @@ namespace Game.UI
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isIdSortDown, AuctionManager.SortField.d);
                 // This sorts the manager's shared buy list in place, so the order remains for
                 // later pages and refreshes until new data replaces the list.
-                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
         }
         private bool OnTimeSort(IXUICheckBox box)
         {
-            if (AuctionManager.A().getMoneyAuctions().Count > 0)
+            if (AuctionManager.GetInstance().getMoneyAuctions().Count > 0)
             {
                 isTimeSortDown = !isTimeSortDown;
                 if (isTimeSortDown)
@@ -310,7 +310,7 @@ namespace Game.UI
                     c().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTimeSortDown, AuctionManager.SortField.E);
-                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
@@ -318,7 +318,7 @@ namespace Game.UI
         
         private bool OnFreeSort(IXUICheckBox box)
         {
-            if (AuctionManager.A().getMoneyAuctions().Count > 0)
+            if (AuctionManager.GetInstance().getMoneyAuctions().Count > 0)
             {
                 isFreeSortDown = !isFreeSortDown;
                 if (isFreeSortDown)
@@ -332,7 +332,7 @@ namespace Game.UI
                     c().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isFreeSortDown, AuctionManager.SortField.F);
-                AuctionManager.A().getMoneyAuctions().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneyAuctions().Sort(consignInfoComparer);
                 RefreshBuyList();
             }
             return true;
@@ -343,7 +343,7 @@ namespace Game.UI
         /// </summary>
         private bool OnTitle1Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().getMoneySells().Count > 0)
+            if (AuctionManager.GetInstance().getMoneySells().Count > 0)
             {
                 isTitle1SortDown = !isTitle1SortDown;
                 if (isTitle1SortDown)
@@ -357,14 +357,14 @@ namespace Game.UI
                     c().m_Texture_Title1_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle1SortDown, AuctionManager.SortField.d);
-                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
         }
         private bool OnTitle2Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().getMoneySells().Count > 0)
+            if (AuctionManager.GetInstance().getMoneySells().Count > 0)
             {
                 isTitle2SortDown = !isTitle2SortDown;
                 if (isTitle2SortDown)
@@ -378,7 +378,7 @@ namespace Game.UI
                     c().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle2SortDown, AuctionManager.SortField.e);
-                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
@@ -386,7 +386,7 @@ namespace Game.UI
 
         private bool OnTitle3Sort(IXUICheckBox box)
         {
-            if (AuctionManager.A().getMoneySells().Count > 0)
+            if (AuctionManager.GetInstance().getMoneySells().Count > 0)
             {
                 isTitle3SortDown = !isTitle3SortDown;
                 if (isTitle2SortDown)
@@ -400,7 +400,7 @@ namespace Game.UI
                     c().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle3SortDown, AuctionManager.SortField.F);
-                AuctionManager.A().getMoneySells().Sort(consignInfoComparer);
+                AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
                 RefreshSellList();
             }
             return true;
@@ -429,13 +429,13 @@ namespace Game.UI
         /// </summary>
         private int getMaxPage()
         {
-            if (null == AuctionManager.A().getMoneyAuctions())
+            if (null == AuctionManager.GetInstance().getMoneyAuctions())
             {
                 return 1;
             }
             else
             {
-                int MaxPage = Mathf.CeilToInt((AuctionManager.A().getMoneyAuctions().Count * 1.0f) / PageCount);
+                int MaxPage = Mathf.CeilToInt((AuctionManager.GetInstance().getMoneyAuctions().Count * 1.0f) / PageCount);
                 return Math.Max(MaxPage, 1);
             }
 
@@ -448,15 +448,15 @@ namespace Game.UI
         private List<AuctionListing> gatCurConsignInfos()
         {
             List<AuctionListing> list = new List<AuctionListing>();
-            if (null != AuctionManager.A().getMoneyAuctions())
+            if (null != AuctionManager.GetInstance().getMoneyAuctions())
             {
                 if (iCurPage < getMaxPage() - 1)
                 {
-                    list = AuctionManager.A().getMoneyAuctions().GetRange(iCurPage * PageCount, PageCount);
+                    list = AuctionManager.GetInstance().getMoneyAuctions().GetRange(iCurPage * PageCount, PageCount);
                 }
                 else if (iCurPage == getMaxPage() - 1)
                 {
-                    list = AuctionManager.A().getMoneyAuctions().GetRange(iCurPage * PageCount, AuctionManager.A().getMoneyAuctions().Count - iCurPage * PageCount);
+                    list = AuctionManager.GetInstance().getMoneyAuctions().GetRange(iCurPage * PageCount, AuctionManager.GetInstance().getMoneyAuctions().Count - iCurPage * PageCount);
                 }
             }
             return list;

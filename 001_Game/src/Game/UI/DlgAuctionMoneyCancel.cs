@@ -44,7 +44,7 @@ namespace Game.UI
 			{
 				return false;
 			}
-			AuctionManager.A().SendWithdrawSale(m_Listing.UID);
+			AuctionManager.GetInstance().SendWithdrawSale(m_Listing.UID);
 			SetVisible(false);
 			return true;
 		}

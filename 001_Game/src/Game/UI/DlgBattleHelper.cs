@@ -45,23 +45,23 @@ namespace Game.UI
             base.get().m_Checkbox_Battle.bChecked = true;
             // Start and Stop are shown as an exclusive pair; exactly one is visible, decided by
             // the running state.
-            base.get().m_ImageButton_Start.SetVisible(!AutoFightManager.get().IsAutoBatter());
-            base.get().m_ImageButton_Stop.SetVisible(AutoFightManager.get().IsAutoBatter());
+            base.get().m_ImageButton_Start.SetVisible(!AutoFightManager.Instance().IsAutoBatter());
+            base.get().m_ImageButton_Stop.SetVisible(AutoFightManager.Instance().IsAutoBatter());
             // MedicineHitPoint is a 0..1 fraction shown as a whole percent, truncated, e.g. 0.355
             // gives "35".
-            int num = (int) (AutoFightManager.get().GetConfig().MedicineHitPoint * 100f);
+            int num = (int) (AutoFightManager.Instance().GetConfig().MedicineHitPoint * 100f);
             base.get().m_Label_MedicineHp.SetText(num.ToString());
-            base.get().m_Slider_MedicineHp.value = AutoFightManager.get().GetConfig().MedicineHitPoint;
-            base.get().m_Checkbox_Medicine.bChecked = AutoFightManager.get().GetConfig().MedicineEnable;
-            base.get().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.get().GetConfig().ShopMedicineEnable;
+            base.get().m_Slider_MedicineHp.value = AutoFightManager.Instance().GetConfig().MedicineHitPoint;
+            base.get().m_Checkbox_Medicine.bChecked = AutoFightManager.Instance().GetConfig().MedicineEnable;
+            base.get().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.Instance().GetConfig().ShopMedicineEnable;
             // The skill list depends on the main player's profession and assumes GetMainPlayer
             // returns a EntityBase, or the cast throws.
-            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.get().GetAreaSkillInfos((int) ((EntityBase) Flags.GameContext.GetMainPlayer()).GetProfession());
+            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.Instance().GetAreaSkillInfos((int) ((EntityBase) Flags.GameContext.GetMainPlayer()).GetProfession());
             foreach (EquippedSkill skill in areaSkillInfos)
             {
                 // A skill the player has learned gives its info from SkillManager; otherwise a
                 // level-1 entry is looked up so the slot can still show a name and icon.
-                TimedTile skillInfo = SkillManager.get().GetSkillInfo(skill.SkillID);
+                TimedTile skillInfo = SkillManager.Instance().GetSkillInfo(skill.SkillID);
                 GridCoordinates attackSkill = null;
                 if (skillInfo != null)
                 {
@@ -81,7 +81,7 @@ namespace Game.UI
                     {
                         // SkillEnable is read with index + 1, matching the 1-based layout that
                         // OnSkillSeclet writes.
-                        this.mSkillCheckBoxs[index].bChecked = AutoFightManager.get().GetConfig().SkillEnable[index + 1] > 0;
+                        this.mSkillCheckBoxs[index].bChecked = AutoFightManager.Instance().GetConfig().SkillEnable[index + 1] > 0;
                         // A checkbox can be ticked only for a skill that has live skill info.
                         this.mSkillCheckBoxs[index].SetEnable(!(skillInfo == null));
                         this.mSkillNames[index].SetText(attackSkill.SkillBasicInfo.SkillName);
@@ -91,8 +91,8 @@ namespace Game.UI
             }
             // Maps the idle radius range 3..100 onto slider 0..1, e.g. radius 51.5 gives (51.5 -
             // 3) / 97 = 0.5. This is the inverse of OnHangRadius.
-            base.get().m_Slider_HangRadius.value = (AutoFightManager.get().GetHangRadius() - 3f) / 97f;
-            base.get().m_Label_HangRadius.SetText(AutoFightManager.get().GetConfig().m_hangRadius.ToString());
+            base.get().m_Slider_HangRadius.value = (AutoFightManager.Instance().GetHangRadius() - 3f) / 97f;
+            base.get().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
         }
 
         /// <summary>
@@ -141,25 +141,25 @@ namespace Game.UI
             base.SetVisible(bVisible);
             if (!bVisible)
             {
-                AutoFightManager.get().OnDialogHidden();
+                AutoFightManager.Instance().OnDialogHidden();
             }
         }
 
         private bool OnAutoMedicine(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().MedicineEnable = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().MedicineEnable = ic.bChecked;
             return true;
         }
 
         private bool OnFlyAttackHitPoint(IXUISlider slider)
         {
-            AutoFightManager.get().GetConfig().FlyAttackHitPoint = slider.value;
+            AutoFightManager.Instance().GetConfig().FlyAttackHitPoint = slider.value;
             return true;
         }
 
         private bool OnAutoShopMedicine(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().ShopMedicineEnable = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().ShopMedicineEnable = ic.bChecked;
             return true;
         }
 
@@ -177,25 +177,25 @@ namespace Game.UI
 
         private bool OnOption1(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().OptionEnable1 = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().OptionEnable1 = ic.bChecked;
             return true;
         }
 
         private bool OnOption2(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().OptionEnable2 = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().OptionEnable2 = ic.bChecked;
             return true;
         }
 
         private bool OnFlyAttackEnable(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().FlyAttackEnable = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().FlyAttackEnable = ic.bChecked;
             return true;
         }
 
         private bool OnOption3(IXUICheckBox ic)
         {
-            AutoFightManager.get().GetConfig().OptionEnable3 = ic.bChecked;
+            AutoFightManager.Instance().GetConfig().OptionEnable3 = ic.bChecked;
             return true;
         }
 
@@ -207,8 +207,8 @@ namespace Game.UI
         {
             if (slider != null)
             {
-                AutoFightManager.get().SetHangRadius(3f + (slider.value * 97f));
-                base.get().m_Label_HangRadius.SetText(AutoFightManager.get().GetConfig().m_hangRadius.ToString());
+                AutoFightManager.Instance().SetHangRadius(3f + (slider.value * 97f));
+                base.get().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
             }
             return true;
         }
@@ -221,7 +221,7 @@ namespace Game.UI
 
         private bool OnMedicineHPSlider(IXUISlider slider)
         {
-            AutoFightManager.get().GetConfig().MedicineHitPoint = slider.value;
+            AutoFightManager.Instance().GetConfig().MedicineHitPoint = slider.value;
             base.get().m_Label_MedicineHp.SetText(((int) (slider.value * 100f)).ToString());
             return true;
         }
@@ -233,11 +233,11 @@ namespace Game.UI
         /// </summary>
         private bool OnSkillSeclet(IXUICheckBox ic)
         {
-            for (int i = 0; (i < this.mSkillCheckBoxs.Length) && (i < (AutoFightManager.get().GetConfig().SkillEnable.Length - 1)); i++)
+            for (int i = 0; (i < this.mSkillCheckBoxs.Length) && (i < (AutoFightManager.Instance().GetConfig().SkillEnable.Length - 1)); i++)
             {
                 if (this.mSkillCheckBoxs[i] != null)
                 {
-                    AutoFightManager.get().GetConfig().SkillEnable[i + 1] = (byte) (this.mSkillCheckBoxs[i].bChecked ? 1 : 0);
+                    AutoFightManager.Instance().GetConfig().SkillEnable[i + 1] = (byte) (this.mSkillCheckBoxs[i].bChecked ? 1 : 0);
                 }
             }
             return true;
@@ -249,7 +249,7 @@ namespace Game.UI
         /// </summary>
         private bool OnStartAutoBatterBtnClick(IXUIButton ib)
         {
-            AutoFightManager.get().OnStartAutoBatter();
+            AutoFightManager.Instance().OnStartAutoBatter();
             base.get().m_ImageButton_Start.SetVisible(false);
             base.get().m_ImageButton_Stop.SetVisible(true);
             return true;
@@ -257,7 +257,7 @@ namespace Game.UI
 
         private bool OnStopAutoBatterBtnClick(IXUIButton ib)
         {
-            AutoFightManager.get().OnStopAutoBatter();
+            AutoFightManager.Instance().OnStopAutoBatter();
             base.get().m_ImageButton_Start.SetVisible(true);
             base.get().m_ImageButton_Stop.SetVisible(false);
             return true;

@@ -48,7 +48,7 @@ namespace Game.UI
         /// </summary>
         bool OnBuyBack(IXUIListItem item)
         {
-            if (PlayerData2.get().GetItemCount() <= 0)
+            if (PlayerData2.Instance().GetItemCount() <= 0)
             {
                 // The text comes from a localized resource string and is shown as floating text.
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.PushText(NetworkManager.get().GetLocalText(StringTable.ResourceString59()));
@@ -93,10 +93,10 @@ namespace Game.UI
                 if (item != null)
                 {
                     bool isHaveItem = false;
-                    if (PlayerData2.get().GetBuyBackList() != null &&
-                        i < PlayerData2.get().GetBuyBackList().Count)
+                    if (PlayerData2.Instance().GetBuyBackList() != null &&
+                        i < PlayerData2.Instance().GetBuyBackList().Count)
                     {
-                        BuyBackSlot buyBackInfo = PlayerData2.get().GetBuyBackList()[i];
+                        BuyBackSlot buyBackInfo = PlayerData2.Instance().GetBuyBackList()[i];
                         if (buyBackInfo != null)
                         {
                             EquipItem info = buyBackInfo.item;

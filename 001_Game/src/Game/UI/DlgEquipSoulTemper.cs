@@ -184,7 +184,7 @@ namespace Game.UI
 							// The same piece cannot fill both slots.
 							if (equipItem2.epe.epa == equipItem.epe.epa)
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.XP()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XP()));
 								return false;
 							}
 							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
@@ -192,7 +192,7 @@ namespace Game.UI
 							// the first piece has no category row, this check is skipped.
 							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.Xp()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
 								return false;
 							}
 						}
@@ -236,7 +236,7 @@ namespace Game.UI
 		{
 			if (this.isPendingItemTemporary && this.Prepared && this.IsVisible() && 0L != this.pendingItemId)
 			{
-				EquipItem pendingItem = PlayerData2.D().FindItemInAnyBag(this.pendingItemId);
+				EquipItem pendingItem = PlayerData2.Instance().FindItemInAnyBag(this.pendingItemId);
 				UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
 				if (pendingItem != null && itemByIndex != null)
 				{
@@ -262,8 +262,8 @@ namespace Game.UI
 		{
 			if (this.isPendingItemTemporary && 0L != this.pendingItemId)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.XQ()));
-				PlayerData2.D().RemoveItemByServerId(this.pendingItemId);
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XQ()));
+				PlayerData2.Instance().RemoveItemByServerId(this.pendingItemId);
 				this.pendingItemId = 0L;
 				this.isPendingItemTemporary = false;
 			}
@@ -280,7 +280,7 @@ namespace Game.UI
 				itemByIndex.Clear();
 				if (0L != this.pendingItemId)
 				{
-					EquipItem pendingItem = PlayerData2.D().FindItemInAnyBag(this.pendingItemId);
+					EquipItem pendingItem = PlayerData2.Instance().FindItemInAnyBag(this.pendingItemId);
 					if (pendingItem != null)
 					{
 						itemByIndex.Data = pendingItem;
@@ -288,7 +288,7 @@ namespace Game.UI
 					}
 					else
 					{
-						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.Xq()));
+						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xq()));
 					}
 				}
 			}
@@ -444,7 +444,7 @@ namespace Game.UI
 				}
 				else
 				{
-					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.fY(), TextLocalizer.A().GetText(StringTable.XS()));
+					result = string.Format(StringTable.Xr(), itemRow.GetName(), StringTable.fY(), TextLocalizer.GetInstance().GetText(StringTable.XS()));
 				}
 			}
 			return result;

@@ -149,13 +149,13 @@ namespace Game.UI
 						{
 							if (equipItem2.epe.epa == equipItem.epe.epa)
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.XP()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XP()));
 								return false;
 							}
 							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
 							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.Xp()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
 								return false;
 							}
 						}
@@ -334,7 +334,7 @@ namespace Game.UI
 					{
 						// If the lookup fails, Data becomes null and the slot shows as empty on
 						// the next refresh.
-						itemByIndex.Data = PlayerData2.D().FindItemByServerId(equipItem.epe.epd, equipItem.epe.epa);
+						itemByIndex.Data = PlayerData2.Instance().FindItemByServerId(equipItem.epe.epd, equipItem.epe.epa);
 					}
 					else
 					{

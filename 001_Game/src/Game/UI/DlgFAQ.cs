@@ -121,7 +121,7 @@ namespace Game.UI
                 }
                 _RefreshDetail();
             }
-            App.Tiles.ActivityManager.A().SendActivityListRequest();
+            App.Tiles.ActivityManager.Instance().SendActivityListRequest();
         }
 
         void _RefreshAllItem()
@@ -259,7 +259,7 @@ namespace Game.UI
             {
                 case eDlg.Dialog1:
                     {
-                        App.Tiles.ShipManager.A().SetActionMode(App.Tiles.ActionMode.A);
+                        App.Tiles.ShipManager.Instance().SetActionMode(App.Tiles.ActionMode.A);
                         break;
                     }
                 case eDlg.Dialog2:
@@ -304,10 +304,10 @@ namespace Game.UI
                     }
                 case eDlg.Dialog10:/*工会列表(如果已加入工会，进右边个域的工会)*/
 
-                    // Branches on GuildBattleManager.A().GetOwnGuildId(). When it is 0, the guild list opens
+                    // Branches on GuildBattleManager.Instance().GetOwnGuildId(). When it is 0, the guild list opens
                     // and the main dialog is hidden; otherwise the Social tab opens on its Guild
                     // view.
-                    if (0 == App.Tiles.GuildBattleManager.A().GetOwnGuildId())
+                    if (0 == App.Tiles.GuildBattleManager.Instance().GetOwnGuildId())
                     {
                         DlgGuildList.singleton.SetVisible(true);
                         DlgMain.singleton.SetVisible(false);
@@ -422,7 +422,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog28:
                     {
-                        App.Tiles.ArenaManager.A().OpenArenaWindow();
+                        App.Tiles.ArenaManager.Instance().OpenArenaWindow();
                         break;
                     }
                 case eDlg.Dialog29:
@@ -568,12 +568,12 @@ namespace Game.UI
 
             for (int i = start; i < end; i++)
             {
-                // A RunItemAction entry that opens Dialog1 is skipped while ShipManager.A().D() is
+                // A RunItemAction entry that opens Dialog1 is skipped while ShipManager.Instance().GetActionMode() is
                 // 0. Skipped entries still use a slot and count toward the page total, so that
                 // page shows fewer than three items.
                 Records.MethodItemData item = mTempList[i];
                 /*自动战斗处于关闭状态，处于自动战斗需求的列表不显示*/
-                if (item.GetFunType() == (int)eFunType.RunItemAction && item.GetDialogId() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.A().GetActionMode() == 0)
+                if (item.GetFunType() == (int)eFunType.RunItemAction && item.GetDialogId() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.Instance().GetActionMode() == 0)
                 {
                     continue;
                 }
@@ -638,12 +638,12 @@ namespace Game.UI
                 return false;
             }
 
-            if (false == App.Tiles.ActivityManager.A().GetRunCounts().ContainsKey((uint)achieveid))
+            if (false == App.Tiles.ActivityManager.Instance().GetRunCounts().ContainsKey((uint)achieveid))
             {
                 return false;
             }
 
-            if (((uint)App.Tiles.ActivityManager.A().GetRunCounts()[(uint)achieveid].ema) < config.GetNeedCount())
+            if (((uint)App.Tiles.ActivityManager.Instance().GetRunCounts()[(uint)achieveid].ema) < config.GetNeedCount())
             {
                 return false;
             }

@@ -68,12 +68,12 @@ namespace Game.UI
         {
             // The tick comes from PlayerRecordCache, not from this class, and this handler never
             // writes it; a value of 0 or less skips the throttle.
-            int last_click_time = App.Tiles.PlayerRecordCache.A().GetLastSearchTick();
+            int last_click_time = App.Tiles.PlayerRecordCache.Instance().GetLastSearchTick();
             // Example: a value of 50000 with now at 57000 gives 7000, within 10000, so only the
             // fly text shows; at 61000 the gap is 11000 and the request goes out.
             if (last_click_time > 0 && Environment.TickCount - last_click_time <= SearchInterval)
             {
-                string infotemp = string.Format(TextLocalizer.A().GetText(Localization.StringTable.CachedString2493()));
+                string infotemp = string.Format(TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2493()));
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(infotemp);
                 return true;
             }
@@ -111,19 +111,19 @@ namespace Game.UI
             if (LastRequestTicks[_index] == 0)
             {
                 client.protocol.PtcC2GReq_MakeRelation req = new client.protocol.PtcC2GReq_MakeRelation { m_dwPlayerID = FriendInfos[_index].bib, m_wMkaeType = (ushort)client.protocol.ERelationType.ERELATIONTYPE_FRIEND };
-                DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.A().GetText(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.A().GetText(Localization.StringTable.CachedString2467()), req);
+                DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2467()), req);
             }
             else
             {
                 if (Environment.TickCount - LastRequestTicks[_index] <= ClickInterval)
                 {
-                    string infotemp = string.Format(TextLocalizer.A().GetText(Localization.StringTable.CachedString2494()));
+                    string infotemp = string.Format(TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2494()));
                     DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(infotemp);
                 }
                 else
                 {
                     client.protocol.PtcC2GReq_MakeRelation req = new client.protocol.PtcC2GReq_MakeRelation { m_dwPlayerID = FriendInfos[_index].bib, m_wMkaeType = (ushort)client.protocol.ERelationType.ERELATIONTYPE_FRIEND };
-                    DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.A().GetText(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.A().GetText(Localization.StringTable.CachedString2467()), req);
+                    DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(string.Format(TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2466()), Encoding.UTF8.GetString(FriendInfos[_index].bic)), TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2467()), req);
                 }
             }
             // Runs after either branch, so a blocked tap also restarts the wait. With taps at
@@ -188,7 +188,7 @@ namespace Game.UI
                     }
                     else
                     {
-                        _vip = TextLocalizer.A().GetText(Localization.StringTable.CachedString2486());
+                        _vip = TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2486());
                         tex_vips[i].SetText(_vip);
                     }
                     string _fight = string.Format(Localization.StringTable.ResourceString36(), FriendInfos[i].big);

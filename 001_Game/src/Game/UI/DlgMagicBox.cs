@@ -136,7 +136,7 @@ namespace Game.UI
             // The selected code is looked up again on every refresh, because a merge or a sale may
             // have removed it. When it is gone, the dialog falls back to the crafting panel unless
             // a merge result is on show.
-            this.soulJadeItem = PlayerData2.D().FindItemInAnyBag((long) this.soulJadeCode);
+            this.soulJadeItem = PlayerData2.Instance().FindItemInAnyBag((long) this.soulJadeCode);
             if (this.IsSoulJade(this.soulJadeItem) || this.showingSoulJadeResult)
             {
                 base.c().m_Group_Magic.SetVisible(false);
@@ -184,7 +184,7 @@ namespace Game.UI
                     int runeHave = 0;
                     foreach (int runeId in recipe.b())
                     {
-                        runeHave += PlayerData2.D().CountItemsByDefinition(runeId);
+                        runeHave += PlayerData2.Instance().CountItemsByDefinition(runeId);
                     }
                     base.c().m_Label_RuneHave.Color = (runeHave >= recipe.C()) ? Color.white : Color.red;
                     base.c().m_Label_RuneHave.SetText(runeHave.ToString());
@@ -194,7 +194,7 @@ namespace Game.UI
                     if (this.slots[i] != 0)
                     {
                         hasItem = true;
-                        EquipItem item = PlayerData2.D().FindItemInAnyBag((long) this.slots[i]);
+                        EquipItem item = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
                         if (item != null)
                         {
                             ItemData data = ItemManager.Instance().Find(item.epe.eox);
@@ -207,7 +207,7 @@ namespace Game.UI
                     Game.UI.UICommon.IXUIListItem listItem = base.c().m_List_Item.GetItemByIndex(i);
                     if (listItem != null)
                     {
-                        EquipItem slotItem = PlayerData2.D().FindItemInAnyBag((long) this.slots[i]);
+                        EquipItem slotItem = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
                         if (slotItem != null)
                         {
                             ItemData slotData = ItemManager.Instance().Find(slotItem.epe.eox);
@@ -232,7 +232,7 @@ namespace Game.UI
                 {
                     if (this.resultCode != 0)
                     {
-                        EquipItem result = PlayerData2.D().FindItemInAnyBag((long) this.resultCode);
+                        EquipItem result = PlayerData2.Instance().FindItemInAnyBag((long) this.resultCode);
                         if (result != null)
                         {
                             ItemData resultData = ItemManager.Instance().Find(result.epe.eox);
@@ -344,18 +344,18 @@ namespace Game.UI
                                     // merge can be paid from the selected stack alone.
                                     if (this.soulJadeItem.epe.eoy < 3)
                                     {
-                                        list = PlayerData2.D().FindAllItemsByDefinition(this.soulJadeItem.epe.eox);
+                                        list = PlayerData2.Instance().FindAllItemsByDefinition(this.soulJadeItem.epe.eox);
                                         // Items 17401 and 17402 are treated as interchangeable for
                                         // a merge, so stacks of either may fill the shortfall.
                                         // IsSoulJade and GetNextLevelItemId treat these two ids as
                                         // one family as well.
                                         if (this.soulJadeItem.epe.eox == 17401u)
                                         {
-                                            list.AddRange(PlayerData2.D().FindAllItemsByDefinition(17402u));
+                                            list.AddRange(PlayerData2.Instance().FindAllItemsByDefinition(17402u));
                                         }
                                         else if (this.soulJadeItem.epe.eox == 17402u)
                                         {
-                                            list.AddRange(PlayerData2.D().FindAllItemsByDefinition(17401u));
+                                            list.AddRange(PlayerData2.Instance().FindAllItemsByDefinition(17401u));
                                         }
                                         // The sort puts bound stacks first, so merges draw on
                                         // bound jades before tradable ones; CompareBind returns 1
@@ -448,7 +448,7 @@ namespace Game.UI
                     {
                         foreach (int ingredientId in recipe.GetSlotItemIds())
                         {
-                            List<EquipItem> items = PlayerData2.D().FindAllItemsByDefinition((uint) ingredientId);
+                            List<EquipItem> items = PlayerData2.Instance().FindAllItemsByDefinition((uint) ingredientId);
                             foreach (EquipItem item in items)
                             {
                                 if (item != null)
@@ -505,7 +505,7 @@ namespace Game.UI
                 {
                     foreach (int runeId in recipe.b())
                     {
-                        EquipItem rune = PlayerData2.D().FindItemByDefinition((uint) runeId);
+                        EquipItem rune = PlayerData2.Instance().FindItemByDefinition((uint) runeId);
                         if (rune != null)
                         {
                             this.slots[5] = (ulong) rune.epe.epa;
@@ -523,7 +523,7 @@ namespace Game.UI
         {
             this.soulJadeCode = code;
             this.showingSoulJadeResult = false;
-            EquipItem item = PlayerData2.D().FindItemInAnyBag((long) code);
+            EquipItem item = PlayerData2.Instance().FindItemInAnyBag((long) code);
             if (item != null)
             {
                 this.soulJadeItem = item;
@@ -631,7 +631,7 @@ namespace Game.UI
             GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
             if ((recipe == null) || (recipe.GetBuyItemId() == 0))
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.aAy()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.aAy()));
                 return true;
             }
             DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.GetBuyItemId());
@@ -650,7 +650,7 @@ namespace Game.UI
                 {
                     if (this.slots[i] != 0)
                     {
-                        EquipItem item = PlayerData2.D().FindItemInAnyBag((long) this.slots[i]);
+                        EquipItem item = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
                         if (item != null)
                         {
                             bool found = false;
@@ -675,7 +675,7 @@ namespace Game.UI
                 // recipe.
                 if (match && (this.slots[5] != 0))
                 {
-                    EquipItem rune = PlayerData2.D().FindItemInAnyBag((long) this.slots[5]);
+                    EquipItem rune = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[5]);
                     if (rune == null)
                     {
                         match = false;
@@ -765,7 +765,7 @@ namespace Game.UI
             {
                 if (this.slots[j] != 0)
                 {
-                    EquipItem itemByCode = PlayerData2.D().FindItemInAnyBag((long) this.slots[j]);
+                    EquipItem itemByCode = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[j]);
                     if (itemByCode != null)
                     {
                         ItemData data = ItemManager.Instance().Find(itemByCode.epe.eox);
@@ -776,9 +776,9 @@ namespace Game.UI
                     }
                 }
             }
-            if (num5 > (long) PlayerData2.D().TierA())
+            if (num5 > (long) PlayerData2.Instance().TierA())
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.GetString934()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString934()));
                 return true;
             }
             GrailNetwork.egq().MagicboxCompose(this.curRecipeId, array, this.slots[5]);

@@ -76,10 +76,10 @@ namespace Game.UI
             {
                 return;
             }
-            if (!AwardManager.A().IsFirstBloodGained())
+            if (!AwardManager.Instance().IsFirstBloodGained())
             {
                 base.c().m_ImageButton_FirstBlood.SetVisible(true);
-                if (AwardManager.A().IsFirstBloodAttention())
+                if (AwardManager.Instance().IsFirstBloodAttention())
                 {
                     base.c().m_Group_FirstBloodAttention.SetVisible(true);
                     if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && !base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
@@ -105,7 +105,7 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Button_Compensate.SetVisible(AwardManager.A().IsCompensateAvailable());
+            base.c().m_Button_Compensate.SetVisible(AwardManager.Instance().IsCompensateAvailable());
         }
 
         public void RefreshRideButtons()
@@ -124,9 +124,9 @@ namespace Game.UI
             }
             // RideOn and RideOff are mutually exclusive, because they differ only in
             // HasRide(). Both are hidden off-map, when GetRideKind() is not 1, or while
-            // GuildBattleManager.A().IsChangeToRide() holds.
-            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && !global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
-            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.A().IsChangeToRide());
+            // GuildBattleManager.Instance().IsChangeToRide() holds.
+            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && !global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
+            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
             base.c().m_ProgressBar_RideCD.value = 0f;
             // The cooldown is divided by 60 to get the bar fraction. For example, 30 gives 0.5.
             // Values above 60 give a fill above 1. The bar is zeroed first so an expired cooldown
@@ -382,11 +382,11 @@ namespace Game.UI
                         // map name, or a fallback when ezi has no MapInfo.
                         if (member.uiMapID == 0)
                         {
-                            this.m_Labels_Info[index].SetText(TextLocalizer.A().GetText(StringTable.aaP()));
+                            this.m_Labels_Info[index].SetText(TextLocalizer.GetInstance().GetText(StringTable.aaP()));
                         }
                         else if (member.uiMapID != Game.Logic.Login.Instance.LineId)
                         {
-                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.A().GetText(StringTable.aap()), member.uiMapID));
+                            this.m_Labels_Info[index].SetText(string.Format(TextLocalizer.GetInstance().GetText(StringTable.aap()), member.uiMapID));
                         }
                         else
                         {
@@ -397,7 +397,7 @@ namespace Game.UI
                             }
                             else
                             {
-                                this.m_Labels_Info[index].SetText(TextLocalizer.A().GetText(StringTable.aaQ()));
+                                this.m_Labels_Info[index].SetText(TextLocalizer.GetInstance().GetText(StringTable.aaQ()));
                             }
                         }
                     }
@@ -417,12 +417,12 @@ namespace Game.UI
             if (TeamService.A().B())
             {
                 base.c().m_Button_Fire.SetEnable(TeamService.A().HasTeamInviteRight());
-                base.c().m_Label_Fire.SetText(TextLocalizer.A().GetText(StringTable.aaq()));
+                base.c().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaq()));
             }
             else
             {
                 base.c().m_Button_Fire.SetEnable(true);
-                base.c().m_Label_Fire.SetText(TextLocalizer.A().GetText(StringTable.aaR()));
+                base.c().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaR()));
             }
             base.c().m_ProgressBar_RideCD.value = 0f;
             if (global::a.RideManager.Instance().GetRideTime() > 0f)
@@ -437,27 +437,27 @@ namespace Game.UI
         /// </summary>
         private void RefreshPet()
         {
-            if (PetManager.A().Pets().Count <= 0)
+            if (PetManager.Instance().Pets().Count <= 0)
             {
                 base.c().m_Group_Pet.SetVisible(false);
                 base.c().m_Group_PetReady.SetVisible(false);
             }
-            else if (PetManager.A().SelectedPetItem() == null)
+            else if (PetManager.Instance().SelectedPetItem() == null)
             {
                 base.c().m_Group_Pet.SetVisible(false);
                 base.c().m_Group_PetReady.SetVisible(true);
                 List<global::f.PetData> list = new List<global::f.PetData>();
                 // The pet from SelectedPet() is placed first, then the rest of Pets() in order. Pets whose m_State
                 // equals 4 and duplicates are skipped, so each pet appears at most once.
-                if ((PetManager.A().SelectedPet() != null) && (PetManager.A().SelectedPet().m_State != 4))
+                if ((PetManager.Instance().SelectedPet() != null) && (PetManager.Instance().SelectedPet().m_State != 4))
                 {
-                    list.Add(PetManager.A().SelectedPet());
+                    list.Add(PetManager.Instance().SelectedPet());
                 }
                 int num = 0;
-                int count = PetManager.A().Pets().Count;
+                int count = PetManager.Instance().Pets().Count;
                 while (num < count)
                 {
-                    global::f.PetData i = PetManager.A().Pets()[num];
+                    global::f.PetData i = PetManager.Instance().Pets()[num];
                     if ((i != null) && (!list.Contains(i) && (i.m_State != 4)))
                     {
                         list.Add(i);
@@ -484,7 +484,7 @@ namespace Game.UI
                         Game.UI.UICommon.IXUILabel uIObject = itemByIndex.GetUIObject(StringTable.aar()) as Game.UI.UICommon.IXUILabel;
                         if (uIObject != null)
                         {
-                            int num2 = (int) PetManager.A().GetCooldownRemaining(i2.m_PetId);
+                            int num2 = (int) PetManager.Instance().GetCooldownRemaining(i2.m_PetId);
                             // The counter label is shown only when the value is positive.
                             uIObject.SetVisible(num2 > 0);
                             uIObject.SetText(num2.ToString());
@@ -504,7 +504,7 @@ namespace Game.UI
             else
             {
                 base.c().m_Group_PetReady.SetVisible(false);
-                Pet unit = PetManager.A().SelectedPetItem();
+                Pet unit = PetManager.Instance().SelectedPetItem();
                 if (unit != null)
                 {
                     base.c().m_Group_Pet.SetVisible(true);
@@ -533,7 +533,7 @@ namespace Game.UI
             {
                 if (current != null)
                 {
-                    BuffRecord k = BuffTable.a().GetBuffIni((int) current.GetBuffID());
+                    BuffRecord k = BuffTable.Instance().GetBuffIni((int) current.GetBuffID());
                     if ((k != null) && k.IsExhibit())
                     {
                         Game.UI.UICommon.IXUIListItem item = base.c().m_List_Buff.AddListItem();
@@ -597,13 +597,13 @@ namespace Game.UI
 
         private bool OnFirstBloodClick(Game.UI.UICommon.IXUIButton button)
         {
-            AwardManager.A().ShowFirstBlood();
+            AwardManager.Instance().ShowFirstBlood();
             return true;
         }
 
         private bool OnCompensateClick(Game.UI.UICommon.IXUIButton button)
         {
-            AwardManager.A().ShowCompensate();
+            AwardManager.Instance().ShowCompensate();
             return true;
         }
 
@@ -629,7 +629,7 @@ namespace Game.UI
         {
             if (item != null)
             {
-                PetManager.A().SelectPetById((ulong) item.Data);
+                PetManager.Instance().SelectPetById((ulong) item.Data);
             }
             return true;
         }
@@ -685,15 +685,15 @@ namespace Game.UI
 
         private bool OnShipCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
-            ShipManager.A().SetActionMode(ActionMode.A);
+            ShipManager.Instance().SetActionMode(ActionMode.A);
             return true;
         }
 
         private bool OnGuildCheck(Game.UI.UICommon.IXUICheckBox checkBox)
         {
-            // The guild list opens only when GuildBattleManager.A().GetGuildId() is 0. Otherwise the click
+            // The guild list opens only when GuildBattleManager.Instance().GetGuildId() is 0. Otherwise the click
             // does nothing.
-            if (GuildBattleManager.A().GetGuildId() == 0)
+            if (GuildBattleManager.Instance().GetGuildId() == 0)
             {
                 DlgBase<DlgGuildList, DlgGuildListBehaviour>.singleton.SetVisible(true);
             }

@@ -96,7 +96,7 @@ namespace Game.UI
         /// </summary>
         protected override void OnRefresh()
         {
-            PetData pet = PetManager.A().SelectedPetByIndex();
+            PetData pet = PetManager.Instance().SelectedPetByIndex();
             if (pet == null)
             {
                 return;
@@ -110,7 +110,7 @@ namespace Game.UI
             // m_IntensifyLevel were above it, both would be hidden.
             base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.GetLevel()));
             base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.GetLevel());
-            string designText = TextLocalizer.A().GetText(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
+            string designText = TextLocalizer.GetInstance().GetText(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
             base.c().m_Label_Design.SetText(designText);
             base.c().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
             // At the top level the next level equals the current one, so nextData is the same
@@ -173,7 +173,7 @@ namespace Game.UI
             // Below 10 the numeric rate is replaced by a localized text and the name label is
             // hidden; from 10 upward the number is shown with the name label. This matches
             // SuccessRateThreshold, which is not referenced here.
-            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.A().GetText(StringTable.aBO()) : curData.GetSuccessRate().ToString());
+            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.GetInstance().GetText(StringTable.aBO()) : curData.GetSuccessRate().ToString());
             base.c().m_Label_SucProName1.SetVisible(curData.GetSuccessRate() >= 10);
             int materialCount = 0;
             bool isFirstIcon = true;
@@ -182,7 +182,7 @@ namespace Game.UI
             // the icon stays cleared from Reset.
             foreach (int itemId in curData.GetCommonItemIds())
             {
-                int count = PlayerData2.D().CountItemsByDefinition(itemId);
+                int count = PlayerData2.Instance().CountItemsByDefinition(itemId);
                 materialCount += count;
                 if (count > 0)
                 {
@@ -205,7 +205,7 @@ namespace Game.UI
             isFirstIcon = true;
             foreach (int floorItemId in curData.GetEnsureItemIds())
             {
-                int floorCount = PlayerData2.D().CountItemsByDefinition(floorItemId);
+                int floorCount = PlayerData2.Instance().CountItemsByDefinition(floorItemId);
                 floorMaterialCount += floorCount;
                 if (floorCount > 0)
                 {
@@ -232,12 +232,12 @@ namespace Game.UI
         {
             // The normal button sends Value0 and the protected button below sends Value1; the
             // dialog itself changes no state.
-            PetManager.A().RequestPetUpgrade(Visibility.Value0);
+            PetManager.Instance().RequestPetUpgrade(Visibility.Value0);
             return true;
         }
         private bool OnFloorOkClick(Game.UI.UICommon.IXUIButton button)
         {
-            PetManager.A().RequestPetUpgrade(Visibility.Value1);
+            PetManager.Instance().RequestPetUpgrade(Visibility.Value1);
             return true;
         }
     }

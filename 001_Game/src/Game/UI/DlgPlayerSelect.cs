@@ -324,19 +324,19 @@ namespace Game.UI
             int scend = remainingTime  % 60;
             if (day > 0)
             {
-                result += string.Format(TextLocalizer.A().GetText(StringTable.CachedString2893()), day);
+                result += string.Format(TextLocalizer.GetInstance().GetText(StringTable.CachedString2893()), day);
             }
             if (hour > 0)
             {
-                result += string.Format(TextLocalizer.A().GetText(StringTable.CachedString2894()), hour);
+                result += string.Format(TextLocalizer.GetInstance().GetText(StringTable.CachedString2894()), hour);
             }
             if (minute > 0)
             {
-                result += string.Format(TextLocalizer.A().GetText(StringTable.CachedString2895()), minute);
+                result += string.Format(TextLocalizer.GetInstance().GetText(StringTable.CachedString2895()), minute);
             }
             if (scend > 0)
             {
-                result += string.Format(TextLocalizer.A().GetText(StringTable.CachedString2896()), scend);
+                result += string.Format(TextLocalizer.GetInstance().GetText(StringTable.CachedString2896()), scend);
             }
 
             return result;

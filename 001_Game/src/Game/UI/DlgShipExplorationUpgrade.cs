@@ -117,7 +117,7 @@ namespace Game.UI
             string name = string.Empty;
             // The first area whose unlock level equals mOldLv wins. If no area matches, or the
             // list is empty, the label is hidden.
-            List<ExplorationArea> explorestagelist = AreaRepository.get().getstagesByModelType(1);
+            List<ExplorationArea> explorestagelist = AreaRepository.Instance().getstagesByModelType(1);
             foreach (var item in explorestagelist)
             {
                 if(item.GetUnlockLevel() == mOldLv)

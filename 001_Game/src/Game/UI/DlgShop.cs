@@ -123,8 +123,8 @@ namespace Game.UI
 		{
 			this.RefreshPage();
 			this.RefreshHotList();
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnGold.SetText(PlayerData2.D().TierC().ToString());
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnBundingGold.SetText(PlayerData2.D().TierD().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnGold.SetText(PlayerData2.Instance().TierC().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnBundingGold.SetText(PlayerData2.Instance().TierD().ToString());
 		}
 		private bool OnShopNpcClick(IXUIButton button)
 		{
@@ -149,7 +149,7 @@ namespace Game.UI
 			}
 			else
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.A().GetText(StringTable.wH()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wH()));
 			}
 			return true;
 		}
@@ -705,7 +705,7 @@ namespace Game.UI
 				else
 				{
 					TipEntry buyEntry = new TipEntry();
-					buyEntry.m_Name = TextLocalizer.A().GetText(StringTable.aEw());
+					buyEntry.m_Name = TextLocalizer.GetInstance().GetText(StringTable.aEw());
 					buyEntry.m_Handler = new ButtonClickEventHandler(this.OnTipBuyClick);
 					buttons.Add(buyEntry);
 					// Bit 32 of the commodity flags allows the preview button. Buy is always
@@ -714,7 +714,7 @@ namespace Game.UI
 					if (canPreview)
 					{
 						TipEntry previewEntry = new TipEntry();
-						previewEntry.m_Name = TextLocalizer.A().GetText(StringTable.aEX());
+						previewEntry.m_Name = TextLocalizer.GetInstance().GetText(StringTable.aEX());
 						previewEntry.m_Handler = new ButtonClickEventHandler(this.OnTipPreviewClick);
 						buttons.Add(previewEntry);
 					}

@@ -108,7 +108,7 @@ namespace Game.UI
         /// </summary>
         bool OnCilckAdd(IXUIButton btn)
         {
-            PlayerRecordCache.A().AddFriend(GetName());
+            PlayerRecordCache.Instance().AddFriend(GetName());
             SetVisible(false);
             return true;
         }
@@ -152,7 +152,7 @@ namespace Game.UI
 
         bool OnCilckGuildInvite(IXUIButton btn)
         {
-            GuildBattleManager.A().SendGuildInvite(GetName());
+            GuildBattleManager.Instance().SendGuildInvite(GetName());
             SetVisible(false);
             return true;
         }

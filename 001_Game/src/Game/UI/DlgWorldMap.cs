@@ -152,30 +152,30 @@ namespace Game.UI
                         // When a nonzero level limit is set and the player is above it, a fixed
                         // localized text replaces the run counter.
                         if (map.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > map.K ()) {
-                            lastTimes = TextLocalizer.A ().GetText (StringTable.afI ());
+                            lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.afI ());
                         }
                         else {
                             var activityData = EctypeRegistry.Instance ().GetEctypeByMap (map.GetDungeonId ());
                             if (activityData != null) {
                                 CostRecord count = null;
-                                ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out count);
+                                ActivityManager.Instance ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out count);
                                 if (count != null) {
                                     // Once the used count reaches the allowed count, a "no runs
                                     // left" text is shown. Otherwise the text shows used and
                                     // allowed counts, and a missing record counts as 0 used.
-                                    if (count.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
-                                        lastTimes = TextLocalizer.A ().GetText (StringTable.uM ());
+                                    if (count.ema >= ActivityManager.Instance ().GetRunLimit (activityData)) {
+                                        lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.uM ());
                                     }
                                     else {
                                         lastTimes = string.Format (StringTable.uR (),
                                             count.ema,
-                                            ActivityManager.A ().GetRunLimit (activityData));
+                                            ActivityManager.Instance ().GetRunLimit (activityData));
                                     }
                                 }
                                 else {
                                     lastTimes = string.Format (StringTable.uR (),
                                         0,
-                                        ActivityManager.A ().GetRunLimit (activityData));
+                                        ActivityManager.Instance ().GetRunLimit (activityData));
                                 }
 
                                 uilistItem.SetText (StringTable.uQ (),
@@ -291,7 +291,7 @@ namespace Game.UI
             }
 
             if (visible) {
-                ActivityManager.A ().SendActivityListRequest ();
+                ActivityManager.Instance ().SendActivityListRequest ();
             }
         }
 
@@ -323,24 +323,24 @@ namespace Game.UI
                 string lastTimes = StringTable.ResourceString8 ();
                 // Same rules as the run text built in Init. Both places must be kept in step.
                 if (mapData.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > mapData.K ()) {
-                    lastTimes = TextLocalizer.A ().GetText (StringTable.afI ());
+                    lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.afI ());
                 }
                 else {
                     CostRecord countData = null;
-                    ActivityManager.A ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out countData);
+                    ActivityManager.Instance ().GetRunCounts ().TryGetValue ((uint) activityData.GetId (), out countData);
                     if (countData != null) {
-                        if (countData.ema >= ActivityManager.A ().GetRunLimit (activityData)) {
-                            lastTimes = TextLocalizer.A ().GetText (StringTable.uM ());
+                        if (countData.ema >= ActivityManager.Instance ().GetRunLimit (activityData)) {
+                            lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.uM ());
                         }
                         else {
                             lastTimes = string.Format (StringTable.uR (),
                                 countData.ema,
-                                ActivityManager.A ().GetRunLimit (activityData));
+                                ActivityManager.Instance ().GetRunLimit (activityData));
                         }
                     }
                     else {
                         lastTimes = string.Format (StringTable.uR (), 0,
-                            ActivityManager.A ().GetRunLimit (activityData));
+                            ActivityManager.Instance ().GetRunLimit (activityData));
                     }
                 }
 

@@ -242,7 +242,7 @@ namespace Game.UI.Hide
             int byteSize = UTF8Encoding.UTF8.GetBytes(strText).Length;
             if (byteSize >= 128 || strText.Length > 64)
             {
-                DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringDefine.ChatInputBihuimeitemanchangbudanongtianzhijiada));
+                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringDefine.ChatInputBihuimeitemanchangbudanongtianzhijiada));
                 return;
             }
 
@@ -675,26 +675,26 @@ namespace Game.UI.Hide
             // check passes.
             if (Time.time - g_fSendTime < 1f)
             {
-                DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.wT()));
+                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wT()));
                 return false;
             }
             // The channel selected at popup index 0 is refused while the local player's H() value
             // is below 15.
             if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.GetInstance()).H() < 15)
             {
-                DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.wt()));
+                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wt()));
                 return false;
             }
             // The guild channel needs a non-zero value from GuildBattleManager.
-            if (channel == Usage.FirstAlias && GuildBattleManager.A().GetOwnGuildId() == 0u)
+            if (channel == Usage.FirstAlias && GuildBattleManager.Instance().GetOwnGuildId() == 0u)
             {
-                DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.wU()));
+                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wU()));
                 return false;
             }
             // The team channel needs TeamService to report true.
             if (channel == Usage.Second && !TeamService.A().a())
             {
-                DlgFlyText.singleton.A(TextLocalizer.A().GetText(StringTable.wu()));
+                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wu()));
                 return false;
             }
             return true;
@@ -869,29 +869,29 @@ namespace Game.UI.Hide
                     // the message sender.
                     if (message.roleID == ((EntityBase)global::Flags.GameContext.GetInstance()).f())
                     {
-                        formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatWhisperYouToOther), strPlayerName, message.strMsg);
+                        formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatWhisperYouToOther), strPlayerName, message.strMsg);
                     }
                     else
                     {
-                        formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatWhisperOtherToYou), strPlayerName, message.strMsg);
+                        formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatWhisperOtherToYou), strPlayerName, message.strMsg);
                     }
                     break;
                 case Usage.First:   //附近聊天
-                    formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatNearMessage), strPlayerName, message.strMsg);
+                    formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatNearMessage), strPlayerName, message.strMsg);
                     break;
                 // 收到系统信息
                 case Usage.ThirdAlias:
                     // System messages carry no player name, so only the text is formatted.
-                    formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatSystemMessage), message.strMsg);
+                    formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatSystemMessage), message.strMsg);
                     break;
                 case Usage.Second:   //队伍聊天
-                    formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatTeamMessage), strPlayerName, message.strMsg);
+                    formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatTeamMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.SecondAlias:  //世界聊天
-                    formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatWorldMessage), strPlayerName, message.strMsg);
+                    formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatWorldMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.FirstAlias:  //帮会聊天
-                    formatText = string.Format(TextLocalizer.A().GetText(StringDefine.ChatBangMessage), strPlayerName, message.strMsg);
+                    formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatBangMessage), strPlayerName, message.strMsg);
                     break;
                 case Usage.Fourth: //声望聊天
                     // Messages from the Fourth channel are shown as received, with no name or
