@@ -2,7 +2,7 @@
  * Binds the arena screen's controls. Init looks each one up by its path in the panel and logs any
  * that are missing. When the UI factory reports fallback enabled, HandleNullException fills every
  * still-null field with a newly instantiated control of the same kind. DlgArenaOffLine reads these
- * fields through ShowDpad() and calls methods on them directly. So after Init, each field points
+ * fields through GetBehaviour() and calls methods on them directly. So after Init, each field points
  * either at the panel's control or, with fallback on, at a factory-made one.
  */
 using UnityEngine;
@@ -17,7 +17,7 @@ using Platform;
 public class DlgArenaOffLineBehaviour : XUIPanel
 {
     /// <summary>
-    /// Public so DlgArenaOffLine can reach them through ShowDpad(). They are assigned in Init and,
+    /// Public so DlgArenaOffLine can reach them through GetBehaviour(). They are assigned in Init and,
     /// for those still null, in HandleNullException.
     /// </summary>
     public IXUIButton m_Button_Challenge;

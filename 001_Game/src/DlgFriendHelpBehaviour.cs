@@ -13,7 +13,7 @@ using Platform;
 public class DlgFriendHelpBehaviour : XUIPanel
 {
         /// <summary>
-        /// These widgets are read by DlgFriendHelp through ShowDpad(); each stays null until Init
+        /// These widgets are read by DlgFriendHelp through GetBehaviour(); each stays null until Init
         /// has run.
         /// </summary>
         public IXUIButton m_Button_Close;

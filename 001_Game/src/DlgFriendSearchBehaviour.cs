@@ -10,7 +10,7 @@ using UnityEngine;
 using Game.UI.UICommon;
 
 /// <summary>
-/// Fields stay public because DlgFriendSearch reads them through base.ShowDpad().
+/// Fields stay public because DlgFriendSearch reads them through base.GetBehaviour().
 /// </summary>
 public class DlgFriendSearchBehaviour : Game.UI.UICommon.XUIPanel
 {

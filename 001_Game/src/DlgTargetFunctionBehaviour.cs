@@ -12,7 +12,7 @@ using Core;
 using Platform;
 
 /// <summary>
-/// Holds the public fields that DlgTargetFunction reaches through base.ShowDpad(), so renaming a
+/// Holds the public fields that DlgTargetFunction reaches through base.GetBehaviour(), so renaming a
 /// field here means changing RegisterEvent as well.
 /// </summary>
 public class DlgTargetFunctionBehaviour : XUIPanel 

@@ -22,9 +22,9 @@ namespace Game.Tests
             shell.Run("frames 10");
             Assert.True(dlg.Prepared);
             Assert.True(dlg.IsVisible());
-            IXUIButton ok = dlg.ShowDpad().m_Button_OK;
+            IXUIButton ok = dlg.GetBehaviour().m_Button_OK;
             Assert.NotNull(ok);
-            Assert.NotSame(ok, dlg.ShowDpad().m_Button_Close);
+            Assert.NotSame(ok, dlg.GetBehaviour().m_Button_Close);
 
             // UIButtonMessage sends this message to the button when NGUI reports a click.
             ok.gameObject.SendMessage("OnButtonClick");
@@ -40,8 +40,8 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Team");
             Assert.StartsWith("DlgParty visible", InWorld.Run("wait DlgParty 200"));
-            Assert.Equal(4, DlgParty.singleton.ShowDpad().m_List_Team.Count);
-            Assert.Equal("1/1", DlgParty.singleton.ShowDpad().m_Label_Num.GetText());
+            Assert.Equal(4, DlgParty.singleton.GetBehaviour().m_List_Team.Count);
+            Assert.Equal("1/1", DlgParty.singleton.GetBehaviour().m_Label_Num.GetText());
             DlgParty.singleton.SetVisible(false);
         }
 
@@ -52,7 +52,7 @@ namespace Game.Tests
             InWorld.Enter();
             InWorld.Run("click DlgJoyStick3 m_Button_Skill");
             Assert.StartsWith("DlgLearnSkill visible", InWorld.Run("wait DlgLearnSkill 200"));
-            IXUIList rows = DlgLearnSkill.singleton.ShowDpad().m_HoleList;
+            IXUIList rows = DlgLearnSkill.singleton.GetBehaviour().m_HoleList;
             Assert.NotEmpty(RoleSkill.Instance.m_GroupDataArray);
             Assert.Equal(RoleSkill.Instance.m_GroupDataArray.Length, rows.Count);
             Assert.Same(RoleSkill.Instance.m_GroupDataArray[1], rows.GetItemByIndex(1).Data);

@@ -160,7 +160,7 @@ namespace Game.Tests
             Assert.Matches("^Game.UI.Hide.DlgChat visible", InWorld.Run("wait Game.UI.Hide.DlgChat 50"));
             InWorld.Run("click DlgChat m_Button_Quick");
             Assert.Matches("^DlgChatQuick visible", InWorld.Run("wait DlgChatQuick 50"));
-            Assert.Equal(config.CustomStrings.Length, DlgChatQuick.singleton.ShowDpad().m_List_Custom.Count);
+            Assert.Equal(config.CustomStrings.Length, DlgChatQuick.singleton.GetBehaviour().m_List_Custom.Count);
             string row = "m_List_Custom[0]/" + StringTable.CachedString2368(), phrase = "Meet at the gate", kept = config.CustomStrings[0];
             try
             {
@@ -172,7 +172,7 @@ namespace Game.Tests
                 Assert.Equal(phrase, next.CustomStrings[0]);
                 Assert.StartsWith("clicked", InWorld.Run("click DlgChatQuick m_List_Custom[0]"));
                 Assert.False(DlgChatQuick.singleton.IsVisible());
-                Assert.Equal(phrase, Game.UI.Hide.DlgChat.singleton.ShowDpad().m_Input_Other.GetText());
+                Assert.Equal(phrase, Game.UI.Hide.DlgChat.singleton.GetBehaviour().m_Input_Other.GetText());
             }
             finally
             {

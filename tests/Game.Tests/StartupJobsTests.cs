@@ -152,7 +152,7 @@ namespace Game.Tests
 
             InWorld.Run("frames 100");
             InWorld.Run("click DlgPlayerCreate m_Button_RandomName");
-            string name = DlgPlayerCreate.singleton.ShowDpad().m_Input_Name.GetText();
+            string name = DlgPlayerCreate.singleton.GetBehaviour().m_Input_Name.GetText();
             Assert.Contains(DataLastnameManager.Instance.DataList, n => name.StartsWith(n.Name));
             InWorld.Run("click DlgPlayerCreate m_Button_Create");
             InWorld.PlayNoviceStage();
@@ -165,7 +165,7 @@ namespace Game.Tests
             Wait("DlgSystem");
             InWorld.Run("click DlgSystem m_Button_ChangeRole");
             Wait("DlgPlayerSelect");
-            Assert.Equal(name, DlgPlayerSelect.singleton.ShowDpad().m_Label_Name.GetText());
+            Assert.Equal(name, DlgPlayerSelect.singleton.GetBehaviour().m_Label_Name.GetText());
             InWorld.Run("click DlgPlayerSelect m_ImageButton_Delete");
             Wait("DlgLoginNew");
             lock (InWorld.Server.Lock)
@@ -176,7 +176,7 @@ namespace Game.Tests
             InWorld.Run("frames 100");
             LoginAs(account);
             Wait("DlgPlayerSelect");
-            Assert.True(DlgPlayerSelect.singleton.ShowDpad().m_ImageButton_CancelDelete.IsVisible());
+            Assert.True(DlgPlayerSelect.singleton.GetBehaviour().m_ImageButton_CancelDelete.IsVisible());
             InWorld.Run("click DlgPlayerSelect m_ImageButton_CancelDelete");
             Assert.True(InWorld.Pump(() => Login.Instance.CharList.m_oVecRoles[0].m_btIsDel == 0));
             InWorld.Run("click DlgPlayerSelect m_ImageButton_Start");
@@ -217,8 +217,8 @@ namespace Game.Tests
             DlgChangeLine.singleton.SetLineData(lines);
             DlgChangeLine.singleton.SetVisible(true);
             Wait("DlgChangeLine", 30);
-            Assert.Equal(0, DlgChangeLine.singleton.ShowDpad().m_List_ChangeLine.GetSelectedIndex());
-            Assert.Equal(2, DlgChangeLine.singleton.ShowDpad().m_List_ChangeLine.Count);
+            Assert.Equal(0, DlgChangeLine.singleton.GetBehaviour().m_List_ChangeLine.GetSelectedIndex());
+            Assert.Equal(2, DlgChangeLine.singleton.GetBehaviour().m_List_ChangeLine.Count);
             InWorld.Run("click DlgChangeLine m_Button_Close");
             Assert.False(DlgChangeLine.singleton.IsVisible());
         }

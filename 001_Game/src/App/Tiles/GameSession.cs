@@ -654,7 +654,7 @@ namespace App.Tiles
 					if (stage != null && stage.eon == result.gyw)
 					{
 						stage.eor = 0;
-						DlgPlayerSelect.singleton.B();
+						DlgPlayerSelect.singleton.Refresh();
 						break;
 					}
 				}
@@ -702,7 +702,7 @@ namespace App.Tiles
 					{
 						stage.eor = 1;
 						stage.eoq = result.gyh;
-						DlgPlayerSelect.singleton.B();
+						DlgPlayerSelect.singleton.Refresh();
 						break;
 					}
 				}

@@ -40,12 +40,12 @@ namespace Game.UI
         public override void SetVisible(bool value)
         {
             // Teardown runs only when hiding a dialog whose controls exist, since it reads
-            // ShowDpad().m_List_Role. It removes one spawned preview per list row, using the same
+            // GetBehaviour().m_List_Role. It removes one spawned preview per list row, using the same
             // 3 + index ids OnRefresh spawned, and also hides the info and buy dialogs this screen
             // opens.
             if(!value && Prepared)
             {
-                for(int index = 0; index < ShowDpad().m_List_Role.Count; ++index)
+                for(int index = 0; index < GetBehaviour().m_List_Role.Count; ++index)
                 {
                     // 隐藏竞技场演出模型
                     ActorRegistry.Instance.RemoveSpawned((uint)(3 + index));
@@ -82,15 +82,15 @@ namespace Game.UI
             {
                 m_RefreshTime = Time.time;
 
-                ShowDpad().m_Label_Number.SetText (string.Format(StringTable.CachedString2166(),
+                GetBehaviour().m_Label_Number.SetText (string.Format(StringTable.CachedString2166(),
 		                                                              ArenaManager.singleton.m_FightNumber,
 		                                                              ArenaManager.singleton.m_BuyNumber));
 		
-				ShowDpad().m_Label_Score.SetText(string.Format(TextLocalizer.Instance().Translate(StringTable.CachedString2235()), ArenaManager.singleton.m_Score, ArenaManager.singleton.m_rankMaxScore));
+				GetBehaviour().m_Label_Score.SetText(string.Format(TextLocalizer.Instance().Translate(StringTable.CachedString2235()), ArenaManager.singleton.m_Score, ArenaManager.singleton.m_rankMaxScore));
 		
-				ShowDpad().m_Group_Time.SetVisible(!ArenaManager.singleton.m_isRankAward);
-				ShowDpad().m_Label_Time.SetText(ArenaManager.singleton.m_timeStamp);
-				ShowDpad().m_Button_GetAward.SetVisible(ArenaManager.singleton.m_isRankAward);
+				GetBehaviour().m_Group_Time.SetVisible(!ArenaManager.singleton.m_isRankAward);
+				GetBehaviour().m_Label_Time.SetText(ArenaManager.singleton.m_timeStamp);
+				GetBehaviour().m_Button_GetAward.SetVisible(ArenaManager.singleton.m_isRankAward);
             }
         }
 
@@ -103,12 +103,12 @@ namespace Game.UI
             UpdateRemainTime();
 
             // m_Rank is shown one-based: a stored 0 displays as 1.
-            ShowDpad().m_Label_PlayerRank.SetText(string.Format(TextLocalizer.Instance().Translate(StringTable.CachedString2236()), (ArenaManager.singleton.m_Rank + 1u)));
+            GetBehaviour().m_Label_PlayerRank.SetText(string.Format(TextLocalizer.Instance().Translate(StringTable.CachedString2236()), (ArenaManager.singleton.m_Rank + 1u)));
             // Walks the UI rows, not the data. Rows beyond m_List_Role's count are hidden, and a
             // missing row or a null entry stops the loop, leaving the later rows as they were.
-            for (int index = 0; index < ShowDpad().m_List_Role.Count; ++index)
+            for (int index = 0; index < GetBehaviour().m_List_Role.Count; ++index)
             {
-                IXUIListItem item = ShowDpad().m_List_Role.GetItemByIndex(index);
+                IXUIListItem item = GetBehaviour().m_List_Role.GetItemByIndex(index);
                 if (item == null)
                 {
                     break;
@@ -171,7 +171,7 @@ namespace Game.UI
             // row is picked; otherwise the row just above the local player's entry is picked. If
             // the local player is absent, the last UI row is picked. Example: an own entry at data
             // index 3 selects row 2.
-            ShowDpad().m_List_Role.SetSelectedIndex(-1);
+            GetBehaviour().m_List_Role.SetSelectedIndex(-1);
             if (ArenaManager.singleton.m_List_Role.Count > 0)
             {
                 StArenaPlayer firstData = ArenaManager.singleton.m_List_Role[0];
@@ -180,7 +180,7 @@ namespace Game.UI
                     // 竞技场玩家列表第一个是自己
                     if (ArenaManager.singleton.m_List_Role.Count > 1)
                     {
-                        ShowDpad().m_List_Role.SetSelectedIndex(1);
+                        GetBehaviour().m_List_Role.SetSelectedIndex(1);
                     }
                 }
                 else
@@ -191,24 +191,24 @@ namespace Game.UI
                         if (temp != null && temp.uid == ((EntityBase)GameContext.GetInstance()).GetGID())
                         {
                             // 找到自己了
-                            ShowDpad().m_List_Role.SetSelectedIndex(index - 1);
+                            GetBehaviour().m_List_Role.SetSelectedIndex(index - 1);
                             break;
                         }
                     }
 
-                    if (ShowDpad().m_List_Role.GetSelectedIndex() == -1)
+                    if (GetBehaviour().m_List_Role.GetSelectedIndex() == -1)
                     {
-                        ShowDpad().m_List_Role.SetSelectedIndex(ShowDpad().m_List_Role.Count - 1);
+                        GetBehaviour().m_List_Role.SetSelectedIndex(GetBehaviour().m_List_Role.Count - 1);
                     }
                 }
             }
 
             // 胜率榜
-            for (int index = 0; index < ShowDpad().m_List_WinInfo.Count; ++index)
+            for (int index = 0; index < GetBehaviour().m_List_WinInfo.Count; ++index)
             {
                 // A missing row returns from OnRefresh; as this is the last loop, only the
                 // remaining win-info rows are skipped.
-                IXUIListItem item = ShowDpad().m_List_WinInfo.GetItemByIndex(index);
+                IXUIListItem item = GetBehaviour().m_List_WinInfo.GetItemByIndex(index);
                 if (item == null)
                 {
                     return;
@@ -260,7 +260,7 @@ namespace Game.UI
             }
 
             int index = (int)entity.GetGID() - 3;
-            IXUIListItem item = ShowDpad().m_List_Role.GetItemByIndex(index);
+            IXUIListItem item = GetBehaviour().m_List_Role.GetItemByIndex(index);
             if (item == null)
             {
                 return;
@@ -295,29 +295,29 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             // 关闭
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(ClickCloseButton);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(ClickCloseButton);
 
             // 购买
-            ShowDpad().m_Button_Add.RegisterClickEventHandler(ClickAddButton);
+            GetBehaviour().m_Button_Add.RegisterClickEventHandler(ClickAddButton);
 
             // 挑战
-            ShowDpad().m_Button_Challenge.RegisterClickEventHandler(ClickChallengeButton);
+            GetBehaviour().m_Button_Challenge.RegisterClickEventHandler(ClickChallengeButton);
 
             // 领取
-            ShowDpad().m_Button_GetAward.RegisterClickEventHandler(OnClickAwardButtonCB);
+            GetBehaviour().m_Button_GetAward.RegisterClickEventHandler(OnClickAwardButtonCB);
 
             // 商店
-            ShowDpad().m_Button_Shop.RegisterClickEventHandler(ClickShopButton);
+            GetBehaviour().m_Button_Shop.RegisterClickEventHandler(ClickShopButton);
             
             // 排行榜
-            ShowDpad().m_Button_Ranklist.RegisterClickEventHandler(ClickRankListButton);
+            GetBehaviour().m_Button_Ranklist.RegisterClickEventHandler(ClickRankListButton);
 
             // 点击竞技场胜率
-            ShowDpad().m_List_WinInfo.RegisterListOnClickEventHandler(OnWinInfoListItemClickHandler);
+            GetBehaviour().m_List_WinInfo.RegisterListOnClickEventHandler(OnWinInfoListItemClickHandler);
 
-            for (int index = 0; index < ShowDpad().m_List_Role.Count; ++index)
+            for (int index = 0; index < GetBehaviour().m_List_Role.Count; ++index)
             {
-                IXUIListItem item = ShowDpad().m_List_Role.GetItemByIndex(index);
+                IXUIListItem item = GetBehaviour().m_List_Role.GetItemByIndex(index);
                 if (item != null)
                 {
                     IXUIButton button = item.GetUIObject(StringTable.CachedString2246()) as IXUIButton;
@@ -353,7 +353,7 @@ namespace Game.UI
         {
             // Challenges the selected row using the uid and forcesId that OnRefresh stored on it;
             // with no selection nothing is sent.
-            IXUIListItem item = ShowDpad().m_List_Role.GetSelectedItem();
+            IXUIListItem item = GetBehaviour().m_List_Role.GetSelectedItem();
             if (item == null)
             {
                 return true;
@@ -367,7 +367,7 @@ namespace Game.UI
         {
             // Uses the selected row, not the row whose button was pressed, to choose which player
             // to open.
-            IXUIListItem item = ShowDpad().m_List_Role.GetSelectedItem();
+            IXUIListItem item = GetBehaviour().m_List_Role.GetSelectedItem();
             if (item == null)
             {
                 return true;

@@ -35,13 +35,13 @@ namespace Game.UI
         {
             int currbuyNumber = (int)ArenaManager.singleton.m_BuyNumber - 10;
 
-            ShowDpad().m_Button_BuyOne.SetEnable(currbuyNumber < 10);
-            ShowDpad().m_Button_BuyFive.SetEnable(currbuyNumber <= BUY_FIVE_TIMES);
-            ShowDpad().m_Button_BuyAll.SetEnable(currbuyNumber < 10);
+            GetBehaviour().m_Button_BuyOne.SetEnable(currbuyNumber < 10);
+            GetBehaviour().m_Button_BuyFive.SetEnable(currbuyNumber <= BUY_FIVE_TIMES);
+            GetBehaviour().m_Button_BuyAll.SetEnable(currbuyNumber < 10);
 
-            ShowDpad().m_Label_Price1.SetText(ArenaManager.singleton.GetBuyPrice(BUY_ONE_TIMES).ToString());
-            ShowDpad().m_Label_Price2.SetText(ArenaManager.singleton.GetBuyPrice(BUY_FIVE_TIMES).ToString());
-            ShowDpad().m_Label_Price3.SetText(ArenaManager.singleton.GetBuyPrice(10-currbuyNumber).ToString());
+            GetBehaviour().m_Label_Price1.SetText(ArenaManager.singleton.GetBuyPrice(BUY_ONE_TIMES).ToString());
+            GetBehaviour().m_Label_Price2.SetText(ArenaManager.singleton.GetBuyPrice(BUY_FIVE_TIMES).ToString());
+            GetBehaviour().m_Label_Price3.SetText(ArenaManager.singleton.GetBuyPrice(10-currbuyNumber).ToString());
         }
 
         public override void Reset()
@@ -50,10 +50,10 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(CloseBtnClick);
-			ShowDpad().m_Button_BuyOne.RegisterClickEventHandler(BuyOneBtnClick);
-			ShowDpad().m_Button_BuyFive.RegisterClickEventHandler(BuyFiveBtnClick);
-			ShowDpad().m_Button_BuyAll.RegisterClickEventHandler(BuyAllBtnClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(CloseBtnClick);
+			GetBehaviour().m_Button_BuyOne.RegisterClickEventHandler(BuyOneBtnClick);
+			GetBehaviour().m_Button_BuyFive.RegisterClickEventHandler(BuyFiveBtnClick);
+			GetBehaviour().m_Button_BuyAll.RegisterClickEventHandler(BuyAllBtnClick);
         }
 
         bool CloseBtnClick(IXUIButton button)

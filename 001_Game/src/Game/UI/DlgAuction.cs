@@ -65,34 +65,34 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Type.RegisterClickEventHandler(OnTypeButtonClick);
-            ShowDpad().m_Button_Kind.RegisterClickEventHandler(OnKindButtonClick);
-            ShowDpad().m_Button_Level1.RegisterClickEventHandler(OnLevel1ButtonClick);
-            ShowDpad().m_Button_Level2.RegisterClickEventHandler(OnLevel2ButtonClick);
-            ShowDpad().m_Button_Level3.RegisterClickEventHandler(OnLevel3ButtonClick);
+            GetBehaviour().m_Button_Type.RegisterClickEventHandler(OnTypeButtonClick);
+            GetBehaviour().m_Button_Kind.RegisterClickEventHandler(OnKindButtonClick);
+            GetBehaviour().m_Button_Level1.RegisterClickEventHandler(OnLevel1ButtonClick);
+            GetBehaviour().m_Button_Level2.RegisterClickEventHandler(OnLevel2ButtonClick);
+            GetBehaviour().m_Button_Level3.RegisterClickEventHandler(OnLevel3ButtonClick);
             // One shared option list serves all five filter buttons; m_curListenButtonType records
             // which button opened it.
-            ShowDpad().m_List_Type.RegisterListOnClickEventHandler(OnTypeListClick);
+            GetBehaviour().m_List_Type.RegisterListOnClickEventHandler(OnTypeListClick);
 
-            ShowDpad().m_List.RegisterListOnClickEventHandler(OnAuctionListClick);
-            ShowDpad().m_List_Sell.RegisterListOnClickEventHandler(OnSellListClick);
-            ShowDpad().m_Checkbox_Buy.RegisterOnCheckEventHandler(OnBuyTabCheck);
+            GetBehaviour().m_List.RegisterListOnClickEventHandler(OnAuctionListClick);
+            GetBehaviour().m_List_Sell.RegisterListOnClickEventHandler(OnSellListClick);
+            GetBehaviour().m_Checkbox_Buy.RegisterOnCheckEventHandler(OnBuyTabCheck);
 
-            ShowDpad().m_Checkbox_Sell.RegisterOnCheckEventHandler(OnSellTabCheck);
-            ShowDpad().m_Checkbox_GoldBuy.RegisterOnCheckEventHandler(OnGoldBuyCheck);
-            ShowDpad().m_Checkbox_MoneyBuy.RegisterOnCheckEventHandler(OnMoneyBuyCheck);
+            GetBehaviour().m_Checkbox_Sell.RegisterOnCheckEventHandler(OnSellTabCheck);
+            GetBehaviour().m_Checkbox_GoldBuy.RegisterOnCheckEventHandler(OnGoldBuyCheck);
+            GetBehaviour().m_Checkbox_MoneyBuy.RegisterOnCheckEventHandler(OnMoneyBuyCheck);
 
-            ShowDpad().m_Button_Ok1.RegisterClickEventHandler(OnConsignButtonClick);
+            GetBehaviour().m_Button_Ok1.RegisterClickEventHandler(OnConsignButtonClick);
 
-            ShowDpad().m_Button_Ok.RegisterClickEventHandler(OnSearchButtonClick);
+            GetBehaviour().m_Button_Ok.RegisterClickEventHandler(OnSearchButtonClick);
 
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
 
-            ShowDpad().m_Checkbox_BuyPrice.RegisterOnClickEventHandler(OnSortByBuyPrice);
-            ShowDpad().m_Checkbox_BuyQuality.RegisterOnClickEventHandler(OnSortByLevel);
-            ShowDpad().m_Checkbox_Level.RegisterOnClickEventHandler(OnSortBySellPrice);
-            ShowDpad().m_Button_Left.RegisterClickEventHandler(OnPrevPageClick);
-            ShowDpad().m_Button_Right.RegisterClickEventHandler(OnNextPageClick);
+            GetBehaviour().m_Checkbox_BuyPrice.RegisterOnClickEventHandler(OnSortByBuyPrice);
+            GetBehaviour().m_Checkbox_BuyQuality.RegisterOnClickEventHandler(OnSortByLevel);
+            GetBehaviour().m_Checkbox_Level.RegisterOnClickEventHandler(OnSortBySellPrice);
+            GetBehaviour().m_Button_Left.RegisterClickEventHandler(OnPrevPageClick);
+            GetBehaviour().m_Button_Right.RegisterClickEventHandler(OnNextPageClick);
         }
         #endregion
         #region Method
@@ -102,26 +102,26 @@ namespace Game.UI
         protected override void OnShow()
         {
             //初始化界面组和按钮
-            ShowDpad().m_Group_Sell.SetVisible(false);
+            GetBehaviour().m_Group_Sell.SetVisible(false);
             // Level2 and Level3 stay hidden until a first-level choice leads to
             // SellCancelRefresh(false).
-            ShowDpad().m_Button_Level2.SetVisible(false);
-            ShowDpad().m_Button_Level3.SetVisible(false);
+            GetBehaviour().m_Button_Level2.SetVisible(false);
+            GetBehaviour().m_Button_Level3.SetVisible(false);
 
             // The window opens on the buy tab, with AuctionPriceType.Money as the search currency.
-            ShowDpad().m_Checkbox_Buy.bChecked = true;
+            GetBehaviour().m_Checkbox_Buy.bChecked = true;
             //拍卖显示
-            ShowDpad().m_Group_Buy.SetVisible(true);
-            ShowDpad().m_Group_Sell.SetVisible(false);
+            GetBehaviour().m_Group_Buy.SetVisible(true);
+            GetBehaviour().m_Group_Sell.SetVisible(false);
 
-            ShowDpad().m_Checkbox_MoneyBuy.bChecked = true;
+            GetBehaviour().m_Checkbox_MoneyBuy.bChecked = true;
             m_MoneyType = AuctionPriceType.Money;
             m_CurSellItem = null;
             m_CurProvideItem = null;
 
             // Label_Gold shows TierC and Label_Money shows TierA; RefreshMoney repeats this later.
-            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
-            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
+            GetBehaviour().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
+            GetBehaviour().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
 
             // Re-sorts the listings already cached with the stored sort field and direction, so
             // the arrows and the cached order agree.
@@ -130,8 +130,8 @@ namespace Game.UI
             // m_tempSelectMonery, so a currency checkbox sends nothing until a first-level kind is
             // picked.
             this.SetAuctionKind_1();
-            ShowDpad().m_Group_List.SetVisible(false);
-            ShowDpad().m_List.SetVisible(true);
+            GetBehaviour().m_Group_List.SetVisible(false);
+            GetBehaviour().m_List.SetVisible(true);
 
             // The opening search is sent with isRefresh false, sortingId 255 and no other fields
             // set; OnSearchButtonClick is the path that sets isRefresh true.
@@ -140,7 +140,7 @@ namespace Game.UI
             pb.sortingId = 255;
             NetworkManager.Instance().Connection().SendObjectMessage(pb);
             // In scene 505 the gold currency checkbox is hidden.
-            if (GameState.Current.SceneId == 505) ShowDpad().m_Checkbox_GoldBuy.SetVisible(false);
+            if (GameState.Current.SceneId == 505) GetBehaviour().m_Checkbox_GoldBuy.SetVisible(false);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Game.UI
         public void RefreshBuyPage()
         {
             // Does nothing unless the dialog is prepared, visible and on the buy tab.
-            if (!Prepared || !IsVisible() || !ShowDpad().m_Checkbox_Buy.bChecked)
+            if (!Prepared || !IsVisible() || !GetBehaviour().m_Checkbox_Buy.bChecked)
             {
                 return;
             }
@@ -157,18 +157,18 @@ namespace Game.UI
             // With no listings the whole pager group is hidden rather than showing page 1 of 0.
             if (AuctionManager.Instance.getAuctions().Count == 0)
             {
-                ShowDpad().m_Label_Page.SetText(string.Empty);
-                ShowDpad().m_Group_Page.SetVisible(false);
+                GetBehaviour().m_Label_Page.SetText(string.Empty);
+                GetBehaviour().m_Group_Page.SetVisible(false);
                 return;
             }
 
-            ShowDpad().m_Group_Page.SetVisible(true);
+            GetBehaviour().m_Group_Page.SetVisible(true);
             // Unlike RefreshBuyList, this only returns to the first page and rewrites the page
             // label; it does not rebuild the rows. Example: 41 listings give CeilToInt(2.05) = 3
             // pages, and the label is filled with 1 and 3.
             int PageNum = Mathf.CeilToInt(AuctionManager.Instance.getAuctions().Count * 1.0f / PAGEMAXNUM);
             curPageIndex = 0;
-            ShowDpad().m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), curPageIndex + 1, PageNum));
+            GetBehaviour().m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), curPageIndex + 1, PageNum));
         }
 
         /// <summary>
@@ -183,13 +183,13 @@ namespace Game.UI
 
             // A refresh while the sell tab is checked switches the window back to the buy tab by
             // setting the checkbox and the group visibility directly.
-            if (!ShowDpad().m_Checkbox_Buy.bChecked)
+            if (!GetBehaviour().m_Checkbox_Buy.bChecked)
             {
-                ShowDpad().m_Checkbox_Buy.bChecked = true;
-                ShowDpad().m_Group_Buy.SetVisible(true);
-                ShowDpad().m_Group_Sell.SetVisible(false);
+                GetBehaviour().m_Checkbox_Buy.bChecked = true;
+                GetBehaviour().m_Group_Buy.SetVisible(true);
+                GetBehaviour().m_Group_Sell.SetVisible(false);
             }
-            ShowDpad().m_List.Clear();
+            GetBehaviour().m_List.Clear();
 
             // Pages hold PAGEMAXNUM (20) listings. The float multiply avoids integer division, so
             // a partial last page still counts. Example: 45 listings give CeilToInt(2.25) = 3
@@ -198,8 +198,8 @@ namespace Game.UI
             List<AuctionBuyEntry> vList = new List<AuctionBuyEntry>();
             if (AuctionManager.Instance.getAuctions().Count > 0)
             {
-                ShowDpad().m_Button_Left.SetVisible(true);
-                ShowDpad().m_Button_Right.SetVisible(true);
+                GetBehaviour().m_Button_Left.SetVisible(true);
+                GetBehaviour().m_Button_Right.SetVisible(true);
                 // Pages before the last are always full, so GetRange(index * 20, 20) stays in
                 // bounds; with 45 listings, page 1 takes items 20 to 39.
                 if (curPageIndex < PageNum - 1)
@@ -234,9 +234,9 @@ namespace Game.UI
             {
                 // With no listings the rows stay cleared, the page label is emptied and both arrow
                 // buttons are hidden.
-                ShowDpad().m_Label_Page.SetText(string.Empty);
-                ShowDpad().m_Button_Left.SetVisible(false);
-                ShowDpad().m_Button_Right.SetVisible(false);
+                GetBehaviour().m_Label_Page.SetText(string.Empty);
+                GetBehaviour().m_Button_Left.SetVisible(false);
+                GetBehaviour().m_Button_Right.SetVisible(false);
                 return;
             }
             foreach (AuctionBuyEntry _auctionitem in vList)
@@ -246,7 +246,7 @@ namespace Game.UI
                 ItemData _treasure = global::Catalog.ItemManager.Instance().Find(_auctionitem.itemId);
                 if (_treasure != null)
                 {
-                    IXUIListItem _listitem = ShowDpad().m_List.AddListItem();
+                    IXUIListItem _listitem = GetBehaviour().m_List.AddListItem();
                     if (_listitem != null)
                     {
                         // The row keeps its AuctionBuyEntry in Data, and OnAuctionListClick reads
@@ -283,7 +283,7 @@ namespace Game.UI
                 }
             }
             // The label is written after the rows are built, so it reflects a clamped page index.
-            ShowDpad().m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), curPageIndex + 1, PageNum));
+            GetBehaviour().m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), curPageIndex + 1, PageNum));
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace Game.UI
         /// </summary>
         public void RefreshSellList()
         {
-            if (!Prepared || !IsVisible() || !ShowDpad().m_Checkbox_Sell.bChecked)
+            if (!Prepared || !IsVisible() || !GetBehaviour().m_Checkbox_Sell.bChecked)
             {
                 return;
             }
@@ -315,8 +315,8 @@ namespace Game.UI
             {
                 _maxSellNum = 5;
             }
-            ShowDpad().m_Label_Sell.SetText(string.Format(StringTable.CachedString2166(), AuctionManager.Instance.getAuctionSells().Count, _maxSellNum));
-            ShowDpad().m_List_Sell.Clear();
+            GetBehaviour().m_Label_Sell.SetText(string.Format(StringTable.CachedString2166(), AuctionManager.Instance.getAuctionSells().Count, _maxSellNum));
+            GetBehaviour().m_List_Sell.Clear();
             foreach (ConsignmentInfo _Sellitem in AuctionManager.Instance.getAuctionSells())
             {
                 // Consignments whose item id ItemManager cannot find are skipped, but they still
@@ -324,7 +324,7 @@ namespace Game.UI
                 ItemData _treasure = global::Catalog.ItemManager.Instance().Find(_Sellitem.itemInfo.itemData.itemID);
                 if (_treasure != null)
                 {
-                    IXUIListItem _listitem = ShowDpad().m_List_Sell.AddListItem();
+                    IXUIListItem _listitem = GetBehaviour().m_List_Sell.AddListItem();
                     if (_listitem != null)
                     {
                         // Data keeps the ConsignmentInfo for OnSellListClick.
@@ -377,8 +377,8 @@ namespace Game.UI
             // Re-reads both currency labels, but is skipped while the dialog is not prepared or is
             // hidden.
             if (!Prepared || !IsVisible()) { return; }
-            ShowDpad().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
-            ShowDpad().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
+            GetBehaviour().m_Label_Gold.SetText(PlayerData2.Instance().TierC().ToString());
+            GetBehaviour().m_Label_Money.SetText(PlayerData2.Instance().TierA().ToString());
         }
         // MsgHandler's name for the money refresh after a currency change.
         public void UpdateAuctionInfo()
@@ -453,13 +453,13 @@ namespace Game.UI
         {
             m_IsKind1 = false;
             m_tempSelectMonery = null;
-            ShowDpad().m_Button_Type.SetCaption(TextLocalizer.Instance.GetText("Data_1000642"));
+            GetBehaviour().m_Button_Type.SetCaption(TextLocalizer.Instance.GetText("Data_1000642"));
         }
         private void InitAuctionType()
         {
             m_IsKind2 = false;
             m_tempSelectKind1 = null;
-            ShowDpad().m_Button_Kind.SetCaption(TextLocalizer.Instance.GetText("Data_1000643"));
+            GetBehaviour().m_Button_Kind.SetCaption(TextLocalizer.Instance.GetText("Data_1000643"));
         }
         /// <summary>
         /// Level1's "no choice" value is 0, the same value as the inserted "all" option, so
@@ -469,7 +469,7 @@ namespace Game.UI
         {
             m_IsKind3 = false;
             m_tempSelectKind2Level = 0;
-            ShowDpad().m_Button_Level1.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
+            GetBehaviour().m_Button_Level1.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
         }
         /// <summary>
         /// Level2 uses null for no choice, matching the null "all" entry SetAuctionShowtype
@@ -479,7 +479,7 @@ namespace Game.UI
         {
             m_IsKind4 = false;
             m_tempSelectKind2Level1 = null;
-            ShowDpad().m_Button_Level2.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
+            GetBehaviour().m_Button_Level2.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
         }
         /// <summary>
         /// Level3 resets to 0, the first of its 0 to 5 options. Levels 1 to 3 share the caption key
@@ -489,7 +489,7 @@ namespace Game.UI
         {
             m_IsColorType = false;
             m_DangerType = 0;
-            ShowDpad().m_Button_Level3.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
+            GetBehaviour().m_Button_Level3.SetCaption(TextLocalizer.Instance.GetText("Data_1000644"));
         }
         #endregion
         #region 设置数据
@@ -689,19 +689,19 @@ namespace Game.UI
             switch (type)
             {
                 case enumButtonType.Type:
-                    ShowDpad().m_Button_Type.SetCaption(text);
+                    GetBehaviour().m_Button_Type.SetCaption(text);
                     break;
                 case enumButtonType.Kind:
-                    ShowDpad().m_Button_Kind.SetCaption(text);
+                    GetBehaviour().m_Button_Kind.SetCaption(text);
                     break;
                 case enumButtonType.Level1:
-                    ShowDpad().m_Button_Level1.SetCaption(text);
+                    GetBehaviour().m_Button_Level1.SetCaption(text);
                     break;
                 case enumButtonType.Level2:
-                    ShowDpad().m_Button_Level2.SetCaption(text);
+                    GetBehaviour().m_Button_Level2.SetCaption(text);
                     break;
                 case enumButtonType.Level3:
-                    ShowDpad().m_Button_Level3.SetCaption(text);
+                    GetBehaviour().m_Button_Level3.SetCaption(text);
                     break;
             }
         }
@@ -714,15 +714,15 @@ namespace Game.UI
         {
             // Rebuilds the shared option list for m_curListenButtonType. When it offers rows, the
             // option group replaces the listing view; OnTypeListClick swaps them back.
-            ShowDpad().m_List_Type.Clear();
+            GetBehaviour().m_List_Type.Clear();
             switch (m_curListenButtonType)
             {
                 case enumButtonType.Type:
-                    ShowDpad().m_Group_List.SetVisible(true);
-                    ShowDpad().m_List.SetVisible(false);
+                    GetBehaviour().m_Group_List.SetVisible(true);
+                    GetBehaviour().m_List.SetVisible(false);
                     foreach (ItemKind _sortingType_1 in m_AucitonKind1)
                     {
-                        IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                        IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                         if (_listitem != null)
                         {
                             _listitem.SetText("Label_Type", _sortingType_1.GetName());
@@ -731,8 +731,8 @@ namespace Game.UI
                     }
                     break;
                 case enumButtonType.Kind:
-                    ShowDpad().m_Group_List.SetVisible(true);
-                    ShowDpad().m_List.SetVisible(false);
+                    GetBehaviour().m_Group_List.SetVisible(true);
+                    GetBehaviour().m_List.SetVisible(false);
                     // Without a first-level choice the group opens empty.
                     if (m_tempSelectMonery != null)
                     {
@@ -746,7 +746,7 @@ namespace Game.UI
                         {
                             foreach (int _sorting2 in m_AucitonKind2)
                             {
-                                IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                                IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                                 if (_listitem != null)
                                 {
                                     switch ((Category)_sorting2)
@@ -773,7 +773,7 @@ namespace Game.UI
                             {
                                 if (_sorting2.GetSortingType_2() != 0)
                                 {
-                                    IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                                    IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                                     if (_listitem != null)
                                     {
                                         _listitem.Data = _sorting2;
@@ -795,11 +795,11 @@ namespace Game.UI
                     }
                     else if (m_AucitonKind3.Count > 1)
                     {
-                        ShowDpad().m_Group_List.SetVisible(true);
-                        ShowDpad().m_List.SetVisible(false);
+                        GetBehaviour().m_Group_List.SetVisible(true);
+                        GetBehaviour().m_List.SetVisible(false);
                         foreach (int _cu in m_AucitonKind3)
                         {
-                            IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                            IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                             if (_listitem != null)
                             {
                                 _listitem.Data = _cu;
@@ -827,11 +827,11 @@ namespace Game.UI
                     }
                     if (m_AucitonShowType.Count > 1)
                     {
-                        ShowDpad().m_Group_List.SetVisible(true);
-                        ShowDpad().m_List.SetVisible(false);
+                        GetBehaviour().m_Group_List.SetVisible(true);
+                        GetBehaviour().m_List.SetVisible(false);
                         foreach (ItemSubtype _auction_shelf in m_AucitonShowType)
                         {
-                            IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                            IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                             if (_listitem != null)
                             {
                                 _listitem.Data = _auction_shelf;
@@ -858,11 +858,11 @@ namespace Game.UI
                     }
                     else if (m_AuctionDangType.Count > 1)
                     {
-                        ShowDpad().m_Group_List.SetVisible(true);
-                        ShowDpad().m_List.SetVisible(false);
+                        GetBehaviour().m_Group_List.SetVisible(true);
+                        GetBehaviour().m_List.SetVisible(false);
                         foreach (int _danger_level in m_AuctionDangType)
                         {
-                            IXUIListItem _listitem = ShowDpad().m_List_Type.AddListItem();
+                            IXUIListItem _listitem = GetBehaviour().m_List_Type.AddListItem();
                             if (_listitem != null)
                             {
                                 _listitem.Data = _danger_level;
@@ -953,9 +953,9 @@ namespace Game.UI
             // in the backing option list.
             SetLabelText(m_curListenButtonType, listItem.Index);
             // Closing the option group brings back the listing view.
-            ShowDpad().m_List_Type.Clear();
-            ShowDpad().m_Group_List.SetVisible(false);
-            ShowDpad().m_List.SetVisible(true);
+            GetBehaviour().m_List_Type.Clear();
+            GetBehaviour().m_Group_List.SetVisible(false);
+            GetBehaviour().m_List.SetVisible(true);
             return true;
         }
 
@@ -1179,13 +1179,13 @@ namespace Game.UI
             // Only the newly checked tab reacts; unchecking is ignored.
             if (checkBox.bChecked)
             {
-                ShowDpad().m_Group_Buy.SetVisible(true);
-                ShowDpad().m_Group_Sell.SetVisible(false);
-                ShowDpad().m_List.Clear();
+                GetBehaviour().m_Group_Buy.SetVisible(true);
+                GetBehaviour().m_Group_Sell.SetVisible(false);
+                GetBehaviour().m_List.Clear();
                 // Re-sorting and resetting the arrows before the rebuild restores the buy-side
                 // sort display that OnSellTabCheck hides.
                 RefreshCheckButtonFace();
-                ShowDpad().m_Group_Page.SetVisible(true);
+                GetBehaviour().m_Group_Page.SetVisible(true);
                 RefreshBuyList();
             }
             return true;
@@ -1199,18 +1199,18 @@ namespace Game.UI
         {
             if (checkBox.bChecked)
             {
-                ShowDpad().m_Group_Buy.SetVisible(false);
-                ShowDpad().m_Group_Sell.SetVisible(true);
-                ShowDpad().m_Group_Page.SetVisible(false);
+                GetBehaviour().m_Group_Buy.SetVisible(false);
+                GetBehaviour().m_Group_Sell.SetVisible(true);
+                GetBehaviour().m_Group_Page.SetVisible(false);
 
                 // The six arrow textures are shared by both tabs. They are hidden here so the buy
                 // sort direction does not show over the consignment list.
-                ShowDpad().m_Texture_Title1_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title1_Up.SetVisible(false);
-                ShowDpad().m_Texture_Title2_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title2_Up.SetVisible(false);
-                ShowDpad().m_Texture_Title3_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title3_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title1_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title1_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title2_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title2_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title3_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title3_Up.SetVisible(false);
 
                 RefreshSellList();
             }
@@ -1499,13 +1499,13 @@ namespace Game.UI
             m_bNumber = !m_bNumber;
             if (m_bNumber)
             {
-                ShowDpad().m_Texture_Title1_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title1_Up.SetVisible(true);
+                GetBehaviour().m_Texture_Title1_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title1_Up.SetVisible(true);
             }
             else
             {
-                ShowDpad().m_Texture_Title1_Down.SetVisible(true);
-                ShowDpad().m_Texture_Title1_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title1_Down.SetVisible(true);
+                GetBehaviour().m_Texture_Title1_Up.SetVisible(false);
             }
             // AuctionSellComparer gets the flag and NUMBER, and it sorts the consignment list in
             // place before the list is redrawn.
@@ -1526,13 +1526,13 @@ namespace Game.UI
             m_bMoney = !m_bMoney;
             if (m_bMoney)
             {
-                ShowDpad().m_Texture_Title2_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title2_Up.SetVisible(true);
+                GetBehaviour().m_Texture_Title2_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title2_Up.SetVisible(true);
             }
             else
             {
-                ShowDpad().m_Texture_Title2_Down.SetVisible(true);
-                ShowDpad().m_Texture_Title2_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title2_Down.SetVisible(true);
+                GetBehaviour().m_Texture_Title2_Up.SetVisible(false);
             }
             AuctionManager.AuctionSellComparer _comparer = new AuctionManager.AuctionSellComparer(m_bMoney, AuctionManager.SortField.MONEY);
             AuctionManager.Instance.getAuctionSells().Sort(_comparer);
@@ -1551,13 +1551,13 @@ namespace Game.UI
             m_bTime = !m_bTime;
             if (m_bTime)
             {
-                ShowDpad().m_Texture_Title3_Down.SetVisible(false);
-                ShowDpad().m_Texture_Title3_Up.SetVisible(true);
+                GetBehaviour().m_Texture_Title3_Down.SetVisible(false);
+                GetBehaviour().m_Texture_Title3_Up.SetVisible(true);
             }
             else
             {
-                ShowDpad().m_Texture_Title3_Down.SetVisible(true);
-                ShowDpad().m_Texture_Title3_Up.SetVisible(false);
+                GetBehaviour().m_Texture_Title3_Down.SetVisible(true);
+                GetBehaviour().m_Texture_Title3_Up.SetVisible(false);
             }
             AuctionManager.AuctionSellComparer _comparer = new AuctionManager.AuctionSellComparer(m_bTime, AuctionManager.SortField.DEADLINE);
             AuctionManager.Instance.getAuctionSells().Sort(_comparer);
@@ -1575,24 +1575,24 @@ namespace Game.UI
             // only when the current visibility differs.
             if (cancel)
             {
-                if (ShowDpad().m_Button_Level2.IsVisible())
+                if (GetBehaviour().m_Button_Level2.IsVisible())
                 {
-                    ShowDpad().m_Button_Level2.SetVisible(false);
+                    GetBehaviour().m_Button_Level2.SetVisible(false);
                 }
-                if (ShowDpad().m_Button_Level3.IsVisible())
+                if (GetBehaviour().m_Button_Level3.IsVisible())
                 {
-                    ShowDpad().m_Button_Level3.SetVisible(false);
+                    GetBehaviour().m_Button_Level3.SetVisible(false);
                 }
             }
             else
             {
-                if (!ShowDpad().m_Button_Level2.IsVisible())
+                if (!GetBehaviour().m_Button_Level2.IsVisible())
                 {
-                    ShowDpad().m_Button_Level2.SetVisible(true);
+                    GetBehaviour().m_Button_Level2.SetVisible(true);
                 }
-                if (!ShowDpad().m_Button_Level3.IsVisible())
+                if (!GetBehaviour().m_Button_Level3.IsVisible())
                 {
-                    ShowDpad().m_Button_Level3.SetVisible(true);
+                    GetBehaviour().m_Button_Level3.SetVisible(true);
                 }
             }
         }
@@ -1619,12 +1619,12 @@ namespace Game.UI
             // At most one of the six arrows is shown: the Up or Down texture of the active field,
             // with Up when m_Increasing is true. A field other than LEVEL, SELLNO or BUYNO hides
             // all six.
-            ShowDpad().m_Texture_Title1_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.LEVEL && !m_Increasing);
-            ShowDpad().m_Texture_Title1_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.LEVEL && m_Increasing);
-            ShowDpad().m_Texture_Title2_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.SELLNO && !m_Increasing);
-            ShowDpad().m_Texture_Title2_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.SELLNO && m_Increasing);
-            ShowDpad().m_Texture_Title3_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.BUYNO && !m_Increasing);
-            ShowDpad().m_Texture_Title3_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.BUYNO && m_Increasing);
+            GetBehaviour().m_Texture_Title1_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.LEVEL && !m_Increasing);
+            GetBehaviour().m_Texture_Title1_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.LEVEL && m_Increasing);
+            GetBehaviour().m_Texture_Title2_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.SELLNO && !m_Increasing);
+            GetBehaviour().m_Texture_Title2_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.SELLNO && m_Increasing);
+            GetBehaviour().m_Texture_Title3_Down.SetVisible(m_eSortingCMD == AuctionManager.SortField.BUYNO && !m_Increasing);
+            GetBehaviour().m_Texture_Title3_Up.SetVisible(m_eSortingCMD == AuctionManager.SortField.BUYNO && m_Increasing);
         }
         /// <summary>
         /// Forwards to AuctionManager.Instance, so the sort field is held there and kept across

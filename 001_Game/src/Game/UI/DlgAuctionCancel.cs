@@ -53,7 +53,7 @@ namespace Game.UI
             }
             // Only the first list slot is filled. If the list has no items, the icon and name stay
             // as they were.
-            IXUIListItem xuiItem = c().m_List_Tips.GetItemByIndex(0);
+            IXUIListItem xuiItem = GetBehaviour().m_List_Tips.GetItemByIndex(0);
             if (null != xuiItem)
             {
                 xuiItem.Data = m_consignInfo.itemInfo;
@@ -64,16 +64,16 @@ namespace Game.UI
                 if (itemInfo != null)
                 {                    
                     xuiItem.SetIconTexture(itemInfo.Source().d());
-                    c().m_Label_Name.SetText(itemInfo.Source().B());
+                    GetBehaviour().m_Label_Name.SetText(itemInfo.Source().B());
                 }
             }
         }
 
         public override void RegisterEvent()
         {
-            c().m_ImageButton_ConsignCancel.RegisterClickEventHandler(OnBtnConsignCancel);
-            c().m_ImageButton_Cancel.RegisterClickEventHandler(OnBtnCancel);
-            c().m_List_Tips.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
+            GetBehaviour().m_ImageButton_ConsignCancel.RegisterClickEventHandler(OnBtnConsignCancel);
+            GetBehaviour().m_ImageButton_Cancel.RegisterClickEventHandler(OnBtnCancel);
+            GetBehaviour().m_List_Tips.RegisterListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTips);
         }
 
         protected override void OnHidden()

@@ -56,11 +56,11 @@ namespace Game.UI
         /// </summary>
         protected override void OnShow()
         {
-            c().m_Checkbox_Buy.bChecked = true;
-            c().m_Group_Buy.SetVisible(true);
-            c().m_Group_Sell.SetVisible(false);
-            c().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
-            c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
+            GetBehaviour().m_Checkbox_Buy.bChecked = true;
+            GetBehaviour().m_Group_Buy.SetVisible(true);
+            GetBehaviour().m_Group_Sell.SetVisible(false);
+            GetBehaviour().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
+            GetBehaviour().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
             iCurPage = 0;
             Reset();
             AuctionManager.GetInstance().SendMoneyListRequest();
@@ -70,7 +70,7 @@ namespace Game.UI
         {
             // Refreshes are skipped unless the panel is loaded, visible and on the buy tab, so a
             // late reply while the player is on the sell tab draws nothing.
-            if (!Prepared || !IsVisible() || !c().m_Checkbox_Buy.bChecked)
+            if (!Prepared || !IsVisible() || !GetBehaviour().m_Checkbox_Buy.bChecked)
             {
                 return;
             }
@@ -80,13 +80,13 @@ namespace Game.UI
             {
                 iCurPage = getMaxPage() - 1;
             }
-            c().m_Label_Page.SetText(string.Format(StringTable.uR(), iCurPage + 1, getMaxPage()));
-            c().m_Group_Page.SetVisible(getMaxPage() > 1);
-            c().m_List.Clear();
+            GetBehaviour().m_Label_Page.SetText(string.Format(StringTable.uR(), iCurPage + 1, getMaxPage()));
+            GetBehaviour().m_Group_Page.SetVisible(getMaxPage() > 1);
+            GetBehaviour().m_List.Clear();
             List<AuctionListing> consignInfos = gatCurConsignInfos();
             foreach (var info in consignInfos)
             {
-                var data = c().m_List.AddListItem();
+                var data = GetBehaviour().m_List.AddListItem();
                 if (null != data)
                 {
                     data.Data = info;
@@ -103,7 +103,7 @@ namespace Game.UI
 
         public void RefreshSellList()
         {
-            if (!Prepared || !IsVisible() || !c().m_Checkbox_Sell.bChecked)
+            if (!Prepared || !IsVisible() || !GetBehaviour().m_Checkbox_Sell.bChecked)
             {
                 return;
             }
@@ -122,11 +122,11 @@ namespace Game.UI
             {
                 maxCount = 5;
             }
-            c().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.GetInstance().getMoneySells().Count, maxCount));
-            c().m_List_Sell.Clear();
+            GetBehaviour().m_Label_Sell.SetText(string.Format(StringTable.uR(), AuctionManager.GetInstance().getMoneySells().Count, maxCount));
+            GetBehaviour().m_List_Sell.Clear();
             foreach (var info in AuctionManager.GetInstance().getMoneySells())
             {
-                var data = c().m_List_Sell.AddListItem();
+                var data = GetBehaviour().m_List_Sell.AddListItem();
                 if (null != data)
                 {
                     data.Data = info;
@@ -151,23 +151,23 @@ namespace Game.UI
             {
                 return;
             }
-            c().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
-            c().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
+            GetBehaviour().m_Label_Gold.SetText(Game.Logic.RoleBag.Instance.Gold.ToString());
+            GetBehaviour().m_Label_Money.SetText(Game.Logic.RoleBag.Instance.Money.ToString());
         }
 
         public override void RegisterEvent()
         {
-            c().m_List.RegisterListOnClickEventHandler(OnListItemBuyClicked);
-            c().m_List_Sell.RegisterListOnClickEventHandler(OnListItemSellClicked);
-            c().m_Checkbox_Buy.RegisterOnCheckEventHandler(OnSelectBuyType);
-            c().m_Checkbox_Sell.RegisterOnCheckEventHandler(OnSelectSellType);
-            c().m_Button_Ok1.RegisterClickEventHandler(OnRealSellItem);
-            c().m_Button_Close.RegisterClickEventHandler(OnDlgClose);
-            c().m_Button_Left.RegisterClickEventHandler(OnPagePrevious);
-            c().m_Button_Right.RegisterClickEventHandler(OnPageNext);
-            c().m_Checkbox_Title1.RegisterOnClickEventHandler(OnIDSort);
-            c().m_Checkbox_Title2.RegisterOnClickEventHandler(OnTimeSort);
-            c().m_Checkbox_Title3.RegisterOnClickEventHandler(OnFreeSort);
+            GetBehaviour().m_List.RegisterListOnClickEventHandler(OnListItemBuyClicked);
+            GetBehaviour().m_List_Sell.RegisterListOnClickEventHandler(OnListItemSellClicked);
+            GetBehaviour().m_Checkbox_Buy.RegisterOnCheckEventHandler(OnSelectBuyType);
+            GetBehaviour().m_Checkbox_Sell.RegisterOnCheckEventHandler(OnSelectSellType);
+            GetBehaviour().m_Button_Ok1.RegisterClickEventHandler(OnRealSellItem);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnDlgClose);
+            GetBehaviour().m_Button_Left.RegisterClickEventHandler(OnPagePrevious);
+            GetBehaviour().m_Button_Right.RegisterClickEventHandler(OnPageNext);
+            GetBehaviour().m_Checkbox_Title1.RegisterOnClickEventHandler(OnIDSort);
+            GetBehaviour().m_Checkbox_Title2.RegisterOnClickEventHandler(OnTimeSort);
+            GetBehaviour().m_Checkbox_Title3.RegisterOnClickEventHandler(OnFreeSort);
         }
 
         #endregion
@@ -198,8 +198,8 @@ namespace Game.UI
         {
             if (box.bChecked)
             {
-                c().m_Group_Buy.SetVisible(true);
-                c().m_Group_Sell.SetVisible(false);
+                GetBehaviour().m_Group_Buy.SetVisible(true);
+                GetBehaviour().m_Group_Sell.SetVisible(false);
                 Reset();
             }
             return true;
@@ -208,8 +208,8 @@ namespace Game.UI
         {
             if (box.bChecked)
             {
-                c().m_Group_Buy.SetVisible(false);
-                c().m_Group_Sell.SetVisible(true);
+                GetBehaviour().m_Group_Buy.SetVisible(false);
+                GetBehaviour().m_Group_Sell.SetVisible(true);
                 // Switching to the sell tab requests the player's own listings, and
                 // RefreshSellList fills them in when the reply arrives. It does not draw them
                 // here.
@@ -278,13 +278,13 @@ namespace Game.UI
                 isIdSortDown = !isIdSortDown;
                 if (isIdSortDown)
                 {
-                    c().m_Texture_Title1_Down.SetVisible(false);
-                    c().m_Texture_Title1_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title1_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title1_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title1_Down.SetVisible(true);
-                    c().m_Texture_Title1_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title1_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title1_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isIdSortDown, AuctionManager.SortField.d);
                 // This sorts the manager's shared buy list in place, so the order remains for
@@ -301,13 +301,13 @@ namespace Game.UI
                 isTimeSortDown = !isTimeSortDown;
                 if (isTimeSortDown)
                 {
-                    c().m_Texture_Title2_Down.SetVisible(false);
-                    c().m_Texture_Title2_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title2_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title2_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title2_Down.SetVisible(true);
-                    c().m_Texture_Title2_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title2_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTimeSortDown, AuctionManager.SortField.E);
                 AuctionManager.GetInstance().getMoneyAuctions().Sort(consignInfoComparer);
@@ -323,13 +323,13 @@ namespace Game.UI
                 isFreeSortDown = !isFreeSortDown;
                 if (isFreeSortDown)
                 {
-                    c().m_Texture_Title3_Down.SetVisible(false);
-                    c().m_Texture_Title3_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title3_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title3_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title3_Down.SetVisible(true);
-                    c().m_Texture_Title3_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title3_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isFreeSortDown, AuctionManager.SortField.F);
                 AuctionManager.GetInstance().getMoneyAuctions().Sort(consignInfoComparer);
@@ -348,13 +348,13 @@ namespace Game.UI
                 isTitle1SortDown = !isTitle1SortDown;
                 if (isTitle1SortDown)
                 {
-                    c().m_Texture_Title1_Down.SetVisible(false);
-                    c().m_Texture_Title1_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title1_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title1_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title1_Down.SetVisible(true);
-                    c().m_Texture_Title1_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title1_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title1_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle1SortDown, AuctionManager.SortField.d);
                 AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
@@ -369,13 +369,13 @@ namespace Game.UI
                 isTitle2SortDown = !isTitle2SortDown;
                 if (isTitle2SortDown)
                 {
-                    c().m_Texture_Title2_Down.SetVisible(false);
-                    c().m_Texture_Title2_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title2_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title2_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title2_Down.SetVisible(true);
-                    c().m_Texture_Title2_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title2_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title2_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle2SortDown, AuctionManager.SortField.e);
                 AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
@@ -391,13 +391,13 @@ namespace Game.UI
                 isTitle3SortDown = !isTitle3SortDown;
                 if (isTitle2SortDown)
                 {
-                    c().m_Texture_Title3_Down.SetVisible(false);
-                    c().m_Texture_Title3_Up.SetVisible(true);
+                    GetBehaviour().m_Texture_Title3_Down.SetVisible(false);
+                    GetBehaviour().m_Texture_Title3_Up.SetVisible(true);
                 }
                 else
                 {
-                    c().m_Texture_Title3_Down.SetVisible(true);
-                    c().m_Texture_Title3_Up.SetVisible(false);
+                    GetBehaviour().m_Texture_Title3_Down.SetVisible(true);
+                    GetBehaviour().m_Texture_Title3_Up.SetVisible(false);
                 }
                 AuctionManager.AuctionSortComparer consignInfoComparer = new AuctionManager.AuctionSortComparer(isTitle3SortDown, AuctionManager.SortField.F);
                 AuctionManager.GetInstance().getMoneySells().Sort(consignInfoComparer);
@@ -414,14 +414,14 @@ namespace Game.UI
         private void Reset()
         {
             isIdSortDown = false;
-            c().m_Texture_Title1_Down.SetVisible(true);
-            c().m_Texture_Title1_Up.SetVisible(false);
+            GetBehaviour().m_Texture_Title1_Down.SetVisible(true);
+            GetBehaviour().m_Texture_Title1_Up.SetVisible(false);
             isTimeSortDown = false;
-            c().m_Texture_Title2_Down.SetVisible(true);
-            c().m_Texture_Title2_Up.SetVisible(false);
+            GetBehaviour().m_Texture_Title2_Down.SetVisible(true);
+            GetBehaviour().m_Texture_Title2_Up.SetVisible(false);
             isFreeSortDown = false;
-            c().m_Texture_Title3_Down.SetVisible(true);
-            c().m_Texture_Title3_Up.SetVisible(false);
+            GetBehaviour().m_Texture_Title3_Down.SetVisible(true);
+            GetBehaviour().m_Texture_Title3_Up.SetVisible(false);
         }
         /// <summary>
         /// Always returns at least 1, so an empty or missing list still shows "1 / 1" and the clamp

@@ -51,25 +51,25 @@ namespace Game.UI
 		/// </summary>
 		protected override void OnOpen()
 		{
-			this.InitDlgUI().m_Checkbox_Money.bChecked = true;
+			this.GetBehaviour().m_Checkbox_Money.bChecked = true;
 			
 			_sellType = AuctionPriceType.Brick;
 			m_SellPrice = EVERY_TIME_SELL_SILVER_MIN_LIMIT_05;
 			
-			this.InitDlgUI().m_Input_Price.SetCaption(m_SellPrice.ToString());
+			this.GetBehaviour().m_Input_Price.SetCaption(m_SellPrice.ToString());
 			// The fee shown is fixed at 100, the same amount the coin check in _SellForSilver
 			// requires.
-			this.InitDlgUI().m_Label_Poundage.SetText(100.ToString());
+			this.GetBehaviour().m_Label_Poundage.SetText(100.ToString());
 			// _itemData must already be set by Open; it is dereferenced here without a null check.
-			this.InitDlgUI().m_Label_Number.SetText(_itemData.type_has.hasNum.ToString());
+			this.GetBehaviour().m_Label_Number.SetText(_itemData.type_has.hasNum.ToString());
 
 			// For example, a price of 1 with 20 items shows 20. The product is uint arithmetic and
 			// wraps silently when it overflows.
-			this.InitDlgUI().m_Label_SumPrice.SetText((m_SellPrice*_itemData.type_has.hasNum).ToString());
+			this.GetBehaviour().m_Label_SumPrice.SetText((m_SellPrice*_itemData.type_has.hasNum).ToString());
 
 			// Only the first list entry is filled. If that item or its item data is missing, the
 			// icon and name are left unchanged.
-			global::Game.UI.UICommon.IXUIListItem item = this.InitDlgUI().m_List_Tips.GetItemByIndex(0);
+			global::Game.UI.UICommon.IXUIListItem item = this.GetBehaviour().m_List_Tips.GetItemByIndex(0);
 			if(null != item)
 			{
 				item.Data = _itemData;
@@ -83,7 +83,7 @@ namespace Game.UI
 					item.SetIconTexture(itemInfo.GetDisplay().GetIconSmall());
 					
 					//设置拍卖面板道具显示名字.
-					this.InitDlgUI().m_Label_Name.SetText(itemInfo.GetDisplay().GetGoodName());
+					this.GetBehaviour().m_Label_Name.SetText(itemInfo.GetDisplay().GetGoodName());
 				}
 			}
 			
@@ -92,17 +92,17 @@ namespace Game.UI
 			// At guide step 505 the Gold checkbox is hidden, so only Brick can be chosen.
 			if(GameState.Instance().GetCurrentGuideStep() == 505 )
 			{
-				this.InitDlgUI().m_Checkbox_Gold.SetVisible(false);
+				this.GetBehaviour().m_Checkbox_Gold.SetVisible(false);
 			}
 		}
 		
 		public override void RegisterEvent()
 		{
-			this.InitDlgUI().m_ImageButton_Sell.RegisterClickEventHandler(_SellForSilver);
-			this.InitDlgUI().m_ImageButton_Cancel.RegisterClickEventHandler(_Cancel);
-			this.InitDlgUI().m_Input_Price.RegisterClickEventHandler(ShowInputNumberDlg);
-			this.InitDlgUI().m_Checkbox_Gold.RegisterOnCheckEventHandler(_CheckGoldPriceType);			
-			this.InitDlgUI().m_Checkbox_Money.RegisterOnCheckEventHandler(_CheckMoneyPriceType);			
+			this.GetBehaviour().m_ImageButton_Sell.RegisterClickEventHandler(_SellForSilver);
+			this.GetBehaviour().m_ImageButton_Cancel.RegisterClickEventHandler(_Cancel);
+			this.GetBehaviour().m_Input_Price.RegisterClickEventHandler(ShowInputNumberDlg);
+			this.GetBehaviour().m_Checkbox_Gold.RegisterOnCheckEventHandler(_CheckGoldPriceType);			
+			this.GetBehaviour().m_Checkbox_Money.RegisterOnCheckEventHandler(_CheckMoneyPriceType);			
 		}
 		
 		protected override void OnClose()
@@ -124,19 +124,19 @@ namespace Game.UI
 		//更新总价及货币类型的显示.
 		private void UpdatePriceType()
 		{
-			this.InitDlgUI().m_Label_SumPrice.SetText((m_SellPrice * _itemData.type_has.hasNum).ToString());
+			this.GetBehaviour().m_Label_SumPrice.SetText((m_SellPrice * _itemData.type_has.hasNum).ToString());
 			switch (_sellType)
 			{
 			case AuctionPriceType.Gold:
 				{
-					InitDlgUI().m_Texture_SumPriceMoney.SetVisible(false);
-					InitDlgUI().m_Texture_SumPriceGold.SetVisible(true);
+					GetBehaviour().m_Texture_SumPriceMoney.SetVisible(false);
+					GetBehaviour().m_Texture_SumPriceGold.SetVisible(true);
 					break;
 				}
 			case AuctionPriceType.Brick:
 				{
-					InitDlgUI().m_Texture_SumPriceMoney.SetVisible(true);
-					InitDlgUI().m_Texture_SumPriceGold.SetVisible(false);
+					GetBehaviour().m_Texture_SumPriceMoney.SetVisible(true);
+					GetBehaviour().m_Texture_SumPriceGold.SetVisible(false);
 					break;
 				}
 			}
@@ -218,7 +218,7 @@ namespace Game.UI
 			}
 			
 			m_SellPrice = number;
-			InitDlgUI().m_Input_Price.SetCaption(m_SellPrice.ToString());
+			GetBehaviour().m_Input_Price.SetCaption(m_SellPrice.ToString());
 			UpdatePriceType();
 		}
 
@@ -231,8 +231,8 @@ namespace Game.UI
 			if (icb.bChecked)
 			{
 				_sellType = AuctionPriceType.Gold;
-				InitDlgUI().m_Texture_SumPriceMoney.SetVisible(false);
-				InitDlgUI().m_Texture_SumPriceGold.SetVisible(true);
+				GetBehaviour().m_Texture_SumPriceMoney.SetVisible(false);
+				GetBehaviour().m_Texture_SumPriceGold.SetVisible(true);
 			}
 			return true;
 		}
@@ -242,8 +242,8 @@ namespace Game.UI
 			if (icb.bChecked)
 			{
 				_sellType = AuctionPriceType.Brick;
-				InitDlgUI().m_Texture_SumPriceMoney.SetVisible(true);
-				InitDlgUI().m_Texture_SumPriceGold.SetVisible(false);
+				GetBehaviour().m_Texture_SumPriceMoney.SetVisible(true);
+				GetBehaviour().m_Texture_SumPriceGold.SetVisible(false);
 			}
 			return true;
 		}

@@ -74,13 +74,13 @@ namespace Game.UI
         protected override void OnShow()
         {
             // The ten face-down cards of the prefab (each with its effect child); a list loaded without it makes them here.
-            while (base.ShowDpad().m_CardList.Count < 10)
+            while (base.GetBehaviour().m_CardList.Count < 10)
             {
-                new GameObject(StringTable.CachedString2334()).transform.parent = base.ShowDpad().m_CardList.AddListItem().gameObject.transform;
+                new GameObject(StringTable.CachedString2334()).transform.parent = base.GetBehaviour().m_CardList.AddListItem().gameObject.transform;
             }
-            for (int i = 0; i < base.ShowDpad().m_CardList.Count; i++)
+            for (int i = 0; i < base.GetBehaviour().m_CardList.Count; i++)
             {
-                IXUIListItem listItem = base.ShowDpad().m_CardList.GetItemByIndex(i);
+                IXUIListItem listItem = base.GetBehaviour().m_CardList.GetItemByIndex(i);
                 if (listItem != null)
                 {
                     GameObject animEffect = listItem.gameObject.transform.FindChild(StringTable.CachedString2334()).gameObject;
@@ -156,9 +156,9 @@ namespace Game.UI
                 case ShowState.Idle:
                 case ShowState.Selecting:
                 {
-                    for (int i = 0; i < base.ShowDpad().m_CardList.Count; i++)
+                    for (int i = 0; i < base.GetBehaviour().m_CardList.Count; i++)
                     {
-                        IXUIListItem listItem = base.ShowDpad().m_CardList.GetItemByIndex(i);
+                        IXUIListItem listItem = base.GetBehaviour().m_CardList.GetItemByIndex(i);
                         if (listItem != null)
                         {
                             IXUIPicture CardIcon = listItem.GetUIObject(StringTable.CachedString2335()) as IXUIPicture;
@@ -179,7 +179,7 @@ namespace Game.UI
                             }
                         }
                     }
-                    base.ShowDpad().m_Label_Award.SetText(StringTable.ResourceString8());
+                    base.GetBehaviour().m_Label_Award.SetText(StringTable.ResourceString8());
                     break;
                 }
                 // Only the clicked card plays its effect animation; each particle system is
@@ -189,7 +189,7 @@ namespace Game.UI
                     // Starts the 0.5 second window that Update waits on before moving to
                     // Revealing.
                     this._time = Time.time;
-                    IXUIListItem flashCard = base.ShowDpad().m_CardList.GetItemByIndex(this._choice_index);
+                    IXUIListItem flashCard = base.GetBehaviour().m_CardList.GetItemByIndex(this._choice_index);
                     if ((flashCard != null) && (flashCard != null))
                     {
                         GameObject animEffect = flashCard.gameObject.transform.FindChild(StringTable.CachedString2334()).gameObject;
@@ -216,9 +216,9 @@ namespace Game.UI
                 case ShowState.Revealing:
                 {
                     this._time = Time.time;
-                    for (int j = 0; j < base.ShowDpad().m_CardList.Count; j++)
+                    for (int j = 0; j < base.GetBehaviour().m_CardList.Count; j++)
                     {
-                        IXUIListItem listItem = base.ShowDpad().m_CardList.GetItemByIndex(j);
+                        IXUIListItem listItem = base.GetBehaviour().m_CardList.GetItemByIndex(j);
                         if (listItem != null)
                         {
                             // The clicked card shows its item picture and group and takes the
@@ -243,8 +243,8 @@ namespace Game.UI
                                 if (listItem != null)
                                 {
                                     listItem.SetIconTexture(item.Source().Icon());
-                                    base.ShowDpad().m_Label_Award.Color = AttributeFormatter.QualityColors[item.Source().Quality()];
-                                    base.ShowDpad().m_Label_Award.SetText(item.Source().Name());
+                                    base.GetBehaviour().m_Label_Award.Color = AttributeFormatter.QualityColors[item.Source().Quality()];
+                                    base.GetBehaviour().m_Label_Award.SetText(item.Source().Name());
                                 }
                             }
                             // The other cards play their effect animation with particles stopped,
@@ -279,7 +279,7 @@ namespace Game.UI
                     if (this.AwardInfo != null)
                     {
                         List<RewardEntry> itemList = this.GetRandItems();
-                        for (int k = 0; ((itemList != null) && (k < base.ShowDpad().m_CardList.Count)) && (k < itemList.Count); k++)
+                        for (int k = 0; ((itemList != null) && (k < base.GetBehaviour().m_CardList.Count)) && (k < itemList.Count); k++)
                         {
                             RewardEntry item2 = itemList[k];
                             // A null entry ends the refresh early, so cards from that index on
@@ -288,7 +288,7 @@ namespace Game.UI
                             {
                                 return;
                             }
-                            IXUIListItem listItem = base.ShowDpad().m_CardList.GetItemByIndex(k);
+                            IXUIListItem listItem = base.GetBehaviour().m_CardList.GetItemByIndex(k);
                             if (listItem != null)
                             {
                                 IXUIPicture CardIcon = listItem.GetUIObject(StringTable.CachedString2335()) as IXUIPicture;
@@ -346,8 +346,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnClose));
-            base.ShowDpad().m_CardList.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnClickCard));
+            base.GetBehaviour().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnClose));
+            base.GetBehaviour().m_CardList.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnClickCard));
         }
 
         /// <summary>

@@ -54,7 +54,6 @@ namespace Game.UI
 
         public IXUIPanel uiBehaviourInterface { get { return m_uiBehaviour; } }
 
-        public TUIBehaviour ShowDpad() { return m_uiBehaviour; }
         public TUIBehaviour GetView() { return m_uiBehaviour; }
         // Other names the dialogs use for the bound panel.
         public TUIBehaviour uiBehaviour { get { return m_uiBehaviour; } }
@@ -73,10 +72,6 @@ namespace Game.UI
         public TUIBehaviour getBehaviour() { return m_uiBehaviour; }
         public TUIBehaviour GetBehaviour() { return m_uiBehaviour; }
         public TUIBehaviour GetUIBehaviour() { return m_uiBehaviour; }
-        public TUIBehaviour c() { return m_uiBehaviour; }
-        public TUIBehaviour get() { return m_uiBehaviour; }
-        public TUIBehaviour InitDlgUI() { return m_uiBehaviour; }
-        public TUIBehaviour my { get { return m_uiBehaviour; } }
         // The dialog itself, under the name DlgChatPhone reads its panel through (m_ctr.uiBehaviour).
         protected TDlgClass m_ctr { get { return (TDlgClass)(IXUIDlg)this; } }
 
@@ -191,12 +186,6 @@ namespace Game.UI
                 Log.Error(strError);
             }
             
-        }
-
-        // The obfuscated callers' name for Refresh.
-        public void B()
-        {
-            Refresh();
         }
 
         protected virtual void OnShow()
@@ -397,9 +386,9 @@ namespace Game.UI
             m_fDeltaZ = depth * 100;
             if (Prepared)
             {
-                Vector3 agentVec = ShowDpad().transform.localPosition;
+                Vector3 agentVec = GetBehaviour().transform.localPosition;
                 agentVec.z = m_fDeltaZ;
-                ShowDpad().transform.localPosition = agentVec;
+                GetBehaviour().transform.localPosition = agentVec;
             }
         }
 
@@ -445,7 +434,7 @@ namespace Game.UI
             _OnPrepare();
             RegisterEvent();
             OnPrepared();
-            ShowDpad().SetVisible(m_bVisible, true);
+            GetBehaviour().SetVisible(m_bVisible, true);
             if (m_bVisible)
             {
                 ShowBody();
@@ -486,7 +475,7 @@ namespace Game.UI
             {
                 ReleaseResources();
                 m_uiBehaviour.UnLoad();
-                Object.Destroy(ShowDpad().gameObject);
+                Object.Destroy(GetBehaviour().gameObject);
                 m_uiBehaviour = default(TUIBehaviour);
                 if(HideStick())
                 {

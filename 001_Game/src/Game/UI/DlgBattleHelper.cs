@@ -41,19 +41,19 @@ namespace Game.UI
         {
             // The battle group is forced visible and its tab checked, so the dialog always reopens
             // on the battle page.
-            base.get().m_Group_Battle.SetVisible(true);
-            base.get().m_Checkbox_Battle.bChecked = true;
+            base.GetBehaviour().m_Group_Battle.SetVisible(true);
+            base.GetBehaviour().m_Checkbox_Battle.bChecked = true;
             // Start and Stop are shown as an exclusive pair; exactly one is visible, decided by
             // the running state.
-            base.get().m_ImageButton_Start.SetVisible(!AutoFightManager.Instance().IsAutoBatter());
-            base.get().m_ImageButton_Stop.SetVisible(AutoFightManager.Instance().IsAutoBatter());
+            base.GetBehaviour().m_ImageButton_Start.SetVisible(!AutoFightManager.Instance().IsAutoBatter());
+            base.GetBehaviour().m_ImageButton_Stop.SetVisible(AutoFightManager.Instance().IsAutoBatter());
             // MedicineHitPoint is a 0..1 fraction shown as a whole percent, truncated, e.g. 0.355
             // gives "35".
             int num = (int) (AutoFightManager.Instance().GetConfig().MedicineHitPoint * 100f);
-            base.get().m_Label_MedicineHp.SetText(num.ToString());
-            base.get().m_Slider_MedicineHp.value = AutoFightManager.Instance().GetConfig().MedicineHitPoint;
-            base.get().m_Checkbox_Medicine.bChecked = AutoFightManager.Instance().GetConfig().MedicineEnable;
-            base.get().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.Instance().GetConfig().ShopMedicineEnable;
+            base.GetBehaviour().m_Label_MedicineHp.SetText(num.ToString());
+            base.GetBehaviour().m_Slider_MedicineHp.value = AutoFightManager.Instance().GetConfig().MedicineHitPoint;
+            base.GetBehaviour().m_Checkbox_Medicine.bChecked = AutoFightManager.Instance().GetConfig().MedicineEnable;
+            base.GetBehaviour().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.Instance().GetConfig().ShopMedicineEnable;
             // The skill list depends on the main player's profession and assumes GetMainPlayer
             // returns a EntityBase, or the cast throws.
             List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.Instance().GetAreaSkillInfos((int) ((EntityBase) Flags.GameContext.GetMainPlayer()).GetProfession());
@@ -91,8 +91,8 @@ namespace Game.UI
             }
             // Maps the idle radius range 3..100 onto slider 0..1, e.g. radius 51.5 gives (51.5 -
             // 3) / 97 = 0.5. This is the inverse of OnHangRadius.
-            base.get().m_Slider_HangRadius.value = (AutoFightManager.Instance().GetHangRadius() - 3f) / 97f;
-            base.get().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
+            base.GetBehaviour().m_Slider_HangRadius.value = (AutoFightManager.Instance().GetHangRadius() - 3f) / 97f;
+            base.GetBehaviour().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
         }
 
         /// <summary>
@@ -101,36 +101,36 @@ namespace Game.UI
         /// </summary>
         public override void Init()
         {
-            this.mSkillCheckBoxs[0] = base.get().m_Checkbox_Skill1;
-            this.mSkillNames[0] = base.get().m_Label_Skill1;
-            this.mSkillImages[0] = base.get().m_Texture_Skill1;
-            this.mSkillCheckBoxs[1] = base.get().m_Checkbox_Skill2;
-            this.mSkillNames[1] = base.get().m_Label_Skill2;
-            this.mSkillImages[1] = base.get().m_Texture_Skill2;
-            this.mSkillCheckBoxs[2] = base.get().m_Checkbox_Skill3;
-            this.mSkillNames[2] = base.get().m_Label_Skill3;
-            this.mSkillImages[2] = base.get().m_Texture_Skill3;
-            this.mSkillCheckBoxs[3] = base.get().m_Checkbox_Skill4;
-            this.mSkillNames[3] = base.get().m_Label_Skill4;
-            this.mSkillImages[3] = base.get().m_Texture_Skill4;
+            this.mSkillCheckBoxs[0] = base.GetBehaviour().m_Checkbox_Skill1;
+            this.mSkillNames[0] = base.GetBehaviour().m_Label_Skill1;
+            this.mSkillImages[0] = base.GetBehaviour().m_Texture_Skill1;
+            this.mSkillCheckBoxs[1] = base.GetBehaviour().m_Checkbox_Skill2;
+            this.mSkillNames[1] = base.GetBehaviour().m_Label_Skill2;
+            this.mSkillImages[1] = base.GetBehaviour().m_Texture_Skill2;
+            this.mSkillCheckBoxs[2] = base.GetBehaviour().m_Checkbox_Skill3;
+            this.mSkillNames[2] = base.GetBehaviour().m_Label_Skill3;
+            this.mSkillImages[2] = base.GetBehaviour().m_Texture_Skill3;
+            this.mSkillCheckBoxs[3] = base.GetBehaviour().m_Checkbox_Skill4;
+            this.mSkillNames[3] = base.GetBehaviour().m_Label_Skill4;
+            this.mSkillImages[3] = base.GetBehaviour().m_Texture_Skill4;
         }
 
         public override void RegisterEvent()
         {
             // All four skill checkboxes share one handler, which rewrites every slot instead of
             // just the one that changed.
-            base.get().m_Checkbox_Battle.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnBattleInfomationBtnClick));
-            base.get().m_ImageButton_Start.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnStartAutoBatterBtnClick));
-            base.get().m_ImageButton_Stop.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnStopAutoBatterBtnClick));
-            base.get().m_Slider_MedicineHp.RegisterValueChangeEventHandler(new SliderValueChangeEventHandler(this.OnMedicineHPSlider));
-            base.get().m_Checkbox_Medicine.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnAutoMedicine));
-            base.get().m_Checkbox_ShopMedicine.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnAutoShopMedicine));
-            base.get().m_Checkbox_Skill1.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
-            base.get().m_Checkbox_Skill2.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
-            base.get().m_Checkbox_Skill3.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
-            base.get().m_Checkbox_Skill4.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
-            base.get().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnHide));
-            base.get().m_Slider_HangRadius.RegisterValueChangeEventHandler(new SliderValueChangeEventHandler(this.OnHangRadius));
+            base.GetBehaviour().m_Checkbox_Battle.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnBattleInfomationBtnClick));
+            base.GetBehaviour().m_ImageButton_Start.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnStartAutoBatterBtnClick));
+            base.GetBehaviour().m_ImageButton_Stop.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnStopAutoBatterBtnClick));
+            base.GetBehaviour().m_Slider_MedicineHp.RegisterValueChangeEventHandler(new SliderValueChangeEventHandler(this.OnMedicineHPSlider));
+            base.GetBehaviour().m_Checkbox_Medicine.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnAutoMedicine));
+            base.GetBehaviour().m_Checkbox_ShopMedicine.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnAutoShopMedicine));
+            base.GetBehaviour().m_Checkbox_Skill1.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
+            base.GetBehaviour().m_Checkbox_Skill2.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
+            base.GetBehaviour().m_Checkbox_Skill3.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
+            base.GetBehaviour().m_Checkbox_Skill4.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this.OnSkillSeclet));
+            base.GetBehaviour().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnHide));
+            base.GetBehaviour().m_Slider_HangRadius.RegisterValueChangeEventHandler(new SliderValueChangeEventHandler(this.OnHangRadius));
         }
 
         /// <summary>
@@ -165,13 +165,13 @@ namespace Game.UI
 
         private bool OnBattleInfomationBtnClick(IXUICheckBox ic)
         {
-            base.get().m_Group_Battle.SetVisible(ic.bChecked);
+            base.GetBehaviour().m_Group_Battle.SetVisible(ic.bChecked);
             return true;
         }
 
         private bool OnBattleInfomationSettingBtnClick(IXUICheckBox ic)
         {
-            base.get().m_Group_Battle.SetVisible(!ic.bChecked);
+            base.GetBehaviour().m_Group_Battle.SetVisible(!ic.bChecked);
             return true;
         }
 
@@ -208,7 +208,7 @@ namespace Game.UI
             if (slider != null)
             {
                 AutoFightManager.Instance().SetHangRadius(3f + (slider.value * 97f));
-                base.get().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
+                base.GetBehaviour().m_Label_HangRadius.SetText(AutoFightManager.Instance().GetConfig().m_hangRadius.ToString());
             }
             return true;
         }
@@ -222,7 +222,7 @@ namespace Game.UI
         private bool OnMedicineHPSlider(IXUISlider slider)
         {
             AutoFightManager.Instance().GetConfig().MedicineHitPoint = slider.value;
-            base.get().m_Label_MedicineHp.SetText(((int) (slider.value * 100f)).ToString());
+            base.GetBehaviour().m_Label_MedicineHp.SetText(((int) (slider.value * 100f)).ToString());
             return true;
         }
 
@@ -250,16 +250,16 @@ namespace Game.UI
         private bool OnStartAutoBatterBtnClick(IXUIButton ib)
         {
             AutoFightManager.Instance().OnStartAutoBatter();
-            base.get().m_ImageButton_Start.SetVisible(false);
-            base.get().m_ImageButton_Stop.SetVisible(true);
+            base.GetBehaviour().m_ImageButton_Start.SetVisible(false);
+            base.GetBehaviour().m_ImageButton_Stop.SetVisible(true);
             return true;
         }
 
         private bool OnStopAutoBatterBtnClick(IXUIButton ib)
         {
             AutoFightManager.Instance().OnStopAutoBatter();
-            base.get().m_ImageButton_Start.SetVisible(true);
-            base.get().m_ImageButton_Stop.SetVisible(false);
+            base.GetBehaviour().m_ImageButton_Start.SetVisible(true);
+            base.GetBehaviour().m_ImageButton_Stop.SetVisible(false);
             return true;
         }
 

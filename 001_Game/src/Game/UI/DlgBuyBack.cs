@@ -37,8 +37,8 @@ namespace Game.UI
 
 		public override void RegisterEvent()
 		{
-			base.get().m_Button_Close.RegisterClickEventHandler (OnClose);
-            base.get().m_ItemList.RegisterListOnClickEventHandler(OnBuyBack);
+			base.GetBehaviour().m_Button_Close.RegisterClickEventHandler (OnClose);
+            base.GetBehaviour().m_ItemList.RegisterListOnClickEventHandler(OnBuyBack);
 		}
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Game.UI
             // The five list slots are fixed; buy-back entries beyond the fifth are never shown.
             for (int i = 0; i < 5; ++i)
             {
-                IXUIListItem item = base.get().m_ItemList.GetItemByIndex(i);
+                IXUIListItem item = base.GetBehaviour().m_ItemList.GetItemByIndex(i);
                 if (item != null)
                 {
                     bool isHaveItem = false;

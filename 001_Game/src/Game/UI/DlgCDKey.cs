@@ -23,9 +23,9 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             //关闭CDKey对话框
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(CloseBtn);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(CloseBtn);
             //获取CDKey
-            ShowDpad().m_Button_OK.RegisterClickEventHandler(OnGetCDKeyLoginAwardBtn);
+            GetBehaviour().m_Button_OK.RegisterClickEventHandler(OnGetCDKeyLoginAwardBtn);
         }
 
         //关闭CDKey对话框
@@ -41,7 +41,7 @@ namespace Game.UI
         {
             // Sends the input box's current text through the network client as typed. The dialog
             // stays open after sending, and only Close hides it.
-            GrailNetwork.GetNetworkClient().SendCdKey(ShowDpad().m_Input_CDKey.GetText());
+            GrailNetwork.GetNetworkClient().SendCdKey(GetBehaviour().m_Input_CDKey.GetText());
             return true;
         }
 

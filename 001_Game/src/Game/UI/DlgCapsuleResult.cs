@@ -36,7 +36,7 @@ namespace Game.UI
 
         public override void RegisterEvent() { 
             //返回探宝首页
-             ShowDpad().m_Button_OK.RegisterClickEventHandler(ReturnCapsuleMain);
+             GetBehaviour().m_Button_OK.RegisterClickEventHandler(ReturnCapsuleMain);
         }
 
         protected override void OnShow()
@@ -52,9 +52,9 @@ namespace Game.UI
             if (m_ItemResult.result != 0)
             {
                 //单抽
-                ShowDpad().m_List_one.SetVisible(true);
-                ShowDpad().m_List_eleven.SetVisible(false);
-                IXUIList m_List = ShowDpad().m_List_one;
+                GetBehaviour().m_List_one.SetVisible(true);
+                GetBehaviour().m_List_eleven.SetVisible(false);
+                IXUIList m_List = GetBehaviour().m_List_one;
                 IXUIListItem m_Item = m_List.GetUIObject(StringTable.CachedString2359()) as IXUIListItem;
 
                 // If the slot lookup by name fails, the slot is left as it was.
@@ -73,15 +73,15 @@ namespace Game.UI
             }else
             {
                 //十一连抽
-                ShowDpad().m_List_one.SetVisible(false);
-                ShowDpad().m_List_eleven.SetVisible(true);
+                GetBehaviour().m_List_one.SetVisible(false);
+                GetBehaviour().m_List_eleven.SetVisible(true);
                 // Slots are numbered from one and entries are indexed from zero. So i = 0 fills
                 // slot 1 from addItemResult[0], and i = 10 fills slot 11 from addItemResult[10].
                 for (int i = 0; i < 11; ++i)
                 {
                     string name = string.Format(StringTable.CachedString2360(), (i+1));
 
-                    IXUIListItem m_Item = ShowDpad().m_List_eleven.GetUIObject(name) as IXUIListItem;
+                    IXUIListItem m_Item = GetBehaviour().m_List_eleven.GetUIObject(name) as IXUIListItem;
                     if (m_Item != null)
                     {
                         uint id = m_ItemResult.addItemResult[i].itemDataID;

@@ -52,7 +52,7 @@ namespace Game.UI
             }
 
             // 清空
-            ShowDpad().m_List_ChangeLine.Clear();
+            GetBehaviour().m_List_ChangeLine.Clear();
 
             // 线路
 
@@ -60,7 +60,7 @@ namespace Game.UI
             {
                 // The Clear above keeps a reopened dialog from stacking duplicate rows. Each row's
                 // Id is its line id, which the click handler later sends.
-                IXUIListItem kListItem = ShowDpad().m_List_ChangeLine.AddListItem();
+                IXUIListItem kListItem = GetBehaviour().m_List_ChangeLine.AddListItem();
                 if (kListItem == null)
                     continue;
 
@@ -69,7 +69,7 @@ namespace Game.UI
 
                 if (Game.Logic.Login.Instance.LineId == kCluster.LineID)
                 {
-                    ShowDpad().m_List_ChangeLine.SetSelectedIndex(kListItem.Index);
+                    GetBehaviour().m_List_ChangeLine.SetSelectedIndex(kListItem.Index);
                 }
 
                 var pkActiveImage = kListItem.GetUIObject(StringTable.CachedString2366()) as IXUISprite;
@@ -79,8 +79,8 @@ namespace Game.UI
         }
 
         public override void RegisterEvent() {
-            ShowDpad().m_List_ChangeLine.RegisterListOnClickEventHandler(OnClickChangeLine);
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(CloseBtn);
+            GetBehaviour().m_List_ChangeLine.RegisterListOnClickEventHandler(OnClickChangeLine);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(CloseBtn);
            
         }
 

@@ -38,11 +38,11 @@ namespace Game.UI
             {
                 return;
             }
-            if (!base.ShowDpad().m_Group_Test.IsVisible())
+            if (!base.GetBehaviour().m_Group_Test.IsVisible())
             {
-                base.ShowDpad().m_Group_Test.SetVisible(true);
+                base.GetBehaviour().m_Group_Test.SetVisible(true);
             }
-            else if (base.ShowDpad().m_Input.GetText() != StringTable.ResourceString8())
+            else if (base.GetBehaviour().m_Input.GetText() != StringTable.ResourceString8())
             {
                 this.ExecSend(null);
             }
@@ -57,7 +57,7 @@ namespace Game.UI
                 if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.Channel))
                 {
                     string chatContent = DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.FormatMessage(message);
-                    base.ShowDpad().m_TextList_Chat.Add(chatContent);
+                    base.GetBehaviour().m_TextList_Chat.Add(chatContent);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace Game.UI
             }
             // Rebuilds the list from scratch with every stored message, so a change to channel
             // visibility takes effect here.
-            base.ShowDpad().m_TextList_Chat.Clear();
+            base.GetBehaviour().m_TextList_Chat.Clear();
             foreach (ChatMessage message in ChatManager.GetInstance().GetMessages())
             {
                 if (DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.IsChannelVisible((Usage) message.Channel))
@@ -103,13 +103,13 @@ namespace Game.UI
 
         private bool ExecSend(IXUIButton button)
         {
-            string text = base.ShowDpad().m_Input.GetText();
+            string text = base.GetBehaviour().m_Input.GetText();
             // Sends the raw input on channel 1. This method does not check the text; only the
             // ShowDpad path does.
             ChatManager.GetInstance().SendChatMessage(1, text);
             // Resets the input to the same value that ShowDpad compares against, so a repeat press
             // does not send again.
-            base.ShowDpad().m_Input.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Input.SetText(StringTable.ResourceString8());
             // The sent text is also echoed locally, both as system info and as bulletin fly text.
             DlgFlyText.singleton.ShowSystemInfo(text);
             DlgFlyText.singleton.ShowBulletin(text);
@@ -123,29 +123,29 @@ namespace Game.UI
         protected override void OnShow()
         {
             this.Refresh();
-            if (base.ShowDpad().m_Group_Test != null)
+            if (base.GetBehaviour().m_Group_Test != null)
             {
-                base.ShowDpad().m_Group_Test.SetVisible(this.m_needShowChatBubbleDlg);
+                base.GetBehaviour().m_Group_Test.SetVisible(this.m_needShowChatBubbleDlg);
             }
             this.m_needShowChatBubbleDlg = false;
             // The range is exclusive: scene id 1005 hides the behaviour, while 1000 and 1013 leave
             // it shown.
             if ((1000 < this.m_sceneId) && (this.m_sceneId < 1013))
             {
-                base.ShowDpad().SetVisible(false);
+                base.GetBehaviour().SetVisible(false);
             }
             else
             {
-                base.ShowDpad().SetVisible(true);
+                base.GetBehaviour().SetVisible(true);
             }
         }
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Sprite_BG.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.ExecClose));
-            base.ShowDpad().m_Button_Min.RegisterClickEventHandler(new ButtonClickEventHandler(this.ExecClickBubble));
-            base.ShowDpad().m_Send.RegisterClickEventHandler(new ButtonClickEventHandler(this.ExecSend));
-            base.ShowDpad().m_TextList_Chat.RegisterClickEventHandler(new TextListClickEventHandler(this.ExecClickChatList));
+            base.GetBehaviour().m_Sprite_BG.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.ExecClose));
+            base.GetBehaviour().m_Button_Min.RegisterClickEventHandler(new ButtonClickEventHandler(this.ExecClickBubble));
+            base.GetBehaviour().m_Send.RegisterClickEventHandler(new ButtonClickEventHandler(this.ExecSend));
+            base.GetBehaviour().m_TextList_Chat.RegisterClickEventHandler(new TextListClickEventHandler(this.ExecClickChatList));
         }
 
         public void SetSceneId(int sceneId)

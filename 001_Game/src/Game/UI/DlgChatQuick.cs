@@ -29,9 +29,9 @@ namespace Game.UI
 			UnityEngine.GameObject input = new UnityEngine.GameObject(Localization.StringTable.CachedString2368());
 			input.transform.parent = row.transform;
 			input.AddComponent<XUIInput>();
-			for (int i = ShowDpad().m_List_Custom.Count; i < UserConfig.Instance.CustomStrings.Length; i++)
+			for (int i = GetBehaviour().m_List_Custom.Count; i < UserConfig.Instance.CustomStrings.Length; i++)
 			{
-				ShowDpad().m_List_Custom.AddListItem(row);
+				GetBehaviour().m_List_Custom.AddListItem(row);
 			}
 			UnityEngine.Object.Destroy(row);
 		}
@@ -52,9 +52,9 @@ namespace Game.UI
 				return;
 			}
 
-			for (int i = 0; i < ShowDpad().m_List_Custom.Count; i++)
+			for (int i = 0; i < GetBehaviour().m_List_Custom.Count; i++)
 			{
-				var item = ShowDpad().m_List_Custom.GetItemByIndex(i);
+				var item = GetBehaviour().m_List_Custom.GetItemByIndex(i);
 				// A missing row or input returns from the whole method, so any later rows are not
 				// filled either.
 				if (item == null)
@@ -79,15 +79,15 @@ namespace Game.UI
 
 		public override void RegisterEvent()
 		{
-			ShowDpad().m_Button_Close.RegisterClickEventHandler(
+			GetBehaviour().m_Button_Close.RegisterClickEventHandler(
 				new UICommon.ButtonClickEventHandler(OnCloseBtnClickHandler));
 
-			ShowDpad().m_List_Custom.RegisterListOnClickEventHandler(
+			GetBehaviour().m_List_Custom.RegisterListOnClickEventHandler(
 				new UICommon.ListOnClickEventHandler(OnListClickHandler));
 
-			for (int i = 0; i < ShowDpad().m_List_Custom.Count; i++)
+			for (int i = 0; i < GetBehaviour().m_List_Custom.Count; i++)
 			{
-				var item = ShowDpad().m_List_Custom.GetItemByIndex(i);
+				var item = GetBehaviour().m_List_Custom.GetItemByIndex(i);
 				// A missing row ends registration, so later rows get no submit handler; a row
 				// without an input is only skipped.
 				if (item == null)

@@ -39,11 +39,11 @@ namespace Game.UI
             // Each tab checkbox gets its own handler. The handlers act only when their box becomes
             // checked, so unchecking a tab does nothing and closing the old panel is left to
             // _SetCmd.
-            base.ShowDpad().m_Checkbox_EquipIntensify.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipIntensify));
-            base.ShowDpad().m_Checkbox_GemInlay.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchGemInlay));
-            base.ShowDpad().m_Checkbox_EquipSoul.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipSoul));
-            base.ShowDpad().m_Checkbox_EquipTrans.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipTrans));
-            base.ShowDpad().m_Checkbox_MagicCase.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchMagicBox));
+            base.GetBehaviour().m_Checkbox_EquipIntensify.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipIntensify));
+            base.GetBehaviour().m_Checkbox_GemInlay.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchGemInlay));
+            base.GetBehaviour().m_Checkbox_EquipSoul.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipSoul));
+            base.GetBehaviour().m_Checkbox_EquipTrans.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchEquipTrans));
+            base.GetBehaviour().m_Checkbox_MagicCase.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnSwitchMagicBox));
         }
 
         public override void Reset()
@@ -121,23 +121,23 @@ namespace Game.UI
             switch (this._cmd)
             {
                 case enumDlgType.Intensify:
-                    base.ShowDpad().m_Checkbox_EquipIntensify.bChecked = true;
+                    base.GetBehaviour().m_Checkbox_EquipIntensify.bChecked = true;
                     return;
 
                 case enumDlgType.GemInlay:
-                    base.ShowDpad().m_Checkbox_GemInlay.bChecked = true;
+                    base.GetBehaviour().m_Checkbox_GemInlay.bChecked = true;
                     return;
 
                 case enumDlgType.EquipSoul:
-                    base.ShowDpad().m_Checkbox_EquipSoul.bChecked = true;
+                    base.GetBehaviour().m_Checkbox_EquipSoul.bChecked = true;
                     return;
 
                 case enumDlgType.EquipTrans:
-                    base.ShowDpad().m_Checkbox_EquipTrans.bChecked = true;
+                    base.GetBehaviour().m_Checkbox_EquipTrans.bChecked = true;
                     return;
 
                 case enumDlgType.MagicCase:
-                    base.ShowDpad().m_Checkbox_MagicCase.bChecked = true;
+                    base.GetBehaviour().m_Checkbox_MagicCase.bChecked = true;
                     return;
             }
         }

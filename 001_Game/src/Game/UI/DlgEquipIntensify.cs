@@ -69,47 +69,47 @@ namespace Game.UI
         public override void Init()
         {
             // A panel without its layout (development mode) has no fixed icon rows; each gets the row OnRefresh fills.
-            for (int i = base.ShowDpad().m_List_Material.Count; i < 1; i++) base.ShowDpad().m_List_Material.AddListItem();
-            for (int i = base.ShowDpad().m_List_EquipOld.Count; i < 1; i++) base.ShowDpad().m_List_EquipOld.AddListItem();
+            for (int i = base.GetBehaviour().m_List_Material.Count; i < 1; i++) base.GetBehaviour().m_List_Material.AddListItem();
+            for (int i = base.GetBehaviour().m_List_EquipOld.Count; i < 1; i++) base.GetBehaviour().m_List_EquipOld.AddListItem();
             // The attack and defence rows, each a list of the six part cells _GetEquipIndex selects from.
-            for (int i = base.ShowDpad().m_EquipList.Count; i < 2; i++)
+            for (int i = base.GetBehaviour().m_EquipList.Count; i < 2; i++)
             {
-                IXUIList parts = base.ShowDpad().m_EquipList.AddListItem().GetUIObject("List_Part") as IXUIList;
+                IXUIList parts = base.GetBehaviour().m_EquipList.AddListItem().GetUIObject("List_Part") as IXUIList;
                 for (int j = 0; null != parts && j < ConstOnce; j++) parts.AddListItem();
             }
         }
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Button_Ok.RegisterClickEventHandler(new ButtonClickEventHandler(this._OnSweepConfirmed));
+            base.GetBehaviour().m_Button_Ok.RegisterClickEventHandler(new ButtonClickEventHandler(this._OnSweepConfirmed));
             // Row 0 of m_EquipList is the attack row and row 1 the defence row. Each holds a
             // nested list whose selection handler switches _tabIndex.
-            IXUIListItem attackRow = base.ShowDpad().m_EquipList.GetItemByIndex(0);
+            IXUIListItem attackRow = base.GetBehaviour().m_EquipList.GetItemByIndex(0);
             if ((attackRow != null) && (attackRow.Lists.Count > 0))
             {
                 attackRow.Lists[0].RegisterListOnSelectEventHandler(new ListOnSelectEventHandler(this._OnPart1Select));
             }
-            IXUIListItem defenceRow = base.ShowDpad().m_EquipList.GetItemByIndex(1);
+            IXUIListItem defenceRow = base.GetBehaviour().m_EquipList.GetItemByIndex(1);
             if ((defenceRow != null) && (defenceRow.Lists.Count > 0))
             {
                 defenceRow.Lists[0].RegisterListOnSelectEventHandler(new ListOnSelectEventHandler(this._OnPart2Select));
             }
             // Material rows that exist when events are registered get the shared compact click
             // handler on their nested list.
-            for (int i = 0; i < base.ShowDpad().m_MaterialList.Count; i++)
+            for (int i = 0; i < base.GetBehaviour().m_MaterialList.Count; i++)
             {
-                IXUIListItem materialRow = base.ShowDpad().m_MaterialList.GetItemByIndex(i);
+                IXUIListItem materialRow = base.GetBehaviour().m_MaterialList.GetItemByIndex(i);
                 if ((materialRow != null) && (materialRow.Lists.Count != 0))
                 {
                     materialRow.Lists[0].RegisterListOnClickEventHandler(new ListOnClickEventHandler(Game.Common.Singleton<Game.TipManager>.singleton.OnListClickShowTipsWithoutButtons));
                 }
             }
-            base.ShowDpad().m_Button_Information.RegisterClickEventHandler(new ButtonClickEventHandler(this._OnSelectHelpInfo));
+            base.GetBehaviour().m_Button_Information.RegisterClickEventHandler(new ButtonClickEventHandler(this._OnSelectHelpInfo));
             // These handlers ignore bChecked. Attack and defence switch rows on any check change,
             // and the rune handler copies the box's state into suite_checked.
-            base.ShowDpad().m_Checkbox_Attack.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnAttackCheckboxChecked));
-            base.ShowDpad().m_Checkbox_Defence.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnDefenseCheckboxChecked));
-            base.ShowDpad().m_Checkbox_Rune.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnRuneCheckboxChecked));
+            base.GetBehaviour().m_Checkbox_Attack.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnAttackCheckboxChecked));
+            base.GetBehaviour().m_Checkbox_Defence.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnDefenseCheckboxChecked));
+            base.GetBehaviour().m_Checkbox_Rune.RegisterOnCheckEventHandler(new CheckBoxOnCheckEventHandler(this._OnRuneCheckboxChecked));
         }
 
         public override void Reset()
@@ -120,7 +120,7 @@ namespace Game.UI
         {
             // Scrolls the equip list to the attack row immediately before switching the tab, so
             // the row being refreshed is the one in view.
-            base.ShowDpad().m_EquipList.RecenterOnListItemQuickly(0);
+            base.GetBehaviour().m_EquipList.RecenterOnListItemQuickly(0);
             this._tabIndex = 0;
             this.Refresh();
             return true;
@@ -128,7 +128,7 @@ namespace Game.UI
 
         private bool _OnDefenseCheckboxChecked(IXUICheckBox checkbox)
         {
-            base.ShowDpad().m_EquipList.RecenterOnListItemQuickly(1);
+            base.GetBehaviour().m_EquipList.RecenterOnListItemQuickly(1);
             this._tabIndex = 1;
             this.Refresh();
             return true;
@@ -223,12 +223,12 @@ namespace Game.UI
             // Each show starts on the attack row with the first cell of both rows selected, so the
             // previous slot choice is not kept.
             this._tabIndex = 0;
-            IXUIListItem attackRow = base.ShowDpad().m_EquipList.GetItemByIndex(0);
+            IXUIListItem attackRow = base.GetBehaviour().m_EquipList.GetItemByIndex(0);
             if ((attackRow != null) && (attackRow.Lists.Count > 0))
             {
                 attackRow.Lists[0].SetSelectedIndex(0);
             }
-            IXUIListItem defenceRow = base.ShowDpad().m_EquipList.GetItemByIndex(1);
+            IXUIListItem defenceRow = base.GetBehaviour().m_EquipList.GetItemByIndex(1);
             if ((defenceRow != null) && (defenceRow.Lists.Count > 0))
             {
                 defenceRow.Lists[0].SetSelectedIndex(0);
@@ -237,7 +237,7 @@ namespace Game.UI
             // box as it is.
             if (this.suite_checked)
             {
-                base.ShowDpad().m_Checkbox_Rune.bChecked = true;
+                base.GetBehaviour().m_Checkbox_Rune.bChecked = true;
             }
             this.Refresh();
         }
@@ -248,11 +248,11 @@ namespace Game.UI
             // flag.
             this._SetRuneSuite();
             byte equip = this._GetSelectEquip();
-            if (base.ShowDpad().m_List_EquipOld != null)
+            if (base.GetBehaviour().m_List_EquipOld != null)
             {
                 // The old-equipment list only displays the icon; selection on it is turned off.
-                base.ShowDpad().m_List_EquipOld.SetEnableSelect(false);
-                IXUIListItem oldItem = base.ShowDpad().m_List_EquipOld.GetItemByIndex(0);
+                base.GetBehaviour().m_List_EquipOld.SetEnableSelect(false);
+                IXUIListItem oldItem = base.GetBehaviour().m_List_EquipOld.GetItemByIndex(0);
                 if (oldItem != null)
                 {
                     // The icon depends on both the slot id and the local player's job.
@@ -266,14 +266,14 @@ namespace Game.UI
             if (equipData != null)
             {
                 level = equipData.IntensifyLevel;
-                base.ShowDpad().m_Label_LevelOld.SetText(AttributeFormatter.GetLevelText(equipData.IntensifyLevel));
+                base.GetBehaviour().m_Label_LevelOld.SetText(AttributeFormatter.GetLevelText(equipData.IntensifyLevel));
             }
             // Guards the SlotNames lookup; the 0xff value used for no selection fails this test
             // and skips the description.
             if (equip < 15)
             {
                 string description = string.Format(StringTable.CachedString2414(), ElementTypes.SlotNames[equip]);
-                base.ShowDpad().m_Label_WhiteOldDes.SetText(TextLocalizer.Instance().Localize(description));
+                base.GetBehaviour().m_Label_WhiteOldDes.SetText(TextLocalizer.Instance().Localize(description));
             }
             IntensifyRule current = IntensifyRuleTable.GetInstance().GetRecord(level);
             int gemNeed = 0;
@@ -282,31 +282,31 @@ namespace Game.UI
             {
                 gemNeed = current.GetGemCount();
                 runeNeed = current.GetRuneCount();
-                base.ShowDpad().m_Label_SucPro.SetText(string.Format(StringTable.ResourceString191(), current.GetSuccessRate()));
-                base.ShowDpad().m_Label_WhiteOld.SetText(string.Format(StringTable.ResourceString191(), current.GetAttributeValue()));
+                base.GetBehaviour().m_Label_SucPro.SetText(string.Format(StringTable.ResourceString191(), current.GetSuccessRate()));
+                base.GetBehaviour().m_Label_WhiteOld.SetText(string.Format(StringTable.ResourceString191(), current.GetAttributeValue()));
                 // When the cost exceeds PlayerData2's TierA value, the number is formatted with
                 // CachedText620, the same piece the gem and rune labels below use for a shortage.
                 // Otherwise the plain number is shown.
                 if (current.GetCost() > PlayerData2.Instance().TierA())
                 {
-                    base.ShowDpad().m_Label_Cost.SetText(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), current.GetCost()));
+                    base.GetBehaviour().m_Label_Cost.SetText(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), current.GetCost()));
                 }
                 else
                 {
-                    base.ShowDpad().m_Label_Cost.SetText(current.GetCost().ToString());
+                    base.GetBehaviour().m_Label_Cost.SetText(current.GetCost().ToString());
                 }
             }
             // Next-level labels start from a default string and are overwritten only when a rule
             // exists for level + 1, so at the last level in the table they keep the default. For
             // example, level 4 reads rules 4 and 5, and the new-level label shows level 5.
-            base.ShowDpad().m_Label_LevelNew.SetText(StringTable.ResourceString8());
-            base.ShowDpad().m_Label_WhiteNew.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_LevelNew.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_WhiteNew.SetText(StringTable.ResourceString8());
             IntensifyRule next = IntensifyRuleTable.GetInstance().GetRecord(level + 1);
             if (next != null)
             {
                 byte nextLevel = (byte) (level + 1);
-                base.ShowDpad().m_Label_LevelNew.SetText(string.Format(StringTable.ResourceString36(), AttributeFormatter.GetLevelText(nextLevel)));
-                base.ShowDpad().m_Label_WhiteNew.SetText(string.Format(StringTable.ResourceString191(), next.GetAttributeValue()));
+                base.GetBehaviour().m_Label_LevelNew.SetText(string.Format(StringTable.ResourceString36(), AttributeFormatter.GetLevelText(nextLevel)));
+                base.GetBehaviour().m_Label_WhiteNew.SetText(string.Format(StringTable.ResourceString191(), next.GetAttributeValue()));
             }
             int gemHas = 0;
             // Gem and rune holdings add up the counts of every id in their tables, the same sums
@@ -320,7 +320,7 @@ namespace Game.UI
             global::Catalog.ItemData gemData = global::Catalog.ItemManager.Instance().Find(AttributeFormatter.ItemGemTableID[0]);
             if (gemData != null)
             {
-                base.ShowDpad().m_List_Material.GetItemByIndex(0).SetIconTexture(gemData.Source().GetIconPath());
+                base.GetBehaviour().m_List_Material.GetItemByIndex(0).SetIconTexture(gemData.Source().GetIconPath());
             }
             int runeHas = 0;
             foreach (int runeId in AttributeFormatter.EquipRuneTableID)
@@ -331,19 +331,19 @@ namespace Game.UI
             // example, a need of 3 with 5 held picks ResourceString199.
             if (gemNeed > gemHas)
             {
-                base.ShowDpad().m_Label_GemNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.CachedText620(), gemNeed, gemHas));
+                base.GetBehaviour().m_Label_GemNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.CachedText620(), gemNeed, gemHas));
             }
             else
             {
-                base.ShowDpad().m_Label_GemNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.ResourceString199(), gemNeed, gemHas));
+                base.GetBehaviour().m_Label_GemNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.ResourceString199(), gemNeed, gemHas));
             }
             if (runeNeed > runeHas)
             {
-                base.ShowDpad().m_Label_RuneNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.CachedText620(), runeNeed, runeHas));
+                base.GetBehaviour().m_Label_RuneNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.CachedText620(), runeNeed, runeHas));
             }
             else
             {
-                base.ShowDpad().m_Label_RuneNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.ResourceString199(), runeNeed, runeHas));
+                base.GetBehaviour().m_Label_RuneNumber.SetText(string.Format(StringTable.CachedString2415(), StringTable.ResourceString199(), runeNeed, runeHas));
             }
             // Star markers and the material grid are redrawn last, after the labels.
             this._UpdateAllEquipState();
@@ -357,8 +357,8 @@ namespace Game.UI
         /// </summary>
         private void _UpdateAllEquipState()
         {
-            IXUIListItem attackRow = base.ShowDpad().m_EquipList.GetItemByIndex(0);
-            IXUIListItem defenceRow = base.ShowDpad().m_EquipList.GetItemByIndex(1);
+            IXUIListItem attackRow = base.GetBehaviour().m_EquipList.GetItemByIndex(0);
+            IXUIListItem defenceRow = base.GetBehaviour().m_EquipList.GetItemByIndex(1);
             for (int i = 0; i < 6; i++)
             {
                 if ((attackRow != null) && (attackRow.Lists.Count > 0))
@@ -425,8 +425,8 @@ namespace Game.UI
             byte count = 0;
             byte bagType = 0;
             int row = 0;
-            base.ShowDpad().m_MaterialList.Clear();
-            base.ShowDpad().m_MaterialList.AddListItem();
+            base.GetBehaviour().m_MaterialList.Clear();
+            base.GetBehaviour().m_MaterialList.AddListItem();
             for (byte slot = 0; slot < PlayerData2.Instance().SlotCapacity(bagType); slot++)
             {
                 EquipItem item = PlayerData2.Instance().GetSlotItem(bagType, slot);
@@ -441,9 +441,9 @@ namespace Game.UI
                         if (count >= (8 * (row + 1)))
                         {
                             row++;
-                            base.ShowDpad().m_MaterialList.AddListItem();
+                            base.GetBehaviour().m_MaterialList.AddListItem();
                         }
-                        IXUIListItem rowItem = base.ShowDpad().m_MaterialList.GetItemByIndex(row);
+                        IXUIListItem rowItem = base.GetBehaviour().m_MaterialList.GetItemByIndex(row);
                         if ((rowItem != null) && (rowItem.Lists.Count > 0))
                         {
                             IXUIList list = rowItem.Lists[0];
@@ -472,7 +472,7 @@ namespace Game.UI
             // multiple of eight, the last row is full and nothing is cleared.
             if (count < (8 * (row + 1)))
             {
-                IXUIListItem lastRow = base.ShowDpad().m_MaterialList.GetItemByIndex(row);
+                IXUIListItem lastRow = base.GetBehaviour().m_MaterialList.GetItemByIndex(row);
                 if ((lastRow != null) && (lastRow.Lists.Count > 0))
                 {
                     IXUIList lastList = lastRow.Lists[0];
@@ -500,7 +500,7 @@ namespace Game.UI
         {
             if (this._tabIndex == 0)
             {
-                IXUIListItem item = base.ShowDpad().m_EquipList.GetItemByIndex(0);
+                IXUIListItem item = base.GetBehaviour().m_EquipList.GetItemByIndex(0);
                 if ((item != null) && (item.Lists.Count > 0))
                 {
                     return (byte) item.Lists[0].GetSelectedIndex();
@@ -508,7 +508,7 @@ namespace Game.UI
             }
             else if (this._tabIndex == 1)
             {
-                IXUIListItem defenceItem = base.ShowDpad().m_EquipList.GetItemByIndex(1);
+                IXUIListItem defenceItem = base.GetBehaviour().m_EquipList.GetItemByIndex(1);
                 if ((defenceItem != null) && (defenceItem.Lists.Count > 0))
                 {
                     return (byte) (defenceItem.Lists[0].GetSelectedIndex() + 6);
@@ -537,7 +537,7 @@ namespace Game.UI
         {
             IXUIListItem item = null;
             int index = row / 8;
-            item = base.ShowDpad().m_MaterialList.GetItemByIndex(index);
+            item = base.GetBehaviour().m_MaterialList.GetItemByIndex(index);
             if ((item == null) || (item.Lists.Count == 0))
             {
                 return null;
@@ -615,7 +615,7 @@ namespace Game.UI
                     if (level >= limit)
                     {
                         this.suite_checked = true;
-                        base.ShowDpad().m_Checkbox_Rune.bChecked = true;
+                        base.GetBehaviour().m_Checkbox_Rune.bChecked = true;
                         DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.Instance().Localize(StringTable.CachedString2417()));
                     }
                 }

@@ -52,7 +52,7 @@ namespace Game.UI
             // give 3 steps, so the max is 75. The cap keeps the result at or below 100 so it fits
             // the byte.
             maxRate = (byte)UnityEngine.Mathf.Min(MinRate + StepPercent * (stoneCount / UnitCost), 100f);
-            B();
+            Refresh();
         }
 
         public override void Reset()
@@ -61,10 +61,10 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            this.c().m_Button_Close.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCloseClick));
-            this.c().m_Slider_Success.RegisterValueChangeEventHandler(new Game.UI.UICommon.SliderValueChangeEventHandler(this.OnSliderChanged));
-            this.c().m_Button_Max.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnMaxClick));
-            this.c().m_Button_OK.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCloseClick));
+            this.GetBehaviour().m_Slider_Success.RegisterValueChangeEventHandler(new Game.UI.UICommon.SliderValueChangeEventHandler(this.OnSliderChanged));
+            this.GetBehaviour().m_Button_Max.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnMaxClick));
+            this.GetBehaviour().m_Button_OK.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
         }
 
         private bool OnOkClick(Game.UI.UICommon.IXUIButton button)
@@ -77,7 +77,7 @@ namespace Game.UI
         private bool OnMaxClick(Game.UI.UICommon.IXUIButton button)
         {
             currentRate = maxRate;
-            B();
+            Refresh();
             return true;
         }
 
@@ -85,11 +85,11 @@ namespace Game.UI
         {
             // The slider runs from 0 to 1, scaled to a percent and held between MinRate and the
             // affordable max.
-            currentRate = UnityEngine.Mathf.Clamp(c().m_Slider_Success.value * 100f, (float)MinRate, (float)maxRate);
+            currentRate = UnityEngine.Mathf.Clamp(GetBehaviour().m_Slider_Success.value * 100f, (float)MinRate, (float)maxRate);
             // The difference is cut to an int before dividing, so part steps are dropped: MinRate
             // 60 and a rate of 73 give 2 steps.
             extraSteps = (int)(currentRate - (float)MinRate) / 5;
-            B();
+            Refresh();
             return true;
         }
 
@@ -106,16 +106,16 @@ namespace Game.UI
         {
             // Writes the rate back as a fraction of 1, the inverse of the scaling in
             // OnSliderChanged.
-            c().m_Slider_Success.value = currentRate / 100f;
-            c().m_Label_Success.SetText(currentRate + "");
+            GetBehaviour().m_Slider_Success.value = currentRate / 100f;
+            GetBehaviour().m_Label_Success.SetText(currentRate + "");
             // The cost shown is whole steps times UnitCost, not the raw rate difference.
-            c().m_Label_CostNum.SetText((extraSteps * UnitCost) + "");
-            c().m_Label_HaveNum.SetText(stoneCount + "");
+            GetBehaviour().m_Label_CostNum.SetText((extraSteps * UnitCost) + "");
+            GetBehaviour().m_Label_HaveNum.SetText(stoneCount + "");
         }
 
         protected override void OnRefresh()
         {
-            B();
+            Refresh();
         }
 
         public void Open(byte minRate, int unitCost)

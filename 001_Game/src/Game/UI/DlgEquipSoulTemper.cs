@@ -62,13 +62,13 @@ namespace Game.UI
 		}
 		public override void RegisterEvent()
 		{
-			base.c().m_List_FirstItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnFirstItemClick));
-			base.c().m_List_ScondItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnSecondItemClick));
-			base.c().m_ImageButton_ConFirm.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
+			base.GetBehaviour().m_List_FirstItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnFirstItemClick));
+			base.GetBehaviour().m_List_ScondItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnSecondItemClick));
+			base.GetBehaviour().m_ImageButton_ConFirm.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
 			// Both buttons send the same request. RefreshCostAndButtons decides which of the two
 			// is visible.
-			base.c().m_ImageButton_Inherit.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
-			base.c().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnInformationClick));
+			base.GetBehaviour().m_ImageButton_Inherit.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
+			base.GetBehaviour().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnInformationClick));
 		}
 		/// <summary>
 		/// Clicking the first slot empties both slots, because the second item was accepted only
@@ -82,12 +82,12 @@ namespace Game.UI
 				// still set.
 				this.ReleasePendingItem();
 				listItem.Clear();
-				UICommon.IXUIListItem itemByIndex = base.c().m_List_ScondItem.GetItemByIndex(0);
+				UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 				if (itemByIndex != null)
 				{
 					itemByIndex.Clear();
 				}
-				this.B();
+				this.Refresh();
 				this.SetSelectedItem(null);
 			}
 			return true;
@@ -100,7 +100,7 @@ namespace Game.UI
 			if (listItem != null)
 			{
 				listItem.Clear();
-				this.B();
+				this.Refresh();
 			}
 			return true;
 		}
@@ -115,12 +115,12 @@ namespace Game.UI
 		/// </summary>
 		private bool OnConfirmClick(UICommon.IXUIButton button)
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex == null || itemByIndex.Data == null)
 			{
 				return false;
 			}
-			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex2 == null || itemByIndex2.Data == null)
 			{
 				return false;
@@ -167,14 +167,14 @@ namespace Game.UI
 				// without any notice.
 				if (itemCategory != null && itemCategory.IsEquipment())
 				{
-					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+					UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 					if (itemByIndex != null)
 					{
 						if (itemByIndex.Data == null)
 						{
 							itemByIndex.Data = listItem.Data;
 							itemByIndex.DataType = listItem.DataType;
-							this.B();
+							this.Refresh();
 							this.SetSelectedItem(itemByIndex);
 							return true;
 						}
@@ -199,12 +199,12 @@ namespace Game.UI
 					}
 					// This is reached only when the first slot is occupied, or when the first slot
 					// is missing. A second pick replaces the current second item.
-					UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+					UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 					if (itemByIndex2 != null)
 					{
 						itemByIndex2.Data = listItem.Data;
 						itemByIndex2.DataType = listItem.DataType;
-						this.B();
+						this.Refresh();
 						return true;
 					}
 				}
@@ -226,7 +226,7 @@ namespace Game.UI
 					this.selectedUid = equipItem.epe.epa;
 				}
 			}
-			DlgBase<DlgBag, DlgBagBehaviour>.singleton.B();
+			DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
 		}
 		/// <summary>
 		/// Fills the first slot from the pending id once the dialog is prepared and visible. If a
@@ -237,7 +237,7 @@ namespace Game.UI
 			if (this.isPendingItemTemporary && this.Prepared && this.IsVisible() && 0L != this.pendingItemId)
 			{
 				EquipItem pendingItem = PlayerData2.Instance().FindItemInAnyBag(this.pendingItemId);
-				UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+				UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 				if (pendingItem != null && itemByIndex != null)
 				{
 					if (itemByIndex.Data == null)
@@ -246,7 +246,7 @@ namespace Game.UI
 						// DataType 2 is assumed for pending items because no source list item
 						// supplies a type here.
 						itemByIndex.DataType = 2;
-						this.B();
+						this.Refresh();
 						this.SetSelectedItem(itemByIndex);
 						return;
 					}
@@ -274,7 +274,7 @@ namespace Game.UI
 		/// </summary>
 		protected override void RefreshItems()
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex != null)
 			{
 				itemByIndex.Clear();
@@ -292,12 +292,12 @@ namespace Game.UI
 					}
 				}
 			}
-			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex2 != null)
 			{
 				itemByIndex2.Clear();
 			}
-			this.B();
+			this.Refresh();
 			this.SetSelectedItem(itemByIndex);
 		}
 		protected override void RefreshView()
@@ -307,7 +307,7 @@ namespace Game.UI
 		}
 		protected void RefreshItemIcons()
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex != null)
 			{
 				if (itemByIndex.Data != null)
@@ -328,7 +328,7 @@ namespace Game.UI
 					itemByIndex.Clear();
 				}
 			}
-			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex2 != null)
 			{
 				if (itemByIndex2.Data != null)
@@ -358,8 +358,8 @@ namespace Game.UI
 		{
 			int num = 0;
 			int num2 = 0;
-			base.c().m_Label_SR.SetText(StringTable.ResourceString8());
-			base.c().m_Label_Cost.SetText(StringTable.ResourceString8());
+			base.GetBehaviour().m_Label_SR.SetText(StringTable.ResourceString8());
+			base.GetBehaviour().m_Label_Cost.SetText(StringTable.ResourceString8());
 			if (num != 0 && num2 != 0)
 			{
 				ItemRow itemRow = ItemTable.Instance().Find(num);
@@ -383,40 +383,40 @@ namespace Game.UI
 					// Otherwise the inherit button is used with b() and c().
 					if (itemRow.GetTypeId() == itemRow2.GetTypeId())
 					{
-						base.c().m_ImageButton_ConFirm.SetVisible(true);
-						base.c().m_ImageButton_ConFirm.SetEnable(true);
-						base.c().m_ImageButton_Inherit.SetVisible(false);
+						base.GetBehaviour().m_ImageButton_ConFirm.SetVisible(true);
+						base.GetBehaviour().m_ImageButton_ConFirm.SetEnable(true);
+						base.GetBehaviour().m_ImageButton_Inherit.SetVisible(false);
 						if (fusionRule != null)
 						{
 							// The rate is stored in hundredths, and the division is integer
 							// division: 7550 shows as 75.
-							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetEnhanceRate() / 100));
-							base.c().m_Label_Cost.SetText(fusionRule.GetEnhanceCost().ToString());
+							base.GetBehaviour().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetEnhanceRate() / 100));
+							base.GetBehaviour().m_Label_Cost.SetText(fusionRule.GetEnhanceCost().ToString());
 							return;
 						}
 					}
 					else
 					{
-						base.c().m_ImageButton_ConFirm.SetVisible(false);
-						base.c().m_ImageButton_Inherit.SetVisible(true);
+						base.GetBehaviour().m_ImageButton_ConFirm.SetVisible(false);
+						base.GetBehaviour().m_ImageButton_Inherit.SetVisible(true);
 						if (fusionRule != null)
 						{
-							base.c().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetInheritRate() / 100));
-							base.c().m_Label_Cost.SetText(fusionRule.GetInheritCost().ToString());
+							base.GetBehaviour().m_Label_SR.SetText(string.Format(StringTable.ResourceString191(), fusionRule.GetInheritRate() / 100));
+							base.GetBehaviour().m_Label_Cost.SetText(fusionRule.GetInheritCost().ToString());
 						}
 					}
 				}
 				else
 				{
-					base.c().m_ImageButton_ConFirm.SetVisible(false);
-					base.c().m_ImageButton_Inherit.SetVisible(true);
+					base.GetBehaviour().m_ImageButton_ConFirm.SetVisible(false);
+					base.GetBehaviour().m_ImageButton_Inherit.SetVisible(true);
 				}
 			}
 			else
 			{
-				base.c().m_ImageButton_ConFirm.SetVisible(true);
-				base.c().m_ImageButton_ConFirm.SetEnable(false);
-				base.c().m_ImageButton_Inherit.SetVisible(false);
+				base.GetBehaviour().m_ImageButton_ConFirm.SetVisible(true);
+				base.GetBehaviour().m_ImageButton_ConFirm.SetEnable(false);
+				base.GetBehaviour().m_ImageButton_Inherit.SetVisible(false);
 			}
 		}
 		private string GetEffectText(ushort effectId)

@@ -52,22 +52,22 @@ namespace Game.UI
 		}
 		public override void RegisterEvent()
 		{
-			base.c().m_List_FirstItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnFirstItemClick));
-			base.c().m_List_ScondItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnSecondItemClick));
-			base.c().m_ImageButton_ConFirm.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
-			base.c().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnInformationClick));
+			base.GetBehaviour().m_List_FirstItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnFirstItemClick));
+			base.GetBehaviour().m_List_ScondItem.RegisterListOnClickEventHandler(new UICommon.ListOnClickEventHandler(this.OnSecondItemClick));
+			base.GetBehaviour().m_ImageButton_ConFirm.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnConfirmClick));
+			base.GetBehaviour().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.OnInformationClick));
 		}
 		private bool OnFirstItemClick(UICommon.IXUIListItem listItem)
 		{
 			if (listItem != null)
 			{
 				listItem.Clear();
-				UICommon.IXUIListItem itemByIndex = base.c().m_List_ScondItem.GetItemByIndex(0);
+				UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 				if (itemByIndex != null)
 				{
 					itemByIndex.Clear();
 				}
-				this.B();
+				this.Refresh();
 				this.SetSelectedItem(null);
 			}
 			return true;
@@ -77,7 +77,7 @@ namespace Game.UI
 			if (listItem != null)
 			{
 				listItem.Clear();
-				this.B();
+				this.Refresh();
 			}
 			return true;
 		}
@@ -88,12 +88,12 @@ namespace Game.UI
 		}
 		private bool OnConfirmClick(UICommon.IXUIButton button)
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex == null || itemByIndex.Data == null)
 			{
 				return false;
 			}
-			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex2 == null || itemByIndex2.Data == null)
 			{
 				return false;
@@ -133,14 +133,14 @@ namespace Game.UI
 				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.epe.eox);
 				if (itemCategory != null && itemCategory.IsEquipment())
 				{
-					UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+					UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 					if (itemByIndex != null)
 					{
 						if (itemByIndex.Data == null)
 						{
 							itemByIndex.Data = listItem.Data;
 							itemByIndex.DataType = listItem.DataType;
-							this.B();
+							this.Refresh();
 							this.SetSelectedItem(itemByIndex);
 							return true;
 						}
@@ -160,12 +160,12 @@ namespace Game.UI
 							}
 						}
 					}
-					UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+					UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 					if (itemByIndex2 != null)
 					{
 						itemByIndex2.Data = listItem.Data;
 						itemByIndex2.DataType = listItem.DataType;
-						this.B();
+						this.Refresh();
 						return true;
 					}
 				}
@@ -183,24 +183,24 @@ namespace Game.UI
 					this.selectedUid = equipItem.epe.epa;
 				}
 			}
-			DlgBase<DlgBag, DlgBagBehaviour>.singleton.B();
+			DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
 		}
 		/// <summary>
 		/// Clears both slots whenever the items are refreshed, so nothing is carried over.
 		/// </summary>
 		protected override void RefreshItems()
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex != null)
 			{
 				itemByIndex.Clear();
 			}
-			UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex2 != null)
 			{
 				itemByIndex2.Clear();
 			}
-			this.B();
+			this.Refresh();
 		}
 		protected override void RefreshView()
 		{
@@ -208,7 +208,7 @@ namespace Game.UI
 		}
 		protected void RefreshItemDetails()
 		{
-			UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 			if (itemByIndex != null)
 			{
 				if (itemByIndex.Data != null)
@@ -230,7 +230,7 @@ namespace Game.UI
 							for (int i = 0; i < equipmentData.AffixIds.Length; i++)
 							{
 								ushort effectId = equipmentData.AffixIds[i];
-								UICommon.IXUIListItem itemByIndex2 = base.c().m_Group_PropertyText1.GetItemByIndex(i);
+								UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_Group_PropertyText1.GetItemByIndex(i);
 								if (itemByIndex2 != null)
 								{
 									itemByIndex2.SetText(0u, this.GetEffectText(effectId));
@@ -238,7 +238,7 @@ namespace Game.UI
 							}
 							for (int i = equipmentData.AffixIds.Length; i < 5; i++)
 							{
-								UICommon.IXUIListItem itemByIndex2 = base.c().m_Group_PropertyText1.GetItemByIndex(i);
+								UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_Group_PropertyText1.GetItemByIndex(i);
 								if (itemByIndex2 != null)
 								{
 									itemByIndex2.Clear();
@@ -253,7 +253,7 @@ namespace Game.UI
 					// Clears five rows. This assumes a piece has at most five effects.
 					for (int j = 0; j < 5; j++)
 					{
-						UICommon.IXUIListItem itemByIndex3 = base.c().m_Group_PropertyText1.GetItemByIndex(j);
+						UICommon.IXUIListItem itemByIndex3 = base.GetBehaviour().m_Group_PropertyText1.GetItemByIndex(j);
 						if (itemByIndex3 != null)
 						{
 							itemByIndex3.Clear();
@@ -261,7 +261,7 @@ namespace Game.UI
 					}
 				}
 			}
-			UICommon.IXUIListItem itemByIndex4 = base.c().m_List_ScondItem.GetItemByIndex(0);
+			UICommon.IXUIListItem itemByIndex4 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 			if (itemByIndex4 != null)
 			{
 				if (itemByIndex4.Data != null)
@@ -281,7 +281,7 @@ namespace Game.UI
 							for (int k = 0; k < equipmentData2.AffixIds.Length; k++)
 							{
 								ushort effectId = equipmentData2.AffixIds[k];
-								UICommon.IXUIListItem itemByIndex5 = base.c().m_Group_PropetyText2.GetItemByIndex(k);
+								UICommon.IXUIListItem itemByIndex5 = base.GetBehaviour().m_Group_PropetyText2.GetItemByIndex(k);
 								if (itemByIndex5 != null)
 								{
 									itemByIndex5.SetText(0u, this.GetEffectText(effectId));
@@ -289,7 +289,7 @@ namespace Game.UI
 							}
 							for (int k = equipmentData2.AffixIds.Length; k < 5; k++)
 							{
-								UICommon.IXUIListItem itemByIndex5 = base.c().m_Group_PropetyText2.GetItemByIndex(k);
+								UICommon.IXUIListItem itemByIndex5 = base.GetBehaviour().m_Group_PropetyText2.GetItemByIndex(k);
 								if (itemByIndex5 != null)
 								{
 									itemByIndex5.Clear();
@@ -303,7 +303,7 @@ namespace Game.UI
 					itemByIndex4.Clear();
 					for (int l = 0; l < 5; l++)
 					{
-						UICommon.IXUIListItem itemByIndex6 = base.c().m_Group_PropetyText2.GetItemByIndex(l);
+						UICommon.IXUIListItem itemByIndex6 = base.GetBehaviour().m_Group_PropetyText2.GetItemByIndex(l);
 						if (itemByIndex6 != null)
 						{
 							itemByIndex6.Clear();
@@ -315,7 +315,7 @@ namespace Game.UI
 			ItemData itemData3 = global::Catalog.ItemManager.Instance().Find(9023);
 			if (itemData3 != null)
 			{
-				base.c().m_Label_Cost.SetText(itemData3.Source().c().ToString());
+				base.GetBehaviour().m_Label_Cost.SetText(itemData3.Source().c().ToString());
 			}
 		}
 		/// <summary>
@@ -326,7 +326,7 @@ namespace Game.UI
 		{
 			if (this.Prepared && this.IsVisible())
 			{
-				UICommon.IXUIListItem itemByIndex = base.c().m_List_FirstItem.GetItemByIndex(0);
+				UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
 				if (itemByIndex != null && itemByIndex.Data != null)
 				{
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
@@ -341,12 +341,12 @@ namespace Game.UI
 						itemByIndex.Clear();
 					}
 				}
-				UICommon.IXUIListItem itemByIndex2 = base.c().m_List_ScondItem.GetItemByIndex(0);
+				UICommon.IXUIListItem itemByIndex2 = base.GetBehaviour().m_List_ScondItem.GetItemByIndex(0);
 				if (itemByIndex2 != null)
 				{
 					itemByIndex2.Clear();
 				}
-				this.B();
+				this.Refresh();
 			}
 		}
 		private string GetEffectText(ushort effectId)

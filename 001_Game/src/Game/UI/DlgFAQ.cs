@@ -49,13 +49,13 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            ShowDpad().m_List_Function.RegisterListOnClickEventHandler(OnItemClick);
-            ShowDpad().m_Button_Back.RegisterClickEventHandler(OnClickBackBtn);
-            ShowDpad().m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnLeft));
-            ShowDpad().m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnRight));
-            ShowDpad().m_Button_LeftToEnd.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnLeftToEnd));
-            ShowDpad().m_Button_RightToEnd.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnRightToEnd));
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnClose));
+            GetBehaviour().m_List_Function.RegisterListOnClickEventHandler(OnItemClick);
+            GetBehaviour().m_Button_Back.RegisterClickEventHandler(OnClickBackBtn);
+            GetBehaviour().m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnLeft));
+            GetBehaviour().m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnRight));
+            GetBehaviour().m_Button_LeftToEnd.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnLeftToEnd));
+            GetBehaviour().m_Button_RightToEnd.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnRightToEnd));
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickBtnClose));
         }
 
         /// <summary>
@@ -105,8 +105,8 @@ namespace Game.UI
         /// </summary>
         protected override void OnShow()
         {
-            ShowDpad().m_Group_FAQFirst.SetVisible(mClassType == eClassType.ClassZero);
-            ShowDpad().m_Group_FAQSecond.SetVisible(mClassType != eClassType.ClassZero);
+            GetBehaviour().m_Group_FAQFirst.SetVisible(mClassType == eClassType.ClassZero);
+            GetBehaviour().m_Group_FAQSecond.SetVisible(mClassType != eClassType.ClassZero);
             _RefreshAllItem();
             //刷新数据
             if (mClassType != eClassType.ClassZero)
@@ -131,7 +131,7 @@ namespace Game.UI
             // skipped.
             for (int i = 0; i < (int)eClassType.ClassNine; i++)
             {
-                IXUIListItem item = ShowDpad().m_List_Function.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Function.GetItemByIndex(i);
 
                 if (null != item)
                 {
@@ -162,8 +162,8 @@ namespace Game.UI
                 mTempList.Sort(_SortEventCount);
             }
 
-            ShowDpad().m_Group_FAQFirst.SetVisible(false);
-            ShowDpad().m_Group_FAQSecond.SetVisible(true);
+            GetBehaviour().m_Group_FAQFirst.SetVisible(false);
+            GetBehaviour().m_Group_FAQSecond.SetVisible(true);
 
             _RefreshDetail();
 
@@ -438,9 +438,9 @@ namespace Game.UI
         /// </summary>
         bool OnClickBackBtn(IXUIButton btn)
         {
-            ShowDpad().m_Group_FAQFirst.SetVisible(true);
-            ShowDpad().m_List_Activity.Clear();
-            ShowDpad().m_Group_FAQSecond.SetVisible(false);
+            GetBehaviour().m_Group_FAQFirst.SetVisible(true);
+            GetBehaviour().m_List_Activity.Clear();
+            GetBehaviour().m_Group_FAQSecond.SetVisible(false);
             return true;
         }
         /// <summary>
@@ -503,23 +503,23 @@ namespace Game.UI
             mCurrentPage = 0;//初始化面板
             if (mTempList.Count <= MAX_COUNT)
             {
-                ShowDpad().m_Label_Page.SetVisible(false);
-                ShowDpad().m_Button_Left.SetVisible(false);
-                ShowDpad().m_Button_Right.SetVisible(false);
-                ShowDpad().m_Button_LeftToEnd.SetVisible(false);
-                ShowDpad().m_Button_RightToEnd.SetVisible(false);
+                GetBehaviour().m_Label_Page.SetVisible(false);
+                GetBehaviour().m_Button_Left.SetVisible(false);
+                GetBehaviour().m_Button_Right.SetVisible(false);
+                GetBehaviour().m_Button_LeftToEnd.SetVisible(false);
+                GetBehaviour().m_Button_RightToEnd.SetVisible(false);
             }
             else
             {
-                ShowDpad().m_Label_Page.SetVisible(true);
-                ShowDpad().m_Button_Left.SetVisible(true);
-                ShowDpad().m_Button_Right.SetVisible(true);
-                ShowDpad().m_Button_LeftToEnd.SetVisible(true);
-                ShowDpad().m_Button_RightToEnd.SetVisible(true);
+                GetBehaviour().m_Label_Page.SetVisible(true);
+                GetBehaviour().m_Button_Left.SetVisible(true);
+                GetBehaviour().m_Button_Right.SetVisible(true);
+                GetBehaviour().m_Button_LeftToEnd.SetVisible(true);
+                GetBehaviour().m_Button_RightToEnd.SetVisible(true);
             }
 
 
-            ShowDpad().m_Label_Title.SetText(Flags.NetworkManager.GetInstance().A(string.Format(Localization.StringTable.CachedString2435(), (int)mClassType)));
+            GetBehaviour().m_Label_Title.SetText(Flags.NetworkManager.GetInstance().A(string.Format(Localization.StringTable.CachedString2435(), (int)mClassType)));
             _ShowListByCurrentPage();
         }
 
@@ -558,8 +558,8 @@ namespace Game.UI
                 return;
             }
 
-            ShowDpad().m_Label_Page.SetText(string.Format(Localization.StringTable.CachedString2166(), (mCurrentPage + 1), Mathf.CeilToInt(mTempList.Count * 1.0f / MAX_COUNT)));
-            ShowDpad().m_List_Activity.Clear();
+            GetBehaviour().m_Label_Page.SetText(string.Format(Localization.StringTable.CachedString2166(), (mCurrentPage + 1), Mathf.CeilToInt(mTempList.Count * 1.0f / MAX_COUNT)));
+            GetBehaviour().m_List_Activity.Clear();
 
             // start is page * 3, and end adds the smaller of the remaining count and 3. With 7
             // entries on page 2, start is 6, remaining is 1 and end is 7.
@@ -577,7 +577,7 @@ namespace Game.UI
                 {
                     continue;
                 }
-                IXUIListItem listItem = ShowDpad().m_List_Activity.AddListItem();
+                IXUIListItem listItem = GetBehaviour().m_List_Activity.AddListItem();
                 if (null != listItem)
                 {
                     listItem.Data = item;

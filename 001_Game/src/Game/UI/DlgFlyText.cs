@@ -95,30 +95,30 @@ namespace Game.UI
             // FightPower + 1 gives 17 slots, Exp (0) through FightPower (16). All of them are filled below, and
             // Update depends on that because it calls every element without a null check.
             m_aFlyGlyManagers = new IFlyTextManager[(int)enumFlyTextType.FightPower + 1];
-            m_aFlyGlyManagers[(int)enumFlyTextType.Exp] = new ExpFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Damage] = new DamageFlyTextManager(ShowDpad().m_List_FlyTextDamage);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Exp] = new ExpFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Damage] = new DamageFlyTextManager(GetBehaviour().m_List_FlyTextDamage);
             // Dodge, Cure and WardOff draw rows from the same damage list as Damage. Each is a
             // separate manager with its own entity pool, so each recycles only the rows it
             // created.
-            m_aFlyGlyManagers[(int)enumFlyTextType.Dodge] = new DodgeFlyTextManager(ShowDpad().m_List_FlyTextDamage);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Cure] = new CureFlyTextManager(ShowDpad().m_List_FlyTextDamage);
-            m_aFlyGlyManagers[(int)enumFlyTextType.WardOff] = new WardOffFlyTextManager(ShowDpad().m_List_FlyTextDamage);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Dot] = new DotDamageFlyTextManager(ShowDpad().m_List_FlyTextDot);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Dodge] = new DodgeFlyTextManager(GetBehaviour().m_List_FlyTextDamage);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Cure] = new CureFlyTextManager(GetBehaviour().m_List_FlyTextDamage);
+            m_aFlyGlyManagers[(int)enumFlyTextType.WardOff] = new WardOffFlyTextManager(GetBehaviour().m_List_FlyTextDamage);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Dot] = new DotDamageFlyTextManager(GetBehaviour().m_List_FlyTextDot);
             // Dot and DotAlternate use two separate manager instances on the same list, so their
             // entries expire and recycle independently.
-            m_aFlyGlyManagers[(int)enumFlyTextType.DotAlternate] = new DotDamageFlyTextManager(ShowDpad().m_List_FlyTextDot);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Crit] = new CritFlyTextManager(ShowDpad().m_List_FlyTextCrit);
-            m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo] = new SystemInfoFlyTextManager(ShowDpad().m_List_FlyTextSystemInfo);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin] = new BulletinFlyTextManager(ShowDpad().m_List_FlyTextBulletin);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Bc] = new BCFlyTextManager(ShowDpad().m_List_FlyTextBC);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Money] = new MoneyFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.Gold] = new GoldFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.VipExp] = new VipExpFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.PKPoint] = new PKPointFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.ActionPoint] = new ActionPointFlyTextManager(ShowDpad().m_List_FlyTextExp);
-            m_aFlyGlyManagers[(int)enumFlyTextType.FightPower] = new FightPowerFlyTextManager(ShowDpad().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.DotAlternate] = new DotDamageFlyTextManager(GetBehaviour().m_List_FlyTextDot);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Crit] = new CritFlyTextManager(GetBehaviour().m_List_FlyTextCrit);
+            m_aFlyGlyManagers[(int)enumFlyTextType.SystemInfo] = new SystemInfoFlyTextManager(GetBehaviour().m_List_FlyTextSystemInfo);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Bulletin] = new BulletinFlyTextManager(GetBehaviour().m_List_FlyTextBulletin);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Bc] = new BCFlyTextManager(GetBehaviour().m_List_FlyTextBC);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Money] = new MoneyFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.Gold] = new GoldFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.VipExp] = new VipExpFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.PKPoint] = new PKPointFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.ActionPoint] = new ActionPointFlyTextManager(GetBehaviour().m_List_FlyTextExp);
+            m_aFlyGlyManagers[(int)enumFlyTextType.FightPower] = new FightPowerFlyTextManager(GetBehaviour().m_List_FlyTextExp);
 
-            ShowDpad().m_Sprite_BGLine.SetVisible(false);
+            GetBehaviour().m_Sprite_BGLine.SetVisible(false);
         }
 
         public override void Reset()
@@ -137,11 +137,11 @@ namespace Game.UI
             // Any other id, including the initial 0, shows it.
             if (1000 < m_iMapId && m_iMapId < 1013)
             {
-                ShowDpad().m_List_FlyTextBulletin.SetVisible(false);
+                GetBehaviour().m_List_FlyTextBulletin.SetVisible(false);
             }
             else
             {
-                ShowDpad().m_List_FlyTextBulletin.SetVisible(true);
+                GetBehaviour().m_List_FlyTextBulletin.SetVisible(true);
             }
         }
         /// <summary>

@@ -49,8 +49,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Left.RegisterClickEventHandler(_OnButtonLeftClicked);
-            ShowDpad().m_Button_Right.RegisterClickEventHandler(_OnButtonRightClicked);
+            GetBehaviour().m_Button_Left.RegisterClickEventHandler(_OnButtonLeftClicked);
+            GetBehaviour().m_Button_Right.RegisterClickEventHandler(_OnButtonRightClicked);
         }
 
         protected override void OnShow()
@@ -76,9 +76,9 @@ namespace Game.UI
             uint index = m_curPage * m_perPageCount;
             // index advances together with i, so slot i shows record m_curPage * 5 + i. The loop
             // covers every slot of the list widget.
-            for (int i = 0; i < ShowDpad().m_List.Count; ++i, ++index)
+            for (int i = 0; i < GetBehaviour().m_List.Count; ++i, ++index)
             {
-                IXUIListItem item = ShowDpad().m_List.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List.GetItemByIndex(i);
                 if (item == null)
                     break;
                 if (index >= m_Friend.Count)
@@ -107,15 +107,15 @@ namespace Game.UI
             }
             // The localized page format receives the one-based current page and the total page
             // count.
-            ShowDpad().m_Label_Page.SetText(string.Format(TextLocalizer.Instance().Localize(StringTable.CachedString2252()), m_curPage + 1, m_maxPage));
+            GetBehaviour().m_Label_Page.SetText(string.Format(TextLocalizer.Instance().Localize(StringTable.CachedString2252()), m_curPage + 1, m_maxPage));
             // Both counts come from GetAllRecords, not from the filtered m_Friend, so they can
             // differ from what the pages list.
             int count = CountFriends(false);
             string strCommonFriend = string.Format(StringTable.ResourceString36(), count);
-            ShowDpad().m_Label_Common_Friend.SetText(strCommonFriend);
+            GetBehaviour().m_Label_Common_Friend.SetText(strCommonFriend);
             int vipCount = CountFriends(true);
             string strVipFriend = string.Format(StringTable.ResourceString36(), vipCount);
-            ShowDpad().m_Label_Vip_Friend.SetText(strVipFriend);
+            GetBehaviour().m_Label_Vip_Friend.SetText(strVipFriend);
         }
 
         //diamond 是否为钻石好友

@@ -22,7 +22,7 @@ using f;
 namespace Game.UI
 {
     /// <summary>
-    /// Singleton dialog whose widgets are all reached through ShowDpad(), which hands back the
+    /// Singleton dialog whose widgets are all reached through GetBehaviour(), which hands back the
     /// DlgFriendHelpBehaviour whose fields are bound in its Init.
     /// </summary>
     public class DlgFriendHelp : DlgBase<DlgFriendHelp, DlgFriendHelpBehaviour>
@@ -68,7 +68,7 @@ namespace Game.UI
         protected override void OnShow()
         {
             // 好友请求
-            ShowDpad().m_List_Friend.Clear();
+            GetBehaviour().m_List_Friend.Clear();
             // 请求列表
             var items = PlayerRecordCache.singleton.FriendRequestList;
             // 去除已经是好友的
@@ -147,7 +147,7 @@ namespace Game.UI
                 if (friendInfo == null)
                     break;
 
-                item = ShowDpad().m_List_Friend.AddListItem();
+                item = GetBehaviour().m_List_Friend.AddListItem();
                 if (item == null)
                     break;
 
@@ -187,9 +187,9 @@ namespace Game.UI
             var ls = TeamService.singleton.BestRecommends;
             // Resets every fixed slot. If the slot, its group, label or picture is missing, OnShow
             // returns at once and leaves that slot and all later ones as they were.
-            for (int i = 0; i < ShowDpad().m_List_Ready.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_List_Ready.Count; i++)
             {
-                IXUIListItem item2 = ShowDpad().m_List_Ready.GetItemByIndex(i);
+                IXUIListItem item2 = GetBehaviour().m_List_Ready.GetItemByIndex(i);
                 if (item2 == null)
                 {
                     return;
@@ -304,14 +304,14 @@ namespace Game.UI
         {
             // Wires the dialog buttons and the list click; the delete buttons are registered per
             // slot because each slot carries its own.
-            ShowDpad().m_Button_Ok.RegisterClickEventHandler(AddReadyItem);
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(CloseBtnClick);
-            ShowDpad().m_List_Friend.RegisterListOnClickEventHandler(ClickFriendItem);   //添加点击列表时的回调
-            ShowDpad().m_Button_Instruction.RegisterClickEventHandler(OpenInstructionDialog);
+            GetBehaviour().m_Button_Ok.RegisterClickEventHandler(AddReadyItem);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(CloseBtnClick);
+            GetBehaviour().m_List_Friend.RegisterListOnClickEventHandler(ClickFriendItem);   //添加点击列表时的回调
+            GetBehaviour().m_Button_Instruction.RegisterClickEventHandler(OpenInstructionDialog);
 
-            for (int i = 0; i < ShowDpad().m_List_Ready.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_List_Ready.Count; i++)
             {
-                IXUIListItem item = ShowDpad().m_List_Ready.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Ready.GetItemByIndex(i);
                 if (item == null)
                 {
                     continue;
@@ -354,10 +354,10 @@ namespace Game.UI
                 return true;
             }
             // 找到可以塞入的item并加入
-            for (int i = 0; i < ShowDpad().m_List_Ready.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_List_Ready.Count; i++)
             {
                 // A null slot ends the search at once, so free slots after it are not reached.
-                IXUIListItem readyItem = ShowDpad().m_List_Ready.GetItemByIndex(i);
+                IXUIListItem readyItem = GetBehaviour().m_List_Ready.GetItemByIndex(i);
                 if (readyItem == null)
                 {
                     return true;
@@ -456,9 +456,9 @@ namespace Game.UI
                 button.SetVisible(false);
             }
 
-            for (int i = 0; i < ShowDpad().m_List_Friend.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_List_Friend.Count; i++)
             {
-                IXUIListItem item = ShowDpad().m_List_Friend.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Friend.GetItemByIndex(i);
                 if (item != null && item.Id == curItem.Id && item.UId == curItem.UId)
                 {
                     IXUILabel mixedLabel = item.GetUIObject(StringTable.CachedString2456()) as IXUILabel;
@@ -487,9 +487,9 @@ namespace Game.UI
         {
             // Sends one request per slot whose Id or UId is non-zero, then hides the dialog. Empty
             // and recommended slots have both values at zero and are skipped.
-            for (int i = 0; i < ShowDpad().m_List_Ready.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_List_Ready.Count; i++)
             {
-                IXUIListItem item = ShowDpad().m_List_Ready.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Ready.GetItemByIndex(i);
                 if (item != null)
                 {
                     if (item.Id != 0 || item.UId != 0)

@@ -28,8 +28,8 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnClickCloseBtn);
-            ShowDpad().m_Button_OK.RegisterClickEventHandler(OnClickOkBtn);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnClickCloseBtn);
+            GetBehaviour().m_Button_OK.RegisterClickEventHandler(OnClickOkBtn);
         }
 
         bool OnClickCloseBtn(IXUIButton btn)

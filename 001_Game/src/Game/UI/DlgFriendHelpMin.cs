@@ -29,7 +29,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Sprite_MinimapButton.RegisterPictureClickEventHandler(picClick);
+            GetBehaviour().m_Sprite_MinimapButton.RegisterPictureClickEventHandler(picClick);
         }
 
         /// <summary>

@@ -77,23 +77,23 @@ namespace Game.UI
             {
                 return;
             }
-            ShowDpad().m_Label_Level.SetText(Friend.m_osLevel.ToString());
-            ShowDpad().m_Label_Name.SetText(Friend.m_ostrName);
+            GetBehaviour().m_Label_Level.SetText(Friend.m_osLevel.ToString());
+            GetBehaviour().m_Label_Name.SetText(Friend.m_ostrName);
             // The index check keeps the vocation name array from being read out of range, and an
             // out-of-range vocation leaves the old vocation text. The text key is a fixed prefix
             // joined to the vocation name and resolved by TextLocalizer.
             if (Friend.m_oby8Vocation >= 0 && Friend.m_oby8Vocation < AttributeFormatter.m_s_VocationName.Length)
             {
-                ShowDpad().m_Label_Vocation.SetText(TextLocalizer.singleton.GetSystemValue(StringTable.CachedText648() + AttributeFormatter.m_s_VocationName[Friend.m_oby8Vocation]));
+                GetBehaviour().m_Label_Vocation.SetText(TextLocalizer.singleton.GetSystemValue(StringTable.CachedText648() + AttributeFormatter.m_s_VocationName[Friend.m_oby8Vocation]));
             }
 
             // Value16 shows Add and hides Delete, and every other relation shows Delete instead;
             // Value2 hides both the view and challenge buttons. E.g. Value16 shows Add, view and
             // challenge.
-            ShowDpad().m_Button_AddFriend.SetVisible(Relation == Permission.Value16);
-            ShowDpad().m_Button_Del.SetVisible(Relation != Permission.Value16);
-            ShowDpad().m_Button_Team.SetVisible(Relation != Permission.Value2);
-            ShowDpad().m_Button_TeamApply.SetVisible(Relation != Permission.Value2);
+            GetBehaviour().m_Button_AddFriend.SetVisible(Relation == Permission.Value16);
+            GetBehaviour().m_Button_Del.SetVisible(Relation != Permission.Value16);
+            GetBehaviour().m_Button_Team.SetVisible(Relation != Permission.Value2);
+            GetBehaviour().m_Button_TeamApply.SetVisible(Relation != Permission.Value2);
 
         }
         public override void Init()
@@ -102,12 +102,12 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_AddFriend.RegisterClickEventHandler(OnClickAddFriendBtn);   //添加好友
-            ShowDpad().m_Button_Blackpull.RegisterClickEventHandler(OnClickBlackpullBtn);   //拉入黑名单
-            ShowDpad().m_Button_Chat.RegisterClickEventHandler(OnClickChatBtn);             //私聊
-            ShowDpad().m_Button_Del.RegisterClickEventHandler(OnClickDelBtn);               //删除好友
-            ShowDpad().m_Button_Team.RegisterClickEventHandler(OnClickTeamMenber);          //3V3查看
-            ShowDpad().m_Button_TeamApply.RegisterClickEventHandler(OnClickOneVOne);        //1v1组队arena
+            GetBehaviour().m_Button_AddFriend.RegisterClickEventHandler(OnClickAddFriendBtn);   //添加好友
+            GetBehaviour().m_Button_Blackpull.RegisterClickEventHandler(OnClickBlackpullBtn);   //拉入黑名单
+            GetBehaviour().m_Button_Chat.RegisterClickEventHandler(OnClickChatBtn);             //私聊
+            GetBehaviour().m_Button_Del.RegisterClickEventHandler(OnClickDelBtn);               //删除好友
+            GetBehaviour().m_Button_Team.RegisterClickEventHandler(OnClickTeamMenber);          //3V3查看
+            GetBehaviour().m_Button_TeamApply.RegisterClickEventHandler(OnClickOneVOne);        //1v1组队arena
         }
 
         /// <summary>

@@ -54,10 +54,10 @@ namespace Game.UI
 		{
             // Slot buttons 01 to 03 feed indexes 0 to 2, the same indexes used in FriendInfos and
             // LastRequestTicks.
-            base.ShowDpad().m_ImageButton_Search.RegisterClickEventHandler(_onSearchButtonClick);
-            base.ShowDpad().m_ImageButton_Friend01.RegisterClickEventHandler(_onTargetClick0);
-            base.ShowDpad().m_ImageButton_Friend02.RegisterClickEventHandler(_onTargetClick1);
-            base.ShowDpad().m_ImageButton_Friend03.RegisterClickEventHandler(_onTargetClick2);
+            base.GetBehaviour().m_ImageButton_Search.RegisterClickEventHandler(_onSearchButtonClick);
+            base.GetBehaviour().m_ImageButton_Friend01.RegisterClickEventHandler(_onTargetClick0);
+            base.GetBehaviour().m_ImageButton_Friend02.RegisterClickEventHandler(_onTargetClick1);
+            base.GetBehaviour().m_ImageButton_Friend03.RegisterClickEventHandler(_onTargetClick2);
         }
         protected override void OnShow()
         {
@@ -147,11 +147,11 @@ namespace Game.UI
         /// </summary>
         protected override void OnRefresh()
         {
-            Game.UI.UICommon.IXUIPicture[] tex_heads = new Game.UI.UICommon.IXUIPicture[3] { base.ShowDpad().m_Texture_Head01, base.ShowDpad().m_Texture_Head02, base.ShowDpad().m_Texture_Head03 };
-            Game.UI.UICommon.IXUILabel[] tex_names = new Game.UI.UICommon.IXUILabel[3] { base.ShowDpad().m_Label_Name01, base.ShowDpad().m_Label_Name02, base.ShowDpad().m_Label_Name03 };
-            Game.UI.UICommon.IXUILabel[] tex_levels = new Game.UI.UICommon.IXUILabel[3] { base.ShowDpad().m_Label_Level01, base.ShowDpad().m_Label_Level02, base.ShowDpad().m_Label_Level03 };
-            Game.UI.UICommon.IXUILabel[] tex_vips = new Game.UI.UICommon.IXUILabel[3] { base.ShowDpad().m_Label_Vip01, base.ShowDpad().m_Label_Vip02, base.ShowDpad().m_Label_Vip03 };
-            Game.UI.UICommon.IXUILabel[] tex_fights = new Game.UI.UICommon.IXUILabel[3] { base.ShowDpad().m_Label_Fighting01, base.ShowDpad().m_Label_Fighting02, base.ShowDpad().m_Label_Fighting03 };
+            Game.UI.UICommon.IXUIPicture[] tex_heads = new Game.UI.UICommon.IXUIPicture[3] { base.GetBehaviour().m_Texture_Head01, base.GetBehaviour().m_Texture_Head02, base.GetBehaviour().m_Texture_Head03 };
+            Game.UI.UICommon.IXUILabel[] tex_names = new Game.UI.UICommon.IXUILabel[3] { base.GetBehaviour().m_Label_Name01, base.GetBehaviour().m_Label_Name02, base.GetBehaviour().m_Label_Name03 };
+            Game.UI.UICommon.IXUILabel[] tex_levels = new Game.UI.UICommon.IXUILabel[3] { base.GetBehaviour().m_Label_Level01, base.GetBehaviour().m_Label_Level02, base.GetBehaviour().m_Label_Level03 };
+            Game.UI.UICommon.IXUILabel[] tex_vips = new Game.UI.UICommon.IXUILabel[3] { base.GetBehaviour().m_Label_Vip01, base.GetBehaviour().m_Label_Vip02, base.GetBehaviour().m_Label_Vip03 };
+            Game.UI.UICommon.IXUILabel[] tex_fights = new Game.UI.UICommon.IXUILabel[3] { base.GetBehaviour().m_Label_Fighting01, base.GetBehaviour().m_Label_Fighting02, base.GetBehaviour().m_Label_Fighting03 };
 
             for (int i = 0; i < 3; i++)
             {

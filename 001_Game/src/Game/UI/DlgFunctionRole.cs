@@ -187,8 +187,8 @@ namespace Game.UI
                 }
             }
             // A zero count hides the badge group, and its label is still set to "0".
-            base.ShowDpad().m_Group_SkillNum.SetVisible(upgradeNum > 0);
-            base.ShowDpad().m_Label_SkillNum.SetText(upgradeNum.ToString());
+            base.GetBehaviour().m_Group_SkillNum.SetVisible(upgradeNum > 0);
+            base.GetBehaviour().m_Label_SkillNum.SetText(upgradeNum.ToString());
         }
 
         /// <summary>
@@ -206,8 +206,8 @@ namespace Game.UI
                 if (title != null && !title.bjf)
                     gotNum++;
             }
-            base.ShowDpad().m_Group_TitleNum.SetVisible(gotNum > 0);
-            base.ShowDpad().m_Label_TitleNum.SetText(gotNum.ToString());
+            base.GetBehaviour().m_Group_TitleNum.SetVisible(gotNum > 0);
+            base.GetBehaviour().m_Label_TitleNum.SetText(gotNum.ToString());
         }
 
         /// <summary>
@@ -271,19 +271,19 @@ namespace Game.UI
             switch (eType)
             {
                 case DlgFunctionRole.enumDlgType.Attribute:
-                    Checker = base.ShowDpad().m_Checkbox_Attribute;
+                    Checker = base.GetBehaviour().m_Checkbox_Attribute;
                     break;
                 case DlgFunctionRole.enumDlgType.Bag:
-                    Checker = base.ShowDpad().m_Checkbox_Bag;
+                    Checker = base.GetBehaviour().m_Checkbox_Bag;
                     break;
                 case DlgFunctionRole.enumDlgType.SkillStudy:
-                    Checker = base.ShowDpad().m_Checkbox_SkillStudy;
+                    Checker = base.GetBehaviour().m_Checkbox_SkillStudy;
                     break;
                 case DlgFunctionRole.enumDlgType.Fashion:
-                    Checker = base.ShowDpad().m_Checkbox_Fashion;
+                    Checker = base.GetBehaviour().m_Checkbox_Fashion;
                     break;
                 case DlgFunctionRole.enumDlgType.Title:
-                    Checker = base.ShowDpad().m_Checkbox_Title;
+                    Checker = base.GetBehaviour().m_Checkbox_Title;
                     break;
             }
             return Checker;

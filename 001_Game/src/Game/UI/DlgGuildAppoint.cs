@@ -45,7 +45,7 @@ namespace Game.UI
             // set of offices again.
             foreach(GuildOfficeData data in GuildOfficeDataManager.getInstance().GetOfficeData())
             {
-                IXUIListItem xlist = this.ShowDpad().m_List.AddListItem();
+                IXUIListItem xlist = this.GetBehaviour().m_List.AddListItem();
                 xlist.Id = data.id;
                 xlist.SetText(StringTable.CachedString2159(),data.name);
                 xlist.SetText(StringTable.CachedString2521(), data.des);
@@ -59,8 +59,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            this.ShowDpad().m_ImageButton_OK.RegisterClickEventHandler(OnBtnOk);
-            this.ShowDpad().m_ImageButton_Cancel.RegisterClickEventHandler(OnBtnCancel);
+            this.GetBehaviour().m_ImageButton_OK.RegisterClickEventHandler(OnBtnOk);
+            this.GetBehaviour().m_ImageButton_Cancel.RegisterClickEventHandler(OnBtnCancel);
         }
 
         public void ShowFor(uint roleID)
@@ -75,7 +75,7 @@ namespace Game.UI
 
         private bool OnBtnOk(IXUIButton button)
         {
-            IXUIListItem xlist = this.ShowDpad().m_List.GetSelectedItem();
+            IXUIListItem xlist = this.GetBehaviour().m_List.GetSelectedItem();
             // With no row selected, a localized system message goes to chat and false is returned.
             // The dialog stays open so the player can pick an office.
             if (xlist == null)

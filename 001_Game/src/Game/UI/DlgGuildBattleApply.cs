@@ -41,7 +41,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            this.ShowDpad().m_Button_Close.RegisterClickEventHandler(OnClickButtonClose);
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnClickButtonClose);
         }
 
         public void ShowWithEntries(List<WarEnrollGuildInfo> warEnrollGuildInfoList)
@@ -64,8 +64,8 @@ namespace Game.UI
         {
             // Both lists are cleared every time, so rows built under one apply state never remain
             // after switching to the other.
-            this.ShowDpad().m_List_Apply.Clear();
-            this.ShowDpad().m_List_TeamApply.Clear();
+            this.GetBehaviour().m_List_Apply.Clear();
+            this.GetBehaviour().m_List_TeamApply.Clear();
 
             if (GuildBattleManager.GetInstance().GetApplyState() == ApplyState.Personal)
             {
@@ -77,7 +77,7 @@ namespace Game.UI
                     WarEnrollGuildInfo warEnrollGuildInfo = _warEnrollGuildInfoList[i];
                     if (warEnrollGuildInfo.guildID != 0)
                     {
-                        IXUIListItem xuiItem = this.ShowDpad().m_List_Apply.AddListItem();
+                        IXUIListItem xuiItem = this.GetBehaviour().m_List_Apply.AddListItem();
                         if (xuiItem != null)
                         {
                             num += 1;
@@ -106,7 +106,7 @@ namespace Game.UI
                     if (i % TEAM_ITEM_COUNT == 0)
                     {
                         teamNum += 1;
-                        IXUIListItem xuiTeamItem = this.ShowDpad().m_List_TeamApply.AddListItem();
+                        IXUIListItem xuiTeamItem = this.GetBehaviour().m_List_TeamApply.AddListItem();
                         if (xuiTeamItem == null)
                         {
                             continue;

@@ -43,8 +43,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            this.ShowDpad().m_List_Guild.RegisterListOnClickEventHandler(OnClickListViewPrefab);
-            this.ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCancel);
+            this.GetBehaviour().m_List_Guild.RegisterListOnClickEventHandler(OnClickListViewPrefab);
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCancel);
         }
 
         public void ShowRewards(List<string> equipIds)
@@ -65,7 +65,7 @@ namespace Game.UI
                 // are appended to the rows built at index 2 and index 4.
                 if (i == 0 || i == 1)
                 {
-                    IXUIListItem xuiListItem = this.ShowDpad().m_List_Guild.GetItemByIndex(i);
+                    IXUIListItem xuiListItem = this.GetBehaviour().m_List_Guild.GetItemByIndex(i);
                     if (xuiListItem != null)
                     {
                         // Row i shows rank i + 1, so the award item for rank 1 or 2 is looked up
@@ -78,7 +78,7 @@ namespace Game.UI
                 }
                 else if (i == 2)
                 {
-                    IXUIListItem xuiListItem = this.ShowDpad().m_List_Guild.GetItemByIndex(2);
+                    IXUIListItem xuiListItem = this.GetBehaviour().m_List_Guild.GetItemByIndex(2);
                     if (xuiListItem != null)
                     {
                         xuiListItem.Data = GetItemData(i + 1);
@@ -97,7 +97,7 @@ namespace Game.UI
                 }
                 else if (i == 4)
                 {
-                    IXUIListItem xuiListItem = this.ShowDpad().m_List_Guild.GetItemByIndex(3);
+                    IXUIListItem xuiListItem = this.GetBehaviour().m_List_Guild.GetItemByIndex(3);
                     if (xuiListItem != null)
                     {
                         xuiListItem.Data = GetItemData(i + 1);

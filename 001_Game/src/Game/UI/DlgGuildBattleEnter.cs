@@ -33,16 +33,16 @@ namespace Game.UI
         {
             // Each handler sets its side without looking at the box's checked state, so whichever
             // box fired last decides the side.
-            this.ShowDpad().m_Checkbox_Side1.RegisterOnCheckEventHandler(OnCheckSideMoFaButton);
-            this.ShowDpad().m_Checkbox_Side2.RegisterOnCheckEventHandler(OnCheckSideModaoButton);
-            this.ShowDpad().m_Button_OK.RegisterClickEventHandler(OnConfirm);
-            this.ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCancel);
+            this.GetBehaviour().m_Checkbox_Side1.RegisterOnCheckEventHandler(OnCheckSideMoFaButton);
+            this.GetBehaviour().m_Checkbox_Side2.RegisterOnCheckEventHandler(OnCheckSideModaoButton);
+            this.GetBehaviour().m_Button_OK.RegisterClickEventHandler(OnConfirm);
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCancel);
         }
 
         protected override void OnShow()
         {
-            this.ShowDpad().m_Checkbox_Side1.bChecked = (_rabSide == CampType.Side1);
-            this.ShowDpad().m_Checkbox_Side2.bChecked = (_rabSide == CampType.Side2);
+            this.GetBehaviour().m_Checkbox_Side1.bChecked = (_rabSide == CampType.Side1);
+            this.GetBehaviour().m_Checkbox_Side2.bChecked = (_rabSide == CampType.Side2);
         }
 
         private bool OnCheckSideMoFaButton(IXUICheckBox checkBox)

@@ -50,8 +50,8 @@ namespace Game.UI
         protected override void OnRefresh()
         {
             // Both scores are formatted with the same resource format string.
-            this.ShowDpad().m_Label_HighestScore.SetText(string.Format(StringTable.ResourceString36(), _highestScore));
-            this.ShowDpad().m_Label_MyScore.SetText(string.Format(StringTable.ResourceString36(), _myScore));
+            this.GetBehaviour().m_Label_HighestScore.SetText(string.Format(StringTable.ResourceString36(), _highestScore));
+            this.GetBehaviour().m_Label_MyScore.SetText(string.Format(StringTable.ResourceString36(), _myScore));
         }
     }
 }

@@ -41,10 +41,10 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             // The senior button maps to tier 1, the primary button to tier 0.
-            this.ShowDpad().m_Button_Close.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Close));
-            this.ShowDpad().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Information));
-            this.ShowDpad().m_ImageButton_Primary.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Primary_GoPray));
-            this.ShowDpad().m_ImageButton_Senior.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Buttoon_Gold_GoPray));
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Close));
+            this.GetBehaviour().m_Button_Information.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Information));
+            this.GetBehaviour().m_ImageButton_Primary.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Button_Primary_GoPray));
+            this.GetBehaviour().m_ImageButton_Senior.RegisterClickEventHandler(new UICommon.ButtonClickEventHandler(this.enter_Buttoon_Gold_GoPray));
         }
 
         /// <summary>
@@ -57,11 +57,11 @@ namespace Game.UI
             {
                 if (good)
                 {
-                    this.ShowDpad().m_Group_PrayResult01.SetVisible(true);
+                    this.GetBehaviour().m_Group_PrayResult01.SetVisible(true);
                 }
                 else
                 {
-                    this.ShowDpad().m_Group_PrayResult02.SetVisible(true);
+                    this.GetBehaviour().m_Group_PrayResult02.SetVisible(true);
                 }
             }
         }
@@ -76,10 +76,10 @@ namespace Game.UI
         /// </summary>
         private void Service_Close(object sender, EventArgs e)
         {
-            this.ShowDpad().m_Group_PrayResult01.SetVisible(false);
-            this.ShowDpad().m_Group_PrayResult01.gameObject.animation.Stop();
-            this.ShowDpad().m_Group_PrayResult02.SetVisible(false);
-            this.ShowDpad().m_Group_PrayResult02.gameObject.animation.Stop();
+            this.GetBehaviour().m_Group_PrayResult01.SetVisible(false);
+            this.GetBehaviour().m_Group_PrayResult01.gameObject.animation.Stop();
+            this.GetBehaviour().m_Group_PrayResult02.SetVisible(false);
+            this.GetBehaviour().m_Group_PrayResult02.gameObject.animation.Stop();
         }
 
         protected override void OnShow()
@@ -99,9 +99,9 @@ namespace Game.UI
             GuildMemberRecord ownGuildInfo = GuildBattleManager.Instance().FindMember(((EntityBase)GameContext.GetInstance()).GetRoleId());
             if (ownGuildInfo != null)
             {
-                this.ShowDpad().m_Label_OwnHonor.SetText(ownGuildInfo.donate.ToString());
+                this.GetBehaviour().m_Label_OwnHonor.SetText(ownGuildInfo.donate.ToString());
             }
-            Animation animation = this.ShowDpad().m_Label_TurnLucky.gameObject.animation;
+            Animation animation = this.GetBehaviour().m_Label_TurnLucky.gameObject.animation;
             if (null != animation)
             {
                 // Stopping first means the lucky-turn animation runs only while the prayer count
@@ -112,19 +112,19 @@ namespace Game.UI
                     animation.Play();
                 }
             }
-            this.ShowDpad().m_Label_OwnRuby.SetText(PlayerData2.Instance().TierC().ToString());
+            this.GetBehaviour().m_Label_OwnRuby.SetText(PlayerData2.Instance().TierC().ToString());
             // Clearing before adding keeps stars from piling up across refreshes; a count of zero
             // leaves the list empty.
-            this.ShowDpad().m_List_Star.Clear();
+            this.GetBehaviour().m_List_Star.Clear();
             int index = 0;
             while (index < GuildBattleManager.Instance().GetPrayCount())
             {
-                this.ShowDpad().m_List_Star.AddListItem();
+                this.GetBehaviour().m_List_Star.AddListItem();
                 index++;
             }
             // These defaults stay in place unless the free-times array has exactly three entries.
-            this.ShowDpad().m_Label_Primary.SetText(StringTable.CachedString2603());
-            this.ShowDpad().m_Label_Senior.SetText(StringTable.CachedString2604());
+            this.GetBehaviour().m_Label_Primary.SetText(StringTable.CachedString2603());
+            this.GetBehaviour().m_Label_Senior.SetText(StringTable.CachedString2604());
             if (GuildBattleManager.Instance().GetNextFreeTimes().Length == 3)
             {
                 // Cost doubles every three uses from a base of 250 and caps at a shift of 4. For
@@ -136,7 +136,7 @@ namespace Game.UI
                     num3 = 4;
                 }
                 int num2 = 0xfa << num3;
-                this.ShowDpad().m_Label_Primary.SetText(num2.ToString());
+                this.GetBehaviour().m_Label_Primary.SetText(num2.ToString());
             }
         }
 
@@ -144,15 +144,15 @@ namespace Game.UI
         {
             // The result group stays up only while its named animation is still playing. Once the
             // animation ends, it is hidden on the next frame.
-            if (this.ShowDpad().m_Group_PrayResult01.IsVisible() && !this.ShowDpad().m_Group_PrayResult01.gameObject.animation.IsPlaying(StringTable.CachedString2605()))
+            if (this.GetBehaviour().m_Group_PrayResult01.IsVisible() && !this.GetBehaviour().m_Group_PrayResult01.gameObject.animation.IsPlaying(StringTable.CachedString2605()))
             {
-                this.ShowDpad().m_Group_PrayResult01.SetVisible(false);
-                this.ShowDpad().m_Group_PrayResult01.gameObject.animation.Stop();
+                this.GetBehaviour().m_Group_PrayResult01.SetVisible(false);
+                this.GetBehaviour().m_Group_PrayResult01.gameObject.animation.Stop();
             }
-            if (this.ShowDpad().m_Group_PrayResult02.IsVisible() && !this.ShowDpad().m_Group_PrayResult02.gameObject.animation.IsPlaying(StringTable.CachedString2605()))
+            if (this.GetBehaviour().m_Group_PrayResult02.IsVisible() && !this.GetBehaviour().m_Group_PrayResult02.gameObject.animation.IsPlaying(StringTable.CachedString2605()))
             {
-                this.ShowDpad().m_Group_PrayResult02.SetVisible(false);
-                this.ShowDpad().m_Group_PrayResult02.gameObject.animation.Stop();
+                this.GetBehaviour().m_Group_PrayResult02.SetVisible(false);
+                this.GetBehaviour().m_Group_PrayResult02.gameObject.animation.Stop();
             }
         }
 

@@ -22,10 +22,10 @@ namespace Game.UI
         public bool bUpdateGameSprite { get { return GetShowProgress(); } set { SetShowProgress(value); } }
 
         /// <summary>
-        /// Hides the base ShowDpad and returns the stored message; inside this class the behaviour
-        /// panel must be reached with base.ShowDpad().
+        /// Returns the stored message; inside this class the behaviour panel is reached with
+        /// base.GetBehaviour().
         /// </summary>
-        public new string ShowDpad()
+        public string ShowDpad()
         {
             return _InstallStr;
         }
@@ -99,21 +99,21 @@ namespace Game.UI
 
         protected override void OnRefresh()
         {
-            base.ShowDpad().m_ProgressBar_Pro.SetVisible(GetShowProgress());
-            base.ShowDpad().m_Label_Exp.SetVisible(GetShowProgress());
+            base.GetBehaviour().m_ProgressBar_Pro.SetVisible(GetShowProgress());
+            base.GetBehaviour().m_Label_Exp.SetVisible(GetShowProgress());
             // Dividing by 100.0f keeps the result fractional: progress 45 gives 0.45, where
             // integer division would give 0; values over 100 pass through, so 150 gives 1.5.
-            base.ShowDpad().m_ProgressBar_Pro.value = GetInstallProgress() / 100.0f;
-            base.ShowDpad().m_Label_Exp.SetText(string.Format(StringTable.ResourceString191(), GetInstallProgress()));
+            base.GetBehaviour().m_ProgressBar_Pro.value = GetInstallProgress() / 100.0f;
+            base.GetBehaviour().m_Label_Exp.SetText(string.Format(StringTable.ResourceString191(), GetInstallProgress()));
             // Null and empty both fall back to the default text, so
             // SetInstallMessage(string.Empty) brings it back.
             if (string.IsNullOrEmpty(ShowDpad()))
             {
-                base.ShowDpad().m_Label_Install.SetText(TextResources.GetInstance().GetText(StringTable.CachedString2626()));
+                base.GetBehaviour().m_Label_Install.SetText(TextResources.GetInstance().GetText(StringTable.CachedString2626()));
             }
             else
             {
-                base.ShowDpad().m_Label_Install.SetText(ShowDpad());
+                base.GetBehaviour().m_Label_Install.SetText(ShowDpad());
             }
         }
     }

@@ -43,8 +43,8 @@ namespace Game.UI
         public override void RegisterEvent()
         {
             // The buttons do nothing until RegisterEvent has run; both handlers return true.
-            base.ShowDpad().m_Button_Ok.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnClickAgree));
-            base.ShowDpad().m_Button_Cancel.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnClickReject));
+            base.GetBehaviour().m_Button_Ok.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnClickAgree));
+            base.GetBehaviour().m_Button_Cancel.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnClickReject));
         }
 
         private bool OnClickAgree(Game.UI.UICommon.IXUIButton btn)

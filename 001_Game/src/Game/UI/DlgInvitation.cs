@@ -39,7 +39,7 @@ namespace Game.UI
             foreach (AwardGroup tier in DataTables.Instance().getActStateData(6))
             {
                 UnityEngine.GameObject slots = new UnityEngine.GameObject(StringTable.CachedString2191());
-                slots.transform.parent = base.ShowDpad().m_List_Award.AddListItem().gameObject.transform;
+                slots.transform.parent = base.GetBehaviour().m_List_Award.AddListItem().gameObject.transform;
                 IXUIList list = slots.AddComponent<XUIList>();
                 list.Init();
                 foreach (int id in tier.getUinum()) list.AddListItem();
@@ -50,9 +50,9 @@ namespace Game.UI
         {
             // All three share buttons need account type 501; the message button also needs
             // HasValidIosAccount to be false.
-            base.ShowDpad().m_Button_fb.SetVisible(GameState.Instance().GetAccountType() == 501);
-            base.ShowDpad().m_Button_mail.SetVisible(GameState.Instance().GetAccountType() == 501);
-            base.ShowDpad().m_Button_msg.SetVisible(GameState.Instance().GetAccountType() == 501 && !GameState.Instance().HasValidIosAccount());
+            base.GetBehaviour().m_Button_fb.SetVisible(GameState.Instance().GetAccountType() == 501);
+            base.GetBehaviour().m_Button_mail.SetVisible(GameState.Instance().GetAccountType() == 501);
+            base.GetBehaviour().m_Button_msg.SetVisible(GameState.Instance().GetAccountType() == 501 && !GameState.Instance().HasValidIosAccount());
             this.Refresh();
         }
 
@@ -60,9 +60,9 @@ namespace Game.UI
         {
             // The input is visible at level 10 and below, so a level 11 player cannot enter a
             // code.
-            base.ShowDpad().m_Input_Number.SetVisible(((EntityBase)GameContext.GetInstance()).GetPlayerLevel() <= 10);
-            base.ShowDpad().m_Label_Num.SetText(AwardManager.Instance().getInviteSuccessNum().ToString());
-            base.ShowDpad().m_Label_InvitationID.SetText(AwardManager.Instance().getInviteCode());
+            base.GetBehaviour().m_Input_Number.SetVisible(((EntityBase)GameContext.GetInstance()).GetPlayerLevel() <= 10);
+            base.GetBehaviour().m_Label_Num.SetText(AwardManager.Instance().getInviteSuccessNum().ToString());
+            base.GetBehaviour().m_Label_InvitationID.SetText(AwardManager.Instance().getInviteCode());
             List<AwardGroup> temp_state_data_list = DataTables.Instance().getActStateData(6);
             for (int m = 0; m < temp_state_data_list.Count; m++)
             {
@@ -75,9 +75,9 @@ namespace Game.UI
                     temp_state_data_list.RemoveAt(m--);
                 }
             }
-            for (int j = 0; j < base.ShowDpad().m_List_Award.Count; j++)
+            for (int j = 0; j < base.GetBehaviour().m_List_Award.Count; j++)
             {
-                IXUIListItem element = base.ShowDpad().m_List_Award.GetItemByIndex(j);
+                IXUIListItem element = base.GetBehaviour().m_List_Award.GetItemByIndex(j);
                 if (element == null)
                 {
                     // A missing row hides the whole dialog and returns early, so the OK button
@@ -132,22 +132,22 @@ namespace Game.UI
             }
             // The OK button is hidden once AwardManager reports the player as registered by
             // someone.
-            base.ShowDpad().m_Button_OK.SetVisible(!AwardManager.Instance().getIsRegisteredBySomeone());
+            base.GetBehaviour().m_Button_OK.SetVisible(!AwardManager.Instance().getIsRegisteredBySomeone());
         }
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Button_OK.RegisterClickEventHandler(new ButtonClickEventHandler(this.onClickUseInvation));
-            base.ShowDpad().m_Button_fb.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickFB));
-            base.ShowDpad().m_Button_mail.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickMail));
-            base.ShowDpad().m_Button_msg.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickMsg));
+            base.GetBehaviour().m_Button_OK.RegisterClickEventHandler(new ButtonClickEventHandler(this.onClickUseInvation));
+            base.GetBehaviour().m_Button_fb.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickFB));
+            base.GetBehaviour().m_Button_mail.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickMail));
+            base.GetBehaviour().m_Button_msg.RegisterClickEventHandler(new ButtonClickEventHandler(this.onclickMsg));
         }
 
         private bool onClickUseInvation(IXUIButton btn)
         {
             // The typed text goes straight to checkIfVaild; the dialog does no checking of its
             // own.
-            AwardManager.Instance().checkIfVaild(base.ShowDpad().m_Input_Number.GetText());
+            AwardManager.Instance().checkIfVaild(base.GetBehaviour().m_Input_Number.GetText());
             return true;
         }
 

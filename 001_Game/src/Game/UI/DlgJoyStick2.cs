@@ -59,24 +59,24 @@ namespace Game.UI
 		override public void Init()
 		{
 			//初始化图标
-			m_IconSprites[0] = base.ShowDpad().m_Sprite_skill1;
-			m_IconSprites[1] = base.ShowDpad().m_Sprite_skill2;
-			m_IconSprites[2] = base.ShowDpad().m_Sprite_skill3;
-			m_IconSprites[3] = base.ShowDpad().m_Sprite_skill4;
+			m_IconSprites[0] = base.GetBehaviour().m_Sprite_skill1;
+			m_IconSprites[1] = base.GetBehaviour().m_Sprite_skill2;
+			m_IconSprites[2] = base.GetBehaviour().m_Sprite_skill3;
+			m_IconSprites[3] = base.GetBehaviour().m_Sprite_skill4;
 			
-			m_IconProgressBars[0] = base.ShowDpad().m_ProgressBar_CD1;
-			m_IconProgressBars[1] = base.ShowDpad().m_ProgressBar_CD2;
-			m_IconProgressBars[2] = base.ShowDpad().m_ProgressBar_CD3;
-			m_IconProgressBars[3] = base.ShowDpad().m_ProgressBar_CD4;
+			m_IconProgressBars[0] = base.GetBehaviour().m_ProgressBar_CD1;
+			m_IconProgressBars[1] = base.GetBehaviour().m_ProgressBar_CD2;
+			m_IconProgressBars[2] = base.GetBehaviour().m_ProgressBar_CD3;
+			m_IconProgressBars[3] = base.GetBehaviour().m_ProgressBar_CD4;
 			
-			m_IconPictures[0] = base.ShowDpad().m_Texture_skill1;
-			m_IconPictures[1] = base.ShowDpad().m_Texture_skill2;
-			m_IconPictures[2] = base.ShowDpad().m_Texture_skill3;
-			m_IconPictures[3] = base.ShowDpad().m_Texture_skill4;
+			m_IconPictures[0] = base.GetBehaviour().m_Texture_skill1;
+			m_IconPictures[1] = base.GetBehaviour().m_Texture_skill2;
+			m_IconPictures[2] = base.GetBehaviour().m_Texture_skill3;
+			m_IconPictures[3] = base.GetBehaviour().m_Texture_skill4;
 
-			base.ShowDpad().m_Sprite_attack.StopFlash();
-			base.ShowDpad().m_Sprite_item.StopFlash();
-			base.ShowDpad().m_ProgressBar_item.value = 0.0f;
+			base.GetBehaviour().m_Sprite_attack.StopFlash();
+			base.GetBehaviour().m_Sprite_item.StopFlash();
+			base.GetBehaviour().m_ProgressBar_item.value = 0.0f;
 			for (int i = 0; i < 4; i++)
 			{
 				m_IconSprites[i].StopFlash();
@@ -88,7 +88,7 @@ namespace Game.UI
 			SetStyle(m_JoyStickStyle);
 
 			// Stays hidden until ShowFriendMessageButton shows it. Its own click handler hides it again.
-			base.ShowDpad().m_Button_FriendMessage.SetVisible(false);
+			base.GetBehaviour().m_Button_FriendMessage.SetVisible(false);
 		}
 
 		public override int layer
@@ -107,59 +107,59 @@ namespace Game.UI
 		/// </summary>
 		public override void RegisterEvent()
 		{
-			base.ShowDpad().m_Sprite_attack.RegisterSpritePressEventHandler (SkillPressEventHandler1);
+			base.GetBehaviour().m_Sprite_attack.RegisterSpritePressEventHandler (SkillPressEventHandler1);
 
-			base.ShowDpad().m_Sprite_skill1.RegisterSpritePressEventHandler (SkillPressEventHandler2);
-			base.ShowDpad().m_Sprite_skill2.RegisterSpritePressEventHandler (SkillPressEventHandler3);
-			base.ShowDpad().m_Sprite_skill3.RegisterSpritePressEventHandler (SkillPressEventHandler4);
-			base.ShowDpad().m_Sprite_skill4.RegisterSpritePressEventHandler (SkillPressEventHandler5);
+			base.GetBehaviour().m_Sprite_skill1.RegisterSpritePressEventHandler (SkillPressEventHandler2);
+			base.GetBehaviour().m_Sprite_skill2.RegisterSpritePressEventHandler (SkillPressEventHandler3);
+			base.GetBehaviour().m_Sprite_skill3.RegisterSpritePressEventHandler (SkillPressEventHandler4);
+			base.GetBehaviour().m_Sprite_skill4.RegisterSpritePressEventHandler (SkillPressEventHandler5);
 
-			base.ShowDpad().m_Sprite_BG_0.RegisterSpritePressEventHandler (SkillPressEventHandler1);
-			base.ShowDpad().m_Sprite_BG_1.RegisterSpritePressEventHandler (SkillPressEventHandler2);
-			base.ShowDpad().m_Sprite_BG_2.RegisterSpritePressEventHandler (SkillPressEventHandler3);
-			base.ShowDpad().m_Sprite_BG_3.RegisterSpritePressEventHandler (SkillPressEventHandler4);
-			base.ShowDpad().m_Sprite_BG_4.RegisterSpritePressEventHandler (SkillPressEventHandler5);
+			base.GetBehaviour().m_Sprite_BG_0.RegisterSpritePressEventHandler (SkillPressEventHandler1);
+			base.GetBehaviour().m_Sprite_BG_1.RegisterSpritePressEventHandler (SkillPressEventHandler2);
+			base.GetBehaviour().m_Sprite_BG_2.RegisterSpritePressEventHandler (SkillPressEventHandler3);
+			base.GetBehaviour().m_Sprite_BG_3.RegisterSpritePressEventHandler (SkillPressEventHandler4);
+			base.GetBehaviour().m_Sprite_BG_4.RegisterSpritePressEventHandler (SkillPressEventHandler5);
 
-			base.ShowDpad().m_Sprite_item.RegisterSpritePressEventHandler (ItemPressEventHandler);
-			base.ShowDpad().m_Checkbox_Auto.RegisterOnCheckEventHandler (AutoFightEventHandler);
-			base.ShowDpad().m_Checkbox_PKMode.RegisterOnCheckEventHandler (PKCheckboxClickEventHandler);
-			base.ShowDpad().m_Button_NPC.RegisterClickEventHandler (NpcButtonClickEventHandler);
-			base.ShowDpad().m_Button_Ok.RegisterClickEventHandler (OkButtonClickEventHandler);
-			base.ShowDpad().m_Button_Award.RegisterClickEventHandler (AwardButtonClickEventHandler);
-			base.ShowDpad().m_Button_Activity.RegisterClickEventHandler (ActivityButtonClickEventHandler);
-			base.ShowDpad().m_Button_Mail.RegisterClickEventHandler (MailButtonClickEventHandler);
-			base.ShowDpad().m_Button_Ship.RegisterClickEventHandler (ShipButtonClickEventHandler);
-			base.ShowDpad().m_Button_Auction.RegisterClickEventHandler (AuctionButtonClickEventHandler);
-			base.ShowDpad().m_Button_FAQ.RegisterClickEventHandler (FAQButtonClickEventHandler);
+			base.GetBehaviour().m_Sprite_item.RegisterSpritePressEventHandler (ItemPressEventHandler);
+			base.GetBehaviour().m_Checkbox_Auto.RegisterOnCheckEventHandler (AutoFightEventHandler);
+			base.GetBehaviour().m_Checkbox_PKMode.RegisterOnCheckEventHandler (PKCheckboxClickEventHandler);
+			base.GetBehaviour().m_Button_NPC.RegisterClickEventHandler (NpcButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Ok.RegisterClickEventHandler (OkButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Award.RegisterClickEventHandler (AwardButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Activity.RegisterClickEventHandler (ActivityButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Mail.RegisterClickEventHandler (MailButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Ship.RegisterClickEventHandler (ShipButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Auction.RegisterClickEventHandler (AuctionButtonClickEventHandler);
+			base.GetBehaviour().m_Button_FAQ.RegisterClickEventHandler (FAQButtonClickEventHandler);
 				
 			// PKMap listens to the click event rather than the check event. The time label calls
 			// KillLabelTime when its countdown finishes.
-			base.ShowDpad().m_Checkbox_PKMap.RegisterOnClickEventHandler(PKListClickEventHandler);
-			base.ShowDpad().m_Label_Time.RegisterFinishTimingEventHandler(KillLabelTime);
-			base.ShowDpad().m_Button_Arena.RegisterClickEventHandler (ArenaButtonClickEventHandler);
-			base.ShowDpad().m_Button_Ranklist.RegisterClickEventHandler (RanklistButtonClickEventHandler);
-			base.ShowDpad().m_Button_AFK.RegisterClickEventHandler (AFKButtonClickEventHandler);
-			base.ShowDpad().m_Button_Strength.RegisterClickEventHandler (StrengthButtonClickEventHandler);
-			base.ShowDpad().m_Button_AFKExit.RegisterClickEventHandler (AFKExitButtonClickEventHandler);
-			base.ShowDpad().m_Button_Ride.RegisterClickEventHandler (RideButtonClickEventHandler);
-			base.ShowDpad().m_Button_FriendMessage.RegisterClickEventHandler(FriendMessageButtonClickEventHandler);
-			base.ShowDpad().m_Button_ShopSale.RegisterClickEventHandler(ShopSaleButtonClickEventHandler);
-			base.ShowDpad().m_Button_GuildBattle.RegisterClickEventHandler(GuildBattleButtonClickEventHandler);
-			base.ShowDpad().m_Button_GuildBattleWeekend.RegisterClickEventHandler(GuildBattleWeekendButtonClickEventHandler);
-			base.ShowDpad().m_Button_Zodiac.RegisterClickEventHandler(ZodiacButtonClickEventHandler);
-			base.ShowDpad().m_Button_Friend.RegisterClickEventHandler(FriendButtonClickEventHandler);
-			base.ShowDpad().m_Button_DF.RegisterClickEventHandler(DemonFallButtonClickEventHandler);
-			base.ShowDpad().m_Checkbox_Function.RegisterOnCheckEventHandler(FunctionEventHandler);
+			base.GetBehaviour().m_Checkbox_PKMap.RegisterOnClickEventHandler(PKListClickEventHandler);
+			base.GetBehaviour().m_Label_Time.RegisterFinishTimingEventHandler(KillLabelTime);
+			base.GetBehaviour().m_Button_Arena.RegisterClickEventHandler (ArenaButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Ranklist.RegisterClickEventHandler (RanklistButtonClickEventHandler);
+			base.GetBehaviour().m_Button_AFK.RegisterClickEventHandler (AFKButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Strength.RegisterClickEventHandler (StrengthButtonClickEventHandler);
+			base.GetBehaviour().m_Button_AFKExit.RegisterClickEventHandler (AFKExitButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Ride.RegisterClickEventHandler (RideButtonClickEventHandler);
+			base.GetBehaviour().m_Button_FriendMessage.RegisterClickEventHandler(FriendMessageButtonClickEventHandler);
+			base.GetBehaviour().m_Button_ShopSale.RegisterClickEventHandler(ShopSaleButtonClickEventHandler);
+			base.GetBehaviour().m_Button_GuildBattle.RegisterClickEventHandler(GuildBattleButtonClickEventHandler);
+			base.GetBehaviour().m_Button_GuildBattleWeekend.RegisterClickEventHandler(GuildBattleWeekendButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Zodiac.RegisterClickEventHandler(ZodiacButtonClickEventHandler);
+			base.GetBehaviour().m_Button_Friend.RegisterClickEventHandler(FriendButtonClickEventHandler);
+			base.GetBehaviour().m_Button_DF.RegisterClickEventHandler(DemonFallButtonClickEventHandler);
+			base.GetBehaviour().m_Checkbox_Function.RegisterOnCheckEventHandler(FunctionEventHandler);
 
 			// A/B/C sit in the couple group and A2/B2/C2 in the guest group. A and A2 share
 			// Context.First, B and B2 FirstAlias, C and C2 Second, so both groups drive the same
 			// three cooldown slots.
-			base.ShowDpad().m_Button_A.RegisterClickEventHandler(HyacinthCouple);
-			base.ShowDpad().m_Button_B.RegisterClickEventHandler(HyacinthGuest);
-			base.ShowDpad().m_Button_C.RegisterClickEventHandler(HyacinthBoyCouple);
-			base.ShowDpad().m_Button_A2.RegisterClickEventHandler(HyacinthGuestCouple);
-			base.ShowDpad().m_Button_B2.RegisterClickEventHandler(HyacinthGuestGuest);
-			base.ShowDpad().m_Button_C2.RegisterClickEventHandler(HyacinthGuestBoy);
+			base.GetBehaviour().m_Button_A.RegisterClickEventHandler(HyacinthCouple);
+			base.GetBehaviour().m_Button_B.RegisterClickEventHandler(HyacinthGuest);
+			base.GetBehaviour().m_Button_C.RegisterClickEventHandler(HyacinthBoyCouple);
+			base.GetBehaviour().m_Button_A2.RegisterClickEventHandler(HyacinthGuestCouple);
+			base.GetBehaviour().m_Button_B2.RegisterClickEventHandler(HyacinthGuestGuest);
+			base.GetBehaviour().m_Button_C2.RegisterClickEventHandler(HyacinthGuestBoy);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace Game.UI
 
 			// The PK checkbox shows the inverse of GetSortOrder. OnRefresh derives it the same
 			// way, and PKCheckboxClickEventHandler sends the inverse of the check state back.
-			base.ShowDpad().m_Checkbox_PKMode.bChecked = !GameContext.GetInstance().GetSortOrder();
+			base.GetBehaviour().m_Checkbox_PKMode.bChecked = !GameContext.GetInstance().GetSortOrder();
 
 			Refresh();
 			RefreshShipButton();
@@ -189,7 +189,7 @@ namespace Game.UI
 			RefreshRideButton();
 			RefreshRideTime();
 
-			base.ShowDpad().m_Flash_skillXP.SetVisible(false);
+			base.GetBehaviour().m_Flash_skillXP.SetVisible(false);
 
 			RefreshGuildBattleWeekendButton();
 
@@ -201,170 +201,170 @@ namespace Game.UI
 			// it was.
 			if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius > 1000 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius < 1004)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(false);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(false);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(false);
-				base.ShowDpad().m_Flash_skill2.SetVisible(false);
-				base.ShowDpad().m_Flash_skill3.SetVisible(false);
-				base.ShowDpad().m_Flash_skill4.SetVisible(false);
-				base.ShowDpad().m_Flash_item.SetVisible(false);
-				base.ShowDpad().m_Flash_attack.SetVisible(false);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(false);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(false);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(false);
+				base.GetBehaviour().m_Flash_item.SetVisible(false);
+				base.GetBehaviour().m_Flash_attack.SetVisible(false);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1004)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(false);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(false);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(false);
-				base.ShowDpad().m_Flash_skill2.SetVisible(false);
-				base.ShowDpad().m_Flash_skill3.SetVisible(false);
-				base.ShowDpad().m_Flash_skill4.SetVisible(false);
-				base.ShowDpad().m_Flash_item.SetVisible(false);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(false);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(false);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(false);
+				base.GetBehaviour().m_Flash_item.SetVisible(false);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1006)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(false);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(false);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(false);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(false);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(false);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(false);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1009)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(false);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(false);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(true);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(false);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(false);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(true);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1010)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(true);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(true);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(true);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(true);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(true);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(true);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius == 1011)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(true);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(true);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(true);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(true);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(true);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(true);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius >= 1012 && DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius < 1013)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(false);
-				base.ShowDpad().m_Button_Activity.SetVisible(true);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(true);
-				base.ShowDpad().m_Button_Award.SetVisible(false);
-				base.ShowDpad().m_Button_Mail.SetVisible(false);
-				base.ShowDpad().m_Button_FAQ.SetVisible(false);
-				base.ShowDpad().m_Button_Ship.SetVisible(false);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(true);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(false);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(false);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(true);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(false);
+				base.GetBehaviour().m_Button_Activity.SetVisible(true);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(true);
+				base.GetBehaviour().m_Button_Award.SetVisible(false);
+				base.GetBehaviour().m_Button_Mail.SetVisible(false);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(false);
+				base.GetBehaviour().m_Button_Ship.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(false);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(false);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(true);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 			else if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.nStickRadius >= 1013)
 			{
-				base.ShowDpad().m_Button_AFK.SetVisible(true);
-				base.ShowDpad().m_Button_Activity.SetVisible(true);
-				base.ShowDpad().m_Button_ShopSale.SetVisible(true);
-				base.ShowDpad().m_Button_Award.SetVisible(true);
-				base.ShowDpad().m_Button_FAQ.SetVisible(true);
-				base.ShowDpad().m_Checkbox_Auto.SetVisible(true);
-				base.ShowDpad().m_Checkbox_PKMap.SetVisible(true);
-				base.ShowDpad().m_Checkbox_PKMode.SetVisible(true);
-				base.ShowDpad().m_Flash_skill1.SetVisible(true);
-				base.ShowDpad().m_Flash_skill2.SetVisible(true);
-				base.ShowDpad().m_Flash_skill3.SetVisible(true);
-				base.ShowDpad().m_Flash_skill4.SetVisible(true);
-				base.ShowDpad().m_Flash_item.SetVisible(true);
-				base.ShowDpad().m_Flash_attack.SetVisible(true);
+				base.GetBehaviour().m_Button_AFK.SetVisible(true);
+				base.GetBehaviour().m_Button_Activity.SetVisible(true);
+				base.GetBehaviour().m_Button_ShopSale.SetVisible(true);
+				base.GetBehaviour().m_Button_Award.SetVisible(true);
+				base.GetBehaviour().m_Button_FAQ.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_Auto.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_PKMap.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_PKMode.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill1.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill2.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill3.SetVisible(true);
+				base.GetBehaviour().m_Flash_skill4.SetVisible(true);
+				base.GetBehaviour().m_Flash_item.SetVisible(true);
+				base.GetBehaviour().m_Flash_attack.SetVisible(true);
 			}
 
 			// Whatever a branch set, AFK visibility finally follows bForceRound and AFK-exit
 			// visibility follows bPickTarget (the two flags of SetFlags).
-			base.ShowDpad().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound);
-			base.ShowDpad().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bPickTarget);
+			base.GetBehaviour().m_Button_AFK.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound);
+			base.GetBehaviour().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bPickTarget);
 
 			// Demon fall opens at level 13 and zodiac at 50. OnRefresh repeats the zodiac check,
 			// and repeats the demon-fall check in style 2.
-			base.ShowDpad().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
+			base.GetBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
 
-			base.ShowDpad().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
+			base.GetBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
 
 			// The function group always starts collapsed with its toggle unchecked when the panel
 			// shows.
-			base.ShowDpad().m_Checkbox_Function.bChecked = false;
-			base.ShowDpad().m_Group_Function.SetVisible(false);
+			base.GetBehaviour().m_Checkbox_Function.bChecked = false;
+			base.GetBehaviour().m_Group_Function.SetVisible(false);
 		}
 	
 		// 刷新效果
@@ -398,10 +398,10 @@ namespace Game.UI
 
 			TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkillInSlot (0);
 
-			base.ShowDpad().m_Sprite_attack.SetVisible(skill != null);
-			base.ShowDpad().m_Texture_attack.SetVisible(skill != null);
+			base.GetBehaviour().m_Sprite_attack.SetVisible(skill != null);
+			base.GetBehaviour().m_Texture_attack.SetVisible(skill != null);
 			if (skill != null && skill.Coordinates() != null) {
-				base.ShowDpad().m_Texture_attack.SetTexture(skill.Coordinates().GetData().GetIcon());
+				base.GetBehaviour().m_Texture_attack.SetTexture(skill.Coordinates().GetData().GetIcon());
 			}
 		
 			for (int i = 0; i < 4; ++i) 
@@ -427,7 +427,7 @@ namespace Game.UI
 			ItemData item = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
 			if (null != item)
 			{
-				base.ShowDpad().m_Texture_item.SetTexture(item.Source().GetIconPath());
+				base.GetBehaviour().m_Texture_item.SetTexture(item.Source().GetIconPath());
 			}
 		}
 
@@ -459,13 +459,13 @@ namespace Game.UI
 			ItemData item = global::Catalog.ItemManager.Instance().Find(UserConfig.Instance.RestoreItemId);
 			if(null != item)
 			{
-				base.ShowDpad().m_ProgressBar_item.value = 0.0f;
+				base.GetBehaviour().m_ProgressBar_item.value = 0.0f;
 				// GetMaxCD is scaled by 0.001 to compare in seconds with the remaining time. For
 				// example, a max of 5000 with 2.5 remaining gives 2.5 / 5 = 0.5.
 				float time = PlayerData2.Instance().GetCooldownRemaining((int)UserConfig.Instance.RestoreItemId);
 				if(item.Source().GetMaxCD() > 0 && time > 0)
 				{
-					base.ShowDpad().m_ProgressBar_item.value = time/ (item.Source().GetMaxCD() * 0.001f);
+					base.GetBehaviour().m_ProgressBar_item.value = time/ (item.Source().GetMaxCD() * 0.001f);
 				}
 			}
 
@@ -475,66 +475,66 @@ namespace Game.UI
 			// shows "0".
 			itemCount = PlayerData2.Instance().CountItemsByDefinition((int)UserConfig.Instance.RestoreItemId);
 
-			base.ShowDpad().m_Sprite_item.SetEnable(itemCount > 0);
-			base.ShowDpad().m_Item_Count.SetText(itemCount.ToString());
+			base.GetBehaviour().m_Sprite_item.SetEnable(itemCount > 0);
+			base.GetBehaviour().m_Item_Count.SetText(itemCount.ToString());
 
 			//自动打怪
 			if(PlayerRole.Instance.Level >= AutoFightOpenLevel)
 			{
-				if (!base.ShowDpad().m_Checkbox_Auto.IsVisible())
-					base.ShowDpad().m_Checkbox_Auto.SetVisible(true);
+				if (!base.GetBehaviour().m_Checkbox_Auto.IsVisible())
+					base.GetBehaviour().m_Checkbox_Auto.SetVisible(true);
 			}
 			else
 			{
-				if (base.ShowDpad().m_Checkbox_Auto.IsVisible())
-					base.ShowDpad().m_Checkbox_Auto.SetVisible(false);
+				if (base.GetBehaviour().m_Checkbox_Auto.IsVisible())
+					base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
 			}
 			//离线经验
 			if(((EntityBase)GameContext.GetInstance()).GetLevel() >= 20)
 			{
-				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound && !base.ShowDpad().m_Button_AFK.IsVisible())
-					base.ShowDpad().m_Button_AFK.SetVisible(true);
+				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound && !base.GetBehaviour().m_Button_AFK.IsVisible())
+					base.GetBehaviour().m_Button_AFK.SetVisible(true);
 			}
 			else
 			{
-				if (base.ShowDpad().m_Button_AFK.IsVisible())
-					base.ShowDpad().m_Button_AFK.SetVisible(false);
+				if (base.GetBehaviour().m_Button_AFK.IsVisible())
+					base.GetBehaviour().m_Button_AFK.SetVisible(false);
 			}
 			
-			base.ShowDpad().m_Button_Arena.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= ArenaOpenLevel);
+			base.GetBehaviour().m_Button_Arena.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= ArenaOpenLevel);
 			
 			// Mirrors AutoFightManager every frame, so a start or stop made elsewhere shows on the
 			// next frame.
-			base.ShowDpad().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().CurState();
+			base.GetBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().CurState();
 			// PKMap is forced unchecked while the PK list is open and checked while the radar is
 			// visible. If both are visible, the radar check runs last and wins.
 			if(DlgBase<DlgPKList, DlgPKListBehaviour>.singleton.IsVisible())
 			{
-				base.ShowDpad().m_Checkbox_PKMap.bChecked = false;
+				base.GetBehaviour().m_Checkbox_PKMap.bChecked = false;
 			}
 	
 			if(DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>.Instance.IsVisible())
 			{
-				base.ShowDpad().m_Checkbox_PKMap.bChecked = true;
+				base.GetBehaviour().m_Checkbox_PKMap.bChecked = true;
 			}
 
 			//限时特卖
-			if (GrailNetwork.GetNetworkClient().CanShow() && !base.ShowDpad().m_Group_ShopSaleAttention.IsVisible())
+			if (GrailNetwork.GetNetworkClient().CanShow() && !base.GetBehaviour().m_Group_ShopSaleAttention.IsVisible())
 			{
-				base.ShowDpad().m_Group_ShopSaleAttention.SetVisible(true);
+				base.GetBehaviour().m_Group_ShopSaleAttention.SetVisible(true);
 			}
-			else if (!GrailNetwork.GetNetworkClient().CanShow() && base.ShowDpad().m_Group_ShopSaleAttention.IsVisible())
+			else if (!GrailNetwork.GetNetworkClient().CanShow() && base.GetBehaviour().m_Group_ShopSaleAttention.IsVisible())
 			{
-				base.ShowDpad().m_Group_ShopSaleAttention.SetVisible(false);
+				base.GetBehaviour().m_Group_ShopSaleAttention.SetVisible(false);
 			}
 			
 			// The award badge in group 2 is shown or hidden only while m_Group_2 is visible. In
 			// other styles it keeps its last state.
 			int num = AwardManager.GetFinishedCount();
-			base.ShowDpad().m_Label_AwardNum_Reward.SetText(num.ToString());
+			base.GetBehaviour().m_Label_AwardNum_Reward.SetText(num.ToString());
 				
-			if(base.ShowDpad().m_Group_2.IsVisible())
-				base.ShowDpad().m_Group_AwardNum_Reward.SetVisible(num>0);
+			if(base.GetBehaviour().m_Group_2.IsVisible())
+				base.GetBehaviour().m_Group_AwardNum_Reward.SetVisible(num>0);
 
 
 			// Style 3 only: runs the experience phase countdown, shows accumulated experience and
@@ -551,7 +551,7 @@ namespace Game.UI
 					// time 700 the phase ends.
 					if(fCurTime>=(float)irest){ //过期了
 						global::a.MarriageManager.Instance().SetExpDeadLine(0.0f);
-						base.ShowDpad().m_Label_ExpTime.SetText(StringTable.CachedString2175());
+						base.GetBehaviour().m_Label_ExpTime.SetText(StringTable.CachedString2175());
 						if(global::a.MarriageManager.Instance().GetExpStatus()==(byte)1){
 							global::a.MarriageManager.Instance().SetExpStatus((byte)2);
 							global::a.MarriageManager.Instance().SetExpDeadLine(Time.time);
@@ -565,32 +565,32 @@ namespace Game.UI
 						int minute = iLeftTime / 60;
 						int second = iLeftTime % 60;
 						string szTime = string.Format(StringTable.CachedString2634(), minute,second);
-						base.ShowDpad().m_Label_ExpTime.SetText(szTime);
+						base.GetBehaviour().m_Label_ExpTime.SetText(szTime);
 					}
 				}
 				else
 				{
-					base.ShowDpad().m_Label_ExpTime.SetText(StringTable.CachedString2175());
+					base.GetBehaviour().m_Label_ExpTime.SetText(StringTable.CachedString2175());
 				}
 
 				// Status 1 and any status other than 2 share one title. Only status 2 has its own.
 				if (global::a.MarriageManager.Instance().GetExpStatus() == (byte)1) {
-					base.ShowDpad().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2635()));
+					base.GetBehaviour().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2635()));
 				} else if (global::a.MarriageManager.Instance().GetExpStatus() == (byte)2) {
-					base.ShowDpad().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2636()));
+					base.GetBehaviour().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2636()));
 				} else {
-					base.ShowDpad().m_Label_ExpTitle.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2635()));//debug set to normal value
+					base.GetBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2635()));//debug set to normal value
 				}
 
 				string szExp = string.Format (StringTable.CachedString2166(), global::a.MarriageManager.Instance().GetAccExp(), ClientState.GetInstance().GetScale ());
-				base.ShowDpad().m_Label_EXP.SetText(szExp);
+				base.GetBehaviour().m_Label_EXP.SetText(szExp);
 				// The fill ratio is accumulated experience over GetScale, capped at 1, so 150 of
 				// 100 shows a full bar.
 				float fPercent = (float)global::a.MarriageManager.Instance().GetAccExp() / (float)ClientState.GetInstance().GetScale ();
 				if (fPercent > 1.0f) {
 					fPercent = 1.0f;
 				}
-				base.ShowDpad().m_ProgressBar_EXP.value = fPercent;
+				base.GetBehaviour().m_ProgressBar_EXP.value = fPercent;
 				//update progress
 				for (int i = 0; i < 3; ++i) {
 					if (m_CloseInfo [i] > 0 && m_CloseTime [i] > 0.0f) {
@@ -619,11 +619,11 @@ namespace Game.UI
 					DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.SetVisible (false);
 				}
 
-				if (base.ShowDpad ().m_Flash_item.IsVisible ())
-					base.ShowDpad ().m_Flash_item.SetVisible (false);
+				if (base.GetBehaviour ().m_Flash_item.IsVisible ())
+					base.GetBehaviour ().m_Flash_item.SetVisible (false);
 
-				if (base.ShowDpad ().m_Checkbox_Function.IsVisible ())
-					base.ShowDpad ().m_Checkbox_Function.SetVisible (false);
+				if (base.GetBehaviour ().m_Checkbox_Function.IsVisible ())
+					base.GetBehaviour ().m_Checkbox_Function.SetVisible (false);
 			
 				if (DlgBase<DlgNoviceHelp, DlgNoviceHelpBehaviour>.singleton.IsVisible ()) {
 					DlgBase<DlgNoviceHelp, DlgNoviceHelpBehaviour>.singleton.SetVisible (false);
@@ -638,68 +638,68 @@ namespace Game.UI
 		{
 			// Style 1 shows group 1, style 2 shows group 2, and style 3 shows the marriage group.
 			// In styles 1 and 2 the task route shows only when the instance id is not zero.
-			base.ShowDpad().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
+			base.GetBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
 
 			if (m_JoyStickStyle == 1)
 			{
-				base.ShowDpad().m_Group_1.SetVisible(true);
-				base.ShowDpad().m_Group_2.SetVisible(false);
-				base.ShowDpad().m_Group_Marry.SetVisible(false);
+				base.GetBehaviour().m_Group_1.SetVisible(true);
+				base.GetBehaviour().m_Group_2.SetVisible(false);
+				base.GetBehaviour().m_Group_Marry.SetVisible(false);
 
 				DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.SetVisible(PlayerContext.Instance().GetInstanceId() != 0);
 
-				base.ShowDpad().m_Checkbox_Function.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_Function.SetVisible(true);
 			}
 			else if (m_JoyStickStyle == 2)
 			{
-				base.ShowDpad().m_Group_1.SetVisible(false);
-				base.ShowDpad().m_Group_2.SetVisible(true);
-				base.ShowDpad().m_Group_Marry.SetVisible(false);
+				base.GetBehaviour().m_Group_1.SetVisible(false);
+				base.GetBehaviour().m_Group_2.SetVisible(true);
+				base.GetBehaviour().m_Group_Marry.SetVisible(false);
 
-				base.ShowDpad().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
+				base.GetBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
 				DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.SetVisible(PlayerContext.Instance().GetInstanceId() != 0);
 
-				base.ShowDpad().m_Checkbox_Function.SetVisible(true);
+				base.GetBehaviour().m_Checkbox_Function.SetVisible(true);
 			}
 			else if (m_JoyStickStyle == 3)
 			{
-				base.ShowDpad().m_Group_1.SetVisible(false);
-				base.ShowDpad().m_Group_2.SetVisible(false);
-				base.ShowDpad().m_Group_Marry.SetVisible(true);
+				base.GetBehaviour().m_Group_1.SetVisible(false);
+				base.GetBehaviour().m_Group_2.SetVisible(false);
+				base.GetBehaviour().m_Group_Marry.SetVisible(true);
 
 				// The player is on the couple side when their id equals either the wedding sponsor
 				// or the wife. DanceBoxCallback repeats this test to choose the cost.
 				if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
 				    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
 				{
-					base.ShowDpad().m_Group_Couple.SetVisible(true);
-					base.ShowDpad().m_Group_Guest.SetVisible(false);
+					base.GetBehaviour().m_Group_Couple.SetVisible(true);
+					base.GetBehaviour().m_Group_Guest.SetVisible(false);
 
 					// Binds the bars and cooldown lengths that Update reads in style 3. Any other
 					// style leaves these arrays as they were, and the couple and guest sides read
 					// different ClientState values.
-					m_DateProgressBar [0] = base.ShowDpad ().m_ProgressBar_A;
-					m_DateProgressBar [1] = base.ShowDpad ().m_ProgressBar_B;
-					m_DateProgressBar [2] = base.ShowDpad ().m_ProgressBar_C;
+					m_DateProgressBar [0] = base.GetBehaviour ().m_ProgressBar_A;
+					m_DateProgressBar [1] = base.GetBehaviour ().m_ProgressBar_B;
+					m_DateProgressBar [2] = base.GetBehaviour ().m_ProgressBar_C;
 					m_CloseInfo [0] = ClientState.GetInstance().GetHeight();
 					m_CloseInfo [1] = ClientState.GetInstance().GetDepth();
 					m_CloseInfo [2] = ClientState.GetInstance().GetPadding();
 				}
 				else
 				{
-					base.ShowDpad().m_Group_Couple.SetVisible(false);
-					base.ShowDpad().m_Group_Guest.SetVisible(true);
+					base.GetBehaviour().m_Group_Couple.SetVisible(false);
+					base.GetBehaviour().m_Group_Guest.SetVisible(true);
 
-					m_DateProgressBar [0] = base.ShowDpad ().m_ProgressBar_A2;
-					m_DateProgressBar [1] = base.ShowDpad ().m_ProgressBar_B2;
-					m_DateProgressBar [2] = base.ShowDpad ().m_ProgressBar_C2;
+					m_DateProgressBar [0] = base.GetBehaviour ().m_ProgressBar_A2;
+					m_DateProgressBar [1] = base.GetBehaviour ().m_ProgressBar_B2;
+					m_DateProgressBar [2] = base.GetBehaviour ().m_ProgressBar_C2;
 					m_CloseInfo [0] = ClientState.GetInstance().GetMargin();
 					m_CloseInfo [1] = ClientState.GetInstance().GetSpacing();
 					m_CloseInfo [2] = ClientState.GetInstance().GetBorder();
 				}
 			}
 
-			base.ShowDpad().m_Checkbox_PKMode.bChecked = !GameContext.GetInstance().GetSortOrder();
+			base.GetBehaviour().m_Checkbox_PKMode.bChecked = !GameContext.GetInstance().GetSortOrder();
 		}
 		
 		#region inside refresh
@@ -710,7 +710,7 @@ namespace Game.UI
 			if(!Prepared || !IsVisible())
 				return;
 
-			base.ShowDpad().m_Button_Mail.SetVisible(MailManager.Instance.IsMailOpen);
+			base.GetBehaviour().m_Button_Mail.SetVisible(MailManager.Instance.IsMailOpen);
 		}
 		
 		// The devil skill flash shows once the devil is unlocked and its energy is full.
@@ -718,7 +718,7 @@ namespace Game.UI
 		{
 			if(!Prepared)
 				return;
-			base.ShowDpad().m_Flash_skillXP.SetVisible(PlayerRole.Instance.DevilUnLock && PlayerRole.Instance.MagicValue >= Game.Data.Define.MagicValueMax);
+			base.GetBehaviour().m_Flash_skillXP.SetVisible(PlayerRole.Instance.DevilUnLock && PlayerRole.Instance.MagicValue >= Game.Data.Define.MagicValueMax);
 		}
 
 		public void RefreshShipAnimation()
@@ -734,26 +734,26 @@ namespace Game.UI
 			// button.
 			if(ShipManager.Instance().IsUsedLiveShip())
 			{
-				if(null != base.ShowDpad().m_Button_Ship.gameObject.animation)
+				if(null != base.GetBehaviour().m_Button_Ship.gameObject.animation)
 				{
-					if(!base.ShowDpad().m_Button_Ship.gameObject.animation.enabled)
+					if(!base.GetBehaviour().m_Button_Ship.gameObject.animation.enabled)
 					{
-						base.ShowDpad().m_Button_Ship.gameObject.animation.enabled = true;
+						base.GetBehaviour().m_Button_Ship.gameObject.animation.enabled = true;
 					}
 					
-					if(base.ShowDpad().m_Button_Ship.gameObject.active
-					   && !base.ShowDpad().m_Button_Ship.gameObject.animation.IsPlaying(StringTable.CachedString2637()))
+					if(base.GetBehaviour().m_Button_Ship.gameObject.active
+					   && !base.GetBehaviour().m_Button_Ship.gameObject.animation.IsPlaying(StringTable.CachedString2637()))
 					{
-						base.ShowDpad().m_Button_Ship.gameObject.animation.Play(StringTable.CachedString2637());
+						base.GetBehaviour().m_Button_Ship.gameObject.animation.Play(StringTable.CachedString2637());
 					}
 				}
 			}
 			else
 			{
-				if(null != base.ShowDpad().m_Button_Ship.gameObject.animation
-				   && base.ShowDpad().m_Button_Ship.gameObject.active)
+				if(null != base.GetBehaviour().m_Button_Ship.gameObject.animation
+				   && base.GetBehaviour().m_Button_Ship.gameObject.active)
 				{
-					base.ShowDpad().m_Button_Ship.gameObject.animation.enabled = false;
+					base.GetBehaviour().m_Button_Ship.gameObject.animation.enabled = false;
 				}
 			}
 		}
@@ -765,7 +765,7 @@ namespace Game.UI
 				return;
 
 			// The ship button shows whenever GetLineNum differs from Rating.First.
-			base.ShowDpad().m_Button_Ship.SetVisible(ShipManager.Instance().GetLineNum() != Rating.First);
+			base.GetBehaviour().m_Button_Ship.SetVisible(ShipManager.Instance().GetLineNum() != Rating.First);
 		}
 		
 		public void SetFadeTime(System.TimeSpan remainingTime)
@@ -777,15 +777,15 @@ namespace Game.UI
 			// it, as does the label's own finish event through KillLabelTime.
 			if(remainingTime.TotalSeconds > 0)
 			{
-				if (!base.ShowDpad().m_Label_Time.IsVisible())
+				if (!base.GetBehaviour().m_Label_Time.IsVisible())
 				{
-					base.ShowDpad().m_Label_Time.SetVisible(true);
+					base.GetBehaviour().m_Label_Time.SetVisible(true);
 				}
 				
-				base.ShowDpad().m_Label_Time.SetTime(remainingTime);
+				base.GetBehaviour().m_Label_Time.SetTime(remainingTime);
 			}
 			else {
-				base.ShowDpad().m_Label_Time.SetVisible(false);
+				base.GetBehaviour().m_Label_Time.SetVisible(false);
 			}
 		}
 		
@@ -800,26 +800,26 @@ namespace Game.UI
 			int num = AwardManager.Instance().GetIsFinishedCount();
 			if(num > 0)
 			{
-				base.ShowDpad().m_Group_AwardAttention.SetVisible(true);
-				base.ShowDpad().m_Group_AwardNum.SetVisible(true);
-				base.ShowDpad().m_Label_AwardNum.SetText(num.ToString());
+				base.GetBehaviour().m_Group_AwardAttention.SetVisible(true);
+				base.GetBehaviour().m_Group_AwardNum.SetVisible(true);
+				base.GetBehaviour().m_Label_AwardNum.SetText(num.ToString());
 				
-				if(null != base.ShowDpad().m_Group_AwardAttention.gameObject.animation
-				   && !base.ShowDpad().m_Group_AwardAttention.gameObject.animation.isPlaying)
+				if(null != base.GetBehaviour().m_Group_AwardAttention.gameObject.animation
+				   && !base.GetBehaviour().m_Group_AwardAttention.gameObject.animation.isPlaying)
 				{
-					base.ShowDpad().m_Group_AwardAttention.gameObject.animation.Play();
+					base.GetBehaviour().m_Group_AwardAttention.gameObject.animation.Play();
 				}
 			}
 			else
 			{
-				if(null != base.ShowDpad().m_Group_AwardAttention.gameObject.animation
-				   && base.ShowDpad().m_Group_AwardAttention.gameObject.animation.isPlaying)
+				if(null != base.GetBehaviour().m_Group_AwardAttention.gameObject.animation
+				   && base.GetBehaviour().m_Group_AwardAttention.gameObject.animation.isPlaying)
 				{
-					base.ShowDpad().m_Group_AwardAttention.gameObject.animation.Stop();
+					base.GetBehaviour().m_Group_AwardAttention.gameObject.animation.Stop();
 				}
 				
-				base.ShowDpad().m_Group_AwardNum.SetVisible(false);
-				base.ShowDpad().m_Group_AwardAttention.SetVisible(false);
+				base.GetBehaviour().m_Group_AwardNum.SetVisible(false);
+				base.GetBehaviour().m_Group_AwardAttention.SetVisible(false);
 			}
 		}
 		
@@ -834,27 +834,27 @@ namespace Game.UI
 			int num = ActivityManager.Instance().GetActivityNum();
 			if(num > 0)
 			{
-				base.ShowDpad().m_Label_ActivityNum.SetText(num.ToString());
+				base.GetBehaviour().m_Label_ActivityNum.SetText(num.ToString());
 				
-				base.ShowDpad().m_Group_ActivityAttention.SetVisible(true);
+				base.GetBehaviour().m_Group_ActivityAttention.SetVisible(true);
 				
-					if(null != base.ShowDpad().m_Group_ActivityAttention.gameObject.animation
-					   && !base.ShowDpad().m_Group_ActivityAttention.gameObject.animation.isPlaying)
+					if(null != base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation
+					   && !base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation.isPlaying)
 					{
-						base.ShowDpad().m_Group_ActivityAttention.gameObject.animation.Play();
+						base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation.Play();
 					}
 			}
 			else
 			{
-				base.ShowDpad().m_Label_ActivityNum.SetText(string.Empty);
+				base.GetBehaviour().m_Label_ActivityNum.SetText(string.Empty);
 				
-				if(null != base.ShowDpad().m_Group_ActivityAttention.gameObject.animation
-				   && base.ShowDpad().m_Group_ActivityAttention.gameObject.animation.isPlaying)
+				if(null != base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation
+				   && base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation.isPlaying)
 				{
-					base.ShowDpad().m_Group_ActivityAttention.gameObject.animation.Stop();
+					base.GetBehaviour().m_Group_ActivityAttention.gameObject.animation.Stop();
 				}
 				
-				base.ShowDpad().m_Group_ActivityAttention.SetVisible(false);
+				base.GetBehaviour().m_Group_ActivityAttention.SetVisible(false);
 			}
 		}
 		
@@ -865,7 +865,7 @@ namespace Game.UI
 				return;
 
 			// The ride button shows only when GetNumber returns exactly 1.
-			base.ShowDpad().m_Button_Ride.SetVisible(global::a.RideManager.Instance().GetNumber() == 1);
+			base.GetBehaviour().m_Button_Ride.SetVisible(global::a.RideManager.Instance().GetNumber() == 1);
 		}
 		
 		public void RefreshRideTime()
@@ -882,11 +882,11 @@ namespace Game.UI
 				// minutes 5 seconds, giving 2 + 1 = 3, while exactly 120 seconds gives 2.
 				int iMinCount = (int)ts.TotalMinutes + (ts.Seconds>0?1:0);
 				
-				base.ShowDpad().m_Label_RideCD.SetText(string.Format (StringTable.ResourceString57(), iMinCount, NetworkManager.Instance().Translate(StringTable.CachedString2638())));
+				base.GetBehaviour().m_Label_RideCD.SetText(string.Format (StringTable.ResourceString57(), iMinCount, NetworkManager.Instance().Translate(StringTable.CachedString2638())));
 			}
 			else
 			{
-				base.ShowDpad().m_Label_RideCD.SetText(string.Empty);
+				base.GetBehaviour().m_Label_RideCD.SetText(string.Empty);
 			}
 		}
 		
@@ -897,12 +897,12 @@ namespace Game.UI
 				return;
 			
 			// The weekend guild battle button follows CanShowGW.
-			base.ShowDpad().m_Button_GuildBattleWeekend.SetVisible(GuildBattleManager.Instance().CanShowGW());
+			base.GetBehaviour().m_Button_GuildBattleWeekend.SetVisible(GuildBattleManager.Instance().CanShowGW());
 		}
 
 		public void ShowFriendMessageButton() {
 			// Only ever shows the button. Init and the button's own click are what hide it.
-			base.ShowDpad().m_Button_FriendMessage.SetVisible(true);
+			base.GetBehaviour().m_Button_FriendMessage.SetVisible(true);
 		}
 		#endregion
 		
@@ -917,8 +917,8 @@ namespace Game.UI
 			
 			// Leaves the function group collapsed with its toggle unchecked, the same state OnShow
 			// starts with.
-			base.ShowDpad().m_Group_Function.SetVisible(false);
-			base.ShowDpad().m_Checkbox_Function.bChecked = false;
+			base.GetBehaviour().m_Group_Function.SetVisible(false);
+			base.GetBehaviour().m_Checkbox_Function.bChecked = false;
 		}
 		
 		public void ShowButtonD()
@@ -1016,8 +1016,8 @@ namespace Game.UI
 			{
 				// The box is flipped first and then handed to the handler, because the handler
 				// reads bChecked to decide whether to start or stop.
-				base.ShowDpad().m_Checkbox_Auto.bChecked = !base.ShowDpad().m_Checkbox_Auto.bChecked;
-				AutoFightEventHandler(base.ShowDpad().m_Checkbox_Auto);
+				base.GetBehaviour().m_Checkbox_Auto.bChecked = !base.GetBehaviour().m_Checkbox_Auto.bChecked;
+				AutoFightEventHandler(base.GetBehaviour().m_Checkbox_Auto);
 			}
 		}
 			
@@ -1027,8 +1027,8 @@ namespace Game.UI
 				return;
 			// Flipped before the call for the same reason. Unlike auto-fight, this works in every
 			// style.
-			base.ShowDpad().m_Checkbox_PKMap.bChecked = !base.ShowDpad().m_Checkbox_PKMap.bChecked;
-			PKListClickEventHandler(base.ShowDpad().m_Checkbox_PKMap);
+			base.GetBehaviour().m_Checkbox_PKMap.bChecked = !base.GetBehaviour().m_Checkbox_PKMap.bChecked;
+			PKListClickEventHandler(base.GetBehaviour().m_Checkbox_PKMap);
 
 		}
 		
@@ -1039,7 +1039,7 @@ namespace Game.UI
 		{
 			// Press handlers receive true on press and false on release. The flash stops on both,
 			// and the slot is cast only on release.
-			base.ShowDpad().m_Sprite_attack.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_attack.PlayFlash(false);
 			if(!pressed)
 			{
 				// Slot 0 is the basic attack. Handlers 2..5 cast slots 1..4.
@@ -1051,7 +1051,7 @@ namespace Game.UI
 		
 		bool SkillPressEventHandler2(bool pressed)
 		{
-			base.ShowDpad().m_Sprite_skill1.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_skill1.PlayFlash(false);
 			if(!pressed)
 			{
 				global::App.Tiles.SkillManager.Instance().CastSlot(1);
@@ -1062,7 +1062,7 @@ namespace Game.UI
 		
 		bool SkillPressEventHandler3(bool pressed)
 		{
-			base.ShowDpad().m_Sprite_skill2.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_skill2.PlayFlash(false);
 			if(!pressed)
 			{
 				global::App.Tiles.SkillManager.Instance().CastSlot(2);							
@@ -1073,7 +1073,7 @@ namespace Game.UI
 		
 		bool SkillPressEventHandler4(bool pressed)
 		{
-			base.ShowDpad().m_Sprite_skill3.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_skill3.PlayFlash(false);
 			if(!pressed)
 			{
 				global::App.Tiles.SkillManager.Instance().CastSlot(3);
@@ -1085,7 +1085,7 @@ namespace Game.UI
 		
 		bool SkillPressEventHandler5(bool pressed)
 		{
-			base.ShowDpad().m_Sprite_skill4.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_skill4.PlayFlash(false);
 			if(!pressed)
 			{
 				global::App.Tiles.SkillManager.Instance().CastSlot(4);								
@@ -1096,7 +1096,7 @@ namespace Game.UI
 		
 		bool ItemPressEventHandler(bool pressed)
 		{
-			base.ShowDpad().m_Sprite_item.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_item.PlayFlash(false);
 			if(!pressed)
 			{
 				// Release consumes one restore item by definition id. Update reflects the new
@@ -1271,7 +1271,7 @@ namespace Game.UI
 		
 		void KillLabelTime()
 		{
-			base.ShowDpad().m_Label_Time.SetVisible(false);
+			base.GetBehaviour().m_Label_Time.SetVisible(false);
 		}
 		
 		bool AFKExitButtonClickEventHandler(IXUIButton sprite)
@@ -1298,7 +1298,7 @@ namespace Game.UI
 		{
 			// Flushes pending whispers, then hides the button until HideButtonC shows it again.
 			ChatManager.GetInstance().FlushPendingWhispers();
-			base.ShowDpad().m_Button_FriendMessage.SetVisible(false);
+			base.GetBehaviour().m_Button_FriendMessage.SetVisible(false);
 			return true;
 		}
 		
@@ -1326,9 +1326,9 @@ namespace Game.UI
 			// current; ShowDpad here is this class's method.
 			if(null != ckbox)
 			{
-				base.ShowDpad().m_Group_Function.SetVisible(ckbox.bChecked);
+				base.GetBehaviour().m_Group_Function.SetVisible(ckbox.bChecked);
 
-				ServiceLocator<UIFactory>.Get().DecideMagicPlayState(base.ShowDpad().m_Group_Function.gameObject, ckbox.bChecked);
+				ServiceLocator<UIFactory>.Get().DecideMagicPlayState(base.GetBehaviour().m_Group_Function.gameObject, ckbox.bChecked);
 
 				if(ckbox.bChecked)
 				{
@@ -1694,8 +1694,8 @@ namespace Game.UI
 		{
 			if (!Prepared)
 				return;
-			base.ShowDpad().m_Sprite_attack.PlayFlash(false);
-			base.ShowDpad().m_Sprite_item.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_attack.PlayFlash(false);
+			base.GetBehaviour().m_Sprite_item.PlayFlash(false);
 			for (int i = 0; i < 4; i++)
 			{
 				m_IconSprites[i].PlayFlash(false);
@@ -1708,8 +1708,8 @@ namespace Game.UI
 			if (!Prepared)
 				return;
 			int itemCount = PlayerData2.Instance().CountItemsByDefinition((int)UserConfig.Instance.RestoreItemId);
-			base.ShowDpad().m_Sprite_item.SetEnable(itemCount > 0);
-			base.ShowDpad().m_Item_Count.SetText(itemCount.ToString());
+			base.GetBehaviour().m_Sprite_item.SetEnable(itemCount > 0);
+			base.GetBehaviour().m_Item_Count.SetText(itemCount.ToString());
 		}
 
 		// Boss fights keep only auto-fight and the skills: the restore item widgets hide.
@@ -1717,10 +1717,10 @@ namespace Game.UI
 		{
 			if (!Prepared)
 				return;
-			base.ShowDpad().m_Sprite_item.SetVisible(false);
-			base.ShowDpad().m_Texture_item.SetVisible(false);
-			base.ShowDpad().m_ProgressBar_item.SetVisible(false);
-			base.ShowDpad().m_Item_Count.SetVisible(false);
+			base.GetBehaviour().m_Sprite_item.SetVisible(false);
+			base.GetBehaviour().m_Texture_item.SetVisible(false);
+			base.GetBehaviour().m_ProgressBar_item.SetVisible(false);
+			base.GetBehaviour().m_Item_Count.SetVisible(false);
 		}
 
 		// A newly learnt skill group refreshes the skill icons.

@@ -52,15 +52,15 @@ namespace Game.UI
         {
             // A panel without its layout (development mode) has no fixed slots: it gets the six slots (five items and the
             // rune), the made item's slot, and the effect objects that its two success groups play.
-            for (int i = base.c().m_List_Item.Count; i < SlotCount; i++)
+            for (int i = base.GetBehaviour().m_List_Item.Count; i < SlotCount; i++)
             {
-                base.c().m_List_Item.AddListItem();
+                base.GetBehaviour().m_List_Item.AddListItem();
             }
-            if (base.c().m_List_Result.Count == 0)
+            if (base.GetBehaviour().m_List_Result.Count == 0)
             {
-                base.c().m_List_Result.AddListItem();
+                base.GetBehaviour().m_List_Result.AddListItem();
             }
-            foreach (Game.UI.UICommon.IXUIGroup group in new[] { base.c().m_Group_Success, base.c().m_Group_SoulJadeSuccess })
+            foreach (Game.UI.UICommon.IXUIGroup group in new[] { base.GetBehaviour().m_Group_Success, base.GetBehaviour().m_Group_SoulJadeSuccess })
             {
                 if (group.gameObject.transform.FindChild(StringTable.xH()) == null)
                 {
@@ -71,15 +71,15 @@ namespace Game.UI
 
         protected override void RefreshLayout()
         {
-            base.c().m_Checkbox_One.bChecked = !this.useAll;
-            base.c().m_Checkbox_All.bChecked = this.useAll;
-            this.B();
-            UnityEngine.GameObject successEffect = base.c().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+            base.GetBehaviour().m_Checkbox_One.bChecked = !this.useAll;
+            base.GetBehaviour().m_Checkbox_All.bChecked = this.useAll;
+            this.Refresh();
+            UnityEngine.GameObject successEffect = base.GetBehaviour().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
             if (successEffect != null)
             {
                 successEffect.SetActive(false);
             }
-            UnityEngine.GameObject soulJadeEffect = base.c().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+            UnityEngine.GameObject soulJadeEffect = base.GetBehaviour().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
             if (soulJadeEffect != null)
             {
                 soulJadeEffect.SetActive(false);
@@ -97,17 +97,17 @@ namespace Game.UI
             this.resultCode = 0L;
             if (base.Prepared)
             {
-                for (int j = 0; j < base.c().m_List_Item.Count; j++)
+                for (int j = 0; j < base.GetBehaviour().m_List_Item.Count; j++)
                 {
-                    Game.UI.UICommon.IXUIListItem listItem = base.c().m_List_Item.GetItemByIndex(j);
+                    Game.UI.UICommon.IXUIListItem listItem = base.GetBehaviour().m_List_Item.GetItemByIndex(j);
                     if (listItem != null)
                     {
                         listItem.Clear();
                     }
                 }
-                base.c().m_Label_CostMoney.SetText(StringTable.ResourceString8());
-                base.c().m_Label_RuneHave.SetText(StringTable.ResourceString8());
-                base.c().m_Label_RuneNeed.SetText(StringTable.ResourceString8());
+                base.GetBehaviour().m_Label_CostMoney.SetText(StringTable.ResourceString8());
+                base.GetBehaviour().m_Label_RuneHave.SetText(StringTable.ResourceString8());
+                base.GetBehaviour().m_Label_RuneNeed.SetText(StringTable.ResourceString8());
             }
             this.soulJadeItem = null;
             // The soul jade arrays are left empty here. RefreshSoulJadePanel makes them again with
@@ -139,14 +139,14 @@ namespace Game.UI
             this.soulJadeItem = PlayerData2.Instance().FindItemInAnyBag((long) this.soulJadeCode);
             if (this.IsSoulJade(this.soulJadeItem) || this.showingSoulJadeResult)
             {
-                base.c().m_Group_Magic.SetVisible(false);
-                base.c().m_Group_SoulJade.SetVisible(true);
+                base.GetBehaviour().m_Group_Magic.SetVisible(false);
+                base.GetBehaviour().m_Group_SoulJade.SetVisible(true);
                 this.RefreshSoulJadePanel();
             }
             else
             {
-                base.c().m_Group_Magic.SetVisible(true);
-                base.c().m_Group_SoulJade.SetVisible(false);
+                base.GetBehaviour().m_Group_Magic.SetVisible(true);
+                base.GetBehaviour().m_Group_SoulJade.SetVisible(false);
                 this.RefreshMagicPanel();
             }
         }
@@ -171,7 +171,7 @@ namespace Game.UI
                         }
                     }
                     ingredientSlots = recipe.GetSlotCount();
-                    Game.UI.UICommon.IXUIListItem runeSlot = base.c().m_List_Item.GetItemByIndex(5);
+                    Game.UI.UICommon.IXUIListItem runeSlot = base.GetBehaviour().m_List_Item.GetItemByIndex(5);
                     if ((runeSlot != null) && (recipe.b().Count > 0))
                     {
                         ItemData rune = ItemManager.Instance().Find(recipe.b()[0]);
@@ -180,16 +180,16 @@ namespace Game.UI
                             runeSlot.SetIconTexture(rune.Source().d());
                         }
                     }
-                    base.c().m_Label_RuneNeed.SetText(recipe.C().ToString());
+                    base.GetBehaviour().m_Label_RuneNeed.SetText(recipe.C().ToString());
                     int runeHave = 0;
                     foreach (int runeId in recipe.b())
                     {
                         runeHave += PlayerData2.Instance().CountItemsByDefinition(runeId);
                     }
-                    base.c().m_Label_RuneHave.Color = (runeHave >= recipe.C()) ? Color.white : Color.red;
-                    base.c().m_Label_RuneHave.SetText(runeHave.ToString());
+                    base.GetBehaviour().m_Label_RuneHave.Color = (runeHave >= recipe.C()) ? Color.white : Color.red;
+                    base.GetBehaviour().m_Label_RuneHave.SetText(runeHave.ToString());
                 }
-                for (int i = 0; (i < this.slots.Length) && (i < base.c().m_List_Item.Count); i++)
+                for (int i = 0; (i < this.slots.Length) && (i < base.GetBehaviour().m_List_Item.Count); i++)
                 {
                     if (this.slots[i] != 0)
                     {
@@ -204,7 +204,7 @@ namespace Game.UI
                             }
                         }
                     }
-                    Game.UI.UICommon.IXUIListItem listItem = base.c().m_List_Item.GetItemByIndex(i);
+                    Game.UI.UICommon.IXUIListItem listItem = base.GetBehaviour().m_List_Item.GetItemByIndex(i);
                     if (listItem != null)
                     {
                         EquipItem slotItem = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
@@ -225,9 +225,9 @@ namespace Game.UI
                         listItem.Data = this.slots[i];
                     }
                 }
-                base.c().m_ImageButton_Quick.SetEnable(hasItem);
-                base.c().m_Label_CostMoney.SetText(costMoney.ToString());
-                Game.UI.UICommon.IXUIListItem resultItem = base.c().m_List_Result.GetItemByIndex(0);
+                base.GetBehaviour().m_ImageButton_Quick.SetEnable(hasItem);
+                base.GetBehaviour().m_Label_CostMoney.SetText(costMoney.ToString());
+                Game.UI.UICommon.IXUIListItem resultItem = base.GetBehaviour().m_List_Result.GetItemByIndex(0);
                 if (resultItem != null)
                 {
                     if (this.resultCode != 0)
@@ -249,7 +249,7 @@ namespace Game.UI
                         if (this.playSuccessEffect)
                         {
                             this.playSuccessEffect = false;
-                            UnityEngine.GameObject gameObject = base.c().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+                            UnityEngine.GameObject gameObject = base.GetBehaviour().m_Group_Success.gameObject.transform.FindChild(StringTable.xH()).gameObject;
                             if (gameObject != null)
                             {
                                 if (!gameObject.active)
@@ -287,22 +287,22 @@ namespace Game.UI
         {
             if (base.Prepared && base.IsVisible())
             {
-                this.useAll = base.c().m_Checkbox_All.bChecked;
+                this.useAll = base.GetBehaviour().m_Checkbox_All.bChecked;
                 // Fresh three-entry arrays are made on every refresh because Reset leaves them
                 // empty, and OnStartClick sends them as they stand. Entries that go unused stay
                 // zero.
                 this.soulJadeCodes = new ulong[3];
                 this.soulJadeCounts = new uint[3];
                 this.upgradeTimes = 0;
-                DlgBase<DlgBag, DlgBagBehaviour>.singleton.c();
-                base.c().m_Label_CostMoney.SetText(string.Empty);
+                DlgBase<DlgBag, DlgBagBehaviour>.singleton.GetBehaviour();
+                base.GetBehaviour().m_Label_CostMoney.SetText(string.Empty);
                 if (this.soulJadeItem != null)
                 {
-                    Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_SoulJade.GetItemByIndex(0);
+                    Game.UI.UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_SoulJade.GetItemByIndex(0);
                     if (itemByIndex != null)
                     {
                         itemByIndex.Clear();
-                        Game.UI.UICommon.IXUIListItem item2 = base.c().m_List_SoulJade.GetItemByIndex(1);
+                        Game.UI.UICommon.IXUIListItem item2 = base.GetBehaviour().m_List_SoulJade.GetItemByIndex(1);
                         if (item2 != null)
                         {
                             item2.Clear();
@@ -420,7 +420,7 @@ namespace Game.UI
                                     }
                                     // The cost is the unit price times three jades per merge. For
                                     // example, a price of 50 with 2 merges shows 300.
-                                    base.c().m_Label_CostMoney.SetText(string.Format(StringTable.ResourceString36(), (data.Source().J() * this.upgradeTimes) * 3));
+                                    base.GetBehaviour().m_Label_CostMoney.SetText(string.Format(StringTable.ResourceString36(), (data.Source().J() * this.upgradeTimes) * 3));
                                     item2.SetText(StringTable.uQ(), string.Format(StringTable.ResourceString36(), this.upgradeTimes));
                                     item2.SetText(StringTable.un(), target.Source().B());
                                     item2.SetIconTexture(target.Source().d());
@@ -515,7 +515,7 @@ namespace Game.UI
                 }
                 this.curRecipeId = (uint) recipeId;
                 this.resultCode = 0L;
-                this.B();
+                this.Refresh();
             }
         }
 
@@ -536,9 +536,9 @@ namespace Game.UI
                     // remains before a recipe is matched.
                     this.OnBrushClick(null);
                     int selectedIndex = 0;
-                    if ((base.c() != null) && ((base.c().m_List_Item != null) && (base.c().m_List_Item.GetSelectedIndex() != -1)))
+                    if ((base.GetBehaviour() != null) && ((base.GetBehaviour().m_List_Item != null) && (base.GetBehaviour().m_List_Item.GetSelectedIndex() != -1)))
                     {
-                        selectedIndex = base.c().m_List_Item.GetSelectedIndex();
+                        selectedIndex = base.GetBehaviour().m_List_Item.GetSelectedIndex();
                     }
                     int num2 = 0;
                     foreach (ulong num4 in this.slots)
@@ -567,7 +567,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    this.B();
+                    this.Refresh();
                 }
             }
         }
@@ -579,38 +579,38 @@ namespace Game.UI
             // shows the crafted item with its effect.
             this.resultCode = code;
             this.playSuccessEffect = true;
-            this.B();
+            this.Refresh();
         }
 
         public void ClearSlot(int index)
         {
-            if (!base.Prepared || (base.c().m_List_Item == null))
+            if (!base.Prepared || (base.GetBehaviour().m_List_Item == null))
             {
                 return;
             }
-            if ((index < 0) || (index >= this.slots.Length) || (index >= base.c().m_List_Item.Count))
+            if ((index < 0) || (index >= this.slots.Length) || (index >= base.GetBehaviour().m_List_Item.Count))
             {
                 return;
             }
             this.slots[index] = 0L;
             this.curRecipeId = 0;
             this.resultCode = 0L;
-            base.c().m_List_Item.GetItemByIndex(index).Clear();
-            base.c().m_Label_CostMoney.SetText(StringTable.ResourceString8());
-            this.B();
+            base.GetBehaviour().m_List_Item.GetItemByIndex(index).Clear();
+            base.GetBehaviour().m_Label_CostMoney.SetText(StringTable.ResourceString8());
+            this.Refresh();
         }
 
         public override void RegisterEvent()
         {
-            base.c().m_Button_Buy.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBuyClick));
-            base.c().m_Button_Information.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnInformationClick));
-            base.c().m_ImageButton_Quick.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnQuickClick));
-            base.c().m_ImageButton_Start.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnStartClick));
-            base.c().m_List_Item.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnSlotItemClick));
-            base.c().m_Button_Brush.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBrushClick));
-            base.c().m_Checkbox_All.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckAll));
-            base.c().m_Checkbox_One.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckOne));
-            base.c().m_List_Result.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnResultItemClick));
+            base.GetBehaviour().m_Button_Buy.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBuyClick));
+            base.GetBehaviour().m_Button_Information.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnInformationClick));
+            base.GetBehaviour().m_ImageButton_Quick.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnQuickClick));
+            base.GetBehaviour().m_ImageButton_Start.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnStartClick));
+            base.GetBehaviour().m_List_Item.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnSlotItemClick));
+            base.GetBehaviour().m_Button_Brush.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnBrushClick));
+            base.GetBehaviour().m_Checkbox_All.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckAll));
+            base.GetBehaviour().m_Checkbox_One.RegisterOnCheckEventHandler(new Game.UI.UICommon.CheckBoxOnCheckEventHandler(this.OnCheckOne));
+            base.GetBehaviour().m_List_Result.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnResultItemClick));
         }
 
         private bool OnResultItemClick(Game.UI.UICommon.IXUIListItem item)
@@ -706,7 +706,7 @@ namespace Game.UI
             // placed stays in slot 0.
             if (matches.Count == 0)
             {
-                for (int j = 1; (j < this.slots.Length) && (j < base.c().m_List_Item.Count); j++)
+                for (int j = 1; (j < this.slots.Length) && (j < base.GetBehaviour().m_List_Item.Count); j++)
                 {
                     this.ClearSlot(j);
                 }
@@ -761,7 +761,7 @@ namespace Game.UI
             int num5 = 0;
             // The money check adds up prices over all six slots, the rune included, and matches
             // the cost shown by RefreshMagicPanel.
-            for (int j = 0; (j < this.slots.Length) && (j < base.c().m_List_Item.Count); j++)
+            for (int j = 0; (j < this.slots.Length) && (j < base.GetBehaviour().m_List_Item.Count); j++)
             {
                 if (this.slots[j] != 0)
                 {
@@ -803,7 +803,7 @@ namespace Game.UI
                 }
                 else
                 {
-                    base.c().m_List_Item.SetSelectedIndex(0);
+                    base.GetBehaviour().m_List_Item.SetSelectedIndex(0);
                 }
             }
             return true;
@@ -811,7 +811,7 @@ namespace Game.UI
 
         private bool OnBrushClick(Game.UI.UICommon.IXUIButton button)
         {
-            for (int i = 0; (i < this.slots.Length) && (i < base.c().m_List_Item.Count); i++)
+            for (int i = 0; (i < this.slots.Length) && (i < base.GetBehaviour().m_List_Item.Count); i++)
             {
                 this.ClearSlot(i);
             }
@@ -844,7 +844,7 @@ namespace Game.UI
             }
             // When no jade is selected, the mode follows whether the soul jade group is currently
             // visible.
-            return (base.Prepared && (base.IsVisible() && base.c().m_Group_SoulJade.IsVisible()));
+            return (base.Prepared && (base.IsVisible() && base.GetBehaviour().m_Group_SoulJade.IsVisible()));
         }
 
         private bool OnCheckAll(Game.UI.UICommon.IXUICheckBox checkBox)
@@ -852,7 +852,7 @@ namespace Game.UI
             if ((checkBox != null) && checkBox.bChecked)
             {
                 this.useAll = true;
-                this.B();
+                this.Refresh();
             }
             return true;
         }
@@ -862,7 +862,7 @@ namespace Game.UI
             if ((checkBox != null) && checkBox.bChecked)
             {
                 this.useAll = false;
-                this.B();
+                this.Refresh();
             }
             return true;
         }
@@ -876,7 +876,7 @@ namespace Game.UI
             }
             this.resultCode = outcomeCode;
             this.playSuccessEffect = true;
-            this.B();
+            this.Refresh();
         }
 
         public void ShowBatchResult(uint soulJadeId, uint count)
@@ -892,12 +892,12 @@ namespace Game.UI
                 // Reset clears soulJadeItem, so this flag alone keeps the soul jade panel selected
                 // in RefreshPanels while the merge result is shown.
                 this.showingSoulJadeResult = true;
-                base.c().m_Label_CostMoney.SetText(string.Empty);
-                Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_SoulJade.GetItemByIndex(0);
+                base.GetBehaviour().m_Label_CostMoney.SetText(string.Empty);
+                Game.UI.UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_SoulJade.GetItemByIndex(0);
                 if (itemByIndex != null)
                 {
                     itemByIndex.Clear();
-                    Game.UI.UICommon.IXUIListItem item2 = base.c().m_List_SoulJade.GetItemByIndex(1);
+                    Game.UI.UICommon.IXUIListItem item2 = base.GetBehaviour().m_List_SoulJade.GetItemByIndex(1);
                     if (item2 != null)
                     {
                         item2.Clear();
@@ -909,7 +909,7 @@ namespace Game.UI
                             item2.SetIconTexture(table.d());
                             item2.SetEnable(true);
                         }
-                        UnityEngine.GameObject gameObject = base.c().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
+                        UnityEngine.GameObject gameObject = base.GetBehaviour().m_Group_SoulJadeSuccess.gameObject.transform.FindChild(StringTable.xH()).gameObject;
                         if (gameObject != null)
                         {
                             if (!gameObject.active)

@@ -101,7 +101,7 @@ namespace Game.UI
         protected override void OnShow()
         {
             // reset check all
-            my.m_Checkbox_CheckAll.bChecked = false;
+            uiBehaviour.m_Checkbox_CheckAll.bChecked = false;
 
             // clear mail check list
             MailManager.Instance.BatchMails.Clear();
@@ -135,13 +135,13 @@ namespace Game.UI
         {
             // Check-all and per-row checkboxes both drive the manager's batch list; the list's
             // click event is routed to OnListDoubleClickItem.
-            my.m_Checkbox_CheckAll.RegisterOnClickEventHandler(new CheckBoxOnClickEventHandler(OnListItemCheck));
-            my.m_ImageButton_DeleteChecked.RegisterClickEventHandler(new ButtonClickEventHandler(OnDeleteChecked));
-            my.m_List_Mail.RegisterListOnClickEventHandler(new ListOnClickEventHandler(OnListDoubleClickItem));
-            my.m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickLeft));
-            my.m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickRight));
+            uiBehaviour.m_Checkbox_CheckAll.RegisterOnClickEventHandler(new CheckBoxOnClickEventHandler(OnListItemCheck));
+            uiBehaviour.m_ImageButton_DeleteChecked.RegisterClickEventHandler(new ButtonClickEventHandler(OnDeleteChecked));
+            uiBehaviour.m_List_Mail.RegisterListOnClickEventHandler(new ListOnClickEventHandler(OnListDoubleClickItem));
+            uiBehaviour.m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickLeft));
+            uiBehaviour.m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickRight));
             // A new mail is written in the mail window's composer.
-            my.m_Button_NewMail.RegisterClickEventHandler(button => DlgMailMain.singleton.ShowPage(DlgMailMain.ShowType.ShowNewMail));
+            uiBehaviour.m_Button_NewMail.RegisterClickEventHandler(button => DlgMailMain.singleton.ShowPage(DlgMailMain.ShowType.ShowNewMail));
         }
 
         /// <summary>
@@ -193,11 +193,11 @@ namespace Game.UI
             {
                 case enumDlgType.Inbox:
                 case enumDlgType.ReadMail:
-                    my.m_Checkbox_Inbox.bChecked = true;
+                    uiBehaviour.m_Checkbox_Inbox.bChecked = true;
                     OnMailInbox();
                     break;
                 case enumDlgType.Attachment:
-                    my.m_Checkbox_Inbox.bChecked = true;
+                    uiBehaviour.m_Checkbox_Inbox.bChecked = true;
                     DlgMailInboxGray();
                     break;
             }
@@ -221,7 +221,7 @@ namespace Game.UI
                 DlgBase<DlgFriendList, DlgFriendListBehaviour>.singleton.SetVisible(false);
             }
 
-            my.m_Group_Inbox.SetVisible(true);
+            uiBehaviour.m_Group_Inbox.SetVisible(true);
 
             RefreshMailList();
         }
@@ -241,14 +241,14 @@ namespace Game.UI
             
             // Pager arrows and label appear only with more than one page; the label shows the page
             // 1-based, such as 2 of 3.
-            my.m_Button_Left.SetVisible(PageCount > 1);
-            my.m_Button_Right.SetVisible(PageCount > 1);
-            my.m_Label_Page.SetVisible(PageCount > 1);
-            my.m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), cur_page_ + 1, PageCount));
+            uiBehaviour.m_Button_Left.SetVisible(PageCount > 1);
+            uiBehaviour.m_Button_Right.SetVisible(PageCount > 1);
+            uiBehaviour.m_Label_Page.SetVisible(PageCount > 1);
+            uiBehaviour.m_Label_Page.SetText(string.Format(StringTable.CachedString2166(), cur_page_ + 1, PageCount));
 
             // Rows are rebuilt from scratch on every call, so each checkbox handler is registered
             // on a fresh item.
-            my.m_List_Mail.Clear();
+            uiBehaviour.m_List_Mail.Clear();
             List<ItemAttribute> page_list = GetCurPageList();
             // Starts true only for a non-empty page, so an empty page leaves check-all unticked;
             // any row not in the batch turns it false.
@@ -257,7 +257,7 @@ namespace Game.UI
             {
                 if(null != mail_info)
                 {
-                    IXUIListItem item = my.m_List_Mail.AddListItem();
+                    IXUIListItem item = uiBehaviour.m_List_Mail.AddListItem();
                     if(null != item)
                     {
                         if (!MailManager.Instance.BatchMails.Contains(mail_info))
@@ -354,12 +354,12 @@ namespace Game.UI
             }
 
             // Check-all is ticked only when every row on the current page is in the batch.
-            my.m_Checkbox_CheckAll.bChecked = is_all_checked;
+            uiBehaviour.m_Checkbox_CheckAll.bChecked = is_all_checked;
 
             // After a rebuild the first row of the page is selected and read through the manager.
-            if (GetCurPageList().Count > 0 && my.m_List_Mail.Count > 0)
+            if (GetCurPageList().Count > 0 && uiBehaviour.m_List_Mail.Count > 0)
             {
-                my.m_List_Mail.SetSelectedIndex(0);
+                uiBehaviour.m_List_Mail.SetSelectedIndex(0);
                 MailManager.Instance.SetSelectedMail(GetCurPageList()[0]);
                 if (MailManager.Instance.SelectedMail != null)
                     MailManager.Instance.ReadSelectedMail();
@@ -374,9 +374,9 @@ namespace Game.UI
 
             // Dims only the row whose Data is the selected mail object, compared by reference, and
             // stops at the first match.
-            for (int i = 0; i < my.m_List_Mail.Count; ++i)
+            for (int i = 0; i < uiBehaviour.m_List_Mail.Count; ++i)
             {
-                IXUIListItem item = my.m_List_Mail.GetItemByIndex(i);
+                IXUIListItem item = uiBehaviour.m_List_Mail.GetItemByIndex(i);
                 if (null != item && null != MailManager.Instance.SelectedMail && item.Data == MailManager.Instance.SelectedMail)
                 {
                     item.SetIconTextureAlpha(ClientState.GetInstance().GetRatio());
@@ -419,9 +419,9 @@ namespace Game.UI
             }
 
             // Then every visible row's checkboxes are set to match the check-all box.
-            for (int i = 0; i < my.m_List_Mail.Count; ++i)
+            for (int i = 0; i < uiBehaviour.m_List_Mail.Count; ++i)
             {
-                IXUIListItem item = my.m_List_Mail.GetItemByIndex(i);
+                IXUIListItem item = uiBehaviour.m_List_Mail.GetItemByIndex(i);
 
                 if (null == item)
                 {
@@ -443,10 +443,10 @@ namespace Game.UI
             // it is there.
             if (!check_item.bChecked)
             {
-                my.m_Checkbox_CheckAll.bChecked = false;
-                for (int i = 0; i < my.m_List_Mail.Count; ++i)
+                uiBehaviour.m_Checkbox_CheckAll.bChecked = false;
+                for (int i = 0; i < uiBehaviour.m_List_Mail.Count; ++i)
                 {
-                    IXUIListItem item = my.m_List_Mail.GetItemByIndex(i);
+                    IXUIListItem item = uiBehaviour.m_List_Mail.GetItemByIndex(i);
 
                     foreach (IXUICheckBox check in item.CheckBox)
                     {
@@ -461,9 +461,9 @@ namespace Game.UI
             {
                 // Ticking adds the row's mail to the batch; check-all is only recomputed on the
                 // next refresh.
-                for (int i = 0; i < my.m_List_Mail.Count; ++i)
+                for (int i = 0; i < uiBehaviour.m_List_Mail.Count; ++i)
                 {
-                    IXUIListItem item = my.m_List_Mail.GetItemByIndex(i);
+                    IXUIListItem item = uiBehaviour.m_List_Mail.GetItemByIndex(i);
 
                     foreach (IXUICheckBox check in item.CheckBox)
                     {

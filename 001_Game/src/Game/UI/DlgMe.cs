@@ -55,7 +55,7 @@ namespace Game.UI
         protected override void OnShow()
         {
             // 显示君主图像。
-            base.ShowDpad().m_Texture_Head.SetTexture(
+            base.GetBehaviour().m_Texture_Head.SetTexture(
                 AttributeFormatter.dicImageByProfession[(int) ((EntityBase) Flags.GameContext.GetInstance()).GetProfession(),
                                                         (int) ((EntityBase) Flags.GameContext.GetInstance()).GetGender()]);
 
@@ -81,9 +81,9 @@ namespace Game.UI
             // between 1000 and 1013, so ids 1001 through 1012 hide it while 1000 and 1013 show it.
             if (1000 < DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() &&
                 DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() < 1013) {
-                base.ShowDpad().m_Group_Up.SetVisible(false);
+                base.GetBehaviour().m_Group_Up.SetVisible(false);
             } else {
-                base.ShowDpad().m_Group_Up.SetVisible(true);
+                base.GetBehaviour().m_Group_Up.SetVisible(true);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Game.UI
         {
             if (!DlgJoyStick2.singleton.Prepared)
                 return;
-            DlgJoyStick2.singleton.ShowDpad().m_Checkbox_Auto.bChecked = Game.Logic.EctypeFightAssistant.Instance.m_bStart;
+            DlgJoyStick2.singleton.GetBehaviour().m_Checkbox_Auto.bChecked = Game.Logic.EctypeFightAssistant.Instance.m_bStart;
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Game.UI
         {
             if (!Prepared || !IsVisible())
                 return;
-            base.ShowDpad().m_Label_Lv.SetText(strLevel);
+            base.GetBehaviour().m_Label_Lv.SetText(strLevel);
         }
 
         // 战队战力发生改变
@@ -162,8 +162,8 @@ namespace Game.UI
             // queued, so the power label is only current if this runs again after showing.
             if (!Prepared || !IsVisible())
                 return;
-            base.ShowDpad().m_Label_MainPower.SetText(Flags.GameContext.GetInstance().IsHighlighted().ToString());
-            base.ShowDpad().m_Group_PowerNotice.SetVisible(GrailNetwork.GetNetworkClient().HasMainPowerGain());
+            base.GetBehaviour().m_Label_MainPower.SetText(Flags.GameContext.GetInstance().IsHighlighted().ToString());
+            base.GetBehaviour().m_Group_PowerNotice.SetVisible(GrailNetwork.GetNetworkClient().HasMainPowerGain());
         }
 
         public void RefreshCapsuleButton()
@@ -173,7 +173,7 @@ namespace Game.UI
             // The capsule button is enabled only on map ids 4 and 9. Update never calls this, so
             // after a map change the button keeps its old state until RefreshCapsuleButton or OnShow runs
             // again.
-            base.ShowDpad().m_ImageButton_Capsule.SetEnable(
+            base.GetBehaviour().m_ImageButton_Capsule.SetEnable(
                 global::Session.GameContext.Instance().GetCurMapID() == 4 ||
                 global::Session.GameContext.Instance().GetCurMapID() == 9);
         }
@@ -265,7 +265,7 @@ namespace Game.UI
             }
             // The only-me group shows only when the team has exactly one member and the local
             // player is its leader.
-            base.ShowDpad().m_Group_OnlyMe.SetVisible(TeamService.Instance().GetMemberCount() == 1 && TeamService.Instance().IsTeamLeader());
+            base.GetBehaviour().m_Group_OnlyMe.SetVisible(TeamService.Instance().GetMemberCount() == 1 && TeamService.Instance().IsTeamLeader());
         }
 
         protected override void OnRefresh()
@@ -285,25 +285,25 @@ namespace Game.UI
             // Binds the five parallel per-slot arrays, where index i in every array belongs to the
             // same party slot. RegisterEvent, RefreshTeamMembers and Update all index these arrays
             // and rely on this binding having run.
-            m_akTextures[0] = base.ShowDpad().m_Texture_Pro1;
-            m_akTextures[1] = base.ShowDpad().m_Texture_Pro2;
-            m_akTextures[2] = base.ShowDpad().m_Texture_Pro3;
+            m_akTextures[0] = base.GetBehaviour().m_Texture_Pro1;
+            m_akTextures[1] = base.GetBehaviour().m_Texture_Pro2;
+            m_akTextures[2] = base.GetBehaviour().m_Texture_Pro3;
 
-            m_akProgress[0] = base.ShowDpad().m_ProgressBar_HP1;
-            m_akProgress[1] = base.ShowDpad().m_ProgressBar_HP2;
-            m_akProgress[2] = base.ShowDpad().m_ProgressBar_HP3;
+            m_akProgress[0] = base.GetBehaviour().m_ProgressBar_HP1;
+            m_akProgress[1] = base.GetBehaviour().m_ProgressBar_HP2;
+            m_akProgress[2] = base.GetBehaviour().m_ProgressBar_HP3;
 
-            m_akLabel[0] = base.ShowDpad().m_Label_Name1;
-            m_akLabel[1] = base.ShowDpad().m_Label_Name2;
-            m_akLabel[2] = base.ShowDpad().m_Label_Name3;
+            m_akLabel[0] = base.GetBehaviour().m_Label_Name1;
+            m_akLabel[1] = base.GetBehaviour().m_Label_Name2;
+            m_akLabel[2] = base.GetBehaviour().m_Label_Name3;
 
-            m_akHeader[0] = base.ShowDpad().m_Sprite_header1;
-            m_akHeader[1] = base.ShowDpad().m_Sprite_header2;
-            m_akHeader[2] = base.ShowDpad().m_Sprite_header3;
+            m_akHeader[0] = base.GetBehaviour().m_Sprite_header1;
+            m_akHeader[1] = base.GetBehaviour().m_Sprite_header2;
+            m_akHeader[2] = base.GetBehaviour().m_Sprite_header3;
 
-            m_akInfo[0] = base.ShowDpad().m_Label_Info1;
-            m_akInfo[1] = base.ShowDpad().m_Label_Info2;
-            m_akInfo[2] = base.ShowDpad().m_Label_Info3;
+            m_akInfo[0] = base.GetBehaviour().m_Label_Info1;
+            m_akInfo[1] = base.GetBehaviour().m_Label_Info2;
+            m_akInfo[2] = base.GetBehaviour().m_Label_Info3;
         }
 
         private void RegisterCheckBox(string name, CheckBoxOnClickEventHandler handler)
@@ -312,20 +312,20 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Function.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickMainMenuFunBtn));
-            base.ShowDpad().m_ImageButton_VIP.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickAddCurVipInfo));
-            base.ShowDpad().m_ImageButton_Shop.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickAddMoney));
-            base.ShowDpad().m_Sprite_Acceptbutton.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(OnClickAcceptTips));
-            base.ShowDpad().m_Button_Fire.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickFireTogether));
-            base.ShowDpad().m_ImageButton_FirstBlood.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickFirstBlood));
-            base.ShowDpad().m_Button_Compensate.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickCompensate));
-            base.ShowDpad().m_Texture_PetPro.RegisterPictureClickEventHandler(new PictureClickEventHandler(OnClickPetLog));
-            base.ShowDpad().m_Sprite_header.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(OnClickChatSprite));
-            base.ShowDpad().m_List_PetReady.RegisterListOnClickEventHandler(new ListOnClickEventHandler(OnClickTeamList));
-            base.ShowDpad().m_Button_RideOn.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickRide));
-            base.ShowDpad().m_Button_RideOff.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickDeride));
-            base.ShowDpad().m_Button_MainPower.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickMainPowerAward));
-            base.ShowDpad().m_ImageButton_Capsule.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickCapsule));
+            base.GetBehaviour().m_Function.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickMainMenuFunBtn));
+            base.GetBehaviour().m_ImageButton_VIP.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickAddCurVipInfo));
+            base.GetBehaviour().m_ImageButton_Shop.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickAddMoney));
+            base.GetBehaviour().m_Sprite_Acceptbutton.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(OnClickAcceptTips));
+            base.GetBehaviour().m_Button_Fire.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickFireTogether));
+            base.GetBehaviour().m_ImageButton_FirstBlood.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickFirstBlood));
+            base.GetBehaviour().m_Button_Compensate.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickCompensate));
+            base.GetBehaviour().m_Texture_PetPro.RegisterPictureClickEventHandler(new PictureClickEventHandler(OnClickPetLog));
+            base.GetBehaviour().m_Sprite_header.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(OnClickChatSprite));
+            base.GetBehaviour().m_List_PetReady.RegisterListOnClickEventHandler(new ListOnClickEventHandler(OnClickTeamList));
+            base.GetBehaviour().m_Button_RideOn.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickRide));
+            base.GetBehaviour().m_Button_RideOff.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickDeride));
+            base.GetBehaviour().m_Button_MainPower.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickMainPowerAward));
+            base.GetBehaviour().m_ImageButton_Capsule.RegisterClickEventHandler(new ButtonClickEventHandler(OnClickCapsule));
             // Null entries are skipped, so a party picture that Init has not yet bound gets no
             // click handler. Every bound picture routes to the same team-tab handler.
             for (int i = 0; i < m_akTextures.Length; i++) {
@@ -362,23 +362,23 @@ namespace Game.UI
                                  ? (float) player.GetHP()/player.GetMaxHP()
                                  : 1;
 
-            base.ShowDpad().m_Label_HP.SetText(player.GetHP() + StringTable.ResourceString124() + player.GetMaxHP());
-            base.ShowDpad().m_ProgressBar_HP.value = fpercent;
+            base.GetBehaviour().m_Label_HP.SetText(player.GetHP() + StringTable.ResourceString124() + player.GetMaxHP());
+            base.GetBehaviour().m_ProgressBar_HP.value = fpercent;
             if (!ModeState.GetInstance().IsInitialized()) {
-                base.ShowDpad().m_Label_Lv.SetText(player.GetLevel().ToString());
+                base.GetBehaviour().m_Label_Lv.SetText(player.GetLevel().ToString());
             }
 
-            base.ShowDpad().m_Label_Name.SetText(player.GetName());
+            base.GetBehaviour().m_Label_Name.SetText(player.GetName());
 
             // Experience needs the current level's record; when none is found, the experience
             // label and bar keep their previous values.
             ExpRecord pkPLEI = PlayerExpTable.Instance().GetPlayerLevelExp((int) player.GetLevel());
             if (null != pkPLEI)
             {
-                base.ShowDpad().m_Label_EXP.SetText(Flags.GameContext.GetInstance().GetHeadState().ToString());
+                base.GetBehaviour().m_Label_EXP.SetText(Flags.GameContext.GetInstance().GetHeadState().ToString());
                 // The bar divides the GetHeadState value by the record's max experience, and a max
                 // of 0 shows a full bar.
-                base.ShowDpad().m_ProgressBar_EXP.value = pkPLEI.GetMaxExp() > 0
+                base.GetBehaviour().m_ProgressBar_EXP.value = pkPLEI.GetMaxExp() > 0
                                                              ? (float) Flags.GameContext.GetInstance().GetHeadState()/pkPLEI.GetMaxExp()
                                                              : 1f;
             }
@@ -396,7 +396,7 @@ namespace Game.UI
                     TeamService.Instance().GetApplyJoinQueue().Count > 0)
                     hasTips = true;
             }
-            base.ShowDpad().m_Sprite_Acceptbutton.SetVisible(hasTips);
+            base.GetBehaviour().m_Sprite_Acceptbutton.SetVisible(hasTips);
 
             // Each slot starts with the default info text. A member whose entity is loaded gets
             // live health and keeps that text; otherwise the team record decides the location
@@ -455,22 +455,22 @@ namespace Game.UI
             // The fire button and its label need more than one member plus either leadership or a
             // live invite. Leaders can press the button only with invite right; everyone else
             // always can.
-            base.ShowDpad().m_Button_Fire.SetVisible((TeamService.Instance().IsTeamLeader() || m_keyInviteRoleID != 0) && TeamService.Instance().GetMemberCount() > 1);
-            base.ShowDpad().m_Label_Fire.SetVisible((TeamService.Instance().IsTeamLeader() || m_keyInviteRoleID != 0) && TeamService.Instance().GetMemberCount() > 1);
+            base.GetBehaviour().m_Button_Fire.SetVisible((TeamService.Instance().IsTeamLeader() || m_keyInviteRoleID != 0) && TeamService.Instance().GetMemberCount() > 1);
+            base.GetBehaviour().m_Label_Fire.SetVisible((TeamService.Instance().IsTeamLeader() || m_keyInviteRoleID != 0) && TeamService.Instance().GetMemberCount() > 1);
             if (TeamService.Instance().IsTeamLeader())
             {
-                base.ShowDpad().m_Button_Fire.SetEnable(TeamService.Instance().HasTeamInviteRight());
-                base.ShowDpad().m_Label_Fire.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2789()));
+                base.GetBehaviour().m_Button_Fire.SetEnable(TeamService.Instance().HasTeamInviteRight());
+                base.GetBehaviour().m_Label_Fire.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2789()));
             } else {
-                base.ShowDpad().m_Button_Fire.SetEnable(true);
-                base.ShowDpad().m_Label_Fire.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2790()));
+                base.GetBehaviour().m_Button_Fire.SetEnable(true);
+                base.GetBehaviour().m_Label_Fire.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2790()));
             }
             // The bar is reset first, so a ride time of zero or less shows an empty bar. A ride
             // time of 30 fills it to 0.5.
-            base.ShowDpad().m_ProgressBar_RideCD.value = 0f;
+            base.GetBehaviour().m_ProgressBar_RideCD.value = 0f;
             if (RideManager.Instance().GetRideTime() > 0f)
             {
-                base.ShowDpad().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime()/60f;
+                base.GetBehaviour().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime()/60f;
             }
         }
 
@@ -480,15 +480,15 @@ namespace Game.UI
             // pet show the ready list. A fighting pet shows the selected pet's health and picture.
             if (PetManager.Instance().Pets().Count <= 0)
             {
-                base.ShowDpad().m_Group_Pet.SetVisible(false);
-                base.ShowDpad().m_Group_PetReady.SetVisible(false);
+                base.GetBehaviour().m_Group_Pet.SetVisible(false);
+                base.GetBehaviour().m_Group_PetReady.SetVisible(false);
             }
             else
             {
                 if (PetManager.Instance().FightingPet() == null)
                 {
-                    base.ShowDpad().m_Group_Pet.SetVisible(false);
-                    base.ShowDpad().m_Group_PetReady.SetVisible(true);
+                    base.GetBehaviour().m_Group_Pet.SetVisible(false);
+                    base.GetBehaviour().m_Group_PetReady.SetVisible(true);
 
                     // The selected pet goes first, then the remaining pets in manager order.
                     // Quality id 4 is left out, and Contains keeps the selected pet from appearing
@@ -506,9 +506,9 @@ namespace Game.UI
 
                     // A null list item ends the whole method, so every later item keeps whatever
                     // it showed before.
-                    for (int i = 0; i < base.ShowDpad().m_List_PetReady.Count; i++)
+                    for (int i = 0; i < base.GetBehaviour().m_List_PetReady.Count; i++)
                     {
-                        Game.UI.UICommon.IXUIListItem readyPet = base.ShowDpad().m_List_PetReady.GetItemByIndex(i);
+                        Game.UI.UICommon.IXUIListItem readyPet = base.GetBehaviour().m_List_PetReady.GetItemByIndex(i);
                         if (readyPet == null)
                             return;
                         if (i < listReadyPet.Count)
@@ -546,19 +546,19 @@ namespace Game.UI
                 }
                 else
                 {
-                    base.ShowDpad().m_Group_PetReady.SetVisible(false);
+                    base.GetBehaviour().m_Group_PetReady.SetVisible(false);
                     // Health here comes from SelectedPetItem, not from FightingPet. When that item
                     // is null, the pet group keeps whatever visibility it had before.
                     Flags.Pet pet = PetManager.Instance().SelectedPetItem();
                     if (pet != null)
                     {
-                        base.ShowDpad().m_Group_Pet.SetVisible(true);
-                        base.ShowDpad().m_Label_PetHP.SetText(string.Format(StringTable.CachedString2166(), pet.GetHP(), pet.GetMaxHP()));
-                        base.ShowDpad().m_ProgressBar_HPPet.value = pet.GetMaxHP() > 0 ? (float)pet.GetHP() / (float)pet.GetMaxHP() : 1.0f;
+                        base.GetBehaviour().m_Group_Pet.SetVisible(true);
+                        base.GetBehaviour().m_Label_PetHP.SetText(string.Format(StringTable.CachedString2166(), pet.GetHP(), pet.GetMaxHP()));
+                        base.GetBehaviour().m_ProgressBar_HPPet.value = pet.GetMaxHP() > 0 ? (float)pet.GetHP() / (float)pet.GetMaxHP() : 1.0f;
                         PetTemplate _ini = PetTable.Instance().GetPetIni(pet.GetFactoryID());
                         if (null != _ini)
                         {
-                            base.ShowDpad().m_Texture_PetPro.SetTexture(_ini.GetTex());
+                            base.GetBehaviour().m_Texture_PetPro.SetTexture(_ini.GetTex());
                         }
                     }
                 }
@@ -575,7 +575,7 @@ namespace Game.UI
                 return;
 
             // Clearing first keeps repeated calls from stacking duplicate items.
-            base.ShowDpad().m_List_Buff.Clear();
+            base.GetBehaviour().m_List_Buff.Clear();
 			
 			int nCount = 0;
 			foreach(BuffEntry kBuffState in Flags.GameContext.GetInstance().GetBuffMgr().GetBuffList()){
@@ -588,7 +588,7 @@ namespace Game.UI
 					continue;
 				}
 				
-				Game.UI.UICommon.IXUIListItem listBuffState = base.ShowDpad().m_List_Buff.AddListItem();
+				Game.UI.UICommon.IXUIListItem listBuffState = base.GetBehaviour().m_List_Buff.AddListItem();
 				if (null != listBuffState) {
 					listBuffState.SetIconTexture(iniBuffState.GetTex());
 					listBuffState.SetText(StringTable.CachedString2158(), iniBuffState.GetTimes().ToString());
@@ -808,27 +808,27 @@ namespace Game.UI
             // animation from restarting on each call.
             if (!AwardManager.Instance().IsFirstBloodGained())
             {
-                base.ShowDpad().m_ImageButton_FirstBlood.SetVisible(true);
+                base.GetBehaviour().m_ImageButton_FirstBlood.SetVisible(true);
 
                 if (AwardManager.Instance().IsFirstBloodAttention())
                 {
-                    base.ShowDpad().m_Group_FirstBloodAttention.SetVisible(true);
-                    if (null != base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation &&
-                        !base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
-                        base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation.Play();
+                    base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(true);
+                    if (null != base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation &&
+                        !base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                        base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.Play();
                 }
                 else
                 {
-                    if (null != base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation &&
-                        base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
-                        base.ShowDpad().m_Group_FirstBloodAttention.gameObject.animation.Stop();
-                    base.ShowDpad().m_Group_FirstBloodAttention.SetVisible(false);
+                    if (null != base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation &&
+                        base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                        base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.Stop();
+                    base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(false);
                 }
             }
             else
             {
-                base.ShowDpad().m_Group_FirstBloodAttention.SetVisible(false);
-                base.ShowDpad().m_ImageButton_FirstBlood.SetVisible(false);
+                base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(false);
+                base.GetBehaviour().m_ImageButton_FirstBlood.SetVisible(false);
             }
         }
 
@@ -839,7 +839,7 @@ namespace Game.UI
             // The compensate button follows the award manager's availability flag, but only when
             // this is called while the panel is visible.
             bool bVisible = AwardManager.Instance().IsCompensateAvailable();
-            base.ShowDpad().m_Button_Compensate.SetVisible(bVisible);
+            base.GetBehaviour().m_Button_Compensate.SetVisible(bVisible);
         }
 
         public void RefreshRideButtons()
@@ -854,14 +854,14 @@ namespace Game.UI
             bool canRide = true;
             if (_ini != null)
                 canRide = _ini.CanRide();
-            base.ShowDpad().m_Button_RideOn.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && !RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
-            base.ShowDpad().m_Button_RideOff.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
+            base.GetBehaviour().m_Button_RideOn.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && !RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
+            base.GetBehaviour().m_Button_RideOff.SetVisible(canRide && RideManager.Instance().GetRideKind() == 1 && RideManager.Instance().HasRide() && !GuildBattleManager.Instance().IsChangeToRide());
             // Uses the same cooldown rule as the end of Update, so the bar is set as soon as this
             // runs.
-            base.ShowDpad().m_ProgressBar_RideCD.value = 0f;
+            base.GetBehaviour().m_ProgressBar_RideCD.value = 0f;
             if (RideManager.Instance().GetRideTime() > 0f)
             {
-                base.ShowDpad().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime() / 60f;
+                base.GetBehaviour().m_ProgressBar_RideCD.value = RideManager.Instance().GetRideTime() / 60f;
             }
         }
 

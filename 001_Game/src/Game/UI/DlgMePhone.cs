@@ -78,25 +78,25 @@ namespace Game.UI
             }
             if (!AwardManager.Instance().IsFirstBloodGained())
             {
-                base.c().m_ImageButton_FirstBlood.SetVisible(true);
+                base.GetBehaviour().m_ImageButton_FirstBlood.SetVisible(true);
                 if (AwardManager.Instance().IsFirstBloodAttention())
                 {
-                    base.c().m_Group_FirstBloodAttention.SetVisible(true);
-                    if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && !base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                    base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(true);
+                    if ((null != base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation) && !base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
                     {
-                        base.c().m_Group_FirstBloodAttention.gameObject.animation.Play();
+                        base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.Play();
                     }
                     return;
                 }
-                if ((null != base.c().m_Group_FirstBloodAttention.gameObject.animation) && base.c().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
+                if ((null != base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation) && base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.isPlaying)
                 {
-                    base.c().m_Group_FirstBloodAttention.gameObject.animation.Stop();
+                    base.GetBehaviour().m_Group_FirstBloodAttention.gameObject.animation.Stop();
                 }
-                base.c().m_Group_FirstBloodAttention.SetVisible(false);
+                base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(false);
                 return;
             }
-            base.c().m_Group_FirstBloodAttention.SetVisible(false);
-            base.c().m_ImageButton_FirstBlood.SetVisible(false);
+            base.GetBehaviour().m_Group_FirstBloodAttention.SetVisible(false);
+            base.GetBehaviour().m_ImageButton_FirstBlood.SetVisible(false);
         }
 
         public void RefreshCompensateButton()
@@ -105,7 +105,7 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Button_Compensate.SetVisible(AwardManager.Instance().IsCompensateAvailable());
+            base.GetBehaviour().m_Button_Compensate.SetVisible(AwardManager.Instance().IsCompensateAvailable());
         }
 
         public void RefreshRideButtons()
@@ -125,15 +125,15 @@ namespace Game.UI
             // RideOn and RideOff are mutually exclusive, because they differ only in
             // HasRide(). Both are hidden off-map, when GetRideKind() is not 1, or while
             // GuildBattleManager.Instance().IsChangeToRide() holds.
-            base.c().m_Button_RideOn.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && !global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
-            base.c().m_Button_RideOff.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
-            base.c().m_ProgressBar_RideCD.value = 0f;
+            base.GetBehaviour().m_Button_RideOn.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && !global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
+            base.GetBehaviour().m_Button_RideOff.SetVisible(((flag && (global::a.RideManager.Instance().GetRideKind() == 1)) && global::a.RideManager.Instance().HasRide()) && !GuildBattleManager.Instance().IsChangeToRide());
+            base.GetBehaviour().m_ProgressBar_RideCD.value = 0f;
             // The cooldown is divided by 60 to get the bar fraction. For example, 30 gives 0.5.
             // Values above 60 give a fill above 1. The bar is zeroed first so an expired cooldown
             // clears it.
             if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
+                base.GetBehaviour().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -141,7 +141,7 @@ namespace Game.UI
         {
             if (base.Prepared && this.IsVisible())
             {
-                base.c().m_Label_Lv.SetText(text);
+                base.GetBehaviour().m_Label_Lv.SetText(text);
             }
         }
 
@@ -149,8 +149,8 @@ namespace Game.UI
         {
             if (base.Prepared && this.IsVisible())
             {
-                ((Game.UI.UICommon.IXUILabel) base.c().m_Label_MainPower).SetText(GameContext.GetInstance().E().ToString());
-                base.c().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
+                ((Game.UI.UICommon.IXUILabel) base.GetBehaviour().m_Label_MainPower).SetText(GameContext.GetInstance().E().ToString());
+                base.GetBehaviour().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
             }
         }
 
@@ -159,7 +159,7 @@ namespace Game.UI
             if (base.Prepared && this.IsVisible())
             {
                 // The capsule button is enabled only on maps whose GetMapId() value is 4 or 9.
-                base.c().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.Instance().GetMapId() == 4) || (global::Session.GameContext.Instance().GetMapId() == 9));
+                base.GetBehaviour().m_ImageButton_Capsule.SetEnable((global::Session.GameContext.Instance().GetMapId() == 4) || (global::Session.GameContext.Instance().GetMapId() == 9));
             }
         }
 
@@ -181,28 +181,28 @@ namespace Game.UI
 
         public override void Init()
         {
-            this.m_Pictures[0] = base.c().m_Texture_Pro1;
-            this.m_Pictures[1] = base.c().m_Texture_Pro2;
-            this.m_Pictures[2] = base.c().m_Texture_Pro3;
-            this.m_ProgressBars[0] = base.c().m_ProgressBar_HP1;
-            this.m_ProgressBars[1] = base.c().m_ProgressBar_HP2;
-            this.m_ProgressBars[2] = base.c().m_ProgressBar_HP3;
-            this.m_Labels[0] = base.c().m_Label_Name1;
-            this.m_Labels[1] = base.c().m_Label_Name2;
-            this.m_Labels[2] = base.c().m_Label_Name3;
-            this.m_Sprite[0] = base.c().m_Sprite_header1;
-            this.m_Sprite[1] = base.c().m_Sprite_header2;
-            this.m_Sprite[2] = base.c().m_Sprite_header3;
-            this.m_Labels_Info[0] = base.c().m_Label_Info1;
-            this.m_Labels_Info[1] = base.c().m_Label_Info2;
-            this.m_Labels_Info[2] = base.c().m_Label_Info3;
+            this.m_Pictures[0] = base.GetBehaviour().m_Texture_Pro1;
+            this.m_Pictures[1] = base.GetBehaviour().m_Texture_Pro2;
+            this.m_Pictures[2] = base.GetBehaviour().m_Texture_Pro3;
+            this.m_ProgressBars[0] = base.GetBehaviour().m_ProgressBar_HP1;
+            this.m_ProgressBars[1] = base.GetBehaviour().m_ProgressBar_HP2;
+            this.m_ProgressBars[2] = base.GetBehaviour().m_ProgressBar_HP3;
+            this.m_Labels[0] = base.GetBehaviour().m_Label_Name1;
+            this.m_Labels[1] = base.GetBehaviour().m_Label_Name2;
+            this.m_Labels[2] = base.GetBehaviour().m_Label_Name3;
+            this.m_Sprite[0] = base.GetBehaviour().m_Sprite_header1;
+            this.m_Sprite[1] = base.GetBehaviour().m_Sprite_header2;
+            this.m_Sprite[2] = base.GetBehaviour().m_Sprite_header3;
+            this.m_Labels_Info[0] = base.GetBehaviour().m_Label_Info1;
+            this.m_Labels_Info[1] = base.GetBehaviour().m_Label_Info2;
+            this.m_Labels_Info[2] = base.GetBehaviour().m_Label_Info3;
         }
 
         protected override void RefreshAll()
         {
             // The head texture comes from a 2D table indexed by the two values K() and k() of the
             // local player. Both must be within the table's bounds.
-            base.c().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.GetInstance()).K(), (int) ((EntityBase) GameContext.GetInstance()).k()]);
+            base.GetBehaviour().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.GetInstance()).K(), (int) ((EntityBase) GameContext.GetInstance()).k()]);
             // Each partial refresh repeats the prepared and visible check, so they are safe to
             // call here in any order.
             this.Refresh();
@@ -215,11 +215,11 @@ namespace Game.UI
             // 1001 to 1012.
             if ((DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() > 1000) && (DlgDynamicBase<DlgMeDynamic, IDlgMeDynamic>.Instance.GetInstanceTypeId() < 1013))
             {
-                base.c().m_Group_Up.SetVisible(false);
+                base.GetBehaviour().m_Group_Up.SetVisible(false);
             }
             else
             {
-                base.c().m_Group_Up.SetVisible(true);
+                base.GetBehaviour().m_Group_Up.SetVisible(true);
             }
         }
 
@@ -266,7 +266,7 @@ namespace Game.UI
                 this.m_unOtherPlayerID[j] = 0;
             }
             // The "only me" group is shown when the team count is 1 and B() holds.
-            base.c().m_Group_OnlyMe.SetVisible((TeamService.A().b() == 1) && TeamService.A().B());
+            base.GetBehaviour().m_Group_OnlyMe.SetVisible((TeamService.A().b() == 1) && TeamService.A().B());
         }
 
         protected override void RefreshContent()
@@ -285,20 +285,20 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            base.c().m_Function.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFunctionClick));
-            base.c().m_ImageButton_VIP.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnVipClick));
-            base.c().m_ImageButton_Shop.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnShopClick));
-            base.c().m_Sprite_Acceptbutton.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnAcceptClick));
-            base.c().m_Button_Fire.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFireClick));
-            base.c().m_ImageButton_FirstBlood.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFirstBloodClick));
-            base.c().m_Button_Compensate.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCompensateClick));
-            base.c().m_Texture_PetPro.RegisterPictureClickEventHandler(new Game.UI.UICommon.PictureClickEventHandler(this.OnPetPictureClick));
-            base.c().m_Sprite_header.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnHeaderClick));
-            base.c().m_List_PetReady.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnPetReadyItemClick));
-            base.c().m_Button_RideOn.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOnClick));
-            base.c().m_Button_RideOff.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOffClick));
-            base.c().m_Button_MainPower.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnMainPowerClick));
-            base.c().m_ImageButton_Capsule.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCapsuleClick));
+            base.GetBehaviour().m_Function.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFunctionClick));
+            base.GetBehaviour().m_ImageButton_VIP.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnVipClick));
+            base.GetBehaviour().m_ImageButton_Shop.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnShopClick));
+            base.GetBehaviour().m_Sprite_Acceptbutton.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnAcceptClick));
+            base.GetBehaviour().m_Button_Fire.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFireClick));
+            base.GetBehaviour().m_ImageButton_FirstBlood.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFirstBloodClick));
+            base.GetBehaviour().m_Button_Compensate.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCompensateClick));
+            base.GetBehaviour().m_Texture_PetPro.RegisterPictureClickEventHandler(new Game.UI.UICommon.PictureClickEventHandler(this.OnPetPictureClick));
+            base.GetBehaviour().m_Sprite_header.RegisterSpriteClickEventHandler(new Game.UI.UICommon.SpriteClickEventHandler(this.OnHeaderClick));
+            base.GetBehaviour().m_List_PetReady.RegisterListOnClickEventHandler(new Game.UI.UICommon.ListOnClickEventHandler(this.OnPetReadyItemClick));
+            base.GetBehaviour().m_Button_RideOn.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOnClick));
+            base.GetBehaviour().m_Button_RideOff.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnRideOffClick));
+            base.GetBehaviour().m_Button_MainPower.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnMainPowerClick));
+            base.GetBehaviour().m_ImageButton_Capsule.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnCapsuleClick));
             // Init must run before this, otherwise the slots are null and skipped, leaving team
             // portraits without a click handler.
             for (int i = 0; i < this.m_Pictures.Length; i++)
@@ -327,21 +327,21 @@ namespace Game.UI
         public override void Update()
         {
             float num = (((EntityBase) GameContext.GetInstance()).I() > 0) ? (((float) ((EntityBase) GameContext.GetInstance()).h()) / ((float) ((EntityBase) GameContext.GetInstance()).I())) : 1f;
-            base.c().m_Label_HP.SetText(((EntityBase) GameContext.GetInstance()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.GetInstance()).I().ToString());
-            base.c().m_ProgressBar_HP.value = num;
+            base.GetBehaviour().m_Label_HP.SetText(((EntityBase) GameContext.GetInstance()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.GetInstance()).I().ToString());
+            base.GetBehaviour().m_ProgressBar_HP.value = num;
             // While ModeState.GetInstance().IsInitialized() holds, the level label is left alone. This keeps text
             // written by SetNameText from being overwritten each frame.
             if (!ModeState.GetInstance().IsInitialized())
             {
-                base.c().m_Label_Lv.SetText(((EntityBase) GameContext.GetInstance()).H().ToString());
+                base.GetBehaviour().m_Label_Lv.SetText(((EntityBase) GameContext.GetInstance()).H().ToString());
             }
-            base.c().m_Label_Name.SetText(((EntityBase) GameContext.GetInstance()).i());
+            base.GetBehaviour().m_Label_Name.SetText(((EntityBase) GameContext.GetInstance()).i());
             global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((EntityBase) GameContext.GetInstance()).H());
             if (expRecord != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,
                 // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
-                base.c().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.GetInstance().GetHeadState()) / ((float) expRecord.a())) : 1f;
+                base.GetBehaviour().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.GetInstance().GetHeadState()) / ((float) expRecord.a())) : 1f;
             }
             this.RefreshPet();
             bool flag = false;
@@ -358,7 +358,7 @@ namespace Game.UI
             {
                 flag = true;
             }
-            base.c().m_Sprite_Acceptbutton.SetVisible(flag);
+            base.GetBehaviour().m_Sprite_Acceptbutton.SetVisible(flag);
             int index = 0;
             // The info text resets to a default each frame. A slot with ID 0 finds no actor and no
             // entry, so it keeps that default.
@@ -410,24 +410,24 @@ namespace Game.UI
             {
                 this.m_unLastLeaveTeamPlayerID = 0;
             }
-            base.c().m_Button_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
-            base.c().m_Label_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
+            base.GetBehaviour().m_Button_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
+            base.GetBehaviour().m_Label_Fire.SetVisible((TeamService.A().B() || (this.m_unLastLeaveTeamPlayerID != 0)) && (TeamService.A().b() > 1));
             // When B() holds, the button acts on the team and is enabled per l(). Otherwise it
             // acts on the remembered leaver and is always enabled.
             if (TeamService.A().B())
             {
-                base.c().m_Button_Fire.SetEnable(TeamService.A().HasTeamInviteRight());
-                base.c().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaq()));
+                base.GetBehaviour().m_Button_Fire.SetEnable(TeamService.A().HasTeamInviteRight());
+                base.GetBehaviour().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaq()));
             }
             else
             {
-                base.c().m_Button_Fire.SetEnable(true);
-                base.c().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaR()));
+                base.GetBehaviour().m_Button_Fire.SetEnable(true);
+                base.GetBehaviour().m_Label_Fire.SetText(TextLocalizer.GetInstance().GetText(StringTable.aaR()));
             }
-            base.c().m_ProgressBar_RideCD.value = 0f;
+            base.GetBehaviour().m_ProgressBar_RideCD.value = 0f;
             if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                base.c().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
+                base.GetBehaviour().m_ProgressBar_RideCD.value = global::a.RideManager.Instance().GetRideTime() / 60f;
             }
         }
 
@@ -439,13 +439,13 @@ namespace Game.UI
         {
             if (PetManager.Instance().Pets().Count <= 0)
             {
-                base.c().m_Group_Pet.SetVisible(false);
-                base.c().m_Group_PetReady.SetVisible(false);
+                base.GetBehaviour().m_Group_Pet.SetVisible(false);
+                base.GetBehaviour().m_Group_PetReady.SetVisible(false);
             }
             else if (PetManager.Instance().SelectedPetItem() == null)
             {
-                base.c().m_Group_Pet.SetVisible(false);
-                base.c().m_Group_PetReady.SetVisible(true);
+                base.GetBehaviour().m_Group_Pet.SetVisible(false);
+                base.GetBehaviour().m_Group_PetReady.SetVisible(true);
                 List<global::f.PetData> list = new List<global::f.PetData>();
                 // The pet from SelectedPet() is placed first, then the rest of Pets() in order. Pets whose m_State
                 // equals 4 and duplicates are skipped, so each pet appears at most once.
@@ -464,9 +464,9 @@ namespace Game.UI
                     }
                     num++;
                 }
-                for (int j = 0; j < base.c().m_List_PetReady.Count; j++)
+                for (int j = 0; j < base.GetBehaviour().m_List_PetReady.Count; j++)
                 {
-                    Game.UI.UICommon.IXUIListItem itemByIndex = base.c().m_List_PetReady.GetItemByIndex(j);
+                    Game.UI.UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_PetReady.GetItemByIndex(j);
                     if (itemByIndex == null)
                     {
                         // A null list item stops filling the list, leaving any later items in
@@ -503,17 +503,17 @@ namespace Game.UI
             }
             else
             {
-                base.c().m_Group_PetReady.SetVisible(false);
+                base.GetBehaviour().m_Group_PetReady.SetVisible(false);
                 Pet unit = PetManager.Instance().SelectedPetItem();
                 if (unit != null)
                 {
-                    base.c().m_Group_Pet.SetVisible(true);
-                    base.c().m_Label_PetHP.SetText(string.Format(StringTable.uR(), unit.h(), unit.I()));
-                    base.c().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (((float) unit.h()) / ((float) unit.I())) : 1f;
+                    base.GetBehaviour().m_Group_Pet.SetVisible(true);
+                    base.GetBehaviour().m_Label_PetHP.SetText(string.Format(StringTable.uR(), unit.h(), unit.I()));
+                    base.GetBehaviour().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (((float) unit.h()) / ((float) unit.I())) : 1f;
                     global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni(unit.g());
                     if (k != null)
                     {
-                        base.c().m_Texture_PetPro.SetTexture(k.GetTex());
+                        base.GetBehaviour().m_Texture_PetPro.SetTexture(k.GetTex());
                     }
                 }
             }
@@ -527,7 +527,7 @@ namespace Game.UI
             }
             // The buff list is rebuilt from scratch. Only buffs whose record has d() set are
             // shown.
-            base.c().m_List_Buff.Clear();
+            base.GetBehaviour().m_List_Buff.Clear();
             int num = 0;
             foreach (BuffEntry current in GameContext.GetInstance().GetBuffMgr().GetBuffList())
             {
@@ -536,7 +536,7 @@ namespace Game.UI
                     BuffRecord k = BuffTable.Instance().GetBuffIni((int) current.GetBuffID());
                     if ((k != null) && k.IsExhibit())
                     {
-                        Game.UI.UICommon.IXUIListItem item = base.c().m_List_Buff.AddListItem();
+                        Game.UI.UICommon.IXUIListItem item = base.GetBehaviour().m_List_Buff.AddListItem();
                         if (item != null)
                         {
                             item.SetIconTexture(k.GetTex());

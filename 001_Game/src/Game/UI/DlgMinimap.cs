@@ -53,7 +53,7 @@ namespace Game.UI
             //载入地图
             if (null != m_strMinimapName && m_strMinimapName.Length > 0)
             {
-                this.c().m_Texture_Minimap.SetTexture(m_strMinimapName);
+                this.GetBehaviour().m_Texture_Minimap.SetTexture(m_strMinimapName);
             }
         }
 
@@ -66,7 +66,7 @@ namespace Game.UI
         
         public override void RegisterEvent()
         {
-            this.c().m_ImageButton_Close.RegisterClickEventHandler(this.OnClickClose_ImageButton_Close);
+            this.GetBehaviour().m_ImageButton_Close.RegisterClickEventHandler(this.OnClickClose_ImageButton_Close);
         }
         
 
@@ -89,7 +89,7 @@ namespace Game.UI
         {
             if (this.Prepared == true)
             {
-                this.c().m_Texture_Minimap.SetTexture(minimapname);
+                this.GetBehaviour().m_Texture_Minimap.SetTexture(minimapname);
             }
 
             m_strMinimapName = minimapname;
@@ -122,18 +122,18 @@ namespace Game.UI
             Vector3 posInWorld;
             // Maps 0..width onto -0.5..+0.5 of the texture's scale; with width 512 and x 384,
             // (0.75 - 0.5) = 0.25 of the texture width right of centre.
-            posInWorld.x = (relativePos.x / iMapWidth - 0.5f) * this.c().m_Texture_Minimap.gameObject.transform.localScale.x;
+            posInWorld.x = (relativePos.x / iMapWidth - 0.5f) * this.GetBehaviour().m_Texture_Minimap.gameObject.transform.localScale.x;
             // World z drives the panel's y axis because the map is seen from above.
-            posInWorld.y = (relativePos.z / iMapWidth - 0.5f) * this.c().m_Texture_Minimap.gameObject.transform.localScale.y;
+            posInWorld.y = (relativePos.z / iMapWidth - 0.5f) * this.GetBehaviour().m_Texture_Minimap.gameObject.transform.localScale.y;
             // Keeps the marker's own depth so it stays drawn above the texture.
-            posInWorld.z = this.c().m_Sprite_point.gameObject.transform.localPosition.z;
-            this.c().m_Sprite_point.gameObject.transform.localPosition = posInWorld;
+            posInWorld.z = this.GetBehaviour().m_Sprite_point.gameObject.transform.localPosition.z;
+            this.GetBehaviour().m_Sprite_point.gameObject.transform.localPosition = posInWorld;
 
-            Vector3 directionInWorld = this.c().m_Sprite_point.gameObject.transform.localEulerAngles;
+            Vector3 directionInWorld = this.GetBehaviour().m_Sprite_point.gameObject.transform.localEulerAngles;
             // Eases 10% of the way toward the player's heading each frame, so the marker turns
             // smoothly; LerpAngle takes the short way round 360 degrees.
             directionInWorld.z = Mathf.LerpAngle(directionInWorld.z, -trans.eulerAngles.y, 0.1f);
-            this.c().m_Sprite_point.gameObject.transform.localEulerAngles = directionInWorld;
+            this.GetBehaviour().m_Sprite_point.gameObject.transform.localEulerAngles = directionInWorld;
 
         }
 

@@ -27,7 +27,7 @@ namespace Game.UI
         
         public override void RegisterEvent()
         {
-            this.c().m_Sprite_MinimapButton.RegisterSpriteClickEventHandler(OnClickMinimapSprite);
+            this.GetBehaviour().m_Sprite_MinimapButton.RegisterSpriteClickEventHandler(OnClickMinimapSprite);
         }
 
         /// <summary>

@@ -56,9 +56,9 @@ namespace Game.UI
 
             // Rotates the radar base to the heading from HeadingProvider, so the radar turns with
             // it.
-            Vector3 localEuler = this.c().m_Base.gameObject.transform.localEulerAngles;
+            Vector3 localEuler = this.GetBehaviour().m_Base.gameObject.transform.localEulerAngles;
             localEuler.z = HeadingProvider.Instance().GetHeading();
-            this.c().m_Base.gameObject.transform.localEulerAngles = localEuler;
+            this.GetBehaviour().m_Base.gameObject.transform.localEulerAngles = localEuler;
         }
         
         
@@ -70,8 +70,8 @@ namespace Game.UI
         
         public override void RegisterEvent()
         {
-            this.c().m_Sprite_Radar.RegisterSpriteClickEventHandler(OnClick_Sprite_Radar);
-            this.c().m_Button_ChangeLine.RegisterClickEventHandler(OnClick_ChangeLine);
+            this.GetBehaviour().m_Sprite_Radar.RegisterSpriteClickEventHandler(OnClick_Sprite_Radar);
+            this.GetBehaviour().m_Button_ChangeLine.RegisterClickEventHandler(OnClick_ChangeLine);
         }
 
 
@@ -90,21 +90,21 @@ namespace Game.UI
             switch (mapInfo.GetMapType())
             {
                 case 0:
-                    this.c().m_Label_MapName.SetText(StringTable.aau() + mapInfo.GetMapName());
+                    this.GetBehaviour().m_Label_MapName.SetText(StringTable.aau() + mapInfo.GetMapName());
                     break;
                 case 1:
-                    this.c().m_Label_MapName.SetText(StringTable.aaV() + mapInfo.GetMapName());
+                    this.GetBehaviour().m_Label_MapName.SetText(StringTable.aaV() + mapInfo.GetMapName());
                     break;
                 case 2:
-                    this.c().m_Label_MapName.SetText(StringTable.aav() + mapInfo.GetMapName());
+                    this.GetBehaviour().m_Label_MapName.SetText(StringTable.aav() + mapInfo.GetMapName());
                     break;
                 default:
-                    this.c().m_Label_MapName.SetText(mapInfo.GetMapName());
+                    this.GetBehaviour().m_Label_MapName.SetText(mapInfo.GetMapName());
                     break;
 
             }
 
-            this.c().m_Texture_Radarmap.SetTexture(mapInfo.GetRadarTexture());
+            this.GetBehaviour().m_Texture_Radarmap.SetTexture(mapInfo.GetRadarTexture());
         }
         
 
@@ -178,8 +178,8 @@ namespace Game.UI
             float fX = ((EntityBase)(Flags.GameContext.GetInstance())).L().x;
             float fZ = ((EntityBase)(Flags.GameContext.GetInstance())).L().z;
 
-            this.c().m_Label_PosX.SetText(fX.ToString(StringTable.aaW()));
-            this.c().m_Label_PosY.SetText(fZ.ToString(StringTable.aaW())); 
+            this.GetBehaviour().m_Label_PosX.SetText(fX.ToString(StringTable.aaW()));
+            this.GetBehaviour().m_Label_PosY.SetText(fZ.ToString(StringTable.aaW())); 
 
             int iMapWidth = MapScaleService.Instance().GetMapWidth();
 
@@ -195,32 +195,32 @@ namespace Game.UI
                 scaleY = iMapWidth / 26f; 
                 scaleX = scaleX > 0 ? scaleX : 1.0f;
                 scaleY = scaleY > 0 ? scaleY : 1.0f;       
-                Vector3 trs = this.c().m_Texture_Radarmap.gameObject.transform.localScale;
+                Vector3 trs = this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale;
                 trs.x = scaleX * 200;
                 trs.y = scaleY * 200;
-                this.c().m_Texture_Radarmap.gameObject.transform.localScale = trs;
+                this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale = trs;
 
 
                 float px = ((EntityBase)(Flags.GameContext.GetInstance())).L().x / iMapWidth;
                 float pz = ((EntityBase)(Flags.GameContext.GetInstance())).L().z / iMapWidth;   
-                Vector3 localPos = this.c().m_Texture_Radarmap.gameObject.transform.localPosition;
+                Vector3 localPos = this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition;
                 // Moves the texture the opposite way to the player, so the player stays at the
                 // radar's centre: at x 390 on width 520, px is 0.75 and the texture moves -0.25 *
                 // 4000 = -1000.
                 localPos.x = -(px - 0.5f) * trs.x;
                 localPos.y = -(pz - 0.5f) * trs.y;
-                this.c().m_Texture_Radarmap.gameObject.transform.localPosition = localPos;
+                this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition = localPos;
             }
 	        
             Transform trans = ((EntityBase)(Flags.GameContext.GetInstance())).F().transform;
-            Vector3 localEuler = this.c().m_Sprite_Me.gameObject.transform.localEulerAngles;
+            Vector3 localEuler = this.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles;
             // The player marker points the player's way directly, without the easing used on the
             // full minimap.
             localEuler.z = -trans.eulerAngles.y;
-            this.c().m_Sprite_Me.gameObject.transform.localEulerAngles = localEuler;
+            this.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles = localEuler;
 
             UpdateMoleRadar();
-            this.c().m_Label_Line.SetText(Game.Logic.Login.Instance.LineId.ToString());
+            this.GetBehaviour().m_Label_Line.SetText(Game.Logic.Login.Instance.LineId.ToString());
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace Game.UI
                     }
                     else
                     {
-                        this.c().m_List_Player.DelListItem(pair.Value);
+                        this.GetBehaviour().m_List_Player.DelListItem(pair.Value);
                     }
                 }
 
@@ -271,7 +271,7 @@ namespace Game.UI
                     // id.
                     if(!pair.Value.y() || TeamService.A().B(pair.Value.f()))
                     {
-                        item = this.c().m_List_Player.AddListItem();
+                        item = this.GetBehaviour().m_List_Player.AddListItem();
                         if (item != null)
                         {
                             mole = pair.Value;
@@ -310,9 +310,9 @@ namespace Game.UI
 
             IXUIListItem listItem;
 
-            for (int i = 0; i < this.c().m_List_Player.Count; ++i)
+            for (int i = 0; i < this.GetBehaviour().m_List_Player.Count; ++i)
             {
-                listItem = this.c().m_List_Player.GetItemByIndex(i);
+                listItem = this.GetBehaviour().m_List_Player.GetItemByIndex(i);
 
                 if (listItem != null)
                 {
@@ -380,8 +380,8 @@ namespace Game.UI
 
             // Turns the unit offset into texture units; half the scale reaches from the centre to
             // the edge.
-            posInWorld.x = posInWorld.x * 0.5f * this.c().m_Texture_Radarmap.gameObject.transform.localScale.x;
-            posInWorld.y = posInWorld.y * 0.5f * this.c().m_Texture_Radarmap.gameObject.transform.localScale.y;
+            posInWorld.x = posInWorld.x * 0.5f * this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale.x;
+            posInWorld.y = posInWorld.y * 0.5f * this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale.y;
             posInWorld.z = itemTrans.localPosition.z;
             itemTrans.localPosition = posInWorld;
         }

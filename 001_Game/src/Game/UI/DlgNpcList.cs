@@ -19,7 +19,7 @@ namespace Game.UI
 
 		protected override void OnRefresh()
 		{
-			B();
+			Refresh();
 		}
 
 		protected override void PopulateNpcList()
@@ -164,12 +164,12 @@ namespace Game.UI
 
 		bool OnClickCheckBoxFunction(Game.UI.UICommon.IXUICheckBox checkbox)
 		{
-			B();
+			Refresh();
 			return true;
 		}
 		bool OnClickCheckBoxTask(Game.UI.UICommon.IXUICheckBox checkbox)
 		{
-			B();
+			Refresh();
 			return true;
 		}
 	}

@@ -53,42 +53,42 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Label_Design.SetText(StringTable.ResourceString8());
-            base.c().m_Label_StrLevel.SetText(StringTable.ResourceString8());
-            base.c().m_Label_StrLevelNew.SetText(StringTable.ResourceString8());
-            base.c().m_ProgressBar_StrengthAttributy.value = 0f;
-            base.c().m_ProgressBar_StrengthAttributyNext.value = 0f;
-            base.c().m_Label_ATN.SetText(StringTable.ResourceString8());
-            base.c().m_Label_ATN_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_DEF.SetText(StringTable.ResourceString8());
-            base.c().m_Label_DEF_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Magic.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Magic_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_RES.SetText(StringTable.ResourceString8());
-            base.c().m_Label_RES_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_HurtToAI.SetText(StringTable.ResourceString8());
-            base.c().m_Label_HurtToAI_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_DamageReductionToAI.SetText(StringTable.ResourceString8());
-            base.c().m_Label_DamageReductionToAI_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_HIT.SetText(StringTable.ResourceString8());
-            base.c().m_Label_HIT_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Dodge.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Dodge_New.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Cost.SetText(StringTable.ResourceString8());
-            base.c().m_Label_SucPro.SetText(StringTable.ResourceString8());
-            base.c().m_Text_Icon.Clear();
-            base.c().m_Label_Cost_Material.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Num.SetText(StringTable.ResourceString8());
-            base.c().m_Text_Icon_Floor.Clear();
-            base.c().m_Label_FloorNum.SetText(StringTable.ResourceString8());
-            base.c().m_Label_FloorCost_Material.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Failure.SetText(StringTable.ResourceString8());
-            base.c().m_Label_Strength.SetText(StringTable.ResourceString8());
-            base.c().m_Checkbox_Seal5.SetVisible(false);
-            base.c().m_Checkbox_Seal10.SetVisible(false);
-            base.c().m_Checkbox_Seal15.SetVisible(false);
-            base.c().m_Group_20Not.SetVisible(true);
-            base.c().m_Group_20Success.SetVisible(false);
+            base.GetBehaviour().m_Label_Design.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_StrLevel.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_StrLevelNew.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_ProgressBar_StrengthAttributy.value = 0f;
+            base.GetBehaviour().m_ProgressBar_StrengthAttributyNext.value = 0f;
+            base.GetBehaviour().m_Label_ATN.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_ATN_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_DEF.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_DEF_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Magic.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Magic_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_RES.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_RES_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_HurtToAI.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_HurtToAI_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_DamageReductionToAI.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_DamageReductionToAI_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_HIT.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_HIT_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Dodge.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Dodge_New.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Cost.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_SucPro.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Text_Icon.Clear();
+            base.GetBehaviour().m_Label_Cost_Material.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Num.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Text_Icon_Floor.Clear();
+            base.GetBehaviour().m_Label_FloorNum.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_FloorCost_Material.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Failure.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Label_Strength.SetText(StringTable.ResourceString8());
+            base.GetBehaviour().m_Checkbox_Seal5.SetVisible(false);
+            base.GetBehaviour().m_Checkbox_Seal10.SetVisible(false);
+            base.GetBehaviour().m_Checkbox_Seal15.SetVisible(false);
+            base.GetBehaviour().m_Group_20Not.SetVisible(true);
+            base.GetBehaviour().m_Group_20Success.SetVisible(false);
         }
         /// <summary>
         /// Fills the screen from the pet returned by PetManager. It returns early when there is no
@@ -108,15 +108,15 @@ namespace Game.UI
             }
             // Exactly one of the two groups is visible only while m_IntensifyLevel is at most the top level; if
             // m_IntensifyLevel were above it, both would be hidden.
-            base.c().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.GetLevel()));
-            base.c().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.GetLevel());
+            base.GetBehaviour().m_Group_20Not.SetVisible((pet.m_IntensifyLevel < maxData.GetLevel()));
+            base.GetBehaviour().m_Group_20Success.SetVisible(pet.m_IntensifyLevel == maxData.GetLevel());
             string designText = TextLocalizer.GetInstance().GetText(string.Format(StringTable.ox(), pet.m_IntensifyLevel));
-            base.c().m_Label_Design.SetText(designText);
-            base.c().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
+            base.GetBehaviour().m_Label_Design.SetText(designText);
+            base.GetBehaviour().m_Label_StrLevel.SetText(pet.m_IntensifyLevel.ToString());
             // At the top level the next level equals the current one, so nextData is the same
             // entry and every bonus and the second bar match the current values.
             int nextLevel = (pet.m_IntensifyLevel >= maxData.GetLevel()) ? pet.m_IntensifyLevel : (pet.m_IntensifyLevel + 1);
-            base.c().m_Label_StrLevelNew.SetText(nextLevel.ToString());
+            base.GetBehaviour().m_Label_StrLevelNew.SetText(nextLevel.ToString());
             // A missing entry for either level leaves the level labels already set and every later
             // field as Reset left it.
             IntensifyData curData = IntensifyDataManager.a().A(pet.m_IntensifyLevel);
@@ -125,56 +125,56 @@ namespace Game.UI
             {
                 return;
             }
-            base.c().m_Label_Failure.SetText(curData.GetFailureCount().ToString());
+            base.GetBehaviour().m_Label_Failure.SetText(curData.GetFailureCount().ToString());
             // The seal ranges 5 to 9, 10 to 14 and 15 upward do not overlap, so at most one seal
             // checkbox is shown; below 5 none is shown.
-            base.c().m_Checkbox_Seal5.SetVisible(pet.m_IntensifyLevel >= 5 && pet.m_IntensifyLevel <= 9);
-            base.c().m_Checkbox_Seal10.SetVisible(pet.m_IntensifyLevel >= 10 && pet.m_IntensifyLevel <= 14);
-            base.c().m_Checkbox_Seal15.SetVisible((pet.m_IntensifyLevel >= 15));
-            base.c().m_Label_Strength.SetText(((int)(curData.a() * 100f)).ToString());
+            base.GetBehaviour().m_Checkbox_Seal5.SetVisible(pet.m_IntensifyLevel >= 5 && pet.m_IntensifyLevel <= 9);
+            base.GetBehaviour().m_Checkbox_Seal10.SetVisible(pet.m_IntensifyLevel >= 10 && pet.m_IntensifyLevel <= 14);
+            base.GetBehaviour().m_Checkbox_Seal15.SetVisible((pet.m_IntensifyLevel >= 15));
+            base.GetBehaviour().m_Label_Strength.SetText(((int)(curData.a() * 100f)).ToString());
             if (maxData != null)
             {
                 // Both bars show the multiplier as a fraction of the top level's multiplier. A top
                 // multiplier of zero or less leaves the bars at 0 instead of dividing.
-                base.c().m_ProgressBar_StrengthAttributy.value = maxData.a() > 0f ? curData.a() / maxData.a() : 0f;
-                base.c().m_ProgressBar_StrengthAttributyNext.value = maxData.a() > 0f ? nextData.a() / maxData.a() : 0f;
+                base.GetBehaviour().m_ProgressBar_StrengthAttributy.value = maxData.a() > 0f ? curData.a() / maxData.a() : 0f;
+                base.GetBehaviour().m_ProgressBar_StrengthAttributyNext.value = maxData.a() > 0f ? nextData.a() / maxData.a() : 0f;
             }
             // Relative gain between the current and next level multipliers, e.g. current 0.2 and
             // next 0.5 give (1.5 / 1.2) - 1 = 0.25. The guard is written as (1f + a) > 0f, so a
             // multiplier at or below -1 yields 0 and no bonus is shown.
             float growthRate = 1f + curData.a() > 0f ? (1f + nextData.a()) / (1f + curData.a()) - 1f : 0f;
-            base.c().m_Label_ATN.SetText(pet.m_Attack.ToString());
+            base.GetBehaviour().m_Label_ATN.SetText(pet.m_Attack.ToString());
             // The bonus is truncated toward zero, so a small stat times a small rate gives 0, and
             // a zero bonus shows the same text Reset uses instead of a formatted gain.
             int bonus = (int)(pet.m_Attack * growthRate);
-            base.c().m_Label_ATN_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_DEF.SetText(pet.m_Defence.ToString());
+            base.GetBehaviour().m_Label_ATN_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_DEF.SetText(pet.m_Defence.ToString());
             bonus = (int)(pet.m_Defence * growthRate);
-            base.c().m_Label_DEF_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Magic.SetText(pet.m_MagicAttack.ToString());
+            base.GetBehaviour().m_Label_DEF_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_Magic.SetText(pet.m_MagicAttack.ToString());
             bonus = (int)(pet.m_MagicAttack * growthRate);
-            base.c().m_Label_Magic_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_RES.SetText(pet.m_MagicDefence.ToString());
+            base.GetBehaviour().m_Label_Magic_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_RES.SetText(pet.m_MagicDefence.ToString());
             bonus = (int)(pet.m_MagicDefence * growthRate);
-            base.c().m_Label_RES_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_HurtToAI.SetText(pet.m_DamageToAI.ToString());
+            base.GetBehaviour().m_Label_RES_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_HurtToAI.SetText(pet.m_DamageToAI.ToString());
             bonus = (int)(pet.m_DamageToAI * growthRate);
-            base.c().m_Label_HurtToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_DamageReductionToAI.SetText(pet.m_DamageFromAI.ToString());
+            base.GetBehaviour().m_Label_HurtToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_DamageReductionToAI.SetText(pet.m_DamageFromAI.ToString());
             bonus = (int)(pet.m_DamageFromAI * growthRate);
-            base.c().m_Label_DamageReductionToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_HIT.SetText(pet.m_Hit.ToString());
+            base.GetBehaviour().m_Label_DamageReductionToAI_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_HIT.SetText(pet.m_Hit.ToString());
             bonus = (int)(pet.m_Hit * growthRate);
-            base.c().m_Label_HIT_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Dodge.SetText(pet.m_Dodge.ToString());
+            base.GetBehaviour().m_Label_HIT_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_Dodge.SetText(pet.m_Dodge.ToString());
             bonus = (int)(pet.m_Dodge * growthRate);
-            base.c().m_Label_Dodge_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
-            base.c().m_Label_Cost.SetText(curData.GetMoney().ToString());
+            base.GetBehaviour().m_Label_Dodge_New.SetText((bonus == 0) ? StringTable.ResourceString8() : string.Format(StringTable.XM(), bonus));
+            base.GetBehaviour().m_Label_Cost.SetText(curData.GetMoney().ToString());
             // Below 10 the numeric rate is replaced by a localized text and the name label is
             // hidden; from 10 upward the number is shown with the name label. This matches
             // SuccessRateThreshold, which is not referenced here.
-            base.c().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.GetInstance().GetText(StringTable.aBO()) : curData.GetSuccessRate().ToString());
-            base.c().m_Label_SucProName1.SetVisible(curData.GetSuccessRate() >= 10);
+            base.GetBehaviour().m_Label_SucPro.SetText((curData.GetSuccessRate() < 10) ? TextLocalizer.GetInstance().GetText(StringTable.aBO()) : curData.GetSuccessRate().ToString());
+            base.GetBehaviour().m_Label_SucProName1.SetVisible(curData.GetSuccessRate() >= 10);
             int materialCount = 0;
             bool isFirstIcon = true;
             // The owned count is summed over every listed item, but the icon comes from the first
@@ -191,14 +191,14 @@ namespace Game.UI
                         global::Catalog.ItemData item = global::Catalog.ItemManager.Instance().Find(itemId);
                         if (item != null)
                         {
-                            base.c().m_Text_Icon.SetTexture(item.Source().d());
+                            base.GetBehaviour().m_Text_Icon.SetTexture(item.Source().d());
                             isFirstIcon = false;
                         }
                     }
                 }
             }
-            base.c().m_Label_Num.SetText(materialCount.ToString());
-            base.c().m_Label_Cost_Material.SetText(curData.GetCommonNum().ToString());
+            base.GetBehaviour().m_Label_Num.SetText(materialCount.ToString());
+            base.GetBehaviour().m_Label_Cost_Material.SetText(curData.GetCommonNum().ToString());
             int floorMaterialCount = 0;
             // The flag is reset so the floor material gets its own first owned icon, independent
             // of the normal material above.
@@ -214,19 +214,19 @@ namespace Game.UI
                         global::Catalog.ItemData floorItem = global::Catalog.ItemManager.Instance().Find(floorItemId);
                         if (floorItem != null)
                         {
-                            base.c().m_Text_Icon_Floor.SetTexture(floorItem.Source().d());
+                            base.GetBehaviour().m_Text_Icon_Floor.SetTexture(floorItem.Source().d());
                             isFirstIcon = false;
                         }
                     }
                 }
             }
-            base.c().m_Label_FloorNum.SetText(floorMaterialCount.ToString());
-            base.c().m_Label_FloorCost_Material.SetText(curData.GetEnsureNum().ToString());
+            base.GetBehaviour().m_Label_FloorNum.SetText(floorMaterialCount.ToString());
+            base.GetBehaviour().m_Label_FloorCost_Material.SetText(curData.GetEnsureNum().ToString());
         }
         public override void RegisterEvent()
         {
-            base.c().m_Button_Ok.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
-            base.c().m_Button_FloorOk.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFloorOkClick));
+            base.GetBehaviour().m_Button_Ok.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnOkClick));
+            base.GetBehaviour().m_Button_FloorOk.RegisterClickEventHandler(new Game.UI.UICommon.ButtonClickEventHandler(this.OnFloorOkClick));
         }
         private bool OnOkClick(Game.UI.UICommon.IXUIButton button)
         {

@@ -48,7 +48,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
         }
 
         #endregion
@@ -87,25 +87,25 @@ namespace Game.UI
                     {
                         // Only the list's first item is used, and the tooltip skips the icon and
                         // level when that item is absent.
-                        IXUIListItem item = ShowDpad().m_List_Nature.GetItemByIndex(0);
+                        IXUIListItem item = GetBehaviour().m_List_Nature.GetItemByIndex(0);
                         if (item != null)
                         {
                             item.SetIconTexture(petNatureData.GetNatureData().GetNatureSprite());
                             item.SetText(StringTable.CachedString2159(), petNatureData.GetNatureData().GetNatureLv());
                         }
 
-                        ShowDpad().m_Label_Nature.SetText(petNatureData.GetNatureData().GetNatureName());
+                        GetBehaviour().m_Label_Nature.SetText(petNatureData.GetNatureData().GetNatureName());
 
                         // For example, a pet at rank 2 shows the rank 3 nature name here. A null
                         // result means no row exists for the next rank.
                         GridCoordinates petNatureDataNext = CoordinateFactory.GetInstance().GetPetNatureData(petData.GetPetType(), petData.GetRank() + 1);
                         if (petNatureDataNext != null)
                         {
-                            ShowDpad().m_Label_Nature_Next.SetText(petNatureDataNext.GetNatureData().GetNatureName());
+                            GetBehaviour().m_Label_Nature_Next.SetText(petNatureDataNext.GetNatureData().GetNatureName());
                         }
                         else
                         {
-                            ShowDpad().m_Label_Nature_Next.SetText(TextLocalizer.GetInstance().GetText(StringTable.CachedString2718()));
+                            GetBehaviour().m_Label_Nature_Next.SetText(TextLocalizer.GetInstance().GetText(StringTable.CachedString2718()));
                         }
                         return;
                     }

@@ -11,7 +11,7 @@ namespace Game.UI
 		public override string fileName { get { return "DlgPetSkill.UI"; } }
 
 		// DlgPetSkillStudy reads the selected skill slot under this name.
-		public new int ShowDpad() { return m_nSelectedSlot; }
+		public int ShowDpad() { return m_nSelectedSlot; }
 
 		public override void RegisterEvent()
 		{

@@ -78,9 +78,9 @@ namespace Game.UI
             int index = m_curPage * MaxNumPerPage;
             // Walks the list's slots rather than the books, so each slot is either filled or
             // cleared and no entry from another page remains.
-            for (int i = 0; i < ShowDpad().m_BookList.Count; i++)
+            for (int i = 0; i < GetBehaviour().m_BookList.Count; i++)
             {
-                IXUIListItem item = ShowDpad().m_BookList.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_BookList.GetItemByIndex(i);
                 if (item == null)
                 {
                     break;
@@ -122,28 +122,28 @@ namespace Game.UI
                 // page's first book until the player selects another.
                 if (item.Index == 0)
                 {
-                    ShowDpad().m_Label_BookName.SetText(itemDefine.GetName());
-                    ShowDpad().m_Label_BookDes.SetText(itemDefine.GetDescription());
+                    GetBehaviour().m_Label_BookName.SetText(itemDefine.GetName());
+                    GetBehaviour().m_Label_BookDes.SetText(itemDefine.GetDescription());
                 }
             }
 
-            ShowDpad().m_Label_Page.SetText(string.Format(TextLocalizer.Instance().GetString(StringTable.CachedString2252()), m_curPage + 1, m_sumPage));
+            GetBehaviour().m_Label_Page.SetText(string.Format(TextLocalizer.Instance().GetString(StringTable.CachedString2252()), m_curPage + 1, m_sumPage));
 
             // The arrows hide at the ends: page 0 has no left arrow and the last page has no right
             // arrow.
-            ShowDpad().m_Button_Left.SetVisible(m_curPage > 0);
-            ShowDpad().m_Button_Right.SetVisible(m_curPage < m_sumPage - 1);
+            GetBehaviour().m_Button_Left.SetVisible(m_curPage > 0);
+            GetBehaviour().m_Button_Right.SetVisible(m_curPage < m_sumPage - 1);
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Cancel.RegisterClickEventHandler((IXUIButton button) =>
+            GetBehaviour().m_Button_Cancel.RegisterClickEventHandler((IXUIButton button) =>
             {
                 SetVisible(false);
                 return true;
             });
 
-            ShowDpad().m_Button_SkillStudyOk.RegisterClickEventHandler((IXUIButton button) =>
+            GetBehaviour().m_Button_SkillStudyOk.RegisterClickEventHandler((IXUIButton button) =>
             {
                 // Without a hero pet, a selected slot, or an EquipItem in that slot, the click
                 // does nothing and sends no request.
@@ -152,7 +152,7 @@ namespace Game.UI
                     return true;
                 }
 
-                IXUIListItem item = ShowDpad().m_BookList.GetSelectedItem();
+                IXUIListItem item = GetBehaviour().m_BookList.GetSelectedItem();
                 if (item == null)
                 {
                     return true;
@@ -170,7 +170,7 @@ namespace Game.UI
                 return true;
             });
 
-            ShowDpad().m_Button_Left.RegisterClickEventHandler((IXUIButton button) =>
+            GetBehaviour().m_Button_Left.RegisterClickEventHandler((IXUIButton button) =>
             {
                 // Both arrow handlers check the page bound themselves instead of relying only on
                 // arrow visibility.
@@ -184,7 +184,7 @@ namespace Game.UI
                 return true;
             });
 
-            ShowDpad().m_Button_Right.RegisterClickEventHandler((IXUIButton button) =>
+            GetBehaviour().m_Button_Right.RegisterClickEventHandler((IXUIButton button) =>
             {
                 if (m_curPage < m_sumPage - 1)
                 {
@@ -196,7 +196,7 @@ namespace Game.UI
 
             // Selecting a slot only swaps the name and description; it does not change the page or
             // send anything.
-            ShowDpad().m_BookList.RegisterListOnSelectEventHandler((IXUIListItem item) =>
+            GetBehaviour().m_BookList.RegisterListOnSelectEventHandler((IXUIListItem item) =>
             {
                 if (item == null)
                 {
@@ -215,8 +215,8 @@ namespace Game.UI
                     return true;
                 }
 
-                ShowDpad().m_Label_BookName.SetText(itemDefine.GetName());
-                ShowDpad().m_Label_BookDes.SetText(itemDefine.GetDescription());
+                GetBehaviour().m_Label_BookName.SetText(itemDefine.GetName());
+                GetBehaviour().m_Label_BookDes.SetText(itemDefine.GetDescription());
                 return true;
             });
         }

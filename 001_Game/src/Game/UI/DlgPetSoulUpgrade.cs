@@ -47,13 +47,13 @@ namespace Game.UI
 		{
 			_mCurPetIndex = -1;
 			Refresh();
-			GameObject spSoul_Ok = ShowDpad().m_Group_Success.gameObject.transform.FindChild(StringTable.CachedString2458()).gameObject;
+			GameObject spSoul_Ok = GetBehaviour().m_Group_Success.gameObject.transform.FindChild(StringTable.CachedString2458()).gameObject;
 			if (null != spSoul_Ok)
 			{
 				spSoul_Ok.SetActive(false);
 			}
 
-			ShowDpad().m_EXP_Add.SetVisible(false);
+			GetBehaviour().m_EXP_Add.SetVisible(false);
 		}
 
 		/// <summary>
@@ -78,13 +78,13 @@ namespace Game.UI
 		
 		public override void RegisterEvent()
 		{
-			ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
+			GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCloseButtonClick);
 
-			ShowDpad().m_Button_Ok.RegisterClickEventHandler(OnOkButtonClick);
+			GetBehaviour().m_Button_Ok.RegisterClickEventHandler(OnOkButtonClick);
 
-			ShowDpad().m_List_Soul.RegisterListOnClickEventHandler(_OnListItemClick);
+			GetBehaviour().m_List_Soul.RegisterListOnClickEventHandler(_OnListItemClick);
 
-			ShowDpad().m_Button_Auto.RegisterClickEventHandler(OnAutoButtonClick);
+			GetBehaviour().m_Button_Auto.RegisterClickEventHandler(OnAutoButtonClick);
 		}
 
 		bool OnCloseButtonClick(IXUIButton btn)
@@ -162,7 +162,7 @@ namespace Game.UI
 			if (_mbUpdateResult)
 			{
 				_mbUpdateResult = false;
-				GameObject spSoul_Ok = ShowDpad().m_Group_Success.gameObject.transform.FindChild(StringTable.CachedString2458()).gameObject;
+				GameObject spSoul_Ok = GetBehaviour().m_Group_Success.gameObject.transform.FindChild(StringTable.CachedString2458()).gameObject;
 				if (null != spSoul_Ok)
 				{
 					if (!spSoul_Ok.active)
@@ -184,7 +184,7 @@ namespace Game.UI
 				}
 			}
 
-			IXUIListItem soulItem = ShowDpad().m_List_DragonSoul.GetItemByIndex(0);
+			IXUIListItem soulItem = GetBehaviour().m_List_DragonSoul.GetItemByIndex(0);
 			UpgradeInfo curLvSoulData = null;
 			UpgradeInfo nextLvSoulData = null;
 			bool bKnownType = true;
@@ -227,11 +227,11 @@ namespace Game.UI
 				soulItem.SetText(StringTable.CachedString2158(), _mCurLv.ToString());
 				if (null != nextLvSoulData)
 				{
-					ShowDpad().m_Label_NextLv.SetText((_mCurLv + 1).ToString());
+					GetBehaviour().m_Label_NextLv.SetText((_mCurLv + 1).ToString());
 				}
 				else
 				{
-					ShowDpad().m_Label_NextLv.SetText(StringTable.CachedString2720());
+					GetBehaviour().m_Label_NextLv.SetText(StringTable.CachedString2720());
 				}
 			}
 
@@ -241,12 +241,12 @@ namespace Game.UI
 			{
 				_mCurMaxExp = curLvSoulData.GetNeedExp();
 				_mCurExp = soulExp;
-				ShowDpad().m_Label_Attribute.SetText(string.Format(TextLocalizer.GetInstance().GetText(attributeKey), curLvSoulData.GetAttributeValue()));
+				GetBehaviour().m_Label_Attribute.SetText(string.Format(TextLocalizer.GetInstance().GetText(attributeKey), curLvSoulData.GetAttributeValue()));
 			}
 
 			// OK is disabled only when the soul is at its last level with experience equal to that
 			// level's requirement.
-			ShowDpad().m_Button_Ok.SetEnable(null != nextLvSoulData || _mCurExp != _mCurMaxExp);
+			GetBehaviour().m_Button_Ok.SetEnable(null != nextLvSoulData || _mCurExp != _mCurMaxExp);
 
 			_InitPanel();
 			_CostSourceEffect();
@@ -291,9 +291,9 @@ namespace Game.UI
 		/// </summary>
 		void _CostSourceEffect()
 		{
-			for (int ii = 0, ie = ShowDpad().m_List_Soul.Count; ii < ie; ii++)
+			for (int ii = 0, ie = GetBehaviour().m_List_Soul.Count; ii < ie; ii++)
 			{
-				IXUIListItem item = ShowDpad().m_List_Soul.GetItemByIndex(ii);
+				IXUIListItem item = GetBehaviour().m_List_Soul.GetItemByIndex(ii);
 
 				if (null != item)
 				{
@@ -371,32 +371,32 @@ namespace Game.UI
 
 			if (_mCostMoneySum > (long)PlayerData2.Instance().TierA())
 			{
-				ShowDpad().m_Label_MoneyCost.SetText(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), _mCostMoneySum));
+				GetBehaviour().m_Label_MoneyCost.SetText(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), _mCostMoneySum));
 			}
 			else
 			{
-				ShowDpad().m_Label_MoneyCost.SetText(_mCostMoneySum.ToString());
+				GetBehaviour().m_Label_MoneyCost.SetText(_mCostMoneySum.ToString());
 			}
 
 
 			//设置经验进度
-			ShowDpad().m_Label_NextLv.SetText(curLvSoulData.GetLevel().ToString());
+			GetBehaviour().m_Label_NextLv.SetText(curLvSoulData.GetLevel().ToString());
 			// curLvNeedExp is now what the reached level still lacks, so the bar shows its
 			// requirement minus that amount. In the example, 10 of 200 gives a value of 0.05.
 			if (null == FindLevelConfig(_mCurSoulType, curLvSoulData.GetLevel() + 1))
 			{
-				ShowDpad().m_Label_EXP.SetText(StringTable.CachedString2725());
-				ShowDpad().m_ProgressBar_EXP.value = 1.0f;
+				GetBehaviour().m_Label_EXP.SetText(StringTable.CachedString2725());
+				GetBehaviour().m_ProgressBar_EXP.value = 1.0f;
 				_mbFullLevel = true;
 			}
 			else
 			{
-				ShowDpad().m_Label_EXP.SetText(string.Format(StringTable.CachedString2166(), curLvSoulData.GetNeedExp() - curLvNeedExp, curLvSoulData.GetNeedExp()));
-				ShowDpad().m_ProgressBar_EXP.value = (curLvSoulData.GetNeedExp() - curLvNeedExp) / (float)curLvSoulData.GetNeedExp();
+				GetBehaviour().m_Label_EXP.SetText(string.Format(StringTable.CachedString2166(), curLvSoulData.GetNeedExp() - curLvNeedExp, curLvSoulData.GetNeedExp()));
+				GetBehaviour().m_ProgressBar_EXP.value = (curLvSoulData.GetNeedExp() - curLvNeedExp) / (float)curLvSoulData.GetNeedExp();
 				_mbFullLevel = false;
 			}
 
-			ShowDpad().m_EXP_Add.SetVisible(_mCurLv < curLvSoulData.GetLevel());
+			GetBehaviour().m_EXP_Add.SetVisible(_mCurLv < curLvSoulData.GetLevel());
 		}
 
 		/// <summary>

@@ -107,80 +107,80 @@ namespace Game.UI
             // earned stars against the maximum.
             for (int i = 0; i < starDefine.GetMaxStar(); i++)
             {
-                ShowDpad().m_List_MaxStar.AddListItem();
+                GetBehaviour().m_List_MaxStar.AddListItem();
             }
 
             for (int i = 0; i < pi.star; i++)
             {
-                ShowDpad().m_List_GetStar.AddListItem();
+                GetBehaviour().m_List_GetStar.AddListItem();
             }
 
-            ShowDpad().m_Label_StarEXP.SetText(pi.current_exp.ToString());
-            ShowDpad().m_Label_NeedStarEXP.SetText(starDefine.GetNeedExp().ToString());
+            GetBehaviour().m_Label_StarEXP.SetText(pi.current_exp.ToString());
+            GetBehaviour().m_Label_NeedStarEXP.SetText(starDefine.GetNeedExp().ToString());
             // Fill ratio of experience toward the next star; for example, 30 of 120 gives 0.25. A
             // template needing 0 gives 0 instead of dividing by zero.
-            ShowDpad().m_ProgressBar_StarEXP.value = starDefine.GetNeedExp() > 0 ? (float)(pi.current_exp) / starDefine.GetNeedExp() : 0;
-            ShowDpad().m_Label_CurFeedFatigue.SetText(pi.feed_fatigue.ToString());
+            GetBehaviour().m_ProgressBar_StarEXP.value = starDefine.GetNeedExp() > 0 ? (float)(pi.current_exp) / starDefine.GetNeedExp() : 0;
+            GetBehaviour().m_Label_CurFeedFatigue.SetText(pi.feed_fatigue.ToString());
             // The fatigue lists are cleared here because Reset does not clear them.
-            ShowDpad().m_List_FatigueMax.Clear();
+            GetBehaviour().m_List_FatigueMax.Clear();
             for (int i = 0; i < starDefine.GetMaxFatigue(); i++)
             {
-                ShowDpad().m_List_FatigueMax.AddListItem();
+                GetBehaviour().m_List_FatigueMax.AddListItem();
             }
-            ShowDpad().m_List_FatigueGet.Clear();
+            GetBehaviour().m_List_FatigueGet.Clear();
             for (int i = 0; i < pi.feed_fatigue; i++)
             {
-                ShowDpad().m_List_FatigueGet.AddListItem();
+                GetBehaviour().m_List_FatigueGet.AddListItem();
             }
 
             // At or above the maximum star, only the finished group shows, and the material and
             // upgrade parts stay as Reset left them.
             if (pi.star >= starDefine.GetMaxStar())
             {
-                ShowDpad().m_Group_NotFinish.SetVisible(false);
-                ShowDpad().m_Group_StarFinish.SetVisible(true);
+                GetBehaviour().m_Group_NotFinish.SetVisible(false);
+                GetBehaviour().m_Group_StarFinish.SetVisible(true);
                 return;
             }
             else
             {
-                ShowDpad().m_Group_NotFinish.SetVisible(true);
-                ShowDpad().m_Group_StarFinish.SetVisible(false);
+                GetBehaviour().m_Group_NotFinish.SetVisible(true);
+                GetBehaviour().m_Group_StarFinish.SetVisible(false);
             }
 
             // Enough experience for the next star: the feeding material and the tip hide, and the
             // upgrade group shows the cost item the template names.
             if (pi.current_exp >= starDefine.GetNeedExp())
             {
-                ShowDpad().m_Group_Material.SetVisible(false);
-                ShowDpad().m_Group_Tip.SetVisible(false);
-                ShowDpad().m_Group_Star.SetVisible(true);
+                GetBehaviour().m_Group_Material.SetVisible(false);
+                GetBehaviour().m_Group_Tip.SetVisible(false);
+                GetBehaviour().m_Group_Star.SetVisible(true);
 
                 // An item id of 0 uses the first entry of AttributeFormatter's icon and name
                 // tables. Any other id is looked up in PetTable, and a failed lookup sets neither
                 // the texture nor the name.
                 if (starDefine.GetItemId() == 0)
                 {
-                    ShowDpad().m_Texture_Star_Material.SetTexture(AttributeFormatter.m_Item_icon[0]);
-                    ShowDpad().m_Label_StarMaterialName.SetText(TextLocalizer.Instance().GetString(AttributeFormatter.m_Item_Name[0]));
+                    GetBehaviour().m_Texture_Star_Material.SetTexture(AttributeFormatter.m_Item_icon[0]);
+                    GetBehaviour().m_Label_StarMaterialName.SetText(TextLocalizer.Instance().GetString(AttributeFormatter.m_Item_Name[0]));
                 }
                 else
                 {
                     PetTemplate itemUi = PetTable.Instance().Find(starDefine.GetItemId());
                     if (itemUi != null)
                     {
-                        ShowDpad().m_Texture_Star_Material.SetTexture(itemUi.GetIcon());
-                        ShowDpad().m_Label_StarMaterialName.SetText(itemUi.GetName());
+                        GetBehaviour().m_Texture_Star_Material.SetTexture(itemUi.GetIcon());
+                        GetBehaviour().m_Label_StarMaterialName.SetText(itemUi.GetName());
                     }
                 }
 
-                ShowDpad().m_Label_StarCostNumber.SetText(starDefine.GetCostNum().ToString());
+                GetBehaviour().m_Label_StarCostNumber.SetText(starDefine.GetCostNum().ToString());
             }
             else
             {
-                ShowDpad().m_Group_Star.SetVisible(false);
-                ShowDpad().m_Group_Material.SetVisible(true);
+                GetBehaviour().m_Group_Star.SetVisible(false);
+                GetBehaviour().m_Group_Material.SetVisible(true);
                 // The tip shows only while no material is chosen.
-                ShowDpad().m_Group_Tip.SetVisible(petId == 0);
+                GetBehaviour().m_Group_Tip.SetVisible(petId == 0);
 
                 if (petId != 0)
                 {
@@ -192,13 +192,13 @@ namespace Game.UI
                         int num = PlayerData2.Instance().CountItemsByDefinition((int)petId);
                         if (item != null && num > 0)
                         {
-                            ShowDpad().m_Texture_Material.SetTexture(item.Source().GetIcon());
-                            ShowDpad().m_Label_MaterialName.SetText(item.Source().GetName());
+                            GetBehaviour().m_Texture_Material.SetTexture(item.Source().GetIcon());
+                            GetBehaviour().m_Label_MaterialName.SetText(item.Source().GetName());
                             // Energy and fatigue are number times the item's per-unit values; for
                             // example, 4 items at 25 energy each show 100.
-                            ShowDpad().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
-                            ShowDpad().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
-                            ShowDpad().m_Label_MaterialNumber.SetText(PlayerData2.Instance().CountItemsByDefinition((int)petId).ToString());
+                            GetBehaviour().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
+                            GetBehaviour().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
+                            GetBehaviour().m_Label_MaterialNumber.SetText(PlayerData2.Instance().CountItemsByDefinition((int)petId).ToString());
                             // Caps the count at the held amount: asking for 5 with 3 held leaves
                             // number at 3.
                             if (number > num)
@@ -222,11 +222,11 @@ namespace Game.UI
                             PetTemplate psTable = PetTable.Instance().Find((int)idm.type_id);
                             if (psTable != null)
                             {
-                                ShowDpad().m_Texture_Material.SetTexture(psTable.GetIcon());
-                                ShowDpad().m_Label_MaterialName.SetText(idm.name);
-                                ShowDpad().m_Label_StarEnergy.SetText((number * psTable.UpgradePetStarNeedEnergy()).ToString());
-                                ShowDpad().m_Label_FeedFatigue.SetText((number * psTable.UpgradePetStarAbsorbFatigue()).ToString());
-                                ShowDpad().m_Label_MaterialNumber.SetText(StringTable.ResourceString8());
+                                GetBehaviour().m_Texture_Material.SetTexture(psTable.GetIcon());
+                                GetBehaviour().m_Label_MaterialName.SetText(idm.name);
+                                GetBehaviour().m_Label_StarEnergy.SetText((number * psTable.UpgradePetStarNeedEnergy()).ToString());
+                                GetBehaviour().m_Label_FeedFatigue.SetText((number * psTable.UpgradePetStarAbsorbFatigue()).ToString());
+                                GetBehaviour().m_Label_MaterialNumber.SetText(StringTable.ResourceString8());
                             }
                             else
                             {
@@ -244,7 +244,7 @@ namespace Game.UI
                     number = 0;
                 }
                 // The count label shows number after it has been capped or zeroed above.
-                ShowDpad().m_Label_CostNumber.SetText(number.ToString());
+                GetBehaviour().m_Label_CostNumber.SetText(number.ToString());
             }
         }
         public override void Reset()
@@ -253,25 +253,25 @@ namespace Game.UI
             // before the panel is prepared, and OnRefresh sets the visibility of the other groups
             // itself.
             if (Prepared)
-            {                ShowDpad().m_List_MaxStar.Clear();
-                ShowDpad().m_List_GetStar.Clear();
-                ShowDpad().m_Label_StarEXP.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Label_NeedStarEXP.SetText(StringTable.ResourceString8());
-                ShowDpad().m_ProgressBar_StarEXP.value = 0;
-                ShowDpad().m_Label_CurFeedFatigue.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Texture_Material.Clear();
-                ShowDpad().m_Label_MaterialName.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Label_StarEnergy.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Label_FeedFatigue.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Label_MaterialNumber.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Label_CostNumber.SetText(StringTable.ResourceString8());
-                ShowDpad().m_Group_Star.SetVisible(false);
+            {                GetBehaviour().m_List_MaxStar.Clear();
+                GetBehaviour().m_List_GetStar.Clear();
+                GetBehaviour().m_Label_StarEXP.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Label_NeedStarEXP.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_ProgressBar_StarEXP.value = 0;
+                GetBehaviour().m_Label_CurFeedFatigue.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Texture_Material.Clear();
+                GetBehaviour().m_Label_MaterialName.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Label_StarEnergy.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Label_FeedFatigue.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Label_MaterialNumber.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Label_CostNumber.SetText(StringTable.ResourceString8());
+                GetBehaviour().m_Group_Star.SetVisible(false);
             }
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Star.RegisterClickEventHandler
+            GetBehaviour().m_Button_Star.RegisterClickEventHandler
                 (
                     (button) =>
                     {
@@ -282,7 +282,7 @@ namespace Game.UI
                     }
                 );
 
-            ShowDpad().m_Button_SelectMat.RegisterClickEventHandler(
+            GetBehaviour().m_Button_SelectMat.RegisterClickEventHandler(
                         (button) =>
                         {
                             DlgPetSelectMaterial.singleton.SetVisible(true);
@@ -290,7 +290,7 @@ namespace Game.UI
                         }
                     );
 
-            ShowDpad().m_Button_ChangeNumber.RegisterClickEventHandler(
+            GetBehaviour().m_Button_ChangeNumber.RegisterClickEventHandler(
                         (button) =>
                         {
                             // There is nothing to count without a chosen material. Item mode
@@ -312,7 +312,7 @@ namespace Game.UI
                         }
                     );
 
-            ShowDpad().m_Button_Ok.RegisterClickEventHandler(
+            GetBehaviour().m_Button_Ok.RegisterClickEventHandler(
                         (button) =>
                         {
                             // Sends the selection as OnRefresh or the input dialog last left it.
@@ -321,7 +321,7 @@ namespace Game.UI
                         }
                     );
 
-            ShowDpad().m_Button_Clean.RegisterClickEventHandler(
+            GetBehaviour().m_Button_Clean.RegisterClickEventHandler(
                         (button) =>
                         {
                             DlgPetStarFatigueBuy.singleton.SetVisible(true);
@@ -344,7 +344,7 @@ namespace Game.UI
             // The value is used as given, within the range the change-number button set when it
             // opened the input dialog.
             number = (int)value;
-            ShowDpad().m_Label_CostNumber.SetText(number.ToString());
+            GetBehaviour().m_Label_CostNumber.SetText(number.ToString());
             if (petId == 0)
             {
                 return;
@@ -357,8 +357,8 @@ namespace Game.UI
                 Project item = global::Catalog.ItemManager.Instance().Find((int)petId) as Project;
                 if (item != null)
                 {
-                    ShowDpad().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
-                    ShowDpad().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
+                    GetBehaviour().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
+                    GetBehaviour().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
                 }
                 return;
             }
@@ -374,8 +374,8 @@ namespace Game.UI
             PetTemplate psTable = PetTable.Instance().Find((int)idm.type_id);
             if (psTable != null)
             {
-                ShowDpad().m_Label_StarEnergy.SetText((number * psTable.UpgradePetStarNeedEnergy()).ToString());
-                ShowDpad().m_Label_FeedFatigue.SetText((number * psTable.UpgradePetStarAbsorbFatigue()).ToString());
+                GetBehaviour().m_Label_StarEnergy.SetText((number * psTable.UpgradePetStarNeedEnergy()).ToString());
+                GetBehaviour().m_Label_FeedFatigue.SetText((number * psTable.UpgradePetStarAbsorbFatigue()).ToString());
             }
         }
 

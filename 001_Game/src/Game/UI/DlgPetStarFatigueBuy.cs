@@ -40,25 +40,25 @@ namespace Game.UI
 
             // Total is fatigue points times the per-point cost. For example, 5 points at a cost of
             // 20 shows 100, and 0 points shows 0.
-            ShowDpad().m_Label_CostAll.SetText( (petPro.mFatiguePoint * petStarFatigue.GetCost()).ToString() );
-            ShowDpad().m_Label_CostOne.SetText( petStarFatigue.GetCost().ToString() );
+            GetBehaviour().m_Label_CostAll.SetText( (petPro.mFatiguePoint * petStarFatigue.GetCost()).ToString() );
+            GetBehaviour().m_Label_CostOne.SetText( petStarFatigue.GetCost().ToString() );
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Ok.RegisterClickEventHandler(OnClick_OkButton);
-            ShowDpad().m_Button_Cancel.RegisterClickEventHandler(OnClick_CancelButton);
+            GetBehaviour().m_Button_Ok.RegisterClickEventHandler(OnClick_OkButton);
+            GetBehaviour().m_Button_Cancel.RegisterClickEventHandler(OnClick_CancelButton);
         }
 
         bool OnClick_OkButton(IXUIButton button)
         {
             // All is tested before One, so when both are ticked only Channel.All is requested.
             // With neither ticked, no request is sent, but the dialog still closes.
-            if ( ShowDpad().m_Checkbox_All.bChecked == true )
+            if ( GetBehaviour().m_Checkbox_All.bChecked == true )
             {
                 PetManager.Instance().RequestPetFeed(Channel.All);
             }
-            else if ( ShowDpad().m_Checkbox_One.bChecked == true )
+            else if ( GetBehaviour().m_Checkbox_One.bChecked == true )
             {
                 PetManager.Instance().RequestPetFeed(Channel.One);
             }

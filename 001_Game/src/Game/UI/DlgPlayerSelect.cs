@@ -47,9 +47,9 @@ namespace Game.UI
             RowPart(have, StringTable.CachedString2245(), "XUIPicture");
             RowPart(row.transform, StringTable.CachedString2891(), "XUIGroup");
             RowPart(row.transform, StringTable.CachedString2892(), "XUIButton");
-            for (int i = ShowDpad().m_List_Player.Count; i < 5; i++)
+            for (int i = GetBehaviour().m_List_Player.Count; i < 5; i++)
             {
-                ShowDpad().m_List_Player.AddListItem(row);
+                GetBehaviour().m_List_Player.AddListItem(row);
             }
             UnityEngine.Object.Destroy(row);
         }
@@ -97,7 +97,7 @@ namespace Game.UI
                 return;
             }
 
-            int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
+            int nIndex = GetBehaviour().m_List_Player.GetSelectedIndex();
             if (nIndex < 0 || nIndex >= m.m_oVecRoles.Count)
                 return;
 
@@ -107,12 +107,12 @@ namespace Game.UI
 
             if (z.m_btIsDel > 0)
             {
-                ShowDpad().m_Label_DeleteTime.SetVisible(true);
-                ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
+                GetBehaviour().m_Label_DeleteTime.SetVisible(true);
+                GetBehaviour().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
             }
             else
             {
-                ShowDpad().m_Label_DeleteTime.SetVisible(false);
+                GetBehaviour().m_Label_DeleteTime.SetVisible(false);
             }
         }
 
@@ -134,9 +134,9 @@ namespace Game.UI
             // rows are hidden. With three characters and five rows, rows 0–2 show characters, row
             // 3 shows the create button and row 4 is hidden; with five characters there is no
             // create slot.
-            for (int i = 0; i < 5 && i < ShowDpad().m_List_Player.Count; ++i)
+            for (int i = 0; i < 5 && i < GetBehaviour().m_List_Player.Count; ++i)
             {
-                IXUIListItem item = ShowDpad().m_List_Player.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Player.GetItemByIndex(i);
 
                 // A missing item or sub-object ends the whole loop with break rather than skipping
                 // the row, so every later row keeps whatever state it already had.
@@ -207,9 +207,9 @@ namespace Game.UI
             }
             // Without a selection, _UpdateInfo would return early and show no details or model, so
             // row 0 is selected first. A selection that is still set is kept across refreshes.
-            if (ShowDpad().m_List_Player.GetSelectedIndex() == -1)
+            if (GetBehaviour().m_List_Player.GetSelectedIndex() == -1)
             {
-                ShowDpad().m_List_Player.SetSelectedIndex(0);
+                GetBehaviour().m_List_Player.SetSelectedIndex(0);
             }
             _UpdateInfo();
         }
@@ -228,7 +228,7 @@ namespace Game.UI
                 return;
             }
 
-            int nIndex = ShowDpad().m_List_Player.GetSelectedIndex();
+            int nIndex = GetBehaviour().m_List_Player.GetSelectedIndex();
             if (nIndex < 0 || nIndex >= m.m_oVecRoles.Count)
                 return;
 
@@ -236,24 +236,24 @@ namespace Game.UI
             if (z == null || z.m_oCreateInfo == null)
                 return;
 
-            ShowDpad().m_Label_Name.SetText(Game.Data.Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
-            ShowDpad().m_Label_Lv.SetText(z.m_wLevel.ToString());
+            GetBehaviour().m_Label_Name.SetText(Game.Data.Define.GetStringFromOctets(z.m_oCreateInfo.m_strName));
+            GetBehaviour().m_Label_Lv.SetText(z.m_wLevel.ToString());
 
             
             if (z.m_btIsDel > 0)
             {
-                ShowDpad().m_Label_DeleteTime.SetVisible(true);
-                ShowDpad().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
+                GetBehaviour().m_Label_DeleteTime.SetVisible(true);
+                GetBehaviour().m_Label_DeleteTime.SetText(_GetDeleteTimeStr(nIndex));
 
-                ShowDpad().m_ImageButton_Delete.SetVisible(false);
-                ShowDpad().m_ImageButton_CancelDelete.SetVisible(true);
+                GetBehaviour().m_ImageButton_Delete.SetVisible(false);
+                GetBehaviour().m_ImageButton_CancelDelete.SetVisible(true);
             }
             else
             {
-                ShowDpad().m_Label_DeleteTime.SetVisible(false);
+                GetBehaviour().m_Label_DeleteTime.SetVisible(false);
 
-                ShowDpad().m_ImageButton_Delete.SetVisible(true);
-                ShowDpad().m_ImageButton_CancelDelete.SetVisible(false);
+                GetBehaviour().m_ImageButton_Delete.SetVisible(true);
+                GetBehaviour().m_ImageButton_CancelDelete.SetVisible(false);
             }
 
             // The model under id 2u is removed before a new one is spawned under the same id, so
@@ -296,8 +296,8 @@ namespace Game.UI
             // The model takes m_Texture_Role's world position and that widget's local x scale, so
             // moving or resizing the widget in the layout moves or resizes the preview; GetScale() is
             // then applied equally to all three axes.
-            ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.position);
-            ruo.A(ShowDpad().m_Texture_Role.gameObject.transform.localScale.x);
+            ruo.A(GetBehaviour().m_Texture_Role.gameObject.transform.position);
+            ruo.A(GetBehaviour().m_Texture_Role.gameObject.transform.localScale.x);
             ruo.F().transform.localScale = new Vector3(ruo.GetScale(), ruo.GetScale(), ruo.GetScale());
             // The vector returned by L() is moved one unit toward negative z before it is passed
             // back through a.
@@ -348,16 +348,16 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            ShowDpad().m_List_Player.RegisterListOnSelectEventHandler(OnPlayerSelect);
-            ShowDpad().m_ImageButton_Start.RegisterClickEventHandler(OnStartClick);
-            ShowDpad().m_ImageButton_Delete.RegisterClickEventHandler(OnDeleteClick);
-            ShowDpad().m_ImageButton_CancelDelete.RegisterClickEventHandler(OnCancelDeleteClick);
-            ShowDpad().m_ImageButton_Back.RegisterClickEventHandler(OnBackClick);
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnMaskBtn);
+            GetBehaviour().m_List_Player.RegisterListOnSelectEventHandler(OnPlayerSelect);
+            GetBehaviour().m_ImageButton_Start.RegisterClickEventHandler(OnStartClick);
+            GetBehaviour().m_ImageButton_Delete.RegisterClickEventHandler(OnDeleteClick);
+            GetBehaviour().m_ImageButton_CancelDelete.RegisterClickEventHandler(OnCancelDeleteClick);
+            GetBehaviour().m_ImageButton_Back.RegisterClickEventHandler(OnBackClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnMaskBtn);
 
-            for (int i = 0; i < ShowDpad().m_List_Player.Count; i ++)
+            for (int i = 0; i < GetBehaviour().m_List_Player.Count; i ++)
             {
-                IXUIListItem item = ShowDpad().m_List_Player.GetItemByIndex(i);
+                IXUIListItem item = GetBehaviour().m_List_Player.GetItemByIndex(i);
                 if (item != null)
                 {
                     IXUIButton group_create = item.GetUIObject(StringTable.CachedString2892()) as IXUIButton;
@@ -383,19 +383,19 @@ namespace Game.UI
         /// </summary>
         bool OnStartClick(IXUIButton btn)
         {
-            Game.Logic.Login.Instance.ReqEnterWorld(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.ReqEnterWorld(GetBehaviour().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnDeleteClick(IXUIButton btn)
         {
-            Game.Logic.Login.Instance.DeleteCharacter(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.DeleteCharacter(GetBehaviour().m_List_Player.GetSelectedIndex());
             return true;
         }
 
         bool OnCancelDeleteClick(IXUIButton btn)
         {
-            Game.Logic.Login.Instance.CancleDeleteCharacter(ShowDpad().m_List_Player.GetSelectedIndex());
+            Game.Logic.Login.Instance.CancleDeleteCharacter(GetBehaviour().m_List_Player.GetSelectedIndex());
             return true;
         }
         

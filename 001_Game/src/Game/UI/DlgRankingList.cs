@@ -22,7 +22,7 @@ using App.Configuration;
 namespace Game.UI
 {
     /// <summary>
-    /// base.ShowDpad() from the generic base yields the behaviour object that exposes every
+    /// base.GetBehaviour() from the generic base yields the behaviour object that exposes every
     /// checkbox, list, label and button used below.
     /// </summary>
     public class DlgRankingList : DlgBase<DlgRankingList, DlgRankingListBehaviour>
@@ -37,33 +37,33 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Personal.RegisterOnCheckEventHandler(OnCheckPersonal_Level);
-            base.ShowDpad().m_Level.RegisterOnCheckEventHandler(OnCheckLevel);
-            base.ShowDpad().m_Kill.RegisterOnCheckEventHandler(OnCheckPersonal_Kill);
-            base.ShowDpad().m_Profession.RegisterOnCheckEventHandler(OnCheckProfession_All);
-            base.ShowDpad().m_AllProfession.RegisterOnCheckEventHandler(OnCheckAll);
-            base.ShowDpad().m_Worrior.RegisterOnCheckEventHandler(OnCheckWorrior);
-            base.ShowDpad().m_Mage.RegisterOnCheckEventHandler(OnCheckMage);
-            base.ShowDpad().m_Priest.RegisterOnCheckEventHandler(OnCheckPriest);
-            base.ShowDpad().m_Ciyuan.RegisterOnCheckEventHandler(OnCheckCiyuan);
-            base.ShowDpad().m_Ship.RegisterOnCheckEventHandler(OnCheckShip);
+            base.GetBehaviour().m_Personal.RegisterOnCheckEventHandler(OnCheckPersonal_Level);
+            base.GetBehaviour().m_Level.RegisterOnCheckEventHandler(OnCheckLevel);
+            base.GetBehaviour().m_Kill.RegisterOnCheckEventHandler(OnCheckPersonal_Kill);
+            base.GetBehaviour().m_Profession.RegisterOnCheckEventHandler(OnCheckProfession_All);
+            base.GetBehaviour().m_AllProfession.RegisterOnCheckEventHandler(OnCheckAll);
+            base.GetBehaviour().m_Worrior.RegisterOnCheckEventHandler(OnCheckWorrior);
+            base.GetBehaviour().m_Mage.RegisterOnCheckEventHandler(OnCheckMage);
+            base.GetBehaviour().m_Priest.RegisterOnCheckEventHandler(OnCheckPriest);
+            base.GetBehaviour().m_Ciyuan.RegisterOnCheckEventHandler(OnCheckCiyuan);
+            base.GetBehaviour().m_Ship.RegisterOnCheckEventHandler(OnCheckShip);
 
             // All four list clicks only update select, so the action buttons act on the row last
             // clicked or on the row a Label method preselected.
-            base.ShowDpad().m_List_Personal.RegisterListOnClickEventHandler(OnListPersonalClick);
-            base.ShowDpad().m_List_Profession.RegisterListOnClickEventHandler(OnProfessionClick);
-            base.ShowDpad().m_List_Ciyuan.RegisterListOnClickEventHandler(OnCiyuanClick);
-            base.ShowDpad().m_List_Ship.RegisterListOnClickEventHandler(OnShipClick);
+            base.GetBehaviour().m_List_Personal.RegisterListOnClickEventHandler(OnListPersonalClick);
+            base.GetBehaviour().m_List_Profession.RegisterListOnClickEventHandler(OnProfessionClick);
+            base.GetBehaviour().m_List_Ciyuan.RegisterListOnClickEventHandler(OnCiyuanClick);
+            base.GetBehaviour().m_List_Ship.RegisterListOnClickEventHandler(OnShipClick);
 
             // Paging buttons only change m_showPage and send a request; drawing waits for
             // OnRefresh.
-            base.ShowDpad().m_Button_Left.RegisterClickEventHandler(OnLeftClick);
-            base.ShowDpad().m_Button_LeftToEnd.RegisterClickEventHandler(OnLeftToEndClick);
-            base.ShowDpad().m_Button_Right.RegisterClickEventHandler(OnRightClick);
-            base.ShowDpad().m_Button_RightToEnd.RegisterClickEventHandler(OnRightToEndClick);
-            base.ShowDpad().m_Button_Friend.RegisterClickEventHandler(OnFrientClick);
-            base.ShowDpad().m_Button_Look.RegisterClickEventHandler(OnLookClick);
-            base.ShowDpad().m_Button_Chat.RegisterClickEventHandler(OnChatClick);
+            base.GetBehaviour().m_Button_Left.RegisterClickEventHandler(OnLeftClick);
+            base.GetBehaviour().m_Button_LeftToEnd.RegisterClickEventHandler(OnLeftToEndClick);
+            base.GetBehaviour().m_Button_Right.RegisterClickEventHandler(OnRightClick);
+            base.GetBehaviour().m_Button_RightToEnd.RegisterClickEventHandler(OnRightToEndClick);
+            base.GetBehaviour().m_Button_Friend.RegisterClickEventHandler(OnFrientClick);
+            base.GetBehaviour().m_Button_Look.RegisterClickEventHandler(OnLookClick);
+            base.GetBehaviour().m_Button_Chat.RegisterClickEventHandler(OnChatClick);
         }
 
         //页签种类
@@ -99,29 +99,29 @@ namespace Game.UI
             select = null;
 
             //设置显示的CheckBox
-            base.ShowDpad().m_Personal.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL || m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY;
+            base.GetBehaviour().m_Personal.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL || m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY;
 
             // m_Personal above is on for both personal subtypes; here each subtype box and its
             // column group follow the exact type, so only one of the level and kill groups is
             // visible.
-            base.ShowDpad().m_Level.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL;
-            base.ShowDpad().m_Kill.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY;
-            base.ShowDpad().m_Group_PersonalLevel.SetVisible(m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL);
-            base.ShowDpad().m_Group_PersonalKill.SetVisible(m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY);
+            base.GetBehaviour().m_Level.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL;
+            base.GetBehaviour().m_Kill.bChecked = m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY;
+            base.GetBehaviour().m_Group_PersonalLevel.SetVisible(m_RankingListType == RankingType.RANKING_CHARACTER_LEVEL);
+            base.GetBehaviour().m_Group_PersonalKill.SetVisible(m_RankingListType == RankingType.RANKING_CHARACTER_DEADLY);
 
             // The profession tab covers the all-professions type and the three single-profession
             // types, each of which also has its own sub-checkbox below.
-            base.ShowDpad().m_Profession.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_ALL ||
+            base.GetBehaviour().m_Profession.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_ALL ||
                                              m_RankingListType == RankingType.RANKING_PROFESSION_WORRIOR ||
                                              m_RankingListType == RankingType.RANKING_PROFESSION_MAGE ||
                                              m_RankingListType == RankingType.RANKING_PROFESSION_PRIEST;
-            base.ShowDpad().m_AllProfession.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_ALL;
-            base.ShowDpad().m_Worrior.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_WORRIOR;
-            base.ShowDpad().m_Mage.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_MAGE;
-            base.ShowDpad().m_Priest.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_PRIEST;
+            base.GetBehaviour().m_AllProfession.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_ALL;
+            base.GetBehaviour().m_Worrior.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_WORRIOR;
+            base.GetBehaviour().m_Mage.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_MAGE;
+            base.GetBehaviour().m_Priest.bChecked = m_RankingListType == RankingType.RANKING_PROFESSION_PRIEST;
             // Ciyuan and Ship are single-type tabs with no sub-boxes.
-            base.ShowDpad().m_Ciyuan.bChecked = m_RankingListType == RankingType.RANKING_CIYUAN;
-            base.ShowDpad().m_Ship.bChecked = m_RankingListType == RankingType.RANKING_SHIP;
+            base.GetBehaviour().m_Ciyuan.bChecked = m_RankingListType == RankingType.RANKING_CIYUAN;
+            base.GetBehaviour().m_Ship.bChecked = m_RankingListType == RankingType.RANKING_SHIP;
 
             // Only a request is sent here, and nothing is drawn. The lists wait until OnRefresh
             // finds PlayerManager's current type and page equal to these fields.
@@ -132,11 +132,11 @@ namespace Game.UI
             {
                 // The chat button is hidden only when the main player's level is exactly 501; at
                 // any other level it is shown.
-                base.ShowDpad().m_Button_Chat.SetVisible(false);
+                base.GetBehaviour().m_Button_Chat.SetVisible(false);
             }
             else
             {
-                base.ShowDpad().m_Button_Chat.SetVisible(true);
+                base.GetBehaviour().m_Button_Chat.SetVisible(true);
             }
         }
 
@@ -187,10 +187,10 @@ namespace Game.UI
         {
             // All four lists are emptied, not only the active one, so no rows from a previous tab
             // stay behind when the visible list changes.
-            base.ShowDpad().m_List_Personal.Clear();
-            base.ShowDpad().m_List_Profession.Clear();
-            base.ShowDpad().m_List_Ciyuan.Clear();
-            base.ShowDpad().m_List_Ship.Clear();
+            base.GetBehaviour().m_List_Personal.Clear();
+            base.GetBehaviour().m_List_Profession.Clear();
+            base.GetBehaviour().m_List_Ciyuan.Clear();
+            base.GetBehaviour().m_List_Ship.Clear();
             select = null;
         }
         #endregion
@@ -212,18 +212,18 @@ namespace Game.UI
             // m_showPage 2 with dwPage 5 shows 3 and 5, and a total of 0 shows 0 and 0 rather than
             // 1 of 0.
             int totalPage = ranking.Categories[m_RankingListType].PageCount;
-            base.ShowDpad().m_Label_Page.SetText(string.Format(StringTable.CachedString2926(), totalPage > 0 ? m_showPage + 1 : 0, totalPage));
+            base.GetBehaviour().m_Label_Page.SetText(string.Format(StringTable.CachedString2926(), totalPage > 0 ? m_showPage + 1 : 0, totalPage));
 
             int ranking3 = ranking.Categories[m_RankingListType].rankNum;
             // A positive rankNum is formatted next to a localized word; zero or a negative value
             // shows a single localized text in its place.
             if (ranking3 > 0)
             {
-                base.ShowDpad().m_Label_Ranking.SetText(string.Format(StringTable.ResourceString57(), TextLocalizer.Instance().GetText(StringTable.CachedString2927()), ranking3));
+                base.GetBehaviour().m_Label_Ranking.SetText(string.Format(StringTable.ResourceString57(), TextLocalizer.Instance().GetText(StringTable.CachedString2927()), ranking3));
             }
             else
             {
-                base.ShowDpad().m_Label_Ranking.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2928()));
+                base.GetBehaviour().m_Label_Ranking.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2928()));
             }
 
             // Personal level and kill share one list and one filler, as do the four profession
@@ -280,7 +280,7 @@ namespace Game.UI
 
                 // AddListItem can return null. That row is then skipped while i still advances, so
                 // the rows after it keep their correct rank numbers.
-                var item = base.ShowDpad().m_List_Personal.AddListItem();
+                var item = base.GetBehaviour().m_List_Personal.AddListItem();
                 if (item != null)
                 {
                     // Data keeps the PlayerEntity so that click handlers and preselection can read
@@ -301,10 +301,10 @@ namespace Game.UI
 
             // With at least one row, the first is selected and stored in select, so the action
             // buttons work on the top entry without a click.
-            if(base.ShowDpad().m_List_Personal.Count > 0)
+            if(base.GetBehaviour().m_List_Personal.Count > 0)
             {
-                base.ShowDpad().m_List_Personal.SetSelectedIndex(0);
-                select = (base.ShowDpad().m_List_Personal.GetItemByIndex(0).Data as PlayerEntity);
+                base.GetBehaviour().m_List_Personal.SetSelectedIndex(0);
+                select = (base.GetBehaviour().m_List_Personal.GetItemByIndex(0).Data as PlayerEntity);
             }
         }
 
@@ -329,7 +329,7 @@ namespace Game.UI
 
 
 
-                var item = base.ShowDpad().m_List_Profession.AddListItem();
+                var item = base.GetBehaviour().m_List_Profession.AddListItem();
                 if (item != null)
                 {
                     item.Data = t;
@@ -346,10 +346,10 @@ namespace Game.UI
                 }
             }
 
-            if(base.ShowDpad().m_List_Profession.Count > 0)
+            if(base.GetBehaviour().m_List_Profession.Count > 0)
             {
-                base.ShowDpad().m_List_Profession.SetSelectedIndex(0);
-                select = (base.ShowDpad().m_List_Profession.GetItemByIndex(0).Data as PlayerEntity);
+                base.GetBehaviour().m_List_Profession.SetSelectedIndex(0);
+                select = (base.GetBehaviour().m_List_Profession.GetItemByIndex(0).Data as PlayerEntity);
             }
         }
 
@@ -373,7 +373,7 @@ namespace Game.UI
             {
                 var t = ranking2[i];
 
-                var item = base.ShowDpad().m_List_Ciyuan.AddListItem();
+                var item = base.GetBehaviour().m_List_Ciyuan.AddListItem();
                 if (item != null)
                 {
                     item.Data = t;
@@ -399,10 +399,10 @@ namespace Game.UI
                 }
             }
 
-            if(base.ShowDpad().m_List_Ciyuan.Count > 0)
+            if(base.GetBehaviour().m_List_Ciyuan.Count > 0)
             {
-                base.ShowDpad().m_List_Ciyuan.SetSelectedIndex(0);
-                select = (base.ShowDpad().m_List_Ciyuan.GetItemByIndex(0).Data as PlayerEntity);
+                base.GetBehaviour().m_List_Ciyuan.SetSelectedIndex(0);
+                select = (base.GetBehaviour().m_List_Ciyuan.GetItemByIndex(0).Data as PlayerEntity);
             }
         }
 
@@ -424,7 +424,7 @@ namespace Game.UI
             {
                 var t = ranking2[i];
 
-                var item = base.ShowDpad().m_List_Ship.AddListItem();
+                var item = base.GetBehaviour().m_List_Ship.AddListItem();
 
                 if (item != null)
                 {
@@ -438,10 +438,10 @@ namespace Game.UI
                 }
             }
 
-            if (base.ShowDpad().m_List_Ship.Count > 0)
+            if (base.GetBehaviour().m_List_Ship.Count > 0)
             {
-                base.ShowDpad().m_List_Ship.SetSelectedIndex(0);
-                select = (base.ShowDpad().m_List_Ship.GetItemByIndex(0).Data as PlayerEntity);
+                base.GetBehaviour().m_List_Ship.SetSelectedIndex(0);
+                select = (base.GetBehaviour().m_List_Ship.GetItemByIndex(0).Data as PlayerEntity);
             }
         }
         #endregion
@@ -496,9 +496,9 @@ namespace Game.UI
             // status column and a clear bit writes another. For example, indicator 5 (binary 101)
             // marks rows 0 and 2 and clears row 1. Every row is written, so an earlier mask's
             // states are overwritten.
-            for (int i = 0; i < base.ShowDpad().m_List_Personal.Count; ++i)
+            for (int i = 0; i < base.GetBehaviour().m_List_Personal.Count; ++i)
             {
-                var item = base.ShowDpad().m_List_Personal.GetItemByIndex(i);
+                var item = base.GetBehaviour().m_List_Personal.GetItemByIndex(i);
                 if (item != null)
                 {
                     bool bool1 = (indicator & (1 << i)) > 0;
@@ -519,9 +519,9 @@ namespace Game.UI
         void IndicatorLoop6(uint indicator)
         {
             // Same bit-per-row mapping as IndicatorLoop5, applied to the profession list.
-            for (int i = 0; i < base.ShowDpad().m_List_Profession.Count; ++i)
+            for (int i = 0; i < base.GetBehaviour().m_List_Profession.Count; ++i)
             {
-                var item = base.ShowDpad().m_List_Profession.GetItemByIndex(i);
+                var item = base.GetBehaviour().m_List_Profession.GetItemByIndex(i);
                 if (item != null)
                 {
                     bool bool1 = (indicator & (1 << i)) > 0;
@@ -542,9 +542,9 @@ namespace Game.UI
         void IndicatorLoop7(uint indicator)
         {
             // Same bit-per-row mapping as IndicatorLoop5, applied to the Ciyuan list.
-            for (int i = 0; i < base.ShowDpad().m_List_Ciyuan.Count; ++i)
+            for (int i = 0; i < base.GetBehaviour().m_List_Ciyuan.Count; ++i)
             {
-                var item = base.ShowDpad().m_List_Ciyuan.GetItemByIndex(i);
+                var item = base.GetBehaviour().m_List_Ciyuan.GetItemByIndex(i);
                 if (item != null)
                 {
                     bool bool1 = (indicator & (1 << i)) > 0;
@@ -565,9 +565,9 @@ namespace Game.UI
         void IndicatorLoop8(uint indicator)
         {
             // Same bit-per-row mapping as IndicatorLoop5, applied to the ship list.
-            for (int i = 0; i < base.ShowDpad().m_List_Ship.Count; ++i)
+            for (int i = 0; i < base.GetBehaviour().m_List_Ship.Count; ++i)
             {
-                var item = base.ShowDpad().m_List_Ship.GetItemByIndex(i);
+                var item = base.GetBehaviour().m_List_Ship.GetItemByIndex(i);
                 if (item != null)
                 {
                     bool bool1 = (indicator & (1 << i)) > 0;
@@ -593,9 +593,9 @@ namespace Game.UI
             // type and page as they were.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_Level.bChecked = true;
-                base.ShowDpad().m_Group_PersonalLevel.SetVisible(true);
-                base.ShowDpad().m_Group_PersonalKill.SetVisible(false);
+                base.GetBehaviour().m_Level.bChecked = true;
+                base.GetBehaviour().m_Group_PersonalLevel.SetVisible(true);
+                base.GetBehaviour().m_Group_PersonalKill.SetVisible(false);
 
                 //请求数据 清除界面
                 ClearAllList();
@@ -609,8 +609,8 @@ namespace Game.UI
             }
             else
             {
-                base.ShowDpad().m_Group_PersonalLevel.SetVisible(false);
-                base.ShowDpad().m_Group_PersonalKill.SetVisible(false);
+                base.GetBehaviour().m_Group_PersonalLevel.SetVisible(false);
+                base.GetBehaviour().m_Group_PersonalKill.SetVisible(false);
             }
 
             return true;
@@ -622,8 +622,8 @@ namespace Game.UI
             // the event comes from that box; unchecking does nothing.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_Group_PersonalLevel.SetVisible(true);
-                base.ShowDpad().m_Group_PersonalKill.SetVisible(false);
+                base.GetBehaviour().m_Group_PersonalLevel.SetVisible(true);
+                base.GetBehaviour().m_Group_PersonalKill.SetVisible(false);
 
                 //请求数据 清除界面
                 ClearAllList();
@@ -642,8 +642,8 @@ namespace Game.UI
             // Switches the visible column group to kill and requests page 0 of the kill ranking.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_Group_PersonalLevel.SetVisible(false);
-                base.ShowDpad().m_Group_PersonalKill.SetVisible(true);
+                base.GetBehaviour().m_Group_PersonalLevel.SetVisible(false);
+                base.GetBehaviour().m_Group_PersonalKill.SetVisible(true);
 
                 //请求数据 清除界面
                 ClearAllList();
@@ -663,7 +663,7 @@ namespace Game.UI
             // ranking; the sub-box handlers below only swap the type.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_AllProfession.bChecked = true;
+                base.GetBehaviour().m_AllProfession.bChecked = true;
 
                 //请求数据 清除界面
                 ClearAllList();
@@ -749,7 +749,7 @@ namespace Game.UI
             // ranking.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_HundredTower.bChecked = true;
+                base.GetBehaviour().m_HundredTower.bChecked = true;
 
                 //请求数据 清除界面
                 ClearAllList();
@@ -769,7 +769,7 @@ namespace Game.UI
             // ranking.
             if (sender.bChecked)
             {
-                base.ShowDpad().m_Button_Ship.bChecked = true;
+                base.GetBehaviour().m_Button_Ship.bChecked = true;
 
                 //请求数据 清除界面
                 ClearAllList();

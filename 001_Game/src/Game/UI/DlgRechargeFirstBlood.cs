@@ -89,7 +89,7 @@ namespace Game.UI
             {
                 AwardManager.Instance().DrawChargeAward();
             }
-            else if(!DlgRecharge.singleton.ShowDpad())
+            else if(!DlgRecharge.singleton.GetBehaviour())
             {
                 DlgRecharge.singleton.SetVisible(true);
             }

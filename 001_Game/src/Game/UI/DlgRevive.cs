@@ -21,7 +21,7 @@ namespace Game.UI
         /// The new modifier hides the base member of the same name. This version returns the stored
         /// notify data, which is null until SetReviveData is called.
         /// </summary>
-        public new ReviveRequestNotify ShowDpad()
+        public ReviveRequestNotify ShowDpad()
         {
             return m_MobaRevivalData;
         }

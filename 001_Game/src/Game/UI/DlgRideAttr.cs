@@ -48,24 +48,24 @@ namespace Game.UI
             if (RideManager.GetInstance().RidePetData == null) return;
             RideConfig configData = ConfigManager.GetInstance().GetRideData((int)RideManager.GetInstance().RidePetData.RideInfo.Id);
             if (configData == null) return;
-            base.ShowDpad().m_Label_Power.SetText(RideManager.GetInstance().RidePetData.AppearAttributes.ToString());
+            base.GetBehaviour().m_Label_Power.SetText(RideManager.GetInstance().RidePetData.AppearAttributes.ToString());
             int MaxHp = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.BASE_MAX_HP);
             int ExtraMaxHp = RideManager.GetInstance().RidePetData.RideInfo.MaxHP;
             // A zero extra value picks the single-number format. Any other value uses the
             // two-number format, with the separator string between base and extra. The same
             // pattern repeats for each stat below.
             string strMaxHP = ExtraMaxHp == 0 ? string.Format(StringTable.ResourceString36(), MaxHp) : string.Format(StringTable.CachedString2965(), MaxHp, StringTable.ResourceString200(), ExtraMaxHp);
-            base.ShowDpad().m_Label_HP.SetText(strMaxHP);
+            base.GetBehaviour().m_Label_HP.SetText(strMaxHP);
             //攻击
             int Attack = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.ATTACK);
             int ExtraAttack = RideManager.GetInstance().RidePetData.RideInfo.Attack;
             string StrAttack = ExtraAttack == 0 ? string.Format(StringTable.ResourceString36(), Attack) : string.Format(StringTable.CachedString2965(), Attack, StringTable.ResourceString200(), ExtraAttack);
-            base.ShowDpad().m_Label_Attack.SetText(StrAttack);
+            base.GetBehaviour().m_Label_Attack.SetText(StrAttack);
             //防御
             int Defend = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.DEFEND);
             int ExtraDefend = RideManager.GetInstance().RidePetData.RideInfo.Defence;
             string StrDefend = ExtraDefend == 0 ? string.Format(StringTable.ResourceString36(), Defend) : string.Format(StringTable.CachedString2965(), Defend, StringTable.ResourceString200(), ExtraDefend);
-            base.ShowDpad().m_Label_Defence.SetText(StrDefend);
+            base.GetBehaviour().m_Label_Defence.SetText(StrDefend);
             //暴击
             int CriticalHurt = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.CRITICAL_HURT);
             int ExtraCriticalHurt = RideManager.GetInstance().RidePetData.RideInfo.CriticalHurt;
@@ -73,19 +73,19 @@ namespace Game.UI
             // extra of 30 is formatted as 2.5 and 0.3. This stat uses its own pair of format
             // strings.
             string StrCriticalHurt = ExtraCriticalHurt == 0 ? string.Format(StringTable.ResourceString37(), (float)CriticalHurt * 0.01f) : string.Format(StringTable.CachedString2966(), (float)CriticalHurt * 0.01f, StringTable.ResourceString200(), (float)ExtraCriticalHurt * 0.01f);
-            base.ShowDpad().m_Label_CriticalHurt.SetText(StrCriticalHurt);
+            base.GetBehaviour().m_Label_CriticalHurt.SetText(StrCriticalHurt);
             //命中
             int Tenacity = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.TENACITY);
             int ExtraTenacity = RideManager.GetInstance().RidePetData.RideInfo.Tenacity;
             string StrTenacity = ExtraTenacity == 0 ? string.Format(StringTable.ResourceString36(), Tenacity) : string.Format(StringTable.CachedString2965(), Tenacity, StringTable.ResourceString200(), ExtraTenacity);
-            base.ShowDpad().m_Label_Hit.SetText(StrTenacity);
+            base.GetBehaviour().m_Label_Hit.SetText(StrTenacity);
             //闪避
             int Dodge = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.DODGE);
             int ExtraDodge = RideManager.GetInstance().RidePetData.RideInfo.Dodge;
             string StrDodge = ExtraDodge == 0 ? string.Format(StringTable.ResourceString36(), Dodge) : string.Format(StringTable.CachedString2965(), Dodge, StringTable.ResourceString200(), ExtraDodge);
-            base.ShowDpad().m_Label_Dodge.SetText(StrDodge);
+            base.GetBehaviour().m_Label_Dodge.SetText(StrDodge);
             //战斗速度
-            base.ShowDpad().m_Label_Speed.SetText(string.Empty);
+            base.GetBehaviour().m_Label_Speed.SetText(string.Empty);
             List<BuffRecord> listRidepetRevise = BuffTable.GetInstance().GetRidepetAppearElementData(configData.GetLand());
 
             // When several records match, each one overwrites the label, so the last match is what
@@ -94,7 +94,7 @@ namespace Game.UI
             {
                 if (configData.GetAppearElement() == ConfigData.GetAppearElement())
                 {
-                    base.ShowDpad().m_Label_Speed.SetText(string.Format(StringTable.ResourceString191(), ConfigData.GetAttribute()[0]));
+                    base.GetBehaviour().m_Label_Speed.SetText(string.Format(StringTable.ResourceString191(), ConfigData.GetAttribute()[0]));
                 }
             }
         }
@@ -104,13 +104,13 @@ namespace Game.UI
         /// calls the base accessor explicitly to reach the widgets. The early return leaves the
         /// label untouched before the panel is prepared or while it is hidden.
         /// </summary>
-        public new void ShowDpad()
+        public void ShowDpad()
         {
             if (!Prepared || !IsVisible())
             {
                 return;
             }
-            base.ShowDpad().m_Label_Power.SetText(RideManager.GetInstance().RidePetData.AppearAttributes.ToString());
+            base.GetBehaviour().m_Label_Power.SetText(RideManager.GetInstance().RidePetData.AppearAttributes.ToString());
         }
     }
 }

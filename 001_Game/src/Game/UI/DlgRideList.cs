@@ -77,7 +77,7 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_List_Ride.RegisterListOnClickEventHandler(OnClickListRideList);
+            base.GetBehaviour().m_List_Ride.RegisterListOnClickEventHandler(OnClickListRideList);
         }
 
         override protected void OnShow()
@@ -105,7 +105,7 @@ namespace Game.UI
             {
                 RideEntity entity = new RideEntity();
                 m_RideEntityList.Add(entity);
-                IXUIListItem item = base.ShowDpad().m_List_Ride.GetItemByIndex(i);
+                IXUIListItem item = base.GetBehaviour().m_List_Ride.GetItemByIndex(i);
 
                 if (item != null)
                 {
@@ -180,7 +180,7 @@ namespace Game.UI
                 return null;
             }
 
-            IXUIListItem item = base.ShowDpad().m_List_Ride.GetItemByIndex(PageOffset);
+            IXUIListItem item = base.GetBehaviour().m_List_Ride.GetItemByIndex(PageOffset);
             if (item != null)
             {
                 IXUIPicture picHandle = item.GetUIObject(StringTable.CachedString2972()) as IXUIPicture;

@@ -33,7 +33,7 @@ namespace Game.UI
         }
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnButtonCloseClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnButtonCloseClick);
         }
 
         private string mLevelUpName = string.Empty;
@@ -49,8 +49,8 @@ namespace Game.UI
         override protected void OnShow()
         {
             startTime = Time.time;
-            ShowDpad().m_Group_Effect.SetVisible(false);
-            ShowDpad().m_Label_LuckResult.SetText(string.Format(StringTable.CachedString2538(), GetResultText(mResult), mLevelUpName));
+            GetBehaviour().m_Group_Effect.SetVisible(false);
+            GetBehaviour().m_Label_LuckResult.SetText(string.Format(StringTable.CachedString2538(), GetResultText(mResult), mLevelUpName));
         }
 
 
@@ -65,7 +65,7 @@ namespace Game.UI
             // is then set visible again on every later frame.
             if (Time.time - startTime > delayAnimationInSec)
             {
-                ShowDpad().m_Group_Effect.SetVisible(true);
+                GetBehaviour().m_Group_Effect.SetVisible(true);
             }
         }
 

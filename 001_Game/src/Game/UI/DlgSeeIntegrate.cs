@@ -76,7 +76,7 @@ namespace Game.UI
 		}
         public override void RegisterEvent()
         {
-            this.ShowDpad().m_Button_Close.RegisterClickEventHandler(delegate(IXUIButton btn)
+            this.GetBehaviour().m_Button_Close.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
                 this.SetVisible(false);
                 return true;
@@ -164,9 +164,9 @@ namespace Game.UI
                
             }
 
-            ShowDpad().m_Label_Power.SetText(m_kCharData.intergrateTotalValue.ToString());
+            GetBehaviour().m_Label_Power.SetText(m_kCharData.intergrateTotalValue.ToString());
 
-			DlgPetIntegrate.FillUpgradeList(ShowDpad().m_List_Soul,kIntrgData,m_kCharData.quality,m_kCharData.extraAttrMask);
+			DlgPetIntegrate.FillUpgradeList(GetBehaviour().m_List_Soul,kIntrgData,m_kCharData.quality,m_kCharData.extraAttrMask);
         }
         void Load_GameObjectOk(UnityEngine.Object go)
         {
@@ -179,7 +179,7 @@ namespace Game.UI
 
                 if (null != mLoadGameObject)
                 {
-                    mLoadGameObject.transform.parent = ShowDpad().gameObject.transform.FindChild(StringTable.CachedString2705());
+                    mLoadGameObject.transform.parent = GetBehaviour().gameObject.transform.FindChild(StringTable.CachedString2705());
                     mLoadGameObject.transform.localPosition = Vector3.zero;
                     Vector3 kAngle = Vector3.zero;
                     kAngle.y = 180;

@@ -35,8 +35,8 @@ namespace Game.UI
 		{
 			// A panel without its layout (development mode) has no fixed rows; it gets the equipment slots
 			// (DlgBaseProperty's left and right parts) that EquipDataInit fills.
-			for (int i = ShowDpad().m_ItemList_Left.Count; i < DlgBaseProperty.LeftPart.Length; i++) ShowDpad().m_ItemList_Left.AddListItem();
-			for (int i = ShowDpad().m_ItemList_Right.Count; i < DlgBaseProperty.RightPart.Length; i++) ShowDpad().m_ItemList_Right.AddListItem();
+			for (int i = GetBehaviour().m_ItemList_Left.Count; i < DlgBaseProperty.LeftPart.Length; i++) GetBehaviour().m_ItemList_Left.AddListItem();
+			for (int i = GetBehaviour().m_ItemList_Right.Count; i < DlgBaseProperty.RightPart.Length; i++) GetBehaviour().m_ItemList_Right.AddListItem();
 			UpdateModel();
 		}
 
@@ -57,11 +57,11 @@ namespace Game.UI
 		}
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(OnClose);
-            ShowDpad().m_ItemList_Left.RegisterListOnClickEventHandler(OnEquipListClick);
-            ShowDpad().m_ItemList_Right.RegisterListOnClickEventHandler(OnEquipListClick);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnClose);
+            GetBehaviour().m_ItemList_Left.RegisterListOnClickEventHandler(OnEquipListClick);
+            GetBehaviour().m_ItemList_Right.RegisterListOnClickEventHandler(OnEquipListClick);
 
-            ShowDpad().m_Button_StrengthInfo.RegisterClickEventHandler(delegate(IXUIButton btn)
+            GetBehaviour().m_Button_StrengthInfo.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
 
                 // The button toggles: a click shows the tip at the computed refinement level, and
@@ -79,7 +79,7 @@ namespace Game.UI
                 return true;
             });
 
-			ShowDpad().m_Button_ShipInfo.RegisterClickEventHandler(delegate(IXUIButton btn)
+			GetBehaviour().m_Button_ShipInfo.RegisterClickEventHandler(delegate(IXUIButton btn)
 			{
 				// Returning false before a reply or ship info has arrived leaves the click
 				// unhandled.
@@ -118,7 +118,7 @@ namespace Game.UI
                 return true;
             });
 
-            ShowDpad().m_Button_SeePet.RegisterClickEventHandler(delegate(IXUIButton btn)
+            GetBehaviour().m_Button_SeePet.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
                 // The dialog hides itself before opening the pet view, which also removes the
                 // preview model through SetVisible.
@@ -126,7 +126,7 @@ namespace Game.UI
                 DlgSeePet.singleton.ShowPetBySlot(m_dwSee_playerID);
                 return true;
             });
-            ShowDpad().m_Button_InviteGuild.RegisterClickEventHandler(delegate(IXUIButton btn)
+            GetBehaviour().m_Button_InviteGuild.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
                 if (m_kCharData != null)
                 {
@@ -135,7 +135,7 @@ namespace Game.UI
 
                 return true;
             });
-            ShowDpad().m_Button_SeePetIntegrate.RegisterClickEventHandler(delegate(IXUIButton btn)
+            GetBehaviour().m_Button_SeePetIntegrate.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
                 this.SetVisible(false);
 				DlgSeeIntegrate.singleton.OpenForPlayer(m_dwSee_playerID);
@@ -169,7 +169,7 @@ namespace Game.UI
         {
             // The invite button stays hidden until a reply arrives; OnRefresh shows it only when
             // the reply's guildId is zero.
-            ShowDpad().m_Button_InviteGuild.SetVisible(false);
+            GetBehaviour().m_Button_InviteGuild.SetVisible(false);
             SendMessage(m_dwSee_playerID);
         }
 
@@ -278,8 +278,8 @@ namespace Game.UI
             }
             if (Prepared)
             {
-                m_kModel.SetPosition(ShowDpad().m_Texture_Me.gameObject.transform.position);
-                m_kModel.SetScale(ShowDpad().m_Texture_Me.gameObject.transform.localScale.x);
+                m_kModel.SetPosition(GetBehaviour().m_Texture_Me.gameObject.transform.position);
+                m_kModel.SetScale(GetBehaviour().m_Texture_Me.gameObject.transform.localScale.x);
             }
 
             Vector3 kOldPos = m_kModel.GetPosition();
@@ -294,17 +294,17 @@ namespace Game.UI
 
         protected override void OnRefresh()
         {
-            ShowDpad().m_Label_PlayerID.SetText(m_dwSee_playerID.ToString());
+            GetBehaviour().m_Label_PlayerID.SetText(m_dwSee_playerID.ToString());
             UpdateModel();
-            EquipDataInit(ShowDpad().m_ItemList_Left, DlgBaseProperty.LeftPart);
-            EquipDataInit(ShowDpad().m_ItemList_Right, DlgBaseProperty.RightPart);
+            EquipDataInit(GetBehaviour().m_ItemList_Left, DlgBaseProperty.LeftPart);
+            EquipDataInit(GetBehaviour().m_ItemList_Right, DlgBaseProperty.RightPart);
             // Before the reply (the show's own draw) only the id is drawn; the reply draws the rest.
             if (null != m_kCharData)
             {
-                ShowDpad().m_Label_Name.SetText(m_kCharData.strName);
-                ShowDpad().m_Label_Pro.SetText(AttributeFormatter.GetPro((ushort)m_kCharData.typeId));
-                ShowDpad().m_Label_LV.SetText(m_kCharData.level.ToString());
-                ShowDpad().m_Button_InviteGuild.SetVisible(m_kCharData.guildId == 0);
+                GetBehaviour().m_Label_Name.SetText(m_kCharData.strName);
+                GetBehaviour().m_Label_Pro.SetText(AttributeFormatter.GetPro((ushort)m_kCharData.typeId));
+                GetBehaviour().m_Label_LV.SetText(m_kCharData.level.ToString());
+                GetBehaviour().m_Button_InviteGuild.SetVisible(m_kCharData.guildId == 0);
             }
             
         }
@@ -350,11 +350,11 @@ namespace Game.UI
 				
 				if (null != shipStrTable)
 				{
-					ShowDpad().m_Label_StrengthInfo.SetText(shipStrTable.GetDes());
+					GetBehaviour().m_Label_StrengthInfo.SetText(shipStrTable.GetDes());
 				}
 				else
 				{
-					ShowDpad().m_Label_StrengthInfo.SetText(StringTable.ResourceString8());
+					GetBehaviour().m_Label_StrengthInfo.SetText(StringTable.ResourceString8());
 				}
 			}
         }

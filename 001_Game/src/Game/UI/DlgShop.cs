@@ -65,8 +65,8 @@ namespace Game.UI
 		}
 		protected override void ApplySelection()
 		{
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_List_Title.SetSelectedIndex(this.m_selectedType);
-			IXUIListItem titleItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_List_Title.GetItemByIndex(this.m_selectedType);
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_List_Title.SetSelectedIndex(this.m_selectedType);
+			IXUIListItem titleItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_List_Title.GetItemByIndex(this.m_selectedType);
 			// A title may have no sub-list. Only the first nested list is treated as the
 			// sub-category list.
 			bool hasSubList = titleItem != null && 0 < titleItem.Lists.Count;
@@ -74,21 +74,21 @@ namespace Game.UI
 			{
 				titleItem.Lists[0].SetSelectedIndex(this.m_selectedSubType);
 			}
-			this.B();
+			this.Refresh();
 		}
 		public override void RegisterEvent()
 		{
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnCloseClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Shop.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnShopNpcClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_BuyGold.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnBuyGoldClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnPrevPageClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnNextPageClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListNormal.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnItemClick));
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnItemClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Close.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnCloseClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Shop.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnShopNpcClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_BuyGold.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnBuyGoldClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Left.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnPrevPageClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Right.RegisterClickEventHandler(new ButtonClickEventHandler(this.OnNextPageClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListNormal.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnItemClick));
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListSpecial.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnItemClick));
 			// Every hot group routes its clicks to the same tip handler as the main lists.
-			for (int i = 0; i < DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.Count; i++)
+			for (int i = 0; i < DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.Count; i++)
 			{
-				IXUIListItem hotItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.GetItemByIndex(i);
+				IXUIListItem hotItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.GetItemByIndex(i);
 				bool hasList = 0 < hotItem.Lists.Count;
 				if (hasList)
 				{
@@ -96,10 +96,10 @@ namespace Game.UI
 					hotList.RegisterListOnClickEventHandler(new ListOnClickEventHandler(this.OnItemClick));
 				}
 			}
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_List_Title.RegisterListOnSelectEventHandler(new ListOnSelectEventHandler(this.OnTitleSelect));
-			for (int j = 0; j < DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_List_Title.Count; j++)
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_List_Title.RegisterListOnSelectEventHandler(new ListOnSelectEventHandler(this.OnTitleSelect));
+			for (int j = 0; j < DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_List_Title.Count; j++)
 			{
-				IXUIListItem titleItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_List_Title.GetItemByIndex(j);
+				IXUIListItem titleItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_List_Title.GetItemByIndex(j);
 				IXUIList subList = titleItem.GetUIObject(StringTable.aEt()) as IXUIList;
 				bool hasSubList = subList != null;
 				if (hasSubList)
@@ -123,8 +123,8 @@ namespace Game.UI
 		{
 			this.RefreshPage();
 			this.RefreshHotList();
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnGold.SetText(PlayerData2.Instance().TierC().ToString());
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_OwnBundingGold.SetText(PlayerData2.Instance().TierD().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Label_OwnGold.SetText(PlayerData2.Instance().TierC().ToString());
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Label_OwnBundingGold.SetText(PlayerData2.Instance().TierD().ToString());
 		}
 		private bool OnShopNpcClick(IXUIButton button)
 		{
@@ -141,7 +141,7 @@ namespace Game.UI
 			{
 				this.SetVisible(false);
 				// The recharge dialog is only shown when it is not already visible.
-				bool rechargeHidden = !DlgBase<DlgRecharge, DlgRechargeBehaviour>.singleton.c();
+				bool rechargeHidden = !DlgBase<DlgRecharge, DlgRechargeBehaviour>.singleton.GetBehaviour();
 				if (rechargeHidden)
 				{
 					DlgBase<DlgRecharge, DlgRechargeBehaviour>.singleton.SetVisible(true);
@@ -240,8 +240,8 @@ namespace Game.UI
 					{
 						model.e().A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, WrapMode.Loop, false);
 					}
-					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.gameObject.transform.position);
-					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.gameObject.transform.localScale.x);
+					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.gameObject.transform.position);
+					model.A(DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.gameObject.transform.localScale.x);
 					// The model is scaled uniformly by the preview texture's x scale.
 					model.F().transform.localScale = new Vector3(model.GetScale(), model.GetScale(), model.GetScale());
 					Vector3 vector = model.L();
@@ -258,9 +258,9 @@ namespace Game.UI
 			// Hot commodities flow across all hot groups in order, with commodityIndex carried
 			// between groups. Leftover slots are hidden.
 			int commodityIndex = 0;
-			for (int i = 0; i < DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.Count; i++)
+			for (int i = 0; i < DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.Count; i++)
 			{
-				IXUIListItem hotItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.GetItemByIndex(i);
+				IXUIListItem hotItem = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.GetItemByIndex(i);
 				bool hasList = 0 < hotItem.Lists.Count;
 				if (hasList)
 				{
@@ -387,18 +387,18 @@ namespace Game.UI
 		private void RefreshItemList()
 		{
 			this.m_commodityList = ShopManager.Instance().GetCommodities(1 << this.m_selectedType, this.m_selectedSubType);
-			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial;
+			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListSpecial;
 			bool isNormal = this.m_selectedType != 0;
 			if (isNormal)
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial.SetVisible(false);
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListNormal.SetVisible(true);
-				list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListNormal;
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListSpecial.SetVisible(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListNormal.SetVisible(true);
+				list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListNormal;
 			}
 			else
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial.SetVisible(true);
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListNormal.SetVisible(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListSpecial.SetVisible(true);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListNormal.SetVisible(false);
 			}
 			int index = 0;
 			for (int i = 0; i < list.Count; i++)
@@ -536,13 +536,13 @@ namespace Game.UI
 			bool isPreview = 5 == this.m_selectedType;
 			if (isPreview)
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.SetVisible(true);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.SetVisible(true);
 				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
 				if (hasModelObject)
 				{
 					((EntityBase)this.m_previewModel).F().SetActive(true);
 				}
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.SetVisible(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.SetVisible(false);
 				// Preview creation must finish here before the animation lookup below, which
 				// dereferences the model without a null check.
 				this.UpdatePreviewModel();
@@ -554,22 +554,22 @@ namespace Game.UI
 			}
 			else
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Texture_Preview.SetVisible(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.SetVisible(false);
 				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
 				if (hasModelObject)
 				{
 					((EntityBase)this.m_previewModel).F().SetActive(false);
 				}
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemList_Hot.SetVisible(true);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.SetVisible(true);
 			}
 			// The category is passed as a bit mask, one bit per enumCommodityType value. Type 3
 			// becomes 1 << 3 = 8.
 			this.m_commodityList = ShopManager.Instance().GetCommodities(1 << this.m_selectedType, this.m_selectedSubType);
-			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListSpecial;
+			IXUIList list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListSpecial;
 			bool isNormal = this.m_selectedType != 0;
 			if (isNormal)
 			{
-				list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_ItemListNormal;
+				list = DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemListNormal;
 			}
 			bool hasList = list != null;
 			if (hasList)
@@ -588,26 +588,26 @@ namespace Game.UI
 			if (atLastPage)
 			{
 				this.m_pageIndex = this.m_pageCount - 1;
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Right.SetEnable(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Right.SetEnable(false);
 			}
 			bool hasPrevious = 0 < this.m_pageIndex;
 			if (hasPrevious)
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Left.SetEnable(true);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Left.SetEnable(true);
 			}
 			bool atFirstPage = this.m_pageIndex <= 0;
 			if (atFirstPage)
 			{
 				this.m_pageIndex = 0;
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Left.SetEnable(false);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Left.SetEnable(false);
 			}
 			bool hasNext = this.m_pageIndex < this.m_pageCount - 1;
 			if (hasNext)
 			{
-				DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Button_Right.SetEnable(true);
+				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Button_Right.SetEnable(true);
 			}
 			string text = string.Format(StringTable.uR(), this.m_pageIndex + 1, this.m_pageCount);
-			DlgBase<DlgShop, DlgShopBehaviour>.singleton.c().m_Label_Page.SetText(text);
+			DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Label_Page.SetText(text);
 			this.RefreshItemList();
 		}
 		private bool OnBuyClick(IXUIButton button)

@@ -17,10 +17,10 @@ namespace Game.UI
     {        
         private UInt32 m_Id;
         /// <summary>
-        /// Hides the base ShowDpad. Inside this class, an unqualified ShowDpad() returns m_Id,
-        /// while base.ShowDpad() reaches the panel whose buttons RegisterEvent wires.
+        /// Returns m_Id; the panel whose buttons RegisterEvent wires is reached with
+        /// base.GetBehaviour().
         /// </summary>
-        public new UInt32 ShowDpad()
+        public UInt32 ShowDpad()
         {
             return m_Id;
         }
@@ -75,15 +75,15 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            base.ShowDpad().m_Button_Close.RegisterClickEventHandler(OnCilckClose);   
-            base.ShowDpad().m_Button_Add.RegisterClickEventHandler(OnCilckAdd);
-            base.ShowDpad().m_Button_Chat.RegisterClickEventHandler(OnCilckChat);
-            base.ShowDpad().m_Button_PK.RegisterClickEventHandler(OnCilckPK);
-            base.ShowDpad().m_Button_See.RegisterClickEventHandler(OnCilckTargetEquipAttributes);
-            base.ShowDpad().m_Button_Team.RegisterClickEventHandler(OnCilckTeam);
-            base.ShowDpad().m_Button_TeamInvite.RegisterClickEventHandler(OnCilckTeamInvite);
-            base.ShowDpad().m_Button_GuildInvite.RegisterClickEventHandler(OnCilckGuildInvite);
-            base.ShowDpad().m_Button_SeePet.RegisterClickEventHandler(ClickViewTargetPetsHandler);
+            base.GetBehaviour().m_Button_Close.RegisterClickEventHandler(OnCilckClose);   
+            base.GetBehaviour().m_Button_Add.RegisterClickEventHandler(OnCilckAdd);
+            base.GetBehaviour().m_Button_Chat.RegisterClickEventHandler(OnCilckChat);
+            base.GetBehaviour().m_Button_PK.RegisterClickEventHandler(OnCilckPK);
+            base.GetBehaviour().m_Button_See.RegisterClickEventHandler(OnCilckTargetEquipAttributes);
+            base.GetBehaviour().m_Button_Team.RegisterClickEventHandler(OnCilckTeam);
+            base.GetBehaviour().m_Button_TeamInvite.RegisterClickEventHandler(OnCilckTeamInvite);
+            base.GetBehaviour().m_Button_GuildInvite.RegisterClickEventHandler(OnCilckGuildInvite);
+            base.GetBehaviour().m_Button_SeePet.RegisterClickEventHandler(ClickViewTargetPetsHandler);
         }
 
         /// <summary>

@@ -64,14 +64,14 @@ namespace Game.UI
         /// </summary>
         protected override void OnShow()
         {
-            ShowDpad().m_Task_Title_Hori.SetSelectedIndex(0);
+            GetBehaviour().m_Task_Title_Hori.SetSelectedIndex(0);
             Refresh();
         }
 
         public override void Init()
         {
             // A panel without its layout (development mode) has no tab rows; it gets the two that ListTypes names.
-            for (int i = ShowDpad().m_Task_Title_Hori.Count; i < ListTypes.Length; i++) ShowDpad().m_Task_Title_Hori.AddListItem();
+            for (int i = GetBehaviour().m_Task_Title_Hori.Count; i < ListTypes.Length; i++) GetBehaviour().m_Task_Title_Hori.AddListItem();
         }
 
         public override void Reset()
@@ -80,8 +80,8 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Close.RegisterClickEventHandler(_OnCloseButtonClick);
-            ShowDpad().m_Task_Title_Hori.RegisterListOnSelectEventHandler(_OnSelectTitle);
+            GetBehaviour().m_Button_Close.RegisterClickEventHandler(_OnCloseButtonClick);
+            GetBehaviour().m_Task_Title_Hori.RegisterListOnSelectEventHandler(_OnSelectTitle);
         }
 
         private bool _OnCloseButtonClick(IXUIButton btn)
@@ -144,7 +144,7 @@ namespace Game.UI
             // The group is always TaskGroups[0], so the tab only chooses between the accepted and
             // acceptable lists.
             TaskGroup group = TaskGroups[0];
-            App.Tiles.ItemManager.TaskListType listType = ListTypes[ShowDpad().m_Task_Title_Hori.GetSelectedIndex()];
+            App.Tiles.ItemManager.TaskListType listType = ListTypes[GetBehaviour().m_Task_Title_Hori.GetSelectedIndex()];
             taskList = App.Tiles.ItemManager.Instance().GetTasks(group, listType).FindAll(t => t != null);
             // For the loop group, the LoopExtra group's tasks of the same list type are appended,
             // skipping null entries, before sorting.
@@ -162,7 +162,7 @@ namespace Game.UI
             taskList.Sort(new Comparison<RedDotNode>(CompareTasks));
             // Rows are rebuilt from scratch on each refresh, so the button handlers are registered
             // again on the fresh rows.
-            ShowDpad().m_List_Task.Clear();
+            GetBehaviour().m_List_Task.Clear();
             foreach (RedDotNode task in taskList)
             {
                 // Null tasks get no row.
@@ -170,7 +170,7 @@ namespace Game.UI
                 {
                     continue;
                 }
-                IXUIListTaskItem listItem = ShowDpad().m_List_Task.AddListItem() as IXUIListTaskItem;
+                IXUIListTaskItem listItem = GetBehaviour().m_List_Task.AddListItem() as IXUIListTaskItem;
                 if (listItem != null)
                 {
                     listItem.Button_Cancel.RegisterClickEventHandler(_OnCancelTaskClick);
@@ -338,7 +338,7 @@ namespace Game.UI
                 foreach (client.protocol.DailyTaskNode daily in Game.Logic.RoleTask.Instance.DailyTasks)
                 {
                     Game.DataDaily row = Game.DataDailyManager.Instance.GetDataById(daily.m_wID);
-                    IXUIListItem listItem = ShowDpad().m_List_Task.AddListItem();
+                    IXUIListItem listItem = GetBehaviour().m_List_Task.AddListItem();
                     if (row == null || listItem == null)
                     {
                         continue;
@@ -399,7 +399,7 @@ namespace Game.UI
             }
             // On the acceptable tab a task is traced only when its config has a trace id; on the
             // accepted tab it is always traced.
-            App.Tiles.ItemManager.TaskListType listType = ListTypes[ShowDpad().m_Task_Title_Hori.GetSelectedIndex()];
+            App.Tiles.ItemManager.TaskListType listType = ListTypes[GetBehaviour().m_Task_Title_Hori.GetSelectedIndex()];
             if (listType == ListTypes[1] && dlgTaskListItemParam.Config().TraceId() > 0u)
             {
                 App.Tiles.ItemManager.Instance().TraceTask(dlgTaskListItemParam.Info().Id());

@@ -67,10 +67,10 @@ namespace Game.UI
         {
             // Clearing first means a repeated Init does not append a second set of the four menus.
             m_List_Player.Clear();
-            m_List_Player.Add(ShowDpad().m_List_Player1);
-            m_List_Player.Add(ShowDpad().m_List_Player2);
-            m_List_Player.Add(ShowDpad().m_List_Player3);
-            m_List_Player.Add(ShowDpad().m_List_Player4);
+            m_List_Player.Add(GetBehaviour().m_List_Player1);
+            m_List_Player.Add(GetBehaviour().m_List_Player2);
+            m_List_Player.Add(GetBehaviour().m_List_Player3);
+            m_List_Player.Add(GetBehaviour().m_List_Player4);
         }
 
         protected override void OnShow()
@@ -108,7 +108,7 @@ namespace Game.UI
             // rows 2 and 3 are hidden.
             for (; i < 4 && i < TeamService.GetSingleton().GetTeamMemberNum(); i++)
             {
-                IXUIListItem vListItem = ShowDpad().m_List_TeamMember.GetItemByIndex(i);
+                IXUIListItem vListItem = GetBehaviour().m_List_TeamMember.GetItemByIndex(i);
                 FriendEntry vPlayerInfo = TeamService.GetSingleton().GetTeamPlayerByIndex(i);
 
                 if (vListItem != null)
@@ -257,7 +257,7 @@ namespace Game.UI
 
             for (; i < 4; i++)
             {
-                IXUIListItem vListItem = ShowDpad().m_List_TeamMember.GetItemByIndex(i);
+                IXUIListItem vListItem = GetBehaviour().m_List_TeamMember.GetItemByIndex(i);
                 if (vListItem != null)
                 {
                     vListItem.SetVisible(false);
@@ -266,9 +266,9 @@ namespace Game.UI
 
             // Leave is enabled only while in a party, create only while in none, and disband only
             // as leader.
-            ShowDpad().m_ImageButton_Exit.SetEnable(TeamService.GetSingleton().IsInAnyTeam());
-            ShowDpad().m_ImageButton_Create.SetEnable(!TeamService.GetSingleton().IsInAnyTeam());
-            ShowDpad().m_ImageButton_Disband.SetEnable(TeamService.GetSingleton().IsSelfLeader());
+            GetBehaviour().m_ImageButton_Exit.SetEnable(TeamService.GetSingleton().IsInAnyTeam());
+            GetBehaviour().m_ImageButton_Create.SetEnable(!TeamService.GetSingleton().IsInAnyTeam());
+            GetBehaviour().m_ImageButton_Disband.SetEnable(TeamService.GetSingleton().IsSelfLeader());
 
             // All member menus start hidden; OnListClick_Player opens one.
             for (int j = 0; j < m_List_Player.Count; j++ )
@@ -301,12 +301,12 @@ namespace Game.UI
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_ImageButton_Apply.RegisterClickEventHandler(OnButtonClick_Apply);
-            ShowDpad().m_ImageButton_Exit.RegisterClickEventHandler(OnButtonClick_Exit);
-            ShowDpad().m_ImageButton_Create.RegisterClickEventHandler(OnButtonClick_Create);
-            ShowDpad().m_ImageButton_Disband.RegisterClickEventHandler(OnButtonClick_Disband);
-            ShowDpad().m_ImageButton_Near.RegisterClickEventHandler(OnButtonClick_NearMember);
-            ShowDpad().m_List_TeamMember.RegisterListOnClickEventHandler(OnListClick_Player);
+            GetBehaviour().m_ImageButton_Apply.RegisterClickEventHandler(OnButtonClick_Apply);
+            GetBehaviour().m_ImageButton_Exit.RegisterClickEventHandler(OnButtonClick_Exit);
+            GetBehaviour().m_ImageButton_Create.RegisterClickEventHandler(OnButtonClick_Create);
+            GetBehaviour().m_ImageButton_Disband.RegisterClickEventHandler(OnButtonClick_Disband);
+            GetBehaviour().m_ImageButton_Near.RegisterClickEventHandler(OnButtonClick_NearMember);
+            GetBehaviour().m_List_TeamMember.RegisterListOnClickEventHandler(OnListClick_Player);
 
             // Hooks only the menus Init added, skipping null slots.
             for (int i = 0; i < m_List_Player.Count; i++ )
@@ -342,7 +342,7 @@ namespace Game.UI
 
         private bool OnButtonClick_MemberInfo(IXUIButton button)
         {
-            IXUIListItem vItem = ShowDpad().m_List_TeamMember.GetSelectedItem();
+            IXUIListItem vItem = GetBehaviour().m_List_TeamMember.GetSelectedItem();
             if (vItem != null)
             {
                 // The row's Id is looked up again so a member who left since the refresh is
@@ -372,7 +372,7 @@ namespace Game.UI
 
         private bool OnButtonClick_KickOutTeam(IXUIButton button)
         {
-            IXUIListItem vItem = ShowDpad().m_List_TeamMember.GetSelectedItem();
+            IXUIListItem vItem = GetBehaviour().m_List_TeamMember.GetSelectedItem();
             if (vItem != null)
             {
                 TeamService.GetSingleton().RequestKickOutTeam((uint)vItem.Id);
@@ -382,7 +382,7 @@ namespace Game.UI
 
         private bool OnButtonClick_SeePlayer(IXUIButton button)
         {
-            IXUIListItem vItem = ShowDpad().m_List_TeamMember.GetSelectedItem();
+            IXUIListItem vItem = GetBehaviour().m_List_TeamMember.GetSelectedItem();
             if (vItem != null)
             {
                 // Viewing is skipped for the player's own row.
@@ -396,7 +396,7 @@ namespace Game.UI
 
         private bool OnButtonClick_PresetLeader(IXUIButton button)
         {
-            IXUIListItem vItem = ShowDpad().m_List_TeamMember.GetSelectedItem();
+            IXUIListItem vItem = GetBehaviour().m_List_TeamMember.GetSelectedItem();
             if (vItem != null)
             {
                 TeamService.GetSingleton().RequestAppointLeader((uint)vItem.Id);

@@ -26,16 +26,16 @@ namespace Game.UI
         {
             // The list is cleared first so repeated refreshes do not stack items, and the items
             // get no content here.
-            ShowDpad().m_List.Clear();
+            GetBehaviour().m_List.Clear();
             for (int i = 0; i < TeamService.GetSingleton().FindMemberNum(); i++)
             {
-                ShowDpad().m_List.AddListItem();
+                GetBehaviour().m_List.AddListItem();
             }
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_ImageButton_Open.RegisterClickEventHandler(OnButtonClick_Open);
+            GetBehaviour().m_ImageButton_Open.RegisterClickEventHandler(OnButtonClick_Open);
         }
 
         private bool OnButtonClick_Open(IXUIButton button)

@@ -19,7 +19,7 @@ using App.Configuration;
 namespace Game.UI
 {
     /// <summary>
-    /// Every widget is reached through ShowDpad(). The layout state lives in the fields below and
+    /// Every widget is reached through GetBehaviour(). The layout state lives in the fields below and
     /// is recomputed from the current widget contents on every reposition event.
     /// </summary>
     public class DlgTip : DlgBase<DlgTip, DlgTipBehaviour>, IDlgTipDynamic, IDlgDynamic
@@ -93,7 +93,7 @@ namespace Game.UI
         /// </summary>
         private bool HasCompareData
         {
-            get { return this.ShowDpad().m_Sprite_Tip_BG_Compare.IsVisible(); }
+            get { return this.GetBehaviour().m_Sprite_Tip_BG_Compare.IsVisible(); }
         }
 
         /// <summary>
@@ -105,14 +105,14 @@ namespace Game.UI
         {
             if (active)
             {
-                this.ShowDpad().m_Sprite_Tip_BG_Compare.SetVisible(true);
+                this.GetBehaviour().m_Sprite_Tip_BG_Compare.SetVisible(true);
             }
             else
             {
-                this.ShowDpad().m_List_Label_Content_Compare.Clear();
-                this.ShowDpad().m_Label_Name_Compare.SetText(string.Empty);
-                this.ShowDpad().m_Label_Type_Compare.SetText(string.Empty);
-                this.ShowDpad().m_Sprite_Tip_BG_Compare.SetVisible(false);
+                this.GetBehaviour().m_List_Label_Content_Compare.Clear();
+                this.GetBehaviour().m_Label_Name_Compare.SetText(string.Empty);
+                this.GetBehaviour().m_Label_Type_Compare.SetText(string.Empty);
+                this.GetBehaviour().m_Sprite_Tip_BG_Compare.SetVisible(false);
             }
         }
 
@@ -142,15 +142,15 @@ namespace Game.UI
         /// </summary>
         public override void RegisterEvent()
         {
-            this.ShowDpad().m_List_Label_EquipTrifleInfo.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_Content.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_WhiteAttrIntensify.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_IntensifyDesp.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_EquipTrifleInfo.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_Content.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_WhiteAttrIntensify.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_IntensifyDesp.RegisterListOnRepositionEventHandler(this.OnRepositionList);
             //compare
-            this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_Content_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_WhiteAttrIntensify_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
-            this.ShowDpad().m_List_Label_IntensifyDesp_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_Content_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_WhiteAttrIntensify_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
+            this.GetBehaviour().m_List_Label_IntensifyDesp_Compare.RegisterListOnRepositionEventHandler(this.OnRepositionList);
         }
 
         /// <summary>
@@ -161,24 +161,24 @@ namespace Game.UI
         /// </summary>
         private void _ClearData()
         {
-            this.ShowDpad().m_List_Label_EquipTrifleInfo.Clear();
-            this.ShowDpad().m_List_Label_Content.Clear();
-            this.ShowDpad().m_List_Label_IntensifyDesp.Clear();
-            this.ShowDpad().m_List_Label_WhiteAttrIntensify.Clear();
-            this.ShowDpad().m_List_Star.Clear();
-            this.ShowDpad().m_List_StarBG.Clear();
-            this.ShowDpad().m_List_Star_Top.Clear();
-            this.ShowDpad().m_List_Gem.Clear();
-            this.ShowDpad().m_List_Button_Function.Clear();
+            this.GetBehaviour().m_List_Label_EquipTrifleInfo.Clear();
+            this.GetBehaviour().m_List_Label_Content.Clear();
+            this.GetBehaviour().m_List_Label_IntensifyDesp.Clear();
+            this.GetBehaviour().m_List_Label_WhiteAttrIntensify.Clear();
+            this.GetBehaviour().m_List_Star.Clear();
+            this.GetBehaviour().m_List_StarBG.Clear();
+            this.GetBehaviour().m_List_Star_Top.Clear();
+            this.GetBehaviour().m_List_Gem.Clear();
+            this.GetBehaviour().m_List_Button_Function.Clear();
             
-            this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.Clear();
-            this.ShowDpad().m_List_Label_Content_Compare.Clear();
-            this.ShowDpad().m_List_Label_WhiteAttrIntensify_Compare.Clear();
-            this.ShowDpad().m_List_Label_IntensifyDesp_Compare.Clear();
-            this.ShowDpad().m_List_Star_Compare.Clear();
-            this.ShowDpad().m_List_StarBG_Compare.Clear();
-            this.ShowDpad().m_List_Star_Top_Compare.Clear();
-            this.ShowDpad().m_List_Gem_Compare.Clear();
+            this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.Clear();
+            this.GetBehaviour().m_List_Label_Content_Compare.Clear();
+            this.GetBehaviour().m_List_Label_WhiteAttrIntensify_Compare.Clear();
+            this.GetBehaviour().m_List_Label_IntensifyDesp_Compare.Clear();
+            this.GetBehaviour().m_List_Star_Compare.Clear();
+            this.GetBehaviour().m_List_StarBG_Compare.Clear();
+            this.GetBehaviour().m_List_Star_Top_Compare.Clear();
+            this.GetBehaviour().m_List_Gem_Compare.Clear();
         }
 
         /// <summary>
@@ -187,15 +187,15 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            if (mPanelIsLocked && this.ShowDpad().m_Panel.gameObject.transform.localPosition != Vector3.zero)
+            if (mPanelIsLocked && this.GetBehaviour().m_Panel.gameObject.transform.localPosition != Vector3.zero)
             {
-                this.ShowDpad().m_Panel.gameObject.transform.localPosition = Vector3.zero;
+                this.GetBehaviour().m_Panel.gameObject.transform.localPosition = Vector3.zero;
                 mPanelIsLocked = false;
             }
 
-            if (mComparePanelIsLocked && this.ShowDpad().m_Panel_CompareTip.gameObject.transform.localPosition != Vector3.zero)
+            if (mComparePanelIsLocked && this.GetBehaviour().m_Panel_CompareTip.gameObject.transform.localPosition != Vector3.zero)
             {
-                this.ShowDpad().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
+                this.GetBehaviour().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
                 mComparePanelIsLocked = false;
             }
         }
@@ -214,8 +214,8 @@ namespace Game.UI
             
             // Tag visibility follows handler state: the main tag follows IsPinned and the compare
             // tag follows IsOpen. Their positions are set later by OnRepositionList.
-            this.ShowDpad().m_Group_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowEquipTag);
-            this.ShowDpad().m_CompareGroup_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowCompareEquipTag);
+            this.GetBehaviour().m_Group_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowEquipTag);
+            this.GetBehaviour().m_CompareGroup_EquipTag.SetVisible(Game.Common.Singleton<Game.TipManager>.singleton.ShowCompareEquipTag);
 
             // The handler calls back the method it is given to append rows, and each call here
             // feeds a different list. The order of these calls does not affect stacking, which is
@@ -238,35 +238,35 @@ namespace Game.UI
             // An empty title falls back to a fixed string-table text.
             if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.Name))
             {
-                this.ShowDpad().m_Label_Name.SetText(StringTable.CachedString3247());
+                this.GetBehaviour().m_Label_Name.SetText(StringTable.CachedString3247());
             }
             else
             {
-                this.ShowDpad().m_Label_Name.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name);
+                this.GetBehaviour().m_Label_Name.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name);
             }
             // With a subtitle, the type label is moved to 6.3 units right of the name label's x
             // and keeps its own y and z. The fallback path leaves its position unchanged.
             if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.TypeName))
             {
-                this.ShowDpad().m_Label_Type.SetText(StringTable.ResourceString8());
+                this.GetBehaviour().m_Label_Type.SetText(StringTable.ResourceString8());
             }
             else
             {
-                this.ShowDpad().m_Label_Type.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
-                this.ShowDpad().m_Label_Type.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type.gameObject.transform.localPosition.z);
+                this.GetBehaviour().m_Label_Type.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
+                this.GetBehaviour().m_Label_Type.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Label_Name.gameObject.transform.localPosition.x + 6.3f, this.GetBehaviour().m_Label_Type.gameObject.transform.localPosition.y, this.GetBehaviour().m_Label_Type.gameObject.transform.localPosition.z);
             }
             // Reset before any Reposition call so that, while a compare tip is available, the
             // first reposition callback is swallowed.
             mIsListRepositionCount = false;
-            this.ShowDpad().m_List_Label_EquipTrifleInfo.Reposition();
-            this.ShowDpad().m_List_Label_Content.Reposition();
-            this.ShowDpad().m_List_Label_IntensifyDesp.Reposition();
+            this.GetBehaviour().m_List_Label_EquipTrifleInfo.Reposition();
+            this.GetBehaviour().m_List_Label_Content.Reposition();
+            this.GetBehaviour().m_List_Label_IntensifyDesp.Reposition();
 
             // The white-attribute list is repositioned only when it has rows, so an empty one
             // fires no extra layout pass.
-            if (this.ShowDpad().m_List_Label_WhiteAttrIntensify.Count > 0)
+            if (this.GetBehaviour().m_List_Label_WhiteAttrIntensify.Count > 0)
             {
-                this.ShowDpad().m_List_Label_WhiteAttrIntensify.Reposition();
+                this.GetBehaviour().m_List_Label_WhiteAttrIntensify.Reposition();
             }
 
             // The compare background is made visible before filling. If the content pass below
@@ -297,28 +297,28 @@ namespace Game.UI
                 // empty. Otherwise it shows Description.
                 if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.Name))
                 {
-                    this.ShowDpad().m_Label_Name_Compare.SetText(StringTable.CachedString3247());
+                    this.GetBehaviour().m_Label_Name_Compare.SetText(StringTable.CachedString3247());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Name_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name_Compare);
+                    this.GetBehaviour().m_Label_Name_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.Name_Compare);
                 }
                 if (string.IsNullOrEmpty(Game.Common.Singleton<Game.TipManager>.singleton.TypeName))
                 {
-                    this.ShowDpad().m_Label_Type_Compare.SetText(StringTable.ResourceString8());
+                    this.GetBehaviour().m_Label_Type_Compare.SetText(StringTable.ResourceString8());
                 }
                 else
                 {
-                    this.ShowDpad().m_Label_Type_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
-                    this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Label_Name_Compare.gameObject.transform.localPosition.x + 6.3f, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.y, this.ShowDpad().m_Label_Type_Compare.gameObject.transform.localPosition.z);
+                    this.GetBehaviour().m_Label_Type_Compare.SetText(Game.Common.Singleton<Game.TipManager>.singleton.TypeName);
+                    this.GetBehaviour().m_Label_Type_Compare.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Label_Name_Compare.gameObject.transform.localPosition.x + 6.3f, this.GetBehaviour().m_Label_Type_Compare.gameObject.transform.localPosition.y, this.GetBehaviour().m_Label_Type_Compare.gameObject.transform.localPosition.z);
                 }
 
                 // All four compare lists are repositioned whether empty or not, and each call
                 // reruns OnRepositionList with both columns filled.
-                this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.Reposition();
-                this.ShowDpad().m_List_Label_Content_Compare.Reposition();
-                this.ShowDpad().m_List_Label_IntensifyDesp_Compare.Reposition();
-                this.ShowDpad().m_List_Label_WhiteAttrIntensify_Compare.Reposition();
+                this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.Reposition();
+                this.GetBehaviour().m_List_Label_Content_Compare.Reposition();
+                this.GetBehaviour().m_List_Label_IntensifyDesp_Compare.Reposition();
+                this.GetBehaviour().m_List_Label_WhiteAttrIntensify_Compare.Reposition();
             }
             else
             {
@@ -420,7 +420,7 @@ namespace Game.UI
 
         public void AddTrifleInfoInCompareTip(string a_strDesp)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strDesp);
@@ -429,7 +429,7 @@ namespace Game.UI
 
         public void SetTitle( string a_strName )
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_EquipTrifleInfo.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_EquipTrifleInfo.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strName);
@@ -442,7 +442,7 @@ namespace Game.UI
         /// </summary>
         public void AddContentLine(string a_strDesp)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_Content.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_Content.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strDesp);
@@ -455,7 +455,7 @@ namespace Game.UI
         /// </summary>
         public void AddWhiteAttrLine(string a_strDesp)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_WhiteAttrIntensify.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_WhiteAttrIntensify.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strDesp);
@@ -469,7 +469,7 @@ namespace Game.UI
         /// </summary>
         public void AddFunctionButton(TipEntry a_ItemData)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Button_Function.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Button_Function.AddListItem();
             if (listItem != null)
             {
                 // A row made without its layout (development mode) gets the button the entry is put on, and its caption,
@@ -503,7 +503,7 @@ namespace Game.UI
             {
                 for (int i = 0; i < 10; i++)
                 {
-                    this.ShowDpad().m_List_StarBG.AddListItem();
+                    this.GetBehaviour().m_List_StarBG.AddListItem();
                 }
 
                 // Integer division drops the remainder, so levels 0 to 4 give no stars and level
@@ -514,7 +514,7 @@ namespace Game.UI
 
                 for (int i = 0; i < shownStarNum; i++)
                 {
-                    this.ShowDpad().m_List_Star.AddListItem();
+                    this.GetBehaviour().m_List_Star.AddListItem();
                 }
 
                 // Overflow past ten wraps in steps of ten, but an exact non-zero multiple of ten
@@ -533,7 +533,7 @@ namespace Game.UI
                     }
                     for (int i = 0; i < remaingStarNum; i++)
                     {
-                        this.ShowDpad().m_List_Star_Top.AddListItem();
+                        this.GetBehaviour().m_List_Star_Top.AddListItem();
                     }
                 }
             }
@@ -550,7 +550,7 @@ namespace Game.UI
                 return;
             }
 
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_IntensifyDesp.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_IntensifyDesp.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), string.Format(StringTable.CachedString3250(), StringTable.CachedText640(), TextLocalizer.Instance().Localize(StringTable.CachedString3251())));
@@ -584,7 +584,7 @@ namespace Game.UI
                 int gemValue = Mathf.RoundToInt(item.Gem.AttrValue[0] * fRateValue);
                 string strRateValue = string.Empty;
                 string strGemValue = string.Empty;
-                IXUIListItem listItem = this.ShowDpad().m_List_Gem.AddListItem();
+                IXUIListItem listItem = this.GetBehaviour().m_List_Gem.AddListItem();
                 if (listItem != null)
                 {
                     // When the rate is zero the rate text stays empty, so the format string
@@ -639,7 +639,7 @@ namespace Game.UI
         /// </summary>
         public void SetBody(string a_strName)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strName);
@@ -652,7 +652,7 @@ namespace Game.UI
         /// </summary>
         public void AddCompareContentLine(string a_strDesp)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_Content_Compare.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_Content_Compare.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(0u, a_strDesp);
@@ -676,7 +676,7 @@ namespace Game.UI
             {
                 for (int i = 0; i < 10; i++)
                 {
-                    this.ShowDpad().m_List_StarBG_Compare.AddListItem();
+                    this.GetBehaviour().m_List_StarBG_Compare.AddListItem();
                 }
 
                 int starNum = equipDetail.m_btBoostLvl / 5;
@@ -685,7 +685,7 @@ namespace Game.UI
 
                 for (int i = 0; i < shownStarNum; i++)
                 {
-                    this.ShowDpad().m_List_Star_Compare.AddListItem();
+                    this.GetBehaviour().m_List_Star_Compare.AddListItem();
                 }
 
                 int remaingStarNum = starNum - shownStarNum;
@@ -701,7 +701,7 @@ namespace Game.UI
                     }
                     for (int i = 0; i < remaingStarNum; i++)
                     {
-                        this.ShowDpad().m_List_Star_Top_Compare.AddListItem();
+                        this.GetBehaviour().m_List_Star_Top_Compare.AddListItem();
                     }
                 }
             }
@@ -730,7 +730,7 @@ namespace Game.UI
                 int gemValue = Mathf.RoundToInt(item.Gem.AttrValue[0] * fRateValue);
                 string strRateValue = string.Empty;
                 string strGemValue = string.Empty;
-                IXUIListItem listItem = this.ShowDpad().m_List_Gem_Compare.AddListItem();
+                IXUIListItem listItem = this.GetBehaviour().m_List_Gem_Compare.AddListItem();
                 if (listItem != null)
                 {
                     if (!Mathf.Approximately(fAttrRand, 0f))
@@ -760,7 +760,7 @@ namespace Game.UI
         /// </summary>
         public void AddCompareWhiteAttrLine(string a_strDesp)
         {
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_WhiteAttrIntensify_Compare.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_WhiteAttrIntensify_Compare.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), a_strDesp);
@@ -779,7 +779,7 @@ namespace Game.UI
                 return;
             }
 
-            IXUIListItem listItem = this.ShowDpad().m_List_Label_IntensifyDesp_Compare.AddListItem();
+            IXUIListItem listItem = this.GetBehaviour().m_List_Label_IntensifyDesp_Compare.AddListItem();
             if (listItem != null)
             {
                 listItem.SetText(StringTable.CachedString2203(), string.Format(StringTable.CachedString3250(), StringTable.CachedText640(), TextLocalizer.Instance().Localize(StringTable.CachedString3251())));
@@ -825,40 +825,40 @@ namespace Game.UI
             Vector2 topPoint = Vector2.zero;
             Vector2 bottomPoint = Vector2.zero;
 
-            _CalculateTotalSize(this.ShowDpad().m_Label_Name, ref topPoint, ref bottomPoint);
-            _CalculateTotalSize(this.ShowDpad().m_Label_Type, ref topPoint, ref bottomPoint);
-            _CalculateTotalSize(this.ShowDpad().m_List_Label_EquipTrifleInfo, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_Label_Name, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_Label_Type, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_List_Label_EquipTrifleInfo, ref topPoint, ref bottomPoint);
 
             // A split line is measured only when the list above it has rows. The passed value
             // raises the line above the current box bottom: 20 for the first line and 0 for the
             // second.
-            if (this.ShowDpad().m_List_Label_EquipTrifleInfo.Count > 0)
+            if (this.GetBehaviour().m_List_Label_EquipTrifleInfo.Count > 0)
             {
-                _CalculateTotalSize(this.ShowDpad().m_SplitLine1, ref topPoint, ref bottomPoint, 20);
+                _CalculateTotalSize(this.GetBehaviour().m_SplitLine1, ref topPoint, ref bottomPoint, 20);
             }
 
-            _CalculateTotalSize(this.ShowDpad().m_List_Label_Content, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_List_Label_Content, ref topPoint, ref bottomPoint);
 
-            if (this.ShowDpad().m_List_Label_Content.Count > 0)
+            if (this.GetBehaviour().m_List_Label_Content.Count > 0)
             {
-                _CalculateTotalSize(this.ShowDpad().m_SplitLine2, ref topPoint, ref bottomPoint, 0);
+                _CalculateTotalSize(this.GetBehaviour().m_SplitLine2, ref topPoint, ref bottomPoint, 0);
             }
 
-            _CalculateTotalSize(this.ShowDpad().m_List_Label_IntensifyDesp, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_List_Label_IntensifyDesp, ref topPoint, ref bottomPoint);
             // The star and top-star rows are put at the background slots' position, so all three
             // rows overlap.
-            _CalculateTotalSize(this.ShowDpad().m_List_StarBG, ref topPoint, ref bottomPoint);
-            this.ShowDpad().m_List_Star.gameObject.transform.localPosition = this.ShowDpad().m_List_StarBG.gameObject.transform.localPosition;
-            this.ShowDpad().m_List_Star_Top.gameObject.transform.localPosition = this.ShowDpad().m_List_StarBG.gameObject.transform.localPosition;
+            _CalculateTotalSize(this.GetBehaviour().m_List_StarBG, ref topPoint, ref bottomPoint);
+            this.GetBehaviour().m_List_Star.gameObject.transform.localPosition = this.GetBehaviour().m_List_StarBG.gameObject.transform.localPosition;
+            this.GetBehaviour().m_List_Star_Top.gameObject.transform.localPosition = this.GetBehaviour().m_List_StarBG.gameObject.transform.localPosition;
 
-            _CalculateTotalSize(this.ShowDpad().m_List_Label_WhiteAttrIntensify, ref topPoint, ref bottomPoint);
-            _CalculateTotalSize(this.ShowDpad().m_List_Gem, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_List_Label_WhiteAttrIntensify, ref topPoint, ref bottomPoint);
+            _CalculateTotalSize(this.GetBehaviour().m_List_Gem, ref topPoint, ref bottomPoint);
 
             // Buttons are placed last, because _CalculateButtonListTotalSize makes its own scroll
             // decision from the height of everything above them.
-            if (this.ShowDpad().m_List_Button_Function.Count > 0)
+            if (this.GetBehaviour().m_List_Button_Function.Count > 0)
             {
-                _CalculateButtonListTotalSize(this.ShowDpad().m_List_Button_Function, ref topPoint, ref bottomPoint);
+                _CalculateButtonListTotalSize(this.GetBehaviour().m_List_Button_Function, ref topPoint, ref bottomPoint);
             }
 
             Vector2 topPointCompare = Vector2.zero;
@@ -878,28 +878,28 @@ namespace Game.UI
             // and matches them. Without one, only the main box is clamped to the screen height.
             if (CompareHelper)
             {
-                _CalculateTotalSize(this.ShowDpad().m_Label_Name_Compare, ref topPointCompare, ref bottomPointCompare);
-                _CalculateTotalSize(this.ShowDpad().m_Label_Type_Compare, ref topPointCompare, ref bottomPointCompare);
-                _CalculateTotalSize(this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_Label_Name_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_Label_Type_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare, ref topPointCompare, ref bottomPointCompare);
 
-                if (this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.Count > 0)
+                if (this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.Count > 0)
                 {
-                    _CalculateTotalSize(this.ShowDpad().m_SplitLine1_Compare, ref topPointCompare, ref bottomPointCompare, 20);
+                    _CalculateTotalSize(this.GetBehaviour().m_SplitLine1_Compare, ref topPointCompare, ref bottomPointCompare, 20);
                 }
 
-                _CalculateTotalSize(this.ShowDpad().m_List_Label_Content_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_List_Label_Content_Compare, ref topPointCompare, ref bottomPointCompare);
 
-                if (this.ShowDpad().m_List_Label_Content_Compare.Count > 0)
+                if (this.GetBehaviour().m_List_Label_Content_Compare.Count > 0)
                 {
-                    _CalculateTotalSize(this.ShowDpad().m_SplitLine2_Compare, ref topPointCompare, ref bottomPointCompare, 0);
+                    _CalculateTotalSize(this.GetBehaviour().m_SplitLine2_Compare, ref topPointCompare, ref bottomPointCompare, 0);
                 }
 
-                _CalculateTotalSize(this.ShowDpad().m_List_Label_IntensifyDesp_Compare, ref topPointCompare, ref bottomPointCompare);
-                _CalculateTotalSize(this.ShowDpad().m_List_StarBG_Compare, ref topPointCompare, ref bottomPointCompare);
-                this.ShowDpad().m_List_Star_Compare.gameObject.transform.localPosition = this.ShowDpad().m_List_StarBG_Compare.gameObject.transform.localPosition;
-                this.ShowDpad().m_List_Star_Top_Compare.gameObject.transform.localPosition = this.ShowDpad().m_List_StarBG_Compare.gameObject.transform.localPosition;
-                _CalculateTotalSize(this.ShowDpad().m_List_Label_WhiteAttrIntensify_Compare, ref topPointCompare, ref bottomPointCompare);
-                _CalculateTotalSize(this.ShowDpad().m_List_Gem_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_List_Label_IntensifyDesp_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_List_StarBG_Compare, ref topPointCompare, ref bottomPointCompare);
+                this.GetBehaviour().m_List_Star_Compare.gameObject.transform.localPosition = this.GetBehaviour().m_List_StarBG_Compare.gameObject.transform.localPosition;
+                this.GetBehaviour().m_List_Star_Top_Compare.gameObject.transform.localPosition = this.GetBehaviour().m_List_StarBG_Compare.gameObject.transform.localPosition;
+                _CalculateTotalSize(this.GetBehaviour().m_List_Label_WhiteAttrIntensify_Compare, ref topPointCompare, ref bottomPointCompare);
+                _CalculateTotalSize(this.GetBehaviour().m_List_Gem_Compare, ref topPointCompare, ref bottomPointCompare);
 
                 // The compare tip gets its own scroll decision from its unclamped padded height.
                 if (topPointCompare.y - bottomPointCompare.y + mBgEdge.y > ServiceLocator<UIFactory>.Instance().GetScreenHeight())
@@ -928,7 +928,7 @@ namespace Game.UI
 
             // With buttons present, scrolling was already decided inside the button helper, so
             // this block does not override it.
-            if (this.ShowDpad().m_List_Button_Function.Count == 0)
+            if (this.GetBehaviour().m_List_Button_Function.Count == 0)
             {
                 // When the tip is too tall, the background takes the full screen height and the
                 // panel becomes draggable with a clip range of screen height minus 100. The panel
@@ -937,16 +937,16 @@ namespace Game.UI
                 if (bTipNeedSecondColumn)
                 {
                     bgTextureHeight = ServiceLocator<UIFactory>.Instance().GetScreenHeight();
-                    this.ShowDpad().m_Panel.EnableDraggablePanel(true);
-                    this.ShowDpad().m_Panel.SetPanelClipRange((bottomPoint.x - topPoint.x) * 0.5f,
+                    this.GetBehaviour().m_Panel.EnableDraggablePanel(true);
+                    this.GetBehaviour().m_Panel.SetPanelClipRange((bottomPoint.x - topPoint.x) * 0.5f,
                         -0.5f * (ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100), bgTextureWidth, ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100);
-                    this.ShowDpad().m_Panel.gameObject.transform.localPosition = Vector3.zero;
+                    this.GetBehaviour().m_Panel.gameObject.transform.localPosition = Vector3.zero;
                     mPanelIsLocked = false;
                 }
                 else
                 {
-                    this.ShowDpad().m_Panel.EnableDraggablePanel(false);
-                    this.ShowDpad().m_Panel.gameObject.transform.localPosition = Vector3.zero;
+                    this.GetBehaviour().m_Panel.EnableDraggablePanel(false);
+                    this.GetBehaviour().m_Panel.gameObject.transform.localPosition = Vector3.zero;
                     mPanelIsLocked = true;
                 }
             }
@@ -954,16 +954,16 @@ namespace Game.UI
             // The background is centred on the box in local units, and its scale is the padded
             // size in local units. A box from (0,0) to (300,-500) with edge (20,30) gives centre
             // (150,-250), about (52.7,-87.9) locally, and a 320 by 530 size, about 112.5 by 186.4.
-            this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition = _CalculateUIRelativeSize(new Vector3((topPoint.x + bottomPoint.x) * 0.5f,
-                (topPoint.y + bottomPoint.y) * 0.5f, this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.z), false);
+            this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition = _CalculateUIRelativeSize(new Vector3((topPoint.x + bottomPoint.x) * 0.5f,
+                (topPoint.y + bottomPoint.y) * 0.5f, this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.z), false);
 
-            this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale = new Vector3(bgTextureWidth, bgTextureHeight, 1.0f);
-            this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale, false);
+            this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale = new Vector3(bgTextureWidth, bgTextureHeight, 1.0f);
+            this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale, false);
 
             // Converted back to layout units for placing the compare tip and choosing the side of
             // the anchor.
-            Vector3 selfTipPosition = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition, true);
-            Vector3 selfTipSacle = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale, true);
+            Vector3 selfTipPosition = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition, true);
+            Vector3 selfTipSacle = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale, true);
 
             if (CompareHelper)
             {
@@ -975,39 +975,39 @@ namespace Game.UI
                 if (bCompareNeedSecondColumn)
                 {
                     bgCompareTextureHeight = ServiceLocator<UIFactory>.Instance().GetScreenHeight();
-                    this.ShowDpad().m_Panel_CompareTip.EnableDraggablePanel(true);
-                    this.ShowDpad().m_Panel_CompareTip.SetPanelClipRange((bottomPointCompare.x - topPointCompare.x) * 0.5f,
+                    this.GetBehaviour().m_Panel_CompareTip.EnableDraggablePanel(true);
+                    this.GetBehaviour().m_Panel_CompareTip.SetPanelClipRange((bottomPointCompare.x - topPointCompare.x) * 0.5f,
                         -0.5f * (ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100), bgCompareTextureWidth, ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100);
-                    this.ShowDpad().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
+                    this.GetBehaviour().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
                     mComparePanelIsLocked = false;
                 }
                 else
                 {
-                    this.ShowDpad().m_Panel_CompareTip.EnableDraggablePanel(false);
-                    this.ShowDpad().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
+                    this.GetBehaviour().m_Panel_CompareTip.EnableDraggablePanel(false);
+                    this.GetBehaviour().m_Panel_CompareTip.gameObject.transform.localPosition = Vector3.zero;
                     mComparePanelIsLocked = true;
                 }
 
-                this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition = _CalculateUIRelativeSize(new Vector3((topPointCompare.x + bottomPointCompare.x) * 0.5f,
-                (topPointCompare.y + bottomPointCompare.y) * 0.5f, this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition.z), false);
+                this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition = _CalculateUIRelativeSize(new Vector3((topPointCompare.x + bottomPointCompare.x) * 0.5f,
+                (topPointCompare.y + bottomPointCompare.y) * 0.5f, this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition.z), false);
 
-                this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale = new Vector3(bgCompareTextureWidth,
+                this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale = new Vector3(bgCompareTextureWidth,
                     bgCompareTextureHeight, 1.0f);
-                this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale, false);
+                this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale, false);
 
                 // Holds the compare background's size converted back to layout units. Its x is
                 // used as the compare width below.
-                Vector3 compareTipPosition = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale, true);
+                Vector3 compareTipPosition = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale, true);
 
                 // Places the compare group to the left of the main tip: the main centre minus half
                 // the main width, the spacing and half the compare width. Subtracting the compare
                 // background's own centre then puts that centre, rather than the group origin, at
                 // the target.
-                this.ShowDpad().m_Group_CompareTip.gameObject.transform.localPosition = selfTipPosition - new Vector3(selfTipSacle.x * 0.5f + mTipSpacing + compareTipPosition.x * 0.5f, 0, 0);
+                this.GetBehaviour().m_Group_CompareTip.gameObject.transform.localPosition = selfTipPosition - new Vector3(selfTipSacle.x * 0.5f + mTipSpacing + compareTipPosition.x * 0.5f, 0, 0);
 
-                Vector3 relativeLocalCompare = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition, true);
+                Vector3 relativeLocalCompare = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition, true);
 
-                this.ShowDpad().m_Group_CompareTip.gameObject.transform.localPosition -= relativeLocalCompare;
+                this.GetBehaviour().m_Group_CompareTip.gameObject.transform.localPosition -= relativeLocalCompare;
 
                 // The combined width of both tips and the main height are the size used to pick a
                 // side of the anchor.
@@ -1156,16 +1156,16 @@ namespace Game.UI
             if (height + nLineNum * cellSize.y > ServiceLocator<UIFactory>.Instance().GetScreenHeight())
             {
                 height = ServiceLocator<UIFactory>.Instance().GetScreenHeight() - 100 - (nLineNum - 1) * cellSize.y;
-                this.ShowDpad().m_Panel.EnableDraggablePanel(true);
-                this.ShowDpad().m_Panel.SetPanelClipRange((a_BottomPointInOut.x - a_TopPointInOut.x) * 0.5f, -0.5f * (height - 100), width, height - 100);
-                this.ShowDpad().m_Panel.gameObject.transform.localPosition = Vector3.zero;
+                this.GetBehaviour().m_Panel.EnableDraggablePanel(true);
+                this.GetBehaviour().m_Panel.SetPanelClipRange((a_BottomPointInOut.x - a_TopPointInOut.x) * 0.5f, -0.5f * (height - 100), width, height - 100);
+                this.GetBehaviour().m_Panel.gameObject.transform.localPosition = Vector3.zero;
                 mPanelIsLocked = false;
                 list.gameObject.transform.localPosition = new Vector3(a_TopPointInOut.x + cellSize.x * 0.5f, -height + cellSize.y * 0.5f - 20f, list.gameObject.transform.localPosition.z);
             }
             else
             {
-                this.ShowDpad().m_Panel.EnableDraggablePanel(false);
-                this.ShowDpad().m_Panel.gameObject.transform.localPosition = Vector3.zero;
+                this.GetBehaviour().m_Panel.EnableDraggablePanel(false);
+                this.GetBehaviour().m_Panel.gameObject.transform.localPosition = Vector3.zero;
                 mPanelIsLocked = true;
                 list.gameObject.transform.localPosition = new Vector3(a_TopPointInOut.x + cellSize.x * 0.5f, a_BottomPointInOut.y - cellSize.y * 0.5f, list.gameObject.transform.localPosition.z);
             }
@@ -1231,52 +1231,52 @@ namespace Game.UI
         /// </summary>
         void _ModifySplitLineSize()
         {
-            if (this.ShowDpad().m_List_Label_EquipTrifleInfo.Count > 0)
+            if (this.GetBehaviour().m_List_Label_EquipTrifleInfo.Count > 0)
             {
-                Vector3 splitLinePosition = this.ShowDpad().m_SplitLine1.gameObject.transform.localPosition;
-                Vector3 splitLineScale = this.ShowDpad().m_SplitLine1.gameObject.transform.localScale;
-                this.ShowDpad().m_SplitLine1.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
-                this.ShowDpad().m_SplitLine1.gameObject.transform.localScale = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
+                Vector3 splitLinePosition = this.GetBehaviour().m_SplitLine1.gameObject.transform.localPosition;
+                Vector3 splitLineScale = this.GetBehaviour().m_SplitLine1.gameObject.transform.localScale;
+                this.GetBehaviour().m_SplitLine1.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
+                this.GetBehaviour().m_SplitLine1.gameObject.transform.localScale = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
             }
             else
             {
-                this.ShowDpad().m_SplitLine1.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
+                this.GetBehaviour().m_SplitLine1.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
             }
 
-            if (this.ShowDpad().m_List_Label_Content.Count > 0)
+            if (this.GetBehaviour().m_List_Label_Content.Count > 0)
             {
-                Vector3 splitLinePosition = this.ShowDpad().m_SplitLine2.gameObject.transform.localPosition;
-                Vector3 splitLineScale = this.ShowDpad().m_SplitLine2.gameObject.transform.localScale;
-                this.ShowDpad().m_SplitLine2.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
-                this.ShowDpad().m_SplitLine2.gameObject.transform.localScale = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
+                Vector3 splitLinePosition = this.GetBehaviour().m_SplitLine2.gameObject.transform.localPosition;
+                Vector3 splitLineScale = this.GetBehaviour().m_SplitLine2.gameObject.transform.localScale;
+                this.GetBehaviour().m_SplitLine2.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
+                this.GetBehaviour().m_SplitLine2.gameObject.transform.localScale = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
             }
             else
             {
-                this.ShowDpad().m_SplitLine2.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
+                this.GetBehaviour().m_SplitLine2.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
             }
 
-            if (this.ShowDpad().m_List_Label_EquipTrifleInfo_Compare.Count > 0)
+            if (this.GetBehaviour().m_List_Label_EquipTrifleInfo_Compare.Count > 0)
             {
-                Vector3 splitLinePosition = this.ShowDpad().m_SplitLine1_Compare.gameObject.transform.localPosition;
-                Vector3 splitLineScale = this.ShowDpad().m_SplitLine1_Compare.gameObject.transform.localScale;
-                this.ShowDpad().m_SplitLine1_Compare.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
-                this.ShowDpad().m_SplitLine1_Compare.gameObject.transform.localScale = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
+                Vector3 splitLinePosition = this.GetBehaviour().m_SplitLine1_Compare.gameObject.transform.localPosition;
+                Vector3 splitLineScale = this.GetBehaviour().m_SplitLine1_Compare.gameObject.transform.localScale;
+                this.GetBehaviour().m_SplitLine1_Compare.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
+                this.GetBehaviour().m_SplitLine1_Compare.gameObject.transform.localScale = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
             }
             else
             {
-                this.ShowDpad().m_SplitLine1_Compare.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
+                this.GetBehaviour().m_SplitLine1_Compare.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
             }
 
-            if (this.ShowDpad().m_List_Label_Content_Compare.Count > 0)
+            if (this.GetBehaviour().m_List_Label_Content_Compare.Count > 0)
             {
-                Vector3 splitLinePosition = this.ShowDpad().m_SplitLine2_Compare.gameObject.transform.localPosition;
-                Vector3 splitLineScale = this.ShowDpad().m_SplitLine2_Compare.gameObject.transform.localScale;
-                this.ShowDpad().m_SplitLine2_Compare.gameObject.transform.localPosition = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
-                this.ShowDpad().m_SplitLine2_Compare.gameObject.transform.localScale = new Vector3(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
+                Vector3 splitLinePosition = this.GetBehaviour().m_SplitLine2_Compare.gameObject.transform.localPosition;
+                Vector3 splitLineScale = this.GetBehaviour().m_SplitLine2_Compare.gameObject.transform.localScale;
+                this.GetBehaviour().m_SplitLine2_Compare.gameObject.transform.localPosition = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, splitLinePosition.y, splitLinePosition.z);
+                this.GetBehaviour().m_SplitLine2_Compare.gameObject.transform.localScale = new Vector3(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x + mNAdjustOneUnitScale, 10f / mScaledRatio, splitLineScale.z);
             }
             else
             {
-                this.ShowDpad().m_SplitLine2_Compare.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
+                this.GetBehaviour().m_SplitLine2_Compare.gameObject.transform.localScale = new Vector3(0.001f, 1, 1);
             }
         }
 
@@ -1285,8 +1285,8 @@ namespace Game.UI
         /// </summary>
         void _SetCompareTipEquipTagPos(Vector3 pos, Vector3 comparePos)
         {
-            this.ShowDpad().m_Group_EquipTag.gameObject.transform.localPosition = pos;
-            this.ShowDpad().m_CompareGroup_EquipTag.gameObject.transform.localPosition = comparePos;
+            this.GetBehaviour().m_Group_EquipTag.gameObject.transform.localPosition = pos;
+            this.GetBehaviour().m_CompareGroup_EquipTag.gameObject.transform.localPosition = comparePos;
         }
 
         /// <summary>
@@ -1354,15 +1354,15 @@ namespace Game.UI
             // group x and both background centres.
             if (mTipPivot == eTipPivot.Value6)
             {
-                width = -this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.y * mScaledRatio;
+                width = -this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.y * mScaledRatio;
                 if (CompareHelper)
                 {
-                    float leftMost = -0.5f * (this.ShowDpad().m_Group_CompareTip.gameObject.transform.localPosition.x + mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition.x + mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x);
-                    this.ShowDpad().transform.localPosition = new Vector3(leftMost, width, this.ShowDpad().transform.localPosition.z);
+                    float leftMost = -0.5f * (this.GetBehaviour().m_Group_CompareTip.gameObject.transform.localPosition.x + mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localPosition.x + mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x);
+                    this.GetBehaviour().transform.localPosition = new Vector3(leftMost, width, this.GetBehaviour().transform.localPosition.z);
                 }
                 else
                 {
-                    this.ShowDpad().transform.localPosition = new Vector3(-mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, width, this.ShowDpad().transform.localPosition.z);
+                    this.GetBehaviour().transform.localPosition = new Vector3(-mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition.x, width, this.GetBehaviour().transform.localPosition.z);
                 }
                 return;
             }
@@ -1421,12 +1421,12 @@ namespace Game.UI
             {
                 if (nXOrientation < 0)
                 {
-                    popupTipPos = parentUI.transform.TransformPoint(nXOrientation * (0.5f * size.x + 0.5f * mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x),
+                    popupTipPos = parentUI.transform.TransformPoint(nXOrientation * (0.5f * size.x + 0.5f * mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x),
 nYOrientation * (-0.5f * size.y + 0.5f * backgroundScale.y), 0);
                 }
                 else
                 {
-                    popupTipPos = parentUI.transform.TransformPoint(nXOrientation * (0.5f * size.x + mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale.x + 0.5f * mScaledRatio * this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localScale.x),
+                    popupTipPos = parentUI.transform.TransformPoint(nXOrientation * (0.5f * size.x + mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG_Compare.gameObject.transform.localScale.x + 0.5f * mScaledRatio * this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localScale.x),
                         nYOrientation * (-0.5f * size.y + 0.5f * backgroundScale.y), 0);
                 }
             }
@@ -1439,14 +1439,14 @@ nYOrientation * (-0.5f * size.y + 0.5f * backgroundScale.y), 0);
             // Saves the local z before moving in world space and restores it afterwards.
             // Subtracting the background centre makes that centre, not the dialog origin, land on
             // the target point.
-            float nTempBottomPos = this.ShowDpad().transform.localPosition.z;
-            this.ShowDpad().transform.position = new Vector3(popupTipPos.x, popupTipPos.y, this.ShowDpad().transform.position.z);
+            float nTempBottomPos = this.GetBehaviour().transform.localPosition.z;
+            this.GetBehaviour().transform.position = new Vector3(popupTipPos.x, popupTipPos.y, this.GetBehaviour().transform.position.z);
 
-            Vector3 transTip = this.ShowDpad().transform.localPosition;
-            Vector3 transPos = _CalculateUIRelativeSize(this.ShowDpad().m_Sprite_Tip_BG.gameObject.transform.localPosition, true);
-            this.ShowDpad().transform.localPosition = transTip - transPos;
+            Vector3 transTip = this.GetBehaviour().transform.localPosition;
+            Vector3 transPos = _CalculateUIRelativeSize(this.GetBehaviour().m_Sprite_Tip_BG.gameObject.transform.localPosition, true);
+            this.GetBehaviour().transform.localPosition = transTip - transPos;
 
-            this.ShowDpad().transform.localPosition = new Vector3(this.ShowDpad().transform.localPosition.x, this.ShowDpad().transform.localPosition.y, nTempBottomPos);
+            this.GetBehaviour().transform.localPosition = new Vector3(this.GetBehaviour().transform.localPosition.x, this.GetBehaviour().transform.localPosition.y, nTempBottomPos);
         }
 
         /// <summary>
@@ -1599,9 +1599,9 @@ position.y, 0);
                 return false;
             }
 
-            if (this.ShowDpad().m_List_Button_Function.Count > 0)
+            if (this.GetBehaviour().m_List_Button_Function.Count > 0)
             {
-                o_Result = this.ShowDpad().m_List_Button_Function.GetItemByIndex(0);
+                o_Result = this.GetBehaviour().m_List_Button_Function.GetItemByIndex(0);
                 return true;
             }
             else

@@ -47,11 +47,11 @@ namespace Game.UI
                 // counts. For example, 5 slots with 3 ids and 4 counts fill only slots 0 to 2. A
                 // missing slot or an id that ItemManager cannot find also ends the loop, and later
                 // slots are left as they were.
-                for (int i = 0; i < ShowDpad().m_List_Prize.Count; i++) 
+                for (int i = 0; i < GetBehaviour().m_List_Prize.Count; i++) 
                 {
                     if(i >= cur_vipItem.BuyGift().Length || i >= cur_vipItem.BuyGiftCount().Length)
                         break;
-                    IXUIListItem it = ShowDpad().m_List_Prize.GetItemByIndex(i);
+                    IXUIListItem it = GetBehaviour().m_List_Prize.GetItemByIndex(i);
                     if (it == null) 
                         break;
                     ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.BuyGift()[i]);
@@ -66,20 +66,20 @@ namespace Game.UI
             }
             // When no box is checked, box 3 is checked here, so the chain below always picks a
             // tier.
-            if (!ShowDpad().m_Checkbox1.bChecked && 
-                !ShowDpad().m_Checkbox2.bChecked && 
-                !ShowDpad().m_Checkbox3.bChecked) 
+            if (!GetBehaviour().m_Checkbox1.bChecked && 
+                !GetBehaviour().m_Checkbox2.bChecked && 
+                !GetBehaviour().m_Checkbox3.bChecked) 
             {
-                ShowDpad().m_Checkbox3.bChecked = true;
+                GetBehaviour().m_Checkbox3.bChecked = true;
             }
             Vip.C_VIP_Item item= null;
             // If several boxes are checked, the first one wins. Boxes 1, 2 and 3 map to VIP levels
             // 1, 2 and 3.
-            if (ShowDpad().m_Checkbox1.bChecked)
+            if (GetBehaviour().m_Checkbox1.bChecked)
                 item = Vip.C_VIP_Table.Instance().GetLvVipItem(1);
-            else if(ShowDpad().m_Checkbox2.bChecked)
+            else if(GetBehaviour().m_Checkbox2.bChecked)
                 item = Vip.C_VIP_Table.Instance().GetLvVipItem(2);
-            else if(ShowDpad().m_Checkbox3.bChecked)
+            else if(GetBehaviour().m_Checkbox3.bChecked)
                 item = Vip.C_VIP_Table.Instance().GetLvVipItem(3);
             
             
@@ -87,23 +87,23 @@ namespace Game.UI
             // previous text.
             if (item != null)
             {
-                ShowDpad().m_Label_Infor2.SetText( item.Price());
-                ShowDpad().m_Label_Vip_tip.SetText( item.Time().ToString());
+                GetBehaviour().m_Label_Infor2.SetText( item.Price());
+                GetBehaviour().m_Label_Vip_tip.SetText( item.Time().ToString());
 
             }
          
-            ShowDpad().m_Button_Get.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
+            GetBehaviour().m_Button_Get.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDiamond));
 
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Buy.RegisterClickEventHandler(OnClickBuyBtn);
-            ShowDpad().m_Button_Get.RegisterClickEventHandler(OnClickGetBtn);
-            ShowDpad().m_List_Prize.RegisterListOnClickEventHandler(OnClickListItem);
-            ShowDpad().m_Checkbox1.RegisterOnClickEventHandler(OnClickChangeType);
-            ShowDpad().m_Checkbox2.RegisterOnClickEventHandler(OnClickChangeType);
-            ShowDpad().m_Checkbox3.RegisterOnClickEventHandler(OnClickChangeType);
+            GetBehaviour().m_Button_Buy.RegisterClickEventHandler(OnClickBuyBtn);
+            GetBehaviour().m_Button_Get.RegisterClickEventHandler(OnClickGetBtn);
+            GetBehaviour().m_List_Prize.RegisterListOnClickEventHandler(OnClickListItem);
+            GetBehaviour().m_Checkbox1.RegisterOnClickEventHandler(OnClickChangeType);
+            GetBehaviour().m_Checkbox2.RegisterOnClickEventHandler(OnClickChangeType);
+            GetBehaviour().m_Checkbox3.RegisterOnClickEventHandler(OnClickChangeType);
         }
 
         /// <summary>
@@ -115,11 +115,11 @@ namespace Game.UI
         {
 	        string content = NetworkManager.Instance().GetDictionaryString(StringTable.CachedString3287());
 	        HeadState _buytype=HeadState.NONE;
-	        if (ShowDpad().m_Checkbox1.bChecked)
+	        if (GetBehaviour().m_Checkbox1.bChecked)
 		        _buytype = HeadState.WEEK;
-	        else if (ShowDpad().m_Checkbox2.bChecked)
+	        else if (GetBehaviour().m_Checkbox2.bChecked)
 		        _buytype = HeadState.MON;
-	        else if (ShowDpad().m_Checkbox3.bChecked)
+	        else if (GetBehaviour().m_Checkbox3.bChecked)
 		        _buytype = HeadState.MONTH;
             DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.DoModal(content, string.Empty, Dlg_MessageBox.MessageBoxType.OKCancel, null, null, null, null, new Dlg_MessageBox.CallBackEventHandler(OnMsgBoxConfirm), 0f, Dlg_MessageBox.MessageBoxReturn.Cancel, _buytype);
             return true;

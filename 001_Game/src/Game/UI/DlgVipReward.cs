@@ -46,9 +46,9 @@ namespace Game.UI
             // The daily loop is limited by the list's Count and the length of TimeGift. Counts are
             // read from ItemCount at the same index. A missing slot or an unknown item id ends the
             // loop.
-            for (int i = 0; i < ShowDpad().m_List_Prize_Daily.Count && i < cur_vipItem.TimeGift().Length; i++) 
+            for (int i = 0; i < GetBehaviour().m_List_Prize_Daily.Count && i < cur_vipItem.TimeGift().Length; i++) 
             {
-                    IXUIListItem it = ShowDpad().m_List_Prize_Daily.GetItemByIndex(i);
+                    IXUIListItem it = GetBehaviour().m_List_Prize_Daily.GetItemByIndex(i);
                     if (it == null) 
                         break;
                     ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.TimeGift()[i]);
@@ -62,10 +62,10 @@ namespace Game.UI
 
             // The weekly loop follows the same pattern with WeekGift and WeekGiftCount. For
             // example, 4 slots and 2 weekly gifts fill slots 0 and 1 only.
-            for (int i = 0; i < ShowDpad().m_List_Prize_Week.Count && i < cur_vipItem.WeekGift().Length; i++) 
+            for (int i = 0; i < GetBehaviour().m_List_Prize_Week.Count && i < cur_vipItem.WeekGift().Length; i++) 
             {
 
-                    IXUIListItem it = ShowDpad().m_List_Prize_Week.GetItemByIndex(i);
+                    IXUIListItem it = GetBehaviour().m_List_Prize_Week.GetItemByIndex(i);
                     if (it == null) 
                         break;
                     ItemData itemdata = global::Catalog.ItemManager.Instance().Find(cur_vipItem.WeekGift()[i]);
@@ -79,17 +79,17 @@ namespace Game.UI
 
             // Each button's state is worked out separately, so either one can be enabled while the
             // other is not.
-            ShowDpad().m_Button_Get_Daily.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
-            ShowDpad().m_Button_Get_Week.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipWeek));
+            GetBehaviour().m_Button_Get_Daily.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipDaily));
+            GetBehaviour().m_Button_Get_Week.SetEnable(global::B.VipService.Instance().CanGetDailyAward(PeriodActivityType.vipWeek));
   
         }
 
         public override void RegisterEvent()
         {
-            ShowDpad().m_Button_Get_Daily.RegisterClickEventHandler(OnClickGetDailyBtn);
-            ShowDpad().m_Button_Get_Week.RegisterClickEventHandler(OnClickGetWeekBtn);
-            ShowDpad().m_List_Prize_Daily.RegisterListOnClickEventHandler(OnClickListItem);
-            ShowDpad().m_List_Prize_Week.RegisterListOnClickEventHandler(OnClickListWeekItem);
+            GetBehaviour().m_Button_Get_Daily.RegisterClickEventHandler(OnClickGetDailyBtn);
+            GetBehaviour().m_Button_Get_Week.RegisterClickEventHandler(OnClickGetWeekBtn);
+            GetBehaviour().m_List_Prize_Daily.RegisterListOnClickEventHandler(OnClickListItem);
+            GetBehaviour().m_List_Prize_Week.RegisterListOnClickEventHandler(OnClickListWeekItem);
         }
 
         /// <summary>

@@ -110,8 +110,8 @@ namespace Game.UI
         public override void Init ()
         {
             //设置大世界ID
-            for (int i = 0; i < base.c ().m_List_World.Count; i++) {
-                IXUIListItem item = base.c ().m_List_World.GetItemByIndex (i);
+            for (int i = 0; i < base.GetBehaviour ().m_List_World.Count; i++) {
+                IXUIListItem item = base.GetBehaviour ().m_List_World.GetItemByIndex (i);
                 string name = item.gameObject.name;
                 // World point items are named with a separator followed by a numeric id. A
                 // separator at position 0, or no separator at all, leaves the item's Id untouched.
@@ -135,18 +135,18 @@ namespace Game.UI
             }
             //向列表插入数据
             WorldMapRegistry.Instance ().GetEntries ().Sort (CompareByOrder);
-            base.c ().m_List_Map.Clear ();
-            base.c ().m_List_Ectype.Clear ();
+            base.GetBehaviour ().m_List_Map.Clear ();
+            base.GetBehaviour ().m_List_Ectype.Clear ();
             foreach (var map in WorldMapRegistry.Instance ().GetEntries ()) {
                 // Only maps whose minimum level the player has reached are listed. Dungeons are
                 // also capped by a maximum level.
                 if (((EntityBase) Flags.GameContext.GetInstance ()).H () >= map.GetMinLevel ()) {
                     IXUIListItem uilistItem = null;
                     if (1 == map.GetPageType ()) {
-                        uilistItem = base.c ().m_List_Map.AddListItem ();
+                        uilistItem = base.GetBehaviour ().m_List_Map.AddListItem ();
                     }
                     else if (2 == map.GetPageType () && ((EntityBase) Flags.GameContext.GetInstance ()).H () <= map.GetMaxLevel ()) {
-                        uilistItem = base.c ().m_List_Ectype.AddListItem ();
+                        uilistItem = base.GetBehaviour ().m_List_Ectype.AddListItem ();
                         uilistItem.SetText (StringTable.afh (), map.GetDifficultyText ());
                         var lastTimes = StringTable.ResourceString8 ();
                         // When a nonzero level limit is set and the player is above it, a fixed
@@ -208,15 +208,15 @@ namespace Game.UI
                 }
             }
 
-            base.c ().m_Group_Mode.SetVisible (false);
+            base.GetBehaviour ().m_Group_Mode.SetVisible (false);
             RefreshEctypeTexts ();
         }
 
         protected override void RefreshSelection ()
         {
-            base.c ().m_Group_Title.SetEnableSelect (!isTransferLocked);
-            base.c ().m_List_Ectype.SetEnableSelect (!isTransferLocked);
-            base.c ().m_List_Map.SetEnableSelect (!isTransferLocked);
+            base.GetBehaviour ().m_Group_Title.SetEnableSelect (!isTransferLocked);
+            base.GetBehaviour ().m_List_Ectype.SetEnableSelect (!isTransferLocked);
+            base.GetBehaviour ().m_List_Map.SetEnableSelect (!isTransferLocked);
 
             // Reopening with a preselected map moves the avatar to that map's world point and
             // replays the click. The click then sets a target and starts moving, which leads to a
@@ -224,27 +224,27 @@ namespace Game.UI
             if (selectedMapId != 0) {
                 var data = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
                 if (data != null) {
-                    var item = base.c ().m_List_World.GetItemById ((uint) data.c ());
-                    base.c ().m_Group_Player.gameObject.transform.localPosition =
-                        base.c ().transform.InverseTransformPoint (item.gameObject.transform.position);
+                    var item = base.GetBehaviour ().m_List_World.GetItemById ((uint) data.c ());
+                    base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition =
+                        base.GetBehaviour ().transform.InverseTransformPoint (item.gameObject.transform.position);
                     if (data.GetPageType () == 1) {
-                        base.c ().m_Group_Title.SetSelectedIndex (0);
-                        base.c ().m_List_Map.SetVisible (true);
-                        base.c ().m_List_Ectype.SetVisible (false);
+                        base.GetBehaviour ().m_Group_Title.SetSelectedIndex (0);
+                        base.GetBehaviour ().m_List_Map.SetVisible (true);
+                        base.GetBehaviour ().m_List_Ectype.SetVisible (false);
 
-                        var selecedItem = base.c ().m_List_Map.GetItemById (selectedMapId);
+                        var selecedItem = base.GetBehaviour ().m_List_Map.GetItemById (selectedMapId);
                         if (selecedItem != null) {
-                            base.c ().m_List_Map.SetSelectedIndex (selecedItem.Index);
+                            base.GetBehaviour ().m_List_Map.SetSelectedIndex (selecedItem.Index);
                             OnMapItemClicked (selecedItem);
                         }
                     }
                     else if (data.GetPageType () == 2) {
-                        base.c ().m_Group_Title.SetSelectedIndex (1);
-                        base.c ().m_List_Map.SetVisible (false);
-                        base.c ().m_List_Ectype.SetVisible (true);
-                        var selecedItem = base.c ().m_List_Ectype.GetItemById (selectedMapId);
+                        base.GetBehaviour ().m_Group_Title.SetSelectedIndex (1);
+                        base.GetBehaviour ().m_List_Map.SetVisible (false);
+                        base.GetBehaviour ().m_List_Ectype.SetVisible (true);
+                        var selecedItem = base.GetBehaviour ().m_List_Ectype.GetItemById (selectedMapId);
                         if (selecedItem != null) {
-                            base.c ().m_List_Ectype.SetSelectedIndex (selecedItem.Index);
+                            base.GetBehaviour ().m_List_Ectype.SetSelectedIndex (selecedItem.Index);
                             OnEctypeItemClicked (selecedItem);
                         }
                     }
@@ -254,9 +254,9 @@ namespace Game.UI
             // worldPointId is reset to -1 by OpenWithPageIndex, so this only runs when it was set
             // elsewhere.
             if (-1 != worldPointId) {
-                var item = base.c ().m_List_World.GetItemById ((uint) worldPointId);
-                base.c ().m_Group_Player.gameObject.transform.localPosition =
-                    base.c ().transform.InverseTransformPoint (item.gameObject.transform.position);
+                var item = base.GetBehaviour ().m_List_World.GetItemById ((uint) worldPointId);
+                base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition =
+                    base.GetBehaviour ().transform.InverseTransformPoint (item.gameObject.transform.position);
             }
 
             // Runs the pending transfer animation, if StartTransfer has set both map ids.
@@ -269,15 +269,15 @@ namespace Game.UI
 
         public override void RegisterEvent ()
         {
-            base.c ().m_List_Map.RegisterListOnClickEventHandler (OnMapItemClicked);
-            base.c ().m_List_Ectype.RegisterListOnClickEventHandler (OnEctypeItemClicked);
-            base.c ().m_ImageButton_Exit.RegisterClickEventHandler (_onExitButtonClick);
-            base.c ().m_Button_Enter.RegisterClickEventHandler (_ButtonEnterClickHandler);
-            base.c ().m_Button_Team.RegisterClickEventHandler (_OnTeamClickHandler);
-            base.c ().m_Button_Call.RegisterClickEventHandler (_OnCallClickHandler);
-            base.c ().m_List_Page.RegisterListOnSelectEventHandler (_ListOnClickMapMode);
-            base.c ().m_List_Page.RegisterListOnRecenterFinishedEventHandler (_OnListRecenterFinish);
-            base.c ().m_List_MapMode.RegisterListOnSelectEventHandler (_OnListSelectMapMode);
+            base.GetBehaviour ().m_List_Map.RegisterListOnClickEventHandler (OnMapItemClicked);
+            base.GetBehaviour ().m_List_Ectype.RegisterListOnClickEventHandler (OnEctypeItemClicked);
+            base.GetBehaviour ().m_ImageButton_Exit.RegisterClickEventHandler (_onExitButtonClick);
+            base.GetBehaviour ().m_Button_Enter.RegisterClickEventHandler (_ButtonEnterClickHandler);
+            base.GetBehaviour ().m_Button_Team.RegisterClickEventHandler (_OnTeamClickHandler);
+            base.GetBehaviour ().m_Button_Call.RegisterClickEventHandler (_OnCallClickHandler);
+            base.GetBehaviour ().m_List_Page.RegisterListOnSelectEventHandler (_ListOnClickMapMode);
+            base.GetBehaviour ().m_List_Page.RegisterListOnRecenterFinishedEventHandler (_OnListRecenterFinish);
+            base.GetBehaviour ().m_List_MapMode.RegisterListOnSelectEventHandler (_OnListSelectMapMode);
         }
 
         public override void SetVisible (bool visible)
@@ -301,8 +301,8 @@ namespace Game.UI
                 return;
             }
 
-            for (int i = 0; i < base.c ().m_List_Ectype.Count; i++) {
-                IXUIListItem node = base.c ().m_List_Ectype.GetItemByIndex (i);
+            for (int i = 0; i < base.GetBehaviour ().m_List_Ectype.Count; i++) {
+                IXUIListItem node = base.GetBehaviour ().m_List_Ectype.GetItemByIndex (i);
                 // Stops at the first missing node rather than skipping it, so later dungeon rows
                 // keep their old text.
                 if (node == null) {
@@ -415,11 +415,11 @@ namespace Game.UI
                 return;
             }
 
-            base.c ().m_TextList_Chat.SetVisible (true);
-            base.c ().m_Sprite_BG.SetVisible (true);
-            base.c ().m_TextList_Chat.Clear ();
-            base.c ().m_TextList_Chat.Add (msg);
-            base.c ().m_TextList_Chat.GotoFirstLine ();
+            base.GetBehaviour ().m_TextList_Chat.SetVisible (true);
+            base.GetBehaviour ().m_Sprite_BG.SetVisible (true);
+            base.GetBehaviour ().m_TextList_Chat.Clear ();
+            base.GetBehaviour ().m_TextList_Chat.Add (msg);
+            base.GetBehaviour ().m_TextList_Chat.GotoFirstLine ();
             // Records when the notice was shown, so that Update hides it 10 seconds later.
             chatShowTime = Time.time;
             isChatHidden = false;
@@ -431,8 +431,8 @@ namespace Game.UI
                 return;
             }
 
-            base.c ().m_TextList_Chat.SetVisible (false);
-            base.c ().m_Sprite_BG.SetVisible (false);
+            base.GetBehaviour ().m_TextList_Chat.SetVisible (false);
+            base.GetBehaviour ().m_Sprite_BG.SetVisible (false);
             isChatHidden = true;
         }
 
@@ -443,7 +443,7 @@ namespace Game.UI
             }
 
             if (isMoving) {
-                var curPos = base.c ().m_Group_Player.gameObject.transform.localPosition;
+                var curPos = base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition;
                 var offset = targetPosition - curPos;
                 offset.z = 0;
                 // Arrival is checked before the step below. On the arrival frame the avatar still
@@ -471,10 +471,10 @@ namespace Game.UI
                 // units/s and 60 fps, a step is 5 units.
                 speed = speed < offset.magnitude ? speed : offset.magnitude;
                 curPos += offset.normalized * speed;
-                base.c ().m_Group_Player.gameObject.transform.localPosition = curPos;
+                base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition = curPos;
 
                 //设置Player方向
-                Vector3 playerScale = base.c ().m_Group_Player.gameObject.transform.localScale;
+                Vector3 playerScale = base.GetBehaviour ().m_Group_Player.gameObject.transform.localScale;
                 // Flips the avatar sprite on x to face the direction of travel. With no horizontal
                 // movement, the last facing is kept.
                 if (offset.x < 0) {
@@ -484,7 +484,7 @@ namespace Game.UI
                     playerScale.x = -Mathf.Abs (playerScale.x);
                 }
 
-                base.c ().m_Group_Player.gameObject.transform.localScale = playerScale;
+                base.GetBehaviour ().m_Group_Player.gameObject.transform.localScale = playerScale;
             }
 
             // The chat notice timeout is checked every frame, whether or not the avatar is moving.
@@ -496,10 +496,10 @@ namespace Game.UI
             }
 
 
-            if (base.c ().m_List_Page.IsVisible ()) {
+            if (base.GetBehaviour ().m_List_Page.IsVisible ()) {
                 //根据List滚动的位置来调整模式List的缩放
-                var width = base.c ().m_Sprite_Center.gameObject.transform.position.x -
-                            base.c ().m_Sprite_Edge.gameObject.transform.position.x;
+                var width = base.GetBehaviour ().m_Sprite_Center.gameObject.transform.position.x -
+                            base.GetBehaviour ().m_Sprite_Edge.gameObject.transform.position.x;
                 // Center and edge markers define the half-width used for scaling. A zero or
                 // negative width would divide by zero or invert the scale, so the whole scaling
                 // pass is skipped.
@@ -509,11 +509,11 @@ namespace Game.UI
 
                 int selectedIndex = 0;
                 float selectedScale = 0.0f;
-                for (int i = 0; i < base.c ().m_List_Page.Count; i++) {
-                    IXUIListItem node = base.c ().m_List_Page.GetItemByIndex (i);
+                for (int i = 0; i < base.GetBehaviour ().m_List_Page.Count; i++) {
+                    IXUIListItem node = base.GetBehaviour ().m_List_Page.GetItemByIndex (i);
                     if (node.IsVisible () && node != null) {
                         float off = Mathf.Abs (node.gameObject.transform.position.x -
-                                               base.c ().m_Sprite_Center.gameObject.transform.position.x);
+                                               base.GetBehaviour ().m_Sprite_Center.gameObject.transform.position.x);
                         // Scale drops linearly to 0.6 at the edge marker and is floored at 0.1.
                         // For example, with width 200 and offset 100, the scale is 1 - 0.5 * 0.4 =
                         // 0.8.
@@ -545,7 +545,7 @@ namespace Game.UI
                 return false;
             }
 
-            base.c ().m_Group_Mode.SetVisible (false);
+            base.GetBehaviour ().m_Group_Mode.SetVisible (false);
 
             // Records the selection before the lookup, so an unknown id still becomes the selected
             // map.
@@ -556,16 +556,16 @@ namespace Game.UI
                 return false;
             }
 
-            base.c ().m_Label_Name.SetText (data.GetMapName ());
-            base.c ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
-            base.c ().m_Label_Des.SetText (data.GetDescription ());
+            base.GetBehaviour ().m_Label_Name.SetText (data.GetMapName ());
+            base.GetBehaviour ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
+            base.GetBehaviour ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
             var nextMapID = data.c ();
-            var nextMapItem = base.c ().m_List_World.GetItemById ((uint) nextMapID);
+            var nextMapItem = base.GetBehaviour ().m_List_World.GetItemById ((uint) nextMapID);
 
             // The avatar walks to the world point of the clicked map, and the transport request is
             // sent on arrival in Update.
-            targetPosition = base.c ().transform.InverseTransformPoint (nextMapItem.gameObject.transform.position);
+            targetPosition = base.GetBehaviour ().transform.InverseTransformPoint (nextMapItem.gameObject.transform.position);
             isMoving = true;
             return true;
         }
@@ -578,7 +578,7 @@ namespace Game.UI
                 return false;
             }
 
-            base.c ().m_Group_Mode.SetVisible (false);
+            base.GetBehaviour ().m_Group_Mode.SetVisible (false);
 
             selectedMapId = (uint) item.Id;
             //设置地图信息
@@ -587,14 +587,14 @@ namespace Game.UI
                 return false;
             }
 
-            base.c ().m_Label_Name.SetText (data.GetMapName ());
-            base.c ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
-            base.c ().m_Label_Des.SetText (data.GetDescription ());
+            base.GetBehaviour ().m_Label_Name.SetText (data.GetMapName ());
+            base.GetBehaviour ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
+            base.GetBehaviour ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
             var nextMapID = data.c ();
-            var nextMapItem = base.c ().m_List_World.GetItemById ((uint) nextMapID);
+            var nextMapItem = base.GetBehaviour ().m_List_World.GetItemById ((uint) nextMapID);
 
-            targetPosition = base.c ().transform.InverseTransformPoint (nextMapItem.gameObject.transform.position);
+            targetPosition = base.GetBehaviour ().transform.InverseTransformPoint (nextMapItem.gameObject.transform.position);
             isMoving = true;
             return true;
         }
@@ -610,22 +610,22 @@ namespace Game.UI
             selectedModeIndex = found;
             ItemOption data = modeOptions [selectedModeIndex];
             if (Prepared) {
-                base.c ().m_Button_Enter.SetEnable (true);
-                base.c ().m_Button_Team.SetEnable (true);
-                base.c ().m_Button_Call.SetEnable (true);
-                base.c ().m_Label_Mode.SetText (data.Name ());
-                if (base.c ().m_List_Page.IsVisible ()) {
-                    base.c ().m_List_Page.SetSelectedIndex (selectedModeIndex);
+                base.GetBehaviour ().m_Button_Enter.SetEnable (true);
+                base.GetBehaviour ().m_Button_Team.SetEnable (true);
+                base.GetBehaviour ().m_Button_Call.SetEnable (true);
+                base.GetBehaviour ().m_Label_Mode.SetText (data.Name ());
+                if (base.GetBehaviour ().m_List_Page.IsVisible ()) {
+                    base.GetBehaviour ().m_List_Page.SetSelectedIndex (selectedModeIndex);
                     // Only explicit selections recenter the page list. Update calls with false to
                     // avoid a feedback loop.
                     if (experience) {
-                        base.c ().m_List_Page.RecenterOnListItem (selectedModeIndex);
+                        base.GetBehaviour ().m_List_Page.RecenterOnListItem (selectedModeIndex);
                     }
                 }
 
                 // The level label shows the chosen mode's required level, replacing the map level
                 // set on click.
-                base.c ().m_Label_Lv.SetText (data.Level ().ToString ());
+                base.GetBehaviour ().m_Label_Lv.SetText (data.Level ().ToString ());
             }
         }
 
@@ -797,21 +797,21 @@ namespace Game.UI
 
             //设置模式选择列表的显示和隐藏
             if (modeOptions.Count > 0) {
-                base.c ().m_Group_Mode.SetVisible (true);
-                base.c ().m_List_Page.SetVisible (false);
-                base.c ().m_List_MapMode.SetVisible (false);
+                base.GetBehaviour ().m_Group_Mode.SetVisible (true);
+                base.GetBehaviour ().m_List_Page.SetVisible (false);
+                base.GetBehaviour ().m_List_MapMode.SetVisible (false);
 
                 IXUIList modeList = null;
                 //模式List加载数据
                 if (mapData.GetPageType () == 1)
                 //世界地图
                 {
-                    modeList = base.c ().m_List_MapMode;
+                    modeList = base.GetBehaviour ().m_List_MapMode;
                 }
                 else if (mapData.GetPageType () == 2)
                 //副本
                 {
-                    modeList = base.c ().m_List_Page;
+                    modeList = base.GetBehaviour ().m_List_Page;
                 }
 
                 // With a single mode the list stays hidden and only the confirm group shows.
@@ -863,7 +863,7 @@ namespace Game.UI
                 _SetModeOption (found, true);
             }
             else {
-                base.c ().m_Group_Mode.SetVisible (false);
+                base.GetBehaviour ().m_Group_Mode.SetVisible (false);
             }
         }
 
@@ -880,14 +880,14 @@ namespace Game.UI
 
             MapInfo sourceMap = MapInfoManager.Instance ().GetMapInfo ((int) sourceMapId);
             // A missing MapInfo lookup leaves its world item null.
-            IXUIListItem sourceItem = sourceMap != null ? base.c ().m_List_World.GetItemById ((uint) (sourceMap.GetWorldMapPoint ())) : null;
+            IXUIListItem sourceItem = sourceMap != null ? base.GetBehaviour ().m_List_World.GetItemById ((uint) (sourceMap.GetWorldMapPoint ())) : null;
             MapInfo destinationMap = MapInfoManager.Instance ().GetMapInfo ((int) destinationMapId);
             IXUIListItem destinationItem = destinationMap != null ?
-                base.c ().m_List_World.GetItemById ((uint) (destinationMap.GetWorldMapPoint ())) : null;
+                base.GetBehaviour ().m_List_World.GetItemById ((uint) (destinationMap.GetWorldMapPoint ())) : null;
             if (sourceItem != null && destinationItem != null) {
-                targetPosition = base.c ().transform.InverseTransformPoint (destinationItem.gameObject.transform.position);
-                base.c ().m_Group_Player.gameObject.transform.localPosition =
-                    base.c ().transform.InverseTransformPoint (sourceItem.gameObject.transform.position);
+                targetPosition = base.GetBehaviour ().transform.InverseTransformPoint (destinationItem.gameObject.transform.position);
+                base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition =
+                    base.GetBehaviour ().transform.InverseTransformPoint (sourceItem.gameObject.transform.position);
             }
 
             //为目的地选择正确的选项卡
@@ -895,21 +895,21 @@ namespace Game.UI
                 WorldMapEntry data = WorldMapRegistry.Instance ().GetEntry (destinationMap.GetWorldMapPoint ());
                 if (data != null) {
                     if (data.GetPageType () == 1) {
-                        base.c ().m_Group_Title.SetSelectedIndex (0);
-                        base.c ().m_List_Map.SetVisible (true);
-                        base.c ().m_List_Ectype.SetVisible (false);
-                        var item = base.c ().m_List_Map.GetItemById ((uint) data.GetMapId ());
+                        base.GetBehaviour ().m_Group_Title.SetSelectedIndex (0);
+                        base.GetBehaviour ().m_List_Map.SetVisible (true);
+                        base.GetBehaviour ().m_List_Ectype.SetVisible (false);
+                        var item = base.GetBehaviour ().m_List_Map.GetItemById ((uint) data.GetMapId ());
                         if (item != null) {
-                            base.c ().m_List_Map.SetSelectedIndex (item.Index);
+                            base.GetBehaviour ().m_List_Map.SetSelectedIndex (item.Index);
                         }
                     }
                     else if (data.GetPageType () == 2) {
-                        base.c ().m_Group_Title.SetSelectedIndex (1);
-                        base.c ().m_List_Map.SetVisible (false);
-                        base.c ().m_List_Ectype.SetVisible (true);
-                        var item = base.c ().m_List_Ectype.GetItemById ((uint) (data.GetMapId ()));
+                        base.GetBehaviour ().m_Group_Title.SetSelectedIndex (1);
+                        base.GetBehaviour ().m_List_Map.SetVisible (false);
+                        base.GetBehaviour ().m_List_Ectype.SetVisible (true);
+                        var item = base.GetBehaviour ().m_List_Ectype.GetItemById ((uint) (data.GetMapId ()));
                         if (item != null) {
-                            base.c ().m_List_Ectype.SetSelectedIndex (item.Index);
+                            base.GetBehaviour ().m_List_Ectype.SetSelectedIndex (item.Index);
                         }
                     }
                 }

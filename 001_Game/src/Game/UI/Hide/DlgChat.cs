@@ -52,13 +52,13 @@ namespace Game.UI.Hide
         public override void Init()
         {
             //聊天室
-            base.c().m_Label_PlayerName.SetText(StringDefine.None);
-            base.c().m_PopupList.Clear();
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatNear));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatWorld));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatBang));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatTeam));
-            base.c().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatFriend));
+            base.GetBehaviour().m_Label_PlayerName.SetText(StringDefine.None);
+            base.GetBehaviour().m_PopupList.Clear();
+            base.GetBehaviour().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatNear));
+            base.GetBehaviour().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatWorld));
+            base.GetBehaviour().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatBang));
+            base.GetBehaviour().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatTeam));
+            base.GetBehaviour().m_PopupList.AddItem(global::Flags.NetworkManager.GetInstance().A(StringDefine.ChatFriend));
         }
 
         public override void Reset()
@@ -68,32 +68,32 @@ namespace Game.UI.Hide
         public override void RegisterEvent()
         {
             //聊天室
-            base.c().m_World.RegisterOnCheckEventHandler(OnChecked_World);
-            base.c().m_Map.RegisterOnCheckEventHandler(OnChecked_Near);
-            base.c().m_Team.RegisterOnCheckEventHandler(OnChecked_Team);
-            base.c().m_Private_chat.RegisterOnCheckEventHandler(OnChecked_Private);
-            base.c().m_System.RegisterOnCheckEventHandler(OnChecked_System);
-            base.c().m_News.RegisterOnCheckEventHandler(OnChecked_News);
-            base.c().m_Guild.RegisterOnCheckEventHandler(OnChecked_Guild);
-            base.c().m_Button_CloseAll.RegisterClickEventHandler(OnClick_Button_CloseAll);
-            base.c().m_Send.RegisterClickEventHandler(OnClick_Send);
-            base.c().m_PopupList.RegisterPopupListSelectEventHandler(OnSelect_PopChoseChat);
-            base.c().m_Input_Other.RegisterInputOnChange(OnValueChange_Input);
-            base.c().m_Input_Other.RegisterInputOnSubmit(OnValueChange_Input);
-            base.c().m_Input_Private.RegisterInputOnChange(OnValueChange_Input);
-            base.c().m_Input_Private.RegisterInputOnSubmit(OnValueChange_Input);
-            base.c().m_TextList_Info.RegisterUrlClickEventHandler(global::Core.ServiceLocator<LinkFormatter>.Instance().OnUrlClicked);
-            base.c().m_Expression.RegisterClickEventHandler(OnClick_Button_EmotionShow);
-            base.c().m_Coordinate.RegisterClickEventHandler(OnClick_Button_MapPos);
-            base.c().m_List_Emotion.RegisterListOnClickEventHandler(OnClick_List_Emotion);
-            base.c().m_Equipment.RegisterClickEventHandler(OnClick_Button_Character);
+            base.GetBehaviour().m_World.RegisterOnCheckEventHandler(OnChecked_World);
+            base.GetBehaviour().m_Map.RegisterOnCheckEventHandler(OnChecked_Near);
+            base.GetBehaviour().m_Team.RegisterOnCheckEventHandler(OnChecked_Team);
+            base.GetBehaviour().m_Private_chat.RegisterOnCheckEventHandler(OnChecked_Private);
+            base.GetBehaviour().m_System.RegisterOnCheckEventHandler(OnChecked_System);
+            base.GetBehaviour().m_News.RegisterOnCheckEventHandler(OnChecked_News);
+            base.GetBehaviour().m_Guild.RegisterOnCheckEventHandler(OnChecked_Guild);
+            base.GetBehaviour().m_Button_CloseAll.RegisterClickEventHandler(OnClick_Button_CloseAll);
+            base.GetBehaviour().m_Send.RegisterClickEventHandler(OnClick_Send);
+            base.GetBehaviour().m_PopupList.RegisterPopupListSelectEventHandler(OnSelect_PopChoseChat);
+            base.GetBehaviour().m_Input_Other.RegisterInputOnChange(OnValueChange_Input);
+            base.GetBehaviour().m_Input_Other.RegisterInputOnSubmit(OnValueChange_Input);
+            base.GetBehaviour().m_Input_Private.RegisterInputOnChange(OnValueChange_Input);
+            base.GetBehaviour().m_Input_Private.RegisterInputOnSubmit(OnValueChange_Input);
+            base.GetBehaviour().m_TextList_Info.RegisterUrlClickEventHandler(global::Core.ServiceLocator<LinkFormatter>.Instance().OnUrlClicked);
+            base.GetBehaviour().m_Expression.RegisterClickEventHandler(OnClick_Button_EmotionShow);
+            base.GetBehaviour().m_Coordinate.RegisterClickEventHandler(OnClick_Button_MapPos);
+            base.GetBehaviour().m_List_Emotion.RegisterListOnClickEventHandler(OnClick_List_Emotion);
+            base.GetBehaviour().m_Equipment.RegisterClickEventHandler(OnClick_Button_Character);
 
-            base.c().m_Button_Team.RegisterClickEventHandler(OnClick_Button_Team);
-            base.c().m_Button_Quick.RegisterClickEventHandler(OnClick_Button_Quick);
-            base.c().m_Button_Pet.RegisterClickEventHandler(OnClick_Button_Pet);
+            base.GetBehaviour().m_Button_Team.RegisterClickEventHandler(OnClick_Button_Team);
+            base.GetBehaviour().m_Button_Quick.RegisterClickEventHandler(OnClick_Button_Quick);
+            base.GetBehaviour().m_Button_Pet.RegisterClickEventHandler(OnClick_Button_Pet);
 
-            base.c().m_List_FriendMessage.RegisterListOnSelectEventHandler(OnClick_SelectFriendList);
-            base.c().m_Button_Private.RegisterClickEventHandler(OnClick_Button_Private);
+            base.GetBehaviour().m_List_FriendMessage.RegisterListOnSelectEventHandler(OnClick_SelectFriendList);
+            base.GetBehaviour().m_Button_Private.RegisterClickEventHandler(OnClick_Button_Private);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Game.UI.Hide
         /// </summary>
         protected override void OnHide()
         {
-            base.c().m_List_Emotion.SetVisible(false);
+            base.GetBehaviour().m_List_Emotion.SetVisible(false);
 
             Refresh();
         }
@@ -119,14 +119,14 @@ namespace Game.UI.Hide
 
             // The checkboxes follow the current channel mask, so filters chosen earlier survive
             // hiding and showing.
-            base.c().m_News.bChecked = true;
-            base.c().m_Private_chat.bChecked = TrySetStyle(Usage.Third);
-            base.c().m_Map.bChecked = TrySetStyle(Usage.First);
-            base.c().m_System.bChecked = TrySetStyle(Usage.ThirdAlias);
-            base.c().m_Guild.bChecked = TrySetStyle(Usage.FirstAlias);
-            base.c().m_Team.bChecked = TrySetStyle(Usage.Second);
-            base.c().m_World.bChecked = TrySetStyle(Usage.SecondAlias);
-            base.c().m_News.bChecked = TrySetStyle(Usage.Fourth);
+            base.GetBehaviour().m_News.bChecked = true;
+            base.GetBehaviour().m_Private_chat.bChecked = TrySetStyle(Usage.Third);
+            base.GetBehaviour().m_Map.bChecked = TrySetStyle(Usage.First);
+            base.GetBehaviour().m_System.bChecked = TrySetStyle(Usage.ThirdAlias);
+            base.GetBehaviour().m_Guild.bChecked = TrySetStyle(Usage.FirstAlias);
+            base.GetBehaviour().m_Team.bChecked = TrySetStyle(Usage.Second);
+            base.GetBehaviour().m_World.bChecked = TrySetStyle(Usage.SecondAlias);
+            base.GetBehaviour().m_News.bChecked = TrySetStyle(Usage.Fourth);
 
             // The friend list is built before the history is reloaded, because the reload reads
             // the selected friend.
@@ -159,7 +159,7 @@ namespace Game.UI.Hide
                 }
                 // If no friend is selected, friend stays empty. Only the local player's own
                 // whispers pass the check below.
-                Game.UI.UICommon.IXUIListItem lst_item = base.c().m_List_FriendMessage.GetSelectedItem();
+                Game.UI.UICommon.IXUIListItem lst_item = base.GetBehaviour().m_List_FriendMessage.GetSelectedItem();
                 string friend = string.Empty;
                 if (lst_item != null)
                 {
@@ -172,8 +172,8 @@ namespace Game.UI.Hide
                 // so the player can switch to that conversation.
                 if (message.roleID != ((EntityBase)global::Flags.GameContext.GetInstance()).f() && message.roleName != friend)
                 {
-                    base.c().m_Button_Private.SetVisible(true);
-                    base.c().m_Label_Private.SetText(message.roleName);
+                    base.GetBehaviour().m_Button_Private.SetVisible(true);
+                    base.GetBehaviour().m_Label_Private.SetText(message.roleName);
                     return;
                 }
             }
@@ -184,38 +184,38 @@ namespace Game.UI.Hide
             {
                 case Usage.Third:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.First:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.ThirdAlias:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.FirstAlias:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.Second:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.SecondAlias:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
                 case Usage.Fourth:
                     strFormatText = GetChannelName(message);
-                    base.c().m_TextList_Info.Add(strFormatText);
-                    base.c().m_TextList_Info.AddLine("");
+                    base.GetBehaviour().m_TextList_Info.Add(strFormatText);
+                    base.GetBehaviour().m_TextList_Info.AddLine("");
                     break;
             }
         }
@@ -255,11 +255,11 @@ namespace Game.UI.Hide
                 // the current channel.
                 if (Usage.Third == g_CurMajorChannelType)
                 {
-                    base.c().m_Input_Private.SetText(g_strContext);
+                    base.GetBehaviour().m_Input_Private.SetText(g_strContext);
                 }
                 else
                 {
-                    base.c().m_Input_Other.SetText(g_strContext);
+                    base.GetBehaviour().m_Input_Other.SetText(g_strContext);
                 }
             }
         }
@@ -319,20 +319,20 @@ namespace Game.UI.Hide
                 return;
             }
 
-            base.c().m_List_FriendMessage.Clear();
+            base.GetBehaviour().m_List_FriendMessage.Clear();
             List<string> friends = ChatManager.Instance().GetOpenWhispers();
             // With no contacts, private mode cannot continue. Because this runs before the
             // visibility calls, the panels agree with the contact list.
             if (friends.Count <= 0)
                 g_bPrivateChat = false;
-            base.c().m_ChatTypes.SetVisible(!g_bPrivateChat);
-            base.c().m_Group_FriendMessage.SetVisible(g_bPrivateChat);
+            base.GetBehaviour().m_ChatTypes.SetVisible(!g_bPrivateChat);
+            base.GetBehaviour().m_Group_FriendMessage.SetVisible(g_bPrivateChat);
             if (!g_bPrivateChat)
-                base.c().m_Button_Private.SetVisible(false);
+                base.GetBehaviour().m_Button_Private.SetVisible(false);
 
             for (int index = 0; index < friends.Count; index++)
             {
-                Game.UI.UICommon.IXUIListItem item = base.c().m_List_FriendMessage.AddListItem();
+                Game.UI.UICommon.IXUIListItem item = base.GetBehaviour().m_List_FriendMessage.AddListItem();
                 if (item == null)
                 {
                     continue;
@@ -345,14 +345,14 @@ namespace Game.UI.Hide
 
             // Index 0 is selected first as a fallback. The loop then moves the selection and the
             // checkmark to the entry matching g_strReceiver, if there is one.
-            if (base.c().m_List_FriendMessage.Count > 0)
+            if (base.GetBehaviour().m_List_FriendMessage.Count > 0)
             {
                 //默认选中第一个好友
-                base.c().m_List_FriendMessage.SetSelectedIndex(0);
+                base.GetBehaviour().m_List_FriendMessage.SetSelectedIndex(0);
 
-                for (int index = 0; index < base.c().m_List_FriendMessage.Count; index++)
+                for (int index = 0; index < base.GetBehaviour().m_List_FriendMessage.Count; index++)
                 {
-                    Game.UI.UICommon.IXUIListItem item = base.c().m_List_FriendMessage.GetItemByIndex(index);
+                    Game.UI.UICommon.IXUIListItem item = base.GetBehaviour().m_List_FriendMessage.GetItemByIndex(index);
                     if (item == null)
                     {
                         continue;
@@ -363,7 +363,7 @@ namespace Game.UI.Hide
                         Game.UI.UICommon.IXUILabel label_name = item.GetUIObject("Label_Name") as Game.UI.UICommon.IXUILabel;
                         if (label_name != null && label_name.GetText() == g_strReceiver)
                         {
-                            base.c().m_List_FriendMessage.SetSelectedIndex(index);
+                            base.GetBehaviour().m_List_FriendMessage.SetSelectedIndex(index);
                             if (cb != null)
                                 cb.bChecked = true;
                         }
@@ -387,7 +387,7 @@ namespace Game.UI.Hide
             {
                 return;
             }
-            base.c().m_TextList_Info.Clear();
+            base.GetBehaviour().m_TextList_Info.Clear();
 
             // 加载聊天信息
             if (g_bPrivateChat == false)
@@ -403,7 +403,7 @@ namespace Game.UI.Hide
             {
                 // Private history comes from the selected list item, not from g_strReceiver, so
                 // the list must be refreshed first.
-                Game.UI.UICommon.IXUIListItem lst_item = base.c().m_List_FriendMessage.GetSelectedItem();
+                Game.UI.UICommon.IXUIListItem lst_item = base.GetBehaviour().m_List_FriendMessage.GetSelectedItem();
                 if (lst_item != null) 
                 {
                     Game.UI.UICommon.IXUILabel label_name = lst_item.GetUIObject("Label_Name") as Game.UI.UICommon.IXUILabel;
@@ -421,7 +421,7 @@ namespace Game.UI.Hide
                 }
             }
             // After a reload the view scrolls to the newest line.
-            base.c().m_TextList_Info.GotoLastLine();
+            base.GetBehaviour().m_TextList_Info.GotoLastLine();
         }
 
         // 设置当前聊天频道
@@ -436,19 +436,19 @@ namespace Game.UI.Hide
             switch (g_CurMajorChannelType)
             {
                 case Usage.SecondAlias:
-                    base.c().m_PopupList.SelectedIndex = 0;
+                    base.GetBehaviour().m_PopupList.SelectedIndex = 0;
                     break;
                 case Usage.First:
-                    base.c().m_PopupList.SelectedIndex = 1;
+                    base.GetBehaviour().m_PopupList.SelectedIndex = 1;
                     break;
                 case Usage.FirstAlias:
-                    base.c().m_PopupList.SelectedIndex = 2;
+                    base.GetBehaviour().m_PopupList.SelectedIndex = 2;
                     break;
                 case Usage.Second:
-                    base.c().m_PopupList.SelectedIndex = 3;
+                    base.GetBehaviour().m_PopupList.SelectedIndex = 3;
                     break;
                 case Usage.Third:
-                    base.c().m_PopupList.SelectedIndex = 4;
+                    base.GetBehaviour().m_PopupList.SelectedIndex = 4;
                     break;
                 case Usage.ThirdAlias:
                     break;
@@ -463,20 +463,20 @@ namespace Game.UI.Hide
                 // empty receiver.
                 if (g_strReceiver.Length > 0)
                 {
-                    base.c().m_Input_Private.SetText(g_strContext);
-                    g_strContext = base.c().m_Input_Private.GetText();
+                    base.GetBehaviour().m_Input_Private.SetText(g_strContext);
+                    g_strContext = base.GetBehaviour().m_Input_Private.GetText();
                 }
-                base.c().m_Label_PlayerName.SetText(g_strReceiver);
-                base.c().m_Input_Private.SetVisible(true);
-                base.c().m_Input_Other.SetVisible(false);
+                base.GetBehaviour().m_Label_PlayerName.SetText(g_strReceiver);
+                base.GetBehaviour().m_Input_Private.SetVisible(true);
+                base.GetBehaviour().m_Input_Other.SetVisible(false);
             }
             else
             {
-                base.c().m_Label_PlayerName.SetText(StringDefine.None);
-                base.c().m_Input_Private.SetVisible(false);
-                base.c().m_Input_Other.SetVisible(true);
-                base.c().m_Input_Other.SetText(g_strContext);
-                g_strContext = base.c().m_Input_Other.GetText();
+                base.GetBehaviour().m_Label_PlayerName.SetText(StringDefine.None);
+                base.GetBehaviour().m_Input_Private.SetVisible(false);
+                base.GetBehaviour().m_Input_Other.SetVisible(true);
+                base.GetBehaviour().m_Input_Other.SetText(g_strContext);
+                g_strContext = base.GetBehaviour().m_Input_Other.GetText();
             }
         }
 
@@ -633,7 +633,7 @@ namespace Game.UI.Hide
         {
             if (g_bPrivateChat)
             {
-                Game.UI.UICommon.IXUIListItem lst_item = base.c().m_List_FriendMessage.GetSelectedItem();
+                Game.UI.UICommon.IXUIListItem lst_item = base.GetBehaviour().m_List_FriendMessage.GetSelectedItem();
                 if (lst_item != null)
                 {
                     Game.UI.UICommon.IXUILabel label_name = lst_item.GetUIObject("Label_Name") as Game.UI.UICommon.IXUILabel;
@@ -714,21 +714,21 @@ namespace Game.UI.Hide
             // Whispers are sent with the receiver name. Every other channel sends the text alone.
             if (((object)g_CurMajorChannelType).Equals(Usage.Third))
             {
-                string strContext = base.c().m_Input_Private.GetText();
+                string strContext = base.GetBehaviour().m_Input_Private.GetText();
                 if (strContext.Length > 0)
                 {
                     ChatManager.Instance().SendChatPacket((byte)g_CurMajorChannelType, strContext, g_strReceiver);
                 }
-                base.c().m_Input_Private.SetText(StringDefine.Empty);
+                base.GetBehaviour().m_Input_Private.SetText(StringDefine.Empty);
             }
             else
             {
-                string strText = base.c().m_Input_Other.GetText();
+                string strText = base.GetBehaviour().m_Input_Other.GetText();
                 if (strText.Length > 0)
                 {
                     ChatManager.Instance().SendChatMessage((byte)g_CurMajorChannelType, strText);
                 }
-                base.c().m_Input_Other.SetText(StringDefine.Empty);
+                base.GetBehaviour().m_Input_Other.SetText(StringDefine.Empty);
             }
             // The cached text is cleared after both branches, so SetChatChannel writes an empty
             // field back.
@@ -739,7 +739,7 @@ namespace Game.UI.Hide
 
         private bool OnClick_Button_EmotionShow(Game.UI.UICommon.IXUIButton btn)
         {
-            base.c().m_List_Emotion.SetVisible(!base.c().m_List_Emotion.IsVisible());
+            base.GetBehaviour().m_List_Emotion.SetVisible(!base.GetBehaviour().m_List_Emotion.IsVisible());
             return true;
         }
 
@@ -777,7 +777,7 @@ namespace Game.UI.Hide
                 string str2Send = global::Core.ServiceLocator<LinkFormatter>.Instance().GetEmotionString(strName);
                 SetMessage(str2Send);
             }
-            base.c().m_List_Emotion.SetVisible(false);
+            base.GetBehaviour().m_List_Emotion.SetVisible(false);
             return true;
         }
 
@@ -833,9 +833,9 @@ namespace Game.UI.Hide
             }
             // A list item without a name label still moves the checkmark, but the previous
             // receiver is kept.
-            for (int index = 0; index < base.c().m_List_FriendMessage.Count; index++)
+            for (int index = 0; index < base.GetBehaviour().m_List_FriendMessage.Count; index++)
             {
-                Game.UI.UICommon.IXUIListItem child = base.c().m_List_FriendMessage.GetItemByIndex(index);
+                Game.UI.UICommon.IXUIListItem child = base.GetBehaviour().m_List_FriendMessage.GetItemByIndex(index);
                 if (child != null)
                 {
                     Game.UI.UICommon.IXUICheckBox cb = child.GetUIObject("Check_Selected") as Game.UI.UICommon.IXUICheckBox;
@@ -844,14 +844,14 @@ namespace Game.UI.Hide
                 }
             }
             Reload_ChatInfo();
-            base.c().m_Label_PlayerName.SetText(g_strReceiver);
+            base.GetBehaviour().m_Label_PlayerName.SetText(g_strReceiver);
             return true;
         }
 
         private bool OnClick_Button_Private(Game.UI.UICommon.IXUIButton btn)
         {
-            AppendMessage(base.c().m_Label_Private.GetText());
-            base.c().m_Button_Private.SetVisible(false);
+            AppendMessage(base.GetBehaviour().m_Label_Private.GetText());
+            base.GetBehaviour().m_Button_Private.SetVisible(false);
             return true;
         }
 
