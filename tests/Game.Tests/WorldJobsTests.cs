@@ -319,7 +319,7 @@ namespace Game.Tests
         {
             InWorld.Enter();
             WorldJobsTests.EnterTheFirstStage();
-            Assert.False(DlgMinimapRadarDynamic.A().IsVisible());
+            Assert.False(DlgMinimapRadarDynamic.singleton.IsVisible());
             Assert.StartsWith("DlgWorldMap not visible", TouchTheRadarMap(20));
             WorldJobsTests.LeaveTheStage();
             Assert.True(InWorld.PlayToLevel(10) >= 10);

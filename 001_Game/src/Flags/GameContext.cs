@@ -716,7 +716,7 @@ namespace Flags
 						base.B(this.nextWaypoint);
 						if (!this.IsManual)
 						{
-							AutoFightManager.Instance().e();
+							AutoFightManager.Instance().OnSkillEnd();
 						}
 					}
 					else
@@ -774,7 +774,7 @@ namespace Flags
 							else if (npc.Definition().coh() == ElementTypes.Types[3])
 							{
 								SkillManager.Instance().CastOnEntity(((EntityBase)npc).f(), npc.Definition().i());
-								AutoFightManager.Instance().e();
+								AutoFightManager.Instance().OnSkillEnd();
 							}
 						}
 					}

@@ -604,7 +604,7 @@ namespace Flags
                             string title = NetworkManager.GetInstance().A(StringTable.GetString1722());
                             string okText = NetworkManager.GetInstance().A(StringTable.GetString1723());
                             string cancelText = NetworkManager.GetInstance().A(StringTable.GetString1724());
-                            Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.A(
+                            Game.UI.DlgBase<Game.UI.Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessageBox(
                                 title,
                                 string.Empty,
                                 Game.UI.Dlg_MessageBox.MessageBoxType.OK,

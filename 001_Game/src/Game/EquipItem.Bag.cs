@@ -13,14 +13,12 @@ namespace Game
 
             public object Data { get { return Payload; } set { Payload = value; } }
             public object Details { get { return Payload; } set { Payload = value; } }
-            public object epp { get { return Payload; } set { Payload = value; } }
         }
 
         private ShopEntry m_Entry = new ShopEntry();
         private ExtraInfo m_Extra = new ExtraInfo();
 
         public ShopEntry Entry { get { return m_Entry; } set { m_Entry = value; } }
-        public ShopEntry epe { get { return m_Entry; } set { m_Entry = value; } }
         public ShopEntry Template { get { return m_Entry; } }
         public ShopEntry Info { get { return m_Entry; } }
         public ShopEntry info { get { return m_Entry; } }
@@ -47,7 +45,6 @@ namespace Game
         }
 
         public ExtraInfo Extra { get { return m_Extra; } set { m_Extra = value; } }
-        public ExtraInfo epf { get { return m_Extra; } set { m_Extra = value; } }
         public ExtraInfo mDetailData { get { return m_Extra; } }
     }
 }

@@ -7,7 +7,6 @@ namespace Game
         public int SkillID { get; set; }
         public int Index { get; set; }
 
-        public int B() { return SkillID; }
         public int GetSkillID() { return SkillID; }
         public int GetSlot() { return Index; }
     }

@@ -10,7 +10,6 @@ namespace Game
         public static EquippedSkillRegistry getInstance() { return s_Instance; }
         public static EquippedSkillRegistry Instance() { return s_Instance; }
         public List<EquippedSkill> GetAreaSkillInfos(int profession) { return getSkillsforRole(profession); }
-        public List<EquippedSkill> a(int profession) { return getSkillsforRole(profession); }
 
         public List<EquippedSkill> getSkillsforRole(int profession)
         {

@@ -12,7 +12,6 @@ namespace Game
         public uint BindFlags;
         public uint LastUseTime;
 
-        public uint eox { get { return ItemId; } set { ItemId = value; } }
         public uint CategoryId { get { return ItemId; } }
         public uint m_idItem { get { return ItemId; } }
         public uint TableId { get { return ItemId; } }
@@ -24,14 +23,12 @@ namespace Game
         public uint conID { get { return ItemId; } }
         public uint equipId { get { return ItemId; } }
 
-        public uint eoy { get { return Count; } set { Count = value; } }
         public uint stack_cnt { get { return Count; } }
         public uint itemCount { get { return Count; } }
         public uint ItemNum { get { return Count; } }
         public uint hasNum { get { return Count; } }
         public uint m_byCount { get { return Count; } }
 
-        public long epa { get { return Guid; } set { Guid = value; } }
         public long id { get { return Guid; } }
         public long Uid { get { return Guid; } }
         public long GUID { get { return Guid; } }
@@ -39,10 +36,7 @@ namespace Game
         public long uiID { get { return Guid; } }
         public long typeGuId { get { return Guid; } }
 
-        public byte epd { get { return BagType; } set { BagType = value; } }
         public byte m_byPackType { get { return BagType; } }
         public byte m_byIndex { get { return Slot; } }
-        public byte B { get { return Slot; } set { Slot = value; } }
-        public uint epc { get { return BindFlags; } set { BindFlags = value; } }
     }
 }

@@ -8,12 +8,12 @@ namespace Payloads {
 	public static class BagItemRecord {
 		public static EquipItem Read(global::Catalog.ItemInfo stream) {
 			EquipItem item = new EquipItem();
-			stream.Read(out item.epe.Guid);
-			stream.Read(out item.epe.ItemId);
-			stream.Read(out item.epe.Count);
-			stream.Read(out item.epe.BagType);
-			stream.Read(out item.epe.Slot);
-			stream.Read(out item.epe.BindFlags);
+			stream.Read(out item.Entry.Guid);
+			stream.Read(out item.Entry.ItemId);
+			stream.Read(out item.Entry.Count);
+			stream.Read(out item.Entry.BagType);
+			stream.Read(out item.Entry.Slot);
+			stream.Read(out item.Entry.BindFlags);
 			return item;
 		}
 

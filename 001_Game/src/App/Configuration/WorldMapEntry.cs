@@ -20,7 +20,6 @@ namespace App.Configuration
 		// 1 = map page, 2 = dungeon page; cities and fields are maps.
 		public int GetPageType() { return 1; }
 
-		public int c() { return this.row.MapId; }
 
 		// Maps entered from this node, by enter mode.
 		public int[] GetEnterMapIds() { return new int[] { this.row.MapId }; }

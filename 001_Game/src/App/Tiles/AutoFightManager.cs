@@ -47,7 +47,6 @@ namespace App.Tiles
 			}
 		}
 		// An automatic path step or cast was issued: meaning not fully read, so it only lets a waiting fight continue.
-		public void e() { OnSkillEnd(); }
 		public float GetHangRadius() { return hangRadius; }
 		public void SetHangRadius(float radius) { hangRadius = radius; config.m_hangRadius = (byte)radius; }
 

@@ -140,7 +140,7 @@ namespace App.Tiles
 			}
 			if (!canLogin)
 			{
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString888()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString888()));
 				return false;
 			}
 			ResourceLoader.Instance().ShowLoadingIndicator();
@@ -171,7 +171,7 @@ namespace App.Tiles
 			{
 				this.Connect(host, port);
 			}
-			DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString889()));
+			DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString889()));
 			return true;
 		}
 		public void Leave()
@@ -199,7 +199,7 @@ namespace App.Tiles
 			});
 			if (DlgLoginNew.singleton.IsVisible())
 			{
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString891()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString891()));
 				// When the login dialog is still open, a relogin is started, except on channel
 				// 501. If no account name is set yet, the name typed in the dialog is used.
 				if (GameState.r().GetChannelId() != 501)
@@ -220,13 +220,13 @@ namespace App.Tiles
 		{
 			GameSession.Log.Warn(StringTable.GetString892());
 			this.isLoggedIn = false;
-			DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString893()));
+			DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString893()));
 		}
 		public void OnSessionClosed()
 		{
 			GameSession.Log.Info(StringTable.GetString894());
 			this.isLoggedIn = false;
-			DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString895()));
+			DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString895()));
 			if (999 != Session.GameContext.Instance().GetMapId())
 			{
 				Session.GameContext.Instance().J();
@@ -307,8 +307,8 @@ namespace App.Tiles
 				return;
 			}
 			string text = string.Format(StringTable.GetString902(), response.gxr, 2016071301u);
-			DlgFlyText.singleton.A(text);
-			DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString903()));
+			DlgFlyText.singleton.AddSystemInfo(text);
+			DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString903()));
 			// After a mismatch the connection is flagged and shut down, then the channel-specific
 			// notice text is loaded so the player sees why.
 			NetworkManager.GetInstance().GetConnection().SetReconnect(false);
@@ -348,26 +348,26 @@ namespace App.Tiles
 			switch (notice.gxe)
 			{
 			case 0u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString907()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString907()));
 				break;
 			case 1u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString906()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString906()));
 				if (DlgRelogin.singleton.IsVisible())
 				{
 					DlgRelogin.singleton.SetVisible(false);
 				}
 				break;
 			case 2u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString908()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString908()));
 				// Case 4 clears the login flag, resets the game context unless its state is 999,
 				// and logs in again with the stored name and password.
 				DlgRelogin.singleton.A((int)notice.gxf);
 				break;
 			case 3u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString909()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString909()));
 				break;
 			case 4u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString910()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString910()));
 				this.isLoggedIn = false;
 				if (999 != Session.GameContext.Instance().GetMapId())
 				{
@@ -376,10 +376,10 @@ namespace App.Tiles
 				this.TryLogin(this.accountName, this.password);
 				break;
 			case 5u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString911()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString911()));
 				break;
 			case 6u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString912()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString912()));
 				break;
 			}
 		}
@@ -392,7 +392,7 @@ namespace App.Tiles
 			case 0u:
 				break;
 			case 1u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString913()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString913()));
 				break;
 			case 6u:
 				break;
@@ -536,22 +536,22 @@ namespace App.Tiles
 				}
 				break;
 			case 1000u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString914()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString914()));
 				return;
 			case 1001u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString915()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString915()));
 				return;
 			case 1002u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString916()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString916()));
 				return;
 			case 1003u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString917()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString917()));
 				return;
 			case 1004u:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString918()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString918()));
 				return;
 			default:
-				DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString919()));
+				DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString919()));
 				break;
 			}
 		}
@@ -845,7 +845,7 @@ namespace App.Tiles
 				{
 					string confirm = TextLocalizer.GetInstance().GetText(StringTable.GetString927());
 					string text = string.Format(StringTable.GetString928(), TextLocalizer.GetInstance().GetText(StringTable.GetString929()), SystemInfo.systemMemorySize);
-					Dlg_MessageBox.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString930()), text, Dlg_MessageBox.MessageBoxType.A, confirm, null, null, null, null, 0f, Dlg_MessageBox.MessageBoxReturn.B, null);
+					Dlg_MessageBox.singleton.ShowMessageBox(TextLocalizer.GetInstance().GetText(StringTable.GetString930()), text, Dlg_MessageBox.MessageBoxType.A, confirm, null, null, null, null, 0f, Dlg_MessageBox.MessageBoxReturn.B, null);
 					return false;
 				}
 			}

@@ -241,7 +241,7 @@ namespace App.Tiles
             return this.GetSlotItem(3, slot);
         }
         /// <summary>
-        /// Returns the first slot, in slot order, whose epe.eox matches; later stacks of the same
+        /// Returns the first slot, in slot order, whose Entry.ItemId matches; later stacks of the same
         /// id are not returned.
         /// </summary>
         public EquipItem FindItemById(byte bagType, uint itemId)
@@ -255,7 +255,7 @@ namespace App.Tiles
             {
                 if (current != null)
                 {
-                    if (itemId == current.epe.eox)
+                    if (itemId == current.Entry.ItemId)
                     {
                         return current;
                     }
@@ -292,7 +292,7 @@ namespace App.Tiles
             {
                 if (current != null)
                 {
-                    if (itemId == current.epe.eox)
+                    if (itemId == current.Entry.ItemId)
                     {
                         list.Add(current);
                     }
@@ -312,7 +312,7 @@ namespace App.Tiles
             return result;
         }
         /// <summary>
-        /// Matches on epe.epa, which is unique to one item, unlike epe.eox, which several stacks
+        /// Matches on Entry.Guid, which is unique to one item, unlike Entry.ItemId, which several stacks
         /// can share.
         /// </summary>
         public EquipItem FindItemByServerId(byte bagType, long serverId)
@@ -321,7 +321,7 @@ namespace App.Tiles
             {
                 foreach (EquipItem current in this.bags[bagType])
                 {
-                    if (current != null && serverId == current.epe.epa)
+                    if (current != null && serverId == current.Entry.Guid)
                     {
                         return current;
                     }
@@ -344,7 +344,7 @@ namespace App.Tiles
                 EquipItem item = array[i];
                 if (item != null)
                 {
-                    Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.epe.eox);
+                    Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.Entry.ItemId);
                     if (data != null && data.Source().a() == ElementTypes.RoleAttrs[(int)category])
                     {
                         list.Add(item);
@@ -380,7 +380,7 @@ namespace App.Tiles
             return 0;
         }
         /// <summary>
-        /// Adds up the stack counts in epe.eoy, not the number of slots. Example: stacks of 5 and 3
+        /// Adds up the stack counts in Entry.Count, not the number of slots. Example: stacks of 5 and 3
         /// with the same id give 8. The id is widened to long on both sides so that a negative
         /// itemId never matches.
         /// </summary>
@@ -395,9 +395,9 @@ namespace App.Tiles
             for (int i = 0; i < array.Length; i++)
             {
                 EquipItem item = array[i];
-                if (item != null && (long)((ulong)item.epe.eox) == (long)itemId)
+                if (item != null && (long)((ulong)item.Entry.ItemId) == (long)itemId)
                 {
-                    count += (int)item.epe.eoy;
+                    count += (int)item.Entry.Count;
                 }
             }
             return count;
@@ -414,7 +414,7 @@ namespace App.Tiles
             }
             for (int i = 0; i < this.bags[bagType].Length; i++)
             {
-                if (this.bags[bagType][i] != null && (long)((ulong)this.bags[bagType][i].epe.eox) == (long)itemId)
+                if (this.bags[bagType][i] != null && (long)((ulong)this.bags[bagType][i].Entry.ItemId) == (long)itemId)
                 {
                     return i;
                 }
@@ -429,7 +429,7 @@ namespace App.Tiles
             }
             for (int i = 0; i < this.bags[bagType].Length; i++)
             {
-                if (this.bags[bagType][i] != null && this.bags[bagType][i].epe.epa == serverId)
+                if (this.bags[bagType][i] != null && this.bags[bagType][i].Entry.Guid == serverId)
                 {
                     return i;
                 }
@@ -453,7 +453,7 @@ namespace App.Tiles
             this.RemoveItemById(0, itemId);
         }
         /// <summary>
-        /// The item's own epe.epd and epe.B give the bag type and slot, so no extra index search is
+        /// The item's own Entry.BagType and Entry.Slot give the bag type and slot, so no extra index search is
         /// needed.
         /// </summary>
         public void RemoveItemByServerId(long serverId)
@@ -461,7 +461,7 @@ namespace App.Tiles
             EquipItem item = this.FindItemInAnyBag(serverId);
             if (item != null)
             {
-                this.UseItem(item.epe.epd, item.epe.B);
+                this.UseItem(item.Entry.BagType, item.Entry.Slot);
             }
         }
         /// <summary>
@@ -473,11 +473,11 @@ namespace App.Tiles
             EquipItem item = this.GetSlotItem(bagType, slot);
             if (item != null && this.CanUseItemAndNotify(item, true))
             {
-                if (!this.IsCooldownReady((int)item.epe.eox))
+                if (!this.IsCooldownReady((int)item.Entry.ItemId))
                 {
                     return;
                 }
-                Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.epe.eox);
+                Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.Entry.ItemId);
                 if (data != null)
                 {
                     // The key is Source().GetCoolDownGroup(), so the use starts the shared cooldown of every item
@@ -485,8 +485,8 @@ namespace App.Tiles
                     this.lastUseTimes[data.Source().GetCoolDownGroup()] = Time.time;
                 }
                 UseItemRequest request = new UseItemRequest();
-                request.itemId = item.epe.epd;
-                request.slot = item.epe.B;
+                request.itemId = item.Entry.BagType;
+                request.slot = item.Entry.Slot;
                 request.targetId = 0u;
                 NetworkManager.GetInstance().GetConnection().SendMessage(request);
             }
@@ -546,7 +546,7 @@ namespace App.Tiles
             {
                 return false;
             }
-            if (!this.IsCooldownReady((int)item.epe.eox))
+            if (!this.IsCooldownReady((int)item.Entry.ItemId))
             {
                 if (notify)
                 {
@@ -555,7 +555,7 @@ namespace App.Tiles
                 return false;
             }
 
-            Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.epe.eox);
+            Catalog.ItemData data = Catalog.ItemManager.Instance().Find(item.Entry.ItemId);
             if (data == null)
             {
                 return false;
@@ -649,7 +649,7 @@ namespace App.Tiles
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString767()));
         }
         /// <summary>
-        /// Identifies the item to the server by its epe.epa id, not by slot; an empty or
+        /// Identifies the item to the server by its Entry.Guid id, not by slot; an empty or
         /// out-of-range slot sends nothing.
         /// </summary>
         public void SendItemAction(byte bagType, byte slot, byte action)
@@ -659,14 +659,14 @@ namespace App.Tiles
             {
                 ItemActionRequest request = new ItemActionRequest();
                 request.bagType = bagType;
-                request.itemGuid = (ulong)item.epe.epa;
+                request.itemGuid = (ulong)item.Entry.Guid;
                 request.action = action;
                 NetworkManager.GetInstance().GetConnection().SendMessage(request);
             }
         }
         /// <summary>
-        /// Finds the item's current slot by epe.epa in the given bag, so a stale reference whose
-        /// item has moved to another bag sends nothing. The whole stack count from epe.eoy goes
+        /// Finds the item's current slot by Entry.Guid in the given bag, so a stale reference whose
+        /// item has moved to another bag sends nothing. The whole stack count from Entry.Count goes
         /// into the request.
         /// </summary>
         public void SendItemMove(EquipItem item, byte bagType, byte target)
@@ -675,7 +675,7 @@ namespace App.Tiles
             {
                 return;
             }
-            int index = this.IndexOfItemByServerId(bagType, item.epe.epa);
+            int index = this.IndexOfItemByServerId(bagType, item.Entry.Guid);
             if (-1 == index)
             {
                 return;
@@ -685,7 +685,7 @@ namespace App.Tiles
             request.fromSlot = (byte)index;
             request.toBag = target;
             request.toSlot = 255;
-            request.count = (byte)item.epe.eoy;
+            request.count = (byte)item.Entry.Count;
             NetworkManager.GetInstance().GetConnection().SendMessage(request);
         }
         public void SendSlotSwap(byte bagType, byte slot)
@@ -722,7 +722,7 @@ namespace App.Tiles
 
             foreach (EquipItem item in response.items)
             {
-                this.bags[item.epe.epd][item.epe.B] = item;
+                this.bags[item.Entry.BagType][item.Entry.Slot] = item;
             }
         }
         /// <summary>
@@ -750,7 +750,7 @@ namespace App.Tiles
                 EquipItem item = this.GetSlotItem(bagType, slot);
                 if (item != null)
                 {
-                    item.epe.eoy = response.count;
+                    item.Entry.Count = response.count;
                 }
             }
 
@@ -772,18 +772,18 @@ namespace App.Tiles
             {
                 if (current != null)
                 {
-                    byte bagType = current.epe.epd;
-                    byte slot = current.epe.B;
+                    byte bagType = current.Entry.BagType;
+                    byte slot = current.Entry.Slot;
                     if (bagType < 4 && slot < this.bags[bagType].Length)
                     {
-                        if (current.epe.eoy != 0)
+                        if (current.Entry.Count != 0)
                         {
-                            this.bags[current.epe.epd][current.epe.B] = current;
-                            Catalog.ItemData data = Catalog.ItemManager.Instance().Find(current.epe.eox);
+                            this.bags[current.Entry.BagType][current.Entry.Slot] = current;
+                            Catalog.ItemData data = Catalog.ItemManager.Instance().Find(current.Entry.ItemId);
                             if (data != null)
                             {
                                 // For entries where Source().IsQuickUse() is true, the shortcut button's
-                                // key is set to this item's epe.epa. An IsOne entry also makes the
+                                // key is set to this item's Entry.Guid. An IsOne entry also makes the
                                 // button visible, but only when the item is usable now and scores
                                 // higher than what EquipManager reports for its category, or that
                                 // slot is empty.
@@ -797,7 +797,7 @@ namespace App.Tiles
                                             EquipItemInfo equipped = EquipManager.B().a(category.Value());
                                             if (equipped == null || (Catalog.ItemManager.Instance().ComputeScore(equipped.exa) < Catalog.ItemManager.Instance().ComputeScore(current)))
                                             {
-                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.epe.epa);
+                                                DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.Entry.Guid);
                                                 DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetVisible(true);
                                             }
                                         }
@@ -806,14 +806,14 @@ namespace App.Tiles
                                     {
                                         // Other kinds only set the key and do not change the
                                         // button's visibility.
-                                        DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.epe.epa);
+                                        DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.Entry.Guid);
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            this.bags[current.epe.epd][current.epe.B] = null;
+                            this.bags[current.Entry.BagType][current.Entry.Slot] = null;
                         }
                     }
                 }

@@ -1336,7 +1336,7 @@ namespace Game.UI
                 return true;
             }
             string format = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2178()), t.GetOpenTimeText(), t.GetName());
-            Dlg_MessageBox.singleton.A(format, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
+            Dlg_MessageBox.singleton.ShowMessageBox(format, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2179()), Dlg_MessageBox.MessageBoxType.B, App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2180()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2181()), App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2182()), null, new Dlg_MessageBox.CallBackEventHandler(this.ListBtnClickCallBack), 0f, Dlg_MessageBox.MessageBoxReturn.b, t);
             return true;
         }
 

@@ -227,7 +227,7 @@ namespace Game.UI
             {
                 if (AuctionManager.GetInstance().getMoneySells().Count >= 10)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.WM()));
+                    DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.WM()));
                     return false;
                 }
             }
@@ -235,7 +235,7 @@ namespace Game.UI
             {
                 if (AuctionManager.GetInstance().getMoneySells().Count >= 5)
                 {
-                    DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.WM()));
+                    DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.WM()));
                     return false;
                 }
             }

@@ -35,7 +35,6 @@ namespace Game.UI
         }
 
         // The callers' names for the forwards above.
-        public static DlgChatDynamic A() { return singleton; }
         public bool TrySetStyle(Usage channelType) { return this.IsChannelVisible(channelType); }
         public string GetChannelName(ChatMessage message) { return this.FormatMessage(message); }
         public void SetMessage(string text) { this.AppendText(text); }

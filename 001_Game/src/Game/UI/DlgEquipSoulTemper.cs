@@ -132,8 +132,8 @@ namespace Game.UI
 				SoulEquipRequest soulEquipRequest = new SoulEquipRequest();
 				// Target and soul ids are sent as ulong. The cast reinterprets negative ids rather
 				// than rejecting them.
-				soulEquipRequest.ful = (ulong)equipItem.epe.epa;
-				soulEquipRequest.fun = (ulong)equipItem2.epe.epa;
+				soulEquipRequest.ful = (ulong)equipItem.Entry.Guid;
+				soulEquipRequest.fun = (ulong)equipItem2.Entry.Guid;
 				NetworkManager.GetInstance().GetConnection().SendMessage(soulEquipRequest);
 			}
 			return true;
@@ -159,10 +159,10 @@ namespace Game.UI
 				// reports failure.
 				if (!this.Prepared)
 				{
-					this.pendingItemId = equipItem.epe.epa;
+					this.pendingItemId = equipItem.Entry.Guid;
 					return false;
 				}
-				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.epe.eox);
+				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.Entry.ItemId);
 				// Only categories for which b() is true are accepted. The else paths return false
 				// without any notice.
 				if (itemCategory != null && itemCategory.IsEquipment())
@@ -182,17 +182,17 @@ namespace Game.UI
 						if (equipItem2 != null)
 						{
 							// The same piece cannot fill both slots.
-							if (equipItem2.epe.epa == equipItem.epe.epa)
+							if (equipItem2.Entry.Guid == equipItem.Entry.Guid)
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XP()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.Entry.ItemId);
 							// The second piece must share the first piece's category value A(). If
 							// the first piece has no category row, this check is skipped.
 							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
 								return false;
 							}
 						}
@@ -223,7 +223,7 @@ namespace Game.UI
 				EquipItem equipItem = listItem.Data as EquipItem;
 				if (equipItem != null)
 				{
-					this.selectedUid = equipItem.epe.epa;
+					this.selectedUid = equipItem.Entry.Guid;
 				}
 			}
 			DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
@@ -251,7 +251,7 @@ namespace Game.UI
 						return;
 					}
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
-					if (equipItem != null && equipItem.epe.epa != this.pendingItemId)
+					if (equipItem != null && equipItem.Entry.Guid != this.pendingItemId)
 					{
 						this.ReleasePendingItem();
 					}
@@ -262,7 +262,7 @@ namespace Game.UI
 		{
 			if (this.isPendingItemTemporary && 0L != this.pendingItemId)
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XQ()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.XQ()));
 				PlayerData2.Instance().RemoveItemByServerId(this.pendingItemId);
 				this.pendingItemId = 0L;
 				this.isPendingItemTemporary = false;
@@ -288,7 +288,7 @@ namespace Game.UI
 					}
 					else
 					{
-						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xq()));
+						DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.Xq()));
 					}
 				}
 			}
@@ -315,7 +315,7 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.Entry.ItemId);
 						if (itemData != null)
 						{
 							itemByIndex.SetIconTexture(itemData.Source().d());
@@ -336,7 +336,7 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex2.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.Entry.ItemId);
 						if (itemData2 != null)
 						{
 							itemByIndex2.SetIconTexture(itemData2.Source().d());

@@ -103,8 +103,8 @@ namespace Game.UI
 			if (equipItem != null && equipItem2 != null)
 			{
 				EquipTransRequest equipTransRequest = new EquipTransRequest();
-				equipTransRequest.fwt = (ulong)equipItem.epe.epa;
-				equipTransRequest.fwu = (ulong)equipItem2.epe.epa;
+				equipTransRequest.fwt = (ulong)equipItem.Entry.Guid;
+				equipTransRequest.fwu = (ulong)equipItem2.Entry.Guid;
 				NetworkManager.GetInstance().GetConnection().SendMessage(equipTransRequest);
 			}
 			return true;
@@ -130,7 +130,7 @@ namespace Game.UI
 				{
 					return false;
 				}
-				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.epe.eox);
+				ItemCategory itemCategory = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem.Entry.ItemId);
 				if (itemCategory != null && itemCategory.IsEquipment())
 				{
 					UICommon.IXUIListItem itemByIndex = base.GetBehaviour().m_List_FirstItem.GetItemByIndex(0);
@@ -147,15 +147,15 @@ namespace Game.UI
 						EquipItem equipItem2 = itemByIndex.Data as EquipItem;
 						if (equipItem2 != null)
 						{
-							if (equipItem2.epe.epa == equipItem.epe.epa)
+							if (equipItem2.Entry.Guid == equipItem.Entry.Guid)
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.XP()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.XP()));
 								return false;
 							}
-							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.epe.eox);
+							ItemCategory itemCategory2 = global::Catalog.ItemManager.Instance().FindPlan((int)equipItem2.Entry.ItemId);
 							if (itemCategory2 != null && itemCategory2.GetDetailType() != itemCategory.GetDetailType())
 							{
-								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
+								DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.Xp()));
 								return false;
 							}
 						}
@@ -180,7 +180,7 @@ namespace Game.UI
 				EquipItem equipItem = listItem.Data as EquipItem;
 				if (equipItem != null)
 				{
-					this.selectedUid = equipItem.epe.epa;
+					this.selectedUid = equipItem.Entry.Guid;
 				}
 			}
 			DlgBase<DlgBag, DlgBagBehaviour>.singleton.Refresh();
@@ -216,13 +216,13 @@ namespace Game.UI
 					EquipItem equipItem = itemByIndex.Data as EquipItem;
 					if (equipItem != null)
 					{
-						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.epe.eox);
+						ItemData itemData = global::Catalog.ItemManager.Instance().Find(equipItem.Entry.ItemId);
 						if (itemData != null)
 						{
 							itemByIndex.SetIconTexture(itemData.Source().d());
 							itemByIndex.SetQuality(itemData.Source().cmc());
 						}
-						EquipmentData equipmentData = equipItem.epf.epp as EquipmentData;
+						EquipmentData equipmentData = equipItem.Extra.Payload as EquipmentData;
 						if (equipmentData != null)
 						{
 							// Writes one row for each effect id. Rows beyond the list's size are
@@ -269,13 +269,13 @@ namespace Game.UI
 					EquipItem equipItem2 = itemByIndex4.Data as EquipItem;
 					if (equipItem2 != null)
 					{
-						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.epe.eox);
+						ItemData itemData2 = global::Catalog.ItemManager.Instance().Find(equipItem2.Entry.ItemId);
 						if (itemData2 != null)
 						{
 							itemByIndex4.SetIconTexture(itemData2.Source().d());
 							itemByIndex4.SetQuality(itemData2.Source().cmc());
 						}
-						EquipmentData equipmentData2 = equipItem2.epf.epp as EquipmentData;
+						EquipmentData equipmentData2 = equipItem2.Extra.Payload as EquipmentData;
 						if (equipmentData2 != null)
 						{
 							for (int k = 0; k < equipmentData2.AffixIds.Length; k++)
@@ -334,7 +334,7 @@ namespace Game.UI
 					{
 						// If the lookup fails, Data becomes null and the slot shows as empty on
 						// the next refresh.
-						itemByIndex.Data = PlayerData2.Instance().FindItemByServerId(equipItem.epe.epd, equipItem.epe.epa);
+						itemByIndex.Data = PlayerData2.Instance().FindItemByServerId(equipItem.Entry.BagType, equipItem.Entry.Guid);
 					}
 					else
 					{

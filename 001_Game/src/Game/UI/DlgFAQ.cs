@@ -289,7 +289,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog7:/*VIP*/
                     {
-                        DlgVip.singleton.A(DlgVip.DlgVipShowType.A);
+                        DlgVip.singleton.SetShowType(DlgVip.DlgVipShowType.A);
                         break;
                     }
                 case eDlg.Dialog8:
@@ -325,7 +325,7 @@ namespace Game.UI
                     }
                 case eDlg.Dialog12:
                     {
-                        DlgChatDynamic.A().SetVisible(true);
+                        DlgChatDynamic.singleton.SetVisible(true);
                         break;
                     }
 

@@ -223,7 +223,6 @@ namespace Game.UI
             ShowFlyTextOfType(text, target, type);
         }
         // The other lineages' names for the system message and the typed fly text.
-        public void A(string text) { AddSystemInfo(text); }
         public void A(string text, LocalPlayer target, enumFlyTextType type) { AddFlyText(text, target, type); }
         public void Set(string text) { AddSystemInfo(text); }
         public void Show(string text) { AddSystemInfo(text); }

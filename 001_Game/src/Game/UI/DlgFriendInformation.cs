@@ -157,8 +157,8 @@ namespace Game.UI
             }
             // Opens chat with the player's name posted into it and hides the main dialog; this
             // dialog itself stays visible.
-            DlgChatDynamic.A().SetVisible(true);
-            DlgChatDynamic.A().PostText(Friend.m_ostrName);
+            DlgChatDynamic.singleton.SetVisible(true);
+            DlgChatDynamic.singleton.PostText(Friend.m_ostrName);
             DlgMain.singleton.SetVisible(false);
             return true;
         }

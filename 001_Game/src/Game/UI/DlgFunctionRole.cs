@@ -163,17 +163,17 @@ namespace Game.UI
                 return;
             }
             int upgradeNum = 0;
-            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().a((int)((EntityBase)Flags.GameContext.GetInstance()).K());
+            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().getSkillsforRole((int)((EntityBase)Flags.GameContext.GetInstance()).K());
             foreach (EquippedSkill item in openSkills)
             {
-                TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.B());
+                TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.GetSkillID());
                 // Entries with no skill, or with no next-row coordinates, are skipped rather than
                 // counted.
                 if (skill == null)
                 {
                     continue;
                 }
-                GridCoordinates nextLevel = CoordinateFactory.Instance().Get(item.B(), skill.Row() + 1);
+                GridCoordinates nextLevel = CoordinateFactory.Instance().Get(item.GetSkillID(), skill.Row() + 1);
                 if (nextLevel == null)
                 {
                     continue;

@@ -142,7 +142,7 @@ namespace Game.UI
 						// Nothing is sent when no gem is staged, so pressing OK with empty holes does nothing.
 						if (pkt != null)
 						{
-							Game.Logic.RoleEquip.Instance.SendMsgGemInsert(pkt.bag_obj.B, equip.m_oItemBase.m_qwUniqID, false);
+							Game.Logic.RoleEquip.Instance.SendMsgGemInsert(pkt.bag_obj.Slot, equip.m_oItemBase.m_qwUniqID, false);
 						}
 					}
 				}

@@ -197,7 +197,7 @@ namespace Game.UI
                         EquipItem item = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
                         if (item != null)
                         {
-                            ItemData data = ItemManager.Instance().Find(item.epe.eox);
+                            ItemData data = ItemManager.Instance().Find(item.Entry.ItemId);
                             if (data != null)
                             {
                                 costMoney += data.Source().J();
@@ -210,7 +210,7 @@ namespace Game.UI
                         EquipItem slotItem = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[i]);
                         if (slotItem != null)
                         {
-                            ItemData slotData = ItemManager.Instance().Find(slotItem.epe.eox);
+                            ItemData slotData = ItemManager.Instance().Find(slotItem.Entry.ItemId);
                             if (slotData != null)
                             {
                                 listItem.SetIconTexture(slotData.Source().d());
@@ -235,7 +235,7 @@ namespace Game.UI
                         EquipItem result = PlayerData2.Instance().FindItemInAnyBag((long) this.resultCode);
                         if (result != null)
                         {
-                            ItemData resultData = ItemManager.Instance().Find(result.epe.eox);
+                            ItemData resultData = ItemManager.Instance().Find(result.Entry.ItemId);
                             if (resultData != null)
                             {
                                 resultItem.SetIconTexture(resultData.Source().d());
@@ -306,7 +306,7 @@ namespace Game.UI
                         if (item2 != null)
                         {
                             item2.Clear();
-                            ItemData data = ItemManager.Instance().Find(this.soulJadeItem.epe.eox);
+                            ItemData data = ItemManager.Instance().Find(this.soulJadeItem.Entry.ItemId);
                             if (data != null)
                             {
                                 itemByIndex.SetIconTexture(data.Source().d());
@@ -318,15 +318,15 @@ namespace Game.UI
                                     // three, so leftovers are never sent. For example, 10 jades
                                     // give a count of 9 and 3 merges. Only the selected stack is
                                     // used; other stacks are never pooled.
-                                    num2 = ((int) this.soulJadeItem.epe.eoy / 3) * 3;
-                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
+                                    num2 = ((int) this.soulJadeItem.Entry.Count / 3) * 3;
+                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.Entry.Guid;
                                     this.soulJadeCounts[0] = (uint) num2;
                                 }
                                 else
                                 {
                                     List<EquipItem> list;
-                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.epe.epa;
-                                    num2 = ((int) this.soulJadeItem.epe.eoy / 3) * 3;
+                                    this.soulJadeCodes[0] = (ulong) this.soulJadeItem.Entry.Guid;
+                                    num2 = ((int) this.soulJadeItem.Entry.Count / 3) * 3;
                                     // In "one" mode the count is capped at three. With fewer than
                                     // three, the whole stack is recorded, and other stacks are
                                     // then searched to make up the rest.
@@ -336,24 +336,24 @@ namespace Game.UI
                                     }
                                     else
                                     {
-                                        num2 = (int) this.soulJadeItem.epe.eoy;
-                                        this.soulJadeCounts[0] = this.soulJadeItem.epe.eoy;
+                                        num2 = (int) this.soulJadeItem.Entry.Count;
+                                        this.soulJadeCounts[0] = this.soulJadeItem.Entry.Count;
                                     }
                                     // Stacks of the same item are pooled only when the selected
                                     // stack holds fewer than three. With three or more, a single
                                     // merge can be paid from the selected stack alone.
-                                    if (this.soulJadeItem.epe.eoy < 3)
+                                    if (this.soulJadeItem.Entry.Count < 3)
                                     {
-                                        list = PlayerData2.Instance().FindAllItemsByDefinition(this.soulJadeItem.epe.eox);
+                                        list = PlayerData2.Instance().FindAllItemsByDefinition(this.soulJadeItem.Entry.ItemId);
                                         // Items 17401 and 17402 are treated as interchangeable for
                                         // a merge, so stacks of either may fill the shortfall.
                                         // IsSoulJade and GetNextLevelItemId treat these two ids as
                                         // one family as well.
-                                        if (this.soulJadeItem.epe.eox == 17401u)
+                                        if (this.soulJadeItem.Entry.ItemId == 17401u)
                                         {
                                             list.AddRange(PlayerData2.Instance().FindAllItemsByDefinition(17402u));
                                         }
-                                        else if (this.soulJadeItem.epe.eox == 17402u)
+                                        else if (this.soulJadeItem.Entry.ItemId == 17402u)
                                         {
                                             list.AddRange(PlayerData2.Instance().FindAllItemsByDefinition(17401u));
                                         }
@@ -364,24 +364,24 @@ namespace Game.UI
                                         int index = 1;
                                         for (int i = 0; i < list.Count; i++)
                                         {
-                                            if (list[i].epe.epa != this.soulJadeItem.epe.epa)
+                                            if (list[i].Entry.Guid != this.soulJadeItem.Entry.Guid)
                                             {
                                                 if (index >= 3)
                                                 {
                                                     break;
                                                 }
-                                                this.soulJadeCodes[index] = (ulong) list[i].epe.epa;
+                                                this.soulJadeCodes[index] = (ulong) list[i].Entry.Guid;
                                                 // Each extra stack contributes only what is still
                                                 // missing to reach three. For example, with 1 of the
                                                 // selected jade and 5 in this stack, the stack
                                                 // contributes 2.
-                                                if ((num2 + list[i].epe.eoy) >= 3)
+                                                if ((num2 + list[i].Entry.Count) >= 3)
                                                 {
                                                     this.soulJadeCounts[index] = (uint) (3 - num2);
                                                 }
                                                 else
                                                 {
-                                                    this.soulJadeCounts[index] = list[i].epe.eoy;
+                                                    this.soulJadeCounts[index] = list[i].Entry.Count;
                                                 }
                                                 num2 += (int) this.soulJadeCounts[index];
                                                 flag = true;
@@ -398,7 +398,7 @@ namespace Game.UI
                                 // contributed, and otherwise the raw stack count. num2 may have
                                 // been rounded down to a multiple of three, so it is not shown
                                 // when nothing was pooled.
-                                int num4 = flag ? num2 : (int) this.soulJadeItem.epe.eoy;
+                                int num4 = flag ? num2 : (int) this.soulJadeItem.Entry.Count;
                                 if (num2 < 3)
                                 {
                                     itemByIndex.SetText(StringTable.uQ(), string.Format(StringTable.aAY(), 3, StringTable.fY(), num4));
@@ -456,10 +456,10 @@ namespace Game.UI
                                     // Each copy of this item already placed in a slot lowers the
                                     // quantity left to place, so one stack is never used more
                                     // times than its count.
-                                    int available = (int) item.epe.eoy;
+                                    int available = (int) item.Entry.Count;
                                     for (int j = 0; j < 5; j++)
                                     {
-                                        if (item.epe.epa == (long) this.slots[j])
+                                        if (item.Entry.Guid == (long) this.slots[j])
                                         {
                                             available--;
                                         }
@@ -471,7 +471,7 @@ namespace Game.UI
                                     {
                                         if (this.slots[i] == 0)
                                         {
-                                            this.slots[i] = (ulong) item.epe.epa;
+                                            this.slots[i] = (ulong) item.Entry.Guid;
                                             i++;
                                             available--;
                                             remaining--;
@@ -508,7 +508,7 @@ namespace Game.UI
                         EquipItem rune = PlayerData2.Instance().FindItemByDefinition((uint) runeId);
                         if (rune != null)
                         {
-                            this.slots[5] = (ulong) rune.epe.epa;
+                            this.slots[5] = (ulong) rune.Entry.Guid;
                             break;
                         }
                     }
@@ -550,7 +550,7 @@ namespace Game.UI
                     }
                     // The add is refused when the item is missing or all its units are already in
                     // slots, so no more copies are placed than the player owns.
-                    if ((item == null) || (num2 >= item.epe.eoy))
+                    if ((item == null) || (num2 >= item.Entry.Count))
                     {
                         return;
                     }
@@ -631,10 +631,10 @@ namespace Game.UI
             GrailConfig recipe = MagicRecipeTable.a().A((int) this.curRecipeId);
             if ((recipe == null) || (recipe.GetBuyItemId() == 0))
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.aAy()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.aAy()));
                 return true;
             }
-            DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.A(recipe.GetBuyItemId());
+            DlgBase<DlgShopBuy, DlgShopBuyBehaviour>.singleton.Show(recipe.GetBuyItemId());
             return true;
         }
 
@@ -656,7 +656,7 @@ namespace Game.UI
                             bool found = false;
                             foreach (int ingredientId in recipe.GetSlotItemIds())
                             {
-                                if (ingredientId == item.epe.eox)
+                                if (ingredientId == item.Entry.ItemId)
                                 {
                                     found = true;
                                     break;
@@ -685,7 +685,7 @@ namespace Game.UI
                         bool runeFound = false;
                         foreach (int runeId in recipe.b())
                         {
-                            if (runeId == rune.epe.eox)
+                            if (runeId == rune.Entry.ItemId)
                             {
                                 runeFound = true;
                                 break;
@@ -739,7 +739,7 @@ namespace Game.UI
                         {
                             foreach (int memberId in group.GetMemberItemIds())
                             {
-                                if (memberId == this.soulJadeItem.epe.eox)
+                                if (memberId == this.soulJadeItem.Entry.ItemId)
                                 {
                                     groupId = group.GetId();
                                     break;
@@ -768,7 +768,7 @@ namespace Game.UI
                     EquipItem itemByCode = PlayerData2.Instance().FindItemInAnyBag((long) this.slots[j]);
                     if (itemByCode != null)
                     {
-                        ItemData data = ItemManager.Instance().Find(itemByCode.epe.eox);
+                        ItemData data = ItemManager.Instance().Find(itemByCode.Entry.ItemId);
                         if (data != null)
                         {
                             num5 += data.Source().J();
@@ -778,7 +778,7 @@ namespace Game.UI
             }
             if (num5 > (long) PlayerData2.Instance().TierA())
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.GetString934()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString934()));
                 return true;
             }
             GrailNetwork.egq().MagicboxCompose(this.curRecipeId, array, this.slots[5]);
@@ -824,11 +824,11 @@ namespace Game.UI
             {
                 return false;
             }
-            if ((item.epe.eox == 17401u) || (item.epe.eox == 17402u))
+            if ((item.Entry.ItemId == 17401u) || (item.Entry.ItemId == 17402u))
             {
                 return true;
             }
-            ItemCategory category = ItemManager.Instance().FindPlan((int) item.epe.eox);
+            ItemCategory category = ItemManager.Instance().FindPlan((int) item.Entry.ItemId);
             if (category == null)
             {
                 return false;
@@ -952,15 +952,15 @@ namespace Game.UI
             {
                 return 0;
             }
-            ItemData firstData = ItemManager.Instance().Find(first.epe.eox);
-            ItemData secondData = ItemManager.Instance().Find(second.epe.eox);
+            ItemData firstData = ItemManager.Instance().Find(first.Entry.ItemId);
+            ItemData secondData = ItemManager.Instance().Find(second.Entry.ItemId);
             if ((firstData == null) || (secondData == null))
             {
                 return 0;
             }
             // An item counts as unbound when its data allows it and bit 2 of its flags is clear.
-            bool firstUnbound = firstData.Source().IsTradable() && ((first.epe.epc & 2) == 0);
-            bool secondUnbound = secondData.Source().IsTradable() && ((second.epe.epc & 2) == 0);
+            bool firstUnbound = firstData.Source().IsTradable() && ((first.Entry.BindFlags & 2) == 0);
+            bool secondUnbound = secondData.Source().IsTradable() && ((second.Entry.BindFlags & 2) == 0);
             if (firstUnbound && !secondUnbound)
             {
                 return 1;

@@ -561,7 +561,7 @@ namespace Game.UI
 
         private bool OnVipClick(Game.UI.UICommon.IXUIButton button)
         {
-            DlgBase<DlgVip, DlgVipBehaviour>.singleton.A(DlgVip.DlgVipShowType.A);
+            DlgBase<DlgVip, DlgVipBehaviour>.singleton.SetShowType(DlgVip.DlgVipShowType.A);
             return true;
         }
 
@@ -640,7 +640,7 @@ namespace Game.UI
             // is not sent.
             if (global::a.RideManager.Instance().GetRideTime() > 0f)
             {
-                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(NetworkManager.GetInstance().A(StringTable.aaS()));
+                DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(NetworkManager.GetInstance().A(StringTable.aaS()));
                 return true;
             }
             global::a.RideManager.Instance().Ride();

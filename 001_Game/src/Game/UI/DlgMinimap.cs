@@ -76,7 +76,7 @@ namespace Game.UI
         bool OnClickClose_ImageButton_Close(IXUIButton  button)
         {
             // set visible
-            DlgMinimapRadarDynamic.A().SetVisible(true);
+            DlgMinimapRadarDynamic.singleton.SetVisible(true);
             this.SetVisible(false);
             return true;
         }

@@ -35,7 +35,7 @@ namespace Game.UI
         /// </summary>
         bool OnClickMinimapSprite(IXUISprite sprite)
         {
-            DlgMinimapRadarDynamic.A().SetVisible(true);
+            DlgMinimapRadarDynamic.singleton.SetVisible(true);
             SetVisible(false);
             return true;
         }

@@ -10,8 +10,6 @@ namespace Game.UI
     /// </summary>
     public class DlgMinimapRadarDynamic : DlgDynamicBase<DlgMinimapRadarDynamic, IDlgMinimapRadarDynamic>
     {
-        public static DlgMinimapRadarDynamic A() { return singleton; }
-
         protected override IDlgMinimapRadarDynamic ResolveDynamicInterface(bool useRadar)
         {
             if (useRadar)

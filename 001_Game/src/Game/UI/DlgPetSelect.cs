@@ -45,11 +45,6 @@ namespace Game.UI
 			ShowWithType(type);
 		}
 
-		public void A(OpenType type)
-		{
-			ShowWithType(type);
-		}
-
 		public void SetVedio(OpenType type)
 		{
 			ShowWithType(type);

@@ -128,7 +128,7 @@ namespace Game.UI
 		}
 		private bool OnShopNpcClick(IXUIButton button)
 		{
-			DlgBase<DlgShopNPC, DlgShopNPCBehaviour>.singleton.A((uint)ShopNpcId);
+			DlgBase<DlgShopNPC, DlgShopNPCBehaviour>.singleton.Open((uint)ShopNpcId);
 			this.SetVisible(false);
 			return true;
 		}
@@ -149,7 +149,7 @@ namespace Game.UI
 			}
 			else
 			{
-				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wH()));
+				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wH()));
 			}
 			return true;
 		}

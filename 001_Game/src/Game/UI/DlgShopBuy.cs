@@ -57,11 +57,6 @@ namespace Game.UI
 			Show(itemId);
 		}
 
-		public void A(int itemId)
-		{
-			Show(itemId);
-		}
-
 		// By commodity id.
 		public void ShowCommodity(int commodityId)
 		{

@@ -33,11 +33,6 @@ namespace Game.UI
 			}
 		}
 
-		public void A(uint shopId)
-		{
-			Open(shopId);
-		}
-
 		public void SetShowData(uint shopId)
 		{
 			Open(shopId);

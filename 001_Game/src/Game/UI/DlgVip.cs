@@ -89,11 +89,6 @@ namespace Game.UI
             }
         }
 
-        public void A(DlgVipShowType eType)
-        {
-            SetShowType(eType);
-        }
-
         public void Show(DlgVipShowType eType)
         {
             SetShowType(eType);

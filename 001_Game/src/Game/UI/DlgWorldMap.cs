@@ -224,7 +224,7 @@ namespace Game.UI
             if (selectedMapId != 0) {
                 var data = WorldMapRegistry.Instance ().GetEntry ((int) selectedMapId);
                 if (data != null) {
-                    var item = base.GetBehaviour ().m_List_World.GetItemById ((uint) data.c ());
+                    var item = base.GetBehaviour ().m_List_World.GetItemById ((uint) data.GetMapId ());
                     base.GetBehaviour ().m_Group_Player.gameObject.transform.localPosition =
                         base.GetBehaviour ().transform.InverseTransformPoint (item.gameObject.transform.position);
                     if (data.GetPageType () == 1) {
@@ -403,8 +403,8 @@ namespace Game.UI
                 return;
             }
 
-            if (DlgChatDynamic.A ().TrySetStyle ((Usage) ntfArgs.channel)) {
-                string strNtf = DlgChatDynamic.A ().GetChannelName (ntfArgs);
+            if (DlgChatDynamic.singleton.TrySetStyle ((Usage) ntfArgs.channel)) {
+                string strNtf = DlgChatDynamic.singleton.GetChannelName (ntfArgs);
                 _appendNtfMessage (strNtf);
             }
         }
@@ -560,7 +560,7 @@ namespace Game.UI
             base.GetBehaviour ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
             base.GetBehaviour ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
-            var nextMapID = data.c ();
+            var nextMapID = data.GetMapId ();
             var nextMapItem = base.GetBehaviour ().m_List_World.GetItemById ((uint) nextMapID);
 
             // The avatar walks to the world point of the clicked map, and the transport request is
@@ -591,7 +591,7 @@ namespace Game.UI
             base.GetBehaviour ().m_Label_Lv.SetText (data.GetMinLevel ().ToString ());
             base.GetBehaviour ().m_Label_Des.SetText (data.GetDescription ());
             //移动到下一个地图
-            var nextMapID = data.c ();
+            var nextMapID = data.GetMapId ();
             var nextMapItem = base.GetBehaviour ().m_List_World.GetItemById ((uint) nextMapID);
 
             targetPosition = base.GetBehaviour ().transform.InverseTransformPoint (nextMapItem.gameObject.transform.position);
@@ -722,7 +722,7 @@ namespace Game.UI
 
         private bool _OnCallClickHandler (IXUIButton button)
         {
-            DlgChatDynamic.A().SetVisible (true);
+            DlgChatDynamic.singleton.SetVisible (true);
             SetVisible (false);
             return true;
         }

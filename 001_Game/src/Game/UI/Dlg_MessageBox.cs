@@ -243,12 +243,6 @@ namespace Game.UI
             Push(content, title, MessageBoxType.YesNo, null, null, null, null, callback, 0f, defaultRet, data);
         }
 
-        public void A(string content, string title, MessageBoxType type, string okText, string cancelText, string tipText,
-            object request, CallBackEventHandler callback, float lifeTime, MessageBoxReturn defaultRet, object data)
-        {
-            Show(content, title, type, okText, cancelText, tipText, request, callback, lifeTime, defaultRet, data);
-        }
-
         public void A(string content, string title, object request, float lifeTime = 0f, MessageBoxReturn defaultRet = MessageBoxReturn.Cancel)
         {
             Show(content, title, request, lifeTime, defaultRet);

@@ -242,7 +242,7 @@ namespace Game.UI.Hide
             int byteSize = UTF8Encoding.UTF8.GetBytes(strText).Length;
             if (byteSize >= 128 || strText.Length > 64)
             {
-                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringDefine.ChatInputBihuimeitemanchangbudanongtianzhijiada));
+                DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringDefine.ChatInputBihuimeitemanchangbudanongtianzhijiada));
                 return;
             }
 
@@ -675,26 +675,26 @@ namespace Game.UI.Hide
             // check passes.
             if (Time.time - g_fSendTime < 1f)
             {
-                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wT()));
+                DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wT()));
                 return false;
             }
             // The channel selected at popup index 0 is refused while the local player's H() value
             // is below 15.
             if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.GetInstance()).H() < 15)
             {
-                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wt()));
+                DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wt()));
                 return false;
             }
             // The guild channel needs a non-zero value from GuildBattleManager.
             if (channel == Usage.FirstAlias && GuildBattleManager.Instance().GetOwnGuildId() == 0u)
             {
-                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wU()));
+                DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wU()));
                 return false;
             }
             // The team channel needs TeamService to report true.
             if (channel == Usage.Second && !TeamService.A().a())
             {
-                DlgFlyText.singleton.A(TextLocalizer.GetInstance().GetText(StringTable.wu()));
+                DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wu()));
                 return false;
             }
             return true;
@@ -810,7 +810,7 @@ namespace Game.UI.Hide
 
         private bool OnClick_Button_Pet(Game.UI.UICommon.IXUIButton btn)
         {
-            DlgPetSelect.singleton.A(DlgPetSelect.OpenType.Chat);
+            DlgPetSelect.singleton.ShowWithType(DlgPetSelect.OpenType.Chat);
             return true;
         }
 
