@@ -65,7 +65,7 @@ public class EquipManager
 		}
 		App.Tiles.EquipItemInfo info = new App.Tiles.EquipItemInfo();
 		info.part = part;
-		info.exa = Game.EquipItem.Of(data);
+		info.cacheData = Game.EquipItem.Of(data);
 		return info;
 	}
 

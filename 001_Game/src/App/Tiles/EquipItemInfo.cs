@@ -7,7 +7,6 @@ namespace App.Tiles
         public byte part;
         public global::Game.EquipItem cacheData;
 
-        public global::Game.EquipItem exa { get { return cacheData; } set { cacheData = value; } }
         public global::Game.EquipItem data { get { return cacheData; } set { cacheData = value; } }
     }
 }

@@ -795,7 +795,7 @@ namespace App.Tiles
                                         if (category != null && this.CanUseItem(current))
                                         {
                                             EquipItemInfo equipped = EquipManager.B().a(category.Value());
-                                            if (equipped == null || (Catalog.ItemManager.Instance().ComputeScore(equipped.exa) < Catalog.ItemManager.Instance().ComputeScore(current)))
+                                            if (equipped == null || (Catalog.ItemManager.Instance().ComputeScore(equipped.cacheData) < Catalog.ItemManager.Instance().ComputeScore(current)))
                                             {
                                                 DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetKeyCode((ulong)current.Entry.Guid);
                                                 DlgDynamicBase<DlgShortcutButtonDynamic, IDlgShortcutButtonDynamic>.Instance.SetVisible(true);
