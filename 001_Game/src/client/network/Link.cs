@@ -62,8 +62,8 @@ namespace client.network
         private Queue<Protocol> m_RecvQueue = new Queue<Protocol>();
         private Queue<Protocol> m_SendQueue = new Queue<Protocol>();
 
-        protected OctetsStream m_RecvBuf = new OctetsStream((int)(1024 * 512));
-        protected OctetsStream m_SendBuf = new OctetsStream((int)(1024 * 512));
+        protected OctetsStream m_RecvBuf = new OctetsStream(1024 * 512);
+        protected OctetsStream m_SendBuf = new OctetsStream(1024 * 512);
 
         protected String m_Host;
         protected Int32 m_Port;

@@ -20,11 +20,11 @@ namespace client.protocol
 
         override public OctetsStream marshal(OctetsStream os)
         {
-            os.pushdatatype((uint)1, (byte)0);
+            os.pushdatatype(1, 0);
             os.marshal(m_bIsWin);
-            os.pushdatatype((uint)2, (byte)0);
+            os.pushdatatype(2, 0);
             os.marshal(m_bIsNPC);
-            os.pushdatatype((uint)3, (byte)2);
+            os.pushdatatype(3, 2);
             os.marshal(m_dwFightRoleID);
             return os;
         }
@@ -34,8 +34,8 @@ namespace client.protocol
             int _pos_ = os.position();
             while (os.position() - _pos_ < uSize)
             {
-                uint _datatype_ = (uint)0xFFFFFFFF;
-                byte _basetype_ = (byte)0xFF;
+                uint _datatype_ = 0xFFFFFFFF;
+                byte _basetype_ = 0xFF;
                 os.popdatatype(ref _datatype_, ref _basetype_);
                 switch (_datatype_)
                 {
@@ -51,13 +51,13 @@ namespace client.protocol
                     default:
                         switch (_basetype_)
                         {
-                            case (byte)0: os.pop_data((uint)1); break;
-                            case (byte)1: os.pop_data((uint)2); break;
-                            case (byte)2: os.pop_data((uint)4); break;
-                            case (byte)3: os.pop_data((uint)8); break;
-                            case (byte)4: os.uncompact_sint32(); break;
-                            case (byte)5: os.uncompact_uint32(); break;
-                            case (byte)6: os.uncompact_sint64(); break;
+                            case 0: os.pop_data((uint)1); break;
+                            case 1: os.pop_data((uint)2); break;
+                            case 2: os.pop_data((uint)4); break;
+                            case 3: os.pop_data((uint)8); break;
+                            case 4: os.uncompact_sint32(); break;
+                            case 5: os.uncompact_uint32(); break;
+                            case 6: os.uncompact_sint64(); break;
                             default:
                                 {
                                     ushort _s_ = os.unmarshal_ushort();
@@ -102,18 +102,18 @@ namespace client.protocol
             int _pos_ = os.position();
             while (os.position() - _pos_ < uSize)
             {
-                uint _datatype_ = (uint)0xFFFFFFFF;
-                byte _basetype_ = (byte)0xFF;
+                uint _datatype_ = 0xFFFFFFFF;
+                byte _basetype_ = 0xFF;
                 os.popdatatype(ref _datatype_, ref _basetype_);
                 switch (_basetype_)
                 {
-                    case (byte)0: os.pop_data((uint)1); break;
-                    case (byte)1: os.pop_data((uint)2); break;
-                    case (byte)2: os.pop_data((uint)4); break;
-                    case (byte)3: os.pop_data((uint)8); break;
-                    case (byte)4: os.uncompact_sint32(); break;
-                    case (byte)5: os.uncompact_uint32(); break;
-                    case (byte)6: os.uncompact_sint64(); break;
+                    case 0: os.pop_data((uint)1); break;
+                    case 1: os.pop_data((uint)2); break;
+                    case 2: os.pop_data((uint)4); break;
+                    case 3: os.pop_data((uint)8); break;
+                    case 4: os.uncompact_sint32(); break;
+                    case 5: os.uncompact_uint32(); break;
+                    case 6: os.uncompact_sint64(); break;
                     default:
                         {
                             ushort _s_ = os.unmarshal_ushort();

@@ -70,17 +70,17 @@ namespace client.protocol
 					continue;
 				case 2:
 					{
-						m_btBoostLvl = (byte) os.unmarshal_byte();
+						m_btBoostLvl = os.unmarshal_byte();
 					}
 					continue;
 				case 3:
 					{
-						m_btStarlvl = (byte) os.unmarshal_byte();
+						m_btStarlvl = os.unmarshal_byte();
 					}
 					continue;
 				case 4:
 					{
-						m_btGemNums = (byte) os.unmarshal_byte();
+						m_btGemNums = os.unmarshal_byte();
 					}
 					continue;
 				case 5:
@@ -90,12 +90,12 @@ namespace client.protocol
 					continue;
 				case 6:
 					{
-						m_dwBoostLuckVale = (uint) os.unmarshal_uint();
+						m_dwBoostLuckVale = os.unmarshal_uint();
 					}
 					continue;
 				case 7:
 					{
-						m_dwStarUpLuckVale = (uint) os.unmarshal_uint();
+						m_dwStarUpLuckVale = os.unmarshal_uint();
 					}
 					continue;
 				}

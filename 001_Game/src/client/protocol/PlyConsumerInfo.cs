@@ -51,17 +51,17 @@ namespace client.protocol
 				{
 				case 1:
 					{
-						m_dwuGold = (uint) os.unmarshal_uint();
+						m_dwuGold = os.unmarshal_uint();
 					}
 					continue;
 				case 2:
 					{
-						m_dwuRedYB = (uint) os.unmarshal_uint();
+						m_dwuRedYB = os.unmarshal_uint();
 					}
 					continue;
 				case 3:
 					{
-						m_dwuBlueYB = (uint) os.unmarshal_uint();
+						m_dwuBlueYB = os.unmarshal_uint();
 					}
 					continue;
 				case 4:

@@ -1000,7 +1000,7 @@ namespace client.protocol
 			os.pushdatatype(1, 0);
             os.marshal(m_btCreateResult);
 			os.pushdatatype(2, 7);
-            os.marshal((Marshal)m_oRoleInfo);
+            os.marshal(m_oRoleInfo);
 			return os;
 		}	
 		
@@ -1023,7 +1023,7 @@ namespace client.protocol
 						break;
 					case 2:
 				{
-						 os.unmarshal((Marshal)m_oRoleInfo);
+						 os.unmarshal(m_oRoleInfo);
 				}
 						break;
 					default:

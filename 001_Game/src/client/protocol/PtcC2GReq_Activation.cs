@@ -17,7 +17,7 @@ public class PtcC2GReq_Activation : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_STL);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_STL);
 		os.marshal(m_strActivationCard);
 		return os;
 	}

@@ -30,32 +30,32 @@ namespace client.protocol
             while (os.position() - currentpos < uSize)
             {
                 uint id = uint.MaxValue;
-                byte type = (byte)datatype.datatype_max;
+                byte type = datatype.datatype_max;
                 os.popdatatype(ref id, ref type);
                 switch (id)
                 {
                     default:
                         switch (type)
                         {
-                            case (byte)datatype.datatype_integer08:
+                            case datatype.datatype_integer08:
                                 os.pop_data(1);
                                 break;
-                            case (byte)datatype.datatype_integer16:
+                            case datatype.datatype_integer16:
                                 os.pop_data(2);
                                 break;
-                            case (byte)datatype.datatype_integer32:
+                            case datatype.datatype_integer32:
                                 os.pop_data(4);
                                 break;
-                            case (byte)datatype.datatype_integer64:
+                            case datatype.datatype_integer64:
                                 os.pop_data(8);
                                 break;
-                            case (byte)datatype.datatype_signed:
+                            case datatype.datatype_signed:
                                 os.uncompact_sint32();
                                 break;
-                            case (byte)datatype.datatype_unsigned:
+                            case datatype.datatype_unsigned:
                                 os.uncompact_uint32();
                                 break;
-                            case (byte)datatype.datatype_signed64:
+                            case datatype.datatype_signed64:
                                 os.uncompact_sint64();
                                 break;
                             default:

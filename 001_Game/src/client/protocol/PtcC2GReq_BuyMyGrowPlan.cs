@@ -23,7 +23,7 @@ public class PtcC2GReq_BuyMyGrowPlan : Protocol {
 			byte type = byte.MaxValue;
 			
 			os.popdatatype(ref tg,ref type);
-			switch((byte)type) {
+			switch(type) {
 			case OctetsStream.TYPE_INT8:
 				os.pop_data(1);
 				break;

@@ -23,7 +23,7 @@ public class PtcC2GReq_ChangeChallenge : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btID);
 		return os;
 	}

@@ -27,7 +27,7 @@ public class PtcC2GReq_DevilBoost : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btForce);
 		return os;
 	}

@@ -89,7 +89,7 @@ public class PtcC2GReq_EndSingleTower : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -22,11 +22,11 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 1);
-            os.marshal((ushort)m_wEctypeID);
+            os.marshal(m_wEctypeID);
             os.pushdatatype(2, 0);
-            os.marshal((byte)m_btActivityCategory);
+            os.marshal(m_btActivityCategory);
             os.pushdatatype(3, 0);
-            os.marshal((byte)m_btActivityID);
+            os.marshal(m_btActivityID);
 
             return os;
         }

@@ -23,48 +23,48 @@ namespace client.protocol {
       int beginPos = os.position();
       while ((os.position() - beginPos) < uSize) {
         uint id = uint.MaxValue;
-        byte type = (byte)255;
+        byte type = 255;
         os.popdatatype(ref id, ref type);
 
         switch (id) {
-          case ((uint)1): {
+          case 1: {
             m_dwCurrentTower = os.unmarshal_uint();
             break;
           }
 
           default: {
             switch (type) {
-              case ((byte)0): {
+              case 0: {
                 os.pop_data(1);
                 break;
               }
 
-              case ((byte)1): {
+              case 1: {
                 os.pop_data(2);
                 break;
               }
 
-              case ((byte)2): {
+              case 2: {
                 os.pop_data(4);
                 break;
               }
 
-              case ((byte)3): {
+              case 3: {
                 os.pop_data(8);
                 break;
               }
 
-              case ((byte)4): {
+              case 4: {
                 os.uncompact_sint32();
                 break;
               }
 
-              case ((byte)5): {
+              case 5: {
                 os.uncompact_uint32();
                 break;
               }
 
-              case ((byte)6): {
+              case 6: {
                 os.uncompact_sint64();
                 break;
               }

@@ -22,9 +22,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 2);
-            os.marshal((uint)m_dwRoleID);
+            os.marshal(m_dwRoleID);
             os.pushdatatype(2, 0);
-            os.marshal((byte)m_btLineID);
+            os.marshal(m_btLineID);
             os.pushdatatype(3, 7);
             os.marshal(m_strMacID);
 

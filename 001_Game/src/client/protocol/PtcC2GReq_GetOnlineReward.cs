@@ -32,7 +32,7 @@ namespace client.protocol
 			while(os.position() - beg < uSize)
 			{
 			uint smallTag = uint.MaxValue;
-			byte datatype = (byte)255;
+			byte datatype = 255;
 			os.popdatatype( ref smallTag, ref datatype );
 			switch(smallTag) {
 			case 1:

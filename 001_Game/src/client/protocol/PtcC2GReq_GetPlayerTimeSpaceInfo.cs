@@ -22,41 +22,41 @@ namespace client.protocol
         public override OctetsStream unmarshal(OctetsStream os, uint uSize)
         {
             int startPos = os.position();
-            while (os.position() - startPos < (long)uSize)
+            while (os.position() - startPos < uSize)
             {
-                uint dataType = (uint)uint.MaxValue;
-                byte baseType = (byte)byte.MaxValue;
+                uint dataType = uint.MaxValue;
+                byte baseType = byte.MaxValue;
                 os.popdatatype(ref dataType, ref baseType);
                 switch (baseType)
                 {
-                    case (byte)0:
+                    case 0:
                         os.pop_data((uint)1);
                         break;
-                    case (byte)1:
+                    case 1:
                         os.pop_data((uint)2);
                         break;
-                    case (byte)2:
+                    case 2:
                         os.pop_data((uint)4);
                         break;
-                    case (byte)3:
+                    case 3:
                         os.pop_data((uint)8);
                         break;
-                    case (byte)4:
+                    case 4:
                         os.uncompact_sint32();
                         break;
-                    case (byte)5:
+                    case 5:
                         os.uncompact_uint32();
                         break;
-                    case (byte)6:
+                    case 6:
                         os.uncompact_sint64();
                         break;
                     default:
-                        uint skipSize = (uint)os.unmarshal_ushort();
-                        os.pop_data((uint)skipSize);
+                        uint skipSize = os.unmarshal_ushort();
+                        os.pop_data(skipSize);
                         break;
                 }
             }
-            if ((long)os.position() - (long)startPos != (long)uSize)
+            if (os.position() - (long)startPos != uSize)
                 throw new Exception("Error Data OR Protocol!");
             else
                 return os;

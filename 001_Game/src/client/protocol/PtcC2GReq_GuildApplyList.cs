@@ -46,12 +46,12 @@ namespace client.protocol
 				{
 				case 1:
 					{
-						m_wIndex = (ushort) os.unmarshal_ushort();
+						m_wIndex = os.unmarshal_ushort();
 					}
 					continue;
 				case 2:
 					{
-						m_btNum = (byte) os.unmarshal_byte();
+						m_btNum = os.unmarshal_byte();
 					}
 					continue;
 				}

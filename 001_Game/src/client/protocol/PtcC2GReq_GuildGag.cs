@@ -22,9 +22,9 @@ public class PtcC2GReq_GuildGag : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwPlayerID);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwtimeS);
 		return os;
 	}

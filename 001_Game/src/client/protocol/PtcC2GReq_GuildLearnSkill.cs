@@ -20,7 +20,7 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 0);
-            os.marshal((byte)m_btskillIndex);
+            os.marshal(m_btskillIndex);
 
             return os;
         }

@@ -21,9 +21,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(2, 0);
-            os.marshal((byte)m_btitemIndex);
+            os.marshal(m_btitemIndex);
             os.pushdatatype(3, 0);
-            os.marshal((byte)m_btbagtype);
+            os.marshal(m_btbagtype);
 
             return os;
         }

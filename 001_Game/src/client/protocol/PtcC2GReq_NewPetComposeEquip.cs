@@ -38,7 +38,7 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// dwTargetItemID;
+                    case 1:// dwTargetItemID;
 
                         m_dwTargetItemID = os.unmarshal_uint();
                         break;

@@ -27,7 +27,7 @@ public class PtcC2GReq_OnlineArenaMatch : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32);
 		int tmp = (int)m_nType;
 		os.compact_sint32(tmp);
 		return os;

@@ -22,7 +22,7 @@ public class PtcC2GReq_PutOnDress : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)1);
+		os.pushdatatype(1, 1);
 		os.marshal(m_wDressID);
 		return os;
 	}

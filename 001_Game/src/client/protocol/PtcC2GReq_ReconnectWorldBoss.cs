@@ -23,9 +23,9 @@ public class PtcC2GReq_ReconnectWorldBoss : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)0);
+		os.pushdatatype(1, 0);
 		os.marshal(m_bisAlive);
-		os.pushdatatype((uint)2, (byte)0);
+		os.pushdatatype(2, 0);
 		os.marshal(m_bHasBoss);
 		return os;
 	}

@@ -20,7 +20,7 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 2);
-            os.marshal((uint)m_dwRoleID);
+            os.marshal(m_dwRoleID);
 
             return os;
         }

@@ -48,19 +48,19 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// oVecRestPets;
+                    case 1:// oVecRestPets;
 
                         os.unmarshal(m_oVecRestPets);
                         break;
-                    case (uint)2:// dwNextID;
+                    case 2:// dwNextID;
 
                         m_dwNextID = os.unmarshal_uint();
                         break;
-                    case (uint)3:// dwDeadCount;
+                    case 3:// dwDeadCount;
 
                         m_dwDeadCount = os.unmarshal_uint();
                         break;
-                    case (uint)4:// dwEctypeTime;
+                    case 4:// dwEctypeTime;
 
                         m_dwEctypeTime = os.unmarshal_uint();
                         break;

@@ -32,7 +32,7 @@ public class PtcC2GReq_SortBag : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -46,7 +46,7 @@ public class PtcC2GReq_StarUpEquip : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -44,15 +44,15 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)2:// btGemIndex;
+                    case 2:// btGemIndex;
 
                         m_btGemIndex = os.unmarshal_byte();
                         break;
-                    case (uint)3:// qwequipGUID;
+                    case 3:// qwequipGUID;
 
                         m_qwequipGUID = os.unmarshal_ulong();
                         break;
-                    case (uint)4:// bIsBag;
+                    case 4:// bIsBag;
 
                         m_bIsBag = os.unmarshal_bool();
                         break;

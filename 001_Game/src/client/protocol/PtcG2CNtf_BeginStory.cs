@@ -24,7 +24,7 @@ public class PtcG2CNtf_BeginStory : Protocol
 
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)2);
+		os.pushdatatype(1, 2);
 		os.marshal(m_dwID);
 		return os;
 	}

@@ -39,7 +39,7 @@ public class PtcG2CNtf_EnterFestivalGateResult : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -28,10 +28,10 @@ public class PtcG2CNtf_GuildBattleTeamResult : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_COMPACT_SINT32);
 		int tmp = (int)m_nBattleProcess;
 		os.compact_sint32(tmp);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_STL);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_STL);
 		os.marshal(m_oVecTeamResult);
 		return os;
 	}

@@ -26,7 +26,7 @@ public class PtcG2CNtf_GuildBossStart : Protocol {
 			byte type = byte.MaxValue;
 			
 			os.popdatatype(ref tg,ref type);
-			switch((byte)type) {
+			switch(type) {
 			case OctetsStream.TYPE_INT8:
 				os.pop_data(1);
 				break;

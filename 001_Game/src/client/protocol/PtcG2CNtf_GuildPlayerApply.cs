@@ -18,7 +18,7 @@ namespace client.protocol
 		public override OctetsStream marshal(OctetsStream os)
 		{
 			os.pushdatatype(1/*tag*/, 7);
-			os.marshal((Marshal)m_oApply);
+			os.marshal(m_oApply);
 			return os;
 		}
 
@@ -36,7 +36,7 @@ namespace client.protocol
 
 				case 1: // 待审批公会申请
 				{
-					os.unmarshal((Marshal)m_oApply);
+					os.unmarshal(m_oApply);
 				}
 				break;
 				default:

@@ -35,11 +35,11 @@ namespace client.protocol
       	    os.popdatatype(ref uiKey,ref btType);
 	    switch(uiKey)
 	    {
-	    case (uint)1:// m_btID;
+	    case 1:// m_btID;
 
         m_btID = os.unmarshal_byte();
         break;
-	    case (uint)2:// m_btNewLevel;
+	    case 2:// m_btNewLevel;
 
         m_btNewLevel = os.unmarshal_byte();
         break;

@@ -17,7 +17,7 @@ public class PtcG2CNtf_JoinPlunder : Protocol {
 
 	public override OctetsStream marshal(OctetsStream os) {
 		os.pushdatatype(1, OctetsStream.TYPE_STRUCT);
-		os.marshal((Marshal)m_oPlunderData);
+		os.marshal(m_oPlunderData);
 		return os;
 	}
 	
@@ -31,11 +31,11 @@ public class PtcG2CNtf_JoinPlunder : Protocol {
 			os.popdatatype(ref tg,ref type);
 			switch(tg) {
 			case 1:
-				os.unmarshal((Marshal)m_oPlunderData);
+				os.unmarshal(m_oPlunderData);
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -19,11 +19,11 @@ public class PtcG2CNtf_OnlineRewardInfo : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwCanGetRewardID);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwCurOnlineTime);
-		os.pushdatatype((int)3, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(3, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_bCanGetReward);
 		return os;
 	}

@@ -27,9 +27,9 @@ public class PtcG2CNtf_PowerAccept : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)1);
+		os.pushdatatype(1, 1);
 		os.marshal(m_wTaskID);
-		os.pushdatatype((uint)2, (byte)4);
+		os.pushdatatype(2, 4);
 		int _m_ntaskstatus=(int)m_ntaskstatus;
 		os.compact_sint32(_m_ntaskstatus);
 		return os;

@@ -26,9 +26,9 @@ public class PtcG2CNtf_Refusal : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)7);
+		os.pushdatatype(1, 7);
 		os.marshal(m_strPlayerName);
-		os.pushdatatype((uint)2, (byte)2);
+		os.pushdatatype(2, 2);
 		os.marshal(m_dwPlayerID);
 		return os;
 	}

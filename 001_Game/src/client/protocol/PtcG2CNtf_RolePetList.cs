@@ -27,11 +27,11 @@ public class PtcG2CNtf_RolePetList : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)2);
+		os.pushdatatype(1, 2);
 		os.marshal(m_dwFightPetID);
-		os.pushdatatype((uint)2, (byte)2);
+		os.pushdatatype(2, 2);
 		os.marshal(m_dwFollowPetID);
-		os.pushdatatype((uint)3, (byte)7);
+		os.pushdatatype(3, 7);
 		os.marshal<ClientPetInfo>(m_oVecPetList);
 		return os;
 	}

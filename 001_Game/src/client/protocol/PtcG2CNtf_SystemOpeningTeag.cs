@@ -23,7 +23,7 @@ public class PtcG2CNtf_SystemOpeningTeag : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwTeag);
 		return os;
 	}

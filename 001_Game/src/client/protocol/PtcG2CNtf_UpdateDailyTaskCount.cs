@@ -21,9 +21,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 1);
-            os.marshal((ushort)m_wID);
+            os.marshal(m_wID);
             os.pushdatatype(2, 0);
-            os.marshal((byte)m_btTValue);
+            os.marshal(m_btTValue);
 
             return os;
         }

@@ -20,7 +20,7 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 7);
-            os.marshal((Marshal)m_oRInfo);
+            os.marshal(m_oRInfo);
 
             return os;
         }
@@ -39,7 +39,7 @@ namespace client.protocol
                 {
                     case 1:
                         {
-                            os.unmarshal((Marshal)m_oRInfo);
+                            os.unmarshal(m_oRInfo);
                             break;
                         }
                     default:

@@ -43,25 +43,25 @@ public class PtcG2CRes_AttrChange : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)2, (byte)2);
+		os.pushdatatype(2, 2);
 		os.marshal(m_dwMaxHP);
-		os.pushdatatype((uint)3, (byte)2);
+		os.pushdatatype(3, 2);
 		os.marshal(m_dwBreak);
-		os.pushdatatype((uint)4, (byte)2);
+		os.pushdatatype(4, 2);
 		os.marshal(m_dwHitOdds);
-		os.pushdatatype((uint)5, (byte)2);
+		os.pushdatatype(5, 2);
 		os.marshal(m_dwAttack);
-		os.pushdatatype((uint)6, (byte)2);
+		os.pushdatatype(6, 2);
 		os.marshal(m_dwDef);
-		os.pushdatatype((uint)7, (byte)2);
+		os.pushdatatype(7, 2);
 		os.marshal(m_dwDodge);
-		os.pushdatatype((uint)8, (byte)2);
+		os.pushdatatype(8, 2);
 		os.marshal(m_dwCrit);
-		os.pushdatatype((uint)9, (byte)2);
+		os.pushdatatype(9, 2);
 		os.marshal(m_dwCritSub);
-		os.pushdatatype((uint)10, (byte)2);
+		os.pushdatatype(10, 2);
 		os.marshal(m_dwFightPower);
-		os.pushdatatype((uint)11, (byte)2);
+		os.pushdatatype(11, 2);
 		os.marshal(m_dwMoveSpeed);
 		return os;
 	}

@@ -23,9 +23,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 0);
-            os.marshal((byte)m_btMainType);
+            os.marshal(m_btMainType);
             os.pushdatatype(2, 0);
-            os.marshal((byte)m_btSubType);
+            os.marshal(m_btSubType);
             os.pushdatatype(3, 7);
             os.marshal<AuctionItemData>(m_oVecAuctionList);
 

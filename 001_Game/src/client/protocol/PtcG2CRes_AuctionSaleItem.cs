@@ -28,7 +28,7 @@ namespace client.protocol
 			os.pushdatatype(1, 1);
 			os.marshal(m_wResult);
 			os.pushdatatype(2, 7);
-			os.marshal((Marshal)m_odata);
+			os.marshal(m_odata);
 			return os;
 		}
 
@@ -45,7 +45,7 @@ namespace client.protocol
 				{
 				case 1: m_wResult = os.unmarshal_ushort();
 					break;
-				case 2: os.unmarshal((Marshal)m_odata);
+				case 2: os.unmarshal(m_odata);
 					break;
 				default:
 					switch (type)

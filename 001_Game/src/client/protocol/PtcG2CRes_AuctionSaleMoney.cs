@@ -45,7 +45,7 @@ namespace client.protocol
         	os.pushdatatype(2,7);
         	// The cast selects the os.marshal overload that takes a Marshal, so the nested data is
         	// written through that interface under type 7.
-        	os.marshal((Marshal)m_odata);
+        	os.marshal(m_odata);
             return os;
         }
 
@@ -65,7 +65,7 @@ namespace client.protocol
                 case 2:
                     // Uses the matching Marshal overload and assigns nothing, so m_odata stays the
                     // same object and only its contents change.
-                    os.unmarshal((Marshal)m_odata);
+                    os.unmarshal(m_odata);
                     break;
                     default:
                         switch (type)

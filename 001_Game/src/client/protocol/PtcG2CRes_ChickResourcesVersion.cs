@@ -49,7 +49,7 @@ namespace client.protocol
 					default:
 					{
 						// 减少出错几率
-						switch ((byte)tagType) {
+						switch (tagType) {
 							case (byte)OctetsStream.Datatype.JD_CHAR:
 								{
 									os.pop_data(1);

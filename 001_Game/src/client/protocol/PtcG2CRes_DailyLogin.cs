@@ -31,13 +31,13 @@ public class PtcG2CRes_DailyLogin : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)0);
+		os.pushdatatype(1, 0);
 		os.marshal(m_btLoginType);
-		os.pushdatatype((uint)2, (byte)0);
+		os.pushdatatype(2, 0);
 		os.marshal(m_btWeekLogin);
-		os.pushdatatype((uint)3, (byte)2);
+		os.pushdatatype(3, 2);
 		os.marshal(m_dwMonthLogin);
-		os.pushdatatype((uint)4, (byte)4);
+		os.pushdatatype(4, 4);
 		int _m_nResult=(int)m_nResult;
 		os.compact_sint32(_m_nResult);
 		return os;

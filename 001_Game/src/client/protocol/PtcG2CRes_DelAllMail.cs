@@ -25,7 +25,7 @@ public class PtcG2CRes_DelAllMail : Protocol
 
 	public  override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((uint)1, (byte)7);
+		os.pushdatatype(1, 7);
 		os.marshal(m_oVecMailList);
 		return os;
 	}

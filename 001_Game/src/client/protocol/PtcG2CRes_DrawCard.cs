@@ -19,11 +19,11 @@ public class PtcG2CRes_DrawCard : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btResult);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_STL);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_STL);
 		os.marshal(m_oAward);
-		os.pushdatatype((int)3, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(3, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btFinished);
 		return os;
 	}

@@ -71,51 +71,51 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// dwDayTowerTimes;
+                    case 1:// dwDayTowerTimes;
 
                         m_dwDayTowerTimes = os.unmarshal_uint();
                         break;
-                    case (uint)2:// dwDayMaxTower;
+                    case 2:// dwDayMaxTower;
 
                         m_dwDayMaxTower = os.unmarshal_uint();
                         break;
-                    case (uint)3:// dwWeekMaxTower;
+                    case 3:// dwWeekMaxTower;
 
                         m_dwWeekMaxTower = os.unmarshal_uint();
                         break;
-                    case (uint)4:// dwDayMaxTowerPoint;
+                    case 4:// dwDayMaxTowerPoint;
 
                         m_dwDayMaxTowerPoint = os.unmarshal_uint();
                         break;
-                    case (uint)5:// dwWeekMaxTowerPoint;
+                    case 5:// dwWeekMaxTowerPoint;
 
                         m_dwWeekMaxTowerPoint = os.unmarshal_uint();
                         break;
-                    case (uint)6:// dwCurrentTower;
+                    case 6:// dwCurrentTower;
 
                         m_dwCurrentTower = os.unmarshal_uint();
                         break;
-                    case (uint)7:// dwCurrentMaxTower;
+                    case 7:// dwCurrentMaxTower;
 
                         m_dwCurrentMaxTower = os.unmarshal_uint();
                         break;
-                    case (uint)8:// dwDayBuyCount;
+                    case 8:// dwDayBuyCount;
 
                         m_dwDayBuyCount = os.unmarshal_uint();
                         break;
-                    case (uint)9:// dwHistoryBuyCount;
+                    case 9:// dwHistoryBuyCount;
 
                         m_dwHistoryBuyCount = os.unmarshal_uint();
                         break;
-                    case (uint)10:// dwMoney;
+                    case 10:// dwMoney;
 
                         m_dwMoney = os.unmarshal_uint();
                         break;
-                    case (uint)11:// dwLockGold;
+                    case 11:// dwLockGold;
 
                         m_dwLockGold = os.unmarshal_uint();
                         break;
-                    case (uint)12:// dwGold;
+                    case 12:// dwGold;
 
                         m_dwGold = os.unmarshal_uint();
                         break;

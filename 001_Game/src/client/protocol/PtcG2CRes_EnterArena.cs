@@ -26,7 +26,7 @@ namespace client.protocol
 		public override OctetsStream marshal( OctetsStream os )
 		{
 			os.pushdatatype( 1, 7 );
-			os.marshal( (Marshal)m_oFightProperty );
+			os.marshal(m_oFightProperty);
 			os.pushdatatype( 2, 1 );
 			os.marshal( m_wResult );
 			os.pushdatatype( 3, 0 );
@@ -44,11 +44,11 @@ namespace client.protocol
 			while(os.position() - beg < uSize)
 			{
 			uint smallTag = uint.MaxValue;
-			byte datatype = (byte)255;
+			byte datatype = 255;
 			os.popdatatype( ref smallTag, ref datatype );
 			switch(smallTag) {
 			case 1:
-			os.unmarshal( (Marshal)m_oFightProperty );
+			os.unmarshal(m_oFightProperty);
 			break;
 			case 2:
 			m_wResult = os.unmarshal_ushort();

@@ -49,21 +49,21 @@ public class PtcG2CRes_EnterSingleTower : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
 		os.marshal(m_wResult);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
 		os.marshal(m_wTowerID);
-		os.pushdatatype((int)3, (int)OctetsStream.ARRAY_MARSHAL_TYPE_STL);
+		os.pushdatatype(3, OctetsStream.ARRAY_MARSHAL_TYPE_STL);
 		os.marshal(m_oVecRoomMonsterList);
-		os.pushdatatype((int)4, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(4, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwHighScore);
-		os.pushdatatype((int)5, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(5, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwTotalScore);
-		os.pushdatatype((int)6, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(6, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btDayFirst);
-		os.pushdatatype((int)7, (int)OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
+		os.pushdatatype(7, OctetsStream.ARRAY_MARSHAL_TYPE_BYTE);
 		os.marshal(m_btWeekFirst);
-		os.pushdatatype((int)8, (int)OctetsStream.ARRAY_MARSHAL_TYPE_STL);
+		os.pushdatatype(8, OctetsStream.ARRAY_MARSHAL_TYPE_STL);
 		os.marshal(m_oPlayerKeyData);
 		return os;
 	}

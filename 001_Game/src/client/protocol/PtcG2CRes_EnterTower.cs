@@ -32,9 +32,9 @@ public class PtcG2CRes_EnterTower : Protocol
 	
 	public override OctetsStream marshal(OctetsStream os)
 	{
-		os.pushdatatype((int)1, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
+		os.pushdatatype(1, OctetsStream.ARRAY_MARSHAL_TYPE_INT16);
 		os.marshal(m_wResult);
-		os.pushdatatype((int)2, (int)OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
+		os.pushdatatype(2, OctetsStream.ARRAY_MARSHAL_TYPE_INT32);
 		os.marshal(m_dwCurrentTower);
 		return os;
 	}

@@ -41,7 +41,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (uLable)
                 {

@@ -22,7 +22,7 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 1);
-            os.marshal((ushort)m_wSunNum);
+            os.marshal(m_wSunNum);
             os.pushdatatype(2, 7);
             os.marshal<GuildRecord>(m_oVecRecordList);
 

@@ -67,7 +67,7 @@ public class PtcG2CRes_HitGold : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -21,9 +21,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 0);
-            os.marshal((byte)m_btResult);
+            os.marshal(m_btResult);
             os.pushdatatype(2, 1);
-            os.marshal((ushort)m_wQueueNum);
+            os.marshal(m_wQueueNum);
 
             return os;
         }

@@ -47,7 +47,7 @@ public class PtcG2CRes_NewPetRest : Protocol {
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

@@ -22,9 +22,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 1);
-            os.marshal((ushort)m_wNpcID);
+            os.marshal(m_wNpcID);
             os.pushdatatype(2, 1);
-            os.marshal((ushort)m_wtaskid);
+            os.marshal(m_wtaskid);
             os.pushdatatype(3, 4);
             int ntaskstatus_tmp = (int)m_ntaskstatus;
             os.compact_sint32(ntaskstatus_tmp);

@@ -24,15 +24,15 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 0);
-            os.marshal((byte)m_btResult);
+            os.marshal(m_btResult);
             os.pushdatatype(2, 2);
-            os.marshal((uint)m_dwPetID1);
+            os.marshal(m_dwPetID1);
             os.pushdatatype(3, 2);
-            os.marshal((uint)m_dwPetID2);
+            os.marshal(m_dwPetID2);
             os.pushdatatype(4, 1);
-            os.marshal((ushort)m_wStarLevel);
+            os.marshal(m_wStarLevel);
             os.pushdatatype(5, 1);
-            os.marshal((ushort)m_wLevel);
+            os.marshal(m_wLevel);
 
             return os;
         }

@@ -75,55 +75,55 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// dwActionPoint;
+                    case 1:// dwActionPoint;
 
                         m_dwActionPoint = os.unmarshal_uint();
                         break;
-                    case (uint)2:// dwMaxActionPoint;
+                    case 2:// dwMaxActionPoint;
 
                         m_dwMaxActionPoint = os.unmarshal_uint();
                         break;
-                    case (uint)3:// oVecPlunderRecord;
+                    case 3:// oVecPlunderRecord;
 
                         os.unmarshal(m_oVecPlunderRecord);
                         break;
-                    case (uint)4:// oVecMyPlunderData;
+                    case 4:// oVecMyPlunderData;
 
                         os.unmarshal(m_oVecMyPlunderData);
                         break;
-                    case (uint)5:// bContainOther;
+                    case 5:// bContainOther;
 
                         m_bContainOther = os.unmarshal_bool();
                         break;
-                    case (uint)6:// oOtherPlunderData;
+                    case 6:// oOtherPlunderData;
 
                         os.unmarshal(m_oOtherPlunderData);
                         break;
-                    case (uint)7:// bContainDefend;
+                    case 7:// bContainDefend;
 
                         m_bContainDefend = os.unmarshal_bool();
                         break;
-                    case (uint)8:// oDefendPlunderData;
+                    case 8:// oDefendPlunderData;
 
                         os.unmarshal(m_oDefendPlunderData);
                         break;
-                    case (uint)9:// dwLeftExploreNum;
+                    case 9:// dwLeftExploreNum;
 
                         m_dwLeftExploreNum = os.unmarshal_uint();
                         break;
-                    case (uint)10:// dwExploreNeedPoint;
+                    case 10:// dwExploreNeedPoint;
 
                         m_dwExploreNeedPoint = os.unmarshal_uint();
                         break;
-                    case (uint)11:// dwFightNeedPoint;
+                    case 11:// dwFightNeedPoint;
 
                         m_dwFightNeedPoint = os.unmarshal_uint();
                         break;
-                    case (uint)12:// dwSearchNeedMoney;
+                    case 12:// dwSearchNeedMoney;
 
                         m_dwSearchNeedMoney = os.unmarshal_uint();
                         break;
-                    case (uint)13:// dwHaveNewRecord;
+                    case 13:// dwHaveNewRecord;
 
                         m_dwHaveNewRecord = os.unmarshal_uint();
                         break;

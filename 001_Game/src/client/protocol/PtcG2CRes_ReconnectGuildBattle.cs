@@ -49,88 +49,88 @@ namespace client.protocol {
       int beginPos = os.position();
       while ((os.position() - beginPos) < uSize) {
         uint id = uint.MaxValue;
-        byte type = (byte)255;
+        byte type = 255;
         os.popdatatype(ref id, ref type);
 
         switch (id) {
-          case ((uint)1): {
+          case 1: {
             m_wResult = os.unmarshal_ushort();
             break;
           }
 
-          case ((uint)2): {
+          case 2: {
             os.unmarshal<OnlineArenaFighter>(m_oVecFighter);
             break;
           }
 
-          case ((uint)3): {
+          case 3: {
             m_fSelfPosX = os.unmarshal_float();
             break;
           }
 
-          case ((uint)4): {
+          case 4: {
             m_fSelfPosY = os.unmarshal_float();
             break;
           }
 
-          case ((uint)5): {
+          case 5: {
             m_dwSelfHP = os.unmarshal_uint();
             break;
           }
 
-          case ((uint)6): {
+          case 6: {
             m_fOtherPosX = os.unmarshal_float();
             break;
           }
 
-          case ((uint)7): {
+          case 7: {
             m_fOtherPosY = os.unmarshal_float();
             break;
           }
 
-          case ((uint)8): {
+          case 8: {
             m_dwOtherHP = os.unmarshal_uint();
             break;
           }
 
-          case ((uint)9): {
+          case 9: {
             m_dwLeftTime = os.unmarshal_uint();
             break;
           }
 
           default: {
             switch (type) {
-              case ((byte)0): {
+              case 0: {
                 os.pop_data(1);
                 break;
               }
 
-              case ((byte)1): {
+              case 1: {
                 os.pop_data(2);
                 break;
               }
 
-              case ((byte)2): {
+              case 2: {
                 os.pop_data(4);
                 break;
               }
 
-              case ((byte)3): {
+              case 3: {
                 os.pop_data(8);
                 break;
               }
 
-              case ((byte)4): {
+              case 4: {
                 os.uncompact_sint32();
                 break;
               }
 
-              case ((byte)5): {
+              case 5: {
                 os.uncompact_uint32();
                 break;
               }
 
-              case ((byte)6): {
+              case 6: {
                 os.uncompact_sint64();
                 break;
               }

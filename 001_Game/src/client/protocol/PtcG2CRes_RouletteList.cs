@@ -40,7 +40,7 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// oVecRouletteList;
+                    case 1:// oVecRouletteList;
 
                         os.unmarshal(m_oVecRouletteList);
                         break;

@@ -17,7 +17,7 @@ public class PtcG2CRes_SearchGuild : Protocol {
 
 	public override OctetsStream marshal(OctetsStream os) {
 		os.pushdatatype(1, OctetsStream.TYPE_STRUCT);
-		os.marshal((Marshal)m_oGuildInfo);
+		os.marshal(m_oGuildInfo);
 		return os;
 	}
 	
@@ -31,11 +31,11 @@ public class PtcG2CRes_SearchGuild : Protocol {
 			os.popdatatype(ref tg,ref type);
 			switch(tg) {
 			case 1:
-				os.unmarshal((Marshal)m_oGuildInfo);
+				os.unmarshal(m_oGuildInfo);
 				break;
 			default:
 				{
-					switch((byte)type) {
+					switch(type) {
 					case OctetsStream.TYPE_INT8:
 						os.pop_data(1);
 						break;

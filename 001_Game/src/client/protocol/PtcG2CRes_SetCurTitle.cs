@@ -31,7 +31,7 @@ namespace client.protocol
 		{
 			os.pushdatatype( 1, (byte)OctetsStream.Datatype.COMPACT_SINT32 );
 			int tmp_m_nResult = (int)this.m_nResult;
-			os.compact_sint32( (int)tmp_m_nResult );
+			os.compact_sint32(tmp_m_nResult);
 			os.pushdatatype( 2, (byte)OctetsStream.Datatype.BYTE );
 			os.marshal( this.m_btTitleID );
 			
@@ -48,7 +48,7 @@ namespace client.protocol
 				switch(uID)
 				{
 				case 1:
-					int tmp_m_nResult = (int)os.uncompact_sint32();
+					int tmp_m_nResult = os.uncompact_sint32();
 					this.m_nResult = (ETitleErrorType)tmp_m_nResult;
 					break;
 				case 2:

@@ -13,7 +13,7 @@ namespace client.protocol {
 
     public override OctetsStream marshal(OctetsStream os) {
       os.pushdatatype(1, 7);
-      os.marshal((Marshal)m_oSkillData);
+      os.marshal(m_oSkillData);
       os.pushdatatype(2, 0);
       os.marshal(m_btType);
       return os;
@@ -23,53 +23,53 @@ namespace client.protocol {
       int beginPos = os.position();
       while ((os.position() - beginPos) < uSize) {
         uint id = uint.MaxValue;
-        byte type = (byte)255;
+        byte type = 255;
         os.popdatatype(ref id, ref type);
 
         switch (id) {
-          case ((uint)1): {
-            os.unmarshal((Marshal)m_oSkillData);
+          case 1: {
+            os.unmarshal(m_oSkillData);
             break;
           }
 
-          case ((uint)2): {
+          case 2: {
             m_btType = os.unmarshal_byte();
             break;
           }
 
           default: {
             switch (type) {
-              case ((byte)0): {
+              case 0: {
                 os.pop_data(1);
                 break;
               }
 
-              case ((byte)1): {
+              case 1: {
                 os.pop_data(2);
                 break;
               }
 
-              case ((byte)2): {
+              case 2: {
                 os.pop_data(4);
                 break;
               }
 
-              case ((byte)3): {
+              case 3: {
                 os.pop_data(8);
                 break;
               }
 
-              case ((byte)4): {
+              case 4: {
                 os.uncompact_sint32();
                 break;
               }
 
-              case ((byte)5): {
+              case 5: {
                 os.uncompact_uint32();
                 break;
               }
 
-              case ((byte)6): {
+              case 6: {
                 os.uncompact_sint64();
                 break;
               }

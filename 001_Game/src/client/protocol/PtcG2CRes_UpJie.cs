@@ -45,11 +45,11 @@ namespace client.protocol
                 int nTemp8;
                 switch (uiKey)
                 {
-                    case (uint)1:// qwequipGUID;
+                    case 1:// qwequipGUID;
 
                         m_qwequipGUID = os.unmarshal_ulong();
                         break;
-                    case (uint)2:
+                    case 2:
                         nTemp8 = os.uncompact_sint32();
                         m_nResult = (EMsgResult)nTemp8;
                         break;

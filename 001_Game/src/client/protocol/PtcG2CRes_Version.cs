@@ -21,9 +21,9 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, 2);
-            os.marshal((uint)m_dwVersion);
+            os.marshal(m_dwVersion);
             os.pushdatatype(2, 0);
-            os.marshal((bool)m_bNeedSign);
+            os.marshal(m_bNeedSign);
 
             return os;
         }

@@ -32,25 +32,25 @@ namespace client.protocol
 		/// </summary>
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype(1, (byte)0);
+			os.pushdatatype(1, 0);
 			os.marshal(this.m_btrewardType);
-			os.pushdatatype(2, (byte)2);
+			os.pushdatatype(2, 2);
 			os.marshal(this.m_dwmoney);
-			os.pushdatatype(3, (byte)2);
+			os.pushdatatype(3, 2);
 			os.marshal(this.m_dwgold);
-			os.pushdatatype(4, (byte)2);
+			os.pushdatatype(4, 2);
 			os.marshal(this.m_dwexp);
-			os.pushdatatype(5, (byte)7);
+			os.pushdatatype(5, 7);
 			os.marshal(this.m_oVecvItemID);
-			os.pushdatatype(6, (byte)7);
+			os.pushdatatype(6, 7);
 			os.marshal(this.m_oVecvItemNum);
-			os.pushdatatype(7, (byte)1);
+			os.pushdatatype(7, 1);
 			os.marshal(this.m_wplayerrank);
-			os.pushdatatype(8, (byte)0);
+			os.pushdatatype(8, 0);
 			os.marshal(this.m_bsucc);
-			os.pushdatatype(9, (byte)7);
+			os.pushdatatype(9, 7);
 			os.marshal(this.m_strcallerName);
-			os.pushdatatype(10, (byte)7);
+			os.pushdatatype(10, 7);
 			os.marshal(this.m_strmaxDamageName);
 			return os;
 		}
@@ -68,16 +68,16 @@ namespace client.protocol
 				switch ((int)__Type)
 				{
 					case 1:
-						this.m_btrewardType = (byte)os.unmarshal_byte();
+						this.m_btrewardType = os.unmarshal_byte();
 						continue;
 					case 2:
-						this.m_dwmoney = (uint)os.unmarshal_uint();
+						this.m_dwmoney = os.unmarshal_uint();
 						continue;
 					case 3:
-						this.m_dwgold = (uint)os.unmarshal_uint();
+						this.m_dwgold = os.unmarshal_uint();
 						continue;
 					case 4:
-						this.m_dwexp = (uint)os.unmarshal_uint();
+						this.m_dwexp = os.unmarshal_uint();
 						continue;
 					case 5:
 						os.unmarshal(this.m_oVecvItemID);
@@ -86,10 +86,10 @@ namespace client.protocol
 						os.unmarshal(this.m_oVecvItemNum);
 						continue;
 					case 7:
-						this.m_wplayerrank = (ushort)os.unmarshal_ushort();
+						this.m_wplayerrank = os.unmarshal_ushort();
 						continue;
 					case 8:
-						this.m_bsucc = (bool)os.unmarshal_bool();
+						this.m_bsucc = os.unmarshal_bool();
 						continue;
 					case 9:
 						os.unmarshal(this.m_strcallerName);
@@ -102,7 +102,7 @@ namespace client.protocol
 						// break parsing. Codes 0 to 3 skip 1, 2, 4 or 8 bytes, codes 4 to 6 read a
 						// compact integer, and any other code reads a two-byte length and skips
 						// that many bytes.
-						switch ((byte)__Value)
+						switch (__Value)
 						{
 							case 0:
 								os.pop_data(1);

@@ -51,19 +51,19 @@ namespace client.protocol
                 int nTemp20;
                 switch (uiKey)
                 {
-                    case (uint)1:// nResult;
+                    case 1:// nResult;
                         nTemp20 = os.uncompact_sint32();
                         m_nResult = (EMsgResult)nTemp20;
                         break;
-                    case (uint)2:// oEchoChromeProperty;
+                    case 2:// oEchoChromeProperty;
 
                         os.unmarshal(m_oEchoChromeProperty);
                         break;
-                    case (uint)3:// dwCurEchoChromeID;
+                    case 3:// dwCurEchoChromeID;
 
                         m_dwCurEchoChromeID = os.unmarshal_uint();
                         break;
-                    case (uint)4:// dwLastDayFightPower;
+                    case 4:// dwLastDayFightPower;
 
                         m_dwLastDayFightPower = os.unmarshal_uint();
                         break;
@@ -157,19 +157,19 @@ namespace client.protocol
                 int nTemp21;
                 switch (uiKey)
                 {
-                    case (uint)1:// nResult;
+                    case 1:// nResult;
                         nTemp21 = os.uncompact_sint32();
                         m_nResult = (EMsgResult)nTemp21;
                         break;
-                    case (uint)2:// bIsWin;
+                    case 2:// bIsWin;
 
                         m_bIsWin = os.unmarshal_bool();
                         break;
-                    case (uint)3:// oVecItemID;
+                    case 3:// oVecItemID;
 
                         os.unmarshal(m_oVecItemID);
                         break;
-                    case (uint)4:// oVecItemNum;
+                    case 4:// oVecItemNum;
 
                         os.unmarshal(m_oVecItemNum);
                         break;

@@ -41,7 +41,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;
@@ -127,7 +127,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;
@@ -221,7 +221,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;
@@ -329,7 +329,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;
@@ -417,7 +417,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;
@@ -519,7 +519,7 @@ namespace client.protocol
 		public override OctetsStream unmarshal(OctetsStream os, uint uSize)
 		{
 			int num = os.position();
-			while ((long)(os.position() - num) < (long)((ulong)uSize))
+			while (os.position() - num < (long)((ulong)uSize))
 			{
 				uint num2 = 4294967295U;
 				byte b = byte.MaxValue;

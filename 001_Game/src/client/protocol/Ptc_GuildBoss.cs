@@ -107,11 +107,11 @@ namespace client.protocol
                 os.popdatatype(ref uiKey, ref btType);
                 switch (uiKey)
                 {
-                    case (uint)1:// bisAlive;
+                    case 1:// bisAlive;
 
                         m_bisAlive = os.unmarshal_bool();
                         break;
-                    case (uint)2:// bHasBoss;
+                    case 2:// bHasBoss;
 
                         m_bHasBoss = os.unmarshal_bool();
                         break;

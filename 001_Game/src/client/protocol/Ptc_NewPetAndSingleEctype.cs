@@ -23,10 +23,10 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)4); os.compact_sint32((int)m_nResult);
-			os.pushdatatype((uint)2, (byte)1); os.marshal(m_wEctypeID);
-			os.pushdatatype((uint)3, (byte)7); os.marshal(m_oVecRewardList);
-			os.pushdatatype((uint)4, (byte)0); os.marshal(m_btLeftHuntingTimes);
+			os.pushdatatype(1, 4); os.compact_sint32((int)m_nResult);
+			os.pushdatatype(2, 1); os.marshal(m_wEctypeID);
+			os.pushdatatype(3, 7); os.marshal(m_oVecRewardList);
+			os.pushdatatype(4, 0); os.marshal(m_btLeftHuntingTimes);
 
 			return os;
 		}
@@ -41,16 +41,16 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
                         m_nResult = (EMsgResult)os.uncompact_sint32();
 						break;
-					case (uint)2:
+					case 2:
 						m_wEctypeID = os.unmarshal_ushort();
 						break;
-					case (uint)3:
+					case 3:
                         os.unmarshal(m_oVecRewardList);
 						break;
-					case (uint)4:
+					case 4:
 						m_btLeftHuntingTimes = os.unmarshal_byte();
 						break;
 					default:
@@ -114,8 +114,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwPetID);
-			os.pushdatatype((uint)2, (byte)0); os.marshal(m_bIsPay);
+			os.pushdatatype(1, 2); os.marshal(m_dwPetID);
+			os.pushdatatype(2, 0); os.marshal(m_bIsPay);
 
 			return os;
 		}
@@ -130,10 +130,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwPetID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_bIsPay = os.unmarshal_bool();
 						break;
 					default:
@@ -196,8 +196,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwCurEchoChromeID);
-			os.pushdatatype((uint)2, (byte)0); os.marshal(m_bIsWin);
+			os.pushdatatype(1, 2); os.marshal(m_dwCurEchoChromeID);
+			os.pushdatatype(2, 0); os.marshal(m_bIsWin);
 
 			return os;
 		}
@@ -212,10 +212,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwCurEchoChromeID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_bIsWin = os.unmarshal_bool();
 						break;
 					default:
@@ -277,8 +277,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwID);
-			os.pushdatatype((uint)2, (byte)2); os.marshal(m_dwEctypeTime);
+			os.pushdatatype(1, 2); os.marshal(m_dwID);
+			os.pushdatatype(2, 2); os.marshal(m_dwEctypeTime);
 
 			return os;
 		}
@@ -293,10 +293,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_dwEctypeTime = os.unmarshal_uint();
 						break;
 					default:
@@ -358,8 +358,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)7); os.marshal(m_oDefendPlunderData);
-			os.pushdatatype((uint)2, (byte)1); os.marshal(m_wResult);
+			os.pushdatatype(1, 7); os.marshal(m_oDefendPlunderData);
+			os.pushdatatype(2, 1); os.marshal(m_wResult);
 
 			return os;
 		}
@@ -374,10 +374,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						os.unmarshal(m_oDefendPlunderData);
 						break;
-					case (uint)2:
+					case 2:
 						m_wResult = os.unmarshal_ushort();
 						break;
 					default:
@@ -441,9 +441,9 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwCityID);
-			os.pushdatatype((uint)2, (byte)2); os.marshal(m_fPosX);
-			os.pushdatatype((uint)3, (byte)2); os.marshal(m_fPosY);
+			os.pushdatatype(1, 2); os.marshal(m_dwCityID);
+			os.pushdatatype(2, 2); os.marshal(m_fPosX);
+			os.pushdatatype(3, 2); os.marshal(m_fPosY);
 
 			return os;
 		}
@@ -458,13 +458,13 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwCityID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_fPosX = os.unmarshal_float();
 						break;
-					case (uint)3:
+					case 3:
 						m_fPosY = os.unmarshal_float();
 						break;
 					default:
@@ -534,15 +534,15 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)1); os.marshal(m_wResult);
-			os.pushdatatype((uint)2, (byte)1); os.marshal(m_wEctypeID);
-			os.pushdatatype((uint)3, (byte)2); os.marshal(m_dwTotalTime);
-			os.pushdatatype((uint)4, (byte)7); os.marshal(m_oVecDrawCards);
-			os.pushdatatype((uint)5, (byte)7); os.marshal(m_oVecRoomMonsterList);
-			os.pushdatatype((uint)6, (byte)0); os.marshal(m_btFirstPass);
-			os.pushdatatype((uint)7, (byte)7); os.marshal(m_oPlayerKeyData);
-			os.pushdatatype((uint)8, (byte)7); os.marshal(m_oVecPetAttrList);
-			os.pushdatatype((uint)9, (byte)0); os.marshal(m_btThreeStarPass);
+			os.pushdatatype(1, 1); os.marshal(m_wResult);
+			os.pushdatatype(2, 1); os.marshal(m_wEctypeID);
+			os.pushdatatype(3, 2); os.marshal(m_dwTotalTime);
+			os.pushdatatype(4, 7); os.marshal(m_oVecDrawCards);
+			os.pushdatatype(5, 7); os.marshal(m_oVecRoomMonsterList);
+			os.pushdatatype(6, 0); os.marshal(m_btFirstPass);
+			os.pushdatatype(7, 7); os.marshal(m_oPlayerKeyData);
+			os.pushdatatype(8, 7); os.marshal(m_oVecPetAttrList);
+			os.pushdatatype(9, 0); os.marshal(m_btThreeStarPass);
 
 			return os;
 		}
@@ -557,31 +557,31 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_wResult = os.unmarshal_ushort();
 						break;
-					case (uint)2:
+					case 2:
 						m_wEctypeID = os.unmarshal_ushort();
 						break;
-					case (uint)3:
+					case 3:
 						m_dwTotalTime = os.unmarshal_uint();
 						break;
-					case (uint)4:
+					case 4:
 						os.unmarshal(m_oVecDrawCards);
 						break;
-					case (uint)5:
+					case 5:
 						os.unmarshal(m_oVecRoomMonsterList);
 						break;
-					case (uint)6:
+					case 6:
 						m_btFirstPass = os.unmarshal_byte();
 						break;
-					case (uint)7:
+					case 7:
 						os.unmarshal(m_oPlayerKeyData);
 						break;
-					case (uint)8:
+					case 8:
 						os.unmarshal(m_oVecPetAttrList);
 						break;
-					case (uint)9:
+					case 9:
 						m_btThreeStarPass = os.unmarshal_byte();
 						break;
 					default:
@@ -643,7 +643,7 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)1); os.marshal(m_wResult);
+			os.pushdatatype(1, 1); os.marshal(m_wResult);
 
 			return os;
 		}
@@ -658,7 +658,7 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_wResult = os.unmarshal_ushort();
 						break;
 					default:
@@ -720,7 +720,7 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)4); os.compact_sint32((int)m_nResult);
+			os.pushdatatype(1, 4); os.compact_sint32((int)m_nResult);
 
 			return os;
 		}
@@ -735,7 +735,7 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
                         m_nResult = (EMsgResult)os.uncompact_sint32();
 						break;
 					default:
@@ -799,9 +799,9 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwPetID);
-			os.pushdatatype((uint)2, (byte)0); os.marshal(m_btStarLevel);
-			os.pushdatatype((uint)3, (byte)2); os.marshal(m_dwSoulNum);
+			os.pushdatatype(1, 2); os.marshal(m_dwPetID);
+			os.pushdatatype(2, 0); os.marshal(m_btStarLevel);
+			os.pushdatatype(3, 2); os.marshal(m_dwSoulNum);
 
 			return os;
 		}
@@ -816,13 +816,13 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwPetID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_btStarLevel = os.unmarshal_byte();
 						break;
-					case (uint)3:
+					case 3:
 						m_dwSoulNum = os.unmarshal_uint();
 						break;
 					default:
@@ -885,8 +885,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)2, (byte)7); os.marshal(m_strPlayerName);
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwPlayerID);
+			os.pushdatatype(2, 7); os.marshal(m_strPlayerName);
+			os.pushdatatype(1, 2); os.marshal(m_dwPlayerID);
 
 			return os;
 		}
@@ -901,10 +901,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwPlayerID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						os.unmarshal(m_strPlayerName);
 						break;
 					default:
@@ -971,9 +971,9 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)7); os.marshal(m_oVecPetList);
-			os.pushdatatype((uint)2, (byte)7); os.marshal(m_oVecFightPetList);
-			os.pushdatatype((uint)3, (byte)7); os.marshal(m_oVecUnlockRelationList);
+			os.pushdatatype(1, 7); os.marshal(m_oVecPetList);
+			os.pushdatatype(2, 7); os.marshal(m_oVecFightPetList);
+			os.pushdatatype(3, 7); os.marshal(m_oVecUnlockRelationList);
 
 			return os;
 		}
@@ -988,13 +988,13 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						os.unmarshal(m_oVecPetList);
 						break;
-					case (uint)2:
+					case 2:
 						os.unmarshal(m_oVecFightPetList);
 						break;
-					case (uint)3:
+					case 3:
 						os.unmarshal(m_oVecUnlockRelationList);
 						break;
 					default:
@@ -1057,8 +1057,8 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)2); os.marshal(m_dwMonsterID);
-			os.pushdatatype((uint)2, (byte)2); os.marshal(m_dwDropID);
+			os.pushdatatype(1, 2); os.marshal(m_dwMonsterID);
+			os.pushdatatype(2, 2); os.marshal(m_dwDropID);
 
 			return os;
 		}
@@ -1073,10 +1073,10 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						m_dwMonsterID = os.unmarshal_uint();
 						break;
-					case (uint)2:
+					case 2:
 						m_dwDropID = os.unmarshal_uint();
 						break;
 					default:
@@ -1138,7 +1138,7 @@ namespace client.protocol
 
 		public override OctetsStream marshal(OctetsStream os)
 		{
-			os.pushdatatype((uint)1, (byte)7); os.marshal(m_oVecMailList);
+			os.pushdatatype(1, 7); os.marshal(m_oVecMailList);
 
 			return os;
 		}
@@ -1153,7 +1153,7 @@ namespace client.protocol
 				os.popdatatype(ref dwTag, ref btType);
 				switch (dwTag)
 				{
-					case (uint)1:
+					case 1:
 						os.unmarshal(m_oVecMailList);
 						break;
 					default:

@@ -47,7 +47,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (uLable)
                 {
@@ -139,7 +139,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (uLable)
                 {
@@ -216,7 +216,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (btType)
                 {
@@ -284,7 +284,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (uLable)
                 {
@@ -374,7 +374,7 @@ namespace client.protocol
             while (os.position() < iEnd)
             {
                 uint uLable = uint.MaxValue;
-                byte btType = (byte) (0xff);
+                byte btType = 0xff;
                 os.popdatatype(ref uLable, ref btType);
                 switch (uLable)
                 {

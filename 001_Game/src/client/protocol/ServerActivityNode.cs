@@ -47,17 +47,17 @@ namespace client.protocol
 				{
 				case 1:
 					{
-						m_wActivityInTableID = (ushort) os.unmarshal_ushort();
+						m_wActivityInTableID = os.unmarshal_ushort();
 					}
 					continue;
 				case 2:
 					{
-						m_dwAchieveNum = (uint) os.unmarshal_uint();
+						m_dwAchieveNum = os.unmarshal_uint();
 					}
 					continue;
 				case 3:
 					{
-						m_btAlderGet = (byte) os.unmarshal_byte();
+						m_btAlderGet = os.unmarshal_byte();
 					}
 					continue;
 				}

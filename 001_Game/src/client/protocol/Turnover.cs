@@ -454,7 +454,7 @@ namespace client.protocol
         public override OctetsStream marshal(OctetsStream os)
         {
             os.pushdatatype(1, (int)TLV_TYPE.BEAN);
-            os.marshal((Marshal)m_oPlunderInfo);
+            os.marshal(m_oPlunderInfo);
 
             os.pushdatatype(2, (int)TLV_TYPE.INTEGER16);
             os.marshal(m_wResult);
@@ -472,7 +472,7 @@ namespace client.protocol
                 switch (type)
                 {
                     case 1:
-                        os.unmarshal((Marshal)m_oPlunderInfo);
+                        os.unmarshal(m_oPlunderInfo);
                         continue;
                     case 2:
                         {

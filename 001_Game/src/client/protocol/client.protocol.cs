@@ -71,7 +71,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -157,7 +157,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -249,7 +249,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -334,7 +334,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -433,7 +433,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -503,7 +503,7 @@ namespace client.protocol
 					break;
 				default:
 				{
-					ushort size = (ushort)os.unmarshal_ushort();
+					ushort size = os.unmarshal_ushort();
 					os.pop_data(size);
 					break;
 				}
@@ -590,7 +590,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -683,7 +683,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
@@ -776,7 +776,7 @@ namespace client.protocol
 						break;
 					default:
 					{
-						ushort size = (ushort)os.unmarshal_ushort();
+						ushort size = os.unmarshal_ushort();
 						os.pop_data(size);
 						break;
 					}
