@@ -389,7 +389,7 @@ namespace Game.UI
                     // The player's H() must lie within GetMinLevel()..GetMaxLevel() inclusive: with H() = 30, a range
                     // of 20..40 passes and 35..60 does not. An entry containing 7 passes on every
                     // weekday.
-                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.Instance().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= t.GetMinLevel() && ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() <= t.GetMaxLevel())
+                    if (t != null && (t.GetOpenDays().Contains((int)App.Tiles.ServerClock.Instance().GetServerTime().DayOfWeek) || t.GetOpenDays().Contains(7)) && Flags.GameContext.GetInstance().H() >= t.GetMinLevel() && Flags.GameContext.GetInstance().H() <= t.GetMaxLevel())
                     {
                         IXUIListItem ixuilistItem = this._behaviour.m_List_Activity3.AddListItem();
                         if (ixuilistItem != null)
@@ -848,8 +848,8 @@ namespace Game.UI
                         bool flag2 = App.Tiles.ActivityManager.Instance().GetBossTimes().ContainsKey(current.GetBossId());
                         if (flag2)
                         {
-                            uint num = (uint)((float)App.Tiles.ActivityManager.Instance().GetBossTimes()[current.GetBossId()] * 0.001f);
-                            TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.Instance().GetServerTime();
+                            uint num = (uint)(App.Tiles.ActivityManager.Instance().GetBossTimes()[current.GetBossId()] * 0.001f);
+                            TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds(num) - App.Tiles.ServerClock.Instance().GetServerTime();
                             // Hours include whole days, so a long wait does not wrap back below
                             // 24. A duration of 3,723 seconds gives 1 hour 2 minutes and the
                             // CachedString2173 pattern. A duration of 36,000 seconds gives 10
@@ -966,8 +966,8 @@ namespace Game.UI
                             bool flag4 = App.Tiles.ActivityManager.Instance().GetBossTimes().ContainsKey(c.GetBossId());
                             if (flag4)
                             {
-                                uint num = (uint)((float)App.Tiles.ActivityManager.Instance().GetBossTimes()[c.GetBossId()] * 0.001f);
-                                TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds((double)num) - App.Tiles.ServerClock.Instance().GetServerTime();
+                                uint num = (uint)(App.Tiles.ActivityManager.Instance().GetBossTimes()[c.GetBossId()] * 0.001f);
+                                TimeSpan timeSpan = App.Tiles.ServerClock.Instance().GetServerTime().AddSeconds(num) - App.Tiles.ServerClock.Instance().GetServerTime();
                                 int num2 = timeSpan.Days * 24 + timeSpan.Hours;
                                 bool flag5 = num2 < 10;
                                 if (flag5)
@@ -1423,10 +1423,10 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(Flags.GameContext.GetInstance().f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
                 // Models.Usage.SecondAlias is passed as the style for the chat message.
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, Flags.GameContext.GetInstance().H(), this._selectedOnlineActivie.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1489,9 +1489,9 @@ namespace Game.UI
                 {
                     Gameplay.TeamService.A().K();
                 }
-                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+                string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(Flags.GameContext.GetInstance().f());
                 string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
+                DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, Flags.GameContext.GetInstance().H(), this._selectedWorldBOSS.GetName(), value), Models.Usage.SecondAlias);
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
                 this.SetVisible(false);
                 result = true;
@@ -1579,9 +1579,9 @@ namespace Game.UI
             {
                 return false;
             }
-            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f());
+            string value = Core.ServiceLocator<global::Platform.LinkFormatter>.Instance().GetTeamInfo(Flags.GameContext.GetInstance().f());
             string teamText = string.Format(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2187()), Game.Logic.Login.Instance.LineId);
-            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H(), t.GetName(), value), Models.Usage.SecondAlias);
+            DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.TrySetMessageStyle(string.Format(Localization.StringTable.CachedString2188(), teamText, Flags.GameContext.GetInstance().H(), t.GetName(), value), Models.Usage.SecondAlias);
             DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(App.Configuration.TextLocalizer.GetInstance().GetText(Localization.StringTable.CachedString2189()));
             this.SetVisible(false);
             return true;

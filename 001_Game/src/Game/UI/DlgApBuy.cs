@@ -93,7 +93,7 @@ namespace Game.UI
         {
             // The gold check comes first, so a player short on gold sees that message even with no
             // restores left.
-            if ((long)Game.Logic.RoleBag.Instance.LockedGold < GameConfig.Instance.GoldToBuyAP)
+            if (RoleBag.Instance.LockedGold < GameConfig.Instance.GoldToBuyAP)
             {
                 ShopCommodityManager.Instance.ShowNoEnoughUnlockGold();
                 return true;

@@ -62,7 +62,7 @@ namespace Game.UI
         {
             uiBehaviour.m_Label_Name.SetText(PlayerRole.Instance.Name);
             uiBehaviour.m_Label_Power.SetText(PlayerRole.Instance.GetAttr((int)Player.Attribute.OffsetFightPower).ToString());
-            uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[(int)(PlayerRole.Instance.Profession)]);
+            uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[PlayerRole.Instance.Profession]);
             uiBehaviour.m_Label_Rank.SetText(OfflineArena.GetRankString(OfflineArena.Instance.m_iMyRank));
 
             string strName = string.Empty;
@@ -78,7 +78,7 @@ namespace Game.UI
             {
                 uiBehaviour.m_Label_Rank1.SetText(OfflineArena.GetRankString(m_MatchInfo.m_wRank));
             }
-            uiBehaviour.m_Text_Head1.SetTexture(Define.PlayerHead[(int)(m_MatchInfo.m_btProfession)]);
+            uiBehaviour.m_Text_Head1.SetTexture(Define.PlayerHead[m_MatchInfo.m_btProfession]);
             uiBehaviour.m_Label_Power1.SetText(m_MatchInfo.m_dwFightPower.ToString());
         }
 
@@ -285,7 +285,7 @@ namespace Game.UI
                     {
                         listItem.SetText("Label_Rank", OfflineArena.GetRankString(matchInfo.m_wRank));
                     }
-                    listItem.SetIconTexture(Define.PlayerHead[(int)matchInfo.m_btProfession]);
+                    listItem.SetIconTexture(Define.PlayerHead[matchInfo.m_btProfession]);
                     string strName = string.Empty;
                     Define.GetStringFromOctets(matchInfo.m_strRoleName, ref strName);
                     listItem.SetText("Label_Name", strName);

@@ -42,7 +42,7 @@ namespace Game.UI
         {
             uiBehaviour.m_Label_Lv.SetText("Lv " + m_Player.Level.ToString());
             uiBehaviour.m_Label_Name.SetText(m_Player.Name);
-            uiBehaviour.m_Texture_Head.SetTexture(Define.PlayerHead[(int)m_Player.Profession]);
+            uiBehaviour.m_Texture_Head.SetTexture(Define.PlayerHead[m_Player.Profession]);
             SetAutoButtonState();
         }
 
@@ -58,7 +58,7 @@ namespace Game.UI
             {
                 // When maximum health is 0 or less, the ratio becomes a full bar instead of
                 // dividing by zero.
-                float r = m_Player.HpMax > 0 ? (float)m_Player.Hp / (float)m_Player.HpMax : 1f;
+                float r = m_Player.HpMax > 0 ? m_Player.Hp / (float)m_Player.HpMax : 1f;
                 
                 if (Logic.OfflineArena.Instance.m_bInOfflineArena && Logic.OfflineArena.Instance.m_bArenaWin)
                 {

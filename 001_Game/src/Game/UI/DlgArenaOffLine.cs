@@ -149,7 +149,7 @@ namespace Game.UI
                     {
                         // Marks the row that belongs to the local player by comparing the row's
                         // UId with the local player's GID.
-                        sprite.SetVisible(item.UId == ((EntityBase)GameContext.GetInstance()).GetGID());
+                        sprite.SetVisible(item.UId == GameContext.GetInstance().GetGID());
                     }
 
                     // Id 3 + index ties the preview actor to this row; OnCreateRender reverses it
@@ -175,7 +175,7 @@ namespace Game.UI
             if (ArenaManager.singleton.m_List_Role.Count > 0)
             {
                 StArenaPlayer firstData = ArenaManager.singleton.m_List_Role[0];
-                if (firstData != null && firstData.uid == ((EntityBase)GameContext.GetInstance()).GetGID())
+                if (firstData != null && firstData.uid == GameContext.GetInstance().GetGID())
                 {
                     // 竞技场玩家列表第一个是自己
                     if (ArenaManager.singleton.m_List_Role.Count > 1)
@@ -188,7 +188,7 @@ namespace Game.UI
                     for (int index = 1; index < ArenaManager.singleton.m_List_Role.Count; ++index)
                     {
                         StArenaPlayer temp = ArenaManager.singleton.m_List_Role[index];
-                        if (temp != null && temp.uid == ((EntityBase)GameContext.GetInstance()).GetGID())
+                        if (temp != null && temp.uid == GameContext.GetInstance().GetGID())
                         {
                             // 找到自己了
                             GetBehaviour().m_List_Role.SetSelectedIndex(index - 1);

@@ -41,7 +41,7 @@ namespace Game.UI
                 uiBehaviour.m_Label_Name.SetText(m_Player.Name);
 
                 // The profession cast to int indexes Define.PlayerHead.
-                uiBehaviour.m_Texture_Head.SetTexture(Game.Data.Define.PlayerHead[(int)m_Player.Profession]);
+                uiBehaviour.m_Texture_Head.SetTexture(Game.Data.Define.PlayerHead[m_Player.Profession]);
             }
         }
 
@@ -52,7 +52,7 @@ namespace Game.UI
                 if (null != m_Player)
                 {
                     // Hp
-                    float fHpRatio = (m_Player.HpMax > 0) ? ((float)m_Player.Hp / (float)m_Player.HpMax) : 1f;
+                    float fHpRatio = (m_Player.HpMax > 0) ? (m_Player.Hp / (float)m_Player.HpMax) : 1f;
                     // A zero HpMax counts as full health. In an offline arena not yet won, the bar
                     // never shows below 0.08, so 50 of 1000 (0.05) is drawn as 0.08.
                     if ((Logic.OfflineArena.Instance.m_bInOfflineArena && !Logic.OfflineArena.Instance.m_bArenaWin) && (fHpRatio < 0.08f))

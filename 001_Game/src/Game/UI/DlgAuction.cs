@@ -570,7 +570,7 @@ namespace Game.UI
             // other case picks index 0.
             if (m_tempSelectMonery != null && m_tempSelectMonery.GetSortingType_1() == 0)
             {
-                SetLabelText(enumButtonType.Kind, ((EntityBase)GameContext.GetInstance()).GetWeaponPack() - 1);
+                SetLabelText(enumButtonType.Kind, GameContext.GetInstance().GetWeaponPack() - 1);
             }
             else
             {

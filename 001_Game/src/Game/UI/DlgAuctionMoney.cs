@@ -114,7 +114,7 @@ namespace Game.UI
                 return;
             }
             int maxCount = 0;
-            if (((global::Flags.Player)GameContext.GetInstance()).E())
+            if (GameContext.GetInstance().E())
             {
                 maxCount = 10;
             }
@@ -223,7 +223,7 @@ namespace Game.UI
         /// </summary>
         private bool OnRealSellItem(IXUIButton btn)
         {
-            if (((global::Flags.Player)GameContext.GetInstance()).E())
+            if (GameContext.GetInstance().E())
             {
                 if (AuctionManager.GetInstance().getMoneySells().Count >= 10)
                 {

@@ -43,7 +43,7 @@ public class DlgAwardInfo : DlgBase<DlgAwardInfo, DlgAwardInfoBehaviour>
     PtcG2CNty_PhoneChargeInfo phoneActiviytInfo = PhoneAward.Instance.PhoneActiviytInfo;
     // Without activity info the hint label is cleared to an empty string.
     if (phoneActiviytInfo != null)
-      this.uiBehaviour.m_Label_Tip.SetText(string.Format(LocalString.Instance.Get("PhoneAward_InputPhoneHint"), (object) phoneActiviytInfo.m_dwPhoneCharge));
+      this.uiBehaviour.m_Label_Tip.SetText(string.Format(LocalString.Instance.Get("PhoneAward_InputPhoneHint"), phoneActiviytInfo.m_dwPhoneCharge));
     else
       this.uiBehaviour.m_Label_Tip.SetText("");
     this.uiBehaviour.m_Label_Explain.SetText(LocalString.Instance.Get("PhoneAward_InputPhoneNotice"));

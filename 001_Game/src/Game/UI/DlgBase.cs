@@ -121,7 +121,7 @@ namespace Game.UI
         /// Casting to UnityEngine.Object makes the test use Unity's null comparison, so a panel
         /// whose object was destroyed also counts as not prepared.
         /// </summary>
-        public bool Prepared { get { return null != (Object)m_uiBehaviour; } }
+        public bool Prepared { get { return null != m_uiBehaviour; } }
         public virtual bool Focusable { get{ return true; } }
 
         /// <summary>
@@ -582,12 +582,12 @@ namespace Game.UI
         public bool BindReverse(IXUIPanel binder)
         {
             TUIBehaviour front = binder as TUIBehaviour;
-            if (null == (Object)front)
+            if (null == front)
             {
                 return false;
             }
             m_bAsyncLoading = true;
-            m_uiBehaviour = front as TUIBehaviour;
+            m_uiBehaviour = front;
             m_uiBehaviour.uiDlgInterface = this;
             OnFinishLoading();
             return true;

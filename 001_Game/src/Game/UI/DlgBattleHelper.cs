@@ -56,7 +56,7 @@ namespace Game.UI
             base.GetBehaviour().m_Checkbox_ShopMedicine.bChecked = AutoFightManager.Instance().GetConfig().ShopMedicineEnable;
             // The skill list depends on the main player's profession and assumes GetMainPlayer
             // returns a EntityBase, or the cast throws.
-            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.Instance().GetAreaSkillInfos((int) ((EntityBase) Flags.GameContext.GetMainPlayer()).GetProfession());
+            List<EquippedSkill> areaSkillInfos = EquippedSkillRegistry.Instance().GetAreaSkillInfos(Flags.GameContext.GetMainPlayer().GetProfession());
             foreach (EquippedSkill skill in areaSkillInfos)
             {
                 // A skill the player has learned gives its info from SkillManager; otherwise a

@@ -116,7 +116,7 @@ namespace Game.UI
                 IXUIListItem listItem = uiBehaviour.m_Group_ShopItem.GetItemByIndex(i);
                 // DataType holds the index into m_ExchangeList that the item currently shows; it
                 // starts equal to the pool slot.
-                listItem.DataType = (int)i;
+                listItem.DataType = i;
             }
 
             bool bEquip = false;
@@ -438,11 +438,11 @@ namespace Game.UI
         {
             if (id == Define.PKPointItemID)
             {
-                return (ulong)RoleBag.Instance.PKValue;
+                return RoleBag.Instance.PKValue;
             }
             else if (id == Define.DiamondItemID)
             {
-                return (ulong)RoleBag.Instance.LockedGold;
+                return RoleBag.Instance.LockedGold;
             }
             else if (id == Define.MoneyItemID)
             {
@@ -579,7 +579,7 @@ namespace Game.UI
                 ulong own = 0;
                 if(m_ExchangeList.Count > 0)
                 {
-                    own = GetItemCount((int)m_ExchangeList[0].TokenId);
+                    own = GetItemCount(m_ExchangeList[0].TokenId);
                 }
 
                 string numStr = data.TokenNum.ToString();

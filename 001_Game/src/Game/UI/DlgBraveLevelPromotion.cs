@@ -55,7 +55,7 @@ public class DlgBraveLevelPromotion : DlgBase<DlgBraveLevelPromotion, DlgBraveLe
       if (dataByRank == null)
         return;
       // The power needed comes from the current rank's LvUpPower, not from the next rank's data.
-      string str = string.Format(string.Format(LocalString.Instance.Get("BraveLevel_PromotionNeedPower"), (object) PowerRank.Instance.m_DataPowerrank.LvUpPower));
+      string str = string.Format(string.Format(LocalString.Instance.Get("BraveLevel_PromotionNeedPower"), PowerRank.Instance.m_DataPowerrank.LvUpPower));
       this.uiBehaviour.m_Label_NeedPower.SetText(str);
       this.uiBehaviour.m_Label_Promotion.SetText(dataByRank.RankName);
       // List slot i is filled from index i of the current rank's LvUpItemID and LvUpItemNum. Slots

@@ -284,7 +284,7 @@ public class DlgChat : DlgBase<DlgChat, DlgChatBehaviour>
       Chat.Instance.SendMsgUserChat((byte) this.m_eChatTypeSelected, text);
     // The comparison uses Unity's null check on uiBehaviour, which is also true for a destroyed
     // behaviour, before the input is cleared.
-    if (null != (UnityEngine.Object) this.uiBehaviour && this.uiBehaviour.m_Input_Other != null)
+    if (null != uiBehaviour && this.uiBehaviour.m_Input_Other != null)
       this.uiBehaviour.m_Input_Other.SetText("");
     this.m_strInputText = "";
     return true;

@@ -226,7 +226,7 @@ namespace Game.UI
                 if (listAward.Count > 0)
                 {
                     TimeSpaceAwardDetail oDetail = listAward[0];
-                    if ((int)oDetail.m_wAwardIndex == 2)
+                    if (oDetail.m_wAwardIndex == 2)
                     {
                         // 这是第一击杀组队奖
                         uiBehaviour.m_Group_FinalMessenge.gameObject.SetActive(true);
@@ -237,7 +237,7 @@ namespace Game.UI
                         {
                             iCount = uiBehaviour.m_Group_Item1.Count;
                         }
-                        float fX = m_fGroup1CenterX - ((float)(iCount - 1) * m_fGroup1Width * 0.5f);
+                        float fX = m_fGroup1CenterX - ((iCount - 1) * m_fGroup1Width * 0.5f);
                         for (int iIndex = 0; iIndex < iCount; iIndex++)
                         {
                             IXUIListItem oItem = uiBehaviour.m_Group_Item1.GetItemByIndex(iIndex);
@@ -266,7 +266,7 @@ namespace Game.UI
                         {
                             iCount = uiBehaviour.m_Group_Item2.Count;
                         }
-                        float fX = m_fGroup2CenterX - ((float)(iCount - 1) * m_fGroup2Width * 0.5f);
+                        float fX = m_fGroup2CenterX - ((iCount - 1) * m_fGroup2Width * 0.5f);
                         for (int iIndex = 0; iIndex < iCount; iIndex++)
                         {
                             IXUIListItem oItem = uiBehaviour.m_Group_Item2.GetItemByIndex(iIndex);
@@ -320,7 +320,7 @@ namespace Game.UI
                 }
 
                 float fDeltaTime = Time.realtimeSinceStartup - Cleft.Instance.m_CleftInfoTime;
-                float fCurrentLeftTime = (float)(oInfo.m_dwLeftSeconds) - fDeltaTime;
+                float fCurrentLeftTime = oInfo.m_dwLeftSeconds - fDeltaTime;
                 int iLeftTime = (int)fCurrentLeftTime;
                 if (iLeftTime < 0)
                 {
@@ -460,7 +460,7 @@ namespace Game.UI
         public void OnModelLoaded(GameObject obj)
         {
             RenderSettings.ambientLight = new Color(150.0f / 255.0f, 150.0f / 255.0f, 150.0f / 255.0f);
-            m_fRotation = (int)(m_modelRotate);
+            m_fRotation = m_modelRotate;
 
             Vector3 rot = Vector3.zero;
             rot.y = m_fRotation;

@@ -607,7 +607,7 @@ namespace Game.UI
                 uiBehaviour.m_Group_RightMain2.SetVisible(false);
                 // Growth data is looked up by index + 1; when it is missing, the previous text
                 // stays.
-                DataDevilgrowth dataDevilgrowth = Devil.Instance.GetDevilGrowthData((int)(m_currentSelForceIndex + 1));
+                DataDevilgrowth dataDevilgrowth = Devil.Instance.GetDevilGrowthData(m_currentSelForceIndex + 1);
                 if (dataDevilgrowth != null)
                 {
                     uiBehaviour.m_Label_Content.SetText(dataDevilgrowth.UnActiveText);
@@ -618,7 +618,7 @@ namespace Game.UI
                 uiBehaviour.m_Group_RightMain1.SetVisible(false);
                 uiBehaviour.m_Group_RightMain2.SetVisible(true);
                
-                DataDevilgrowth dataDevilgrowth = Devil.Instance.GetDevilGrowthData((int)(m_currentSelForceIndex + 1));
+                DataDevilgrowth dataDevilgrowth = Devil.Instance.GetDevilGrowthData(m_currentSelForceIndex + 1);
                 if (dataDevilgrowth != null)
                 {
                     // Ranks 1 through 9 each choose a localized star label; any other rank leaves
@@ -651,7 +651,7 @@ namespace Game.UI
                         {
                             if (i < dataDevilgrowth.Star)
                             {
-                                item.SetIconSprite(Define.GetDevilStarSpriteByStair((int)m_currentSelForceIndex + 1));
+                                item.SetIconSprite(Define.GetDevilStarSpriteByStair(m_currentSelForceIndex + 1));
                             }
                             else
                             {
@@ -686,7 +686,7 @@ namespace Game.UI
                         uiBehaviour.m_Label_StuffNumber_G.SetText(dataDevilgrowth.CostItemNum.ToString());
                         // The count turns red when the bag holds fewer than needed, and goes back
                         // to the saved default color otherwise.
-                        if (RoleBag.Instance.GetItemNum(dataDevilgrowth.CostItemID) < (int)(dataDevilgrowth.CostItemNum))
+                        if (RoleBag.Instance.GetItemNum(dataDevilgrowth.CostItemID) < dataDevilgrowth.CostItemNum)
                         {
                             uiBehaviour.m_Label_StuffNumber_G.Color = Color.red;
                         }
@@ -759,7 +759,7 @@ namespace Game.UI
 
             // Requests activation of servant id slot + 1; NotifyCorpseDemonActive refreshes the
             // page when it completes.
-            RoleCorpseDemon.Instance.SendMsgCorpseDemonActive((int)m_currentSelCorpseDemonIndex + 1);
+            RoleCorpseDemon.Instance.SendMsgCorpseDemonActive(m_currentSelCorpseDemonIndex + 1);
             return true;
         }
         private bool OnButtonStateClick(IXUIButton uiButton)
@@ -775,13 +775,13 @@ namespace Game.UI
         /// </summary>
         private bool OnButtonGoBattle(IXUIButton uiButton)
         {
-            if (RoleCorpseDemon.Instance.IsCorpseDemonFight((int)m_currentSelCorpseDemonIndex + 1))
+            if (RoleCorpseDemon.Instance.IsCorpseDemonFight(m_currentSelCorpseDemonIndex + 1))
             {
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonRest((int)m_currentSelCorpseDemonIndex + 1);
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonRest(m_currentSelCorpseDemonIndex + 1);
             }
             else
             {
-                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight((int)m_currentSelCorpseDemonIndex + 1);
+                RoleCorpseDemon.Instance.SendMsgCorpseDemonFight(m_currentSelCorpseDemonIndex + 1);
             }
             return true;
         }
@@ -790,7 +790,7 @@ namespace Game.UI
         /// </summary>
         private bool OnButtonGoLevelUp(IXUIButton uiButton)
         {
-            DlgDevilPetLevelEx.singleton.SetCorpseDemonInfo((int)m_currentSelCorpseDemonIndex + 1);
+            DlgDevilPetLevelEx.singleton.SetCorpseDemonInfo(m_currentSelCorpseDemonIndex + 1);
             DlgDevilPetLevelEx.singleton.SetVisible(true);
             return true;
         }

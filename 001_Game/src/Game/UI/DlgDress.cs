@@ -201,7 +201,7 @@ namespace Game.UI
             m_AllVipDress = DataDressManager.Instance.GetDataListByLimit(0);
             for (int i = 0; i < m_AllVipDress.Count; i++)
             {
-                if (!m_AllVipDress[i].Profession.Contains((int)PlayerRole.Instance.Profession))
+                if (!m_AllVipDress[i].Profession.Contains(PlayerRole.Instance.Profession))
                 {
                     // Stepping i back after RemoveAt keeps the loop from skipping the element that
                     // slid into slot i. For example, removing item 1 of [A,B,C] moves C to

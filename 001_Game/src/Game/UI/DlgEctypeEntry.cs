@@ -394,7 +394,7 @@ namespace Game.UI
             // The two values are split with integer division by 60 into a quotient and a
             // remainder. For example, 185 gives 3 and 5. C# division truncates toward zero, so -65
             // gives -1 and -5.
-            int passTime = (int)Ectype.Instance.GetFailTime() - (int)Ectype.Instance.GetSSSPassTime();
+            int passTime = Ectype.Instance.GetFailTime() - Ectype.Instance.GetSSSPassTime();
             uiBehaviour.m_Label_Pass3.SetText(string.Format(LocalString.Instance.Get("LocalName_Ectype_Star3Time"), passTime / 60, passTime - (passTime / 60) * 60));
             //副本通关信息_end
 

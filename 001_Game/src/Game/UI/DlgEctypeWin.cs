@@ -208,7 +208,7 @@ namespace Game.UI
             {
                 foreach (var obj in Ectype.Instance.EctypeAwardDouble)
                 {
-                    if ((Int64)obj.m_dwType == webid)
+                    if (obj.m_dwType == webid)
                     {
                         bDoubleAward = obj.m_bIsDouble;
                         break;

@@ -204,7 +204,7 @@ namespace Game.UI
 
         // Equipped slots in the order the workshop lists them.
         public EnumEquipParts[] EquipIndex = new EnumEquipParts[] {
-            (EnumEquipParts)0, (EnumEquipParts)1, (EnumEquipParts)2, (EnumEquipParts)3, (EnumEquipParts)4,
+            0, (EnumEquipParts)1, (EnumEquipParts)2, (EnumEquipParts)3, (EnumEquipParts)4,
             (EnumEquipParts)5, (EnumEquipParts)6, (EnumEquipParts)7, (EnumEquipParts)8
         };
 

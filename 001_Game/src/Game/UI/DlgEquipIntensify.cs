@@ -256,7 +256,7 @@ namespace Game.UI
                 if (oldItem != null)
                 {
                     // The icon depends on both the slot id and the local player's job.
-                    oldItem.SetIconTexture(AttributeFormatter.GetEquipIcon(equip, ((EntityBase) GameContext.GetInstance()).GetJob()));
+                    oldItem.SetIconTexture(AttributeFormatter.GetEquipIcon(equip, GameContext.GetInstance().GetJob()));
                 }
             }
             EquipSlot equipData = EquipManager.GetInstance().GetItemByID(equip);

@@ -408,7 +408,7 @@ namespace Game.UI
                 if (configStarUp != null)
                 {
                     uiBehaviour.m_Label_SucProDes.SetText(configStarUp.PpTip);
-                    int iNeedStarUpMoneyCount = (int)(configStarUp.StarUpMoney);
+                    int iNeedStarUpMoneyCount = configStarUp.StarUpMoney;
                     string starUpMoney = iNeedStarUpMoneyCount.ToString();
                     // A requirement greater than the player's money is shown in red (ff6363); the
                     // same test is repeated for PK value, locked gold and material count.
@@ -419,7 +419,7 @@ namespace Game.UI
 
                     if (equipItem.EquipType == 8)
                     {
-                        int iStarUpPK = (int)(configStarUp.StarUpPk);
+                        int iStarUpPK = configStarUp.StarUpPk;
                         string starUpPK = iStarUpPK.ToString();
                         if ((uint)iStarUpPK > RoleBag.Instance.PKValue)
                             starUpPK = Function.GetColoredString(starUpPK, "ff6363");
@@ -430,7 +430,7 @@ namespace Game.UI
                     }
                     else
                     {
-                        int iStarUpGold = (int)(configStarUp.StarUpGold);
+                        int iStarUpGold = configStarUp.StarUpGold;
                         string starUpGold = iStarUpGold.ToString();
                         if ((ulong)(long)iStarUpGold > RoleBag.Instance.LockedGold)
                             starUpGold = Function.GetColoredString(starUpGold, "ff6363");
@@ -440,8 +440,8 @@ namespace Game.UI
                         uiBehaviour.m_Sprite2.gameObject.SetActive(false);
                     }
 
-                    m_iMatItemID = (int)configStarUp.StarItemId;
-                    m_iMatItemCount = (int)configStarUp.StarItemNums;
+                    m_iMatItemID = configStarUp.StarItemId;
+                    m_iMatItemCount = configStarUp.StarItemNums;
 
                     int iItemHave = RoleBag.Instance.GetItemNum(configStarUp.StarItemId);
                     string itemNeed = configStarUp.StarItemNums.ToString();

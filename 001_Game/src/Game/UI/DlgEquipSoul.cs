@@ -344,8 +344,8 @@ namespace Game.UI
                 global::J.SoulEquipRequest value = new global::J.SoulEquipRequest();
                 value.SourceItemGUID = (ulong)p1.mTmpData.GUID;
                 value.DestItemGUID = (ulong)p2.mTmpData.GUID;
-                value.SourceSlot = getFirstEquipSlot((int)m_bFirstItemType);
-                value.DestSlot = getSecondEquipSlot((int)m_bSecondItemType);
+                value.SourceSlot = getFirstEquipSlot(m_bFirstItemType);
+                value.DestSlot = getSecondEquipSlot(m_bSecondItemType);
 
                 // The boost level is sent as the extra cost and is then cleared, so a second
                 // confirm with no new boost sends 0.
@@ -355,7 +355,7 @@ namespace Game.UI
 
                 // Uses DestSlot from the request instead of m_bSecondItemType, because the raw
                 // slot index differs from the sorted display index.
-                initSlotTemplate(p2, (int)value.DestSlot);
+                initSlotTemplate(p2, value.DestSlot);
 
             }
             return true;
@@ -779,7 +779,7 @@ namespace Game.UI
 
                             m_pkExchangeEquipUI.m_Label_Cost.SetText(pkNewSItem.GetEnhanceCost().ToString());
 
-                            item1 = m_pkExchangeEquipUI.m_Group_PropertyText1.GetItemByIndex((int)m_bFirstItemType);
+                            item1 = m_pkExchangeEquipUI.m_Group_PropertyText1.GetItemByIndex(m_bFirstItemType);
                             if (null != item1)
                             {
                                 // A zero enhance rate shows no next level. getXMLNameContent then
@@ -809,7 +809,7 @@ namespace Game.UI
 
                             m_pkExchangeEquipUI.m_Label_Cost.SetText(pkNewSItem.GetInheritCost().ToString());
 
-                            item2 = m_pkExchangeEquipUI.m_Group_PropertyText1.GetItemByIndex((int)m_bFirstItemType);
+                            item2 = m_pkExchangeEquipUI.m_Group_PropertyText1.GetItemByIndex(m_bFirstItemType);
                             if (null != item2)
                             {
                                 item2.SetText(0, getXMLNameContent(num1, num2));
@@ -898,7 +898,7 @@ namespace Game.UI
         private string getXMLContent(ushort iItemID)
         {
             string words = string.Empty;
-            ItemRow pItemInfo = ItemTable.Instance().GetRow((int)iItemID);
+            ItemRow pItemInfo = ItemTable.Instance().GetRow(iItemID);
 
             if (pItemInfo != null)
             {
@@ -1026,7 +1026,7 @@ namespace Game.UI
             {
                 for (int i = 0; i < m_vFirstItemElements.Count; i++)
                 {
-                    ItemRow pSkillIteminfo = ItemTable.Instance().GetRow((int)m_vFirstItemElements[i]);
+                    ItemRow pSkillIteminfo = ItemTable.Instance().GetRow(m_vFirstItemElements[i]);
 
                     if (pSkillIteminfo != null && pSkillIteminfo.GetTypeId() == m_nFirstEquipTemlpateID)
                     {
@@ -1089,7 +1089,7 @@ namespace Game.UI
 
             for (int i = 0; i < m_vFirstItemElements.Count; i++)
             {
-                ItemRow skillsMain = ItemTable.Instance().GetRow((int)m_vFirstItemElements[i]);
+                ItemRow skillsMain = ItemTable.Instance().GetRow(m_vFirstItemElements[i]);
 
                 // Picks the first attribute whose level is not a multiple of 5. When every level
                 // is a multiple of 5, or the list is empty, m_bFirstItemType keeps its previous
@@ -1145,7 +1145,7 @@ namespace Game.UI
 
             // Indexes the sorted first list with m_bFirstItemType and no range check, so an index
             // of 5 or more, or an empty list, throws here.
-            ItemRow skillsMain = ItemTable.Instance().GetRow((int)m_vFirstItemElements[m_bFirstItemType]);
+            ItemRow skillsMain = ItemTable.Instance().GetRow(m_vFirstItemElements[m_bFirstItemType]);
 
             if (null == skillsMain)
             {
@@ -1166,7 +1166,7 @@ namespace Game.UI
             // type, the last match is the one selected and checked.
             for (int i = 0; i < m_vSecondItemElements.Count; i++)
             {
-                ItemRow skillsDetail = ItemTable.Instance().GetRow((int)m_vSecondItemElements[i]);
+                ItemRow skillsDetail = ItemTable.Instance().GetRow(m_vSecondItemElements[i]);
                 if (skillsDetail != null && skillsDetail.GetTypeId() == iType)
                 {
                     m_bSecondItemType = (byte)i;
@@ -1223,8 +1223,8 @@ namespace Game.UI
         /// </summary>
         private int Sort(ushort first, ushort next)
         {
-            ItemRow iFirstItem = ItemTable.Instance().GetRow((int)first);
-            ItemRow iNextItem = ItemTable.Instance().GetRow((int)next);
+            ItemRow iFirstItem = ItemTable.Instance().GetRow(first);
+            ItemRow iNextItem = ItemTable.Instance().GetRow(next);
 
             if (iFirstItem == null)
             {

@@ -85,10 +85,10 @@ namespace Game.UI
         {
             // The slider runs from 0 to 1, scaled to a percent and held between MinRate and the
             // affordable max.
-            currentRate = UnityEngine.Mathf.Clamp(GetBehaviour().m_Slider_Success.value * 100f, (float)MinRate, (float)maxRate);
+            currentRate = UnityEngine.Mathf.Clamp(GetBehaviour().m_Slider_Success.value * 100f, MinRate, maxRate);
             // The difference is cut to an int before dividing, so part steps are dropped: MinRate
             // 60 and a rate of 73 give 2 steps.
-            extraSteps = (int)(currentRate - (float)MinRate) / 5;
+            extraSteps = (int)(currentRate - MinRate) / 5;
             Refresh();
             return true;
         }

@@ -352,7 +352,7 @@ namespace Game.UI
 		private string GetEffectText(ushort effectId)
 		{
 			string result = string.Empty;
-			ItemRow itemRow = ItemTable.Instance().Find((int)effectId);
+			ItemRow itemRow = ItemTable.Instance().Find(effectId);
 			if (itemRow != null)
 			{
 				result = string.Format(StringTable.XR(), itemRow.GetName(), itemRow.GetValue());

@@ -536,9 +536,9 @@ namespace Game.UI
             for (int i = orgList.Count - 1; i >= 0; --i)
             {
                 Records.MethodItemData temp = orgList[i];
-                if (((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() >= temp.GetLevelMin())
+                if (Flags.GameContext.GetInstance().H() >= temp.GetLevelMin())
                 {
-                    if (temp.GetLevelMax() == 0 || ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).H() < temp.GetLevelMax())
+                    if (temp.GetLevelMax() == 0 || Flags.GameContext.GetInstance().H() < temp.GetLevelMax())
                     {
                         filterList.Add(temp);
                     }
@@ -573,7 +573,7 @@ namespace Game.UI
                 // page shows fewer than three items.
                 Records.MethodItemData item = mTempList[i];
                 /*自动战斗处于关闭状态，处于自动战斗需求的列表不显示*/
-                if (item.GetFunType() == (int)eFunType.RunItemAction && item.GetDialogId() == (int)eDlg.Dialog1 && (int)App.Tiles.ShipManager.Instance().GetActionMode() == 0)
+                if (item.GetFunType() == (int)eFunType.RunItemAction && item.GetDialogId() == (int)eDlg.Dialog1 && App.Tiles.ShipManager.Instance().GetActionMode() == 0)
                 {
                     continue;
                 }

@@ -651,7 +651,7 @@ namespace Game.UI
             entity.Label().SetText(m_sDodgeText + sText);
             // The color is set on every show, so a reused row of this pool always shows in this
             // green.
-            entity.Label().Color = new Color32((byte)42, (byte)212, (byte)46, (byte)255);
+            entity.Label().Color = new Color32(42, 212, 46, 255);
         }
     }
     #endregion DodgeFlyText region EndRegion

@@ -91,7 +91,7 @@ namespace Game.UI
                     {
                         // For player lines the portrait comes from a table indexed by the main
                         // player's profession and current type, replacing the entry's HeadName.
-                        headName = AttributeFormatter.headLocation[(int)((EntityBase)GameContext.GetMainPlayer()).GetProfessionID(), (int)((EntityBase)GameContext.GetMainPlayer()).GetCurType()];
+                        headName = AttributeFormatter.headLocation[GameContext.GetMainPlayer().GetProfessionID(), GameContext.GetMainPlayer().GetCurType()];
                     }
 
                     if (temp.isMale == 0)

@@ -100,7 +100,7 @@ namespace Game.UI
                 item.SetText(StringTable.CachedString2451(), (index + 1).ToString());
                 item.SetText(StringTable.CachedString2159(), data.Name);
                 item.SetText(StringTable.CachedString2215(), data.Level.ToString());
-                item.SetText(StringTable.CachedString2253(), AttributeFormatter.Format((ushort)data.JobId));
+                item.SetText(StringTable.CachedString2253(), AttributeFormatter.Format(data.JobId));
                 item.SetText(StringTable.CachedString2452(), data.VipLevel.ToString());
                 item.SetText(StringTable.CachedString2453(), data.Stat1.ToString());
                 item.SetText(StringTable.CachedString2454(), data.Stat2.ToString());

@@ -112,7 +112,7 @@ namespace Game.UI
                     break;
 
                 // 用户等级在此范围内
-                if (((EntityBase)GameContext.GetInstance()).Level >= tableLine.GetMinLevel() && ((EntityBase)GameContext.GetInstance()).Level <= tableLine.GetMaxLevel())
+                if (GameContext.GetInstance().Level >= tableLine.GetMinLevel() && GameContext.GetInstance().Level <= tableLine.GetMaxLevel())
                 {
                     // 您不是黑名单和好友
                     if (TeamService.singleton.BBlacklistVocation((byte)tableLine.GetVocation()) == false)
@@ -123,12 +123,12 @@ namespace Game.UI
                         PlayerRecord friendInfo = new PlayerRecord();
                         friendInfo.m_oby8Vocation = (byte)tableLine.GetVocation();
                         friendInfo.m_oby8HeadId = (byte)tableLine.GetPicIndex();
-                        friendInfo.m_osLevel = ((EntityBase)GameContext.GetInstance()).Level;
+                        friendInfo.m_osLevel = GameContext.GetInstance().Level;
                         friendInfo.m_ostrName = tableLine.GetVocationName();
                         friendInfo.m_odwUId = 0;
                         // Combat is IsHighlighted() times the row's score, truncated to uint; e.g.
                         // 2 × 150.6 = 301.2 is shown as 301.
-                        friendInfo.m_odwCombat = (uint)((float)GameContext.GetInstance().IsHighlighted() * tableLine.GetScore());
+                        friendInfo.m_odwCombat = (uint)(GameContext.GetInstance().IsHighlighted() * tableLine.GetScore());
 
                         readyItem.Add(friendInfo);
                     }
@@ -154,7 +154,7 @@ namespace Game.UI
                 item.SetText(StringTable.CachedString2158(), friendInfo.m_osLevel.ToString());   //等级
                 item.SetText(StringTable.CachedString2159(), friendInfo.m_ostrName);              //名字
                 item.SetText(StringTable.CachedString2238(), friendInfo.m_odwCombat.ToString()); //战力
-                item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetVocationName((ushort)friendInfo.m_oby8Vocation));//职业
+                item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetVocationName(friendInfo.m_oby8Vocation));//职业
 
                 // Real players (non-zero UId) get a head icon indexed by vocation and head id;
                 // vocation entries get the plain profession icon for their vocation.
@@ -287,7 +287,7 @@ namespace Game.UI
                             LevelRange line = ll[j];
                             if (line != null && line.GetMinLevel() <= people.m_osLevel && line.GetMaxLevel() >= people.m_osLevel)
                             {
-                                score = (uint)((float)GameContext.GetInstance().IsHighlighted() * line.GetScore());
+                                score = (uint)(GameContext.GetInstance().IsHighlighted() * line.GetScore());
                                 break;
                             }
                         }

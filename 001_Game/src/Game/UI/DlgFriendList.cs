@@ -210,7 +210,7 @@ namespace Game.UI
                         item.SetText(StringTable.CachedString2215(), data.pkPlayer.ToString());
                         item.SetText(StringTable.CachedString2159(), data.sName);
                         item.SetText(StringTable.CachedString2456(), data.nLevel.ToString());
-                        item.SetIconTexture(AttributeFormatter.HeadIconAtlas[(int)data.iHeadIconIndex, (int)data.iProfession]);
+                        item.SetIconTexture(AttributeFormatter.HeadIconAtlas[data.iHeadIconIndex, data.iProfession]);
 
                         // A friendliness of zero is drawn gray with a fixed localized text; any
                         // other value is drawn white with the value formatted into the text.

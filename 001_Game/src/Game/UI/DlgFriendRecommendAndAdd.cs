@@ -194,7 +194,7 @@ namespace Game.UI
                 for(int i = 0; i < nResultNumPerPage; i++)
                 {
                     IXUIListItem item = uiBehaviour.m_List_Friend.GetItemByIndex(i);
-                    (item as IXUIListItem).Data = null;
+                    item.Data = null;
                 }
                 // Empties the shared list that GetRecommandPlayerList returns, so reopening the
                 // dialog starts without old players.
@@ -210,7 +210,7 @@ namespace Game.UI
         /// </summary>
         private void ShowEmotion( IXUIListItem iXUIItem,   RelationInfo info)
         {
-            DataEmotion dataemotion = DataEmotionManager.Instance.GetDataByEmotionID((int)info.m_btMood);
+            DataEmotion dataemotion = DataEmotionManager.Instance.GetDataByEmotionID(info.m_btMood);
             if (dataemotion != null)
             {
                 iXUIItem.Sprites[0].SetSprite(dataemotion.Expression);
@@ -224,21 +224,21 @@ namespace Game.UI
         private void SetItemTag( IXUIListItem iXUIItem,  RelationInfo info)
         {
             int nPosIdx = 0;
-            DataPersonaltag datatag = DataPersonaltagManager.Instance.GetDataByTagID((int)info.m_btTeag1);
+            DataPersonaltag datatag = DataPersonaltagManager.Instance.GetDataByTagID(info.m_btTeag1);
             if(datatag != null)
             {
                 iXUIItem.Buttons[nPosIdx].SetVisible(true);
                 iXUIItem.Buttons[nPosIdx].SetCaption(datatag.TagText);
                 ++nPosIdx;
             }
-            datatag = DataPersonaltagManager.Instance.GetDataByTagID((int)info.m_btTeag2);
+            datatag = DataPersonaltagManager.Instance.GetDataByTagID(info.m_btTeag2);
             if(datatag != null)
             {
                 iXUIItem.Buttons[nPosIdx].SetVisible(true);
                 iXUIItem.Buttons[nPosIdx].SetCaption(datatag.TagText);
                 ++nPosIdx;
             }
-            datatag = DataPersonaltagManager.Instance.GetDataByTagID((int)info.m_btTeag3);
+            datatag = DataPersonaltagManager.Instance.GetDataByTagID(info.m_btTeag3);
             if(datatag != null)
             {
                 iXUIItem.Buttons[nPosIdx].SetVisible(true);
@@ -346,7 +346,7 @@ namespace Game.UI
                 for (int i = 0; i < uiBehaviour.m_List_Tag.Count; i++)
                 {
                     IXUIListItem item = uiBehaviour.m_List_Tag.GetItemByIndex(i);
-                    (item as IXUIListItem).Data = null;
+                    item.Data = null;
                 }
             }
             // Runs on both show and hide, so the tag list always opens on its first page.
@@ -374,7 +374,7 @@ namespace Game.UI
                 {
                     // Searching for one's own id or name only shows a message, and no request is
                     // sent.
-                    if (id == (uint)PlayerRole.Instance.Id)
+                    if (id == PlayerRole.Instance.Id)
                     {
                         DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get("Friend_Search_SelfRoleID"));
                     }

@@ -172,7 +172,7 @@ namespace Game.UI
                     tex_levels[i].SetVisible(true);
                     tex_vips[i].SetVisible(true);
                     tex_fights[i].SetVisible(true);
-                    tex_heads[i].SetTexture(AttributeFormatter.del[(int)FriendInfos[i].bid, (int)FriendInfos[i].bie]);
+                    tex_heads[i].SetTexture(AttributeFormatter.del[FriendInfos[i].bid, FriendInfos[i].bie]);
                     string _name = Encoding.UTF8.GetString(FriendInfos[i].bic);
                     tex_names[i].SetText(_name);
                     string _level = string.Format(Localization.StringTable.ResourceString36(), FriendInfos[i].bif);

@@ -163,7 +163,7 @@ namespace Game.UI
                 return;
             }
             int upgradeNum = 0;
-            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().getSkillsforRole((int)((EntityBase)Flags.GameContext.GetInstance()).K());
+            List<EquippedSkill> openSkills = EquippedSkillRegistry.Instance().getSkillsforRole(Flags.GameContext.GetInstance().K());
             foreach (EquippedSkill item in openSkills)
             {
                 TimedTile skill = global::App.Tiles.SkillManager.Instance().GetSkill(item.GetSkillID());
@@ -181,7 +181,7 @@ namespace Game.UI
                 // Example: take three skills, where one has no next row, one requires a value no
                 // greater than H(), and one requires more. Here upgradeNum becomes 1 and the badge
                 // shows "1".
-                if (nextLevel.GetConfig().GetRequiredLevel() <= ((EntityBase)Flags.GameContext.GetInstance()).H())
+                if (nextLevel.GetConfig().GetRequiredLevel() <= Flags.GameContext.GetInstance().H())
                 {
                     upgradeNum++;
                 }

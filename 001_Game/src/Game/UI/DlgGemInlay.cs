@@ -445,7 +445,7 @@ namespace Game.UI
 				UICommon.IXUIListItem item = behaviour.m_Group_EquipNew.GetItemByIndex(0);
 				if (item != null)
 				{
-					item.SetIconTexture(AttributeFormatter.GetEquipIconPath( equipNewIndex, ((EntityBase)GameContext.GetInstance()).GetProfession() ));
+					item.SetIconTexture(AttributeFormatter.GetEquipIconPath( equipNewIndex, GameContext.GetInstance().GetProfession() ));
 				}
 			}
 			for (byte i = 0; i < 4; i++)

@@ -89,7 +89,7 @@ namespace Game.UI
                             {
                                 // The sprite is shown only when this entry's guild id equals the
                                 // local player's guild id. Every other row has it hidden.
-                                xuiSprite.SetVisible(warEnrollGuildInfo.guildID == ((EntityBase)GameContext.GetInstance()).GetGuildId());
+                                xuiSprite.SetVisible(warEnrollGuildInfo.guildID == GameContext.GetInstance().GetGuildId());
                             }
                         }
                     }
@@ -130,7 +130,7 @@ namespace Game.UI
                                 IXUISprite xuiSprite = xuiItem.GetUIObject(StringTable.CachedString2243()) as IXUISprite;
                                 if (xuiSprite != null)
                                 {
-                                    xuiSprite.SetVisible(warEnrollGuildInfo.guildID == ((EntityBase)GameContext.GetInstance()).GetGuildId());
+                                    xuiSprite.SetVisible(warEnrollGuildInfo.guildID == GameContext.GetInstance().GetGuildId());
                                 }
                             }
                         }

@@ -268,7 +268,7 @@ namespace Game.UI
             }
 
             if (info.m_nState == EGuildBattleState.EGUILDBATTLESTATE_FIGHT &&
-                (int)info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
+                info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
             {
                 return false;
             }
@@ -363,7 +363,7 @@ namespace Game.UI
                         
 
 
-                        SetRecordCupSprite(item, (int)nRank);
+                        SetRecordCupSprite(item, nRank);
 
                         GuildBattleAwardInfo awardInfo = new GuildBattleAwardInfo();
                         awardInfo.eGroup = battleRecord.m_nGroup;
@@ -551,7 +551,7 @@ namespace Game.UI
                             szText += awardInfo.NoticeText_Fight;
                             this.uiBehaviour.m_Label_Text.SetText(szText);
 
-                            if ((int)info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
+                            if (info.m_nProcess == (int)EGuildBattleFightPhase.EFIGHTPHASE_NOT_START)
                             {
                                 this.uiBehaviour.m_Button_Audition.SetCaption(LocalString.Instance.Get("GuildBattle_FightArrange"));
                             }

@@ -61,7 +61,7 @@ namespace Game.UI
         {
             // The local player's guild id is compared with the commander guild id from
             // GuildBattleManager. Only on a match is the request sent and the dialog hidden.
-            if (GuildBattleManager.GetInstance().GetCommanderGuildId() == ((EntityBase)GameContext.GetInstance()).GetGuildId())
+            if (GuildBattleManager.GetInstance().GetCommanderGuildId() == GameContext.GetInstance().GetGuildId())
             {
                 GuildBattleManager.GetInstance().ReqGuildRabInter(_rabSide);
                 SetVisible(false);

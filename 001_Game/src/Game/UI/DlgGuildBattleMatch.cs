@@ -68,7 +68,7 @@ namespace Game.UI
                 item.SetText(StringTable.CachedString2568(), string.Format(NetworkManager.GetInstance().GetText(StringTable.CachedString2526()), i + 1));
                 // Profession is cast to int and used as an index into CareerNames, so it must fall
                 // inside that array's bounds.
-                item.SetText(StringTable.CachedString2254(), NetworkManager.GetInstance().GetText(PetConfig.CareerNames[(int)_teamInfo.Profession]));
+                item.SetText(StringTable.CachedString2254(), NetworkManager.GetInstance().GetText(PetConfig.CareerNames[_teamInfo.Profession]));
                 item.SetText(StringTable.CachedString2238(), string.Format(StringTable.ResourceString36(), _teamInfo.Score));
                 var sps = item.GetUIObject(StringTable.CachedString2243()) as IXUISprite;
                 if (sps != null)

@@ -78,7 +78,7 @@ namespace Game.UI
         protected override void RefreshImplement()
         {
             uiBehaviour.m_Label_Name.SetText(PlayerRole.Instance.Name);
-            uiBehaviour.m_Text_Head.SetTexture(Data.Define.PlayerHead[(int)PlayerRole.Instance.Profession]);
+            uiBehaviour.m_Text_Head.SetTexture(Data.Define.PlayerHead[PlayerRole.Instance.Profession]);
         }
         public bool InMatchingState
         {

@@ -118,7 +118,7 @@ namespace Game.UI
 
             // The raw damage is divided by 10 before formatting, so 1234 is shown through
             // WorldBoss_MyHit as 123.4.
-            float fDamage = (float)msg.m_dwplayerdamage / 10f;
+            float fDamage = msg.m_dwplayerdamage / 10f;
             this.uiBehaviour.m_Label_InfoMe.SetText(String.Format(LocalString.Instance.Get("WorldBoss_MyHit"), fDamage));
 
             // Rows are filled in message order with a 1-based rank prefix. Rows past the message's

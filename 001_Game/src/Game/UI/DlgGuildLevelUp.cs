@@ -166,7 +166,7 @@ namespace Game.UI
                         // Cost. For example, with a fund of 500 and a cost of 800, the tip shows
                         // the Guild_Not_Enough text formatted with 800; with a fund of 900, it
                         // shows just 800.
-                        if ((long)oGuildInfo.m_oGuildInfo.m_dwGuildFund >= nextGuildlevelData.Cost)
+                        if (oGuildInfo.m_oGuildInfo.m_dwGuildFund >= nextGuildlevelData.Cost)
                         {
                             uiBehaviour.m_Label_Tip.SetText(nextGuildlevelData.Cost.ToString());
                         }
@@ -199,7 +199,7 @@ namespace Game.UI
                 // Cost and required guild level are checked separately, and each shows its plain
                 // number when met and the Guild_Not_Enough text otherwise; a null guild info
                 // counts as not met for both.
-                if (oGuildInfo != null && (long)oGuildInfo.m_oGuildInfo.m_dwGuildFund >= m_BuildingLevelUpInfo.Cost)
+                if (oGuildInfo != null && oGuildInfo.m_oGuildInfo.m_dwGuildFund >= m_BuildingLevelUpInfo.Cost)
                 {
                     uiBehaviour.m_Label_CostMoney.SetText(m_BuildingLevelUpInfo.Cost.ToString());
                 }

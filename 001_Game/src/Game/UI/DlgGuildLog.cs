@@ -150,7 +150,7 @@ namespace Game.UI
 
             Game.Data.Define.GetStringFromOctets(info.m_strName, ref strInfo);
 
-            UInt32 DeltaTime = (uint)0;
+            UInt32 DeltaTime = 0;
             // A record stamped at or after the given time gets an age of 0 and reads as just now,
             // which also keeps the unsigned subtraction from wrapping.
             if (dwTime>info.m_dwtime)

@@ -506,7 +506,7 @@ namespace Game.UI
                     GuildMemberInfo info = item.Data as GuildMemberInfo;
                     if (info.m_dwID != PlayerRole.Instance.Id)
                     {
-                        DlgChatSelect.singleton.ShowSelect(info.m_dwID, (byte)info.m_wLevel, (ushort)info.m_btProfession, info.m_strName, info.m_btPost, true, (info.m_dwCanSayTime == 0) ? false : true, info.m_dwCanSayTime);
+                        DlgChatSelect.singleton.ShowSelect(info.m_dwID, (byte)info.m_wLevel, info.m_btProfession, info.m_strName, info.m_btPost, true, (info.m_dwCanSayTime == 0) ? false : true, info.m_dwCanSayTime);
                     }
                 }
             }
@@ -897,7 +897,7 @@ namespace Game.UI
                             {
                                 item.Labels[0].SetText(string.Format(LocalString.Instance.Get("GUILD_BUILDING_CAPTION"), data.BuildingName, binfo.m_btlvl));
                             }
-                            sb.Add((int)binfo.m_btID);
+                            sb.Add(binfo.m_btID);
                             item.Data = binfo;
                         }
                         else

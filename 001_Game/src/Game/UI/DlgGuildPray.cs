@@ -96,7 +96,7 @@ namespace Game.UI
             base.OnRefresh();
             // If the local player is not found in the member list, the honour label keeps whatever
             // text it had before.
-            GuildMemberRecord ownGuildInfo = GuildBattleManager.Instance().FindMember(((EntityBase)GameContext.GetInstance()).GetRoleId());
+            GuildMemberRecord ownGuildInfo = GuildBattleManager.Instance().FindMember(GameContext.GetInstance().GetRoleId());
             if (ownGuildInfo != null)
             {
                 this.GetBehaviour().m_Label_OwnHonor.SetText(ownGuildInfo.donate.ToString());

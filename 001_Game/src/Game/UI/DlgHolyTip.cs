@@ -415,7 +415,7 @@ namespace Game.UI
             uiBehaviour.m_Label_Perfect.SetText(Function.GetColoredString(string.Format(LocalString.Instance.Get("HolyEquip_PerfectRatio"), perfectRatio), Define.GetColorByQuality(quality)));
 
             //强化效果
-            DataHolyboost boost = DataHolyboostManager.Instance.GetDataByBoostLv((int)holyEquip.m_btBoostLvl);
+            DataHolyboost boost = DataHolyboostManager.Instance.GetDataByBoostLv(holyEquip.m_btBoostLvl);
             float boostRatio = 0f;
             if (boost != null)
             {
@@ -710,7 +710,7 @@ namespace Game.UI
             uiBehaviour.m_Label_Perfect_Compare.SetText(Function.GetColoredString(string.Format(LocalString.Instance.Get("HolyEquip_PerfectRatio"), perfectRatio), Define.GetColorByQuality(quality)));
 
             //强化效果
-            DataHolyboost boost = DataHolyboostManager.Instance.GetDataByBoostLv((int)holyEquip.m_btBoostLvl);
+            DataHolyboost boost = DataHolyboostManager.Instance.GetDataByBoostLv(holyEquip.m_btBoostLvl);
             float boostRatio = 0f;
             if (boost != null)
             {

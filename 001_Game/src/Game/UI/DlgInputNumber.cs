@@ -317,7 +317,7 @@ namespace Game.UI
                 CachedObject.m_Label_NumberSave.SetText(strSave + iNumber.ToString());
 
                 var iConvert = Convert.ToInt64(CachedObject.m_Label_NumberSave.GetText());
-                if (iConvert > (long) int.MaxValue)
+                if (iConvert > int.MaxValue)
                     CachedObject.m_Label_NumberSave.SetText(_iNumberMax.ToString());
             }
             else if (strSave.Length >= 10)

@@ -60,7 +60,7 @@ namespace Game.UI
         {
             // The input is visible at level 10 and below, so a level 11 player cannot enter a
             // code.
-            base.GetBehaviour().m_Input_Number.SetVisible(((EntityBase)GameContext.GetInstance()).GetPlayerLevel() <= 10);
+            base.GetBehaviour().m_Input_Number.SetVisible(GameContext.GetInstance().GetPlayerLevel() <= 10);
             base.GetBehaviour().m_Label_Num.SetText(AwardManager.Instance().getInviteSuccessNum().ToString());
             base.GetBehaviour().m_Label_InvitationID.SetText(AwardManager.Instance().getInviteCode());
             List<AwardGroup> temp_state_data_list = DataTables.Instance().getActStateData(6);

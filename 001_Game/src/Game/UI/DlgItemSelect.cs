@@ -175,7 +175,7 @@ namespace Game.UI
                         }
                         
                         item.SetText("Label_0Num", itemData.m_oItemBase.m_wItemCount.ToString());
-                        item.DataType = (ushort)2;
+                        item.DataType = 2;
                         // Keeps the CItemData on the slot so OnClickListItem can read it back.
                         item.Data = itemData;
                     }
@@ -352,7 +352,7 @@ namespace Game.UI
         public bool OnClickAddItem(IXUIButton iXUIButton)
         {
             Game.Common.Singleton<TipManager>.singleton.ShowTip(false); // through the tip service, which drops this window's add-item button with the tip
-            DlgInputNumber.singleton.Show(OnSetItemCount, 1, (uint)m_SelectedItemData.m_oItemBase.m_wItemCount);
+            DlgInputNumber.singleton.Show(OnSetItemCount, 1, m_SelectedItemData.m_oItemBase.m_wItemCount);
             return true;
         }
 

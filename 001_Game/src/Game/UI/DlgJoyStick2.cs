@@ -357,9 +357,9 @@ namespace Game.UI
 
 			// Demon fall opens at level 13 and zodiac at 50. OnRefresh repeats the zodiac check,
 			// and repeats the demon-fall check in style 2.
-			base.GetBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
+			base.GetBehaviour().m_Button_DF.SetVisible(GameContext.GetInstance().GetLevel() >= 13);
 
-			base.GetBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
+			base.GetBehaviour().m_Button_Zodiac.SetVisible(GameContext.GetInstance().GetLevel() >= 50);
 
 			// The function group always starts collapsed with its toggle unchecked when the panel
 			// shows.
@@ -490,7 +490,7 @@ namespace Game.UI
 					base.GetBehaviour().m_Checkbox_Auto.SetVisible(false);
 			}
 			//离线经验
-			if(((EntityBase)GameContext.GetInstance()).GetLevel() >= 20)
+			if(GameContext.GetInstance().GetLevel() >= 20)
 			{
 				if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.Instance.bForceRound && !base.GetBehaviour().m_Button_AFK.IsVisible())
 					base.GetBehaviour().m_Button_AFK.SetVisible(true);
@@ -501,7 +501,7 @@ namespace Game.UI
 					base.GetBehaviour().m_Button_AFK.SetVisible(false);
 			}
 			
-			base.GetBehaviour().m_Button_Arena.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= ArenaOpenLevel);
+			base.GetBehaviour().m_Button_Arena.SetVisible(GameContext.GetInstance().GetLevel() >= ArenaOpenLevel);
 			
 			// Mirrors AutoFightManager every frame, so a start or stop made elsewhere shows on the
 			// next frame.
@@ -549,19 +549,19 @@ namespace Game.UI
 					// it moves to 2 and a MarryExpIntervalTime phase starts at once; a status 2
 					// expiry just stops. For example, with a duration of 600 started at 100, at
 					// time 700 the phase ends.
-					if(fCurTime>=(float)irest){ //过期了
+					if(fCurTime>= irest){ //过期了
 						global::a.MarriageManager.Instance().SetExpDeadLine(0.0f);
 						base.GetBehaviour().m_Label_ExpTime.SetText(StringTable.CachedString2175());
-						if(global::a.MarriageManager.Instance().GetExpStatus()==(byte)1){
-							global::a.MarriageManager.Instance().SetExpStatus((byte)2);
+						if(global::a.MarriageManager.Instance().GetExpStatus()== 1){
+							global::a.MarriageManager.Instance().SetExpStatus(2);
 							global::a.MarriageManager.Instance().SetExpDeadLine(Time.time);
-							global::a.MarriageManager.Instance().SetExpDurationTime((ushort)MarryExpIntervalTime);
+							global::a.MarriageManager.Instance().SetExpDurationTime(MarryExpIntervalTime);
 						}
 					}
 					else{
 						// Remaining seconds are truncated to int and split into minutes and
 						// seconds. For example, 725.4 seconds left gives 12 and 5.
-						int iLeftTime = (int)((float)irest - fCurTime);
+						int iLeftTime = (int)(irest - fCurTime);
 						int minute = iLeftTime / 60;
 						int second = iLeftTime % 60;
 						string szTime = string.Format(StringTable.CachedString2634(), minute,second);
@@ -574,9 +574,9 @@ namespace Game.UI
 				}
 
 				// Status 1 and any status other than 2 share one title. Only status 2 has its own.
-				if (global::a.MarriageManager.Instance().GetExpStatus() == (byte)1) {
+				if (global::a.MarriageManager.Instance().GetExpStatus() == 1) {
 					base.GetBehaviour().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2635()));
-				} else if (global::a.MarriageManager.Instance().GetExpStatus() == (byte)2) {
+				} else if (global::a.MarriageManager.Instance().GetExpStatus() == 2) {
 					base.GetBehaviour().m_Label_ExpTitle.SetText( TextLocalizer.Instance().GetText(StringTable.CachedString2636()));
 				} else {
 					base.GetBehaviour().m_Label_ExpTitle.SetText(TextLocalizer.Instance().GetText(StringTable.CachedString2635()));//debug set to normal value
@@ -586,7 +586,7 @@ namespace Game.UI
 				base.GetBehaviour().m_Label_EXP.SetText(szExp);
 				// The fill ratio is accumulated experience over GetScale, capped at 1, so 150 of
 				// 100 shows a full bar.
-				float fPercent = (float)global::a.MarriageManager.Instance().GetAccExp() / (float)ClientState.GetInstance().GetScale ();
+				float fPercent = global::a.MarriageManager.Instance().GetAccExp() / (float)ClientState.GetInstance().GetScale ();
 				if (fPercent > 1.0f) {
 					fPercent = 1.0f;
 				}
@@ -600,7 +600,7 @@ namespace Game.UI
 							m_CloseTime [i] = 0.0f;
 							m_DateProgressBar [i].value = 0.0f;
 						} else {
-							float fValue = (float)fTime / (float)m_CloseInfo [i];
+							float fValue = (float)fTime / m_CloseInfo[i];
 							if (fValue > 1.0f) {
 								fValue = 1.0f;
 							}
@@ -638,7 +638,7 @@ namespace Game.UI
 		{
 			// Style 1 shows group 1, style 2 shows group 2, and style 3 shows the marriage group.
 			// In styles 1 and 2 the task route shows only when the instance id is not zero.
-			base.GetBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 50);
+			base.GetBehaviour().m_Button_Zodiac.SetVisible(GameContext.GetInstance().GetLevel() >= 50);
 
 			if (m_JoyStickStyle == 1)
 			{
@@ -656,7 +656,7 @@ namespace Game.UI
 				base.GetBehaviour().m_Group_2.SetVisible(true);
 				base.GetBehaviour().m_Group_Marry.SetVisible(false);
 
-				base.GetBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.GetInstance()).GetLevel() >= 13);
+				base.GetBehaviour().m_Button_DF.SetVisible(GameContext.GetInstance().GetLevel() >= 13);
 				DlgBase<DlgTaskRoute, DlgTaskRouteBehaviour>.singleton.SetVisible(PlayerContext.Instance().GetInstanceId() != 0);
 
 				base.GetBehaviour().m_Checkbox_Function.SetVisible(true);
@@ -669,8 +669,8 @@ namespace Game.UI
 
 				// The player is on the couple side when their id equals either the wedding sponsor
 				// or the wife. DanceBoxCallback repeats this test to choose the cost.
-				if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
-				    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
+				if (global::a.MarriageManager.Instance().GetWeddingSponsor() == GameContext.GetInstance().GetId() ||
+				    global::a.MarriageManager.Instance().GetWeddingWife() == GameContext.GetInstance().GetId())
 				{
 					base.GetBehaviour().m_Group_Couple.SetVisible(true);
 					base.GetBehaviour().m_Group_Guest.SetVisible(false);
@@ -1252,7 +1252,7 @@ namespace Game.UI
 		{
 			// Uses the same level 20 threshold as Update. Below it a system message is shown
 			// instead of the dialog.
-			if (((EntityBase)GameContext.GetInstance()).GetLevel() >= 20)
+			if (GameContext.GetInstance().GetLevel() >= 20)
 			{
 				DlgBase<DlgAFK, DlgAFKBehaviour>.singleton.SetVisible(true);
 			}
@@ -1377,7 +1377,7 @@ namespace Game.UI
 				// casts it to Context to choose the cost and the cooldown slot.
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)1);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)1);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(1);
 				_refresh_ui_time (Context.First);
 			}
 
@@ -1400,7 +1400,7 @@ namespace Game.UI
 				string msg = TextLocalizer.Instance().GetText(StringTable.CachedString2643());
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)2);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)2);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(2);
 				_refresh_ui_time (Context.FirstAlias);
 			}
 			
@@ -1423,7 +1423,7 @@ namespace Game.UI
 				string msg = TextLocalizer.Instance().GetText(StringTable.CachedString2644());
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)3);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)3);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(3);
 				_refresh_ui_time (Context.Second);
 			}
 			return true;
@@ -1447,7 +1447,7 @@ namespace Game.UI
 				string msg = TextLocalizer.Instance().GetText(StringTable.CachedString2645());
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)1);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)1);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(1);
 				_refresh_ui_time (Context.First);
 			}
 			
@@ -1470,7 +1470,7 @@ namespace Game.UI
 				string msg = TextLocalizer.Instance().GetText(StringTable.CachedString2646());
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)2);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)2);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(2);
 				_refresh_ui_time (Context.FirstAlias);
 			}
 			
@@ -1493,7 +1493,7 @@ namespace Game.UI
 				string msg = TextLocalizer.Instance().GetText(StringTable.CachedString2647());
 				DlgBase<Dlg_MessageBox, Dlg_MessageBoxBehaviour>.singleton.ShowMessage(msg,string.Empty,DanceBoxCallback,(byte)3);
 			} else {
-				global::a.MarriageManager.Instance().ReqInstantEXPCmd((byte)3);
+				global::a.MarriageManager.Instance().ReqInstantEXPCmd(3);
 				_refresh_ui_time (Context.Second);
 			}
 			
@@ -1511,8 +1511,8 @@ namespace Game.UI
 				switch ((Context)btype) {
 				case Context.First:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == GameContext.GetInstance().GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == GameContext.GetInstance().GetId())
 					{
 						iGold = ClientState.GetInstance().GetOpacity ();
 					}
@@ -1524,8 +1524,8 @@ namespace Game.UI
 				}
 				case Context.FirstAlias:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == GameContext.GetInstance().GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == GameContext.GetInstance().GetId())
 					{
 						iGold = ClientState.GetInstance().GetBrightness ();
 					}
@@ -1537,8 +1537,8 @@ namespace Game.UI
 				}
 				case Context.Second:
 				{
-					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.GetInstance()).GetId() ||
-					    global::a.MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.GetInstance()).GetId())
+					if (global::a.MarriageManager.Instance().GetWeddingSponsor() == GameContext.GetInstance().GetId() ||
+					    global::a.MarriageManager.Instance().GetWeddingWife() == GameContext.GetInstance().GetId())
 					{
 						iGold = ClientState.GetInstance().GetPriority ();
 					}

@@ -36,7 +36,7 @@ namespace Game.UI
         /// </summary>
         protected override void RefreshModeGroups()
         {
-            getBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.Instance).Level >= 50);
+            getBehaviour().m_Button_Zodiac.SetVisible(GameContext.Instance.Level >= 50);
 
             switch(_nFunctionFlag)
             {
@@ -56,7 +56,7 @@ namespace Game.UI
                     getBehaviour().m_Group_2.SetVisible(true);
                     getBehaviour().m_Group_Marry.SetVisible(false);
 
-                    getBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.Instance).Level >= 13);
+                    getBehaviour().m_Button_DF.SetVisible(GameContext.Instance.Level >= 13);
                     DlgTaskRoute.singleton.SetVisible(PlayerContext.Instance().TrackTaskID != 0);
                     getBehaviour().m_Checkbox_Function.SetVisible(true);
                     break;
@@ -67,8 +67,8 @@ namespace Game.UI
                     getBehaviour().m_Group_Marry.SetVisible(true);
 
                     //是当前用户的伴侣时 显示进度条
-                    if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID
-                        || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
+                    if (MarriageManager.Instance().GetWeddingWife() == GameContext.Instance.RoleID
+                        || MarriageManager.Instance().GetWeddingSponsor() == GameContext.Instance.RoleID)
                     {
                         getBehaviour().m_Group_Couple.SetVisible(true);
                         getBehaviour().m_Group_Guest.SetVisible(false);
@@ -300,7 +300,7 @@ namespace Game.UI
         /// </summary>
         bool OnClick_AFK(IXUIButton btn)
         {
-            if (((EntityBase)GameContext.Instance).Level >= 20)
+            if (GameContext.Instance.Level >= 20)
                 DlgAFK.singleton.SetVisible(true);
             else
                 DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2744()));
@@ -589,7 +589,7 @@ namespace Game.UI
                 switch ((Context)(byte)obj)
                 {
                     case Context.First:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == GameContext.Instance.RoleID || MarriageManager.Instance().GetWeddingSponsor() == GameContext.Instance.RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetOpacity();
                         }
@@ -599,7 +599,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.FirstAlias:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == GameContext.Instance.RoleID || MarriageManager.Instance().GetWeddingSponsor() == GameContext.Instance.RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetBrightness();
                         }
@@ -609,7 +609,7 @@ namespace Game.UI
                         }
                         break;
                     case Context.Second:
-                        if (MarriageManager.Instance().GetWeddingWife() == ((EntityBase)GameContext.Instance).RoleID || MarriageManager.Instance().GetWeddingSponsor() == ((EntityBase)GameContext.Instance).RoleID)
+                        if (MarriageManager.Instance().GetWeddingWife() == GameContext.Instance.RoleID || MarriageManager.Instance().GetWeddingSponsor() == GameContext.Instance.RoleID)
                         {
                             nKissRMB = ClientState.GetInstance().GetPriority();
                         }
@@ -621,7 +621,7 @@ namespace Game.UI
                 }
                 // Money is compared as long so a large balance is not truncated against the int
                 // cost.
-                if ((long)PlayerData2.Instance().m_Money < nKissRMB)
+                if (PlayerData2.Instance().m_Money < nKissRMB)
                 {
                     DlgFlyText.singleton.ShowFlyText(TextLocalizer.Instance.GetTipsContext(StringTable.ResourceString2752()));
                     return;

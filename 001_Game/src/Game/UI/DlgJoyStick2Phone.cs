@@ -366,8 +366,8 @@ namespace Game.UI
             getBehaviour().m_Button_AFKExit.SetVisible(DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.TryGetInstance().IsButtonAFKExitVisible()); 
             // Levels 13 and 50 are the unlock levels for the DF and zodiac buttons;
             // RefreshModeGroups uses the same limits.
-            getBehaviour().m_Button_DF.SetVisible(((EntityBase)GameContext.Instance).Level >= 13);
-            getBehaviour().m_Button_Zodiac.SetVisible(((EntityBase)GameContext.Instance).Level >= 50);
+            getBehaviour().m_Button_DF.SetVisible(GameContext.Instance.Level >= 13);
+            getBehaviour().m_Button_Zodiac.SetVisible(GameContext.Instance.Level >= 50);
             // The function drawer always starts folded after a full refresh.
             getBehaviour().m_Checkbox_Function.bChecked = false;
             getBehaviour().m_Group_Function.SetVisible(false);
@@ -411,7 +411,7 @@ namespace Game.UI
 
             // Runs every frame, so it overrides the map-type hiding in RefreshAll once the player
             // is level 3 or above.
-            if (((EntityBase)GameContext.Instance).Level >= AutoFightOpenLevel)
+            if (GameContext.Instance.Level >= AutoFightOpenLevel)
             {
                 if (!getBehaviour().m_Checkbox_Auto.IsVisible())
                     getBehaviour().m_Checkbox_Auto.SetVisible(true);
@@ -422,7 +422,7 @@ namespace Game.UI
             }
 
             // Level 20 matches the check in OnClick_AFK.
-            if (((EntityBase)GameContext.Instance).Level >= 20)
+            if (GameContext.Instance.Level >= 20)
             {
                 if (DlgDynamicBase<DlgJoyStick2Dynamic, IDlgJoyStick2Dynamic>.TryGetInstance().IsButtonAFKVisible() && !getBehaviour().m_Button_AFK.IsVisible())
                     getBehaviour().m_Button_AFK.SetVisible(true);
@@ -432,7 +432,7 @@ namespace Game.UI
                 getBehaviour().m_Button_AFK.SetVisible(false);
             }
 
-            getBehaviour().m_Button_Arena.SetVisible(((EntityBase)GameContext.Instance).Level >= ArenaOpenLevel);
+            getBehaviour().m_Button_Arena.SetVisible(GameContext.Instance.Level >= ArenaOpenLevel);
             getBehaviour().m_Checkbox_Auto.bChecked = AutoFightManager.Instance().CurState();
 
             // The PK checkbox is inverted: unchecked while the PK list is open, checked while the

@@ -150,7 +150,7 @@ namespace Game.UI
                     // refreshes never move the selection.
                     if (bKeJianJi && -1 == m_iSelectedIndex)
                     {
-                        m_iSelectedIndex = (int)iLoop;
+                        m_iSelectedIndex = iLoop;
                     }
                 }
 

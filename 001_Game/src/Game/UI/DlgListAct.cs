@@ -22,11 +22,11 @@ namespace Game.UI
 	    protected override void OnShown ()
 	    {
 	        _viewInstance.m_List_Act.Clear();
-	        if(((EntityBase)GameContext.GetPlayer()).GetCurrentPlayer()==null || ((EntityBase)GameContext.GetPlayer()).GetCurrentPlayer().animation==null){
+	        if(GameContext.GetPlayer().GetCurrentPlayer()==null || GameContext.GetPlayer().GetCurrentPlayer().animation==null){
 	            return;
 	        }
 	        // One row per animation state, labeled with the clip name that OnItemClick plays back.
-	        foreach(AnimationState anm in ((EntityBase)GameContext.GetPlayer()).GetCurrentPlayer().animation){
+	        foreach(AnimationState anm in GameContext.GetPlayer().GetCurrentPlayer().animation){
 	            IXUIListItem listItem = _viewInstance.m_List_Act.AddListItem();
 	            if(listItem != null)
 	            {
@@ -54,7 +54,7 @@ namespace Game.UI
 	        // are ignored.
 	        if(sender.Labels == null || sender.Labels.Count <=0)
 	            return true;
-	        ((EntityBase)GameContext.GetPlayer()).GetActionController().DoAction(sender.Labels[0].GetText(),ChatUtility.ChatChannel.ACT_ACTION,WrapMode.Once,true);
+            GameContext.GetPlayer().GetActionController().DoAction(sender.Labels[0].GetText(),ChatUtility.ChatChannel.ACT_ACTION,WrapMode.Once,true);
 	        
 	        return true;
 	    }

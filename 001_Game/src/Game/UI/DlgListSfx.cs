@@ -57,7 +57,7 @@ namespace Game.UI
 
 	    bool OnItemDoubleClick(IXUIListItem sender)
 	    {
-	        if (sender != null && ((EntityBase)GameContext.GetPlayer()).GetCurrentPlayer() != null)
+	        if (sender != null && GameContext.GetPlayer().GetCurrentPlayer() != null)
 	        {
 	            // Only one preview effect exists at a time.
 	            if (iSfxID != SoundManager.kInvalidVisualEffectId)
@@ -66,7 +66,7 @@ namespace Game.UI
 	            }
 	            // Spawns the effect one unit ahead of the player's center along the character's
 	            // facing.
-	            iSfxID = SoundManager.Instance().GetVisualEffectByID(sender.Id, ((EntityBase)GameContext.GetPlayer()).GetPlayerSelf(), ((EntityBase)GameContext.GetPlayer()).Center + ((EntityBase)GameContext.GetPlayer()).GetCurrentPlayer().transform.forward.normalized);
+	            iSfxID = SoundManager.Instance().GetVisualEffectByID(sender.Id, GameContext.GetPlayer().GetPlayerSelf(), GameContext.GetPlayer().Center + GameContext.GetPlayer().GetCurrentPlayer().transform.forward.normalized);
 	        }
 	        return true;
 	    }

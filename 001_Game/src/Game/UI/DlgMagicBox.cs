@@ -776,7 +776,7 @@ namespace Game.UI
                     }
                 }
             }
-            if (num5 > (long) PlayerData2.Instance().TierA())
+            if (num5 > PlayerData2.Instance().TierA())
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString934()));
                 return true;

@@ -72,7 +72,7 @@ namespace Game.UI
                         IXUIListItem listItemNew = behaviour.m_List_Button_Option.AddListItem();
                         if (listItemNew != null)
                         {
-                            listItemNew.SetText((uint)0, cfgData.GetName());
+                            listItemNew.SetText(0, cfgData.GetName());
                             // The item id carries the recipe id that the click handler passes to
                             // SelectRecipe.
                             listItemNew.Id = cfgData.GetId();

@@ -201,7 +201,7 @@ namespace Game.UI
                 FriendEntry member = lstRelation[i];
                 // Skips the local player by role id; the first other member decides the result and
                 // the loop stops there.
-                if (member.iPlayerID != ((EntityBase)GameContext.GetMainPlayer()).GetRoleID())
+                if (member.iPlayerID != GameContext.GetMainPlayer().GetRoleID())
                 {
                     uint money = 0;
                     PlayerRecord _tmemberinfo = PlayerRecordCache.GetInstance().GetFriend(member.iPlayerID);
@@ -220,7 +220,7 @@ namespace Game.UI
                     {
                         // Same sex returns this code, whose message text is chosen separately from
                         // the enum name.
-                        if (member.iSex == ((EntityBase)GameContext.GetMainPlayer()).GetSex())
+                        if (member.iSex == GameContext.GetMainPlayer().GetSex())
                         {
                             return EProposeMarriageError.AlreadyPaired;
                         }

@@ -131,7 +131,7 @@ public class DlgMarrySendFlowers : DlgBase<DlgMarrySendFlowers,DlgMarrySendFlowe
 	bool _OnButtonNumber(IXUIButton button)
 	{
         DlgBase<DlgInputNumber, DlgInputNumberBehaviour>.singleton.OpenUI(
-            CalculateNumber, 1, (uint)MAX_FLOWRE_NUMBER);
+            CalculateNumber, 1, MAX_FLOWRE_NUMBER);
 		return true;
 	}
 

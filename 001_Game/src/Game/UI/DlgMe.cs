@@ -56,8 +56,8 @@ namespace Game.UI
         {
             // 显示君主图像。
             base.GetBehaviour().m_Texture_Head.SetTexture(
-                AttributeFormatter.dicImageByProfession[(int) ((EntityBase) Flags.GameContext.GetInstance()).GetProfession(),
-                                                        (int) ((EntityBase) Flags.GameContext.GetInstance()).GetGender()]);
+                AttributeFormatter.dicImageByProfession[Flags.GameContext.GetInstance().GetProfession(),
+                                                         Flags.GameContext.GetInstance().GetGender()]);
 
             // 所有的窗口中只要打开了这个就把第一滴血按钮打开
             Refresh();
@@ -224,14 +224,14 @@ namespace Game.UI
                 FriendEntry member = TeamService.Instance().GetMember(i);
                 if (null == member)
                     continue;
-                if (member.roleID == ((EntityBase) Flags.GameContext.GetInstance()).GetRoleID())
+                if (member.roleID == Flags.GameContext.GetInstance().GetRoleID())
                     continue; // 跳过自己
                 if (!member.isOnline) {
                     // Offline and online members take their head picture from separate tables,
                     // both indexed by profession.
-                    m_akTextures[uiCurIndex].SetTexture(AttributeFormatter.headTexturesOffline[(int) member.profession]);
+                    m_akTextures[uiCurIndex].SetTexture(AttributeFormatter.headTexturesOffline[member.profession]);
                 } else {
-                    m_akTextures[uiCurIndex].SetTexture(AttributeFormatter.headTexturesOnline[(int) member.profession]);
+                    m_akTextures[uiCurIndex].SetTexture(AttributeFormatter.headTexturesOnline[member.profession]);
                 }
                 m_akTextures[uiCurIndex].SetVisible(true);
 
@@ -355,7 +355,7 @@ namespace Game.UI
             // Redraws the head area in full: player health and experience, pets, the
             // team-application tip, each slot's info and health, the invite button, and the ride
             // cooldown.
-            EntityBase player = (EntityBase) Flags.GameContext.GetInstance();
+            EntityBase player = Flags.GameContext.GetInstance();
             // Example: 250 of 1000 HP gives 0.25. A max of 0 gives a full bar instead of a
             // division by zero.
             float fpercent = player.GetMaxHP() > 0
@@ -372,7 +372,7 @@ namespace Game.UI
 
             // Experience needs the current level's record; when none is found, the experience
             // label and bar keep their previous values.
-            ExpRecord pkPLEI = PlayerExpTable.Instance().GetPlayerLevelExp((int) player.GetLevel());
+            ExpRecord pkPLEI = PlayerExpTable.Instance().GetPlayerLevelExp(player.GetLevel());
             if (null != pkPLEI)
             {
                 base.GetBehaviour().m_Label_EXP.SetText(Flags.GameContext.GetInstance().GetHeadState().ToString());
@@ -554,7 +554,7 @@ namespace Game.UI
                     {
                         base.GetBehaviour().m_Group_Pet.SetVisible(true);
                         base.GetBehaviour().m_Label_PetHP.SetText(string.Format(StringTable.CachedString2166(), pet.GetHP(), pet.GetMaxHP()));
-                        base.GetBehaviour().m_ProgressBar_HPPet.value = pet.GetMaxHP() > 0 ? (float)pet.GetHP() / (float)pet.GetMaxHP() : 1.0f;
+                        base.GetBehaviour().m_ProgressBar_HPPet.value = pet.GetMaxHP() > 0 ? pet.GetHP() / (float)pet.GetMaxHP() : 1.0f;
                         PetTemplate _ini = PetTable.Instance().GetPetIni(pet.GetFactoryID());
                         if (null != _ini)
                         {

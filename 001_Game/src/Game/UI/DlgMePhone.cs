@@ -149,7 +149,7 @@ namespace Game.UI
         {
             if (base.Prepared && this.IsVisible())
             {
-                ((Game.UI.UICommon.IXUILabel) base.GetBehaviour().m_Label_MainPower).SetText(GameContext.GetInstance().E().ToString());
+                GetBehaviour().m_Label_MainPower.SetText(GameContext.GetInstance().E().ToString());
                 base.GetBehaviour().m_Group_PowerNotice.SetVisible(GrailNetwork.egq().C());
             }
         }
@@ -202,7 +202,7 @@ namespace Game.UI
         {
             // The head texture comes from a 2D table indexed by the two values K() and k() of the
             // local player. Both must be within the table's bounds.
-            base.GetBehaviour().m_Texture_Head.SetTexture(AttributeFormatter.del[(int) ((EntityBase) GameContext.GetInstance()).K(), (int) ((EntityBase) GameContext.GetInstance()).k()]);
+            base.GetBehaviour().m_Texture_Head.SetTexture(AttributeFormatter.del[GameContext.GetInstance().K(), GameContext.GetInstance().k()]);
             // Each partial refresh repeats the prepared and visible check, so they are safe to
             // call here in any order.
             this.Refresh();
@@ -233,21 +233,21 @@ namespace Game.UI
             for (int i = 0; i < TeamService.A().b(); i++)
             {
                 global::f.FriendEntry member = TeamService.A().a(i);
-                if ((member != null) && (member.roleID != ((EntityBase) GameContext.GetInstance()).f()))
+                if ((member != null) && (member.roleID != GameContext.GetInstance().f()))
                 {
                     if (!member.isOnline)
                     {
                         // ezh selects which of the two portrait tables to use. eze indexes either
                         // table, so it must be in range for both.
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOffline[(int) member.profession]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOffline[member.profession]);
                     }
                     else
                     {
-                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOnline[(int) member.profession]);
+                        this.m_Pictures[index].SetTexture(AttributeFormatter.headTexturesOnline[member.profession]);
                     }
                     this.m_Pictures[index].SetVisible(true);
                     // A max HP of 0 shows a full bar rather than dividing by zero.
-                    this.m_ProgressBars[index].value = (member.hpMax > 0) ? (((float) member.hp) / ((float) member.hpMax)) : 1f;
+                    this.m_ProgressBars[index].value = (member.hpMax > 0) ? (member.hp / ((float) member.hpMax)) : 1f;
                     this.m_ProgressBars[index].SetVisible(true);
                     this.m_Labels[index].SetText(member.strMemberName);
                     this.m_Labels[index].SetVisible(true);
@@ -326,22 +326,22 @@ namespace Game.UI
         /// </summary>
         public override void Update()
         {
-            float num = (((EntityBase) GameContext.GetInstance()).I() > 0) ? (((float) ((EntityBase) GameContext.GetInstance()).h()) / ((float) ((EntityBase) GameContext.GetInstance()).I())) : 1f;
-            base.GetBehaviour().m_Label_HP.SetText(((EntityBase) GameContext.GetInstance()).h().ToString() + StringTable.ResourceString124() + ((EntityBase) GameContext.GetInstance()).I().ToString());
+            float num = (GameContext.GetInstance().I() > 0) ? (GameContext.GetInstance().h() / ((float)GameContext.GetInstance().I())) : 1f;
+            base.GetBehaviour().m_Label_HP.SetText(GameContext.GetInstance().h().ToString() + StringTable.ResourceString124() + GameContext.GetInstance().I().ToString());
             base.GetBehaviour().m_ProgressBar_HP.value = num;
             // While ModeState.GetInstance().IsInitialized() holds, the level label is left alone. This keeps text
             // written by SetNameText from being overwritten each frame.
             if (!ModeState.GetInstance().IsInitialized())
             {
-                base.GetBehaviour().m_Label_Lv.SetText(((EntityBase) GameContext.GetInstance()).H().ToString());
+                base.GetBehaviour().m_Label_Lv.SetText(GameContext.GetInstance().H().ToString());
             }
-            base.GetBehaviour().m_Label_Name.SetText(((EntityBase) GameContext.GetInstance()).i());
-            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A((int) ((EntityBase) GameContext.GetInstance()).H());
+            base.GetBehaviour().m_Label_Name.SetText(GameContext.GetInstance().i());
+            global::D.ExpRecord expRecord = global::D.PlayerExpTable.a().A(GameContext.GetInstance().H());
             if (expRecord != null)
             {
                 // EXP fill is the current experience over the level's requirement. For example,
                 // 250 of 1000 gives 0.25. A requirement of 0 shows a full bar.
-                base.GetBehaviour().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (((float) GameContext.GetInstance().GetHeadState()) / ((float) expRecord.a())) : 1f;
+                base.GetBehaviour().m_ProgressBar_EXP.value = (expRecord.a() > 0) ? (GameContext.GetInstance().GetHeadState() / ((float) expRecord.a())) : 1f;
             }
             this.RefreshPet();
             bool flag = false;
@@ -370,7 +370,7 @@ namespace Game.UI
                 {
                     // A member loaded in the scene gets live HP. Otherwise the location text is
                     // taken from the team entry.
-                    this.m_ProgressBars[index].value = (i.I() > 0) ? (((float) i.h()) / ((float) i.I())) : 1f;
+                    this.m_ProgressBars[index].value = (i.I() > 0) ? (i.h() / ((float) i.I())) : 1f;
                 }
                 else
                 {
@@ -509,7 +509,7 @@ namespace Game.UI
                 {
                     base.GetBehaviour().m_Group_Pet.SetVisible(true);
                     base.GetBehaviour().m_Label_PetHP.SetText(string.Format(StringTable.uR(), unit.h(), unit.I()));
-                    base.GetBehaviour().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (((float) unit.h()) / ((float) unit.I())) : 1f;
+                    base.GetBehaviour().m_ProgressBar_HPPet.value = (unit.I() > 0) ? (unit.h() / ((float) unit.I())) : 1f;
                     global::D.PetTemplate k = global::D.PetTable.Instance().GetPetIni(unit.g());
                     if (k != null)
                     {
@@ -727,7 +727,7 @@ namespace Game.UI
             // Sends an empty award request. The result arrives through the network layer, not
             // here.
             global::I.AwardRequest y = new global::I.AwardRequest();
-            NetworkManager.GetInstance().GetConnection().SendMessage((global::B.NetMessage) y);
+            NetworkManager.GetInstance().GetConnection().SendMessage(y);
             return true;
         }
     }

@@ -145,7 +145,7 @@ namespace Game.UI
         {
             if (this.IsVisible())
             {
-                UpdatePlayerMarker((EntityBase)(Flags.GameContext.GetInstance()));
+                UpdatePlayerMarker(Flags.GameContext.GetInstance());
             }       
         }
     }

@@ -170,13 +170,13 @@ namespace Game.UI
                 return;
             }
 
-            if (null == ((EntityBase)(Flags.GameContext.GetInstance())).F())
+            if (null == Flags.GameContext.GetInstance().F())
             {
                 return;
             }
 
-            float fX = ((EntityBase)(Flags.GameContext.GetInstance())).L().x;
-            float fZ = ((EntityBase)(Flags.GameContext.GetInstance())).L().z;
+            float fX = Flags.GameContext.GetInstance().L().x;
+            float fZ = Flags.GameContext.GetInstance().L().z;
 
             this.GetBehaviour().m_Label_PosX.SetText(fX.ToString(StringTable.aaW()));
             this.GetBehaviour().m_Label_PosY.SetText(fZ.ToString(StringTable.aaW())); 
@@ -201,8 +201,8 @@ namespace Game.UI
                 this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale = trs;
 
 
-                float px = ((EntityBase)(Flags.GameContext.GetInstance())).L().x / iMapWidth;
-                float pz = ((EntityBase)(Flags.GameContext.GetInstance())).L().z / iMapWidth;   
+                float px = Flags.GameContext.GetInstance().L().x / iMapWidth;
+                float pz = Flags.GameContext.GetInstance().L().z / iMapWidth;   
                 Vector3 localPos = this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition;
                 // Moves the texture the opposite way to the player, so the player stays at the
                 // radar's centre: at x 390 on width 520, px is 0.75 and the texture moves -0.25 *
@@ -212,7 +212,7 @@ namespace Game.UI
                 this.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition = localPos;
             }
 	        
-            Transform trans = ((EntityBase)(Flags.GameContext.GetInstance())).F().transform;
+            Transform trans = Flags.GameContext.GetInstance().F().transform;
             Vector3 localEuler = this.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles;
             // The player marker points the player's way directly, without the easing used on the
             // full minimap.
@@ -327,7 +327,7 @@ namespace Game.UI
         /// </summary>
         void UpdateMolesPosition(IXUIListItem _item, bool bOuterFix)      
         {
-            if (_item == null || (_item.gameObject == (GameObject)null))
+            if (_item == null || (_item.gameObject == null))
             {
                 return;
             }
@@ -363,7 +363,7 @@ namespace Game.UI
             Transform trans = mole.F().transform;
 
             Vector3 posInWorld;     
-            Vector3 myLocation = ((EntityBase)(Flags.GameContext.GetInstance())).L(); 
+            Vector3 myLocation = Flags.GameContext.GetInstance().L(); 
 
             Vector3 molePos = mole.L();   
             Vector3 relativePos = molePos - myLocation;

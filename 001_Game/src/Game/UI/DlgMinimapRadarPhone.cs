@@ -57,7 +57,7 @@ namespace Game.UI
         public override void SetVisible(bool visible)
         {
             base.SetVisible(visible);
-            ServiceLocator<DialogRegistry>.Instance.SetDialogVisible((UICommon.IXUIDlg) this, visible);
+            ServiceLocator<DialogRegistry>.Instance.SetDialogVisible(this, visible);
         }
 
         public override void Init()
@@ -114,7 +114,7 @@ namespace Game.UI
         {
             // Only players at level 10 or above can open the world map; the click is reported as
             // handled either way.
-            if (((EntityBase) Flags.GameContext.GetMainPlayer()).GetLevel() >= 10)
+            if (Flags.GameContext.GetMainPlayer().GetLevel() >= 10)
             {
                 DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.OpenForCall();
             }
@@ -159,12 +159,12 @@ namespace Game.UI
                     this.lastUpdateTime = Time.time;
                     // Skips the pass until the dialog is prepared and the main player has a scene
                     // object, since later steps read its transform.
-                    if (base.Prepared && (null != ((EntityBase) Flags.GameContext.GetMainPlayer()).GetGameObject()))
+                    if (base.Prepared && (null != Flags.GameContext.GetMainPlayer().GetGameObject()))
                     {
                         float x;
                         float z;
-                        base.GetBehaviour().m_Label_PosX.SetText(((float) (x = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().x)).ToString(StringTable.GetPositionFormat()));
-                        base.GetBehaviour().m_Label_PosY.SetText(((float) (z = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().z)).ToString(StringTable.GetPositionFormat()));
+                        base.GetBehaviour().m_Label_PosX.SetText(((float) (x = Flags.GameContext.GetMainPlayer().GetPosition().x)).ToString(StringTable.GetPositionFormat()));
+                        base.GetBehaviour().m_Label_PosY.SetText(((float) (z = Flags.GameContext.GetMainPlayer().GetPosition().z)).ToString(StringTable.GetPositionFormat()));
                         int num3 = MapScaleService.Instance().GetMapWidth();
                         // A map size of 0 would divide by zero, so the radar image keeps its last
                         // scale and position.
@@ -174,8 +174,8 @@ namespace Game.UI
                             float num6;
                             // The radar image is scaled to mapSize / 26 * 200 on each axis; a map
                             // size of 260 gives a scale of 2000.
-                            float num2 = ((float) num3) / 26f;
-                            float num5 = ((float) num3) / 26f;
+                            float num2 = num3 / 26f;
+                            float num5 = num3 / 26f;
                             // Keeps the scale positive if the map size is negative.
                             num2 = (num2 <= 0f) ? ((float) 1f) : ((float) num2);
                             num5 = (num5 <= 0f) ? ((float) 1f) : ((float) num5);
@@ -184,8 +184,8 @@ namespace Game.UI
                             localScale.y = num5 * 200f;
                             base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localScale = localScale;
                             // The player's position as a fraction of the map, 0 to 1 on each axis.
-                            num4 = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().x / ((float) num3);
-                            num6 = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition().z / ((float) num3);
+                            num4 = Flags.GameContext.GetMainPlayer().GetPosition().x / num3;
+                            num6 = Flags.GameContext.GetMainPlayer().GetPosition().z / num3;
                             Vector3 localPosition = base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition;
                             // Shifts the image so the player's point sits at the radar centre: at
                             // x = 0.75 on a 2000-wide image the image moves by -500.
@@ -193,7 +193,7 @@ namespace Game.UI
                             localPosition.y = -(num6 - 0.5f) * localScale.y;
                             base.GetBehaviour().m_Texture_Radarmap.gameObject.transform.localPosition = localPosition;
                         }
-                        Transform transform = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetGameObject().transform;
+                        Transform transform = Flags.GameContext.GetMainPlayer().GetGameObject().transform;
                         Vector3 localEulerAngles = base.GetBehaviour().m_Sprite_Me.gameObject.transform.localEulerAngles;
                         // The arrow is turned by the negated yaw, since UI z-rotation runs
                         // opposite to world y-rotation.
@@ -303,8 +303,8 @@ namespace Game.UI
                         if (num > 0)
                         {
                             // Half the map size is the distance that reaches the radar edge.
-                            float num2 = ((float) num) * 0.5f;
-                            Vector3 pos = ((EntityBase) Flags.GameContext.GetMainPlayer()).GetPosition();
+                            float num2 = num * 0.5f;
+                            Vector3 pos = Flags.GameContext.GetMainPlayer().GetPosition();
                             Vector3 vector5 = player.GetPosition();
                             // Offset from the local player, since the radar is centred on them;
                             // world z becomes the radar's y.

@@ -68,7 +68,7 @@ namespace Game.UI
                         item.Data = current as Flags.Player;
                         item.SetText(StringTable.GetLevelLabelKey(), current.GetLevel().ToString());
                         item.SetText(StringTable.GetNameLabelKey(), current.GetName());
-                        item.SetIconTexture(AttributeFormatter.ProfessionIcons[(int) current.GetProfession()]);
+                        item.SetIconTexture(AttributeFormatter.ProfessionIcons[current.GetProfession()]);
                     }
                 }
             }
@@ -84,7 +84,7 @@ namespace Game.UI
                 {
                     if (TeamService.Instance().IsLeader())
                     {
-                        TeamService.Instance().Invite(((EntityBase) data).GetId());
+                        TeamService.Instance().Invite(data.GetId());
                     }
                     else
                     {
@@ -93,11 +93,11 @@ namespace Game.UI
                 }
                 else if (((int) data.GetTeamId()) == 0)
                 {
-                    TeamService.Instance().Invite(((EntityBase) data).GetId());
+                    TeamService.Instance().Invite(data.GetId());
                 }
                 else
                 {
-                    TeamService.Instance().ApplyToJoin(((EntityBase) data).GetId());
+                    TeamService.Instance().ApplyToJoin(data.GetId());
                 }
                 return true;
             }

@@ -94,7 +94,7 @@ namespace Game.UI
 		/// </summary>
 		private int Sort(D.NpcData left, D.NpcData right)
 		{
-			if ((object)left == (object)right)
+			if (left == right)
 			{
 				return 0;
 			}

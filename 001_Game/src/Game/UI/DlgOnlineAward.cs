@@ -171,7 +171,7 @@ namespace Game.UI
                 if (RoleOnlineAward.singleton.AwardInfo != null)
                 {
                     int onlineTime = (int)RoleOnlineAward.singleton.AwardInfo.m_dwCanGetRewardID;
-                    int nAdjust = (int)((onlineTime - 1));
+                    int nAdjust = (onlineTime - 1);
                     if (nAdjust >= 3 && nAdjust <= uiBehaviour.m_List_Content.Count - 2)
                     {
                         IXUIListItem adjustiItem = uiBehaviour.m_List_Content.GetItemByIndex(nAdjust);

@@ -69,7 +69,7 @@ namespace Game.UI
             // Chapter, stage and difficulty indexes together select one row; when no row matches,
             // both labels are hidden rather than left showing older text.
             DataTeamselecttarget targetData = TeamSelectTargetManager.Instance.GetTeamSelectTarget(
-                (int)teaminfo.ChapterIndex, (int)teaminfo.StageIndex, (int)teaminfo.DiffIndex);
+                teaminfo.ChapterIndex, teaminfo.StageIndex, teaminfo.DiffIndex);
             if (targetData == null)
             {
                 uiBehaviour.m_Label_Room.SetVisible(false);

@@ -125,12 +125,12 @@ namespace Game.UI
             // the label blank instead of throwing.
             if (owner.petQuality < PetConfig.PetQualityDesc.Length)
             {
-                m_pkBehaviour.m_Label_Quality.SetText(TextLocalizer.Instance().Localize(PetConfig.PetQualityDesc[(int)owner.petQuality]));
+                m_pkBehaviour.m_Label_Quality.SetText(TextLocalizer.Instance().Localize(PetConfig.PetQualityDesc[owner.petQuality]));
             }
 
             if(owner.petCharacter < PetConfig.PetCharacterDesc.Length)
             {
-                m_pkBehaviour.m_Label_Nature.SetText(TextLocalizer.Instance().Localize(PetConfig.PetCharacterDesc[(int)owner.petCharacter]));
+                m_pkBehaviour.m_Label_Nature.SetText(TextLocalizer.Instance().Localize(PetConfig.PetCharacterDesc[owner.petCharacter]));
             }
 
             m_pkBehaviour.m_Label_Growth.SetText(owner.petExploitVal.ToString());
@@ -200,7 +200,7 @@ namespace Game.UI
             {
                 // Green when the pet's required level is at or below the player's level, red
                 // otherwise.
-                string strColorHead = rstBaseData.GetLevel() <= ((EntityBase)Flags.GameContext.GetMainPlayer()).GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
+                string strColorHead = rstBaseData.GetLevel() <= Flags.GameContext.GetMainPlayer().GetLevel() ? StringTable.ColorHeadGreen() : StringTable.ColorHeadRed();
                 m_pkBehaviour.m_Label_BattleLv.SetText(strColorHead + rstBaseData.GetLevel().ToString());
                 m_pkBehaviour.m_Group_AttackType1.SetVisible(rstBaseData.GetOccupationType() == 1);
                 m_pkBehaviour.m_Group_AttackType2.SetVisible(rstBaseData.GetOccupationType() == 2);

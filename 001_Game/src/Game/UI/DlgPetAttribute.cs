@@ -116,7 +116,7 @@ namespace Game.UI
             m_pkBehaviour.m_Label_Star.SetText(((int)(value * 100)).ToString());
             m_pkBehaviour.m_Label_StarName.SetVisible(true);
 
-            IntensifyData robj = IntensifyDataManager.Instance().GetDataBy((int)owner.petIntensifyLevel);
+            IntensifyData robj = IntensifyDataManager.Instance().GetDataBy(owner.petIntensifyLevel);
             if (null != robj)
             {
                 // The percent is a fraction shown as a total over a base of 100; 0.15 shows as

@@ -94,7 +94,7 @@ namespace Game.UI
 					item.SetText("Label_Name", RolePetNew.Instance.GetPetNameByInfo(info));
 					
 					item.SetIconTexture(dataInfo.PetIcon);
-					item.SetQuality((int)nQuality);
+					item.SetQuality(nQuality);
 					// Star k is lit when m_btStar is greater than k-1. With m_btStar 3, sprites 1
 					// to 3 get GetStarSprite(true) and sprites 4 and 5 get GetStarSprite(false).
 					IXUISprite groupStar = item.GetUIObject("Sprite_1") as IXUISprite;

@@ -111,7 +111,7 @@ namespace Game.UI
         {
             PtcC2GReq_EndSingleEctype req = new PtcC2GReq_EndSingleEctype();
             req.m_wEctypeID = (ushort)SingleEctype.Instance.EctypeID;
-            req.m_btStar = (byte)3;                                     // 战胜
+            req.m_btStar = 3;                                     // 战胜
             // Deaths are counted as total revives minus revives left, clamped at zero: 3 total
             // with 1 left gives 2.
             req.m_btDeadCount = (byte)Mathf.Max(0, Ectype.Instance.GetEctypeTotalReliveTime() - Ectype.Instance.ReliveTime);

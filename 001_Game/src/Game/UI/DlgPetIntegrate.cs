@@ -264,7 +264,7 @@ namespace Game.UI
                 // DataType must be set before GetUpgradeInfo, which reads it to pick the soul
                 // kind.
                 ixuilistItem.DataType = 1;
-                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, (int)pet.Soul1Level);
+                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, pet.Soul1Level);
                 ixuilistItem.SetText(StringTable.Soul1LevelLabel(), string.Format(TextLocalizer.Instance().GetText(StringTable.SoulLevelFormatKey()), pet.Soul1Level));
                 // With no combination data, "next" shows the gain from the next upgrade, or the
                 // placeholder when GetUpgradeInfo returns null.
@@ -321,7 +321,7 @@ namespace Game.UI
             if (ixuilistItem != null)
             {
                 ixuilistItem.DataType = 2;
-                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, (int)pet.Soul2Level);
+                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, pet.Soul2Level);
                 ixuilistItem.SetText(StringTable.Soul2LevelLabel(), string.Format(TextLocalizer.Instance().GetText(StringTable.SoulLevelFormatKey()), pet.Soul2Level));
                 if (fromSoul == null)
                 {
@@ -373,7 +373,7 @@ namespace Game.UI
             if (ixuilistItem != null)
             {
                 ixuilistItem.DataType = 3;
-                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, (int)pet.Soul3Level);
+                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, pet.Soul3Level);
                 ixuilistItem.SetText(StringTable.Soul3LevelLabel(), string.Format(TextLocalizer.Instance().GetText(StringTable.SoulLevelFormatKey()), pet.Soul3Level));
                 if (fromSoul == null)
                 {
@@ -423,7 +423,7 @@ namespace Game.UI
             if (ixuilistItem != null)
             {
                 ixuilistItem.DataType = 4;
-                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, (int)pet.Soul4Level);
+                upgradeInfo = DlgPetSoulUpgrade.GetUpgradeInfo(ixuilistItem.DataType, pet.Soul4Level);
                 ixuilistItem.SetText(StringTable.Soul4LevelLabel(), string.Format(TextLocalizer.Instance().GetText(StringTable.SoulLevelFormatKey()), pet.Soul4Level));
                 if (fromSoul == null)
                 {

@@ -369,7 +369,7 @@ namespace Game.UI
 				}
 			}
 
-			if (_mCostMoneySum > (long)PlayerData2.Instance().TierA())
+			if (_mCostMoneySum > PlayerData2.Instance().TierA())
 			{
 				GetBehaviour().m_Label_MoneyCost.SetText(string.Format(StringTable.CachedText636(), StringTable.CachedText620(), _mCostMoneySum));
 			}
@@ -416,7 +416,7 @@ namespace Game.UI
 				var itemId = _FindItemMaxExpCostNum();
 				// A return of 0 means every group is used up. The money test prices the next total
 				// at the current level's rate only and stops before that total would exceed TierA.
-				if (itemId == 0 || (sumExp + itemId) * curLvSoulData.GetMoneyPerExp() > (long)PlayerData2.Instance().TierA())
+				if (itemId == 0 || (sumExp + itemId) * curLvSoulData.GetMoneyPerExp() > PlayerData2.Instance().TierA())
 				{
 					break;
 				}
@@ -523,7 +523,7 @@ namespace Game.UI
 				return true;
 			}
 
-			if (_mCostMoneySum > (long)PlayerData2.Instance().TierA())
+			if (_mCostMoneySum > PlayerData2.Instance().TierA())
 			{
 				DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.GetString1138()));
 				return true;

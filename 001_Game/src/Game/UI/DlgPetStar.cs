@@ -277,7 +277,7 @@ namespace Game.UI
                     {
                         // The upgrade request carries no material list and does not depend on the
                         // feeding selection.
-                        PetManager.Instance().RequestPetStarUpgrade((List<ulong>)null);
+                        PetManager.Instance().RequestPetStarUpgrade(null);
                         return true;
                     }
                 );

@@ -263,9 +263,9 @@ namespace Game.UI
             var roleUiObj = ActorRegistry.Instance.SpawnEntity(2u, 2, new EntityBase.ModelLoadCallback(OnActiveRoleCameraCallback)) as Flags.Player;
             if (roleUiObj != null)
             {
-                ((EntityBase)roleUiObj).SetProfession(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
+                roleUiObj.SetProfession(Convert.ToUInt16(z.m_oCreateInfo.m_btProfession));
                 roleUiObj.Refresh();
-                ((EntityBase)roleUiObj).A(z.m_wDressID);
+                roleUiObj.A(z.m_wDressID);
             }
         }
 

@@ -97,7 +97,7 @@ namespace Game.UI
                         break;
 
                     // LevelMax is exclusive: with min 10 and max 20, levels 10 to 19 are shown.
-                    if (data.GetLevelMin() <= ((EntityBase)GameContext.GetMainPlayer()).GetLevel() && data.GetLevelMax() > ((EntityBase)GameContext.GetMainPlayer()).GetLevel())
+                    if (data.GetLevelMin() <= GameContext.GetMainPlayer().GetLevel() && data.GetLevelMax() > GameContext.GetMainPlayer().GetLevel())
                         datalist.Add(data);
                 }
 

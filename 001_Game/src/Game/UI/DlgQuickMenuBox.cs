@@ -205,7 +205,7 @@ namespace Game.UI
 	    void UpdateUI()
 	    {
 	        matchedIconData.Clear();
-	        int playerLevel = ((EntityBase)GameContext.GetPlayer()).GetLevel();
+	        int playerLevel = GameContext.GetPlayer().GetLevel();
 	        for (int i = 0, count = MenuEntryRepository.Instance().Infos.Count; i < count; i++)
 	        {
 	            MenuEntryData data = MenuEntryRepository.Instance().Infos[i];

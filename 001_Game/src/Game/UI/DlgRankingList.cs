@@ -292,7 +292,7 @@ namespace Game.UI
                     item.SetText(StringTable.CachedString2159(), t.szChaName);
 
                     //职业
-                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName((ushort)t.oProfession));
+                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName(t.oProfession));
 
                     //等级
                     item.SetText(StringTable.CachedString2215(), t.oLevel.ToString());
@@ -339,7 +339,7 @@ namespace Game.UI
                     item.SetText(StringTable.CachedString2159(), t.szChaName);
 
                     //职业
-                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName((ushort)t.oProfession));
+                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName(t.oProfession));
 
                     //战斗力
                     item.SetText(StringTable.CachedString2238(), t.oLevel.ToString());
@@ -382,7 +382,7 @@ namespace Game.UI
 
                     item.SetText(StringTable.CachedString2159(), t.szChaName);
                     //职业
-                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName((ushort)t.oProfession));
+                    item.SetText(StringTable.CachedString2253(), AttributeFormatter.GetProfessionName(t.oProfession));
                     //当前层数
                     item.SetText(StringTable.CachedString2929(), t.oLevel.ToString());
                     

@@ -83,7 +83,7 @@ namespace Game.UI
                 uiBehaviour.m_Label_WinNum.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_Value"), m_WinCount));
                 // Integer percentage truncated toward zero: 3 wins and 1 loss give 3 / 4 * 100 =
                 // 75, and 2 wins and 1 loss give 66.67, shown as 66.
-                uiBehaviour.m_Label_WinRate.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_ValueUp"), (int)((float)m_WinCount / (float)(m_WinCount + m_LoseCount) * 100f)));
+                uiBehaviour.m_Label_WinRate.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_ValueUp"), (int)(m_WinCount / (float)(m_WinCount + m_LoseCount) * 100f)));
                 uiBehaviour.m_Label_win.SetText(LocalString.Instance.Get("OnlineArena_Result_TextWin"));
 
                 if (OnlineArena.Instance.IsNormalType())
@@ -118,7 +118,7 @@ namespace Game.UI
                 uiBehaviour.m_Label_Title.SetText(LocalString.Instance.Get("OnlineArena_Result_Lose"));
                 uiBehaviour.m_Label_WinNum1.SetText(LocalString.Instance.Get("OnlineArena_Result_LoseCountTitle"));
                 uiBehaviour.m_Label_WinNum.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_Value"), m_LoseCount));
-                uiBehaviour.m_Label_WinRate.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_ValueDown"), (int)((float)m_WinCount / (float)(m_WinCount + m_LoseCount) * 100f)));
+                uiBehaviour.m_Label_WinRate.SetText(string.Format(LocalString.Instance.Get("OnlineArena_Result_ValueDown"), (int)(m_WinCount / (float)(m_WinCount + m_LoseCount) * 100f)));
                 uiBehaviour.m_Label_win.SetText(LocalString.Instance.Get("OnlineArena_Result_TextLose"));
 
                 if (OnlineArena.Instance.IsNormalType())

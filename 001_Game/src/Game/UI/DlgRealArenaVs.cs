@@ -97,7 +97,7 @@ namespace Game.UI
         {
             // 头像 姓名
             uiBehaviour.m_Label_Name.SetText(PlayerRole.Instance.Name);
-            uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[(int)PlayerRole.Instance.Profession]);
+            uiBehaviour.m_Text_Head.SetTexture(Define.PlayerHead[PlayerRole.Instance.Profession]);
         }
         public override void Update()
         {

@@ -176,7 +176,7 @@ namespace Game.UI
                     {
                         // Progress is progress over iRepeat, e.g. 3 of 5 gives 0.6; an iRepeat of
                         // 0 or less shows full rather than dividing by zero.
-                        progress.value = dataRich.iRepeat > 0 ? (float)PlayerData.instance.GetProgress() / (float)dataRich.iRepeat : 1.0f;
+                        progress.value = dataRich.iRepeat > 0 ? PlayerData.instance.GetProgress() / (float)dataRich.iRepeat : 1.0f;
                     }
 
                     itemEvent.SetText(DlgRichDefine.sStrLabelName, PlayerData.instance.GetMultiFs().ToString());

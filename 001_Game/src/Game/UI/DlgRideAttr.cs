@@ -72,7 +72,7 @@ namespace Game.UI
             // Critical values are held scaled by 100 and shown as floats, so a base of 250 with an
             // extra of 30 is formatted as 2.5 and 0.3. This stat uses its own pair of format
             // strings.
-            string StrCriticalHurt = ExtraCriticalHurt == 0 ? string.Format(StringTable.ResourceString37(), (float)CriticalHurt * 0.01f) : string.Format(StringTable.CachedString2966(), (float)CriticalHurt * 0.01f, StringTable.ResourceString200(), (float)ExtraCriticalHurt * 0.01f);
+            string StrCriticalHurt = ExtraCriticalHurt == 0 ? string.Format(StringTable.ResourceString37(), CriticalHurt * 0.01f) : string.Format(StringTable.CachedString2966(), CriticalHurt * 0.01f, StringTable.ResourceString200(), ExtraCriticalHurt * 0.01f);
             base.GetBehaviour().m_Label_CriticalHurt.SetText(StrCriticalHurt);
             //命中
             int Tenacity = RideManager.GetInstance().GetAttrByString(configData, RideManager.AttributeKind.TENACITY);

@@ -55,7 +55,7 @@ namespace Game.UI
 			GetBehaviour().m_Label_Attack.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.atk).ToString());
 			// The critical-damage value is scaled by 0.01 before formatting, so a stored 150 is
 			// passed to the format string as 1.5.
-			GetBehaviour().m_Label_CriticalHurt.SetText(string.Format(StringTable.ResourceString37(), (float)RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.critdmg) * 0.01f));
+			GetBehaviour().m_Label_CriticalHurt.SetText(string.Format(StringTable.ResourceString37(), RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.critdmg) * 0.01f));
 			GetBehaviour().m_Label_Defence.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.pdef).ToString());
 			GetBehaviour().m_Label_Hit.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.hit).ToString());
 			GetBehaviour().m_Label_HP.SetText(RideManager.Instance().GetHorseBaseAttr(beastTable, RideManager.AttributeKind.hp).ToString());

@@ -136,9 +136,9 @@ namespace Game.UI
                 PetData item = m_pokemonData.stData;
                 if (item != null)
                 {
-                    modelData.SetIntensify((int)item.iAptitude);
-                    ((EntityBase)modelData).SetTemplateId((int)item.textureId);
-                    modelData.SetQuality((int)item.character);
+                    modelData.SetIntensify(item.iAptitude);
+                    modelData.SetTemplateId((int)item.textureId);
+                    modelData.SetQuality(item.character);
                 }
                 modelData.ShowModel();
             }

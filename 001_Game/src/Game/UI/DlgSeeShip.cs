@@ -77,7 +77,7 @@ namespace Game.UI
                 t = 10;
             }
             mBehaviour.m_Sprite_badeg.SetSprite(string.Format("0620029-{0}", idx + 1));
-            mBehaviour.m_Label_Level.SetText(ShipManager.Instance().getRankDescribe((int)this.shipInfo.lv));
+            mBehaviour.m_Label_Level.SetText(ShipManager.Instance().getRankDescribe(shipInfo.lv));
             
             // Species 1 fills the battle list and the "1" labels.
             FleetInfo g = this.GetArmyGroupProto(1);

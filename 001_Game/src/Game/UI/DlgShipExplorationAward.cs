@@ -259,7 +259,7 @@ namespace Game.UI
 
             // An experience line is added only when the ship class id resolves to an item. An id
             // of 0 adds a line only if the database holds an item with that id.
-            ItemData shipDestinationRewardPresentExp = Catalog.ItemManager.Instance().Find( (int)award.shipClassReward);
+            ItemData shipDestinationRewardPresentExp = Catalog.ItemManager.Instance().Find(award.shipClassReward);
             if (shipDestinationRewardPresentExp != null)
             {
                 IXUIListItem listItem = GetBehaviour().m_List_AwardLabel.AddListItem();

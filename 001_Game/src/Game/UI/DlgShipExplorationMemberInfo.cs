@@ -224,7 +224,7 @@ namespace Game.UI
 			{
 				return false;
 			}
-			Dlg_MessageBox.singleton.Show(BonusInfo.GetDescription(), string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
+			Dlg_MessageBox.singleton.Show(BonusInfo.GetDescription(), string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, null, null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
 			return true;
 		}
 
@@ -237,7 +237,7 @@ namespace Game.UI
                 {
                     // Resolves the first bonus into its definition on each access; the result is
                     // not cached.
-                    return ShipManager.Instance().GetFindBonusItem((int)bonus.bonus_type, (int)bonus.bonus_value);
+                    return ShipManager.Instance().GetFindBonusItem(bonus.bonus_type, bonus.bonus_value);
                 }
                 return null;
             }
@@ -265,7 +265,7 @@ namespace Game.UI
 			// the one shown when the handler was registered.
 			if (HighBonusItem != null)
 			{
-				Dlg_MessageBox.singleton.Show(HighBonusItem.Description, string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, (NetMessage)null, (Dlg_MessageBox.CallBackEventHandler)null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
+				Dlg_MessageBox.singleton.Show(HighBonusItem.Description, string.Empty, Dlg_MessageBox.MessageBoxType.m_Ok, null, null, null, null, null, 0f, Dlg_MessageBox.MessageBoxReturn.m_Cancel, null);
 			}
 			return true;
 		}

@@ -221,7 +221,7 @@ namespace Game.UI
                 if (tmpShipInfo != null)
                 {
                     //通过id组合获取ID
-                    tmpSpotInfo = ShipManager.Instance().GetExplorationById((int)tmpShipInfo.TypeBig, (int)tmpShipInfo.TypeSmall);
+                    tmpSpotInfo = ShipManager.Instance().GetExplorationById(tmpShipInfo.TypeBig, tmpShipInfo.TypeSmall);
                     //对象存在
                     if (tmpSpotInfo != null)
                     {
@@ -271,7 +271,7 @@ namespace Game.UI
         {
             // Region 1 stores speed under one attribute id and every other region under another.
             // The lookup at line 278 must use the same condition.
-            if (((EntityBase)GameContext.GetLocalPlayer()).GetCurRegion() == 1)
+            if (GameContext.GetLocalPlayer().GetCurRegion() == 1)
             {
                 m_ScenicSpotAttribute[StringTable.MoveSpeedAttrId()] = (int)(m_MobileSpeed * 1f / 6f);
             }
@@ -310,7 +310,7 @@ namespace Game.UI
             }
 
             //获取船只三项属性的值以，后放到数组
-            if (((EntityBase)GameContext.GetLocalPlayer()).GetCurRegion() == 1)
+            if (GameContext.GetLocalPlayer().GetCurRegion() == 1)
             {
                 GetScenicSpotAttribute(StringTable.MoveSpeedAttrId());
             }

@@ -283,7 +283,7 @@ namespace Game.UI
 				{
 					// The fraction of the level's experience reached. A zero GetTrainLevelExp
 					// gives Infinity or NaN as a float, not an exception.
-					ixuiprogress.value = (float)ss.expValue * 1f / (float)ShipManager.GetInstance().GetTrainLevelExp(space);
+					ixuiprogress.value = ss.expValue * 1f / ShipManager.GetInstance().GetTrainLevelExp(space);
 				}
 				IXUIList ixuilist = item.GetUIObject(StringTable.SpellList()) as IXUIList;
 				if (ixuilist != null)
@@ -374,7 +374,7 @@ namespace Game.UI
 					for (; i < ss.skillList.Count; i++)
 					{
 						ExplorationEntry vesselSkill = ss.skillList[i];
-						BattleMemberData skill = ShipManager.GetInstance().GetSkill((int)vesselSkill.skillId, (int)vesselSkill.level);
+						BattleMemberData skill = ShipManager.GetInstance().GetSkill(vesselSkill.skillId, vesselSkill.level);
 						if (skill != null)
 						{
 							IXUIListItem ixuilistItem = ixuilist2.AddListItem();
@@ -454,7 +454,7 @@ namespace Game.UI
 						// not 130.
 						num = Math.Min(num, ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace) - this.masterShip.expValue);
 						itemByIndex.SetText(StringTable.PreviewExpLabel(), string.Format(StringTable.RatioFormat(), this.masterShip.expValue + num, ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace)));
-						ixuiprogress.value = (float)(this.masterShip.expValue + num) * 1f / (float)ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace);
+						ixuiprogress.value = (this.masterShip.expValue + num) * 1f / ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace);
 						return;
 					}
 					if (!base.cachedBehaviour.m_Checkbox_Mode.bChecked && this.mergeQuality >= 1)
@@ -468,7 +468,7 @@ namespace Game.UI
 							// showing no change.
 							num2 = Math.Min(num2, ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace) - this.masterShip.expValue);
 							itemByIndex.SetText(StringTable.PreviewExpLabel(), string.Format(StringTable.RatioFormat(), this.masterShip.expValue + num2, ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace)));
-							ixuiprogress.value = (float)(this.masterShip.expValue + num2) * 1f / (float)ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace);
+							ixuiprogress.value = (this.masterShip.expValue + num2) * 1f / ShipManager.GetInstance().GetTrainLevelExp(this.masterSpace);
 							return;
 						}
 						itemByIndex.SetText(StringTable.PreviewExpLabel(), string.Empty);
@@ -520,7 +520,7 @@ namespace Game.UI
 							}
 							if (ixuilistItem.Progresss.Count > 0)
 							{
-								ixuilistItem.Progresss[0].value = (float)ss.expValue * 1f / (float)ShipManager.GetInstance().GetTrainLevelExp(space);
+								ixuilistItem.Progresss[0].value = ss.expValue * 1f / ShipManager.GetInstance().GetTrainLevelExp(space);
 							}
 						}
 					}
@@ -916,7 +916,7 @@ namespace Game.UI
 				}
 				if (this.materialShip != null && this.materialShip.skillList.Count > 0)
 				{
-					BattleMemberData skill = ShipManager.GetInstance().GetSkill((int)this.materialShip.skillList[0].skillId, (int)this.materialShip.skillList[0].level);
+					BattleMemberData skill = ShipManager.GetInstance().GetSkill(materialShip.skillList[0].skillId, materialShip.skillList[0].level);
 					if (skill != null && skill.GetCost() > 0)
 					{
 						string caption = string.Format(NetworkManager.GetInstance().GetText(StringTable.SkillCostFormatKey()), skill.GetCost());
@@ -1093,7 +1093,7 @@ namespace Game.UI
 			{
 				// Always at least one page, so with no candidates the last-page index is 0, page 0
 				// is valid and the label reads 1 of 1. With 9 candidates, CeilToInt(9 / 4f) = 3.
-				int num = Mathf.CeilToInt(this.Candidates.Count * 1f / (float)PageSize);
+				int num = Mathf.CeilToInt(this.Candidates.Count * 1f / PageSize);
 				return Mathf.Max(num, 1);
 			}
 		}
@@ -1139,7 +1139,7 @@ namespace Game.UI
 			{
 				if (this.MasterSkill != null)
 				{
-					return ShipManager.GetInstance().GetSkill((int)this.MasterSkill.skillId, (int)this.MasterSkill.level);
+					return ShipManager.GetInstance().GetSkill(MasterSkill.skillId, MasterSkill.level);
 				}
 				return null;
 			}
@@ -1176,7 +1176,7 @@ namespace Game.UI
 			{
 				if (this.MaterialSkill != null)
 				{
-					return ShipManager.GetInstance().GetSkill((int)this.MaterialSkill.skillId, (int)this.MaterialSkill.level);
+					return ShipManager.GetInstance().GetSkill(MaterialSkill.skillId, MaterialSkill.level);
 				}
 				return null;
 			}

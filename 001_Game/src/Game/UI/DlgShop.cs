@@ -128,7 +128,7 @@ namespace Game.UI
 		}
 		private bool OnShopNpcClick(IXUIButton button)
 		{
-			DlgBase<DlgShopNPC, DlgShopNPCBehaviour>.singleton.Open((uint)ShopNpcId);
+			DlgBase<DlgShopNPC, DlgShopNPCBehaviour>.singleton.Open(ShopNpcId);
 			this.SetVisible(false);
 			return true;
 		}
@@ -203,11 +203,11 @@ namespace Game.UI
 				// right away, and placement happens in OnPreviewModelLoaded. Slot 8 is the same
 				// one released when the dialog hides.
 				this.m_previewModel = (ActorRegistry.GetInstance().CreateModel(8u, 2, new EntityBase.ModelLoadCallback(this.OnPreviewModelLoaded)) as Player);
-				((EntityBase)this.m_previewModel).SetProfession(((EntityBase)GameContext.GetInstance()).K());
-				((EntityBase)this.m_previewModel).A(((EntityBase)GameContext.GetInstance()).k());
+                m_previewModel.SetProfession(GameContext.GetInstance().K());
+                m_previewModel.A(GameContext.GetInstance().k());
 				this.m_previewModel.Refresh();
 				this.m_previewModel.SetNeedLoadModel(true);
-				((EntityBase)this.m_previewModel).A(EquipManager.B().GetAllEquipInfo());
+                m_previewModel.A(EquipManager.B().GetAllEquipInfo());
 			}
 			else
 			{
@@ -295,7 +295,7 @@ namespace Game.UI
 								// division truncates. A base of 199 at 85 gives 199 * 85 / 100 =
 								// 169. The multiplication is done in uint before dividing, so it
 								// runs in 32-bit unsigned arithmetic.
-								uint price = commodity.Price * (uint)commodity.Rebate / 100u;
+								uint price = commodity.Price * commodity.Rebate / 100u;
 								IXUIGroup discountGroup = item.GetUIObject(StringTable.aEU()) as IXUIGroup;
 								bool hasDiscountGroup = discountGroup != null;
 								if (hasDiscountGroup)
@@ -437,7 +437,7 @@ namespace Game.UI
 						// The discounted price here only feeds the discount label. The main price
 						// label below shows the undiscounted base, unlike the hot list, which
 						// shows the discounted price in both labels.
-						uint price = commodity.Price * (uint)commodity.Rebate / 100u;
+						uint price = commodity.Price * commodity.Rebate / 100u;
 						IXUIGroup discountGroup = item.GetUIObject(StringTable.aEU()) as IXUIGroup;
 						bool hasDiscountGroup = discountGroup != null;
 						if (hasDiscountGroup)
@@ -537,28 +537,28 @@ namespace Game.UI
 			if (isPreview)
 			{
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.SetVisible(true);
-				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
+				bool hasModelObject = this.m_previewModel != null && null != m_previewModel.F();
 				if (hasModelObject)
 				{
-					((EntityBase)this.m_previewModel).F().SetActive(true);
+                    m_previewModel.F().SetActive(true);
 				}
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.SetVisible(false);
 				// Preview creation must finish here before the animation lookup below, which
 				// dereferences the model without a null check.
 				this.UpdatePreviewModel();
-				bool hasAnimation = ((EntityBase)this.m_previewModel).e() != null;
+				bool hasAnimation = m_previewModel.e() != null;
 				if (hasAnimation)
 				{
-					((EntityBase)this.m_previewModel).e().A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, WrapMode.Loop, false);
+                    m_previewModel.e().A(StringTable.ResourceString19(), ChatUtility.ChatChannel.c, WrapMode.Loop, false);
 				}
 			}
 			else
 			{
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_Texture_Preview.SetVisible(false);
-				bool hasModelObject = this.m_previewModel != null && null != ((EntityBase)this.m_previewModel).F();
+				bool hasModelObject = this.m_previewModel != null && null != m_previewModel.F();
 				if (hasModelObject)
 				{
-					((EntityBase)this.m_previewModel).F().SetActive(false);
+                    m_previewModel.F().SetActive(false);
 				}
 				DlgBase<DlgShop, DlgShopBehaviour>.singleton.GetBehaviour().m_ItemList_Hot.SetVisible(true);
 			}

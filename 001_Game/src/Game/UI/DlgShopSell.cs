@@ -80,14 +80,14 @@ namespace Game.UI
 
             // The picker range runs from 1 to the entry's count, so the chosen quantity cannot
             // exceed what the entry holds.
-            DlgInputNumber.singleton.Show(OnNumberInput, 1, (uint)m_SellShopItemData.m_byCount);
+            DlgInputNumber.singleton.Show(OnNumberInput, 1, m_SellShopItemData.m_byCount);
 
             return true;
         }
 
         public bool OnMaxClicked(IXUIButton go)
         {
-            OnNumberInput((uint)m_SellShopItemData.m_byCount);
+            OnNumberInput(m_SellShopItemData.m_byCount);
 
             return true;
         }

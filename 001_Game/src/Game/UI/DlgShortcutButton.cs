@@ -100,7 +100,7 @@ public class DlgShortcutButton : DlgBase<DlgShortcutButton, DlgShortcutButtonBeh
             {
                 // Looks the key up in bag 0. If the stack was empty, key stays 0 and the lookup is
                 // made with that.
-                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, (ulong)key);
+                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody(0, (ulong)key);
                 if (tmpBagbody != null)
                 {
                     ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);

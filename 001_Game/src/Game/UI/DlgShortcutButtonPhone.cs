@@ -97,7 +97,7 @@ public class DlgShortcutButtonPhone : DlgBase<DlgShortcutButtonPhone, DlgShortcu
             // With an empty stack, key stays 0 and is passed to the bag lookup as is.
             if (bConfirm)
             {
-                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody((byte)0, (ulong)key);
+                EquipItem tmpBagbody = PlayerData2.Instance().GetBagBody(0, (ulong)key);
                 if (tmpBagbody != null)
                 {
                     ItemData tmpIteminfo = global::Catalog.ItemManager.Instance().GetItemByType(tmpBagbody.body.conID);

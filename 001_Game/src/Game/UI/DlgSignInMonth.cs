@@ -159,7 +159,7 @@ namespace Game.UI
             if (null != Login)
             {
                 uint dwServerTime = Login.m_dwSTime;
-                DateTime di = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)dwServerTime).ToLocalTime();
+                DateTime di = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(dwServerTime).ToLocalTime();
                 int today = di.Day;
                 m_iMonthAwardPageIdx = (today - 1) / MonthAwardPerPage;
             }
@@ -252,12 +252,12 @@ namespace Game.UI
                                     if (null != RoleSignIn.Instance.MyLoginInfo)
                                     {
                                         uint dwServerTime = RoleSignIn.Instance.MyLoginInfo.m_dwSTime;
-                                        DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)dwServerTime).ToLocalTime();
+                                        DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(dwServerTime).ToLocalTime();
                                         int today = serverTime.Day;
                                         if (iDay >= today) return true;
 
                                         resignDay = iDay;
-                                        Dlg_MessageBox.singleton.Show(LocalString.Instance.Get("MessageBox_ReSign_Title"), string.Format(LocalString.Instance.Get("MessageBox_ReSign_Warning"), GameConfig.Instance.ResignDiamondCost), (Protocol)null, ResignHandler, 0f, Dlg_MessageBox.MessageBoxReturn.OK, iDay);
+                                        Dlg_MessageBox.singleton.Show(LocalString.Instance.Get("MessageBox_ReSign_Title"), string.Format(LocalString.Instance.Get("MessageBox_ReSign_Warning"), GameConfig.Instance.ResignDiamondCost), null, ResignHandler, 0f, Dlg_MessageBox.MessageBoxReturn.OK, iDay);
                                     }
                                 }
                             }
@@ -482,7 +482,7 @@ namespace Game.UI
                 {
 
                     uint dwServerTime = Login.m_dwSTime;
-                    DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)dwServerTime).ToLocalTime();
+                    DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(dwServerTime).ToLocalTime();
 
                     month = serverTime.Month;
                     day = serverTime.Day;
@@ -620,7 +620,7 @@ namespace Game.UI
             {
 
                 uint dwServerTime = Login.m_dwSTime;
-                DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)dwServerTime).ToLocalTime();
+                DateTime serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(dwServerTime).ToLocalTime();
 
                 int month = serverTime.Month;
                 int day = serverTime.Day;

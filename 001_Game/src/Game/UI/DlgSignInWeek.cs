@@ -139,7 +139,7 @@ namespace Game.UI
                 return;
             }
             listitem.gameObject.active = true;
-            DataItem cfg = (DataItem)DataItemManager.Instance.GetDataByID(id);
+            DataItem cfg = DataItemManager.Instance.GetDataByID(id);
             if (cfg != null)
             {
                 listitem.SetIconTexture(cfg.IconFile);

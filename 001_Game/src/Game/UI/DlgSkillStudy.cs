@@ -62,7 +62,7 @@ namespace Game.UI
 
 		protected override void UpdateView()
 		{
-			List<EquippedSkill> skills = EquippedSkillRegistry.getInstance().getSkillsforRole((int)((EntityBase)Flags.GameContext.GetInstance()).GetProfession());
+			List<EquippedSkill> skills = EquippedSkillRegistry.getInstance().getSkillsforRole(Flags.GameContext.GetInstance().GetProfession());
 			foreach (EquippedSkill skill in skills)
 			{
 				
@@ -104,7 +104,7 @@ namespace Game.UI
 								// a new skill never lights it.
 								if (nextEntry != null && nextEntry.GetData().GetLevel() > 1)
 								{
-									if (nextEntry.GetData().GetLimitLevel() > ((EntityBase)Flags.GameContext.GetInstance()).GetLevel())
+									if (nextEntry.GetData().GetLimitLevel() > Flags.GameContext.GetInstance().GetLevel())
 									{
 										sprite.SetVisible(false);
 									}
@@ -207,19 +207,19 @@ namespace Game.UI
 
 				// Each requirement turns red when the player falls short. Levels are compared with
 				// the role's level, gold with base money, and merit with the role's merit.
-				string colorSymbol = nextEntry.GetData().GetLimitLevel() > ((EntityBase)Flags.GameContext.GetInstance()).GetLevel() ? StringTable.RedColor() : StringTable.WhiteColor();
+				string colorSymbol = nextEntry.GetData().GetLimitLevel() > Flags.GameContext.GetInstance().GetLevel() ? StringTable.RedColor() : StringTable.WhiteColor();
 				behaviour.m_Label_MustLevel.SetText(colorSymbol + nextEntry.GetData().GetLimitLevel().ToString());
 
-				colorSymbol = nextEntry.GetData().GetGold() > (long)PlayerData2.Instance().GetBaseMoney() ? StringTable.RedColor() : StringTable.WhiteColor();
+				colorSymbol = nextEntry.GetData().GetGold() > PlayerData2.Instance().GetBaseMoney() ? StringTable.RedColor() : StringTable.WhiteColor();
 				behaviour.m_Label_MustMoney.SetText(colorSymbol + nextEntry.GetData().GetGold().ToString());
 
-				colorSymbol = nextEntry.GetData().GetMerit() >(long)Flags.GameContext.GetInstance().GetMerit() ? StringTable.RedColor() : StringTable.WhiteColor();
+				colorSymbol = nextEntry.GetData().GetMerit() > Flags.GameContext.GetInstance().GetMerit() ? StringTable.RedColor() : StringTable.WhiteColor();
 				behaviour.m_Label_MustExp.SetText(colorSymbol + nextEntry.GetData().GetMerit().ToString());
 
 				// Studying is enabled only when all three requirements are met and the next entry
 				// really is a higher level.
-				if (nextEntry.GetData().GetLimitLevel() > ((EntityBase)Flags.GameContext.GetInstance()).GetLevel() || nextEntry.GetData().GetGold() > (long)PlayerData2.Instance().GetBaseMoney()
-					|| nextEntry.GetData().GetMerit() > (long)Flags.GameContext.GetInstance().GetMerit() || nextEntry.GetData().GetLevel() == entry.GetData().GetLevel())
+				if (nextEntry.GetData().GetLimitLevel() > Flags.GameContext.GetInstance().GetLevel() || nextEntry.GetData().GetGold() > PlayerData2.Instance().GetBaseMoney()
+                    || nextEntry.GetData().GetMerit() > Flags.GameContext.GetInstance().GetMerit() || nextEntry.GetData().GetLevel() == entry.GetData().GetLevel())
 				{
 					behaviour.m_Group_NoviceHelp.SetVisible(false);
 					behaviour.m_Button.SetEnable(false);

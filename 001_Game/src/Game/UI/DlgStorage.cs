@@ -118,7 +118,7 @@ namespace Game.UI
                             listItem.Clear();
                             continue;
                         }
-                        listItem.Id = (int)itemData.GetConfig().GetSubType();
+                        listItem.Id = itemData.GetConfig().GetSubType();
                         listItem.DataType = (int)ListItemDataType.ListItemDataBaseInfo;
                         listItem.Data = itemInfo;
                         listItem.SetText("Num", itemInfo.baseInfo.itemCount.ToString());

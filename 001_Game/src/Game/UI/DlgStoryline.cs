@@ -58,7 +58,7 @@ namespace Game.UI
         public override void Init()
         {
             // Scrolling starts 0.3 units above the label's laid-out position.
-            this.m_LableInitPos = base.uiBehaviour.m_Label_Storyline.gameObject.transform.position + ((Vector3) (Vector3.up * 0.3f));
+            this.m_LableInitPos = base.uiBehaviour.m_Label_Storyline.gameObject.transform.position + Vector3.up * 0.3f;
             this.m_StoryText = string.Empty;
             // Each entry adds its text and a newline, so entries "A" and "B" give "A\nB\n". An
             // empty list leaves the text empty.

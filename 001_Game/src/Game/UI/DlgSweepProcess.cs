@@ -239,17 +239,17 @@ namespace Game.UI
                 // Currency entries whose server total does not exceed the base are removed from
                 // the received list itself, so they take no display slot. After RemoveAt the index
                 // steps back, so the entry that slid into position i is checked next.
-                if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.MoneyItemID && ((long)m_RaidAwardList[0].m_dwMoney - basicMoney) <= 0)
+                if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.MoneyItemID && (m_RaidAwardList[0].m_dwMoney - basicMoney) <= 0)
                 {
                     m_RaidAwardList[0].m_oVecItem.RemoveAt(i);  
                     --i; 
                 }
-                else if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.ExpItemID && ((long)m_RaidAwardList[0].m_dwExp - basicExp) <= 0)
+                else if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.ExpItemID && (m_RaidAwardList[0].m_dwExp - basicExp) <= 0)
                 {
                     m_RaidAwardList[0].m_oVecItem.RemoveAt(i);  
                     --i; 
                 }
-                else if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.DiamondItemID && ((long)m_RaidAwardList[0].m_dwLockGold - basicGift) <= 0)
+                else if (i < m_RaidAwardList[0].m_oVecItem.Count && m_RaidAwardList[0].m_oVecItem[i].m_dwItemID == Define.DiamondItemID && (m_RaidAwardList[0].m_dwLockGold - basicGift) <= 0)
                 {
                     m_RaidAwardList[0].m_oVecItem.RemoveAt(i);  
                     --i; 

@@ -135,7 +135,7 @@ namespace Game.UI
                 {
                     // Portrait is picked from a table indexed by profession then sex, so both enum
                     // values must be within its bounds.
-                    sTexturPath = AttributeFormatter.PlayerHeadTextures[(int)vPlayerInfo.GetProfession(), (int)vPlayerInfo.GetSex()];
+                    sTexturPath = AttributeFormatter.PlayerHeadTextures[vPlayerInfo.GetProfession(), vPlayerInfo.GetSex()];
                 }
             }
             behaviour.m_Texture_Target.SetTexture(sTexturPath);

@@ -300,7 +300,7 @@ namespace Game.UI
                             {
                                 break;
                             }
-                            if (category.Source().Profession() != ((EntityBase)GameContext.GetInstance()).Profession)
+                            if (category.Source().Profession() != GameContext.GetInstance().Profession)
                             {
                                 continue;
                             }

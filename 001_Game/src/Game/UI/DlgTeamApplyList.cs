@@ -75,7 +75,7 @@ public class DlgTeamApplyList : DlgBase<DlgTeamApplyList, DlgTeamApplyListBehavi
 					cell.SetText((uint)eApplyList.ID, ac.roleIdText);
 					// The class value indexes the icon table directly, so it must stay within the
 					// table's range.
-					cell.SetIconTexture(AttributeFormatter.ProfessionIcons[(int)ac.ApplyRoleClass]);
+					cell.SetIconTexture(AttributeFormatter.ProfessionIcons[ac.ApplyRoleClass]);
 					cell.Data = ac;
 					Game.UI.UICommon.IXUIButton see = (cell.GetUIObject(StringTable.SeeButtonName()) as Game.UI.UICommon.IXUIButton);
 					if (see != null)
@@ -126,7 +126,7 @@ public class DlgTeamApplyList : DlgBase<DlgTeamApplyList, DlgTeamApplyListBehavi
 					{
 						cell.SetText((uint)eApplyList.Name, teammate.name.ToString());
 						cell.SetText((uint)eApplyList.ID, teammate.roleId);
-						cell.SetIconTexture(AttributeFormatter.ProfessionIcons[(int)teammate.proType]);
+						cell.SetIconTexture(AttributeFormatter.ProfessionIcons[teammate.proType]);
 						cell.Data = ac;
 						Game.UI.UICommon.IXUIButton see = (cell.GetUIObject(StringTable.SeeButtonName()) as Game.UI.UICommon.IXUIButton);
 						if (see != null)

@@ -155,7 +155,7 @@ namespace Game.UI
                 if (iIndex+1 < equipStrengthInfo.GetAttr().Count)
                 {
                 string strM = string.Empty;
-                if(((EntityBase)Flags.GameContext.GetInstance()).GetSex() == 1)
+                if(Flags.GameContext.GetInstance().GetSex() == 1)
                 {
                     strM = GetInfoByAttrAndValue(equipStrengthInfo.GetAttr()[iIndex], equipStrengthInfo.GetAttrValue()[iIndex], StringTable.ResourceString201());
 
@@ -214,7 +214,7 @@ namespace Game.UI
                 if (iIndex + 1 < nextEquipStrengthInfo.GetAttr().Count)
                 {
                     string strM = string.Empty;
-                    if (((EntityBase)Flags.GameContext.GetInstance()).GetSex() == 1)
+                    if (Flags.GameContext.GetInstance().GetSex() == 1)
                     {
                         strM = GetInfoByAttrAndValue(nextEquipStrengthInfo.GetAttr()[iIndex], nextEquipStrengthInfo.GetAttrValue()[iIndex], StringTable.CachedString3242());
 

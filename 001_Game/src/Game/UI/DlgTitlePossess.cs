@@ -457,11 +457,11 @@ namespace Game.UI
             if(!m_TitleFightPower.ContainsKey(dataInfo.ID))
             {
                 FightPowerCalculator.Instance.Reset();
-                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr1, (int)dataInfo.AttrValue1);
-                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr2, (int)dataInfo.AttrValue2);
-                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr3, (int)dataInfo.AttrValue3);
-                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr4, (int)dataInfo.AttrValue4);
-                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr5, (int)dataInfo.AttrValue5);
+                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr1, dataInfo.AttrValue1);
+                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr2, dataInfo.AttrValue2);
+                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr3, dataInfo.AttrValue3);
+                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr4, dataInfo.AttrValue4);
+                RoleTitle.Instance.AddAttrValueToCalculate(dataInfo.Attr5, dataInfo.AttrValue5);
 
                 fightPower = FightPowerCalculator.Instance.GetFightPower();
                 m_TitleFightPower[dataInfo.ID] = fightPower;
@@ -481,11 +481,11 @@ namespace Game.UI
         /// </summary>
         public void AddToBestInfo(DataTitle dataInfo)
         {
-            AddSumAttribute(bestInfo, dataInfo.Attr1, (int)dataInfo.AttrValue1);
-            AddSumAttribute(bestInfo, dataInfo.Attr2, (int)dataInfo.AttrValue2);
-            AddSumAttribute(bestInfo, dataInfo.Attr3, (int)dataInfo.AttrValue3);
-            AddSumAttribute(bestInfo, dataInfo.Attr4, (int)dataInfo.AttrValue4);
-            AddSumAttribute(bestInfo, dataInfo.Attr5, (int)dataInfo.AttrValue5);
+            AddSumAttribute(bestInfo, dataInfo.Attr1, dataInfo.AttrValue1);
+            AddSumAttribute(bestInfo, dataInfo.Attr2, dataInfo.AttrValue2);
+            AddSumAttribute(bestInfo, dataInfo.Attr3, dataInfo.AttrValue3);
+            AddSumAttribute(bestInfo, dataInfo.Attr4, dataInfo.AttrValue4);
+            AddSumAttribute(bestInfo, dataInfo.Attr5, dataInfo.AttrValue5);
             
             long fightPower = GetRoleFightPower(dataInfo);
             AddSumAttribute(bestInfo, FightPowerKey, (int)fightPower);

@@ -675,11 +675,11 @@ namespace Game.UI
             // gold text; any other value picks the unlock-gold text.
             if (info.m_btBindGold == 1)
             {
-                listItem.SetText("Label_NowGold", string.Format(LocalString.Instance.Get("Shop_CurrentPrice_Gold"), (uint)(info.m_dwPrice * ((float)info.m_dwRebate / 100f))));
+                listItem.SetText("Label_NowGold", string.Format(LocalString.Instance.Get("Shop_CurrentPrice_Gold"), (uint)(info.m_dwPrice * (info.m_dwRebate / 100f))));
             }
             else
             {
-                listItem.SetText("Label_NowGold", string.Format(LocalString.Instance.Get("Shop_CurrentPrice_UnlockGold"), (uint)(info.m_dwPrice * ((float)info.m_dwRebate / 100f))));
+                listItem.SetText("Label_NowGold", string.Format(LocalString.Instance.Get("Shop_CurrentPrice_UnlockGold"), (uint)(info.m_dwPrice * (info.m_dwRebate / 100f))));
             }
             // Sprite_Gold2 and Sprite_Lock show for m_btBindGold 1, and Sprite_Gold1 shows for
             // every other value, so exactly one currency icon is visible.

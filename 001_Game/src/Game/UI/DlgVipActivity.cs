@@ -49,12 +49,12 @@ namespace Game.UI
 				if (umi == null)
 					break;
 				
-				if (((EntityBase)GameContext.singleton).GetLevel() < umi.GetActivityBeginLvLimit())
+				if (GameContext.singleton.GetLevel() < umi.GetActivityBeginLvLimit())
 					continue;
 				
 				// An end limit of 0 means the activity has no upper level bound. The end level
 				// itself is excluded.
-				if (umi.GetActivityEndLvLimit()!=0 && ((EntityBase)GameContext.singleton).GetLevel() >= umi.GetActivityEndLvLimit())
+				if (umi.GetActivityEndLvLimit()!=0 && GameContext.singleton.GetLevel() >= umi.GetActivityEndLvLimit())
 					continue;
 				
 				IXUIListItem um = uiBehaviour.m_List_Activity.AddListItem();
@@ -65,7 +65,7 @@ namespace Game.UI
 				um.SetText(StringTable.ActivityNameLabel(), umi.GetActivityName());
 				// The level text is picked by job, so job values start at 1 and must stay within
 				// the length of this list.
-				um.SetText(StringTable.ActivityLevelLabel(), umi.GetActivityLvLimitTextShowList()[(int)((EntityBase)GameContext.singleton).GetJob() - 1].ToString());
+				um.SetText(StringTable.ActivityLevelLabel(), umi.GetActivityLvLimitTextShowList()[GameContext.singleton.GetJob() - 1].ToString());
 				
 				VipRecord ug = VipService.singleton.GetActivityCountData(umi.GetActivityType());
 				if (ug != null)

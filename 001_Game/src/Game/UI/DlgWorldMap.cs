@@ -140,18 +140,18 @@ namespace Game.UI
             foreach (var map in WorldMapRegistry.Instance ().GetEntries ()) {
                 // Only maps whose minimum level the player has reached are listed. Dungeons are
                 // also capped by a maximum level.
-                if (((EntityBase) Flags.GameContext.GetInstance ()).H () >= map.GetMinLevel ()) {
+                if (Flags.GameContext.GetInstance().H () >= map.GetMinLevel ()) {
                     IXUIListItem uilistItem = null;
                     if (1 == map.GetPageType ()) {
                         uilistItem = base.GetBehaviour ().m_List_Map.AddListItem ();
                     }
-                    else if (2 == map.GetPageType () && ((EntityBase) Flags.GameContext.GetInstance ()).H () <= map.GetMaxLevel ()) {
+                    else if (2 == map.GetPageType () && Flags.GameContext.GetInstance().H () <= map.GetMaxLevel ()) {
                         uilistItem = base.GetBehaviour ().m_List_Ectype.AddListItem ();
                         uilistItem.SetText (StringTable.afh (), map.GetDifficultyText ());
                         var lastTimes = StringTable.ResourceString8 ();
                         // When a nonzero level limit is set and the player is above it, a fixed
                         // localized text replaces the run counter.
-                        if (map.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > map.K ()) {
+                        if (map.K () != 0 && Flags.GameContext.GetInstance().H () > map.K ()) {
                             lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.afI ());
                         }
                         else {
@@ -322,7 +322,7 @@ namespace Game.UI
 
                 string lastTimes = StringTable.ResourceString8 ();
                 // Same rules as the run text built in Init. Both places must be kept in step.
-                if (mapData.K () != 0 && ((EntityBase) Flags.GameContext.GetInstance ()).H () > mapData.K ()) {
+                if (mapData.K () != 0 && Flags.GameContext.GetInstance().H () > mapData.K ()) {
                     lastTimes = TextLocalizer.GetInstance ().GetText (StringTable.afI ());
                 }
                 else {
@@ -777,7 +777,7 @@ namespace Game.UI
                         }
                     }
 
-                    if (((EntityBase) Flags.GameContext.GetInstance ()).H () < mapData.GetEnterLevels () [i]) {
+                    if (Flags.GameContext.GetInstance().H () < mapData.GetEnterLevels () [i]) {
                         avaliable = false;
                     }
                 }

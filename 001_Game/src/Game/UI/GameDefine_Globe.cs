@@ -11,7 +11,7 @@ namespace Game.UI
         // Feature ids as SystemOpening checks them.
         public enum FUNC_TYPE
         {
-            FUNC_REALARENA = (int)Game.Logic.SystemOpening.SystemName.OnlineArena,
+            FUNC_REALARENA = Logic.SystemOpening.SystemName.OnlineArena,
         }
     }
 }

@@ -170,7 +170,7 @@ namespace Game.UI.Hide
                 // A message is shown if the local player sent it or the selected friend did. Any
                 // other whisper is not shown. Instead the sender's name goes on m_Button_Private
                 // so the player can switch to that conversation.
-                if (message.roleID != ((EntityBase)global::Flags.GameContext.GetInstance()).f() && message.roleName != friend)
+                if (message.roleID != global::Flags.GameContext.GetInstance().f() && message.roleName != friend)
                 {
                     base.GetBehaviour().m_Button_Private.SetVisible(true);
                     base.GetBehaviour().m_Label_Private.SetText(message.roleName);
@@ -457,7 +457,7 @@ namespace Game.UI.Hide
             }
             // Text is written into the visible input and then read back. This keeps g_strContext
             // equal to what the widget actually holds.
-            if (((object)g_CurMajorChannelType).Equals(Usage.Third))
+            if (g_CurMajorChannelType.Equals(Usage.Third))
             {
                 // With no receiver, the private input is not refilled. The label still shows the
                 // empty receiver.
@@ -680,7 +680,7 @@ namespace Game.UI.Hide
             }
             // The channel selected at popup index 0 is refused while the local player's H() value
             // is below 15.
-            if (channel == Usage.SecondAlias && ((EntityBase)global::Flags.GameContext.GetInstance()).H() < 15)
+            if (channel == Usage.SecondAlias && global::Flags.GameContext.GetInstance().H() < 15)
             {
                 DlgFlyText.singleton.AddSystemInfo(TextLocalizer.GetInstance().GetText(StringTable.wt()));
                 return false;
@@ -712,7 +712,7 @@ namespace Game.UI.Hide
             // input still starts the one-second wait.
             g_fSendTime = Time.time;   //更新上次发送时刻
             // Whispers are sent with the receiver name. Every other channel sends the text alone.
-            if (((object)g_CurMajorChannelType).Equals(Usage.Third))
+            if (g_CurMajorChannelType.Equals(Usage.Third))
             {
                 string strContext = base.GetBehaviour().m_Input_Private.GetText();
                 if (strContext.Length > 0)
@@ -759,7 +759,7 @@ namespace Game.UI.Hide
             {
                 return true;
             }
-            EntityBase player = (EntityBase)global::Flags.GameContext.GetInstance();
+            EntityBase player = global::Flags.GameContext.GetInstance();
             // The link carries the map value and the player's x and z. Height is not included.
             string s = global::Core.ServiceLocator<LinkFormatter>.Instance().GetCoordinate(mapInfo.GetMapName(), player.L().x, player.L().z);
             SetMessage(s);
@@ -803,7 +803,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnClick_Button_Team(Game.UI.UICommon.IXUIButton btn)
         {
-            string s = global::Core.ServiceLocator<LinkFormatter>.Instance().GetTeamInfo(((EntityBase)global::Flags.GameContext.GetInstance()).f());
+            string s = global::Core.ServiceLocator<LinkFormatter>.Instance().GetTeamInfo(global::Flags.GameContext.GetInstance().f());
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(s);
             return true;
         }
@@ -867,7 +867,7 @@ namespace Game.UI.Hide
                     // A whisper from the local player uses the "you to other" format. Any other
                     // sender uses the "other to you" format. In both cases the name link refers to
                     // the message sender.
-                    if (message.roleID == ((EntityBase)global::Flags.GameContext.GetInstance()).f())
+                    if (message.roleID == global::Flags.GameContext.GetInstance().f())
                     {
                         formatText = string.Format(TextLocalizer.GetInstance().GetText(StringDefine.ChatWhisperYouToOther), strPlayerName, message.strMsg);
                     }

@@ -70,7 +70,7 @@ namespace Game.UI.Hide
             {
                 case Usage.Third:
                     // Private lines use a different template when the local player wrote them.
-                    if (chatInfo.roleID == ((EntityBase)GameContext.GetPlayer()).GetRoleId())
+                    if (chatInfo.roleID == GameContext.GetPlayer().GetRoleId())
                     {
                         strInfo = string.Format(TextLocalizer.GetInstance().GetConvertText(StringTable.ResourceString2382()), name, chatInfo.strMsg);
                         break;
@@ -363,7 +363,7 @@ namespace Game.UI.Hide
                 return false;
             }
             // Sending on SecondAlias requires level 15 or higher.
-            if ((chatType == Usage.SecondAlias) && (((EntityBase)GameContext.GetPlayer()).GetLevel() < 15))
+            if ((chatType == Usage.SecondAlias) && (GameContext.GetPlayer().GetLevel() < 15))
             {
                 DlgBase<DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowText(TextLocalizer.GetInstance().GetConvertText(StringTable.ResourceString2379()));
                 return false;
@@ -496,7 +496,7 @@ namespace Game.UI.Hide
                     // A private message from someone other than the local player or the open tab's
                     // partner is not logged. Instead, the prompt button is shown with the sender's
                     // name so the player can open that conversation.
-                    if ((chatInfo.roleID != ((EntityBase)GameContext.GetPlayer()).GetRoleId()) && (chatInfo.roleName != str))
+                    if ((chatInfo.roleID != GameContext.GetPlayer().GetRoleId()) && (chatInfo.roleName != str))
                     {
                         base.m_ctr.uiBehaviour.m_Button_Private.SetVisible(true);
                         base.m_ctr.uiBehaviour.m_Label_Private.SetText(chatInfo.roleName);
@@ -578,7 +578,7 @@ namespace Game.UI.Hide
             {
                 return true;
             }
-            string coordinate = ServiceLocator<LinkFormatter>.GetInstance().GetCoordinate(mapInfo.GetMapName(), ((EntityBase)GameContext.GetPlayer()).GetPosition().x, ((EntityBase)GameContext.GetPlayer()).GetPosition().z);
+            string coordinate = ServiceLocator<LinkFormatter>.GetInstance().GetCoordinate(mapInfo.GetMapName(), GameContext.GetPlayer().GetPosition().x, GameContext.GetPlayer().GetPosition().z);
             this.SetMessage(coordinate);
             return true;
         }
@@ -825,7 +825,7 @@ namespace Game.UI.Hide
         /// </summary>
         private bool OnTeamBtn_Click(IXUIButton button)
         {
-            string teamInfo = ServiceLocator<LinkFormatter>.GetInstance().GetTeamInfo(((EntityBase)GameContext.GetPlayer()).GetRoleId());
+            string teamInfo = ServiceLocator<LinkFormatter>.GetInstance().GetTeamInfo(GameContext.GetPlayer().GetRoleId());
             DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.SetMessage(teamInfo);
             return true;
         }
