@@ -295,7 +295,7 @@ namespace Game
                                     client.protocol.PtcC2GReq_MonsterUseSkill skilldamage = new client.protocol.PtcC2GReq_MonsterUseSkill();
                                     skilldamage.m_wskillID = (ushort)m_currentSkill.Data.SkillID;
                                     skilldamage.m_btskillILv = (byte)m_currentSkill.Data.Level;
-                                    skilldamage.m_dwMonsterID = (uint)m_Attacker.Id;
+                                    skilldamage.m_dwMonsterID = m_Attacker.Id;
                                     skilldamage.m_oVectargetID = new List<uint>(m_Attacker.m_SkillDamage.m_oVectargetID.ToArray());
                                     skilldamage.m_wseedCount = (ushort)m_Attacker.m_AttackCountNormal;
                                     MsgManager.Instance.ProcessClientSkillDamageMsgBuffer(skilldamage);
@@ -343,7 +343,7 @@ namespace Game
                                     client.protocol.PtcC2GReq_MonsterUseSkill skilldamage = new client.protocol.PtcC2GReq_MonsterUseSkill();
                                     skilldamage.m_wskillID = (ushort)m_currentSkill.Data.SkillID;
                                     skilldamage.m_btskillILv = (byte)m_currentSkill.Data.Level;
-                                    skilldamage.m_dwMonsterID = (uint)m_Attacker.Id;
+                                    skilldamage.m_dwMonsterID = m_Attacker.Id;
                                     skilldamage.m_oVectargetID = new List<uint>(m_Attacker.m_SkillDamage.m_oVectargetID.ToArray());
                                     skilldamage.m_wseedCount = (ushort)m_Attacker.m_AttackCountNormal;
                                     MsgManager.Instance.ProcessClientSkillDamageMsgBuffer(skilldamage);

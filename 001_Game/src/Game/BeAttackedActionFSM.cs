@@ -313,7 +313,7 @@ namespace Game
             if (Random.Range(0, 100) < RateNum && m_AttackSkill.Data.CurveType != 0 && MassNum != 0)
             {
                 MassNum   = (int)(MassNum * m_AttackSkill.Data.CurveModify);
-                MassNum   = (int)Mathf.Clamp(MassNum, 1, 3);                
+                MassNum   = Mathf.Clamp(MassNum, 1, 3);                
                 switch (m_AttackSkill.Data.CurveType)
                 {
                     case 1:  // 击倒back

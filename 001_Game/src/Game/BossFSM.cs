@@ -472,7 +472,7 @@ namespace Game
             bNextRound = false;
 
             // Determine a random action.
-            DataAitemplate aiTemplate = AITemplateManager.Instance.GetAITemplate(m_BossData.AI, (float)m_Boss.Hp / (float)m_Boss.HpMax, Mathf.Abs(CurrentTarget.Pos.x - m_Boss.Pos.x), Mathf.Abs(CurrentTarget.Pos.z - m_Boss.Pos.z));
+            DataAitemplate aiTemplate = AITemplateManager.Instance.GetAITemplate(m_BossData.AI, m_Boss.Hp / (float)m_Boss.HpMax, Mathf.Abs(CurrentTarget.Pos.x - m_Boss.Pos.x), Mathf.Abs(CurrentTarget.Pos.z - m_Boss.Pos.z));
             if (aiTemplate == null)
             {
                 return false;

@@ -1563,7 +1563,7 @@ namespace Game
                     ImpC.ResetManager();
                     CorpseDemon Imp = ImpC as CorpseDemon;
                     Imp.MasterId = PlayerRole.Instance.Id;
-                    Imp.CsvId = RoleCorpseDemon.Instance.GetCorpseDemonCsvId((int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwID, (int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwLevel);
+                    Imp.CsvId = RoleCorpseDemon.Instance.GetCorpseDemonCsvId((int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwID, RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwLevel);
                     Imp.RefreshProperty();
 
                     if (Imp.MasterId == PlayerRole.Instance.Id)

@@ -50,7 +50,7 @@ namespace Game
             DropObjData = DataDropobjectsManager.Instance.GetDataByObjectID((int)csvId);
             if (DropObjData != null)
             {
-                m_TimeLimit = (float)(DropObjData.TimeLimit) * 0.001f;
+                m_TimeLimit = DropObjData.TimeLimit * 0.001f;
                 ModelFile = DropObjData.Model;
                 m_RestoreHP = DropObjData.AddHPPercent > 0;
             }

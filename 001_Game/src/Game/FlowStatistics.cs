@@ -74,10 +74,10 @@ namespace Game
             m_SumSendBytes += packet.GetLength();
             // The first packet of a type creates its entry with Count 1, and later ones add 1 and
             // their length; for example, lengths 40 then 60 give Count 2 and Traffic 100.
-            if (m_DicPacket.ContainsKey((uint)msgHeader.GetMsgType()))
+            if (m_DicPacket.ContainsKey(msgHeader.GetMsgType()))
             {
-                m_DicPacket[(uint)msgHeader.GetMsgType()].Count++;
-                m_DicPacket[(uint)msgHeader.GetMsgType()].Traffic += (uint)packet.GetLength();
+                m_DicPacket[msgHeader.GetMsgType()].Count++;
+                m_DicPacket[msgHeader.GetMsgType()].Traffic += (uint)packet.GetLength();
             }
             else
             {
@@ -87,7 +87,7 @@ namespace Game
                 sp.BaseType = msgHeader.GetBaseType();
                 sp.SubType = msgHeader.GetSubType();
                 sp.Traffic = (uint)packet.GetLength();
-                m_DicPacket[(uint)msgHeader.GetMsgType()] = sp;
+                m_DicPacket[msgHeader.GetMsgType()] = sp;
             }
         }
 
@@ -98,10 +98,10 @@ namespace Game
                 return;
             }
             m_SumReceiveBytes += msg.GetLength();
-            if (m_DicPacket.ContainsKey((uint)msg.GetMsgType()))
+            if (m_DicPacket.ContainsKey(msg.GetMsgType()))
             {
-                m_DicPacket[(uint)msg.GetMsgType()].Count++;
-                m_DicPacket[(uint)msg.GetMsgType()].Traffic += (uint)msg.GetLength();
+                m_DicPacket[msg.GetMsgType()].Count++;
+                m_DicPacket[msg.GetMsgType()].Traffic += (uint)msg.GetLength();
             }
             else
             {
@@ -111,7 +111,7 @@ namespace Game
                 sp.BaseType = msg.GetBaseType();
                 sp.SubType = msg.GetSubType();
                 sp.Traffic = (uint)msg.GetLength();
-                m_DicPacket[(uint)msg.GetMsgType()] = sp;
+                m_DicPacket[msg.GetMsgType()] = sp;
             }
         }
 

@@ -22,7 +22,7 @@ namespace Game
             if (bias == 0)
                 return 1.0f;
 
-            float maxValue = (float)bias;
+            float maxValue = bias;
             float ratio = 1.0f + UnityEngine.Random.Range(-maxValue, maxValue) / 100f;
             return ratio;
         }

@@ -399,7 +399,7 @@ namespace Game
             else if (Input.GetKeyUp(KeyCode.F7))
             {
                 PtcG2CNtf_BeginStory proto = new PtcG2CNtf_BeginStory();
-                proto.m_dwID = (uint)1;
+                proto.m_dwID = 1;
                 StoryManager.Instance.OnMsgServerStartStory(proto);
             }
             else if (Input.GetKeyUp(KeyCode.F8))

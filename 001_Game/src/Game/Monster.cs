@@ -879,7 +879,7 @@ namespace Game
                 return;
             }
 
-            int cur = (int)((((float)Hp / (float)HpMax)) * 100f);
+            int cur = (int)(((Hp / (float)HpMax)) * 100f);
             int findbuffid = 0;
             int findskillid = 0;
             int findskilllevel = 0;

@@ -329,15 +329,15 @@ namespace Game
                         roleChar.ResetHpMaxValue(msg.m_dwMaxHP);
                         roleChar.ResetHpValue(msg.m_dwHP);
                         roleChar.Level = (ushort)msg.m_dwLevel;
-                        roleChar.Exp = (ulong)msg.m_qwExp;
-                        RoleBag.Instance.Money = (ulong)msg.m_qwMoney;
+                        roleChar.Exp = msg.m_qwExp;
+                        RoleBag.Instance.Money = msg.m_qwMoney;
                         RoleBag.Instance.Gold = msg.m_dwGold;
                         RoleBag.Instance.LockedGold = msg.m_dwLockGold;
                         RoleBag.Instance.PKValue = msg.m_dwPkPoint;
                         roleChar.VerifyPos(msg.m_fPosX, msg.m_fPosY);
                         roleChar.RefreshProperty();
 
-                        DataDress dressdata = DataDressManager.Instance.GetDataByDressID((uint)msg.m_wcurDressID);
+                        DataDress dressdata = DataDressManager.Instance.GetDataByDressID(msg.m_wcurDressID);
                         roleChar.DressCSVID = msg.m_wcurDressID;
 
                         CharacterManager.Instance.PlayerRoleDressCsvId = msg.m_wcurDressID;
@@ -633,7 +633,7 @@ namespace Game
                 SceneManager.Instance.m_currRoomID = msg.m_wTemplateID;
                 SceneManager.Instance.ChangeMap((ushort)msg.m_dwID);
                 Client.Instance.ResetCharacters(msg.m_fPosX, msg.m_fPosY, msg.m_btDir == (byte)EMoveDir.EMoveDir_RIGHT,
-                    (int)msg.m_wMagicValue, msg.m_bIsDevil);
+                    msg.m_wMagicValue, msg.m_bIsDevil);
                 if (data != null && data.IsCity)
                 {
                     CharacterManager.Instance.OnMyPetEnterSight();
@@ -754,7 +754,7 @@ namespace Game
                             DlgBase<DlgLearnSkill, DlgLearnSkillBehaviour>.singleton.UpdateSelectedSkill();
                             break;
                         case (uint)ERoleAttribute.ERA_MAGIC:
-                            roleChar.MagicValue = (float)((uint)attrInfo.m_llAttrValue);
+                            roleChar.MagicValue = (uint)attrInfo.m_llAttrValue;
                             break;
                         case (uint)ERoleAttribute.ERA_VIP:
                             roleChar.VipLv = (int)attrInfo.m_llAttrValue;

@@ -292,7 +292,7 @@ namespace Game
             }
             else if (4 == m_dataNoviceHelp.HelpType)
             {
-                Npc npc = CharacterManager.Instance.FindNpcByCsvId((int)m_dataNoviceHelp.NPCId);
+                Npc npc = CharacterManager.Instance.FindNpcByCsvId(m_dataNoviceHelp.NPCId);
                 if (null != npc)
                 {
                     if (m_EffectId != EffectManager.ErrorEffectId)
@@ -549,7 +549,7 @@ namespace Game
         public void OnMsgServerNewNoviceTask(PtcG2CNtf_NewNovice msg)
         {
             //收到新的任务
-            ShowHelp((int)msg.m_wNoviceID);
+            ShowHelp(msg.m_wNoviceID);
         }
 
         public void OnNpcClick(uint npcId)

@@ -60,7 +60,7 @@ namespace Game
                     Skill skill = SkillManager.Instance.GetSkill(item.Id, item.Level);
                     if (skill != null)
                     {
-                        item.RealCD = ((float) skill.Data.CDTime)*0.001f;
+                        item.RealCD = skill.Data.CDTime * 0.001f;
                         this.m_NormalSkillList.Add(item);
                     }
                 }
@@ -72,7 +72,7 @@ namespace Game
                     Skill skill2 = SkillManager.Instance.GetSkill(data2.Id, data2.Level);
                     if (skill2 != null)
                     {
-                        data2.RealCD = ((float) skill2.Data.CDTime)*0.001f;
+                        data2.RealCD = skill2.Data.CDTime * 0.001f;
                         this.m_DevilSkillList.Add(data2);
                     }
                 }
@@ -164,7 +164,7 @@ namespace Game
 
             if (this.DressID != 0)
             {
-                this.ChangeDressAvatar((int)this.DressID);
+                this.ChangeDressAvatar(DressID);
                 this.RefreshDress(true);
             }
             else
@@ -350,7 +350,7 @@ namespace Game
                 Skill skill = SkillManager.Instance.GetSkill(item.Id, item.Level);
                 if (skill != null)
                 {
-                    item.RealCD = ((float)skill.Data.CDTime) * 0.001f;
+                    item.RealCD = skill.Data.CDTime * 0.001f;
                     this.m_NormalSkillList.Add(item);
                 }
             }
@@ -362,7 +362,7 @@ namespace Game
                 Skill skill2 = SkillManager.Instance.GetSkill(data2.Id, data2.Level);
                 if (skill2 != null)
                 {
-                    data2.RealCD = ((float)skill2.Data.CDTime) * 0.001f;
+                    data2.RealCD = skill2.Data.CDTime * 0.001f;
                     this.m_DevilSkillList.Add(data2);
                 }
             }

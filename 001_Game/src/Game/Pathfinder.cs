@@ -856,12 +856,12 @@ namespace Game
         private int GetHeuristics(int x, int y)
         {
             int ha = (HeuristicAggression < 0 ? 0 : HeuristicAggression);
-            return (int)((Mathf.Abs(x - endNode.x) * (10 + 10 * ha))) + (int)((Mathf.Abs(y - endNode.y) * (10 + 10 * ha)));
+            return (Mathf.Abs(x - endNode.x) * (10 + 10 * ha)) + (Mathf.Abs(y - endNode.y) * (10 + 10 * ha));
         }
         private int GetHeuristics(Node a, Node b)
         {
             int ha = (HeuristicAggression < 0 ? 0 : HeuristicAggression);
-            return (int)((Mathf.Abs(a.x - b.x) * (10 + 10 * ha))) + (int)((Mathf.Abs(a.y - b.y) * (10 + 10 * ha)));
+            return (Mathf.Abs(a.x - b.x) * (10 + 10 * ha)) + (Mathf.Abs(a.y - b.y) * (10 + 10 * ha));
         }
         /// <summary>
         /// 14 approximates 10 times the square root of 2 for a diagonal step.
@@ -912,7 +912,7 @@ namespace Game
 
                 // Finds the parent slot by integer division: slots 1 and 2 have parent 0, and
                 // slots 5 and 6 have parent 2.
-                int floor = Mathf.FloorToInt((float)((place - 1) / 2));
+                int floor = Mathf.FloorToInt((place - 1) / 2);
                 if (place == 0)
                 {
                     sorting = false;
@@ -949,7 +949,7 @@ namespace Game
             sortedOpenList[place].F = F;
             while (sorting)
             {
-                int floor = Mathf.FloorToInt((float)((place - 1) / 2));
+                int floor = Mathf.FloorToInt((place - 1) / 2);
                 if (place == 0)
                 {
                     sorting = false;

@@ -173,7 +173,7 @@ namespace Game
                             m_PetSkillData.Level = pq.SkillLevel;
                             if (null != m_PetSkillData.Base)
                             {
-                                m_PetSkillData.RealCD = ((float)m_PetSkillData.Base.Data.CDTime) * 0.001f;
+                                m_PetSkillData.RealCD = m_PetSkillData.Base.Data.CDTime * 0.001f;
                             }
                             m_PetSkillData.LeftCD = 0;
                         }

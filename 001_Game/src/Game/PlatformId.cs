@@ -5,14 +5,14 @@ namespace Game
 {
     public enum PlatformId
     {
-        IOS = (int)EPlatformType.EPLATFORMTYPE_TIGER,
-        Qihoo360 = (int)EPlatformType.EPLATFORMTYPE_360,
-        UC = (int)EPlatformType.EPLATFORMTYPE_UC,
-        Anzhi = (int)EPlatformType.EPLATFORMTYPE_ANZHI,
-        Oppo = (int)EPlatformType.EPLATFORMTYPE_OPPO,
-        Sougou = (int)EPlatformType.EPLATFORMTYPE_SOUGOU,
-        VivoPlugin = (int)EPlatformType.EPLATFORMTYPE_VIVO,
-        Tencent = (int)EPlatformType.EPLATFORMTYPE_QQ,
+        IOS = EPlatformType.EPLATFORMTYPE_TIGER,
+        Qihoo360 = EPlatformType.EPLATFORMTYPE_360,
+        UC = EPlatformType.EPLATFORMTYPE_UC,
+        Anzhi = EPlatformType.EPLATFORMTYPE_ANZHI,
+        Oppo = EPlatformType.EPLATFORMTYPE_OPPO,
+        Sougou = EPlatformType.EPLATFORMTYPE_SOUGOU,
+        VivoPlugin = EPlatformType.EPLATFORMTYPE_VIVO,
+        Tencent = EPlatformType.EPLATFORMTYPE_QQ,
         USPlatform_Visa = 1000,
         USPlatform_Sofort,
         USPlatform_Paypal,

@@ -159,11 +159,11 @@ namespace Game
                         iViampire = CorpseDemonEffect.EffectParameter;
                     }
 
-                    return (int)(m_AttackValue.nAttackValue ^ (Int32)(0x42502C + LogicManager.Instance.m_RandomValue)) * (m_DevilBaseData.AttackUp + iViampire) / 100;
+                    return (m_AttackValue.nAttackValue ^ (Int32)(0x42502C + LogicManager.Instance.m_RandomValue)) * (m_DevilBaseData.AttackUp + iViampire) / 100;
                 }
                 else
                 {
-                    return (int)(m_AttackValue.nAttackValue ^ (Int32)(0x42502C + LogicManager.Instance.m_RandomValue));
+                    return m_AttackValue.nAttackValue ^ (Int32)(0x42502C + LogicManager.Instance.m_RandomValue);
                 }
 
                 
@@ -194,7 +194,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_DefenseValue.nDefenseValue ^ (Int32)(0x184FF + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DefenseUp / 100;
+                    return (m_DefenseValue.nDefenseValue ^ (Int32)(0x184FF + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DefenseUp / 100;
                 }
                 else
                 {
@@ -226,7 +226,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_DestroyValue.nDestroyValue ^ (Int32)(0x48F3216u + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DestroyUp / 100;
+                    return (m_DestroyValue.nDestroyValue ^ (Int32)(0x48F3216u + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DestroyUp / 100;
                 }
                 else
                 {
@@ -272,7 +272,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_HitValue.nHitValue ^ (Int32)(0x64B5BBu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.HitUp / 100;
+                    return (m_HitValue.nHitValue ^ (Int32)(0x64B5BBu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.HitUp / 100;
                 }
                 else
                 {
@@ -305,7 +305,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_DodgeValue.nDodgeValue ^ (Int32)(0x24CDu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DodgeUp / 100;
+                    return (m_DodgeValue.nDodgeValue ^ (Int32)(0x24CDu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.DodgeUp / 100;
                 }
                 else
                 {
@@ -338,7 +338,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_CriticalOddsValue.nCriticalOddsValue ^ (Int32)(0x1901A2Cu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.CriticalOddsUp / 100;
+                    return (m_CriticalOddsValue.nCriticalOddsValue ^ (Int32)(0x1901A2Cu + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.CriticalOddsUp / 100;
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace Game
             {
                 if (m_BeDevil)
                 {
-                    return (int)(m_CriticalOddsSubValue.nCriticalOddsSubValue ^ (Int32)(0x34F68A2u + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.CriticalOddsSubUp / 100;
+                    return (m_CriticalOddsSubValue.nCriticalOddsSubValue ^ (Int32)(0x34F68A2u + LogicManager.Instance.m_RandomValue)) * m_DevilBaseData.CriticalOddsSubUp / 100;
                 }
                 else
                 {
@@ -723,11 +723,11 @@ namespace Game
 
             m_AudioSource = m_Object.AddComponent<AudioSource>();
 
-			if ((null != Data.Define.PlayerDeadSound[(int)Profession])
-				&& (Data.Define.PlayerDeadSound[(int)Profession] != "null")
-				&& (Data.Define.PlayerDeadSound[(int)Profession].Length > 0)
+			if ((null != Data.Define.PlayerDeadSound[Profession])
+				&& (Data.Define.PlayerDeadSound[Profession] != "null")
+				&& (Data.Define.PlayerDeadSound[Profession].Length > 0)
 				&& (!UserConfig.Instance.MuteSound)) {
-				m_DeadSoundLoadTask = ResourceManager.Instance.AddTask (Data.Define.PlayerDeadSound [(int)Profession], LoadedDeadSoundHandler);
+				m_DeadSoundLoadTask = ResourceManager.Instance.AddTask (Data.Define.PlayerDeadSound [Profession], LoadedDeadSoundHandler);
 			}
         }
 

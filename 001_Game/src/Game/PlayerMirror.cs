@@ -168,12 +168,12 @@ namespace Game
 				return;
 			}
 			if (m_AttackActionFSM != null &&
-				(int)m_AttackActionFSM.m_currentState != (int)AttackActionFSM.FSMState.Idle)
+                m_AttackActionFSM.m_currentState != (int)AttackActionFSM.FSMState.Idle)
 			{
 				return;
 			}
 			if (m_BeAttackedActionFSM != null &&
-				(int)m_BeAttackedActionFSM.m_currentState != (int)BeAttackedActionFSM.FSMState.None)
+                m_BeAttackedActionFSM.m_currentState != (int)BeAttackedActionFSM.FSMState.None)
 			{
 				return;
 			}
@@ -187,7 +187,7 @@ namespace Game
 		public void ChangeBackFromDevil()
 		{
 			if (m_AttackActionFSM != null &&
-				(int)m_AttackActionFSM.m_currentState != (int)AttackActionFSM.FSMState.Idle)
+                m_AttackActionFSM.m_currentState != (int)AttackActionFSM.FSMState.Idle)
 			{
 				return;
 			}

@@ -161,14 +161,14 @@ namespace Game
             this.CorpseDemonEffect = new CorpseDemonEffectInfo();
             if (RoleCorpseDemon.Instance.m_FightCorpseDemonInfo != null)
             {
-                int CorpseDemonCsvId = RoleCorpseDemon.Instance.GetCorpseDemonCsvId((int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwID, (int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwLevel);
+                int CorpseDemonCsvId = RoleCorpseDemon.Instance.GetCorpseDemonCsvId((int)RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwID, RoleCorpseDemon.Instance.m_FightCorpseDemonInfo.m_dwLevel);
                 DataImp dataImp = DataImpManager.Instance.GetDataByUID(CorpseDemonCsvId);
                 if (dataImp != null)
                 {
                     DataImpeffect dataImpeffect = DataImpeffectManager.Instance.GetDataByImpEffectID(dataImp.ImpEffectID);
                     if (dataImpeffect != null)
                     {
-                        this.CorpseDemonEffect.EffectType = (int)dataImpeffect.EffectType;
+                        this.CorpseDemonEffect.EffectType = dataImpeffect.EffectType;
                         this.CorpseDemonEffect.EffectParameter = dataImpeffect.ParameterX;
                     }
                 }

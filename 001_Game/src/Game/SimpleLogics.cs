@@ -111,9 +111,9 @@ namespace Game
             MsgServerAckFighterPowerAward msg = new MsgServerAckFighterPowerAward();
             msg.Deserialize(packet);
 
-            if ((int)msg.m_ebtResult < EnumName.EGetFighterPowerAwardResultName.Length)
+            if (msg.m_ebtResult < EnumName.EGetFighterPowerAwardResultName.Length)
             {
-                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EGetFighterPowerAwardResultName[(int)msg.m_ebtResult]));
+                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EGetFighterPowerAwardResultName[msg.m_ebtResult]));
             }
         }
 
@@ -209,9 +209,9 @@ namespace Game
             MsgServerAckActivateMediaCard msg = new MsgServerAckActivateMediaCard();
             msg.Deserialize(packet);
 
-            if ((int)msg.m_ebtResult < EnumName.EMediaCardResultName.Length)
+            if (msg.m_ebtResult < EnumName.EMediaCardResultName.Length)
             {
-                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EMediaCardResultName[(int)msg.m_ebtResult]));
+                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EMediaCardResultName[msg.m_ebtResult]));
             }
         }
         #endregion
@@ -239,7 +239,7 @@ namespace Game
             }
             MsgServerBuyNpcShopItem msg = new MsgServerBuyNpcShopItem();
             msg.Deserialize(packet);
-            DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eBuyNpcShopItemResultName[(int)msg.m_ebtResult]));
+            DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eBuyNpcShopItemResultName[msg.m_ebtResult]));
 
             if (DlgShopNPC.singleton.IsVisible())
             {
@@ -390,9 +390,9 @@ namespace Game
             }
             else
             {
-                if ((int)msg.m_ebtResult < EnumName.eMagicBoxResultName.Length)
+                if (msg.m_ebtResult < EnumName.eMagicBoxResultName.Length)
                 {
-                    DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eMagicBoxResultName[(int)msg.m_ebtResult]));
+                    DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eMagicBoxResultName[msg.m_ebtResult]));
                 }
             }
         }
@@ -420,7 +420,7 @@ namespace Game
             }
             else
             {
-                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EComposeSoulJadeResultName[(int)msg.m_ebtReasult]));
+                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.EComposeSoulJadeResultName[msg.m_ebtReasult]));
             }
         }
         #endregion
@@ -439,7 +439,7 @@ namespace Game
             MsgServerMoveToPos msg = new MsgServerMoveToPos();
             msg.Deserialize(packet);
 
-            PlayerRole.Instance.FindPath((int)msg.m_usMapID, msg.m_fPosX, msg.m_fPosY);
+            PlayerRole.Instance.FindPath(msg.m_usMapID, msg.m_fPosX, msg.m_fPosY);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Game
             MsgServerMoveToNpc msg = new MsgServerMoveToNpc();
             msg.Deserialize(packet);
 
-            PlayerRole.Instance.FindPath((int)msg.m_usNpcID, PlayerRole.DstCharType.NPC);
+            PlayerRole.Instance.FindPath(msg.m_usNpcID, PlayerRole.DstCharType.NPC);
         }
         /// <summary>
         /// 寻找怪物
@@ -796,9 +796,9 @@ namespace Game
             {
                 ReqDailyCommodity();
             }
-            if ((int)msg.m_ebtResult < EnumName.eBuyDayCommodityResultName.Length)
+            if (msg.m_ebtResult < EnumName.eBuyDayCommodityResultName.Length)
             {
-                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eBuyDayCommodityResultName[(int)msg.m_ebtResult]));
+                DlgFlyText.singleton.AddSystemInfo(LocalString.Instance.Get(EnumName.eBuyDayCommodityResultName[msg.m_ebtResult]));
             }
         }
         #endregion

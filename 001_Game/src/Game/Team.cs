@@ -246,7 +246,7 @@ namespace Game{
                     teamm.PlayerID = mem.m_dwPlayerID;
                     teamm.level = mem.m_btlevel;
                     teamm.FightPower = mem.m_dwFightPower;
-                    var data = DataDressManager.Instance.GetDataByDressID((int)mem.m_wDressID);
+                    var data = DataDressManager.Instance.GetDataByDressID(mem.m_wDressID);
                     teamm.DressID = (data != null ? data.ModelID : 10001);
                     teamm.DressCsvID = mem.m_wDressID;
                     m_Members.Add(teamm);
@@ -266,7 +266,7 @@ namespace Game{
                         teamm.Profession = mem.m_btProfession;
                         teamm.PlayerID = mem.m_dwPlayerID;
                         teamm.level = mem.m_btlevel;
-                        var data = DataDressManager.Instance.GetDataByDressID((int)mem.m_wDressID);
+                        var data = DataDressManager.Instance.GetDataByDressID(mem.m_wDressID);
                         teamm.DressID = (data != null ? data.ModelID : 10001);
                         teamm.DressCsvID = mem.m_wDressID;
                         teamm.FightPower = mem.m_dwFightPower;

@@ -820,7 +820,7 @@ namespace Game
                     return false;
                 }
 
-                CItemData itemDataRole = itemData as CItemData;
+                CItemData itemDataRole = itemData;
                 if (null != itemDataRole)
                 {
                     FightPowerCalculator.Instance.Reset();

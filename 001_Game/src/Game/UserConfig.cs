@@ -523,7 +523,7 @@ namespace Game
 			Payloads.RestoreItemRequest request = new Payloads.RestoreItemRequest();
 			request.itemId = this.RestoreItemId;
 
-			Flags.NetworkManager.GetInstance().GetConnection().SendMessage( (B.NetMessage)request );
+			Flags.NetworkManager.GetInstance().GetConnection().SendMessage(request);
 		}
 
 		/// <summary>
@@ -539,7 +539,7 @@ namespace Game
 			}
 
 			Payloads.RestoreItemReply reply = new Payloads.RestoreItemReply();
-			reply.ReadFields( (Catalog.ItemInfo)v );
+			reply.ReadFields(v);
 			if( reply.itemId != 0u )
 			{
 				this.RestoreItemId = reply.itemId;

@@ -61,7 +61,7 @@ namespace Game.Logic
 		public void OnMsgServerResItemList(PtcG2CRes_AuctionItemList msg)
 		{
 			m_AuctionItemList = msg.m_oVecAuctionList;
-			DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.SetItemList((int)msg.m_btMainType, (int)msg.m_btSubType);
+			DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.SetItemList(msg.m_btMainType, msg.m_btSubType);
 		}
 
 		//请求游戏货币拍卖列表
@@ -77,7 +77,7 @@ namespace Game.Logic
 		public void OnMsgServerResMoneyList(PtcG2CRes_AuctionMoneyList msg)
 		{
 			m_AuctionMoneyList = msg.m_oVecAuctionList;
-			DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.SetItemList((int)msg.m_btMainType, (int)msg.m_btSubType);
+			DlgBase<DlgAuction, DlgAuctionBehaviour>.singleton.SetItemList(msg.m_btMainType, msg.m_btSubType);
 		}
 
 		//请求我的拍卖列表

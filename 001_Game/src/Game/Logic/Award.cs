@@ -270,7 +270,7 @@ namespace Game.Logic
          */
         public void OnMsgServerResGetActivityReward(PtcG2CRes_GetActivityReward msg)
         {
-            switch ((EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
@@ -368,7 +368,7 @@ namespace Game.Logic
 
         public void OnMsgServerResGetAward(PtcG2CRes_GetServerAchieveReward msg)
         {
-            switch ((EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
@@ -441,7 +441,7 @@ namespace Game.Logic
 
         public void OnMsgServerBuyGrowPlan(PtcG2CRes_BuyMyGrowPlan msg)
         {
-            switch ((EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
@@ -526,7 +526,7 @@ namespace Game.Logic
 
         public void OnMsgServerResGetGrowPlanAward(PtcG2CRes_GetGrowPlanAward msg)
         {
-            switch ((EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {

@@ -607,11 +607,11 @@ namespace Game.Logic
             DataEchochromeai data = DataEchochromeaiManager.Instance.GetDataByAiId(echochrome.AiId);
 
             float factor = UnityEngine.Random.RandomRange(1.0f + data.PowerRandomMin / 100.0f, 1.0f + data.PowerRandomMax / 100.0f);
-            factor *= (float)fightPower / (float)PlayerRole.Instance.FightPower;
+            factor *= fightPower / (float)PlayerRole.Instance.FightPower;
             
             property.m_oFightProperty.m_btProfession = profession;
             property.m_oFightProperty.m_btLevel = (byte)PlayerRole.Instance.Level;
-            property.m_oFightProperty.m_dwFightPower = (UInt32)((float)PlayerRole.Instance.FightPower * factor);
+            property.m_oFightProperty.m_dwFightPower = (UInt32)(PlayerRole.Instance.FightPower * factor);
             property.m_oFightProperty.m_dwHP = (UInt32)(PlayerRole.Instance.MaxHP * factor);
             property.m_oFightProperty.m_dwAttack = (UInt32)(PlayerRole.Instance.Attack * factor);
             property.m_oFightProperty.m_dwDef = (UInt32)(PlayerRole.Instance.Defense * factor);

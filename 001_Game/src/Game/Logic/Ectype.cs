@@ -1627,7 +1627,7 @@ namespace Game.Logic
             {
                 // The stored room IDs are int while the message ID is uint; both are widened to
                 // long so they compare by value.
-                if (m_RoomIDs[i] == (long)nextroomid)
+                if (m_RoomIDs[i] == nextroomid)
                 {
                     targetindex = i;
                     break;

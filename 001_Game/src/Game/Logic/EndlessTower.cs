@@ -526,7 +526,7 @@ namespace Game.Logic
 
             if (data != null)
             {
-                this.m_fCurrentTowerTimeLimit.val = (float)data.FailTime;
+                this.m_fCurrentTowerTimeLimit.val = data.FailTime;
             }
 
             // LocalTowerTest replaces the table value with a fixed 60 seconds.
@@ -670,7 +670,7 @@ namespace Game.Logic
                 m_cTowerStatics.m_btFirstWeekAward = msg.m_btWeekFirst;
                 m_cTowerStatics.m_nHighScore = (int)msg.m_dwHighScore;
                 m_cTowerStatics.m_nRelifeCost = data.ReliveCost;
-                m_cTowerStatics.nCurrentLayer = (int)msg.m_wTowerID;
+                m_cTowerStatics.nCurrentLayer = msg.m_wTowerID;
 
                 // Revives are capped by the row's LifeCount and time purchases by its ReliveCount.
                 // SendRelife, SendDelayLow, SendDelayHigh and the Check methods compare against

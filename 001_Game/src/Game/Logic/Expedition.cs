@@ -1485,9 +1485,9 @@ namespace Game.Logic
             msg.Deserialize(packet);
             if (OpenState == EExpeditionOpenType.eExpeditionOpenType_StepTwo)
             DlgBase<DlgShipExplorationRoleAttr, DlgShipExplorationRoleAttrBehaviour>.singleton.
-                            OpenWithMode((int)msg.m_stExpeditionShipData.m_usCombat,
-                            (int)msg.m_stExpeditionShipData.m_usExplore,
-                            (int)msg.m_stExpeditionShipData.m_usWisdom,
+                            OpenWithMode(msg.m_stExpeditionShipData.m_usCombat,
+                            msg.m_stExpeditionShipData.m_usExplore,
+                            msg.m_stExpeditionShipData.m_usWisdom,
                             msg.m_stExpeditionShipData.m_oVecSkillList, DlgShipExplorationRoleAttr.eOpenType.View);
         }
 

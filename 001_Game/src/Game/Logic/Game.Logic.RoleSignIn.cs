@@ -393,7 +393,7 @@ namespace Game.Logic
 			}
 			int battleDay = day-1;
 			//判断是否已经签到
-			if ((m_MyLoginInfo.m_dwMonthLogin & (1 << (int)battleDay)) != 0)
+			if ((m_MyLoginInfo.m_dwMonthLogin & (1 << battleDay)) != 0)
 			{
 				return true;
 			}
@@ -426,7 +426,7 @@ namespace Game.Logic
 				return false;
 			}
 			uint seconds = MyLoginInfo.m_dwSTime;
-			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)seconds).ToLocalTime();
+			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime();
 			uint offTime = (uint)(zeroTime.Hour * 3600 + zeroTime.Minute * 60 + zeroTime.Second);// 今天已经经过的秒数
 			if (offTime < MyLoginInfo.m_dwNewDayOffTime)
 			{
@@ -445,7 +445,7 @@ namespace Game.Logic
 				return false;
 			}
 			uint seconds = MyLoginInfo.m_dwSTime;
-			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)seconds).ToLocalTime();
+			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime();
 			int index = zeroTime.Day - 1;
 			if (index < 0 || index >= 31)
 			{
@@ -1071,7 +1071,7 @@ namespace Game.Logic
 			m_Log.DebugFormat("[Signin]SendReqForWeekSignIn");
 			PtcC2GReq_DailyLogin msg = new PtcC2GReq_DailyLogin();
 			msg.m_btLoginType = 0;
-			msg.m_btLoginIndex = (byte)0;
+			msg.m_btLoginIndex = 0;
 			Client.Instance.Network.Send(msg);
 		}
 		public void SendReqForMonthTodaySignIn()
@@ -1079,7 +1079,7 @@ namespace Game.Logic
 			m_Log.DebugFormat("[Signin]SendReqForWeekSignIn");
 			//计算签到类型, idx
 			uint seconds = MyLoginInfo.m_dwSTime;
-			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)seconds).ToLocalTime();
+			DateTime zeroTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime();
 			SendReqForMonthSignIn((byte)(zeroTime.Day - 1));
 		}
 		public void SendReqForMonthSignIn(byte idx)
@@ -1097,7 +1097,7 @@ namespace Game.Logic
 			{
 			case (byte)SignType.WeekSign:
 				{
-					EDailyLoginErrorType errCode = (EDailyLoginErrorType)msg.m_nResult;
+					EDailyLoginErrorType errCode = msg.m_nResult;
 					switch (errCode)
 					{
 					case EDailyLoginErrorType.EDAILYLOGINERRORTYPE_SUCCESS:
@@ -1130,7 +1130,7 @@ namespace Game.Logic
 				break;
 			case (byte)SignType.MonthSign:
 				{
-					EDailyLoginErrorType errCode = (EDailyLoginErrorType)msg.m_nResult;
+					EDailyLoginErrorType errCode = msg.m_nResult;
 					switch (errCode)
 					{
 					case EDailyLoginErrorType.EDAILYLOGINERRORTYPE_SUCCESS:

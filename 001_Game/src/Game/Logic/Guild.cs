@@ -657,7 +657,7 @@ namespace Game.Logic
                 return;
 
             DlgFlyText.singleton.AddSystemInfo(
-                LocalString.Instance.Get(EnumName.ECreateFamilyResultName[(int)msgConfirm.m_usResult]));
+                LocalString.Instance.Get(EnumName.ECreateFamilyResultName[msgConfirm.m_usResult]));
         }
 
         public void SendMsgDisbandGuild()
@@ -1123,7 +1123,7 @@ namespace Game.Logic
             {
                 DlgGuildPray.singleton.ShowPrayResult(!msg.m_bCrit);
 
-                List<DataUnionPray> dataList = DataUnionPrayManager.Instance.GetDataListByID((int)msg.m_btType);
+                List<DataUnionPray> dataList = DataUnionPrayManager.Instance.GetDataListByID(msg.m_btType);
                 int iDropIndex = msg.m_btDrop;
 
                 if (dataList != null && iDropIndex < dataList.Count)

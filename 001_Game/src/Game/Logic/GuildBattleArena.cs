@@ -520,8 +520,8 @@ namespace Game.Logic
             if (this.m_GuildBattleArenaNPCMode)
             {
                 this.m_PKNpc = NpcPlayer.CreateNpcPlayer(this.m_PKPlayerName, this.m_PKPlayerProfession,
-                    (float)this.GuildBattleArenaConfig.NPCAttr * 0.01f,
-                    (float)this.GuildBattleArenaConfig.NPCAttr * 0.01f, true);
+                    GuildBattleArenaConfig.NPCAttr * 0.01f,
+                    GuildBattleArenaConfig.NPCAttr * 0.01f, true);
                 if (this.m_PKNpc != null)
                 {
                     this.m_PKNpc.m_BeDevil = false;

@@ -794,7 +794,7 @@ namespace Game.Logic
         {
             if (!m_bInitialized)
             {
-                return (UInt32)((double)LogicManager.Instance.SyncSystemTime * 0.001);
+                return (UInt32)(LogicManager.Instance.SyncSystemTime * 0.001);
             }            
             return ((UInt32)(Time.realtimeSinceStartup - m_fLocalTimeWhenSync) + m_dwServerTime);
 

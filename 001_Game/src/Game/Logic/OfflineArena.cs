@@ -462,7 +462,7 @@ namespace Game.Logic
             else
             {
                 info = string.Format("{0}/{1}", leftScore, deltaScore);
-                ratio = (float)leftScore / (float)deltaScore;
+                ratio = leftScore / (float)deltaScore;
             }
         }
 
@@ -770,8 +770,8 @@ namespace Game.Logic
             PlayerRole.Instance.ResetHpValue(PlayerRole.Instance.HpMax);        
             m_PlayerMirror.Hp = m_PlayerMirror.HpMax;
 
-            PlayerRole.Instance.MagicValue = (int)ArenaConfig.DefaultMagic;
-            m_PlayerMirror.MagicValue = (int)ArenaConfig.DefaultMagic;
+            PlayerRole.Instance.MagicValue = ArenaConfig.DefaultMagic;
+            m_PlayerMirror.MagicValue = ArenaConfig.DefaultMagic;
         }
 
         public void UpdatePrepareMode()

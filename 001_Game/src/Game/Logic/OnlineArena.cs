@@ -198,7 +198,7 @@ namespace Game.Logic
 
         public void OpenOnlineArena()
         {
-            int level = (int)(PlayerRole.Instance.Level);
+            int level = PlayerRole.Instance.Level;
             int belowLevel = this.OnlineArenaConfig.NeedLv;
             if (level < belowLevel)
             {
@@ -433,7 +433,7 @@ namespace Game.Logic
 
             if (m_OnlineArenaNPCMode)
             {
-                m_PKNpc = NpcPlayer.CreateNpcPlayer(m_PKPlayerName, m_PKPlayerProfession, 0.85f, 1.15f, true) as NpcPlayer;
+                m_PKNpc = NpcPlayer.CreateNpcPlayer(m_PKPlayerName, m_PKPlayerProfession, 0.85f, 1.15f, true);
                 if (m_PKNpc != null)
                 {
                     m_PKNpc.m_BeDevil = false;
@@ -452,7 +452,7 @@ namespace Game.Logic
                 snapshot.m_btVIPLevel = (byte)m_PKPlayerVIPLevel;
                 snapshot.m_dwHP = m_PKPlayerMaxHP;
                 snapshot.m_dwHPMax = m_PKPlayerMaxHP;
-                snapshot.m_dwID = (uint)m_PKPlayerID;
+                snapshot.m_dwID = m_PKPlayerID;
                 snapshot.m_fPosX = 10000f;
                 snapshot.m_fPosY = 10000f;
                 snapshot.m_wDressID = m_PKPlayerDressID;
@@ -460,7 +460,7 @@ namespace Game.Logic
                 CharacterManager.Instance.OnPlayerEnterSight(snapshot);
 
                 // CharacterManager取出玩家
-                Character ch = CharacterManager.Instance.GetCharacter((uint)m_PKPlayerID);
+                Character ch = CharacterManager.Instance.GetCharacter(m_PKPlayerID);
                 m_PKPlayer = ch as Player;
 
                 if (m_PKPlayer != null)

@@ -311,7 +311,7 @@ namespace Game.Logic
 				    case (int)PlatformId.Sumsung360:
 				        {
 							string strGameInfo = string.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}",
-                                                               ((uint)RoleBag.Instance.Gold).ToString(),
+                                                               RoleBag.Instance.Gold.ToString(),
                                                                "vip0",
                                                                PlayerRole.Instance.Level.ToString(),
                                                                PlayerRole.Instance.GuildName,

@@ -120,7 +120,7 @@ namespace Game.Logic
 			}
 			else if (bInFourLvl)
 			{
-				if (SceneManager.Instance.m_currRoomID != (int)msg.m_wTemplateID)
+				if (SceneManager.Instance.m_currRoomID != msg.m_wTemplateID)
 				{
 					PtcG2CNtf_ChangeMap msgNtf = new PtcG2CNtf_ChangeMap();
 					msgNtf.m_wTemplateID = msg.m_wTemplateID;

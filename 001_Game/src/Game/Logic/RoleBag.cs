@@ -399,7 +399,7 @@ namespace Game.Logic
             int num = 0;
             foreach (CItemData itemdata in m_Packs[packType])
             {
-                if (itemdata != null && (long)itemdata.m_oItemBase.m_dwItemID == id)
+                if (itemdata != null && itemdata.m_oItemBase.m_dwItemID == id)
                 {
                     if (bBind)
                     {
@@ -424,7 +424,7 @@ namespace Game.Logic
             int num = 0;
             foreach (CItemData itemdata in m_Packs[packType])
             {
-                if (itemdata != null && (long)itemdata.m_oItemBase.m_dwItemID == id)
+                if (itemdata != null && itemdata.m_oItemBase.m_dwItemID == id)
                 {
                     num += itemdata.m_oItemBase.m_wItemCount;
                     
@@ -438,7 +438,7 @@ namespace Game.Logic
                 return ErrorIndex;
             for (int i = 0; i < m_Packs[packType].Length; ++i)
             {
-                if (m_Packs[packType][i] != null && (long)m_Packs[packType][i].m_oItemBase.m_dwItemID == id)
+                if (m_Packs[packType][i] != null && m_Packs[packType][i].m_oItemBase.m_dwItemID == id)
                 {
                     return i;
                 }

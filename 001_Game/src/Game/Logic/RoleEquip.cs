@@ -257,7 +257,7 @@ namespace Game.Logic
             {
                 return false;
             }
-            DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv((int) oItemDetail.m_btBoostLvl);
+            DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv(oItemDetail.m_btBoostLvl);
             if (dataByBoostLv == null)
             {
                 return false;
@@ -303,7 +303,7 @@ namespace Game.Logic
             {
                 return false;
             }
-            DataStarup dataByStarLv = DataStarupManager.Instance.GetDataByStarLv((int) oItemDetail.m_btStarlvl);
+            DataStarup dataByStarLv = DataStarupManager.Instance.GetDataByStarLv(oItemDetail.m_btStarlvl);
             if (dataByStarLv == null)
             {
                 return false;
@@ -479,7 +479,7 @@ namespace Game.Logic
             }
             else
             {
-                this.m_ListResult.Add((int) msg.m_wresult);
+                this.m_ListResult.Add(msg.m_wresult);
                 this.m_bRecieveResult = true;
             }
         }
@@ -501,7 +501,7 @@ namespace Game.Logic
                 }
                 else
                 {
-                    this.m_ListResult.Add((int) msg.m_oVecresult[i]);
+                    this.m_ListResult.Add(msg.m_oVecresult[i]);
                 }
             }
             this.m_LastUpdateTime = 0f;
@@ -721,7 +721,7 @@ namespace Game.Logic
         {
             get
             {
-                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel((int) PlayerRole.Instance.Level);
+                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel(PlayerRole.Instance.Level);
                 return dataByLevel?.MaxBoostLV ?? 0;
             }
         }
@@ -730,7 +730,7 @@ namespace Game.Logic
         {
             get
             {
-                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel((int) PlayerRole.Instance.Level);
+                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel(PlayerRole.Instance.Level);
                 return dataByLevel?.MaxStarupLv ?? 0;
             }
         }
@@ -739,7 +739,7 @@ namespace Game.Logic
         {
             get
             {
-                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel((int) PlayerRole.Instance.Level);
+                DataLevel dataByLevel = DataLevelManager.Instance.GetDataByLevel(PlayerRole.Instance.Level);
                 return dataByLevel?.MaxGemNums ?? 0;
             }
         }
@@ -995,7 +995,7 @@ namespace Game.Logic
                 int num = 0;
                 if (oItemDetail.m_btBoostLvl != 0)
                 {
-                    DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv((int) oItemDetail.m_btBoostLvl);
+                    DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv(oItemDetail.m_btBoostLvl);
                     if (dataByBoostLv != null)
                     {
                         num = dataByBoostLv.BoostAttr;
@@ -1096,7 +1096,7 @@ namespace Game.Logic
                 {
                     iRealBoostLv = (byte) (iRealBoostLv + 1);
                 }
-                DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv((int) iRealBoostLv);
+                DataBoost dataByBoostLv = DataBoostManager.Instance.GetDataByBoostLv(iRealBoostLv);
                 if (dataByBoostLv != null)
                 {
                     num = dataByBoostLv.BoostAttr;

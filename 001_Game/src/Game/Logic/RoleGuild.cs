@@ -1122,7 +1122,7 @@ namespace Game.Logic
                 client.protocol.PtcC2GReq_GuildMemberList ptc = new client.protocol.PtcC2GReq_GuildMemberList();
                 ptc.m_wIndex = 0;
                 ptc.m_btNum = 0;
-                ptc.m_btOnlyOnLine = (byte)1;
+                ptc.m_btOnlyOnLine = 1;
                 Client.Instance.Network.Send(ptc);
             }
         }
@@ -1135,7 +1135,7 @@ namespace Game.Logic
                 client.protocol.PtcC2GReq_GuildMemberList ptc = new client.protocol.PtcC2GReq_GuildMemberList();
                 ptc.m_wIndex = (ushort)(m_iGuildMemberIdx * m_iGuildMemNumPerItem);
                 ptc.m_btNum = (byte)m_iGuildMemNumPerItem;
-                ptc.m_btOnlyOnLine = (byte)1;
+                ptc.m_btOnlyOnLine = 1;
                 Client.Instance.Network.Send(ptc);
             }
         }
@@ -1148,7 +1148,7 @@ namespace Game.Logic
                 client.protocol.PtcC2GReq_GuildMemberList ptc = new client.protocol.PtcC2GReq_GuildMemberList();
                 ptc.m_wIndex = (ushort)(m_iGuildMemberIdx * m_iGuildMemNumPerItem);
                 ptc.m_btNum = (byte)m_iGuildMemNumPerItem;
-                ptc.m_btOnlyOnLine = (byte)0;
+                ptc.m_btOnlyOnLine = 0;
                 Client.Instance.Network.Send(ptc);
             }
         }
@@ -1162,7 +1162,7 @@ namespace Game.Logic
                 client.protocol.PtcC2GReq_GuildMemberList ptc = new client.protocol.PtcC2GReq_GuildMemberList();
                 ptc.m_wIndex = 0;
                 ptc.m_btNum = 0;
-                ptc.m_btOnlyOnLine = (byte)0;
+                ptc.m_btOnlyOnLine = 0;
                 Client.Instance.Network.Send(ptc);
             }
         }
@@ -1826,7 +1826,7 @@ namespace Game.Logic
         public void OnMsgGuildGap(client.protocol.PtcG2CRes_GuildGag msg)
         {
             bool bIsSuc = false;
-            switch ((client.protocol.EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case client.protocol.EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {
@@ -1840,7 +1840,7 @@ namespace Game.Logic
             }
             if (bIsSuc)
             {
-                UpdatePlayerSayTime(msg.m_dwPlayerID, (uint)msg.m_dwtimeS);
+                UpdatePlayerSayTime(msg.m_dwPlayerID, msg.m_dwtimeS);
             }
         }
 
@@ -1854,7 +1854,7 @@ namespace Game.Logic
         public void OnMsgGuildUnGap(client.protocol.PtcG2CRes_GuildFree msg)
         {
             bool bIsSuc = false;
-            switch ((client.protocol.EMsgResult)msg.m_nResult)
+            switch (msg.m_nResult)
             {
                 case client.protocol.EMsgResult.WM_MSG_RESULT_SUCCESS:
                     {

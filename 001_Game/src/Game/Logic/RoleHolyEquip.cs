@@ -626,7 +626,7 @@ namespace Game.Logic
                 return 1.0f;
             }
 
-            return (float)(curr - lowest) / (float)(highest-lowest); 
+            return (curr - lowest) / (float)(highest-lowest); 
         }
 
         public float GetGrowUpRatio(int currValue, HolyEquipItem equipItem, int index)
@@ -639,7 +639,7 @@ namespace Game.Logic
                 return 1.0f;
             }
 
-            return (float)(currValue - lowest) / (float)(highest - lowest);
+            return (currValue - lowest) / (float)(highest - lowest);
         }
 
         public float GetGrowUpRatio(int currValue, int minValue, int maxValue)
@@ -649,7 +649,7 @@ namespace Game.Logic
                 return 1.0f;
             }
 
-            return (float)(currValue - minValue) / (float)(maxValue - minValue);
+            return (currValue - minValue) / (float)(maxValue - minValue);
         }
 
         //获取完美度
@@ -729,7 +729,7 @@ namespace Game.Logic
             for (int i = 0; i < PartsNum; ++i)
             {
                 int attrValue = (int)(equipItem.Holyequip.Attr_BaseValue[i]
-                    + ((float)holyEquipDetail.m_oVecRandAttrs[i] * fBoostRatio));
+                    + (holyEquipDetail.m_oVecRandAttrs[i] * fBoostRatio));
                 FightPowerCalculator.Instance.AddAttr(equipItem.Holyequip.Attr_Type[i], attrValue);
             }
             //添加技能
@@ -843,7 +843,7 @@ namespace Game.Logic
 
             for (int i = 0; i < PartsNum; ++i)
             {
-                int attrValue = (int)(equipItem.Holyequip.Attr_BaseValue[i]);
+                int attrValue = equipItem.Holyequip.Attr_BaseValue[i];
                 FightPowerCalculator.Instance.AddAttr(equipItem.Holyequip.Attr_Type[i], attrValue);
             }
 

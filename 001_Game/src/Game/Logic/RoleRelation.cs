@@ -389,7 +389,7 @@ using System;
              for (int i = 0; i < m_NearAroundRealtion.Count; ++i)
              {
                  m_Log.DebugFormat("[Friend]Begin To Build Around List, idx:{0}", i);
-                 m_NearAroundRealtion[i].m_btOnLine = (byte)1;
+                 m_NearAroundRealtion[i].m_btOnLine = 1;
                  AddToList(ref m_NearAroundList, m_NearAroundRealtion[i], this.nMaxAroundFriendNum);
              }
              ClampList(ref m_NearAroundList, nMaxAroundFriendNum);

@@ -471,7 +471,7 @@ namespace Game.Logic
             else
             {
                 PtcC2GReq_Accept msg = new PtcC2GReq_Accept();
-                msg.m_wTaskID = (ushort)m_unMainTaskId;
+                msg.m_wTaskID = m_unMainTaskId;
                 Client.Instance.Network.Send(msg);
             }
         }
@@ -818,7 +818,7 @@ namespace Game.Logic
                 {
                     DataEctype ectype = DataEctypeManager.Instance.GetDataByEctypeID(data.EctypeId[0]);
                     msg.m_wChapterID = (ushort)ectype.Chapter;
-                    Ectype.Instance.m_SignChapterID = (int)ectype.Chapter;
+                    Ectype.Instance.m_SignChapterID = ectype.Chapter;
                     Ectype.Instance.m_SignLevelID = ectype.SelectUIID;
                     Ectype.Instance.m_SignModeID = ectype.Mode;
 
@@ -943,7 +943,7 @@ namespace Game.Logic
                 {
                     if (m_DialyFinishedTaskList[i].m_btAlderGet == 1)
                     {
-                        DataDaily dataDaily = DataDailyManager.Instance.GetDataById((int)(m_DialyFinishedTaskList[i].m_wID));
+                        DataDaily dataDaily = DataDailyManager.Instance.GetDataById(m_DialyFinishedTaskList[i].m_wID);
                         if (dataDaily != null)
                         {
                             score += dataDaily.TaskPoint;
@@ -968,7 +968,7 @@ namespace Game.Logic
                     node = DailyRunningTasks[i];
                     node.m_btTValue = msg.m_btTValue;
 
-                    DataDaily dataDaily = DataDailyManager.Instance.GetDataById((int)(node.m_wID));
+                    DataDaily dataDaily = DataDailyManager.Instance.GetDataById(node.m_wID);
                     if (dataDaily != null)
                     {
                         if (node.m_btTValue >= dataDaily.MaxNeedNum)
@@ -987,7 +987,7 @@ namespace Game.Logic
 
             if (!existNode)
             {
-                DataDaily dataDaily = DataDailyManager.Instance.GetDataById((int)(msg.m_wID));
+                DataDaily dataDaily = DataDailyManager.Instance.GetDataById(msg.m_wID);
                 DailyTaskNode node_ = new DailyTaskNode();
                 node_.m_btTValue = msg.m_btTValue;
                 node_.m_wID = msg.m_wID;

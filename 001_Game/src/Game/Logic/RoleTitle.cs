@@ -322,8 +322,8 @@ namespace Game.Logic
             if (dataTitle.Attr1 != "0")
             {
                 string attrName = Define.GetAttrLocalName(dataTitle.Attr1);
-                AddAttrValueToCalculate(dataTitle.Attr1, (int)dataTitle.AttrValue1);
-                sAttrInfo += Function.GetAttrString(dataTitle.Attr1, (int)dataTitle.AttrValue1);
+                AddAttrValueToCalculate(dataTitle.Attr1, dataTitle.AttrValue1);
+                sAttrInfo += Function.GetAttrString(dataTitle.Attr1, dataTitle.AttrValue1);
                 if (!bIsNeedEnter)
                 {
                     sAttrInfo += " ";
@@ -338,8 +338,8 @@ namespace Game.Logic
             if (dataTitle.Attr2 != "0")
             {
                 string attrName = Define.GetAttrLocalName(dataTitle.Attr2);
-                AddAttrValueToCalculate(dataTitle.Attr2, (int)dataTitle.AttrValue2);
-                sAttrInfo += Function.GetAttrString(dataTitle.Attr2, (int)dataTitle.AttrValue2);
+                AddAttrValueToCalculate(dataTitle.Attr2, dataTitle.AttrValue2);
+                sAttrInfo += Function.GetAttrString(dataTitle.Attr2, dataTitle.AttrValue2);
                 if (!bIsNeedEnter)
                 {
                     sAttrInfo += " ";
@@ -354,8 +354,8 @@ namespace Game.Logic
             if (dataTitle.Attr3 != "0")
             {
                 string attrName = Define.GetAttrLocalName(dataTitle.Attr3);
-                AddAttrValueToCalculate(dataTitle.Attr3, (int)dataTitle.AttrValue3);
-                sAttrInfo += Function.GetAttrString(dataTitle.Attr3, (int)dataTitle.AttrValue3);
+                AddAttrValueToCalculate(dataTitle.Attr3, dataTitle.AttrValue3);
+                sAttrInfo += Function.GetAttrString(dataTitle.Attr3, dataTitle.AttrValue3);
                 if (!bIsNeedEnter)
                 {
                     sAttrInfo += " ";
@@ -370,8 +370,8 @@ namespace Game.Logic
             if (dataTitle.Attr4 != "0")
             {
                 string attrName = Define.GetAttrLocalName(dataTitle.Attr4);
-                AddAttrValueToCalculate(dataTitle.Attr4, (int)dataTitle.AttrValue4);
-                sAttrInfo += Function.GetAttrString(dataTitle.Attr4, (int)dataTitle.AttrValue4);
+                AddAttrValueToCalculate(dataTitle.Attr4, dataTitle.AttrValue4);
+                sAttrInfo += Function.GetAttrString(dataTitle.Attr4, dataTitle.AttrValue4);
                 if (!bIsNeedEnter)
                 {
                     sAttrInfo += " ";
@@ -386,8 +386,8 @@ namespace Game.Logic
             if (dataTitle.Attr5 != "0")
             {
                 string attrName = Define.GetAttrLocalName(dataTitle.Attr5);
-                AddAttrValueToCalculate(dataTitle.Attr5, (int)dataTitle.AttrValue5);
-                sAttrInfo += Function.GetAttrString(dataTitle.Attr5, (int)dataTitle.AttrValue5);
+                AddAttrValueToCalculate(dataTitle.Attr5, dataTitle.AttrValue5);
+                sAttrInfo += Function.GetAttrString(dataTitle.Attr5, dataTitle.AttrValue5);
                 if (!bIsNeedEnter)
                 {
                     sAttrInfo += " ";
@@ -419,11 +419,11 @@ namespace Game.Logic
                     if (dataTitle != null)
                     {
                         FightPowerCalculator.Instance.Reset();
-                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr1, (int)dataTitle.AttrValue1);
-                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr2, (int)dataTitle.AttrValue2);
-                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr3, (int)dataTitle.AttrValue3);
-                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr4, (int)dataTitle.AttrValue4);
-                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr5, (int)dataTitle.AttrValue5);
+                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr1, dataTitle.AttrValue1);
+                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr2, dataTitle.AttrValue2);
+                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr3, dataTitle.AttrValue3);
+                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr4, dataTitle.AttrValue4);
+                        FightPowerCalculator.Instance.AddAttr(dataTitle.Attr5, dataTitle.AttrValue5);
                         int fightPower = FightPowerCalculator.Instance.GetFightPower();
                         if (fightPower > titleFightPowerList[dataTitle.ClassType])
                         {

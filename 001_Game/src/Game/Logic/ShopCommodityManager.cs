@@ -110,7 +110,7 @@ namespace Game.Logic
                                 info.m_dwWeekCount = msg.m_dwWeekCount;
                                 if (1 == info.m_btBuyOnce)
                                 {
-                                    info.m_btAlderBuy = (byte)(1);
+                                    info.m_btAlderBuy = 1;
                                 }
                                 break;
                             }
@@ -280,7 +280,7 @@ namespace Game.Logic
             }
 
             int gold = Int32.MaxValue;
-            uint price = (uint)((float)info.m_dwPrice * ((float)info.m_dwRebate / 100.0f));
+            uint price = (uint)(info.m_dwPrice * (info.m_dwRebate / 100.0f));
             if (price > 0)
             {
                 if (info.m_btBindGold == 1)

@@ -376,7 +376,7 @@ namespace Game.Logic
         private void ClientSetSingleEctypeLogicData(PtcG2CRes_EnterSingleEctype msg)
         {   
             Ectype.Instance.m_bSingleEctype = true;
-            SingleEctypeTime += (float)msg.m_dwTotalTime;
+            SingleEctypeTime += msg.m_dwTotalTime;
             m_CurrentRoomIndex = -1;
 
 
@@ -483,7 +483,7 @@ namespace Game.Logic
                 PlayerRole.Instance.ShowHeadInfo = true;
                 Ectype.Instance.SetEctypeID(msg.m_wEctypeID);
 
-                m_fPlayerRoleEctypeHP = (uint)PlayerRole.Instance.HpMax;
+                m_fPlayerRoleEctypeHP = PlayerRole.Instance.HpMax;
                 m_fPlayerRoleMagicValue = PlayerRole.Instance.MagicValue;
 
                 if (Data!=null)
@@ -508,7 +508,7 @@ namespace Game.Logic
                         p.m_bIsDevil = false;
                         p.m_btDir = (byte)(room.RoomData.Face == 1 ? 1 : 0);
                         p.m_wMagicValue = 0;
-                        p.m_dwRandomSeed = (uint)0;
+                        p.m_dwRandomSeed = 0;
                         p.m_fPosX = room.RoomData.StartPosX;
                         p.m_fPosY = room.RoomData.StartPosY;
 
@@ -659,7 +659,7 @@ namespace Game.Logic
             }
 
             m_CurrentRoomIndex = CurrentRoomIndex;
-            m_fPlayerRoleEctypeHP = (uint)PlayerRole.Instance.Hp;
+            m_fPlayerRoleEctypeHP = PlayerRole.Instance.Hp;
             m_fPlayerRoleMagicValue = PlayerRole.Instance.MagicValue;
 
 

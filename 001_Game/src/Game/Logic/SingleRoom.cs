@@ -918,7 +918,7 @@ namespace Game.Logic
         public void StartSingleRoomLogicStep()
         {
             m_CurrentLogicStepIndex = 0;
-            m_BeforeLogicStepTime = (float)m_SingleRoomLogicStep[m_CurrentLogicStepIndex].stepdata.DelayTime * 0.001f;
+            m_BeforeLogicStepTime = m_SingleRoomLogicStep[m_CurrentLogicStepIndex].stepdata.DelayTime * 0.001f;
             m_BeforeLogicStepPending = true;
             m_LastStepTime = UnityEngine.Time.time;
 
@@ -980,7 +980,7 @@ namespace Game.Logic
             {
                 monsterstruct.monsterID = m_PreLoadMonsterID[0];
                 monsterstruct.monsterBornTime = UnityEngine.Time.time
-					+ (float)m_SingleRoomLogicStep[m_CurrentLogicStepIndex].stepdata.CreateMonsterDelay * 0.001f;
+					+ m_SingleRoomLogicStep[m_CurrentLogicStepIndex].stepdata.CreateMonsterDelay * 0.001f;
                 monsterstruct.monsterPosx = posx;
                 monsterstruct.monsterPosz = posz;
 
@@ -1584,7 +1584,7 @@ namespace Game.Logic
                                 newStr.monsterPosx = m_MonsterBornList[i].monsterPosx;
                                 newStr.monsterPosz = m_MonsterBornList[i].monsterPosz;
                                 newStr.monsterID = m_MonsterBornList[i].monsterID;
-								newStr.monsterBornTime = UnityEngine.Time.time + (float)m.Data.ShowDelay * 0.001f;
+								newStr.monsterBornTime = UnityEngine.Time.time + m.Data.ShowDelay * 0.001f;
 								m_MonsterBornList[i] = newStr;
 								continue;
 							}
@@ -1618,7 +1618,7 @@ namespace Game.Logic
 						bRunNext = true;
 						break;
                     case (int)EConditionType.NEXTROUND_AFTER_TIME:
-                        if (UnityEngine.Time.time - m_LastStepTime > (float)m_SingleRoomLogicStep[m_CurrentLogicStepIndex + 1].stepdata.DelayTime * 0.001f)
+                        if (UnityEngine.Time.time - m_LastStepTime > m_SingleRoomLogicStep[m_CurrentLogicStepIndex + 1].stepdata.DelayTime * 0.001f)
                         {
                             bRunNext = true;
                         }

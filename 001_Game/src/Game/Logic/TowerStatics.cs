@@ -85,7 +85,7 @@ namespace Game.Logic
             if (info != null && m_fEndTime.val > m_fBeginTime.val && EndlessTower.Instance.TowerInfo != null)
             {
 
-                m_nBasicScore = (int)info.Integral;
+                m_nBasicScore = info.Integral;
                 m_nTotalScore += m_nBasicScore;
 
                 m_nLevelScore = PlayerRole.Instance.Level * (int)EndlessTower.Instance.TowerInfo.m_dwTowerLevelScore;

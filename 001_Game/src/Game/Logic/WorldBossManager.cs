@@ -225,7 +225,7 @@ namespace Game.Logic
             m_PlayerRefreshTime = 4f;
             ShowWorldBossTime = true;
             m_WorldBossEndTime = ectypedata.FailTime - (int)msg.m_dwstarttime + UnityEngine.Time.realtimeSinceStartup;
-            m_WorldBossStartTime = Time.time - (float)msg.m_dwstarttime;
+            m_WorldBossStartTime = Time.time - msg.m_dwstarttime;
             int bossStartTime = 0;
             if (DlgWorldBoss.singleton.m_SelectedDataWorldboss != null)
             {
@@ -235,7 +235,7 @@ namespace Game.Logic
             m_LastSendReconnectTime = Time.time + 10f;
 
             m_fEnterWorldBossTime = UnityEngine.Time.realtimeSinceStartup;
-            m_fLeftInvincibleTime = (float)msg.m_dwLeftInvincibleTime;
+            m_fLeftInvincibleTime = msg.m_dwLeftInvincibleTime;
             MyDebuger.Log("LeftInvincibleTime:" + m_fLeftInvincibleTime);
         }
 
@@ -474,7 +474,7 @@ namespace Game.Logic
                     }
                 }
 
-                DataBoost dataBoost = DataBoostManager.Instance.GetDataByBoostLv((int)info.m_btMinBoostLevel);
+                DataBoost dataBoost = DataBoostManager.Instance.GetDataByBoostLv(info.m_btMinBoostLevel);
                 if (dataBoost != null)
                 {
                     ch.AllBoostEffectID = dataBoost.BoostEffect;
@@ -488,7 +488,7 @@ namespace Game.Logic
                 ch.m_bfaceRight = UnityEngine.Random.Range(0, 10) < 5;
                 ch.RefreshDevil(false);
 
-                DataDress dataDress = DataDressManager.Instance.GetDataByDressID((int)info.m_wDressID);
+                DataDress dataDress = DataDressManager.Instance.GetDataByDressID(info.m_wDressID);
                 if (info.m_wDressID != 0 && dataDress != null)
                 {
                     ch.ChangeDressAvatar(dataDress.ModelID);
@@ -677,7 +677,7 @@ namespace Game.Logic
 
         public static float GetAwardSpriteYScale(int awardnum)
         {
-            return ((float)awardnum * 20f + 70f);
+            return (awardnum * 20f + 70f);
         }
 
         public void SetAutoFight(bool bAuto)

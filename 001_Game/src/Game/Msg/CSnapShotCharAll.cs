@@ -11,7 +11,7 @@ namespace Game.Msg
         /// <summary>
         /// 是什么类型的角色
         /// </summary>
-        public byte m_ebtCharType = (byte)0;
+        public byte m_ebtCharType = 0;
 
         /// <summary>
         /// 角色的基本信息
@@ -30,27 +30,27 @@ namespace Game.Msg
         {
             packet.Write(this.m_ebtCharType);
             packet.Write<Game.Msg.CSnapShotBaseData>(this.m_stBaseData);
-            if (this.m_ebtCharType == ((byte)0))
+            if (this.m_ebtCharType == 0)
             {
                 Game.Msg.CSnapShotPlayerAll info = (Game.Msg.CSnapShotPlayerAll)(this.m_oDynamicObject);
                 packet.Write<Game.Msg.CSnapShotPlayerAll>(info);
             }
-            else if ((((byte)1) == this.m_ebtCharType))
+            else if ((1 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotNpcAll info = (Game.Msg.CSnapShotNpcAll)(this.m_oDynamicObject);
                 packet.Write<Game.Msg.CSnapShotNpcAll>(info);
             }
-            else if ((((byte)2) == this.m_ebtCharType))
+            else if ((2 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotMonsterAll info = (Game.Msg.CSnapShotMonsterAll)(this.m_oDynamicObject);
                 packet.Write<Game.Msg.CSnapShotMonsterAll>(info);
             }
-            else if ((((byte)3) == this.m_ebtCharType))
+            else if ((3 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotPetAll info = (Game.Msg.CSnapShotPetAll)(this.m_oDynamicObject);
                 packet.Write<Game.Msg.CSnapShotPetAll>(info);
             }
-            else if ((((byte)4) == this.m_ebtCharType))
+            else if ((4 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotBotAll info = (Game.Msg.CSnapShotBotAll)(this.m_oDynamicObject);
                 packet.Write<Game.Msg.CSnapShotBotAll>(info);
@@ -63,31 +63,31 @@ namespace Game.Msg
         {
             packet.Read(out this.m_ebtCharType);
             packet.Read<Game.Msg.CSnapShotBaseData>(this.m_stBaseData);
-            if (this.m_ebtCharType == ((byte)0))
+            if (this.m_ebtCharType == 0)
             {
                 Game.Msg.CSnapShotPlayerAll info = new Game.Msg.CSnapShotPlayerAll();
                 packet.Read<Game.Msg.CSnapShotPlayerAll>(info);
                 this.m_oDynamicObject = info;
             }
-            else if ((((byte)1) == this.m_ebtCharType))
+            else if ((1 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotNpcAll info = new Game.Msg.CSnapShotNpcAll();
                 packet.Read<Game.Msg.CSnapShotNpcAll>(info);
                 this.m_oDynamicObject = info;
             }
-            else if ((((byte)2) == this.m_ebtCharType))
+            else if ((2 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotMonsterAll info = new Game.Msg.CSnapShotMonsterAll();
                 packet.Read<Game.Msg.CSnapShotMonsterAll>(info);
                 this.m_oDynamicObject = info;
             }
-            else if ((((byte)3) == this.m_ebtCharType))
+            else if ((3 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotPetAll info = new Game.Msg.CSnapShotPetAll();
                 packet.Read<Game.Msg.CSnapShotPetAll>(info);
                 this.m_oDynamicObject = info;
             }
-            else if ((((byte)4) == this.m_ebtCharType))
+            else if ((4 == this.m_ebtCharType))
             {
                 Game.Msg.CSnapShotBotAll info = new Game.Msg.CSnapShotBotAll();
                 packet.Read<Game.Msg.CSnapShotBotAll>(info);

@@ -60,7 +60,7 @@ namespace Game.Msg
         /// <summary>
         /// 挂机搜索范围
         /// </summary>
-        public byte m_btRange = (byte)0;
+        public byte m_btRange = 0;
 
         /// <summary>
         /// Serializes this instance.

@@ -14,7 +14,7 @@ namespace Game.Msg
     public class MsgServerReqJoinFamily : MsgFamily
     {
         protected const byte SubType = 1;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public FamilyMemberData m_stData = new FamilyMemberData();
 
         public MsgServerReqJoinFamily()
@@ -36,7 +36,7 @@ namespace Game.Msg
     public class MsgServerPostFamilyList : MsgFamily
     {
         protected const byte SubType = 2;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public List<PostFamilyData> m_oVecData = new List<PostFamilyData>();
 
         public MsgServerPostFamilyList()
@@ -58,7 +58,7 @@ namespace Game.Msg
     public class MsgServerFamilyUpdateBase : MsgFamily
     {
         protected const byte SubType = 3;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public FamilyData m_stData = new FamilyData();
 
         public MsgServerFamilyUpdateBase()
@@ -80,7 +80,7 @@ namespace Game.Msg
     public class MsgServerFamilyTellInfo : MsgFamily
     {
         protected const byte SubType = 4;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public FamilyData m_stData = new FamilyData();
 
         public MsgServerFamilyTellInfo()
@@ -102,7 +102,7 @@ namespace Game.Msg
     public class MsgServerFamilyRetMyExpandData : MsgFamily
     {
         protected const byte SubType = 5;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort[] m_ausBout;
         public byte m_btAnger;
         public byte m_btGain;
@@ -132,7 +132,7 @@ namespace Game.Msg
     public class MsgServerFamilyMemberUpdate : MsgFamily
     {
         protected const byte SubType = 6;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public FamilyMemberData m_stData = new FamilyMemberData();
 
         public MsgServerFamilyMemberUpdate()
@@ -154,7 +154,7 @@ namespace Game.Msg
     public class MsgServerFamilyMemberRemove : MsgFamily
     {
         protected const byte SubType = 7;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
 
         public MsgServerFamilyMemberRemove()
@@ -176,7 +176,7 @@ namespace Game.Msg
     public class MsgServerFamilyMemberOnline : MsgFamily
     {
         protected const byte SubType = 8;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
         public bool m_bOnline;
         public bool m_bShow;
@@ -204,7 +204,7 @@ namespace Game.Msg
     public class MsgServerFamilyMemberAdd : MsgFamily
     {
         protected const byte SubType = 9;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public FamilyMemberData m_stData = new FamilyMemberData();
 
         public MsgServerFamilyMemberAdd()
@@ -226,7 +226,7 @@ namespace Game.Msg
     public class MsgServerFamilyInvite : MsgFamily
     {
         protected const byte SubType = 10;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiFamilyID;
         public byte[] m_abtPlayerName;
         public byte[] m_abtFamilyName;
@@ -258,7 +258,7 @@ namespace Game.Msg
     public class MsgServerFamilyDelJoin : MsgFamily
     {
         protected const byte SubType = 11;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
 
         public MsgServerFamilyDelJoin()
@@ -280,7 +280,7 @@ namespace Game.Msg
     public class MsgServerFamilyChangeLeader : MsgFamily
     {
         protected const byte SubType = 12;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiNewLeader;
 
         public MsgServerFamilyChangeLeader()
@@ -302,7 +302,7 @@ namespace Game.Msg
     public class MsgServerFamilyAskUpgradeResult : MsgFamily
     {
         protected const byte SubType = 13;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
 
         public MsgServerFamilyAskUpgradeResult()
@@ -324,7 +324,7 @@ namespace Game.Msg
     public class MsgServerFamilyAskUpgradeElderResult : MsgFamily
     {
         protected const byte SubType = 14;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
 
         public MsgServerFamilyAskUpgradeElderResult()
@@ -346,7 +346,7 @@ namespace Game.Msg
     public class MsgServerFamilyAskDonateResult : MsgFamily
     {
         protected const byte SubType = 15;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
 
         public MsgServerFamilyAskDonateResult()
@@ -368,7 +368,7 @@ namespace Game.Msg
     public class MsgServerFamilyAskCliffordResult : MsgFamily
     {
         protected const byte SubType = 16;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
         public bool m_bCrit;
         public byte m_btType;
@@ -399,7 +399,7 @@ namespace Game.Msg
     public class MsgServerFamilyAskChallengeBossResult : MsgFamily
     {
         protected const byte SubType = 17;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
 
         public MsgServerFamilyAskChallengeBossResult()
@@ -421,7 +421,7 @@ namespace Game.Msg
     public class MsgServerFamilyAckTerritoryData : MsgFamily
     {
         protected const byte SubType = 18;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_ebtFamilyCamp;
         public List<TerritoryData> m_oVecTerritoryList = new List<TerritoryData>();
         public int m_btCommonLeftTimes;
@@ -461,7 +461,7 @@ namespace Game.Msg
     public class MsgServerFamilyAckJoinCamp : MsgFamily
     {
         protected const byte SubType = 19;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_ebtResult;
         public byte m_ebtFamilyCamp;
 
@@ -486,7 +486,7 @@ namespace Game.Msg
     public class MsgServerFamilyAckExploreTerritory : MsgFamily
     {
         protected const byte SubType = 20;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_ebtResult;
 
         public MsgServerFamilyAckExploreTerritory()
@@ -508,7 +508,7 @@ namespace Game.Msg
     public class MsgServerFamilyAckChangeCamp : MsgFamily
     {
         protected const byte SubType = 21;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_ebtResult;
 
         public MsgServerFamilyAckChangeCamp()
@@ -530,7 +530,7 @@ namespace Game.Msg
     public class MsgServerFamilyAckBattleScoreList : MsgFamily
     {
         protected const byte SubType = 22;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public List<Game.UI.PveResultInfo> m_oVecScoreList = new List<Game.UI.PveResultInfo>();
 
         public MsgServerFamilyAckBattleScoreList()
@@ -552,7 +552,7 @@ namespace Game.Msg
     public class MsgServerDisbandFamily : MsgFamily
     {
         protected const byte SubType = 23;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiID;
 
         public MsgServerDisbandFamily()
@@ -574,7 +574,7 @@ namespace Game.Msg
     public class MsgServerCreateFamilyResult : MsgFamily
     {
         protected const byte SubType = 24;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public ushort m_usResult;
 
         public MsgServerCreateFamilyResult()
@@ -596,7 +596,7 @@ namespace Game.Msg
     public class MsgServerAckFamilyList : MsgFamily
     {
         protected const byte SubType = 25;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public List<FamilySimpleData> m_oVecData = new List<FamilySimpleData>();
         public uint m_uiAllPage;
         public uint m_uiPage;
@@ -624,7 +624,7 @@ namespace Game.Msg
     public class MsgClientReqJoinFamily : MsgFamily
     {
         protected const byte SubType = 26;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiFamilyID;
 
         public MsgClientReqJoinFamily()
@@ -646,7 +646,7 @@ namespace Game.Msg
     public class MsgClientReqFamilyList : MsgFamily
     {
         protected const byte SubType = 27;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiPage;
 
         public MsgClientReqFamilyList()
@@ -668,7 +668,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqTerritoryData : MsgFamily
     {
         protected const byte SubType = 28;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyReqTerritoryData()
         {
@@ -679,7 +679,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqLeave : MsgFamily
     {
         protected const byte SubType = 29;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyReqLeave()
         {
@@ -690,7 +690,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqJoinCamp : MsgFamily
     {
         protected const byte SubType = 30;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_ebtFamilyCamp;
 
         public MsgClientFamilyReqJoinCamp()
@@ -712,7 +712,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqInfo : MsgFamily
     {
         protected const byte SubType = 31;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyReqInfo()
         {
@@ -723,7 +723,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqExploreTerritory : MsgFamily
     {
         protected const byte SubType = 32;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_btTerritoryID;
 
         public MsgClientFamilyReqExploreTerritory()
@@ -745,7 +745,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqChangeCamp : MsgFamily
     {
         protected const byte SubType = 33;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyReqChangeCamp()
         {
@@ -756,7 +756,7 @@ namespace Game.Msg
     public class MsgClientFamilyReqBattleScoreList : MsgFamily
     {
         protected const byte SubType = 34;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyReqBattleScoreList()
         {
@@ -767,7 +767,7 @@ namespace Game.Msg
     public class MsgClientFamilyQueryMyExpandData : MsgFamily
     {
         protected const byte SubType = 35;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyQueryMyExpandData()
         {
@@ -778,7 +778,7 @@ namespace Game.Msg
     public class MsgClientFamilyKick : MsgFamily
     {
         protected const byte SubType = 36;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
 
         public MsgClientFamilyKick()
@@ -800,7 +800,7 @@ namespace Game.Msg
     public class MsgClientFamilyInvite : MsgFamily
     {
         protected const byte SubType = 37;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte[] m_abtPlayerName;
 
         public MsgClientFamilyInvite()
@@ -824,7 +824,7 @@ namespace Game.Msg
     public class MsgClientFamilyChangeRank : MsgFamily
     {
         protected const byte SubType = 38;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
         public byte m_btRank;
 
@@ -849,7 +849,7 @@ namespace Game.Msg
     public class MsgClientFamilyChangeNotice : MsgFamily
     {
         protected const byte SubType = 39;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte[] m_abtNotice;
 
         public MsgClientFamilyChangeNotice()
@@ -873,7 +873,7 @@ namespace Game.Msg
     public class MsgClientFamilyChangeLeader : MsgFamily
     {
         protected const byte SubType = 40;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
 
         public MsgClientFamilyChangeLeader()
@@ -895,7 +895,7 @@ namespace Game.Msg
     public class MsgClientFamilyChangeHireNewerNotice : MsgFamily
     {
         protected const byte SubType = 41;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte[] m_abtNotice;
 
         public MsgClientFamilyChangeHireNewerNotice()
@@ -919,7 +919,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskUpgradeElder : MsgFamily
     {
         protected const byte SubType = 42;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_btnElder;
 
         public MsgClientFamilyAskUpgradeElder()
@@ -941,7 +941,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskUpgrade : MsgFamily
     {
         protected const byte SubType = 43;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientFamilyAskUpgrade()
         {
@@ -952,7 +952,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskDonate : MsgFamily
     {
         protected const byte SubType = 44;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMoney;
 
         public MsgClientFamilyAskDonate()
@@ -974,7 +974,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskClifford : MsgFamily
     {
         protected const byte SubType = 45;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_btType;
 
         public MsgClientFamilyAskClifford()
@@ -996,7 +996,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskChallengeBoss : MsgFamily
     {
         protected const byte SubType = 46;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte m_btBoss;
 
         public MsgClientFamilyAskChallengeBoss()
@@ -1018,7 +1018,7 @@ namespace Game.Msg
     public class MsgClientFamilyAskCaneclJoin : MsgFamily
     {
         protected const byte SubType = 47;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiFamilyID;
 
         public MsgClientFamilyAskCaneclJoin()
@@ -1040,7 +1040,7 @@ namespace Game.Msg
     public class MsgClientFamilyAckInvite : MsgFamily
     {
         protected const byte SubType = 48;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public bool m_bResult;
         public uint m_uiFamilyID;
 
@@ -1065,7 +1065,7 @@ namespace Game.Msg
     public class MsgClientDisbandFamily : MsgFamily
     {
         protected const byte SubType = 49;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
 
         public MsgClientDisbandFamily()
         {
@@ -1076,7 +1076,7 @@ namespace Game.Msg
     public class MsgClientCreateFamily : MsgFamily
     {
         protected const byte SubType = 50;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public byte[] m_abtFamilyName;
 
         public MsgClientCreateFamily()
@@ -1100,7 +1100,7 @@ namespace Game.Msg
     public class MsgClientAckJoinFamily : MsgFamily
     {
         protected const byte SubType = 51;
-        public new const ushort Type = (ushort)(SubType * 256 + BaseType);
+        public new const ushort Type = SubType * 256 + BaseType;
         public uint m_uiMemberID;
         public bool m_bResult;
 

@@ -6,7 +6,7 @@ namespace Game.Msg
     public class MsgServerAckUnitePetAttrData : MsgBase
     {
         protected const byte SubType = 1;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public uint m_uiFightPower;
         public PetUniteAttrData m_stUniteSkillAttr = new PetUniteAttrData();
@@ -37,7 +37,7 @@ namespace Game.Msg
     public class MsgClientPetAddStar : MsgBase
     {
         protected const byte SubType = 2;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulMainUID;
         public List<ulong> m_oVecSubUID = new List<ulong>();
 
@@ -62,7 +62,7 @@ namespace Game.Msg
     public class MsgClientAckPVP : MsgBase
     {
         protected const byte SubType = 3;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiCharId;
         public bool m_bResult;
 
@@ -87,7 +87,7 @@ namespace Game.Msg
     public class MsgServerUpdateFamilyPersonalInfo : MsgBase
     {
         protected const byte SubType = 4;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiPlayerID;
         public uint m_uiFamilyID;
         public byte[] m_abtFamilyName;
@@ -117,7 +117,7 @@ namespace Game.Msg
     public class MsgServerSceneObjectAction : MsgBase
     {
         protected const byte SubType = 5;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public string m_strObjectName;
         public string m_strActionName;
 
@@ -142,7 +142,7 @@ namespace Game.Msg
     public class MsgServerRetStartGetExp : MsgBase
     {
         protected const byte SubType = 6;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btResult;
 
         public MsgServerRetStartGetExp()
@@ -164,7 +164,7 @@ namespace Game.Msg
     public class MsgServerRetMyTrainData : MsgBase
     {
         protected const byte SubType = 7;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btIsOpen;
         public byte m_btAceLevel;
         public byte m_btbTag;
@@ -198,7 +198,7 @@ namespace Game.Msg
     public class MsgServerRetGetTrainItem : MsgBase
     {
         protected const byte SubType = 8;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btResult;
 
         public MsgServerRetGetTrainItem()
@@ -220,7 +220,7 @@ namespace Game.Msg
     public class MsgServerResGoogleRes : MsgBase
     {
         protected const byte SubType = 9;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public string m_strProductId;
         public int m_iresult;
 
@@ -245,7 +245,7 @@ namespace Game.Msg
     public class MsgServerReqPVP : MsgBase
     {
         protected const byte SubType = 10;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiCharId;
         public string m_strCharName;
 
@@ -270,7 +270,7 @@ namespace Game.Msg
     public class MsgServerPlayerEffect : MsgBase
     {
         protected const byte SubType = 11;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiEffectId;
         public uint m_uiCharID;
 
@@ -295,7 +295,7 @@ namespace Game.Msg
     public class MsgServerPlayerAction : MsgBase
     {
         protected const byte SubType = 12;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiCharID;
         public string m_strActionName;
 
@@ -320,7 +320,7 @@ namespace Game.Msg
     public class MsgServerPetUpdatePet : MsgBase
     {
         protected const byte SubType = 13;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public PetData m_stPet = new PetData();
 
         public MsgServerPetUpdatePet()
@@ -342,7 +342,7 @@ namespace Game.Msg
     public class MsgServerPetStrengthen : MsgBase
     {
         protected const byte SubType = 14;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerPetStrengthen()
@@ -364,7 +364,7 @@ namespace Game.Msg
     public class MsgServerPetSetBattle : MsgBase
     {
         protected const byte SubType = 15;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiID;
         public ulong m_ulDBID;
 
@@ -389,7 +389,7 @@ namespace Game.Msg
     public class MsgServerPetRename : MsgBase
     {
         protected const byte SubType = 16;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte[] m_abtName;
 
@@ -416,7 +416,7 @@ namespace Game.Msg
     public class MsgServerPetRemove : MsgBase
     {
         protected const byte SubType = 17;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
 
@@ -441,7 +441,7 @@ namespace Game.Msg
     public class MsgServerPetRefreshList : MsgBase
     {
         protected const byte SubType = 18;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btPetBagSize;
         public byte m_btPetBagBuySize;
         public List<PetData> m_oVecBagPet = new List<PetData>();
@@ -481,7 +481,7 @@ namespace Game.Msg
     public class MsgServerPetRecoverFatigue : MsgBase
     {
         protected const byte SubType = 19;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public byte m_btCurFatigue;
@@ -509,7 +509,7 @@ namespace Game.Msg
     public class MsgServerPetRebirth : MsgBase
     {
         protected const byte SubType = 20;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public byte m_btNature;
@@ -552,7 +552,7 @@ namespace Game.Msg
     public class MsgServerPetPatchSkill : MsgBase
     {
         protected const byte SubType = 21;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public byte m_btSocketIndex;
@@ -583,7 +583,7 @@ namespace Game.Msg
     public class MsgServerPetOpenSkillSocket : MsgBase
     {
         protected const byte SubType = 22;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public byte m_btIndex;
@@ -614,7 +614,7 @@ namespace Game.Msg
     public class MsgServerPetChangeSkillSocketType : MsgBase
     {
         protected const byte SubType = 23;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte m_ebtResult;
         public byte m_btIndex;
@@ -645,7 +645,7 @@ namespace Game.Msg
     public class MsgServerPetCallBack : MsgBase
     {
         protected const byte SubType = 24;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtReason;
 
         public MsgServerPetCallBack()
@@ -667,7 +667,7 @@ namespace Game.Msg
     public class MsgServerPetBagSizeChange : MsgBase
     {
         protected const byte SubType = 25;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public byte m_btNewSize;
         public byte m_btNewBuySize;
@@ -695,7 +695,7 @@ namespace Game.Msg
     public class MsgServerPetBackToEgg : MsgBase
     {
         protected const byte SubType = 26;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerPetBackToEgg()
@@ -717,7 +717,7 @@ namespace Game.Msg
     public class MsgServerPetAddStarExp : MsgBase
     {
         protected const byte SubType = 27;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public uint m_uiCurExp;
@@ -751,7 +751,7 @@ namespace Game.Msg
     public class MsgServerPetAddStar : MsgBase
     {
         protected const byte SubType = 28;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulDBID;
         public uint m_uiCurExp;
@@ -785,7 +785,7 @@ namespace Game.Msg
     public class MsgServerPetAddPet : MsgBase
     {
         protected const byte SubType = 29;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public PetData m_stPet = new PetData();
 
         public MsgServerPetAddPet()
@@ -807,7 +807,7 @@ namespace Game.Msg
     public class MsgServerPetAddExp : MsgBase
     {
         protected const byte SubType = 30;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public ulong m_ulCurValue;
 
@@ -832,7 +832,7 @@ namespace Game.Msg
     public class MsgServerOpenUI : MsgBase
     {
         protected const byte SubType = 31;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtUIIndex;
 
         public MsgServerOpenUI()
@@ -854,7 +854,7 @@ namespace Game.Msg
     public class MsgServerNotifyFighterPowerAward : MsgBase
     {
         protected const byte SubType = 32;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ushort m_usPowerAwardID;
         public ulong m_ulAwardBit;
         public uint m_uiHighestPower;
@@ -882,7 +882,7 @@ namespace Game.Msg
     public class MsgServerNotifyAllServerAward : MsgBase
     {
         protected const byte SubType = 33;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgServerNotifyAllServerAward()
         {
@@ -893,7 +893,7 @@ namespace Game.Msg
     public class MsgServerMoveToPos : MsgBase
     {
         protected const byte SubType = 34;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ushort m_usMapID;
         public float m_fPosX;
         public float m_fPosY;
@@ -921,7 +921,7 @@ namespace Game.Msg
     public class MsgServerMoveToNpc : MsgBase
     {
         protected const byte SubType = 35;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ushort m_usNpcID;
 
         public MsgServerMoveToNpc()
@@ -943,7 +943,7 @@ namespace Game.Msg
     public class MsgServerMoveToMonster : MsgBase
     {
         protected const byte SubType = 36;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiMonsterID;
 
         public MsgServerMoveToMonster()
@@ -965,7 +965,7 @@ namespace Game.Msg
     public class MsgServerMonsterShowDropPack : MsgBase
     {
         protected const byte SubType = 37;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiPackID;
         public float m_fPosX;
         public float m_fPosY;
@@ -993,7 +993,7 @@ namespace Game.Msg
     public class MsgServerMonsterDelDropPack : MsgBase
     {
         protected const byte SubType = 38;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public bool m_bGetPack;
         public uint m_uiPackID;
 
@@ -1018,7 +1018,7 @@ namespace Game.Msg
     public class MsgServerMagicBoxResult : MsgBase
     {
         protected const byte SubType = 39;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ulong m_ulOutComeUID;
 
@@ -1043,7 +1043,7 @@ namespace Game.Msg
     public class MsgServerCloseUI : MsgBase
     {
         protected const byte SubType = 40;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgServerCloseUI()
         {
@@ -1054,7 +1054,7 @@ namespace Game.Msg
     public class MsgServerBuyNpcShopItem : MsgBase
     {
         protected const byte SubType = 41;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerBuyNpcShopItem()
@@ -1076,7 +1076,7 @@ namespace Game.Msg
     public class MsgServerAckUnitePet : MsgBase
     {
         protected const byte SubType = 42;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public sbyte m_esbResult;
         public ulong m_ulDBID;
 
@@ -1101,7 +1101,7 @@ namespace Game.Msg
     public class MsgServerAckUnUnitePet : MsgBase
     {
         protected const byte SubType = 43;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgServerAckUnUnitePet()
         {
@@ -1112,7 +1112,7 @@ namespace Game.Msg
     public class MsgServerAckTransferUniteAttr : MsgBase
     {
         protected const byte SubType = 44;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public sbyte m_esbResult;
 
         public MsgServerAckTransferUniteAttr()
@@ -1134,7 +1134,7 @@ namespace Game.Msg
     public class MsgServerAckTelephoneFare : MsgBase
     {
         protected const byte SubType = 45;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgServerAckTelephoneFare()
         {
@@ -1145,7 +1145,7 @@ namespace Game.Msg
     public class MsgServerAckRouletteAwardDialog : MsgBase
     {
         protected const byte SubType = 46;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiItemID;
         public ClientSItemBase[] m_astRouletteItem;
         public uint m_uiGoldPrice;
@@ -1175,7 +1175,7 @@ namespace Game.Msg
     public class MsgServerAckRouletteAward : MsgBase
     {
         protected const byte SubType = 47;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public ClientSItemBase m_stItemData = new ClientSItemBase();
 
@@ -1200,7 +1200,7 @@ namespace Game.Msg
     public class MsgServerAckInvitationCode : MsgBase
     {
         protected const byte SubType = 48;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckInvitationCode()
@@ -1222,7 +1222,7 @@ namespace Game.Msg
     public class MsgServerAckFriendAwardInfo : MsgBase
     {
         protected const byte SubType = 49;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public List<uint> m_oVecAwardFetched = new List<uint>();
 
         public MsgServerAckFriendAwardInfo()
@@ -1244,7 +1244,7 @@ namespace Game.Msg
     public class MsgServerAckFriendAward : MsgBase
     {
         protected const byte SubType = 50;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckFriendAward()
@@ -1266,7 +1266,7 @@ namespace Game.Msg
     public class MsgServerAckFirstRechargeAward : MsgBase
     {
         protected const byte SubType = 51;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckFirstRechargeAward()
@@ -1288,7 +1288,7 @@ namespace Game.Msg
     public class MsgServerAckFighterPowerAward : MsgBase
     {
         protected const byte SubType = 52;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckFighterPowerAward()
@@ -1310,7 +1310,7 @@ namespace Game.Msg
     public class MsgServerAckDayCommodityData : MsgBase
     {
         protected const byte SubType = 53;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public STDayCommodity m_stCommodity = new STDayCommodity();
 
         public MsgServerAckDayCommodityData()
@@ -1332,7 +1332,7 @@ namespace Game.Msg
     public class MsgServerAckComposeSoulJade : MsgBase
     {
         protected const byte SubType = 54;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtReasult;
         public uint m_uiItemID;
         public uint m_uiItemNum;
@@ -1360,7 +1360,7 @@ namespace Game.Msg
     public class MsgServerAckBuyDayCommodity : MsgBase
     {
         protected const byte SubType = 55;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckBuyDayCommodity()
@@ -1382,7 +1382,7 @@ namespace Game.Msg
     public class MsgServerAckAllServerAwardInfoForTimeDetail : MsgBase
     {
         protected const byte SubType = 56;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public List<AllServerAwardDataForTimeDetail> m_oVecAwardList = new List<AllServerAwardDataForTimeDetail>();
 
         public MsgServerAckAllServerAwardInfoForTimeDetail()
@@ -1404,7 +1404,7 @@ namespace Game.Msg
     public class MsgServerAckAllServerAwardByID : MsgBase
     {
         protected const byte SubType = 57;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
         public uint m_uiID;
 
@@ -1429,7 +1429,7 @@ namespace Game.Msg
     public class MsgServerAckAddUniteExp : MsgBase
     {
         protected const byte SubType = 58;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public sbyte m_esbResult;
         public ulong m_ulDBID;
         public sbyte m_esbType;
@@ -1463,7 +1463,7 @@ namespace Game.Msg
     public class MsgServerAckActivateMediaCard : MsgBase
     {
         protected const byte SubType = 59;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtResult;
 
         public MsgServerAckActivateMediaCard()
@@ -1485,7 +1485,7 @@ namespace Game.Msg
     public class MsgClientSetPetRebirthResult : MsgBase
     {
         protected const byte SubType = 60;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte m_ebtResult;
 
@@ -1510,7 +1510,7 @@ namespace Game.Msg
     public class MsgClientReqUnitePetAttrData : MsgBase
     {
         protected const byte SubType = 61;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqUnitePetAttrData()
         {
@@ -1521,7 +1521,7 @@ namespace Game.Msg
     public class MsgClientReqUnitePet : MsgBase
     {
         protected const byte SubType = 62;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
 
         public MsgClientReqUnitePet()
@@ -1543,7 +1543,7 @@ namespace Game.Msg
     public class MsgClientReqUnUnitePet : MsgBase
     {
         protected const byte SubType = 63;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqUnUnitePet()
         {
@@ -1554,7 +1554,7 @@ namespace Game.Msg
     public class MsgClientReqTelephoneFare : MsgBase
     {
         protected const byte SubType = 64;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_ebtFareType;
         public string m_strPhoneNumber;
         public string m_strUDID;
@@ -1582,7 +1582,7 @@ namespace Game.Msg
     public class MsgClientReqPVP : MsgBase
     {
         protected const byte SubType = 65;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiCharId;
 
         public MsgClientReqPVP()
@@ -1604,7 +1604,7 @@ namespace Game.Msg
     public class MsgClientReqMagicBox : MsgBase
     {
         protected const byte SubType = 66;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiFormulaID;
         public ulong[] m_aulMainUID;
         public ulong m_ulSubUID;
@@ -1634,7 +1634,7 @@ namespace Game.Msg
     public class MsgClientReqInvitationCode : MsgBase
     {
         protected const byte SubType = 67;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public string m_strInvitationCode;
 
         public MsgClientReqInvitationCode()
@@ -1656,7 +1656,7 @@ namespace Game.Msg
     public class MsgClientReqFirstRechargeInfo : MsgBase
     {
         protected const byte SubType = 68;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqFirstRechargeInfo()
         {
@@ -1667,7 +1667,7 @@ namespace Game.Msg
     public class MsgClientReqFirstRechargeAward : MsgBase
     {
         protected const byte SubType = 69;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqFirstRechargeAward()
         {
@@ -1678,7 +1678,7 @@ namespace Game.Msg
     public class MsgClientReqFighterPowerAward : MsgBase
     {
         protected const byte SubType = 70;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ushort m_usAwardID;
 
         public MsgClientReqFighterPowerAward()
@@ -1700,7 +1700,7 @@ namespace Game.Msg
     public class MsgClientReqDayCommodityData : MsgBase
     {
         protected const byte SubType = 71;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqDayCommodityData()
         {
@@ -1711,7 +1711,7 @@ namespace Game.Msg
     public class MsgClientReqComposeSoulJade : MsgBase
     {
         protected const byte SubType = 72;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiFormulaID;
         public ulong[] m_aulMainUID;
         public uint[] m_auiMainNum;
@@ -1746,7 +1746,7 @@ namespace Game.Msg
     public class MsgClientReqCommentGame : MsgBase
     {
         protected const byte SubType = 73;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqCommentGame()
         {
@@ -1757,7 +1757,7 @@ namespace Game.Msg
     public class MsgClientReqBuyDayCommodity : MsgBase
     {
         protected const byte SubType = 74;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiItemID;
 
         public MsgClientReqBuyDayCommodity()
@@ -1779,7 +1779,7 @@ namespace Game.Msg
     public class MsgClientReqAllServerAwardInfo : MsgBase
     {
         protected const byte SubType = 75;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientReqAllServerAwardInfo()
         {
@@ -1790,7 +1790,7 @@ namespace Game.Msg
     public class MsgClientReqAllServerAwardByID : MsgBase
     {
         protected const byte SubType = 76;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiID;
 
         public MsgClientReqAllServerAwardByID()
@@ -1812,7 +1812,7 @@ namespace Game.Msg
     public class MsgClientQueryMyTrainData : MsgBase
     {
         protected const byte SubType = 77;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientQueryMyTrainData()
         {
@@ -1823,7 +1823,7 @@ namespace Game.Msg
     public class MsgClientPetStrengthen : MsgBase
     {
         protected const byte SubType = 78;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulPetID;
         public byte m_ebtBoostType;
 
@@ -1848,7 +1848,7 @@ namespace Game.Msg
     public class MsgClientPetSetBattle : MsgBase
     {
         protected const byte SubType = 79;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
 
         public MsgClientPetSetBattle()
@@ -1870,7 +1870,7 @@ namespace Game.Msg
     public class MsgClientPetRename : MsgBase
     {
         protected const byte SubType = 80;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte[] m_abtName;
 
@@ -1897,7 +1897,7 @@ namespace Game.Msg
     public class MsgClientPetRemove : MsgBase
     {
         protected const byte SubType = 81;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
 
         public MsgClientPetRemove()
@@ -1919,7 +1919,7 @@ namespace Game.Msg
     public class MsgClientPetRecoverFatigue : MsgBase
     {
         protected const byte SubType = 82;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte m_ebtType;
 
@@ -1944,7 +1944,7 @@ namespace Game.Msg
     public class MsgClientPetRebirth : MsgBase
     {
         protected const byte SubType = 83;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
 
         public MsgClientPetRebirth()
@@ -1966,7 +1966,7 @@ namespace Game.Msg
     public class MsgClientPetPatchSkill : MsgBase
     {
         protected const byte SubType = 84;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btSkillHole;
         public ulong m_ulPetID;
         public ulong m_ulItemID;
@@ -1994,7 +1994,7 @@ namespace Game.Msg
     public class MsgClientPetOpenSkillSocket : MsgBase
     {
         protected const byte SubType = 85;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte m_btIndex;
 
@@ -2019,7 +2019,7 @@ namespace Game.Msg
     public class MsgClientPetChangeSkillSocketType : MsgBase
     {
         protected const byte SubType = 86;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
         public byte m_btIndex;
 
@@ -2044,7 +2044,7 @@ namespace Game.Msg
     public class MsgClientPetCallBack : MsgBase
     {
         protected const byte SubType = 87;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientPetCallBack()
         {
@@ -2055,7 +2055,7 @@ namespace Game.Msg
     public class MsgClientPetBagSizeUp : MsgBase
     {
         protected const byte SubType = 88;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
 
         public MsgClientPetBagSizeUp()
         {
@@ -2066,7 +2066,7 @@ namespace Game.Msg
     public class MsgClientPetBackToEgg : MsgBase
     {
         protected const byte SubType = 89;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulDBID;
 
         public MsgClientPetBackToEgg()
@@ -2088,7 +2088,7 @@ namespace Game.Msg
     public class MsgClientPetAddStarExp : MsgBase
     {
         protected const byte SubType = 90;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public ulong m_ulMainUID;
         public ulong m_ulSubUID;
         public byte m_btSubNum;
@@ -2119,7 +2119,7 @@ namespace Game.Msg
     public class MsgClientMonsterPickAllDropItems : MsgBase
     {
         protected const byte SubType = 91;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiPackID;
 
         public MsgClientMonsterPickAllDropItems()
@@ -2141,7 +2141,7 @@ namespace Game.Msg
     public class MsgClientBuyNpcShopItem : MsgBase
     {
         protected const byte SubType = 92;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public uint m_uiCharID;
         public uint m_uiCfgID;
         public uint m_uiBuyNum;
@@ -2172,7 +2172,7 @@ namespace Game.Msg
     public class MsgClientAskStartGetExp : MsgBase
     {
         protected const byte SubType = 93;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btGetType;
 
         public MsgClientAskStartGetExp()
@@ -2194,7 +2194,7 @@ namespace Game.Msg
     public class MsgClientAskGetTrainItem : MsgBase
     {
         protected const byte SubType = 94;
-        public const ushort Type = (ushort)(SubType * 256 + 20);
+        public const ushort Type = SubType * 256 + 20;
         public byte m_btGetType;
 
         public MsgClientAskGetTrainItem()

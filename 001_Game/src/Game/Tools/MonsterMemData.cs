@@ -50,14 +50,14 @@ namespace Game.Tools
                 {
                     for (int i = 0; i < strPropertiesNames.Length; i++)
                     {
-                        int lineIdx = (int)(curIdx - startIdx);
+                        int lineIdx = curIdx - startIdx;
                         string value = m_PropertyGetSetDic[strPropertiesNames[i]].Get(record);
-                        if (!wrapper.SetContent((int)lineIdx, strPropertiesNames[i], value))
+                        if (!wrapper.SetContent(lineIdx, strPropertiesNames[i], value))
                         {
                             m_Log.Error(string.Format("Insert At LineId:{0} Propery:{1}: Value:{2} Failed", lineIdx, strPropertiesNames[i], value));
                         }
 
-                        if (!wrapper.SetKeyContent((int)lineIdx, string.Format("{0}", record.MonsterID)))
+                        if (!wrapper.SetKeyContent(lineIdx, string.Format("{0}", record.MonsterID)))
                         {
                             m_Log.Error(string.Format("Insert At LineId:{0} Propery:{1}: Value:{2} Failed", lineIdx, "MonsterID", record.MonsterID));
                         }

@@ -150,27 +150,27 @@ namespace Game.Platform.Android
 		
 		override public int GetLoginPlatform()
 		{
-			return (int)ajo.Call<int>("getLoginPlatform");
+			return ajo.Call<int>("getLoginPlatform");
 		}
 		
 		override public int GetLoginStatus()
 		{
-			return (int)ajo.Call<int>("getLoginStatus");
+			return ajo.Call<int>("getLoginStatus");
 		}
 		
 		override public long GetUserId()
 		{
-			return (long)ajo.Call<long>("getUserId");
+			return ajo.Call<long>("getUserId");
 		}
 			
 		override public string GetUserName()
 		{
-			return (string)ajo.Call<string>("getUserName");
+			return ajo.Call<string>("getUserName");
 		}
 
 		override public string GetExtInfo()
 		{
-			return (string)ajo.Call<string>("getExtInfo");
+			return ajo.Call<string>("getExtInfo");
 		}
 
 		override public string GetUserData()
@@ -180,7 +180,7 @@ namespace Game.Platform.Android
 		
 		override public string GetToken()
 		{
-			return (string)ajo.Call<string>("getToken");
+			return ajo.Call<string>("getToken");
 		}
 		
 		override public void NotifyUserInfo(string str)
@@ -274,17 +274,17 @@ namespace Game.Platform.Android
 		
 		override public bool CheckVersion()
 		{
-			return (bool)ajo.Call<bool>("checkVersion");
+			return ajo.Call<bool>("checkVersion");
 		}
 		
 		override public int GetProgress()
 		{
-			return (int)ajo.Call<int>("getProgress");
+			return ajo.Call<int>("getProgress");
 		}
 
 		override public int GetCurrentState()
 		{
-			return (int)ajo.Call<int>("getCurrentState");
+			return ajo.Call<int>("getCurrentState");
 		}
 
 		private string GetExternalStorageDirectory()
