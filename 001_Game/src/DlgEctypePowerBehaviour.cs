@@ -31,35 +31,35 @@ public class DlgEctypePowerBehaviour : Game.UI.UICommon.XUIPanel
 	    base.Init();
         // Converting with as after the IXUIObject cast means a node of a different widget type is
         // treated the same as a missing node.
-        m_Button_Close = (IXUIObject)FindUIObject("Button_Close") as IXUIButton;
+        m_Button_Close = FindUIObject("Button_Close") as IXUIButton;
         if (m_Button_Close == null ){
            Debug.Log("Button_Close is null!");
         }
-        m_Button_Power = (IXUIObject)FindUIObject("Button_Power") as IXUIButton;
+        m_Button_Power = FindUIObject("Button_Power") as IXUIButton;
         if (m_Button_Power == null ){
            Debug.Log("Button_Power is null!");
         }
-        m_Button_Go = (IXUIObject)FindUIObject("Button_Go") as IXUIButton;
+        m_Button_Go = FindUIObject("Button_Go") as IXUIButton;
         if (m_Button_Go == null ){
            Debug.Log("Button_Go is null!");
         }
-        m_Button_Power1 = (IXUIObject)FindUIObject("Button_Power1") as IXUIButton;
+        m_Button_Power1 = FindUIObject("Button_Power1") as IXUIButton;
         if (m_Button_Power1 == null ){
            Debug.Log("Button_Power1 is null!");
         }
-        m_Label_RecommdenPower = (IXUIObject)FindUIObject("Group_Label/Label_RecommdenPower") as IXUILabel;
+        m_Label_RecommdenPower = FindUIObject("Group_Label/Label_RecommdenPower") as IXUILabel;
         if (m_Label_RecommdenPower == null ){
            Debug.Log("Label_RecommdenPower is null!");
         }
-        m_Label_MyPower = (IXUIObject)FindUIObject("Group_Label/Label_MyPower") as IXUILabel;
+        m_Label_MyPower = FindUIObject("Group_Label/Label_MyPower") as IXUILabel;
         if (m_Label_MyPower == null ){
            Debug.Log("Label_MyPower is null!");
         }
-        m_Label_RecommdenPower1 = (IXUIObject)FindUIObject("Group_Label/Label_RecommdenPower1") as IXUILabel;
+        m_Label_RecommdenPower1 = FindUIObject("Group_Label/Label_RecommdenPower1") as IXUILabel;
         if (m_Label_RecommdenPower1 == null ){
            Debug.Log("Label_RecommdenPower1 is null!");
         }
-        m_Label_Text1 = (IXUIObject)FindUIObject("Group_Label/Label_Text1") as IXUILabel;
+        m_Label_Text1 = FindUIObject("Group_Label/Label_Text1") as IXUILabel;
         if (m_Label_Text1 == null ){
            Debug.Log("Label_Text1 is null!");
         }

@@ -57,7 +57,7 @@ public class DlgGuildPrayBehaviour : XUIPanel
             return obj;
         }
         Debug.LogWarning("UI Resources and Code don't match! ------DlgGuildPray : " + name + "------ is null. ");
-        return Singleton<UIManager>.singleton.GetComponent(type) as IXUIObject;
+        return Singleton<UIManager>.singleton.GetComponent(type);
     }
 
     public void HandleNullException()

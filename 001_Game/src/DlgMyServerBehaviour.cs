@@ -11,11 +11,11 @@ public class DlgMyServerBehaviour : Game.UI.UICommon.XUIPanel
     public override void Init()
     {
         base.Init();
-        m_Button_Close = (IXUIObject)FindUIObject("Button_Close") as IXUIButton;
+        m_Button_Close = FindUIObject("Button_Close") as IXUIButton;
         if (m_Button_Close == null) Debug.Log("Button_Close is null!");
-        m_Button_Go = (IXUIObject)FindUIObject("Button_Go") as IXUIButton;
+        m_Button_Go = FindUIObject("Button_Go") as IXUIButton;
         if (m_Button_Go == null) Debug.Log("Button_Go is null!");
-        m_List_MyServer = (IXUIObject)FindUIObject("List_MyServer") as IXUIList;
+        m_List_MyServer = FindUIObject("List_MyServer") as IXUIList;
         if (m_List_MyServer == null) Debug.Log("List_MyServer is null!");
         if (Game.Common.Singleton<Game.UIManager>.singleton.ProtectionEnabled)
         {

@@ -36,45 +36,45 @@ public class DlgSweepProcessBehaviour : Game.UI.UICommon.XUIPanel
 	    base.Init();
         // Because the result is converted with as, a node of another widget type yields null just
         // like a missing node, and is only logged.
-        m_Panel_Award = (IXUIObject)FindUIObject("Panel_Award") as IXUIGroup;
+        m_Panel_Award = FindUIObject("Panel_Award") as IXUIGroup;
         if (m_Panel_Award == null ){
            Debug.Log("Panel_Award is null!");
         }
-        m_saodangliuguang = (IXUIObject)FindUIObject("Panel_Award/SweepAward/saodangliuguang") as IXUIGroup;
+        m_saodangliuguang = FindUIObject("Panel_Award/SweepAward/saodangliuguang") as IXUIGroup;
         if (m_saodangliuguang == null ){
            Debug.Log("saodangliuguang is null!");
         }
-        m_Label_Title = (IXUIObject)FindUIObject("Panel_Award/Label_Title") as IXUILabel;
+        m_Label_Title = FindUIObject("Panel_Award/Label_Title") as IXUILabel;
         if (m_Label_Title == null ){
            Debug.Log("Label_Title is null!");
         }
-        m_Label_Exp = (IXUIObject)FindUIObject("Panel_Award/SweepAward/Exp/Label_Exp") as IXUILabel;
+        m_Label_Exp = FindUIObject("Panel_Award/SweepAward/Exp/Label_Exp") as IXUILabel;
         if (m_Label_Exp == null ){
            Debug.Log("Label_Exp is null!");
         }
-        m_Label_Money = (IXUIObject)FindUIObject("Panel_Award/SweepAward/Money/Label_Money") as IXUILabel;
+        m_Label_Money = FindUIObject("Panel_Award/SweepAward/Money/Label_Money") as IXUILabel;
         if (m_Label_Money == null ){
            Debug.Log("Label_Money is null!");
         }
-        m_Label_Present = (IXUIObject)FindUIObject("Panel_Award/SweepAward/Present/Label_Present") as IXUILabel;
+        m_Label_Present = FindUIObject("Panel_Award/SweepAward/Present/Label_Present") as IXUILabel;
         if (m_Label_Present == null ){
            Debug.Log("Label_Present is null!");
         }
         // This label is looked up under the Button_Again path, not under Button_Over.
-        m_Label_Over = (IXUIObject)FindUIObject("Panel_Award/Button_Again/Label_Over") as IXUILabel;
+        m_Label_Over = FindUIObject("Panel_Award/Button_Again/Label_Over") as IXUILabel;
         if (m_Label_Over == null ){
            Debug.Log("Label_Over is null!");
         }
         // Bound as a list rather than a group.
-        m_Group_Item1 = (IXUIObject)FindUIObject("Panel_Award/SweepAward/Group_Item1") as IXUIList;
+        m_Group_Item1 = FindUIObject("Panel_Award/SweepAward/Group_Item1") as IXUIList;
         if (m_Group_Item1 == null ){
            Debug.Log("Group_Item1 is null!");
         }
-        m_Button_Again = (IXUIObject)FindUIObject("Panel_Award/Button_Again") as IXUIButton;
+        m_Button_Again = FindUIObject("Panel_Award/Button_Again") as IXUIButton;
         if (m_Button_Again == null ){
            Debug.Log("Button_Again is null!");
         }
-        m_Button_Over = (IXUIObject)FindUIObject("Panel_Award/Button_Over") as IXUIButton;
+        m_Button_Over = FindUIObject("Panel_Award/Button_Over") as IXUIButton;
         if (m_Button_Over == null ){
            Debug.Log("Button_Over is null!");
         }

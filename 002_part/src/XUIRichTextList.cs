@@ -459,7 +459,7 @@ public class XUIRichTextList : XUIObject, IXUIObject, IXUITextList
 	{
 		if(!m_bUrlClicked && m_ClickEventHandler != null)
 		{
-			m_ClickEventHandler.Invoke(this as IXUITextList);
+			m_ClickEventHandler.Invoke(this);
 		}
 
 		m_bUrlClicked = false;
@@ -536,7 +536,7 @@ public class XUIRichTextList : XUIObject, IXUIObject, IXUITextList
 		data.nHeight	= e.GetRenderHeight();
 		data.unExtID =	e.GetExtId();
 		if(m_urlClickEventHandler != null &&
-			m_urlClickEventHandler.Invoke(this as IXUITextList, data))
+			m_urlClickEventHandler.Invoke(this, data))
 		{
 			m_bUrlClicked = true;
 			//本次点击已经被XUI处理 不用再往系统发送bPressed False和Click通知

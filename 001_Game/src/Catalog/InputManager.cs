@@ -379,7 +379,7 @@ namespace Catalog
                 EntityBase tar = ActorRegistry.Instance.FindByGameObject(hit.collider.gameObject);
                 // A hit that is no actor, or is the local player, falls to the ground-move branch
                 // below.
-                if (null != tar && tar.GetId() != ((EntityBase)GameContext.GetInstance()).GetId())
+                if (null != tar && tar.GetId() != GameContext.GetInstance().GetId())
                 {
                     // Selects a new target only when it differs from the current one. Monsters
                     // whose definition has element type Types[2], or that report friendly, are not
@@ -411,7 +411,7 @@ namespace Catalog
                         // ignored. Example: player at (0, 0) and gather object at (1.5, 2) are 2.5
                         // apart, over 2, so the player is sent toward it; at (1, 1) the distance
                         // is about 1.41 and it is collected at once.
-                        Vector2 nVec = new Vector2(((EntityBase)GameContext.GetInstance()).GetPosition().x, ((EntityBase)GameContext.GetInstance()).GetPosition().z);
+                        Vector2 nVec = new Vector2(GameContext.GetInstance().GetPosition().x, GameContext.GetInstance().GetPosition().z);
                         Vector2 tVec = new Vector2(tar.GetPosition().x, tar.GetPosition().z);
                         if (Vector2.Distance(nVec, tVec) > 2)
                         {
@@ -435,7 +435,7 @@ namespace Catalog
                             monster.Definition().GetElementType() == ElementTypes.Types[1] ||
                             monster.Definition().GetElementType() == ElementTypes.Types[4])
                         {
-                            if (!((EntityBase)GameContext.GetInstance()).ApproachTarget(monster))
+                            if (!GameContext.GetInstance().ApproachTarget(monster))
                             {
                                 App.Tiles.SkillManager.Instance().CastSlotOnEntity(tar.GetId(), 0);
                             }
@@ -1002,7 +1002,7 @@ namespace Catalog
 
             // The rotated unit vector is added to the player's x and z, so each call warps the
             // player one unit, and one call comes in every frame the stick is off center.
-            Vector3 pos = ((EntityBase)GameContext.GetInstance()).GetPosition();
+            Vector3 pos = GameContext.GetInstance().GetPosition();
             pos.x += vEnd.x; pos.z += vEnd.y;
 
             GameContext.GetInstance().Warp(pos);

@@ -73,7 +73,7 @@ namespace Catalog {
             // The kind codes in this list take the AttackState path, so a target of kind 5 goes
             // there. Every other kind, such as 3, falls through to the plain CommandComponent in
             // the else branch.
-            int kind = (int)this.GetTarget().GetInfo().GetKind();
+            int kind = this.GetTarget().GetInfo().GetKind();
             if (kind == 1 || kind == 5 || kind == 2 || kind == 4 || kind == 7 || kind == 8 || kind == 9) {
                 global::Platform.AttackState monitor = base.GetEntity().GetComponents().GetComponent(global::Platform.ComponentType.Attack) as global::Platform.AttackState;
                 if ((monitor != null)) {
@@ -122,8 +122,8 @@ namespace Catalog {
                         default:
                             return;
                     }
-                    ((global::Platform.CommandComponent)(monitor)).SetTargetId(this.GetTick());
-                    ((global::Platform.CommandComponent)(monitor)).SetScreenPosition(this.GetPosition());
+                    monitor.SetTargetId(this.GetTick());
+                    monitor.SetScreenPosition(this.GetPosition());
                     monitor.SetTarget(this.GetTarget());
                     monitor.Activate();
                     return;

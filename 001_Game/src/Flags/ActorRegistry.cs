@@ -913,7 +913,7 @@ namespace Flags
 				{
 					return false;
 				}
-				if (GameContext.GetInstance().GetSortOrder() && (int)player.GetSeverity() == 0)
+				if (GameContext.GetInstance().GetSortOrder() && player.GetSeverity() == 0)
 				{
 					return false;
 				}
@@ -1141,7 +1141,7 @@ namespace Flags
 		public void OnTargetChanged(EquipSoulData message)
 		{
 			K.TargetChangedNotify notify = new K.TargetChangedNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			if (this.SelectedId != notify.TargetId)
 			{
 				global::Gameplay.EntityBase target = this.GetEntity(notify.TargetId);
@@ -1190,7 +1190,7 @@ namespace Flags
 		public void OnEntityRemoved(EquipSoulData message)
 		{
 			global::Payloads.EntityRemovedNotify notify = new global::Payloads.EntityRemovedNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
@@ -1207,7 +1207,7 @@ namespace Flags
 		public void OnEntityHidden(EquipSoulData message)
 		{
 			global::Payloads.EntityHiddenNotify notify = new global::Payloads.EntityHiddenNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
@@ -1231,7 +1231,7 @@ namespace Flags
 				return;
 			}
 			global::Payloads.ReviveRequestNotify notify = new global::Payloads.ReviveRequestNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			DlgBase<DlgRevive, DlgReviveBehaviour>.singleton.SetReviveData(notify);
 		}
 
@@ -1246,7 +1246,7 @@ namespace Flags
 				return;
 			}
 			global::Payloads.StateChangeNotify notify = new global::Payloads.StateChangeNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			Player player = entity as Player;
 			if (player != null)
@@ -1266,7 +1266,7 @@ namespace Flags
 				return;
 			}
 			global::Payloads.FlyTextNotify notify = new global::Payloads.FlyTextNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
@@ -1288,7 +1288,7 @@ namespace Flags
 				return;
 			}
 			global::Payloads.HeadInfoNotify notify = new global::Payloads.HeadInfoNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.EntityBase entity = this.GetEntity(notify.EntityId);
 			if (entity != null)
 			{
@@ -1307,7 +1307,7 @@ namespace Flags
 				return;
 			}
 			K.ShowAttackNotify notify = new K.ShowAttackNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.NpcEntity npc = this.GetEntity(notify.EntityId) as global::Gameplay.NpcEntity;
 			if (npc != null)
 			{
@@ -1326,7 +1326,7 @@ namespace Flags
 				return;
 			}
 			K.PkInviteNotify notify = new K.PkInviteNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			foreach (uint inviterId in this.pkInviters)
 			{
 				if (inviterId == notify.InviterId)
@@ -1349,7 +1349,7 @@ namespace Flags
 				return;
 			}
 			global::App.Messages.NameChangeNotify notify = new global::App.Messages.NameChangeNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			Pet pet = this.GetEntity(notify.EntityId) as Pet;
 			if (pet != null)
 			{
@@ -1368,7 +1368,7 @@ namespace Flags
 				return;
 			}
 			K.HpChangeNotify notify = new K.HpChangeNotify();
-			notify.Decode((global::Catalog.ItemInfo)message);
+			notify.Decode(message);
 			global::Gameplay.NpcEntity npc = this.GetEntity(notify.EntityId) as global::Gameplay.NpcEntity;
 			if (npc != null)
 			{
@@ -1390,7 +1390,7 @@ namespace Flags
 			}
 			for (int i = 0; i < count; i++)
 			{
-				Vector3 position = new Vector3(target.GetPosition().x + (float)Random.Range(-3, 3), target.GetPosition().y, target.GetPosition().z + (float)Random.Range(-3, 3));
+				Vector3 position = new Vector3(target.GetPosition().x + Random.Range(-3, 3), target.GetPosition().y, target.GetPosition().z + Random.Range(-3, 3));
 				UnityEngine.Object.Instantiate(target.GetGameObject(), position, Quaternion.identity);
 			}
 		}

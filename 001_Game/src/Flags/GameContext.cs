@@ -213,7 +213,7 @@ namespace Flags
 				Pet pet = actor as Pet;
 				if (pet != null)
 				{
-					if (pet.GetOwnerId() != ((EntityBase)GetInstance()).f())
+					if (pet.GetOwnerId() != GetInstance().f())
 					{
 						pet.Show(!value);
 					}
@@ -228,7 +228,7 @@ namespace Flags
 			{
 				EntityBase actor = players[i];
 				Player player = actor as Player;
-				if (player != null && !player.Y() && !TeamService.A().B(((EntityBase)player).f()))
+				if (player != null && !player.Y() && !TeamService.A().B(player.f()))
 				{
 					player.Show(!value);
 				}
@@ -238,7 +238,7 @@ namespace Flags
 			{
 				EntityBase actor = npcs[i];
 				NpcEntity npc = actor as NpcEntity;
-				NpcTemplate template = DataManager.a().A(((EntityBase)npc).g());
+				NpcTemplate template = DataManager.a().A(npc.g());
 				if (npc != null && template != null)
 				{
 					npc.Show(template.IsDisappeared() ? false : value);
@@ -539,7 +539,7 @@ namespace Flags
 			MapInfo transferMap = MapInfoManager.Instance().GetMapInfo(this.targetMapId);
 			if (transferMap != null)
 			{
-				transferTarget = (int)((ushort)transferMap.GetRootMapId());
+				transferTarget = (ushort)transferMap.GetRootMapId();
 			}
 			// A nonzero GetRootMapId() starts a world-map transfer whose completion sends the request through
 			// OnTransferFinished; otherwise the map's page is opened when GetWorldMapPoint() is set.
@@ -652,7 +652,7 @@ namespace Flags
 			{
 				command.SetTarget(SkillManager.Instance().GetSkill(skillId).Coordinates());
 			}
-			((EntityBase)GetInstance()).A((EffectBase)command);
+            GetInstance().A(command);
 		}
 
 		/// <summary>
@@ -739,7 +739,7 @@ namespace Flags
 					}
 					// When aB() reports false before the waypoint is reached, the move is reissued
 					// next tick.
-					if (!((EntityBase)GetInstance()).aB())
+					if (!GetInstance().aB())
 					{
 						this.needsMove = true;
 					}
@@ -760,20 +760,20 @@ namespace Flags
 					NpcEntity npc = ActorRegistry.Instance.FindNearestMonster(this.targetId);
 					if (npc != null)
 					{
-						ActorRegistry.Instance.SelectTarget(((EntityBase)npc).f());
+						ActorRegistry.Instance.SelectTarget(npc.f());
 						if (npc.Definition() != null)
 						{
 							// Definitions matching Types entries 0, 5, 1 or 4 get slot 0 cast on
 							// them unless A() holds for that actor; entry 3 gets the definition's
 							// own i() skill.
 							if ((npc.Definition().coh() == ElementTypes.Types[0] || npc.Definition().coh() == ElementTypes.Types[5] || npc.Definition().coh() == ElementTypes.Types[1] || npc.Definition().coh() == ElementTypes.Types[4])
-								&& !((EntityBase)GetInstance()).A((EntityBase)npc))
+								&& !GetInstance().A(npc))
 							{
-								SkillManager.Instance().CastSlotOnEntity(((EntityBase)npc).f(), 0);
+								SkillManager.Instance().CastSlotOnEntity(npc.f(), 0);
 							}
 							else if (npc.Definition().coh() == ElementTypes.Types[3])
 							{
-								SkillManager.Instance().CastOnEntity(((EntityBase)npc).f(), npc.Definition().i());
+								SkillManager.Instance().CastOnEntity(npc.f(), npc.Definition().i());
 								AutoFightManager.Instance().OnSkillEnd();
 							}
 						}
@@ -817,7 +817,7 @@ namespace Flags
 				return;
 			}
 			K.DestinationDroppedNotify message = new K.DestinationDroppedNotify();
-			message.Decode((ItemInfo)data);
+			message.Decode(data);
 			// Drops the cross-map destination only when Applies is nonzero and MapId names the current
 			// target map.
 			if (message.Applies != 0 && this.targetMapId == message.MapId)
@@ -888,7 +888,7 @@ namespace Flags
 									{
 										if (destination != 0)
 										{
-											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.Instance().GetMapId(), (uint)destination, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
+											DlgBase<DlgWorldMap, DlgWorldMapBehaviour>.singleton.StartTransfer((uint)Session.GameContext.Instance().GetMapId(), destination, new DlgWorldMap.TransferFinishEventHandler(this.OnTransferFinished));
 											// Pushes the next check ten seconds ahead so the
 											// transfer is not restarted while it runs.
 											this.lastAreaCheckTime += 10f;

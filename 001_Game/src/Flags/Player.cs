@@ -87,7 +87,7 @@ namespace Flags
 		{
 			this.displayName = value;
 			Game.UI.DlgHeadInfo.singleton.Refresh(this);
-			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.EntityBase)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh(this);
 		}
 
 		public override string GetLabel()
@@ -108,7 +108,7 @@ namespace Flags
 		public override void SetPriority(uint value)
 		{
 			this.priority = value;
-			Game.UI.DlgHeadInfo.singleton.Refresh((global::Gameplay.EntityBase)this);
+			Game.UI.DlgHeadInfo.singleton.Refresh(this);
 		}
 
 		public Player()
@@ -158,13 +158,13 @@ namespace Flags
 			// The AudioSource is added before the checks below, so it exists even when muted or
 			// when no sound entry is set.
 			this.rootObject.AddComponent<AudioSource>();
-			string text = global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()];
+			string text = global::App.Configuration.AttributeFormatter.PlayerCreateSounds[this.K(), this.k()];
 			// The entry must be non-null, non-empty and differ from
 			// StringTable.ResourceString22(); mute is also checked here, so a muted player never
 			// starts a load.
 			if (text != null && text != global::Localization.StringTable.ResourceString22() && text.Length > 0 && !Game.UserConfig.Instance.MuteSound)
 			{
-				this.soundRequestId = global::Flags.ResourceLoader.Instance().Load(global::App.Configuration.AttributeFormatter.PlayerCreateSounds[(int)this.K(), (int)this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
+				this.soundRequestId = global::Flags.ResourceLoader.Instance().Load(global::App.Configuration.AttributeFormatter.PlayerCreateSounds[this.K(), this.k()], new Action<UnityEngine.Object>(this.OnAlertSoundLoaded));
 			}
 		}
 

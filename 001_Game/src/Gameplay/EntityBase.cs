@@ -156,7 +156,7 @@ namespace Gameplay
 		// InputManager's name of A(other): true keeps the player from casting slot 0 on the target (as GameContext's arrival).
 		public bool ApproachTarget(EntityBase other) { return A(other); }
 		// Friendly to the local player.
-		public bool IsFriendly() { return ((EntityBase)global::Flags.GameContext.GetInstance()).IsFriendly(this); }
+		public bool IsFriendly() { return global::Flags.GameContext.GetInstance().IsFriendly(this); }
 		// No actor kind (ActorRegistry's type bits) is a gather object in this build.
 		public bool IsGather() { return false; }
 

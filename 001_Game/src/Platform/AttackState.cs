@@ -92,7 +92,7 @@ namespace Platform
                                 // For NPCs the template's voice is passed as an extra argument; if
                                 // the template is missing, no sound plays and mSoundID stays
                                 // invalid.
-                                NpcTemplate template = DataManager.Instance().GetTemplate(((EntityBase)npc).GetTemplateID());
+                                NpcTemplate template = DataManager.Instance().GetTemplate(npc.GetTemplateID());
                                 if (template != null)
                                 {
                                     mSoundID = SoundManager.Instance.Play(View.GetSingAudioID(MyUnit.GetModelID()), MyUnit.GetID(), TargetId, template.GetVoice());
@@ -192,7 +192,7 @@ namespace Platform
                                     NpcEntity npc = MyUnit as NpcEntity;
                                     if (npc != null)
                                     {
-                                        NpcTemplate template = DataManager.Instance().GetTemplate(((EntityBase)npc).GetTemplateID());
+                                        NpcTemplate template = DataManager.Instance().GetTemplate(npc.GetTemplateID());
                                         if (template != null)
                                         {
                                             SoundManager.Instance.Play(View.GetBreakAudioID(MyUnit.GetModelID()), MyUnit.GetID(), TargetId, template.GetVoice());

@@ -17,12 +17,12 @@ namespace Platform
         // The UI state that SetUIState switches to.
         public enum UIState
         {
-            Select = (int)UIManager.UIState.Select,
+            Select = UIManager.UIState.Select,
         }
 
         public enum ScreenMode
         {
-            Game = (int)UIManager.UIState.Main,
+            Game = UIManager.UIState.Main,
         }
 
         // A file name given as "FULLPATH" + name is already the full path of its bundle.

@@ -118,7 +118,7 @@ namespace App.Configuration
         public static string GetPartName(byte part)
         {
             string[] names = Game.Msg.ClientConstant.EquipTypeName;
-            return Game.Client.Instance.GetString(string.Format("LocalName_equip_{0}", names[Math.Min((int)part, names.Length - 1)]));
+            return Game.Client.Instance.GetString(string.Format("LocalName_equip_{0}", names[Math.Min(part, names.Length - 1)]));
         }
 
         // Boost material (crystal) item ids of the main boost table; the main boost needs no rune.

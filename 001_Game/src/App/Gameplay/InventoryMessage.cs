@@ -21,7 +21,7 @@ namespace App.Gameplay
 
         public InventoryMessage()
         {
-            A((ushort)MessageId);
+            A(MessageId);
         }
 
         public override void Serialize(global::Catalog.ItemInfo stream)

@@ -11,7 +11,7 @@ namespace App.Gameplay
 
         public PlayerStateMessage()
         {
-            A((ushort)MessageId);
+            A(MessageId);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace App.Messages
 
         public PingMessage()
         {
-            A((ushort)MessageId);
+            A(MessageId);
         }
     }
 }

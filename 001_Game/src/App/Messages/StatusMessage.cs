@@ -15,7 +15,7 @@ namespace App.Messages
 
         public StatusMessage()
         {
-            A((ushort)MessageId);
+            A(MessageId);
         }
 
         /// <summary>

@@ -272,7 +272,7 @@ namespace App.Tiles
                     {
                         // The cast requires the context instance to be a EntityBase; otherwise it
                         // throws before Pay is reached.
-                        EntityBase player = (EntityBase)GameContext.GetInstance();
+                        EntityBase player = GameContext.GetInstance();
                         string strInfo = string.Format(StringTable.CachedText693(), player.GetLevel().ToString(), player.GetName(), player.GetServerId().ToString(), strExtra);
                         GameState.GetPlatform().Pay(pd.order_id.ToString(), (int)pd.product_id, strInfo);
                         return;
@@ -345,7 +345,7 @@ namespace App.Tiles
                             }
                             else
                             {
-                                EntityBase player = (EntityBase)GameContext.GetInstance();
+                                EntityBase player = GameContext.GetInstance();
                                 strExtra = string.Format(StringTable.CachedText695(), player.GetLevel().ToString(), item.GetProductCode(), item.GetPrice().ToString());
                             }
                             log.ErrorFormat(StringTable.CachedText696() + strExtra, new object[0]);
@@ -373,7 +373,7 @@ namespace App.Tiles
                                 {
                                     strProduct = item.GetAltProductCode();
                                 }
-                                string strLevel = ((EntityBase)GameContext.GetInstance()).GetLevel().ToString();
+                                string strLevel = GameContext.GetInstance().GetLevel().ToString();
                                 string strInfo = string.Format(StringTable.CachedText697(), strProduct, strLevel);
                                 GameState.GetPlatform().Pay(pd.order_id.ToString(), (int)pd.product_id, strInfo);
                                 return;
@@ -400,7 +400,7 @@ namespace App.Tiles
                 // placeholders of the format string.
                 case 105:
                     {
-                        EntityBase player = (EntityBase)GameContext.GetInstance();
+                        EntityBase player = GameContext.GetInstance();
                         string strTier = PlayerData2.Instance().TierC().ToString();
                         string strTag = StringTable.CachedText700();
                         string strServer = player.GetServerId().ToString();
@@ -421,7 +421,7 @@ namespace App.Tiles
                 // branch.
                 default:
                     {
-                        strExtra = string.Format(StringTable.CachedText695(), ((EntityBase)GameContext.GetInstance()).GetLevel().ToString(), 0, 0);
+                        strExtra = string.Format(StringTable.CachedText695(), GameContext.GetInstance().GetLevel().ToString(), 0, 0);
                         GameState.GetPlatform().Pay(pd.order_id.ToString(), (int)pd.product_id, strExtra);
                     }
                     break;
@@ -509,7 +509,7 @@ namespace App.Tiles
                     rd.UserId = (ulong)Game.Logic.Login.Instance.UserId;
                     // Level is captured at registration, so every retry sends the level the player
                     // had when the receipt arrived.
-                    rd.Level = (uint)((EntityBase)GameContext.GetInstance()).GetLevel();
+                    rd.Level = (uint)GameContext.GetInstance().GetLevel();
                     rd.FileKey = strFileKey;
                     rd.Title = strTitle;
                     rd.Content = strContent;

@@ -341,7 +341,7 @@ namespace App.Tiles
                     return true;
                 }
             }
-            if (name == ((EntityBase) GameContext.GetInstance()).GetName())
+            if (name == GameContext.GetInstance().GetName())
             {
                 return false;
             }
@@ -400,7 +400,7 @@ namespace App.Tiles
             {
                 return;
             }
-            if (name == ((EntityBase) GameContext.GetInstance()).GetName())
+            if (name == GameContext.GetInstance().GetName())
             {
                 return;
             }
@@ -581,12 +581,12 @@ namespace App.Tiles
                 // around the player at height 3.5. The cast truncates, so at x = 10.7 the value i
                 // runs from 6 to 13, and the two loops make 64 plays in total.
                 SoundManager.Instance().StopAll();
-                Vector3 posi = ((EntityBase) GameContext.GetInstance()).GetPosition();
+                Vector3 posi = GameContext.GetInstance().GetPosition();
                 for (int i = ((int) posi.x) - 4; i < (((int) posi.x) + 4); i++)
                 {
                     for (int j = ((int) posi.z) - 4; j < (((int) posi.z) + 4); j++)
                     {
-                        SoundManager.Instance().Play(0x3e6, ((EntityBase) GameContext.GetInstance()).GetId(), new Vector3((float) i, 3.5f, (float) j));
+                        SoundManager.Instance().Play(0x3e6, GameContext.GetInstance().GetId(), new Vector3(i, 3.5f, j));
                     }
                 }
                 return false;
@@ -595,12 +595,12 @@ namespace App.Tiles
             {
                 // Uses the same 64-point grid as the previous command, with sound 0x3e7.
                 SoundManager.Instance().StopAll();
-                Vector3 vectord2 = ((EntityBase) GameContext.GetInstance()).GetPosition();
+                Vector3 vectord2 = GameContext.GetInstance().GetPosition();
                 for (int k = ((int) vectord2.x) - 4; k < (((int) vectord2.x) + 4); k++)
                 {
                     for (int m = ((int) vectord2.z) - 4; m < (((int) vectord2.z) + 4); m++)
                     {
-                        SoundManager.Instance().Play(0x3e7, ((EntityBase) GameContext.GetInstance()).GetId(), new Vector3((float) k, 3.5f, (float) m));
+                        SoundManager.Instance().Play(0x3e7, GameContext.GetInstance().GetId(), new Vector3(k, 3.5f, m));
                     }
                 }
                 return false;
@@ -656,7 +656,7 @@ namespace App.Tiles
                     {
                         SoundManager.Instance().Stop(currentEffectId);
                     }
-                    currentEffectId = SoundManager.Instance().Play(num2, ((EntityBase) GameContext.GetInstance()).GetId(), ((EntityBase) GameContext.GetInstance()).GetPosition() + ((EntityBase) GameContext.GetInstance()).GetGameObject().transform.forward.normalized);
+                    currentEffectId = SoundManager.Instance().Play(num2, GameContext.GetInstance().GetId(), GameContext.GetInstance().GetPosition() + GameContext.GetInstance().GetGameObject().transform.forward.normalized);
                 }
                 return true;
             }
@@ -676,7 +676,7 @@ namespace App.Tiles
                         {
                             float posx = Convert.ToInt32(command.Substring(index + 1, num4 - index));
                             float posz = Convert.ToInt32(command.Substring(num4 + 1));
-                            ((EntityBase) GameContext.GetInstance()).TeleportTo(posx, posz);
+                            GameContext.GetInstance().TeleportTo(posx, posz);
                         }
                     }
                 }
@@ -692,12 +692,12 @@ namespace App.Tiles
                     if (text == currentAnimation)
                     {
                         currentAnimation = StringTable.ResourceString8();
-                        ((EntityBase) GameContext.GetInstance()).e().Stop(text);
+                        GameContext.GetInstance().e().Stop(text);
                     }
                     else
                     {
                         currentAnimation = text;
-                        ((EntityBase) GameContext.GetInstance()).e().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
+                        GameContext.GetInstance().e().Play(text, ChatUtility.ChatChannel.Custom, WrapMode.Once, false);
                     }
                 }
                 return true;
@@ -758,7 +758,7 @@ namespace App.Tiles
             if (command.IndexOf(StringTable.GetString807()) == 1)
             {
                 // Appends a link to the local player to the chat dialog's text.
-                string text2 = ServiceLocator<LinkFormatter>.Instance().FormatPlayerLink(((EntityBase) GameContext.GetInstance()).GetId());
+                string text2 = ServiceLocator<LinkFormatter>.Instance().FormatPlayerLink(GameContext.GetInstance().GetId());
                 DlgDynamicBase<DlgChatDynamic, IDlgChatDynamic>.Instance.AppendText(text2);
                 return false;
             }
@@ -821,7 +821,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception2)
                     {
-                        Log.ErrorFormat(StringTable.GetString817(), ((object) exception2).ToString(), exception2.Message);
+                        Log.ErrorFormat(StringTable.GetString817(), exception2.ToString(), exception2.Message);
                         return false;
                     }
                 }
@@ -841,7 +841,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception3)
                     {
-                        Log.ErrorFormat(StringTable.GetString819(), ((object) exception3).ToString(), exception3.Message);
+                        Log.ErrorFormat(StringTable.GetString819(), exception3.ToString(), exception3.Message);
                         return false;
                     }
                 }
@@ -871,7 +871,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception4)
                     {
-                        Log.ErrorFormat(StringTable.GetString822(), ((object) exception4).ToString(), exception4.Message);
+                        Log.ErrorFormat(StringTable.GetString822(), exception4.ToString(), exception4.Message);
                         return false;
                     }
                 }
@@ -984,7 +984,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception5)
                     {
-                        Log.ErrorFormat(StringTable.GetString846(), ((object) exception5).ToString(), exception5.Message);
+                        Log.ErrorFormat(StringTable.GetString846(), exception5.ToString(), exception5.Message);
                         return false;
                     }
                 }
@@ -1008,7 +1008,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception6)
                     {
-                        Log.ErrorFormat(StringTable.GetString849(), ((object) exception6).ToString(), exception6.Message);
+                        Log.ErrorFormat(StringTable.GetString849(), exception6.ToString(), exception6.Message);
                         return false;
                     }
                 }
@@ -1032,7 +1032,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception7)
                     {
-                        Log.ErrorFormat(StringTable.GetString852(), ((object) exception7).ToString(), exception7.Message);
+                        Log.ErrorFormat(StringTable.GetString852(), exception7.ToString(), exception7.Message);
                         return false;
                     }
                 }
@@ -1056,7 +1056,7 @@ namespace App.Tiles
                     }
                     catch (Exception exception8)
                     {
-                        Log.ErrorFormat(StringTable.GetString855(), ((object) exception8).ToString(), exception8.Message);
+                        Log.ErrorFormat(StringTable.GetString855(), exception8.ToString(), exception8.Message);
                         return false;
                     }
                 }

@@ -37,7 +37,7 @@ namespace App.Tiles
 				return new AwardGroup(null, null);
 			}
 			Game.DataFirstpayaward data = Game.DataFirstpayawardManager.Instance.DataList[0];
-			int prof = (int)Game.PlayerRole.Instance.Profession;
+			int prof = Game.PlayerRole.Instance.Profession;
 			if (prof < 1 || prof > data.FirstPayAwardItemID1.Count || prof > data.FirstPayAwardItem1num.Count)
 			{
 				return new AwardGroup(null, null);

@@ -643,7 +643,7 @@ namespace App.Tiles
                 // The registry entity is removed through the key returned by f() on the
                 // EntityBase cast. Clearing fightingEntityId afterwards stops SelectedPetItem()
                 // from returning a stale entity.
-                global::Flags.ActorRegistry.Instance.RemoveEntity(((global::Gameplay.EntityBase)SelectedPetItem()).f());
+                global::Flags.ActorRegistry.Instance.RemoveEntity(SelectedPetItem().f());
                 fightingEntityId = 0u;
             }
             if (FightingPet() != null)
@@ -779,7 +779,7 @@ namespace App.Tiles
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString933()));
                 return;
             }
-            global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A((int)pet.m_IntensifyLevel);
+            global::D.IntensifyData levelData = global::D.IntensifyDataManager.a().A(pet.m_IntensifyLevel);
             if (levelData != null && levelData.GetMoney() > global::App.Tiles.PlayerData2.Instance().TierA())
             {
                 Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Localization.StringTable.GetString934()));
@@ -1438,7 +1438,7 @@ namespace App.Tiles
             }
             else if (message.Result >= 0 && message.Result < global::Codes.PetConfig.PetBagSizeChangeResultKeys.Length)
             {
-                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetBagSizeChangeResultKeys[(int)message.Result]));
+                Game.UI.DlgBase<Game.UI.DlgFlyText, DlgFlyTextBehaviour>.singleton.ShowSystemInfo(global::App.Configuration.TextLocalizer.GetInstance().GetText(global::Codes.PetConfig.PetBagSizeChangeResultKeys[message.Result]));
             }
         }
 

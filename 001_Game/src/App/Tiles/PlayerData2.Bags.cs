@@ -395,7 +395,7 @@ namespace App.Tiles
             for (int i = 0; i < array.Length; i++)
             {
                 EquipItem item = array[i];
-                if (item != null && (long)((ulong)item.Entry.ItemId) == (long)itemId)
+                if (item != null && (long)((ulong)item.Entry.ItemId) == itemId)
                 {
                     count += (int)item.Entry.Count;
                 }
@@ -414,7 +414,7 @@ namespace App.Tiles
             }
             for (int i = 0; i < this.bags[bagType].Length; i++)
             {
-                if (this.bags[bagType][i] != null && (long)((ulong)this.bags[bagType][i].Entry.ItemId) == (long)itemId)
+                if (this.bags[bagType][i] != null && (long)((ulong)this.bags[bagType][i].Entry.ItemId) == itemId)
                 {
                     return i;
                 }
@@ -562,7 +562,7 @@ namespace App.Tiles
             }
             // The required value Source().GetNeedLevel() must not exceed the local player's H(); a higher
             // requirement blocks use.
-            if (data.Source().GetNeedLevel() > ((EntityBase)Flags.GameContext.GetInstance()).H())
+            if (data.Source().GetNeedLevel() > Flags.GameContext.GetInstance().H())
             {
                 if (notify)
                 {
@@ -587,7 +587,7 @@ namespace App.Tiles
                 {
                     return false;
                 }
-                if (category.Source().b() > ((EntityBase)Flags.GameContext.GetInstance()).H())
+                if (category.Source().b() > Flags.GameContext.GetInstance().H())
                 {
                     if (notify)
                     {
@@ -596,7 +596,7 @@ namespace App.Tiles
                     return false;
                 }
                 // A c() of 0 puts no limit here; any other value must equal the player's K().
-                if (category.Source().c() != 0 && category.Source().c() != ((EntityBase)Flags.GameContext.GetInstance()).K())
+                if (category.Source().c() != 0 && category.Source().c() != Flags.GameContext.GetInstance().K())
                 {
                     if (notify)
                     {
@@ -605,7 +605,7 @@ namespace App.Tiles
                     return false;
                 }
                 // Here -1 in GetNeedGender() puts no limit; any other value must equal the player's k().
-                if (category.Source().GetNeedGender() != -1 && category.Source().GetNeedGender() != ((EntityBase)Flags.GameContext.GetInstance()).k())
+                if (category.Source().GetNeedGender() != -1 && category.Source().GetNeedGender() != Flags.GameContext.GetInstance().k())
                 {
                     if (notify)
                     {
@@ -859,7 +859,7 @@ namespace App.Tiles
                             {
                                 if (task != null)
                                 {
-                                    RedDotNode node = TaskDataProvider.Instance().GetTask((uint)task.euz);
+                                    RedDotNode node = TaskDataProvider.Instance().GetTask(task.euz);
                                     if (node != null)
                                     {
                                         for (int i = 0; i < node.Goal().ItemCounts().Length && i < node.Goal().ItemIds().Length; i++)
@@ -992,11 +992,11 @@ namespace App.Tiles
                 case 0:
                     if (response.bagType < BagCount)
                     {
-                        this.bagSizes[(int)response.bagType] = (int)response.capacity;
+                        this.bagSizes[response.bagType] = (int)response.capacity;
                         EquipItem[] array = new EquipItem[(int)response.capacity];
                         for (int i = 0; i < this.bags[response.bagType].Length; i++)
                         {
-                            array[i] = this.bags[(int)response.bagType][i];
+                            array[i] = this.bags[response.bagType][i];
                         }
                         this.bags[response.bagType] = array;
                         // Bag type 1 has no case, so its capacity changes without a refresh.

@@ -197,7 +197,7 @@ internal sealed class PlayerManager
 		RankingResultMessage result = new RankingResultMessage();
 		result.Read(data);
 		this.CurrentType = (RankingType)result.RankType;
-		this.CurrentMode = (int)result.Mode;
+		this.CurrentMode = result.Mode;
 		// The reply replaces the whole page for its type and mode. An unregistered type from the
 		// server throws here.
 		this.categories[this.CurrentType].EntriesByMode[this.CurrentMode] = result.Entries;
@@ -239,7 +239,7 @@ internal sealed class PlayerManager
 		RankingDetailMessage detail = new RankingDetailMessage();
 		detail.Read(data);
 		// The type and mode come from the reply, not from CurrentType and CurrentMode.
-		DlgBase<DlgRankingList, DlgRankingListBehaviour>.singleton.ShowRankingDetail((RankingType)detail.RankType, (int)detail.Mode, detail.Detail);
+		DlgBase<DlgRankingList, DlgRankingListBehaviour>.singleton.ShowRankingDetail((RankingType)detail.RankType, detail.Mode, detail.Detail);
 	}
 	public void RequestShipDetail(uint playerId)
 	{

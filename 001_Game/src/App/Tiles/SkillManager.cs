@@ -257,8 +257,8 @@ namespace App.Tiles
 			}
 			if (skill.Coordinates() != null)
 			{
-				skill.Opacity((float)skill.Coordinates().GetConfig().GetCooldown() * 0.001f);
-				skill.Cooldown((float)skill.Coordinates().GetConfig().GetCastTime() * 0.001f);
+				skill.Opacity(skill.Coordinates().GetConfig().GetCooldown() * 0.001f);
+				skill.Cooldown(skill.Coordinates().GetConfig().GetCastTime() * 0.001f);
 				skill.Scale(skill.Coordinates().GetConfig().GetRange());
 			}
 			else
@@ -325,7 +325,7 @@ namespace App.Tiles
 						}
 						// Only the Value4 case reaches here; the other cases continue the loop.
 						other = this.PickBetter(stat, other);
-						skill.Scale((float)other.GetValues()[k]);
+						skill.Scale(other.GetValues()[k]);
 					}
 				}
 			}
@@ -375,11 +375,11 @@ namespace App.Tiles
 				return;
 			}
 			SkillCooldownNotify packet = new SkillCooldownNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			TimedTile skill = this.GetSkill((int)packet.SkillId);
 			if (skill != null)
 			{
-				skill.RemainingTime((float)packet.RemainingMs * 0.001f);
+				skill.RemainingTime(packet.RemainingMs * 0.001f);
 			}
 		}
 
@@ -427,7 +427,7 @@ namespace App.Tiles
 			}
 			// Only horizontal XZ distance counts, and the range is shrunk by the 0.3 margin.
 			// Example: range 3 and distance 2.8 gives 2.8 > 2.7, so the target is out of range.
-			Vector3 v = ((EntityBase)Flags.GameContext.GetInstance()).GetPosition();
+			Vector3 v = Flags.GameContext.GetInstance().GetPosition();
 			float num = Vector2.Distance(new Vector2(v.x, v.z), new Vector2(target.GetPosition().x, target.GetPosition().z));
 			if (num > skill.Scale() - 0.3f)
 			{
@@ -498,11 +498,11 @@ namespace App.Tiles
 			{
 				// Position is the player position plus normalized forward times range; range 5
 				// facing +z from the origin gives (0, 0, 5). Column() is the skill id.
-				Vector3 position = ((EntityBase)Flags.GameContext.GetInstance()).GetPosition() + ((EntityBase)Flags.GameContext.GetInstance()).GetGameObject().transform.forward.normalized * skill.Scale();
+				Vector3 position = Flags.GameContext.GetInstance().GetPosition() + Flags.GameContext.GetInstance().GetGameObject().transform.forward.normalized * skill.Scale();
 				return this.CastAtPosition(position, skill.Column());
 			}
 			EntityBase target = ActorRegistry.Instance.SelectedEntity;
-			if (ActorRegistry.Instance.SelectedId == 0u || target == null || !ActorRegistry.Instance.IsValidTarget(target) || Vector2.Distance(new Vector2(((EntityBase)Flags.GameContext.GetInstance()).GetPosition().x, ((EntityBase)Flags.GameContext.GetInstance()).GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
+			if (ActorRegistry.Instance.SelectedId == 0u || target == null || !ActorRegistry.Instance.IsValidTarget(target) || Vector2.Distance(new Vector2(Flags.GameContext.GetInstance().GetPosition().x, Flags.GameContext.GetInstance().GetPosition().z), new Vector2(target.GetPosition().x, target.GetPosition().z)) > 6f)
 			{
 				EntityBase nearest = ActorRegistry.Instance.FindNextTarget(4f);
 				if (nearest != null)
@@ -581,7 +581,7 @@ namespace App.Tiles
 		public void OnSkillEffect(EquipSoulData data)
 		{
 			SkillUseNotify packet = new SkillUseNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			GridCoordinates jskill = CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel);
 			if (jskill == null)
 			{
@@ -693,7 +693,7 @@ namespace App.Tiles
 		public void OnSkillFlyText(EquipSoulData data)
 		{
 			SkillFlyTextNotify packet = new SkillFlyTextNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			OrderCommand order = new OrderCommand();
 			order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
 			order.SetMode(OrderCommand.OrderMode.Stop);
@@ -716,7 +716,7 @@ namespace App.Tiles
 				return;
 			}
 			SkillIconNotify packet = new SkillIconNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			OrderCommand order = new OrderCommand();
 			order.SetTarget(CoordinateFactory.Instance().Get((int)packet.SkillId, (int)packet.SkillLevel));
 			order.SetMode(OrderCommand.OrderMode.Stop);
@@ -739,7 +739,7 @@ namespace App.Tiles
 				return;
 			}
 			SkillEffectStartNotify packet = new SkillEffectStartNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			OrderCommand order = new OrderCommand();
 			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
@@ -753,7 +753,7 @@ namespace App.Tiles
 		public void OnSkillEffectEnd(EquipSoulData data)
 		{
 			SkillEffectEndNotify packet = new SkillEffectEndNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			OrderCommand order = new OrderCommand();
 			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null)
@@ -772,7 +772,7 @@ namespace App.Tiles
 		public void OnSkillFailure(EquipSoulData data)
 		{
 			SkillFailureNotify packet = new SkillFailureNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			string text = StringTable.ResourceString317();
 			if (packet.ErrorCode < PetConfig.SkillFailureKeys.Length)
 			{
@@ -807,7 +807,7 @@ namespace App.Tiles
 				return;
 			}
 			SkillUpdateNotify packet = new SkillUpdateNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			if (packet.Result == 0)
 			{
 				TimedTile skill;
@@ -858,7 +858,7 @@ namespace App.Tiles
 				return;
 			}
 			SkillRemoveNotify packet = new SkillRemoveNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			// Unknown skill ids are ignored. Slot entries pointing at the removed id remain, and
 			// GetSkillInSlot then returns null for them.
 			if (this.skills.ContainsKey((int)packet.SkillId))
@@ -893,7 +893,7 @@ namespace App.Tiles
 			}
 			this.skills.Clear();
 			SkillListNotify packet = new SkillListNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			using (List<SkillRecord>.Enumerator enumerator = packet.Skills.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -904,7 +904,7 @@ namespace App.Tiles
 						TimedTile skill = new TimedTile();
 						skill.Column((int)current.SkillId);
 						skill.Row((int)current.Level);
-						skill.RemainingTime((float)current.RemainingMs * 0.001f);
+						skill.RemainingTime(current.RemainingMs * 0.001f);
 						if (skill.Coordinates() != null && !this.skills.ContainsKey(skill.Column()))
 						{
 							this.skills.Add(skill.Column(), skill);
@@ -941,14 +941,14 @@ namespace App.Tiles
 				return;
 			}
 			SlotLayoutNotify packet = new SlotLayoutNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			Flags.GameContext.GetInstance().GetSkillBar().Clear();
 			using (List<SlotLayoutEntry>.Enumerator enumerator = packet.Entries.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					SlotLayoutEntry current = enumerator.Current;
-					Flags.GameContext.GetInstance().GetSkillBar().Set((int)current.Index, (int)current.SkillId, (int)current.Kind, (int)current.Level);
+					Flags.GameContext.GetInstance().GetSkillBar().Set(current.Index, current.SkillId, current.Kind, current.Level);
 				}
 			}
 			this.RecalculateAll();
@@ -965,7 +965,7 @@ namespace App.Tiles
 				return;
 			}
 			EntityStateNotify packet = new EntityStateNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
@@ -987,7 +987,7 @@ namespace App.Tiles
 				return;
 			}
 			EntityFlagNotify packet = new EntityFlagNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{
@@ -1009,7 +1009,7 @@ namespace App.Tiles
 				return;
 			}
 			EntityMoveNotify packet = new EntityMoveNotify();
-			packet.Read((ItemInfo)data);
+			packet.Read(data);
 			EntityBase entity = ActorRegistry.Instance.GetEntity(packet.EntityId);
 			if (entity != null && entity.GetSkillBar() != null)
 			{

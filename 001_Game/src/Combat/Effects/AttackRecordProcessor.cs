@@ -63,7 +63,7 @@ namespace Combat.Effects
                     // player, the player's team or pet, or an attacker woken by the player's pet
                     // is involved.
                     bool bIsRole = false;
-                    if(GetCharacter().Y() || data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
+                    if(GetCharacter().Y() || data.GetAttackerId() == Flags.GameContext.GetInstance().f())
                     {
                         bIsRole = true;
                     }
@@ -71,7 +71,7 @@ namespace Combat.Effects
                     if(App.Tiles.PetManager.Instance().SelectedPetItem() != null)
                     {
                         //是否和目标同队
-                        if(GetCharacter().f() == ((Gameplay.EntityBase)App.Tiles.PetManager.Instance().SelectedPetItem()).f() || data.GetAttackerId() == ((Gameplay.EntityBase)App.Tiles.PetManager.Instance().SelectedPetItem()).f())
+                        if(GetCharacter().f() == App.Tiles.PetManager.Instance().SelectedPetItem().f() || data.GetAttackerId() == App.Tiles.PetManager.Instance().SelectedPetItem().f())
                         {
                             bIsRole = true;
                         }
@@ -80,7 +80,7 @@ namespace Combat.Effects
                     if(GetCharacter().Z())
                     {
                         Gameplay.NpcEntity petMe = GetCharacter() as Gameplay.NpcEntity;
-                        if(petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
+                        if(petMe != null && petMe.TeamId() == Flags.GameContext.GetInstance().f())
                         {
                             bIsRole = true;
                         }
@@ -91,7 +91,7 @@ namespace Combat.Effects
                     if (attacker != null && attacker.Z())
                     {
                         Gameplay.NpcEntity petMe = attacker as Gameplay.NpcEntity;
-                        if (petMe != null && petMe.TeamId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
+                        if (petMe != null && petMe.TeamId() == Flags.GameContext.GetInstance().f())
                         {
                             bIsRole = true;
                         }
@@ -199,7 +199,7 @@ namespace Combat.Effects
                         }
 
                         // 如果对方是自己
-                        if(data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f())
+                        if(data.GetAttackerId() == Flags.GameContext.GetInstance().f())
                         {
                             App.Tiles.SkillManager.Instance().AdvanceCombo();
                         }
@@ -251,7 +251,7 @@ namespace Combat.Effects
                         // Damage is clamped at zero: with 30 health and 50 damage the result is 0,
                         // not an unsigned wrap. The comparison is made as long so a large health
                         // value still compares correctly.
-                        GetCharacter().B((uint)(((long)GetCharacter().h()) > data.GetAmount() ? ((int)GetCharacter().h() - data.GetAmount()) : 0));
+                        GetCharacter().B((uint)(GetCharacter().h() > data.GetAmount() ? ((int)GetCharacter().h() - data.GetAmount()) : 0));
                     }
                     // 治疗
                     else
@@ -264,7 +264,7 @@ namespace Combat.Effects
                     }
 
                     // 如果对方死亡
-                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == ((Gameplay.EntityBase)Flags.GameContext.GetInstance()).f() )
+                    if((data.GetHitFlags() & 0x8) > 0 && GetCharacter().y() && data.GetAmount() > 0 && data.GetAttackerId() == Flags.GameContext.GetInstance().f() )
                     {
                         Game.UI.DlgBase<Game.UI.DlgKill, DlgKillBehaviour>.singleton.ShowWithTimer();
                     }
