@@ -133,8 +133,8 @@ namespace Game.UI
         }
 
         /// <summary>
-        /// Looks up the soul row by the table id of the last equipment assigned, which may be the
-        /// second slot's item rather than the first. Uses the mode set by the last UpdateRateInfo.
+        /// Looks up the soul row by the table id of the first slot's (source) equipment. Uses the
+        /// mode set by the last UpdateRateInfo.
         /// </summary>
         private bool OnClickAddSuccess(IXUIButton btn)
         {
@@ -398,7 +398,6 @@ namespace Game.UI
                     // first equipment
                     IXUIListItem firstEquip = m_pkExchangeEquipUI.m_List_FirstItem.GetItemByIndex(0);
 
-                    sourceItemIDForPutOnEquip = (int)data.mTmpData.ThisTableID;
                     m_nEnhanceLevel = 0;
 
 
@@ -408,6 +407,7 @@ namespace Game.UI
                         // only if it differs by GUID from the first and has the same detail type.
                         if (null == firstEquip.Data)
                         {
+                            sourceItemIDForPutOnEquip = (int)data.mTmpData.ThisTableID;
                             firstEquip.Data = item.Data;
                             initDataBox(item.Data as EquipItem, ref m_vFirstItemElements);
                             firstEquip.DataType = item.DataType;
@@ -493,6 +493,7 @@ namespace Game.UI
                 {
                     if (null == firstEquip.Data)
                     {
+                        sourceItemIDForPutOnEquip = (int)itemData.mTmpData.ThisTableID;
                         firstEquip.Data = itemData;
                         initDataBox(itemData, ref m_vFirstItemElements);
                         firstEquip.DataType = 2;
@@ -551,6 +552,7 @@ namespace Game.UI
                     var itemData = PlayerData2.Instance().GetItemByGUID(m_FirstItemID);
                     if (itemData != null)
                     {
+                        sourceItemIDForPutOnEquip = (int)itemData.mTmpData.ThisTableID;
                         firstItem.Data = itemData;
                         initDataBox(itemData, ref m_vFirstItemElements);
                     }
@@ -1143,8 +1145,11 @@ namespace Game.UI
             }
 
 
-            // Indexes the sorted first list with m_bFirstItemType and no range check, so an index
-            // of 5 or more, or an empty list, throws here.
+            // A checked box past the first item's attributes leaves nothing to match.
+            if (m_bFirstItemType >= m_vFirstItemElements.Count)
+            {
+                return;
+            }
             ItemRow skillsMain = ItemTable.Instance().GetRow(m_vFirstItemElements[m_bFirstItemType]);
 
             if (null == skillsMain)
