@@ -160,7 +160,7 @@ namespace Game.UI
         }
         bool OnOKButtonClick(IXUIButton btn)
         {
-            if (mCurSelectEquip == null)
+            if (mCurSelectEquip == null || mCurFormula == null)
             {
                 return true;
             }
@@ -190,7 +190,7 @@ namespace Game.UI
             }
             // Sends the uid of the first material that exists as equipment, or zero if none does.
             ulong prepareid = 0;
-            // Relies on mCurFormula having been set by UpdateSelf for the current selection.
+            // mCurFormula is the recipe UpdateSelf found for the current selection.
             foreach (int formulaid in mCurFormula.GetMaterialItemIds())
             {
                 EquipItem ep = eb.GetEquipByItemId((uint)formulaid);
