@@ -194,17 +194,17 @@ namespace Game.UI
                         {
                             GetBehaviour().m_Texture_Material.SetTexture(item.Source().GetIcon());
                             GetBehaviour().m_Label_MaterialName.SetText(item.Source().GetName());
-                            // Energy and fatigue are number times the item's per-unit values; for
-                            // example, 4 items at 25 energy each show 100.
-                            GetBehaviour().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
-                            GetBehaviour().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
-                            GetBehaviour().m_Label_MaterialNumber.SetText(PlayerData2.Instance().CountItemsByDefinition((int)petId).ToString());
                             // Caps the count at the held amount: asking for 5 with 3 held leaves
                             // number at 3.
                             if (number > num)
                             {
                                 number = num;
                             }
+                            // Energy and fatigue are number times the item's per-unit values; for
+                            // example, 4 items at 25 energy each show 100.
+                            GetBehaviour().m_Label_StarEnergy.SetText((number * item.Value().StarUpEnergy()).ToString());
+                            GetBehaviour().m_Label_FeedFatigue.SetText((number * item.Value().StarUpFatigue()).ToString());
+                            GetBehaviour().m_Label_MaterialNumber.SetText(PlayerData2.Instance().CountItemsByDefinition((int)petId).ToString());
                         }
                         else
                         {
