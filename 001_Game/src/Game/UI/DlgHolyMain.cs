@@ -617,6 +617,13 @@ namespace Game.UI {
         }
 
         protected override void OnShow() {
+            if (!m_bInited) {
+                m_bInited = true;
+
+                m_PanelImbuePos = this.uiBehaviour.m_Panel_Imbue.gameObject.transform.localPosition;
+                m_PanelImbueClipArea = this.uiBehaviour.m_Panel_Imbue.GetPanelClipRange();
+            }
+
             switch (m_TrainType) {
             case HolyTrainType.Recast:
                 this.uiBehaviour.m_Checkbox_Deft1.bChecked = true;
@@ -640,13 +647,6 @@ namespace Game.UI {
 
             HolyEquipRecastOnShow();
             RefreshItemDragList();
-
-            if (!m_bInited) {
-                m_bInited = true;
-
-                m_PanelImbuePos = this.uiBehaviour.m_Panel_Imbue.gameObject.transform.localPosition;
-                m_PanelImbueClipArea = this.uiBehaviour.m_Panel_Imbue.GetPanelClipRange();
-            }
 
             this.uiBehaviour.m_Label_NoEquip.gameObject.SetActive(m_SelectedItemData == null);
             this.uiBehaviour.m_Button_GoRift.gameObject.SetActive(m_SelectedItemData == null);
