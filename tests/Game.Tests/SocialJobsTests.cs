@@ -701,5 +701,29 @@ namespace Game.Tests
             Assert.Equal((4, 0, 0), (grade, left, delta));
             Assert.Equal(2, GameServer.Jobs.ArenaHandlers.Grade(25));
         }
+
+        // 36: the other player opens this player's profile from the friend list and touches its refinement button at once,
+        // which may be before the profile's reply has come (the other player's client has shown no profile yet): nothing
+        // fails; once the reply is there the button opens the refinement tip (the touch that came after the reply already has).
+        [Fact]
+        public void ProfileRefinementButtonWaitsForTheReply()
+        {
+            InWorld.Enter();
+            Befriend();
+            m_Pal.Run("click DlgJoyStick3 m_Button_Friend", "wait DlgFriend 100");
+            Assert.True(m_Pal.Sees(PlayerRole.Instance.Name + " Lv "));
+            string shown = m_Pal.Run("click DlgFriend m_List_Team[0]", "wait DlgChatSelect 100", "click DlgChatSelect m_Button_See", "wait DlgSeePlayer 100",
+                "click DlgSeePlayer m_Button_StrengthInfo");
+            Assert.Contains("DlgSeePlayer visible", shown);
+            Assert.DoesNotContain("Exception", shown);
+            Assert.True(m_Pal.Sees("m_Label_Name (XUILabel): " + PlayerRole.Instance.Name + "\n"));
+            if (!m_Pal.Run("wait DlgTipEquipStr 5").Contains("DlgTipEquipStr visible after"))
+            {
+                m_Pal.Run("click DlgSeePlayer m_Button_StrengthInfo");
+            }
+            Assert.Contains("DlgTipEquipStr visible after", m_Pal.Run("wait DlgTipEquipStr 50"));
+            m_Pal.Run("click DlgTipEquipStr m_Button_Close", "click DlgSeePlayer m_Button_Close", "click DlgFriend m_Button_Close", "frames 5");
+            Assert.DoesNotContain("\nDlgSeePlayer\n", m_Pal.Run("show"));
+        }
     }
 }

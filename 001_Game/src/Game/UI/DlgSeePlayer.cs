@@ -63,6 +63,10 @@ namespace Game.UI
 
             GetBehaviour().m_Button_StrengthInfo.RegisterClickEventHandler(delegate(IXUIButton btn)
             {
+                if (m_kCharData == null)
+                {
+                    return false;
+                }
 
                 // The button toggles: a click shows the tip at the computed refinement level, and
                 // a second click while the tip is open hides it.
