@@ -43,5 +43,19 @@ namespace Game.Tests
             InWorld.Run("click DlgFunctionRide m_Button_Close");
             Assert.False(DlgRideStrength.singleton.IsVisible());
         }
+
+        // A tab clicked while the mount window is open shows its panel in place of the one shown.
+        [Fact]
+        public void RideTabClickedWhileTheWindowIsOpenShowsItsPanel()
+        {
+            InWorld.Enter();
+            new MsgFrame(new SendMsgPacket(new MsgServerOpenUI { m_ebtUIIndex = (byte)EServerUIIndex.eServerUIIndex_RideStrength })).Proccess();
+            Assert.True(InWorld.Pump(() => DlgFunctionRide.singleton.IsVisibleAndPrepared() && DlgRideStrength.singleton.IsVisible()));
+            InWorld.Run("click DlgFunctionRide m_Checkbox_List");
+            Assert.True(DlgRideList.singleton.IsVisible());
+            Assert.False(DlgRideStrength.singleton.IsVisible());
+            Assert.False(DlgFunctionRide.singleton.uiBehaviour.m_Checkbox_Strength.bChecked);
+            InWorld.Run("click DlgFunctionRide m_Button_Close");
+        }
     }
 }

@@ -174,8 +174,8 @@ namespace Game.UI
 
         /// <summary>
         /// Re-selecting the current tab while the dialog is open does nothing. When the dialog is
-        /// hidden, showing it is the only step taken here; when it is already open, only
-        /// RefreshSkillNum runs.
+        /// hidden, showing it is the only step taken here; when it is already open, it is
+        /// refreshed, so the checkboxes and sub-panels follow the new tab.
         /// </summary>
         public void OpenTab(enumDlgType enumNew)
         {
@@ -186,7 +186,7 @@ namespace Game.UI
                 enumCurDlgType = enumNew;
 
             if (IsVisible())
-                RefreshSkillNum();
+                Refresh();
             else
                 SetVisible(true);
         }
