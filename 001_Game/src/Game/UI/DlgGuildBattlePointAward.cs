@@ -142,7 +142,7 @@ namespace Game.UI
             if (awardInfo.Gold > 0)
             {
                 IXUIListItem item0 = iList.GetItemByIndex(i);
-                ShowAward(item0, Game.Data.Define.MoneyItemID, awardInfo.Gold);
+                ShowAward(item0, Game.Data.Define.DiamondItemID, awardInfo.Gold);
                 ++i;
             }
             if (awardInfo.PKpoint > 0)
