@@ -171,8 +171,8 @@ namespace Game.UI
         }
         /// <summary>
         /// Fills slots in a fixed order using a running index: money, gold, PK points, then
-        /// ShowItem1 to ShowItem6, each only when present. Money and gold both use
-        /// Define.MoneyItemID. A ShowItem list is used only when it has exactly two entries, read
+        /// ShowItem1 to ShowItem6, each only when present. Money uses Define.MoneyItemID and gold
+        /// Define.DiamondItemID. A ShowItem list is used only when it has exactly two entries, read
         /// as item id and then count. Example: Money 500, Gold 0, PKpoint 20 and ShowItem1 = [id,
         /// 3] fill slots 0, 1 and 2, and slots 3 up to iList.Count - 1 are hidden.
         /// </summary>
@@ -188,7 +188,7 @@ namespace Game.UI
             if (awardInfo.Gold > 0)
             {
                 IXUIListItem item = iList.GetItemByIndex(i);
-                ShowAward(item, Define.MoneyItemID, awardInfo.Gold);
+                ShowAward(item, Define.DiamondItemID, awardInfo.Gold);
                 i++;
             }
             if (awardInfo.PKpoint > 0)
