@@ -305,5 +305,21 @@ namespace Game.Tests
             Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgLotteryAward 100"));
             InWorld.Run("click DlgLotteryAward m_Button_Ok");
         }
+
+        // 64: the paid pool's list, asked for while the free pool's list is shown, shows the paid pool's items and title.
+        [Fact]
+        public void PaidAwardListAskedWhileTheFreeListIsShownShowsThePaidPool()
+        {
+            InWorld.Enter();
+            InWorld.Run("click DlgJoyStick3 m_Button_Lottery");
+            InWorld.Run("wait DlgLottery");
+            InWorld.Run("click DlgLottery m_Button_FreeAward");
+            Assert.Matches(@"^\S+ visible after", InWorld.Run("wait DlgLotteryAwardAll 100"));
+            InWorld.Run("click DlgLottery m_Button_PayAward");
+            Assert.Equal(LocalString.Instance.Get("Lottery_AllAward_PayTitle"), DlgLotteryAwardAll.singleton.uiBehaviour.m_Label_Title.GetText());
+            Assert.Contains(((DataItem)DlgLotteryAwardAll.singleton.uiBehaviour.m_Group_AwardItem.GetItemByIndex(0).Data).ID, new[] { 1002, 5101 });
+            InWorld.Run("click DlgLotteryAwardAll m_Button_Close");
+            InWorld.Run("click DlgLottery m_Button_Close");
+        }
     }
 }

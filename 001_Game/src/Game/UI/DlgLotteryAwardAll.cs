@@ -65,13 +65,13 @@ namespace Game.UI
         }
         public void ShowFreeAward()
         {
-            SetVisible(true);
             eShowMode = ShowMode.Free;
+            SetVisible(true);
         }
         public void ShowPayAward()
         {
-            SetVisible(true);
             eShowMode = ShowMode.Pay;
+            SetVisible(true);
         }
         protected override void OnShow()
         {
