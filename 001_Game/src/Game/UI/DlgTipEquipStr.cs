@@ -87,8 +87,8 @@ namespace Game.UI
         public void ShowLevel(int type, bool inBag)
         {
             m_iTipType = type;
-            SetVisible(true);
             m_bInBag = inBag;
+            SetVisible(true);
         }
 
         protected override void OnShow()
