@@ -331,7 +331,8 @@ namespace Game.UI
             {
                 return;
             }
-            // In Catalog mode, only changes to titles in the class on screen trigger a rebuild.
+            // In Catalog mode, only changes to titles in the class on screen trigger a rebuild,
+            // once, and the class on screen stays selected.
             if (this.dlgType == DlgTitle.eDlgType.Catalog)
             {
                 foreach (uint titleId in titleIds)
@@ -339,7 +340,12 @@ namespace Game.UI
                     global::a.TitleConfig config = global::a.TitleTable.GetInstance().GetConfig((int)titleId);
                     if (config != null && config.GetClassId() == this.selectedClassId)
                     {
+                        int classId = this.selectedClassId;
                         this.Refresh();
+                        base.GetUIBehaviour().m_List_Class.SetSelectedIndex(classId - 1);
+                        this.selectedClassId = classId;
+                        this.ShowTitlesOfClass(classId);
+                        break;
                     }
                 }
             }
