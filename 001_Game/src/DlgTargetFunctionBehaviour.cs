@@ -21,7 +21,7 @@ public class DlgTargetFunctionBehaviour : XUIPanel
     public IXUIButton m_Button_Add;
     public IXUIButton m_Button_Chat;
     public IXUIButton m_Button_PK;
-    public IXUIButton m_Label;
+    public IXUILabel m_Label;
     public IXUIButton m_Button_See;
     public IXUIButton m_Button_Team;
     public IXUIButton m_Button_TeamInvite;
@@ -58,9 +58,8 @@ public class DlgTargetFunctionBehaviour : XUIPanel
         {
             UnityEngine.Debug.Log("Button_PK is null!");
         }
-        // This label lives inside Button_PK and is bound through the button interface. The field
-        // is non-null only when the object at that path implements IXUIButton.
-        m_Label = FindUIObject( "Group_TargetFunction/Button_PK/Label" ) as IXUIButton;
+        // This label lives inside Button_PK.
+        m_Label = FindUIObject( "Group_TargetFunction/Button_PK/Label" ) as IXUILabel;
         if ( m_Label == null )
         {
             UnityEngine.Debug.Log("Label is null!");
@@ -139,9 +138,8 @@ public class DlgTargetFunctionBehaviour : XUIPanel
         if (m_Label == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Label------ is null. ");
-        	// The Label field is requested as XUIButton because its field type is IXUIButton. The
-        	// requested name must match the interface, or the as cast leaves the field null.
-        	m_Label = ServiceLocator<UIFactory>.Instance().CreateComponent("XUIButton") as IXUIButton;
+        	// The requested name must match the field's interface, or the as cast leaves the field null.
+        	m_Label = ServiceLocator<UIFactory>.Instance().CreateComponent("XUILabel") as IXUILabel;
         }
         if (m_Button_See == null)
         {
@@ -171,8 +169,7 @@ public class DlgTargetFunctionBehaviour : XUIPanel
         if (m_Sprite_Tip_BG == null)
         {
         	UnityEngine.Debug.LogWarning("UI Resources and Code don't match! ------DlgTargetFunction : Sprite_Tip_BG------ is null. ");
-        	// The two sprite fields are the only ones requested as XUISprite. All the other
-        	// replacements in this panel are buttons.
+        	// The two sprite fields are requested as XUISprite.
         	m_Sprite_Tip_BG = ServiceLocator<UIFactory>.Instance().CreateComponent("XUISprite") as IXUISprite;
         }
         if (m_Sprite_Tip == null)
