@@ -365,5 +365,22 @@ namespace Game.Tests
             InWorld.Run("click DlgPetFightingUi m_Button_Close");
             InWorld.Run("click DlgPetMainUi m_Button_Close");
         }
+
+        // A skill slot or skill update reply with code 0 for a pet id that the pet list doesn't hold changes nothing.
+        [Fact]
+        public void SkillRepliesForAnUnknownPetChangeNothing()
+        {
+            App.Tiles.PetManager pets = App.Tiles.PetManager.Instance();
+            foreach (Action<Flags.EquipSoulData> handle in new Action<Flags.EquipSoulData>[] { pets.HandlePetExpUpdate, pets.HandleSkillUpdate })
+            {
+                Flags.EquipSoulData reply = new Flags.EquipSoulData();
+                reply.Write(0u);
+                reply.Write(987654321UL);
+                reply.Write(1);
+                reply.Write(5u);
+                handle(reply);
+            }
+            Assert.Null(App.Tiles.PetManager.Instance().GetPetById(987654321UL, f.PetState.Owned));
+        }
     }
 }

@@ -877,7 +877,7 @@ namespace App.Tiles
 
         /// <summary>
         /// On code 0, writes SkillId into the m_SkillIds slot Slot of the pet in the main list. The pet is found
-        /// with IndexOfPet, and slot Slot has to be greater than 0 and less than m_SkillIds.Count. Nonzero
+        /// with GetPetById, and slot Slot has to be greater than 0 and less than m_SkillIds.Count. Nonzero
         /// codes below PetConfig.PetOpenSkillSocketResultKeys.Length show their text.
         /// </summary>
         public void HandlePetExpUpdate(global::Flags.EquipSoulData data)
@@ -890,7 +890,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.PetId, global::f.PetState.Owned)];
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
                 if (pet != null && message.Slot > 0 && message.Slot < pet.m_SkillIds.Count)
                 {
                     pet.m_SkillIds[message.Slot] = message.SkillId;
@@ -948,7 +948,7 @@ namespace App.Tiles
             message.Decode(data);
             if (message.Result == 0)
             {
-                global::f.PetData pet = pets[IndexOfPet(message.PetId, global::f.PetState.Owned)];
+                global::f.PetData pet = GetPetById(message.PetId, global::f.PetState.Owned);
                 if (pet != null && message.Slot >= 0 && message.Slot < pet.m_SkillSources.Count)
                 {
                     pet.m_SkillSources[message.Slot] = message.Source;
