@@ -177,6 +177,7 @@ namespace Game.Logic
         public void Update()
         {
             UpdateGetNewItem();
+            UpdateSignItem();
         }
         #region BAG
         public int EmptySlots()
