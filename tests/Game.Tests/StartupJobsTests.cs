@@ -327,5 +327,38 @@ namespace Game.Tests
             new client.protocol.PtcG2CNtf_NewDay { m_btNewType = 2, m_dwSTime = (uint)now }.Proccess();
             Assert.Equal(0u, info.m_dwMonthLogin);
         }
+
+        // A link on a socket that is already connected.
+        private class OpenLink : client.network.Link
+        {
+            public OpenLink(System.Net.Sockets.Socket socket) : base("127.0.0.1", 1) { m_Socket = socket; }
+            public void Read() { ReadData(); }
+        }
+
+        // 9 (rule test of the client's receive loop): a frame whose body is cut short fails to decode; the link closes
+        // and the half-read message is not handled.
+        [Fact]
+        public void UndecodableFrameClosesTheLinkAndIsNotHandled()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
+            using (System.Net.Sockets.Socket server = listener.AcceptSocket())
+            {
+                OpenLink link = new OpenLink(socket);
+                link.Read();
+                client.protocol.OctetsStream body = new client.protocol.OctetsStream();
+                new client.protocol.PtcC2GReq_Version { m_qwSessionKey = 1, m_dwRoleID = 2 }.marshal(body);
+                client.protocol.OctetsStream frame = new client.protocol.OctetsStream();
+                frame.compact_uint32(1001).compact_uint32(3);
+                server.Send(frame.getBytes());
+                server.Send(body.getBytes(), 0, 3, System.Net.Sockets.SocketFlags.None);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => !link.IsConnected(), 5000));
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal(0, link.ProcessMsg());
+            }
+            listener.Stop();
+        }
     }
 }

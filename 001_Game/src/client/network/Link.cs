@@ -371,6 +371,7 @@ namespace client.network
                                 {
                                     CloseSocket();
                                     m_Log.Error(e.ToString());
+                                    return;
                                 }
                          
                                 // Decoded messages are only queued here; their handlers run later
