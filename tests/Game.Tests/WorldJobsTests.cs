@@ -297,6 +297,22 @@ namespace Game.Tests
             Assert.True(InWorld.InCity());
             Assert.True(InWorld.Role.EctypeStars.ContainsKey(GameServer.LoginHandlers.NoviceEctypeId));
         }
+
+        // 13 (rule test of the actors' cast state, which no message of the stand-in starts): a cast at a ground point with no
+        // target unit turns the caster toward the point, at its own height.
+        [Fact]
+        public void CastAtAGroundPointFacesThePoint()
+        {
+            global::Gameplay.EntityBase caster = new global::Gameplay.EntityBase();
+            caster.SetPosition(new Vector3(1f, 2f, 1f));
+            global::Platform.AttackState cast = (global::Platform.AttackState)caster.GetComponents().GetComponent(global::Platform.ComponentType.Attack);
+            cast.SetTarget(new global::Session.GridCoordinates(null, new DataSkill()));
+            cast.SetScreenPosition(new Vector2(4f, 5f));
+            cast.SetState(global::Catalog.Phase.Value0);
+            cast.Activate();
+            cast.Update();
+            Assert.Equal(new Vector3(4f, 2f, 5f), ((Character)caster).LookAt);
+        }
     }
 
     // The radar's map is refused below level 10: a role of its own, as every other world test may play its role past it.

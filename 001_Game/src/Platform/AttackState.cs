@@ -256,7 +256,7 @@ namespace Platform
                 }
                 else if (TargetPoint != Vector2.zero)
                 {
-                    MyUnit.GetForward().Set(TargetPoint.x, 0f, TargetPoint.y);
+                    MyUnit.LookAt(new Vector3(TargetPoint.x, MyUnit.GetPosition().y, TargetPoint.y));
                 }
             }
         }
