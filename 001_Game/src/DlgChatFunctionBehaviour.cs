@@ -17,7 +17,7 @@ public class DlgChatFunctionBehaviour : XUIPanel
     /// Although it is named and found as a label, this is cast to IXUIButton. If the node is not a
     /// button control it comes back null and gets a default button in debug mode.
     /// </summary>
-    public IXUIButton m_Label;
+    public IXUILabel m_Label;
     public IXUIButton m_Button_See;
     public IXUIButton m_Button_Team;
     public IXUIButton m_Button_TeamInvite;
@@ -59,7 +59,7 @@ public class DlgChatFunctionBehaviour : XUIPanel
             
         // This path is nested under Button_PK, so it can only resolve if that button keeps a child
         // named Label.
-        m_Label = (FindUIObject("Group_TargetFunction/Button_PK/Label") as IXUIButton);
+        m_Label = (FindUIObject("Group_TargetFunction/Button_PK/Label") as IXUILabel);
         if (m_Label == null)
         {
             Debug.Log("Label is null!");            
@@ -156,9 +156,8 @@ public class DlgChatFunctionBehaviour : XUIPanel
     	if (m_Label == null)
         {
             Debug.LogWarning("UI Resources and Code don't match! ------DlgChatFunction : Label------ is null. ");
-            // The fallback type follows the field's declared interface, so this gets an
-            // "XUIButton" even though the field is named as a label.
-            m_Label = ServiceLocator<UIFactory>.Get().CreateDefaultControl("XUIButton") as IXUIButton;
+            // The fallback type follows the field's declared interface.
+            m_Label = ServiceLocator<UIFactory>.Get().CreateDefaultControl("XUILabel") as IXUILabel;
         }
         
     	if (m_Button_See == null)

@@ -106,8 +106,8 @@ namespace Game.UI
             }
         }
         /// <summary>
-        /// Asks to confirm adding the member in slot 0. This overload passes no result callback, so
-        /// this code does not send a request after confirmation.
+        /// Asks to confirm adding the member in slot 0. This overload passes the friend request
+        /// itself, which the message box sends when the player answers Yes.
         /// </summary>
         protected bool OnAdd01Clicked(IXUIButton button)
         {
