@@ -333,6 +333,44 @@ namespace Game.Tests
         {
             public OpenLink(System.Net.Sockets.Socket socket) : base("127.0.0.1", 1) { m_Socket = socket; }
             public void Read() { ReadData(); }
+            public void Sent(IAsyncResult iar) { SendCallback(iar); }
+            public int SendFlag { get { return m_SendFlag; } set { m_SendFlag = value; } }
+        }
+
+        // A client socket connected to the listener, and the listener's end of it.
+        private static System.Net.Sockets.Socket ConnectTo(System.Net.Sockets.TcpListener listener, out System.Net.Sockets.Socket server)
+        {
+            System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
+            server = listener.AcceptSocket();
+            return socket;
+        }
+
+        // 9 (rule test of the client's send pump): a send on a connection that the peer reset completes with an error
+        // while the link holds its next connection; the error stays in the callback and frees the send flag.
+        [Fact]
+        public void FailedSendCompletionFreesTheSendFlag()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            System.Net.Sockets.Socket peer;
+            System.Net.Sockets.Socket dropped = ConnectTo(listener, out peer);
+            peer.LingerState = new System.Net.Sockets.LingerOption(true, 0);
+            peer.Close();
+            Assert.True(dropped.Poll(5000000, System.Net.Sockets.SelectMode.SelectRead));
+            IAsyncResult send = dropped.BeginSend(new byte[1], 0, 1, System.Net.Sockets.SocketFlags.None, null, null);
+            Assert.True(send.AsyncWaitHandle.WaitOne(5000));
+            System.Net.Sockets.Socket server;
+            System.Net.Sockets.Socket socket = ConnectTo(listener, out server);
+            using (server)
+            {
+                OpenLink link = new OpenLink(socket);
+                link.SendFlag = 1;
+                link.Sent(send);
+                Assert.Equal(0, link.SendFlag);
+            }
+            dropped.Close();
+            listener.Stop();
         }
 
         // 9 (rule test of the client's receive loop): a frame whose body is cut short fails to decode; the link closes
@@ -342,9 +380,9 @@ namespace Game.Tests
         {
             System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
-            System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-            socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
-            using (System.Net.Sockets.Socket server = listener.AcceptSocket())
+            System.Net.Sockets.Socket server;
+            System.Net.Sockets.Socket socket = ConnectTo(listener, out server);
+            using (server)
             {
                 OpenLink link = new OpenLink(socket);
                 link.Read();

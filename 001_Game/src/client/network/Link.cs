@@ -457,7 +457,18 @@ namespace client.network
                 return ;
             }
 
-            m_Socket.EndSend(iar);
+            try
+            {
+                m_Socket.EndSend(iar);
+            }
+            catch (Exception e)
+            {
+                // A send that fails as the connection drops also ends the pump and frees the flag.
+                CloseSocket();
+                m_Log.Error(e.ToString());
+                Interlocked.Exchange(ref m_SendFlag, 0);
+                return;
+            }
             // Chains to the next queued message, keeping sends one at a time and in queue order.
             SendData();
         }
@@ -496,6 +507,7 @@ namespace client.network
             {
                 CloseSocket();
                 m_Log.Error(e.ToString());
+                Interlocked.Exchange(ref m_SendFlag, 0);
             }
 
         }
