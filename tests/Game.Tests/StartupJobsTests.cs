@@ -398,5 +398,24 @@ namespace Game.Tests
             }
             listener.Stop();
         }
+
+        // 4 (rule test of the client's connect): a server given as an IPv6 address is reached, and the connect callback
+        // sends its version check there. Through the session, so that check does not reach the shared role's server.
+        [Fact]
+        public void ConnectReachesAnIPv6Address()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.IPv6Loopback, 0);
+            listener.Start();
+            Assert.True(Session.Instance.Connect("::1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port));
+            System.Threading.Tasks.Task<System.Net.Sockets.Socket> accept = listener.AcceptSocketAsync();
+            Assert.True(accept.Wait(5000));
+            using (System.Net.Sockets.Socket server = accept.Result)
+            {
+                server.ReceiveTimeout = 5000;
+                Assert.True(server.Receive(new byte[16]) > 0);
+                Session.Instance.CloseSocket(false);
+            }
+            listener.Stop();
+        }
     }
 }

@@ -203,7 +203,7 @@ namespace client.network
                     remoteEP = new IPEndPoint(tempIP.AddressList[0], m_Port);
                 }
 
-                m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                m_Socket = new Socket(remoteEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
                 m_Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, SOCKET_RECV_BUFFER_SIZE);
                 m_Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendBuffer, SOCKET_SEND_BUFFER_SIZE);
