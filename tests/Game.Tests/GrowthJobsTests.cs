@@ -382,5 +382,20 @@ namespace Game.Tests
             }
             Assert.Null(App.Tiles.PetManager.Instance().GetPetById(987654321UL, f.PetState.Owned));
         }
+
+        // Removing a pet listed before the selected one leaves that same pet selected.
+        [Fact]
+        public void RemovingAnEarlierPetKeepsTheSelectedPet()
+        {
+            App.Tiles.PetManager pets = App.Tiles.PetManager.Instance();
+            for (ulong id = 900001UL; id <= 900003UL; id++) pets.Pets().Add(new f.PetData { m_PetId = id });
+            pets.SelectIndex(pets.Pets().Count - 1);
+            Flags.EquipSoulData reply = new Flags.EquipSoulData();
+            reply.Write(900001UL);
+            reply.Write(5u);
+            pets.HandlePetRemoved(reply);
+            Assert.Equal(900003UL, pets.SelectedPetByIndex().m_PetId);
+            pets.Pets().RemoveAll(p => p.m_PetId > 900000UL);
+        }
     }
 }

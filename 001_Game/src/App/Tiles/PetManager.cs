@@ -698,11 +698,11 @@ namespace App.Tiles
                 {
                     if (pets[i] != null && pets[i].m_PetId == message.PetId)
                     {
-                        // Removing the last entry would leave the selection one past the end. So
-                        // when more than one pet remains, the selection steps back first. Example:
-                        // 3 pets with index 2 selected, removing index 2 selects 1. This steps
-                        // back from the current selection whichever entry is being removed.
-                        if (i == pets.Count - 1 && pets.Count > 1)
+                        // Removing an entry before the selection moves the selected pet down one, so
+                        // the selection steps back with it. Removing the selected last entry would leave
+                        // the selection one past the end, so when more than one pet remains it steps
+                        // back too. Example: 3 pets with index 2 selected, removing index 0 or 2 selects 1.
+                        if (i < SelectedIndex() || (i == SelectedIndex() && i == pets.Count - 1 && pets.Count > 1))
                         {
                             SelectIndex(SelectedIndex() - 1);
                         }
